@@ -1,0 +1,15 @@
+namespace AGInterfaces.UI
+{
+    /// <summary>
+    /// Mode passed to IAutoGRAPHShell.ServerLog for a given server host.
+    /// </summary>
+    public enum ServerLog
+    {
+        /// <summary>
+        /// The explicit values 0 and 1 fix the numeric form if the mode is stored or sent as a
+        /// number.
+        /// </summary>
+        Off = 0,
+        On = 1
+    }
+}

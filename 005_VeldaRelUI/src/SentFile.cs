@@ -1,0 +1,8 @@
+namespace VeldaRel.UI
+{
+    /// <summary>
+    /// Marker type; its only role is the SentFile discriminator value.
+    /// </summary>
+    public class SentFile : ChatMessage {
+    }
+}

@@ -1,0 +1,17 @@
+using AGInterfaces.UI;
+
+namespace RennoNo.UI.Module.Form.Settings
+{
+    public sealed partial class ExplorerForm : ModuleControl
+    {
+        /// <summary>
+        /// Default value of this enum is First, its zero member.
+        /// </summary>
+        private enum ColumnVisibilityMode
+        {
+            First,
+            Second,
+            Third
+        }
+    }
+}

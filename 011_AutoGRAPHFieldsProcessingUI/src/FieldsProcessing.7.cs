@@ -1,0 +1,6 @@
+namespace AutoGRAPHFieldsProcessing.UI
+{
+    public partial class FieldsProcessing
+    {
+    }
+}

@@ -1,0 +1,5 @@
+struct CellIndex
+ {
+  public int Row;
+  public int Column;
+ }

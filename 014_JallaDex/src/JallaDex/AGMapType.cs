@@ -1,0 +1,35 @@
+namespace JallaDex
+{
+    /// <summary>
+    /// Специальное перечисление <c>AGMapType</c>, 
+    /// указывающее какая карта открыта и готова к работе
+    /// </summary>
+ public enum AGMapType
+ {
+    /// <summary> 
+    /// <para> загружается </para>
+    /// </summary>
+  Loading,
+    /// <summary> 
+    /// <para> ошибка загрузки </para>
+    /// </summary>
+  LoadError,
+    /// <summary> 
+    /// <para> карта не открыта </para>
+    /// </summary>
+  NoOpenMap,
+    /// <summary> 
+    /// <para> открыта векторная AGMap </para>
+    /// </summary>
+  AGVectorMap,
+    /// <summary> 
+    /// <para> открыта векторная Интернет карта </para>
+    /// </summary>
+  AGInternetMap,
+    /// <summary> 
+    /// <para> открыта векторная растровая карта </para>
+    /// </summary>
+  AGRasterMap
+ }
+
+}

@@ -1,0 +1,9 @@
+namespace JallaDex
+{
+ public enum BaseFolderLocalMap
+ {
+  Shell,//временно
+  Common//постоянно где шаблоны
+ }
+
+}

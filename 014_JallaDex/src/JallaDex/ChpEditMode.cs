@@ -1,0 +1,17 @@
+namespace JallaDex
+{
+    /// <summary>
+    /// Специальное перечисление <c>ChpEditMode</c>, 
+    /// определяющее режим такущего редактирования базы данных
+    /// </summary>
+ public enum ChpEditMode
+ {
+    /// <summary> <para> не определено </para></summary>
+  No=-1,
+    /// <summary> <para> новая запись </para></summary>
+  New=0,
+    /// <summary> <para> редактирование записи базы данных </para></summary>
+  Edit=1
+ }
+
+}

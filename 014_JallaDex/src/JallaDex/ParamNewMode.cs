@@ -1,0 +1,17 @@
+namespace JallaDex
+{
+    /// <summary>
+    /// Специальное перечисление <c>ParamNewMode</c>, 
+    /// определяющее режим определени нового примитива
+    /// </summary>
+ public enum ParamNewMode
+ {
+     /// <summary> <para>полигон</para></summary>
+  Polygone,
+    /// <summary> <para> линия</para></summary>
+  Polyline,
+    /// <summary> <para> точка</para></summary>
+  Point
+ }
+
+}

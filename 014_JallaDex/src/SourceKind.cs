@@ -1,0 +1,6 @@
+enum SourceKind
+ {
+  Primary,
+  Secondary,
+  Tertiary
+ }

@@ -1,0 +1,10 @@
+enum StatusCode
+ {
+  Idle,
+  Starting,
+  Running,
+  Paused,
+  Stopping,
+  Stopped,
+  Failed
+ }

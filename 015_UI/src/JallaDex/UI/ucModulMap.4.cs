@@ -1,0 +1,433 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.IO;
+using System.Drawing;
+using System.Windows.Forms;
+
+using AGInterfaces;
+using AGInterfaces.UI;
+using GeoClasses;
+
+using DevExpress.XtraBars;
+
+namespace JallaDex.UI
+{
+	/// <summary>
+	/// Модуль для карты
+	/// </summary>
+	public partial class ucModulMap : ModuleControl
+	{
+		#region События --------------------------------------------------------
+
+		private void OnDisplayOptionClick(object sender, ItemClickEventArgs e)
+		{
+			// A click that leaves the checked state unchanged does nothing.
+			if (mapViewer.SelectionState.bds == autoCenterItem.Checked) return;
+
+			mapViewer.SelectionState.bds = autoCenterItem.Checked;
+			mapViewer.SelectionState.__nbd7333b06d436e7cae2560e0();
+			mapViewer.cza();
+			mapViewer.Invalidate();
+		}
+
+		private void OnScaleChanged(object sender, EventArgs e)
+		{
+			// The editor value is taken as a percent of opacity, so 75 gives opacity 0.75 and
+			// transparency 0.25. Equal values return early to skip a redraw.
+			float opacity = (int)opacityEdit.EditValue / 100f;
+			float transparency = 1f - opacity;
+			if (mapViewer.SelectionState.bdu == transparency) return;
+
+			mapViewer.SelectionState.bdu = transparency;
+			mapViewer.cza();
+			mapViewer.Invalidate();
+		}
+
+		internal void OnClassGeneralInfoChanged(object sender)
+		{
+			ClassWithGeneralInformationMap item = sender as ClassWithGeneralInformationMap;
+			if (item == null) return;
+			RefreshMapView(item);
+		}
+
+		internal void OnClassGeneralInfoUpdated(object sender)
+		{
+			ClassWithGeneralInformationMap item = sender as ClassWithGeneralInformationMap;
+			if (item == null) return;
+			RefreshMapView(item);
+		}
+
+		#endregion
+
+		#region Вспомогательные функции внутри библиотеки ---------------------
+
+		internal void ToggleShowAll()
+		{
+			drawCircleItem.PerformClick();
+		}
+
+		/// <summary>
+		/// Вывод идентификатора открытой карты.
+		/// </summary>
+		/// <returns></returns>
+		internal Guid GetMapGuid()
+		{
+			return mapViewer.GetMapId();
+		}
+
+		/// <summary>
+		/// Метод синхронизации системных слоев
+		/// </summary>
+		/// <param name="mLayers">массив системных слоев</param>
+		internal void SetIndexNames(Classes.classIndexName[] mLayers)
+		{
+			ClassIndexNames = mLayers;
+			// The trackbar runs from 0 to the last index of the layer array, so 5 layers give a
+			// maximum of 4. An empty array throws when mLayers[0] is read.
+			zoomTrackBar.Maximum = mLayers.Length - 1;
+			levelOfDetailEdit.Hint = mLayers[0].name;
+		}
+
+		/// <summary>
+		/// Метод синхронизации внутренних источников
+		/// </summary>
+		/// <param name="mIsmp"></param>
+		internal void SetInternetServiceParams(InternetServiceMapParam[] mIsmp)
+		{
+			internetServiceParams = mIsmp;
+		}
+
+		/// <summary>
+		/// Отрисовка положения транспортного средства.
+		/// </summary>
+		/// <param name="datetime">время</param>
+		internal void RefreshCarPosition(DateTime datetime)
+		{
+			// Without vehicle data there is no marker to move.
+			if (mapViewer.Context.mb == null) return;
+
+			// The marker follows the track only in DrawModeCar.All.
+			if (mapViewer.Context.lk == DrawModeCar.All)
+			{
+				TrackPointInfo dtl = mapViewer.SelectionState.bed(datetime);
+				if (dtl != null)
+				{
+					AGInterfaces.Coordinates c = dtl.bhh;
+					mapViewer.Context.mz(c.latitude, c.longitude, dtl.bhj, dtl.bhk, dtl.bhm);
+					mapViewer.cza();
+					mapViewer.Invalidate();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Перемещение транспортного средства на заданное время
+		/// </summary>
+		/// <param name="datetime">время</param>
+		internal void ShowCarReport(DateTime datetime, bool action, bool isActiveRoute, ReportTimeSpanAndType _RTSAT)
+		{
+			CarInfoForMap di = mapViewer.Context.mb;
+			if (di == null) return;
+			if (mapViewer.Context.lk != DrawModeCar.All) return;
+
+			// For an inactive route, cyx runs before the point is looked up for the time.
+			if (!isActiveRoute)
+				mapViewer.cyx();
+
+			TrackPointInfo point = mapViewer.SelectionState.bed(datetime);
+			if (point == null) return;
+
+			// The point is looked up first so that a time with no track point leaves the selection
+			// unchanged.
+			mapViewer.SelectionState.bed(datetime, default(AGInterfaces.PositionType));
+
+			AGInterfaces.Coordinates coordinates = point.bhh;
+			mapViewer.Context.mz(coordinates.latitude, coordinates.longitude,
+				point.bhi, point.bhj, datetime, point.bhl, point.bhm, point.bhk, point.bhg);
+
+			bool isUpdateDue = mapViewer.IsUpdateDue(false);
+			bool isMapOpened = OpenSelectedMapFile();
+			// A newly opened map file makes the cached bitmaps stale, so they are released before
+			// the next render.
+			if (isMapOpened)
+				mapViewer.DisposeBitmaps();
+			bool t = mapViewer.cyu();
+			// In multitrack mode with doNotCenterMultitrackMode set, the view is neither
+			// recentered on the point nor kept to fixed bounds.
+			bool showIndexMultyCenter = doNotCenterMultitrackMode && mapViewer.SelectionState.bee();
+
+			// A full recenter and redraw runs when the map file was just reopened, the view
+			// changed, the route is inactive, no action was asked for or an update is due;
+			// otherwise only a refresh runs and the flag ln is cleared.
+			if (isMapOpened || t || !isActiveRoute || !action || isUpdateDue)
+			{
+				AGInterfaces.TripInfo tripInfo = mapViewer.Context.mb.RouteData.dkf;
+				GeoClasses.PointDouble temp = GetCenterPoint();
+				bool check = TryMoveCoordinates(coordinates, tripInfo, temp.Longitude,
+													temp.Latitude, !showIndexMultyCenter);
+				bool cc = true;
+				if (action == true)
+				{
+					mapViewer.cza();
+					cc = mapViewer.TryRefresh(!this.isFixedBounds || showIndexMultyCenter);
+					if (isActiveRoute)
+						mapViewer.Context.ln = false;
+					else
+					{
+						if (!mapViewer.Context.ln)
+							mapViewer.MarkDirtyAndRender();
+					}
+				}
+				else
+				{
+					if (!mapViewer.Context.ln)
+						mapViewer.MarkDirtyAndRender();
+				}
+
+				// Bitmaps are rebuilt and redrawn when the marker was moved, the refresh failed or
+				// any trigger of the outer branch holds.
+				if (check || !action || !isActiveRoute || isMapOpened || !cc || isUpdateDue)
+				{
+					mapViewer.cyw();
+					mapViewer.cza();
+					mapViewer.Invalidate();
+				}
+			}
+			else
+			{
+				mapViewer.cza();
+				mapViewer.TryRefresh(!this.isFixedBounds || showIndexMultyCenter);
+				mapViewer.Context.ln = false;
+			}
+
+			// Without a report time span only the marker is moved; the report panel is not
+			// updated.
+			if (_RTSAT == null) return;
+
+			if (mapViewer.Shell.GetPanelVisibility(0, false))
+				mapViewer.cyy(_RTSAT.type, _RTSAT.span, _RTSAT.zone, point);
+		}
+
+		internal void RedrawMapOverlay()
+		{
+			mapViewer.MarkDirtyAndRender();
+		}
+
+		/// <summary>
+		/// Метод отображения режима картографического изображения.
+		/// </summary>
+		/// <param name="msetmc"></param>
+		/// <param name="IsShowDialog"></param>
+		internal void ApplyModuleCommon(
+			setModuleCommon msetmc, bool IsShowDialog
+		)
+		{
+			moduleCommon = msetmc;
+
+			if (msetmc != null)
+			{
+				bool result = false;
+
+				string pathCacheMap = ((IAutoGRAPHShell)this.mapViewer.Shell).GetAbsoluteFileName(
+					((IAutoGRAPHShell)this.mapViewer.Shell).UserDataFolder, msetmc.cachePath, true);
+
+				// If the configured cache folder is missing, a folder under the user data folder
+				// is used. Errors from creating it are swallowed, and the settings still receive
+				// the new relative path.
+				if (string.IsNullOrEmpty(pathCacheMap) || !Directory.Exists(pathCacheMap))
+				{
+					pathCacheMap = Path.Combine(((IAutoGRAPHShell)this.mapViewer.Shell).UserDataFolder, global::ResourceStringTable.GetString(8158));
+
+					try
+					{
+						if (!Directory.Exists(pathCacheMap))
+						{
+							Directory.CreateDirectory(pathCacheMap);
+						}
+					}
+					catch
+					{}
+					msetmc.cachePath = ((IAutoGRAPHShell)this.mapViewer.Shell).GetRelativeFileName(
+						((IAutoGRAPHShell)this.mapViewer.Shell).UserDataFolder, pathCacheMap, true);
+				}
+
+				// Any change by aqo to the cache path means the map needs a full redraw.
+				if (this.mapViewer.MapPainter.aqo(pathCacheMap))
+				{
+					result = true;
+				}
+
+				this.mapViewer.MapPainter.TryApplyPrecision(msetmc.numberOfThreadsDownload);
+				this.mapViewer.MapPainter.SetTrackVisible(msetmc.IsEnabledWriteToHdd);
+				this.mapViewer.MapViewport.ZoomLevel = msetmc.directionMouseWheel;
+				this.mapViewer.MapViewport.Scale = msetmc.stepVectorZoom;
+				lookUpView = msetmc.viewLookUp;
+				// Recorded before the lists are reloaded, so that extra map objects that are
+				// removed by the reload also trigger a redraw.
+				bool hadExtraMapObjects = this.mapViewer.HasExtraMapObjects();
+
+				if (LoadMapLists(msetmc))
+				{
+					if (this.mapViewer.HasExtraMapObjects() || hadExtraMapObjects)
+						result = true;
+
+					// When the selected map file cannot be opened and the file name is empty or no
+					// local map matches it, RefreshSelectedMap is tried instead.
+					if (OpenSelectedMapFile())
+					{
+						if (this.mapViewer.HasCarInfoMapReady() || IsShowDialog)
+							result = true;
+					}
+					else if (string.IsNullOrEmpty(this.fileNameEditItem.EditValue as string))
+					{
+						if (RefreshSelectedMap())
+							result = true;
+					}
+					else if (FindLocalMap(this.fileNameEditItem.EditValue as string, msetmc) == null)
+					{
+						if (RefreshSelectedMap())
+							result = true;
+					}
+					else if (IsShowDialog)
+					{
+						result = true;
+					}
+
+					// Tile layers showing the listed vehicles are handed this control through aqv.
+					if (this.mapViewer.MapPainter.aqt(carIdList.ToArray()) && this.mapViewer.MapViewport.IsTileLayer)
+					{
+						this.mapViewer.MapPainter.aqv(this);
+						result = true;
+					}
+				}
+				else
+				{
+					// With no map lists loaded, pending viewport changes are reset by cyp and the
+					// file selection is cleared.
+					if (this.mapViewer.MapViewport.HasPendingChanges())
+					{
+						this.mapViewer.cyp((AGMapType)2, null, null);
+						UpdateLoadTimeForMap(null);
+						result = true;
+					}
+
+					this.fileNameEditItem.EditValue = null;
+				}
+
+				// czb and Invalidate run once at the end, whatever branch asked for the redraw.
+				if (result)
+				{
+					mapViewer.czb();
+					mapViewer.Invalidate();
+				}
+			}
+
+			// Runs even for null settings, so isInitialized is always set.
+			mapViewer.OverviewMap.ddg(barCheckItems);
+
+			isInitialized = true;
+		}
+
+		/// <summary>
+		/// Метод отображения индивидуальных настроек модуля.
+		/// </summary>
+		/// <param name="msi">настройки</param>
+		internal void ApplyModuleIndividual(setModuleIndividual msi)
+		{
+			if (msi == null) return;
+			isMapLoaded = msi.IsPreviousViewGeoFence;
+			doNotCenterMultitrackMode = msi.IsDoNotCenterMultitrackMode;
+			autoCenter = msi.EnableAdjustScale;
+			centerOnSelection = msi.EnableAdjustScaleVehicle;
+			enableAdjustScaleGeoFence = msi.EnableAdjustScaleGeoFence;
+			enableAdjustScaleGeoFences = msi.EnableAdjustScaleGeoFences;
+			// The info bar is shown only when the top bar is visible and its check item is on.
+			infoBar.Visible = msi.IsVisibleTopBar ? infoMapCheck.Checked : false;
+			mainBar.Visible = msi.IsVisibleTopBar;
+			bottomBar.Visible = msi.IsVisibleBottomBar;
+			mapViewer.mapScale = msi.factorCursor;
+			mapViewer.Context.ma = System.Drawing.Color.FromArgb(msi.cursorColorInt);
+			mapViewer.Context.lr = msi.indexTrailCursor;
+			mapViewer.Context.lq = msi.indexSelectCursor;
+			mapViewer.Context.lz = msi.iTextSizeVehicle;
+			mapViewer.Context.lo = msi.bDirectionVehicle;		// направление автомобиля
+			mapViewer.Context.ls = msi.bEnableImageRotation;
+			mapViewer.Context.lp = msi.indexSelectCrIm;
+			mapViewer.Context.lu = msi.indexOffsetImage;
+			mapViewer.Context.lv = msi.bViewMoveVehicle;
+			mapViewer.Context.lw = msi.bViewOnlyMoveVehicle;
+			mapViewer.Context.lt = msi.tViewMoveVehicle;
+			mapViewer.Context.ly = msi.timeTrainVehide;
+			mapViewer.Context.mc = msi.enabledStatuses;
+			mapViewer.Context.lm = msi.enableSerialNumberCar;
+			RefreshMapView(msi.IsEnabledVehicleFlashing);				// мигание тс
+			mapViewer.SelectionState.bdm = msi.iThicknessTrack;
+			mapViewer.SelectionState.bdn = msi.DrawContour;
+			mapViewer.SelectionState.bdf = msi.enableIndex;
+			mapViewer.SelectionState.bdg = msi.enableDate;
+			mapViewer.SelectionState.bdh = msi.enableDuration;
+			mapViewer.SelectionState.bdi = msi.displayDurationIndexOneLine;
+			mapViewer.SelectionState.bdj = msi.levelBackgroundTransparence;
+			mapViewer.SelectionState.__nbd7333b06d436e7cae2560e0();
+			mapViewer.chpView.sb = msi.geoFenceNameStatus;				// признак отображения названий геозон
+			mapViewer.chpView.rs = msi.IsChpTextTopMost;
+			mapViewer.chpView.rp = msi.IsDisableOptimalDrawingGfLine;
+			mapViewer.chpView.rm = msi.chpSizeFontName;
+			System.Drawing.Color oldBackgroundFont = System.Drawing.Color.FromArgb(msi.backgroundColorInt);
+			// With no pending viewport changes only the color is set. Otherwise a changed color
+			// needs czb, while an unchanged one needs only cza.
+			if (!mapViewer.MapViewport.HasPendingChanges())
+			{
+				mapViewer.SetBackColor(oldBackgroundFont);
+			}
+			else if (mapViewer.backgroundColor != oldBackgroundFont)
+			{
+				mapViewer.SetBackColor(oldBackgroundFont);
+				mapViewer.czb();
+			}
+			else
+			{
+				mapViewer.cza();
+			}
+			mapViewer.Invalidate();
+		}
+
+		#endregion Вспомогательные функции внутри библиотеки -------------------
+
+		#region Базовые реализации
+
+		internal void InitializeShell(IAutoGRAPHShell Shell)
+		{
+			mapViewer.cyq(Shell);
+
+			addressSource.Shell = Shell;
+
+			try
+			{
+				IAutoGRAPHShell shell = Shell;
+				// The address source name comes from the culture of the shell language. A missing
+				// culture or any exception falls back to the resource string, and an exception is
+				// logged when there is a shell.
+				System.Globalization.CultureInfo culture = shell != null ? global::MapViewport.FindCultureByLanguage(Shell.TwoLetterLang) : null;
+				if (culture != null && culture.TextInfo != null)
+				{
+					 this.defaultMapTitle = culture.TextInfo.CultureName;
+				}
+				else
+					this.defaultMapTitle = global::ResourceStringTable.GetString(8144);
+			}
+			catch (System.Exception exp)
+			{
+				this.defaultMapTitle = global::ResourceStringTable.GetString(8144);
+				if (Shell != null)
+				{
+					Shell.Logger.LogError(exp.Message);
+				}
+			}
+			addressSource.SourceName = defaultMapTitle;
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,14 @@
+using DevExpress.XtraGrid.Views.Grid;
+using AGInterfaces;
+using AGInterfaces.UI;
+using AutoGRAPHPropertyCard.Properties;
+
+internal class Module
+{
+    /// <summary>
+    /// Empty; nothing calls it in these files, so it adds no start-up work.
+    /// </summary>
+    static void Initialize()
+    {
+    }
+}

@@ -1,0 +1,373 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AGInterfaces.UI;
+using LorneDor;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraTab;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+using FastReport.Dialog;
+
+namespace LorneDor.UI {
+    public partial class ReporterPanel: ModuleControl {
+        /// <summary>
+        /// Функция возвращает список идентификаторов проверенных отчетов
+        /// или null в случае, если список отчетов на вкладке не найден
+        /// </summary>
+        private static IEnumerable<Guid> GetTabCheckedReportIds(XtraTabPage e)
+        {
+            // The loop body runs at most once: it takes the first TreeList found anywhere under
+            // the tab page, and the step sets it to null. A continue therefore ends the loop and
+            // the method returns null, not an empty list.
+            for (var i = CollectAllControls(e.Controls).OfType<TreeList>().FirstOrDefault(); i != null; i = null)
+            {
+                // Only a tree whose lower-cased name equals this resource string counts; any other
+                // first tree yields null, even if a matching tree sits deeper on the page.
+                if (i.Name.ToLower() != ResourceStringTable.GetString(31245))
+                    continue;
+
+                var reportsIDs = new List<Guid>();
+
+                // Nodes are looked up by id 0..AllNodesCount-1, so this assumes node ids are dense
+                // from zero; a missing id makes FindNodeByID return null and the Checked access
+                // throws.
+                for (var i2 = 0; i2 < i.AllNodesCount; i2++)
+                {
+                    if (!i.FindNodeByID(i2).Checked)
+                        continue;
+
+                    object f = i.GetDataRecordByNode(i.FindNodeByID(i2));
+                    // The data record is read by reflection, so any record type works as long as
+                    // it exposes these properties by name.
+                    PropertyInfo property = f.GetType().GetProperty(ResourceStringTable.GetString(31290));
+                    // A record without this flag property gives null here, and unboxing null to
+                    // bool throws; records are skipped when the flag is true.
+                    if ((bool)(property == null ? null : property.GetValue(f, null)))
+                        continue;
+
+                    object obj;
+                    // A missing id property throws; a value that is not a Guid (including null) is
+                    // skipped rather than added.
+                    if (!((obj = f.GetType().GetProperty(ResourceStringTable.GetString(31282)).GetValue(f, null)) is Guid))
+                        continue;
+
+                    reportsIDs.Add((Guid)obj);
+                }
+                return reportsIDs;
+            }
+            return null;
+        }
+        private static IEnumerable<Guid> GetTabSelectedReportIds(XtraTabPage e)
+        {
+            // Same single-pass pattern as GetTabCheckedReportIds, but it matches a different tree
+            // name and reads different flag and id properties.
+            for (var i = CollectAllControls(e.Controls).OfType<TreeList>().FirstOrDefault(); i != null; i = null)
+            {
+                if (i.Name.ToLower() != ResourceStringTable.GetString(31285))
+                    continue;
+
+                var paramethersIDs = new List<Guid>();
+
+                for (var i2 = 0; i2 < i.AllNodesCount; i2++)
+                {
+                    if (!i.FindNodeByID(i2).Checked)
+                        continue;
+
+                    object f = i.GetDataRecordByNode(i.FindNodeByID(i2));
+                    PropertyInfo property = f.GetType().GetProperty(ResourceStringTable.GetString(31264));
+                    if ((bool)(property == null ? null : property.GetValue(f, null)))
+                        continue;
+
+                    object obj;
+                    if (!((obj = f.GetType().GetProperty(ResourceStringTable.GetString(31320)).GetValue(f, null)) is Guid))
+                        continue;
+
+                    paramethersIDs.Add((Guid)obj);
+                }
+                return paramethersIDs;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Depth-first, with each parent listed before its children, so FirstOrDefault callers get
+        /// the outermost match in control order.
+        /// </summary>
+        private static List<Control> CollectAllControls(Control.ControlCollection e)
+        {
+            var result = new List<Control>();
+            foreach (Control j in e)
+            {
+                var control2 = j;
+                result.Add(control2);
+                result.AddRange(CollectAllControls(j.Controls));
+            }
+            return result;
+        }
+        private void WireDialogControlEvents(DialogControl e)
+        {
+            // The WinForms control takes the dialog object's name and keeps the dialog object in
+            // Tag, so handlers and lookups can find their way back to it.
+            e.Control.Name = e.Name;
+            e.Control.Tag = e;
+            System.Collections.Generic.IEnumerator<System.Reflection.EventInfo> enumerator = ReporterPanel.GetEventInfos(e.Control).GetEnumerator();
+            try
+            {
+                while (enumerator.MoveNext())
+                {
+                    System.Reflection.EventInfo current = enumerator.Current;
+                    try
+                    {
+                        Type type = current.EventHandlerType;
+                        // The second parameter of the handler's invoke method gives the event-args
+                        // type that closes EventExecutor<T>; a handler type with fewer than two
+                        // parameters throws and is skipped by the empty catch.
+                        System.Reflection.ParameterInfo[] parameters = type.GetMethod(ResourceStringTable.GetString(31306), BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy).GetParameters();
+                        // One executor per event holds the report, the event info and the dialog
+                        // control, so each handler knows which event fired on which control.
+                        object obj = Activator.CreateInstance(typeof(EventExecutor<>).MakeGenericType(new Type[]
+                        {
+                            parameters[1].ParameterType
+                        }), new object[]
+                        {
+                            ReportDocument,
+                            current,
+                            e
+                        });
+                        // Any event whose handler shape does not fit the executor method fails
+                        // here and is silently left unwired; the other events are still wired.
+                        Delegate @delegate = Delegate.CreateDelegate(type, obj, ResourceStringTable.GetString(31315));
+                        current.AddEventHandler(e.Control, @delegate);
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
+            finally
+            {
+                if (enumerator != null)
+                {
+                    enumerator.Dispose();
+                }
+            }
+            // Child controls of a container are wired recursively, so every control in the nested
+            // dialog gets the same treatment.
+            if (e is ParentControl)
+            {
+                System.Collections.IEnumerator enumerator2 = ((ParentControl)e).Controls.GetEnumerator();
+                try
+                {
+                    while (enumerator2.MoveNext())
+                    {
+                        DialogControl e2 = (DialogControl)enumerator2.Current;
+                        WireDialogControlEvents(e2);
+                    }
+                }
+                finally
+                {
+                    System.IDisposable disposable = enumerator2 as System.IDisposable;
+                    if (disposable != null)
+                    {
+                        disposable.Dispose();
+                    }
+                }
+            }
+        }
+        private static IEnumerable<EventInfo> GetEventInfos(object e)
+        {
+            // Only public events are wired; non-public events of the control are ignored.
+            return e.GetType().GetEvents(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public);
+        }
+        private ReportItem GetFocusedReportItem()
+        {
+            // The hidden key for a node is read from dateColumn, which is used as the report id
+            // throughout this panel.
+            return tlReportsList.FocusedNode == null ? null : ReportsList.GetItemByID((string)tlReportsList.FocusedNode.GetValue(dateColumn));
+        }
+        private void OnGetCustomNodeCellEdit(object e, GetCustomNodeCellEditEventArgs ex)
+        {
+            if (ex.Column == descriptionColumn || ex.Column == actionColumn)
+            {
+                var item = ReportsList.GetItemByID((string)ex.Node.GetValue(dateColumn));
+                if (item != null)
+                    ex.RepositoryItem = item.IsGroup ? groupEditor : checkEditor;
+            }
+            if (ex.Column != detailColumn)
+                return;
+            var itemByID = ReportsList.GetItemByID((string)ex.Node.GetValue(dateColumn));
+            // Unknown items and groups get the group editor; of the reports, only Template and
+            // UserTemplate get a button, and other types keep the default editor.
+            if (itemByID == null || itemByID.IsGroup)
+            {
+                ex.RepositoryItem = groupEditor;
+                return;
+            }
+            var reportType = itemByID.reportType;
+            switch (reportType)
+            {
+                case ReportType.Template:
+                    ex.RepositoryItem = cloneButtonRepository;
+                    return;
+                case ReportType.UserTemplate:
+                    ex.RepositoryItem = editTemplateButtonRepository;
+                    return;
+            }
+        }
+
+        /// <summary>
+        /// Exceptions from the designer are swallowed, so a failed design attempt leaves the panel
+        /// running with no message.
+        /// </summary>
+        private void OnDesignButtonPressed(object e, ButtonPressedEventArgs ex)
+        {
+            try
+            {
+                DesignFocusedReport();
+            }
+            catch
+            {
+            }
+        }
+
+        private void OnTreeKeyDown(object e, KeyEventArgs ex)
+        {
+            try
+            {
+                bool control = ex.Control;
+                if (!control || !ex.Alt || ex.KeyCode != Keys.D)
+                {
+                    return;
+                }
+                DesignFocusedReport();
+            }
+            catch
+            {
+            }
+        }
+        private void DesignFocusedReport()
+        {
+            if (tlReportsList.FocusedNode == null)
+            {
+                return;
+            }
+            // A focused node whose id is not in ReportsList gives null here, and the switch then
+            // throws; callers catch it.
+            ReportItem reportItem = GetFocusedReportItem();
+            switch (reportItem.reportType)
+            {
+                case ReportType.Template:
+                case ReportType.UserTemplate:
+                    ReportDocument.FileName = reportItem.TemplateName;
+                    qm(ReportDocument, reportItem.TemplateName, ((AGInterfaces.IAutoGRAPHShell)shell).ShellFolder);
+                    // Parameters are set after the template is loaded through qm, so the period
+                    // and paths given here are the ones the designer sees.
+                    ReportDocument.ConvertNulls = false;
+                    ReportDocument.SetParameterValue(ResourceStringTable.GetString(31351), userTemplatesPath);
+                    ReportDocument.SetParameterValue(ResourceStringTable.GetString(31355), true);
+                    ReportDocument.SetParameterValue(ResourceStringTable.GetString(31387), timeSpan.startDateTime);
+                    ReportDocument.SetParameterValue(ResourceStringTable.GetString(31299), timeSpan.endDateTime);
+                    // The two assemblies are added only when absent, so opening the designer again
+                    // does not pile up duplicate references.
+                    List<string> list = ReportDocument.ReferencedAssemblies.ToList<string>();
+                    if (!list.Contains(ResourceStringTable.GetString(31377))) 
+                        list.Add(ResourceStringTable.GetString(31377));
+
+                    if (!list.Contains(ResourceStringTable.GetString(31361))) 
+                        list.Add(ResourceStringTable.GetString(31361));
+
+                    ReportDocument.ReferencedAssemblies = list.ToArray();
+                    ReportDocument.Design(true);
+                    if (reportTemplateChanged != null)
+                        reportTemplateChanged(this, reportItem.ReportID);
+                    break;
+            }
+            // The selected report is reloaded after every call, for any report type, so changes
+            // saved in the designer show at once.
+            LoadSelectedReport();
+        }
+
+        private void OnAddReportButtonPressed(object sender, ButtonPressedEventArgs e)
+        {
+            string result = null;
+            TreeListNode nd = tlReportsList.FocusedNode;
+            ReportItem item;
+            if (nd == null || (item = GetFocusedReportItem()) == null)
+            {
+                return;
+            }
+
+            ReportItem selectedItem = item;
+            AddNewReport addNewReport = new AddNewReport(selectedItem);
+            shell.TranslateForm(addNewReport);
+            addNewReport.ShowDialog();
+            if (!addNewReport.IsOK)
+                return;
+
+            // Focus goes to the first root node before the list changes, likely so the tree does
+            // not keep focus on a node that is rebuilt; the new item is focused afterwards by its
+            // key.
+            if (tlReportsList.Nodes.Count > 0)
+                tlReportsList.FocusedNode = tlReportsList.Nodes[0];
+
+            // For a group the clone goes inside it; otherwise it goes next to the chosen report
+            // under the same parent.
+            string str = ReportsList.AddCloneItem(
+                selectedItem, selectedItem.IsGroup ? selectedItem.ReportID : selectedItem.ParentID,
+                addNewReport.ReportName, false, ref result);
+            if (!string.IsNullOrEmpty(str))
+                tlReportsList.SetFocusedNode(tlReportsList.FindNodeByKeyID(str));
+            else
+                XtraMessageBox.Show(result);
+        }
+
+        private void OnAddItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            TreeListNode focusedNode = tlReportsList.FocusedNode;
+            if (focusedNode != null)
+            {
+                var focusedReportInfo = GetFocusedReportItem();
+                if (focusedReportInfo.IsGroup)
+                {
+                    AddNewGroup addNewGroup = new AddNewGroup(focusedReportInfo);
+                    shell.TranslateForm(addNewGroup);
+                    addNewGroup.ShowDialog();
+                    return;
+                }
+                AddNewReport addNewReport = new AddNewReport(focusedReportInfo, ReportDocument);
+                shell.TranslateForm(addNewReport);
+                addNewReport.ShowDialog();
+                ApplyAdditionalSettings(focusedReportInfo.AdditionalReportSettings);
+            }
+        }
+
+        private void OnAddGroupItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            // With nothing focused, the new group is created under the empty parent id.
+            string parentId = string.Empty;
+            string str1 = null;
+            ReportItem item3;
+            if ((item3 = GetFocusedReportItem()) != null)
+            {
+                parentId = item3.IsGroup ? item3.ReportID : item3.ParentID;
+            }
+            AddNewGroup addNewGroup = new AddNewGroup();
+            shell.TranslateForm(addNewGroup);
+            addNewGroup.ShowDialog();
+            if (!addNewGroup.IsOK)
+                return;
+
+            if (tlReportsList.Nodes.Count > 0)
+                tlReportsList.FocusedNode = tlReportsList.Nodes[0];
+
+            string str = ReportsList.AddNewItem(parentId, addNewGroup._Name, true, ref str1);
+            if (!string.IsNullOrEmpty(str))
+                tlReportsList.SetFocusedNode(tlReportsList.FindNodeByKeyID(str));
+            else XtraMessageBox.Show(str1);
+        }
+    }
+}

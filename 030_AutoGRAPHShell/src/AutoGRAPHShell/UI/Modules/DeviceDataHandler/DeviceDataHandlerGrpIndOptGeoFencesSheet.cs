@@ -1,0 +1,12 @@
+using AGInterfaces.UI;
+
+namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
+{
+	public partial class DeviceDataHandlerGrpIndOptGeoFencesSheet : ModuleControl
+	{
+		public DeviceDataHandlerGrpIndOptGeoFencesSheet()
+		{
+			InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,7 @@
+using System;
+
+internal sealed class SessionInfo
+{
+    internal bool IsActive;
+    internal DateTime? ExpiresAt;
+}

@@ -1,0 +1,266 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using AGInterfaces;
+using AutoGRAPHShell.Classes;
+using AutoGRAPHShell.UI.Classes;
+using DevExpress.XtraBars;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+
+namespace AutoGRAPHShell.UI
+{
+	/// <summary>
+	/// Элементы
+	/// </summary>
+	public partial class ElementsForm : CustomSetupForm
+	{
+		private string GetNodeTypeLabel(GroupNodeType e)
+		{
+			string name;
+			if (e == GroupNodeType.Element)
+			{
+				switch (SelectedElementType)
+				{
+				case ElementType.Device:
+					name = AutoGRAPHShell.Classes.GlobalSettings.CommonFields.str_MonitoringObject;
+					break;
+				case ElementType.GeoFence:
+					name = AutoGRAPHShell.Classes.GlobalSettings.CommonFields.str_GeoFence;
+					break;
+				case ElementType.Driver:
+					name = AutoGRAPHShell.Classes.GlobalSettings.CommonFields.str_Driver;
+					break;
+				case ElementType.Implement:
+					name = AutoGRAPHShell.Classes.GlobalSettings.CommonFields.str_Implement;
+					break;
+				case ElementType.Task:
+					name = AutoGRAPHShell.Classes.GlobalSettings.CommonFields.str_Task;
+					break;
+				default:
+					name = AutoGRAPHShell.Classes.GlobalSettings.CommonFields.str_MonitoringObject;
+					break;
+				}
+			}
+			else
+			{
+				name = AutoGRAPHShell.Classes.GlobalSettings.CommonFields.str_Group;
+			}
+			return name;
+		}
+
+		private string GenerateUniqueName(TreeListNode e, GroupNodeType f)
+		{
+			int num = 1;
+			string text = GetNodeTypeLabel(f);
+			string name;
+			while (true)
+			{
+				name = text + global::StringDecoder.DecodeString("", 62804) + num;
+				bool exists = false;
+				foreach (TreeListNode node in e.Nodes)
+				{
+					if (GetElementNode(node).Name == name)
+					{
+						exists = true;
+						break;
+					}
+				}
+				if (!exists)
+				{
+					break;
+				}
+				num++;
+				if (num >= 1000)
+				{
+					return text;
+				}
+			}
+			return name;
+		}
+
+		/// <summary>
+		/// Получить элемент дерева в позиции мыши
+		/// флаг 4 - вернуть родителя элемента
+		/// </summary>
+		private TreeListNode GetNodeUnderCursor(TreeList e, int f)
+		{
+			TreeListHitInfo hitInfo = e.CalcHitInfo(e.PointToClient(MousePosition));
+			if (hitInfo.Node == null)
+			{
+				return null;
+			}
+			return ((f & 4) != 0) ? hitInfo.Node.ParentNode : hitInfo.Node;
+		}
+
+		private void OnGroupTypeItemClick(object sender, ItemClickEventArgs e)
+		{
+			AddElementNode((GroupNodeType)Enum.Parse(typeof(GroupNodeType), e.Item.Tag.ToString()));
+		}
+
+		/// <summary>
+		/// Информация о правах
+		/// </summary>
+		private SortedDictionary<string, ServerSecurityInfo> CollectSecurityInfo(ElementTreeViewNode e)
+		{
+			ServerSecurityInfo info;
+			SortedDictionary<string, ServerSecurityInfo> result = new SortedDictionary<string, ServerSecurityInfo>();
+			InstalledModule[] array = global::AppState.AppSettings.installedModules.Where(delegate(InstalledModule x)
+			{
+				IBaseServerDataExchangerModule obj = x.Module as IBaseServerDataExchangerModule;
+				return obj != null && obj.HasDeviceDataBase;
+			}).Cast<InstalledModule>().ToArray();
+			if (e == null)
+			{
+				return result;
+			}
+			GroupNodeType type = e.Type;
+			if (type == GroupNodeType.Node)
+			{
+				CollectSecurityInfoRecursive(e, ref result, array);
+			}
+			else if (type == GroupNodeType.Element)
+			{
+				info = administration.GetServerSecurityInfo(e.SerialNo, array);
+				if (info != null)
+				{
+					result.Add(info.roleName, info);
+				}
+			}
+			return result;
+		}
+
+		private void CollectSecurityInfoRecursive(ElementTreeViewNode e, ref SortedDictionary<string, ServerSecurityInfo> f, InstalledModule[] g)
+		{
+			ElementTreeViewNode[] children = GetChildNodes(e).ToArray();
+			if (!children.Any())
+			{
+				AddDefaultSecurityInfo(ref f);
+				return;
+			}
+			foreach (ElementTreeViewNode current in children)
+			{
+				GroupNodeType type = current.Type;
+				if (type == GroupNodeType.Node)
+				{
+					CollectSecurityInfoRecursive(current, ref f, g);
+					continue;
+				}
+				if (type != GroupNodeType.Element)
+				{
+					continue;
+				}
+				ServerSecurityInfo serverSecurityInfo = administration.GetServerSecurityInfo(current.SerialNo, g);
+				if (serverSecurityInfo == null)
+				{
+					continue;
+				}
+				if (f.TryGetValue(serverSecurityInfo.roleName, out var value))
+				{
+					if (value.CompareTo(serverSecurityInfo) > 0)
+					{
+						f[serverSecurityInfo.roleName] = serverSecurityInfo;
+					}
+				}
+				else
+				{
+					f.Add(serverSecurityInfo.roleName, serverSecurityInfo);
+				}
+			}
+		}
+
+		private IEnumerable<ElementTreeViewNode> GetChildNodes(ElementTreeViewNode e)
+		{
+			return from x in nodesByGuid
+				where x.Value.Parent == e
+				select x.Value;
+		}
+
+		private void LoadDeviceAccessInfo(object sender, ItemClickEventArgs e)
+		{
+			Dictionary<string, Dictionary<int, string>> val = new Dictionary<string, Dictionary<int, string>>();
+			using (List<InstalledModule>.Enumerator enumerator = global::AppState.AppSettings.installedModules.GetEnumerator())
+			{
+				while (enumerator.MoveNext())
+				{
+					InstalledModule current = enumerator.Current;
+					IDeviceProvider deviceProvider = current.Module as IDeviceProvider;
+					if (deviceProvider == null)
+					{
+						continue;
+					}
+					IDeviceAccessInfo deviceAccessInfo = deviceProvider.GetDevAccessInfo(current.CreateShellProvider(ElementType.Device));
+					if (deviceAccessInfo == null)
+					{
+						continue;
+					}
+					foreach (KeyValuePair<Modules.OnlineDeviceProvider.HostEndPoint, HashSet<int>> item in deviceAccessInfo.GetDeviceList())
+					{
+						Dictionary<int, string> val2 = new Dictionary<int, string>();
+						foreach (int item2 in item.Value)
+						{
+							TreeListNode val3 = elementTree.FindNodeByFieldValue(serialNoColumn.FieldName, item2);
+							if (val3 != null)
+							{
+								string displayText = val3.GetDisplayText(nameColumn);
+								string displayText2 = val3.GetDisplayText(addressColumn);
+								val2[item2] = displayText + (string.IsNullOrWhiteSpace(displayText2) ? null : global::StringDecoder.DecodeString("", 57657) + displayText2);
+							}
+							else
+							{
+								val2[item2] = null;
+							}
+						}
+						val[item.Key.ToString()] = val2;
+					}
+				}
+			}
+			TreeListNode focusedNode = elementTree.FocusedNode;
+			if (GetElementNode(focusedNode).Type == GroupNodeType.Element)
+			{
+				focusedNode = focusedNode.ParentNode;
+			}
+			ShowAccessibleImportDialog(val, focusedNode);
+		}
+
+		private void OnImportFileClick(object sender, ItemClickEventArgs e)
+		{
+			bool arg = ApplySettings(false, false);
+			if (!arg)
+			{
+				return;
+			}
+			switch (SelectedElementType)
+			{
+			case ElementType.Device:
+				fileDialog.Filter = str_allFiles + global::StringDecoder.DecodeString("", 62154) + str_allSupported + global::StringDecoder.DecodeString("", 57946) + str_VehiclesGroupFiles + global::StringDecoder.DecodeString("", 62310) + str_AtgFiles + global::StringDecoder.DecodeString("", 58237) + str_ExcelWorkbooks + global::StringDecoder.DecodeString("", 60853) + str_AgeFiles + global::StringDecoder.DecodeString("", 59636);
+				break;
+			case ElementType.GeoFence:
+				fileDialog.Filter = str_allFiles + global::StringDecoder.DecodeString("", 62154) + str_allSupported + global::StringDecoder.DecodeString("", 59478) + str_CheckPointsFiles + global::StringDecoder.DecodeString("", 62692) + str_GoogleEarthFiles + global::StringDecoder.DecodeString("", 62429) + str_PLTFiles + global::StringDecoder.DecodeString("", 57975) + str_ExcelWorkbooks + global::StringDecoder.DecodeString("", 60853) + str_AgeFiles + global::StringDecoder.DecodeString("", 59636);
+				break;
+			case ElementType.Driver:
+				fileDialog.Filter = str_allFiles + global::StringDecoder.DecodeString("", 62154) + str_allSupported + global::StringDecoder.DecodeString("", 58822) + str_CsvFiles + global::StringDecoder.DecodeString("", 58579) + str_ExcelWorkbooks + global::StringDecoder.DecodeString("", 60853) + str_AgeFiles + global::StringDecoder.DecodeString("", 60133) + str_DDDFiles + global::StringDecoder.DecodeString("", 62920);
+				break;
+			case ElementType.Implement:
+				fileDialog.Filter = str_allFiles + global::StringDecoder.DecodeString("", 62154) + str_allSupported + global::StringDecoder.DecodeString("", 57750) + str_ExcelWorkbooks + global::StringDecoder.DecodeString("", 60853) + str_AgeFiles + global::StringDecoder.DecodeString("", 59636);
+				break;
+			}
+			fileDialog.FilterIndex = 2;
+			if (fileDialog.ShowDialog() != DialogResult.OK)
+			{
+				return;
+			}
+			if (fileDialog.FileNames.Length == 0)
+			{
+				return;
+			}
+			TreeListNode focusedNode = elementTree.FocusedNode;
+			if (GetElementNode(focusedNode).Type == GroupNodeType.Element)
+			{
+				focusedNode = focusedNode.ParentNode;
+			}
+			ShowImportDialog(fileDialog.FileNames, focusedNode);
+		}
+	}
+}

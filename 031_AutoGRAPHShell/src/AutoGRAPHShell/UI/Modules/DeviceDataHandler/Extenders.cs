@@ -1,0 +1,6 @@
+namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
+{
+    public static class Extenders
+    {
+    }
+}

@@ -1,0 +1,4 @@
+namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.TasksDevice
+{
+    public delegate void ChangeTaskViolationTextDelegate(TaskViolationUC TaskViolationUC, string Text);
+}

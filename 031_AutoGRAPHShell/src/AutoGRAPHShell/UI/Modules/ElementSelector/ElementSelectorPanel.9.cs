@@ -1,0 +1,390 @@
+using System;
+using System.Drawing;
+using AGInterfaces;
+using AGInterfaces.Extenders;
+using AGInterfaces.UI;
+using AutoGRAPHShell.Modules.ElementSelector;
+using DevExpress.Utils;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+
+namespace AutoGRAPHShell.UI.Modules.ElementSelector
+{
+    public partial class ElementSelectorPanel : ModuleControl
+    {
+        private void OnCustomDrawFooterCell(object sender, CustomDrawFooterCellEventArgs e)
+        {
+            var index = string.Empty;
+
+            if (SelectedIndex < 0)
+            {
+                TreeList treeList = (TreeList) sender;
+
+                TreeListNode focusedNode = treeList.FocusedNode;
+
+                if (focusedNode == null) return;
+
+                var elementTreeListNode = (ElementTreeListNode) treeList.GetDataRecordByNode(focusedNode);
+
+                if (elementTreeListNode.Type == GroupNodeType.Group)
+                {
+                    var numArray = new int[3];
+
+                    var checkedCount = 0;
+
+                    foreach (TreeListNode childNode in focusedNode.Nodes)
+                    {
+                        elementTreeListNode = (ElementTreeListNode) treeList.GetDataRecordByNode(childNode);
+
+                        numArray[(int) elementTreeListNode.Type]++;
+
+                        if (elementTreeListNode.Type != GroupNodeType.Object) continue;
+
+                        if (childNode.StateImageIndex != 2) continue;
+
+                        checkedCount++;
+                    }
+
+                    if (numArray[0] > 0) index = string.Format("{0}: {1}", str_Groups, numArray[0]);
+
+                    if (numArray[1] > 0)
+                    {
+                        if (!string.IsNullOrWhiteSpace(index)) index += ", ";
+
+                        index += $"{src} {checkedCount} {str_of} {numArray[1]}";
+                    }
+                }
+                else
+                {
+                    switch (ElementKind)
+                    {
+                        case ElementType.Article:
+
+                            if (elementTreeListNode.Type == GroupNodeType.Property)
+                                elementTreeListNode =
+                                    (ElementTreeListNode) treeList.GetDataRecordByNode(focusedNode.ParentNode);
+
+                            if (!numberColumn.Visible && !string.IsNullOrWhiteSpace(elementTreeListNode.Number))
+                                index = string.Format("{0}: {1}", numberColumn.Caption,
+                                    elementTreeListNode.Number);
+
+                            if (!serialNoColumn.Visible && elementTreeListNode.SerialNo != null)
+                            {
+                                if (!string.IsNullOrWhiteSpace(index)) index += ", ";
+
+                                index += string.Format("{0} - {1}",
+                                    serialNoColumn.Caption, elementTreeListNode.SerialNo);
+                            }
+
+                            break;
+
+                        case ElementType.Device:
+
+                            if (!ElementColumn.Visible && !string.IsNullOrWhiteSpace(elementTreeListNode.Identifier))
+                                index = string.Format("{0}: {1}", ElementColumn.Caption, elementTreeListNode.Identifier);
+
+                            break;
+                    }
+                }
+            }
+            else
+            {
+                index = string.Format("{0}: {1}", str_Found, SelectedIndex);
+
+                TreeListNode focusedNode2 = ((TreeList) sender).FocusedNode;
+
+                if (focusedNode2 == null) return;
+
+                ElementTreeListNode elementTreeListNode2 =
+                    (ElementTreeListNode) ((TreeList) sender).GetDataRecordByNode(focusedNode2);
+
+                if (elementTreeListNode2 == null) return;
+
+                if (elementTreeListNode2.foundIndex > 0)
+                    index += $", {str_curr} {elementTreeListNode2.foundIndex}";
+            }
+
+            e.Text = index;
+        }
+
+        private void OnCustomDrawNodeImages(object sender, CustomDrawNodeImagesEventArgs e)
+        {
+            var traceListNode = ((TreeList) sender).GetDataRecordByNode(e.Node) as ElementTreeListNode;
+
+            if (traceListNode == null || traceListNode.Type == GroupNodeType.Property) return;
+
+            e.Handled = true;
+
+            var selectImageList = (ImageCollection) treeList.SelectImageList;
+
+            if (selectImageList != null)
+            {
+                var image = traceListNode.statusImage;
+
+                if (image == null)
+                    image = traceListNode.ImageIndex >= 0
+                        ? selectImageList.Images[traceListNode.ImageIndex]
+                        : traceListNode.GUID == Guid.Empty
+                            ? null
+                            : selectImageList.Images[0];
+
+                var image2 = image;
+                switch (traceListNode.Type)
+                {
+                    case GroupNodeType.Group:
+                    {
+                        var image3 = selectImageList.Images["..."];
+
+                        lock (image3)
+                        {
+                            e.Graphics.DrawImage(image3, e.SelectImageLocation);
+                        }
+
+                        if (image2 == null) break;
+
+                        lock (image2)
+                        {
+                            var width = image2.Width / 32f;
+
+                            TintAttributes.SetColorMatrix(ColorExtenders.getColorMatrix(traceListNode.hue));
+
+                            var graphics = e.Graphics;
+
+                            var point = e.SelectImageLocation;
+
+                            var num = (int) (point.X + 3f * width);
+
+                            point = e.SelectImageLocation;
+
+                            var num2 = (int) (point.Y + 5f * width);
+
+                            var width2 = image2.Width - 6f * width;
+
+                            var height = image2.Height - 6f * width;
+
+                            graphics.DrawImage(image2, new Rectangle(num, num2, (int) width2, (int) height), 0, 0,
+                                image2.Width, image2.Height, GraphicsUnit.Pixel, TintAttributes);
+                        }
+
+                        break;
+                    }
+                    case GroupNodeType.Object:
+                    {
+                        if (image2 == null) break;
+
+                        lock (image2)
+                        {
+                            TintAttributes.SetColorMatrix(ColorExtenders.getColorMatrix(traceListNode.hue));
+
+                            var drawImage = e.Graphics;
+
+                            var point = e.SelectImageLocation;
+
+                            var drawRectangle = new Rectangle(point.X, point.Y, image2.Width, image2.Height);
+
+                            drawImage.DrawImage(image2, drawRectangle, 0, 0, image2.Width, image2.Height,
+                                GraphicsUnit.Pixel, TintAttributes);
+                        }
+
+                        break;
+                    }
+                }
+            }
+
+            var imageCollection = (ImageCollection) treeList.StateImageList;
+
+            if (imageCollection == null) return;
+
+            var stateImage = e.StateImageIndex >= 0 ? imageCollection.Images[e.StateImageIndex] : null;
+
+            if (stateImage == null) return;
+
+            e.Graphics.DrawImage(stateImage, e.StateImageLocation);
+        }
+
+        private void OnSearchBarItemClick(object sender, ItemClickEventArgs e)
+        {
+            ToolBar.Visible = FindItem.Checked;
+
+            SearchItem.Links[0].Focus();
+
+            treeList.FocusedNode = FindNextMatchingNode(treeList.FocusedNode);
+
+            treeList.MakeNodeVisible(treeList.FocusedNode);
+        }
+
+        private void OnSearchEditPostEditor(object sender, EventArgs e)
+        {
+            barManager.ActiveEditItemLink.PostEditor();
+        }
+
+        private void OnFindNextItemClick(object sender, ItemClickEventArgs e)
+        {
+            treeList.FocusedNode = FindNextMatchingNode(treeList.FocusedNode);
+
+            treeList.MakeNodeVisible(treeList.FocusedNode);
+        }
+
+        private void OnSearchClearButtonPressed(object sender, ButtonPressedEventArgs e)
+        {
+            SearchItem.EditValue = null;
+        }
+
+        private void OnFindNextEvent(object sender, EventArgs e)
+        {
+            treeList.FocusedNode = FindNextMatchingNode(treeList.FocusedNode);
+
+            treeList.MakeNodeVisible(treeList.FocusedNode);
+        }
+
+        private TreeListNode FindNextMatchingNode(TreeListNode startNode)
+        {
+            var firstNode = treeList.Nodes.FirstNode;
+
+            if (firstNode == null) return startNode;
+
+            var searchText = SearchItem.EditValue as string;
+
+            var hasText = !string.IsNullOrEmpty(searchText);
+
+            ExpandAllItem.Enabled = hasText;
+
+            CollapseAllItem.Enabled = hasText;
+
+            treeList.BeginUpdate();
+
+            if (hasText && ToolBar.Visible && ShowCheckBoxesItem.Checked)
+            {
+                SelectedIndex = 0;
+
+                var foundCounter = 0;
+
+                treeList.BeforeExpand -= HandleBeforeExpand;
+
+                foreach (TreeListNode node in treeList.Nodes)
+                    SelectedIndex += ApplyFilterToNode(treeList, node, searchText, ref foundCounter);
+
+                treeList.BeforeExpand += HandleBeforeExpand;
+            }
+            else
+            {
+                SelectedIndex = -1;
+
+                var node = firstNode;
+
+                do
+                {
+                    node = FindNextSelectableNode(node);
+
+                    node.Visible = true;
+
+                    var elementTreeListNode = (ElementTreeListNode) treeList.GetDataRecordByNode(node);
+
+                    elementTreeListNode.foundIndex = 0;
+
+                    if (elementTreeListNode.Type != GroupNodeType.Object) continue;
+
+                    foreach (TreeListNode subNode in node.Nodes)
+                        subNode.Visible = true;
+                } while (node != firstNode);
+            }
+
+            treeList.EndUpdate();
+
+            if (startNode == null || !startNode.Visible)
+                startNode = treeList.GetNodeByVisibleIndex(0);
+
+            return startNode;
+        }
+
+        private int ApplyFilterToNode(TreeList tree, TreeListNode node, string searchText, ref int foundCounter)
+        {
+            var num = 0;
+
+            var elementTreeListNode = (ElementTreeListNode) tree.GetDataRecordByNode(node);
+
+            switch (elementTreeListNode.Type)
+            {
+                case GroupNodeType.Group:
+                {
+                    if (NodeMatchesFilter(tree, node, searchText))
+                    {
+                        num++;
+
+                        elementTreeListNode.foundIndex = ++foundCounter;
+                    }
+                    else
+                    {
+                        elementTreeListNode.foundIndex = 0;
+                    }
+
+                    var subNodesFound = 0;
+
+                    foreach (TreeListNode item in node.Nodes)
+                        subNodesFound += ApplyFilterToNode(tree, item, searchText, ref foundCounter);
+
+                    if (subNodesFound > 0 && !node.Expanded)
+                    {
+                        node.Expanded = true;
+
+                        PanelItems.Add(new ElementKey(elementTreeListNode));
+                    }
+
+                    num += subNodesFound;
+
+                    break;
+                }
+                case GroupNodeType.Object:
+                {
+                    if (NodeMatchesFilter(tree, node, searchText))
+                    {
+                        num++;
+
+                        elementTreeListNode.foundIndex = ++foundCounter;
+
+                        foreach (TreeListNode item in node.Nodes)
+                            item.Visible = true;
+
+                        break;
+                    }
+
+                    elementTreeListNode.foundIndex = 0;
+
+                    foreach (TreeListNode item in node.Nodes)
+                        item.Visible = false;
+
+                    break;
+                }
+                case GroupNodeType.Property:
+
+                    return 0;
+            }
+
+            node.Visible = num > 0;
+
+            return num;
+        }
+
+        private static bool NodeMatchesFilter(TreeList tree, TreeListNode node, string searchText)
+        {
+            var elementTreeListNode =
+                (ElementTreeListNode) tree.GetDataRecordByNode(node);
+
+            if (elementTreeListNode.Name.IndexOf(searchText, StringComparison.CurrentCultureIgnoreCase) >= 0)
+                return true;
+
+            if (elementTreeListNode.Number != null &&
+                elementTreeListNode.Number.IndexOf(searchText, StringComparison.CurrentCultureIgnoreCase) >= 0)
+                return true;
+
+            if (elementTreeListNode.Identifier != null &&
+                elementTreeListNode.Identifier.IndexOf(searchText, StringComparison.CurrentCultureIgnoreCase) >= 0)
+                return true;
+
+            return elementTreeListNode.SerialNo.ToString()
+                       .IndexOf(searchText, StringComparison.CurrentCultureIgnoreCase) >= 0;
+        }
+    }
+}

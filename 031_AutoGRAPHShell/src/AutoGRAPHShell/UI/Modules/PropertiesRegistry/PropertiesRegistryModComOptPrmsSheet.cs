@@ -1,0 +1,12 @@
+using AGInterfaces.UI;
+
+namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
+{
+	public partial class PropertiesRegistryModComOptPrmsSheet : ModuleControl
+	{
+		public PropertiesRegistryModComOptPrmsSheet()
+		{
+			InitializeComponent();
+		}
+	}
+}

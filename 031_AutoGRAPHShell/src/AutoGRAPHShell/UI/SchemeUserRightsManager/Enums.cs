@@ -1,0 +1,29 @@
+using System;
+
+namespace AutoGRAPHShell.UI.SchemeUserRightsManager
+{
+    /// <summary>
+    /// Flags enum: a node can be both assigned and hold an assigned child, giving a value of 3.
+    /// </summary>
+    [Flags]
+    public enum RightAssignedState
+    {
+        NotAssigned = 0,
+        AssignedChild = 1,
+        Assigned = 2
+    }
+
+    internal enum RightSourceType
+    {
+        Global,
+        Scheme,
+        Section
+    }
+
+    public enum ShowingRightsState
+    {
+        Allowed,
+        Forbidden,
+        All
+    }
+}

@@ -1,0 +1,9 @@
+namespace AutoGRAPHUserPanel.Settings
+{
+	/// <summary>
+	/// Common base so a button can hold either kind of action.
+	/// </summary>
+	public abstract class ActionSettingsBase
+	{
+	}
+}
