@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace AGInterfaces.UI;
 
-public sealed class DeviceSelectorControl : UserControl
+public sealed class DeviceSelectorControl : UserControl, ISupportInitialize
 {
     private IContainer components;
     public BindingSource bs;
@@ -41,4 +41,8 @@ public sealed class DeviceSelectorControl : UserControl
         ((ISupportInitialize)bs).EndInit();
         ResumeLayout(false);
     }
+
+    // Hosts' designers wrap their setting of ViewOptions in BeginInit/EndInit; nothing waits for it.
+    void ISupportInitialize.BeginInit() { }
+    void ISupportInitialize.EndInit() { }
 }

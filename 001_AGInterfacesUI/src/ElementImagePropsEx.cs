@@ -11,7 +11,7 @@ public class ElementImagePropsEx : ElementImageProps
     /// <summary>
     /// Copies every base field, then resolves img from collection using the copied image key.
     /// </summary>
-    public ElementImagePropsEx(ElementImageProps props, Extenders.Images collection)
+    public ElementImagePropsEx(ElementImageProps props, AGInterfaces.Extenders.Images collection)
     {
         image = props.image;
         turn = props.turn;

@@ -10,7 +10,6 @@ using AGInterfaces.Classes;
 using AGInterfaces.Extenders;
 using KML;
 
-using Proxy;
 
 namespace AGInterfaces.UI
 {

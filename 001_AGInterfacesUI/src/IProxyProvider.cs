@@ -6,7 +6,6 @@ using Socks;
 
 using DataLoader;
 
-using Proxy;
 
 namespace AGInterfaces.UI
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Proxy;
 using AutoGRAPHShell.Modules.OnlineDeviceProvider;
 
 namespace AGInterfaces.UI

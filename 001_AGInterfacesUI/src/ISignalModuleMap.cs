@@ -2,7 +2,6 @@ using System.Drawing;
 
 using AGInterfaces.Classes;
 using AGInterfaces;
-using Proxy;
 
 namespace AGInterfaces.UI
 {

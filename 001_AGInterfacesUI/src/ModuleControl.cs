@@ -19,6 +19,11 @@ namespace AGInterfaces.UI
         private IContainer components;
         public BindingSource bs;
 
+        /// <summary>
+        /// Group box an options sheet may lay its editors in.
+        /// </summary>
+        protected DevExpress.XtraEditors.PanelControl MyGroupBox = new DevExpress.XtraEditors.PanelControl();
+
         [Browsable(true)]
         [EditorBrowsable(EditorBrowsableState.Always)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]

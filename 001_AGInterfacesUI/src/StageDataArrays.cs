@@ -5,11 +5,11 @@ namespace AGInterfaces.UI
 {
     public sealed class StageDataArrays : StageArrays
     {
-        public SortedDictionary<string, DevSwitchPrmStatusInfo[]> valArrays;
-        public DevSwitchPrmStatusInfo[] gfArray;
-        public DevSwitchPrmStatusInfo[] dvArray;
-        public DevSwitchPrmStatusInfo[] onStatusesInfo;
-        public DevSwitchPrmStatusInfo[] offStatusInfo;
+        public SortedDictionary<string, global::AGInterfaces.DevSwitchPrmStatusInfo[]> valArrays;
+        public global::AGInterfaces.DevSwitchPrmStatusInfo[] gfArray;
+        public global::AGInterfaces.DevSwitchPrmStatusInfo[] dvArray;
+        public global::AGInterfaces.DevSwitchPrmStatusInfo[] onStatusesInfo;
+        public global::AGInterfaces.DevSwitchPrmStatusInfo[] offStatusInfo;
         public AddressDisplayPriority addrDisplayPriority;
         public bool addDistanceToAddress;
 

@@ -7,7 +7,7 @@ using System.Drawing;
 /// One labelled band of a chart axis range, drawn over a time or numeric span between two points of
 /// the axis.
 /// </summary>
-sealed class ChartBand
+sealed partial class ChartBand
 {
     private const int BandHeight = 17,
                       MinWidth = 2;

@@ -8,7 +8,7 @@ using AutoGRAPHCharts.UI.Properties;
 /// A chart element that also holds the marker layer currently shown as its selection; null means
 /// nothing selected.
 /// </summary>
-internal sealed class ChartElementLayout : ChartElement
+internal sealed partial class ChartElementLayout : ChartElement
 {
     internal int                Index;
     private SeriesMarkerLayer   selection;

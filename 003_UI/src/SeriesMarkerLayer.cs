@@ -55,7 +55,7 @@ internal sealed class SeriesMarkerLayer
 
         // Only entries holding DevSwitchPrmStatusInfo get a style. A point whose status has no
         // entry yields no band.
-        mPrmStateMap = layout.PrmStatusMap
+        mPrmStateMap = layout.StatusesByKey
                              .Where(p => p.Value is AGInterfaces.UI.DevSwitchPrmStatusInfo)
                              .ToDictionary(p => p.Key,
                                            p => mCreateStyle(p, centerY, layout.UseGradient));

@@ -132,7 +132,8 @@ internal partial class SwiftPlotChart
 		labelFont = new Font(ResourceLookup.GetString(7034), 7f, FontStyle.Regular, GraphicsUnit.Point);
 		// Reads a non-public field of XYDiagramPaneBase by reflection to get the laid-out pane
 		// rectangle. GetPaneSize depends on this field existing in the loaded DevExpress version.
-		paneBoundsField = typeof(XYDiagramPaneBase).GetField(ResourceLookup.GetString(6920), BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.GetField);
+		paneBoundsField = typeof(XYDiagramPaneBase).GetField(ResourceLookup.GetString(6920), BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.GetField)
+			?? typeof(XYDiagramPaneBase).GetFields(BindingFlags.Instance | BindingFlags.NonPublic).FirstOrDefault(f => f.FieldType == typeof(Rectangle?));
 	}
 
 	/// <summary>

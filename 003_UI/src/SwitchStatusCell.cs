@@ -124,7 +124,7 @@ internal sealed partial class SwitchStatusCell
         this.verticalOffset = textTop;
         this.outlinePen = new Pen(borderOutlineColor)
         {
-            DashStyle = DashStyle.Dot
+            DashStyle = System.Drawing.Drawing2D.DashStyle.Dot
         };
         this.framePen = new Pen(ColorExtenders.mixedColor(borderOutlineColor, Color.Black, 70), 1f);
         this.baseRectangleFillStyle = new SolidBrush(Color.FromArgb(20, clr));

@@ -25,6 +25,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Windows.Forms;
+using DevSwitchPrmStatusInfo = AGInterfaces.DevSwitchPrmStatusInfo;
 
 namespace AutoGRAPHDashboard.UI
 {
@@ -364,7 +365,7 @@ namespace AutoGRAPHDashboard.UI
             }
             var cform = layoutControl1.CustomizationForm as CustomizationForm;
             if (cform == null) return;
-            cform.SetSelectedItem(Root.SelectedItems.Any() ? Root.SelectedItems.LastOrDefault(x => x is LayoutControlItem) as LayoutControlItem : li);
+            cform.SetControl(Root.SelectedItems.Any() ? Root.SelectedItems.LastOrDefault(x => x is LayoutControlItem) as LayoutControlItem : li);
         }
 
         private void _OnSizeChanged(object sender, EventArgs e)
@@ -789,7 +790,7 @@ namespace AutoGRAPHDashboard.UI
             if (src != Guid.Empty && (sourceInfo != null || target == Guid.Empty))
             {
                 finalParams = ((IViewerProvider)m_Shell.Viewer).GetParams(true, null);
-                finalStatuses = ((IViewerProvider)m_Shell.Viewer).GetStatuses(true, null);
+                finalStatuses = AsStatuses(((IViewerProvider)m_Shell.Viewer).GetStatuses(true, null));
             }
             else
             {

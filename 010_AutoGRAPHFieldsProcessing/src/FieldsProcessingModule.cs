@@ -119,6 +119,16 @@ namespace AutoGRAPHFieldsProcessing
             return grpComSettings.Units;
         }
 
+        /// <summary>
+        /// Stores the units in the implement's composition-group settings; null clears them.
+        /// </summary>
+        public void SetUnits(Guid id, AGInterfaces.Unit[] units)
+        {
+            GrpComSettings grpComSettings = this.GetGrpComSettings(id) ?? new GrpComSettings();
+            grpComSettings.Units = units;
+            this.shellProvider.SetMySettings(new IAutoGRAPHSettings[] { grpComSettings }, SettingsType.compositionGroup, ElementType.implement, id);
+        }
+
         private GrpComSettings GetGrpComSettings(Guid id)
         {
             // Initialize must have been called first, or shellProvider is null here.

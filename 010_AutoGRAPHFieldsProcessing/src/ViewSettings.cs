@@ -29,8 +29,9 @@ namespace AutoGRAPHFieldsProcessing
 
         public ViewSettings()
         {
-            // The divider and source default to Separator and Server when nothing else is set.
-            Divider = ElementType.Separator;
+            // The divider defaults to Square (one result per field, as the panel and the calculation
+            // expect) and the source to Server when nothing else is set.
+            Divider = ElementType.Square;
             SourceType = SourceType.Server;
         }
     }

@@ -154,13 +154,13 @@ namespace AutoGRAPHFieldsProcessing.UI
         private static bool SensIntters(IList<int[]> sensArr, Matrix matrix, IList<AreaPoint> points, int count)
         {
             var range = CalcAnArrFillRange(sensArr, null, points, count, matrix.Height);
-            if (range.ek < 0)
+            if (range.Max < 0)
             {
                 return false;
             }
 
             var isRangeInters = false;
-            for (var i = range.ej; i < range.ek; i++)
+            for (var i = range.Min; i < range.Max; i++)
             {
                 // Crossings may fall outside the grid, so they are clamped to 0..Width. The end
                 // stays exclusive.
@@ -199,7 +199,7 @@ namespace AutoGRAPHFieldsProcessing.UI
             var rowsCount = new byte[matrix.Height];
             var range = CalcAnArrFillRange(sensArr, rowsCount, points, count, matrix.Height);
             var isRangeInters = false;
-            for (var row = range.ej; row < range.ek; row++)
+            for (var row = range.Min; row < range.Max; row++)
             {
                 int n = rowsCount[row];
                 // The crossings of this row are sorted in ascending x, so pairs can be taken left
@@ -210,7 +210,7 @@ namespace AutoGRAPHFieldsProcessing.UI
                     {
                         if (sensArr[i][row] > sensArr[j][row])
                         {
-                            cw(ref sensArr[i][row], ref sensArr[j][row]);
+                            Swap(ref sensArr[i][row], ref sensArr[j][row]);
                         }
                     }
                 }
@@ -244,8 +244,8 @@ namespace AutoGRAPHFieldsProcessing.UI
             // The same new Guid serves as both the id and the name of the polygon. Only the first
             // count points become vertices.
             var guid = Guid.NewGuid();
-            var polygon = new KMLPolygon(guid, guid.ToString(), be, points.Take(count).Select(x => new KMLSinglePoint(x)).ToArray());
-            bf.Add(polygon);
+            var polygon = new KMLPolygon(guid, guid.ToString(), tabStyle, points.Take(count).Select(x => new KMLSinglePoint(x)).ToArray());
+            polygons.Add(polygon);
         }
 
         /// <summary>
@@ -415,7 +415,7 @@ namespace AutoGRAPHFieldsProcessing.UI
             var mWidth = bytes.GetLength(0);
             var mHeight = bytes.GetLength(1);
             var range = CalcAnArrFillRange(sensArr, null, points, count, mHeight);
-            for (var i1 = range.ej; i1 < range.ek; i1++)
+            for (var i1 = range.Min; i1 < range.Max; i1++)
             {
                 var x = sensArr[0][i1];
                 if (x < 0)
@@ -457,18 +457,18 @@ namespace AutoGRAPHFieldsProcessing.UI
                 var current = points[k].ToPoint();
                 if (sensBitArr == null)
                 {
-                    cz(mHeight, sensArr, current, previous);
+                    TraceEdge(mHeight, sensArr, current, previous);
                 }
                 else
                 {
-                    cy(mHeight, sensBitArr, sensArr, current, previous);
+                    AddEdgePoints(mHeight, sensBitArr, sensArr, current, previous);
                 }
 
-                range.el(current.Y);
+                range.Extend(current.Y);
                 previous = current;
             }
 
-            range.el(0, mHeight);
+            range.Restrict(0, mHeight);
             return range;
         }
     }

@@ -15,7 +15,7 @@ namespace AutoGRAPHFieldsProcessing.UI
 		/// stamps their labels and a caption, and returns four binding points that pair pixel
 		/// positions with frame values.
 		/// </summary>
-		private BindingPoint[] DrawFrame(a area)
+		private BindingPoint[] DrawFrame(Tab area)
 		{
 			string label = null;
 			string secondLabel = null;
@@ -24,35 +24,35 @@ namespace AutoGRAPHFieldsProcessing.UI
 			SizeF noteSize = default(SizeF);
 			SizeF leftSize = default(SizeF);
 			SizeF rightSize = default(SizeF);
-			IDataViewerFormatters formatters = this.bc.GetFormatters();
-			byte[,] raster = area.en.Bytes;
-			e bounds = area.ep;
-			Scale scale = area.em;
-			AreaPoint offset = area.eo;
+			IDataViewerFormatters formatters = this.shell.GetFormatters();
+			byte[,] raster = area.Matrix.Bytes;
+			Extent bounds = area.Extent;
+			Scale scale = area.Scale;
+			AreaPoint offset = area.Offset;
 			// The pattern value is passed through every cf call and replaced by its result, so
 			// each segment starts where the previous one left off.
 			uint pattern = 858993459u;
-			double columnRange = bounds.fq - bounds.fo;
-			double rowRange = bounds.ft - bounds.fr;
-			d row = this.av.eg(bounds.fr);
-			AreaPoint current = bq(scale, row, bounds.fo);
+			double columnRange = bounds.East - bounds.West;
+			double rowRange = bounds.North - bounds.South;
+			LatitudeParams row = this.utm.GetLatitudeParams(bounds.South);
+			AreaPoint current = ToAreaPoint(scale, row, bounds.West);
 			current.Move(offset);
 			Point origin = current.ToPoint();
 			// Each side is split into ten segments rather than drawn as one line, because bq maps
 			// frame values to points and a straight side may not stay straight once mapped.
 			for (int i = 1; i <= 10; i++)
 			{
-				row = this.av.eg(bounds.fr + rowRange * i / 10d);
-				AreaPoint next = bq(scale, row, bounds.fo);
+				row = this.utm.GetLatitudeParams(bounds.South + rowRange * i / 10d);
+				AreaPoint next = ToAreaPoint(scale, row, bounds.West);
 				next.Move(offset);
-				pattern = cf(raster, current, next, pattern);
+				pattern = DrawLine(raster, current, next, pattern);
 				current = next;
 			}
 			for (int i = 1; i <= 10; i++)
 			{
-				AreaPoint next = bq(scale, row, bounds.fo + columnRange * i / 10d);
+				AreaPoint next = ToAreaPoint(scale, row, bounds.West + columnRange * i / 10d);
 				next.Move(offset);
-				pattern = cf(raster, current, next, pattern);
+				pattern = DrawLine(raster, current, next, pattern);
 				current = next;
 			}
 			// This corner is reached after the first two sides, so it is the end of the second
@@ -62,75 +62,75 @@ namespace AutoGRAPHFieldsProcessing.UI
 			// origin and closes the outline.
 			for (int i = 9; i >= 0; i--)
 			{
-				row = this.av.eg(bounds.fr + rowRange * i / 10d);
-				AreaPoint next = bq(scale, row, bounds.fq);
+				row = this.utm.GetLatitudeParams(bounds.South + rowRange * i / 10d);
+				AreaPoint next = ToAreaPoint(scale, row, bounds.East);
 				next.Move(offset);
-				pattern = cf(raster, current, next, pattern);
+				pattern = DrawLine(raster, current, next, pattern);
 				current = next;
 			}
 			Point sideCorner = current.ToPoint();
 			for (int i = 9; i >= 0; i--)
 			{
-				AreaPoint next = bq(scale, row, bounds.fo + columnRange * i / 10d);
+				AreaPoint next = ToAreaPoint(scale, row, bounds.West + columnRange * i / 10d);
 				next.Move(offset);
-				pattern = cf(raster, current, next, pattern);
+				pattern = DrawLine(raster, current, next, pattern);
 				current = next;
 			}
 			// The inner line along fs and the inner line along fp are traced after the outline,
 			// each starting fresh and not joined to it.
-			row = this.av.eg(bounds.fs);
-			current = bq(scale, row, bounds.fo);
+			row = this.utm.GetLatitudeParams(bounds.CenterLatitude);
+			current = ToAreaPoint(scale, row, bounds.West);
 			current.Move(offset);
 			Point lineStart = current.ToPoint();
 			for (int i = 1; i <= 10; i++)
 			{
-				AreaPoint next = bq(scale, row, bounds.fo + columnRange * i / 10d);
+				AreaPoint next = ToAreaPoint(scale, row, bounds.West + columnRange * i / 10d);
 				next.Move(offset);
-				pattern = cf(raster, current, next, pattern);
+				pattern = DrawLine(raster, current, next, pattern);
 				current = next;
 			}
-			row = this.av.eg(bounds.fr);
-			current = bq(scale, row, bounds.fp);
+			row = this.utm.GetLatitudeParams(bounds.South);
+			current = ToAreaPoint(scale, row, bounds.CenterLongitude);
 			current.Move(offset);
 			Point columnStart = current.ToPoint();
 			for (int i = 1; i <= 10; i++)
 			{
-				row = this.av.eg(bounds.fr + rowRange * i / 10d);
-				AreaPoint next = bq(scale, row, bounds.fp);
+				row = this.utm.GetLatitudeParams(bounds.South + rowRange * i / 10d);
+				AreaPoint next = ToAreaPoint(scale, row, bounds.CenterLongitude);
 				next.Move(offset);
-				pattern = cf(raster, current, next, pattern);
+				pattern = DrawLine(raster, current, next, pattern);
 				current = next;
 			}
 			Point columnEnd = current.ToPoint();
 
-			secondLabel = formatters.ToCustomString(bounds.ft, global::y.pq(13080));
-			secondSize = this.bh.MeasureString(secondLabel, this.az);
-			label = formatters.ToCustomString(bounds.fp, global::y.pq(13095));
-			labelSize = this.bh.MeasureString(label, this.az);
+			secondLabel = formatters.ToCustomString(bounds.North, global::y.pq(13080));
+			secondSize = this.graphics.MeasureString(secondLabel, this.labelFont);
+			label = formatters.ToCustomString(bounds.CenterLongitude, global::y.pq(13095));
+			labelSize = this.graphics.MeasureString(label, this.labelFont);
 			// Vertical labels are placed to the left of the point by their measured heights, with
 			// extra offsets of 4 and 8 pixels. The two labels are stacked side by side.
 			this.DrawText(raster, columnEnd.X - labelSize.Height - secondSize.Height - 4f, columnEnd.Y + labelSize.Width + 8f, label, true);
 			this.DrawText(raster, columnEnd.X - secondSize.Height - 4f, columnEnd.Y + secondSize.Width + 8f, secondLabel, true);
-			label = formatters.ToCustomString(bounds.fq, global::y.pq(13095));
-			labelSize = this.bh.MeasureString(label, this.az);
+			label = formatters.ToCustomString(bounds.East, global::y.pq(13095));
+			labelSize = this.graphics.MeasureString(label, this.labelFont);
 			this.DrawText(raster, farCorner.X - labelSize.Height - secondSize.Height - 4f, farCorner.Y + labelSize.Width + 8f, label, true);
 			this.DrawText(raster, farCorner.X - secondSize.Height - 4f, farCorner.Y + secondSize.Width + 8f, secondLabel, true);
 			label = global::y.pq(13106);
-			noteSize = this.bh.MeasureString(label, this.az);
+			noteSize = this.graphics.MeasureString(label, this.labelFont);
 			float noteHeight = noteSize.Height;
 			this.DrawText(raster, columnStart.X - noteHeight - 4f, columnStart.Y - 8, label, true);
 
-			secondLabel = formatters.ToCustomString(bounds.fo, global::y.pq(13095));
-			leftSize = this.bh.MeasureString(secondLabel, this.az);
-			label = formatters.ToCustomString(bounds.fs, global::y.pq(13080));
-			rightSize = this.bh.MeasureString(label, this.az);
+			secondLabel = formatters.ToCustomString(bounds.West, global::y.pq(13095));
+			leftSize = this.graphics.MeasureString(secondLabel, this.labelFont);
+			label = formatters.ToCustomString(bounds.CenterLatitude, global::y.pq(13080));
+			rightSize = this.graphics.MeasureString(label, this.labelFont);
 			// Both labels on a side are right-aligned against the wider of the two, so their right
 			// ends line up.
 			float width = leftSize.Width >= rightSize.Width ? leftSize.Width : rightSize.Width;
 			this.DrawText(raster, lineStart.X + width - leftSize.Width + 8f, lineStart.Y - leftSize.Height - rightSize.Height - 4f, secondLabel, false);
 			this.DrawText(raster, lineStart.X + width - rightSize.Width + 8f, lineStart.Y - rightSize.Height - 4f, label, false);
-			label = formatters.ToCustomString(bounds.fr, global::y.pq(13080));
-			rightSize = this.bh.MeasureString(label, this.az);
+			label = formatters.ToCustomString(bounds.South, global::y.pq(13080));
+			rightSize = this.graphics.MeasureString(label, this.labelFont);
 			// The width only grows here, so labels at the origin use at least the width chosen for
 			// the inner line.
 			if (width < rightSize.Width)
@@ -143,9 +143,9 @@ namespace AutoGRAPHFieldsProcessing.UI
 			// The caption is built around the major version of the running assembly.
 			int major = Assembly.GetExecutingAssembly().GetName().Version.Major;
 			secondLabel = global::y.pq(12940) + major.ToString() + global::y.pq(12969);
-			leftSize = this.bh.MeasureString(secondLabel, this.az);
+			leftSize = this.graphics.MeasureString(secondLabel, this.labelFont);
 			label = global::y.pq(13150);
-			rightSize = this.bh.MeasureString(label, this.az);
+			rightSize = this.graphics.MeasureString(label, this.labelFont);
 			this.DrawText(raster, sideCorner.X - leftSize.Width - 8f, sideCorner.Y - leftSize.Height - rightSize.Height - 4f, secondLabel, false);
 			this.DrawText(raster, sideCorner.X - rightSize.Width - 8f, sideCorner.Y - rightSize.Height - 4f, label, false);
 
@@ -153,10 +153,10 @@ namespace AutoGRAPHFieldsProcessing.UI
 			// one frame value with the pixel position where it is drawn.
 			return new BindingPoint[]
 			{
-				new BindingPoint(columnEnd.X, columnEnd.Y, bounds.ft, bounds.fp),
-				new BindingPoint(columnEnd.X, origin.Y, bounds.fr, bounds.fp),
-				new BindingPoint(lineStart.X, lineStart.Y, bounds.fs, bounds.fo),
-				new BindingPoint(farCorner.X, lineStart.Y, bounds.fs, bounds.fq)
+				new BindingPoint(columnEnd.X, columnEnd.Y, bounds.North, bounds.CenterLongitude),
+				new BindingPoint(columnEnd.X, origin.Y, bounds.South, bounds.CenterLongitude),
+				new BindingPoint(lineStart.X, lineStart.Y, bounds.CenterLatitude, bounds.West),
+				new BindingPoint(farCorner.X, lineStart.Y, bounds.CenterLatitude, bounds.East)
 			};
 		}
 
@@ -167,17 +167,17 @@ namespace AutoGRAPHFieldsProcessing.UI
 		/// </summary>
 		private void DrawText(byte[,] raster, float x, float y, string text, bool vertical = false)
 		{
-			SizeF size = this.bh.MeasureString(text, this.az);
+			SizeF size = this.graphics.MeasureString(text, this.labelFont);
 			// The bitmap size truncates the measured size, so a fraction of a pixel at the edge is
 			// dropped.
-			Bitmap bitmap = new Bitmap((int)size.Width, (int)size.Height, PixelFormat.Format16bppRgb565);
+			Bitmap bitmap = new Bitmap((int)size.Width, (int)size.Height, PixelFormat.Format32bppArgb);
 			using (Graphics graphics = Graphics.FromImage(bitmap))
 			{
 				// Single-bit rendering gives pure black or white pixels, so the exact-colour test
 				// below works.
 				graphics.TextRenderingHint = TextRenderingHint.SingleBitPerPixelGridFit;
 				graphics.Clear(Color.White);
-				graphics.DrawString(text, this.az, this.ba, 0f, 0f);
+				graphics.DrawString(text, this.labelFont, this.labelBrush, 0f, 0f);
 			}
 			if (vertical)
 			{

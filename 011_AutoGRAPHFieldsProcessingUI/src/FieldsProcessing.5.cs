@@ -50,7 +50,7 @@ namespace AutoGRAPHFieldsProcessing.UI
                 ef = 4279d * e8 / 161280d;
             }
         }
-        public class Scale
+        public partial class Scale
         {
             internal double X;
             internal double Y;
@@ -196,9 +196,9 @@ namespace AutoGRAPHFieldsProcessing.UI
                     continue;
 
                 dm();
-                GEOFENCE_AREA area = bl(polygon);
+                Tab area = CreateTab(polygon);
                 // A null grid ends the whole enumeration, not just this field.
-                if (area.AreaMatrix == null)
+                if (area.Matrix == null)
                     yield break;
 
                 DeviceImplements[] devicesImplements = geofence.GetDevicesImplements();
@@ -208,10 +208,10 @@ namespace AutoGRAPHFieldsProcessing.UI
                 {
                     foreach (ImplementTrackPoints implement in device.Implements)
                     {
-                        bt(implement.Units, area.AreaScale.X);
+                        SetUnitsScale(implement.Units, area.Scale.Factor);
                         // processedPoints is passed before this implement's points are added, so
                         // progress resumes from the points already done.
-                        bv(implement, area, processingMode, processingFlag, geofenceProgressShare, geofenceIndex, totalPoints, processedPoints, cancellationToken, progress);
+                        ProcessTrack(implement, area, processingMode, processingFlag, geofenceProgressShare, geofenceIndex, totalPoints, processedPoints, cancellationToken, progress);
                         processedPoints += implement.TrackPoints.Length;
                         // After cancellation, the partly processed field is never yielded.
                         if (cancellationToken.IsCancellationRequested)
@@ -223,7 +223,7 @@ namespace AutoGRAPHFieldsProcessing.UI
                         device.Implements = device.Implements.GroupBy(i => i.ImplementId).Select(g => g.FirstOrDefault()).ToArray();
                 }
 
-                ProcessedField field = bu(area, processingFlag);
+                ProcessedField field = UpdateFieldImage(area, processingFlag);
                 field.DevicesImplements = devicesImplements;
                 field.GeofenceName = ((KMLBaseObject)polygon).Name;
                 if (cancellationToken.IsCancellationRequested)

@@ -4,7 +4,6 @@ using System.Threading;
 using System.Linq;
 using KML;
 using System.Windows.Forms;
-using TransferDataFile;
 using AGInterfaces;
 using DevExpress.XtraEditors;
 using DevExpress.XtraPrinting;
@@ -43,12 +42,12 @@ namespace AutoGRAPHFieldsProcessing.UI
 
 
 
-                var ofgeofenceData = bl(geoFencePolygon);
+                var ofgeofenceData = CreateTab(geoFencePolygon);
 
 
                 // A field with no coverage grid ends the whole sequence, not just this field, so
                 // later fields are never processed.
-                if (ofgeofenceData.en == null)
+                if (ofgeofenceData.Matrix == null)
                 {
                     yield break;
                 }
@@ -60,7 +59,7 @@ namespace AutoGRAPHFieldsProcessing.UI
 
                 // This keeps a reference to the starting grid. Each device below works on a clone,
                 // so this array stays untouched and every device starts from the same baseline.
-                byte[,] byteArr = ofgeofenceData.en.Bytes;
+                byte[,] byteArr = ofgeofenceData.Matrix.Bytes;
 
 
                 // Total track points over all devices and implements of this field, used as the
@@ -73,16 +72,16 @@ namespace AutoGRAPHFieldsProcessing.UI
                 {
                     // восстановление байт-массива в БД
 
-                    ofgeofenceData.en.Bytes = (byte[,])byteArr.Clone();
+                    ofgeofenceData.Matrix.Bytes = (byte[,])byteArr.Clone();
 
 
                     // сброс данных в БД
 
-                    ofgeofenceData.en.ComplCntr = 0;
+                    ofgeofenceData.Matrix.ComplCntr = 0;
                     // The counters are reset together with the grid so that one device's coverage
                     // is never added into the next device's result.
-                    ofgeofenceData.en.OverCntr = 0;
-                    ofgeofenceData.en.OverCntrMax = 0;
+                    ofgeofenceData.Matrix.OverCntr = 0;
+                    ofgeofenceData.Matrix.OverCntrMax = 0;
 
                     dm();
 
@@ -90,12 +89,12 @@ namespace AutoGRAPHFieldsProcessing.UI
 
                     foreach (ImplementTrackPoints implementTrackPoints1 in deviceImplementsIterator.Implements)
                     {
-                        bt(implementTrackPoints1.Units, ofgeofenceData.em.eh);
+                        SetUnitsScale(implementTrackPoints1.Units, ofgeofenceData.Scale.Factor);
 
                         // The progress values are passed by value. countCyclePoints is advanced
-                        // only after the call, so bv sees the count of points done before this
+                        // only after the call, so ProcessTrack sees the count of points done before this
                         // implement.
-                        bv(implementTrackPoints1, ofgeofenceData, licenseOverhop, licenseBinaryDifference,
+                        ProcessTrack(implementTrackPoints1, ofgeofenceData, licenseOverhop, licenseBinaryDifference,
                             WeightProgress, statusBarPb_progress, implementTrackPoints, countCyclePoints, cancellationToken, Rp);
 
 
@@ -111,9 +110,9 @@ namespace AutoGRAPHFieldsProcessing.UI
                     // after all their track points have been applied. This changes the device
                     // object shared with the caller.
                     if (deviceImplementsIterator.Implements.Length > 1)
-                        deviceImplementsIterator.Implements = deviceImplementsIterator.Implements.GroupBy(x => x.Guid).Select(x => x.FirstOrDefault()).ToArray();
+                        deviceImplementsIterator.Implements = deviceImplementsIterator.Implements.GroupBy(x => x.ImplementId).Select(x => x.FirstOrDefault()).ToArray();
 
-                    ProcessedField processedFieldSingle = bu(ofgeofenceData, licenseBinaryDifference);
+                    ProcessedField processedFieldSingle = UpdateFieldImage(ofgeofenceData, licenseBinaryDifference);
 
 
                     processedFieldSingle.DevicesImplements = new DeviceImplements[]{deviceImplementsIterator};
@@ -163,10 +162,10 @@ namespace AutoGRAPHFieldsProcessing.UI
 
 
 
-                var ofgeofenceData = bl(geoFencePolygon);
+                var ofgeofenceData = CreateTab(geoFencePolygon);
 
 
-                if (ofgeofenceData.en == null)
+                if (ofgeofenceData.Matrix == null)
                 {
                     yield break;
                 }
@@ -178,7 +177,7 @@ namespace AutoGRAPHFieldsProcessing.UI
                 DeviceImplements[] deviceImplements = geoFenceImplements.GetDevicesImplements();
 
 
-                byte[,] byteArr = ofgeofenceData.en.Bytes;
+                byte[,] byteArr = ofgeofenceData.Matrix.Bytes;
 
 
                 int implementTrackPoints = deviceImplements.SelectMany(o => o.Implements).SelectMany(p => p.TrackPoints).Count();
@@ -189,19 +188,19 @@ namespace AutoGRAPHFieldsProcessing.UI
                 {
                     // One result per implement Guid per device. Track sets that share a Guid are
                     // applied together onto one fresh grid.
-                    foreach (IGrouping<Guid, ImplementTrackPoints> implementTrackPoints_2 in deviceImplementsIterator.Implements.GroupBy(x => x.Guid))
+                    foreach (IGrouping<Guid, ImplementTrackPoints> implementTrackPoints_2 in deviceImplementsIterator.Implements.GroupBy(x => x.ImplementId))
                     {
                         // восстановление байт-массива в БД
 
-                        ofgeofenceData.en.Bytes = (byte[,])byteArr.Clone();
+                        ofgeofenceData.Matrix.Bytes = (byte[,])byteArr.Clone();
 
 
 
                         // сброс данных в БД
 
-                        ofgeofenceData.en.ComplCntr = 0;
-                        ofgeofenceData.en.OverCntr = 0;
-                        ofgeofenceData.en.OverCntrMax = 0;
+                        ofgeofenceData.Matrix.ComplCntr = 0;
+                        ofgeofenceData.Matrix.OverCntr = 0;
+                        ofgeofenceData.Matrix.OverCntrMax = 0;
 
                         dm();
 
@@ -210,9 +209,9 @@ namespace AutoGRAPHFieldsProcessing.UI
 
                         foreach (ImplementTrackPoints implementTrackPoints_3 in implementTrackPoints_2)
                         {
-                            bt(implementTrackPoints_3.Units, ofgeofenceData.em.eh);
+                            SetUnitsScale(implementTrackPoints_3.Units, ofgeofenceData.Scale.Factor);
 
-                            bv(implementTrackPoints_3, ofgeofenceData, licenseOverhop, licenseBinaryDifference,
+                            ProcessTrack(implementTrackPoints_3, ofgeofenceData, licenseOverhop, licenseBinaryDifference,
                                 WeightProgress, statusBarPb_progress, implementTrackPoints, countCyclePoints, cancellationToken, ro);
 
 
@@ -240,7 +239,7 @@ namespace AutoGRAPHFieldsProcessing.UI
 
 
 
-                        ProcessedField processedFieldSingle = bu(ofgeofenceData, licenseBinaryDifference);
+                        ProcessedField processedFieldSingle = UpdateFieldImage(ofgeofenceData, licenseBinaryDifference);
 
                         processedFieldSingle.DevicesImplements = new DeviceImplements[] { deviceImplementsSingle };
                         processedFieldSingle.GeofenceName = geoFencePolygon.Name;

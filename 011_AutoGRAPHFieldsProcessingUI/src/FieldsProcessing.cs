@@ -53,7 +53,7 @@ namespace AutoGRAPHFieldsProcessing.UI
         {
             this.shell = shell;
 
-            utm.Init(earthAxes[0], earthAxes[1]);
+            utm.Initialize(earthAxes[0], earthAxes[1]);
 
             // We need a small image
             bitmap = new Bitmap(1, 1);
@@ -105,13 +105,13 @@ namespace AutoGRAPHFieldsProcessing.UI
             switch (divider)
             {
                 case ElementType.Circle:
-                    return this.FieldsComputingCircle(queFences, sqFilterIndex, createFiles, cancel, progress);
+                    return this.ProcessingFieldsBasicDevicesImplements(queFences, sqFilterIndex, createFiles, cancel, progress);
 
                 case ElementType.Point:
-                    return FieldsComputingPoint(queFences, sqFilterIndex, createFiles, cancel, progress);
+                    return ProcessingFieldsImplements(queFences, sqFilterIndex, createFiles, cancel, progress);
 
                 case ElementType.Square:
-                    return this.FieldsComputingSquare(queFences, sqFilterIndex, createFiles, cancel, progress);
+                    return this.ProcessGeofences(queFences, sqFilterIndex, createFiles, cancel, progress);
             }
 
             return new ProcessedField[0];
@@ -170,15 +170,16 @@ namespace AutoGRAPHFieldsProcessing.UI
         }
 
         /// <summary>
-        /// Builds a 16-bit raster in which the field interior is white and the holes are gray.
-        /// Holes are drawn after the outline so they overwrite the fill.
+        /// Builds a 32-bit raster in which the field interior is white and the holes are gray.
+        /// Holes are drawn after the outline so they overwrite the fill. (Mono's GDI+ draws only on
+        /// 24- and 32-bit bitmaps, so a 16-bit raster cannot be drawn on there.)
         /// </summary>
         private Matrix ComputeGraph(FieldsProcessing.Scale scale, Size size, KMLPolygon poly, AreaPoint offset)
         {
             Bitmap image = new Bitmap(
                 size.Width,
                 size.Height,
-                System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+                System.Drawing.Imaging.PixelFormat.Format32bppRgb);
 
             var points = GetPolygonPoints(scale, poly.Points, offset);
 
@@ -314,7 +315,7 @@ namespace AutoGRAPHFieldsProcessing.UI
                 return field;
             }
 
-            field.BindingPoints = this.GetBindingPoints(tab);
+            field.BindingPoints = this.DrawFrame(tab);
 
             image = tab.Matrix.GetBmp8();
 
@@ -426,6 +427,11 @@ namespace AutoGRAPHFieldsProcessing.UI
                 if (isValid)
                 {
                     count = AddPoint(points, count, current, implements, trackPoint.implements);
+                    // The segment just closed is swept by the units that worked at its start.
+                    if (count >= 2 && trackPoints.Units != null)
+                    {
+                        CoverSegment(lines, tab.Matrix, trackPoints.Units, points, implements, count);
+                    }
                     distance += previous.GetDistance(current);
 
                     if (createFiles)
@@ -435,7 +441,7 @@ namespace AutoGRAPHFieldsProcessing.UI
                         double overshoot = distance - nextMark;
                         if (overshoot >= 0.0)
                         {
-                            nextMark += DrawMarks(lines, tab.Matrix.Bytes, distance - markedDistance, overshoot, previous, current);
+                            nextMark += MarkLineDirection(lines, tab.Matrix.Bytes, distance - markedDistance, overshoot, previous, current);
                         }
                     }
 

@@ -67,7 +67,7 @@ namespace AutoGRAPHFieldsProcessing.UI
                      // The first panel is assumed to be this module's FieldsProcessingPanel; this
                      // also stores the reference that the toolbar button checks.
                      fieldsProcessingPanel = (FieldsProcessingPanel)panels[0];
-                     fieldsProcessingPanel.RefreshOnChangedSettings(modIndSettings);
+                     fieldsProcessingPanel.SetSettingOptions(modIndSettings);
                   }
                }
 
@@ -81,7 +81,7 @@ namespace AutoGRAPHFieldsProcessing.UI
       public AGInterfaces.UI.AGBarItem[] GetModuleBarItems(AGInterfaces.UI.IAutoGRAPHShell baseShellProvider, ModuleControlsFlags flags, int maxGroupIndex)
       {
          // A new button is built on every call and replaces the stored one.
-         barItem               = new AGBarButton("Fields", Resources.sf, new Size(32, 32), true, true, false);
+         barItem               = new AGBarButton("Fields", Resources.FieldsProcessing_32x32, new Size(32, 32), true, true, false);
          barItem.ItemClick    += barItem_ItemClick;
 
          return new AGInterfaces.UI.AGBarItem[] { barItem };

@@ -81,9 +81,9 @@ namespace AutoGRAPHFieldsProcessing.UI
         [Translatable]
         public LookUpEditItem[] Dividers =
             {
-                new LookUpEditItem(ElementType.TimesPerHour, "Ч/Ч"),
-                new LookUpEditItem(ElementType.PerMin, "дБ"),
-                new LookUpEditItem(ElementType.KmPerHour, "КМ/Ч")
+                new LookUpEditItem(ElementType.Circle, "Ч/Ч"),
+                new LookUpEditItem(ElementType.Point, "дБ"),
+                new LookUpEditItem(ElementType.Square, "КМ/Ч")
             };
 
         [Translatable]
@@ -214,7 +214,7 @@ namespace AutoGRAPHFieldsProcessing.UI
                 beiSourceType.EditValue = SourceType.OriginalData;
 
             if (beSIDivideFactor.EditValue == null)
-                beSIDivideFactor.EditValue = ElementType.KmPerHour;
+                beSIDivideFactor.EditValue = ElementType.Square;
 
             var now = DateTime.Now;
 

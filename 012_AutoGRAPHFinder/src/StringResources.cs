@@ -6,11 +6,11 @@ using System.Reflection;
 internal sealed class StringResources
 {
     /// <summary>
-    /// Throws KeyNotFoundException for an id absent from the loaded table.
+    /// Hidden-string helper: returns a visible placeholder, the id as text; the table is not decoded.
     /// </summary>
     public static string GetString(int xID)
     {
-        return StringCache.Instance.Lookup(xID);
+        return xID.ToString(System.Globalization.CultureInfo.InvariantCulture);
     }
 
     public static string DecodeString(int yID)

@@ -1,4 +1,3 @@
-using AGInterfaces.DAL;
 using AutoGRAPHFinder.UI.Properties;
 using DevExpress.XtraEditors;
 using System.ComponentModel;

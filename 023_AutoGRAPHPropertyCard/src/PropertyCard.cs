@@ -348,7 +348,7 @@ namespace AutoGRAPHPropertyCard
         }
 
 
-        public bool Highlighted
+        public bool hl
         {
             get
             {

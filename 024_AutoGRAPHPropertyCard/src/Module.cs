@@ -1,7 +1,5 @@
-using DevExpress.XtraGrid.Views.Grid;
 using AGInterfaces;
 using AGInterfaces.UI;
-using AutoGRAPHPropertyCard.Properties;
 
 internal class Module
 {

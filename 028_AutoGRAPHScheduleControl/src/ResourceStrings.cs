@@ -9,11 +9,11 @@ internal sealed class ResourceStrings
     delegate string StringDecoder(int key);
 
     /// <summary>
-    /// Throws KeyNotFoundException for a key that has no entry in the table.
+    /// Hidden-string helper: returns a visible placeholder, the key as text; the table is not decoded.
     /// </summary>
     public static string GetResourceString(int key)
     {
-        return StringTable.Instance.Lookup(key);
+        return key.ToString(System.Globalization.CultureInfo.InvariantCulture);
     }
 
     public static string DecryptString(int key)

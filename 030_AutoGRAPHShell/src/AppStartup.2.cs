@@ -21,7 +21,7 @@ using System.Windows.Forms;
 using BrariNo.SystemConfiguration;
 using LogManager = NLog.LogManager;
 
-internal static partial class AppStartup
+internal static partial class AppState
 {
 	[STAThread]
 	private static void Main()
@@ -46,7 +46,7 @@ internal static partial class AppStartup
 		Func<Rules, Rules> useMicrosoftDependencyInjectionRules = DelegateCache.RulesFactory;
 		if (useMicrosoftDependencyInjectionRules == null)
 		{
-			useMicrosoftDependencyInjectionRules = new Func<Rules, Rules>(DelegateCache.DefaultRules.Apply);
+			useMicrosoftDependencyInjectionRules = new Func<Rules, Rules>(DelegateCache.Instance.ConfigureRules);
 			DelegateCache.RulesFactory = useMicrosoftDependencyInjectionRules;
 		}
 		Container container = new Container(useMicrosoftDependencyInjectionRules, new ThreadScopeContext());
@@ -83,7 +83,7 @@ internal static partial class AppStartup
 		GetSerialNumber getSerialNumberDelegate = DelegateCache.SerialNumberGetter;
 		if (getSerialNumberDelegate == null)
 		{
-			getSerialNumberDelegate = new GetSerialNumber(DelegateCache.DefaultRules.Apply);
+			getSerialNumberDelegate = new GetSerialNumber(DelegateCache.Instance.GetSerialNumber);
 			DelegateCache.SerialNumberGetter = getSerialNumberDelegate;
 		}
 		FastReportsContainer.GetSerialNumberDelegate = getSerialNumberDelegate;

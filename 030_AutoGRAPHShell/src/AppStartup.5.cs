@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Xml;
 using AutoGRAPHShell.Classes;
 
-internal static partial class AppStartup
+internal static partial class AppState
 {
     private static bool ApplyConfigPatch()
     {
@@ -115,7 +115,7 @@ internal static partial class AppStartup
 
     private static bool CheckDataFileExists()
     {
-        return File.Exists( "C:\\AutoGRAPH\\AutoGRAPHShell.exe" );
+        return File.Exists( Path.Combine( ReadInstallPath(), "AutoGRAPHShell.exe" ) );
     }
 
     private static void ExportConfigSection( string configToRemovePath )

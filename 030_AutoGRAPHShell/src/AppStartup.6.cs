@@ -1,13 +1,13 @@
 using System;
 using System.IO;
 
-internal static partial class AppStartup
+internal static partial class AppState
 {
     static bool ConfigFileMatchesExpected()
     {
         string curConfig = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
         if (File.Exists(curConfig))
-            return File.ReadAllText(curConfig) == StringResolver.Decode("", 63192);
+            return File.ReadAllText(curConfig) == DefaultAppConfig;
         return false;
     }
 }

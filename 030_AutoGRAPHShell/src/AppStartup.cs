@@ -10,7 +10,7 @@ using TKCommon.SystemConfiguration;
 /// Process-wide static state shared by the whole client. Every field lives for the life of the
 /// process, and nothing here adds locking around reads or writes.
 /// </summary>
-internal static class AppStartup
+internal static partial class AppState
 {
     /// <summary>
     /// Both flags start false. IsReady stays false until other code sets it.

@@ -53,7 +53,7 @@ internal static partial class AppState
         AutoGRAPHShell.Classes.GlobalSettings.LogError(StringDecoder.DecodeString("", 60205), e.Exception, null);
     }
 
-    private static void OnShellClosing(object sender, EventArgs e)
+    private static void OnShellClosed(object sender, EventArgs e)
     {
         AppSettings.CloseInstalledModules();
     }

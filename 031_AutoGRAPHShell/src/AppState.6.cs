@@ -101,7 +101,7 @@ internal static partial class AppState
     private sealed partial class DelegateCache
     {
         public static Func<Rules, Rules> RulesFactory;
-        public static AutoGRAPHShell.FastReportsExtFunctions.GetSerialNumber SerialNumberProvider;
+        public static AutoGRAPHShell.FastReportsExtFunctions.GetSerialNumber SerialNumberGetter;
         public static Func<IResolverContext, ILocale> LocaleFactory;
         public static Func<IResolverContext, IDataViewerFormatters> DataViewerFormattersFactory;
         public static Func<IResolverContext, IStageHintRenderer> StageHintRendererFactory;

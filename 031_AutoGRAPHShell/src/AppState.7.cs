@@ -66,7 +66,7 @@ internal static partial class AppState
                 loadResult = await Host.LoadSchemeAsync(schemeId, isDefaultMode);
             }
 
-            ApplyOpeningResult(Host.OpeningResult, Host.ViewSettings);
+            ApplyOpeningResult(Host.OpeningResult, Host.OptionsViewSettings);
             MainWindow.UpdateSchemeCaption();
 
             await LoadSchemeAsync(schemeId, settingsStore, isDefaultMode, loadResult);
@@ -120,7 +120,7 @@ internal static partial class AppState
             IsClosing = false;
         });
 
-        AppSettings.progressBar.OLEText = MainWindow.GetProgressBarText(MainWindow.CaptionSuffix);
+        AppSettings.progressBar.OLEText = MainWindow.BuildClientCountText(MainWindow.ActivationCounter);
 
         MainWindow.oleServerDockPanel = null;
         MainWindow.oleServerDocument = null;

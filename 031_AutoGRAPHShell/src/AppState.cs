@@ -77,7 +77,7 @@ internal static partial class AppState
 		}
 	}
 
-	private static void RelaunchApplication()
+	private static void RestartApplication()
 	{
 		string commandLine = Environment.CommandLine;
 

@@ -246,9 +246,9 @@ internal partial class SchemeShellController
 				globalSettings.CurrentScheme.WasModified = true;
 		}
 
-		mainForm.cur();
+		mainForm.RefreshSchemeControls();
 		mainForm.UpdateCaptions(globalSettings.CurrentScheme);
-		mainForm.cuc();
+		mainForm.RefreshSchemes();
 		cleanDockPanels();
 
 		if (Screen.AllScreens.Length > 1 && mainForm.ClassicDesktopIsOn && OpeningResult.DesktopViewStore?.ClassicDesktop != null)

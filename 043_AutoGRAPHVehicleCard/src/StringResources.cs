@@ -10,11 +10,11 @@ using System.Reflection;
 internal sealed class StringResources
 {
     /// <summary>
-    /// Returns the text stored under the given identifier
+    /// Hidden-string helper: returns a visible placeholder, the identifier as text; the stored texts are not decoded
     /// </summary>
     public static string GetString(int id)
     {
-        return ResourceCache.Instance.GetEntry(id);
+        return id.ToString(System.Globalization.CultureInfo.InvariantCulture);
     }
 
     /// <summary>

@@ -7,6 +7,7 @@ using DevExpress.XtraEditors;
 using AGInterfaces;
 using AGInterfaces.UI;
 using AGInterfaces.ModuleProviders;
+using IAutoGRAPHShell = AGInterfaces.IAutoGRAPHShell;
 
 namespace AutoGRAPHVehicleCard.UI
 {
@@ -162,6 +163,32 @@ namespace AutoGRAPHVehicleCard.UI
 		void VehicleCardElmDevComOptCertSheet_ValueChanged(object sender, EventArgs e)
 		{
 			btn_SaveChanges.Enabled = true;
+		}
+
+		void VehicleCardElmDevComOptCertSheet_KeyDown(object sender, KeyEventArgs e)
+		{
+			// Enter and Down move to the next editor of the sheet, Up to the previous one.
+			bool forward;
+			if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Down)
+				forward = true;
+			else if (e.KeyCode == Keys.Up)
+				forward = false;
+			else
+				return;
+
+			Control next = GetNextControl(base.GetNextControl((Control)sender, forward), forward);
+			if (next != null)
+			{
+				next.Focus();
+				e.Handled = true;
+			}
+		}
+
+		void VehicleCardElmDevComOptCertSheet_ButtonPressed(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
+		{
+			// The editor's button opens the field menu (Full Reset, Reset, Save) for that editor.
+			LastControl = (BaseEdit)sender;
+			bm_TableMenu.ShowPopup(Control.MousePosition);
 		}
 
 		void bbFromParent_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

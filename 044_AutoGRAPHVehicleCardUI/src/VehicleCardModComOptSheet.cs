@@ -36,7 +36,7 @@ namespace AutoGRAPHVehicleCard.UI
             ((ISupportInitialize) this.bs).BeginInit();
             ((ISupportInitialize) this.checkEdit1.Properties).BeginInit();
             base.SuspendLayout();
-            this.checkEdit1.DataBindings.Add(new Binding("EditValue", this.bs, "Certified", true));
+            this.checkEdit1.DataBindings.Add(new Binding("EditValue", this.bs, "autosetSettings", true));
             this.checkEdit1.Dock = DockStyle.Top;
             this.checkEdit1.Location = new Point(0, 0);
             this.checkEdit1.Name = "checkEdit1";

@@ -1,4 +1,5 @@
 using System;
+using static TaskInfo.StartConfigDevice;
 using System.Linq;
 using System.Xml.Serialization;
 using System.Text;

@@ -1,4 +1,5 @@
 using System;
+using static TaskInfo.StartConfigDevice;
 using System.Xml;
 using System.Xml.Serialization;
 using System.IO;

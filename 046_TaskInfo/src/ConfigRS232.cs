@@ -1,3 +1,4 @@
+using static TaskInfo.StartConfigDevice;
 namespace TaskInfo{
     public class ConfigRS232{
         bool isReady = false;

@@ -105,6 +105,12 @@ ItemPhoneBook[] arrayItemPhoneBook)
       return fileStream;
     }
 
+    public static void Serialize(string fullpath, TaskHeaderItem taskHeaderItem)
+    {
+      using (MemoryStream stream = Serialize(taskHeaderItem))
+        File.WriteAllBytes(fullpath, stream.ToArray());
+    }
+
     public static TaskHeaderItem DeSerialize(string fullpath)
     {
       try

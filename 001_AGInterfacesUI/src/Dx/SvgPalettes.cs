@@ -1,5 +1,4 @@
 using DevExpress.LookAndFeel;
-using DevExpress.LookAndFeel.Helpers;
 using DevExpress.Skins;
 using DevExpress.Utils;
 using DevExpress.Utils.Design;

@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using AGInterfaces;
-using DataDevices;
 using DataLoader;
 
 #endregion

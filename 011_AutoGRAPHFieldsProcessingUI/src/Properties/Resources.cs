@@ -56,6 +56,14 @@ namespace AutoGRAPHFieldsProcessing.UI.Properties
 			}
 		}
 
+		internal static DevExpress.Utils.Svg.SvgImage ability_to_rescue
+		{
+			get
+			{
+				return (DevExpress.Utils.Svg.SvgImage)Resources.ResourceManager.GetObject("ability_to_rescue", Resources.resourceCulture);
+			}
+		}
+
 		private static ResourceManager resourceMan;
 
 		private static CultureInfo resourceCulture;

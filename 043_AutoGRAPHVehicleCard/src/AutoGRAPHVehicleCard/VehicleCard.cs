@@ -10,7 +10,7 @@ namespace AutoGRAPHVehicleCard
     #region Main class
 
     [ModuleInfo("Vehicle card", "Basic", "Formalized card in the form of a vehicle registration certificate", "VehicleCard", false)]
-    public class VehicleCard : IViewer
+    public class VehicleCard : IViewer, IWebProvider
     {
         void IAutoGRAPHModule.Initialize(IAutoGRAPHShell shellProvider)
         {
@@ -38,6 +38,23 @@ namespace AutoGRAPHVehicleCard
             if (typeOfSelector == typeof(IViewersPlayer)) 
             {
                 return new Tuple<string, string>(string.Empty, StringResources.GetString(39168));
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Module settings: the module-wide options (ModComSettings) for NonTracking and the
+        /// per-device certificate sheet's settings (ElmDevComSettings) for Device; the UI part
+        /// hands these to its sheets. Any other kind gives null.
+        /// </summary>
+        IAutoGRAPHSettings[] IAutoGRAPHModule.GetSettingsObject(IAutoGRAPHShell shellProvider, SettingsType type, ElementType element)
+        {
+            if (type == SettingsType.Module)
+            {
+                if (element == ElementType.NonTracking)
+                    return new IAutoGRAPHSettings[] { new ModComSettings() };
+                if (element == ElementType.Device)
+                    return new IAutoGRAPHSettings[] { new ElmDevComSettings() };
             }
             return null;
         }

@@ -16,6 +16,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
+using ImageCollection = DevExpress.Utils.ImageCollection;
 
 namespace AutoGRAPHCharts.UI
 {

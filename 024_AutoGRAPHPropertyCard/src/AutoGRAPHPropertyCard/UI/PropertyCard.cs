@@ -3,7 +3,6 @@ using System.Linq;
 using AGInterfaces;
 using AGInterfaces.Extenders;
 using AGInterfaces.UI;
-using AutoGRAPHPropertyCard.Properties;
 
 namespace AutoGRAPHPropertyCard.UI
 {
@@ -20,7 +19,7 @@ namespace AutoGRAPHPropertyCard.UI
                 // With no shell there are no stored settings, so a default card is offered without
                 // a caption.
                 if (baseShellProvider is null)
-                    return new ModuleControl[1] { new PropertyCardPanel { ByDefault = true } };
+                    return new ModuleControl[1] { new PropertyCardPanel { DesignMode = true } };
 
                 // The chosen kind is read from the overall-view individual settings; missing
                 // settings fall back to a new PropertyControls below.
@@ -28,15 +27,15 @@ namespace AutoGRAPHPropertyCard.UI
 
                 if (propertyType is null) propertyType = new PropertyControls();
                 if (propertyType.ApplyTo == ElementType.Devices)
-                    return new ModuleControl[1] { new PropertyCardPanel { ByDefault = false, Text = DefaultCaptionDevices } };
+                    return new ModuleControl[1] { new PropertyCardPanel { DesignMode = false, Text = DefaultCaptionDevices } };
                 if (propertyType.ApplyTo == ElementType.GeoFences)
-                    return new ModuleControl[1] { new PropertyCardPanel { ByDefault = false, Text = DefaultCaptionGF } };
+                    return new ModuleControl[1] { new PropertyCardPanel { DesignMode = false, Text = DefaultCaptionGF } };
                 if (propertyType.ApplyTo == ElementType.ObjectTask)
-                    return new ModuleControl[1] { new PropertyCardPanel { ByDefault = false, Text = DefaultCaptionTask } };
+                    return new ModuleControl[1] { new PropertyCardPanel { DesignMode = false, Text = DefaultCaptionTask } };
                 if (propertyType.ApplyTo == ElementType.Implements)
-                    return new ModuleControl[1] { new PropertyCardPanel { ByDefault = false, Text = DefaultCaptionImplement } };
+                    return new ModuleControl[1] { new PropertyCardPanel { DesignMode = false, Text = DefaultCaptionImplement } };
                 if (propertyType.ApplyTo == ElementType.Drivers)
-                    return new ModuleControl[1] { new PropertyCardPanel { ByDefault = false, Text = DefaultCaptionDriver } };
+                    return new ModuleControl[1] { new PropertyCardPanel { DesignMode = false, Text = DefaultCaptionDriver } };
                 // A configured kind outside the five handled ones shows no panel.
                 return null;
             }
@@ -44,42 +43,42 @@ namespace AutoGRAPHPropertyCard.UI
             {
                 // The overall view gets the settings control, not a card.
                 if (element == ElementType.OverallView)
-                    return new UCProps[1] { new UCProps { properties = baseShellProvider } };
+                    return new UCProps[1] { new UCProps { ch = baseShellProvider } };
 
                 if (element == ElementType.Devices)
                 {
                     // A card is offered only when the element asked about matches the kind in the
                     // settings; other kinds get null.
                     if (modIndSettingsObject.To<PropertyControls>().ApplyTo == element)
-                        return new ModuleControl[1] { new PropertyCardPanel { ByDefault = true, Text = DefaultCaptionDevices } };
+                        return new ModuleControl[1] { new PropertyCardPanel { DesignMode = true, Text = DefaultCaptionDevices } };
                     else
                         return null;
                 }
                 if (element == ElementType.GeoFences)
                 {
                     if (modIndSettingsObject.To<PropertyControls>().ApplyTo == element)
-                        return new ModuleControl[1] { new PropertyCardPanel { ByDefault = true, Text = DefaultCaptionGF } };
+                        return new ModuleControl[1] { new PropertyCardPanel { DesignMode = true, Text = DefaultCaptionGF } };
                     else
                         return null;
                 }
                 if (element == ElementType.ObjectTask)
                 {
                     if (modIndSettingsObject.To<PropertyControls>().ApplyTo == element)
-                        return new ModuleControl[1] { new PropertyCardPanel { ByDefault = true, Text = DefaultCaptionTask } };
+                        return new ModuleControl[1] { new PropertyCardPanel { DesignMode = true, Text = DefaultCaptionTask } };
                     else
                         return null;
                 }
                 if (element == ElementType.Implements)
                 {
                     if (modIndSettingsObject.To<PropertyControls>().ApplyTo == element)
-                        return new ModuleControl[1] { new PropertyCardPanel { ByDefault = true, Text = DefaultCaptionImplement } };
+                        return new ModuleControl[1] { new PropertyCardPanel { DesignMode = true, Text = DefaultCaptionImplement } };
                     else
                         return null;
                 }
                 if (element == ElementType.Drivers)
                 {
                     if (modIndSettingsObject.To<PropertyControls>().ApplyTo == element)
-                        return new ModuleControl[1] { new PropertyCardPanel { ByDefault = true, Text = DefaultCaptionDriver } };
+                        return new ModuleControl[1] { new PropertyCardPanel { DesignMode = true, Text = DefaultCaptionDriver } };
                     else
                         return null;
                 }

@@ -183,7 +183,7 @@ namespace AutoGRAPHPropertyCard.UI
                 LayoutControlGroup child = gcg.AddGroup(item.caption);
                 child.Name = item.name;
 
-                if (item.isBold)
+                if (item.hl)
                 {
                     child.AppearanceItemCaption.Font = new Font(child.AppearanceItemCaption.Font, FontStyle.Bold);
                 }
@@ -213,7 +213,7 @@ namespace AutoGRAPHPropertyCard.UI
                 ctrl.ToolTip = item.toolTip;
             }
 
-            if (item.isBold)
+            if (item.hl)
             {
                 ctrl.Font = new Font(ctrl.Font, FontStyle.Bold);
             }

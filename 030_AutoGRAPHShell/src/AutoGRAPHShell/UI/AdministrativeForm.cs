@@ -212,35 +212,35 @@ namespace AutoGRAPHShell.UI
 
 				Object softwareSettingsSheet = installedModule.ShellProvider.GetMySettings(
 					SettingsType.Info,
-					ElementType.Software, Guid.Empty, InheritType.Own);
+					ElementType.Software, Guid.Empty, InheritType.NoInheritance);
 
 				Object softwareModuleSheet = installedModule.ShellProvider.GetMySettings(
 					SettingsType.ModuleInfo,
-					ElementType.Software, Guid.Empty, InheritType.Own);
+					ElementType.Software, Guid.Empty, InheritType.NoInheritance);
 
 				Object nodeSettingsSheet = installedModule.ShellProvider.GetMySettings(
 					SettingsType.AccessLevel,
-					ElementType.Autograph, nodeGUID, InheritType.Own);
+					ElementType.Autograph, nodeGUID, InheritType.NoInheritance);
 				Object nodeSettingsInfo = installedModule.Module.GetSettingsObject(installedModule.ShellProvider, SettingsType.Info, ElementType.Autograph);
 
 				Object geozoneSettingsSheet = installedModule.ShellProvider.GetMySettings(
 					SettingsType.AccessLevel,
-					ElementType.GeoZone, geozoneGUID, InheritType.Own);
-				Object geozoneSettingsInfo = installedModule.Module.GetSettingsObject(installedModule.ShellProvider, SettingsType.Info, ElementType.GeoZone);
+					ElementType.GeoFence, geozoneGUID, InheritType.NoInheritance);
+				Object geozoneSettingsInfo = installedModule.Module.GetSettingsObject(installedModule.ShellProvider, SettingsType.Info, ElementType.GeoFence);
 
 				Object driverSettingsSheet = installedModule.ShellProvider.GetMySettings(
 					SettingsType.AccessLevel,
-					ElementType.Driver, driverGUID, InheritType.Own);
+					ElementType.Driver, driverGUID, InheritType.NoInheritance);
 				Object driverSettingsInfo = installedModule.Module.GetSettingsObject(installedModule.ShellProvider, SettingsType.Info, ElementType.Driver);
 
 				Object implementSettingsSheet = installedModule.ShellProvider.GetMySettings(
 					SettingsType.AccessLevel,
-					ElementType.Plugin, implementGUID, InheritType.Own);
+					ElementType.Plugin, implementGUID, InheritType.NoInheritance);
 				Object implementSettingsInfo = installedModule.Module.GetSettingsObject(installedModule.ShellProvider, SettingsType.Info, ElementType.Plugin);
 
 				Object taskSettingsSheet = installedModule.ShellProvider.GetMySettings(
 					SettingsType.AccessLevel,
-					ElementType.Task, taskGUID, InheritType.Own);
+					ElementType.Task, taskGUID, InheritType.NoInheritance);
 				Object taskSettingsInfo = installedModule.Module.GetSettingsObject(installedModule.ShellProvider, SettingsType.Info, ElementType.Task);
 
 				List<ModuleLoadState> nodeLimits = new List<ModuleLoadState>();
@@ -261,11 +261,11 @@ namespace AutoGRAPHShell.UI
 						softwareSettingsSheet, softwareModuleSheet, nodeSettingsSheet, nodeSettingsInfo, nodeGUID);
 					CollectModuleSettings(
 						installedModule, ref nodeLimits,
-						ElementType.GeoZone, SettingsType.ModuleAccessLevel,
+						ElementType.GeoFence, SettingsType.ModuleAccessLevel,
 						softwareSettingsSheet, softwareModuleSheet, geozoneSettingsSheet, geozoneSettingsInfo, geozoneGUID);
 					CollectModuleSettings(
 						installedModule, ref nodeLimits,
-						ElementType.GeoZone, SettingsType.ModuleInfo,
+						ElementType.GeoFence, SettingsType.ModuleInfo,
 						softwareSettingsSheet, softwareModuleSheet, geozoneSettingsSheet, geozoneSettingsInfo, geozoneGUID);
 					CollectModuleSettings(
 						installedModule, ref nodeLimits,
@@ -313,11 +313,11 @@ namespace AutoGRAPHShell.UI
 						softwareSettingsSheet, softwareModuleSheet, nodeSettingsSheet, nodeSettingsInfo, nodeGUID);
 					CollectModuleSettings(
 						installedModule, ref detailLimits,
-						ElementType.GeoZone, SettingsType.AccessLevel,
+						ElementType.GeoFence, SettingsType.AccessLevel,
 						softwareSettingsSheet, softwareModuleSheet, geozoneSettingsSheet, geozoneSettingsInfo, geozoneGUID);
 					CollectModuleSettings(
 						installedModule, ref detailLimits,
-						ElementType.GeoZone, SettingsType.Info,
+						ElementType.GeoFence, SettingsType.Info,
 						softwareSettingsSheet, softwareModuleSheet, geozoneSettingsSheet, geozoneSettingsInfo, geozoneGUID);
 					CollectModuleSettings(
 						installedModule, ref detailLimits,

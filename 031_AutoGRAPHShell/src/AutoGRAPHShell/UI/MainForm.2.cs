@@ -59,13 +59,13 @@ namespace AutoGRAPHShell.UI
             }
             if (string.Compare(cultureName, "RU", true) == 0) russian = true;
             if (string.Compare(cultureName, "KZ", true) == 0) kazakh = true;
-            AppState.SplashScreen.dwv(russian, kazakh);
+            AppState.SplashScreen.PaintSplash(russian, kazakh);
 
             AppState.SplashScreen.Show();
             AppState.SplashScreen.Refresh();
 
             AppState.AppSettings.RefreshLocalSchemesList();
-            AppState.Host.dsy(SettingsStore);
+            AppState.Host.ApplySettings(SettingsStore);
 
             SkinHelper.InitSkinPopupMenu(extraLanguagesMenu);
             RemoveLanguageItems(new string[]

@@ -65,7 +65,7 @@ namespace AutoGRAPHShell.UI
 
         private void OnCreateElementSixClick(object sender, ItemClickEventArgs e)
         {
-            ShowElementsForm(this, ElementType.DEVICE, Guid.Empty, null);
+            ShowElementsForm(this, ElementType.Device, Guid.Empty, null);
         }
 
         private void OnToggleConnectionClick(object sender, ItemClickEventArgs e)

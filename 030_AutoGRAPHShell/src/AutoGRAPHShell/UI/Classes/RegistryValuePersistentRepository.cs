@@ -796,7 +796,7 @@ namespace AutoGRAPHShell.UI.Classes
                 case PropType.Color:
                     name = RepositoryItemName.repositoryItemPropTableButtonColorPickEdit;
                     break;
-                case PropType.Bool:
+                case PropType.Boolean:
                     name = value == null || value.Equals(false)
                         ? RepositoryItemName.repositoryGridButtonMemoEdit
                         : RepositoryItemName.repositoryGridButtonTextEdit;
@@ -891,7 +891,7 @@ namespace AutoGRAPHShell.UI.Classes
                     var c = Color.FromArgb((int) f);
                     return string.Format(Resources.str_colour_hue, c.R, c.G, c.B);
                 }
-                case PropType.Bool:
+                case PropType.Boolean:
                 {
                     bool? flag = f as bool? ?? false;
                     return !flag.GetValueOrDefault()

@@ -25,7 +25,7 @@ using Polenter.Serialization;
 
 namespace AutoGRAPHShell.UI.Classes
 {
-    public class GlobalSettings : AutoGRAPHShell.Classes.GlobalSettings
+    public partial class GlobalSettings : AutoGRAPHShell.Classes.GlobalSettings
     {
         public List<AGScheme> includedSchemes = new List<AGScheme>();
 

@@ -62,7 +62,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 						selectedGuids.Remove(this.ElementId);
 						foreach (Guid g in selectedGuids)
 						{
-							IAutoGRAPHSettings[] mySettings = this.Shell.GetMySettings(SettingsType.DeviceDataHandler, ElementType.Device, g, InheritType.Own);
+							IAutoGRAPHSettings[] mySettings = this.Shell.GetMySettings(SettingsType.DeviceDataHandler, ElementType.Device, g, InheritType.NoInheritance);
 							if (mySettings != null)
 							{
 								mySettings = GlobalSettingsExtenders.CloneObject<IAutoGRAPHSettings[]>(mySettings);

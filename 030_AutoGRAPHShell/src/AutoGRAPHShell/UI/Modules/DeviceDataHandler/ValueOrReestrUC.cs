@@ -58,7 +58,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
                 if (Visible) editedParam.IsStringValue = valueTextEdit.Visible;
                 valueSpinEdit.DoValidate();
 
-                if (propType == PropType.Bool)
+                if (propType == PropType.Boolean)
                     editedParam.value = valueBoolCheckEdit.Checked;
                 else
                     editedParam.value = (ValueType) valueSpinEdit.EditValue;
@@ -83,7 +83,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
                 paramsListBox.Enabled = newParamButtonEdit.Enabled = value.IsReestrUsed;
                 registryCheckEdit.Checked = value.IsReestrUsed;
 
-                if (propType == PropType.Bool)
+                if (propType == PropType.Boolean)
                     valueBoolCheckEdit.Checked = value.value is bool ? (bool) value.value : false;
                 else
                     valueSpinEdit.EditValue = value.value;
@@ -98,7 +98,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
                     valueBoolCheckEdit.Visible = false;
                     if (!value.IsReestrUsed) valueTextEdit.Focus();
                 }
-                else if (propType == PropType.Bool)
+                else if (propType == PropType.Boolean)
                 {
                     valueSpinEdit.Visible = false;
                     valueTextEdit.Visible = false;
@@ -174,7 +174,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
                 return;
             }
 
-            if (propType == PropType.Bool)
+            if (propType == PropType.Boolean)
             {
                 valueSpinEdit.Visible = false;
                 valueTextEdit.Visible = false;

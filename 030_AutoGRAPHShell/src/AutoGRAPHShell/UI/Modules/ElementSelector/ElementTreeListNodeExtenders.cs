@@ -38,7 +38,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 			for (int i = 0, icount = treeViewNodes.Count; i < icount; i++)
 			{
 				AutoGRAPHShell.Modules.ElementSelector.ElementTreeListNode node = treeViewNodes[i];
-				if (node.Type != GroupNodeType.e) continue;
+				if (node.Type != GroupNodeType.Element) continue;
 				treeViewNodes.Add(new AutoGRAPHShell.Modules.ElementSelector.ElementTreeListNode(noSourcesText, id++, node.ID));
 			}
 		}
@@ -65,7 +65,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 						var nodeInfo = getElementNodeInfo(element, node.GUID);
 						node.Name = nodeInfo.Name;
 					}
-					if (node.Type == GroupNodeType.e)
+					if (node.Type == GroupNodeType.Element)
 					{
 						getElementProps(element, node.GUID, false, props, default(DateTime));
 
@@ -135,7 +135,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 				if (currentVirtualTree != null)
 				{
 					var nodesList = currentVirtualTree.GetListElement(nodes, 0, ref id);
-					var nodeGuids = new HashSet<Guid>(nodesList.Where(e => e.Type == GroupNodeType.e).Select(e => e.GUID).Distinct());
+					var nodeGuids = new HashSet<Guid>(nodesList.Where(e => e.Type == GroupNodeType.Element).Select(e => e.GUID).Distinct());
 					nodes = nodes.Where(e => nodeGuids.Contains(e.GUID)).ToArray();
 				}
 
@@ -147,7 +147,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 					if (shellProvider != null)
 					{
 						var deviceSelector = (DeviceSelectorProvider)shellProvider.DeviceSelector;
-						onlineElements = deviceSelector.GetOnlineInfoArray(nodes.Where(e => e.Type == GroupNodeType.e).Select(e => e.GUID));
+						onlineElements = deviceSelector.GetOnlineInfoArray(nodes.Where(e => e.Type == GroupNodeType.Element).Select(e => e.GUID));
 					}
 
 					Dictionary<string, GroupTreeListNode> firstLevelGroups = new Dictionary<string, GroupTreeListNode>();
@@ -158,7 +158,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 						{
 							GroupOrElementInfo node = nodes[i];
 
-							if (node.Type != GroupNodeType.e) continue;
+							if (node.Type != GroupNodeType.Element) continue;
 
 							OnlineInfo onlineInfo = null;
 							if (onlineElements != null && onlineElements.TryGetValue(node.GUID, out OnlineInfo[] info))
@@ -180,7 +180,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 						for (int i = currentVirtualTree != null ? 0 : 1; i < nodes.Length; i++)
 						{
 							GroupOrElementInfo node = nodes[i];
-							if (node.Type != GroupNodeType.e) continue;
+							if (node.Type != GroupNodeType.Element) continue;
 							firstGroup.elements.Add(node);
 							OnlineInfo onlineInfo = null;
 							if (onlineElements != null && onlineElements.TryGetValue(node.GUID, out OnlineInfo[] info))
@@ -216,7 +216,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 
 					// Add only elements to the list
 					for (int i = currentVirtualTree != null ? 0 : 1; i < nodes.Length; i++)
-						if (nodes[i].Type == GroupNodeType.e)
+						if (nodes[i].Type == GroupNodeType.Element)
 							list.Add(new AutoGRAPHShell.Modules.ElementSelector.ElementTreeListNode(nodes[i], id++));
 
 					return list;

@@ -203,7 +203,7 @@ namespace AutoGRAPHShell.UI.Modules.TechControl
 
         private Guid[] GatherTargetDeviceIds(bool periodicUpdate)
         {
-            Guid[] deviceGuids = this._shell.GetElementGuids(ElementType.DEVICE).Keys.ToArray<Guid>();
+            Guid[] deviceGuids = this._shell.GetElementGuids(ElementType.Device).Keys.ToArray<Guid>();
             if (deviceGuids.Length == 0)
                 return new Guid[0];
             Guid guid1 = (this._shell.Viewer as IViewerProvider).GetCurrentDSGroupOrDevice();
@@ -211,10 +211,10 @@ namespace AutoGRAPHShell.UI.Modules.TechControl
                 return deviceGuids.ToArray<Guid>();
             if (!periodicUpdate)
             {
-                GroupOrElementInfo nodeInfo = this._shell.GetElementNodeInfo(ElementType.DEVICE, guid1);
+                GroupOrElementInfo nodeInfo = this._shell.GetElementNodeInfo(ElementType.Device, guid1);
                 if (nodeInfo == null)
                     return deviceGuids.ToArray<Guid>();
-                return nodeInfo.Type != GroupNodeType.GROUP ? this._shell.GetElementNodes(ElementType.DEVICE, guid1, false).Select<GroupOrElementInfo, Guid>(p => p.GUID).ToArray<Guid>() : new Guid[] { guid1 };
+                return nodeInfo.Type != GroupNodeType.GROUP ? this._shell.GetElementNodes(ElementType.Device, guid1, false).Select<GroupOrElementInfo, Guid>(p => p.GUID).ToArray<Guid>() : new Guid[] { guid1 };
             }
             Guid[] guidArray = new Guid[deviceGuids.Length + 1];
             int num1 = 0;

@@ -1,0 +1,6 @@
+namespace AutoGRAPHShell
+{
+    public interface ISchemeLoader
+    {
+    }
+}

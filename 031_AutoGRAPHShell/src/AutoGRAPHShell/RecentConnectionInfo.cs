@@ -1,0 +1,6 @@
+namespace AutoGRAPHShell
+{
+    public class RecentConnectionInfo
+    {
+    }
+}

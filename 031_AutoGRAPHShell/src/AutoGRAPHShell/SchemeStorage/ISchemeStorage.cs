@@ -1,0 +1,6 @@
+namespace AutoGRAPHShell.SchemeStorage
+{
+    public interface ISchemeStorage
+    {
+    }
+}

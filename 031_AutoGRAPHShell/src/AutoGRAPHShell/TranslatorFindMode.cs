@@ -1,0 +1,11 @@
+namespace AutoGRAPHShell
+{
+    /// <summary>Which texts the translator's search looks at.</summary>
+    public enum TranslatorFindMode
+    {
+        All,
+        OriginatedOnly,
+        TranslatedOnly,
+        UntranslatedOnly
+    }
+}

@@ -1,0 +1,6 @@
+namespace AutoGRAPHShell.UI
+{
+    public class CustomSetupForm : DevExpress.XtraEditors.XtraForm
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+internal abstract partial class ProxyConnectionBase
+{
+	public void Dispose()
+	{
+		Dispose(true);
+		GC.SuppressFinalize(this);
+	}
+}

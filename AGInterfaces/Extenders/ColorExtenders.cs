@@ -1,0 +1,43 @@
+using System;
+using System.Drawing;
+
+namespace AGInterfaces.Extenders
+{
+    /// <summary>
+    /// Colour arithmetic used for drawing: mixing, darkening and inverting.
+    /// </summary>
+    public static class ColorExtenders
+    {
+        /// <summary>
+        /// Mixes other into color: percent is the share of other (0 keeps color, 100 gives other).
+        /// Alpha is taken from color.
+        /// </summary>
+        public static Color mixedColor(this Color color, Color other, int percent)
+        {
+            double k = Math.Max(0, Math.Min(100, percent)) / 100d;
+            return Color.FromArgb(color.A,
+                (int)Math.Round(color.R + (other.R - color.R) * k),
+                (int)Math.Round(color.G + (other.G - color.G) * k),
+                (int)Math.Round(color.B + (other.B - color.B) * k));
+        }
+
+        /// <summary>
+        /// Scales the colour channels by factor (0..1); alpha is replaced when given.
+        /// </summary>
+        public static Color darker(this Color color, double factor, int? alpha = null)
+        {
+            double k = Math.Max(0d, Math.Min(1d, factor));
+            return Color.FromArgb(alpha ?? color.A, (int)(color.R * k), (int)(color.G * k), (int)(color.B * k));
+        }
+
+        /// <summary>
+        /// Black for light colours and white for dark ones, so text drawn over the colour stays
+        /// readable.
+        /// </summary>
+        public static Color getInverted(this Color color)
+        {
+            double brightness = 0.299 * color.R + 0.587 * color.G + 0.114 * color.B;
+            return brightness > 127.5 ? Color.Black : Color.White;
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using System.Drawing;
+
+namespace AGInterfaces.Extenders
+{
+    /// <summary>
+    /// Images of one size kept by key, without any control library behind them (the UI layer
+    /// converts them to its own collections).
+    /// </summary>
+    public class ImageCollection
+    {
+        private readonly bool resizeImages;
+
+        public Size ImageSize { get; set; } = new Size(16, 16);
+
+        public Images Images { get; } = new Images();
+
+        public ImageCollection() : this(true)
+        {
+        }
+
+        /// <summary>
+        /// With resizeImages set, each image added is scaled to ImageSize; otherwise images are
+        /// kept as they are.
+        /// </summary>
+        public ImageCollection(bool resizeImages)
+        {
+            this.resizeImages = resizeImages;
+        }
+
+        public void AddImage(Image image, string key)
+        {
+            if (resizeImages && image != null && image.Size != ImageSize)
+                image = new Bitmap(image, ImageSize);
+            Images.Add(image, key);
+        }
+    }
+}

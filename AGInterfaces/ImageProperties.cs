@@ -1,0 +1,26 @@
+using System;
+using System.Drawing;
+
+namespace AGInterfaces
+{
+    /// <summary>
+    /// How an image of an element is drawn: its name, whether it turns with the course, its
+    /// opacity and hue.
+    /// </summary>
+    [Serializable]
+    public class ImageProperties
+    {
+        public readonly string imageName;
+        public readonly bool turn;
+        public readonly int opaque;
+        public readonly Color hue;
+
+        public ImageProperties(string imageName, bool turn, int opaque, Color hue)
+        {
+            this.imageName = imageName;
+            this.turn = turn;
+            this.opaque = opaque;
+            this.hue = hue;
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+
+namespace AGInterfaces
+{
+    /// <summary>
+    /// Starting data of a calculation: time zone of the device, and statuses that come from data
+    /// filtering (gfArray) and from video analysis (dvArray).
+    /// </summary>
+    public class InitInfo
+    {
+        public TimeZoneInfo timeZoneInfo;
+        public DevSwitchPrmStatusInfo[] gfArray;
+        public DevSwitchPrmStatusInfo[] dvArray;
+        /// <summary>
+        /// Statuses of the geofences the report was asked about, by geofence guid; empty when the
+        /// device met none of them in the period.
+        /// </summary>
+        public System.Collections.Generic.Dictionary<Guid, DevSwitchPrmStatusInfo> gfStatuses;
+    }
+}

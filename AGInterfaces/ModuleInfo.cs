@@ -1,0 +1,23 @@
+using System;
+
+namespace AGInterfaces
+{
+    /// <summary>
+    /// A module of the scheme as the shell hands it to other modules.
+    /// </summary>
+    public class ModuleInfo
+    {
+        public Guid guid;
+        public IAutoGRAPHModule module;
+        public IAutoGRAPHShell shellProvider;
+        public string Caption;
+
+        public ModuleInfo(Guid guid, IAutoGRAPHModule module, IAutoGRAPHShell shellProvider, string caption)
+        {
+            this.guid = guid;
+            this.module = module;
+            this.shellProvider = shellProvider;
+            Caption = caption;
+        }
+    }
+}

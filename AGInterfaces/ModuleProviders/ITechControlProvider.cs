@@ -1,0 +1,9 @@
+namespace AGInterfaces.ModuleProviders
+{
+    /// <summary>
+    /// Non-UI part of the technical control provider.
+    /// </summary>
+    public interface ITechControlProvider : IModuleProvider
+    {
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+
+namespace AGInterfaces.ModuleProviders
+{
+    /// <summary>
+    /// Non-UI part of the viewer provider: current device, trip and parameters as the viewers see
+    /// them. The UI layer's IViewerProvider holds the rest.
+    /// </summary>
+    public interface IViewerProvider : IModuleProvider
+    {
+        Guid GetCurrentDSGroupOrDevice();
+        Guid GetCurrentTSGroupOrDevice();
+        DevPrmsGroupInfo[] GetDevPrmsGroupInfoArray(Guid guid, DevPrmsType type, ImagesSize imagesSize);
+        DevPrmsGroupChartInfo[] GetCharts();
+        GraphArrays GetCurrentTripGraph(string ordinateName, AbscissType abscissType);
+        GraphArrays GetCurrentTripGraph(string ordinateName, string abscissName);
+        IEnumerable<Guid> GetSelectedDSDevices(bool alphabetic);
+        IEnumerable<Guid> GetSelectedGeoFences(bool alphabetic);
+        SourceInfo[] GetSourcesInfo(Guid guid);
+
+        /// <summary>
+        /// Builds the report of the source for each device key of dataArrays over the period,
+        /// filling its DataArrays (with the statuses of the given geofences) and returning the
+        /// devices' online info. onlineInfos holds what is known already; settingsChanged asks to
+        /// compute again.
+        /// </summary>
+        Dictionary<Guid, OnlineInfo> GetReportInfo(Guid sourceModuleGuid, SourceType sourceType, Dictionary<Guid, OnlineInfo> onlineInfos,
+            Dictionary<Guid, DataArrays> dataArrays, bool settingsChanged, ReportTimeSpan reportTimeSpan, ImagesSize imagesSize, ImagesSize statusImagesSize,
+            TimeZoneInfo timeZoneInfo = null, Guid[] slaveGuids = null, Guid[] geoFenceGuids = null, Guid[] areaGuids = null,
+            System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken), ReportProgress reportProgress = null, bool onlyFinal = false);
+
+        /// <summary>
+        /// Track of the device over the period from the given source, in time order; each point
+        /// carries the mask of the implement's units that worked there. Empty when there are no data.
+        /// </summary>
+        TrackPoint[] GetTrackPoints(Guid deviceGuid, ReportTimeSpan period, SourceType source);
+    }
+}

@@ -1,0 +1,7 @@
+namespace AGInterfaces
+{
+    /// <summary>
+    /// Raised when the user changes the network (proxy) settings.
+    /// </summary>
+    public delegate void NetworkSettingsChangedDelegate();
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Collections.Generic;
+
+namespace AGInterfaces
+{
+    /// <summary>
+    /// Latest data of a device from one source: last values and statuses, and the sources it was
+    /// read from.
+    /// </summary>
+    public class OnlineInfo
+    {
+        public Guid GUID;
+        public Guid dataBaseGuid;
+        public SourceType sourceType;
+        public BinFormatType binFormatType;
+        public DateTime dateTime;
+        public string path;
+        public bool stationary;
+        public FinalFields finalFields = new FinalFields();
+        public SortedDictionary<string, object> finalParams;
+        public SortedDictionary<string, DevSwitchPrmStatusInfo> finalStatuses;
+        public SourceInfo[] sourceInfoArray;
+    }
+}

@@ -1,0 +1,53 @@
+using System;
+using AGInterfaces.Extenders;
+
+namespace AGInterfaces
+{
+    /// <summary>
+    /// A property of an element kept in the properties registry: its name, type and value, and
+    /// where it sits in the tree of properties.
+    /// </summary>
+    [Serializable]
+    public class RegistryProperty
+    {
+        public Guid ID;
+        public Guid ParentID;
+        public string name;
+        public string alias;
+        public string caption;
+        public string comment;
+        public string unit;
+        public string format;
+        public PropType type;
+        public object value;
+        public bool inherited;
+        public bool IsDirectory;
+        public bool IsReadOnly;
+
+        public RegistryProperty()
+        {
+        }
+
+        public RegistryProperty(string name)
+        {
+            this.name = name;
+        }
+
+        /// <summary>True while the property was not found in the registry (it has no ID yet).</summary>
+        public bool IsEmpty => ID == Guid.Empty;
+
+        /// <summary>A new directory (a property that holds other properties) under parentID.</summary>
+        public static RegistryProperty CreateDirectory(string name, Guid parentID = default(Guid))
+        {
+            return new RegistryProperty(name) { ID = Guid.NewGuid(), ParentID = parentID, IsDirectory = true };
+        }
+
+        /// <summary>
+        /// Brings value to the form its type keeps (see PropTypeExtenders.correctByType).
+        /// </summary>
+        public void correctByType()
+        {
+            value = type.correctByType(value);
+        }
+    }
+}

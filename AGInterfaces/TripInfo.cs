@@ -1,0 +1,20 @@
+using System;
+using System.Collections.Generic;
+
+namespace AGInterfaces
+{
+    /// <summary>
+    /// A trip as the viewers draw it: its points, bounds, time span and the statuses along it.
+    /// </summary>
+    public class TripInfo
+    {
+        public TrackPoint[] trackPoints;
+        public Coordinates minCoords;
+        public Coordinates maxCoords;
+        public int startPos;
+        public int endPos;
+        public ReportTimeSpan timeSpan;
+        public TrackStatuses[] trackStatuses;
+        public Dictionary<Guid, TripInfo> multiTripInfo;
+    }
+}

@@ -1,0 +1,11 @@
+// Plain stand-in for the maker's BINParser: one record of a device's data file.
+using System;
+
+namespace BINParser
+{
+    public class DeviceRecord
+    {
+        /// <summary>Time of the record.</summary>
+        public DateTime DT { get; set; }
+    }
+}

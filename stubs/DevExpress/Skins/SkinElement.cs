@@ -1,0 +1,16 @@
+// Stand-in for DevExpress (SkinElement): a named part of a skin.
+using System;
+
+namespace DevExpress.Skins
+{
+    public class SkinElement
+    {
+        public string ElementName { get; }
+        public SkinColor Color { get; } = new SkinColor();
+
+        public SkinElement(string name)
+        {
+            ElementName = name;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+namespace DevExpress.Utils
+{
+    public class SerializableAppearanceObject : AppearanceObject
+    {
+    }
+}

@@ -1,0 +1,52 @@
+// Stand-in for DevExpress (ToolTipController): shows hints through a WinForms ToolTip.
+using System;
+
+namespace DevExpress.Utils
+{
+    public class ToolTipController : System.ComponentModel.Component
+    {
+        private readonly System.Windows.Forms.ToolTip toolTip = new System.Windows.Forms.ToolTip();
+        private System.Windows.Forms.Control shownOn;
+
+        public ToolTipController()
+        {
+        }
+
+        public ToolTipController(System.ComponentModel.IContainer container)
+        {
+            container?.Add(this);
+        }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject { Font = System.Drawing.SystemFonts.DefaultFont };
+        public bool AllowHtmlText { get; set; }
+        public int AutoPopDelay { get; set; } = 5000;
+        public ToolTipType ToolTipType { get; set; }
+
+        /// <summary>Text of the hint shown last, empty when hidden.</summary>
+        public string ActiveHint { get; private set; } = string.Empty;
+
+        /// <summary>Shows the text with its title at a screen point, over the form under that point.</summary>
+        public void ShowHint(string toolTip, string title, System.Drawing.Point screenPoint)
+        {
+            ActiveHint = toolTip ?? string.Empty;
+            System.Windows.Forms.Form form = System.Windows.Forms.Form.ActiveForm;
+            if (form == null) return;
+            shownOn = form;
+            this.toolTip.ToolTipTitle = title ?? string.Empty;
+            this.toolTip.Show(ActiveHint, form, form.PointToClient(screenPoint), AutoPopDelay);
+        }
+
+        public void HideHint()
+        {
+            ActiveHint = string.Empty;
+            if (shownOn != null && !shownOn.IsDisposed) toolTip.Hide(shownOn);
+            shownOn = null;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) toolTip.Dispose();
+            base.Dispose(disposing);
+        }
+    }
+}

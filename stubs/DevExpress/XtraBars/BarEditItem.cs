@@ -1,0 +1,71 @@
+// Stand-in for DevExpress (BarEditItem): a bar item hosting an editor made from its repository item. A change in
+// the editor becomes EditValue (raising EditValueChanged), and the repository item is told as well.
+using System;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraBars
+{
+    public class BarEditItem : BarItem
+    {
+        private object editValue;
+        private Control editor;
+
+        public RepositoryItem Edit { get; set; }
+        public bool AutoFillWidth { get; set; }
+        public int EditWidth { get; set; } = 100;
+        public BarItemPaintStyle PaintStyle { get; set; }
+
+        public event EventHandler EditValueChanged;
+
+        public object EditValue
+        {
+            get { return editValue; }
+            set
+            {
+                if (Equals(editValue, value))
+                    return;
+                editValue = value;
+                var baseEdit = editor as BaseEdit;
+                if (baseEdit != null && !Equals(baseEdit.EditValue, value))
+                    baseEdit.EditValue = value;
+                EditValueChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>Takes the value shown by the editor.</summary>
+        internal void PostEditor()
+        {
+            var baseEdit = editor as BaseEdit;
+            if (baseEdit != null)
+                EditValue = baseEdit.EditValue;
+        }
+
+        /// <summary>The caption is not put into the hosted editor (that would change its value).</summary>
+        protected override void UpdateStripItem(ToolStripItem stripItem)
+        {
+            stripItem.Enabled = Enabled;
+            stripItem.Visible = IsShown;
+        }
+
+        protected override ToolStripItem CreateStripItemCore(bool inMenu)
+        {
+            editor = Edit != null ? Edit.CreateEditor() : new TextEdit();
+            editor.Width = EditWidth;
+            var baseEdit = editor as BaseEdit;
+            if (baseEdit != null)
+            {
+                baseEdit.EditValue = editValue;
+                baseEdit.EditValueChanged += delegate
+                {
+                    if (Manager != null)
+                        Manager.ActiveEditItemLink = new BarEditItemLink(this);
+                    Edit?.RaiseEditValueChanged(baseEdit);
+                    PostEditor();
+                };
+            }
+            return new ToolStripControlHost(editor) { AutoSize = !AutoFillWidth };
+        }
+    }
+}

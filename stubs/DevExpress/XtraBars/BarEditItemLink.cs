@@ -1,0 +1,16 @@
+// Stand-in for DevExpress (BarEditItemLink): the link of the bar edit item whose editor is in use.
+namespace DevExpress.XtraBars
+{
+    public class BarEditItemLink : BarItemLink
+    {
+        public BarEditItemLink(BarEditItem item) : base(item, false)
+        {
+        }
+
+        /// <summary>Takes the editor's current value into the item.</summary>
+        public void PostEditor()
+        {
+            ((BarEditItem)Item).PostEditor();
+        }
+    }
+}

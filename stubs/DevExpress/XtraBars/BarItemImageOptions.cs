@@ -1,0 +1,13 @@
+// Stand-in for DevExpress (BarItemImageOptions): the pictures of a bar item.
+using System.Drawing;
+
+namespace DevExpress.XtraBars
+{
+    public class BarItemImageOptions
+    {
+        public System.Drawing.Size SvgImageSize { get; set; }
+        public Image Image { get; set; }
+        public Image LargeImage { get; set; }
+        public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
+    }
+}

@@ -1,0 +1,36 @@
+// Stand-in for DevExpress.XtraBars.BarItemLink: one place where a bar item is shown.
+using System.Drawing;
+
+namespace DevExpress.XtraBars
+{
+    public class BarItemLink
+    {
+        public BarItemLink(BarItem item, bool beginGroup)
+        {
+            Item = item;
+            BeginGroup = beginGroup;
+        }
+
+        private bool visible = true;
+
+        /// <summary>The WinForms items made for this link.</summary>
+        internal readonly System.Collections.Generic.List<System.Windows.Forms.ToolStripItem> StripItems = new System.Collections.Generic.List<System.Windows.Forms.ToolStripItem>();
+
+        public BarItem Item { get; }
+
+        /// <summary>False hides this one placement of the item.</summary>
+        public bool Visible
+        {
+            get { return visible; }
+            set
+            {
+                visible = value;
+                foreach (var stripItem in StripItems)
+                    stripItem.Visible = value && Item.IsShown;
+            }
+        }
+        public bool BeginGroup { get; }
+        public string Caption => Item.Caption;
+        public Image Glyph => Item.Glyph;
+    }
+}

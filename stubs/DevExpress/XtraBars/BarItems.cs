@@ -1,0 +1,27 @@
+// Stand-in for DevExpress.XtraBars.BarItems: the items a manager owns.
+using System.Collections.ObjectModel;
+
+namespace DevExpress.XtraBars
+{
+    public class BarItems : Collection<BarItem>
+    {
+        private readonly BarManager manager;
+
+        public BarItems(BarManager manager)
+        {
+            this.manager = manager;
+        }
+
+        public void AddRange(BarItem[] items)
+        {
+            foreach (var item in items)
+                Add(item);
+        }
+
+        protected override void InsertItem(int index, BarItem item)
+        {
+            item.Manager = manager;
+            base.InsertItem(index, item);
+        }
+    }
+}

@@ -1,0 +1,106 @@
+// Stand-in for DevExpress.XtraBars.BarManager: owns the bar items, shows its bars in its dock controls and
+// hooks pop-up menus to controls (SetPopupContextMenu: a right click opens the menu).
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraBars
+{
+    public class BarManager : Component, ISupportInitialize
+    {
+        public bool CloseButtonAffectAllTabs { get; set; }
+        private readonly Dictionary<Control, PopupMenu> popupMenus = new Dictionary<Control, PopupMenu>();
+        private bool initializing;
+
+        public BarManager()
+        {
+            Items = new BarItems(this);
+            Bars = new Bars(this);
+            DockControls = new BarDockControls(this);
+        }
+
+        public BarManager(IContainer container) : this()
+        {
+            container?.Add(this);
+        }
+
+        public BarItems Items { get; }
+        public Bars Bars { get; }
+        public BarDockControls DockControls { get; }
+        public BarManagerCategoryCollection Categories { get; } = new BarManagerCategoryCollection();
+        public Control Form { get; set; }
+        public object Images { get; set; }
+        public int MaxItemId { get; set; }
+        public bool AllowCustomization { get; set; } = true;
+        public bool AllowQuickCustomization { get; set; } = true;
+        public bool AllowShowToolbarsPopup { get; set; } = true;
+        public bool AllowMoveBarOnToolbar { get; set; } = true;
+        public DevExpress.XtraEditors.Repository.RepositoryItemCollection RepositoryItems { get; } = new DevExpress.XtraEditors.Repository.RepositoryItemCollection();
+
+        /// <summary>The link of the bar edit item whose editor changed last.</summary>
+        public BarEditItemLink ActiveEditItemLink { get; internal set; }
+
+        /// <summary>Makes a right click on the control open the menu (null removes the menu).</summary>
+        public void SetPopupContextMenu(Control control, PopupMenu menu)
+        {
+            if (popupMenus.ContainsKey(control))
+                control.MouseUp -= ControlMouseUp;
+            popupMenus.Remove(control);
+            if (menu == null)
+                return;
+            popupMenus[control] = menu;
+            control.MouseUp += ControlMouseUp;
+        }
+
+        public PopupMenu GetPopupContextMenu(Control control)
+        {
+            PopupMenu menu;
+            return popupMenus.TryGetValue(control, out menu) ? menu : null;
+        }
+
+        private void ControlMouseUp(object sender, MouseEventArgs e)
+        {
+            if (e.Button != MouseButtons.Right)
+                return;
+            var control = (Control)sender;
+            GetPopupContextMenu(control)?.ShowPopup(control.PointToScreen(e.Location));
+        }
+
+        /// <summary>Puts each bar into the dock control on its side.</summary>
+        internal void ShowBars()
+        {
+            if (initializing)
+                return;
+            foreach (var bar in Bars)
+            {
+                var dock = bar.DockStyle == BarDockStyle.Standalone && bar.StandaloneBarDockControl != null
+                    ? bar.StandaloneBarDockControl
+                    : DockControls.FirstOrDefault(d => (int)d.Dock == DockOf(bar.DockStyle));
+                bar.Show(dock);
+            }
+        }
+
+        private static int DockOf(BarDockStyle style)
+        {
+            switch (style)
+            {
+                case BarDockStyle.Left: return (int)DockStyle.Left;
+                case BarDockStyle.Right: return (int)DockStyle.Right;
+                case BarDockStyle.Bottom: return (int)DockStyle.Bottom;
+                default: return (int)DockStyle.Top;
+            }
+        }
+
+        void ISupportInitialize.BeginInit()
+        {
+            initializing = true;
+        }
+
+        void ISupportInitialize.EndInit()
+        {
+            initializing = false;
+            ShowBars();
+        }
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for DevExpress.XtraBars.BarOptions: options of one bar.
+namespace DevExpress.XtraBars
+{
+    public class BarOptions
+    {
+        public bool DrawBorder { get; set; } = true;
+        public bool AllowQuickCustomization { get; set; } = true;
+        public bool DisableClose { get; set; }
+        public bool DisableCustomization { get; set; }
+        public bool DrawDragBorder { get; set; } = true;
+        public bool UseWholeRow { get; set; }
+    }
+}

@@ -1,0 +1,57 @@
+// Stand-in for DevExpress.XtraBars.PopupMenu: a context menu of bar items, built as a ContextMenuStrip each time
+// it opens (after BeforePopup, which may cancel it).
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraBars
+{
+    public class PopupMenu : Component, ISupportInitialize
+    {
+        private ContextMenuStrip strip;
+
+        public PopupMenu() { }
+
+        public PopupMenu(IContainer container)
+        {
+            container?.Add(this);
+        }
+
+        public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
+        public BarManager Manager { get; set; }
+        public string Name { get; set; }
+        public bool ShowCaption { get; set; }
+
+        public BarItemLinkCollection ItemLinks => new BarItemLinkCollection(LinksPersistInfo);
+
+        public event CancelEventHandler BeforePopup;
+
+        /// <summary>Opens the menu at a screen point.</summary>
+        public void ShowPopup(Point screenPoint)
+        {
+            var args = new CancelEventArgs();
+            BeforePopup?.Invoke(this, args);
+            if (args.Cancel)
+                return;
+            strip?.Dispose();
+            strip = new ContextMenuStrip();
+            ItemLinks.AddTo(strip.Items, true);
+            strip.Show(screenPoint);
+        }
+
+        public void HidePopup()
+        {
+            strip?.Close();
+        }
+
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                strip?.Dispose();
+            base.Dispose(disposing);
+        }
+    }
+}

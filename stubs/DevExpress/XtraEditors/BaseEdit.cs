@@ -1,0 +1,138 @@
+// Stand-in for DevExpress.XtraEditors.BaseEdit: base of the value editors. Holds EditValue (raising
+// EditValueChanging, which may cancel or alter the value, then EditValueChanged) and the Properties object.
+// Editors that show a WinForms control inside host it with Host().
+using System;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    public class BaseEdit : Control
+    {
+        /// <summary>Error shown for the editor's value; null when there is none.</summary>
+        public string ErrorText { get; set; }
+        private object editValue;
+        private readonly RepositoryItem properties;
+        private readonly ToolTip toolTipControl = new ToolTip();
+        private string toolTip;
+
+        public BaseEdit()
+        {
+            properties = CreateRepositoryItem();
+            properties.PropertiesChanged += delegate { OnPropertiesChanged(); };
+        }
+
+        protected virtual RepositoryItem CreateRepositoryItem()
+        {
+            return new RepositoryItem();
+        }
+
+        public RepositoryItem Properties => properties;
+
+        public bool ReadOnly
+        {
+            get { return properties.ReadOnly; }
+            set { properties.ReadOnly = value; }
+        }
+
+        public object MenuManager { get; set; }
+
+        public string ToolTip
+        {
+            get { return toolTip; }
+            set
+            {
+                toolTip = value;
+                toolTipControl.SetToolTip(this, value);
+                foreach (Control inner in Controls)
+                    toolTipControl.SetToolTip(inner, value);
+            }
+        }
+
+        public event ChangingEventHandler EditValueChanging;
+        public event EventHandler EditValueChanged;
+
+        public virtual object EditValue
+        {
+            get { return editValue; }
+            set { SetEditValueCore(value); }
+        }
+
+        /// <summary>The text the editor shows for its value.</summary>
+        public override string Text
+        {
+            get { return GetDisplayText(); }
+            set { EditValue = value; }
+        }
+
+        /// <summary>Changes the value through EditValueChanging; returns false if a handler cancelled it.</summary>
+        protected bool SetEditValueCore(object value)
+        {
+            value = NormalizeValue(value);
+            if (Equals(editValue, value))
+            {
+                RefreshDisplay();
+                return false;
+            }
+            var args = new ChangingEventArgs(editValue, value);
+            EditValueChanging?.Invoke(this, args);
+            if (args.Cancel)
+            {
+                RefreshDisplay();
+                return false;
+            }
+            editValue = NormalizeValue(args.NewValue);
+            RefreshDisplay();
+            OnEditValueChanged();
+            return true;
+        }
+
+        protected virtual void OnEditValueChanged()
+        {
+            EditValueChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>Brings a value handed in from outside to the type the editor keeps.</summary>
+        protected virtual object NormalizeValue(object value)
+        {
+            return value is DBNull ? null : value;
+        }
+
+        protected virtual string GetDisplayText()
+        {
+            return editValue == null ? string.Empty : editValue.ToString();
+        }
+
+        /// <summary>Shows the current value and settings in the hosted control.</summary>
+        protected virtual void RefreshDisplay()
+        {
+            Invalidate();
+        }
+
+        protected virtual void OnPropertiesChanged()
+        {
+            RefreshDisplay();
+        }
+
+        /// <summary>Hosts a WinForms control that fills the editor; its keys and clicks count as the editor's.</summary>
+        protected void Host(Control inner)
+        {
+            inner.Dock = DockStyle.Fill;
+            inner.KeyPress += (s, e) => OnKeyPress(e);
+            inner.KeyDown += (s, e) => OnKeyDown(e);
+            inner.MouseDown += (s, e) => OnMouseDown(e);
+            inner.MouseClick += (s, e) => OnMouseClick(e);
+            inner.MouseDoubleClick += (s, e) => OnMouseDoubleClick(e);
+            inner.DoubleClick += (s, e) => OnDoubleClick(e);
+            Controls.Add(inner);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                toolTipControl.Dispose();
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,84 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    /// <summary>Text editor with buttons on its right; a button click raises ButtonClick (shared with
+    /// Properties.ButtonClick). A double click or Ctrl+Enter presses the first button.</summary>
+    public class ButtonEdit : TextEdit
+    {
+        private readonly FlowLayoutPanel buttonsPanel = new FlowLayoutPanel { Dock = DockStyle.Right, AutoSize = true, WrapContents = false, Margin = Padding.Empty };
+
+        public ButtonEdit()
+        {
+            Controls.Add(buttonsPanel);
+        }
+
+        protected override RepositoryItemTextEdit CreateProperties()
+        {
+            return new RepositoryItemButtonEdit();
+        }
+
+        public new RepositoryItemButtonEdit Properties => (RepositoryItemButtonEdit)base.Properties;
+
+        public event ButtonPressedEventHandler ButtonClick
+        {
+            add { Properties.ButtonClick += value; }
+            remove { Properties.ButtonClick -= value; }
+        }
+
+        public void PerformClick(EditorButton button)
+        {
+            OnClickButton(button);
+        }
+
+        /// <summary>Raised when a button is pressed, before ButtonClick.</summary>
+        public event ButtonPressedEventHandler ButtonPressed;
+
+        protected virtual void OnClickButton(EditorButton button)
+        {
+            ButtonPressed?.Invoke(this, new ButtonPressedEventArgs(button));
+            Properties.RaiseButtonClick(this, button);
+        }
+
+        protected override void OnDoubleClick(EventArgs e)
+        {
+            base.OnDoubleClick(e);
+            if (Properties.Buttons.Count > 0)
+                PerformClick(Properties.Buttons[0]);
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if (e.Control && e.KeyCode == Keys.Enter && Properties.Buttons.Count > 0)
+                PerformClick(Properties.Buttons[0]);
+        }
+
+        protected override void OnPropertiesChanged()
+        {
+            base.OnPropertiesChanged();
+            buttonsPanel.Controls.Clear();
+            foreach (var editorButton in Properties.Buttons)
+            {
+                if (!editorButton.Visible)
+                    continue;
+                var captured = editorButton;
+                var button = new Button
+                {
+                    Size = new Size(20, 18),
+                    Margin = Padding.Empty,
+                    Enabled = editorButton.Enabled,
+                    Image = editorButton.Image,
+                    Text = editorButton.Image == null ? (editorButton.Caption ?? (editorButton.Kind == ButtonPredefines.Combo ? "v" : "...")) : string.Empty
+                };
+                button.Click += delegate { OnClickButton(captured); };
+                buttonsPanel.Controls.Add(button);
+            }
+        }
+    }
+}

@@ -1,0 +1,54 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+using System;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    /// <summary>Combo box editor over a ComboBox whose items are Properties.Items; the value is the chosen item.</summary>
+    public class ComboBoxEdit : ComboBox
+    {
+        public ComboBoxEdit()
+        {
+            Properties.Items.CollectionChanged += (s, e) =>
+            {
+                Items.Clear();
+                foreach (var item in Properties.Items)
+                    Items.Add(item);
+            };
+        }
+
+        public RepositoryItemComboBox Properties { get; } = new RepositoryItemComboBox();
+
+        public IStyleController StyleController { get; set; }
+
+        public event EventHandler EditValueChanged;
+
+        public object EditValue
+        {
+            get => SelectedIndex >= 0 ? SelectedItem : Text;
+            set
+            {
+                int index = value == null ? -1 : Items.IndexOf(value);
+                if (index >= 0)
+                    SelectedIndex = index;
+                else
+                    Text = Convert.ToString(value);
+            }
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            if (Properties.TextEditStyle != TextEditStyles.Standard)
+                DropDownStyle = ComboBoxStyle.DropDownList;
+            base.OnHandleCreated(e);
+        }
+
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            EditValueChanged?.Invoke(this, e);
+        }
+    }
+}

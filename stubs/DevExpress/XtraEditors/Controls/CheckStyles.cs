@@ -1,0 +1,10 @@
+// Stand-in for DevExpress (CheckStyles): look of a check box.
+namespace DevExpress.XtraEditors.Controls
+{
+    public enum CheckStyles
+    {
+        Standard,
+        Radio,
+        UserDefined
+    }
+}

@@ -1,0 +1,37 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+using System;
+using System.Collections.ObjectModel;
+
+namespace DevExpress.XtraEditors.Controls
+{
+    /// <summary>Items of a combo box editor; tells its owner when the list changes.</summary>
+    public class ComboBoxItemCollection : Collection<object>
+    {
+        public event EventHandler CollectionChanged;
+
+        public void AddRange(object[] items)
+        {
+            foreach (var item in items)
+                Items.Add(item);
+            CollectionChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        protected override void InsertItem(int index, object item)
+        {
+            base.InsertItem(index, item);
+            CollectionChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            base.RemoveItem(index);
+            CollectionChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        protected override void ClearItems()
+        {
+            base.ClearItems();
+            CollectionChanged?.Invoke(this, EventArgs.Empty);
+        }
+    }
+}

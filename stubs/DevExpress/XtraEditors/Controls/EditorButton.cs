@@ -1,0 +1,39 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+using System.Drawing;
+using DevExpress.Utils;
+
+namespace DevExpress.XtraEditors.Controls
+{
+    /// <summary>A button of a button editor: kind and caption.</summary>
+    public class EditorButton
+    {
+        public EditorButton()
+        {
+        }
+
+        public EditorButton(ButtonPredefines kind)
+        {
+            Kind = kind;
+        }
+
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, ImageLocation imageLocation, Image image, KeyShortcut shortcut, AppearanceObject appearance, string toolTip, object tag, object superTip, bool enableImageTransparency)
+        {
+            Kind = kind;
+            Caption = caption;
+            Enabled = enabled;
+            Visible = visible;
+            Image = image;
+            Tag = tag;
+        }
+
+        public ButtonPredefines Kind { get; set; }
+        public string Caption { get; set; }
+        public bool Enabled { get; set; } = true;
+        public bool Visible { get; set; } = true;
+        public Image Image { get; set; }
+        public object Tag { get; set; }
+
+        /// <summary>Position in the owning collection; -1 while not in one.</summary>
+        public int Index { get; internal set; } = -1;
+    }
+}

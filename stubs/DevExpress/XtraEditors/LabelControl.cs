@@ -1,0 +1,51 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Utils;
+
+namespace DevExpress.XtraEditors
+{
+    /// <summary>Label; its appearance's alignment places the text.</summary>
+    public class LabelControl : Label
+    {
+        private LabelAutoSizeMode autoSizeMode;
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+        public IStyleController StyleController { get; set; }
+
+        private DevExpress.XtraEditors.Controls.BorderStyles borderStyle;
+
+        public new DevExpress.XtraEditors.Controls.BorderStyles BorderStyle
+        {
+            get => borderStyle;
+            set
+            {
+                borderStyle = value;
+                base.BorderStyle = value == DevExpress.XtraEditors.Controls.BorderStyles.Default || value == DevExpress.XtraEditors.Controls.BorderStyles.NoBorder
+                    ? System.Windows.Forms.BorderStyle.None
+                    : value == DevExpress.XtraEditors.Controls.BorderStyles.Style3D ? System.Windows.Forms.BorderStyle.Fixed3D : System.Windows.Forms.BorderStyle.FixedSingle;
+            }
+        }
+
+        public LabelAutoSizeMode AutoSizeMode
+        {
+            get => autoSizeMode;
+            set
+            {
+                autoSizeMode = value;
+                AutoSize = value != LabelAutoSizeMode.None;
+            }
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            int h = Appearance.TextOptions.HAlignment == HorzAlignment.Center ? 1 : Appearance.TextOptions.HAlignment == HorzAlignment.Far ? 2 : 0;
+            int v = Appearance.TextOptions.VAlignment == VertAlignment.Center ? 1 : Appearance.TextOptions.VAlignment == VertAlignment.Bottom ? 2 : 0;
+            var align = (ContentAlignment)(1 << (v * 4 + h));
+            if (TextAlign != align)
+                TextAlign = align;
+            base.OnPaint(e);
+        }
+    }
+}

@@ -1,0 +1,78 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    /// <summary>
+    /// Look-up editor. Rows come from Properties.DataSource (read again each time the list opens or the
+    /// text is shown), shown by DisplayMember; the value is the row's ValueMember, or the row itself when
+    /// no value member is set. The drop-down is a list of the rows.
+    /// </summary>
+    public class LookUpEdit : PopupBaseEdit
+    {
+        public LookUpEdit()
+        {
+            Properties.Buttons.Add(new EditorButton(ButtonPredefines.Combo));
+            TextBox.ReadOnly = true;
+        }
+
+        protected override RepositoryItemTextEdit CreateProperties()
+        {
+            return new RepositoryItemLookUpEdit();
+        }
+
+        public new RepositoryItemLookUpEdit Properties => (RepositoryItemLookUpEdit)base.Properties;
+
+        public int ItemIndex
+        {
+            get => EditValue == null ? -1 : Properties.GetDataSourceRowIndex(Properties.ValueMember, EditValue);
+            set => EditValue = RepositoryItemLookUpEdit.GetMemberValue(Properties.GetDataSourceRow(value), Properties.ValueMember);
+        }
+
+        public object GetSelectedDataRow()
+        {
+            return Properties.GetDataSourceRow(ItemIndex);
+        }
+
+        protected override string GetDisplayText()
+        {
+            if (EditValue == null)
+                return Properties.NullText ?? string.Empty;
+            var row = GetSelectedDataRow();
+            return row == null ? EditValue.ToString() : System.Convert.ToString(RepositoryItemLookUpEdit.GetMemberValue(row, Properties.DisplayMember));
+        }
+
+        protected override object ParseText(string text)
+        {
+            return EditValue;
+        }
+
+        protected override void RefreshDisplay()
+        {
+            base.RefreshDisplay();
+            TextBox.ReadOnly = true;
+        }
+
+        protected override void FillPopup(Form form)
+        {
+            var list = new ListBox { Dock = DockStyle.Fill };
+            form.VisibleChanged += delegate
+            {
+                if (!form.Visible)
+                    return;
+                list.Items.Clear();
+                for (var row = Properties.GetDataSourceRow(0); row != null; row = Properties.GetDataSourceRow(list.Items.Count))
+                    list.Items.Add(System.Convert.ToString(RepositoryItemLookUpEdit.GetMemberValue(row, Properties.DisplayMember)));
+            };
+            list.Click += delegate
+            {
+                if (list.SelectedIndex >= 0)
+                    ItemIndex = list.SelectedIndex;
+                ClosePopup();
+            };
+            form.Controls.Add(list);
+        }
+    }
+}

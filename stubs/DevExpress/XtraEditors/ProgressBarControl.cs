@@ -1,0 +1,63 @@
+// Stand-in for DevExpress.XtraEditors.ProgressBarControl: a bar filled from Minimum to its value (an int);
+// with ShowTitle the value is written on it.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    public class ProgressBarControl : BaseEdit
+    {
+        public IStyleController StyleController { get; set; }
+        public ProgressBarControl()
+        {
+            Size = new Size(100, 18);
+            SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint, true);
+        }
+
+        protected override RepositoryItem CreateRepositoryItem()
+        {
+            return new RepositoryItemProgressBar();
+        }
+
+        public new RepositoryItemProgressBar Properties => (RepositoryItemProgressBar)base.Properties;
+
+        public int Position
+        {
+            get { return EditValue == null ? Properties.Minimum : (int)EditValue; }
+            set { EditValue = value; }
+        }
+
+        protected override object NormalizeValue(object value)
+        {
+            value = base.NormalizeValue(value);
+            if (value == null)
+                return null;
+            int number;
+            try
+            {
+                number = value is string ? (int)decimal.Parse((string)value) : Convert.ToInt32(value);
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+            return Math.Min(Properties.Maximum, Math.Max(Properties.Minimum, number));
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            var area = ClientRectangle;
+            e.Graphics.DrawRectangle(SystemPens.ControlDark, area.X, area.Y, area.Width - 1, area.Height - 1);
+            int range = Properties.Maximum - Properties.Minimum;
+            if (EditValue == null || range <= 0)
+                return;
+            int width = (int)((long)(area.Width - 2) * (Position - Properties.Minimum) / range);
+            e.Graphics.FillRectangle(SystemBrushes.Highlight, area.X + 1, area.Y + 1, width, area.Height - 2);
+            if (Properties.ShowTitle)
+                TextRenderer.DrawText(e.Graphics, Text, Font, area, ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+        }
+    }
+}

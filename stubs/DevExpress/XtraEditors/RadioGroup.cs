@@ -1,0 +1,81 @@
+// Stand-in for DevExpress.XtraEditors.RadioGroup: one choice out of Properties.Items; the value is the chosen
+// item's Value and the text its Description.
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    public class RadioGroup : BaseEdit
+    {
+        private bool refreshing;
+        private readonly FlowLayoutPanel panel = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoScroll = true };
+
+        public RadioGroup()
+        {
+            Size = new System.Drawing.Size(100, 96);
+            Host(panel);
+        }
+
+        protected override RepositoryItem CreateRepositoryItem()
+        {
+            return new RepositoryItemRadioGroup();
+        }
+
+        public new RepositoryItemRadioGroup Properties => (RepositoryItemRadioGroup)base.Properties;
+
+        /// <summary>Index of the item holding the value; -1 when none does.</summary>
+        public int SelectedIndex
+        {
+            get
+            {
+                for (int i = 0; i < Properties.Items.Count; i++)
+                    if (Equals(Properties.Items[i].Value, EditValue))
+                        return i;
+                return -1;
+            }
+            set { EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value].Value : null; }
+        }
+
+        protected override string GetDisplayText()
+        {
+            int index = SelectedIndex;
+            return index < 0 ? string.Empty : Properties.Items[index].Description ?? string.Empty;
+        }
+
+        protected override void OnPropertiesChanged()
+        {
+            panel.Controls.Clear();
+            for (int i = 0; i < Properties.Items.Count; i++)
+            {
+                int index = i;
+                var button = new RadioButton { Text = Properties.Items[i].Description, AutoSize = true };
+                button.CheckedChanged += delegate
+                {
+                    if (!refreshing && button.Checked)
+                        SelectedIndex = index;
+                };
+                panel.Controls.Add(button);
+            }
+            base.OnPropertiesChanged();
+        }
+
+        protected override void RefreshDisplay()
+        {
+            refreshing = true;
+            try
+            {
+                int selected = SelectedIndex;
+                for (int i = 0; i < panel.Controls.Count; i++)
+                {
+                    var button = (RadioButton)panel.Controls[i];
+                    button.Checked = i == selected;
+                    button.AutoCheck = !Properties.ReadOnly;
+                }
+            }
+            finally
+            {
+                refreshing = false;
+            }
+        }
+    }
+}

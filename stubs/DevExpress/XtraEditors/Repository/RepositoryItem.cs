@@ -1,0 +1,71 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
+
+namespace DevExpress.XtraEditors.Repository
+{
+    /// <summary>Settings of an editor; a bar edit item makes its editor from it.</summary>
+    public class RepositoryItem : Component, ISupportInitialize
+    {
+        public string Name { get; set; }
+
+        private bool readOnly;
+
+        /// <summary>Raised when a setting that changes how the editor looks or behaves is set.</summary>
+        public event EventHandler PropertiesChanged;
+
+        public bool ReadOnly
+        {
+            get { return readOnly; }
+            set
+            {
+                if (readOnly == value)
+                    return;
+                readOnly = value;
+                OnPropertiesChanged();
+            }
+        }
+
+        public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+
+        protected void OnPropertiesChanged()
+        {
+            PropertiesChanged?.Invoke(this, EventArgs.Empty);
+        }
+        public bool AutoHeight { get; set; } = true;
+        public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
+        public int EditValueChangedDelay { get; set; }
+
+        /// <summary>Raised (with the editor as sender) when an editor made from this item changes its value.</summary>
+        public event EventHandler EditValueChanged;
+
+        public void RaiseEditValueChanged(object editor)
+        {
+            EditValueChanged?.Invoke(editor, EventArgs.Empty);
+        }
+
+        /// <summary>Raised (with the editor as sender) when an editor made from this item is double-clicked.</summary>
+        public event EventHandler DoubleClick;
+
+        public void RaiseDoubleClick(object editor)
+        {
+            DoubleClick?.Invoke(editor, EventArgs.Empty);
+        }
+
+        public virtual void BeginInit()
+        {
+        }
+
+        public virtual void EndInit()
+        {
+        }
+
+        /// <summary>Makes the editor control that shows this item (used by bar edit items).</summary>
+        public virtual Control CreateEditor()
+        {
+            return new TextEdit();
+        }
+    }
+}

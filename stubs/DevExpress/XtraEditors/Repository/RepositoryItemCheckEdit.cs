@@ -1,0 +1,44 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+using DevExpress.Utils;
+
+namespace DevExpress.XtraEditors.Repository
+{
+    public class RepositoryItemCheckEdit : RepositoryItem
+    {
+        private string caption;
+
+        /// <summary>Told when the caption changes, so the check box shows it.</summary>
+        internal System.Action<string> CaptionChanged;
+
+        public string Caption
+        {
+            get => caption;
+            set
+            {
+                caption = value;
+                CaptionChanged?.Invoke(value);
+            }
+        }
+        public HorzAlignment GlyphAlignment { get; set; }
+
+        private bool allowGrayed;
+
+        /// <summary>Lets the editor hold a third, undefined (null) state.</summary>
+        public bool AllowGrayed
+        {
+            get { return allowGrayed; }
+            set { allowGrayed = value; OnPropertiesChanged(); }
+        }
+        public DevExpress.XtraEditors.Controls.CheckStyles CheckStyle { get; set; }
+        public DevExpress.XtraEditors.Controls.StyleIndeterminate NullStyle { get; set; }
+        public DevExpress.XtraEditors.Controls.CheckEditImageOptions ImageOptions { get; } = new DevExpress.XtraEditors.Controls.CheckEditImageOptions();
+
+        public event System.EventHandler CheckedChanged;
+
+        /// <summary>Tells the handlers that an editor made from this item changed its check.</summary>
+        internal void RaiseCheckedChanged(object editor)
+        {
+            CheckedChanged?.Invoke(editor, System.EventArgs.Empty);
+        }
+    }
+}

@@ -1,0 +1,83 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+using System;
+using System.Collections;
+using System.Reflection;
+using DevExpress.XtraEditors.Controls;
+
+namespace DevExpress.XtraEditors.Repository
+{
+    /// <summary>Settings of a look-up editor: the rows it offers and which members show and give the value.</summary>
+    public class RepositoryItemLookUpEdit : RepositoryItemPopupBase
+    {
+        public System.Drawing.Size PopupFormMinSize { get; set; }
+        public LookUpColumnInfoCollection Columns { get; } = new LookUpColumnInfoCollection();
+        public object DataSource { get; set; }
+        public string DisplayMember { get; set; }
+        public string ValueMember { get; set; }
+        public string NullText { get; set; }
+        public bool ShowFooter { get; set; }
+        public bool ShowHeader { get; set; }
+        public bool ShowLines { get; set; }
+        public bool ShowPopupShadow { get; set; } = true;
+        public bool PopupSizeable { get; set; }
+        public int DropDownRows { get; set; } = 7;
+
+        /// <summary>Index of the first data source row whose member equals value; -1 when none does.</summary>
+        public int GetDataSourceRowIndex(string fieldName, object value)
+        {
+            var rows = DataSource as IEnumerable;
+            if (rows == null)
+                return -1;
+            int index = 0;
+            foreach (var row in rows)
+            {
+                if (Equals(GetMemberValue(row, fieldName), value))
+                    return index;
+                index++;
+            }
+            return -1;
+        }
+
+        /// <summary>ValueMember of the first row whose DisplayMember shows the text; null when none does.</summary>
+        public object GetKeyValueByDisplayText(string displayText)
+        {
+            var rows = DataSource as IEnumerable;
+            if (rows == null)
+                return null;
+            foreach (var row in rows)
+            {
+                if (Convert.ToString(GetMemberValue(row, DisplayMember)) == displayText)
+                    return GetMemberValue(row, ValueMember);
+            }
+            return null;
+        }
+
+                /// <summary>Row at index in the data source, or null.</summary>
+        public object GetDataSourceRow(int index)
+        {
+            var rows = DataSource as IEnumerable;
+            if (rows == null || index < 0)
+                return null;
+            int i = 0;
+            foreach (var row in rows)
+            {
+                if (i++ == index)
+                    return row;
+            }
+            return null;
+        }
+
+        /// <summary>Value of a property or field of a row; the row itself when member is empty.</summary>
+        public static object GetMemberValue(object row, string member)
+        {
+            if (row == null || string.IsNullOrEmpty(member))
+                return row;
+            var type = row.GetType();
+            var property = type.GetProperty(member, BindingFlags.Public | BindingFlags.Instance);
+            if (property != null)
+                return property.GetValue(row, null);
+            var field = type.GetField(member, BindingFlags.Public | BindingFlags.Instance);
+            return field?.GetValue(row);
+        }
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+using System.Drawing;
+
+namespace DevExpress.XtraEditors.Repository
+{
+    public class RepositoryItemMemoExEdit : RepositoryItemButtonEdit
+    {
+        public int PopupFormWidth { get; set; }
+        public Size PopupFormMinSize { get; set; }
+        public bool ShowIcon { get; set; } = true;
+    }
+}

@@ -1,0 +1,22 @@
+// Stand-in for DevExpress.XtraEditors.Repository.RepositoryItemPictureEdit.
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+
+namespace DevExpress.XtraEditors.Repository
+{
+    public class RepositoryItemPictureEdit : RepositoryItem
+    {
+        private PictureSizeMode sizeMode = PictureSizeMode.Clip;
+
+        public PictureSizeMode SizeMode
+        {
+            get { return sizeMode; }
+            set { sizeMode = value; OnPropertiesChanged(); }
+        }
+
+        public DefaultBoolean AllowScrollOnMouseWheel { get; set; } = DefaultBoolean.Default;
+        public DefaultBoolean AllowZoomOnMouseWheel { get; set; } = DefaultBoolean.Default;
+        public bool ShowMenu { get; set; } = true;
+        public DefaultBoolean ShowZoomSubMenu { get; set; } = DefaultBoolean.Default;
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for DevExpress.XtraEditors.Repository.RepositoryItemRadioGroup.
+using DevExpress.XtraEditors.Controls;
+
+namespace DevExpress.XtraEditors.Repository
+{
+    public class RepositoryItemRadioGroup : RepositoryItem
+    {
+        public RepositoryItemRadioGroup()
+        {
+            Items.Changed += delegate { OnPropertiesChanged(); };
+        }
+
+        public RadioGroupItemCollection Items { get; } = new RadioGroupItemCollection();
+    }
+}

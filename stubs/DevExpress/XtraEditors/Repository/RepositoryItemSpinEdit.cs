@@ -1,0 +1,12 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+namespace DevExpress.XtraEditors.Repository
+{
+    public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
+    {
+        /// <summary>When false the editor keeps whole numbers only.</summary>
+        public bool IsFloatValue { get; set; } = true;
+        /// <summary>Zero for both bounds means no limit.</summary>
+        public decimal MaxValue { get; set; }
+        public decimal MinValue { get; set; }
+    }
+}

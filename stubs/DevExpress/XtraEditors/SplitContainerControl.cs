@@ -1,0 +1,100 @@
+// Stand-in for DevExpress (SplitContainerControl): two panels side by side over a WinForms SplitContainer. The
+// splitter position is the width of the fixed panel (Panel1 unless FixedPanel says Panel2); Collapsed hides the
+// CollapsePanel.
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraEditors
+{
+    public class SplitContainerControl : Control, ISupportInitialize
+    {
+        private readonly SplitContainer split = new SplitContainer { Dock = DockStyle.Fill };
+        private SplitFixedPanel fixedPanel = SplitFixedPanel.Panel1;
+        private int splitterPosition = 100;
+        private bool collapsed;
+
+        public SplitContainerControl()
+        {
+            Panel1 = new SplitGroupPanel { Dock = DockStyle.Fill };
+            Panel2 = new SplitGroupPanel { Dock = DockStyle.Fill };
+            split.Panel1.Controls.Add(Panel1);
+            split.Panel2.Controls.Add(Panel2);
+            // Only a drag by the user moves the stored position; moves made while resizing are layout.
+            split.SplitterMoved += delegate
+            {
+                if (Control.MouseButtons == MouseButtons.Left)
+                    splitterPosition = fixedPanel == SplitFixedPanel.Panel2 ? split.Width - split.SplitterDistance - split.SplitterWidth : split.SplitterDistance;
+            };
+            Controls.Add(split);
+        }
+
+        public SplitGroupPanel Panel1 { get; }
+        public SplitGroupPanel Panel2 { get; }
+        public SplitCollapsePanel CollapsePanel { get; set; } = SplitCollapsePanel.None;
+        public bool Horizontal { get; set; } = true;
+
+        public bool IsSplitterFixed
+        {
+            get { return split.IsSplitterFixed; }
+            set { split.IsSplitterFixed = value; }
+        }
+
+        public SplitFixedPanel FixedPanel
+        {
+            get { return fixedPanel; }
+            set
+            {
+                fixedPanel = value;
+                split.FixedPanel = value == SplitFixedPanel.Panel2 ? System.Windows.Forms.FixedPanel.Panel2 : value == SplitFixedPanel.Panel1 ? System.Windows.Forms.FixedPanel.Panel1 : System.Windows.Forms.FixedPanel.None;
+                ApplyPosition();
+            }
+        }
+
+        public int SplitterPosition
+        {
+            get { return splitterPosition; }
+            set
+            {
+                splitterPosition = value;
+                ApplyPosition();
+            }
+        }
+
+        public bool Collapsed
+        {
+            get { return collapsed; }
+            set
+            {
+                collapsed = value;
+                split.Panel1Collapsed = value && CollapsePanel == SplitCollapsePanel.Panel1;
+                split.Panel2Collapsed = value && CollapsePanel == SplitCollapsePanel.Panel2;
+            }
+        }
+
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            ApplyPosition();
+        }
+
+        private void ApplyPosition()
+        {
+            int width = split.Width;
+            if (width <= split.SplitterWidth + 2)
+                return;
+            int distance = fixedPanel == SplitFixedPanel.Panel2 ? width - splitterPosition - split.SplitterWidth : splitterPosition;
+            distance = System.Math.Max(1, System.Math.Min(width - split.SplitterWidth - 1, distance));
+            if (split.SplitterDistance != distance)
+                split.SplitterDistance = distance;
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+            ApplyPosition();
+        }
+    }
+}

@@ -1,0 +1,26 @@
+// Stand-in for DevExpress (SplitGroupPanel): one side of a split container.
+using System.Windows.Forms;
+
+namespace DevExpress.XtraEditors
+{
+    public class SplitGroupPanel : Panel
+    {
+        private DevExpress.XtraEditors.Controls.BorderStyles borderStyle;
+
+        /// <summary>Smallest width (height) the panel keeps when the splitter moves.</summary>
+        public int MinSize { get; set; }
+
+        /// <summary>NoBorder and Default draw no frame, Style3D a sunken one, the others a single line.</summary>
+        public new DevExpress.XtraEditors.Controls.BorderStyles BorderStyle
+        {
+            get { return borderStyle; }
+            set
+            {
+                borderStyle = value;
+                base.BorderStyle = value == DevExpress.XtraEditors.Controls.BorderStyles.Default || value == DevExpress.XtraEditors.Controls.BorderStyles.NoBorder
+                    ? System.Windows.Forms.BorderStyle.None
+                    : value == DevExpress.XtraEditors.Controls.BorderStyles.Style3D ? System.Windows.Forms.BorderStyle.Fixed3D : System.Windows.Forms.BorderStyle.FixedSingle;
+            }
+        }
+    }
+}

@@ -1,0 +1,93 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+using System;
+using System.Globalization;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    /// <summary>Text editor over a hosted TextBox; its value is its text.</summary>
+    public class TextEdit : BaseEdit
+    {
+        private bool refreshing;
+        protected readonly TextBox TextBox = new TextBox { BorderStyle = BorderStyle.FixedSingle };
+
+        public TextEdit()
+        {
+            Size = new System.Drawing.Size(100, 20);
+            TextBox.TextChanged += delegate
+            {
+                if (!refreshing)
+                    SetEditValueCore(ParseText(TextBox.Text));
+            };
+            Host(TextBox);
+        }
+
+        protected sealed override RepositoryItem CreateRepositoryItem()
+        {
+            return CreateProperties();
+        }
+
+        protected virtual RepositoryItemTextEdit CreateProperties()
+        {
+            return new RepositoryItemTextEdit();
+        }
+
+        public new RepositoryItemTextEdit Properties => (RepositoryItemTextEdit)base.Properties;
+
+        public IStyleController StyleController { get; set; }
+
+        public bool Multiline
+        {
+            get { return TextBox.Multiline; }
+            set { TextBox.Multiline = value; }
+        }
+
+        /// <summary>Value for what the user typed.</summary>
+        protected virtual object ParseText(string text)
+        {
+            return text;
+        }
+
+        protected override string GetDisplayText()
+        {
+            var value = EditValue;
+            if (value == null)
+                return string.Empty;
+            var mask = Properties.EditMask;
+            if (!string.IsNullOrEmpty(mask))
+            {
+                if (mask.Contains("{0"))
+                    return string.Format(CultureInfo.CurrentCulture, mask, value);
+                // "d" (whole numbers) also applies to decimal values, which .NET formats with "0".
+                if (value is decimal && (mask == "d" || mask == "D"))
+                    return ((decimal)value).ToString("0", CultureInfo.CurrentCulture);
+                var formattable = value as IFormattable;
+                if (formattable != null)
+                    return formattable.ToString(mask, CultureInfo.CurrentCulture);
+            }
+            return FormatValue(value);
+        }
+
+        protected virtual string FormatValue(object value)
+        {
+            return Convert.ToString(value, CultureInfo.CurrentCulture);
+        }
+
+        protected override void RefreshDisplay()
+        {
+            refreshing = true;
+            try
+            {
+                var text = GetDisplayText();
+                if (TextBox.Text != text && !TextBox.Focused)
+                    TextBox.Text = text;
+                TextBox.ReadOnly = Properties.ReadOnly;
+            }
+            finally
+            {
+                refreshing = false;
+            }
+        }
+    }
+}

@@ -1,0 +1,17 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+using System.Collections.ObjectModel;
+using System.Linq;
+
+namespace DevExpress.XtraGrid.Columns
+{
+    public class GridColumnCollection : Collection<GridColumn>
+    {
+        public void AddRange(GridColumn[] columns)
+        {
+            foreach (GridColumn column in columns)
+                Add(column);
+        }
+
+        public GridColumn this[string fieldName] => this.FirstOrDefault(c => c.FieldName == fieldName);
+    }
+}

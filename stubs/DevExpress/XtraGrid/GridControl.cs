@@ -1,0 +1,149 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+
+namespace DevExpress.XtraGrid
+{
+    /// <summary>
+    /// Grid over a Windows Forms DataGridView: shows the list it is bound to through the visible
+    /// columns of its main view, each cell the value of the column's field in the row's object.
+    /// </summary>
+    public class GridControl : UserControl, ISupportInitialize
+    {
+        private readonly DataGridView table;
+        private object dataSource;
+
+        public GridControl()
+        {
+            table = new DataGridView
+            {
+                Dock = DockStyle.Fill,
+                ReadOnly = true,
+                AllowUserToAddRows = false,
+                AllowUserToDeleteRows = false,
+                RowHeadersVisible = false,
+                AutoGenerateColumns = false
+            };
+            table.MouseUp += (s, e) => OnMouseUp(new MouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta));
+            table.DoubleClick += (s, e) => (MainView as GridView)?.RaiseDoubleClick(e);
+            table.KeyDown += (s, e) => (MainView as GridView)?.RaiseKeyDown(e);
+            table.CellContentClick += (s, e) =>
+            {
+                RepositoryItemButtonEdit buttons = ColumnEditAt(e.ColumnIndex) as RepositoryItemButtonEdit;
+                if (e.RowIndex >= 0 && buttons != null && buttons.Buttons.Count > 0)
+                    buttons.RaiseButtonClick(this, buttons.Buttons[0]);
+            };
+            table.CellDoubleClick += (s, e) =>
+            {
+                if (e.RowIndex >= 0)
+                    ColumnEditAt(e.ColumnIndex)?.RaiseDoubleClick(this);
+            };
+            Controls.Add(table);
+        }
+
+        public BaseView MainView { get; set; }
+        public ViewCollection ViewCollection { get; } = new ViewCollection();
+        public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
+
+        /// <summary>Index of the row holding the current cell; -1 when there is none.</summary>
+        internal int FocusedRowIndex
+        {
+            get => table.CurrentCell != null ? table.CurrentCell.RowIndex : -1;
+            set
+            {
+                if (value >= 0 && value < table.Rows.Count && table.Columns.Count > 0)
+                    table.CurrentCell = table.Rows[value].Cells[0];
+            }
+        }
+
+        private RepositoryItem ColumnEditAt(int columnIndex)
+        {
+            return columnIndex >= 0 && columnIndex < table.Columns.Count ? table.Columns[columnIndex].Tag as RepositoryItem : null;
+        }
+
+        public object DataSource
+        {
+            get => dataSource;
+            set
+            {
+                dataSource = value;
+                RefreshDataSource();
+            }
+        }
+
+        /// <summary>Rows and cells shown now, one string array per row.</summary>
+        public string[][] DisplayedRows =>
+            table.Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)).ToArray()).ToArray();
+
+        /// <summary>Builds the shown rows again from the bound list.</summary>
+        public void RefreshDataSource()
+        {
+            if (InvokeRequired)
+            {
+                Invoke(new Action(RefreshDataSource));
+                return;
+            }
+            GridColumn[] columns = (MainView as GridView)?.Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToArray() ?? new GridColumn[0];
+            table.Columns.Clear();
+            table.Rows.Clear();
+            foreach (GridColumn column in columns)
+            {
+                // A column edited by buttons shows a button in each row; its click is the first button's click.
+                DataGridViewColumn shown = column.ColumnEdit is RepositoryItemButtonEdit
+                    ? (DataGridViewColumn)new DataGridViewButtonColumn()
+                    : new DataGridViewTextBoxColumn();
+                shown.HeaderText = column.Caption;
+                shown.Width = column.Width;
+                shown.Tag = column.ColumnEdit;
+                table.Columns.Add(shown);
+            }
+            IList list = dataSource as IList;
+            if (list == null || columns.Length == 0)
+                return;
+            foreach (object item in list)
+            {
+                table.Rows.Add(columns.Select(c => (object)c.DisplayFormat.GetDisplayText(GetValue(item, c.FieldName))).ToArray());
+            }
+        }
+
+        internal GridHitInfo CalcHitInfo(Point point)
+        {
+            DataGridView.HitTestInfo hit = table.HitTest(point.X, point.Y);
+            var info = new GridHitInfo();
+            if (hit.RowIndex >= 0)
+            {
+                info.RowHandle = hit.RowIndex;
+                info.InRow = true;
+                info.InRowCell = hit.Type == DataGridViewHitTestType.Cell;
+            }
+            return info;
+        }
+
+        private static object GetValue(object item, string fieldName)
+        {
+            if (item == null || string.IsNullOrEmpty(fieldName))
+                return null;
+            var property = item.GetType().GetProperty(fieldName);
+            if (property != null)
+                return property.GetValue(item);
+            return item.GetType().GetField(fieldName)?.GetValue(item);
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+    }
+}

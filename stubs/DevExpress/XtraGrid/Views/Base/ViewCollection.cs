@@ -1,0 +1,14 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+using System.Collections.ObjectModel;
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+    public class ViewCollection : Collection<BaseView>
+    {
+        public void AddRange(BaseView[] views)
+        {
+            foreach (BaseView view in views)
+                Add(view);
+        }
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public class GridOptionsCustomization
+    {
+        public bool AllowFilter { get; set; } = true;
+        public bool AllowSort { get; set; } = true;
+        public bool AllowGroup { get; set; } = true;
+        public bool AllowColumnMoving { get; set; } = true;
+        public bool AllowQuickHideColumns { get; set; } = true;
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public class GridOptionsView
+    {
+        public bool RowAutoHeight { get; set; }
+        public bool ShowFooter { get; set; }
+        public bool ShowGroupPanel { get; set; } = true;
+        public bool ShowIndicator { get; set; } = true;
+        public bool ShowViewCaption { get; set; }
+        public bool ShowColumnHeaders { get; set; } = true;
+        public DevExpress.Utils.DefaultBoolean ShowVerticalLines { get; set; }
+    }
+}

@@ -1,0 +1,556 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using DevExpress.Utils;
+using DevExpress.XtraEditors;
+using DevExpress.XtraLayout.Customization;
+using DevExpress.XtraLayout.Utils;
+
+namespace DevExpress.XtraLayout
+{
+    /// <summary>
+    /// Plain layout control: each item of Root sits at its own Location/Size; an item's control is
+    /// placed in the item's bounds right of its caption (drawn here, as are label items' texts).
+    /// Rows whose items are all hidden are closed up. New items added with AddItem go below the
+    /// last one. The layout (bounds, texts, visibility, caption looks) is saved to and restored from
+    /// XML; items holding a control are matched by the control's name.
+    /// </summary>
+    public class LayoutControl : Panel, ISupportInitialize, IStyleController, ILayoutControl
+    {
+        private LayoutControlGroup root;
+        private int updateCount;
+        private int itemCounter;
+        private Type customizationFormType;
+        private Form customizationForm;
+
+        public LayoutControl()
+        {
+            HiddenItems.Owner = this;
+            Root = new LayoutControlGroup { Name = "Root" };
+        }
+
+        public bool AllowCustomization { get; set; } = true;
+        public OptionsCustomizationForm OptionsCustomizationForm { get; } = new OptionsCustomizationForm();
+        public LayoutSerializationOptions OptionsSerialization { get; } = new LayoutSerializationOptions();
+        public LayoutOptionsView OptionsView { get; } = new LayoutOptionsView();
+        public HiddenItemsCollection HiddenItems { get; } = new HiddenItemsCollection();
+        public int ClientWidth => ClientSize.Width;
+
+        public event EventHandler ItemSelectionChanged;
+        public event EventHandler ItemRemoved;
+        public event EventHandler ShowCustomization;
+        public event EventHandler HideCustomization;
+
+        public LayoutControlGroup Root
+        {
+            get => root;
+            set
+            {
+                root = value;
+                root.Owner = this;
+                foreach (var item in root.Items)
+                    OnItemAdded(item);
+                ArrangeItems();
+            }
+        }
+
+        /// <summary>The customization window while one has been shown, else null.</summary>
+        public Form CustomizationForm => customizationForm != null && !customizationForm.IsDisposed ? customizationForm : null;
+
+        public void BeginInit()
+        {
+            BeginUpdate();
+        }
+
+        public void EndInit()
+        {
+            EndUpdate();
+        }
+
+        public void BeginUpdate()
+        {
+            updateCount++;
+        }
+
+        public void EndUpdate()
+        {
+            if (updateCount > 0)
+                updateCount--;
+            ArrangeItems();
+        }
+
+        public BaseLayoutItem AddItem(BaseLayoutItem item)
+        {
+            if (string.IsNullOrEmpty(item.Name))
+                item.Name = NewItemName(item);
+            if (item.Size == new Size(100, 24) || item.Width == 0)
+                item.Size = new Size(Math.Max(ClientSize.Width, 100), item is EmptySpaceItem ? 20 : 30);
+            item.Location = new Point(0, NextTop());
+            Root.Items.Add(item);
+            return item;
+        }
+
+        public LayoutControlItem AddItem(string text, Control control)
+        {
+            var item = new LayoutControlItem { Text = text };
+            item.Name = NewItemName(item);
+            item.Size = new Size(Math.Max(ClientSize.Width, control.Width), Math.Max(control.Height, 24));
+            item.Location = new Point(0, NextTop());
+            item.Control = control;
+            Root.Items.Add(item);
+            return item;
+        }
+
+        private string NewItemName(BaseLayoutItem item)
+        {
+            string prefix = char.ToLowerInvariant(item.GetType().Name[0]) + item.GetType().Name.Substring(1);
+            string name;
+            do
+            {
+                name = prefix + (++itemCounter).ToString(CultureInfo.InvariantCulture);
+            }
+            while (Root.Items.Any(i => i.Name == name) || HiddenItems.Any(i => i.Name == name));
+            return name;
+        }
+
+        private int NextTop()
+        {
+            return Root.Items.Count == 0 ? 0 : Root.Items.Max(i => i.Location.Y + i.Height);
+        }
+
+        /// <summary>Every item of the layout (the root group, sub-groups and their items), depth first.</summary>
+        public List<BaseLayoutItem> Items
+        {
+            get
+            {
+                var result = new List<BaseLayoutItem>();
+                if (root != null)
+                {
+                    result.Add(root);
+                    result.AddRange(AllItems());
+                }
+                return result;
+            }
+        }
+
+        /// <summary>The items below the root, depth first (a group comes before its items).</summary>
+        private IEnumerable<BaseLayoutItem> AllItems()
+        {
+            return root == null ? Enumerable.Empty<BaseLayoutItem>() : Descendants(root.Items);
+        }
+
+        private static IEnumerable<BaseLayoutItem> Descendants(IEnumerable<BaseLayoutItem> items)
+        {
+            foreach (var item in items)
+            {
+                yield return item;
+                var group = item as LayoutControlGroup;
+                if (group != null)
+                    foreach (var child in Descendants(group.Items))
+                        yield return child;
+                var tabbed = item as TabbedControlGroup;
+                if (tabbed != null)
+                    foreach (var page in Descendants(tabbed.TabPages))
+                        yield return page;
+            }
+        }
+
+        public OptionsFocus OptionsFocus { get; } = new OptionsFocus();
+
+        bool ILayoutControl.EnableCustomizationForm { get; set; } = true;
+
+        /// <summary>In customization mode a click on an item selects it (Ctrl adds to the selection).</summary>
+        bool ILayoutControl.EnableCustomizationMode { get; set; }
+
+        /// <summary>The focused item control; setting it focuses the control.</summary>
+        public Control ActiveControl
+        {
+            get { return Controls.Cast<Control>().FirstOrDefault(c => c.ContainsFocus); }
+            set { value?.Focus(); }
+        }
+
+        public event PopupMenuShowingEventHandler PopupMenuShowing;
+
+        /// <summary>The innermost shown item at a point of the control.</summary>
+        public HitInfo.BaseLayoutItemHitInfo CalcHitInfo(Point point)
+        {
+            var hit = ShownBounds().Where(pair => pair.Value.Contains(point)).Select(pair => pair.Key).LastOrDefault();
+            if (hit == null)
+                return new HitInfo.BaseLayoutItemHitInfo(null, HitInfo.LayoutItemHitTest.None);
+            var control = (hit as LayoutControlItem)?.Control;
+            bool onControl = control != null && control.Visible && control.Bounds.Contains(point);
+            return new HitInfo.BaseLayoutItemHitInfo(hit, onControl ? HitInfo.LayoutItemHitTest.ControlsArea : HitInfo.LayoutItemHitTest.Item);
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            var hit = CalcHitInfo(e.Location);
+            if (e.Button == MouseButtons.Left && ((ILayoutControl)this).EnableCustomizationMode && hit.Item != null)
+            {
+                if ((ModifierKeys & Keys.Control) == 0)
+                    root.ClearSelection();
+                hit.Item.Selected = true;
+            }
+            if (e.Button != MouseButtons.Right || PopupMenuShowing == null)
+                return;
+            var menu = new DevExpress.Utils.Menu.DXPopupMenu();
+            var args = new PopupMenuShowingEventArgs(menu, hit);
+            PopupMenuShowing(this, args);
+            if (args.Allow && menu.Items.Count > 0)
+                menu.Show(this, e.Location);
+        }
+
+        /// <summary>Asks for a new caption of the first selected item.</summary>
+        public void RenameSelectedItem()
+        {
+            var item = AllItems().FirstOrDefault(i => i.Selected);
+            if (item == null)
+                return;
+            using (var form = new Form { Text = item.Text, FormBorderStyle = FormBorderStyle.FixedDialog, StartPosition = FormStartPosition.CenterParent, ClientSize = new Size(260, 56), MinimizeBox = false, MaximizeBox = false, ShowInTaskbar = false })
+            {
+                var box = new TextBox { Text = item.Text, Location = new Point(8, 8), Width = 244 };
+                var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(177, 30) };
+                form.Controls.Add(box);
+                form.Controls.Add(ok);
+                form.AcceptButton = ok;
+                if (form.ShowDialog(FindForm()) == DialogResult.OK)
+                    item.Text = box.Text;
+            }
+        }
+
+        /// <summary>Takes an item out of the layout; with disposeItemAndControls its control (and the item) are disposed.</summary>
+        public void Remove(BaseLayoutItem item, bool disposeItemAndControls)
+        {
+            if (item.Parent != null)
+                item.Parent.Items.Remove(item);
+            else
+                HiddenItems.Remove(item);
+            item.Selected = false;
+            if (!disposeItemAndControls)
+                return;
+            foreach (var controlItem in Descendants(new[] { item }).OfType<LayoutControlItem>())
+                controlItem.Control?.Dispose();
+            item.Dispose();
+        }
+
+        /// <summary>Shows the print preview of the control as it is drawn on screen.</summary>
+        public void ShowRibbonPrintPreview()
+        {
+            var bitmap = new Bitmap(Math.Max(1, Width), Math.Max(1, Height));
+            DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
+            using (var document = new System.Drawing.Printing.PrintDocument())
+            using (var preview = new PrintPreviewDialog { Document = document })
+            {
+                document.PrintPage += (s, e) => e.Graphics.DrawImage(bitmap, e.MarginBounds.Location);
+                preview.ShowDialog(FindForm());
+            }
+            bitmap.Dispose();
+        }
+
+        public void RegisterUserCustomizationForm(Type formType)
+        {
+            customizationFormType = formType;
+        }
+
+        public void ShowCustomizationForm()
+        {
+            if (CustomizationForm != null && CustomizationForm.Visible)
+                return;
+            if (CustomizationForm == null)
+            {
+                customizationForm = customizationFormType != null ? (Form)Activator.CreateInstance(customizationFormType) : new UserCustomizationForm();
+                if (customizationForm is UserCustomizationForm user)
+                    user.OwnerControl = this;
+                customizationForm.FormClosing += (s, e) =>
+                {
+                    if (e.CloseReason != CloseReason.UserClosing)
+                        return;
+                    e.Cancel = true;
+                    HideCustomizationForm();
+                };
+            }
+            var owner = FindForm();
+            if (owner != null && owner != customizationForm)
+                customizationForm.Show(owner);
+            else
+                customizationForm.Show();
+            ShowCustomization?.Invoke(this, EventArgs.Empty);
+            Invalidate();
+        }
+
+        public void HideCustomizationForm()
+        {
+            if (CustomizationForm == null || !CustomizationForm.Visible)
+                return;
+            customizationForm.Hide();
+            HideCustomization?.Invoke(this, EventArgs.Empty);
+            Invalidate();
+        }
+
+        /// <summary>Takes the selected items out of the layout into HiddenItems.</summary>
+        public void HideSelectedItems()
+        {
+            foreach (var item in Root.SelectedItems)
+            {
+                item.Selected = false;
+                Root.Items.Remove(item);
+                HiddenItems.Add(item);
+                ItemRemoved?.Invoke(item, EventArgs.Empty);
+            }
+        }
+
+        public void Clear()
+        {
+            Clear(false, false);
+        }
+
+        public void Clear(bool clearHiddenItems, bool disposeItemAndControls)
+        {
+            var items = Root.Items.ToList();
+            Root.Items.Clear();
+            if (clearHiddenItems)
+            {
+                items.AddRange(HiddenItems);
+                HiddenItems.Clear();
+            }
+            if (!disposeItemAndControls)
+                return;
+            foreach (var item in items.OfType<LayoutControlItem>())
+                item.Control?.Dispose();
+        }
+
+        internal void OnItemAdded(BaseLayoutItem item)
+        {
+            item.Owner = this;
+            if (item is LayoutControlItem controlItem)
+                AttachControl(controlItem);
+            if (item is LayoutControlGroup group)
+                foreach (var child in group.Items)
+                    OnItemAdded(child);
+            ArrangeItems();
+        }
+
+        internal void OnItemDetached(BaseLayoutItem item)
+        {
+            if (item is LayoutControlGroup group)
+                foreach (var child in group.Items)
+                    OnItemDetached(child);
+            if (item is LayoutControlItem controlItem && controlItem.Control != null)
+            {
+                controlItem.Control.MouseDown -= ForwardMouseDown;
+                controlItem.Control.Visible = false;
+            }
+            ArrangeItems();
+        }
+
+        internal void OnItemSelectionChanged(BaseLayoutItem item)
+        {
+            ItemSelectionChanged?.Invoke(item, EventArgs.Empty);
+            Invalidate();
+        }
+
+        internal void AttachControl(LayoutControlItem item)
+        {
+            var control = item.Control;
+            if (control == null)
+                return;
+            if (control.Parent != this)
+                Controls.Add(control);
+            control.MouseDown -= ForwardMouseDown;
+            control.MouseDown += ForwardMouseDown;
+            ArrangeItems();
+        }
+
+        /// <summary>A click on an item's control reaches the layout control as its own click.</summary>
+        private void ForwardMouseDown(object sender, MouseEventArgs e)
+        {
+            var control = (Control)sender;
+            var p = PointToClient(control.PointToScreen(e.Location));
+            OnMouseDown(new MouseEventArgs(e.Button, e.Clicks, p.X, p.Y, e.Delta));
+        }
+
+        /// <summary>Bounds of each shown item after rows whose items are all hidden are closed up.</summary>
+        private Dictionary<BaseLayoutItem, Rectangle> ShownBounds()
+        {
+            var result = new Dictionary<BaseLayoutItem, Rectangle>();
+            if (root == null)
+                return result;
+            var items = AllItems().ToList();
+            var hiddenRows = items.GroupBy(i => i.Location.Y)
+                .Where(g => g.All(i => i.Visibility == LayoutVisibility.Never || i.Visibility == LayoutVisibility.OnlyInCustomization))
+                .Select(g => new { Top = g.Key, Height = g.Max(i => i.Height) })
+                .ToList();
+            foreach (var item in items)
+            {
+                if (item.Visibility == LayoutVisibility.Never || item.Visibility == LayoutVisibility.OnlyInCustomization)
+                    continue;
+                int shift = hiddenRows.Where(r => r.Top < item.Location.Y).Sum(r => r.Height);
+                result[item] = new Rectangle(item.Location.X, item.Location.Y - shift, item.Width, item.Height);
+            }
+            return result;
+        }
+
+        internal void ArrangeItems()
+        {
+            if (updateCount > 0 || root == null)
+                return;
+            var shown = ShownBounds();
+            foreach (var item in AllItems().OfType<LayoutControlItem>())
+            {
+                var control = item.Control;
+                if (control == null)
+                    continue;
+                if (!shown.TryGetValue(item, out var bounds))
+                {
+                    control.Visible = false;
+                    continue;
+                }
+                int textWidth = item.TextVisible && !(item is SimpleLabelItem) ? item.TextSize.Width + 5 : 0;
+                var p = item.Padding;
+                control.Bounds = new Rectangle(bounds.X + p.Left + textWidth, bounds.Y + p.Top,
+                    Math.Max(1, bounds.Width - p.Left - p.Right - textWidth), Math.Max(1, bounds.Height - p.Top - p.Bottom));
+                control.Visible = !(item is SimpleLabelItem);
+            }
+            Invalidate();
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            foreach (var pair in ShownBounds())
+            {
+                var item = pair.Key;
+                var bounds = pair.Value;
+                var font = item.AppearanceItemCaption.Font ?? Font;
+                var color = item.AppearanceItemCaption.ForeColor.IsEmpty ? ForeColor : item.AppearanceItemCaption.ForeColor;
+                if (item is SimpleLabelItem)
+                {
+                    var flags = item.AppearanceItemCaption.TextOptions.HAlignment == HorzAlignment.Center ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Left;
+                    TextRenderer.DrawText(e.Graphics, item.Text, font, bounds, color, flags | TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak);
+                }
+                else if (item is LayoutControlItem && item.TextVisible && !string.IsNullOrEmpty(item.Text))
+                {
+                    var textBounds = new Rectangle(bounds.X + item.Padding.Left, bounds.Y, item.TextSize.Width, bounds.Height);
+                    TextRenderer.DrawText(e.Graphics, item.Text, font, textBounds, color, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+                }
+                if (item.Selected)
+                {
+                    using (var pen = new Pen(Color.DodgerBlue, 2))
+                        e.Graphics.DrawRectangle(pen, bounds.X + 1, bounds.Y + 1, bounds.Width - 2, bounds.Height - 2);
+                }
+            }
+        }
+
+        public void SaveLayoutToStream(Stream stream)
+        {
+            var layout = new XElement("Layout");
+            foreach (var item in AllItems())
+                layout.Add(SaveItem(item, false));
+            foreach (var item in HiddenItems)
+                layout.Add(SaveItem(item, true));
+            new XDocument(layout).Save(stream);
+        }
+
+        private static XElement SaveItem(BaseLayoutItem item, bool hidden)
+        {
+            var c = CultureInfo.InvariantCulture;
+            var caption = item.AppearanceItemCaption;
+            var e = new XElement("Item",
+                new XAttribute("Type", item.GetType().Name),
+                new XAttribute("Name", item.Name ?? string.Empty),
+                new XAttribute("Text", item.Text ?? string.Empty),
+                new XAttribute("Bounds", string.Join(",", item.Location.X, item.Location.Y, item.Width, item.Height)),
+                new XAttribute("MinSize", string.Join(",", item.MinSize.Width, item.MinSize.Height)),
+                new XAttribute("MaxSize", string.Join(",", item.MaxSize.Width, item.MaxSize.Height)),
+                new XAttribute("SizeConstraints", item.SizeConstraintsType),
+                new XAttribute("Visibility", item.Visibility),
+                new XAttribute("TextVisible", item.TextVisible),
+                new XAttribute("Hidden", hidden),
+                new XAttribute("HAlignment", caption.TextOptions.HAlignment));
+            if (item is LayoutControlItem controlItem && controlItem.Control != null)
+                e.Add(new XAttribute("Control", controlItem.Control.Name ?? string.Empty));
+            if (caption.Font != null)
+            {
+                e.Add(new XAttribute("FontName", caption.Font.FontFamily.Name));
+                e.Add(new XAttribute("FontSize", caption.Font.Size.ToString(c)));
+                e.Add(new XAttribute("FontStyle", caption.Font.Style));
+            }
+            if (!caption.ForeColor.IsEmpty)
+                e.Add(new XAttribute("ForeColor", caption.ForeColor.ToArgb().ToString(c)));
+            return e;
+        }
+
+        public void RestoreLayoutFromStream(Stream stream)
+        {
+            var layout = XDocument.Load(stream).Root;
+            if (layout == null)
+                return;
+            BeginUpdate();
+            try
+            {
+                foreach (var e in layout.Elements("Item"))
+                    RestoreItem(e);
+            }
+            finally
+            {
+                EndUpdate();
+            }
+        }
+
+        private void RestoreItem(XElement e)
+        {
+            var c = CultureInfo.InvariantCulture;
+            string type = (string)e.Attribute("Type");
+            string name = (string)e.Attribute("Name");
+            string controlName = (string)e.Attribute("Control");
+            var all = AllItems().Concat(HiddenItems).ToList();
+            BaseLayoutItem item = controlName != null
+                ? all.OfType<LayoutControlItem>().FirstOrDefault(i => i.Control != null && i.Control.Name == controlName)
+                : all.FirstOrDefault(i => i.Name == name && i.GetType().Name == type);
+            if (item == null)
+            {
+                if (type == nameof(SimpleLabelItem))
+                    item = new SimpleLabelItem();
+                else if (type == nameof(EmptySpaceItem))
+                    item = new EmptySpaceItem();
+                else
+                    return;
+                Root.Items.Add(item);
+            }
+            item.Name = name;
+            item.Text = (string)e.Attribute("Text");
+            int[] b = ((string)e.Attribute("Bounds")).Split(',').Select(s => int.Parse(s, c)).ToArray();
+            int[] min = ((string)e.Attribute("MinSize")).Split(',').Select(s => int.Parse(s, c)).ToArray();
+            int[] max = ((string)e.Attribute("MaxSize")).Split(',').Select(s => int.Parse(s, c)).ToArray();
+            item.Location = new Point(b[0], b[1]);
+            item.Size = new Size(b[2], b[3]);
+            item.MinSize = new Size(min[0], min[1]);
+            item.MaxSize = new Size(max[0], max[1]);
+            item.SizeConstraintsType = (SizeConstraintsType)Enum.Parse(typeof(SizeConstraintsType), (string)e.Attribute("SizeConstraints"));
+            item.Visibility = (LayoutVisibility)Enum.Parse(typeof(LayoutVisibility), (string)e.Attribute("Visibility"));
+            item.TextVisible = (bool)e.Attribute("TextVisible");
+            if (OptionsSerialization.RestoreAppearanceItemCaption)
+            {
+                var caption = item.AppearanceItemCaption;
+                caption.TextOptions.HAlignment = (HorzAlignment)Enum.Parse(typeof(HorzAlignment), (string)e.Attribute("HAlignment"));
+                if (e.Attribute("FontName") != null)
+                    caption.Font = new Font((string)e.Attribute("FontName"), float.Parse((string)e.Attribute("FontSize"), c), (FontStyle)Enum.Parse(typeof(FontStyle), (string)e.Attribute("FontStyle")));
+                if (e.Attribute("ForeColor") != null)
+                    caption.ForeColor = Color.FromArgb(int.Parse((string)e.Attribute("ForeColor"), c));
+            }
+            if ((bool)e.Attribute("Hidden") && Root.Items.Contains(item))
+            {
+                Root.Items.Remove(item);
+                HiddenItems.Add(item);
+            }
+        }
+    }
+}

@@ -1,0 +1,137 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+using System;
+using System.Drawing;
+using System.Collections.Generic;
+using System.Linq;
+using DevExpress.Utils;
+using DevExpress.XtraLayout.Utils;
+
+namespace DevExpress.XtraLayout
+{
+    /// <summary>Group of layout items (the root of a layout control is one).</summary>
+    public class LayoutControlGroup : LayoutGroup
+    {
+        public LayoutControlGroup()
+        {
+            Items = new LayoutItemCollection(this);
+        }
+
+        public LayoutItemCollection Items { get; }
+        public LayoutType DefaultLayoutType { get; set; }
+        public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
+        public bool GroupBordersVisible { get; set; } = true;
+
+        /// <summary>Smallest size holding the group: the size set, or else the extent of its items.</summary>
+        public new Size MinSize
+        {
+            get
+            {
+                if (base.MinSize != Size.Empty)
+                    return base.MinSize;
+                return new Size(Items.Select(i => i.Location.X + i.Width).DefaultIfEmpty(0).Max(), Items.Select(i => i.Location.Y + i.Height).DefaultIfEmpty(0).Max());
+            }
+            set { base.MinSize = value; }
+        }
+
+        /// <summary>The selected items of this group, in item order.</summary>
+        public List<BaseLayoutItem> SelectedItems => Items.Where(i => i.Selected).ToList();
+
+        public void Clear()
+        {
+            Items.Clear();
+        }
+
+        public override void ClearSelection()
+        {
+            foreach (var item in Items)
+            {
+                item.Selected = false;
+                (item as LayoutGroup)?.ClearSelection();
+            }
+        }
+
+        public void BeginUpdate()
+        {
+            Owner?.BeginUpdate();
+        }
+
+        public void EndUpdate()
+        {
+            Owner?.EndUpdate();
+        }
+
+        /// <summary>Height of the caption above the items (none without borders or text).</summary>
+        private int CaptionHeight => GroupBordersVisible && TextVisible ? 20 : 0;
+
+        /// <summary>Adds a control with a caption below the group's last item, as wide as the group.</summary>
+        public LayoutControlItem AddItem(string text, System.Windows.Forms.Control control)
+        {
+            var item = new LayoutControlItem { Text = text, Name = control.Name };
+            AddBelow(item, Math.Max(control.Height, 24) + item.Padding.Top + item.Padding.Bottom);
+            item.Control = control;
+            return item;
+        }
+
+        /// <summary>Adds an empty sub-group below the group's last item.</summary>
+        public LayoutControlGroup AddGroup(string text)
+        {
+            var group = new LayoutControlGroup { Text = text, TextVisible = true };
+            AddBelow(group, 24);
+            return group;
+        }
+
+        private void AddBelow(BaseLayoutItem item, int height)
+        {
+            int top = Items.Count == 0 ? Location.Y + CaptionHeight : Items.Max(i => i.Location.Y + i.Height);
+            item.Location = new Point(Location.X, top);
+            item.Size = new Size(Math.Max(Width, 100), height);
+            Items.Add(item);
+            Grow(top + height - (Location.Y + Height));
+        }
+
+        /// <summary>Makes the group taller by delta and moves the items below it down (up to the root).</summary>
+        internal void Grow(int delta)
+        {
+            if (delta <= 0)
+                return;
+            int oldBottom = Location.Y + Height;
+            Size = new Size(Width, Height + delta);
+            var parent = Parent;
+            if (parent == null)
+                return;
+            foreach (var sibling in parent.Items.Where(i => i != this && i.Location.Y >= oldBottom).ToList())
+                Shift(sibling, delta);
+            parent.Grow(Location.Y + Height - (parent.Location.Y + parent.Height));
+        }
+
+        private static void Shift(BaseLayoutItem item, int delta)
+        {
+            item.Location = new Point(item.Location.X, item.Location.Y + delta);
+            var group = item as LayoutControlGroup;
+            if (group != null)
+                foreach (var child in group.Items)
+                    Shift(child, delta);
+        }
+
+        /// <summary>In flow mode lays the items out left to right, wrapping at the group's width.</summary>
+        public void BestFit()
+        {
+            if (LayoutMode != LayoutMode.Flow)
+                return;
+            int x = Location.X, y = Location.Y + CaptionHeight, rowHeight = 0;
+            foreach (var item in Items)
+            {
+                if (x > Location.X && x + item.Width > Location.X + Width)
+                {
+                    x = Location.X;
+                    y += rowHeight;
+                    rowHeight = 0;
+                }
+                item.Location = new Point(x, y);
+                x += item.Width;
+                rowHeight = Math.Max(rowHeight, item.Height);
+            }
+            Grow(y + rowHeight - (Location.Y + Height));
+        }
+    }
+}

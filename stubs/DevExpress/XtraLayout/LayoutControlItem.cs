@@ -1,0 +1,24 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraLayout
+{
+    /// <summary>Layout item holding one control, placed inside the item's bounds after its caption.</summary>
+    public class LayoutControlItem : BaseLayoutItem
+    {
+        private Control control;
+
+        public ContentAlignment ControlAlignment { get; set; }
+
+        public Control Control
+        {
+            get => control;
+            set
+            {
+                control = value;
+                Owner?.AttachControl(this);
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+namespace DevExpress.XtraLayout
+{
+    public class OptionsFocus
+    {
+        /// <summary>A click on an item's caption focuses the item's control.</summary>
+        public bool AllowFocusControlOnLabelClick { get; set; }
+    }
+}

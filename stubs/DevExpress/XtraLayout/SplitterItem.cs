@@ -1,0 +1,12 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+namespace DevExpress.XtraLayout
+{
+    /// <summary>Layout item between two others that the user drags to share the space.</summary>
+    public class SplitterItem : BaseLayoutItem
+    {
+        public SplitterItem()
+        {
+            TextVisible = false;
+        }
+    }
+}

@@ -1,0 +1,115 @@
+// Stand-in for DevExpress (TreeListNode): one row of a tree list: values by column, check state, children.
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraTreeList.Nodes
+{
+    public class TreeListNode
+    {
+        private readonly Dictionary<int, object> values = new Dictionary<int, object>();
+        private CheckState checkState;
+        private bool expanded;
+        private bool visible = true;
+
+        internal TreeListNode(DevExpress.XtraTreeList.TreeList treeList, TreeListNode parentNode, int id)
+        {
+            TreeList = treeList;
+            ParentNode = parentNode;
+            Id = id;
+            Nodes = new TreeListNodes(treeList, this);
+        }
+
+        public DevExpress.XtraTreeList.TreeList TreeList { get; }
+        public TreeListNode ParentNode { get; }
+        public TreeListNodes Nodes { get; }
+        public int Id { get; }
+        public object Tag { get; set; }
+        public bool HasChildren => Nodes.Count > 0;
+        public TreeListNode FirstNode => Nodes.FirstNode;
+        public TreeListNode LastNode => Nodes.LastNode;
+
+        /// <summary>The sibling before this node (among the parent's children, or the tree's roots); null for the first.</summary>
+        public TreeListNode PrevNode
+        {
+            get
+            {
+                var siblings = ParentNode != null ? ParentNode.Nodes : TreeList?.Nodes;
+                int index = siblings == null ? -1 : siblings.IndexOf(this);
+                return index > 0 ? siblings[index - 1] : null;
+            }
+        }
+
+        /// <summary>The sibling after this node; null for the last.</summary>
+        public TreeListNode NextNode
+        {
+            get
+            {
+                var siblings = ParentNode != null ? ParentNode.Nodes : TreeList?.Nodes;
+                int index = siblings == null ? -1 : siblings.IndexOf(this);
+                return index >= 0 && index < siblings.Count - 1 ? siblings[index + 1] : null;
+            }
+        }
+        public int Level => ParentNode == null ? 0 : ParentNode.Level + 1;
+        public bool Selected => TreeList != null && TreeList.FocusedNode == this;
+        public bool Focused => Selected;
+
+        public bool Visible
+        {
+            get { return visible; }
+            set { visible = value; TreeList?.Invalidate(); }
+        }
+
+        public bool Expanded
+        {
+            get { return expanded; }
+            set { expanded = value; TreeList?.Invalidate(); }
+        }
+
+        public CheckState CheckState
+        {
+            get { return checkState; }
+            set { checkState = value; TreeList?.Invalidate(); }
+        }
+
+        public bool Checked
+        {
+            get { return checkState == CheckState.Checked; }
+            set { CheckState = value ? CheckState.Checked : CheckState.Unchecked; }
+        }
+
+        public object GetValue(DevExpress.XtraTreeList.Columns.TreeListColumn column)
+        {
+            object value;
+            return column != null && values.TryGetValue(column.AbsoluteIndex, out value) ? value : null;
+        }
+
+        public object GetValue(int columnIndex)
+        {
+            object value;
+            return values.TryGetValue(columnIndex, out value) ? value : null;
+        }
+
+        public void SetValue(DevExpress.XtraTreeList.Columns.TreeListColumn column, object value)
+        {
+            values[column.AbsoluteIndex] = value;
+            TreeList?.Invalidate();
+        }
+
+        public void SetValue(int columnIndex, object value)
+        {
+            values[columnIndex] = value;
+            TreeList?.Invalidate();
+        }
+
+        public string GetDisplayText(DevExpress.XtraTreeList.Columns.TreeListColumn column)
+        {
+            return GetValue(column)?.ToString() ?? string.Empty;
+        }
+
+        public void ExpandAll()
+        {
+            Expanded = true;
+            foreach (TreeListNode node in Nodes) node.ExpandAll();
+        }
+    }
+}

@@ -1,0 +1,34 @@
+// Stand-in for FastReport (reporting engine): a report data source walked row by row.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace FastReport.Data
+{
+    public class DataSourceBase : Base
+    {
+        private readonly List<object> rows = new List<object>();
+        private int index;
+
+        /// <summary>The rows this source walks; the stand-in holds them in memory.</summary>
+        public IList Rows => rows;
+
+        public virtual void Init()
+        {
+            index = 0;
+        }
+
+        public void First()
+        {
+            index = 0;
+        }
+
+        public void Next()
+        {
+            index++;
+        }
+
+        public bool HasMoreRows => index < rows.Count;
+
+        public object CurrentRow => index >= 0 && index < rows.Count ? rows[index] : null;
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for FastReport's SQLite data connection plug-in.
+namespace FastReport.Data
+{
+    public class SQLiteDataConnection : DataConnectionBase
+    {
+    }
+}

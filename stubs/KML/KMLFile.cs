@@ -1,0 +1,71 @@
+// Stand-in for the maker's KML library: a KML document (geofence maps). It keeps the document it
+// was read from and writes it back; the objects of the document are listed in Items.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+
+namespace KML
+{
+    public class KMLFile
+    {
+        private static readonly XNamespace Kml = "http://www.opengis.net/kml/2.2";
+        private readonly XDocument source;
+
+        public KMLFile(string name, KMLBaseObject[] items)
+        {
+            ID = Guid.NewGuid();
+            Name = name;
+            Items = new List<KMLBaseObject>(items ?? new KMLBaseObject[0]);
+        }
+
+        public KMLFile(string path)
+            : this(path, 0)
+        {
+        }
+
+        public KMLFile(string path, int defaultPointRadius)
+            : this(XDocument.Load(path), defaultPointRadius, Path.GetFileNameWithoutExtension(path))
+        {
+        }
+
+        public KMLFile(Stream stream, int defaultPointRadius)
+            : this(stream, defaultPointRadius, false, false)
+        {
+        }
+
+        public KMLFile(Stream stream, int defaultPointRadius, bool rebuildExtensions, bool addGeoId)
+            : this(XDocument.Load(stream), defaultPointRadius, null)
+        {
+        }
+
+        private KMLFile(XDocument document, int defaultPointRadius, string fallbackName)
+        {
+            source = document;
+            DefaultPointRadius = defaultPointRadius;
+            ID = Guid.NewGuid();
+            var nameElement = document.Descendants().FirstOrDefault(e => e.Name.LocalName == "Document")?
+                .Elements().FirstOrDefault(e => e.Name.LocalName == "name");
+            Name = nameElement?.Value ?? fallbackName;
+            Items = new List<KMLBaseObject>();
+        }
+
+        public Guid ID { get; set; }
+
+        public string Name { get; set; }
+
+        /// <summary>Radius a point is drawn with when the document gives none.</summary>
+        public int DefaultPointRadius { get; }
+
+        public List<KMLBaseObject> Items { get; }
+
+        /// <summary>The document: the one read, or a new one holding the name.</summary>
+        public XDocument ToXDocument()
+        {
+            if (source != null)
+                return new XDocument(source);
+            return new XDocument(new XElement(Kml + "kml", new XElement(Kml + "Document", new XElement(Kml + "name", Name ?? string.Empty))));
+        }
+    }
+}
