@@ -11,7 +11,7 @@ namespace AutoGRAPHFieldsProcessing
     [ModuleInfo("Fields processing", "Basic", "Calculation of the cultivated area", "FieldsProcessingModule", true)]
     public class FieldsProcessingModule : IAutoGRAPHModule, IViewer, IFieldsProcessing
     {
-        private IAutoGRAPHShell shellProvider;
+        protected IAutoGRAPHShell shellProvider;
 
         void IAutoGRAPHModule.Initialize(IAutoGRAPHShell shellProvider)
         {
@@ -140,7 +140,7 @@ namespace AutoGRAPHFieldsProcessing
             return mySettings[0] as GrpComSettings;
         }
 
-        public IEnumerable<AreaInfo> CalculateSquare(Guid[] geoFenceGuids, Guid[] deviceGuids, ReportTimeSpan period, SourceType source, System.Threading.CancellationToken cancellationToken)
+        public virtual IEnumerable<AreaInfo> CalculateSquare(Guid[] geoFenceGuids, Guid[] deviceGuids, ReportTimeSpan period, SourceType source, System.Threading.CancellationToken cancellationToken)
         {
             return new AreaInfo[0];
         }

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using AGInterfaces;
 using AGInterfaces.UI;
 using AutoGRAPHFieldsProcessing.UI.Properties;
@@ -107,6 +109,16 @@ namespace AutoGRAPHFieldsProcessing.UI
          }
 
          base.Close(shellProvider);
+      }
+
+      /// <summary>
+      /// Sweeps the devices' tracks over each field as the panel does, all devices of a field
+      /// together, and hands back each field's picture with its binding points.
+      /// </summary>
+      public override IEnumerable<AreaInfo> CalculateSquare(Guid[] geoFenceGuids, Guid[] deviceGuids, ReportTimeSpan period, SourceType source, System.Threading.CancellationToken cancellationToken)
+      {
+         return new FieldsProcessing(shellProvider).FieldsComputing(geoFenceGuids, deviceGuids, period, source, ElementType.Square, 1, true, cancellationToken)
+            .Select(field => new AreaInfo { BmpImage = field.FieldImage, BindingPoints = field.BindingPoints });
       }
 
       public Guid GetCurrentGroupOrDevice(AGInterfaces.UI.IAutoGRAPHShell shellProvider)

@@ -215,7 +215,7 @@ internal static partial class AppState
     {
         internal bool HasParentModule(AutoGRAPHShell.InstalledModule module)
         {
-            return module.Module is AGInterfaces.IAutoGRAPHLinkedModule;
+            return module.parentModule != null;
         }
 
         internal bool HasHost(ModuleCaption caption)

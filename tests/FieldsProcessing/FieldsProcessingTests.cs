@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using AGInterfaces;
@@ -185,6 +188,32 @@ namespace Tests.FieldsProcessing
                 ref groups, ref devices, ref compositionGroups, ref compositionDevices, 1);
             Unit imported = Assert.Single(((GrpComSettings)((IAutoGRAPHSettings[])groups)[0]).Units);
             Assert.Equal(new object[] { "Boom", 12d, -1d, "S1" }, new object[] { imported.Name, imported.Width, imported.Offset, imported.Sensor });
+        }
+
+        [Fact]
+        public void TheModuleCalculatesTheAreaOfAFieldFromTheDevicesTracks()
+        {
+            var world = new FieldWorld();
+            Guid device = world.AddDevice(FieldWorld.Pass(10, -30, 230), FieldWorld.Pass(20, 230, -30));
+            var module = (CoreModule)Activator.CreateInstance(typeof(UIModule));
+            ((global::AGInterfaces.IAutoGRAPHModule)module).Initialize(world.Shell.Object);
+            var period = new ReportTimeSpan(new DateTime(2024, 5, 1), new DateTime(2024, 5, 2));
+
+            AreaInfo area = Assert.Single(module.CalculateSquare(new[] { world.Field }, new[] { device }, period, SourceType.OriginalData, CancellationToken.None));
+
+            // Cells of the field (0x80) passed at least once (low 6 bits), in square metres of the
+            // pixel the binding points give: their rows lie on the field's south and north edges, 100 m apart.
+            Bitmap image = area.BmpImage;
+            BitmapData data = image.LockBits(new Rectangle(0, 0, image.Width, image.Height), ImageLockMode.ReadOnly, PixelFormat.Format8bppIndexed);
+            var cells = new byte[data.Stride * image.Height];
+            Marshal.Copy(data.Scan0, cells, 0, cells.Length);
+            int stride = data.Stride;
+            image.UnlockBits(data);
+            int covered = Enumerable.Range(0, cells.Length).Count(i => i % stride < image.Width && (cells[i] & 0x80) != 0 && (cells[i] & 0x3F) != 0);
+            double metresPerPixel = 100d / (area.BindingPoints[1].Y - area.BindingPoints[0].Y);
+            // 200 x 30 m swept by the 20 m unit along y = 10 and y = 20.
+            Assert.Equal(6000, covered * metresPerPixel * metresPerPixel, 6000 * 0.03);
+            Assert.Empty(module.CalculateSquare(new[] { world.Field }, new[] { device }, period, SourceType.OriginalData, new CancellationToken(true)));
         }
     }
 }

@@ -105,12 +105,8 @@ namespace Tests.Finder
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             try
             {
-                Application.ThreadException += (s, e) => Console.WriteLine("DBG " + e.Exception);
                 var start = Field<DevExpress.XtraBars.BarButtonItem>("start");
                 start.PerformClick();
-                Console.WriteLine("DBG test thread " + Thread.CurrentThread.ManagedThreadId + " ctx " + SynchronizationContext.Current);
-                var reqs = Field<object>("currentRequests") as System.ComponentModel.BackgroundWorker[];
-                if (reqs != null) foreach (var r in reqs) r.RunWorkerCompleted += (a, b) => Console.WriteLine("DBG completed on " + Thread.CurrentThread.ManagedThreadId);
                 var watch = Stopwatch.StartNew();
                 while (Field<object>("currentRequests") != null && watch.ElapsedMilliseconds < 10000)
                 {
@@ -165,8 +161,11 @@ namespace Tests.Finder
 
                 // The result's button shows it in the other modules: its period in the time span
                 // selectors, its device in the device selectors.
+                // As the shell's selectors, each implements the core and the UI interface.
                 var timeSpanSelector = new Mock<global::AGInterfaces.UI.ITimeSpanSelector>();
+                timeSpanSelector.As<global::AGInterfaces.ITimeSpanSelector>();
                 var deviceSelector = new Mock<global::AGInterfaces.UI.IDeviceSelector>();
+                deviceSelector.As<global::AGInterfaces.IDeviceSelector>();
                 var modules = new Dictionary<Guid, BaseModule> { { Guid.NewGuid(), timeSpanSelector.Object }, { Guid.NewGuid(), deviceSelector.Object } };
                 host.Shell.Setup(s => s.GetModulesGuidArray(It.IsAny<Func<BaseModule, bool>>()))
                     .Returns((Func<BaseModule, bool> match) => modules.Where(m => match(m.Value)).Select(m => m.Key).ToArray());
@@ -215,7 +214,8 @@ namespace Tests.Finder
                 var startDate = host.Field<DevExpress.XtraEditors.DateEdit>("am_StartDate");
                 var endDate = host.Field<DevExpress.XtraEditors.DateEdit>("am_EndDate");
 
-                mode.EditValue = TimeSpanModeFinder.Yesterday;
+                // Chosen from the list: the row of "Yesterday" gives its mode as the value.
+                mode.ItemIndex = Array.FindIndex(host.Panel.timeSpanComboBoxItems, i => TimeSpanModeFinder.Yesterday.Equals(i.Value));
                 Assert.Equal(DateTime.Today.AddDays(-1), startDate.DateTime);
                 Assert.Equal(DateTime.Today, endDate.DateTime);
                 Assert.Equal(TimeSpanModeFinder.Yesterday, mode.EditValue);

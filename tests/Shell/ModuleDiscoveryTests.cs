@@ -7,9 +7,9 @@ using Xunit;
 
 namespace Tests.Shell
 {
-    /// <summary>A module the shell should find: Tests.dll lies in the shell's folder (tests/bin).</summary>
+    /// <summary>A module the shell should find (the shell lists modules of the UI contract): Tests.dll lies in the shell's folder (tests/bin).</summary>
     [ModuleInfo("Discovery test module", "Tests", "Found by the module discovery test", "DiscoveryTestModule", false)]
-    public class DiscoveryTestModule : IAutoGRAPHModule
+    public class DiscoveryTestModule : global::AGInterfaces.UI.IAutoGRAPHModule
     {
         public IAutoGRAPHShell InitializedWith;
         public int InitializeCalls;
@@ -23,6 +23,9 @@ namespace Tests.Shell
             ref object third, ref object fourth, ref object fifth, ref object sixth, int version) { }
         public IEnumerable<IAutoGRAPHSettings> GetAffectCalculationSettings(IAutoGRAPHShell shellProvider, Guid senderGuid) => null;
         public Tuple<string, string> RecommendedClassName(Type selectorType) => null;
+        public global::AGInterfaces.UI.ModuleControl[] GetModuleControls(global::AGInterfaces.UI.IAutoGRAPHShell shellProvider, SettingsType type, ElementType element,
+            global::AGInterfaces.UI.ModuleControlsFlags flags, object modCom, object modInd, object grpCom, object elmCom) => null;
+        public void ServerLog(global::AGInterfaces.UI.IAutoGRAPHShell shellProvider, global::AGInterfaces.UI.ServerLog serverLog, HostSetting hostSetting, Guid senderGuid) { }
     }
 
     /// <summary>A module whose [ModuleInfo] lacks its name: the shell must not list it.</summary>
@@ -32,7 +35,7 @@ namespace Tests.Shell
     }
 
     /// <summary>A module without [ModuleInfo]: the shell must not list it.</summary>
-    public class UnmarkedModule : IAutoGRAPHModule
+    public class UnmarkedModule : global::AGInterfaces.UI.IAutoGRAPHModule
     {
         public void Initialize(IAutoGRAPHShell shellProvider) { }
         public void Close(IAutoGRAPHShell shellProvider) { }
@@ -43,6 +46,9 @@ namespace Tests.Shell
             ref object third, ref object fourth, ref object fifth, ref object sixth, int version) { }
         public IEnumerable<IAutoGRAPHSettings> GetAffectCalculationSettings(IAutoGRAPHShell shellProvider, Guid senderGuid) => null;
         public Tuple<string, string> RecommendedClassName(Type selectorType) => null;
+        public global::AGInterfaces.UI.ModuleControl[] GetModuleControls(global::AGInterfaces.UI.IAutoGRAPHShell shellProvider, SettingsType type, ElementType element,
+            global::AGInterfaces.UI.ModuleControlsFlags flags, object modCom, object modInd, object grpCom, object elmCom) => null;
+        public void ServerLog(global::AGInterfaces.UI.IAutoGRAPHShell shellProvider, global::AGInterfaces.UI.ServerLog serverLog, HostSetting hostSetting, Guid senderGuid) { }
     }
 
     /// <summary>A module whose constructor fails.</summary>
@@ -67,8 +73,8 @@ namespace Tests.Shell
 
             var settings = new GlobalSettings();
             var errors = new Dictionary<AutoGRAPHShell.InstalledModule, string>();
-            var first = constructor.CreateSchemeModule(settings, info, errors, null, null, null);
-            var second = constructor.CreateSchemeModule(settings, info, errors, null, null, null);
+            var first = constructor.installModuleAsync(settings, info, errors, null, null, null, null, null, null, null).GetAwaiter().GetResult();
+            var second = constructor.installModuleAsync(settings, info, errors, null, null, null, null, null, null, null).GetAwaiter().GetResult();
 
             Assert.Empty(errors);
             var module = Assert.IsType<DiscoveryTestModule>(first.Module);
@@ -86,7 +92,8 @@ namespace Tests.Shell
             var info = GlobalSettingsConstructor.availableModules.Single(m => m.Type == typeof(FailingTestModule));
             var settings = new GlobalSettings();
 
-            var result = constructor.CreateSchemeModule(settings, info, new Dictionary<AutoGRAPHShell.InstalledModule, string>(), null, null, null);
+            var result = constructor.installModuleAsync(settings, info, new Dictionary<AutoGRAPHShell.InstalledModule, string>(),
+                null, null, null, null, null, null, null).GetAwaiter().GetResult();
 
             Assert.Null(result);
             Assert.Empty(settings.installedModules);

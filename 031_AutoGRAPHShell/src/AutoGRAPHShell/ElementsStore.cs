@@ -1,31 +1,31 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using AGInterfaces;
 
 namespace AutoGRAPHShell
 {
-    /// <summary>
-    /// The elements of one section of a scheme (devices, geofences, drivers, ...) as an element
-    /// store (.agd) keeps them; the store is written in portions that are read back in parallel
-    /// and joined.
-    /// </summary>
+    /// <summary>The elements of one kind a scheme holds: its groups and its elements.</summary>
     public class ElementsStore
     {
         public ElementsStore()
         {
         }
 
-        public ElementsStore(IEnumerable<GroupOrElementInfo> items)
+        /// <summary>The groups and elements given, each with the group it belongs to.</summary>
+        public ElementsStore(IEnumerable<GroupOrElementInfo> infos)
         {
-            Items = items.ToList();
+            List<GroupOrElementInfo> list = infos.ToList();
+            Groups = list.Where(info => info.Type == GroupNodeType.Group)
+                .Select(info => new GroupStore { GUID = info.GUID, Name = info.Name, ParentGUID = info.Parent?.GUID ?? Guid.Empty })
+                .ToArray();
+            Elements = list.Where(info => info.Type != GroupNodeType.Group)
+                .Select(info => new ElementStore { GUID = info.GUID, Name = info.Name, ParentGUID = info.Parent?.GUID ?? Guid.Empty })
+                .ToArray();
         }
 
-        /// <summary>Joins the portions read, in their order.</summary>
-        public ElementsStore(ElementsStore[] portions)
-        {
-            Items = portions.Where(p => p?.Items != null).SelectMany(p => p.Items).ToList();
-        }
+        public GroupStore[] Groups { get; set; }
 
-        public List<GroupOrElementInfo> Items { get; set; } = new List<GroupOrElementInfo>();
+        public ElementStore[] Elements { get; set; }
     }
 }

@@ -22,5 +22,9 @@ namespace AutoGRAPHShell
         public string selectedModuleName { get; set; }
 
         public bool autosaving { get; set; }
+
+        public int settingsGroupIndex { get; set; }
+
+        public int tabIndex { get; set; }
     }
 }

@@ -37,9 +37,11 @@ namespace AutoGRAPHShell
         {
             if (!FormStores.TryGetValue(elementType, out OptionsFormStore store))
             {
-                store = elementType == ElementType.Options || elementType == ElementType.Administrative
+                store = elementType == ElementType.Options
                     ? new OptionsFormStore()
-                    : new ElementsFormStore();
+                    : elementType == ElementType.Administrative
+                        ? new AdministrativeFormStore()
+                        : (OptionsFormStore)new ElementsFormStore();
                 FormStores[elementType] = store;
             }
             return store;

@@ -223,6 +223,12 @@ namespace AutoGRAPHUserPanel.UI.Form
 
         private void simpleButtonTest_Click (object sender, EventArgs e)
         {
+            testingAction = CreateAction ();
+            testingAction.Error += testingAction_Error;
+            testingAction.Completed += testingAction_ActionComplete;
+            grpContent.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
+            lciTestingStatus.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
+            OnTestActionStarted ();
             testingAction.Do ();
         }
 

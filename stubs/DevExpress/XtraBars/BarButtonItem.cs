@@ -5,7 +5,7 @@ namespace DevExpress.XtraBars
     {
         public BarButtonItem() { }
 
-        public BarItemPaintStyle PaintStyle { get; set; }
+        public bool CloseSubMenuOnClick { get; set; } = true;
         public System.Drawing.Image GlyphDisabled { get; set; }
 
         public BarButtonItem(BarManager manager, string caption)

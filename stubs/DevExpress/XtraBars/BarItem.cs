@@ -53,7 +53,15 @@ namespace DevExpress.XtraBars
         }
 
         /// <summary>Where the item is placed (bars, menus, sub-items), in the order placed.</summary>
-        internal readonly LinksInfo LinkInfos = new LinksInfo();
+        internal readonly LinksInfo LinkInfos;
+
+        public BarItem()
+        {
+            LinkInfos = new LinksInfo(this);
+        }
+
+        public BarItemPaintStyle PaintStyle { get; set; }
+        public bool AllowRightClickInMenu { get; set; } = true;
 
         public BarItemLinkCollection Links => new BarItemLinkCollection(LinkInfos);
 

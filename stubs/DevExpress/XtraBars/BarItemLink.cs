@@ -29,7 +29,13 @@ namespace DevExpress.XtraBars
                     stripItem.Visible = value && Item.IsShown;
             }
         }
-        public bool BeginGroup { get; }
+        public bool BeginGroup { get; set; }
+
+        /// <summary>The placement behind this link.</summary>
+        internal LinkPersistInfo Info { get; set; }
+
+        /// <summary>The sub-item whose list holds this link; null in a bar or pop-up menu.</summary>
+        public BarItem OwnerItem => Info?.Owner?.OwnerItem;
         public string Caption => Item.Caption;
         public Image Glyph => Item.Glyph;
     }

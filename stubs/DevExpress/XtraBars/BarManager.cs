@@ -36,6 +36,8 @@ namespace DevExpress.XtraBars
         public bool AllowQuickCustomization { get; set; } = true;
         public bool AllowShowToolbarsPopup { get; set; } = true;
         public bool AllowMoveBarOnToolbar { get; set; } = true;
+        public bool UseAltKeyForMenu { get; set; } = true;
+        public bool UseF10KeyForMenu { get; set; } = true;
         public DevExpress.XtraEditors.Repository.RepositoryItemCollection RepositoryItems { get; } = new DevExpress.XtraEditors.Repository.RepositoryItemCollection();
 
         /// <summary>The link of the bar edit item whose editor changed last.</summary>

@@ -6,12 +6,44 @@ namespace DevExpress.XtraBars
     public class BarSubItem : BarItem
     {
         public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
+        private BarItemLinkCollection itemLinks;
+
+        public BarSubItem()
+        {
+            LinksPersistInfo.OwnerItem = this;
+        }
+
+        public BarSubItem(BarManager manager, string caption) : this()
+        {
+            Caption = caption;
+            manager?.Items.Add(this);
+        }
+
+        public BarSubItem(BarManager manager, string caption, BarItem[] itemLinks) : this(manager, caption)
+        {
+            AddItems(itemLinks);
+        }
+
+        public BarSubItem(BarManager manager, string caption, int id) : this(manager, caption)
+        {
+            Id = id;
+        }
+
+        public BarSubItem(BarManager manager, string caption, int id, BarItem[] itemLinks) : this(manager, caption, id)
+        {
+            AddItems(itemLinks);
+        }
+
+        public BarItemLink AddItem(BarItem item)
+        {
+            return ItemLinks.Add(item);
+        }
 
         /// <summary>Raised when the sub-item's list opens.</summary>
         public event System.EventHandler Popup;
 
         /// <summary>The links of the sub-items, in order.</summary>
-        public BarItemLinkCollection ItemLinks => new BarItemLinkCollection(LinksPersistInfo);
+        public BarItemLinkCollection ItemLinks => itemLinks ?? (itemLinks = new BarItemLinkCollection(LinksPersistInfo));
 
         public void AddItems(BarItem[] items)
         {

@@ -13,7 +13,7 @@ namespace DevExpress.XtraBars
             BeginGroup = beginGroup;
             if (item != null)
             {
-                Link = new BarItemLink(item, beginGroup);
+                Link = new BarItemLink(item, beginGroup) { Info = this };
                 item.LinkInfos.Add(this);
             }
         }
@@ -29,6 +29,9 @@ namespace DevExpress.XtraBars
         public BarItemLink Link { get; }
 
         public BarItem Item { get; }
+
+        /// <summary>The bar's or menu's links this placement is in.</summary>
+        internal LinksInfo Owner { get; set; }
         public bool BeginGroup { get; }
     }
 }

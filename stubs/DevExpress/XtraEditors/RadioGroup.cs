@@ -14,7 +14,14 @@ namespace DevExpress.XtraEditors
         {
             Size = new System.Drawing.Size(100, 96);
             Host(panel);
+            EditValueChanged += delegate { SelectedIndexChanged?.Invoke(this, System.EventArgs.Empty); };
         }
+
+        public bool AutoSizeInLayoutControl { get; set; }
+        public IStyleController StyleController { get; set; }
+
+        /// <summary>Raised when the chosen item changes (with every change of the value).</summary>
+        public event System.EventHandler SelectedIndexChanged;
 
         protected override RepositoryItem CreateRepositoryItem()
         {

@@ -51,6 +51,9 @@ namespace DevExpress.XtraGrid
         }
 
         public BaseView MainView { get; set; }
+
+        /// <summary>The table the rows are shown in.</summary>
+        internal DataGridView Table => table;
         public ViewCollection ViewCollection { get; } = new ViewCollection();
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
 
@@ -90,6 +93,11 @@ namespace DevExpress.XtraGrid
             if (InvokeRequired)
             {
                 Invoke(new Action(RefreshDataSource));
+                return;
+            }
+            if (MainView is DevExpress.XtraGrid.Views.WinExplorer.WinExplorerView explorer)
+            {
+                explorer.ShowRows(table);
                 return;
             }
             GridColumn[] columns = (MainView as GridView)?.Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToArray() ?? new GridColumn[0];

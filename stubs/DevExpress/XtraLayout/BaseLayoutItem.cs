@@ -22,6 +22,7 @@ namespace DevExpress.XtraLayout
         public string Name { get; set; }
         public string CustomizationFormText { get; set; }
         public bool AllowHotTrack { get; set; } = true;
+        public bool ShowInCustomizationForm { get; set; } = true;
         public bool TextVisible { get; set; } = true;
         public Size TextSize { get; set; }
         public Size MinSize { get; set; }

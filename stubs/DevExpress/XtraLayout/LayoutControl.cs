@@ -40,6 +40,7 @@ namespace DevExpress.XtraLayout
         public OptionsCustomizationForm OptionsCustomizationForm { get; } = new OptionsCustomizationForm();
         public LayoutSerializationOptions OptionsSerialization { get; } = new LayoutSerializationOptions();
         public LayoutOptionsView OptionsView { get; } = new LayoutOptionsView();
+        public OptionsPrintControl OptionsPrint { get; } = new OptionsPrintControl();
         public HiddenItemsCollection HiddenItems { get; } = new HiddenItemsCollection();
         public int ClientWidth => ClientSize.Width;
 

@@ -21,6 +21,25 @@ namespace DevExpress.XtraLayout
         public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
         public bool GroupBordersVisible { get; set; } = true;
 
+        private bool enabled = true;
+
+        /// <summary>False disables the controls of every item in the group (and in its sub-groups).</summary>
+        public bool Enabled
+        {
+            get { return enabled; }
+            set
+            {
+                enabled = value;
+                foreach (var item in Items)
+                {
+                    if (item is LayoutControlItem controlItem && controlItem.Control != null)
+                        controlItem.Control.Enabled = value;
+                    else if (item is LayoutControlGroup group)
+                        group.Enabled = value;
+                }
+            }
+        }
+
         /// <summary>Smallest size holding the group: the size set, or else the extent of its items.</summary>
         public new Size MinSize
         {

@@ -10,6 +10,10 @@ namespace DevExpress.XtraLayout
         private Control control;
 
         public ContentAlignment ControlAlignment { get; set; }
+        public TextAlignModeItem TextAlignMode { get; set; }
+        public int TextToControlDistance { get; set; }
+        public bool TrimClientAreaToControl { get; set; } = true;
+        public DevExpress.Utils.Locations TextLocation { get; set; }
 
         public Control Control
         {

@@ -7,6 +7,7 @@ namespace DevExpress.XtraLayout
     public abstract class LayoutGroup : BaseLayoutItem
     {
         public LayoutMode LayoutMode { get; set; }
+        public OptionsItemText OptionsItemText { get; } = new OptionsItemText();
         public BaseLayoutItemCustomizationOptions OptionsCustomization { get; } = new BaseLayoutItemCustomizationOptions();
 
         /// <summary>Unselects every item in the group and its sub-groups.</summary>

@@ -41,6 +41,10 @@ namespace DevExpress.XtraTreeList
         public TreeListOptionsCustomization OptionsCustomization { get; } = new TreeListOptionsCustomization();
         public TreeListOptionsMenu OptionsMenu { get; } = new TreeListOptionsMenu();
         public TreeListOptionsSelection OptionsSelection { get; } = new TreeListOptionsSelection();
+        public TreeListOptionsBehavior OptionsBehavior { get; } = new TreeListOptionsBehavior();
+
+        /// <summary>Raised for each cell drawn; the handler may change the text shown.</summary>
+        public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
         public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
         public object DataSource { get; set; }
@@ -54,6 +58,18 @@ namespace DevExpress.XtraTreeList
         public event FocusedNodeChangedEventHandler FocusedNodeChanged;
         public event CustomDrawNodeCellEventHandler CustomDrawNodeCell;
         public event CancelEventHandler ShowingEditor;
+        /// <summary>Raised before a node gets the focus; the handler may refuse it.</summary>
+        public event BeforeFocusNodeEventHandler BeforeFocusNode;
+        /// <summary>Raised for each cell drawn; the handler may change its appearance.</summary>
+        public event GetCustomNodeCellStyleEventHandler NodeCellStyle;
+        /// <summary>Raised once the tree list is created.</summary>
+        public event EventHandler Load;
+
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            Load?.Invoke(this, EventArgs.Empty);
+        }
 
         public TreeListNode FocusedNode
         {
@@ -61,6 +77,12 @@ namespace DevExpress.XtraTreeList
             set
             {
                 if (focusedNode == value) return;
+                if (value != null && BeforeFocusNode != null)
+                {
+                    var before = new BeforeFocusNodeEventArgs(focusedNode, value);
+                    BeforeFocusNode(this, before);
+                    if (!before.CanFocus) return;
+                }
                 TreeListNode old = focusedNode;
                 focusedNode = value;
                 FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(old, value));
@@ -224,7 +246,8 @@ namespace DevExpress.XtraTreeList
                 TreeListColumn column = cell.Item1;
                 Rectangle bounds = cell.Item2;
                 var appearance = new AppearanceObject { Font = Font, ForeColor = ForeColor, BackColor = BackColor };
-                var args = new CustomDrawNodeCellEventArgs(g, bounds, node, column, appearance, node.GetDisplayText(column));
+                NodeCellStyle?.Invoke(this, new GetCustomNodeCellStyleEventArgs(node, column, appearance));
+                var args = new CustomDrawNodeCellEventArgs(g, bounds, node, column, appearance, DisplayText(node, column));
                 CustomDrawNodeCell?.Invoke(this, args);
                 if (args.Handled) continue;
                 if (column.ColumnEdit is RepositoryItemCheckEdit)
@@ -238,6 +261,20 @@ namespace DevExpress.XtraTreeList
                     TextRenderer.DrawText(g, args.CellText, appearance.Font ?? Font, bounds, appearance.ForeColor.IsEmpty ? ForeColor : appearance.ForeColor,
                         TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
             }
+        }
+
+        private string DisplayText(TreeListNode node, TreeListColumn column)
+        {
+            var args = new CustomColumnDisplayTextEventArgs(node, column, node.GetValue(column), node.GetDisplayText(column));
+            CustomColumnDisplayText?.Invoke(this, args);
+            return args.DisplayText;
+        }
+
+        /// <summary>The row of DataSource a node stands for (a node's Id is its row index in a bound list), or null.</summary>
+        public object GetDataRecordByNode(TreeListNode node)
+        {
+            var list = DataSource as System.Collections.IList;
+            return node != null && list != null && node.Id >= 0 && node.Id < list.Count ? list[node.Id] : null;
         }
 
         /// <summary>The node shown at a point of the control, or null.</summary>

@@ -186,12 +186,12 @@ namespace AutoGRAPHFinder.UI
 			new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
 			this.timeSpanModeComboBox.Properties.Columns.AddRange(new DevExpress.XtraEditors.Controls.LookUpColumnInfo[] {
 			new DevExpress.XtraEditors.Controls.LookUpColumnInfo("", "")});
-			this.timeSpanModeComboBox.Properties.DisplayMember = "";
+			this.timeSpanModeComboBox.Properties.DisplayMember = "Display";
 			this.timeSpanModeComboBox.Properties.NullText = "";
 			this.timeSpanModeComboBox.Properties.ShowFooter = false;
 			this.timeSpanModeComboBox.Properties.ShowHeader = false;
 			this.timeSpanModeComboBox.Properties.ShowPopupShadow = false;
-			this.timeSpanModeComboBox.Properties.ValueMember = "";
+			this.timeSpanModeComboBox.Properties.ValueMember = "Value";
 			this.timeSpanModeComboBox.Size = new System.Drawing.Size(162, 20);
 			this.timeSpanModeComboBox.TabIndex = 0;
 			this.timeSpanModeComboBox.EditValueChanged += new System.EventHandler(this.timeSpanModeComboBox_EditValueChanged);

@@ -551,6 +551,7 @@ namespace AutoGRAPHFinder.UI
 				if (q==currentRequests.Length-1)
 				{
 					currentRequests=null;
+					break;
 				}
 			}
 

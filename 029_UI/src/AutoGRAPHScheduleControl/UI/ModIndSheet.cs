@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using AGInterfaces;
 using AGInterfaces.UI;
+using IAutoGRAPHShell = AGInterfaces.UI.IAutoGRAPHShell;
 
 namespace AutoGRAPHScheduleControl.UI {
     public partial class ModIndSheet : ModuleControl {

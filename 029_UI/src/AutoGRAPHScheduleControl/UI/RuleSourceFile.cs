@@ -265,7 +265,7 @@ namespace AutoGRAPHScheduleControl.UI
         /// <summary>
         /// Nodes by their id.
         /// </summary>
-        internal Dictionary<Guid, AGInterfaces.ENode> NodesById;
+        internal Dictionary<Guid, ENode> NodesById;
         /// <summary>
         /// First valid date.
         /// </summary>

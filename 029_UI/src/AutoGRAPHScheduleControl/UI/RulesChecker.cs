@@ -10,6 +10,10 @@ using DevExpress.XtraEditors;
 
 using AGInterfaces;
 using AGInterfaces.UI;
+using IAutoGRAPHShell = AGInterfaces.UI.IAutoGRAPHShell;
+using ITripsSelector = AGInterfaces.UI.ITripsSelector;
+using IDeviceSelector = AGInterfaces.UI.IDeviceSelector;
+using IDeviceDataBase = AGInterfaces.UI.IDeviceDataBase;
 
 namespace AutoGRAPHScheduleControl.UI
 {

@@ -8,7 +8,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraLayout;
 
 using DevExpress.XtraGrid.Views.Grid;

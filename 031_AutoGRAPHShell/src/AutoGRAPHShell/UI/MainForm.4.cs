@@ -95,7 +95,7 @@ namespace AutoGRAPHShell.UI
         == System.Windows.Forms.DialogResult.Yes)
       {
         AppState.RemoveScheme(scheme);
-        cuc();
+        RebuildSchemeMenu();
       }
     }
 

@@ -169,7 +169,7 @@ namespace AutoGRAPHShell.UI
         private void OnMenuLockChanged(object sender, EventArgs e)
         {
             if (isMenuLocked)
-                cuc();    
+                RebuildSchemeMenu();
         }
 
         private void UpdateBarItemStates(object sender, EventArgs e)

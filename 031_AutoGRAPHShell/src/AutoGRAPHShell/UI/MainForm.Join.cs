@@ -88,5 +88,108 @@ namespace AutoGRAPHShell.UI
 
         /// <summary>A new scheme was made and named: the window shows its name.</summary>
         internal void SelectRootNode() => UpdateSchemeCaption();
+
+        /// <summary>Whether the module panel is shown (an auto-hidden one counts when trueForAutoHide).</summary>
+        internal bool IsDockPanelVisible(ModuleCaption caption, bool trueForAutoHide)
+        {
+            if (caption.CaptionControl is DockPanel panel)
+                return panel.Visibility == DockVisibility.Visible || (trueForAutoHide && panel.Visibility == DockVisibility.AutoHide);
+            return caption.CaptionControl != null && caption.CaptionControl.Visible;
+        }
+
+        internal void SetDockPanelVisibility(ModuleCaption caption, bool visible)
+        {
+            if (caption.CaptionControl is DockPanel panel)
+                panel.Visibility = visible ? DockVisibility.Visible : DockVisibility.Hidden;
+            else if (caption.CaptionControl != null)
+                caption.CaptionControl.Visible = visible;
+        }
+
+        internal void ShowCustomSetupForm(System.Windows.Forms.Form owner, AGInterfaces.ElementType elementType, System.Guid elementGuid, System.Action<OptionsFormStore> configureStore) =>
+            ShowElementsForm(owner, elementType, elementGuid, configureStore);
+
+        internal void UpdateModuleCaption(ModuleCaption caption, bool withModuleName) => UpdatePanelCaption(caption, withModuleName);
+
+        /// <summary>A module leaves the scheme: its bar goes.</summary>
+        internal void DetachModule(InstalledModule module) => RemoveModuleBar(module);
+
+        /// <summary>A panel of a module that leaves the scheme goes.</summary>
+        internal void RemoveModuleCaption(ModuleCaption caption) => ReleaseModuleControl(caption);
+
+        /// <summary>The modules changed: the menu of their panels is built anew.</summary>
+        internal void AcceptCategories() => BuildModuleMenu();
+
+        internal void constructMainMenu() => BuildModuleMenu();
+
+        /// <summary>While the scheme's modules change the window takes no input.</summary>
+        internal void BeginSchemeChange() => DisablePanels();
+
+        internal void EndSchemeChange() => EnablePanels();
+
+        internal void LockUI() => DisablePanels();
+
+        internal void UnlockUI() => EnablePanels();
+
+        /// <summary>The handlers and filters MainForm hands out.</summary>
+        private sealed class DelegateCache
+        {
+            public static readonly DelegateCache Instance = new DelegateCache();
+
+            /// <summary>Modules with panels.</summary>
+            internal bool HasModuleUju(AutoGRAPHShell.InstalledModule module) => (module as AutoGRAPHShell.UI.Classes.InstalledModule)?.ModuleCaptions != null;
+
+            internal IEnumerable<ModuleCaption> SelectModuleUju(AutoGRAPHShell.InstalledModule module) => ((AutoGRAPHShell.UI.Classes.InstalledModule)module).ModuleCaptions;
+
+            internal bool HasItem(ModuleCaption caption) => caption != null;
+
+            /// <summary>The same for the classic desktop, which sorts the panels by the kind of their content.</summary>
+            internal bool HasModuleUjuAlt(AutoGRAPHShell.InstalledModule module) => HasModuleUju(module);
+
+            internal IEnumerable<ModuleCaption> SelectModuleUjuAlt(AutoGRAPHShell.InstalledModule module) => SelectModuleUju(module);
+
+            internal bool HasItemAlt(ModuleCaption caption) => caption?.ContentControl != null;
+
+            /// <summary>The scheme was just taken from the server: opening it again asks nothing about saving.</summary>
+            internal void ResetSchemeModified()
+            {
+                if (AppState.AppSettings.CurrentScheme != null)
+                    AppState.AppSettings.CurrentScheme.WasModified = false;
+            }
+
+            internal void ResetSchemeModifiedAlt() => ResetSchemeModified();
+
+            /// <summary>The constructor window closed.</summary>
+            internal void ClearSchemeOnClose(object sender, System.Windows.Forms.FormClosedEventArgs e)
+            {
+                AppState.ActiveConstructorForm = null;
+            }
+        }
+
+        // Handlers the Designer wires and the shell's code subscribes under names MainForm does not use.
+
+        /// <summary>The file menu opens: its scheme commands show the scheme's state.</summary>
+        private void OnFileMenuPopup(object sender, System.EventArgs e) => RefreshSchemeControls();
+
+        /// <summary>Deletes the current desktop (offered while the scheme has more than one).</summary>
+        private void HandleStartElementAsync(object sender, ItemClickEventArgs e) => DoCloseCurrentScheme();
+
+        /// <summary>Drops the scheme's unsaved changes: the saved scheme is opened again.</summary>
+        private void OnDiscardChangesClick(object sender, ItemClickEventArgs e) => restoreCurrentScheme();
+
+        private void OnAutoSaveClick(object sender, ItemClickEventArgs e) => tbtnSaveScheme_ItemClick(sender, e);
+
+        /// <summary>A stored scheme chosen from the scheme menu is opened.</summary>
+        private void OnAsyncCommandClick(object sender, ItemClickEventArgs e) => SchemeItem_ItemClick(sender, e);
+
+        /// <summary>Another desktop of the scheme was chosen: the current one is kept, the chosen one shown.</summary>
+        private async void OnDesktopLookupValueChanged(object sender, System.EventArgs e)
+        {
+            Layout layout = desktopLookupItem.EditValue as Layout;
+            if (layout == null || AppState.AppSettings.CurrentScheme == null || layout.LayoutCaption == CurrentDesktopName)
+                return;
+            AppState.SaveDesktopLayout();
+            CurrentDesktopName = layout.LayoutCaption;
+            await AppState.ImportSchemeAsync(AppState.AppSettings.CurrentScheme.GUID, SchemeOpenMode.Update, null);
+        }
     }
 }

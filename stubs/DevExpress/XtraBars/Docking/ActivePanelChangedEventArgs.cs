@@ -1,8 +1,14 @@
-// Stand-in for DevExpress.XtraBars.Docking.ActivePanelChangedEventArgs (DevExpress WinForms suite): docking of panels and documents over Windows Forms.
-using System;
+// Stand-in for DevExpress docking (DevExpress WinForms suite): panels docked to the sides of a form over Windows Forms.
 namespace DevExpress.XtraBars.Docking
 {
-    public class ActivePanelChangedEventArgs
+    public class ActivePanelChangedEventArgs : DockPanelEventArgs
     {
+        public ActivePanelChangedEventArgs(DockPanel panel, DockPanel oldPanel)
+            : base(panel)
+        {
+            OldPanel = oldPanel;
+        }
+
+        public DockPanel OldPanel { get; }
     }
 }

@@ -1,8 +1,10 @@
-// Stand-in for DevExpress.XtraBars.Docking.ControlContainer (DevExpress WinForms suite): docking of panels and documents over Windows Forms.
-using System;
+// Stand-in for DevExpress docking (DevExpress WinForms suite): panels docked to the sides of a form over Windows Forms.
+using System.Windows.Forms;
+
 namespace DevExpress.XtraBars.Docking
 {
-    public class ControlContainer
+    /// <summary>The client area of a dock panel: the panel's content goes here.</summary>
+    public class ControlContainer : Panel
     {
     }
 }

@@ -1,8 +1,182 @@
-// Stand-in for DevExpress.XtraBars.Docking.DockManager (DevExpress WinForms suite): docking of panels and documents over Windows Forms.
+// Stand-in for DevExpress docking (DevExpress WinForms suite): panels docked to the sides of a form over Windows Forms.
 using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+
 namespace DevExpress.XtraBars.Docking
 {
-    public class DockManager
+    /// <summary>
+    /// Keeps the dock panels of a form: each panel is docked to a side of the form (or floats in a window of
+    /// its own); the active panel and visibility changes are reported through events.
+    /// </summary>
+    public class DockManager : Component, ISupportInitialize
     {
+        private readonly List<DockPanel> panels = new List<DockPanel>();
+        private DockPanel activePanel;
+        private int updateCount;
+
+        public DockManager()
+        {
+        }
+
+        public DockManager(ContainerControl form)
+        {
+            Form = form;
+        }
+
+        public DockManager(IContainer container)
+        {
+            container?.Add(this);
+        }
+
+        public ContainerControl Form { get; set; }
+
+        public int AutoHideSpeed { get; set; }
+
+        public bool ValidateFloatFormChildrenOnDeactivate { get; set; }
+
+        public DockingOptions DockingOptions { get; } = new DockingOptions();
+
+        public DockManagerSerializationOptions SerializationOptions { get; } = new DockManagerSerializationOptions();
+
+        /// <summary>Names of the form's controls kept above the dock panels.</summary>
+        public StringCollection TopZIndexControls { get; } = new StringCollection();
+
+        public ReadOnlyPanelCollection Panels => new ReadOnlyPanelCollection(panels);
+
+        public ReadOnlyPanelCollection RootPanels => new ReadOnlyPanelCollection(panels.Where(p => p.ParentPanel == null));
+
+        public ReadOnlyPanelCollection HiddenPanels => new ReadOnlyPanelCollection(panels.Where(p => p.Visibility == DockVisibility.Hidden));
+
+        public IEnumerable<AutoHideContainer> AutoHideContainers => panels.Where(p => p.Visibility == DockVisibility.AutoHide).Select(p => new AutoHideContainer(p));
+
+        public DockPanel ActivePanel
+        {
+            get => activePanel;
+            set
+            {
+                if (activePanel == value)
+                    return;
+                DockPanel old = activePanel;
+                activePanel = value;
+                ActivePanelChanged?.Invoke(this, new ActivePanelChangedEventArgs(value, old));
+            }
+        }
+
+        public bool IsUpdateLocked => updateCount > 0;
+
+        public event ActivePanelChangedEventHandler ActivePanelChanged;
+
+        public event VisibilityChangedEventHandler VisibilityChanged;
+
+        public event DockPanelCancelEventHandler StartDocking;
+
+        public event DockPanelEventHandler RegisterDockPanel;
+
+        /// <summary>Makes a panel docked to the given side of the form.</summary>
+        public DockPanel AddPanel(DockingStyle dock)
+        {
+            DockPanel panel = CreateDockPanel(dock, true);
+            AddPanel(dock, panel);
+            return panel;
+        }
+
+        /// <summary>Docks the panel to the given side of the form.</summary>
+        public void AddPanel(DockingStyle dock, DockPanel panel)
+        {
+            if (!panels.Contains(panel))
+            {
+                panels.Add(panel);
+                panel.DockManager = this;
+                RegisterDockPanel?.Invoke(this, new DockPanelEventArgs(panel));
+            }
+            panel.ParentPanel = null;
+            panel.DockTo(dock);
+        }
+
+        public void RemovePanel(DockPanel panel)
+        {
+            if (!panels.Remove(panel))
+                return;
+            if (activePanel == panel)
+                ActivePanel = null;
+            panel.Undock();
+            panel.DockManager = null;
+        }
+
+        /// <summary>Removes every panel.</summary>
+        public void Clear()
+        {
+            foreach (DockPanel panel in panels.ToArray())
+                RemovePanel(panel);
+        }
+
+        public void BeginUpdate()
+        {
+            updateCount++;
+            Form?.SuspendLayout();
+        }
+
+        public void EndUpdate()
+        {
+            if (updateCount == 0)
+                return;
+            updateCount--;
+            Form?.ResumeLayout();
+        }
+
+        public void ForceInitialize()
+        {
+        }
+
+        /// <summary>The part of the screen the form's panels may dock in.</summary>
+        public Rectangle GetScreenDockingBounds()
+        {
+            if (Form == null)
+                return Rectangle.Empty;
+            return Form.RectangleToScreen(Form.ClientRectangle);
+        }
+
+        /// <summary>Writes, one line each, the id, caption, side, visibility and size of every panel.</summary>
+        public void SaveLayoutToStream(Stream stream)
+        {
+            StringBuilder text = new StringBuilder();
+            foreach (DockPanel panel in panels)
+                text.Append(panel.ID).Append('\t').Append(panel.Text).Append('\t').Append(panel.Dock).Append('\t')
+                    .Append(panel.Visibility).Append('\t').Append(panel.Width).Append('\t').Append(panel.Height).Append('\n');
+            byte[] bytes = Encoding.UTF8.GetBytes(text.ToString());
+            stream.Write(bytes, 0, bytes.Length);
+        }
+
+        internal bool RaiseStartDocking(DockPanel panel)
+        {
+            DockPanelCancelEventArgs e = new DockPanelCancelEventArgs(panel);
+            StartDocking?.Invoke(this, e);
+            return !e.Cancel;
+        }
+
+        internal void RaiseVisibilityChanged(DockPanel panel, DockVisibility visibility, DockVisibility oldVisibility)
+        {
+            VisibilityChanged?.Invoke(this, new VisibilityChangedEventArgs(panel, visibility, oldVisibility));
+        }
+
+        protected virtual DockPanel CreateDockPanel(DockingStyle dock, bool createControlContainer)
+        {
+            return new DockPanel(createControlContainer, dock, this);
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
     }
 }

@@ -1,8 +1,199 @@
-// Stand-in for DevExpress.XtraBars.Docking.DockPanel (DevExpress WinForms suite): docking of panels and documents over Windows Forms.
+// Stand-in for DevExpress docking (DevExpress WinForms suite): panels docked to the sides of a form over Windows Forms.
 using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraBars.Docking.Helpers;
+
 namespace DevExpress.XtraBars.Docking
 {
-    public class DockPanel
+    /// <summary>
+    /// A panel with a caption that a DockManager docks to a side of its form, shows as a tab of another panel,
+    /// or shows in a floating window. Its content goes into ControlContainer.
+    /// </summary>
+    public class DockPanel : Panel
     {
+        private readonly List<DockPanel> tabs = new List<DockPanel>();
+        private DockVisibility visibility = DockVisibility.Visible;
+        private DockingStyle dock;
+        private Form floatForm;
+
+        public DockPanel()
+            : this(true, DockingStyle.Float, null)
+        {
+        }
+
+        public DockPanel(bool createControlContainer, DockingStyle dock, DockManager dockManager)
+        {
+            this.dock = dock;
+            DockManager = dockManager;
+            ControlContainer = new ControlContainer { Dock = System.Windows.Forms.DockStyle.Fill };
+            if (createControlContainer)
+                Controls.Add(ControlContainer);
+            DockLayout = new DockLayout(dock, this);
+        }
+
+        public Guid ID { get; set; } = Guid.NewGuid();
+
+        public DockManager DockManager { get; internal set; }
+
+        public ControlContainer ControlContainer { get; }
+
+        public BaseDockOptions Options { get; } = new BaseDockOptions();
+
+        /// <summary>The side the panel is docked to, or Float.</summary>
+        public new DockingStyle Dock
+        {
+            get => dock;
+            set => DockTo(value);
+        }
+
+        public DockPanel ParentPanel { get; internal set; }
+
+        /// <summary>Number of panels shown as tabs of this one.</summary>
+        public int Count => tabs.Count;
+
+        public DockPanel this[int index] => tabs[index];
+
+        public bool Tabbed => tabs.Count > 0;
+
+        /// <summary>The panel's place among the tabs of its parent panel (or among the form's controls).</summary>
+        public int Index
+        {
+            get => ParentPanel != null ? ParentPanel.tabs.IndexOf(this) : Parent?.Controls.GetChildIndex(this) ?? -1;
+            set
+            {
+                if (ParentPanel != null)
+                {
+                    ParentPanel.tabs.Remove(this);
+                    ParentPanel.tabs.Insert(Math.Max(0, Math.Min(value, ParentPanel.tabs.Count)), this);
+                }
+                else
+                    Parent?.Controls.SetChildIndex(this, value);
+            }
+        }
+
+        public TabsPosition TabsPosition { get; set; }
+
+        public bool DockedAsTabbedDocument { get; set; }
+
+        public Form FloatForm => floatForm;
+
+        public Size FloatSize { get; set; }
+
+        public Point FloatLocation { get; set; }
+
+        public bool FloatVertical { get; set; }
+
+        protected DockLayout DockLayout { get; set; }
+
+        public DockVisibility Visibility
+        {
+            get => visibility;
+            set
+            {
+                if (visibility == value)
+                    return;
+                DockVisibility old = visibility;
+                visibility = value;
+                Visible = value != DockVisibility.Hidden;
+                if (floatForm != null)
+                    floatForm.Visible = Visible;
+                DockManager?.RaiseVisibilityChanged(this, value, old);
+            }
+        }
+
+        /// <summary>Shows this panel as a tab of the given one (beside it, on the same side).</summary>
+        public void DockAsTab(DockPanel panel)
+        {
+            DockPanel owner = panel.ParentPanel ?? panel;
+            if (!owner.tabs.Contains(this))
+                owner.tabs.Add(this);
+            ParentPanel = owner;
+            DockTo(owner.Dock);
+        }
+
+        /// <summary>An auto-hidden panel slides out.</summary>
+        public void ShowSliding()
+        {
+            Visible = true;
+        }
+
+        public void HideSliding()
+        {
+            if (visibility == DockVisibility.AutoHide)
+                Visible = false;
+        }
+
+        internal void DockTo(DockingStyle style)
+        {
+            Control host = DockManager?.Form;
+            if (style == DockingStyle.Float)
+            {
+                if (floatForm == null)
+                {
+                    floatForm = new Form { Text = Text, FormBorderStyle = FormBorderStyle.SizableToolWindow, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual };
+                    if (!FloatSize.IsEmpty)
+                        floatForm.ClientSize = FloatSize;
+                    floatForm.Location = FloatLocation;
+                    if (host is Form owner)
+                        floatForm.Owner = owner;
+                }
+                Parent = floatForm;
+                base.Dock = System.Windows.Forms.DockStyle.Fill;
+                dock = style;
+                if (Visible && visibility != DockVisibility.Hidden)
+                    floatForm.Show();
+                return;
+            }
+
+            if (floatForm != null)
+            {
+                floatForm.Controls.Remove(this);
+                floatForm.Dispose();
+                floatForm = null;
+            }
+            dock = style;
+            base.Dock = ToDockStyle(style);
+            if (host != null && Parent != host)
+            {
+                host.Controls.Add(this);
+                SendToBack();
+            }
+        }
+
+        internal void Undock()
+        {
+            foreach (DockPanel tab in tabs)
+                tab.ParentPanel = null;
+            tabs.Clear();
+            ParentPanel?.tabs.Remove(this);
+            ParentPanel = null;
+            Parent?.Controls.Remove(this);
+            if (floatForm != null)
+            {
+                floatForm.Dispose();
+                floatForm = null;
+            }
+        }
+
+        private static System.Windows.Forms.DockStyle ToDockStyle(DockingStyle style)
+        {
+            switch (style)
+            {
+                case DockingStyle.Top:
+                    return System.Windows.Forms.DockStyle.Top;
+                case DockingStyle.Bottom:
+                    return System.Windows.Forms.DockStyle.Bottom;
+                case DockingStyle.Left:
+                    return System.Windows.Forms.DockStyle.Left;
+                case DockingStyle.Right:
+                    return System.Windows.Forms.DockStyle.Right;
+                case DockingStyle.Fill:
+                    return System.Windows.Forms.DockStyle.Fill;
+                default:
+                    return System.Windows.Forms.DockStyle.None;
+            }
+        }
     }
 }

@@ -1,8 +1,9 @@
-// Stand-in for DevExpress.XtraBars.Docking.DockingOptions (DevExpress WinForms suite): docking of panels and documents over Windows Forms.
-using System;
+// Stand-in for DevExpress docking (DevExpress WinForms suite): panels docked to the sides of a form over Windows Forms.
 namespace DevExpress.XtraBars.Docking
 {
-    public class DockingOptions
+    /// <summary>What the user may do with the dock panels of a manager.</summary>
+    public class DockingOptions : BaseDockOptions
     {
+        public bool HideImmediatelyOnAutoHide { get; set; }
     }
 }

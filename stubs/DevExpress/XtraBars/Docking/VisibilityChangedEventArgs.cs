@@ -1,8 +1,17 @@
-// Stand-in for DevExpress.XtraBars.Docking.VisibilityChangedEventArgs (DevExpress WinForms suite): docking of panels and documents over Windows Forms.
-using System;
+// Stand-in for DevExpress docking (DevExpress WinForms suite): panels docked to the sides of a form over Windows Forms.
 namespace DevExpress.XtraBars.Docking
 {
-    public class VisibilityChangedEventArgs
+    public class VisibilityChangedEventArgs : DockPanelEventArgs
     {
+        public VisibilityChangedEventArgs(DockPanel panel, DockVisibility visibility, DockVisibility oldVisibility)
+            : base(panel)
+        {
+            Visibility = visibility;
+            OldVisibility = oldVisibility;
+        }
+
+        public DockVisibility Visibility { get; }
+
+        public DockVisibility OldVisibility { get; }
     }
 }

@@ -1,8 +1,46 @@
-// Stand-in for DevExpress.XtraBars.Docking2010.DocumentManager (DevExpress WinForms suite): docking of panels and documents over Windows Forms.
-using System;
+// Stand-in for DevExpress document docking (DevExpress WinForms suite): documents of a form over Windows Forms.
+using System.ComponentModel;
+using System.Windows.Forms;
+using DevExpress.XtraBars.Docking2010.Base;
+using DevExpress.XtraBars.Docking2010.Views;
+
 namespace DevExpress.XtraBars.Docking2010
 {
-    public class DocumentManager
+    /// <summary>Shows the documents of a form in the view chosen (tabbed, MDI, ...).</summary>
+    public class DocumentManager : Component, ISupportInitialize
     {
+        private BaseView view;
+
+        public DocumentManager()
+        {
+        }
+
+        public DocumentManager(IContainer container)
+        {
+            container?.Add(this);
+        }
+
+        public Form MdiParent { get; set; }
+
+        public BaseMutableList<BaseView> ViewCollection { get; } = new BaseMutableList<BaseView>();
+
+        public BaseView View
+        {
+            get => view;
+            set
+            {
+                view = value;
+                if (value != null)
+                    value.Manager = this;
+            }
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
     }
 }

@@ -21,6 +21,7 @@ namespace DevExpress.XtraEditors.Repository
         public bool ShowPopupShadow { get; set; } = true;
         public bool PopupSizeable { get; set; }
         public int DropDownRows { get; set; } = 7;
+        public bool SuppressMouseEventOnOuterMouseClick { get; set; }
 
         /// <summary>Index of the first data source row whose member equals value; -1 when none does.</summary>
         public int GetDataSourceRowIndex(string fieldName, object value)

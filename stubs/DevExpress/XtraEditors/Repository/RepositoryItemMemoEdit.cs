@@ -4,5 +4,6 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemMemoEdit : RepositoryItemTextEdit
     {
         public bool WordWrap { get; set; } = true;
+        public bool AcceptsTab { get; set; }
     }
 }

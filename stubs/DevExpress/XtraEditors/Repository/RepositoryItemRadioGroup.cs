@@ -11,5 +11,6 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public RadioGroupItemCollection Items { get; } = new RadioGroupItemCollection();
+        public BorderStyles BorderStyle { get; set; }
     }
 }

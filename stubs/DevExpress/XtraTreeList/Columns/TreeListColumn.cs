@@ -16,6 +16,7 @@ namespace DevExpress.XtraTreeList.Columns
         public object Tag { get; set; }
         public TreeListOptionsColumn OptionsColumn { get; } = new TreeListOptionsColumn();
         public DevExpress.XtraEditors.Repository.RepositoryItem ColumnEdit { get; set; }
+        public DevExpress.XtraTreeList.Data.UnboundColumnType UnboundType { get; set; }
 
         /// <summary>Position of the column in its collection; node values are kept at this index.</summary>
         public int AbsoluteIndex { get; internal set; } = -1;

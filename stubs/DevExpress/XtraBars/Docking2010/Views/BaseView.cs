@@ -1,8 +1,92 @@
-// Stand-in for DevExpress.XtraBars.Docking2010.Views.BaseView (DevExpress WinForms suite): docking of panels and documents over Windows Forms.
-using System;
+// Stand-in for DevExpress document docking (DevExpress WinForms suite): documents of a form over Windows Forms.
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using DevExpress.XtraBars.Docking2010.Base;
+
 namespace DevExpress.XtraBars.Docking2010.Views
 {
-    public class BaseView
+    /// <summary>The documents of a document manager: each one a control shown in the manager's form.</summary>
+    public class BaseView : Component, ISupportInitialize
     {
+        private int updateCount;
+
+        public BaseView()
+        {
+        }
+
+        public BaseView(IContainer container)
+        {
+            container?.Add(this);
+        }
+
+        public DocumentManager Manager { get; internal set; }
+
+        public BaseMutableList<BaseDocument> Documents { get; } = new BaseMutableList<BaseDocument>();
+
+        public BaseDocument ActiveDocument { get; private set; }
+
+        /// <summary>Adds the control as a document, shown filling the manager's form.</summary>
+        public BaseDocument AddDocument(Control control)
+        {
+            BaseDocument document = CreateDocument(control);
+            Documents.Add(document);
+            Form host = Manager?.MdiParent;
+            if (host != null && control.Parent != host)
+            {
+                control.Dock = DockStyle.Fill;
+                host.Controls.Add(control);
+                control.BringToFront();
+            }
+            ActivateDocument(control);
+            return document;
+        }
+
+        public void ActivateDocument(Control control)
+        {
+            BaseDocument document = Documents.FirstOrDefault(d => d.Control == control);
+            if (document == null)
+                return;
+            foreach (BaseDocument other in Documents)
+                other.IsActive = other == document;
+            ActiveDocument = document;
+            control.BringToFront();
+        }
+
+        public void BeginUpdate()
+        {
+            updateCount++;
+        }
+
+        public void EndUpdate()
+        {
+            if (updateCount > 0)
+                updateCount--;
+        }
+
+        /// <summary>Writes the captions of the documents, one a line, the active one first.</summary>
+        public void SaveLayoutToStream(Stream stream)
+        {
+            StringBuilder text = new StringBuilder();
+            foreach (BaseDocument document in Documents.OrderBy(d => d.IsActive ? 0 : 1))
+                text.Append(document.Caption).Append('\n');
+            byte[] bytes = Encoding.UTF8.GetBytes(text.ToString());
+            stream.Write(bytes, 0, bytes.Length);
+        }
+
+        protected virtual BaseDocument CreateDocument(Control control)
+        {
+            return new BaseDocument(control);
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
     }
 }

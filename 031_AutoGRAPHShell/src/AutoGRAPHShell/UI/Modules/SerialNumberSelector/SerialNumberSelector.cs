@@ -1,12 +1,10 @@
 using System;
 using System.Windows.Forms;
 using AGInterfaces.UI;
-using AutoGRAPHShell.UI.StartForm;
 using AutoGRAPHShell.Properties;
 using AGInterfaces;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Layout;
 
 namespace AutoGRAPHShell.UI.Modules.SerialNumberSelector
 {

@@ -1,6 +1,0 @@
-namespace AutoGRAPHShell
-{
-    public interface ISchemeLoader
-    {
-    }
-}

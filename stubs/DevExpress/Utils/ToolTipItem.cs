@@ -1,0 +1,15 @@
+// Stand-in for DevExpress.Utils.ToolTipItem: one item of a hint, with its image.
+using System;
+using System.Drawing;
+
+namespace DevExpress.Utils
+{
+    public class ToolTipItem : IDisposable
+    {
+        public Image Image { get; set; }
+
+        public virtual void Dispose()
+        {
+        }
+    }
+}

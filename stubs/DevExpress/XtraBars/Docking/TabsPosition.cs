@@ -1,0 +1,11 @@
+// Stand-in for DevExpress docking (DevExpress WinForms suite): panels docked to the sides of a form over Windows Forms.
+namespace DevExpress.XtraBars.Docking
+{
+    public enum TabsPosition
+    {
+        Bottom,
+        Top,
+        Left,
+        Right
+    }
+}

@@ -1,0 +1,38 @@
+// Stand-in for DevExpress.XtraEditors.SimpleButtonImageOptions: the picture of a simple button (the WinForms button's
+// Image) and its place against the text.
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraEditors
+{
+    public class SimpleButtonImageOptions
+    {
+        private readonly Button button;
+        private ImageAlignToText imageToTextAlignment;
+
+        public SimpleButtonImageOptions(Button button)
+        {
+            this.button = button;
+        }
+
+        public Image Image
+        {
+            get { return button.Image; }
+            set { button.Image = value; }
+        }
+
+        public ImageAlignToText ImageToTextAlignment
+        {
+            get { return imageToTextAlignment; }
+            set
+            {
+                imageToTextAlignment = value;
+                button.TextImageRelation = value >= ImageAlignToText.LeftTop && value <= ImageAlignToText.LeftBottom ? TextImageRelation.ImageBeforeText
+                    : value >= ImageAlignToText.RightTop && value <= ImageAlignToText.RightBottom ? TextImageRelation.TextBeforeImage
+                    : value >= ImageAlignToText.TopLeft && value <= ImageAlignToText.TopRight ? TextImageRelation.ImageAboveText
+                    : value >= ImageAlignToText.BottomLeft ? TextImageRelation.TextAboveImage
+                    : TextImageRelation.Overlay;
+            }
+        }
+    }
+}

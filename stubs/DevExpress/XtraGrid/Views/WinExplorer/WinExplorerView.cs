@@ -1,0 +1,104 @@
+// Stand-in for DevExpress.XtraGrid.Views.WinExplorer.WinExplorerView: shows each object of the bound list as one
+// item (a picture for an Image) in the grid control's table, one item per row; a row handle is the row's index.
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.WinExplorer.ViewInfo;
+
+namespace DevExpress.XtraGrid.Views.WinExplorer
+{
+    public class WinExplorerView : BaseView
+    {
+        private bool hooked;
+
+        public WinExplorerView()
+        {
+            DataController = new DataController(() => GridControl?.DataSource as IList);
+        }
+
+        public WinExplorerViewOptionsView OptionsView { get; } = new WinExplorerViewOptionsView();
+        public WinExplorerViewOptionsViewStyles OptionsViewStyles { get; } = new WinExplorerViewOptionsViewStyles();
+        public DataController DataController { get; }
+
+        public event WinExplorerViewCustomDrawItemEventHandler CustomDrawItem;
+
+        /// <summary>Raised with the mouse position (DXMouseEventArgs) on a double click in the view.</summary>
+        public event EventHandler DoubleClick;
+
+        public object GetRow(int rowHandle)
+        {
+            return DataController.GetRow(rowHandle);
+        }
+
+        /// <summary>Handles of the selected items, in order.</summary>
+        public int[] GetSelectedRows()
+        {
+            var table = GridControl?.Table;
+            if (table == null)
+                return new int[0];
+            return table.SelectedCells.Cast<DataGridViewCell>().Select(c => c.RowIndex).Distinct().OrderBy(i => i).ToArray();
+        }
+
+        /// <summary>The item under a point given in the grid control's client coordinates.</summary>
+        public WinExplorerViewHitInfo CalcHitInfo(Point point)
+        {
+            var info = new WinExplorerViewHitInfo();
+            var table = GridControl?.Table;
+            if (table == null)
+                return info;
+            var hit = table.HitTest(point.X, point.Y);
+            if (hit.Type == DataGridViewHitTestType.Cell && hit.RowIndex >= 0)
+            {
+                info.InItem = true;
+                info.RowHandle = hit.RowIndex;
+            }
+            return info;
+        }
+
+        /// <summary>Fills the grid control's table with one row per bound object.</summary>
+        internal void ShowRows(DataGridView table)
+        {
+            if (!hooked)
+            {
+                hooked = true;
+                table.CellPainting += Table_CellPainting;
+                table.DoubleClick += (s, e) =>
+                {
+                    var mouse = e as MouseEventArgs;
+                    var location = mouse?.Location ?? table.PointToClient(Control.MousePosition);
+                    DoubleClick?.Invoke(this, new DXMouseEventArgs(mouse?.Button ?? MouseButtons.Left, 2, location.X, location.Y, 0));
+                };
+            }
+            var size = OptionsViewStyles.Medium.ImageSize;
+            table.Columns.Clear();
+            table.Rows.Clear();
+            table.ColumnHeadersVisible = false;
+            table.MultiSelect = false;
+            table.Columns.Add(new DataGridViewImageColumn { ImageLayout = DataGridViewImageCellLayout.Zoom, AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill });
+            table.RowTemplate.Height = size.Height + 8;
+            if (!(GridControl.DataSource is IList list))
+                return;
+            foreach (var item in list)
+                table.Rows.Add(item as Image);
+        }
+
+        private void Table_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.ColumnIndex < 0)
+                return;
+            var size = OptionsViewStyles.Medium.ImageSize;
+            var bounds = e.CellBounds;
+            var imageBounds = new Rectangle(bounds.X + (bounds.Width - size.Width) / 2, bounds.Y + (bounds.Height - size.Height) / 2, size.Width, size.Height);
+            var args = new WinExplorerViewCustomDrawItemEventArgs(e.Graphics,
+                new WinExplorerItemViewInfo(new WinExplorerRow(e.RowIndex, GetRow(e.RowIndex)), bounds), imageBounds,
+                () => e.Paint(e.ClipBounds, DataGridViewPaintParts.All));
+            CustomDrawItem?.Invoke(this, args);
+            e.Handled = args.Handled;
+        }
+    }
+}

@@ -1,0 +1,45 @@
+// Stand-in for DevExpress.XtraWaitForm.ProgressPanel: a "please wait" strip showing a caption and a description
+// under it, with a moving bar while it is shown.
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors;
+
+namespace DevExpress.XtraWaitForm
+{
+    public class ProgressPanel : Control
+    {
+        private string caption;
+        private string description;
+
+        public ProgressPanel()
+        {
+            DoubleBuffered = true;
+        }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public int BarAnimationElementThickness { get; set; }
+        public ContentAlignment ContentAlignment { get; set; }
+        public IStyleController StyleController { get; set; }
+
+        public string Caption
+        {
+            get { return caption; }
+            set { caption = value; Invalidate(); }
+        }
+
+        public string Description
+        {
+            get { return description; }
+            set { description = value; Invalidate(); }
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            var text = string.IsNullOrEmpty(description) ? caption : caption + " " + description;
+            TextRenderer.DrawText(e.Graphics, text, Font, ClientRectangle, ForeColor,
+                TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+            base.OnPaint(e);
+        }
+    }
+}
