@@ -3,44 +3,12 @@ using System;
 namespace AGInterfaces
 {
     /// <summary>
-    /// Description of one parameter of a device: names, how its value is shown, and its statuses.
+    /// Description of one parameter of a device; a parameter is a kind of parameter-group entry
+    /// (the code lists both in DevPrmsGroupInfo arrays and tells them apart with "is DevPrmInfo").
     /// </summary>
     [Serializable]
-    public class DevPrmInfo
+    public class DevPrmInfo : DevPrmsGroupInfo
     {
-        public string name;
-        /// <summary>
-        /// Parameter (column) name of the value in the data.
-        /// </summary>
-        public string param;
-        public string caption;
-        public string alias;
-        public string description;
-        public string format;
-        public string unit;
-        public string toolTip;
-        public ReturnType returnType;
-        public AddValueType addValueType;
-        public TotalValueType totalValueType;
-        public int creationIndex;
-        public int columnWidth;
-        public bool hasStatuses;
-        public bool hasDynamicStatuses;
-        public bool required;
-        public bool byDesigner;
-        public double min;
-        public double max;
-        /// <summary>
-        /// Group the parameter belongs to; null for a parameter outside groups.
-        /// </summary>
-        public DevPrmsGroupInfo parentGroup;
-        /// <summary>
-        /// Where the on-statuses come from; only with Defined are they onStatusesInfo itself.
-        /// </summary>
-        public StatusesDefinedType onStatusesDefined;
-        public DevSwitchPrmStatusInfo[] onStatusesInfo;
-        public DevSwitchPrmStatusInfo[] offStatusInfo;
-
         public DevPrmInfo()
         {
         }

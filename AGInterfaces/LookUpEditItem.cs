@@ -11,6 +11,20 @@ namespace AGInterfaces
         public object Value { get; set; }
         public string Display { get; set; }
 
+        /// <summary>The shown text under the name editors bind to (DisplayMember "Name").</summary>
+        public string Name
+        {
+            get { return Display; }
+            set { Display = value; }
+        }
+
+        /// <summary>The value under the name the image size lists bind to (ValueMember "Size").</summary>
+        public object Size
+        {
+            get { return Value; }
+            set { Value = value; }
+        }
+
         public LookUpEditItem()
         {
         }

@@ -8,11 +8,11 @@ namespace AGInterfaces
     [Serializable]
     public class ReportTimeSpanAndType
     {
-        public TimeSpanType type;
+        public ReportTimeSpanType type;
         public ReportTimeSpan span;
         public TimeZoneInfo zone;
 
-        public ReportTimeSpanAndType(TimeSpanType type, ReportTimeSpan span, TimeZoneInfo zone)
+        public ReportTimeSpanAndType(ReportTimeSpanType type, ReportTimeSpan span, TimeZoneInfo zone)
         {
             this.type = type;
             this.span = span;

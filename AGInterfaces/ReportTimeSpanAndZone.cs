@@ -14,6 +14,14 @@ namespace AGInterfaces
         public DateTime initDateTime;
 
         /// <summary>
+        /// The spans without a trip, without data and of parking within span, each sorted by start
+        /// (null where not known); the player looks up the moment it plays in them.
+        /// </summary>
+        public ReportTimeSpan[] noTripSpans;
+        public ReportTimeSpan[] blindSpans;
+        public ReportTimeSpan[] parkSpans;
+
+        /// <summary>
         /// The zone is taken from the calculated arrays; without them it stays null.
         /// </summary>
         public ReportTimeSpanAndZone(DateTime startDateTime, DateTime endDateTime, DataArrays arrays)

@@ -14,6 +14,18 @@ namespace AGInterfaces
         public HashSet<int> Items { get; }
         public bool FromCache { get; }
 
+        /// <summary>The role the server gives the user (null or empty: the default role).</summary>
+        public string RoleName { get; set; }
+
+        /// <summary>Whether the user may see the security settings of the devices.</summary>
+        public bool ShowSecurityTab { get; set; }
+
+        /// <summary>Whether the server knows roles.</summary>
+        public bool SupportRoles { get; set; }
+
+        /// <summary>The answer came from the stored (offline) device list, not from the server.</summary>
+        public bool IsOffline => FromCache;
+
         public ServerAuthenticateResult(bool authRequired, int errorCode, string message)
         {
             AuthRequired = authRequired;

@@ -14,9 +14,19 @@ namespace AGInterfaces.UI
     /// are handed to event subscribers. Each raising method does nothing when no handler is
     /// attached.
     /// </summary>
-    public class ModuleControl : UserControl
+    public class ModuleControl : UserControl, ISupportInitialize
     {
         private IContainer components;
+
+        // The designers of the panels bracket their set-up with these calls; the panel defers
+        // nothing while they run.
+        void ISupportInitialize.BeginInit()
+        {
+        }
+
+        void ISupportInitialize.EndInit()
+        {
+        }
         public BindingSource bs;
 
         /// <summary>

@@ -95,6 +95,8 @@ namespace AutoGRAPHShell.Classes
                 }
             }
 
+            // A UI part's module class derives from its core part's one and inherits its [ModuleInfo]: list the most derived only.
+            found.RemoveAll(m => found.Any(o => o.Type != m.Type && o.ModuleName == m.ModuleName && m.Type.IsAssignableFrom(o.Type)));
             availableModules.Clear();
             availableModules.AddRange(found);
             GlobalSettings.LogInfo("Available modules: {0}", availableModules.Count);

@@ -5,3 +5,5 @@ global using IAutoGRAPHShell = AGInterfaces.UI.IAutoGRAPHShell;
 global using IAutoGRAPHModule = AGInterfaces.UI.IAutoGRAPHModule;
 global using IViewer = AGInterfaces.UI.IViewer;
 global using DevSwitchPrmStatusInfo = AGInterfaces.UI.DevSwitchPrmStatusInfo;
+global using ITimeSpanSelector = AGInterfaces.UI.ITimeSpanSelector;
+global using IViewersPlayer = AGInterfaces.UI.IViewersPlayer;

@@ -39,5 +39,24 @@ namespace AGInterfaces.Extenders
             double brightness = 0.299 * color.R + 0.587 * color.G + 0.114 * color.B;
             return brightness > 127.5 ? Color.Black : Color.White;
         }
+
+        /// <summary>
+        /// Colour matrix that tints an image with color: each pixel's brightness scales the colour's
+        /// channels. A colour with no alpha (the "no tint" value) gives the identity matrix.
+        /// </summary>
+        public static System.Drawing.Imaging.ColorMatrix getColorMatrix(this Color color)
+        {
+            if (color.A == 0)
+                return new System.Drawing.Imaging.ColorMatrix();
+            float r = color.R / 255f, g = color.G / 255f, b = color.B / 255f;
+            return new System.Drawing.Imaging.ColorMatrix(new[]
+            {
+                new[] { 0.299f * r, 0.299f * g, 0.299f * b, 0f, 0f },
+                new[] { 0.587f * r, 0.587f * g, 0.587f * b, 0f, 0f },
+                new[] { 0.114f * r, 0.114f * g, 0.114f * b, 0f, 0f },
+                new[] { 0f, 0f, 0f, 1f, 0f },
+                new[] { 0f, 0f, 0f, 0f, 1f }
+            });
+        }
     }
 }

@@ -15,6 +15,7 @@ namespace AGInterfaces.Localization
         public string UpdaterRestarting = "UpdaterRestarting";
         public string UpdaterSuccessfully = "UpdaterSuccessfully";
         public string str_All = "str_All";
+        public string str_And = "str_And";
         public string str_ApplySettings = "str_ApplySettings";
         public string str_AreaCalculation = "str_AreaCalculation";
         public string str_Basic = "str_Basic";
@@ -61,6 +62,7 @@ namespace AGInterfaces.Localization
         public string str_NotAllowedAdminRequest = "str_NotAllowedAdminRequest";
         public string str_OLEClientCount = "str_OLEClientCount";
         public string str_OpenNewerSchemeQuestion = "str_OpenNewerSchemeQuestion";
+        public string str_Or = "str_Or";
         public string str_Pressures = "str_Pressures";
         public string str_Ready = "str_Ready";
         public string str_RebootShellQuestion = "str_RebootShellQuestion";

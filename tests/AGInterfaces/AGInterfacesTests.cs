@@ -7,7 +7,7 @@ using AutoGRAPHShell.Classes;
 using AutoGRAPHShell.Modules.OnlineDeviceProvider;
 using Xunit;
 
-namespace Tests.AGInterfaces
+namespace Tests.Contract
 {
     public class AGInterfacesTests
     {

@@ -9,7 +9,7 @@ using AGInterfaces.UI.Extenders;
 using Xunit;
 using UIStatus = AGInterfaces.UI.DevSwitchPrmStatusInfo;
 
-namespace Tests.AGInterfaces
+namespace Tests.Contract
 {
     /// <summary>
     /// Settings objects as modules keep them: public properties and fields, a list, a dictionary
@@ -138,7 +138,7 @@ namespace Tests.AGInterfaces
                 computeInfo = new ComputeInfo { initInfo = new InitInfo { gfArray = filter }, addDistanceToAddress = true }
             };
             var stage = new StageArrays { stage = new Array[] { new int[] { 1 } } };
-            var group = new DevPrmsGroupInfo { name = "Ignition", onStatusesDefined = StatusesDefinedType.ByPrmStatuses, offStatusInfo = filter };
+            var group = new DevPrmInfo { name = "Ignition", onStatusesDefined = StatusesDefinedType.ByPrmStatuses, offStatusInfo = filter };
 
             var data = new StageDataArrays(group, arrays, stage);
             Assert.Same(byName, data.onStatusesInfo);

@@ -4,7 +4,7 @@ using System.Threading;
 using AGInterfaces.UI;
 using Xunit;
 
-namespace Tests.AGInterfaces
+namespace Tests.Contract
 {
     public class BackgroundWorkerWithTokenTests
     {

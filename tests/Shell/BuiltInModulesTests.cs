@@ -11,7 +11,7 @@ namespace Tests.Shell
 {
     public class BuiltInModulesTests
     {
-        private static global::AGInterfaces.UI.IAutoGRAPHModule AddToScheme(Type moduleType)
+        internal static global::AGInterfaces.UI.IAutoGRAPHModule AddToScheme(Type moduleType)
         {
             var constructor = GlobalSettingsConstructor.GetInstance<GlobalSettingsConstructor>();
             var info = Assert.Single(GlobalSettingsConstructor.availableModules, m => m.Type == moduleType);

@@ -86,6 +86,15 @@ namespace Tests.Shell
         }
 
         [Fact]
+        public void UIPartModuleIsListedOnceAsItsUIClass()
+        {
+            GlobalSettingsConstructor.GetInstance<GlobalSettingsConstructor>();
+
+            var charts = Assert.Single(GlobalSettingsConstructor.availableModules, m => m.ModuleName == "Charts");
+            Assert.Equal(typeof(global::AutoGRAPHCharts.UI.ChartsViewer), charts.Type);
+        }
+
+        [Fact]
         public void ModuleThatCannotBeCreatedIsNotAdded()
         {
             var constructor = GlobalSettingsConstructor.GetInstance<GlobalSettingsConstructor>();

@@ -17,7 +17,6 @@ using Xunit;
 using ElementType = global::AGInterfaces.ElementType;
 using IAutoGRAPHSettings = global::AGInterfaces.IAutoGRAPHSettings;
 using InheritType = global::AGInterfaces.InheritType;
-using ModuleInfoAttribute = global::AGInterfaces.ModuleInfoAttribute;
 using SettingsType = global::AGInterfaces.SettingsType;
 using UIModule = AutoGRAPHUserPanel.UI.UserPanelModule;
 using UIShell = global::AGInterfaces.UI.IAutoGRAPHShell;
@@ -54,10 +53,7 @@ namespace Tests.UserPanel
         private static void Wait(Func<bool> done)
         {
             for (int i = 0; i < 100 && !done(); i++)
-            {
-                Application.DoEvents();
                 Thread.Sleep(50);
-            }
         }
 
         /// <summary>Closes each message box as soon as it shows and keeps its caption.</summary>
@@ -109,16 +105,18 @@ namespace Tests.UserPanel
         }
 
         [Fact]
-        public void ShellFindsTheUIModuleAndItsSettings()
+        public void ShellFindsModuleAndAddsItToScheme()
         {
-            var types = typeof(UIModule).Assembly.GetTypes()
-                .Where(t => !t.IsAbstract && typeof(global::AGInterfaces.IAutoGRAPHModule).IsAssignableFrom(t) && t.GetCustomAttribute<ModuleInfoAttribute>() != null)
-                .ToList();
-            Assert.Equal(typeof(UIModule), Assert.Single(types));
-            Assert.Equal("UserPanel", typeof(UIModule).GetCustomAttribute<ModuleInfoAttribute>().DefaultCaption);
+            var constructor = global::AutoGRAPHShell.Classes.GlobalSettingsConstructor.GetInstance<global::AutoGRAPHShell.Classes.GlobalSettingsConstructor>();
+            var info = Assert.Single(global::AutoGRAPHShell.Classes.GlobalSettingsConstructor.availableModules, m => m.Type == typeof(UIModule));
 
-            var module = (global::AGInterfaces.UI.IAutoGRAPHModule)Activator.CreateInstance(types[0]);
-            module.Initialize(shell.Object);
+            var settings = new global::AutoGRAPHShell.Classes.GlobalSettings();
+            var errors = new Dictionary<global::AutoGRAPHShell.InstalledModule, string>();
+            var added = constructor.CreateSchemeModule(settings, info, errors, null, null, null);
+
+            Assert.Empty(errors);
+            var module = Assert.IsType<UIModule>(added.Module);
+            Assert.Single(settings.installedModules);
             Assert.IsType<ModIndSettings>(Assert.Single(module.GetSettingsObject(shell.Object, SettingsType.RuntimeInd, ElementType.Module)));
             Assert.Empty(module.GetSettingsObject(shell.Object, SettingsType.InputInd, ElementType.Group));
             Assert.Null(module.GetSettingsObject(shell.Object, SettingsType.RuntimeInd, ElementType.Group));

@@ -8,7 +8,14 @@ namespace DevExpress.LookAndFeel
         private string skinName = "DevExpress Style";
         private bool useDefaultLookAndFeel = true;
 
+        /// <summary>The look every control takes unless it sets its own.</summary>
+        public static UserLookAndFeel Default { get; } = new UserLookAndFeel();
+
         public event EventHandler StyleChanged;
+
+        public bool UseWindowsXPTheme { get; set; }
+
+        public LookAndFeelStyle Style { get; set; } = LookAndFeelStyle.Skin;
 
         public string SkinName
         {

@@ -16,6 +16,8 @@ namespace DevExpress.Utils
         }
         public Color ForeColor { get; set; }
         public Color BackColor { get; set; }
+        public Image Image { get; set; }
+        public ContentAlignment ImageAlign { get; set; } = ContentAlignment.MiddleLeft;
         public TextOptions TextOptions { get; } = new TextOptions();
         public AppearanceOptions Options { get; } = new AppearanceOptions();
     }

@@ -16,6 +16,11 @@ namespace DevExpress.XtraBars
                 if (isChecked == value)
                     return;
                 isChecked = value;
+                // Items of one group (GroupIndex other than 0) in one manager act as radio buttons.
+                if (value && GroupIndex != 0 && Manager != null)
+                    foreach (var other in Manager.Items)
+                        if (other != this && other is BarCheckItem && ((BarCheckItem)other).GroupIndex == GroupIndex)
+                            ((BarCheckItem)other).Checked = false;
                 UpdateStripItems();
                 CheckedChanged?.Invoke(this, new ItemClickEventArgs(this, null));
             }
@@ -29,9 +34,15 @@ namespace DevExpress.XtraBars
 
         public event ItemClickEventHandler CheckedChanged;
 
+        /// <summary>Items with the same non-zero group index are checked one at a time.</summary>
+        public int GroupIndex { get; set; }
+
+        public bool CloseSubMenuOnClick { get; set; } = true;
+
         protected override void OnClick(BarItemLink link)
         {
-            Checked = !Checked;
+            // A checked item of a group stays checked when clicked again.
+            Checked = GroupIndex != 0 || !Checked;
             base.OnClick(link);
         }
 

@@ -15,6 +15,8 @@ namespace DevExpress.XtraBars
         public RepositoryItem Edit { get; set; }
         public bool AutoFillWidth { get; set; }
         public int EditWidth { get; set; } = 100;
+        /// <summary>The width of the item: the width of its editor.</summary>
+        public int Width { get => EditWidth; set => EditWidth = value; }
         public BarItemPaintStyle PaintStyle { get; set; }
 
         public event EventHandler EditValueChanged;

@@ -8,9 +8,27 @@ namespace DevExpress.XtraBars
     {
         public System.Drawing.StringAlignment TextAlignment { get; set; }
 
+        public BarItemAppearances ItemAppearance { get; } = new BarItemAppearances();
+
+        public BarStaticItemSize AutoSize { get; set; } = BarStaticItemSize.Content;
+
+        public System.Drawing.Size Size { get; set; }
+
+        public int Width { get; set; }
+
         protected override ToolStripItem CreateStripItemCore(bool inMenu)
         {
-            return new ToolStripLabel { Alignment = Alignment == BarItemLinkAlignment.Right ? ToolStripItemAlignment.Right : ToolStripItemAlignment.Left };
+            var label = new ToolStripLabel { Alignment = Alignment == BarItemLinkAlignment.Right ? ToolStripItemAlignment.Right : ToolStripItemAlignment.Left };
+            if (AutoSize == BarStaticItemSize.None && Width > 0)
+            {
+                label.AutoSize = false;
+                label.Width = Width;
+            }
+            if (ItemAppearance.Normal.Font != null)
+                label.Font = ItemAppearance.Normal.Font;
+            if (!ItemAppearance.Normal.ForeColor.IsEmpty)
+                label.ForeColor = ItemAppearance.Normal.ForeColor;
+            return label;
         }
     }
 }

@@ -30,6 +30,9 @@ namespace DevExpress.XtraEditors
 
         public RepositoryItem Properties => properties;
 
+        /// <summary>Name of the editor kind (the key of its registration in EditorRegistrationInfo).</summary>
+        public virtual string EditorTypeName => properties.EditorTypeName;
+
         public bool ReadOnly
         {
             get { return properties.ReadOnly; }

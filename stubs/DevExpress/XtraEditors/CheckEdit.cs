@@ -82,6 +82,15 @@ namespace DevExpress.XtraEditors
         protected override void OnEditValueChanged()
         {
             base.OnEditValueChanged();
+            if (Checked && Properties.RadioGroupIndex >= 0 && Parent != null)
+            {
+                foreach (Control sibling in Parent.Controls)
+                {
+                    var other = sibling as CheckEdit;
+                    if (other != null && other != this && other.Properties.RadioGroupIndex == Properties.RadioGroupIndex && other.Checked)
+                        other.Checked = false;
+                }
+            }
             CheckedChanged?.Invoke(this, EventArgs.Empty);
             CheckStateChanged?.Invoke(this, EventArgs.Empty);
         }

@@ -38,7 +38,7 @@ namespace DevExpress.XtraEditors
             set { EditValue = value; }
         }
 
-        private bool StoreAsInteger => (Properties as RepositoryItemColorPickEdit)?.StoreColorAsInteger == true;
+        private bool StoreAsInteger => Properties.StoreColorAsInteger;
 
         protected override object NormalizeValue(object value)
         {

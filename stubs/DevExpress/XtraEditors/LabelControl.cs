@@ -14,6 +14,12 @@ namespace DevExpress.XtraEditors
 
         public IStyleController StyleController { get; set; }
 
+        /// <summary>The hint shown over the label.</summary>
+        public string ToolTip { get; set; }
+
+        /// <summary>Where the appearance's image stands against the text.</summary>
+        public ImageAlignToText ImageAlignToText { get; set; }
+
         private DevExpress.XtraEditors.Controls.BorderStyles borderStyle;
 
         public new DevExpress.XtraEditors.Controls.BorderStyles BorderStyle

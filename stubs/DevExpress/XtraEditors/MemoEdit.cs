@@ -18,5 +18,11 @@ namespace DevExpress.XtraEditors
         }
 
         public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)base.Properties;
+
+        protected override void OnPropertiesChanged()
+        {
+            base.OnPropertiesChanged();
+            TextBox.ScrollBars = Properties.ScrollBars;
+        }
     }
 }

@@ -49,6 +49,16 @@ namespace DevExpress.XtraEditors
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
+            // A custom editor registered under this editor's name draws itself with its painter.
+            var registered = DevExpress.XtraEditors.Registrator.EditorRegistrationInfo.Default.Editors[EditorTypeName];
+            if (registered?.Painter != null)
+            {
+                var viewInfo = new DevExpress.XtraEditors.ViewInfo.ProgressBarViewInfo(Properties) { EditValue = EditValue, DisplayText = Properties.ShowTitle ? TitleText() : null, Font = Font, ForeColor = ForeColor };
+                viewInfo.Calculate(ClientRectangle, Properties.Minimum, Properties.Maximum, EditValue == null ? (int?)null : Position);
+                e.Graphics.DrawRectangle(SystemPens.ControlDark, ClientRectangle.X, ClientRectangle.Y, ClientRectangle.Width - 1, ClientRectangle.Height - 1);
+                registered.Painter.Draw(new DevExpress.Utils.Drawing.ControlGraphicsInfoArgs(viewInfo, e.Graphics, ClientRectangle));
+                return;
+            }
             var area = ClientRectangle;
             e.Graphics.DrawRectangle(SystemPens.ControlDark, area.X, area.Y, area.Width - 1, area.Height - 1);
             int range = Properties.Maximum - Properties.Minimum;
@@ -58,6 +68,15 @@ namespace DevExpress.XtraEditors
             e.Graphics.FillRectangle(SystemBrushes.Highlight, area.X + 1, area.Y + 1, width, area.Height - 2);
             if (Properties.ShowTitle)
                 TextRenderer.DrawText(e.Graphics, Text, Font, area, ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+        }
+
+        /// <summary>The title: the share in percent, or the value when PercentView is off.</summary>
+        private string TitleText()
+        {
+            int range = Properties.Maximum - Properties.Minimum;
+            if (!Properties.PercentView || EditValue == null || range <= 0)
+                return Text;
+            return ((Position - Properties.Minimum) * 100 / range) + "%";
         }
     }
 }

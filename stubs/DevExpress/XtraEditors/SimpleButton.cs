@@ -10,12 +10,31 @@ namespace DevExpress.XtraEditors
         public bool AutoWidthInLayoutControl { get; set; }
         public IStyleController StyleController { get; set; }
 
+        /// <summary>When off, the button takes no focus (clicking it leaves the focus where it was).</summary>
+        public bool AllowFocus
+        {
+            get { return GetStyle(ControlStyles.Selectable); }
+            set { SetStyle(ControlStyles.Selectable, value); TabStop = value; }
+        }
+
         private readonly System.Windows.Forms.ToolTip toolTipControl = new System.Windows.Forms.ToolTip();
         private string toolTip;
         private SimpleButtonImageOptions imageOptions;
 
         /// <summary>The button's picture and where it stands against the text.</summary>
         public SimpleButtonImageOptions ImageOptions => imageOptions ?? (imageOptions = new SimpleButtonImageOptions(this));
+
+        /// <summary>Font and text colour of the button, in force where the options say so.</summary>
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+        protected override void OnPaint(PaintEventArgs pevent)
+        {
+            if (Appearance.Options.UseFont && !Equals(Font, Appearance.Font))
+                Font = Appearance.Font;
+            if (Appearance.Options.UseForeColor && ForeColor != Appearance.ForeColor)
+                ForeColor = Appearance.ForeColor;
+            base.OnPaint(pevent);
+        }
 
         public string ToolTip
         {

@@ -21,6 +21,29 @@ namespace DevExpress.XtraEditors
             set { button.Image = value; }
         }
 
+        private DevExpress.Utils.Svg.SvgImage svgImage;
+        private ImageLocation location;
+
+        /// <summary>A vector picture (kept; the stand-in draws no vector pictures).</summary>
+        public DevExpress.Utils.Svg.SvgImage SvgImage
+        {
+            get { return svgImage; }
+            set { svgImage = value; }
+        }
+
+        /// <summary>Where the picture sits on the button.</summary>
+        public ImageLocation Location
+        {
+            get { return location; }
+            set
+            {
+                location = value;
+                button.ImageAlign = value == ImageLocation.MiddleLeft ? ContentAlignment.MiddleLeft
+                    : value == ImageLocation.MiddleRight ? ContentAlignment.MiddleRight
+                    : ContentAlignment.MiddleCenter;
+            }
+        }
+
         public ImageAlignToText ImageToTextAlignment
         {
             get { return imageToTextAlignment; }

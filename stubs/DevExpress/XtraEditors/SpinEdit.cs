@@ -7,7 +7,7 @@ using DevExpress.XtraEditors.Repository;
 namespace DevExpress.XtraEditors
 {
     /// <summary>Number editor (value is a decimal), kept within MinValue..MaxValue when they differ and to
-    /// whole numbers unless IsFloatValue; Up/Down keys step the value by one.</summary>
+    /// whole numbers unless IsFloatValue; Up/Down keys step the value by Increment.</summary>
     public class SpinEdit : ButtonEdit
     {
         protected override RepositoryItemTextEdit CreateProperties()
@@ -72,9 +72,9 @@ namespace DevExpress.XtraEditors
             if (Properties.ReadOnly)
                 return;
             if (e.KeyCode == Keys.Up)
-                Value = Value + 1;
+                Value = Value + Properties.Increment;
             else if (e.KeyCode == Keys.Down)
-                Value = Value - 1;
+                Value = Value - Properties.Increment;
         }
     }
 }

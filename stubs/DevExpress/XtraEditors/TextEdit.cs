@@ -83,6 +83,8 @@ namespace DevExpress.XtraEditors
                 if (TextBox.Text != text && !TextBox.Focused)
                     TextBox.Text = text;
                 TextBox.ReadOnly = Properties.ReadOnly;
+                TextBox.MaxLength = Properties.MaxLength > 0 ? Properties.MaxLength : 32767;
+                TextBox.PasswordChar = Properties.PasswordChar;
             }
             finally
             {

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress.XtraEditors.XtraUserControl: a WinForms UserControl.
+// Stand-in for DevExpress.XtraEditors.XtraUserControl (a plain replacement over Windows Forms): a WinForms UserControl.
 using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors

@@ -14,5 +14,7 @@ namespace DevExpress.XtraLayout
         {
             Parent = parent;
         }
+
+        public LayoutItemImageOptions ImageOptions { get; } = new LayoutItemImageOptions();
     }
 }

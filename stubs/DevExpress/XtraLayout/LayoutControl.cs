@@ -22,7 +22,7 @@ namespace DevExpress.XtraLayout
     /// last one. The layout (bounds, texts, visibility, caption looks) is saved to and restored from
     /// XML; items holding a control are matched by the control's name.
     /// </summary>
-    public class LayoutControl : Panel, ISupportInitialize, IStyleController, ILayoutControl
+    public class LayoutControl : Panel, ISupportInitialize, IStyleController, ILayoutControl, DevExpress.Utils.Controls.IXtraResizableControl
     {
         private LayoutControlGroup root;
         private int updateCount;
@@ -43,6 +43,22 @@ namespace DevExpress.XtraLayout
         public OptionsPrintControl OptionsPrint { get; } = new OptionsPrintControl();
         public HiddenItemsCollection HiddenItems { get; } = new HiddenItemsCollection();
         public int ClientWidth => ClientSize.Width;
+
+        /// <summary>The smallest size that holds the items shown (IXtraResizableControl).</summary>
+        public Size MinSize
+        {
+            get
+            {
+                var shown = ShownBounds().Values.ToList();
+                return shown.Count == 0 ? Size.Empty : new Size(shown.Max(b => b.Right), shown.Max(b => b.Bottom));
+            }
+        }
+
+        public Size MaxSize => Size.Empty;
+        public bool IsCaptionVisible => false;
+
+        /// <summary>Raised when the layout is done again, as the smallest size may have changed.</summary>
+        public event EventHandler Changed;
 
         public event EventHandler ItemSelectionChanged;
         public event EventHandler ItemRemoved;
@@ -421,6 +437,7 @@ namespace DevExpress.XtraLayout
                 control.Visible = !(item is SimpleLabelItem);
             }
             Invalidate();
+            Changed?.Invoke(this, EventArgs.Empty);
         }
 
         protected override void OnPaint(PaintEventArgs e)

@@ -5,5 +5,7 @@ namespace DevExpress.XtraLayout
     {
         /// <summary>A click on an item's caption focuses the item's control.</summary>
         public bool AllowFocusControlOnLabelClick { get; set; }
+        /// <summary>The tab order of the controls follows their places in the layout.</summary>
+        public bool EnableAutoTabOrder { get; set; } = true;
     }
 }

@@ -62,6 +62,7 @@ namespace DevExpress.XtraTreeList
         public event BeforeFocusNodeEventHandler BeforeFocusNode;
         /// <summary>Raised for each cell drawn; the handler may change its appearance.</summary>
         public event GetCustomNodeCellStyleEventHandler NodeCellStyle;
+        public event GetCustomNodeCellEditEventHandler CustomNodeCellEdit;
         /// <summary>Raised once the tree list is created.</summary>
         public event EventHandler Load;
 
@@ -250,7 +251,11 @@ namespace DevExpress.XtraTreeList
                 var args = new CustomDrawNodeCellEventArgs(g, bounds, node, column, appearance, DisplayText(node, column));
                 CustomDrawNodeCell?.Invoke(this, args);
                 if (args.Handled) continue;
-                if (column.ColumnEdit is RepositoryItemCheckEdit)
+                var cellEdit = new GetCustomNodeCellEditEventArgs(node, column, column.ColumnEdit);
+                CustomNodeCellEdit?.Invoke(this, cellEdit);
+                if (cellEdit.RepositoryItem is RepositoryItemProgressBar && DrawProgressCell(g, bounds, (RepositoryItemProgressBar)cellEdit.RepositoryItem, node.GetValue(column), args.CellText, appearance))
+                    continue;
+                if (cellEdit.RepositoryItem is RepositoryItemCheckEdit)
                 {
                     if (node.Tag != null)
                         ControlPaint.DrawCheckBox(g, new Rectangle(bounds.Left + 2, top + 2, BoxSize, BoxSize),
@@ -261,6 +266,32 @@ namespace DevExpress.XtraTreeList
                     TextRenderer.DrawText(g, args.CellText, appearance.Font ?? Font, bounds, appearance.ForeColor.IsEmpty ? ForeColor : appearance.ForeColor,
                         TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
             }
+        }
+
+        /// <summary>
+        /// Draws a cell whose editor is a progress bar: with the painter its editor kind registered,
+        /// or as a plain filled bar. Returns false when the value isn't a number.
+        /// </summary>
+        private bool DrawProgressCell(Graphics g, Rectangle bounds, RepositoryItemProgressBar item, object value, string text, AppearanceObject appearance)
+        {
+            int position;
+            try
+            {
+                if (value == null || value is DBNull)
+                    return false;
+                position = Convert.ToInt32(value);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+            var area = new Rectangle(bounds.X + 1, bounds.Y + 1, bounds.Width - 2, bounds.Height - 2);
+            var viewInfo = new DevExpress.XtraEditors.ViewInfo.ProgressBarViewInfo(item) { EditValue = value, DisplayText = item.ShowTitle ? text : null, Font = appearance.Font ?? Font, ForeColor = appearance.ForeColor.IsEmpty ? ForeColor : appearance.ForeColor };
+            viewInfo.Calculate(area, item.Minimum, item.Maximum, position);
+            g.DrawRectangle(SystemPens.ControlDark, area.X, area.Y, area.Width - 1, area.Height - 1);
+            var registered = DevExpress.XtraEditors.Registrator.EditorRegistrationInfo.Default.Editors[item.EditorTypeName];
+            (registered?.Painter ?? new DevExpress.XtraEditors.Drawing.ProgressBarPainter()).Draw(new DevExpress.Utils.Drawing.ControlGraphicsInfoArgs(viewInfo, g, area));
+            return true;
         }
 
         private string DisplayText(TreeListNode node, TreeListColumn column)

@@ -18,6 +18,10 @@ namespace DevExpress.XtraWaitForm
         }
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
+        public AppearanceObject AppearanceDescription { get; } = new AppearanceObject();
+        public bool AutoHeight { get; set; }
+        public int ImageHorzOffset { get; set; }
         public int BarAnimationElementThickness { get; set; }
         public ContentAlignment ContentAlignment { get; set; }
         public IStyleController StyleController { get; set; }

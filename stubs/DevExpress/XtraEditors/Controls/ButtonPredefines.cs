@@ -14,6 +14,8 @@ namespace DevExpress.XtraEditors.Controls
         Clear,
         Search,
         DropDown,
-        Undo
+        Undo,
+        Left,
+        Right
     }
 }

@@ -26,6 +26,16 @@ namespace DevExpress.XtraEditors.Controls
             Tag = tag;
         }
 
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, EditorButtonImageOptions imageOptions, KeyShortcut shortcut, SerializableAppearanceObject appearance, SerializableAppearanceObject appearanceHovered, SerializableAppearanceObject appearancePressed, SerializableAppearanceObject appearanceDisabled, string toolTip, object tag, object superTip, ToolTipAnchor toolTipAnchor)
+        {
+            Kind = kind;
+            Caption = caption;
+            Enabled = enabled;
+            Visible = visible;
+            Image = imageOptions?.Image;
+            Tag = tag;
+        }
+
         public ButtonPredefines Kind { get; set; }
         public string Caption { get; set; }
         public bool Enabled { get; set; } = true;

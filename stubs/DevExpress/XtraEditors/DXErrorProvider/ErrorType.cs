@@ -7,15 +7,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         Default,
         Information,
         Warning,
-        Critical,
-        User1,
-        User2,
-        User3,
-        User4,
-        User5,
-        User6,
-        User7,
-        User8,
-        User9
+        Critical
     }
 }

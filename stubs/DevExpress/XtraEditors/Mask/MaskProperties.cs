@@ -5,5 +5,7 @@ namespace DevExpress.XtraEditors.Mask
     {
         public bool UseMaskAsDisplayFormat { get; set; }
         public string EditMask { get; set; }
+        public MaskType MaskType { get; set; }
+        public AutoCompleteType AutoComplete { get; set; }
     }
 }

@@ -62,6 +62,20 @@ namespace DevExpress.XtraEditors.Repository
         {
         }
 
+        /// <summary>Name of the editor kind (the key of its registration in EditorRegistrationInfo).</summary>
+        public virtual string EditorTypeName => GetType().Name.Replace("RepositoryItem", string.Empty);
+
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+
+        /// <summary>Copies the settings of another item.</summary>
+        public virtual void Assign(RepositoryItem item)
+        {
+            if (item == null)
+                return;
+            ReadOnly = item.ReadOnly;
+            AutoHeight = item.AutoHeight;
+        }
+
         /// <summary>Makes the editor control that shows this item (used by bar edit items).</summary>
         public virtual Control CreateEditor()
         {

@@ -21,6 +21,10 @@ namespace DevExpress.XtraEditors.Repository
         }
         public HorzAlignment GlyphAlignment { get; set; }
 
+        /// <summary>Check editors of one parent with the same index (0 or more) act as radio buttons:
+        /// checking one unchecks the others. -1: no group.</summary>
+        public int RadioGroupIndex { get; set; } = -1;
+
         private bool allowGrayed;
 
         /// <summary>Lets the editor hold a third, undefined (null) state.</summary>

@@ -10,9 +10,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         public Color AutomaticColor { get; set; }
 
-        /// <summary>When set the editor's value is the colour's ARGB integer, otherwise a Color.</summary>
-        public bool StoreColorAsInteger { get; set; }
-
         public event EventHandler ColorChanged;
 
         internal void RaiseColorChanged(object editor)

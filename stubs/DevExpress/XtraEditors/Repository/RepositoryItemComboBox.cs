@@ -7,5 +7,15 @@ namespace DevExpress.XtraEditors.Repository
     {
         public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
         public int DropDownRows { get; set; } = 7;
+        public bool AutoComplete { get; set; } = true;
+        public int MaxLength { get; set; }
+
+        /// <summary>Raised (with the editor as sender) when a key is typed in an editor made from this item.</summary>
+        public event System.Windows.Forms.KeyPressEventHandler KeyPress;
+
+        public void RaiseKeyPress(object editor, System.Windows.Forms.KeyPressEventArgs e)
+        {
+            KeyPress?.Invoke(editor, e);
+        }
     }
 }

@@ -5,5 +5,14 @@ namespace DevExpress.XtraEditors.Repository
     {
         public bool WordWrap { get; set; } = true;
         public bool AcceptsTab { get; set; }
+
+        private System.Windows.Forms.ScrollBars scrollBars = System.Windows.Forms.ScrollBars.Vertical;
+
+        /// <summary>The scroll bars the memo shows.</summary>
+        public System.Windows.Forms.ScrollBars ScrollBars
+        {
+            get { return scrollBars; }
+            set { scrollBars = value; OnPropertiesChanged(); }
+        }
     }
 }

@@ -8,5 +8,9 @@ namespace DevExpress.XtraEditors.Repository
         /// <summary>Zero for both bounds means no limit.</summary>
         public decimal MaxValue { get; set; }
         public decimal MinValue { get; set; }
+        /// <summary>The step of the Up/Down keys.</summary>
+        public decimal Increment { get; set; } = 1m;
+        public DevExpress.Utils.FormatInfo DisplayFormat { get; } = new DevExpress.Utils.FormatInfo();
+        public DevExpress.Utils.FormatInfo EditFormat { get; } = new DevExpress.Utils.FormatInfo();
     }
 }

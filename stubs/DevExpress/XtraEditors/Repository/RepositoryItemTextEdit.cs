@@ -9,6 +9,12 @@ namespace DevExpress.XtraEditors.Repository
 
         public DevExpress.Utils.DefaultBoolean AllowNullInput { get; set; } = DevExpress.Utils.DefaultBoolean.Default;
 
+        /// <summary>Most characters the editor takes; 0 means no limit of its own.</summary>
+        public int MaxLength { get; set; }
+
+        /// <summary>Character shown in place of each typed one (passwords); '\0' shows the text.</summary>
+        public char PasswordChar { get; set; }
+
         /// <summary>Same as Mask.EditMask: a composite format ("{0:0.##}") or a standard .NET format ("n0", "P") for the shown value.</summary>
         public string EditMask
         {

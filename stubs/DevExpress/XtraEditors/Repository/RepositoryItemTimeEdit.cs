@@ -3,5 +3,6 @@ namespace DevExpress.XtraEditors.Repository
 {
     public class RepositoryItemTimeEdit : RepositoryItemButtonEdit
     {
+        public TimeEditStyle TimeEditStyle { get; set; }
     }
 }

@@ -12,7 +12,7 @@ namespace AutoGRAPHShell.UI.SchemeStorage
     /// Схлоповое хранилище схем: актуальное является склеиванием всех хранилищ,
     /// причем в указанном порядке
     /// </summary>
-    public class CombinedSchemeStorage: ISchemeStorage, IServerInfoProvider
+    public partial class CombinedSchemeStorage: ISchemeStorage, IServerInfoProvider
     {
         private readonly ILogger _logger;
         private readonly ISchemeStorage[] _schemeStorages;

@@ -1,6 +1,5 @@
 using AGInterfaces;
 using AGInterfaces.Classes;
-using AGInterfaces.Classes.Interfaces;
 using AGInterfaces.Links;
 using AGInterfaces.UI;
 using AutoGRAPHShell.UI.Extenders;

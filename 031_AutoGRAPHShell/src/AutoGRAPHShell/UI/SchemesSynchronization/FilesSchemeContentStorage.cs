@@ -69,6 +69,24 @@ namespace AutoGRAPHShell.UI.SchemesSynchronization
             return id;
         }
 
+        public virtual List<ItemContent> GetItems(Guid schemeId, SectionType sectionType, bool withContent = true)
+        {
+            var directory = Path.Combine(GetDirectory(schemeId), ((ISchemeFileNameGenerator)SchemeFileNameGenerator).GetElementsDirectory(sectionType));
+            if (Directory.Exists(directory) == false)
+                return new List<ItemContent>();
+
+            return Directory.GetFiles(directory, "*" + SchemeFileNameGenerator.GetElementFileSuffix(sectionType))
+                            .Select(path =>
+                                {
+                                    var id = GetElementId(Path.GetFileName(path));
+                                    if (id == Guid.Empty)
+                                        return null;
+                                    return new ItemContent(id, sectionType, withContent ? File.ReadAllBytes(path) : null);
+                                })
+                            .WhereNotNull()
+                            .ToList();
+        }
+
         public virtual List<ItemContent> GetItems(Guid schemeId, SectionType sectionType,
             IEnumerable<Guid> itemIds)
         {

@@ -4,5 +4,10 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridOptionsBehavior
     {
         public bool Editable { get; set; } = true;
+        public bool ReadOnly { get; set; }
+        public DevExpress.Utils.DefaultBoolean AllowAddRows { get; set; }
+        public DevExpress.Utils.DefaultBoolean AllowDeleteRows { get; set; }
+        public DevExpress.Utils.EditorShowMode EditorShowMode { get; set; }
+        public bool FocusLeaveOnTab { get; set; }
     }
 }

@@ -4,5 +4,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridOptionsSelection
     {
         public bool EnableAppearanceFocusedCell { get; set; } = true;
+        public bool MultiSelect { get; set; }
+        public bool UseIndicatorForSelection { get; set; } = true;
     }
 }

@@ -10,5 +10,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowViewCaption { get; set; }
         public bool ShowColumnHeaders { get; set; } = true;
         public DevExpress.Utils.DefaultBoolean ShowVerticalLines { get; set; }
+        public DevExpress.Utils.DefaultBoolean ShowHorizontalLines { get; set; }
+        /// <summary>Where the row for a new item is shown (none: no such row).</summary>
+        public NewItemRowPosition NewItemRowPosition { get; set; }
     }
 }

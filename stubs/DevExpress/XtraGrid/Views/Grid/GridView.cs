@@ -22,6 +22,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
         public GridOptionsNavigation OptionsNavigation { get; } = new GridOptionsNavigation();
         public string ViewCaption { get; set; }
+        public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
+        public DrawFocusRectStyle FocusRectStyle { get; set; } = DrawFocusRectStyle.CellFocus;
 
         /// <summary>Handle (list index) of the focused row; -1 when no row is focused.</summary>
         public int FocusedRowHandle
@@ -50,6 +52,18 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             IList list = GridControl?.DataSource as IList;
             return list != null && rowHandle >= 0 && rowHandle < list.Count ? list[rowHandle] : null;
+        }
+
+        /// <summary>The bound object of the focused row, or null.</summary>
+        public object GetFocusedRow()
+        {
+            return GetRow(FocusedRowHandle);
+        }
+
+        /// <summary>Shows the bound list again after it changed.</summary>
+        public void RefreshData()
+        {
+            GridControl?.RefreshDataSource();
         }
 
         /// <summary>The row under a point given in the grid control's client coordinates.</summary>

@@ -65,7 +65,7 @@ namespace AutoGRAPHShell.UI.Classes.ModuleProviders
                 case ProxyVersion.Socks:
                     return ProxyType.Socks4;
                 case ProxyVersion.Socks4a:
-                    return ProxyType.Socks4a;
+                    return ProxyType.Socks4A;
                 case ProxyVersion.CONNECT:
                     return ProxyType.Http;
             }

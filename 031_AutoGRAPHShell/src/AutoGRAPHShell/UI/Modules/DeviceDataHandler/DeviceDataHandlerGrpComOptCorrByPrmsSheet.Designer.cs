@@ -2,7 +2,6 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler {
 	using System.ComponentModel;
 	using DevExpress.Utils;
 	using DevExpress.XtraEditors;
-	using DevExpress.XtraEditors.Container;
 	using DevExpress.XtraEditors.Controls;
 	using DevExpress.XtraEditors.Repository;
 	using DevExpress.XtraGrid.Columns;

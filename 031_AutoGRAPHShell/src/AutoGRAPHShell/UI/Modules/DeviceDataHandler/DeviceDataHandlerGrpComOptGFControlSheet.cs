@@ -32,6 +32,8 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 		bool _typingStarted;
 		// Edit box the context menu was opened for.
 		private BaseEdit _selEdit;
+		// Error provider the designer initializes.
+		private DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider errorProvider = new DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider();
 
 		public DeviceDataHandlerGrpComOptGFControlSheet()
 		{
@@ -179,6 +181,17 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 			_selEdit.Properties.ReadOnly = false;
 			_haveBasicEdited = false;
 			SaveModification(null);
+		}
+
+		// Menu item reverting the edit to the value stored in the registry.
+		private void OnContextMenuItemRevertClick(object sender, ItemClickEventArgs e)
+		{
+			_focusEdit = _selEdit;
+			RegistryProperty prop = _basicProps[_selEdit];
+			_shellProvider.PropertiesRegistry.GetProps(_element, _guid, true, prop);
+			_selEdit.EditValue = prop.value;
+			_selEdit.Properties.ReadOnly = prop.inherited;
+			_haveBasicEdited = false;
 		}
 
 		// User value change event handler.

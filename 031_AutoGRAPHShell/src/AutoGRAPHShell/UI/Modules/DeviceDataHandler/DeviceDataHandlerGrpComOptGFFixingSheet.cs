@@ -13,6 +13,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
     using AutoGRAPHShell.Modules.DeviceDataHandler;
     using AutoGRAPHShell.Classes;
     using DryIoc;
+    using IAutoGRAPHShell = AGInterfaces.UI.IAutoGRAPHShell;
 
     public partial class DeviceDataHandlerGrpComOptGFFixingSheet : ModuleControl
     {

@@ -198,6 +198,19 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
         }
 
         /// <summary>
+        /// Event handler to inherit a property value from the parent
+        /// </summary>
+        private void InheritBarButtonItem_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            // Keep the editor focused after the update
+            ddhself = clickedEditor;
+
+            elementChanged = false;
+
+            ApplyChanges(clickedEditor);
+        }
+
+        /// <summary>
         /// Event handler to override an inherited property value
         /// </summary>
         private void OverrideParentBarButtonItem_ItemClick(object sender, ItemClickEventArgs e)

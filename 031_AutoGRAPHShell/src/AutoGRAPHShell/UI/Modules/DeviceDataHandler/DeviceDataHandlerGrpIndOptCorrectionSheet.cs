@@ -88,6 +88,13 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler {
             grpDefaults.Height = panelDefaults.Visible ? panelDefaults.Height + additionalWidth + additionalHeight : additionalHeight + 4;
         }
 
+        void DeviceDataHandlerPreferencesCorrectionSheet_Load(object sender, EventArgs e) {
+            cmbParkSearch.Properties.DataSource = parkSearchLookUpEditItems;
+            cmbParkSearch.Properties.DropDownRows = parkSearchLookUpEditItems.Length;
+            cmbCalculateDistanceBy.Properties.DataSource = distanceCalculationLookUpEditItems;
+            cmbCalculateDistanceBy.Properties.DropDownRows = distanceCalculationLookUpEditItems.Length;
+        }
+
         protected override void Dispose(bool disposing) {
             if (disposing && (components != null)) {
                 components.Dispose();

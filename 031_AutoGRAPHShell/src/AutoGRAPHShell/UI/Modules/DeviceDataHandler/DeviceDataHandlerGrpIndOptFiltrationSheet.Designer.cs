@@ -17,6 +17,10 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler {
             filtrateOutMaximumStartValBox.Enabled = filtrateOutMaximumStartValClb.Checked;
         }
 
+        private void filtrateOutConstDevClb_CheckedChanged(object sender, EventArgs e) {
+            filtrateOutConstDevBox.Enabled = filtrateOutConstDevClb.Checked;
+        }
+
         private void fltrCorDerivAppClb_CheckedChanged(object sender, EventArgs e) {
             fltrCorDerivValBox.Enabled = fltrCorDerivAppClb.Checked;
         }

@@ -1,4 +1,3 @@
-using AutoGRAPHShell.AgApp;
 namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 {
     sealed class DeviceMultiCaption : MultiCaption

@@ -30,6 +30,7 @@ namespace AutoGRAPHShell.UI.Modules.MainImageSelector
         private LabelControl labelControl3;
         private PictureBox pictureBox;
         private PopupGalleryEdit popupGalleryEdit;
+        private DevExpress.XtraBars.BarManager barManager = new DevExpress.XtraBars.BarManager();
         internal ElementType ElementKind;
         GroupNodeType groupType = GroupNodeType.M;
         internal IAutoGRAPHShell AutoGraphShell;

@@ -8,7 +8,7 @@ namespace AutoGRAPHShell.UI.Modules.MainImageSelector {
     // с параметром /str или перестройте свой проект VS.
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    internal class MainImageSelectorResource {
+    internal partial class MainImageSelectorResource {
         
         private static global::System.Resources.ResourceManager resourceMan;
         

@@ -33,7 +33,7 @@ namespace AutoGRAPHShell.UI.Modules.OfflineDeviceProvider
                 r.Start(()=>shellProvider.InvokeMethod(new Action(()=>((AGInterfaces.UI.IAutoGRAPHShell)shellProvider).DevicesProvider.InvalidSources(SourceChangeType.Add | SourceChangeType.Name | SourceChangeType.Update))));
         }
         
-        public void DownloadingStop()
+        public override void DownloadingStop()
         {
             if (stopDownloading != null)
             {
@@ -54,7 +54,7 @@ namespace AutoGRAPHShell.UI.Modules.OfflineDeviceProvider
             return r;
         }
 
-        public void EraseStart()
+        public override void EraseStart()
         {
             var rr = readers.FirstOrDefault(rs => rs.CurrentDevice != null);
             if (rr==null)
@@ -63,7 +63,7 @@ namespace AutoGRAPHShell.UI.Modules.OfflineDeviceProvider
             rr.EraseAsync(0);
         }
 
-        public void DownloadingStart()
+        public override void DownloadingStart()
         {
             var rr = readers.FirstOrDefault(rs => rs.CurrentDevice != null);
             if (rr == null)

@@ -4,11 +4,9 @@ using DevExpress.XtraGrid.Columns;
 using AGInterfaces;
 using AGInterfaces.UI;
 using AutoGRAPHShell.Modules.OfflineDeviceProvider;
-using DevExpress.Data.Filtering;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Columns;
-using DevExpress.XtraGrid.Views.BandedGrid;
 using USB;
 
 namespace AutoGRAPHShell.UI.Modules.OfflineDeviceProvider

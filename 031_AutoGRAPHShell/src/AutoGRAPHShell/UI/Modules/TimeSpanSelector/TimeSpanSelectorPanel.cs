@@ -335,8 +335,8 @@ namespace AutoGRAPHShell.UI.Modules.TimeSpanSelector
         private void TimeSpanSelectGlobalCustom()
         {
             //собираем даты и время из редакторов
-            timeSpanValue.startDateTime = startDateEditor.DateTime.Date.Add(startTimeEditor.Time.TimeOfDay);
-            timeSpanValue.endDateTime = endDateEditor.DateTime.Date.Add(endTimeEditor.Time.TimeOfDay);
+            timeSpanValue = new ReportTimeSpan(startDateEditor.DateTime.Date.Add(startTimeEditor.Time.TimeOfDay),
+                endDateEditor.DateTime.Date.Add(endTimeEditor.Time.TimeOfDay));
         }
 
         /// <summary>

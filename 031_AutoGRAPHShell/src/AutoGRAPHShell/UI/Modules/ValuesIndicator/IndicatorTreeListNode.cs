@@ -5,6 +5,8 @@ using DevExpress.XtraEditors.Repository;
 
 namespace AutoGRAPHShell.UI.Modules.ValuesIndicator
 {
+    using IAutoGRAPHShell = AGInterfaces.IAutoGRAPHShell;
+
     internal sealed class IndicatorTreeListNode : CustomTreeListNode
     {
         private object val;

@@ -20,10 +20,11 @@ using AGInterfaces.UI;
 using AGInterfaces.UI.ModuleProviders;
 using AutoGRAPHShell.Modules.ValuesIndicator;
 using AutoGRAPHShell.UI.Extenders;
-using IAutoGRAPHShell = AGInterfaces.IAutoGRAPHShell;
 
 namespace AutoGRAPHShell.UI.Modules.ValuesIndicator
 {
+    using IAutoGRAPHShell = AGInterfaces.IAutoGRAPHShell;
+
     public partial class ValuesIndicatorPanel : ModuleControl
     {
         #region Переводные строки
@@ -171,7 +172,7 @@ namespace AutoGRAPHShell.UI.Modules.ValuesIndicator
         {
             //Обновление списка в верхней панели и выбор ранее установленного или по умолчанию источника в списке
             int nautoSourceIndex = 0;
-            LookUpEditItem[] lueSourceItems = OtherExtenders.getSourceItems(shell, this.sourceModuleName, this.str_Autoselect, ref nautoSourceIndex);
+            LookUpEditItem[] lueSourceItems = OtherExtenders.getSourceItems((AGInterfaces.UI.IAutoGRAPHShell)shell, this.sourceModuleName, this.str_Autoselect, ref nautoSourceIndex);
 
             //Новый выпадающий список
             this.sourceLookUpEdit.DataSource = lueSourceItems;

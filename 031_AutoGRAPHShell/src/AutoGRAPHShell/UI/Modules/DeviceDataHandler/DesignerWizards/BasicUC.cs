@@ -9,7 +9,6 @@ using AGInterfaces.Localization;
 using AGInterfaces;
 using AGInterfaces.UI;
 using DevExpress.XtraEditors.Repository;
-using AutoGRAPHShell.Localization;
 using AutoGRAPHShell.Classes;
 
 namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards

@@ -114,6 +114,42 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.TasksDevice
         }
 
 
+        private void addChildPanel(BasicTaskUC panel, int index, TaskContainerSettings settings)
+        {
+            this.SuspendLayout();
+
+            BasicTaskContainer container = new BasicTaskContainer(childType, TypeOfOperator, baseShellProvider, CurrGuid, parametersList);
+            container.UCType = UCType;
+            container.Dock = DockStyle.Top;
+            container.OnDeleteAllChilds += deleteNestedPanel;
+            container.ParentUC = this;
+            container.currColorCode = currColorCode + 1;
+
+            baseShellProvider.TranslateForm(container);
+
+            if (settings != null)
+                container.RestoreSettings(settings);
+
+            if (panel != null)
+            {
+                panel.leftButton.Click -= addChildPanel;
+                panel.rightButton.Click -= deleteNestedPanel;
+                mainPanelContainer.Controls.Remove(panel);
+
+                container.operatorLookUp.EditValue = panel.operatorLookUp.EditValue;
+                container.addChildPanel(panel);
+            }
+
+            mainPanelContainer.Controls.Add(container);
+
+            if (panel != null)
+                mainPanelContainer.Controls.SetChildIndex(container, index);
+
+            container.UpdateLayoutSize();
+            this.ResumeLayout();
+        }
+
+
         private void addChildPanel(object sender, EventArgs e)
         {
             Guid guid = (Guid)(sender as SimpleButton).Tag;

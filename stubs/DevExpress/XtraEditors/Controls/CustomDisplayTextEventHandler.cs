@@ -1,11 +1,5 @@
 // Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum ImageLocation
-    {
-        Default,
-        MiddleLeft,
-        MiddleCenter,
-        MiddleRight
-    }
+    public delegate void CustomDisplayTextEventHandler(object sender, CustomDisplayTextEventArgs e);
 }

@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+using System.Linq;
+
+namespace AutoGRAPHShell.Extenders
+{
+    /// <summary>Sequence helpers the shell uses: dropping nulls, and copying with a known count.</summary>
+    public static class EnumerableExtenders
+    {
+        /// <summary>The items that are not null, in order.</summary>
+        public static IEnumerable<T> WhereNotNull<T>(this IEnumerable<T> source) where T : class
+        {
+            return source.Where(item => item != null);
+        }
+
+        /// <summary>The items as a list made with room for count items.</summary>
+        public static List<T> ToList<T>(this IEnumerable<T> source, int count)
+        {
+            var list = new List<T>(count);
+            list.AddRange(source);
+            return list;
+        }
+
+        /// <summary>The items as an array; count is how many the caller expects.</summary>
+        public static T[] ToArray<T>(this IEnumerable<T> source, int count)
+        {
+            return source.ToList(count).ToArray();
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using AGInterfaces;
+
+namespace AutoGRAPHShell.Modules.DeviceDataHandler
+{
+    /// <summary>
+    /// A user-defined type of geofences (or routes, or implements): its number and its caption, kept
+    /// as a multi-language caption store.
+    /// </summary>
+    [Serializable]
+    public class GFTypeDescription
+    {
+        public int id { get; set; }
+
+        public StoreMultiCaption description { get; set; }
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+using AGInterfaces;
+
+namespace AutoGRAPHShell.Modules.DeviceDataHandler
+{
+    /// <summary>
+    /// Common settings of the device data handler: how addresses are shown and which address bases
+    /// are used, where the processed areas are kept and whether their images are made, the layout
+    /// of the computing sheet, and the user-defined types of geofences, routes and implements.
+    /// </summary>
+    [Serializable]
+    public class ModComSettings : IAutoGRAPHSettings
+    {
+        public AddressDisplayPriority ADisplayPriority { get; set; } = AddressDisplayPriority.AAAA;
+
+        public List<AddrSettings> addrSettings { get; set; } = new List<AddrSettings>();
+
+        public string areasFolder { get; set; }
+
+        public bool createAreaMaps { get; set; }
+
+        public ImageFileFormat areaImageFileFormat { get; set; } = ImageFileFormat.PNG;
+
+        public bool EnableUnitsInComputingSheet { get; set; }
+
+        public int FirstDataRowIndexInComputingSheet { get; set; }
+
+        public bool EnableToRetainConsumptionFunctions { get; set; }
+
+        public GFTypeDescription[] types { get; set; }
+
+        public GFTypeDescription[] routeTypes { get; set; }
+
+        public GFTypeDescription[] implementTypes { get; set; }
+
+        public string[] Descriptions => null;
+    }
+}

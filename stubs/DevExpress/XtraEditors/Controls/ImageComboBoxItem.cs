@@ -1,0 +1,34 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+namespace DevExpress.XtraEditors.Controls
+{
+    /// <summary>An item of an image combo box: the text shown, the value it stands for and its image's index.</summary>
+    public class ImageComboBoxItem
+    {
+        public ImageComboBoxItem()
+        {
+        }
+
+        public ImageComboBoxItem(string description, object value, int imageIndex)
+        {
+            Description = description;
+            Value = value;
+            ImageIndex = imageIndex;
+        }
+
+        public ImageComboBoxItem(string description, object value)
+            : this(description, value, -1)
+        {
+        }
+
+        public string Description { get; set; }
+
+        public object Value { get; set; }
+
+        public int ImageIndex { get; set; } = -1;
+
+        public override string ToString()
+        {
+            return Description ?? (Value == null ? string.Empty : Value.ToString());
+        }
+    }
+}

@@ -1,0 +1,55 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+using System;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    /// <summary>
+    /// Combo box whose items are Properties.Items (text, value, image index); the value is the chosen
+    /// item's Value, and setting a value chooses the item standing for it.
+    /// </summary>
+    public class ImageComboBoxEdit : ComboBoxEdit
+    {
+        private object value;
+
+        public ImageComboBoxEdit()
+        {
+            Properties.Items.CollectionChanged += (s, e) =>
+            {
+                Items.Clear();
+                foreach (var item in Properties.Items)
+                    Items.Add(item);
+                Select(value);
+            };
+        }
+
+        public new RepositoryItemImageComboBox Properties { get; } = new RepositoryItemImageComboBox();
+
+        public new object EditValue
+        {
+            get => value;
+            set
+            {
+                this.value = value;
+                Select(value);
+            }
+        }
+
+        private void Select(object v)
+        {
+            ImageComboBoxItem item = Properties.Items.GetItem(v);
+            int index = item == null ? -1 : Items.IndexOf(item);
+            if (SelectedIndex != index)
+                SelectedIndex = index;
+        }
+
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            var item = SelectedItem as ImageComboBoxItem;
+            if (item != null)
+                value = item.Value;
+            base.OnSelectedIndexChanged(e);
+        }
+    }
+}

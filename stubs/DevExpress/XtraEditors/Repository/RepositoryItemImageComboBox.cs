@@ -1,0 +1,23 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
+
+namespace DevExpress.XtraEditors.Repository
+{
+    /// <summary>Settings of an image combo box: its items and the image lists their indexes point into.</summary>
+    public class RepositoryItemImageComboBox : RepositoryItemComboBox
+    {
+        public new ImageComboBoxItemCollection Items { get; } = new ImageComboBoxItemCollection();
+        public object SmallImages { get; set; }
+        public object LargeImages { get; set; }
+
+        public override Control CreateEditor()
+        {
+            var editor = new ImageComboBoxEdit();
+            editor.Properties.Items.AddRange(new System.Collections.Generic.List<ImageComboBoxItem>(Items).ToArray());
+            editor.Properties.SmallImages = SmallImages;
+            editor.Properties.LargeImages = LargeImages;
+            return editor;
+        }
+    }
+}

@@ -1,0 +1,50 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+using System.Windows.Forms;
+using DevExpress.Utils;
+
+namespace DevExpress.XtraEditors.Repository
+{
+    /// <summary>Settings of a track bar: its range, steps and ticks.</summary>
+    public class RepositoryItemTrackBar : RepositoryItem
+    {
+        private int minimum;
+        private int maximum = 10;
+        private int largeChange = 5;
+        private int smallChange = 1;
+        private TickStyle tickStyle = TickStyle.BottomRight;
+
+        public int Minimum
+        {
+            get { return minimum; }
+            set { minimum = value; OnPropertiesChanged(); }
+        }
+
+        public int Maximum
+        {
+            get { return maximum; }
+            set { maximum = value; OnPropertiesChanged(); }
+        }
+
+        public int LargeChange
+        {
+            get { return largeChange; }
+            set { largeChange = value; OnPropertiesChanged(); }
+        }
+
+        public int SmallChange
+        {
+            get { return smallChange; }
+            set { smallChange = value; OnPropertiesChanged(); }
+        }
+
+        public TickStyle TickStyle
+        {
+            get { return tickStyle; }
+            set { tickStyle = value; OnPropertiesChanged(); }
+        }
+
+        public bool AutoSize { get; set; } = true;
+
+        public AppearanceObject LabelAppearance { get; } = new AppearanceObject();
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+namespace DevExpress.XtraRichEdit
+{
+    public enum DocumentCapability
+    {
+        Default,
+        Disabled,
+        Enabled,
+        Hidden
+    }
+}

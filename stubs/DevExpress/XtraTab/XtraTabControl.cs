@@ -1,0 +1,79 @@
+// Stand-in for DevExpress.XtraTab.XtraTabControl: a WinForms TabControl of XtraTabPage pages that says which page
+// is left and which is opened, and lets a handler keep the current page.
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+
+namespace DevExpress.XtraTab
+{
+    public class XtraTabControl : TabControl
+    {
+        private XtraTabPage selectedPage;
+
+        public XtraTabControl()
+        {
+            TabPages = new XtraTabPageCollection(base.TabPages);
+        }
+
+        public new XtraTabPageCollection TabPages { get; }
+
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+
+        /// <summary>False hides the page headers.</summary>
+        public DefaultBoolean ShowTabHeader
+        {
+            get { return Appearance == TabAppearance.Normal ? DefaultBoolean.Default : DefaultBoolean.False; }
+            set
+            {
+                if (value == DefaultBoolean.False)
+                {
+                    Appearance = TabAppearance.FlatButtons;
+                    ItemSize = new System.Drawing.Size(0, 1);
+                    SizeMode = TabSizeMode.Fixed;
+                }
+                else
+                {
+                    Appearance = TabAppearance.Normal;
+                    SizeMode = TabSizeMode.Normal;
+                }
+            }
+        }
+
+        public XtraTabPage SelectedTabPage
+        {
+            get { return (XtraTabPage)SelectedTab; }
+            set { SelectedTab = value; }
+        }
+
+        public int SelectedTabPageIndex
+        {
+            get { return SelectedIndex; }
+            set { SelectedIndex = value; }
+        }
+
+        public event TabPageChangedEventHandler SelectedPageChanged;
+        public event TabPageChangingEventHandler SelectedPageChanging;
+
+        public void BeginUpdate() => SuspendLayout();
+
+        public void EndUpdate() => ResumeLayout();
+
+        protected override void OnSelecting(TabControlCancelEventArgs e)
+        {
+            base.OnSelecting(e);
+            if (e.Cancel || SelectedPageChanging == null)
+                return;
+            var args = new TabPageChangingEventArgs(selectedPage, e.TabPage as XtraTabPage);
+            SelectedPageChanging(this, args);
+            e.Cancel = args.Cancel;
+        }
+
+        protected override void OnSelectedIndexChanged(System.EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            var previous = selectedPage;
+            selectedPage = SelectedTabPage;
+            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(previous, selectedPage));
+        }
+    }
+}

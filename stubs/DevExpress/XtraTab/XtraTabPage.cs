@@ -1,0 +1,18 @@
+// Stand-in for DevExpress.XtraTab.XtraTabPage: a WinForms TabPage.
+using System.Windows.Forms;
+
+namespace DevExpress.XtraTab
+{
+    public class XtraTabPage : TabPage
+    {
+        /// <summary>Whether the user may open the page.</summary>
+        public bool PageEnabled
+        {
+            get { return Enabled; }
+            set { Enabled = value; }
+        }
+
+        /// <summary>Whether the page's header is to be shown (kept as set; WinForms tab pages are always listed).</summary>
+        public bool PageVisible { get; set; } = true;
+    }
+}

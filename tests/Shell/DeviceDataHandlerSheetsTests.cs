@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AGInterfaces;
+using AutoGRAPHShell.Modules.DeviceDataHandler;
+using AutoGRAPHShell.UI.Modules.DeviceDataHandler;
+using AutoGRAPHShell.UI.Modules.DeviceDataHandler.TasksDevice;
+using DevExpress.XtraEditors;
+using Moq;
+using Xunit;
+
+namespace Tests.Shell
+{
+    public class DeviceDataHandlerSheetsTests
+    {
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        [Fact]
+        public void OnlineSheetShowsThePreviewModeAndStoresTheOneChosen()
+        {
+            var formatters = new Mock<IDataViewerFormatters>();
+            formatters.Setup(f => f.ToCustomString(It.IsAny<object>(), "h")).Returns((object v, string f) => ((TimeSpan)v).TotalHours + " h");
+            var shell = new Mock<AGInterfaces.UI.IAutoGRAPHShell>();
+            shell.Setup(s => s.GetFormatters()).Returns(formatters.Object);
+
+            using (var sheet = new DeviceDataHandlerGrpComOptOnlineSheet())
+            {
+                var settings = new OnlineCalcSettings { previewMode = RecentDataPreviewMode.byTime, fixedPeriodHours = 6, fromTime = new TimeSpan(8, 30, 0) };
+                sheet.GetSettings(shell.Object, settings, ElementType.Group, Guid.Empty);
+
+                Assert.True(Field<CheckEdit>(sheet, "byTimeCheckEdit").Checked);
+                Assert.Equal("6 h", Field<LabelControl>(sheet, "intervalLabel").Text);
+
+                // the check edits act as radio buttons: choosing one clears the others
+                Field<CheckEdit>(sheet, "hourlyIntervalsCheckEdit").Checked = true;
+                Assert.False(Field<CheckEdit>(sheet, "byTimeCheckEdit").Checked);
+
+                sheet.SetSettings(shell.Object, settings, ElementType.Group, Guid.Empty);
+                Assert.Equal(RecentDataPreviewMode.hourlyIntervals, settings.previewMode);
+                Assert.Equal(new TimeSpan(8, 30, 0), settings.fromTime);
+            }
+        }
+
+        [Fact]
+        public void FiltrationSheetShowsAndStoresTheTimeFiltration()
+        {
+            using (var sheet = new DeviceDataHandlerGrpIndOptFiltrationSheet())
+            {
+                var settings = new FltrCorrSettings { timeFiltrationSettings = null };
+                sheet.SetSettings(null, settings, ElementType.Device, Guid.Empty);
+                Assert.NotNull(settings.timeFiltrationSettings);
+
+                settings.timeFiltrationSettings.timeFiltrationByFCT = true;
+                sheet.GetSettings(null, settings, ElementType.Device, Guid.Empty);
+                Assert.True(Field<CheckEdit>(sheet, "timeFiltrationByFCTChb").Checked);
+                Assert.False(Field<CheckEdit>(sheet, "skipTimeUntilCDCdb").Checked);
+
+                Field<CheckEdit>(sheet, "skipTimeUntilCDCdb").Checked = true;
+                sheet.SetSettings(null, settings, ElementType.Device, Guid.Empty);
+                Assert.True(settings.timeFiltrationSettings.skipTimeUntilCD);
+            }
+        }
+
+        /// <summary>A task condition part as the container makes it (the real one needs the element selector).</summary>
+        public class ConditionPart : BasicTaskUC
+        {
+            public ConditionPart(AGInterfaces.UI.IAutoGRAPHShell shell, Guid guid, List<TaskParameterItem> parameters, BasicTaskContainer parent)
+                : base(shell, guid)
+            {
+            }
+
+            private TaskContainerSettings restored;
+
+            public override TaskContainerSettings GetSettings()
+            {
+                return restored;
+            }
+
+            public override void RestoreSettings(TaskContainerSettings settings)
+            {
+                restored = settings;
+            }
+        }
+
+        [Fact]
+        public void TaskContainerRebuildsNestedGroupsFromSettings()
+        {
+            var shell = new Mock<AGInterfaces.UI.IAutoGRAPHShell>();
+            shell.Setup(s => s.TranslateForm(It.IsAny<ContainerControl>())).Returns((ContainerControl c) => c);
+            var stored = new TaskContainerSettings
+            {
+                Operator = Operators.And,
+                childList =
+                {
+                    new TaskConditionsSettings { Operator = Operators.Or, ParamName = "Speed" },
+                    new TaskContainerSettings
+                    {
+                        Operator = Operators.Or,
+                        childList =
+                        {
+                            new TaskConditionsSettings { Operator = Operators.Or, ParamName = "Fuel" },
+                            new TaskConditionsSettings { Operator = Operators.And, ParamName = "Zone" },
+                        }
+                    }
+                }
+            };
+
+            using (var container = new BasicTaskContainer(typeof(ConditionPart), OperatorType.Leaf, shell.Object, Guid.Empty, new List<TaskParameterItem>()))
+            {
+                container.RestoreSettings(stored);
+                TaskContainerSettings read = container.GetSettings();
+
+                Assert.Equal(2, read.childList.Count);
+                var names = read.childList.Select(c => (c as TaskConditionsSettings)?.ParamName).ToList();
+                Assert.Contains("Speed", names);
+                TaskContainerSettings group = read.childList.Single(c => !(c is TaskConditionsSettings));
+                Assert.Equal(Operators.Or, group.Operator);
+                Assert.Equal(new[] { "Fuel", "Zone" }, group.childList.Cast<TaskConditionsSettings>().Select(c => c.ParamName).OrderBy(n => n));
+            }
+        }
+    }
+}

@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Windows.Forms;
+using AGInterfaces;
+using DataLoader;
+using Moq;
+using Xunit;
+
+namespace Tests.Shell
+{
+    public class InformerTests
+    {
+        private sealed class ServerWithMessages : IDataLoader
+        {
+            public readonly List<int> Read = new List<int>();
+            public readonly ManualResetEventSlim AllRead = new ManualResetEventSlim();
+            public string Host => "localhost";
+            public string UserLogin => "operator";
+
+            public ServerMessage[] GetUserMessages(string login)
+            {
+                Assert.Equal("operator", login);
+                return Read.Count > 0 ? new ServerMessage[0] : new[]
+                {
+                    new ServerMessage { Id = 7, Text = "{\\rtf1 Service at noon}", Duration = TimeSpan.FromSeconds(1), Modal = true },
+                    new ServerMessage { Id = 8, Text = "plain text", Duration = TimeSpan.FromSeconds(1), Important = true }
+                };
+            }
+
+            public void MarkMessageRead(int messageId)
+            {
+                Read.Add(messageId);
+                if (Read.Count == 2)
+                    AllRead.Set();
+            }
+        }
+
+        [Fact]
+        public void ServerRegisteredThroughTheLogIsCheckedAndItsMessagesShownAndMarkedRead()
+        {
+            var module = BuiltInModulesTests.AddToScheme(typeof(AutoGRAPHShell.UI.Modules.Informer.InformerModule));
+            var server = new ServerWithMessages();
+            var shown = new List<string>();
+            Form box = null;
+            var shell = new Mock<global::AGInterfaces.UI.IAutoGRAPHShell>();
+            shell.Setup(s => s.TranslateForm(It.IsAny<ContainerControl>())).Returns((ContainerControl f) => box = (Form)f);
+            shell.Setup(s => s.InvokeMethod(It.IsAny<Delegate>())).Returns((Delegate d) =>
+            {
+                d.DynamicInvoke();
+                shown.Add(box.Controls[0].Text);
+                return null;
+            });
+            shell.Setup(s => s.ProxyProvider.AttachProxy(It.IsAny<IDataLoader>(), It.IsAny<ProxyTarget>()))
+                 .Returns((IDataLoader made, ProxyTarget target) =>
+                 {
+                     Assert.Equal("localhost", ((DataLoaderClient)made).Host);
+                     return server;
+                 });
+
+            module.Initialize(shell.Object);
+            module.ServerLog(shell.Object, global::AGInterfaces.UI.ServerLog.On,
+                new HostSetting { Host = "localhost", Port = 2225, Login = "operator", Password = "pw" }, Guid.Empty);
+            try
+            {
+                Assert.True(server.AllRead.Wait(TimeSpan.FromSeconds(30)));
+                Assert.Equal(new[] { 7, 8 }, server.Read);
+                Assert.Equal(2, shown.Count);
+                Assert.Contains("Service at noon", shown[0]);
+                Assert.Equal("plain text", shown[1]);
+            }
+            finally
+            {
+                module.Close(shell.Object);
+            }
+        }
+    }
+}

@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using AGInterfaces;
+using AutoGRAPHShell.Classes;
+using AutoGRAPHShell.Modules.TimeSpanSelector;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using Xunit;
+
+namespace Tests.Shell
+{
+    public class TimeSpanSelectorTests
+    {
+        private static AutoGRAPHShell.InstalledModule AddToScheme()
+        {
+            var constructor = GlobalSettingsConstructor.GetInstance<GlobalSettingsConstructor>();
+            var info = Assert.Single(GlobalSettingsConstructor.availableModules, m => m.Type == typeof(AutoGRAPHShell.UI.Modules.TimeSpanSelector.TimeSpanSelector));
+            var errors = new Dictionary<AutoGRAPHShell.InstalledModule, string>();
+            var added = constructor.installModuleAsync(new GlobalSettings(), info, errors, null, null, null, null, null, null, null).GetAwaiter().GetResult();
+            Assert.Empty(errors);
+            return added;
+        }
+
+        [Fact]
+        public void PanelTurnsTheChosenKindOfPeriodIntoDatesAndKeepsACustomPeriod()
+        {
+            var installed = AddToScheme();
+            var module = Assert.IsAssignableFrom<global::AGInterfaces.UI.ITimeSpanSelector>(installed.Module);
+            var shell = installed.ShellProvider as global::AGInterfaces.UI.IAutoGRAPHShell;
+            Assert.Equal(ReportTimeSpan.Empty, module.GetTimeSpan(shell));
+
+            var view = Assert.IsType<ViewSettings>(Assert.Single(module.GetSettingsObject(shell, SettingsType.View, ElementType.Common)));
+            var panel = Assert.Single(module.GetModuleControls(shell, SettingsType.Common, ElementType.Common,
+                global::AGInterfaces.UI.ModuleControlsFlags.None, null, null, null, null));
+            using (var form = new Form())
+            {
+                form.Controls.Add(panel);
+                form.Show();
+
+                view.mode = TimeSpanMode.Yesterday;
+                panel.GetSettings(shell, view, ElementType.Common, Guid.Empty);
+                var today = DateTime.Today;
+                Assert.Equal(new ReportTimeSpan(today.AddDays(-1), today), module.GetTimeSpan(shell));
+
+                view.mode = TimeSpanMode.LastHour;
+                panel.GetSettings(shell, view, ElementType.Common, Guid.Empty);
+                var hour = DateTime.Now.Date.AddHours(DateTime.Now.Hour);
+                Assert.Equal(new ReportTimeSpan(hour.AddHours(-1), hour), module.GetTimeSpan(shell));
+
+                var custom = new ReportTimeSpan(new DateTime(2024, 3, 1, 8, 30, 0), new DateTime(2024, 3, 5, 17, 0, 0));
+                module.SetTimeSpan(shell, custom);
+                Assert.Equal(custom, module.GetTimeSpan(shell));
+
+                var saved = new ViewSettings();
+                panel.SetSettings(shell, saved, ElementType.Common, Guid.Empty);
+                Assert.Equal(TimeSpanMode.Custom, saved.mode);
+                Assert.Equal(custom.startDateTime, saved.startDateTime);
+                Assert.Equal(custom.endDateTime, saved.endDateTime);
+            }
+        }
+
+        private static IEnumerable<Control> AllControls(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
+        }
+
+        [Fact]
+        public void ArrowButtonsMoveThePeriodByItsOwnLength()
+        {
+            var module = Assert.IsAssignableFrom<global::AGInterfaces.UI.ITimeSpanSelector>(AddToScheme().Module);
+            var panel = Assert.Single(module.GetModuleControls(null, SettingsType.Common, ElementType.Common,
+                global::AGInterfaces.UI.ModuleControlsFlags.None, null, null, null, null));
+            using (var form = new Form())
+            {
+                form.Controls.Add(panel);
+                form.Show();
+                var start = new DateTime(2024, 3, 1, 8, 0, 0);
+                module.SetTimeSpan(null, new ReportTimeSpan(start, start.AddHours(36)));
+                var period = AllControls(panel).OfType<LookUpEdit>().Single();
+
+                period.PerformClick(period.Properties.Buttons.Cast<EditorButton>().Single(b => b.Kind == ButtonPredefines.Right));
+                Assert.Equal(new ReportTimeSpan(start.AddHours(36), start.AddHours(72)), module.GetTimeSpan(null));
+
+                period.PerformClick(period.Properties.Buttons.Cast<EditorButton>().Single(b => b.Kind == ButtonPredefines.Left));
+                period.PerformClick(period.Properties.Buttons.Cast<EditorButton>().Single(b => b.Kind == ButtonPredefines.Left));
+                Assert.Equal(new ReportTimeSpan(start.AddHours(-36), start), module.GetTimeSpan(null));
+            }
+        }
+    }
+}
