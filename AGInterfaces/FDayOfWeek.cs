@@ -7,12 +7,12 @@ namespace AGInterfaces
     public enum FDayOfWeek
     {
         None = 0,
-        Sunday = 1,
-        Monday = 2,
-        Tuesday = 4,
-        Wednesday = 8,
-        Thursday = 16,
-        Friday = 32,
-        Saturday = 64
+        Sun = 1,
+        Mon = 2,
+        Tue = 4,
+        Wed = 8,
+        Thu = 16,
+        Fri = 32,
+        Sat = 64
     }
 }

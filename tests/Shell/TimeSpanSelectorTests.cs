@@ -34,30 +34,37 @@ namespace Tests.Shell
             var view = Assert.IsType<ViewSettings>(Assert.Single(module.GetSettingsObject(shell, SettingsType.View, ElementType.Common)));
             var panel = Assert.Single(module.GetModuleControls(shell, SettingsType.Common, ElementType.Common,
                 global::AGInterfaces.UI.ModuleControlsFlags.None, null, null, null, null));
-            using (var form = new Form())
+            try
             {
-                form.Controls.Add(panel);
-                form.Show();
+                using (var form = new Form())
+                {
+                    form.Controls.Add(panel);
+                    form.Show();
 
-                view.mode = TimeSpanMode.Yesterday;
-                panel.GetSettings(shell, view, ElementType.Common, Guid.Empty);
-                var today = DateTime.Today;
-                Assert.Equal(new ReportTimeSpan(today.AddDays(-1), today), module.GetTimeSpan(shell));
+                    view.mode = TimeSpanMode.Yesterday;
+                    panel.GetSettings(shell, view, ElementType.Common, Guid.Empty);
+                    var today = DateTime.Today;
+                    Assert.Equal(new ReportTimeSpan(today.AddDays(-1), today), module.GetTimeSpan(shell));
 
-                view.mode = TimeSpanMode.LastHour;
-                panel.GetSettings(shell, view, ElementType.Common, Guid.Empty);
-                var hour = DateTime.Now.Date.AddHours(DateTime.Now.Hour);
-                Assert.Equal(new ReportTimeSpan(hour.AddHours(-1), hour), module.GetTimeSpan(shell));
+                    view.mode = TimeSpanMode.LastHour;
+                    panel.GetSettings(shell, view, ElementType.Common, Guid.Empty);
+                    var hour = DateTime.Now.Date.AddHours(DateTime.Now.Hour);
+                    Assert.Equal(new ReportTimeSpan(hour.AddHours(-1), hour), module.GetTimeSpan(shell));
 
-                var custom = new ReportTimeSpan(new DateTime(2024, 3, 1, 8, 30, 0), new DateTime(2024, 3, 5, 17, 0, 0));
-                module.SetTimeSpan(shell, custom);
-                Assert.Equal(custom, module.GetTimeSpan(shell));
+                    var custom = new ReportTimeSpan(new DateTime(2024, 3, 1, 8, 30, 0), new DateTime(2024, 3, 5, 17, 0, 0));
+                    module.SetTimeSpan(shell, custom);
+                    Assert.Equal(custom, module.GetTimeSpan(shell));
 
-                var saved = new ViewSettings();
-                panel.SetSettings(shell, saved, ElementType.Common, Guid.Empty);
-                Assert.Equal(TimeSpanMode.Custom, saved.mode);
-                Assert.Equal(custom.startDateTime, saved.startDateTime);
-                Assert.Equal(custom.endDateTime, saved.endDateTime);
+                    var saved = new ViewSettings();
+                    panel.SetSettings(shell, saved, ElementType.Common, Guid.Empty);
+                    Assert.Equal(TimeSpanMode.Custom, saved.mode);
+                    Assert.Equal(custom.startDateTime, saved.startDateTime);
+                    Assert.Equal(custom.endDateTime, saved.endDateTime);
+                }
+            }
+            finally
+            {
+                module.Close(null);
             }
         }
 
@@ -72,20 +79,32 @@ namespace Tests.Shell
             var module = Assert.IsAssignableFrom<global::AGInterfaces.UI.ITimeSpanSelector>(AddToScheme().Module);
             var panel = Assert.Single(module.GetModuleControls(null, SettingsType.Common, ElementType.Common,
                 global::AGInterfaces.UI.ModuleControlsFlags.None, null, null, null, null));
-            using (var form = new Form())
+            try
             {
-                form.Controls.Add(panel);
-                form.Show();
-                var start = new DateTime(2024, 3, 1, 8, 0, 0);
-                module.SetTimeSpan(null, new ReportTimeSpan(start, start.AddHours(36)));
-                var period = AllControls(panel).OfType<LookUpEdit>().Single();
+                using (var form = new Form())
+                {
+                    form.Controls.Add(panel);
+                    form.Show();
+                    var start = new DateTime(2024, 3, 1, 8, 0, 0);
+                    module.SetTimeSpan(null, new ReportTimeSpan(start, start.AddHours(36)));
+                    var period = AllControls(panel).OfType<LookUpEdit>().Single();
 
-                period.PerformClick(period.Properties.Buttons.Cast<EditorButton>().Single(b => b.Kind == ButtonPredefines.Right));
-                Assert.Equal(new ReportTimeSpan(start.AddHours(36), start.AddHours(72)), module.GetTimeSpan(null));
+                    period.PerformClick(period.Properties.Buttons.Cast<EditorButton>().Single(b => b.Kind == ButtonPredefines.Right));
+                    Assert.Equal(new ReportTimeSpan(start.AddHours(36), start.AddHours(72)), module.GetTimeSpan(null));
 
-                period.PerformClick(period.Properties.Buttons.Cast<EditorButton>().Single(b => b.Kind == ButtonPredefines.Left));
-                period.PerformClick(period.Properties.Buttons.Cast<EditorButton>().Single(b => b.Kind == ButtonPredefines.Left));
-                Assert.Equal(new ReportTimeSpan(start.AddHours(-36), start), module.GetTimeSpan(null));
+                    period.PerformClick(period.Properties.Buttons.Cast<EditorButton>().Single(b => b.Kind == ButtonPredefines.Left));
+                    period.PerformClick(period.Properties.Buttons.Cast<EditorButton>().Single(b => b.Kind == ButtonPredefines.Left));
+                    Assert.Equal(new ReportTimeSpan(start.AddHours(-36), start), module.GetTimeSpan(null));
+                }
+
+                // Closing the module drops the pending refresh: nothing reaches the shell afterwards.
+                module.Close(null);
+                System.Threading.Thread.Sleep(300);
+                Application.DoEvents();
+            }
+            finally
+            {
+                module.Close(null);
             }
         }
     }

@@ -160,7 +160,7 @@ namespace AutoGRAPHShell.UI
             barButtonItemSynchroniseDownloadScheme.ItemClick += (sender, e) => synchroniseScheme( true );
         }
 
-        private sealed class DownloadPromptContext
+        private sealed partial class DownloadPromptContext
         {
             public MainForm ParentForm;
             public SchemesSynchronizer Synchronizer;

@@ -127,6 +127,28 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
             this.toggleDaysButton.Enabled = !readOnly;
         }
 
+        private FDayOfWeek GetSelectedDays()
+        {
+            FDayOfWeek days = FDayOfWeek.None;
+            for (int i = 0, v = 1; i < this.dayCheckEdits.Length; i++, v <<= 1)
+            {
+                if (this.dayCheckEdits[i].Checked)
+                {
+                    days |= (FDayOfWeek)v;
+                }
+            }
+
+            return days;
+        }
+
+        private void SetProperty(string name, PropType type, object value, bool inherited)
+        {
+            this.settingsLoaded = false;
+            RegistryProperty property = new RegistryProperty(name) { type = type, value = value, inherited = inherited };
+            this.shell.PropertiesRegistry.SetProps(this.elementType, this.elementGuid, property, false, default(DateTime));
+            this.settingsLoaded = true;
+        }
+
         private void LoadProperty(string propertyName)
         {
             bool isPeriod = propertyName.Equals(StringDecoder.DecodeString("", 61212));

@@ -1,5 +1,4 @@
 using AGInterfaces;
-using AutoGRAPHShell.DataSources;
 
 namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 {

@@ -39,6 +39,7 @@ namespace AutoGRAPHShell.UI.Modules.TimeSpanSelector
 			base.Close(shellProvider);
 
 			// Null-conditional because a panel exists only after a Common settings request.
+			timeSpanSelectorPanel?.DisposeTimer();
 			timeSpanSelectorPanel?.Dispose();
 		}
 
