@@ -25,6 +25,20 @@ namespace AGInterfaces
             set { Value = value; }
         }
 
+        /// <summary>The shown text under the name the interval presets list binds to (DisplayMember "DisplayValue").</summary>
+        public string DisplayValue
+        {
+            get { return Display; }
+            set { Display = value; }
+        }
+
+        /// <summary>The value under the name the interval presets list binds to (ValueMember "DateTimeIntervalPreset").</summary>
+        public object DateTimeIntervalPreset
+        {
+            get { return Value; }
+            set { Value = value; }
+        }
+
         public LookUpEditItem()
         {
         }

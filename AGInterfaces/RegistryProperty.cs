@@ -43,6 +43,22 @@ namespace AGInterfaces
         }
 
         /// <summary>
+        /// Whether the text can name a property: not empty, letters, digits and '_' only (what the
+        /// name editors let be typed).
+        /// </summary>
+        public static bool checkPropertyName(string name)
+        {
+            if (string.IsNullOrEmpty(name))
+                return false;
+            foreach (char c in name)
+            {
+                if (!char.IsLetterOrDigit(c) && c != '_')
+                    return false;
+            }
+            return true;
+        }
+
+        /// <summary>
         /// Brings value to the form its type keeps (see PropTypeExtenders.correctByType).
         /// </summary>
         public void correctByType()

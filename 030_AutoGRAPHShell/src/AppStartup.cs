@@ -4,7 +4,7 @@ using AutoGRAPHShell;
 using AutoGRAPHShell.UI;
 using AutoGRAPHShell.UI.Classes;
 using AGInterfaces;
-using TKCommon.SystemConfiguration;
+using BrariNo.SystemConfiguration;
 
 /// <summary>
 /// Process-wide static state shared by the whole client. Every field lives for the life of the

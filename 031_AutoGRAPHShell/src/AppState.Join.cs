@@ -17,7 +17,7 @@ using System.Threading.Tasks;
 using AutoGRAPHShell;
 using AutoGRAPHShell.UI;
 using DevExpress.XtraBars.Docking;
-using TKCommon.SystemConfiguration;
+using BrariNo.SystemConfiguration;
 using InstalledModule = AutoGRAPHShell.UI.Classes.InstalledModule;
 using GlobalSettings = AutoGRAPHShell.UI.Classes.GlobalSettings;
 using GlobalSettingsConstructor = AutoGRAPHShell.UI.Classes.GlobalSettingsConstructor;

@@ -15,7 +15,7 @@ internal sealed class NullAccessInfo : ISCAccessInfo
     int ISCAccessInfo.Authenticate(string ipAddress, int port, string login, string password)
     {
         isAuthenticated = false;
-        return (int)Priority.ProxySettings;
+        return (int)AccessResult.ProxySettings;
     }
 
 }

@@ -3,11 +3,11 @@ using System.Net.Sockets;
 
 internal sealed partial class ServerAuthenticator
 {
-    internal Priority ConnectAndVerify(string ipAddressStr, int port, string login, string password)
+    internal AccessResult ConnectAndVerify(string ipAddressStr, int port, string login, string password)
     {
         byte[] data;
 
-        Priority result;
+        AccessResult result;
         Socket sendSock = null;
 
         try
@@ -25,7 +25,7 @@ internal sealed partial class ServerAuthenticator
 
             if (sendSock.Send(data) != data.Length)
             {
-                result = Priority.CommunicationError;
+                result = AccessResult.CommunicationError;
             }
             else
             {
@@ -36,7 +36,7 @@ internal sealed partial class ServerAuthenticator
 
                 if (sendSock.Receive(data, 0, data.Length, SocketFlags.None) != data.Length)
                 {
-                    result = Priority.CommunicationError;
+                    result = AccessResult.CommunicationError;
                 }
                 else
                 {
@@ -44,7 +44,7 @@ internal sealed partial class ServerAuthenticator
 
                     if (sendSock.Receive(data, 0, data.Length, SocketFlags.None) != data.Length)
                     {
-                        result = Priority.CommunicationError;
+                        result = AccessResult.CommunicationError;
                     }
                     else
                     {
@@ -54,12 +54,12 @@ internal sealed partial class ServerAuthenticator
 
                         if (sendSock.Receive(data, 0, data.Length, SocketFlags.None) != data.Length)
                         {
-                            result = Priority.CommunicationError;
+                            result = AccessResult.CommunicationError;
                         }
                         else
                         {
                             var serverResult = GetServerCheckResult(data.Decrypt(len));
-                            result = serverResult != null && serverResult.IsGranted == true ? Priority.AuthenticationSuccessful : Priority.WrongCredentials;
+                            result = serverResult != null && serverResult.IsGranted == true ? AccessResult.AuthenticationSuccessful : AccessResult.WrongCredentials;
                         }
                     }
                 }
@@ -68,11 +68,11 @@ internal sealed partial class ServerAuthenticator
         }
         catch (SocketException)
         {
-            result = Priority.CommunicationError;
+            result = AccessResult.CommunicationError;
         }
         catch (Exception)
         {
-            result = Priority.CommunicationError;
+            result = AccessResult.CommunicationError;
         }
         finally
         {

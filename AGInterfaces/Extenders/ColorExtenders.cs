@@ -9,6 +9,11 @@ namespace AGInterfaces.Extenders
     public static class ColorExtenders
     {
         /// <summary>
+        /// The "no tint" value: a colour without alpha, which getColorMatrix leaves untinted.
+        /// </summary>
+        public static readonly Color noHue = Color.FromArgb(0);
+
+        /// <summary>
         /// Mixes other into color: percent is the share of other (0 keeps color, 100 gives other).
         /// Alpha is taken from color.
         /// </summary>

@@ -7,5 +7,6 @@ namespace DevExpress.Utils
         public HorzAlignment HAlignment { get; set; }
         public VertAlignment VAlignment { get; set; }
         public WordWrap WordWrap { get; set; }
+        public Trimming Trimming { get; set; }
     }
 }

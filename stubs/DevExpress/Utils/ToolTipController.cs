@@ -22,6 +22,21 @@ namespace DevExpress.Utils
         public int AutoPopDelay { get; set; } = 5000;
         public ToolTipType ToolTipType { get; set; }
 
+        /// <summary>Asks for the hint of the object under the mouse in a control the controller serves.</summary>
+        public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
+
+        /// <summary>Shows the hint GetActiveObjectInfo gives for a point of the control.</summary>
+        public void ShowHintFor(System.Windows.Forms.Control control, System.Drawing.Point controlPoint)
+        {
+            var args = new ToolTipControllerGetActiveObjectInfoEventArgs(control, controlPoint);
+            GetActiveObjectInfo?.Invoke(this, args);
+            if (args.Info == null)
+                return;
+            string text = args.Info.SuperTip != null ? args.Info.SuperTip.ToString() : args.Info.Text;
+            if (!string.IsNullOrEmpty(text))
+                ShowHint(text, null, control.PointToScreen(controlPoint));
+        }
+
         /// <summary>Text of the hint shown last, empty when hidden.</summary>
         public string ActiveHint { get; private set; } = string.Empty;
 

@@ -8,6 +8,13 @@ namespace DevExpress.Utils
     {
         public Image Image { get; set; }
 
+        public string Text { get; set; }
+
+        public override string ToString()
+        {
+            return Text ?? string.Empty;
+        }
+
         public virtual void Dispose()
         {
         }

@@ -38,6 +38,8 @@ namespace DevExpress.XtraBars
         public bool AllowMoveBarOnToolbar { get; set; } = true;
         public bool UseAltKeyForMenu { get; set; } = true;
         public bool UseF10KeyForMenu { get; set; } = true;
+        /// <summary>Delay (ms) before a sub menu opens or closes when hovered; the ToolStrip menus here open on their own timing.</summary>
+        public virtual int SubMenuOpenCloseInterval => 0;
         public DevExpress.XtraEditors.Repository.RepositoryItemCollection RepositoryItems { get; } = new DevExpress.XtraEditors.Repository.RepositoryItemCollection();
 
         /// <summary>The link of the bar edit item whose editor changed last.</summary>

@@ -8,8 +8,16 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
 {
-    public class BaseEdit : Control
+    public class BaseEdit : Control, DevExpress.Utils.Controls.IXtraResizableControl
     {
+        /// <summary>The size the editor needs to show its value.</summary>
+        public virtual System.Drawing.Size CalcBestSize() => GetPreferredSize(System.Drawing.Size.Empty);
+
+        System.Drawing.Size DevExpress.Utils.Controls.IXtraResizableControl.MinSize => CalcBestSize();
+        System.Drawing.Size DevExpress.Utils.Controls.IXtraResizableControl.MaxSize => System.Drawing.Size.Empty;
+        bool DevExpress.Utils.Controls.IXtraResizableControl.IsCaptionVisible => false;
+        event EventHandler DevExpress.Utils.Controls.IXtraResizableControl.Changed { add { } remove { } }
+
         /// <summary>Error shown for the editor's value; null when there is none.</summary>
         public string ErrorText { get; set; }
         private object editValue;
@@ -50,6 +58,19 @@ namespace DevExpress.XtraEditors
                 toolTipControl.SetToolTip(this, value);
                 foreach (Control inner in Controls)
                     toolTipControl.SetToolTip(inner, value);
+            }
+        }
+
+        private DevExpress.Utils.SuperToolTip superTip;
+
+        /// <summary>Rich hint of the editor; shown as the editor's ToolTip text.</summary>
+        public DevExpress.Utils.SuperToolTip SuperTip
+        {
+            get { return superTip; }
+            set
+            {
+                superTip = value;
+                ToolTip = value?.ToString();
             }
         }
 

@@ -21,6 +21,13 @@ namespace DevExpress.XtraEditors
 
         public RepositoryItemComboBox Properties { get; } = new RepositoryItemComboBox();
 
+        /// <summary>Rows the drop-down shows (Properties.DropDownRows); data bindings set it on the editor.</summary>
+        public int DropDownRows
+        {
+            get => Properties.DropDownRows;
+            set => Properties.DropDownRows = value;
+        }
+
         public IStyleController StyleController { get; set; }
 
         public event EventHandler EditValueChanged;

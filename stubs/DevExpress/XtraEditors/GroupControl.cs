@@ -5,6 +5,32 @@ namespace DevExpress.XtraEditors
 {
     public class GroupControl : GroupBox, System.ComponentModel.ISupportInitialize
     {
+        private bool showCaption = true;
+        private string caption = string.Empty;
+
+        public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
+
+        /// <summary>False hides the caption (Text keeps its value).</summary>
+        public bool ShowCaption
+        {
+            get { return showCaption; }
+            set
+            {
+                showCaption = value;
+                base.Text = value ? caption : string.Empty;
+            }
+        }
+
+        public override string Text
+        {
+            get { return caption; }
+            set
+            {
+                caption = value ?? string.Empty;
+                base.Text = showCaption ? caption : string.Empty;
+            }
+        }
+
         void System.ComponentModel.ISupportInitialize.BeginInit() { }
         void System.ComponentModel.ISupportInitialize.EndInit() { }
     }

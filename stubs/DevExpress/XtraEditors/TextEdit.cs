@@ -37,10 +37,24 @@ namespace DevExpress.XtraEditors
 
         public IStyleController StyleController { get; set; }
 
+        /// <summary>Whether the editor shows its hints.</summary>
+        public bool ShowToolTips { get; set; } = true;
+
         public bool Multiline
         {
             get { return TextBox.Multiline; }
             set { TextBox.Multiline = value; }
+        }
+
+        public void SelectAll()
+        {
+            TextBox.SelectAll();
+        }
+
+        /// <summary>Takes what is typed as the value; false when a handler refused it.</summary>
+        public bool DoValidate()
+        {
+            return SetEditValueCore(ParseText(TextBox.Text));
         }
 
         /// <summary>Value for what the user typed.</summary>

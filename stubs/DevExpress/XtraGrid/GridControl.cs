@@ -36,6 +36,12 @@ namespace DevExpress.XtraGrid
             table.MouseUp += (s, e) => OnMouseUp(new MouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta));
             table.DoubleClick += (s, e) => (MainView as GridView)?.RaiseDoubleClick(e);
             table.KeyDown += (s, e) => (MainView as GridView)?.RaiseKeyDown(e);
+            table.KeyPress += (s, e) =>
+            {
+                EditorKeyPress?.Invoke(this, e);
+                (MainView as GridView)?.RaiseKeyPress(e);
+            };
+            table.CurrentCellChanged += (s, e) => (MainView as GridView)?.OnCurrentColumnIndexChanged(table.CurrentCell != null ? table.CurrentCell.ColumnIndex : -1);
             table.CellContentClick += (s, e) =>
             {
                 RepositoryItemButtonEdit buttons = ColumnEditAt(e.ColumnIndex) as RepositoryItemButtonEdit;
@@ -51,6 +57,11 @@ namespace DevExpress.XtraGrid
         }
 
         public BaseView MainView { get; set; }
+
+        /// <summary>The view that has the focus: the main view (the stand-in shows no detail views).</summary>
+        public BaseView FocusedView => MainView;
+
+        public event KeyPressEventHandler EditorKeyPress;
 
         /// <summary>The table the rows are shown in.</summary>
         internal DataGridView Table => table;
@@ -136,7 +147,7 @@ namespace DevExpress.XtraGrid
             return info;
         }
 
-        private static object GetValue(object item, string fieldName)
+        internal static object GetValue(object item, string fieldName)
         {
             if (item == null || string.IsNullOrEmpty(fieldName))
                 return null;

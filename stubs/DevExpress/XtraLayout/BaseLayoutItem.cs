@@ -29,6 +29,8 @@ namespace DevExpress.XtraLayout
         public Size MaxSize { get; set; }
         public SizeConstraintsType SizeConstraintsType { get; set; }
         public Padding Padding { get; set; } = new Padding(2);
+        /// <summary>Space kept around the item outside its border.</summary>
+        public Padding Spacing { get; set; }
         public AppearanceObject AppearanceItemCaption { get; } = new AppearanceObject();
 
         internal LayoutControl Owner { get; set; }
@@ -108,6 +110,9 @@ namespace DevExpress.XtraLayout
                 Owner?.ArrangeItems();
             }
         }
+
+        /// <summary>True while the item is shown in the layout.</summary>
+        public bool Visible => visibility != LayoutVisibility.Never && visibility != LayoutVisibility.OnlyInCustomization;
 
         public bool Selected
         {

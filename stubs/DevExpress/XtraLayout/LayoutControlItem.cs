@@ -15,6 +15,20 @@ namespace DevExpress.XtraLayout
         public bool TrimClientAreaToControl { get; set; } = true;
         public DevExpress.Utils.Locations TextLocation { get; set; }
 
+        private bool enabled = true;
+
+        /// <summary>False disables the item's control.</summary>
+        public bool Enabled
+        {
+            get => enabled;
+            set
+            {
+                enabled = value;
+                if (control != null)
+                    control.Enabled = value;
+            }
+        }
+
         public Control Control
         {
             get => control;

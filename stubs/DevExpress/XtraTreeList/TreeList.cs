@@ -294,6 +294,12 @@ namespace DevExpress.XtraTreeList
             return true;
         }
 
+        /// <summary>The cell's text as the list shows it.</summary>
+        public string GetRowCellDisplayText(TreeListNode node, TreeListColumn column)
+        {
+            return DisplayText(node, column);
+        }
+
         private string DisplayText(TreeListNode node, TreeListColumn column)
         {
             var args = new CustomColumnDisplayTextEventArgs(node, column, node.GetValue(column), node.GetDisplayText(column));
@@ -306,6 +312,19 @@ namespace DevExpress.XtraTreeList
         {
             var list = DataSource as System.Collections.IList;
             return node != null && list != null && node.Id >= 0 && node.Id < list.Count ? list[node.Id] : null;
+        }
+
+        /// <summary>Raised to compare two nodes by a column's values when the list sorts them.</summary>
+        public event CustomColumnSortEventHandler CustomColumnSort;
+
+        /// <summary>The node and column shown at a point of the control.</summary>
+        public TreeListHitInfo CalcHitInfo(Point point)
+        {
+            TreeListNode node = GetNodeAt(point);
+            if (node == null)
+                return new TreeListHitInfo(HitInfoType.Empty, null, null);
+            var cell = ColumnBounds(0, RowLeft(node)).FirstOrDefault(c => point.X >= c.Item2.Left && point.X < c.Item2.Right);
+            return cell == null ? new TreeListHitInfo(HitInfoType.None, node, null) : new TreeListHitInfo(HitInfoType.Cell, node, cell.Item1);
         }
 
         /// <summary>The node shown at a point of the control, or null.</summary>

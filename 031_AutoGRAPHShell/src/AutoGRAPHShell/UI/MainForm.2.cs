@@ -15,7 +15,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraBars.Helpers;
 using DryIoc;
-using TKCommon.SystemConfiguration;
+using BrariNo.SystemConfiguration;
 
 namespace AutoGRAPHShell.UI
 {

@@ -244,26 +244,6 @@ namespace AutoGRAPHShell.UI
             }
         }
 
-        /// <summary>
-        /// نمایش فرم تنظیمات سرور به صورت مانع از ادامه کار سایر قسمت‌های نرم افزار
-        /// </summary>
-        public async Task<bool> ShowShellSettingsAsync()
-        {
-            TaskCompletionSource<bool> tc = new TaskCompletionSource<bool>();
-            BeginInvoke(new Action(() =>
-            {
-                try
-                {
-                    tc.SetResult(ShowShellSettings());
-                }
-                catch (Exception ex)
-                {
-                    tc.SetException(ex);
-                }
-            }));
-            return await tc.Task;
-        }
-
         private bool ShowShellSettings()
         {
             using (var form = new ShellSettingsForm())

@@ -71,7 +71,7 @@ namespace AutoGRAPHShell.UI
         private string lastStatusText;
         private readonly ServerConnection dataLoaderBinder;
 
-        private IContainer components;
+        private System.ComponentModel.IContainer components;
         private BarDockControl topDockControl;
         private BarDockControl bottomDockControl;
         private BarDockControl leftDockControl;

@@ -9,8 +9,8 @@ namespace AutoGRAPHShell.Modules.OnlineDeviceProvider
     [Serializable]
     public class HostEndPoint
     {
-        public readonly string hostName;
-        public readonly int port;
+        public string hostName;
+        public int port;
         public readonly int mode;
 
         public HostEndPoint(string hostName, int port, int mode)

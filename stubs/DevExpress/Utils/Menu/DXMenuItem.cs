@@ -27,10 +27,13 @@ namespace DevExpress.Utils.Menu
         public bool BeginGroup { get; set; }
         public Image Image { get; set; }
 
+        public event EventHandler Click;
+
         /// <summary>Runs the click handler with this item as sender.</summary>
         public void GenerateClickEvent()
         {
             click?.Invoke(this, EventArgs.Empty);
+            Click?.Invoke(this, EventArgs.Empty);
         }
     }
 }

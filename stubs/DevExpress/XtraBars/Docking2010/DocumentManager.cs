@@ -22,6 +22,9 @@ namespace DevExpress.XtraBars.Docking2010
 
         public Form MdiParent { get; set; }
 
+        /// <summary>The control the documents are shown in when there is no MDI parent form.</summary>
+        public ContainerControl ContainerControl { get; set; }
+
         public BaseMutableList<BaseView> ViewCollection { get; } = new BaseMutableList<BaseView>();
 
         public BaseView View

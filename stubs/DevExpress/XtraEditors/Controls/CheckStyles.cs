@@ -5,6 +5,7 @@ namespace DevExpress.XtraEditors.Controls
     {
         Standard,
         Radio,
-        UserDefined
+        UserDefined,
+        Inactive
     }
 }

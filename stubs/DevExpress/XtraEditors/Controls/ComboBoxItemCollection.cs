@@ -9,7 +9,7 @@ namespace DevExpress.XtraEditors.Controls
     {
         public event EventHandler CollectionChanged;
 
-        public void AddRange(object[] items)
+        public void AddRange(System.Collections.ICollection items)
         {
             foreach (var item in items)
                 Items.Add(item);

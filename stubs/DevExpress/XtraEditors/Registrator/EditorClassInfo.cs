@@ -20,6 +20,11 @@ namespace DevExpress.XtraEditors.Registrator
             AccessibleType = accessibleType;
         }
 
+        public EditorClassInfo(string name, Type editorType, Type propertiesType, Type viewInfoType, BaseEditPainter painter, bool designTimeVisible, Image image)
+            : this(name, editorType, propertiesType, viewInfoType, painter, designTimeVisible, image, null)
+        {
+        }
+
         public string Name { get; }
         public Type EditorType { get; }
         public Type PropertiesType { get; }

@@ -13,12 +13,14 @@ namespace DevExpress.XtraEditors.Repository
         public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
 
         public event ButtonPressedEventHandler ButtonClick;
+        public event ButtonPressedEventHandler ButtonPressed;
 
-        /// <summary>Raises ButtonClick with the editor as sender.</summary>
+        /// <summary>Raises ButtonPressed, then ButtonClick, with the editor as sender.</summary>
         public void RaiseButtonClick(object editor, EditorButton button)
         {
+            ButtonPressed?.Invoke(editor, new ButtonPressedEventArgs(button));
             ButtonClick?.Invoke(editor, new ButtonPressedEventArgs(button));
         }
-        public TextEditStyles TextEditStyle { get; set; }
+        public virtual TextEditStyles TextEditStyle { get; set; }
     }
 }

@@ -9,6 +9,7 @@ namespace DevExpress.XtraEditors.Repository
         public int DropDownRows { get; set; } = 7;
         public bool AutoComplete { get; set; } = true;
         public int MaxLength { get; set; }
+        public System.Drawing.Size PopupFormMinSize { get; set; }
 
         /// <summary>Raised (with the editor as sender) when a key is typed in an editor made from this item.</summary>
         public event System.Windows.Forms.KeyPressEventHandler KeyPress;

@@ -7,11 +7,11 @@ using DevExpress.XtraEditors.Controls;
 namespace DevExpress.XtraEditors.Repository
 {
     /// <summary>Settings of a look-up editor: the rows it offers and which members show and give the value.</summary>
-    public class RepositoryItemLookUpEdit : RepositoryItemPopupBase
+    public class RepositoryItemLookUpEdit : RepositoryItemLookUpEditBase
     {
         public System.Drawing.Size PopupFormMinSize { get; set; }
         public LookUpColumnInfoCollection Columns { get; } = new LookUpColumnInfoCollection();
-        public object DataSource { get; set; }
+        public int PopupWidth { get; set; }
         public string DisplayMember { get; set; }
         public string ValueMember { get; set; }
         public string NullText { get; set; }

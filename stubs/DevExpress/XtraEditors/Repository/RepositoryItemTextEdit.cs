@@ -9,6 +9,9 @@ namespace DevExpress.XtraEditors.Repository
 
         public DevExpress.Utils.DefaultBoolean AllowNullInput { get; set; } = DevExpress.Utils.DefaultBoolean.Default;
 
+        /// <summary>Text shown while the value is empty.</summary>
+        public string NullText { get; set; }
+
         /// <summary>Most characters the editor takes; 0 means no limit of its own.</summary>
         public int MaxLength { get; set; }
 

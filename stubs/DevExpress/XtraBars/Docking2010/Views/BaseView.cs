@@ -4,7 +4,9 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
+using DevExpress.Utils.Menu;
 using DevExpress.XtraBars.Docking2010.Base;
+using DevExpress.XtraBars.Docking2010.Customization;
 
 namespace DevExpress.XtraBars.Docking2010.Views
 {
@@ -28,12 +30,20 @@ namespace DevExpress.XtraBars.Docking2010.Views
 
         public BaseDocument ActiveDocument { get; private set; }
 
+        /// <summary>Raised before a document's context menu (right click on the document) is shown; handlers fill the menu.</summary>
+        public event PopupMenuShowingEventHandler PopupMenuShowing;
+
         /// <summary>Adds the control as a document, shown filling the manager's form.</summary>
         public BaseDocument AddDocument(Control control)
         {
             BaseDocument document = CreateDocument(control);
             Documents.Add(document);
-            Form host = Manager?.MdiParent;
+            control.MouseUp += (sender, e) =>
+            {
+                if (e.Button == MouseButtons.Right)
+                    ShowPopupMenu(document, control, e.Location);
+            };
+            Control host = (Control)Manager?.MdiParent ?? Manager?.ContainerControl;
             if (host != null && control.Parent != host)
             {
                 control.Dock = DockStyle.Fill;
@@ -74,6 +84,14 @@ namespace DevExpress.XtraBars.Docking2010.Views
                 text.Append(document.Caption).Append('\n');
             byte[] bytes = Encoding.UTF8.GetBytes(text.ToString());
             stream.Write(bytes, 0, bytes.Length);
+        }
+
+        private void ShowPopupMenu(BaseDocument document, Control control, System.Drawing.Point location)
+        {
+            DXPopupMenu menu = new DXPopupMenu();
+            PopupMenuShowing?.Invoke(this, new PopupMenuShowingEventArgs(new BaseViewHitInfo(document), menu));
+            if (menu.Items.Count > 0)
+                menu.ToContextMenuStrip().Show(control, location);
         }
 
         protected virtual BaseDocument CreateDocument(Control control)

@@ -9,5 +9,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public DevExpress.Utils.DefaultBoolean AllowDeleteRows { get; set; }
         public DevExpress.Utils.EditorShowMode EditorShowMode { get; set; }
         public bool FocusLeaveOnTab { get; set; }
+        public bool AutoExpandAllGroups { get; set; }
     }
 }

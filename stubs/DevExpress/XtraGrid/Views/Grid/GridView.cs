@@ -1,6 +1,7 @@
 // Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
 using System;
 using System.Collections;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Columns;
@@ -24,6 +25,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         public string ViewCaption { get; set; }
         public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
         public DrawFocusRectStyle FocusRectStyle { get; set; } = DrawFocusRectStyle.CellFocus;
+        /// <summary>How many of the first SortInfo columns group the rows, and the caption format of a group row.</summary>
+        public int GroupCount { get; set; }
+        public string GroupFormat { get; set; }
+        public GridColumnSortInfoCollection SortInfo { get; } = new GridColumnSortInfoCollection();
 
         /// <summary>Handle (list index) of the focused row; -1 when no row is focused.</summary>
         public int FocusedRowHandle
@@ -37,6 +42,16 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         public event KeyEventHandler KeyDown;
+        public event KeyPressEventHandler KeyPress;
+        /// <summary>Raised for a row added through the new item row (the stand-in's table adds none).</summary>
+        public event InitNewRowEventHandler InitNewRow;
+        /// <summary>Raised before an edited value is committed (the stand-in's table is read-only).</summary>
+        public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
+
+        internal void RaiseKeyPress(KeyPressEventArgs e)
+        {
+            KeyPress?.Invoke(this, e);
+        }
 
         internal void RaiseKeyDown(KeyEventArgs e)
         {
@@ -75,6 +90,99 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal void RaiseDoubleClick(EventArgs e)
         {
             DoubleClick?.Invoke(this, e);
+        }
+
+        private int updateLevel;
+
+        /// <summary>Rows of the bound list (the stand-in neither groups nor filters them).</summary>
+        public int DataRowCount => RowCount;
+
+        /// <summary>The stand-in shows rows in list order: a row's visible index is its handle.</summary>
+        public int GetVisibleIndex(int rowHandle)
+        {
+            return rowHandle;
+        }
+
+        public int GetVisibleRowHandle(int visibleIndex)
+        {
+            return visibleIndex;
+        }
+
+        /// <summary>Handles of the selected rows, in ascending order.</summary>
+        public int[] GetSelectedRows()
+        {
+            if (GridControl == null)
+                return new int[0];
+            DataGridView table = GridControl.Table;
+            return table.SelectedCells.Cast<DataGridViewCell>().Select(c => c.RowIndex)
+                .Concat(table.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index))
+                .Distinct().OrderBy(i => i).ToArray();
+        }
+
+        public void SelectRow(int rowHandle)
+        {
+            if (GridControl != null && rowHandle >= 0 && rowHandle < GridControl.Table.Rows.Count)
+                GridControl.Table.Rows[rowHandle].Selected = true;
+        }
+
+        public void ClearSelection()
+        {
+            GridControl?.Table.ClearSelection();
+        }
+
+        /// <summary>Removes the row's object from the bound list.</summary>
+        public void DeleteRow(int rowHandle)
+        {
+            IList list = GridControl?.DataSource as IList;
+            if (list == null || rowHandle < 0 || rowHandle >= list.Count)
+                return;
+            list.RemoveAt(rowHandle);
+            if (updateLevel == 0)
+                RefreshData();
+        }
+
+        public void BeginUpdate()
+        {
+            updateLevel++;
+        }
+
+        /// <summary>Ends a batch of changes; the last one shows the bound list again.</summary>
+        public void EndUpdate()
+        {
+            if (updateLevel > 0 && --updateLevel == 0)
+                RefreshData();
+        }
+
+        /// <summary>The cell's value as the column shows it.</summary>
+        public string GetRowCellDisplayText(int rowHandle, GridColumn column)
+        {
+            return column.DisplayFormat.GetDisplayText(GridControl.GetValue(GetRow(rowHandle), column.FieldName));
+        }
+
+        private GridColumn focusedColumn;
+
+        public event FocusedColumnChangedEventHandler FocusedColumnChanged;
+
+        /// <summary>Column of the current cell.</summary>
+        public GridColumn FocusedColumn
+        {
+            get => focusedColumn;
+            set
+            {
+                if (focusedColumn == value)
+                    return;
+                GridColumn previous = focusedColumn;
+                focusedColumn = value;
+                FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs(previous, value));
+            }
+        }
+
+        /// <summary>Called when the table's current cell moves to the shown column with this index.</summary>
+        internal void OnCurrentColumnIndexChanged(int shownIndex)
+        {
+            GridColumn[] shown = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToArray();
+            if (shownIndex >= 0 && shownIndex < shown.Length)
+                FocusedColumn = shown[shownIndex];
         }
     }
 }

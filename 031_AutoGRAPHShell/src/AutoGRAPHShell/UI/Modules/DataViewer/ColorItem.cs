@@ -1,5 +1,4 @@
 using AGInterfaces;
-using Extensions;
 
 namespace AutoGRAPHShell.UI.Modules.DataViewer
 {

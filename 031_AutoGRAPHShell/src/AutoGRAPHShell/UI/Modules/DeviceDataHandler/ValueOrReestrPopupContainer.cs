@@ -9,7 +9,6 @@ using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Drawing;
-using DevExpress.Data.Filtering;
 using System.Drawing;
 using DevExpress.XtraEditors.Registrator;
 using AGInterfaces;

@@ -7,7 +7,6 @@ using DevExpress.XtraGrid.Views.Grid;
 
 using AGInterfaces;
 using AGInterfaces.UI;
-using TKCommon.SystemConfiguration;
 
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraEditors.Drawing;

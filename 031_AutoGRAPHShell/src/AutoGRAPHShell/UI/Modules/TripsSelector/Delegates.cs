@@ -1,5 +1,6 @@
 using System;
 using AGInterfaces;
+using AutoGRAPHShell.Modules.TripsSelector;
 using DevExpress.XtraGrid.Views.BandedGrid;
 
 namespace AutoGRAPHShell.UI.Modules.TripsSelector

@@ -1,6 +1,7 @@
 using AGInterfaces;
 using AGInterfaces.UI;
 using System;
+using AutoGRAPHShell.Modules.TripsSelector;
 
 namespace AutoGRAPHShell.UI.Modules.TripsSelector
 {

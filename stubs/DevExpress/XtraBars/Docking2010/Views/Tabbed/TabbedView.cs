@@ -1,6 +1,7 @@
 // Stand-in for DevExpress document docking (DevExpress WinForms suite): documents of a form over Windows Forms.
 using System.ComponentModel;
 using System.Windows.Forms;
+using DevExpress.XtraBars.Docking2010.Base;
 using DevExpress.XtraBars.Docking2010.Views;
 
 namespace DevExpress.XtraBars.Docking2010.Views.Tabbed
@@ -16,6 +17,8 @@ namespace DevExpress.XtraBars.Docking2010.Views.Tabbed
             : base(container)
         {
         }
+
+        public BaseMutableList<DocumentGroup> DocumentGroups { get; } = new BaseMutableList<DocumentGroup>();
 
         protected override BaseDocument CreateDocument(Control control)
         {

@@ -1,8 +1,4 @@
 using AGInterfaces.UI;
-using AutoGRAPHShell.Modules.HierTreeOfEntity;
-using AGInterfaces.BinaryCondition;
-using AGInterfaces.BinaryCondition.Entities;
-using AutoGRAPHShell.Modules.PermissionAndRole;
 namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
 {
     partial class BasicItemUC

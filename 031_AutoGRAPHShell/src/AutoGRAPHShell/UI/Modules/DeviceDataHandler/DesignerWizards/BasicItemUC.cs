@@ -4,20 +4,12 @@ using System.Linq;
 using AGInterfaces;
 using AGInterfaces.Extenders;
 using AGInterfaces.UI;
-using AGInterfaces.Units;
 using AutoGRAPHShell.Modules.DeviceDataHandler;
-using AGInterfaces.BinaryCondition;
-using AGInterfaces.BinaryCondition.Entities;
-using static AutoGRAPHShell.UI.Modules.Visual.BinaryCondition.BinaryConditionUC;
-using static AGInterfaces.BinaryCondition.BinaryConditionExtenders;
 using DevExpress.XtraTreeList;
-using AutoGRAPHShell.Modules.PermissionAndRole;
 using DevExpress.XtraEditors.Popup;
-using AutoGRAPHShell.Modules.HierTreeOfEntity;
 using AutoGRAPHShell.Modules.DeviceDataHandler.DesignerWizards;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.Utils;
-using AGInterfaces.ParamsList.Params;
 
 namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
 {

@@ -91,6 +91,14 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
     // -----------------------------------------------------------------------
     public class PrevDayDateTimeIntervalPreset : IDateTimeIntervalPreset
     {
+        public bool SetDateTimeInterval(TimeZoneInfo timeZone, out DateTime startDateTime, out DateTime endDateTime)
+        {
+            DateTime now = ConvertTimeFromUtc(DateTime.UtcNow, timeZone);
+            endDateTime = now.Floor(TimeSpan.FromDays(1));
+            startDateTime = endDateTime.AddDays(-1);
+
+            return true;
+        }
     }
     // -----------------------------------------------------------------------
     public abstract class WeekDateTimeIntervalPresetBase : IDateTimeIntervalPreset
@@ -199,10 +207,26 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
     // -----------------------------------------------------------------------
     public class CurrMonthDateTimeIntervalPreset : IDateTimeIntervalPreset
     {
+        public bool SetDateTimeInterval(TimeZoneInfo timeZone, out DateTime startDateTime, out DateTime endDateTime)
+        {
+            DateTime now = ConvertTimeFromUtc(DateTime.UtcNow, timeZone);
+            startDateTime = now.FloorMonth();
+            endDateTime = startDateTime.AddMonths(1);
+
+            return true;
+        }
     }
     // -----------------------------------------------------------------------
     public class PrevMonthDateTimeIntervalPreset : IDateTimeIntervalPreset
     {
+        public bool SetDateTimeInterval(TimeZoneInfo timeZone, out DateTime startDateTime, out DateTime endDateTime)
+        {
+            DateTime now = ConvertTimeFromUtc(DateTime.UtcNow, timeZone);
+            endDateTime = now.FloorMonth();
+            startDateTime = endDateTime.AddMonths(-1);
+
+            return true;
+        }
     }
     // -----------------------------------------------------------------------
     public class LastYearDateTimeIntervalPreset : IDateTimeIntervalPreset

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using AGInterfaces;
+using ResourceLibrary;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 

@@ -1,0 +1,60 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using AGInterfaces;
+
+namespace AutoGRAPHShell.UI
+{
+    /// <summary>
+    /// One kind of settings (group common, group individual, element common or element individual)
+    /// that an element tree node holds: per module class, the module's array of settings objects.
+    /// </summary>
+    public class ElementSettingsHolder
+    {
+        public Dictionary<UI.Classes.ModuleClassInfo, IAutoGRAPHSettings[]> Settings { get; set; } = new Dictionary<UI.Classes.ModuleClassInfo, IAutoGRAPHSettings[]>();
+
+        public IAutoGRAPHSettings[] getSettings(InstalledModule module)
+        {
+            return Settings.TryGetValue(module.ModuleInfo, out IAutoGRAPHSettings[] settings) ? settings : null;
+        }
+
+        /// <summary>Replaces the module's settings; true when they were not already the same array.</summary>
+        public bool updateSettings(InstalledModule module, IAutoGRAPHSettings[] settings)
+        {
+            if (getSettings(module) == settings)
+                return false;
+            Settings[module.ModuleInfo] = settings;
+            return true;
+        }
+
+        /// <summary>Inserts settings objects into the module's array at index; a negative index or one past the end appends.</summary>
+        public void addSettings(InstalledModule module, IAutoGRAPHSettings[] settings, int index)
+        {
+            List<IAutoGRAPHSettings> list = (getSettings(module) ?? new IAutoGRAPHSettings[0]).ToList();
+            list.InsertRange(index < 0 || index > list.Count ? list.Count : index, settings);
+            Settings[module.ModuleInfo] = list.ToArray();
+        }
+
+        /// <summary>Removes the settings object at index from the module's array.</summary>
+        public SetSettingsResult removeSettings(InstalledModule module, int index)
+        {
+            IAutoGRAPHSettings[] settings = getSettings(module);
+            if (settings == null || index < 0 || index >= settings.Length)
+                return SetSettingsResult.NothingChanged;
+            Settings[module.ModuleInfo] = settings.Where((s, i) => i != index).ToArray();
+            return SetSettingsResult.Changed;
+        }
+
+        /// <summary>Gives the module new settings of the kind for the element type when it holds none; true when added.</summary>
+        public bool addNewSettings(InstalledModule module, SettingsType type, ElementType element, bool replace)
+        {
+            if (!replace && getSettings(module) != null)
+                return false;
+            IAutoGRAPHSettings[] settings = module.Module.GetSettingsObject(module.CreateShellProvider(element) as IAutoGRAPHShell, type, element);
+            if (settings == null)
+                return false;
+            Settings[module.ModuleInfo] = settings;
+            return true;
+        }
+    }
+}

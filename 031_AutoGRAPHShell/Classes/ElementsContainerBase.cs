@@ -1,0 +1,51 @@
+using AGInterfaces;
+
+namespace AutoGRAPHShell.Classes
+{
+    /// <summary>
+    /// The scheme's element containers, one per element type; GlobalSettings holds them.
+    /// </summary>
+    public class ElementsContainerBase
+    {
+        public Elements Devices { get; } = new Elements();
+
+        public Elements GeoFences { get; } = new Elements();
+
+        public Elements Drivers { get; } = new Elements();
+
+        public Elements Implements { get; } = new Elements();
+
+        public Elements Tasks { get; } = new Elements();
+
+        /// <summary>
+        /// The container of the element type (the enum names each type in the singular and the plural);
+        /// for a type without container, the devices when orDevices is set, else null.
+        /// </summary>
+        public Elements GetElements(ElementType elementType, bool orDevices)
+        {
+            switch (elementType)
+            {
+                case ElementType.Device:
+                case ElementType.Devices:
+                case ElementType.eDevice:
+                    return Devices;
+                case ElementType.GeoFence:
+                case ElementType.GeoFences:
+                case ElementType.Geofence:
+                case ElementType.Geofences:
+                    return GeoFences;
+                case ElementType.Driver:
+                case ElementType.Drivers:
+                    return Drivers;
+                case ElementType.Implement:
+                case ElementType.Implements:
+                    return Implements;
+                case ElementType.Task:
+                case ElementType.Tasks:
+                    return Tasks;
+                default:
+                    return orDevices ? Devices : null;
+            }
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Collections.Generic;
+
+namespace AutoGRAPHShell.Modules.ElementSelector
+{
+    /// <summary>
+    /// Common settings of the device selector: besides the virtual trees, how each kind of data
+    /// source is shown under a device (by the source kind's name, in the order of the source types).
+    /// </summary>
+    [Serializable]
+    public class ModDevComSettings : ModComSettings
+    {
+        public Dictionary<string, SourceParams> sourcesParams = new Dictionary<string, SourceParams>();
+
+        /// <summary>Rows of the file import template list of the formats sheet (bound to its drop-down).</summary>
+        public int FormatInFilesModeItemsCount { get; set; } = 7;
+
+        /// <summary>Rows of the periodic import template list of the formats sheet (bound to its drop-down).</summary>
+        public int FormatInPeriodModeItemsCount { get; set; } = 7;
+    }
+}

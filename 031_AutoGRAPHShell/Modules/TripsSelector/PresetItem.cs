@@ -1,0 +1,15 @@
+using System;
+using AGInterfaces;
+
+namespace AutoGRAPHShell.Modules.TripsSelector
+{
+    /// <summary>A saved set of the selector's columns, known by its guid and shown under its caption.</summary>
+    [Serializable]
+    public class PresetItem
+    {
+        public Guid PresetGuid;
+        public StoreMultiCaption Description;
+
+        public string caption => Description?.IndividualCaption;
+    }
+}

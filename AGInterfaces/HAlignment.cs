@@ -1,0 +1,15 @@
+namespace AGInterfaces
+{
+    /// <summary>
+    /// Horizontal alignment of a parameter's column: Default (None) leaves it to the value's type
+    /// (status centred, text at the start, numbers at the end); the editors offer the others.
+    /// </summary>
+    public enum HAlignment
+    {
+        Default = 0,
+        None = Default,
+        Left = 1,
+        Right = 2,
+        Center = 3
+    }
+}

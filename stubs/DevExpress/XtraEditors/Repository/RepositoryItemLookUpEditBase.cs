@@ -1,0 +1,9 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+namespace DevExpress.XtraEditors.Repository
+{
+    /// <summary>Settings shared by look-up editors: the rows they offer.</summary>
+    public class RepositoryItemLookUpEditBase : RepositoryItemPopupBase
+    {
+        public object DataSource { get; set; }
+    }
+}

@@ -1,0 +1,29 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+using System.Drawing;
+
+namespace DevExpress.XtraEditors.Repository
+{
+    /// <summary>Settings of a drop-down editor whose window shows a PopupContainerControl.</summary>
+    public class RepositoryItemPopupContainerEdit : RepositoryItemPopupBase
+    {
+        private int updateLevel;
+
+        public PopupContainerControl PopupControl { get; set; }
+
+        public virtual bool ShowPopupCloseButton { get; set; } = true;
+
+        public virtual Size PopupFormSize { get; set; }
+
+        public void BeginUpdate()
+        {
+            updateLevel++;
+        }
+
+        /// <summary>Ends a batch of changes; the last one tells the editor its settings changed.</summary>
+        public void EndUpdate()
+        {
+            if (updateLevel > 0 && --updateLevel == 0)
+                OnPropertiesChanged();
+        }
+    }
+}

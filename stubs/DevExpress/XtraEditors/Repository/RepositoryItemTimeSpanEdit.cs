@@ -1,0 +1,13 @@
+// Stand-in for DevExpress.XtraEditors.Repository.RepositoryItemTimeSpanEdit: options of a TimeSpanEdit (plain values).
+using System;
+
+namespace DevExpress.XtraEditors.Repository
+{
+    public class RepositoryItemTimeSpanEdit : RepositoryItemTimeEdit
+    {
+        public bool AllowEditDays { get; set; } = true;
+        public bool AllowEditSeconds { get; set; } = true;
+        public DateTime TouchUIMinValue { get; set; }
+        public DateTime TouchUIMaxValue { get; set; }
+    }
+}

@@ -1,0 +1,24 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+namespace DevExpress.XtraGrid.Views.BandedGrid
+{
+    /// <summary>A header over a group of columns of a banded view; bands nest (Children, ParentBand).</summary>
+    public class GridBand
+    {
+        public GridBand()
+        {
+            Columns = new GridBandColumnCollection(this);
+            Children = new GridBandCollection(this);
+        }
+
+        public string Name { get; set; }
+        public string Caption { get; set; }
+        public string ToolTip { get; set; }
+        public object Tag { get; set; }
+        public bool Visible { get; set; } = true;
+        public int VisibleIndex { get; set; }
+        public int Width { get; set; } = 75;
+        public GridBand ParentBand { get; internal set; }
+        public GridBandColumnCollection Columns { get; }
+        public GridBandCollection Children { get; }
+    }
+}
