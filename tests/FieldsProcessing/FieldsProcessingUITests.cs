@@ -72,6 +72,7 @@ namespace Tests.FieldsProcessing
                 panel.Dock = DockStyle.Fill;
                 form.Controls.Add(panel);
                 form.Show();
+                System.Threading.SynchronizationContext.SetSynchronizationContext(new ControlSynchronizationContext(panel));
                 Field<SimpleButton>(panel, "lcProcess").PerformClick();
                 var worker = Field<BackgroundWorkerWithToken>(panel, "outOfMemoryErrorBackgroundWorker");
                 PumpWhile(() => worker.IsBusy);

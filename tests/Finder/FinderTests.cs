@@ -102,7 +102,7 @@ namespace Tests.Finder
         internal void Search()
         {
             var previous = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            SynchronizationContext.SetSynchronizationContext(new ControlSynchronizationContext(Panel));
             try
             {
                 var start = Field<DevExpress.XtraBars.BarButtonItem>("start");

@@ -47,7 +47,11 @@ namespace Tests.Shell
             shell.Setup(s => s.TranslateForm(It.IsAny<ContainerControl>())).Returns((ContainerControl f) => box = (Form)f);
             shell.Setup(s => s.InvokeMethod(It.IsAny<Delegate>())).Returns((Delegate d) =>
             {
-                d.DynamicInvoke();
+                // Run in place on the timer's pool thread: the form made there installs the WinForms
+                // context on that thread, which is taken back so later work on it doesn't post there.
+                var previous = SynchronizationContext.Current;
+                try { d.DynamicInvoke(); }
+                finally { SynchronizationContext.SetSynchronizationContext(previous); }
                 shown.Add(box.Controls[0].Text);
                 return null;
             });

@@ -64,6 +64,7 @@ namespace Tests.Shell
                 Assert.Equal("speedLimit", chosen.ParamName);
                 Assert.Equal("speedLimit", editor.Text);
                 Assert.False(popup.Visible);
+                popup.Dispose();
             }
         }
     }

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraBars
 {
-    public class BarSubItem : BarItem
+    public class BarSubItem : BarItem, BarLinksHolder
     {
         public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
         private BarItemLinkCollection itemLinks;

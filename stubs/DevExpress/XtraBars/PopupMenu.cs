@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraBars
 {
-    public class PopupMenu : Component, ISupportInitialize
+    public class PopupMenu : Component, ISupportInitialize, BarLinksHolder
     {
         private ContextMenuStrip strip;
 

@@ -5,6 +5,11 @@ namespace DevExpress.XtraEditors
 {
     public static class XtraMessageBox
     {
+        public static DialogResult Show(string text)
+        {
+            return MessageBox.Show(text);
+        }
+
         public static DialogResult Show(IWin32Window owner, string text, string caption)
         {
             return MessageBox.Show(owner, text, caption);

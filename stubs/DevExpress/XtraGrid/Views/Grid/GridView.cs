@@ -36,10 +36,22 @@ namespace DevExpress.XtraGrid.Views.Grid
             get => GridControl != null ? GridControl.FocusedRowIndex : -1;
             set
             {
-                if (GridControl != null)
-                    GridControl.FocusedRowIndex = value;
+                if (GridControl == null)
+                    return;
+                int current = GridControl.FocusedRowIndex;
+                if (value != current && current >= 0 && BeforeLeaveRow != null)
+                {
+                    RowAllowEventArgs e = new RowAllowEventArgs(current, true);
+                    BeforeLeaveRow(this, e);
+                    if (!e.Allow)
+                        return;
+                }
+                GridControl.FocusedRowIndex = value;
             }
         }
+
+        /// <summary>Raised before the focus leaves a row; a handler that clears Allow keeps it there.</summary>
+        public event RowAllowEventHandler BeforeLeaveRow;
 
         public event KeyEventHandler KeyDown;
         public event KeyPressEventHandler KeyPress;
@@ -78,7 +90,24 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>Shows the bound list again after it changed.</summary>
         public void RefreshData()
         {
+            int count = RowCount;
             GridControl?.RefreshDataSource();
+            if (count != shownRowCount)
+            {
+                shownRowCount = count;
+                RowCountChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        private int shownRowCount;
+
+        /// <summary>Raised when the view shows the bound list again with another number of rows.</summary>
+        public event EventHandler RowCountChanged;
+
+        /// <summary>Opens the editor of the focused cell.</summary>
+        public void ShowEditor()
+        {
+            GridControl?.Table.BeginEdit(true);
         }
 
         /// <summary>The row under a point given in the grid control's client coordinates.</summary>
