@@ -12,5 +12,10 @@ namespace AGInterfaces
         /// Two-letter code of the language the program is shown in.
         /// </summary>
         string Locale { get; }
+
+        /// <summary>
+        /// The dictionary of that language.
+        /// </summary>
+        ILocalizationStorage LocalizationStorage { get; }
     }
 }

@@ -11,6 +11,14 @@ namespace AGInterfaces
         public IAutoGRAPHModule module;
         public IAutoGRAPHShell shellProvider;
         public string Caption;
+        public string ModuleName;
+        public string GroupName;
+        public string Description;
+        public string Name;
+
+        public ModuleInfo()
+        {
+        }
 
         public ModuleInfo(Guid guid, IAutoGRAPHModule module, IAutoGRAPHShell shellProvider, string caption)
         {

@@ -163,7 +163,7 @@ internal class ZipStorage : IStorage
         this.maxRecords = maxRecords;
     }
 
-    public Dictionary<int, SourceInfo[]> GetSourcesInfo(IAutoGRAPHShell appShell, int[] units, string businessUnitName, AddSourceInfoDelegate add)
+    public Dictionary<int, SourceInfo[]> GetSourcesInfo(AGInterfaces.IAutoGRAPHShell appShell, int[] units, string businessUnitName, AddSourceInfoDelegate add)
     {
         Dictionary<int, SourceInfo[]> result = new Dictionary<int, SourceInfo[]>();
         try
@@ -212,7 +212,7 @@ internal class ZipStorage : IStorage
         return result;
     }
 
-    public Dictionary<int, SourceInfo[]> GetRoutesInfo(IAutoGRAPHShell appShell, int[] units, string businessUnitName, AddSourceInfoDelegate add)
+    public Dictionary<int, SourceInfo[]> GetRoutesInfo(AGInterfaces.IAutoGRAPHShell appShell, int[] units, string businessUnitName, AddSourceInfoDelegate add)
     {
         Dictionary<int, SourceInfo[]> result = new Dictionary<int, SourceInfo[]>();
         try
@@ -235,7 +235,7 @@ internal class ZipStorage : IStorage
         return result;
     }
 
-    public Dictionary<AGInterfaces.ReadRecordRequest, List<BINParser.DeviceRecord>> ReadRecords(IAutoGRAPHShell appShell, ReadRecordRequest[] requests, string businessUnitName)
+    public Dictionary<AGInterfaces.ReadRecordRequest, List<BINParser.DeviceRecord>> ReadRecords(AGInterfaces.IAutoGRAPHShell appShell, ReadRecordRequest[] requests, string businessUnitName)
     {
         Dictionary<AGInterfaces.ReadRecordRequest, List<BINParser.DeviceRecord>> result = new Dictionary<AGInterfaces.ReadRecordRequest, List<BINParser.DeviceRecord>>(requests.Length);
         for (int i = 0; i < requests.Length; i++)

@@ -256,7 +256,7 @@ namespace AutoGRAPHShell.Classes
         }
 
         /// <summary>Applies the module's translation to the module's own texts; nothing without a translation.</summary>
-        protected virtual void TranslateFields(XmlElement xmlElement, IAutoGRAPHModule module)
+        protected virtual void TranslateFields(XmlElement xmlElement, AGInterfaces.IAutoGRAPHModule module)
         {
         }
 

@@ -8,7 +8,7 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
 {
-    public class BaseEdit : Control, DevExpress.Utils.Controls.IXtraResizableControl
+    public class BaseEdit : BaseControl, DevExpress.Utils.Controls.IXtraResizableControl
     {
         /// <summary>The size the editor needs to show its value.</summary>
         public virtual System.Drawing.Size CalcBestSize() => GetPreferredSize(System.Drawing.Size.Empty);
@@ -49,7 +49,7 @@ namespace DevExpress.XtraEditors
 
         public object MenuManager { get; set; }
 
-        public string ToolTip
+        public override string ToolTip
         {
             get { return toolTip; }
             set

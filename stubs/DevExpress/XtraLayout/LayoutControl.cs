@@ -143,7 +143,7 @@ namespace DevExpress.XtraLayout
         }
 
         /// <summary>Every item of the layout (the root group, sub-groups and their items), depth first.</summary>
-        public List<BaseLayoutItem> Items
+        public ReadOnlyItemCollection Items
         {
             get
             {
@@ -153,7 +153,7 @@ namespace DevExpress.XtraLayout
                     result.Add(root);
                     result.AddRange(AllItems());
                 }
-                return result;
+                return new ReadOnlyItemCollection(result);
             }
         }
 

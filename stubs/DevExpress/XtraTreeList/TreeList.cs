@@ -36,6 +36,7 @@ namespace DevExpress.XtraTreeList
         }
 
         public TreeListColumnCollection Columns { get; }
+        public TreeListBandCollection Bands { get; } = new TreeListBandCollection();
         public TreeListNodes Nodes { get; }
         public TreeListOptionsView OptionsView { get; } = new TreeListOptionsView();
         public TreeListOptionsCustomization OptionsCustomization { get; } = new TreeListOptionsCustomization();

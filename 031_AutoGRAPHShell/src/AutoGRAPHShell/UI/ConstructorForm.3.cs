@@ -13,7 +13,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using AGInterfaces;
 using DevExpress.XtraTreeList;
-using AutoGRAPHShell.Classes.Exporters;
 using AutoGRAPHShell.Classes;
 using AutoGRAPHShell.UI.Extenders;
 using AutoGRAPHShell.UI.Classes;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using AGInterfaces;
 using AGInterfaces.UI;
 using AutoGRAPHShell.Classes;
-using AutoGRAPHShell.Const;
 using AutoGRAPHShell.Extenders;
 using AutoGRAPHShell.UI.Classes;
 using DevExpress.XtraEditors;

@@ -1,22 +1,12 @@
 namespace AutoGRAPHShell.UI
 {
-    using AGInterfaces.TKCommon.ModuleInterface;
     using AutoGRAPHShell.Properties;
     using AutoGRAPHShell.UI.Classes;
-    using AutoGRAPHShell.UI.DataDbObjects;
-    using AutoGRAPHShell.UI.DataDbObjects.AdaptedStandardConfigurationObject;
-    using AutoGRAPHShell.UI.Modules.FirmwareManagementCommon.BinaryFirmwareManagement;
     using AutoGRAPHShell.UI.UserExceptions;
     using BINParser;
-    using BINParser.DirectoryBINClasses;
-    using BINParser.DirectoryBINClasses.IDirectoryBIN;
     using BINParser.Exceptions;
     using DataLoader;
-    using DataLoader.configuration;
-    using DataLoader.DataAccessService;
-    using DataLoader.DataObjectAccessor;
     using DataLoader.Exceptions;
-    using DataLoader.PagedDataObjectAccessor;
     using DevExpress.LookAndFeel;
     using DevExpress.Skins;
     using DevExpress.Utils;
@@ -26,7 +16,6 @@ namespace AutoGRAPHShell.UI
     using DevExpress.XtraGrid.Columns;
     using DevExpress.XtraGrid.Views.Base;
     using DevExpress.XtraGrid.Views.Grid;
-    using Maler;
     using Microsoft.Win32;
     using MsgPack;
     using Newtonsoft.Json.Linq;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-using AutoGRAPHShell.Configuration;
-using AutoGRAPHShell.Configuration.Contracts;
 using AutoGRAPHShell.UI.Classes;
 
 using DevExpress.XtraBars;

@@ -17,19 +17,14 @@ using AutoGRAPHShell.UI.Extenders;
 using AutoGRAPHShell.UI.Modules.Wizards;
 using AutoGRAPHShell.UI.Controls;
 using AutoGRAPHShell.UI.Tools.SchemeTools;
-using AutoGRAPHShell.UI.Modules.ConsumptionData;
 using AutoGRAPHShell.UI.Registry;
 using AutoGRAPHShell.UI.Properties;
 using ServerProtocol.Universal;
 using ServerProtocol.Universal.Version5;
 using ServerProtocol.Universal.Version5.SchemeItems;
-using AutoGRAPHShell.InstallationChecker.Utils;
 using AutoGRAPHShell.UI.Modules;
 using AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards.DesignerMainSettings;
 using AutoGRAPHShell.UI.SchemesSynchronization;
-using ServerProtocol.Universal.Configuration;
-using TKCommon.Events;
-using TKCommon.AG.Consts;
 using DryIoc;
 
 #pragma warning disable DX5202 // An explicit size or explicit minimum size must be set on the form

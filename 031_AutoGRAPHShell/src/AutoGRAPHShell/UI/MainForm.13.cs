@@ -4,35 +4,18 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using AGInterfaces;
 using AutoGRAPHShell.Classes;
-using AutoGRAPHShell.Classes.Exceptions;
-using AutoGRAPHShell.Classes.TestUI;
 using AutoGRAPHShell.CommonHelpers;
-using AutoGRAPHShell.Config;
 using AutoGRAPHShell.Modules;
 using AutoGRAPHShell.UI.Modules.DeviceDataHandler;
-using AutoGRAPHShell.UI.Modules.DeviceScheduling;
-using AutoGRAPHShell.UI.Modules.DeviceScheduling.Device;
-using AutoGRAPHShell.UI.Modules.DeviceScheduling.Schedule;
-using AutoGRAPHShell.UI.Modules.DeviceScheduling.Schedule.Edit;
 using AutoGRAPHShell.UI.SchemeRecovery;
 using AutoGRAPHShell.UI.SchemesSynchronization;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
-using AutoGRAPHShell.Config.Satel.Devices;
 using ServerProtocol.Universal;
-using ServerProtocol.Universal.Server.SchemeItems;
 using ServerProtocol.Universal.Version5.SchemeItems;
-using AG.Consumption;
-using AG.StockRoom;
 using AutoGRAPHShell.UI.Classes;
-using ServerProtocol.Exceptions;
 using Application = System.Windows.Forms.Application;
-using AutoGRAPHShell.Core;
-using ReportPreview = AutoGRAPHShell.UI.Modules.Reports.ReportPreview;
-using AutoGRAPHShell.UI.Modules.Consumption;
-using AutoGRAPHShell.UI.Modules.StockRoom;
-using AutoGRAPHShell.Managers.Devices;
 
 namespace AutoGRAPHShell.UI
 {

@@ -1,7 +1,5 @@
 using AGInterfaces;
 using AutoGRAPHShell.Classes;
-using AutoGRAPHShell.Classes.AGTune;
-using AutoGRAPHShell.ControlsOfEditors;
 using AutoGRAPHShell.UI.Classes;
 using AutoGRAPHShell.UI.Extenders;
 using DevExpress.LookAndFeel;
@@ -11,8 +9,6 @@ using DevExpress.XtraBars.Docking;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Layout;
-using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -20,13 +16,10 @@ using System.Globalization;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
-using AutoGRAPHShell.Utils;
 using AutoGRAPHShell.UI.Modules;
 using AutoGRAPHShell.UI.StartForm;
-using AutoGRAPHShell.UI.WizardForms;
 using AutoGRAPHShell.UI.SchemesSynchronization;
 using AutoGRAPHShell.UI.Modules.DeviceDataHandler;
-using AutoGRAPHShell.UI.ModuleErrors;
 
 namespace AutoGRAPHShell.UI
 {

@@ -12,7 +12,6 @@ using AutoGRAPHShell.GraphsDBLite.Dictionaries;
 using AutoGRAPHShell.GraphsDBLite.Entities;
 using AutoGRAPHShell.GraphsDBLite.WorkDB;
 using AutoGRAPHShell.SchemeStorage;
-using ClosedXML.Excel;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraEditors;

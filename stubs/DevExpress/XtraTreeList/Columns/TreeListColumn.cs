@@ -10,6 +10,7 @@ namespace DevExpress.XtraTreeList.Columns
         public string Caption { get; set; }
         public string FieldName { get; set; }
         public string Name { get; set; }
+        public string ToolTip { get; set; }
         public int MinWidth { get; set; } = 20;
         public int Width { get; set; } = 75;
         public int VisibleIndex { get; set; } = -1;

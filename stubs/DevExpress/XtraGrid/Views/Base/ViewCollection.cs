@@ -3,7 +3,7 @@ using System.Collections.ObjectModel;
 
 namespace DevExpress.XtraGrid.Views.Base
 {
-    public class ViewCollection : Collection<BaseView>
+    public class ViewCollection : DevExpress.XtraGrid.Repository.ViewRepositoryCollection
     {
         public void AddRange(BaseView[] views)
         {

@@ -13,16 +13,14 @@ namespace DevExpress.XtraGrid.Views.Grid
     /// <summary>
     /// Rows of the bound list shown in columns; a row handle is the row's index in the list.
     /// </summary>
-    public class GridView : BaseView
+    public class GridView : ColumnView
     {
-        public GridColumnCollection Columns { get; } = new GridColumnCollection();
         public GridViewAppearances Appearance { get; } = new GridViewAppearances();
         public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
         public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
         public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
         public GridOptionsNavigation OptionsNavigation { get; } = new GridOptionsNavigation();
-        public string ViewCaption { get; set; }
         public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
         public DrawFocusRectStyle FocusRectStyle { get; set; } = DrawFocusRectStyle.CellFocus;
         /// <summary>How many of the first SortInfo columns group the rows, and the caption format of a group row.</summary>

@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+using System.Linq;
+
+namespace AGInterfaces
+{
+    public static class GroupOrElementInfoExtenders
+    {
+        /// <summary>
+        /// Sets each node's Children to the nodes of the list whose Parent it is (null for a node without any),
+        /// in the order of the list.
+        /// </summary>
+        public static void FillChildrens<T>(this IList<T> nodes) where T : GroupOrElementInfo
+        {
+            foreach (var node in nodes)
+            {
+                var children = nodes.Where(child => child.Parent == node).Cast<GroupOrElementInfo>().ToArray();
+                node.Children = children.Length > 0 ? children : null;
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for the maker's DataLoader library: what is asked of a file on the program's data server.
+namespace DataLoader
+{
+    public enum DataQueryType
+    {
+        /// <summary>Only the header of the file.</summary>
+        Header
+    }
+}

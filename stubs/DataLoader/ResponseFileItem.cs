@@ -1,0 +1,28 @@
+// Stand-in for the maker's DataLoader library: a file the program's server lists, with its owner,
+// size and change time.
+using System;
+
+namespace DataLoader
+{
+    [Serializable]
+    public class ResponseFileItem : GetFileItem
+    {
+        public ResponseFileItem()
+        {
+        }
+
+        public ResponseFileItem(string user, string fileName)
+        {
+            User = user;
+            FileName = fileName;
+        }
+
+        /// <summary>Login of the user the file belongs to.</summary>
+        public string User { get; set; }
+
+        public long Length { get; set; }
+
+        /// <summary>When the file was last changed (UTC).</summary>
+        public DateTime Modified { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for DevExpress (TreeListBandCollection): the bands of a tree list or of a parent band.
+using System.Collections.ObjectModel;
+
+namespace DevExpress.XtraTreeList.Columns
+{
+    public class TreeListBandCollection : Collection<TreeListBand>
+    {
+    }
+}

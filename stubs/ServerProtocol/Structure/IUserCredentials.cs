@@ -1,0 +1,13 @@
+// Plain stand-in for the maker's ServerProtocol: who signs in on the program's server.
+namespace ServerProtocol.Structure
+{
+    public interface IUserCredentials
+    {
+        /// <summary>Signs in as the Windows user the program runs as (Login/Password unused).</summary>
+        bool WindowsAuthentication { get; }
+
+        string Login { get; }
+
+        string Password { get; }
+    }
+}

@@ -1,0 +1,21 @@
+// Plain stand-in for the maker's ServerProtocol: a client session with the program's server, as the
+// shell sees it (sign in, then load schemes). The server itself is not rebuilt (see StandInServer).
+using Socks;
+
+namespace ServerProtocol.Universal
+{
+    public interface IDataLoader : IProxyable
+    {
+        /// <summary>Host name or address of the server.</summary>
+        string Host { get; }
+
+        /// <summary>The login the session signs in with.</summary>
+        string Username { get; }
+
+        /// <summary>Signs in on the server with the session's credentials.</summary>
+        ServerErrorCode Authorization();
+
+        /// <summary>The access to the schemes the server keeps for the user.</summary>
+        ISchemeLoader GetSchemeLoader();
+    }
+}

@@ -1,0 +1,11 @@
+// Plain stand-in for the maker's ServerProtocol: the answers of the program's server to a sign-in.
+namespace ServerProtocol.Universal
+{
+    public enum ServerErrorCode
+    {
+        Authorized,
+        Unauthorized,
+        AppNotRegistered,
+        NetworkError
+    }
+}
