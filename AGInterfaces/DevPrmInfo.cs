@@ -9,6 +9,66 @@ namespace AGInterfaces
     [Serializable]
     public class DevPrmInfo : DevPrmsGroupInfo
     {
+        /// <summary>
+        /// The value types expressions work with, indexed by ReturnType (null where a return type has no value type of its own).
+        /// </summary>
+        public static readonly Type[] returnTypes =
+        {
+            null, typeof(bool), typeof(string), typeof(double), typeof(float), typeof(int), typeof(long),
+            typeof(TimeSpan), typeof(DateTime), typeof(Guid)
+        };
+
+        /// <summary>
+        /// Names (and description names) of the entries of the device structures that the translator lists.
+        /// </summary>
+        public const string CMap = "CMap";
+        public const string LINE_HEIGHT = "LINE_HEIGHT";
+        public const string LINE_IMPEDANCE = "LINE_IMPEDANCE";
+        public const string PHASE_CORRECT = "PHASE_CORRECT";
+        public const string correctorFactorDescrStr = "correctorFactorDescr";
+        public const string correctorFactorStr = "correctorFactor";
+        public const string correspondingMatrix = "correspondingMatrix";
+        public const string delayDescrStr = "delayDescr";
+        public const string delayStr = "delay";
+        public const string dense = "dense";
+        public const string diaDescrStr = "diaDescr";
+        public const string diaMaxStr = "diaMax";
+        public const string diaMinStr = "diaMin";
+        public const string diameter = "diameter";
+        public const string igolOst = "igolOst";
+        public const string igolVibr = "igolVibr";
+        public const string igolVibrOst = "igolVibrOst";
+        public const string kVosst = "kVosst";
+        public const string magneticFlux = "magneticFlux";
+        public const string magneticFluxDiagram = "magneticFluxDiagram";
+        public const string magneticFluxLoaded = "magneticFluxLoaded";
+        public const string magneticFluxSensitivityDescrStr = "magneticFluxSensitivityDescr";
+        public const string magneticFluxSensitivityStr = "magneticFluxSensitivity";
+        public const string magneticFluxUnloaded = "magneticFluxUnloaded";
+        public const string magneticSensitivity = "magneticSensitivity";
+        public const string maxCycles = "maxCycles";
+        public const string offsetEdgesDescrStr = "offsetEdgesDescr";
+        public const string offsetEdgesStr = "offsetEdges";
+        public const string outToothData = "outToothData";
+        public const string phaseLossDescrStr = "phaseLossDescr";
+        public const string phaseLossStr = "phaseLoss";
+        public const string phaseResistanceDescrStr = "phaseResistanceDescr";
+        public const string phaseResistanceStr = "phaseResistance";
+        public const string stepdownDescrStr = "stepdownDescr";
+        public const string stepdownStr = "stepdown";
+        public const string stepdownUntuneDescrStr = "stepdownUntuneDescr";
+        public const string stepdownUntuneStr = "stepdownUntune";
+        public const string temperatureSensitivityDescrStr = "temperatureSensitivityDescr";
+        public const string temperatureSensitivityStr = "temperatureSensitivity";
+        public const string throw_out_data = "throw_out_data";
+        public const string useCorrectorDescrStr = "useCorrectorDescr";
+        public const string useCorrectorStr = "useCorrector";
+        public const string winLengthDescrStr = "winLengthDescr";
+        public const string winLengthStr = "winLength";
+        public const string windStr = "wind";
+        public const string windowMinWidthDescrStr = "windowMinWidthDescr";
+        public const string windowMinWidthStr = "windowMinWidth";
+
         public DevPrmInfo()
         {
         }

@@ -231,6 +231,7 @@ namespace AutoGRAPHShell.Classes
             }
 
             globalSettings.installedModules.Add(iModule);
+            globalSettings.RegisterBuiltInModule(iModule);
             return iModule;
         }
 

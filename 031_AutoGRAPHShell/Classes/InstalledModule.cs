@@ -46,6 +46,9 @@ namespace AutoGRAPHShell
         /// <summary>The settings the module belongs to.</summary>
         public Classes.GlobalSettings Settings { get; }
 
+        /// <summary>The settings the module belongs to, under the name the windows' part reads them by.</summary>
+        protected Classes.GlobalSettings globalSettings => Settings;
+
         /// <summary>The shell as this module sees it; made when the module is initialised.</summary>
         public ShellProvider ShellProvider { get; set; }
 

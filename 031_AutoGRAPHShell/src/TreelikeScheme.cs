@@ -1,6 +1,5 @@
 using AutoGRAPHShell.UI.SchemeUserRightsManager;
 using ServerProtocol.Universal;
-using ServerProtocol.Universal.Version5.Scheme;
 using ServerProtocol.Universal.Version5.SchemeItems;
 using System;
 using System.Collections.Generic;

@@ -20,7 +20,7 @@ namespace DataLoader
         /// <summary>Login of the user the file belongs to.</summary>
         public string User { get; set; }
 
-        public long Length { get; set; }
+        public int Length { get; set; }
 
         /// <summary>When the file was last changed (UTC).</summary>
         public DateTime Modified { get; set; }

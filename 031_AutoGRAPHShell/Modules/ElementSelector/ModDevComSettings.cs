@@ -12,6 +12,9 @@ namespace AutoGRAPHShell.Modules.ElementSelector
     {
         public Dictionary<string, SourceParams> sourcesParams = new Dictionary<string, SourceParams>();
 
+        /// <summary>Groupings of the device tree offered in the selector's menu.</summary>
+        public List<GroupItem> groupsList = new List<GroupItem>();
+
         /// <summary>Rows of the file import template list of the formats sheet (bound to its drop-down).</summary>
         public int FormatInFilesModeItemsCount { get; set; } = 7;
 

@@ -9,6 +9,11 @@ namespace ServerProtocol.Universal
     {
         None = 0,
         GetSchemeItem = 1,
-        PutSchemeInfo = 2
+        PutSchemeInfo = 2,
+        View = 4,
+        Edit = 8,
+        Delete = 16,
+        CalculationItemRead = 32,
+        CalculationItemWrite = 64
     }
 }

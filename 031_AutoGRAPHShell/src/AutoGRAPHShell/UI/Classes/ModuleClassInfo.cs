@@ -64,6 +64,12 @@ namespace AutoGRAPHShell.UI.Classes
         /// <summary>The node that shows this class in the constructor form's class tree, or null.</summary>
         public DevExpress.XtraTreeList.Nodes.TreeListNode node;
 
+        /// <summary>Takes the module's element of a loaded dictionary (null when the dictionary has none).</summary>
+        public void translate(XmlElement element)
+        {
+            xmlElement = element;
+        }
+
         public override string ToString()
         {
             return ModuleName;

@@ -4,19 +4,12 @@ using System.Linq;
 using System.Collections.Generic;
 using Ionic.Zip;
 using DevExpress.XtraCharts;
-using DevExpress.XtraCharts.Native;
 using FastReport;
-using AutoGRAPHShell.Helpers.Plugins;
-using AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards.TaskDesignerPanels;
 using AutoGRAPHShell.Classes;
 using AGInterfaces.Classes;
 using DevExpress.Utils;
-using AutoGRAPHShell.UI.Modules.ReportsFrame;
 using AutoGRAPHShell.UI.Classes;
-using AutoGRAPHShell.Updates;
-using AutoGRAPHShell.Updates.Classes;
 using System.Xml.Serialization;
-using AutoGRAPHShell.Interfaces;
 using DataLoader;
 
 namespace AutoGRAPHShell.UI.Classes

@@ -9,6 +9,7 @@ namespace AutoGRAPHShell.UI.SchemeUserRightsManager
     public enum RightAssignedState
     {
         NotAssigned = 0,
+        None = NotAssigned,
         AssignedChild = 1,
         Assigned = 2
     }

@@ -187,7 +187,7 @@ namespace AutoGRAPHShell.UI.SchemeUserRightsManager
 
                 // When the scheme is missing, rights is null and this test is false, so result
                 // stays NotAssigned.
-                if (rights?.HasAssignedRights == true)
+                if (rights?.HasAssignedRights.HasFlag(RightAssignedState.Assigned) == true)
                 {
                     result |= RightAssignedState.Assigned;
                 }
@@ -204,7 +204,7 @@ namespace AutoGRAPHShell.UI.SchemeUserRightsManager
                     SchemeTreeNode node;
                     // A section counts only if its scheme has an entry here and the section
                     // appears in that scheme's NodeLookup.
-                    if (rights.NodeLookup.TryGetValue(section.Id, out node) && node.HasAssignedRights == true)
+                    if (rights.NodeLookup.TryGetValue(section.Id, out node) && node.HasAssignedRights.HasFlag(RightAssignedState.Assigned))
                     {
                         result |= RightAssignedState.Assigned;
                     }

@@ -4,7 +4,6 @@ using AutoGRAPHShell.Classes.ModuleProviders;
 using AGInterfaces;
 using AGInterfaces.UI;
 using AGInterfaces.UI.ModuleProviders;
-using AGInterfaces.UI.SettingsProviders;
 using AutoGRAPHShell;
 
 
