@@ -1,4 +1,8 @@
+using System.Collections.Generic;
+using System.Reflection;
 using AGInterfaces;
+using AutoGRAPHShell.Classes;
+using KML;
 
 namespace AutoGRAPHShell
 {
@@ -10,6 +14,27 @@ namespace AutoGRAPHShell
     {
         public ElementNode()
         {
+        }
+
+        /// <summary>New element with a new guid and the name, placed nowhere yet.</summary>
+        public ElementNode(string name)
+            : base(GroupNodeType.Element, name, null)
+        {
+        }
+
+        /// <summary>
+        /// Element of the type for a KML object (geofence) found under parent: the object's guid, name and shape.
+        /// The module settings the object brings (objectSettings) are not applied yet.
+        /// </summary>
+        public ElementNode(KMLBaseObject kmlObject, KMLStyle style, ElementType elementType, GroupSettingsStore objectSettings, object parent,
+            List<UI.Classes.ModuleClassInfo> availableModules, InstalledModule[] modules, List<InstalledModule> installedModules, Assembly current)
+        {
+            GUID = kmlObject.ID;
+            Type = GroupNodeType.Element;
+            Name = kmlObject.Name;
+            Parent = parent as GroupOrElementInfo;
+            geoCache = new GeoCache(kmlObject);
+            styles[ElementType.RootSettings] = style;
         }
 
         /// <summary>Copy of the node: its fields, settings and image; Parent and Children still point at the source's nodes.</summary>
@@ -28,6 +53,9 @@ namespace AutoGRAPHShell
             Square = source.Square;
             Perimeter = source.Perimeter;
             ImageProps = source.ImageProps;
+            geoCache = source.geoCache;
+            foreach (var style in source.styles)
+                styles[style.Key] = style.Value;
             foreach (var pair in new[] { (GrpComSettings, source.GrpComSettings), (GrpIndSettings, source.GrpIndSettings), (ElmComSettings, source.ElmComSettings), (ElmIndSettings, source.ElmIndSettings) })
                 pair.Item1.Settings = new System.Collections.Generic.Dictionary<UI.Classes.ModuleClassInfo, IAutoGRAPHSettings[]>(pair.Item2.Settings);
         }
@@ -37,6 +65,39 @@ namespace AutoGRAPHShell
         public UI.ElementSettingsHolder GrpIndSettings { get; } = new UI.ElementSettingsHolder();
         public UI.ElementSettingsHolder ElmComSettings { get; } = new UI.ElementSettingsHolder();
         public UI.ElementSettingsHolder ElmIndSettings { get; } = new UI.ElementSettingsHolder();
+
+        /// <summary>The geofence's shapes; null for a node that is no geofence.</summary>
+        public GeoCache geoCache;
+
+        /// <summary>The styles the geofence is drawn with, per settings mode.</summary>
+        private readonly Dictionary<ElementType, KMLStyle> styles = new Dictionary<ElementType, KMLStyle>();
+
+        /// <summary>Takes the KML object's shapes as the geofence's and the style to draw them with in the mode.</summary>
+        public void SetKMLObject(KMLBaseObject kmlObject, KMLStyle style, object settings, ElementType setupMode)
+        {
+            geoCache = new GeoCache(kmlObject);
+            SetKMLStyle(style, settings, setupMode);
+        }
+
+        public void SetKMLStyle(KMLStyle style, object settings, ElementType setupMode)
+        {
+            styles[setupMode] = style;
+        }
+
+        /// <summary>The style of the mode; that of the root settings when the mode has none of its own.</summary>
+        public KMLStyle GetKMLStyle(GlobalSettings settings, ElementType setupMode)
+        {
+            if (styles.TryGetValue(setupMode, out var style) && style != null)
+                return style;
+            return styles.TryGetValue(ElementType.RootSettings, out style) ? style : null;
+        }
+
+        /// <summary>The geofence as a KML object drawn with the style (the mode's when null); null when it has no shape.</summary>
+        public KMLBaseObject GetKMLObjectWithStyle(GlobalSettings settings, KMLStyle style, ElementType setupMode)
+            => geoCache?.GetKMLObject(Name, style ?? GetKMLStyle(settings, setupMode), GUID);
+
+        public KMLBaseObject GetKMLObjectWithOutStyle(ElementType setupMode)
+            => geoCache?.GetKMLObject(Name, null, GUID);
 
         /// <summary>The node's main image; null when it has none.</summary>
         public MainImageProps ImageProps { get; set; }

@@ -41,6 +41,9 @@ namespace AutoGRAPHShell.Classes
         /// <summary>Folder the interface translations are read from.</summary>
         public static string intLanguagesFolder = shellFolder + "Languages" + DSC;
 
+        /// <summary>Folder of the module assemblies beside the shell (the folder the module discovery reads).</summary>
+        public static string modulesFolder = shellFolder + GlobalSettingsConstructor.ModulesSubfolder + DSC;
+
         /// <summary>Folder files are imported from.</summary>
         public static string importFolder = userDataFolder + "Import" + DSC;
 
@@ -80,6 +83,9 @@ namespace AutoGRAPHShell.Classes
 
         /// <summary>Modules of the scheme now open.</summary>
         public List<AutoGRAPHShell.InstalledModule> installedModules = new List<AutoGRAPHShell.InstalledModule>();
+
+        /// <summary>Where the photos of the devices are found; set by the settings constructor.</summary>
+        public PhotoStorage PhotoStorage;
 
         /// <summary>Default folder of the data shared by all users (without the closing separator).</summary>
         public static string CommonApplicationDataFolder =>

@@ -39,5 +39,16 @@ namespace AutoGRAPHShell
             return (LinkedModules ?? new InstalledModule[0]).Concat(AutoLinkedModules ?? new InstalledModule[0])
                 .FirstOrDefault(m => m != null && linkType.IsInstanceOfType(m.Module));
         }
+
+        /// <summary>
+        /// The modules of the scheme that link to this one through the given interface (those whose
+        /// GetModuleWhichLinkTo(linkType) is this module), in the scheme's order.
+        /// </summary>
+        public IEnumerable<InstalledModule> GetLinkedModules(Type linkType)
+        {
+            if (Settings == null)
+                return new InstalledModule[0];
+            return Settings.installedModules.Where(m => m != this && m.GetModuleWhichLinkTo(linkType) == this).ToArray();
+        }
     }
 }

@@ -22,6 +22,12 @@ namespace DataLoader
 
         public int Length { get; set; }
 
+        /// <summary>Serial number of the device the file comes from.</summary>
+        public int DeviceID { get; set; }
+
+        /// <summary>Whether the file lies on the server or still on the device.</summary>
+        public FileSource Source { get; set; }
+
         /// <summary>When the file was last changed (UTC).</summary>
         public DateTime Modified { get; set; }
     }

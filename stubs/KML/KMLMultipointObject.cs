@@ -6,7 +6,7 @@ using System.Linq;
 namespace KML
 {
     [Serializable]
-    public abstract class KMLMultipointObject : KMLBaseObject
+    public abstract class KMLMultipointObject : KMLGeoObject
     {
         public List<KMLSinglePoint> Points { get; set; } = new List<KMLSinglePoint>();
 
@@ -17,7 +17,7 @@ namespace KML
         }
 
         protected KMLMultipointObject(Guid id, string name, KMLStyle style, IEnumerable<KMLSinglePoint> points)
-            : base(id, name)
+            : base(id, name, style)
         {
             Style = style;
             Points = points?.ToList() ?? new List<KMLSinglePoint>();
