@@ -6,7 +6,7 @@ namespace AGInterfaces
     /// <summary>
     /// Operations on the values of device parameters.
     /// </summary>
-    public static class ArrayOperations
+    public static partial class ArrayOperations
     {
         /// <summary>
         /// A parameter value as a number: numbers as they are, true/false as 1/0, a time span in

@@ -8,5 +8,9 @@ namespace AGInterfaces
         public InitInfo initInfo;
         public AddressDisplayPriority addrDisplayPriority;
         public bool addDistanceToAddress;
+        /// <summary>Folder the maps and images of the processed areas are kept in.</summary>
+        public string areaFolder;
+        /// <summary>The processed areas are calculated by area (per implement) rather than per trip.</summary>
+        public bool areaMode;
     }
 }

@@ -14,6 +14,20 @@ namespace AGInterfaces
         /// </summary>
         public SortedDictionary<string, DevSwitchPrmStatusInfo[]> valArrays;
         public ComputeInfo computeInfo;
+        /// <summary>The processed areas calculated by area, one per implement.</summary>
+        public ImplementInfo[] completedAreasByArea;
+        /// <summary>The trips of the calculation.</summary>
+        public SharedTripInfo[] tripsInfo;
+        /// <summary>The files of processed areas deleted because no area or trip uses them any more.</summary>
+        public string[] deletedAreaFiles;
+        /// <summary>Time of each record, in time order.</summary>
+        public DateTime[] udt;
+        /// <summary>Distance run from the first record up to each record, in metres.</summary>
+        public double[] run;
+        /// <summary>Calculated columns of the records, by parameter creation index (the column after a parameter's values holds their ValueUpdateType flags).</summary>
+        public Array[] tabular;
+        /// <summary>The data files the records were read from, in record order.</summary>
+        public LoaderInfo[] loadersInfo;
 
         public DataArrays()
         {

@@ -69,6 +69,9 @@ namespace AGInterfaces
         public const string windowMinWidthDescrStr = "windowMinWidthDescr";
         public const string windowMinWidthStr = "windowMinWidth";
 
+        /// <summary>Kind of the parameter.</summary>
+        public DeviceParameterType type;
+
         public DevPrmInfo()
         {
         }

@@ -11,5 +11,17 @@ namespace AGInterfaces
         public Coordinates Coords = Coordinates.Empty;
         public DateTime LastUDT;
         public DateTime LastDT;
+        /// <summary>Time of the last data that held a position.</summary>
+        public DateTime LastCrdDT;
+        /// <summary>True when Coords is a real position the device reported.</summary>
+        public bool IsTrueCoords;
+        /// <summary>Course in degrees at the last position; below 0 when unknown.</summary>
+        public double Course = -1;
+        /// <summary>Speed at the last position; below 0 when unknown.</summary>
+        public double Speed = -1;
+        /// <summary>How long the device has been parked.</summary>
+        public TimeSpan ParkTime;
+        /// <summary>True when the park lasts longer than ParkTime can tell.</summary>
+        public bool ParkTimeGreater;
     }
 }

@@ -13,6 +13,17 @@ namespace AGInterfaces
         public string Login { get; set; }
         public string Password { get; set; }
 
+        /// <summary>Port of the program's data server when no other is set (as the connection forms fall back to).</summary>
+        public const int DefaultPort = 2230;
+
+        /// <summary>
+        /// The server connection offered when none was saved: the data server on this machine.
+        /// </summary>
+        public static HostSetting CreateDefault()
+        {
+            return new HostSetting { Host = "localhost", Port = DefaultPort, Login = string.Empty, Password = string.Empty };
+        }
+
         /// <summary>
         /// host:port.
         /// </summary>

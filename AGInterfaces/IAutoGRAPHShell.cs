@@ -49,7 +49,7 @@ namespace AGInterfaces
         /// <summary>
         /// Settings of the module of the given kind for the element; null when there are none.
         /// </summary>
-        IAutoGRAPHSettings[] GetMySettings(SettingsType type, ElementType element, Guid guid = default(Guid), InheritType inheritType = InheritType.Default);
+        IAutoGRAPHSettings[] GetMySettings(SettingsType type, ElementType element = default(ElementType), Guid guid = default(Guid), InheritType inheritType = InheritType.Default);
 
         /// <summary>
         /// Stores settings of the module of the given kind for the element.
@@ -88,10 +88,15 @@ namespace AGInterfaces
         /// Elements of the object model.
         /// </summary>
         GroupOrElementInfo GetElementNodeInfo(ElementType element, Guid guid);
-        GroupOrElementInfo[] GetElementNodes(ElementType element, Guid parentGuid, bool includeSubGroups);
+        GroupOrElementInfo[] GetElementNodes(ElementType element, Guid parentGuid = default(Guid), bool includeSubGroups = true);
         Dictionary<Guid, GroupOrElementInfo> GetElementGuids(ElementType element);
         bool SetElementNodes(ElementType element, GroupOrElementInfo[] nodes);
         bool DeleteElementNodes(ElementType element, Guid[] guids);
+
+        /// <summary>
+        /// The parameters of the given kind that each device-data handler computes for the device, per handler.
+        /// </summary>
+        Dictionary<ModuleInfo, DevPrmsGroupInfo[]> GetDeviceDataHandlersDevPrmInfo(Guid guid, DevPrmsType type, ImagesSize imagesSize);
 
         /// <summary>
         /// Replaces the children of the parent by the objects read from a KML file.

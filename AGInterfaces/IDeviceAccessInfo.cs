@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using AutoGRAPHShell.Modules.OnlineDeviceProvider;
+
 namespace AGInterfaces
 {
     /// <summary>
@@ -6,9 +9,9 @@ namespace AGInterfaces
     public interface IDeviceAccessInfo
     {
         /// <summary>
-        /// Serial numbers of the devices the user may reach.
+        /// Serial numbers of the devices the user may reach, by the server that allows them.
         /// </summary>
-        int[] GetDeviceList();
+        Dictionary<HostEndPoint, HashSet<int>> GetDeviceList();
 
         bool IsDeviceAllowed(int serialNo);
     }

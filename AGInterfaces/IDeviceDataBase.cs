@@ -8,5 +8,13 @@ namespace AGInterfaces
     [Obfuscation(Exclude = true)]
     public interface IDeviceDataBase : IAutoGRAPHModule
     {
+        /// <summary>The folder the data base keeps the devices' data in.</summary>
+        string GetDataFolder(IAutoGRAPHShell shellProvider);
+
+        /// <summary>True when the user may see the data of the device with the serial number.</summary>
+        bool CheckDeviceAccess(int serialNumber);
+
+        /// <summary>The folder the data base keeps the devices' photos in.</summary>
+        string GetPhotoFolder(IAutoGRAPHShell shellProvider);
     }
 }

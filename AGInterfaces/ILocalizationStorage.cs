@@ -13,6 +13,11 @@ namespace AGInterfaces
     public interface ILocalizationStorage
     {
         /// <summary>
+        /// Name of the loaded language.
+        /// </summary>
+        string Lang { get; }
+
+        /// <summary>
         /// Texts shared between the shell's windows, already translated.
         /// </summary>
         CommonFields CommonFields { get; }

@@ -7,7 +7,10 @@ namespace AGInterfaces
     {
         bool InProgress { get; }
         void Start();
-        void Stop();
+        /// <summary>Stops loading; the callback is called with the loader once it has stopped.</summary>
+        void Stop(System.Action<IServerLoader> onStop);
+        /// <summary>The server the loader reads from.</summary>
+        HostSetting GetServerInfo();
         void GetDataImmediately();
     }
 }

@@ -8,5 +8,7 @@ namespace AGInterfaces
     [Obfuscation(Exclude = true)]
     public interface ITechControl : IAutoGRAPHModule
     {
+        /// <summary>Raised when the mileages of the objects were updated.</summary>
+        event System.EventHandler MileagesUpdated;
     }
 }

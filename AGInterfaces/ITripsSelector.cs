@@ -1,3 +1,4 @@
+using System;
 using System.Reflection;
 
 namespace AGInterfaces
@@ -8,5 +9,7 @@ namespace AGInterfaces
     [Obfuscation(Exclude = true)]
     public interface ITripsSelector : IAutoGRAPHModule
     {
+        /// <summary>The sources changed: the selector reads its trips again (senderGuid names the module that changed them).</summary>
+        void InvalidSources(IAutoGRAPHShell shellProvider, SourceChangeType changeType, Guid senderGuid);
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Reflection;
 
 namespace AGInterfaces
@@ -8,5 +9,7 @@ namespace AGInterfaces
     [Obfuscation(Exclude = true)]
     public interface IViewersPlayer : IAutoGRAPHModule
     {
+        /// <summary>The sources of the viewers changed (the trips selector senderTSGuid changed them): the player follows.</summary>
+        void InvalidSources(IAutoGRAPHShell shellProvider, SourceChangeType changeType, Guid senderTSGuid, bool playerSync, bool posAlreadyRestored, bool canPlay);
     }
 }

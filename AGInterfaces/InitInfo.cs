@@ -16,5 +16,7 @@ namespace AGInterfaces
         /// device met none of them in the period.
         /// </summary>
         public System.Collections.Generic.Dictionary<Guid, DevSwitchPrmStatusInfo> gfStatuses;
+        /// <summary>The module that calculates the processed areas (it writes their binding files).</summary>
+        public IProcessedAreaCalculation AreaCalculation;
     }
 }

@@ -27,5 +27,11 @@ namespace AGInterfaces
             this.shellProvider = shellProvider;
             Caption = caption;
         }
+
+        /// <summary>Orders modules by caption (current culture, case ignored), a missing module first.</summary>
+        public static int Compare(ModuleInfo x, ModuleInfo y)
+        {
+            return string.Compare(x?.Caption, y?.Caption, StringComparison.CurrentCultureIgnoreCase);
+        }
     }
 }

@@ -15,6 +15,9 @@ namespace AGInterfaces
         public string DefaultCaption { get; }
         public bool AutoAdded { get; }
 
+        /// <summary>A hidden module class is not offered where the constructor proposes classes to add.</summary>
+        public bool Hidden { get; set; }
+
         public ModuleInfoAttribute(string moduleName, string groupName, string description, string defaultCaption, bool autoAdded)
         {
             ModuleName = moduleName;

@@ -18,6 +18,11 @@ namespace AGInterfaces
         /// </summary>
         public GetMyPrevSettingsDelegate getMyPrevSettings;
 
+        /// <summary>
+        /// The element tree nodes as they were before the change; the shell fills it where it knows them.
+        /// </summary>
+        public GetElementNodes getPrevElementNodes;
+
         public PrevSettingsDelegates()
         {
         }

@@ -36,6 +36,17 @@ namespace AGInterfaces
         /// <summary>True while the property was not found in the registry (it has no ID yet).</summary>
         public bool IsEmpty => ID == Guid.Empty;
 
+        /// <summary>A copy of the property (a value table is copied too).</summary>
+        public static RegistryProperty Copy(RegistryProperty property)
+        {
+            if (property == null)
+                return null;
+            var copy = (RegistryProperty)property.MemberwiseClone();
+            if (property.value is PropertyTable table)
+                copy.value = table.Clone();
+            return copy;
+        }
+
         /// <summary>A new directory (a property that holds other properties) under parentID.</summary>
         public static RegistryProperty CreateDirectory(string name, Guid parentID = default(Guid))
         {

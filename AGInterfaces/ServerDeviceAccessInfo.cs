@@ -23,10 +23,10 @@ namespace AGInterfaces
 
         public ISCAccessInfo AccessInfo { get; }
 
-        /// <summary>Each allowed serial number once, whichever servers allow it.</summary>
-        public int[] GetDeviceList()
+        /// <summary>The allowed serial numbers by the server that allows them.</summary>
+        public Dictionary<HostEndPoint, HashSet<int>> GetDeviceList()
         {
-            return hostDevices.Values.SelectMany(serials => serials).Distinct().ToArray();
+            return hostDevices;
         }
 
         public bool IsDeviceAllowed(int serialNo)

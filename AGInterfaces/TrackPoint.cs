@@ -11,6 +11,8 @@ namespace AGInterfaces
         public DateTime udt;
         public Coordinates coordinates;
         public double speed;
+        /// <summary>Distance run from the start of the trip to this point.</summary>
+        public double run;
         public int implements;
         public TrackPointAttrs attrs;
     }

@@ -5,7 +5,7 @@ using System.Reflection;
 namespace AGInterfaces.UI
 {
     [Obfuscation(Exclude = true)]
-    public interface IDeviceDataBase : IAutoGRAPHModule
+    public interface IDeviceDataBase : IAutoGRAPHModule, AGInterfaces.IDeviceDataBase
     {
         /// <summary>
         /// Стереть объект с сервера

@@ -5,7 +5,7 @@ using System.Reflection;
 namespace AGInterfaces.UI
 {
     [Obfuscation(Exclude = true)]
-    public interface IDeviceDataHandler : IAutoGRAPHModule
+    public interface IDeviceDataHandler : IAutoGRAPHModule, AGInterfaces.IDeviceDataHandler
     {
         /// <summary>
         /// Получение элементов онлайн информации для устройства
@@ -38,5 +38,20 @@ namespace AGInterfaces.UI
         /// <param name="imagesSize">Информирование о размере иконок</param>
         /// <returns>Иконки состояний плагина</returns>
         object GetStatusImages(IAutoGRAPHShell shellProvider, ImagesSize imagesSize);
+
+        /// <summary>The tasks of the device as element nodes.</summary>
+        GroupOrElementInfo[] GetDevPrmsTaskInfoArray(IAutoGRAPHShell shellProvider, Guid guid);
+
+        /// <summary>The device's parameters of the kind, grouped, with images of the size.</summary>
+        DevPrmsGroupInfo[] GetDevPrmsGroupInfoArray(IAutoGRAPHShell shellProvider, Guid guid, DevPrmsType type, ImagesSize imagesSize);
+
+        /// <summary>Adds the records of the arrays (and the stages) to the classic data table given as table.</summary>
+        void AddClassicDataEntries2(IAutoGRAPHShell shellProvider, object table, DevPrmsType type, DataArrays arrays, StageArrays stArr, int filterByStatus);
+
+        /// <summary>The kinds of geofences the handler knows, for a lookup list.</summary>
+        AGInterfaces.LookUpEditItem[] GetGFTypeDescriptions(IAutoGRAPHShell shellProvider);
+
+        /// <summary>The name of the parameter of the arrays that has the alias; null when none has.</summary>
+        string GetParameterNameByAlias(DataArrays arrays, string alias);
     }
 }

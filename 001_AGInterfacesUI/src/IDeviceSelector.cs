@@ -10,7 +10,7 @@ namespace AGInterfaces.UI
     /// selection and routes.
     /// </summary>
     [Obfuscation(Exclude = true)]
-    public interface IDeviceSelector : IAutoGRAPHModule
+    public interface IDeviceSelector : IAutoGRAPHModule, AGInterfaces.IDeviceSelector
     {
         /// <summary>
         /// Получение элементов онлайн информации для устройства
@@ -128,5 +128,15 @@ namespace AGInterfaces.UI
         /// Notifies the selector of a new chat message.
         /// </summary>
         void NewMessage(IAutoGRAPHShell shellProvider);
+
+        /// <summary>How the group or device is shown (with its online info).</summary>
+        ViewProperties GetGroupOrDeviceProps(IAutoGRAPHShell shellProvider, Guid guid, OnlineInfo onlineInfo);
+
+        /// <summary>How each child of the group is shown, by its guid.</summary>
+        Dictionary<Guid, ViewProperties> GetGroupChildrenProps(IAutoGRAPHShell shellProvider, Guid guid, Dictionary<Guid, OnlineInfo> onlineInfoDict);
+
+        /// <summary>As the other overload for the selected children; also gives the geofences and property tables to show.</summary>
+        Dictionary<Guid, ViewProperties> GetGroupChildrenProps(IAutoGRAPHShell shellProvider, Guid guid, Dictionary<Guid, OnlineInfo> onlineInfoDict,
+            HashSet<Guid> selectedGuids, out Dictionary<GroupOrElementInfo, bool> geoFenceInfo, out Dictionary<PropertyTable, bool> visibleGFTables);
     }
 }

@@ -10,7 +10,7 @@ namespace AGInterfaces.UI
     /// Geofence tree module: selection and view properties of geofences and their groups.
     /// </summary>
     [Obfuscation(Exclude = true)]
-    public interface IGeoFenceSelector : IAutoGRAPHModule
+    public interface IGeoFenceSelector : IAutoGRAPHModule, AGInterfaces.IGeoFenceSelector
     {
         /// <summary>
         /// Guid of the geofence or group currently focused in the tree.
@@ -36,5 +36,8 @@ namespace AGInterfaces.UI
         /// Display properties for each child of the group, keyed by child guid.
         /// </summary>
         Dictionary<Guid, ViewProperties> GetGroupChildrenProps(IAutoGRAPHShell shellProvider, Guid guid);
+
+        /// <summary>The selected groups and geofences (alphabetic or in the tree's order).</summary>
+        IEnumerable<Guid> GetSelectedGroupsOrGeoFences(IAutoGRAPHShell shellProvider, bool alphabetic);
     }
 }

@@ -10,7 +10,7 @@ namespace AGInterfaces.UI
     /// are universal time.
     /// </summary>
     [Obfuscation(Exclude = true)]
-    public interface ITripsSelector : IAutoGRAPHModule
+    public interface ITripsSelector : IAutoGRAPHModule, AGInterfaces.ITripsSelector
     {
         /// <summary>
         /// Получить текущий guid группы или устройства

@@ -7,7 +7,7 @@ namespace AGInterfaces.UI
     /// Player that drives every viewer to the same time.
     /// </summary>
     [Obfuscation(Exclude = true)]
-    public interface IViewersPlayer : IAutoGRAPHModule
+    public interface IViewersPlayer : IAutoGRAPHModule, AGInterfaces.IViewersPlayer
     {
         /// <summary>
         /// senderTSGuid names the caller, so it can skip echoing the update back to itself.

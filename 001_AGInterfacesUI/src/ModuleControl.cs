@@ -110,6 +110,14 @@ namespace AGInterfaces.UI
 
         [Browsable(true)]
         [EditorBrowsable(EditorBrowsableState.Always)]
+        /// <summary>Raised by a sheet after it has put its values into the settings object.</summary>
+        public event EventHandler SettingsStored;
+
+        protected void OnSettingsStored()
+        {
+            SettingsStored?.Invoke(this, EventArgs.Empty);
+        }
+
         public event OnControlActivateEventHandler OnControlActivate;
 
         public void OnActivate(object parameters)

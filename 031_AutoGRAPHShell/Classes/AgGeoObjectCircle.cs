@@ -8,9 +8,9 @@ namespace AutoGRAPHShell.Classes
     public class AgGeoObjectCircle : AgGeoObject
     {
         public KMLSinglePoint Centr { get; set; }
-        public double Radius { get; set; }
+        public int Radius { get; set; }
 
-        public AgGeoObjectCircle(KMLSinglePoint centr, double radius)
+        public AgGeoObjectCircle(KMLSinglePoint centr, int radius)
         {
             Centr = centr;
             Radius = radius;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using AGInterfaces;
 using AutoGRAPHShell.Classes;
@@ -10,7 +11,7 @@ namespace AutoGRAPHShell
     /// A group or element of the scheme as the shell keeps it in its element containers (devices,
     /// geofences, drivers, implements, tasks) and writes it to the scheme's elements stores.
     /// </summary>
-    public class ElementNode : GroupOrElementInfo
+    public partial class ElementNode : GroupOrElementInfo
     {
         public ElementNode()
         {
@@ -98,6 +99,34 @@ namespace AutoGRAPHShell
 
         public KMLBaseObject GetKMLObjectWithOutStyle(ElementType setupMode)
             => geoCache?.GetKMLObject(Name, null, GUID);
+
+        /// <summary>
+        /// As GetKMLObjectWithStyle, with the node's settings kept in the object (AgSettings) so that they come back
+        /// with it when the object is applied again.
+        /// </summary>
+        public KMLBaseObject GetKMLObjectWithStyleAndSettings(GlobalSettings settings, KMLStyle style, ElementType setupMode)
+        {
+            var kmlObject = GetKMLObjectWithStyle(settings, style, setupMode);
+            if (kmlObject != null)
+                kmlObject.AgSettings = CreateSettingsStore();
+            return kmlObject;
+        }
+
+        /// <summary>The node's common settings (and, for an element, its element common settings) in their stored form.</summary>
+        private GroupSettingsStore CreateSettingsStore()
+        {
+            if (Type == GroupNodeType.Group)
+                return new GroupSettingsStore { GrpComSettings = ToStore(GrpComSettings) };
+            return new ElementSettingsStore { GrpComSettings = ToStore(GrpComSettings), ElmComSettings = ToStore(ElmComSettings) };
+        }
+
+        private static CustomStoreModuleClass[] ToStore(UI.ElementSettingsHolder holder)
+        {
+            return holder.Settings
+                .Where(e => e.Value != null)
+                .Select(e => new CustomStoreModuleClass { ClassName = e.Key.TypeFullName, NewSettings = e.Value.Select(v => new AutoGRAPHSettings(v)).ToArray() })
+                .ToArray();
+        }
 
         /// <summary>The node's main image; null when it has none.</summary>
         public MainImageProps ImageProps { get; set; }

@@ -27,6 +27,45 @@ namespace AutoGRAPHShell.UI
             return true;
         }
 
+        /// <summary>
+        /// Gives every installed module of the scheme a slot of the kind for the element when it holds none: the
+        /// module's new settings with appendDefaultValues, else an empty slot the module's pages fill later. A module
+        /// whose new settings can't be made gets an empty slot; its name goes to appendInvalidNames and
+        /// "name: error" to validateResults (when given).
+        /// </summary>
+        public void addMissingSettings(AutoGRAPHShell.Classes.GlobalSettings settings, SettingsType type, ElementType element, bool appendDefaultValues,
+            ICollection<string> validateResults = null, ICollection<string> appendInvalidNames = null, Guid elementID = default(Guid))
+        {
+            if (settings == null)
+                return;
+            foreach (InstalledModule module in settings.GetModulesIncludesAutoAdded())
+            {
+                if (module?.ModuleInfo == null || Settings.ContainsKey(module.ModuleInfo))
+                    continue;
+                IAutoGRAPHSettings[] moduleSettings = null;
+                if (appendDefaultValues)
+                {
+                    try
+                    {
+                        moduleSettings = module.Module.GetSettingsObject(module.CreateShellProvider(element) as IAutoGRAPHShell, type, element);
+                    }
+                    catch (Exception ex)
+                    {
+                        validateResults?.Add(module.Name + ": " + ex.Message);
+                    }
+                    if (moduleSettings == null)
+                        appendInvalidNames?.Add(module.Name);
+                }
+                Settings[module.ModuleInfo] = moduleSettings;
+            }
+        }
+
+        /// <summary>Replaces the module's settings with settings handed over as an object (an array of settings objects).</summary>
+        public bool updateSettings(InstalledModule module, object settings)
+        {
+            return updateSettings(module, settings as IAutoGRAPHSettings[]);
+        }
+
         /// <summary>Inserts settings objects into the module's array at index; a negative index or one past the end appends.</summary>
         public void addSettings(InstalledModule module, IAutoGRAPHSettings[] settings, int index)
         {

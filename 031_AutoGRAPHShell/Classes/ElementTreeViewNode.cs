@@ -11,7 +11,7 @@ namespace AutoGRAPHShell.UI
     /// in the tree, its name and serial number, and the four kinds of settings it holds per module.
     /// Which settings were changed is noted per module until the changes are handed on.
     /// </summary>
-    public class ElementTreeViewNode
+    public partial class ElementTreeViewNode
     {
         private readonly Dictionary<InstalledModule, SettingsType> modifiedSettings = new Dictionary<InstalledModule, SettingsType>();
 
@@ -69,6 +69,19 @@ namespace AutoGRAPHShell.UI
         {
             modifiedSettings.Clear();
         }
+
+        /// <summary>The geofence's shapes (for a geofence node); null while none are cached.</summary>
+        public AutoGRAPHShell.Classes.GeoCache GeoCache { get; set; }
+
+        /// <summary>Comparers of two nodes by the element tree's columns, in column order: name, number, identifier, serial number, flag.</summary>
+        public static readonly Func<ElementTreeViewNode, ElementTreeViewNode, int>[] CompareNodes =
+        {
+            (a, b) => string.Compare(a.Name, b.Name, StringComparison.CurrentCultureIgnoreCase),
+            (a, b) => string.Compare(a.Number, b.Number, StringComparison.CurrentCultureIgnoreCase),
+            (a, b) => string.Compare(a.Identifier, b.Identifier, StringComparison.CurrentCultureIgnoreCase),
+            (a, b) => Nullable.Compare(a.SerialNo, b.SerialNo),
+            (a, b) => 0
+        };
 
         public override string ToString()
         {

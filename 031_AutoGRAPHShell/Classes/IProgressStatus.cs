@@ -20,5 +20,14 @@ namespace AGInterfaces
 
         /// <summary>Progress of the online data loading.</summary>
         int OnlinePosition { set; }
+
+        /// <summary>Text of the state of the work (ready, saving, ...).</summary>
+        string Text { set; }
+
+        /// <summary>Hint of the online data loading.</summary>
+        string OnlineHint { set; }
+
+        /// <summary>Whether the online data loading is shown.</summary>
+        bool OnlineVisible { set; }
     }
 }

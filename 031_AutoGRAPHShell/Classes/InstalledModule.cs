@@ -6,9 +6,9 @@ namespace AutoGRAPHShell
     /// <summary>
     /// A module of the scheme: one instance of a module class with its name, Guid, settings and
     /// the shell provider it talks to the shell through. AutoGRAPHShell.UI.Classes.InstalledModule
-    /// adds its windows and bar.
+    /// adds its windows and bar. Its caption is the module's name unless the user gave it another.
     /// </summary>
-    public partial class InstalledModule
+    public partial class InstalledModule : MultiCaption
     {
         public InstalledModule(string name,
                                Guid guid,
@@ -72,6 +72,8 @@ namespace AutoGRAPHShell
         {
             return new ShellProvider(this, parent);
         }
+
+        public override string DefaultCaption => Name;
 
         public override string ToString()
         {

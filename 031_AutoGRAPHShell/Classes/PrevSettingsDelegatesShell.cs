@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using AGInterfaces;
 using AutoGRAPHShell.Classes;
 
@@ -15,6 +16,7 @@ namespace AutoGRAPHShell
         private readonly IAutoGRAPHSettings[] prevCommonSettings;
         private readonly IAutoGRAPHSettings[] prevIndividualSettings;
         private readonly GlobalSettings globalSettings;
+        private readonly Dictionary<Elements, Dictionary<Guid, GroupOrElementInfo>> prevElementGuids = new Dictionary<Elements, Dictionary<Guid, GroupOrElementInfo>>();
 
         public PrevSettingsDelegatesShell(InstalledModule module, IAutoGRAPHSettings[] prevCommonSettings, IAutoGRAPHSettings[] prevIndividualSettings, GlobalSettings globalSettings)
         {
@@ -25,8 +27,33 @@ namespace AutoGRAPHShell
             getMyPrevSettings = GetPrevSettings;
         }
 
+        /// <summary>
+        /// As above, and the elements' settings are read as the element containers held them before the element
+        /// window stored its nodes (the nodes and their guids of devices, geofences, drivers, implements, tasks).
+        /// </summary>
+        public PrevSettingsDelegatesShell(InstalledModule module, IAutoGRAPHSettings[] prevCommonSettings, IAutoGRAPHSettings[] prevIndividualSettings, GlobalSettings globalSettings,
+            ElementNode[] devices, Dictionary<Guid, GroupOrElementInfo> deviceGuids, ElementNode[] geoFences, Dictionary<Guid, GroupOrElementInfo> geoFenceGuids,
+            ElementNode[] drivers, Dictionary<Guid, GroupOrElementInfo> driverGuids, ElementNode[] implements, Dictionary<Guid, GroupOrElementInfo> implementGuids,
+            ElementNode[] tasks, Dictionary<Guid, GroupOrElementInfo> taskGuids)
+            : this(module, prevCommonSettings, prevIndividualSettings, globalSettings)
+        {
+            if (globalSettings == null)
+                return;
+            prevElementGuids[globalSettings.Devices] = deviceGuids;
+            prevElementGuids[globalSettings.GeoFences] = geoFenceGuids;
+            prevElementGuids[globalSettings.Drivers] = driverGuids;
+            prevElementGuids[globalSettings.Implements] = implementGuids;
+            prevElementGuids[globalSettings.Tasks] = taskGuids;
+        }
+
         private IAutoGRAPHSettings[] GetPrevSettings(SettingsType type, ElementType element, Guid guid, InheritType inheritType)
         {
+            if (guid != Guid.Empty && globalSettings != null)
+            {
+                Elements elements = globalSettings.GetElements(element, false);
+                if (elements != null && prevElementGuids.TryGetValue(elements, out Dictionary<Guid, GroupOrElementInfo> guids) && guids != null)
+                    return GlobalSettings.GetNodeSettings(guids, type, guid, inheritType, module);
+            }
             if (guid == Guid.Empty && type != SettingsType.View)
             {
                 IAutoGRAPHSettings[] previous = IsIndividual(type) ? prevIndividualSettings : prevCommonSettings;

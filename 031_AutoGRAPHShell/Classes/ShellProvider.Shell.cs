@@ -123,6 +123,29 @@ namespace AutoGRAPHShell
             });
         }
 
+        /// <summary>As InCrossWorking(work), for a call made through the modules of the interface moduleType (named in the log).</summary>
+        public T InCrossWorking<T>(Func<T> work, Type moduleType)
+        {
+            try
+            {
+                return work();
+            }
+            catch (Exception ex)
+            {
+                Logger.LogError("Cross-module call of " + iModule + (moduleType == null ? "" : " through " + moduleType.Name), ex);
+                return default(T);
+            }
+        }
+
+        public void InCrossWorking(Action work, Type moduleType)
+        {
+            InCrossWorking(() =>
+            {
+                work();
+                return true;
+            }, moduleType);
+        }
+
         /// <summary>Runs the delegate; the windows' shell provider runs it on the interface thread.</summary>
         public virtual object InvokeMethod(Delegate method)
         {
@@ -150,6 +173,15 @@ namespace AutoGRAPHShell
                         failures[installed] = ex.Message;
                 }
             }
+        }
+
+        /// <summary>
+        /// The module's settings of the kinds were changed (for the element type): every module is told, with the
+        /// settings the module had before (common and individual) to compare with.
+        /// </summary>
+        public void FireSetSettings(SettingsType types, ElementType element, IAutoGRAPHSettings[] prevCommonSettings, IAutoGRAPHSettings[] prevIndividualSettings)
+        {
+            NotifyModules(element, types, new PrevSettingsDelegatesShell(iModule, prevCommonSettings, prevIndividualSettings, settings));
         }
 
         /// <summary>How many calculations run side by side: one per processor.</summary>

@@ -3,7 +3,7 @@ using System.Linq;
 
 namespace AutoGRAPHShell.Extenders
 {
-    /// <summary>Sequence helpers the shell uses: dropping nulls, and copying with a known count.</summary>
+    /// <summary>Sequence helpers the shell uses: dropping nulls, joining sequences, and copying with a known count.</summary>
     public static class EnumerableExtenders
     {
         /// <summary>The items that are not null, in order.</summary>
@@ -18,6 +18,12 @@ namespace AutoGRAPHShell.Extenders
             var list = new List<T>(count);
             list.AddRange(source);
             return list;
+        }
+
+        /// <summary>The items of all the sequences, one after another (a sequence not there yet adds none).</summary>
+        public static IEnumerable<T> Concat<T>(IEnumerable<T>[] sources)
+        {
+            return sources.Where(source => source != null).SelectMany(source => source);
         }
 
         /// <summary>The items as an array; count is how many the caller expects.</summary>

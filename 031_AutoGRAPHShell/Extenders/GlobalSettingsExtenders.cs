@@ -19,5 +19,15 @@ namespace AutoGRAPHShell.Extenders
                 return (T)serializer.Deserialize(stream);
             }
         }
+
+        /// <summary>The object a settings text holds: the text read back by the shell's XML serializer; empty text gives itself.</summary>
+        public static object DeserializeSettings(string text)
+        {
+            if (string.IsNullOrEmpty(text))
+                return text;
+            var serializer = new SharpSerializer(GlobalSettings.serializerXmlSettings);
+            using (var stream = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(text)))
+                return serializer.Deserialize(stream);
+        }
     }
 }

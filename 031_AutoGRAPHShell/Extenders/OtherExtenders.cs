@@ -23,6 +23,12 @@ namespace AutoGRAPHShell.Extenders
             return result;
         }
 
+        /// <summary>The version as the translation files' comments show it: major.minor.build.revision.</summary>
+        public static string Format(this Version version)
+        {
+            return version == null ? string.Empty : version.ToString(4);
+        }
+
         /// <summary>The exception's message followed by the messages of its inner exceptions.</summary>
         public static string getExMessage(this Exception ex)
         {

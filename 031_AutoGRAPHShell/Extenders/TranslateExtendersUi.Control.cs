@@ -20,6 +20,7 @@ using DryIoc;
 using AGInterfaces;
 
 using AutoGRAPHShell.Classes;
+using GlobalSettings = AutoGRAPHShell.UI.Classes.GlobalSettings;
 
 namespace AutoGRAPHShell.UI.Extenders
 {

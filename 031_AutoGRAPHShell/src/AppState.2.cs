@@ -13,6 +13,7 @@ using AutoGRAPHShell.Classes;
 using AutoGRAPHShell.UI;
 using AutoGRAPHShell.UI.Classes;
 using AutoGRAPHShell.UI.Extenders;
+using SchemeOpenMode = AutoGRAPHShell.SchemeOpenMode;
 
 internal static partial class AppState
 {
@@ -50,7 +51,7 @@ internal static partial class AppState
     {
         e.SetObserved();
 
-        AutoGRAPHShell.Classes.GlobalSettings.LogError(StringDecoder.DecodeString("", 60205), e.Exception, null);
+        AutoGRAPHShell.Classes.GlobalSettings.LogError(StringDecoder.DecodeString("", 60205), e.Exception, (AutoGRAPHShell.InstalledModule)null);
     }
 
     private static void OnShellClosed(object sender, EventArgs e)

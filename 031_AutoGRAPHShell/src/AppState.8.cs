@@ -10,6 +10,7 @@ using AutoGRAPHShell;
 using AutoGRAPHShell.UI;
 using AutoGRAPHShell.UI.Classes;
 using DevExpress.XtraEditors;
+using InstalledModule = AutoGRAPHShell.UI.Classes.InstalledModule;
 
 internal static partial class AppState
 {

@@ -54,6 +54,22 @@ internal static partial class AppState
 
     internal static Queue<SmartWeakEvent.SmartWeakEvent<EventHandler>> PendingEvents { get => DeferredEvents; set => DeferredEvents = value; }
 
+    // 030's names of the OLE server's events (031's OleServerProvider queues the same ones by 031's names).
+    internal static SmartWeakEvent.SmartWeakEvent<EventHandler> OnChangeCarsList => LayoutChangedEvent;
+
+    internal static SmartWeakEvent.SmartWeakEvent<EventHandler> OnReceiveOnlineData => LayoutChanged;
+
+    internal static SmartWeakEvent.SmartWeakEvent<EventHandler> OnChangeParameters => ElementChanged;
+
+    internal static SmartWeakEvent.SmartWeakEvent<EventHandler> OnEndComputing => ElementsChangedEvent;
+
+    internal static SmartWeakEvent.SmartWeakEvent<EventHandler> OnEndFieldsComputing => StatusChangedEvent;
+
+    internal static void RaiseDeferredEvents() => RaisePendingEvents();
+
+    /// <summary>030's name of ImportSchemeAsync.</summary>
+    internal static Task StartModuleAsync(Guid schemeId, SchemeOpenMode mode, ShellSettingsStore settingsStore) => ImportSchemeAsync(schemeId, mode, settingsStore);
+
     internal static bool CloseConfirmed { get => CleanupOnExit; set => CleanupOnExit = value; }
 
     internal static bool IsReadOnly { get => RebootPending; set => RebootPending = value; }
@@ -154,9 +170,9 @@ internal static partial class AppState
                 tripModules.Add(module);
             else if (module.Module is AGInterfaces.IViewersPlayer)
                 playerModules.Add(module);
-            else if (module.Module is AutoGRAPHShell.UI.Modules.StagesViewer.StagesViewer)
+            else if (IsModuleOfType(module, StagesViewerTypeName))
                 stageModules.Add(module);
-            else if (module.Module is AutoGRAPHShell.UI.Modules.DataViewer.DataViewer)
+            else if (IsModuleOfType(module, DataViewerTypeName))
                 dataModules.Add(module);
             else
                 otherModules.Add(module);
@@ -180,6 +196,19 @@ internal static partial class AppState
         }
     }
 
+    // The stages and data viewers are told apart by their full type names: their modules are not in the build yet.
+    private const string StagesViewerTypeName = "AutoGRAPHShell.UI.Modules.StagesViewer.StagesViewer";
+
+    private const string DataViewerTypeName = "AutoGRAPHShell.UI.Modules.DataViewer.DataViewer";
+
+    private static bool IsModuleOfType(InstalledModule module, string typeName)
+    {
+        for (Type type = module.Module.GetType(); type != null; type = type.BaseType)
+            if (type.FullName == typeName)
+                return true;
+        return false;
+    }
+
     private static void RestoreModulePanels(CustomDockManager dockManager, List<InstalledModule> modules, bool fullHeight, bool useAlternate)
     {
         ConfigureDockPanels(dockManager, modules, fullHeight, useAlternate);
@@ -198,6 +227,18 @@ internal static partial class AppState
         stateMachine.State = -1;
         stateMachine.Builder.Start(ref stateMachine);
         return stateMachine.Builder.Task;
+    }
+
+    /// <summary>Opens a scheme for the obsolete synchronous ExecuteLegacyOperation.</summary>
+    private sealed class LegacyOperationState
+    {
+        public Guid SchemeId;
+        public SchemeOpenMode Mode;
+
+        internal Task LoadModulesAsync()
+        {
+            return ImportSchemeAsync(SchemeId, Mode, null);
+        }
     }
 
     /// <summary>Picks a module caption's panel in the main window, or its full-screen panel.</summary>

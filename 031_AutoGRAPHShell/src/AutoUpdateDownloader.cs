@@ -1,6 +1,7 @@
 using AGInterfaces;
 using AutoGRAPHShell;
 using AutoGRAPHShell.Classes;
+using AutoGRAPHShell.Properties;
 using AutoGRAPHShell.UI.Classes.AutoUpdater;
 using System;
 using System.Collections.Generic;
@@ -12,7 +13,7 @@ using System.Net;
 /// <summary>
 /// Провайдер для получения изменений по http
 /// </summary>
-internal sealed class AutoUpdateDownloader : UpdateApplication
+internal sealed partial class AutoUpdateDownloader : UpdateApplication
 {
 	private readonly WebClient _webClient;
 

@@ -40,7 +40,7 @@ internal sealed class ComServerWorker
     {
         while (true)
         {
-            Guid clsid = new Guid(OleNativeMethods.ClassFactoryInterfaceId);
+            Guid clsid = new Guid(AutoGRAPHShell.UI.OleServer.AutoGRAPHAutomation.ClassId);
             int hr = OleNativeMethods.CoRegisterClassObject(ref clsid, new ComClassFactory(), 4 /*CLSCTX_LOCAL_SERVER*/, 5 /*REGCLS_MULTIPLEUSE | REGCLS_SUSPENDED*/, out cookieMessageLoop);
             if (hr != 0)
             {

@@ -7,7 +7,7 @@ using AutoGRAPHShell.UI.Classes.AutoUpdater;
 /// <summary>
 /// Провайдер для получения изменений из файла
 /// </summary>
-internal sealed class LocalUpdateSource : UpdateApplication
+internal sealed partial class LocalUpdateSource : UpdateApplication
 {
 	internal LocalUpdateSource(string aChangesProviderSourcePath)
 		: base(aChangesProviderSourcePath, null)

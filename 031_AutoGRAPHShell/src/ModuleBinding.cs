@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using AutoGRAPHShell;
+using AutoGRAPHShell.UI.Classes;
 
 /// Класс, содержащий настройку одного модуля в схеме и
 /// соответствующий ему модуль рабочего стола.

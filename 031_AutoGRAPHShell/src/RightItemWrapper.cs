@@ -7,7 +7,7 @@ using ServerProtocol.Universal;
 /// <summary>
 /// Обёртка над правом, которое не наследуется.
 /// </summary>
-internal class RightItemWrapper : IRightItem
+internal partial class RightItemWrapper : IRightItem
 {
 	private readonly IRightItem _item;
 

@@ -6,7 +6,7 @@ using ServerProtocol.Universal;
 /// <summary>
 /// Базовое правило изменения права объекта
 /// </summary>
-internal abstract class RightRuleBase : IRightItem
+internal abstract partial class RightRuleBase : IRightItem
 {
     protected RightRuleBase(RightStateResolverBase provider, TreeUgoObjectAdvBase treeObject, RightType rightType)
     {

@@ -5,7 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-internal class RightStateResolver : RightStateResolverBase
+internal partial class RightStateResolver : RightStateResolverBase
 {
     public IEnumerable<RightTreeItem> ResolveRights(TreeUgoObjectAdvBase e, RightType t)
     {

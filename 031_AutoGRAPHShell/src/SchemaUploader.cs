@@ -25,6 +25,7 @@ using DesktopStore = AutoGRAPHShell.DesktopStore;
 using GlobalSettings = AutoGRAPHShell.Classes.GlobalSettings;
 using MultiCaption = AutoGRAPHShell.MultiCaption;
 using SchemeOpeningResult = AutoGRAPHShell.SchemeOpeningResult;
+using Resources = AutoGRAPHShell.Properties.Resources;
 
 internal class SchemaUploader : SyncOperation
 {
@@ -150,7 +151,7 @@ internal class SchemaUploader : SyncOperation
         ManualFullSchemeFileNameGenerator nameGenerator = new ManualFullSchemeFileNameGenerator(str);
         ISchemeSerializer serializer = resolverContext.Resolve<ISchemeSerializer>();
         IElementSerializer elementSerializer = resolverContext.Resolve<IElementSerializer>();
-        LogTimeSchemeStorage timeSchemeStorage = new LogTimeSchemeStorage((NLog.ILogger) prefxLogger, (ISchemeStorage) new QuantSchemeStorage(prefxLogger, nameGenerator, (ISchemeContentStorage) new FilesSchemeContentStorage(prefxLogger, nameGenerator), (ISchemeContentStorage) new FilesSchemeContentStorage(prefxLogger, (IArchivingNameGenerator) new SyncFullSchemeFileNameGenerator(nameGenerator)), serializer, elementSerializer)
+        LogTimeSchemeStorage timeSchemeStorage = new LogTimeSchemeStorage((NLog.ILogger) prefxLogger, (ISchemeStorage) new QuantSchemeStorage(prefxLogger, nameGenerator, (ISchemeContentStorage) new FilesSchemeContentStorage(prefxLogger, nameGenerator), (ISchemeContentStorage) new FilesSchemeContentStorage(prefxLogger, (IFullSchemeFileNameGenerator) new SyncFullSchemeFileNameGenerator(nameGenerator)), serializer, elementSerializer)
         {
           CanSaveToSync = false
         });
@@ -158,7 +159,7 @@ internal class SchemaUploader : SyncOperation
         {
           openingResult.DesktopViewStore = (DesktopStore)null;
           if (!timeSchemeStorage.Save(currentScheme.GUID, openingResult))
-            throw new Exception(AutoGRAPHShell.Resources.AbstractSchemaPrimitive);
+            throw new Exception(Resources.AbstractSchemaPrimitive);
           MemoryStream memoryStream = new MemoryStream();
           using (Ionic.Zip.ZipFile zipFile = new Ionic.Zip.ZipFile(Encoding.GetEncoding(1251)))
           {

@@ -26,7 +26,7 @@ internal sealed class SchemeOpener : SyncOperation
     {
     }
 
-    internal override Task<SyncOperation> Synchronize(string[] filter, DesktopStore desktopStore, CancellationToken cancelToken = default(CancellationToken))
+    internal override Task<SyncOperation> Upload(string[] filter, DesktopStore desktopStore, CancellationToken cancelToken = default(CancellationToken))
     {
         GlobalSettings.LogInfo(string.Format(Captions.Values.InfoFmt1,
             AppState.AppSettings.CurrentScheme.Name, AppState.AppSettings.CurrentScheme.GUID.ToString(),

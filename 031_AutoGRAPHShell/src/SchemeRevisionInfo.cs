@@ -1,4 +1,5 @@
 using System;
+using ServerProtocol.Universal;
 using ServerProtocol.Universal.Version5;
 using ServerProtocol.Universal.Version5.SchemeItems;
 

@@ -8,6 +8,7 @@ using AutoGRAPHShell;
 using AutoGRAPHShell.UI.Classes;
 using AutoGRAPHShell.Classes;
 using DataLoader;
+using GlobalSettings = AutoGRAPHShell.Classes.GlobalSettings;
 
 /// <summary>
 /// Предоставляет функционал для синхронизации схем с сервером.

@@ -14,7 +14,8 @@ using AutoGRAPHShell;
 using AutoGRAPHShell.Classes;
 using AutoGRAPHShell.Extenders;
 using AutoGRAPHShell.UI;
-using AutoGRAPHShell.UI.Docking;
+using GlobalSettings = AutoGRAPHShell.UI.Classes.GlobalSettings;
+using InstalledModule = AutoGRAPHShell.UI.Classes.InstalledModule;
 
 internal static class StoreBuilderExtensions
 {
@@ -23,7 +24,7 @@ internal static class StoreBuilderExtensions
     {
         GetLayoutStrings(mf, fs, out var mlayout, out var flyout);            
 
-        var modules = settings.GetModulesIncludesAutoAdded().ToList();
+        var modules = settings.GetModulesIncludesAutoAdded().Cast<InstalledModule>().ToList();
         // Deduplicates by ModuleInfo so common settings are stored once per module kind; the order
         // of first appearance is kept.
         var classes = new List<InstalledModule>();
@@ -96,7 +97,7 @@ internal static class StoreBuilderExtensions
             module);
 
         modules.FillDesktopStore(
-            settings.GetModulesIncludesAutoAdded().ToList(),
+            settings.GetModulesIncludesAutoAdded().Cast<InstalledModule>().ToList(),
             mf.ClassicControlHost == null 
                         ? null 
                         : mf.schemeIdsByModule,
@@ -213,8 +214,8 @@ internal static class StoreBuilderExtensions
     public static void FillDesktopStore(
         this DesktopStore store, 
         IList<InstalledModule> modules, 
-        SortedDictionary<InstalledModule, Guid[]> contrSchemes,
-        SortedDictionary<InstalledModule, Guid[]> contrSymbols,            
+        SortedDictionary<AutoGRAPHShell.InstalledModule, Guid[]> contrSchemes,
+        SortedDictionary<AutoGRAPHShell.InstalledModule, Guid[]> contrSymbols,            
         SettingsType settingsType)
     {
         List<InstalledModule> storedModules = null;
@@ -300,8 +301,8 @@ internal static class StoreBuilderExtensions
         this CustomStoreModule store,
         InstalledModule module,
         SettingsType settingsType,
-        SortedDictionary<InstalledModule, Guid[]> contrSchemes,
-        SortedDictionary<InstalledModule, Guid[]> contrSymbols)
+        SortedDictionary<AutoGRAPHShell.InstalledModule, Guid[]> contrSchemes,
+        SortedDictionary<AutoGRAPHShell.InstalledModule, Guid[]> contrSymbols)
     {
         store.ApplyModuleSettings(module, settingsType);
 

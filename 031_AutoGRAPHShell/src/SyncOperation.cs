@@ -44,7 +44,7 @@ internal abstract class SyncOperation
     /// Prepare
     /// </summary>
     /// <param name="files">File list</param>
-    internal abstract Task<SyncOperation> PrepareAsync(string[] files, DesktopStore store, CancellationToken cancellationToken = default(CancellationToken));
+    internal abstract Task<SyncOperation> Upload(string[] files, DesktopStore store, CancellationToken cancellationToken = default(CancellationToken));
 
     /// <summary>
     /// Constructor

@@ -9,7 +9,7 @@ using System.Linq;
 /// <summary>
 /// Представляет схему в виде дерева с возможностью прав доступа
 /// </summary>
-internal class TreelikeScheme : ITreelikeScheme
+internal partial class TreelikeScheme : ITreelikeScheme
 {
 	private readonly List<SchemeTreeNode> _children = new List<SchemeTreeNode>();
 	private readonly Dictionary<Guid, SchemeTreeNode> _sections = new Dictionary<Guid, SchemeTreeNode>();

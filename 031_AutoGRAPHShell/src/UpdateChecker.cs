@@ -20,9 +20,9 @@ internal sealed partial class UpdateChecker
     private readonly IAutoGRAPHShell shell;
     private const string CheckNewVersionCaption = "Check new version";
     public const string MainPackageFileName = "AutoGRAPH_7.zip";
-    private const string DevExpressPackageFileName = "DevExpress.zip";
-    private const string UpdaterPackageFileName = "AutoUpdater.zip";
-    private const string UpdaterExecutableName = "AutoUpdater.exe";
+    internal const string DevExpressPackageFileName = "DevExpress.zip";
+    internal const string UpdaterPackageFileName = "AutoUpdater.zip";
+    internal const string UpdaterExecutableName = "AutoUpdater.exe";
     private readonly string shellFolder;
     private readonly ManualResetEvent downloadSignal = new ManualResetEvent(false);
     internal ManualResetEvent readySignal = new ManualResetEvent(false);
@@ -74,7 +74,7 @@ internal sealed partial class UpdateChecker
         }
         UpdateApplication betaApplication;
         UpdateResult betaResult = this.TryLoadApplication(UpdateSourceUrl.GetBetaUrl(), out betaApplication);
-        if (betaApplication == null || betaResult == null || betaResult.Status != PanelKind.NewVersionAvailable)
+        if (betaApplication == null || betaResult == null || betaResult.Status != UpdateResultCode.NewVersionAvailable)
         {
             return result;
         }
@@ -87,14 +87,14 @@ internal sealed partial class UpdateChecker
         applicationToDownload = null;
         if (url == null)
         {
-            return new UpdateResult(PanelKind.NoNewVersion);
+            return new UpdateResult(UpdateResultCode.NoNewVersion);
         }
         applicationToDownload = this.CreateApplication(url);
         if (applicationToDownload != null)
         {
             return this.CheckApplication(applicationToDownload);
         }
-        return new UpdateResult(PanelKind.NotAvailable);
+        return new UpdateResult(UpdateResultCode.NotAvailable);
     }
 
     private UpdateApplication CreateApplication(string archiveFileName)
@@ -130,7 +130,7 @@ internal sealed partial class UpdateChecker
         }
         if (this.waitTimeout > 0 && this.readySignal.WaitOne(this.waitTimeout * 100))
         {
-            return new UpdateResult(PanelKind.Cancelled);
+            return new UpdateResult(UpdateResultCode.Cancelled);
         }
         try
         {
@@ -138,7 +138,7 @@ internal sealed partial class UpdateChecker
             if (versionApplication?.Items == null || !versionApplication.Items.Any())
             {
                 GlobalSettings.LogError(StringDecoder.DecodeString("", 0xe9f0), null, null, new object[] { StringDecoder.DecodeString("", 0xe97e) });
-                return new UpdateResult(PanelKind.NotAvailable);
+                return new UpdateResult(UpdateResultCode.NotAvailable);
             }
             application.ApplyPackages(versionApplication.Items);
             if (this.alternateLocalApplication != null)
@@ -150,7 +150,7 @@ internal sealed partial class UpdateChecker
                 if (versionApplication.Items.Any(package => PackageVersionExtensions.IsNewerVersionThan(package, package.remotePackage)))
                 {
                     GlobalSettings.LogInfo(StringDecoder.DecodeString("", 0xe9f0), null, null, new object[] { StringDecoder.DecodeString("", 0xed8e) });
-                    return new UpdateResult(PanelKind.NewVersionAvailable) { Version = versionApplication };
+                    return new UpdateResult(UpdateResultCode.NewVersionAvailable) { Version = versionApplication };
                 }
             }
             if (this.localApplication != null)
@@ -162,16 +162,16 @@ internal sealed partial class UpdateChecker
                 if (versionApplication.Items.Any(package => PackageVersionExtensions.IsNewerVersionThan(package, package.remotePackage)))
                 {
                     GlobalSettings.LogInfo(StringDecoder.DecodeString("", 0xe9f0), null, null, new object[] { StringDecoder.DecodeString("", 0xe776) });
-                    return new UpdateResult(PanelKind.NewVersionAvailable) { Version = versionApplication };
+                    return new UpdateResult(UpdateResultCode.NewVersionAvailable) { Version = versionApplication };
                 }
             }
             GlobalSettings.LogInfo(StringDecoder.DecodeString("", 0xe9f0), null, null, new object[] { StringDecoder.DecodeString("", 0xe544) });
-            return new UpdateResult(PanelKind.NoNewVersion) { Version = versionApplication };
+            return new UpdateResult(UpdateResultCode.NoNewVersion) { Version = versionApplication };
         }
         catch (Exception exception)
         {
             GlobalSettings.LogError(StringDecoder.DecodeString("", 0xe9f0), exception, null, Array.Empty<object>());
-            return new UpdateResult(PanelKind.Failed) { Error = exception };
+            return new UpdateResult(UpdateResultCode.Failed) { Error = exception };
         }
     }
 

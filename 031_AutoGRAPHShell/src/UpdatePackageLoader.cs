@@ -18,7 +18,7 @@ sealed class UpdatePackageLoader : UpdateApplication
     private readonly Regex serverPattern = new Regex(StringDecoder.DecodeString("", 62961), RegexOptions.None);
     private readonly Regex localPattern = new Regex(StringDecoder.DecodeString("", 62460), RegexOptions.None);
 
-    internal UpdatePackageLoader(string source, IAutoGRAPHShell shell) : base(source, shell)
+    internal UpdatePackageLoader(string source, AGInterfaces.IAutoGRAPHShell shell) : base(source, shell)
     {
         var match = serverPattern.Match(source);
         if (!match.Success)

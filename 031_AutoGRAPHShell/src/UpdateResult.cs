@@ -3,11 +3,11 @@ using System;
 
 internal sealed class UpdateResult
 {
-    internal readonly PanelKind Status;
+    internal readonly UpdateResultCode Status;
     internal Exception Error = null;
     internal VersionApplication Version;
 
-    internal UpdateResult(PanelKind respons)
+    internal UpdateResult(UpdateResultCode respons)
     {
         this.Status = respons;
     }

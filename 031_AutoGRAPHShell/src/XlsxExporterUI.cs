@@ -7,7 +7,6 @@ using AutoGRAPHShell.Classes.Exporters;
 using AGInterfaces;
 using NLog;
 using AutoGRAPHShell.Classes;
-using AutoGRAPHShell.Classes.Enums;
 using AutoGRAPHShell.Classes.Extensions;
 using AutoGRAPHShell.Exporters;
 

@@ -27,6 +27,19 @@ namespace AGInterfaces.Extenders
         }
 
         /// <summary>
+        /// The weighted mean of two colours: weight (0..1) is the share of first, the rest the share of second.
+        /// Alpha is taken from first.
+        /// </summary>
+        public static Color GetAverageColor(Color first, Color second, float weight)
+        {
+            float k = Math.Max(0f, Math.Min(1f, weight));
+            return Color.FromArgb(first.A,
+                (int)Math.Round(first.R * k + second.R * (1 - k)),
+                (int)Math.Round(first.G * k + second.G * (1 - k)),
+                (int)Math.Round(first.B * k + second.B * (1 - k)));
+        }
+
+        /// <summary>
         /// Scales the colour channels by factor (0..1); alpha is replaced when given.
         /// </summary>
         public static Color darker(this Color color, double factor, int? alpha = null)

@@ -33,5 +33,20 @@ namespace AGInterfaces.Extenders
                 image = new Bitmap(image, ImageSize);
             Images.Add(image, key);
         }
+
+        /// <summary>A collection of the same size with a copy of each image (under its key), so callers may change them.</summary>
+        public ImageCollection createCopy()
+        {
+            var result = new ImageCollection(resizeImages) { ImageSize = ImageSize };
+            for (var i = 0; i < Images.Count; ++i)
+            {
+                var img = Images[i];
+                lock (img)
+                {
+                    result.AddImage((Image)img.Clone(), Images.KeyOf(i));
+                }
+            }
+            return result;
+        }
     }
 }

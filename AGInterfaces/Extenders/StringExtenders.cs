@@ -8,6 +8,12 @@ namespace AGInterfaces.Extenders
     /// </summary>
     public static class StringExtenders
     {
+        /// <summary>True when the text has something other than white space.</summary>
+        public static bool NotNullOrWhiteSpace(this string text)
+        {
+            return !string.IsNullOrWhiteSpace(text);
+        }
+
         /// <summary>
         /// True when the text holds every search term, ignoring case and treating 'ё' as 'е'; no
         /// terms match any text, a null text matches only no terms.

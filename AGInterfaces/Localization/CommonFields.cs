@@ -22,8 +22,11 @@ namespace AGInterfaces.Localization
         public string str_Common = "str_Common";
         public string str_CommonOptions = "str_CommonOptions";
         public string str_Consumptions = "str_Consumptions";
+        public string str_Copy = "str_Copy";
         public string str_CreateOrOpenUserDataFolderError = "str_CreateOrOpenUserDataFolderError";
+        public string str_Cut = "str_Cut";
         public string str_Days = "str_Days";
+        public string str_Delete = "str_Delete";
         public string str_DeleteSchemeQuestion = "str_DeleteSchemeQuestion";
         public string str_Distances = "str_Distances";
         public string str_Driver = "str_Driver";
@@ -49,6 +52,8 @@ namespace AGInterfaces.Localization
         public string str_Implement = "str_Implement";
         public string str_Implements = "str_Implements";
         public string str_IndividualOptions = "str_IndividualOptions";
+        public string str_Insert = "str_Insert";
+        public string str_InsertDirectory = "str_InsertDirectory";
         public string str_Interval = "str_Interval";
         public string str_KBSec = "str_KBSec";
         public string str_Levels = "str_Levels";
@@ -61,13 +66,16 @@ namespace AGInterfaces.Localization
         public string str_NotAllowed = "str_NotAllowed";
         public string str_NotAllowedAdminRequest = "str_NotAllowedAdminRequest";
         public string str_OLEClientCount = "str_OLEClientCount";
+        public string str_OnlineData = "str_OnlineData";
         public string str_OpenNewerSchemeQuestion = "str_OpenNewerSchemeQuestion";
         public string str_Or = "str_Or";
+        public string str_Paste = "str_Paste";
         public string str_Pressures = "str_Pressures";
         public string str_Ready = "str_Ready";
         public string str_RebootShellQuestion = "str_RebootShellQuestion";
         public string str_Remaining = "str_Remaining";
         public string str_ReopenSchemeInformation = "str_ReopenSchemeInformation";
+        public string str_ReportData = "str_ReportData";
         public string str_RestoreCurrentSchemeQuestion = "str_RestoreCurrentSchemeQuestion";
         public string str_RestoreDesktopQuestion = "str_RestoreDesktopQuestion";
         public string str_RootGroup = "str_RootGroup";
@@ -105,5 +113,19 @@ namespace AGInterfaces.Localization
         /// <summary>The kinds of a registry property as a list to choose from (Value: the PropType).</summary>
         public LookUpEditItem[] RepositoryTypeGridColumnItems = Enum.GetValues(typeof(PropType)).Cast<PropType>()
             .Select(type => new LookUpEditItem(type, type.ToString())).ToArray();
+
+        /// <summary>Descriptions of the events the program logs (ID: the event's number); the language file fills them.</summary>
+        public EventDescription[] EventDescriptions = new EventDescription[0];
+
+        /// <summary>The event descriptions by event number, as RefillEventInfo last took them from EventDescriptions.</summary>
+        public System.Collections.Generic.Dictionary<int, string> EventInfo { get; } = new System.Collections.Generic.Dictionary<int, string>();
+
+        /// <summary>Takes the event descriptions again after the language file has replaced EventDescriptions.</summary>
+        public void RefillEventInfo()
+        {
+            EventInfo.Clear();
+            foreach (EventDescription description in EventDescriptions)
+                if (description != null) EventInfo[description.ID] = description.Description;
+        }
     }
 }

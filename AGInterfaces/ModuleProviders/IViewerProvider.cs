@@ -35,5 +35,16 @@ namespace AGInterfaces.ModuleProviders
         /// carries the mask of the implement's units that worked there. Empty when there are no data.
         /// </summary>
         TrackPoint[] GetTrackPoints(Guid deviceGuid, ReportTimeSpan period, SourceType source);
+
+        /// <summary>
+        /// The classic datasets (one list per name, in the order of the names; null for a name that is no
+        /// classic list) of the devices over the period from the source, and the devices' computed arrays in
+        /// the order of the devices. A null device list gives the lists' structure only (empty lists).
+        /// </summary>
+        Tuple<object[], DataArrays[]> GetClassicDataLists(string[] dataSetNames, Guid[] deviceGuids, SourceType sourceType,
+            ReportTimeSpan reportTimeSpan, SourceInfo sourceInfo, int tripsSeparate, object shareTrips, object exportTrackSettings,
+            Guid[] slaveGuids, Guid[] areaGuids, IEnumerable<Guid> geoFenceGuids, IEnumerable<Guid> checkPointGuids,
+            System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken), ReportProgress reportProgress = null,
+            bool computeArrays = true, bool fillLists = true, bool onlyFinal = false, object needPrmsVal = null);
     }
 }

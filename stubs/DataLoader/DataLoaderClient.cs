@@ -5,6 +5,9 @@ namespace DataLoader
 {
     public class DataLoaderClient : IDataLoader
     {
+        /// <summary>The proxy the loader connects through (the stand-in connects to no server).</summary>
+        public Socks.IProxyClient ProxyClient { get; set; }
+
         public DataLoaderClient(ServerVersion version, string host, int port, string login, string password, bool useCompression)
         {
             Version = version;
@@ -27,6 +30,86 @@ namespace DataLoader
 
         public void MarkMessageRead(int messageId)
         {
+        }
+
+        /// <summary>No server is reached: it holds no file.</summary>
+        public byte[] GetFile(string user, string fileName, int offset, FileProgressDelegate progress)
+        {
+            return null;
+        }
+
+        public FileListResponse GetFileList(string user)
+        {
+            return new FileListResponse(new ResponseFileItem[0]);
+        }
+
+        public int ConnectionTimeout { get; set; }
+
+        /// <summary>No server is reached: the user has no rights there.</summary>
+        public UserRights Capabilities => UserRights.None;
+
+        private readonly System.Threading.CancellationTokenSource cancellation = new System.Threading.CancellationTokenSource();
+
+        /// <summary>The error every request ends with: the server is not reachable.</summary>
+        private DataLoaderException Unreachable()
+        {
+            return new DataLoaderException(ServerErrorCode.ConnectionError, "The server " + Host + ":" + Port + " is not reachable.");
+        }
+
+        private System.Threading.Tasks.Task<T> Fail<T>()
+        {
+            var source = new System.Threading.Tasks.TaskCompletionSource<T>();
+            if (cancellation.IsCancellationRequested)
+                source.SetCanceled();
+            else
+                source.SetException(Unreachable());
+            return source.Task;
+        }
+
+        public System.Threading.Tasks.Task<System.Version> GetServerVersionAsync() => Fail<System.Version>();
+
+        public System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<string>> GetUsersAsync(System.Threading.CancellationToken token)
+        {
+            if (token.IsCancellationRequested)
+            {
+                var source = new System.Threading.Tasks.TaskCompletionSource<System.Collections.Generic.IEnumerable<string>>();
+                source.SetCanceled();
+                return source.Task;
+            }
+            return Fail<System.Collections.Generic.IEnumerable<string>>();
+        }
+
+        public System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ResponseUser>> GetUserAsync(string[] logins) => Fail<System.Collections.Generic.IEnumerable<ResponseUser>>();
+
+        public ServerInfo GetServerInfo() => new ServerInfo { Host = Host };
+
+        public void CancelAsync()
+        {
+            cancellation.Cancel();
+        }
+
+        public GetDeviceListResult GetDeviceList(string userName) => throw Unreachable();
+
+        public System.Threading.Tasks.Task<System.Collections.Generic.Dictionary<string, GetFileListResult>> GetFileListAsync(string[] users) =>
+            Fail<System.Collections.Generic.Dictionary<string, GetFileListResult>>();
+
+        public System.Collections.Generic.IEnumerable<GetFileItem> GetFile(ResponseFileItem[] items, FileProgressDelegate progress) => throw Unreachable();
+
+        public System.Threading.Tasks.Task<GetFileListResult> GetFileListAsync(string user) => Fail<GetFileListResult>();
+
+        public System.Collections.Generic.IEnumerable<ResponsePutFile> PutFile(RequestPutFile[] requests, FileGetPutDelegate progress) => throw Unreachable();
+
+        public System.Collections.Generic.IEnumerable<ResponseDeleteFile> DeleteFile(string user, string[] fileNames) => throw Unreachable();
+
+        /// <summary>No server is reached: it holds no file.</summary>
+        public byte[] GetFile(ResponseFileItem item, FileProgressDelegate progress) => null;
+
+        /// <summary>No server is reached: the transfer fails as a refused connection does.</summary>
+        public System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<GetFileItem>> GetFileAsync(GetFileItem[] items, FileProgressDelegate progress)
+        {
+            var source = new System.Threading.Tasks.TaskCompletionSource<System.Collections.Generic.IEnumerable<GetFileItem>>();
+            source.SetException(new DataLoaderException(ServerErrorCode.ConnectionError, "The server " + Host + ":" + Port + " is not reachable."));
+            return source.Task;
         }
     }
 }

@@ -17,10 +17,13 @@ namespace DataLoader
             FileName = fileName;
         }
 
+        /// <summary>The folders the file lies in under the user's folder, outermost first.</summary>
+        public string[] Path => System.IO.Path.GetDirectoryName(FileName ?? string.Empty)
+            .Split(new[] { System.IO.Path.DirectorySeparatorChar, System.IO.Path.AltDirectorySeparatorChar, '\\' }, StringSplitOptions.RemoveEmptyEntries);
+
         /// <summary>Login of the user the file belongs to.</summary>
         public string User { get; set; }
 
-        public int Length { get; set; }
 
         /// <summary>Serial number of the device the file comes from.</summary>
         public int DeviceID { get; set; }
@@ -28,7 +31,5 @@ namespace DataLoader
         /// <summary>Whether the file lies on the server or still on the device.</summary>
         public FileSource Source { get; set; }
 
-        /// <summary>When the file was last changed (UTC).</summary>
-        public DateTime Modified { get; set; }
     }
 }

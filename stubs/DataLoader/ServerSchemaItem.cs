@@ -5,6 +5,8 @@ namespace DataLoader
 {
     public class ServerSchemaItem
     {
+        /// <summary>The scheme's identifier on the server.</summary>
+        public System.Guid UID { get; set; }
         public string Name { get; set; }
 
         public int Length { get; set; }

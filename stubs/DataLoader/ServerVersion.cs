@@ -4,6 +4,11 @@ namespace DataLoader
     public enum ServerVersion
     {
         v2 = 0,
-        v3 = 1
+        v3 = 1,
+        AutoGRAPH = 2,
+        v5 = 3,
+        /// <summary>The newest protocol the client speaks.</summary>
+        Current = v5,
+        Version5 = v5
     }
 }

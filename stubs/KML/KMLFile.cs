@@ -51,6 +51,18 @@ namespace KML
             Items = new List<KMLBaseObject>();
         }
 
+        /// <summary>The style of the document with that id (as an object's styleUrl names it); null when it has none of it.</summary>
+        public KMLStyle this[string styleId]
+        {
+            get
+            {
+                if (string.IsNullOrEmpty(styleId) || source == null)
+                    return null;
+                var element = source.Descendants().FirstOrDefault(e => e.Name.LocalName == "Style" && (string)e.Attribute("id") == styleId);
+                return element == null ? null : new KMLStyle(element);
+            }
+        }
+
         public Guid ID { get; set; }
 
         public string Name { get; set; }

@@ -1,5 +1,6 @@
 // Stand-in for the maker's KML library: a geographic object of a KML document (point, line, polygon) that names its style by id and may carry the program's settings.
 using System;
+using System.Xml.Linq;
 
 namespace KML
 {
@@ -9,9 +10,6 @@ namespace KML
         /// <summary>Id of the document style the object is drawn with (KMLStyle.ID); null when it has none.</summary>
         public string StyleID { get; set; }
 
-        /// <summary>Settings of the program kept with the object in the document; null when there are none.</summary>
-        public object AgSettings { get; set; }
-
         protected KMLGeoObject()
         {
         }
@@ -20,6 +18,15 @@ namespace KML
             : base(id, name)
         {
             StyleID = style?.ID;
+        }
+
+        /// <summary>A Placemark with the object's id, name and style reference (AgSettings are not written).</summary>
+        protected XElement Placemark()
+        {
+            var element = Header("Placemark");
+            if (!string.IsNullOrEmpty(StyleID))
+                element.Add(new XElement("styleUrl", "#" + StyleID));
+            return element;
         }
     }
 }

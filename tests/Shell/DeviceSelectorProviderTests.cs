@@ -3,6 +3,7 @@ using AGInterfaces;
 using AutoGRAPHShell.Classes;
 using AutoGRAPHShell.Classes.ModuleProviders;
 using AutoGRAPHShell.UI.Classes;
+using GlobalSettings = AutoGRAPHShell.Classes.GlobalSettings;
 using Moq;
 using Xunit;
 

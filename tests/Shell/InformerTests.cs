@@ -17,6 +17,7 @@ namespace Tests.Shell
             public readonly ManualResetEventSlim AllRead = new ManualResetEventSlim();
             public string Host => "localhost";
             public string UserLogin => "operator";
+            public Socks.IProxyClient ProxyClient { get; set; }
 
             public ServerMessage[] GetUserMessages(string login)
             {
@@ -34,6 +35,33 @@ namespace Tests.Shell
                 if (Read.Count == 2)
                     AllRead.Set();
             }
+
+            public byte[] GetFile(string user, string fileName, int offset, FileProgressDelegate progress) => null;
+
+            public FileListResponse GetFileList(string user) => new FileListResponse(new ResponseFileItem[0]);
+
+            public System.Threading.Tasks.Task<IEnumerable<GetFileItem>> GetFileAsync(GetFileItem[] items, FileProgressDelegate progress) =>
+                System.Threading.Tasks.Task.FromResult<IEnumerable<GetFileItem>>(new GetFileItem[0]);
+
+            // The rest of the loader's interface: the informer uses none of it.
+            public int ConnectionTimeout { get; set; }
+            public UserRights Capabilities => UserRights.None;
+            public System.Threading.Tasks.Task<Version> GetServerVersionAsync() => System.Threading.Tasks.Task.FromResult(new Version(1, 0));
+            public System.Threading.Tasks.Task<IEnumerable<string>> GetUsersAsync(System.Threading.CancellationToken token) =>
+                System.Threading.Tasks.Task.FromResult<IEnumerable<string>>(new[] { UserLogin });
+            public System.Threading.Tasks.Task<IEnumerable<ResponseUser>> GetUserAsync(string[] logins) =>
+                System.Threading.Tasks.Task.FromResult<IEnumerable<ResponseUser>>(new ResponseUser[0]);
+            public ServerInfo GetServerInfo() => new ServerInfo { Host = Host };
+            public void CancelAsync() { }
+            public GetDeviceListResult GetDeviceList(string userName) => new GetDeviceListResult(UserRights.None, new int[0]);
+            public System.Threading.Tasks.Task<Dictionary<string, GetFileListResult>> GetFileListAsync(string[] users) =>
+                System.Threading.Tasks.Task.FromResult(new Dictionary<string, GetFileListResult>());
+            public IEnumerable<GetFileItem> GetFile(ResponseFileItem[] items, FileProgressDelegate progress) => new GetFileItem[0];
+            public System.Threading.Tasks.Task<GetFileListResult> GetFileListAsync(string user) =>
+                System.Threading.Tasks.Task.FromResult(new GetFileListResult(new ResponseFileItem[0]));
+            public byte[] GetFile(ResponseFileItem item, FileProgressDelegate progress) => null;
+            public IEnumerable<ResponsePutFile> PutFile(RequestPutFile[] requests, FileGetPutDelegate progress) => new ResponsePutFile[0];
+            public IEnumerable<ResponseDeleteFile> DeleteFile(string user, string[] fileNames) => new ResponseDeleteFile[0];
         }
 
         [Fact]

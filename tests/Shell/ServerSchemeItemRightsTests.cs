@@ -3,6 +3,7 @@ using AutoGRAPHShell.UI.SchemesSynchronization;
 using ServerProtocol.Universal;
 using ServerProtocol.Universal.Version5.SchemeItems;
 using Xunit;
+using SchemeItemsRights = AutoGRAPHShell.UI.SchemesSynchronization.SchemeItemsRights;
 
 namespace Tests.Shell
 {

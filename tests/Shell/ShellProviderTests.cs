@@ -5,6 +5,7 @@ using System.Linq;
 using AGInterfaces;
 using AutoGRAPHShell.Classes;
 using AutoGRAPHShell.UI.Classes;
+using GlobalSettings = AutoGRAPHShell.Classes.GlobalSettings;
 using Xunit;
 
 namespace Tests.Shell

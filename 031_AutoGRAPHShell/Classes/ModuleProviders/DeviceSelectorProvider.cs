@@ -40,6 +40,38 @@ namespace AutoGRAPHShell.Classes.ModuleProviders
             });
         }
 
+        /// <summary>Stores the device's routes in the device data handler the selector is linked to.</summary>
+        public void SetDevPrmsRoutes(Guid guid, DevPrmsRouteInfo[] routesSettings)
+        {
+            Shell.InCrossWorking(() =>
+            {
+                InstalledModule handler = InstalledModule.GetModuleWhichLinkTo(typeof(IDeviceDataHandler));
+                if (handler != null)
+                    ((IDeviceDataHandler)handler.Module).SetDevPrmsRoutes(handler.CreateShellProvider(Shell), guid, routesSettings);
+            }, typeof(IDeviceSelector));
+        }
+
+        /// <summary>Removes routes of the device in the device data handler the selector is linked to.</summary>
+        public void DeleteDevPrmsRoutes(Guid guid, Guid[] routesGuids)
+        {
+            Shell.InCrossWorking(() =>
+            {
+                InstalledModule handler = InstalledModule.GetModuleWhichLinkTo(typeof(IDeviceDataHandler));
+                if (handler != null)
+                    ((IDeviceDataHandler)handler.Module).DeleteDevPrmsRoutes(handler.CreateShellProvider(Shell), guid, routesGuids);
+            }, typeof(IDeviceSelector));
+        }
+
+        /// <summary>The kinds of routes of the device data handler the selector is linked to; null without one.</summary>
+        public LookUpEditItem[] GetRouteTypeDescriptions()
+        {
+            return Shell.InCrossWorking(() =>
+            {
+                InstalledModule handler = InstalledModule.GetModuleWhichLinkTo(typeof(IDeviceDataHandler));
+                return handler != null ? ((IDeviceDataHandler)handler.Module).GetRouteTypeDescriptions(handler.CreateShellProvider(Shell)) : null;
+            }, typeof(IDeviceSelector));
+        }
+
         /// <summary>
         /// The modules reached from the device selector by its link of type first and then, step by
         /// step, by the modules linked to the previous ones that are of each type of chain; empty

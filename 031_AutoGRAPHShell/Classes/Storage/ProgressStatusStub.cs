@@ -14,5 +14,11 @@ namespace AutoGRAPHShell.Classes.Storage
         public string OnlineText { get; set; }
 
         public int OnlinePosition { get; set; }
+
+        public string Text { get; set; }
+
+        public string OnlineHint { get; set; }
+
+        public bool OnlineVisible { get; set; }
     }
 }

@@ -88,7 +88,7 @@ namespace AutoGRAPHShell.Modules.DeviceDataBase
 
             var mySerialNumbers = new HashSet<int>();
             foreach (var devInfo in devInfoList)
-                foreach (var sn in devInfo.GetDeviceList() ?? new int[0])
+                foreach (var sn in AutoGRAPHShell.UI.DevList.createDevList(devInfo))
                     mySerialNumbers.Add(sn);
 
             var roleRestrictions = new SortedDictionary<string, ServerSecurityInfo>();

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using AGInterfaces;
 
 namespace AutoGRAPHShell.Modules.DeviceDataHandler
@@ -35,5 +37,18 @@ namespace AutoGRAPHShell.Modules.DeviceDataHandler
         public GFTypeDescription[] implementTypes { get; set; }
 
         public string[] Descriptions => null;
+
+        /// <summary>
+        /// The locations of the address bases the settings name (relative ones under the shell's folder), or
+        /// null when they name none.
+        /// </summary>
+        public string[] GetArrayPathAddrBase(AGInterfaces.IAutoGRAPHShell shellProvider)
+        {
+            string[] paths = addrSettings?.Select(setting => setting.Aga2Location)
+                .Where(location => !string.IsNullOrWhiteSpace(location))
+                .Select(location => Path.IsPathRooted(location) ? location : Path.Combine(AutoGRAPHShell.Classes.GlobalSettings.shellFolder, location))
+                .ToArray();
+            return paths == null || paths.Length == 0 ? null : paths;
+        }
     }
 }

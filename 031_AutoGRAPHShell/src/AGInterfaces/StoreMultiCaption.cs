@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 namespace AGInterfaces
 {
@@ -6,7 +7,7 @@ namespace AGInterfaces
     /// The stored form of a caption a user may replace (AutoGRAPHShell.MultiCaption): the individual caption,
     /// whether it and the default sub-caption are used, and the caption's translations by language code.
     /// </summary>
-    public class StoreMultiCaption
+    public class StoreMultiCaption : IEqualityComparer<StoreMultiCaption>
     {
         public StoreMultiCaption()
         {
@@ -53,6 +54,27 @@ namespace AGInterfaces
             return defaultCaption;
         }
 
+        /// <summary>The same as Get (callers use both spellings).</summary>
+        public string get(string defaultCaption, string language) => Get(defaultCaption, language);
+
         public override string ToString() => IndividualCaption ?? string.Empty;
+
+        /// <summary>Whether two captions hold the same text: the same use of the individual caption, text and translations.</summary>
+        public bool Equals(StoreMultiCaption x, StoreMultiCaption y)
+        {
+            if (ReferenceEquals(x, y))
+                return true;
+            if (x == null || y == null)
+                return false;
+            return x.UseIndividualCaption == y.UseIndividualCaption
+                   && x.UseDefaultSubCaption == y.UseDefaultSubCaption
+                   && x.IndividualCaption == y.IndividualCaption
+                   && (x.TranslateTable ?? new SortedDictionary<string, string>()).SequenceEqual(y.TranslateTable ?? new SortedDictionary<string, string>());
+        }
+
+        public int GetHashCode(StoreMultiCaption obj)
+        {
+            return obj == null ? 0 : (obj.IndividualCaption ?? string.Empty).GetHashCode() ^ obj.UseIndividualCaption.GetHashCode();
+        }
     }
 }

@@ -64,6 +64,14 @@ namespace AutoGRAPHShell
 
         public string OldDesktopFileName => Path.Combine(DesktopsFolder, Name + FullSchemeFileNameGenerator.DesktopFileSuffix);
 
+        /// <summary>Stamps the scheme as changed now (in UTC, as the headers keep it); a scheme never saved is also made now.</summary>
+        public void SetTimeAttributes()
+        {
+            Modified = DateTime.UtcNow;
+            if (Created == default(DateTime))
+                Created = Modified;
+        }
+
         /// <summary>Takes the times and the version from the stored scheme's header.</summary>
         public void SetTimeAttributes(ISchemeInfo info)
         {

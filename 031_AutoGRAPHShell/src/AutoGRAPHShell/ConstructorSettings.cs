@@ -20,6 +20,9 @@ namespace AutoGRAPHShell
 
         public string CurrentRowModuleName { get; set; }
 
+        /// <summary>Class name of the module class focused in the module tree.</summary>
+        public string SelectedNodeClassName { get; set; }
+
         public Size EditCaptionSize { get; set; }
 
         public FormViewMode EditCaptionViewMode { get; set; }

@@ -18,6 +18,9 @@ namespace AutoGRAPHShell
         /// <summary>Full name of the module's type.</summary>
         public string ClassName { get; set; }
 
+        /// <summary>What the settings of a class are told apart by when scheme stores are merged: the class name.</summary>
+        public string Key => ClassName;
+
         public AutoGRAPHSettings[] NewSettings { get; set; }
     }
 }

@@ -8,5 +8,15 @@ namespace AutoGRAPHShell
     public class ElementsFormStore : OptionsFormStore
     {
         public Guid guid { get; set; }
+
+        public int nameColumnWidth { get; set; }
+
+        public int numberColumnWidth { get; set; }
+
+        public int[] columnSortOrders { get; set; }
+
+        public int[] columnSortIndexes { get; set; }
+
+        public bool selectParentNode { get; set; }
     }
 }

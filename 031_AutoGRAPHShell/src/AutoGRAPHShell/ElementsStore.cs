@@ -24,6 +24,14 @@ namespace AutoGRAPHShell
                 .ToArray();
         }
 
+        /// <summary>The groups and elements of the portions (read in parts), one portion after another.</summary>
+        public ElementsStore(IEnumerable<ElementsStore> portions)
+        {
+            List<ElementsStore> list = portions.Where(portion => portion != null).ToList();
+            Groups = list.SelectMany(portion => portion.Groups ?? new GroupStore[0]).ToArray();
+            Elements = list.SelectMany(portion => portion.Elements ?? new ElementStore[0]).ToArray();
+        }
+
         public GroupStore[] Groups { get; set; }
 
         public ElementStore[] Elements { get; set; }

@@ -8,9 +8,9 @@ namespace AutoGRAPHShell
     /// </summary>
     public class MainFormViewSettings
     {
-        public MainFormViewSettings(Rectangle bounds, FormWindowState windowState, BarStore bar, PanelsSettings panelsSettings)
+        public MainFormViewSettings(Rectangle mainBounds, FormWindowState windowState, BarStore bar, PanelsSettings panelsSettings)
         {
-            Bounds = bounds;
+            Bounds = mainBounds;
             WindowState = windowState;
             Bar = bar;
             PanelsSettings = panelsSettings;

@@ -11,5 +11,16 @@ namespace AutoGRAPHShell
         public bool AnyPanelAdded { get; set; }
 
         public bool OpeningAborted { get; set; }
+
+        /// <summary>What happened in either of two steps of the opening.</summary>
+        public static SchemeLoadingResult operator |(SchemeLoadingResult first, SchemeLoadingResult second)
+        {
+            return new SchemeLoadingResult
+            {
+                Recompiling = (first?.Recompiling ?? false) || (second?.Recompiling ?? false),
+                AnyPanelAdded = (first?.AnyPanelAdded ?? false) || (second?.AnyPanelAdded ?? false),
+                OpeningAborted = (first?.OpeningAborted ?? false) || (second?.OpeningAborted ?? false)
+            };
+        }
     }
 }

@@ -32,7 +32,7 @@ namespace AutoGRAPHShell
             ForceUpdate = scheme.ForceUpdate;
             Modules = modules.Select(module => new CustomStoreModule(module)).ToArray();
             ClassesSettings = classes.Select(module => new CustomStoreModuleClass(module)).ToArray();
-            LayoutList = layouts?.ToArray();
+            LayoutList = layouts?.ToList();
         }
 
         public Guid GUID { get; set; }
@@ -54,6 +54,6 @@ namespace AutoGRAPHShell
         public CustomStoreModuleClass[] ClassesSettings { get; set; }
 
         /// <summary>The scheme's desktops.</summary>
-        public Layout[] LayoutList { get; set; }
+        public List<Layout> LayoutList { get; set; }
     }
 }

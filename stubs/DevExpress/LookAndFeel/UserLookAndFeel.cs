@@ -43,5 +43,11 @@ namespace DevExpress.LookAndFeel
         {
             SkinName = name;
         }
+
+        /// <summary>Names of the skins' colour palettes; None is the default skin without a palette of its own.</summary>
+        public static class SkinSvgPalettes
+        {
+            public const string None = "DevExpress Style";
+        }
     }
 }

@@ -8,6 +8,7 @@ namespace DevExpress.Utils
         public bool UseFont { get; set; }
         public bool UseForeColor { get; set; }
         public bool UseBackColor { get; set; }
+        public bool UseBorderColor { get; set; }
         public bool UseImage { get; set; }
         public bool UseImageAlign { get; set; }
     }

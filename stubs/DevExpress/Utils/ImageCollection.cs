@@ -25,6 +25,27 @@ namespace DevExpress.Utils
             set { list.ImageSize = value; }
         }
 
+        /// <summary>Colour shown as transparent in the images.</summary>
+        public System.Drawing.Color TransparentColor
+        {
+            get { return list.TransparentColor; }
+            set { list.TransparentColor = value; }
+        }
+
+        /// <summary>Puts a gallery image at the index under its id (the name is the gallery's own).</summary>
+        public void InsertGalleryImage(string name, string id, System.Drawing.Image image, int index)
+        {
+            if (index < 0 || index > list.Images.Count)
+                index = list.Images.Count;
+            var images = new System.Collections.Generic.List<System.Tuple<string, System.Drawing.Image>>();
+            for (int i = 0; i < list.Images.Count; i++)
+                images.Add(System.Tuple.Create(list.Images.Keys[i], list.Images[i]));
+            images.Insert(index, System.Tuple.Create(id, image));
+            list.Images.Clear();
+            foreach (var entry in images)
+                list.Images.Add(entry.Item1, entry.Item2);
+        }
+
         /// <summary>Adds the image under the key (Images.Keys holds the keys in order).</summary>
         public void AddImage(System.Drawing.Image image, string key)
         {

@@ -10,7 +10,7 @@ namespace DevExpress.Utils
             Text = text;
         }
 
-        public object Object { get; }
+        public object Object { get; set; }
 
         public string Text { get; set; }
 

@@ -21,9 +21,19 @@ namespace DevExpress.Utils
         public bool AllowHtmlText { get; set; }
         public int AutoPopDelay { get; set; } = 5000;
         public ToolTipType ToolTipType { get; set; }
+        public bool ShowBeak { get; set; }
+        public bool Rounded { get; set; }
+        public DefaultBoolean CloseOnClick { get; set; }
+        public ToolTipLocation ToolTipLocation { get; set; }
 
         /// <summary>Asks for the hint of the object under the mouse in a control the controller serves.</summary>
         public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
+
+        /// <summary>Raised before a tooltip shows; a handler may change its text or rich tooltip.</summary>
+        public event ToolTipControllerBeforeShowEventHandler BeforeShow;
+
+        /// <summary>The object the tooltip shown last is for.</summary>
+        public object ActiveObject { get; private set; }
 
         /// <summary>Shows the hint GetActiveObjectInfo gives for a point of the control.</summary>
         public void ShowHintFor(System.Windows.Forms.Control control, System.Drawing.Point controlPoint)

@@ -10,6 +10,9 @@ namespace DevExpress.Utils
 
         public string Text { get; set; }
 
+        /// <summary>Gap between the image and the text, in pixels.</summary>
+        public int ImageToTextDistance { get; set; }
+
         public override string ToString()
         {
             return Text ?? string.Empty;

@@ -12,8 +12,14 @@ namespace DevExpress.XtraBars
         private ToolStrip strip;
 
         public string BarName { get; set; }
+
+        /// <summary>Any object the program keeps with the bar.</summary>
+        public object Tag { get; set; }
+
         public int DockCol { get; set; }
         public int DockRow { get; set; }
+        /// <summary>Position of the bar inside its dock row, in pixels.</summary>
+        public int Offset { get; set; }
         public BarDockStyle DockStyle { get; set; } = BarDockStyle.Top;
         public BarCanDockStyle CanDockStyle { get; set; } = BarCanDockStyle.All;
         public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
@@ -36,6 +42,34 @@ namespace DevExpress.XtraBars
                     strip.Visible = value;
                 VisibleChanged?.Invoke(this, System.EventArgs.Empty);
             }
+        }
+
+        /// <summary>Places the item at the end of the bar.</summary>
+        public BarItemLink AddItem(BarItem item)
+        {
+            return ItemLinks.Add(item);
+        }
+
+        /// <summary>Size of the shown tool strip (empty until shown).</summary>
+        public System.Drawing.Size Size => strip?.Size ?? System.Drawing.Size.Empty;
+
+        /// <summary>The strip lays out once, at EndUpdate.</summary>
+        public void BeginUpdate()
+        {
+            strip?.SuspendLayout();
+        }
+
+        public void EndUpdate()
+        {
+            strip?.ResumeLayout();
+        }
+
+        /// <summary>The bar leaves its manager and its strip goes.</summary>
+        public void Dispose()
+        {
+            Manager?.Bars.Remove(this);
+            strip?.Dispose();
+            strip = null;
         }
 
         public BarItemLinkCollection ItemLinks => itemLinks ?? (itemLinks = new BarItemLinkCollection(LinksPersistInfo));

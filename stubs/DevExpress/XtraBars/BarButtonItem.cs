@@ -13,5 +13,12 @@ namespace DevExpress.XtraBars
             Caption = caption;
             manager?.Items.Add(this);
         }
+
+        /// <summary>An item of the manager with its caption and the index of its image in the manager's Images.</summary>
+        public BarButtonItem(BarManager manager, string caption, int imageIndex)
+            : this(manager, caption)
+        {
+            ImageIndex = imageIndex;
+        }
     }
 }

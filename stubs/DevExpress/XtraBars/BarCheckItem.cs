@@ -8,6 +8,13 @@ namespace DevExpress.XtraBars
     {
         private bool isChecked;
 
+        public BarCheckItem() { }
+
+        public BarCheckItem(BarManager manager)
+        {
+            manager?.Items.Add(this);
+        }
+
         public bool Checked
         {
             get { return isChecked; }
@@ -38,6 +45,9 @@ namespace DevExpress.XtraBars
         public int GroupIndex { get; set; }
 
         public bool CloseSubMenuOnClick { get; set; } = true;
+
+        /// <summary>How the checked state is drawn; the strip items here show a check mark either way.</summary>
+        public BarCheckStyles CheckStyle { get; set; }
 
         protected override void OnClick(BarItemLink link)
         {

@@ -33,6 +33,30 @@ namespace DevExpress.XtraBars
         public string Hint { get; set; }
         public BarItemLinkAlignment Alignment { get; set; }
         public BarItemImageOptions ImageOptions { get; } = new BarItemImageOptions();
+        /// <summary>The key combination of the item, shown beside its caption in menus.</summary>
+        public BarShortcut ItemShortcut { get; set; } = BarShortcut.Empty;
+        /// <summary>Text shown as the shortcut instead of the keys' names.</summary>
+        public string ShortcutKeyDisplayString { get; set; }
+
+        private int updateCount;
+
+        /// <summary>Changes between BeginUpdate and EndUpdate reach the shown items once, at EndUpdate.</summary>
+        public void BeginUpdate()
+        {
+            updateCount++;
+        }
+
+        public void EndUpdate()
+        {
+            if (updateCount > 0 && --updateCount == 0)
+                UpdateStripItems();
+        }
+
+        /// <summary>Shows the item's current state again.</summary>
+        public void Refresh()
+        {
+            UpdateStripItems();
+        }
 
         public BarItemVisibility Visibility
         {
@@ -106,6 +130,8 @@ namespace DevExpress.XtraBars
 
         protected void UpdateStripItems()
         {
+            if (updateCount > 0)
+                return;
             foreach (var stripItem in stripItems.ToArray())
                 UpdateStripItem(stripItem);
         }
@@ -116,12 +142,16 @@ namespace DevExpress.XtraBars
             stripItem.Image = glyph ?? ImageFromManager();
             stripItem.Enabled = enabled;
             stripItem.Visible = IsShown;
+            var menuItem = stripItem as ToolStripMenuItem;
+            if (menuItem != null)
+                menuItem.ShortcutKeyDisplayString = ShortcutKeyDisplayString ?? (ItemShortcut.IsExist ? ItemShortcut.ToString() : null);
         }
 
         private Image ImageFromManager()
         {
             var images = Manager?.Images as DevExpress.Utils.ImageCollection;
-            return images != null && ImageIndex >= 0 && ImageIndex < images.Images.Count ? images.Images[ImageIndex] : null;
+            int index = ImageIndex >= 0 ? ImageIndex : ImageOptions.ImageIndex;
+            return images != null && index >= 0 && index < images.Images.Count ? images.Images[index] : null;
         }
     }
 }

@@ -7,6 +7,8 @@ namespace DevExpress.XtraBars
     {
         public System.Drawing.Size SvgImageSize { get; set; }
         public Image Image { get; set; }
+        /// <summary>Index of the item's image in the manager's Images (-1: none).</summary>
+        public int ImageIndex { get; set; } = -1;
         public Image LargeImage { get; set; }
         public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
     }

@@ -31,6 +31,9 @@ namespace DevExpress.XtraBars
         }
         public bool BeginGroup { get; set; }
 
+        /// <summary>Marks the link as recently used (menus here always show every link).</summary>
+        public bool MostRecentlyUsed { get; set; } = true;
+
         /// <summary>The placement behind this link.</summary>
         internal LinkPersistInfo Info { get; set; }
 

@@ -51,6 +51,13 @@ namespace DevExpress.XtraBars
             ((LinksInfo)infos).Remove(placed[index]);
         }
 
+        /// <summary>Removes the placement the link shows (nothing when the link is not in this list).</summary>
+        public void Remove(BarItemLink link)
+        {
+            if (link?.Info != null)
+                ((LinksInfo)infos).Remove(link.Info);
+        }
+
         public void Clear()
         {
             ((LinksInfo)infos).Clear();

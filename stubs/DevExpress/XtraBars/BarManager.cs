@@ -25,12 +25,37 @@ namespace DevExpress.XtraBars
             container?.Add(this);
         }
 
+        /// <summary>The bar shown as the form's main menu, and the one shown as its status bar.</summary>
+        public Bar MainMenu { get; set; }
+        public Bar StatusBar { get; set; }
+        public bool ShowScreenTipsInMenus { get; set; }
+        /// <summary>Menus show every link (true) or the recently used ones first; the menus here always show all.</summary>
+        public bool ShowFullMenus { get; set; }
+        /// <summary>The dock manager whose panels the bars share the form with.</summary>
+        public DevExpress.XtraBars.Docking.DockManager DockManager { get; set; }
+
+        private int updateCount;
+
+        /// <summary>Bars added between BeginUpdate and EndUpdate are shown at EndUpdate.</summary>
+        public void BeginUpdate()
+        {
+            updateCount++;
+        }
+
+        public void EndUpdate()
+        {
+            if (updateCount > 0 && --updateCount == 0)
+                ShowBars();
+        }
+
         public BarItems Items { get; }
         public Bars Bars { get; }
         public BarDockControls DockControls { get; }
         public BarManagerCategoryCollection Categories { get; } = new BarManagerCategoryCollection();
         public Control Form { get; set; }
         public object Images { get; set; }
+        /// <summary>Images for large item glyphs (the bars here show the small ones).</summary>
+        public object LargeImages { get; set; }
         public int MaxItemId { get; set; }
         public bool AllowCustomization { get; set; } = true;
         public bool AllowQuickCustomization { get; set; } = true;
@@ -74,7 +99,7 @@ namespace DevExpress.XtraBars
         /// <summary>Puts each bar into the dock control on its side.</summary>
         internal void ShowBars()
         {
-            if (initializing)
+            if (initializing || updateCount > 0)
                 return;
             foreach (var bar in Bars)
             {
@@ -94,6 +119,13 @@ namespace DevExpress.XtraBars
                 case BarDockStyle.Bottom: return (int)DockStyle.Bottom;
                 default: return (int)DockStyle.Top;
             }
+        }
+
+        /// <summary>Ends the manager's initialisation now: its bars are shown in their dock controls.</summary>
+        public void ForceInitialize()
+        {
+            initializing = false;
+            ShowBars();
         }
 
         void ISupportInitialize.BeginInit()

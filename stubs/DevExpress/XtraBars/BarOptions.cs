@@ -9,5 +9,7 @@ namespace DevExpress.XtraBars
         public bool DisableCustomization { get; set; }
         public bool DrawDragBorder { get; set; } = true;
         public bool UseWholeRow { get; set; }
+        /// <summary>Items that don't fit go to a further row.</summary>
+        public bool MultiLine { get; set; }
     }
 }

@@ -42,6 +42,18 @@ namespace DevExpress.XtraBars
         /// <summary>Raised when the sub-item's list opens.</summary>
         public event System.EventHandler Popup;
 
+        /// <summary>Raised when the sub-item's list closes.</summary>
+        public event System.EventHandler CloseUp;
+
+        /// <summary>Places the item before the link (at the end when the link is not in this list).</summary>
+        public BarItemLink InsertItem(BarItemLink beforeLink, BarItem item)
+        {
+            int index = beforeLink?.Info != null ? LinksPersistInfo.IndexOf(beforeLink.Info) : -1;
+            var info = new LinkPersistInfo(item);
+            LinksPersistInfo.Insert(index >= 0 ? index : LinksPersistInfo.Count, info);
+            return info.Link;
+        }
+
         /// <summary>The links of the sub-items, in order.</summary>
         public BarItemLinkCollection ItemLinks => itemLinks ?? (itemLinks = new BarItemLinkCollection(LinksPersistInfo));
 
@@ -60,6 +72,7 @@ namespace DevExpress.XtraBars
                 stripItem.DropDownItems.Clear();
                 ItemLinks.AddTo(stripItem.DropDownItems, true);
             };
+            stripItem.DropDownClosed += delegate { CloseUp?.Invoke(this, System.EventArgs.Empty); };
             // One placeholder entry so the drop-down arrow shows before the first opening.
             stripItem.DropDownItems.Add(new ToolStripMenuItem());
             return stripItem;

@@ -1,9 +1,10 @@
-// Stand-in for DevExpress.XtraBars.Bars: the bars of a manager.
-using System.Collections.ObjectModel;
+// Stand-in for DevExpress.XtraBars.Bars: the bars of a manager (a CollectionBase, as callers cast it to one).
+using System.Collections;
+using System.Collections.Generic;
 
 namespace DevExpress.XtraBars
 {
-    public class Bars : Collection<Bar>
+    public class Bars : CollectionBase, IEnumerable<Bar>
     {
         private readonly BarManager manager;
 
@@ -12,16 +13,52 @@ namespace DevExpress.XtraBars
             this.manager = manager;
         }
 
+        public Bar this[int index] => (Bar)List[index];
+
+        public int Add(Bar bar)
+        {
+            return List.Add(bar);
+        }
+
         public void AddRange(Bar[] bars)
         {
             foreach (var bar in bars)
                 Add(bar);
         }
 
-        protected override void InsertItem(int index, Bar item)
+        public void Insert(int index, Bar bar)
         {
-            item.Manager = manager;
-            base.InsertItem(index, item);
+            List.Insert(index, bar);
+        }
+
+        public bool Remove(Bar bar)
+        {
+            if (!List.Contains(bar))
+                return false;
+            List.Remove(bar);
+            return true;
+        }
+
+        public int IndexOf(Bar bar)
+        {
+            return List.IndexOf(bar);
+        }
+
+        public bool Contains(Bar bar)
+        {
+            return List.Contains(bar);
+        }
+
+        public new IEnumerator<Bar> GetEnumerator()
+        {
+            foreach (Bar bar in InnerList)
+                yield return bar;
+        }
+
+        protected override void OnInsertComplete(int index, object value)
+        {
+            ((Bar)value).Manager = manager;
+            base.OnInsertComplete(index, value);
             manager.ShowBars();
         }
     }

@@ -25,6 +25,11 @@ namespace DevExpress.XtraBars
                 Link.Visible = visible;
         }
 
+        public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, string keyTip, bool beginGroup, bool mostRecentlyUsed, bool visible, int width, object editWidth, BarItemPaintStyle paintStyle, string keyTipDropDown, string hint)
+            : this(userDefine, item, keyTip, beginGroup, mostRecentlyUsed, visible, width, editWidth, paintStyle)
+        {
+        }
+
         /// <summary>The link this placement shows the item through (the same object every time).</summary>
         public BarItemLink Link { get; }
 

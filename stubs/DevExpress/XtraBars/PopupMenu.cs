@@ -17,7 +17,19 @@ namespace DevExpress.XtraBars
             container?.Add(this);
         }
 
+        /// <summary>A menu of the manager's items.</summary>
+        public PopupMenu(BarManager manager)
+        {
+            Manager = manager;
+        }
+
         public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
+
+        /// <summary>Adds a link to the item at the end of the menu.</summary>
+        public BarItemLink AddItem(BarItem item)
+        {
+            return ItemLinks.Add(item);
+        }
         public BarManager Manager { get; set; }
         public string Name { get; set; }
         public bool ShowCaption { get; set; }

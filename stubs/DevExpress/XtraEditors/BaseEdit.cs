@@ -10,6 +10,14 @@ namespace DevExpress.XtraEditors
 {
     public class BaseEdit : BaseControl, DevExpress.Utils.Controls.IXtraResizableControl
     {
+        /// <summary>Validates the editor now (raises Validating); false when a handler cancelled.</summary>
+        public bool DoValidate()
+        {
+            var e = new System.ComponentModel.CancelEventArgs();
+            OnValidating(e);
+            return !e.Cancel;
+        }
+
         /// <summary>The size the editor needs to show its value.</summary>
         public virtual System.Drawing.Size CalcBestSize() => GetPreferredSize(System.Drawing.Size.Empty);
 

@@ -9,6 +9,9 @@ namespace DevExpress.XtraEditors
 {
     public class CheckEdit : BaseEdit
     {
+        /// <summary>In a layout control the editor takes the width its caption needs (kept as a setting).</summary>
+        public bool AutoSizeInLayoutControl { get; set; }
+
         private bool refreshing;
         private readonly CheckBox box = new CheckBox();
 

@@ -11,9 +11,17 @@ namespace DevExpress.XtraEditors
 
         public new event Controls.ItemCheckEventHandler ItemCheck;
 
+        /// <summary>How many items are checked.</summary>
+        public int CheckedItemsCount => CheckedItems.Count;
+
+        public IStyleController StyleController { get; set; }
+
         protected override void OnItemCheck(System.Windows.Forms.ItemCheckEventArgs ice)
         {
             base.OnItemCheck(ice);
+            // An item that keeps its own check state follows the box.
+            if (ice.Index >= 0 && ice.Index < Items.Count && Items[ice.Index] is Controls.CheckedListBoxItem item)
+                item.CheckState = ice.NewValue;
             if (Filling)
                 return;
             int index = ice.Index;

@@ -64,6 +64,7 @@ namespace DevExpress.XtraEditors
         {
             base.OnEditValueChanged();
             ColorChanged?.Invoke(this, EventArgs.Empty);
+            Properties.RaiseColorChanged(this);
         }
 
         protected override object ParseText(string text)
@@ -74,7 +75,7 @@ namespace DevExpress.XtraEditors
         protected override string GetDisplayText()
         {
             var color = Color;
-            return EditValue == null || color.IsEmpty ? string.Empty : color.IsNamedColor ? color.Name : "#" + color.ToArgb().ToString("X8");
+            return Properties.RaiseCustomDisplayText(this, EditValue, EditValue == null || color.IsEmpty ? string.Empty : color.IsNamedColor ? color.Name : "#" + color.ToArgb().ToString("X8"));
         }
 
         protected override void RefreshDisplay()

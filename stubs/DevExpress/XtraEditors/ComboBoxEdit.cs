@@ -9,8 +9,22 @@ namespace DevExpress.XtraEditors
     /// <summary>Combo box editor over a ComboBox whose items are Properties.Items; the value is the chosen item.</summary>
     public class ComboBoxEdit : ComboBox
     {
-        public ComboBoxEdit()
+        /// <summary>Validates the editor now (raises Validating); false when a handler cancelled.</summary>
+        public bool DoValidate()
         {
+            var e = new System.ComponentModel.CancelEventArgs();
+            OnValidating(e);
+            return !e.Cancel;
+        }
+
+        public ComboBoxEdit() : this(new RepositoryItemComboBox())
+        {
+        }
+
+        /// <summary>For editors whose Properties are a RepositoryItemComboBox subclass (MRUEdit).</summary>
+        protected ComboBoxEdit(RepositoryItemComboBox properties)
+        {
+            Properties = properties;
             Properties.Items.CollectionChanged += (s, e) =>
             {
                 Items.Clear();
@@ -19,7 +33,7 @@ namespace DevExpress.XtraEditors
             };
         }
 
-        public RepositoryItemComboBox Properties { get; } = new RepositoryItemComboBox();
+        public RepositoryItemComboBox Properties { get; }
 
         /// <summary>Rows the drop-down shows (Properties.DropDownRows); data bindings set it on the editor.</summary>
         public int DropDownRows

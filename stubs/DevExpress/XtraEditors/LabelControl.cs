@@ -8,6 +8,9 @@ namespace DevExpress.XtraEditors
     /// <summary>Label; its appearance's alignment places the text.</summary>
     public class LabelControl : Label
     {
+        public DefaultBoolean AllowGlyphSkinning { get; set; }
+        /// <summary>Gap between the appearance's image and the text, in pixels.</summary>
+        public int IndentBetweenImageAndText { get; set; }
         private LabelAutoSizeMode autoSizeMode;
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();

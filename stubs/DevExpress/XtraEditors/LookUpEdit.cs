@@ -25,6 +25,18 @@ namespace DevExpress.XtraEditors
 
         public new RepositoryItemLookUpEdit Properties => (RepositoryItemLookUpEdit)base.Properties;
 
+        /// <summary>Raised before the list drops down; a handler that sets Cancel keeps it closed.</summary>
+        public event System.ComponentModel.CancelEventHandler QueryPopUp;
+
+        public override void ShowPopup()
+        {
+            var args = new System.ComponentModel.CancelEventArgs();
+            QueryPopUp?.Invoke(this, args);
+            if (args.Cancel || !Properties.RaiseQueryPopUp(this))
+                return;
+            base.ShowPopup();
+        }
+
         public int ItemIndex
         {
             get => EditValue == null ? -1 : Properties.GetDataSourceRowIndex(Properties.ValueMember, EditValue);

@@ -11,6 +11,8 @@ namespace DevExpress.XtraEditors
 {
     public class PictureEdit : BaseEdit
     {
+        public IStyleController StyleController { get; set; }
+
         private Image shown;
 
         public PictureEdit()

@@ -6,6 +6,25 @@ namespace DevExpress.XtraEditors
 {
     public class SimpleButton : Button
     {
+        /// <summary>UltraFlat draws the button flat, without a 3D frame.</summary>
+        public DevExpress.XtraEditors.Controls.BorderStyles ButtonStyle
+        {
+            get { return buttonStyle; }
+            set
+            {
+                buttonStyle = value;
+                FlatStyle = value == DevExpress.XtraEditors.Controls.BorderStyles.UltraFlat || value == DevExpress.XtraEditors.Controls.BorderStyles.Flat
+                    || value == DevExpress.XtraEditors.Controls.BorderStyles.NoBorder ? FlatStyle.Flat : FlatStyle.Standard;
+            }
+        }
+
+        private DevExpress.XtraEditors.Controls.BorderStyles buttonStyle;
+
+        /// <summary>False: no dotted focus frame is drawn on the focused button.</summary>
+        public DefaultBoolean ShowFocusRectangle { get; set; }
+
+        protected override bool ShowFocusCues => ShowFocusRectangle != DefaultBoolean.False && base.ShowFocusCues;
+
         public DefaultBoolean AllowGlyphSkinning { get; set; }
         public bool AutoWidthInLayoutControl { get; set; }
         public IStyleController StyleController { get; set; }

@@ -7,6 +7,9 @@ namespace DevExpress.XtraEditors
 {
     public class SimpleButtonImageOptions
     {
+        /// <summary>Size the vector picture is drawn at (kept; the stand-in draws no vector pictures).</summary>
+        public Size SvgImageSize { get; set; }
+
         private readonly Button button;
         private ImageAlignToText imageToTextAlignment;
 

@@ -46,6 +46,19 @@ namespace DevExpress.XtraEditors
             set { TextBox.Multiline = value; }
         }
 
+        /// <summary>Position of the caret in the text.</summary>
+        public int SelectionStart
+        {
+            get { return TextBox.SelectionStart; }
+            set { TextBox.SelectionStart = value; }
+        }
+
+        /// <summary>Scrolls the text so that the caret shows.</summary>
+        public void ScrollToCaret()
+        {
+            TextBox.ScrollToCaret();
+        }
+
         public void SelectAll()
         {
             TextBox.SelectAll();
@@ -99,6 +112,7 @@ namespace DevExpress.XtraEditors
                 TextBox.ReadOnly = Properties.ReadOnly;
                 TextBox.MaxLength = Properties.MaxLength > 0 ? Properties.MaxLength : 32767;
                 TextBox.PasswordChar = Properties.PasswordChar;
+                TextBox.UseSystemPasswordChar = Properties.UseSystemPasswordChar;
             }
             finally
             {

@@ -8,6 +8,9 @@ namespace DevExpress.XtraEditors
         /// <summary>Appearance of the form; a back colour marked for use colours the form.</summary>
         public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
 
+        /// <summary>The form's own look-and-feel (skin) settings.</summary>
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+
         protected override void OnLoad(System.EventArgs e)
         {
             if (Appearance.Options.UseBackColor && !Appearance.BackColor.IsEmpty)

@@ -34,6 +34,11 @@ namespace DevExpress.XtraGrid
                 AutoGenerateColumns = false
             };
             table.MouseUp += (s, e) => OnMouseUp(new MouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta));
+            table.MouseUp += (s, e) =>
+            {
+                if (e.Button == MouseButtons.Right)
+                    (MainView as GridView)?.RaisePopupMenuShowing(e.Location);
+            };
             table.DoubleClick += (s, e) => (MainView as GridView)?.RaiseDoubleClick(e);
             table.KeyDown += (s, e) => (MainView as GridView)?.RaiseKeyDown(e);
             table.KeyPress += (s, e) =>
@@ -42,6 +47,7 @@ namespace DevExpress.XtraGrid
                 (MainView as GridView)?.RaiseKeyPress(e);
             };
             table.CurrentCellChanged += (s, e) => (MainView as GridView)?.OnCurrentColumnIndexChanged(table.CurrentCell != null ? table.CurrentCell.ColumnIndex : -1);
+            table.CurrentCellChanged += (s, e) => (MainView as GridView)?.RaiseFocusedRowChanged();
             table.CellContentClick += (s, e) =>
             {
                 RepositoryItemButtonEdit buttons = ColumnEditAt(e.ColumnIndex) as RepositoryItemButtonEdit;
@@ -53,10 +59,25 @@ namespace DevExpress.XtraGrid
                 if (e.RowIndex >= 0)
                     ColumnEditAt(e.ColumnIndex)?.RaiseDoubleClick(this);
             };
+            table.CellFormatting += (s, e) => (MainView as GridView)?.RaiseCustomDrawCell(e);
+            table.CellPainting += (s, e) => (MainView as GridView)?.RaiseCustomDrawColumnHeader(e);
+            table.MouseDown += (s, e) => (MainView as GridView)?.RaiseMouseDown(e);
+            table.MouseMove += (s, e) => (MainView as GridView)?.RaiseMouseMove(e);
+            table.MouseLeave += (s, e) => (MainView as GridView)?.RaiseMouseLeave(e);
+            table.CellMouseClick += (s, e) =>
+            {
+                if (e.RowIndex >= 0)
+                    (MainView as GridView)?.RaiseRowClick(e, e.RowIndex);
+            };
+            table.CellEndEdit += (s, e) => (MainView as GridView)?.RaiseRowUpdated(e.RowIndex);
             Controls.Add(table);
         }
 
         public BaseView MainView { get; set; }
+
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+
+        public DevExpress.Utils.ToolTipController ToolTipController { get; set; }
 
         /// <summary>The view that has the focus: the main view (the stand-in shows no detail views).</summary>
         public BaseView FocusedView => MainView;
@@ -143,6 +164,13 @@ namespace DevExpress.XtraGrid
                 info.RowHandle = hit.RowIndex;
                 info.InRow = true;
                 info.InRowCell = hit.Type == DataGridViewHitTestType.Cell;
+            }
+            info.InColumn = hit.Type == DataGridViewHitTestType.ColumnHeader;
+            if (hit.ColumnIndex >= 0 && MainView is GridView view)
+            {
+                var shown = view.Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToArray();
+                if (hit.ColumnIndex < shown.Length)
+                    info.Column = shown[hit.ColumnIndex];
             }
             return info;
         }

@@ -24,6 +24,18 @@ namespace DevExpress.XtraLayout
     /// </summary>
     public class LayoutControl : Panel, ISupportInitialize, IStyleController, ILayoutControl, DevExpress.Utils.Controls.IXtraResizableControl
     {
+        /// <summary>The layout item that holds the control, or null.</summary>
+        public LayoutControlItem GetItemByControl(Control control)
+        {
+            return Items.OfType<LayoutControlItem>().FirstOrDefault(i => i.Control == control);
+        }
+
+        /// <summary>Looks of the controls the layout holds.</summary>
+        public LayoutAppearanceCollection Appearance { get; } = new LayoutAppearanceCollection();
+
+        /// <summary>The skin settings of the layout.</summary>
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+
         private LayoutControlGroup root;
         private int updateCount;
         private int itemCounter;
@@ -37,6 +49,9 @@ namespace DevExpress.XtraLayout
         }
 
         public bool AllowCustomization { get; set; } = true;
+
+        /// <summary>The images items and group captions take by index.</summary>
+        public object Images { get; set; }
         public OptionsCustomizationForm OptionsCustomizationForm { get; } = new OptionsCustomizationForm();
         public LayoutSerializationOptions OptionsSerialization { get; } = new LayoutSerializationOptions();
         public LayoutOptionsView OptionsView { get; } = new LayoutOptionsView();
@@ -206,9 +221,26 @@ namespace DevExpress.XtraLayout
             return new HitInfo.BaseLayoutItemHitInfo(hit, onControl ? HitInfo.LayoutItemHitTest.ControlsArea : HitInfo.LayoutItemHitTest.Item);
         }
 
+        /// <summary>Height of the header strip a foldable group (ExpandButtonVisible) shows its caption in.</summary>
+        private const int GroupHeaderHeight = 20;
+
+        /// <summary>The foldable group whose header strip holds the point, or null.</summary>
+        private LayoutGroup GroupHeaderAt(Point point)
+        {
+            return ShownBounds().Where(pair => pair.Key is LayoutGroup group && group.ExpandButtonVisible
+                    && new Rectangle(pair.Value.X, pair.Value.Y, pair.Value.Width, GroupHeaderHeight).Contains(point))
+                .Select(pair => (LayoutGroup)pair.Key).LastOrDefault();
+        }
+
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
+            var header = e.Button == MouseButtons.Left ? GroupHeaderAt(e.Location) : null;
+            if (header != null)
+            {
+                header.Expanded = !header.Expanded;
+                return;
+            }
             var hit = CalcHitInfo(e.Location);
             if (e.Button == MouseButtons.Left && ((ILayoutControl)this).EnableCustomizationMode && hit.Item != null)
             {
@@ -409,10 +441,37 @@ namespace DevExpress.XtraLayout
             {
                 if (item.Visibility == LayoutVisibility.Never || item.Visibility == LayoutVisibility.OnlyInCustomization)
                     continue;
+                if (InFoldedGroup(item))
+                    continue;
                 int shift = hiddenRows.Where(r => r.Top < item.Location.Y).Sum(r => r.Height);
                 result[item] = new Rectangle(item.Location.X, item.Location.Y - shift, item.Width, item.Height);
             }
             return result;
+        }
+
+        /// <summary>A group of the layout is about to be folded or unfolded (its Expanded still tells the old state).</summary>
+        public event LayoutGroupEventHandler GroupExpandChanging;
+
+        /// <summary>A group of the layout was folded or unfolded.</summary>
+        public event LayoutGroupEventHandler GroupExpandChanged;
+
+        internal void OnGroupExpandChanging(LayoutGroup group)
+        {
+            GroupExpandChanging?.Invoke(this, new LayoutGroupEventArgs(group));
+        }
+
+        internal void OnGroupExpandChanged(LayoutGroup group)
+        {
+            ArrangeItems();
+            GroupExpandChanged?.Invoke(this, new LayoutGroupEventArgs(group));
+        }
+
+        private static bool InFoldedGroup(BaseLayoutItem item)
+        {
+            for (LayoutControlGroup group = item.Parent; group != null; group = group.Parent)
+                if (!group.Expanded)
+                    return true;
+            return false;
         }
 
         internal void ArrangeItems()
@@ -453,6 +512,12 @@ namespace DevExpress.XtraLayout
                 {
                     var flags = item.AppearanceItemCaption.TextOptions.HAlignment == HorzAlignment.Center ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Left;
                     TextRenderer.DrawText(e.Graphics, item.Text, font, bounds, color, flags | TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak);
+                }
+                else if (item is LayoutGroup group && group.ExpandButtonVisible)
+                {
+                    var header = new Rectangle(bounds.X, bounds.Y, bounds.Width, GroupHeaderHeight);
+                    TextRenderer.DrawText(e.Graphics, (group.Expanded ? "\u25BE " : "\u25B8 ") + item.Text, font, header, color, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+                    e.Graphics.DrawLine(SystemPens.ControlDark, header.Left, header.Bottom - 1, header.Right, header.Bottom - 1);
                 }
                 else if (item is LayoutControlItem && item.TextVisible && !string.IsNullOrEmpty(item.Text))
                 {

@@ -11,12 +11,25 @@ namespace DevExpress.XtraLayout
     /// <summary>Group of layout items (the root of a layout control is one).</summary>
     public class LayoutControlGroup : LayoutGroup
     {
+        /// <summary>Blend the group's border colour with the skin (kept as a setting).</summary>
+        public bool AllowBorderColorBlending { get; set; }
+
+        /// <summary>Look of the group's caption and border.</summary>
+        public AppearanceObject AppearanceGroup { get; } = new AppearanceObject();
+
         public LayoutControlGroup()
         {
             Items = new LayoutItemCollection(this);
         }
 
         public LayoutItemCollection Items { get; }
+
+        /// <summary>The image shown beside the group's caption.</summary>
+        public LayoutItemImageOptions CaptionImageOptions { get; } = new LayoutItemImageOptions();
+        /// <summary>Rows and columns when the group is laid out as a table.</summary>
+        public OptionsTableLayoutGroup OptionsTableLayoutGroup { get; } = new OptionsTableLayoutGroup();
+        /// <summary>Where the group stands in a table-layout parent.</summary>
+        public OptionsTableLayoutItem OptionsTableLayoutItem { get; } = new OptionsTableLayoutItem();
         public LayoutType DefaultLayoutType { get; set; }
         public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
         public bool GroupBordersVisible { get; set; } = true;

@@ -7,6 +7,12 @@ namespace DevExpress.XtraLayout
     /// <summary>Layout item holding one control, placed inside the item's bounds after its caption.</summary>
     public class LayoutControlItem : BaseLayoutItem
     {
+        /// <summary>False: the control keeps its own size inside the item instead of filling it.</summary>
+        public bool FillControlToClientArea { get; set; } = true;
+
+        /// <summary>Row and column of the item in a table-layout group.</summary>
+        public OptionsTableLayoutItem OptionsTableLayoutItem { get; } = new OptionsTableLayoutItem();
+
         private Control control;
 
         public ContentAlignment ControlAlignment { get; set; }

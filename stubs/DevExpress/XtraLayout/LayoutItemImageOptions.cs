@@ -12,5 +12,8 @@ namespace DevExpress.XtraLayout
         public Size SvgImageSize { get; set; }
 
         public Image Image { get; set; }
+
+        /// <summary>Index of the image in the layout control's Images; -1: none.</summary>
+        public int ImageIndex { get; set; } = -1;
     }
 }

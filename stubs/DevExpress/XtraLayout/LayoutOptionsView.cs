@@ -7,5 +7,7 @@ namespace DevExpress.XtraLayout
     {
         public AutoSizeModes AutoSizeInLayoutControl { get; set; }
         public Color ItemBorderColor { get; set; }
+        public bool UseDefaultDragAndDropRendering { get; set; } = true;
+        public bool UseSkinIndents { get; set; } = true;
     }
 }

@@ -8,5 +8,8 @@ namespace DevExpress.XtraLayout
         {
             TextVisible = false;
         }
+
+        /// <summary>Which neighbours are resized when the splitter is dragged.</summary>
+        public SplitterItemResizeMode ResizeMode { get; set; }
     }
 }

@@ -7,5 +7,17 @@ namespace DevExpress.XtraLayout
         public TabbedGroupsCollection TabPages { get; } = new TabbedGroupsCollection();
 
         public int SelectedTabPageIndex { get; set; }
+
+        /// <summary>The page shown: the one at SelectedTabPageIndex.</summary>
+        public LayoutControlGroup SelectedTabPage
+        {
+            get => SelectedTabPageIndex >= 0 && SelectedTabPageIndex < TabPages.Count ? TabPages[SelectedTabPageIndex] : null;
+            set
+            {
+                for (int i = 0; i < TabPages.Count; i++)
+                    if (TabPages[i] == value)
+                        SelectedTabPageIndex = i;
+            }
+        }
     }
 }

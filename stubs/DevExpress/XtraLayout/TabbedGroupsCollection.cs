@@ -16,6 +16,14 @@ namespace DevExpress.XtraLayout
             pages.Add(page);
         }
 
+        /// <summary>Adds the groups among the items as pages.</summary>
+        public void AddRange(BaseLayoutItem[] items)
+        {
+            foreach (var item in items)
+                if (item is LayoutControlGroup page)
+                    pages.Add(page);
+        }
+
         public override IEnumerator<BaseLayoutItem> GetEnumerator()
         {
             foreach (var page in pages)

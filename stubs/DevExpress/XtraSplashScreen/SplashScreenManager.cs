@@ -42,6 +42,20 @@ namespace DevExpress.XtraSplashScreen
             waitForm.Update();
         }
 
+        /// <summary>Shows the caption on the wait form now shown.</summary>
+        public void SetWaitFormCaption(string caption)
+        {
+            (waitForm as DevExpress.XtraWaitForm.WaitForm)?.SetCaption(caption);
+            waitForm?.Update();
+        }
+
+        /// <summary>Shows the description on the wait form now shown.</summary>
+        public void SetWaitFormDescription(string description)
+        {
+            (waitForm as DevExpress.XtraWaitForm.WaitForm)?.SetDescription(description);
+            waitForm?.Update();
+        }
+
         public void CloseWaitForm()
         {
             Form form = waitForm;

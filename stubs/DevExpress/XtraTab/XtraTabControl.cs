@@ -6,7 +6,7 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraTab
 {
-    public class XtraTabControl : TabControl
+    public class XtraTabControl : TabControl, System.ComponentModel.ISupportInitialize
     {
         private XtraTabPage selectedPage;
 
@@ -18,6 +18,13 @@ namespace DevExpress.XtraTab
         public new XtraTabPageCollection TabPages { get; }
 
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+
+        /// <summary>Space between the control's border and its pages.</summary>
+        public new Padding Padding
+        {
+            get { return ((Control)this).Padding; }
+            set { ((Control)this).Padding = value; }
+        }
 
         /// <summary>False hides the page headers.</summary>
         public DefaultBoolean ShowTabHeader
@@ -74,6 +81,14 @@ namespace DevExpress.XtraTab
             var previous = selectedPage;
             selectedPage = SelectedTabPage;
             SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(previous, selectedPage));
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
     }
 }

@@ -23,5 +23,10 @@ namespace DevExpress.XtraTreeList
         public object NodeValue1 { get; }
         public object NodeValue2 { get; }
         public int Result { get; set; }
+        /// <summary>The data objects the two nodes stand for.</summary>
+        public object RowObject1 => Node1?.TreeList?.GetDataRecordByNode(Node1);
+        public object RowObject2 => Node2?.TreeList?.GetDataRecordByNode(Node2);
+        /// <summary>The order the column is sorted in.</summary>
+        public System.Windows.Forms.SortOrder SortOrder => Column != null ? Column.SortOrder : System.Windows.Forms.SortOrder.None;
     }
 }

@@ -8,6 +8,12 @@ namespace DevExpress.XtraTreeList
         Cell,
         Column,
         RowIndicator,
-        Button
+        Button,
+        Row,
+        Indicator,
+        MultiSelectBox,
+        SelectImage,
+        StateImage,
+        ColumnButton
     }
 }

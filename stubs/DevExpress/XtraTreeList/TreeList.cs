@@ -17,7 +17,15 @@ namespace DevExpress.XtraTreeList
 {
     public class TreeList : Control, ISupportInitialize
     {
-        private const int RowHeight = 18;
+        private const int DefaultRowHeight = 18;
+        private int rowHeight = DefaultRowHeight;
+
+        /// <summary>Height of a row in pixels; 0 or less: the default.</summary>
+        public int RowHeight
+        {
+            get { return rowHeight > 0 ? rowHeight : DefaultRowHeight; }
+            set { rowHeight = value; Invalidate(); }
+        }
         private const int LevelIndent = 16;
         private const int BoxSize = 13;
 
@@ -43,15 +51,466 @@ namespace DevExpress.XtraTreeList
         public TreeListOptionsMenu OptionsMenu { get; } = new TreeListOptionsMenu();
         public TreeListOptionsSelection OptionsSelection { get; } = new TreeListOptionsSelection();
         public TreeListOptionsBehavior OptionsBehavior { get; } = new TreeListOptionsBehavior();
+        public TreeListOptionsFilter OptionsFilter { get; } = new TreeListOptionsFilter();
+
+        /// <summary>The data field that holds a node's key, and the one that holds its parent's key.</summary>
+        public string KeyFieldName { get; set; } = "ID";
+        public string ParentFieldName { get; set; } = "ParentID";
+
+        /// <summary>The parent value the top-level rows hold.</summary>
+        public object RootValue { get; set; }
+
+        /// <summary>The data field that holds a node's image index.</summary>
+        public string ImageIndexFieldName { get; set; }
+
+        /// <summary>Conditions under which cells take another appearance.</summary>
+        public DevExpress.XtraTreeList.StyleFormatConditions.StyleFormatConditionCollection FormatConditions { get; } = new DevExpress.XtraTreeList.StyleFormatConditions.StyleFormatConditionCollection();
+
+        /// <summary>When the vertical scroll bar shows.</summary>
+        public ScrollVisibility VertScrollVisibility
+        {
+            get => vertScrollVisibility;
+            set
+            {
+                vertScrollVisibility = value;
+                Invalidate();
+            }
+        }
+
+        private ScrollVisibility vertScrollVisibility = ScrollVisibility.Auto;
+
+        /// <summary>Rebuilds the nodes from the bound list (after rows changed in it without notice).</summary>
+        public void RefreshDataSource()
+        {
+            if (dataSource is System.Collections.IList)
+                RebuildBoundNodes();
+            else
+                Invalidate();
+        }
+
+        /// <summary>Checks every node.</summary>
+        public void CheckAll()
+        {
+            foreach (TreeListNode node in AllNodes(Nodes))
+                node.CheckState = CheckState.Checked;
+            Invalidate();
+        }
+
+        /// <summary>The checked nodes, at every level.</summary>
+        public List<TreeListNode> GetAllCheckedNodes()
+        {
+            return AllNodes(Nodes).Where(n => n.CheckState == CheckState.Checked).ToList();
+        }
+
+        /// <summary>Raised when a column is added to the tree list.</summary>
+        public event ColumnChangedEventHandler ColumnChanged;
+
+        internal void RaiseColumnChanged(TreeListColumn column)
+        {
+            ColumnChanged?.Invoke(this, new ColumnChangedEventArgs(column));
+        }
+
+        /// <summary>Writes, one line each, the field name, caption, visibility, visible index and width of every column.</summary>
+        public void SaveLayoutToStream(System.IO.Stream stream, OptionsLayoutBase options)
+        {
+            System.Text.StringBuilder text = new System.Text.StringBuilder();
+            foreach (TreeListColumn column in Columns)
+                text.Append(column.FieldName).Append('\t').Append(column.Caption).Append('\t').Append(column.Visible).Append('\t')
+                    .Append(column.VisibleIndex).Append('\t').Append(column.Width).Append('\n');
+            byte[] bytes = System.Text.Encoding.UTF8.GetBytes(text.ToString());
+            stream.Write(bytes, 0, bytes.Length);
+        }
+
+        /// <summary>Reads the lines SaveLayoutToStream writes and gives each column (by field name) its caption, visibility and width again.</summary>
+        public void RestoreLayoutFromStream(System.IO.Stream stream)
+        {
+            string text = new System.IO.StreamReader(stream, System.Text.Encoding.UTF8).ReadToEnd();
+            foreach (string line in text.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] parts = line.Split('\t');
+                if (parts.Length < 5)
+                    continue;
+                TreeListColumn column = Columns[parts[0]];
+                if (column == null)
+                    continue;
+                column.Caption = parts[1];
+                if (bool.TryParse(parts[2], out bool visible))
+                    column.Visible = visible;
+                if (int.TryParse(parts[3], out int visibleIndex))
+                    column.VisibleIndex = visibleIndex;
+                if (int.TryParse(parts[4], out int width))
+                    column.Width = width;
+            }
+            Invalidate();
+        }
 
         /// <summary>Raised for each cell drawn; the handler may change the text shown.</summary>
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
         public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
-        public object DataSource { get; set; }
+        private object dataSource;
+        private System.ComponentModel.IBindingList boundList;
+
+        /// <summary>
+        /// The list the tree shows: one node per row (a node's Id is its row index), nested as each row's
+        /// ParentFieldName value points at another row's KeyFieldName value; rebuilt when the list changes.
+        /// </summary>
+        public object DataSource
+        {
+            get { return dataSource; }
+            set
+            {
+                if (boundList != null)
+                    boundList.ListChanged -= OnBoundListChanged;
+                dataSource = value;
+                boundList = value as System.ComponentModel.IBindingList;
+                if (boundList != null)
+                    boundList.ListChanged += OnBoundListChanged;
+                if (value is System.Collections.IList)
+                    RebuildBoundNodes();
+            }
+        }
+
+        private void OnBoundListChanged(object sender, ListChangedEventArgs e)
+        {
+            var list = dataSource as System.Collections.IList;
+            if (e.ListChangedType == ListChangedType.ItemChanged)
+                Invalidate();
+            else if (e.ListChangedType == ListChangedType.ItemAdded && list != null && e.NewIndex == list.Count - 1)
+                AppendBoundNode(e.NewIndex);
+            else
+                RebuildBoundNodes();
+        }
+
+        /// <summary>A row appended to the bound list gets its node under its parent's node; the other nodes stay as they are.</summary>
+        private void AppendBoundNode(int index)
+        {
+            var list = (System.Collections.IList)dataSource;
+            object parentKey = FieldValue(list[index], ParentFieldName);
+            TreeListNode parent = parentKey != null && !parentKey.Equals(FieldValue(list[index], KeyFieldName)) ? FindNodeByKeyID(parentKey) : null;
+            var node = new TreeListNode(this, parent, index);
+            (parent != null ? parent.Nodes : Nodes).AddNode(node);
+            Invalidate();
+        }
+
+        private static object FieldValue(object record, string fieldName)
+        {
+            if (record == null || string.IsNullOrEmpty(fieldName))
+                return null;
+            var property = TypeDescriptor.GetProperties(record)[fieldName];
+            if (property != null)
+                return property.GetValue(record);
+            var field = record.GetType().GetField(fieldName);
+            return field != null ? field.GetValue(record) : null;
+        }
+
+        /// <summary>The value of a row's field (a property or public field of the record).</summary>
+        internal object GetRecordValue(TreeListNode node, TreeListColumn column)
+        {
+            return column == null ? null : FieldValue(GetDataRecordByNode(node), column.FieldName);
+        }
+
+        /// <summary>Writes a cell value back into the row's field when the field can be written.</summary>
+        internal void SetRecordValue(TreeListNode node, TreeListColumn column, object value)
+        {
+            object record = GetDataRecordByNode(node);
+            if (record == null || column == null || string.IsNullOrEmpty(column.FieldName))
+                return;
+            var property = TypeDescriptor.GetProperties(record)[column.FieldName];
+            if (property != null && !property.IsReadOnly)
+                property.SetValue(record, value);
+        }
+
+        /// <summary>Makes the nodes again from the bound list, keeping focus, selection and expanded rows by key.</summary>
+        private void RebuildBoundNodes()
+        {
+            var list = dataSource as System.Collections.IList;
+            object focusedKey = focusedNode != null ? FieldValue(GetDataRecordByNodeId(focusedNode.Id), KeyFieldName) : null;
+            var expandedKeys = new HashSet<object>(AllNodes(Nodes).Where(n => n.Expanded).Select(n => FieldValue(GetDataRecordByNodeId(n.Id), KeyFieldName)).Where(k => k != null));
+            var selectedKeys = new HashSet<object>(Selection.Select(n => FieldValue(GetDataRecordByNodeId(n.Id), KeyFieldName)).Where(k => k != null));
+            Nodes.ClearNodes();
+            Selection.ClearSilently();
+            focusedNode = null;
+            if (list != null)
+            {
+                int count = list.Count;
+                var keys = new Dictionary<object, int>();
+                var parentKeys = new object[count];
+                for (int i = 0; i < count; i++)
+                {
+                    object key = FieldValue(list[i], KeyFieldName);
+                    if (key != null && !keys.ContainsKey(key))
+                        keys.Add(key, i);
+                    parentKeys[i] = FieldValue(list[i], ParentFieldName);
+                }
+                var made = new TreeListNode[count];
+                var making = new bool[count];
+                Func<int, TreeListNode> make = null;
+                make = i =>
+                {
+                    if (made[i] != null)
+                        return made[i];
+                    making[i] = true;
+                    TreeListNode parent = null;
+                    int parentIndex;
+                    if (parentKeys[i] != null && keys.TryGetValue(parentKeys[i], out parentIndex) && parentIndex != i && !making[parentIndex])
+                        parent = make(parentIndex);
+                    var node = new TreeListNode(this, parent, i);
+                    (parent != null ? parent.Nodes : Nodes).AddNode(node);
+                    made[i] = node;
+                    making[i] = false;
+                    return node;
+                };
+                for (int i = 0; i < count; i++)
+                    make(i);
+                foreach (TreeListNode node in made)
+                {
+                    object key = FieldValue(list[node.Id], KeyFieldName);
+                    if (key == null)
+                        continue;
+                    if (expandedKeys.Contains(key))
+                        node.Expanded = true;
+                    if (selectedKeys.Contains(key))
+                        Selection.Add(node);
+                    if (focusedKey != null && key.Equals(focusedKey))
+                        focusedNode = node;
+                }
+            }
+            Invalidate();
+        }
+
+        private object GetDataRecordByNodeId(int id)
+        {
+            var list = dataSource as System.Collections.IList;
+            return list != null && id >= 0 && id < list.Count ? list[id] : null;
+        }
+
+        /// <summary>The node whose row has the key (KeyFieldName value), or null.</summary>
+        public TreeListNode FindNodeByKeyID(object keyID)
+        {
+            if (keyID == null)
+                return null;
+            return AllNodes(Nodes).FirstOrDefault(n => keyID.Equals(FieldValue(GetDataRecordByNodeId(n.Id), KeyFieldName)));
+        }
+
+        /// <summary>The node with the Id, or null.</summary>
+        public TreeListNode FindNodeByID(int nodeID)
+        {
+            return AllNodes(Nodes).FirstOrDefault(n => n.Id == nodeID);
+        }
+
+        /// <summary>The first node whose value in the field (column field name) equals the value, or null.</summary>
+        public TreeListNode FindNodeByFieldValue(string fieldName, object cellValue)
+        {
+            TreeListColumn column = Columns[fieldName];
+            return AllNodes(Nodes).FirstOrDefault(n => Equals(column != null ? n.GetValue(column) : FieldValue(GetDataRecordByNodeId(n.Id), fieldName), cellValue));
+        }
+
+        /// <summary>Nodes selected now (with MultiSelect several; focusing a node selects it alone).</summary>
+        public TreeListMultiSelection Selection => selection ?? (selection = new TreeListMultiSelection(this));
+        private TreeListMultiSelection selection;
+
+        /// <summary>Raised when the selection changes.</summary>
+        public event EventHandler SelectionChanged;
+
+        internal void RaiseSelectionChanged()
+        {
+            SelectionChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        public TreeListOptionsDragAndDrop OptionsDragAndDrop { get; } = new TreeListOptionsDragAndDrop();
+        public TreeListOptionsFind OptionsFind { get; } = new TreeListOptionsFind();
+
+        public event CompareNodeValuesEventHandler CompareNodeValues;
+        public event CellValueChangedEventHandler CellValueChanging;
+        public event CellValueChangedEventHandler CellValueChanged;
+        public event FilterNodeEventHandler FilterNode;
+        public event BeforeCollapseEventHandler BeforeCollapse;
+        public event BeforeDragNodeEventHandler BeforeDragNode;
+        public event AfterDragNodeEventHandler AfterDragNode;
+        public event BaseContainerValidateEditorEventHandler ValidatingEditor;
+        public event CustomDrawColumnHeaderEventHandler CustomDrawColumnHeader;
+        public event CustomDrawFooterCellEventHandler CustomDrawFooterCell;
+        public event CustomDrawNodeImagesEventHandler CustomDrawNodeImages;
+        public event EventHandler ColumnFilterChanged;
+
+        private int updateCount;
+
+        /// <summary>Stops repainting until EndUpdate.</summary>
+        public void BeginUpdate()
+        {
+            updateCount++;
+        }
+
+        public void EndUpdate()
+        {
+            if (updateCount > 0)
+                updateCount--;
+            if (updateCount == 0)
+                Invalidate();
+        }
+
+        /// <summary>Sorting is done once at EndSort (the stand-in keeps the rows in list order).</summary>
+        public void BeginSort()
+        {
+            BeginUpdate();
+        }
+
+        public void EndSort()
+        {
+            EndUpdate();
+        }
+
+        /// <summary>Expands the node's parents and scrolls so that its row shows.</summary>
+        public void MakeNodeVisible(TreeListNode node)
+        {
+            if (node == null)
+                return;
+            for (TreeListNode parent = node.ParentNode; parent != null; parent = parent.ParentNode)
+                parent.Expanded = true;
+            int index = VisibleRows().IndexOf(node);
+            if (index < 0 || !scrollBar.Visible)
+                return;
+            int pageRows = Math.Max(1, ClientSize.Height / RowHeight);
+            if (index < scrollBar.Value)
+                scrollBar.Value = index;
+            else if (index >= scrollBar.Value + pageRows)
+                scrollBar.Value = Math.Min(scrollBar.Maximum, index - pageRows + 1);
+        }
+
+        /// <summary>Focuses the first row shown.</summary>
+        public void MoveFirst()
+        {
+            FocusedNode = VisibleRows().FirstOrDefault();
+        }
+
+        /// <summary>The node shown at the row index (among the rows shown now), or null.</summary>
+        public TreeListNode GetNodeByVisibleIndex(int rowIndex)
+        {
+            List<TreeListNode> rows = VisibleRows();
+            return rowIndex >= 0 && rowIndex < rows.Count ? rows[rowIndex] : null;
+        }
+
+        /// <summary>The row index at which the node is shown, or -1.</summary>
+        public int GetVisibleIndexByNode(TreeListNode node)
+        {
+            return VisibleRows().IndexOf(node);
+        }
+
+        /// <summary>Draws a cell again.</summary>
+        public void RefreshCell(TreeListNode node, TreeListColumn column)
+        {
+            Invalidate();
+        }
+
+        /// <summary>Draws a node again.</summary>
+        public void RefreshNode(TreeListNode node)
+        {
+            Invalidate();
+        }
+
+        /// <summary>Focuses the node (as setting FocusedNode does).</summary>
+        public void SetFocusedNode(TreeListNode node)
+        {
+            FocusedNode = node;
+        }
+
+        /// <summary>The stand-in edits cells only through their check editors, so there is no text editor to open.</summary>
+        public void ShowEditor()
+        {
+        }
+
+        /// <summary>Closes the cell editor (none is open in the stand-in).</summary>
+        public void CloseEditor()
+        {
+        }
+
+        /// <summary>Removes the selected nodes with their children; bound rows are removed from the list.</summary>
+        public void DeleteSelectedNodes()
+        {
+            var list = dataSource as System.Collections.IList;
+            TreeListNode[] nodes = Selection.ToArray();
+            if (list != null)
+            {
+                object[] records = nodes.SelectMany(n => new[] { n }.Concat(AllNodes(n.Nodes))).Distinct()
+                    .Select(n => GetDataRecordByNodeId(n.Id)).Where(r => r != null).ToArray();
+                foreach (object record in records)
+                    list.Remove(record);
+                if (boundList == null)
+                    RebuildBoundNodes();
+                return;
+            }
+            foreach (TreeListNode node in nodes)
+                DeleteNode(node);
+            Selection.Clear();
+        }
+
+        /// <summary>Where the rows and cells are drawn now.</summary>
+        public DevExpress.XtraTreeList.ViewInfo.TreeListViewInfo ViewInfo => viewInfo ?? (viewInfo = new DevExpress.XtraTreeList.ViewInfo.TreeListViewInfo(this));
+        private DevExpress.XtraTreeList.ViewInfo.TreeListViewInfo viewInfo;
+
+        /// <summary>The bounds of a node's cells in the order the columns show, as the row is drawn now (empty when not shown).</summary>
+        internal List<Rectangle> GetCellBounds(TreeListNode node)
+        {
+            List<TreeListNode> rows = VisibleRows();
+            int index = rows.IndexOf(node);
+            if (index < 0)
+                return new List<Rectangle>();
+            int top = (index - (scrollBar.Visible ? scrollBar.Value : 0)) * RowHeight;
+            return ColumnBounds(top, RowLeft(node)).Select(c => c.Item2).ToList();
+        }
         public BorderStyles BorderStyle { get; set; }
         public object StateImageList { get; set; }
-        public TreeListColumn FocusedColumn { get; set; }
+        /// <summary>Images the nodes' ImageIndex/SelectImageIndex point into.</summary>
+        public object SelectImageList { get; set; }
+        /// <summary>What the tree list is doing now (the stand-in edits no cells in place).</summary>
+        public TreeListState State => TreeListState.Regular;
+
+        /// <summary>Draws the nodes again.</summary>
+        public void InvalidateNodes()
+        {
+            Invalidate();
+        }
+        public TreeListColumn FocusedColumn
+        {
+            get { return focusedColumn; }
+            set
+            {
+                if (focusedColumn == value)
+                    return;
+                TreeListColumn old = focusedColumn;
+                focusedColumn = value;
+                FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs(old, value));
+                Invalidate();
+            }
+        }
+        private TreeListColumn focusedColumn;
+
+        public event FocusedColumnChangedEventHandler FocusedColumnChanged;
+
+        /// <summary>Number of nodes at all levels.</summary>
+        public int AllNodesCount => AllNodes(Nodes).Count();
+
+        /// <summary>Draws the summary footer again.</summary>
+        public void InvalidateSummaryFooterPanel()
+        {
+            Invalidate();
+        }
+
+        /// <summary>Widens or narrows each visible column (but fixed-width ones) to its header and cell texts.</summary>
+        public void BestFitColumns()
+        {
+            foreach (TreeListColumn column in Columns)
+            {
+                if (!column.Visible || column.OptionsColumn.FixedWidth)
+                    continue;
+                int width = TextRenderer.MeasureText(column.Caption ?? string.Empty, Font).Width;
+                foreach (TreeListNode node in AllNodes(Nodes))
+                    width = Math.Max(width, TextRenderer.MeasureText(node.GetDisplayText(column) ?? string.Empty, Font).Width);
+                column.Width = Math.Max(column.MinWidth, width + 10);
+            }
+            Invalidate();
+        }
 
         public event GetStateImageEventHandler GetStateImage;
         public event CheckNodeEventHandler BeforeCheckNode;
@@ -87,6 +546,8 @@ namespace DevExpress.XtraTreeList
                 }
                 TreeListNode old = focusedNode;
                 focusedNode = value;
+                if (value != null && (Control.ModifierKeys & Keys.Control) == 0)
+                    Selection.Set(value);
                 FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(old, value));
                 Invalidate();
             }
@@ -112,6 +573,14 @@ namespace DevExpress.XtraTreeList
         }
 
         /// <summary>Adds a node with the given cell values (an array in column order) under the parent (null for a root node).</summary>
+        /// <summary>Adds a node below the node with the Id (a root node for -1) with the check state.</summary>
+        public TreeListNode AppendNode(object nodeData, int parentNodeId, CheckState checkState)
+        {
+            TreeListNode node = AppendNode(nodeData, parentNodeId < 0 ? null : FindNodeByID(parentNodeId));
+            node.CheckState = checkState;
+            return node;
+        }
+
         public TreeListNode AppendNode(object nodeData, TreeListNode parentNode)
         {
             var node = new TreeListNode(this, parentNode, nextNodeId++);
@@ -135,6 +604,49 @@ namespace DevExpress.XtraTreeList
             (node.ParentNode != null ? node.ParentNode.Nodes : Nodes).RemoveNode(node);
             if (focusedNode == node) FocusedNode = null;
             Invalidate();
+        }
+
+        /// <summary>Walks all nodes of the tree.</summary>
+        public TreeListNodesIterator NodesIterator => new TreeListNodesIterator(this);
+
+        /// <summary>Text of the find panel: nodes whose cells hold it pass the tree's own filter.</summary>
+        public string FindFilterText { get; set; }
+
+        /// <summary>
+        /// Filters the nodes again: each node passes the default filter when the find text is empty or one of its
+        /// cells holds it; a FilterNode handler may decide instead (Handled), else the node shows when it passes.
+        /// </summary>
+        public void FilterNodes()
+        {
+            string text = FindFilterText;
+            foreach (TreeListNode node in AllNodes(Nodes).ToList())
+            {
+                bool fits = string.IsNullOrWhiteSpace(text) || Columns.Any(c => (node.GetDisplayText(c) ?? string.Empty).IndexOf(text, StringComparison.CurrentCultureIgnoreCase) >= 0);
+                var args = new FilterNodeEventArgs(node, fits);
+                FilterNode?.Invoke(this, args);
+                if (!args.Handled)
+                    node.Visible = fits;
+            }
+            Invalidate();
+        }
+
+        /// <summary>
+        /// Makes the node a child of the destination (a root node when null), with its row's parent field set to the
+        /// destination's key; false when the destination is the node itself or below it.
+        /// </summary>
+        public bool MoveNode(TreeListNode sourceNode, TreeListNode destinationNode)
+        {
+            if (sourceNode == null || sourceNode == destinationNode || (destinationNode != null && destinationNode.HasAsParent(sourceNode)))
+                return false;
+            (sourceNode.ParentNode != null ? sourceNode.ParentNode.Nodes : Nodes).RemoveNode(sourceNode);
+            (destinationNode != null ? destinationNode.Nodes : Nodes).AddNode(sourceNode);
+            sourceNode.ParentNode = destinationNode;
+            object record = GetDataRecordByNodeId(sourceNode.Id);
+            var parentField = record == null || string.IsNullOrEmpty(ParentFieldName) ? null : TypeDescriptor.GetProperties(record)[ParentFieldName];
+            if (parentField != null && !parentField.IsReadOnly && destinationNode != null)
+                parentField.SetValue(record, FieldValue(GetDataRecordByNodeId(destinationNode.Id), KeyFieldName));
+            Invalidate();
+            return true;
         }
 
         public void ExpandAll()
@@ -318,6 +830,38 @@ namespace DevExpress.XtraTreeList
         /// <summary>Raised to compare two nodes by a column's values when the list sorts them.</summary>
         public event CustomColumnSortEventHandler CustomColumnSort;
 
+        /// <summary>Asks handlers for (or hands them) the values of unbound columns.</summary>
+        public event CustomColumnDataEventHandler CustomUnboundColumnData;
+        /// <summary>Raised for each row about to be drawn.</summary>
+        public event CustomDrawRowEventHandler CustomDrawRow;
+        /// <summary>Raised before a context menu opens.</summary>
+        public event PopupMenuShowingEventHandler PopupMenuShowing;
+        /// <summary>Lets a handler hide or show nodes.</summary>
+        public event CustomRowFilterEventHandler CustomRowFilter;
+
+        public TreeListAppearanceCollection Appearance { get; } = new TreeListAppearanceCollection();
+
+        /// <summary>The controller that shows the tree list's tooltips.</summary>
+        public DevExpress.Utils.ToolTipController ToolTipController { get; set; }
+
+        /// <summary>The data object the node with the id stands for.</summary>
+        public object GetRow(int nodeId)
+        {
+            return GetDataRecordByNodeId(nodeId);
+        }
+
+        /// <summary>The value of the node in the column; an unbound column's value comes from CustomUnboundColumnData.</summary>
+        public object GetRowCellValue(TreeListNode node, TreeListColumn column)
+        {
+            if (node == null || column == null)
+                return null;
+            if (column.UnboundType == DevExpress.XtraTreeList.Data.UnboundColumnType.Bound || CustomUnboundColumnData == null)
+                return node.GetValue(column);
+            var args = new TreeListCustomColumnDataEventArgs(node, column, GetDataRecordByNodeId(node.Id), true, null);
+            CustomUnboundColumnData(this, args);
+            return args.Value;
+        }
+
         /// <summary>The node and column shown at a point of the control.</summary>
         public TreeListHitInfo CalcHitInfo(Point point)
         {
@@ -387,8 +931,13 @@ namespace DevExpress.XtraTreeList
             if (cancel.Cancel) return;
             bool value = !(node.GetValue(cell.Item1) is bool && (bool)node.GetValue(cell.Item1));
             var editor = new DevExpress.XtraEditors.CheckEdit { Checked = value };
+            var changing = new ChangingEventArgs(!value, value);
+            checkEdit.RaiseEditValueChanging(editor, changing);
+            if (changing.Cancel) return;
+            CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(cell.Item1, node, value));
             checkEdit.RaiseCheckedChanged(editor);
             node.SetValue(cell.Item1, value);
+            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(cell.Item1, node, value));
         }
 
         /// <summary>Flips a node check the way a click does: BeforeCheckNode may replace the state or refuse it.</summary>
@@ -399,6 +948,8 @@ namespace DevExpress.XtraTreeList
             BeforeCheckNode?.Invoke(this, args);
             if (!args.CanCheck) return;
             node.CheckState = args.State;
+            if (OptionsBehavior.AllowRecursiveNodeChecking && args.State != CheckState.Indeterminate)
+                foreach (TreeListNode child in AllNodes(node.Nodes)) child.CheckState = args.State;
             AfterCheckNode?.Invoke(this, new NodeEventArgs(node));
         }
     }

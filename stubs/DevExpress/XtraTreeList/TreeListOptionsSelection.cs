@@ -7,5 +7,7 @@ namespace DevExpress.XtraTreeList
     {
         public bool EnableAppearanceFocusedCell { get; set; } = true;
         public bool MultiSelect { get; set; }
+        public bool InvertSelection { get; set; }
+        public bool UseIndicatorForSelection { get; set; } = true;
     }
 }

@@ -21,6 +21,11 @@ namespace DevExpress.XtraWaitForm
         public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
         public AppearanceObject AppearanceDescription { get; } = new AppearanceObject();
         public bool AutoHeight { get; set; }
+        public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
+        /// <summary>Gap between the animation and the text.</summary>
+        public int AnimationToTextDistance { get; set; }
+        /// <summary>Whether the caption is drawn (the description always is).</summary>
+        public bool ShowCaption { get; set; } = true;
         public int ImageHorzOffset { get; set; }
         public int BarAnimationElementThickness { get; set; }
         public ContentAlignment ContentAlignment { get; set; }
@@ -40,7 +45,8 @@ namespace DevExpress.XtraWaitForm
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            var text = string.IsNullOrEmpty(description) ? caption : caption + " " + description;
+            string shownCaption = ShowCaption ? caption : null;
+            var text = string.IsNullOrEmpty(description) ? shownCaption : string.IsNullOrEmpty(shownCaption) ? description : shownCaption + " " + description;
             TextRenderer.DrawText(e.Graphics, text, Font, ClientRectangle, ForeColor,
                 TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
             base.OnPaint(e);

@@ -2,7 +2,7 @@
 // server (user, group or other object), named within its owner.
 namespace ServerProtocol.Structure
 {
-    public class UgoObject
+    public class UgoObject : IUgoObject
     {
         public string Name { get; set; }
 

@@ -17,5 +17,8 @@ namespace ServerProtocol.Universal
 
         /// <summary>The access to the schemes the server keeps for the user.</summary>
         ISchemeLoader GetSchemeLoader();
+
+        /// <summary>The users, groups and rights the server keeps.</summary>
+        IUserManager GetUserManager();
     }
 }

@@ -5,6 +5,7 @@ namespace ServerProtocol.Universal
     public enum RightState
     {
         Deny = 0,
-        Allow = 1
+        Allow = 1,
+        Granted = Allow
     }
 }

@@ -6,6 +6,7 @@ namespace ServerProtocol.Universal
         Authorized,
         Unauthorized,
         AppNotRegistered,
-        NetworkError
+        NetworkError,
+        AccessDenied
     }
 }

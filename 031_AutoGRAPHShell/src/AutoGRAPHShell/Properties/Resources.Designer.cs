@@ -24,6 +24,10 @@ namespace AutoGRAPHShell.Properties
 
         internal static CultureInfo Culture { get; set; }
 
+        internal static string AutoUpdaterChangeSetLoadingError_Message => ResourceManager.GetString("AutoUpdaterChangeSetLoadingError_Message", Culture);
+
+        internal static string AutoUpdate_UpdatePackageNotFoundError_Message => ResourceManager.GetString("AutoUpdate_UpdatePackageNotFoundError_Message", Culture);
+
         internal static Bitmap Add_ListUp_16x16 => (Bitmap)ResourceManager.GetObject("Add_ListUp_16x16", Culture);
 
         internal static string CommonDataFolders_SchemeBinaryDescriptions_Folder => ResourceManager.GetString("CommonDataFolders_SchemeBinaryDescriptions_Folder", Culture);
@@ -39,5 +43,17 @@ namespace AutoGRAPHShell.Properties
         internal static Bitmap RemoveListElement_16x16 => (Bitmap)ResourceManager.GetObject("RemoveListElement_16x16", Culture);
 
         internal static string schemeabort => ResourceManager.GetString("schemeabort", Culture);
+
+        internal static string SchemeIsPreparing => ResourceManager.GetString("SchemeIsPreparing", Culture);
+
+        internal static string SchemeIsEmpty => ResourceManager.GetString("SchemeIsEmpty", Culture);
+
+        internal static string SchemeUploadError => ResourceManager.GetString("SchemeUploadError", Culture);
+
+        internal static string SchemeSavingResponseCode => ResourceManager.GetString("SchemeSavingResponseCode", Culture);
+
+        internal static string SchemeSendingError => ResourceManager.GetString("SchemeSendingError", Culture);
+
+        internal static string AbstractSchemaPrimitive => ResourceManager.GetString("AbstractSchemaPrimitive", Culture);
     }
 }

@@ -66,13 +66,13 @@ namespace AutoGRAPHShell.UI
     /// <param name="serialNo">A device serial number.</param>
     /// <param name="dbModules">A collect of modules that may have security information.</param>
     /// <returns>Null or the user's security information.</returns>
-    public ServerSecurityInfo GetServerSecurityInfo(int? serialNo, IList<Classes.InstalledModule> dbModules)
+    public ServerSecurityInfo GetServerSecurityInfo(int? serialNo, IEnumerable<AutoGRAPHShell.InstalledModule> dbModules)
     {
       if (!serialNo.HasValue)
         return null;
 
       ServerSecurityInfo security = null;
-      foreach (Classes.InstalledModule module in dbModules)
+      foreach (AutoGRAPHShell.InstalledModule module in dbModules)
       {
         ServerSecurityInfo s = ((AGInterfaces.UI.IDeviceDataBase)module.Module).GetSecurityInfo(serialNo.Value);
         if (!(s is null) && (security is null || security.CompareTo(s) > 0))

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using AGInterfaces;
 using AGInterfaces.Classes;
-using AGInterfaces.UI.Configuration.Settings;
 using AutoGRAPHShell.UI.Classes;
 using AutoGRAPHShell.UI.Modules;
 

@@ -5,9 +5,10 @@ namespace AutoGRAPHShell.UI
     using AGInterfaces.UI;
     using AutoGRAPHShell;
     using AutoGRAPHShell.Classes;
-    using AutoGRAPHShell.Classes.GlobalSettings;
+    using static AutoGRAPHShell.Classes.GlobalSettings;
     using AutoGRAPHShell.UI;
     using AutoGRAPHShell.UI.Classes;
+    using InstalledModule = global::AutoGRAPHShell.InstalledModule;
     using AutoGRAPHShell.UI.Extenders;
     using AutoGRAPHShell.UI.SchemesSynchronization;
     using DevExpress.XtraEditors;
@@ -30,48 +31,48 @@ namespace AutoGRAPHShell.UI
             ElementSettingsKey key = new ElementSettingsKey();
             key.SettingsKind = settingsType;
             key.ElementKind = elementType;
-            ModuleControl[] controls = module.Module.GetModuleControls(module.ShellProvider, key.SettingsKind, key.ElementKind, ModuleControlsFlags.Create, classSettings, moduleSettings, schemeSettings, userSettings);
+            ModuleControl[] controls = module.Module.GetModuleControls((AGInterfaces.UI.IAutoGRAPHShell) module.ShellProvider, key.SettingsKind, key.ElementKind, ModuleControlsFlags.SecuritySettings, classSettings, moduleSettings, schemeSettings, userSettings);
             if (controls == null)
             {
                 return;
             }
             object obj2 = null;
             SortedDictionary<SettingsSheetInfo, SecurityLevel> locRoleSecurityLevels = null;
-            if (key.ElementKind == ElementType.RoleClass)
+            if (key.ElementKind == ElementType.Options)
             {
                 switch (key.SettingsKind)
                 {
-                    case SettingsType.RoleModuleSettings:
+                    case SettingsType.Option:
                         obj2 = classSettings;
                         locRoleSecurityLevels = module.ModuleInfo.SecurityLevels;
                         break;
 
-                    case SettingsType.RoleClassSettings:
+                    case SettingsType.OldOption:
                         obj2 = moduleSettings;
                         locRoleSecurityLevels = module.SecurityLevels;
                         break;
                 }
             }
-            else if ((key.ElementKind > ElementType.RoleClass) && ((key.ElementKind - ElementType.RoleClass) <= 5))
+            else if (Array.IndexOf(SheetElementTypes, key.ElementKind) >= 0)
             {
                 switch (key.SettingsKind)
                 {
-                    case SettingsType.SchemeModuleSettings:
+                    case SettingsType.Assembly:
                         obj2 = schemeSettings;
                         locRoleSecurityLevels = module.ModuleInfo.SecurityLevels;
                         break;
 
-                    case SettingsType.RoleModuleSettings:
+                    case SettingsType.Option:
                         obj2 = userSettings;
                         locRoleSecurityLevels = module.ModuleInfo.SecurityLevels;
                         break;
 
-                    case SettingsType.SchemeUserModuleSettings:
+                    case SettingsType.User:
                         obj2 = module.ShellProvider.GetMySettings(key.SettingsKind, key.ElementKind, objectId, InheritType.RolePerm);
                         locRoleSecurityLevels = module.SecurityLevels;
                         break;
 
-                    case SettingsType.RoleClassSettings:
+                    case SettingsType.OldOption:
                         obj2 = module.Module.GetSettingsObject(module.ShellProvider, key.SettingsKind, key.ElementKind);
                         locRoleSecurityLevels = module.SecurityLevels;
                         break;
@@ -102,7 +103,7 @@ namespace AutoGRAPHShell.UI
                     XmlElement xml = module.ModuleInfo.xmlElement.SelectSingleNode(current.GetType().Name) as XmlElement;
                     TranslateExtendersUi.ApplyFormTranslation(current, xml, false);
                 }
-                if ((filter.TypeFilter.SettingsKind == SettingsType.SchemeModuleSettings) || (filter.TypeFilter.SettingsKind == SettingsType.SchemeUserModuleSettings))
+                if ((filter.TypeFilter.SettingsKind == SettingsType.Assembly) || (filter.TypeFilter.SettingsKind == SettingsType.User))
                 {
                     if (lastGroupIndex < current.SettingsGroupIndex)
                     {

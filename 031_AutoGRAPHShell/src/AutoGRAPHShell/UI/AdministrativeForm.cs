@@ -11,6 +11,7 @@ using AGInterfaces.UI;
 using AutoGRAPHShell.Classes;
 using AutoGRAPHShell.UI.Classes;
 using DevExpress.LookAndFeel;
+using GlobalSettings = AutoGRAPHShell.Classes.GlobalSettings;
 
 namespace AutoGRAPHShell.UI
 {
@@ -282,7 +283,7 @@ namespace AutoGRAPHShell.UI
 					}
 					KeyValuePair<SettingsSheetInfo, AGInterfaces.Classes.SecurityLevel> keyValuePair = current.SheetSecurityLevels.First();
 					SettingsSheetInfo key2 = keyValuePair.Key;
-					treeListNode4.SetValue(treeList.Columns[num3++], ((int)key2.elementType - 1) * 2 + ((key2.elementType != ElementType.Options && key2.settingsType == SettingsType.Option) ? 1 : 0));
+					treeListNode4.SetValue(treeList.Columns[num3++], SheetRank(key2.elementType) * 2 + ((key2.elementType != ElementType.Options && key2.settingsType == SettingsType.Option) ? 1 : 0));
 					treeListNode4.SetValue(treeList.Columns[num3++], ((System.Windows.Forms.Control)current.Module).Text);
 					num3++;
 				}
@@ -297,7 +298,7 @@ namespace AutoGRAPHShell.UI
 						}
 						KeyValuePair<SettingsSheetInfo, AGInterfaces.Classes.SecurityLevel> keyValuePair = current3.SheetSecurityLevels.First();
 						SettingsSheetInfo key3 = keyValuePair.Key;
-						treeListNode5.SetValue(treeList.Columns[num4++], ((int)key3.elementType - 1) * 2 + ((key3.elementType != ElementType.Options && key3.settingsType == SettingsType.OldOption) ? 1 : 0));
+						treeListNode5.SetValue(treeList.Columns[num4++], SheetRank(key3.elementType) * 2 + ((key3.elementType != ElementType.Options && key3.settingsType == SettingsType.OldOption) ? 1 : 0));
 						treeListNode5.SetValue(treeList.Columns[num4++], ((System.Windows.Forms.Control)current3.Module).Text);
 						num4++;
 					}

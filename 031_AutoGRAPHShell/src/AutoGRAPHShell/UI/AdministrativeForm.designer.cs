@@ -1,9 +1,5 @@
 namespace AutoGRAPHShell.UI {
     public partial class AdministrativeForm : CustomSetupForm {
-        /// <summary>
-        /// Required designer variable.
-        /// </summary>
-        private System.ComponentModel.IContainer components = null;
 
         #region Windows Form Designer generated code
 
@@ -657,7 +653,7 @@ namespace AutoGRAPHShell.UI {
             this.lookUpEdit.AutoHeight = false;
             this.lookUpEdit.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Plus)});
-            this.lookUpEdit.DisplayMember = "Disp";
+            this.lookUpEdit.DisplayMember = "Caption";
             this.lookUpEdit.Name = "AdvRepositoryComboItem";
             this.lookUpEdit.NullText = "";
             this.lookUpEdit.ShowHeader = false;
@@ -739,54 +735,6 @@ namespace AutoGRAPHShell.UI {
         }
         #endregion
 
-        private DevExpress.XtraEditors.SimpleButton applyButton;
-        private DevExpress.XtraEditors.SimpleButton cancelButton;
-        private DevExpress.XtraEditors.SimpleButton saveButton;
-        private DevExpress.XtraEditors.CheckEdit autoSaveCheck;
-        private DevExpress.XtraEditors.GroupControl settingsGroup;
-        private DevExpress.XtraWaitForm.ProgressPanel progressPanel;
-        private DevExpress.XtraEditors.LabelControl loadingLabel;
-        private DevExpress.XtraEditors.PanelControl bottomPanel;
-        private DevExpress.XtraTreeList.TreeList treeList;
-        private DevExpress.XtraTreeList.Columns.TreeListColumn levelColumn;
-        private DevExpress.Utils.ImageCollection stateImages;
-        private DevExpress.XtraLayout.LayoutControl layoutControl;
-        private DevExpress.XtraEditors.PanelControl treePanel;
-        private DevExpress.XtraBars.BarDockControl topDock;
-        private DevExpress.XtraBars.BarManager barManager;
-        private DevExpress.XtraBars.BarDockControl leftDock;
-        private DevExpress.XtraBars.BarDockControl bottomDock;
-        private DevExpress.XtraBars.BarDockControl rightDock;
-        private DevExpress.XtraLayout.LayoutControlGroup rootLayoutGroup;
-        private DevExpress.XtraLayout.LayoutControlItem treeLayoutItem;
-        private DevExpress.XtraLayout.LayoutControlItem leftLayoutItem;
-        private DevExpress.XtraLayout.SplitterItem splitterItem;
-        private AGInterfaces.UI.BackgroundWorkerWithToken loadWorker;
-        private DevExpress.XtraBars.Bar mainBar;
-        private DevExpress.XtraBars.BarButtonItem saveItem;
-        private DevExpress.XtraBars.BarButtonItem resetItem;
-        private DevExpress.XtraBars.BarButtonItem closeItem;
-        private DevExpress.XtraBars.BarStaticItem syncStatusItem;
-        private DevExpress.XtraBars.BarStaticItem progressStatusItem;
-        private DevExpress.XtraBars.BarStaticItem moduleCountItem;
-        private DevExpress.XtraBars.BarStaticItem levelItem;
-        private DevExpress.XtraBars.BarStaticItem schemeItem;
-        private DevExpress.XtraBars.BarStaticItem stateItem;
-        private DevExpress.XtraBars.Bar statusBar;
-        private DevExpress.XtraBars.Bar editBar;
-        private DevExpress.XtraBars.BarEditItem editItem;
-        private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit lookUpEdit;
-        private DevExpress.XtraBars.BarButtonItem addSchemeItem;
-        private DevExpress.XtraBars.BarButtonItem deleteSchemeItem;
-        private DevExpress.XtraEditors.Repository.RepositoryItemMemoEdit memoEditor;
-        private DevExpress.XtraEditors.Repository.RepositoryItemImageComboBox levelEditor;
-        private DevExpress.XtraEditors.Repository.RepositoryItemImageComboBox levelColumnEditor;
-        private DevExpress.XtraTreeList.Columns.TreeListColumn nameColumn;
-        private DevExpress.XtraBars.BarStaticItem schemeStatusItem;
-        private DevExpress.XtraBars.BarStaticItem exportStatusItem;
-        private DevExpress.XtraBars.BarStaticItem filterItem;
-        private DevExpress.XtraBars.BarStaticItem countItem;
-        private DevExpress.XtraBars.BarStaticItem hintItem;
-        private DevExpress.XtraEditors.Repository.RepositoryItemImageComboBox buttonImages;
+        // Its fields are declared once, in AdministrativeForm.cs.
     }
 }

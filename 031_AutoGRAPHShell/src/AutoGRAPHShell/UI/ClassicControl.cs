@@ -112,7 +112,7 @@ namespace AutoGRAPHShell.UI
 
         internal void SaveState(ClassicControlStore state)
         {
-            state.isFullScreen = AppState.ConsoleCommands.FullScreen;
+            state.isFullScreen = AppState.MainWindow.FullScreen;
 
             if (!state.isFullScreen)
             {

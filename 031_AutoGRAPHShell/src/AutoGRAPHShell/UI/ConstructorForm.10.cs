@@ -8,24 +8,23 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using AutoGRAPHShell.Classes;
 using DevExpress.XtraGrid.Columns;
-using AutoGRAPHShell.UI.Windows;
 using DevExpress.XtraTab;
-using Proxy.Shell;
 using System.Reflection;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors;
 using AGInterfaces;
+using AGInterfaces.Links;
 using AGInterfaces.UI;
-using AutoGRAPHShell.Classes.Plugin;
 using AutoGRAPHShell.UI.Classes;
 using DevExpress.XtraGrid.Views.Base;
-using AutoGRAPHShell.UI.Windows.ProductManager;
-using AutoGRAPHShell.Classes.Designer.Products;
-using AutoGRAPHShell.UI.Windows.StyleEditorUI;
 
 namespace AutoGRAPHShell.UI
 {
+    using InstalledModule = AutoGRAPHShell.UI.Classes.InstalledModule;
+    using GlobalSettings = AutoGRAPHShell.UI.Classes.GlobalSettings;
+    using GlobalSettingsConstructor = AutoGRAPHShell.UI.Classes.GlobalSettingsConstructor;
+
     public partial class ConstructorForm : DevExpress.XtraEditors.XtraForm
     {
         public async Task DeleteModuleEventHandler(object sender, bool skipConfirmation)
@@ -36,14 +35,14 @@ namespace AutoGRAPHShell.UI
             {
                 this.installedModulesView.HideEditor();
                 this.installedModulesView.FocusedRowChanged -= this.OnFocusedRowChanged;
-                this.groupDeleteRepositoryItem.ButtonPressed -= this.OnModuleLinkButtonPressedAsync;
+                this.groupDeleteRepositoryItem.ButtonPressed -= this.ConstructorForm_ActualActionButtonPressed;
                 InstalledModule current_module = (InstalledModule)this.installedModulesView.GetRow(this.installedModulesView.FocusedRowHandle);
                 List<InstalledModule> list = new List<InstalledModule>(selectedCount);
                 int[] selectedRows = this.installedModulesView.GetSelectedRows();
                 for (int i = 0; i < selectedRows.Length; i++)
                 {
                     int num = selectedRows[i];
-                    if (!this.IsFirstLevel(this.installedModulesView, num))
+                    if (!this.IsXtraModulesViewRowDefault(this.installedModulesView, num))
                     {
                         list.Add((InstalledModule)this.installedModulesView.GetRow(num));
                     }
@@ -72,7 +71,7 @@ namespace AutoGRAPHShell.UI
                     filter.Module = module2;
                     if (module2.LinkedModules != null)
                     {
-                        InstalledModule[] linkedModules = module2.LinkedModules;
+                        InstalledModule[] linkedModules = module2.LinkedModules.Cast<InstalledModule>().ToArray();
                         int num3 = 0;
                         while (num3 < linkedModules.Length)
                         {
@@ -150,7 +149,7 @@ namespace AutoGRAPHShell.UI
                 this.installedModulesView.SelectRow(this.installedModulesView.FocusedRowHandle);
                 AppState.RefreshSchemeState();
                 this.ApplyModuleChanges(list2, SettingsType.HideNames | SettingsType.HideStrings);
-                this.groupDeleteRepositoryItem.ButtonPressed += this.OnModuleLinkButtonPressedAsync;
+                this.groupDeleteRepositoryItem.ButtonPressed += this.ConstructorForm_ActualActionButtonPressed;
                 this.moduleTreeList.InvalidateNodes();
             }
         }
@@ -179,7 +178,7 @@ namespace AutoGRAPHShell.UI
                 AppState.MainWindow.dockedModules.Remove(this.Module);
             }
 
-            internal bool IsSameModule(InstalledModule module)
+            internal bool IsSameModule(AutoGRAPHShell.InstalledModule module)
             {
                 return module.ModuleInfo == this.Module.ModuleInfo;
             }

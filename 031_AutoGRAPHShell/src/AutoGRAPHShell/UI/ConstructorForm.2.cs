@@ -11,6 +11,7 @@ using DevExpress.LookAndFeel;
 using DevExpress.Skins;
 
 using AGInterfaces;
+using AGInterfaces.Links;
 using AGInterfaces.UI;
 
 using AutoGRAPHShell.Classes;
@@ -19,6 +20,10 @@ using AutoGRAPHShell.Extenders;
 
 namespace AutoGRAPHShell.UI
 {
+    using InstalledModule = AutoGRAPHShell.UI.Classes.InstalledModule;
+    using GlobalSettings = AutoGRAPHShell.UI.Classes.GlobalSettings;
+    using GlobalSettingsConstructor = AutoGRAPHShell.UI.Classes.GlobalSettingsConstructor;
+
     /// <summary>
     /// Форма конструктора
     /// </summary>
@@ -191,7 +196,7 @@ namespace AutoGRAPHShell.UI
         {
             if (this.buttonWasEnabled && !this.isBusy)
             {
-                this.StartBackgroundLoad();
+                this.RefreshModules();
             }
         }
 
@@ -201,7 +206,7 @@ namespace AutoGRAPHShell.UI
             {
                 if (f.KeyChar == '\r')
                 {
-                    this.StartBackgroundLoad();
+                    this.RefreshModules();
                     f.Handled = true;
                 }
             }

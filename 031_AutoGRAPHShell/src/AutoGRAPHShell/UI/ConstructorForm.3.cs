@@ -15,10 +15,15 @@ using AGInterfaces;
 using DevExpress.XtraTreeList;
 using AutoGRAPHShell.Classes;
 using AutoGRAPHShell.UI.Extenders;
+using AutoGRAPHShell.Classes.Exporters;
 using AutoGRAPHShell.UI.Classes;
 
 namespace AutoGRAPHShell.UI
 {
+    using InstalledModule = AutoGRAPHShell.UI.Classes.InstalledModule;
+    using GlobalSettings = AutoGRAPHShell.UI.Classes.GlobalSettings;
+    using GlobalSettingsConstructor = AutoGRAPHShell.UI.Classes.GlobalSettingsConstructor;
+
     public partial class ConstructorForm : XtraForm
     {
         private void ShowTreeContextMenu(object e, MouseEventArgs f)
@@ -129,7 +134,7 @@ namespace AutoGRAPHShell.UI
 
         private void OnRowFilter(object e, RowFilterEventArgs f)
         {
-            InstalledModule em = globalSettings.installedModules[f.ListSourceRow];
+            InstalledModule em = (InstalledModule)globalSettings.installedModules[f.ListSourceRow];
             f.Handled = true;
             f.Visible = IsModuleVisible(em);
         }
@@ -142,7 +147,7 @@ namespace AutoGRAPHShell.UI
         private void UpdateEditorReadOnly(object e, CancelEventArgs f)
         {
             GridView ew = (GridView)e;
-            groupDeleteRepositoryItem.ReadOnly = IsLinkCellReadOnly(ew, ew.FocusedRowHandle);
+            groupDeleteRepositoryItem.ReadOnly = IsXtraModulesViewRowDefault(ew, ew.FocusedRowHandle);
         }
 
         private void OnModulePanelButtonPressed(object e, ButtonPressedEventArgs f)
@@ -244,7 +249,7 @@ namespace AutoGRAPHShell.UI
             isDirty = false;
         }
 
-        private void OnRefreshClicked(object e, EventArgs f) => StartBackgroundLoad();
+        private void OnRefreshClicked(object e, EventArgs f) => RefreshModules();
 
         private void OnExportHtmlClicked(object e, ItemClickEventArgs f)
         {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using AGInterfaces;
+using AGInterfaces.Links;
 using AGInterfaces.UI;
 using AutoGRAPHShell.Classes;
 using AutoGRAPHShell.Extenders;
@@ -15,6 +16,10 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace AutoGRAPHShell.UI
 {
+    using InstalledModule = AutoGRAPHShell.UI.Classes.InstalledModule;
+    using GlobalSettings = AutoGRAPHShell.UI.Classes.GlobalSettings;
+    using GlobalSettingsConstructor = AutoGRAPHShell.UI.Classes.GlobalSettingsConstructor;
+
 	public partial class ConstructorForm : XtraForm
 	{
 		private void RefreshLinkedModules(bool conrolProps)
@@ -45,9 +50,9 @@ namespace AutoGRAPHShell.UI
 					}
 					else
 					{
-						if (currentModule.LinkedModules.Any<InstalledModule>((InstalledModule autoLinkModuleDefaultPropertyPair) => (autoLinkModuleDefaultPropertyPair.ModuleProps.DefaultProperty == currentProperty.Property)))
+						if (currentModule.LinkedModules.Any(linked => new LinkCandidate { LinkInfo = currentProperty }.MatchesLinkedTypes((InstalledModule)linked)))
 						{
-							InstalledModule autoLinkedModule = currentModule.AutoLinkedModules[num2++];
+							InstalledModule autoLinkedModule = (InstalledModule)currentModule.AutoLinkedModules[num2++];
 							moduleLinks.Add(new ModuleLink(currentProperty.Property, autoLinkedModule, null));
 						}
 					}
@@ -65,7 +70,7 @@ namespace AutoGRAPHShell.UI
 
 		private void ApplyModuleChanges(IEnumerable<InstalledModule> modules, SettingsType settingsType)
 		{
-			IEnumerable<InstalledModule> enumerable = (settingsType.HasFlag(SettingsType.ModuleConfiguration) ? globalSettings.GetModulesIncludesAutoAdded() : modules);
+			IEnumerable<InstalledModule> enumerable = (settingsType.HasFlag(SettingsType.ModuleConfiguration) ? globalSettings.GetModulesIncludesAutoAdded().Cast<InstalledModule>() : modules);
 			if (enumerable == null || enumerable.Count() == 0)
 			{
 				return;
@@ -175,7 +180,7 @@ namespace AutoGRAPHShell.UI
 			{
 				guid = globalSettings.GetDefaultSelectionGuid();
 			}
-			AppState.MainWindow.ModuleRequestedOptions(this, type, guid, FillSelection);
+			AppState.MainWindow.ShowElementsForm(this, type, guid, FillSelection);
 		}
 	}
 }

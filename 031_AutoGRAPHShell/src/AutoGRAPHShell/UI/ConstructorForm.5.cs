@@ -4,9 +4,7 @@ namespace AutoGRAPHShell.UI
     using AutoGRAPHShell.UI.Classes;
     using AutoGRAPHShell.UI.UserExceptions;
     using BINParser;
-    using BINParser.Exceptions;
     using DataLoader;
-    using DataLoader.Exceptions;
     using DevExpress.LookAndFeel;
     using DevExpress.Skins;
     using DevExpress.Utils;
@@ -19,7 +17,6 @@ namespace AutoGRAPHShell.UI
     using Microsoft.Win32;
     using MsgPack;
     using Newtonsoft.Json.Linq;
-    using Proxy;
     using System;
     using System.Drawing;
     using System.Linq;
@@ -258,6 +255,7 @@ namespace AutoGRAPHShell.UI
             }
         }
 
+#if false // this RunAsync repeats ConstructorForm.10.cs's, which is the copy built (it runs the work as a scheme change)
         /// <summary>
         /// The work runs on a pool thread. Only AGSLPException is logged and shown here; any other
         /// exception reaches the awaited task. In every case the finally block restores the
@@ -286,6 +284,7 @@ namespace AutoGRAPHShell.UI
                 }
             }).ConfigureAwait(true);
         }
+#endif
 
         protected override void Dispose(bool disposing)
         {

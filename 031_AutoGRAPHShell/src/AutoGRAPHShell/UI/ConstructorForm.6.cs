@@ -21,6 +21,10 @@ using System.Collections.Generic;
 
 namespace AutoGRAPHShell.UI
 {
+    using InstalledModule = AutoGRAPHShell.UI.Classes.InstalledModule;
+    using GlobalSettings = AutoGRAPHShell.UI.Classes.GlobalSettings;
+    using GlobalSettingsConstructor = AutoGRAPHShell.UI.Classes.GlobalSettingsConstructor;
+
     public partial class ConstructorForm : XtraForm
     {
         #region Private Methods : void InitializeComponent()
@@ -292,7 +296,7 @@ namespace AutoGRAPHShell.UI
             this.groupsGridControl.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
             this.installedModulesView});
             this.groupsGridControl.DoubleClick += new System.EventHandler(this.OnRefreshRequested);
-            this.groupsGridControl.KeyDown += new System.Windows.Forms.KeyEventHandler(this.OnKeyDownAsync);
+            this.groupsGridControl.KeyDown += new System.Windows.Forms.KeyEventHandler(this.OnKeyDownA);
             // 
             // installedModulesView
             // 
@@ -338,7 +342,7 @@ namespace AutoGRAPHShell.UI
             this.installedModulesView.CustomDrawCell += new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventHandler(this.OnRowCellCustomDraw);
             this.installedModulesView.ShowingEditor += new System.ComponentModel.CancelEventHandler(this.UpdateEditorReadOnly);
             this.installedModulesView.FocusedRowChanged += new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(this.OnFocusedRowChanged);
-            this.installedModulesView.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.OnGroupCellValueChanged);
+            this.installedModulesView.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.OnCellValueChanging);
             this.installedModulesView.CustomRowFilter += new DevExpress.XtraGrid.Views.Base.RowFilterEventHandler(this.OnRowFilter);
             this.installedModulesView.ValidatingEditor += new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler(this.OnValidateModuleName);
             // 
@@ -392,7 +396,7 @@ namespace AutoGRAPHShell.UI
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Glyph, "", -1, false, true, false, editorButtonImageOptions3, new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject5, serializableAppearanceObject6, serializableAppearanceObject7, serializableAppearanceObject8, "", null, null, DevExpress.Utils.ToolTipAnchor.Default),
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Delete)});
             this.groupDeleteRepositoryItem.Name = "groupDeleteRepositoryItem";
-            this.groupDeleteRepositoryItem.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.OnModuleLinkButtonPressedAsync);
+            this.groupDeleteRepositoryItem.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.ConstructorForm_ActualActionButtonPressed);
             // 
             // groupEditColumn
             // 

@@ -17,6 +17,10 @@ using AGInterfaces;
 
 namespace AutoGRAPHShell.UI
 {
+    using InstalledModule = AutoGRAPHShell.UI.Classes.InstalledModule;
+    using GlobalSettings = AutoGRAPHShell.UI.Classes.GlobalSettings;
+    using GlobalSettingsConstructor = AutoGRAPHShell.UI.Classes.GlobalSettingsConstructor;
+
     public partial class ConstructorForm : XtraForm
     {
         private class GroupSortKey : System.IComparable
@@ -90,7 +94,7 @@ namespace AutoGRAPHShell.UI
                         // it is a default row, so a lone default module cannot be removed by key.
                         if (!(installedModulesView.SelectedRowsCount == 1 && IsXtraModulesViewRowDefault(installedModulesView, installedModulesView.FocusedRowHandle)))
                         {
-                            await ApplyChangesAsync(true);
+                            await DeleteModuleEventHandler(this, true);
                             e.Handled = true;
                         }
                         break;
@@ -124,7 +128,7 @@ namespace AutoGRAPHShell.UI
 
         private async void ShowDefaultNameMessage()
         {
-            var availabilityNotice = await LoadDefaultNameAsync();
+            var availabilityNotice = await functionCoupling();
             // Whitespace-only or null notices show no message box.
             if (!string.IsNullOrWhiteSpace(availabilityNotice))
             {
@@ -138,11 +142,11 @@ namespace AutoGRAPHShell.UI
             {
                 case ButtonPredefines.Left:
                 case ButtonPredefines.Right:
-                    await SelectNextAutoLinkedModule(e.Button.Kind);
+                    await movingTool(e.Button.Kind);
                     break;
                 case ButtonPredefines.Delete:
                     {
-                        await ApplyChangesAsync(false);
+                        await DeleteModuleEventHandler(this, false);
                     }
                     break;
             }
@@ -167,12 +171,12 @@ namespace AutoGRAPHShell.UI
                 // property.
                 if (propertyLink.LinkedBy.Any(elem => elem.IsAssignableFrom(currentModule.ModuleInfo.Type)))
                 {
-                    InstalledModule linkedModule = currentModule.LinkedModules[linkedIndex];
+                    InstalledModule linkedModule = (InstalledModule)currentModule.LinkedModules[linkedIndex];
                     // Slots whose module has a parentModule are left untouched and consume no
                     // selection, so selectionIndex can lag behind linkedIndex.
                     if (linkedModule == null || linkedModule.parentModule == null)
                     {
-                        InstalledModule newInstalledModule = moduleLinks[selectionIndex++].iModule;
+                        InstalledModule newInstalledModule = (InstalledModule)moduleLinks[selectionIndex++].iModule;
 
                         if (linkedModule != newInstalledModule)
                         {
@@ -208,10 +212,10 @@ namespace AutoGRAPHShell.UI
                 {
                     // Properties reached only through a linked module that has a parentModule map
                     // to AutoLinkedModules, indexed separately by autoLinkedIndex.
-                    InstalledModule autoLinkedModule = currentModule.AutoLinkedModules[autoLinkedIndex];
+                    InstalledModule autoLinkedModule = (InstalledModule)currentModule.AutoLinkedModules[autoLinkedIndex];
                     if (autoLinkedModule == null || autoLinkedModule.parentModule == null)
                     {
-                        InstalledModule newAutoLinkedModule = moduleLinks[selectionIndex++].iModule;
+                        InstalledModule newAutoLinkedModule = (InstalledModule)moduleLinks[selectionIndex++].iModule;
                         // Unlike the direct branch, nothing is added to collectedModules here.
                         if (autoLinkedModule != newAutoLinkedModule)
                         {

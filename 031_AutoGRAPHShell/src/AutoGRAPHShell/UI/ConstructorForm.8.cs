@@ -4,15 +4,11 @@ using System.Data;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using AutoGRAPHShell.UI.Schemes;
 using AGInterfaces;
+using AGInterfaces.Links;
 using AutoGRAPHShell.Extenders;
-using AGInterfaces.DocumentLoader;
 using AutoGRAPHShell.Classes;
-using AutoGRAPHShell.Exceptions;
-using AutoGRAPHShell.ExtensionMethods;
 using AutoGRAPHShell.UI.Classes;
-using AutoGRAPHShell.UserModuleDescriptionModels;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
@@ -21,6 +17,10 @@ using NLog;
 
 namespace AutoGRAPHShell.UI
 {
+    using InstalledModule = AutoGRAPHShell.UI.Classes.InstalledModule;
+    using GlobalSettings = AutoGRAPHShell.UI.Classes.GlobalSettings;
+    using GlobalSettingsConstructor = AutoGRAPHShell.UI.Classes.GlobalSettingsConstructor;
+
     public partial class ConstructorForm : XtraForm
     {
         private async void RelinkCurrentModule()
@@ -59,7 +59,7 @@ namespace AutoGRAPHShell.UI
             {
                 AppState.MainWindow.LockUI();
                 ShowWaitCursor();
-                await RefreshModulesAsync();
+                await AddConfiguration_Click();
             }
             finally
             {
@@ -70,10 +70,10 @@ namespace AutoGRAPHShell.UI
 
         private async Task AddConfiguration_Click()
         {
-            var errors = new Dictionary<InstalledModule, string>();
+            var errors = new Dictionary<AutoGRAPHShell.InstalledModule, string>();
             globalSettings.progressBar.Text = GlobalSettings.CommonFields.str_ApplySettings;
             var moduleClass = (ModuleClassInfo)moduleTreeList.FocusedNode.Tag;
-            var resultModule = await globalSettingsConstructor.installModuleAsync((GlobalSettings)globalSettings, moduleClass, errors,
+            var resultModule = (InstalledModule)await globalSettingsConstructor.installModuleAsync((GlobalSettings)globalSettings, moduleClass, errors,
                 null, null, null, null, null, null, null);
             if (resultModule == null)
                 return;
@@ -84,7 +84,7 @@ namespace AutoGRAPHShell.UI
             {
                 if (resultModule.LinkedModules != null)
                 {
-                    foreach (var linked in resultModule.LinkedModules.Where(PredicateCache.Instance.HasParentModule))
+                    foreach (InstalledModule linked in resultModule.LinkedModules.Where(PredicateCache.Instance.HasParentModule))
                     {
                         linked.FireChanges(SettingsType.Modules, ElementType.Properties);
                         linked.FireChanges(SettingsType.Modules, ElementType.Links);
@@ -126,7 +126,7 @@ namespace AutoGRAPHShell.UI
                 GlobalSettings.LogInfo(StringDecoder.DecodeString("", 63009) + moduleClass.ModuleName);
 
             if (this.ConstructorSettings.ShowWizardAfterAdd)
-                await LoadDefaultNameAsync();
+                await functionCoupling();
             moduleTreeList.InvalidateNodes();
         }
 
@@ -209,10 +209,10 @@ namespace AutoGRAPHShell.UI
                 int optionIndex = 0;
                 foreach (var pair in LinksByIndex)
                 {
-                    InstalledModule module = Context.Owner.globalSettings.installedModules[pair.Key];
+                    InstalledModule module = (InstalledModule)Context.Owner.globalSettings.installedModules[pair.Key];
                     foreach (var link in pair.Value)
                     {
-                        if (WizardForm.OptionsList.Items[optionIndex++].CheckState != CheckState.Checked)
+                        if (WizardForm.OptionsList.GetItemCheckState(optionIndex++) != CheckState.Checked)
                             continue;
                         InstalledModule linked = link.Item3;
                         if (!link.Item4)

@@ -21,6 +21,10 @@ using AGInterfaces;
 
 namespace AutoGRAPHShell.UI
 {
+    using InstalledModule = AutoGRAPHShell.UI.Classes.InstalledModule;
+    using GlobalSettings = AutoGRAPHShell.UI.Classes.GlobalSettings;
+    using GlobalSettingsConstructor = AutoGRAPHShell.UI.Classes.GlobalSettingsConstructor;
+
     public partial class ConstructorForm : DevExpress.XtraEditors.XtraForm
     {
         private const ButtonPredefines MoveUpButton = (ButtonPredefines)(-2);
@@ -51,11 +55,11 @@ namespace AutoGRAPHShell.UI
             foreach (var property in InstalledModule.PropertiesList)
             {
                 if (
-                        property.LinkedBy.Any(t => installedModulesForForm.Any(e => t.IsInstanceOfType(e))) &&
-                        this.globalSettings.installedModules.Any(e => e.Module.Types.Any(t => t.BaseType == property.Property))
+                        property.LinkedBy.Any(t => installedModulesForForm.Any(e => t.IsInstanceOfType(e.Module))) &&
+                        !this.globalSettings.installedModules.Any(e => property.Property.IsInstanceOfType(e.Module))
                     )
                 {
-                    string tmpClass = null;
+                    Tuple<string, string> tmpClass = null;
 
                     foreach (var mod in installedModulesForForm)
                     {
@@ -68,7 +72,7 @@ namespace AutoGRAPHShell.UI
 
                     if (tmpClass != null)
                     {
-                        moduleClass = GlobalSettingsConstructor.availableModules.FirstOrDefault(e => e.ModuleName == tmpClass);
+                        moduleClass = GlobalSettingsConstructor.availableModules.FirstOrDefault(new ModuleClassFilter { GroupAndTypeName = tmpClass }.IsVisibleModuleClass);
                         if (moduleClass != null)
                         {
                             if (property.Property.IsAssignableFrom(moduleClass.Type))
@@ -91,7 +95,7 @@ namespace AutoGRAPHShell.UI
 
                 wizardForm.TranslateForm();
 
-                wizardForm.CurrentStep = ConstructorInstallationWizardForm.WizardStep.DirectiveLinking;
+                wizardForm.CurrentStep = ConstructorInstallationWizardForm.WizardStep.FirstQuestion;
 
                 foreach (var l in linksForSelecting)
                 {
@@ -100,7 +104,7 @@ namespace AutoGRAPHShell.UI
                 
                 if (wizardForm.ShowDialog(this) == DialogResult.OK && wizardForm.OptionsList.CheckedItemsCount > 0)
                 {
-                    Dictionary<InstalledModule, string> exceptionModules = new Dictionary<InstalledModule, string>();
+                    Dictionary<AutoGRAPHShell.InstalledModule, string> exceptionModules = new Dictionary<AutoGRAPHShell.InstalledModule, string>();
 
                     globalSettings.progressBar.Text = GlobalSettings.CommonFields.str_ApplySettings;
                     var installedModulesCount = globalSettings.installedModules.Count;
@@ -109,7 +113,7 @@ namespace AutoGRAPHShell.UI
                     {
                         moduleClass = linksForSelecting[index].Item2;
 
-                        module = (AutoGRAPHShell.UI.Classes.InstalledModule)await globalSettingsConstructor.installModuleAsync(globalSettings, moduleClass, exceptionModules);
+                        module = (AutoGRAPHShell.UI.Classes.InstalledModule)await globalSettingsConstructor.installModuleAsync(globalSettings, moduleClass, exceptionModules, null, null, null, null, null, null, null);
                         
                         if (module != null)
                         {
@@ -159,7 +163,7 @@ namespace AutoGRAPHShell.UI
 
                         FillSchemeModuleLookUps();
                         groupsGridControl.RefreshDataSource();
-                        updateColumns();
+                        AssemblyWork();
                         ComputeLinks();
                         RefreshLinkedModules(true);
                         AppState.RefreshSchemeState();
@@ -195,7 +199,7 @@ namespace AutoGRAPHShell.UI
 
                 wizardForm.TranslateForm();
 
-                wizardForm.CurrentStep = ConstructorInstallationWizardForm.WizardStep.DirectiveDeletion;
+                wizardForm.CurrentStep = ConstructorInstallationWizardForm.WizardStep.SecondQuestion;
 
                 foreach (var k in installedLinks)
                 {
@@ -212,10 +216,7 @@ namespace AutoGRAPHShell.UI
                     await RunAsync(
                         () =>
                         {
-                            foreach (int index in wizardForm.OptionsList.CheckedIndices)
-                            {
-                                selectedModules.Add(globalSettings.installedModules[index]);
-                            }
+                            new LinkApplier { LinksByIndex = installedLinks, WizardForm = wizardForm, ChangedModules = selectedModules, Context = new ModuleSelectionContext { Owner = this } }.ApplyLinks();
                         });
                     
                     ComputeLinks();
@@ -283,7 +284,7 @@ namespace AutoGRAPHShell.UI
             installedModulesView.SelectRow(installedModulesView.FocusedRowHandle);
             installedModulesView.FocusedRowChanged += OnFocusedRowChanged;
 
-            updateColumns();
+            AssemblyWork();
             ComputeLinks();
             AppState.RefreshSchemeState();
         }

@@ -4,6 +4,10 @@ using AutoGRAPHShell.UI.Classes;
 
 namespace AutoGRAPHShell.UI
 {
+    using InstalledModule = AutoGRAPHShell.UI.Classes.InstalledModule;
+    using GlobalSettings = AutoGRAPHShell.UI.Classes.GlobalSettings;
+    using GlobalSettingsConstructor = AutoGRAPHShell.UI.Classes.GlobalSettingsConstructor;
+
     public partial class ConstructorForm
     {
         /// <summary>What a relinking of the current module gathers: the window and the modules whose links changed.</summary>
@@ -34,12 +38,12 @@ namespace AutoGRAPHShell.UI
             public ModuleConstructorHolder Owner;
             public InstalledModule Module;
 
-            internal bool IsTarget(InstalledModule module)
+            internal bool IsTarget(AutoGRAPHShell.InstalledModule module)
             {
                 return module == Module;
             }
 
-            internal bool IsNotTarget(InstalledModule module)
+            internal bool IsNotTarget(AutoGRAPHShell.InstalledModule module)
             {
                 return module != Module;
             }

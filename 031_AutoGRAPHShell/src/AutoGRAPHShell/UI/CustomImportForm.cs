@@ -17,11 +17,13 @@ namespace AutoGRAPHShell.UI
 		{
 			this.InitializeComponent();
 		}
+		/// <summary>The progress bar the form shows the import's progress on.</summary>
+		internal DevExpress.XtraEditors.ProgressBarControl pbLoading => System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.OfType<DevExpress.XtraEditors.ProgressBarControl>(base.Controls));
 		internal void SetThreadWorking(bool value)
 		{
 			this.ThreadWorking = value;
 		}
-		internal virtual void ResetProgress(int percent)
+		internal virtual void SetProgress(int percent)
 		{
 		}
 		protected override void Dispose(bool disposing)

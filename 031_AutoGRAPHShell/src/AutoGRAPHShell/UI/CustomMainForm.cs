@@ -19,16 +19,16 @@ using System.Threading;
 using System.Windows.Forms;
 using AGInterfaces;
 using AGInterfaces.Extenders;
-using AGInterfaces.Interfaces;
 using AGInterfaces.UI;
 using AGInterfaces.UI.Extenders;
-using AutoGRAPHShell.Classes.AGEvents;
-using AutoGRAPHShell.Classes.GlobalSettings;
+using static AutoGRAPHShell.Classes.GlobalSettings;
 using AutoGRAPHShell.UI.Classes;
 using AutoGRAPHShell.UI.Properties;
 
 namespace AutoGRAPHShell.UI
 {
+    using ShellProvider = AutoGRAPHShell.UI.Classes.ShellProvider;
+
     /// <summary>
     /// base form for main shell form
     /// </summary>
@@ -180,6 +180,13 @@ namespace AutoGRAPHShell.UI
             (new ShellProvider()).addImages(imageCollection, deviceXml, null);
 
             images = imageCollection.ToDEImageCollection();
+        }
+        /// <summary>
+        /// The dock and tab layout as a Base64 string of the saved bytes.
+        /// </summary>
+        public virtual string GetLayoutString()
+        {
+            return Convert.ToBase64String(StoreBuilderExtensions.SaveDockLayout(dockManager, tabbedView).ToArray());
         }
         internal virtual void setPanelMenuItemCheckState(DockPanel panel)
         { }

@@ -109,7 +109,7 @@ namespace AutoGRAPHShell.UI
 
             captionTextEdit.Text = storeMultiCaption.IndividualCaption;
 
-            string[] languages = global::AppState.ConsoleCommands.cts();
+            string[] languages = global::AppState.MainWindow.GetLanguageNames();
             if (languages == null)
             {
                 languages = new string[0];

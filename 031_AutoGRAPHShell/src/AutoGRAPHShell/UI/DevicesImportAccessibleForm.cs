@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using AutoGRAPHShell.Utils;
 using DevExpress.Utils;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
@@ -135,7 +134,7 @@ namespace AutoGRAPHShell.UI
                 treeList.Enabled = false;
                 progressBar.Visible = true;
                 buttonInclude.Enabled = false;
-                ((ElementsForm)Owner).pageRequest(this, ImportMode.Accessible, sn, null, ParentNode, true, false);
+                ((ElementsForm)Owner).Import(this, ImportMode.Accessible, sn, null, ParentNode, true, false);
             }
             else
             {

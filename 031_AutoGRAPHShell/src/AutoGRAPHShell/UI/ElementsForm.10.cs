@@ -10,38 +10,21 @@ using AGInterfaces;
 using AutoGRAPHShell.Classes;
 using AutoGRAPHShell.Extenders;
 using AutoGRAPHShell.UI.Classes;
-using AutoGRAPHShell.UI.ChargeProfileLibrary;
 using AutoGRAPHShell.UI.Controls;
-using AutoGRAPHShell.UI.DatabaseMaintenance;
-using AutoGRAPHShell.UI.Emails;
-using AutoGRAPHShell.UI.FormControlSetup;
 using AutoGRAPHShell.UI.Modules;
-using AutoGRAPHShell.UI.Modules.DataProcessing;
 using AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards.DesignerMainSettings;
-using AutoGRAPHShell.UI.Modules.Presentation;
-using AutoGRAPHShell.UI.Modules.SupervisorModules;
-using AutoGRAPHShell.UI.PreviewProcessing;
-using AutoGRAPHShell.UI.SchedulerUI;
 using AutoGRAPHShell.UI.StartForm;
 using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
-using DevExpress.Utils.Paint;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraTreeList.Menu;
-using DevExpress.XtraTreeList.StyleFormatConditions;
 using TKCommon;
-using TKCommon.Communications;
-using TKCommon.SystemConfiguration.SerialPorts;
-using TKCommon.SystemConfiguration.TP100IServices;
 using Polenter.Serialization;
 using AutoGRAPHShell.UI.SchemesSynchronization;
-using AutoGRAPHShell.UI.SdmUSB;
-using AutoGRAPHShell.UI.RegistryNavigator;
 
 namespace AutoGRAPHShell.UI
 {
@@ -62,7 +45,7 @@ namespace AutoGRAPHShell.UI
               {
                 if (pair.Key.Substring(prefix.Length).Equals(StringDecoder.DecodeString("", 63181)))
                 {
-                  SharpSerializer serializer = new SharpSerializer(GlobalSettings.serializerXmlSettings);
+                  SharpSerializer serializer = new SharpSerializer(AutoGRAPHShell.Classes.GlobalSettings.serializerXmlSettings);
 
                   MemoryStream stream = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(pair.Value));
                   ElementSettingsStore store = serializer.Deserialize(stream) as ElementSettingsStore;

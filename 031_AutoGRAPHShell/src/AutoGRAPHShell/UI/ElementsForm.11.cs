@@ -2,8 +2,6 @@ namespace AutoGRAPHShell.UI
 {
     using AGInterfaces;
     using AGInterfaces.Extenders;
-    using AutoGRAPHShell.Events;
-    using AutoGRAPHShell.UI.Extensions;
     using DevExpress.Utils;
     using DevExpress.XtraBars;
     using DevExpress.XtraEditors;
@@ -17,7 +15,6 @@ namespace AutoGRAPHShell.UI
     using System.Drawing.Imaging;
     using System.Windows.Forms;
     using TKCommon;
-    using TKCommon.XMLFormat;
 
     public partial class ElementsForm : CustomSetupForm
     {
@@ -140,7 +137,7 @@ namespace AutoGRAPHShell.UI
                 return;
             }
             ElementTreeViewNode elementNode = this.GetElementNode(e.Node);
-            int? previousSerialNo = this.GetSerialNumber(elementNode);
+            int? previousSerialNo = GetSerialNumber(elementNode);
             elementNode.SerialNo = previousSerialNo;
             e.Value = previousSerialNo;
             this.elementTree.RefreshNode(e.Node);
@@ -206,7 +203,7 @@ namespace AutoGRAPHShell.UI
                 return;
             }
             e.Handled = true;
-            ImageCollection selectImageList = (ImageCollection)this.elementTree.SelectImageList;
+            DevExpress.Utils.ImageCollection selectImageList = (DevExpress.Utils.ImageCollection)this.elementTree.SelectImageList;
             if (selectImageList != null)
             {
                 Image image = (e.SelectImageIndex >= 0) ? selectImageList.Images[e.SelectImageIndex] : null;
@@ -245,7 +242,7 @@ namespace AutoGRAPHShell.UI
                         break;
                 }
             }
-            ImageCollection stateImageList = (ImageCollection)this.elementTree.StateImageList;
+            DevExpress.Utils.ImageCollection stateImageList = (DevExpress.Utils.ImageCollection)this.elementTree.StateImageList;
             if (stateImageList == null)
             {
                 return;
@@ -281,7 +278,7 @@ namespace AutoGRAPHShell.UI
 
         private void HandleRefreshRequested(object sender, EventArgs e)
         {
-            this.ApplyFindFilter((TreeList)sender);
+            ApplyFindFilter((TreeList)sender);
         }
 
         private void HandleDragOver(object sender, DragEventArgs e)

@@ -1,8 +1,9 @@
 using AGInterfaces;
 using AGInterfaces.UI;
+using AutoGRAPHShell.Classes;
 using AutoGRAPHShell.Modules.PropertiesRegistry;
+using AutoGRAPHShell.UI.Classes;
 using AutoGRAPHShell.UI.Modules.PropertiesRegistry;
-using AutoGRAPHShell.UI.Modules.Settings.DataGrid;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;

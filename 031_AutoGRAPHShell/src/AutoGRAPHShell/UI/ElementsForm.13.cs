@@ -70,7 +70,7 @@ namespace AutoGRAPHShell.UI
     {
       // The lowest level over all option tabs wins, so a single tab below ReadOnly blocks the
       // change. With no tabs, Min throws.
-      return optionsTabs.TabPages.Select<XtraTabPage, SecurityLevel>((Func<XtraTabPage, SecurityLevel>) (i => i.GetSecurityLevel(e, f, g))).Min<SecurityLevel>((Func<SecurityLevel, SecurityLevel>) (h => h));
+      return optionsTabs.TabPages.Select<XtraTabPage, SecurityLevel>((Func<XtraTabPage, SecurityLevel>) (i => i.GetSecurityLevel(e, f, g))).Min<SecurityLevel, SecurityLevel>((Func<SecurityLevel, SecurityLevel>) (h => h));
     }
 
     private void CloseOnControlW(object sender, KeyEventArgs e)

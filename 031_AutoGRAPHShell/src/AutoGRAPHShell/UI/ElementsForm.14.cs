@@ -6,10 +6,7 @@ using AutoGRAPHShell.UI.Extenders;
 using AutoGRAPHShell.UI.StartForm;
 using AutoGRAPHShell.UI.Classes;
 using System.Security.Cryptography;
-using AutoGRAPHShell.UI.ContainerForms;
-using AutoGRAPHShell.UI.Extenders.OpenMapStreetExtender;
 using DevExpress.XtraEditors;
-using AGInterfaces.DataProcessing;
 using AutoGRAPHShell.UI.Modules.DeviceDataHandler;
 using AutoGRAPHShell.Extenders;
 using DevExpress.XtraTreeList;
@@ -19,10 +16,7 @@ using AGInterfaces.Classes;
 using DevExpress.XtraTreeList.Nodes;
 using AGInterfaces.UI;
 using DevExpress.XtraTab;
-using AutoGRAPH.Profiles;
 using AutoGRAPHShell.UI.SchemesSynchronization;
-using DeviceCollectionCore.Handlers;
-using AutoGRAPHShell.Modules.Properties.Text;
 
 namespace AutoGRAPHShell.UI
 {
@@ -44,7 +38,7 @@ namespace AutoGRAPHShell.UI
                 if (settings != null)
                     if (settings.Length > 0)
                     {
-                        MainImageSelector.GrpElmComSettings mainImageSelector = settings[0] as MainImageSelector.GrpElmComSettings;
+                        AutoGRAPHShell.Modules.MainImageSelector.GrpElmComSettings mainImageSelector = settings[0] as AutoGRAPHShell.Modules.MainImageSelector.GrpElmComSettings;
                         if (mainImageSelector != null)
                             return mainImageSelector.mainImage;
                     }

@@ -2,7 +2,6 @@ using AGInterfaces;
 using AGInterfaces.UI;
 using AutoGRAPHShell.Classes;
 using AutoGRAPHShell.Extenders;
-using AutoGRAPHShell.Store;
 using AutoGRAPHShell.UI.Extenders;
 using DevExpress.Data;
 using DevExpress.Skins;
@@ -206,7 +205,7 @@ namespace AutoGRAPHShell.UI {
                 optionsTree.FocusedNode = optionsTree.FindNodeByKeyID(lastOptionsNode.ID);
 
                 if (lastOptionsNode.SettingsGroupIndex >= 0) {
-                    if (forceOwnerSelection || state.selectParentNode) {
+                    if (btn || state.selectParentNode) {
                         elementTree.FocusedNode = elementTree.FindNodeByKeyID(lastOptionsNode.SettingsOwnerNode.ID);
                     }
                 }

@@ -1,5 +1,7 @@
 using AGInterfaces;
 using AutoGRAPHShell.Classes;
+using AutoGRAPHShell.Classes.Extensions;
+using GlobalSettings = AutoGRAPHShell.UI.Classes.GlobalSettings;
 using AutoGRAPHShell.Extenders;
 using AutoGRAPHShell.UI.Classes;
 using DevExpress.XtraEditors;
@@ -218,7 +220,7 @@ namespace AutoGRAPHShell.UI
 
 		private void StoreElementNodes()
 		{
-			string serializerXmlSettings = GlobalSettings.serializerXmlSettings;
+			var serializerXmlSettings = GlobalSettings.serializerXmlSettings;
 			SharpSerializer serializer = new SharpSerializer(serializerXmlSettings);
 			MemoryStream storeTo = new MemoryStream();
 			ElementNode[] array = nodesByGuid.ToElementNodeList(serializer, storeTo, checkElementDefaultSettings: true);
@@ -328,7 +330,7 @@ namespace AutoGRAPHShell.UI
 			foreach (TreeListNode treeListNode2 in optionsTree.Nodes)
 			{
 				OptionsTreeViewNode optionsTreeViewNode = GetOptionsNode(treeListNode2);
-				if (optionsTreeViewNode.Type == TreeListOptions.ModuleTreeListOptionsType.Grouping)
+				if (optionsTreeViewNode.Type == SettingsType.None)
 				{
 					bool flag = false;
 					foreach (TreeListNode treeListNode3 in treeListNode2.Nodes)

@@ -10,7 +10,6 @@ using System.Threading;
 using System.Windows.Forms;
 
 using DevExpress.Data;
-using DevExpress.Data.Filtering;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
 using DevExpress.Utils.Serializing;
@@ -18,12 +17,9 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraBars;
 using DevExpress.XtraTab;
-using DevExpress.XtraTab.ViewInfo;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using DevExpress.XtraTreeList.ViewInfo;
 using DevExpress.XtraTreeList.Columns;
-using DevExpress.XtraTreeList.Menu;
 using DevExpress.XtraWaitForm;
 
 using AGInterfaces;
@@ -31,15 +27,12 @@ using AGInterfaces.Classes;
 using AGInterfaces.Extenders;
 using AGInterfaces.UI;
 
-using TKCommon.SystemConfiguration;
-using TKCommon.SystemConfiguration.XMLStorage;
 
 using AutoGRAPHShell.Classes;
-using AutoGRAPHShell.Classes.Security;
-using AutoGRAPHShell.Classes.GlobalSettings;
+using static AutoGRAPHShell.Classes.GlobalSettings;
 using AutoGRAPHShell.UI.Classes;
+using GlobalSettings = AutoGRAPHShell.UI.Classes.GlobalSettings;
 using AutoGRAPHShell.UI.Extenders;
-using AutoGRAPHShell.UI.Forms;
 using AutoGRAPHShell.UI.StartForm;
 using AutoGRAPHShell.UI.SchemesSynchronization;
 

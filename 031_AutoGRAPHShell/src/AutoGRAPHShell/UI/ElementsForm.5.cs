@@ -8,6 +8,7 @@ using AGInterfaces.UI;
 using AutoGRAPHShell.UI.Classes;
 using AutoGRAPHShell.UI.Extenders;
 using DevExpress.XtraTab;
+using IDeviceDataBase = AGInterfaces.UI.IDeviceDataBase;
 
 namespace AutoGRAPHShell.UI
 {
@@ -164,7 +165,7 @@ namespace AutoGRAPHShell.UI
             RegistryProperty property =
                 new RegistryProperty("serialNumber");
 
-            AppState.ModuleRegistry.GetProps(SelectedElementType, elementNode.ID, SelectedElementType, false,
+            AppState.ModuleRegistry.GetProps(SelectedElementType, elementNode.ID, false,
                 new RegistryProperty[] { property }, default(DateTime));
             if (elementNode.Number != (sn = property.value as string))
             {
@@ -183,7 +184,7 @@ namespace AutoGRAPHShell.UI
             RegistryProperty property =
                 new RegistryProperty("name");
 
-            AppState.ModuleRegistry.GetProps(SelectedElementType, elementNode.ID, SelectedElementType, false,
+            AppState.ModuleRegistry.GetProps(SelectedElementType, elementNode.ID, false,
                 new RegistryProperty[] { property }, default(DateTime));
             if (elementNode.Identifier != (descr =
                                            property.value as string))

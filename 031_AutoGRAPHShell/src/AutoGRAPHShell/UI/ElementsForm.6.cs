@@ -208,7 +208,7 @@ namespace AutoGRAPHShell.UI
                                         var tmpDicWithModules = this.CurrentOptionsNode.SettingsOwnerNode.GrpIndSettings.Settings;
                                         IAutoGRAPHSettings[] currentSettings = this.CurrentOptionsNode.Settings;
                                         IAutoGRAPHSettings[] savedSettings = null;
-                                        if (tmpDicWithModules.TryGetValue((InstalledModule)module, out savedSettings) == false)
+                                        if (tmpDicWithModules.TryGetValue(module.ModuleInfo, out savedSettings) == false)
                                             savedSettings = null;
                                         IAutoGRAPHSettings srcSettingsForConvert = null;
                                         IAutoGRAPHSettings dstSettings = null;
@@ -222,17 +222,17 @@ namespace AutoGRAPHShell.UI
                                             if (!srcSettingsForConvert.settingsEquals(dstSettings))
                                             {
                                                 if (this.CurrentOptionsNode.SettingsArrayIndex < 0)
-                                                    tmpDicWithModules[(InstalledModule)module] = this.CurrentOptionsNode.Settings.CloneObject();
+                                                    tmpDicWithModules[module.ModuleInfo] = this.CurrentOptionsNode.Settings.CloneObject();
                                                 else
                                                 {
                                                     if (this.CurrentOptionsNode.Settings != null)
                                                     {
                                                         var cs = this.CurrentOptionsNode.Settings;
-                                                        var ss = tmpDicWithModules[(InstalledModule)module];
+                                                        var ss = tmpDicWithModules[module.ModuleInfo];
                                                         if (ss == null || ss.Length != cs.Length)
                                                             ss = new IAutoGRAPHSettings[cs.Length];
                                                         ss[this.CurrentOptionsNode.SettingsArrayIndex] = cs[this.CurrentOptionsNode.SettingsArrayIndex].CloneObject();
-                                                        tmpDicWithModules[(InstalledModule)module] = ss;
+                                                        tmpDicWithModules[module.ModuleInfo] = ss;
                                                     }
                                                 }
 
@@ -249,9 +249,9 @@ namespace AutoGRAPHShell.UI
                                     if (currentNode.Type == GroupNodeType.Standard)
                                     {
                                         if (isAddTabFocus)
-                                            if (!this.CurrentOptionsNode.ElementSettings.settingsEquals(currentNode.ElmIndSettings.Settings[(InstalledModule)module]))
+                                            if (!this.CurrentOptionsNode.ElementSettings.settingsEquals(currentNode.ElmIndSettings.Settings[module.ModuleInfo]))
                                             {
-                                                currentNode.ElmIndSettings.Settings[(InstalledModule)module] = this.CurrentOptionsNode.ElementSettings.CloneObject();
+                                                currentNode.ElmIndSettings.Settings[module.ModuleInfo] = this.CurrentOptionsNode.ElementSettings.CloneObject();
                                                 currentNode.fixModifiedSettings(SettingsType.IndependentElement, (InstalledModule)module);
                                                 hasChanges = true;
                                             }

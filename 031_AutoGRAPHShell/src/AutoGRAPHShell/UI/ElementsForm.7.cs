@@ -173,7 +173,7 @@ namespace AutoGRAPHShell.UI
 		private IEnumerable<ElementTreeViewNode> GetChildNodes(ElementTreeViewNode e)
 		{
 			return from x in nodesByGuid
-				where x.Value.Parent == e
+				where x.Value.ParentID == e.ID
 				select x.Value;
 		}
 
@@ -195,7 +195,7 @@ namespace AutoGRAPHShell.UI
 					{
 						continue;
 					}
-					foreach (KeyValuePair<Modules.OnlineDeviceProvider.HostEndPoint, HashSet<int>> item in deviceAccessInfo.GetDeviceList())
+					foreach (KeyValuePair<AutoGRAPHShell.Modules.OnlineDeviceProvider.HostEndPoint, HashSet<int>> item in deviceAccessInfo.GetDeviceList())
 					{
 						Dictionary<int, string> val2 = new Dictionary<int, string>();
 						foreach (int item2 in item.Value)

@@ -12,6 +12,7 @@ using AGInterfaces.UI;
 using System.Drawing;
 using AutoGRAPHShell.Extenders;
 using AutoGRAPHShell.UI.Classes;
+using GlobalSettings = AutoGRAPHShell.UI.Classes.GlobalSettings;
 using KML;
 using Color = System.Drawing.Color;
 

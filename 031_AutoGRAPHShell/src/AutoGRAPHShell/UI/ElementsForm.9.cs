@@ -7,9 +7,7 @@ namespace AutoGRAPHShell.UI
     using AutoGRAPHShell.Extenders;
     using AutoGRAPHShell.Modules.DeviceDataHandler;
     using AutoGRAPHShell.UI.Classes;
-    using AutoGRAPHShell.UI.Classes.GraphBuilder;
     using AutoGRAPHShell.UI.Classes.Import;
-    using AutoGRAPHShell.UI.Classes.MapBuilder;
     using AutoGRAPHShell.UI.Extenders;
     using DevExpress.XtraEditors;
     using DevExpress.XtraTreeList;
@@ -89,7 +87,7 @@ namespace AutoGRAPHShell.UI
                         {
                             if (!this.nodesByGuid.ContainsKey(node4.ID))
                             {
-                                Invoke(new Action(() => this.elementNodes.Add(node4)));
+                                Invoke(new Action(() => { this.elementNodes.Add(node4); this.nodesByGuid[node4.ID] = node4; }));
                             }
                             arg.selectedNodes.Add(this.elementTree.FindNodeByKeyID(node4.ID));
                             this.ReadNodeNumber(node4);

@@ -339,7 +339,7 @@ namespace AutoGRAPHShell.UI {
             this.optionsTree.CompareNodeValues += new DevExpress.XtraTreeList.CompareNodeValuesEventHandler(this.OnOptionsCompareNodeValues);
             this.optionsTree.CustomNodeCellEdit += new DevExpress.XtraTreeList.GetCustomNodeCellEditEventHandler(this.OnGetCustomNodeCellEdit);
             this.optionsTree.BeforeFocusNode += new DevExpress.XtraTreeList.BeforeFocusNodeEventHandler(this.OnBeforeFocusNode);
-            this.optionsTree.FocusedNodeChanged += new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(this.OnFocusedNodeChanged);
+            this.optionsTree.FocusedNodeChanged += new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(this.OnOptionsNodeFocusChanged);
             this.optionsTree.CellValueChanging += new DevExpress.XtraTreeList.CellValueChangedEventHandler(this.OnOptionsCellValueChanged);
             this.optionsTree.ShowingEditor += new System.ComponentModel.CancelEventHandler(this.OnOptionsMenuOpening);
             this.optionsTree.KeyDown += new System.Windows.Forms.KeyEventHandler(this.OnKeyDown2);
@@ -550,6 +550,7 @@ namespace AutoGRAPHShell.UI {
             this.elementTree.BeforeFocusNode += new DevExpress.XtraTreeList.BeforeFocusNodeEventHandler(this.HandleBeforeFocusNode);
             this.elementTree.AfterDragNode += new DevExpress.XtraTreeList.AfterDragNodeEventHandler(this.OnNodeDataChanged);
             this.elementTree.FocusedNodeChanged += new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(this.OnFocusedNodeChanged);
+            this.elementTree.FocusedNodeChanged += new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(this.ElementTree_FocusedNodeChanged);
             this.elementTree.ValidatingEditor += new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler(this.HandleValidateName);
             this.elementTree.SelectionChanged += new System.EventHandler(this.UpdateButtonStates);
             this.elementTree.CustomDrawColumnHeader += new DevExpress.XtraTreeList.CustomDrawColumnHeaderEventHandler(this.HandleCustomDrawColumnHeader);

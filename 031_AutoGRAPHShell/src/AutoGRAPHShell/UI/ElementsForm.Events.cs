@@ -40,7 +40,7 @@ namespace AutoGRAPHShell.UI
 
 			//проверка формата
 			if (elements[0].ElementType != SelectedElementType) {
-				GlobalSettings.LogWarn(String.Format("", elements[0].ElementType, SelectedElementType));
+				AutoGRAPHShell.Classes.GlobalSettings.LogWarn(String.Format("", elements[0].ElementType, SelectedElementType));
 				XtraMessageBox.Show(this.str_CantPaste, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return;
 			}
@@ -80,7 +80,7 @@ namespace AutoGRAPHShell.UI
 					this.elementTree.Invoke(new Action(newElements.SelectFocusedNodes));
 			}
 			catch (Exception ex) {
-				GlobalSettings.LogError(this.str_CantPaste, ex);
+				AutoGRAPHShell.Classes.GlobalSettings.LogError(this.str_CantPaste, ex);
 				XtraMessageBox.Show(this.str_CantPaste, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
@@ -150,7 +150,7 @@ namespace AutoGRAPHShell.UI
 				this.FilterOptionsTree(true);
 			}
 			catch (Exception ex) {
-				GlobalSettings.LogError(this.str_CantPaste, ex);
+				AutoGRAPHShell.Classes.GlobalSettings.LogError(this.str_CantPaste, ex);
 				XtraMessageBox.Show(this.str_CantPaste, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}

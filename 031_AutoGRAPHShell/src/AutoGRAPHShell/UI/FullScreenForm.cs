@@ -16,6 +16,8 @@ using AutoGRAPHShell.UI.Classes;
 
 namespace AutoGRAPHShell.UI
 {
+    using InstalledModule = AutoGRAPHShell.UI.Classes.InstalledModule;
+
     public partial class FullScreenForm : XtraForm, ILayoutProvider
     {
         private List<InstalledModule> installedModules;
@@ -303,9 +305,9 @@ namespace AutoGRAPHShell.UI
 
             // Remember which layout the main map used before hiding both, so the hide branch can
             // restore it.
-            isVisiblePanelsRememberLeftRight = AppState.MainWindow.mapControl.leftRightItem.Visibility == DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
-            AppState.MainWindow.mapControl.belowItem.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
-            AppState.MainWindow.mapControl.leftRightItem.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
+            isVisiblePanelsRememberLeftRight = AppState.MainWindow.ClassicControlHost.MapHostItem.Visibility == DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
+            AppState.MainWindow.ClassicControlHost.MapPanelItem.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
+            AppState.MainWindow.ClassicControlHost.MapHostItem.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
         }
 
         private void RefreshTabbedView()
@@ -443,11 +445,11 @@ namespace AutoGRAPHShell.UI
                     // Restore exactly one of the two layouts hidden in AttachMapControl.
                     if (isVisiblePanelsRememberLeftRight)
                     {
-                        AppState.MainWindow.mapControl.leftRightItem.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
+                        AppState.MainWindow.ClassicControlHost.MapHostItem.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
                     }
                     else
                     {
-                        AppState.MainWindow.mapControl.belowItem.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
+                        AppState.MainWindow.ClassicControlHost.MapPanelItem.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
                     }
                 }
                 else

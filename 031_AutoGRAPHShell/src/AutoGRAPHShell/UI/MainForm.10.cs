@@ -14,10 +14,7 @@ using DevExpress.XtraSplashScreen;
 using AutoGRAPHShell.Classes;
 using AutoGRAPHShell.UI.StartForm;
 using AutoGRAPHShell.UI.Extenders;
-using AutoGRAPHShell.UI.Modules.Wizards;
 using AutoGRAPHShell.UI.Controls;
-using AutoGRAPHShell.UI.Tools.SchemeTools;
-using AutoGRAPHShell.UI.Registry;
 using AutoGRAPHShell.UI.Properties;
 using ServerProtocol.Universal;
 using ServerProtocol.Universal.Version5;
@@ -295,7 +292,7 @@ namespace AutoGRAPHShell.UI
             var gc = new SchemeUpdatedNotificationControl();
             gc.RadioVisible = false;
             TranslateExtendersUi.TranslateForm(gc);
-            e.Width = gc.MinSize.Width + csv.Horizontal;
+            e.Width = gc.MinSize.Width + SchemeUpdatedNotificationControlPadding.Horizontal;
         }
         #endregion
     }

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using AGInterfaces;
 using AutoGRAPHShell.Classes;
-using AutoGRAPHShell.CommonHelpers;
 using AutoGRAPHShell.Modules;
 using AutoGRAPHShell.UI.Modules.DeviceDataHandler;
 using AutoGRAPHShell.UI.SchemeRecovery;
@@ -19,6 +18,8 @@ using Application = System.Windows.Forms.Application;
 
 namespace AutoGRAPHShell.UI
 {
+    using GlobalSettings = AutoGRAPHShell.UI.Classes.GlobalSettings;
+
     public partial class MainForm : CustomMainForm, IProgressStatus
     {
         #region Restore new scheme

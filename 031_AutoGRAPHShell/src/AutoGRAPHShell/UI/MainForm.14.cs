@@ -11,6 +11,8 @@ using ServerProtocol.Universal;
 
 namespace AutoGRAPHShell.UI
 {
+    using GlobalSettings = AutoGRAPHShell.UI.Classes.GlobalSettings;
+
     public partial class MainForm : CustomMainForm, IProgressStatus
     {
         private sealed partial class DownloadPromptContext

@@ -94,7 +94,7 @@ namespace AutoGRAPHShell.UI
             eventLogForm.Owner = this;
             TranslateExtendersUi.TranslateForm(eventLogForm);
             updaterForm.Owner = this;
-            UpdateChecker updateChecker = new UpdateChecker(new ShellProvider());
+            UpdateChecker updateChecker = new UpdateChecker(new AutoGRAPHShell.UI.Classes.ShellProvider());
             updaterForm.SetUpdater(updateChecker);
             TranslateExtendersUi.TranslateForm(updaterForm);
 
@@ -235,7 +235,7 @@ namespace AutoGRAPHShell.UI
         internal void RefreshSecondaryCheckState()
         {
             bool isOpen = AppState.TranslatorWindow != null;
-            cpu.Checked = isOpen;
+            translateItem.Checked = isOpen;
         }
     }
 }

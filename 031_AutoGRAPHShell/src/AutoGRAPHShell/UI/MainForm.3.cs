@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using AGInterfaces;
-using AGInterfaces.Helper;
-using AGInterfaces.Modules;
 using AGInterfaces.UI;
 using AutoGRAPHShell.Extenders;
 using AutoGRAPHShell.Properties;
@@ -259,7 +257,7 @@ namespace AutoGRAPHShell.UI
             {
                 AppState.SplashScreen.ProgressValue = e;
             }
-            if (cos && progressEditItem.Visibility != BarItemVisibility.Never)
+            if (IsTaskbarSupported && progressEditItem.Visibility != BarItemVisibility.Never)
             {
                 TaskbarManager.Instance.SetProgressValue(e, progressBarRepository.Maximum);
             }

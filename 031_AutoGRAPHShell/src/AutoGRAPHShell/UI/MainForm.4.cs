@@ -1,6 +1,7 @@
 using AGInterfaces;
 using AutoGRAPHShell.Classes;
 using AutoGRAPHShell.UI.Classes;
+using GlobalSettings = AutoGRAPHShell.UI.Classes.GlobalSettings;
 using AutoGRAPHShell.UI.Extenders;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils.Drawing;

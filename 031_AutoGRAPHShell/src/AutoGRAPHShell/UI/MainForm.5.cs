@@ -248,7 +248,7 @@ namespace AutoGRAPHShell.UI
 
             ShellSettingsStore store;
 
-            store = CreateSettingsStore(AppState.AppSettings, AppState.AppSettings.SelectedLang, rightToLeftItem.Checked ? RightToLeft.Yes : RightToLeft.No, showConstructorItem.Checked, cpu.Checked, RecentlyUsedSchemes, AppState.TranslatorOptions);
+            store = CreateSettingsStore(AppState.AppSettings, AppState.AppSettings.SelectedLang, rightToLeftItem.Checked ? RightToLeft.Yes : RightToLeft.No, showConstructorItem.Checked, translateItem.Checked, RecentlyUsedSchemes, AppState.TranslatorOptions);
 
             AppState.PersistShellSettings(AppState.AppSettings, store);
 

@@ -11,6 +11,7 @@ using AGInterfaces.UI;
 using AutoGRAPHShell.Classes;
 using AGInterfaces;
 using AutoGRAPHShell.UI.Classes;
+using GlobalSettings = AutoGRAPHShell.UI.Classes.GlobalSettings;
 using AutoGRAPHShell.UI.Extenders;
 using AutoGRAPHShell.UI.SchemesSynchronization;
 using DevExpress.XtraEditors.ViewInfo;
@@ -115,7 +116,7 @@ namespace AutoGRAPHShell.UI
             }
             // Any role whose name is not the admin role denies access, so every role the user
             // holds must be admin.
-            if (roles.Any(r => !r.Value.Name.Equals(GlobalSettings.ROLE_ADMIN)))
+            if (roles.Any(r => !r.Value.roleName.Equals(GlobalSettings.ROLE_ADMIN)))
             {
                 XtraMessageBox.Show(GlobalSettings.CommonFields.str_NotAllowedAdminRequest,
                     Information, MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -135,12 +136,12 @@ namespace AutoGRAPHShell.UI
             // clears the mark, so the mark follows the opposite of the window state.
             if (AppState.TranslatorWindow != null)
             {
-                cpu.Checked = true;
+                translateItem.Checked = true;
                 AppState.TranslatorWindow.Close();
             }
             else
             {
-                cpu.Checked = false;
+                translateItem.Checked = false;
                 // The new window takes this form's right-to-left setting.
                 AppState.TranslatorWindow = new TranslatorForm(){RightToLeft = RightToLeft};
                 TranslateExtendersUi.TranslateForm(AppState.TranslatorWindow);

@@ -136,7 +136,7 @@ namespace AutoGRAPHShell.UI
 			bm.BeginUpdate();
 
 			// Toolbar-Bars
-			foreach (Bar m in AppState.ModuleRegistry.installedModules.Select(module => module.uiController.uiBar).Where(bar => bar != null))
+			foreach (Bar m in AppState.ModuleRegistry.installedModules.Select(module => (module as AutoGRAPHShell.UI.Classes.InstalledModule)?.ShellBar).Where(bar => bar != null))
 				m.Visible = c;
 
 			// Control-Bars
@@ -240,7 +240,7 @@ namespace AutoGRAPHShell.UI
 			bm.BeginUpdate();
 
 			// Get all toolbar-bars
-			var bars = AppState.ModuleRegistry.installedModules.Select(module => module.uiController.uiBar).Where(toolBar => toolBar != null).ToList();
+			var bars = AppState.ModuleRegistry.installedModules.Select(module => (module as AutoGRAPHShell.UI.Classes.InstalledModule)?.ShellBar).Where(toolBar => toolBar != null).ToList();
 
 			// Append control-bar
 			bars.Add(controlBar);

@@ -192,7 +192,7 @@ namespace AutoGRAPHShell.UI
 
         private void ShowRemoteSupport(object sender, ItemClickEventArgs e)
         {
-            var frm = new RemoteSupportPanel(GlobalSettings.shellFolder, AppState.SchemeStorage);
+            var frm = new RemoteSupportPanel(GlobalSettings.shellFolder, (AutoGRAPHShell.SchemeStorage.ServerInfoProvider.IServerInfoProvider)AppState.SchemeStorage);
             TranslateExtendersUi.TranslateForm(frm);
             frm.ApplyLogo(GlobalSettings.Container.WithCurrentScope(GlobalSettings.Container.CurrentScope)
                 .Resolve<ILocale>(IfUnresolved.Throw).Locale);

@@ -7,10 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using AGInterfaces;
 using AutoGRAPHShell.Classes;
-using AutoGRAPHShell.GraphsDBLite;
-using AutoGRAPHShell.GraphsDBLite.Dictionaries;
-using AutoGRAPHShell.GraphsDBLite.Entities;
-using AutoGRAPHShell.GraphsDBLite.WorkDB;
 using AutoGRAPHShell.SchemeStorage;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
@@ -23,10 +19,12 @@ using AutoGRAPHShell.UI.Classes;
 using AutoGRAPHShell.UI.Extenders;
 using AutoGRAPHShell.UI.PartialExportScheme;
 using AutoGRAPHShell.UI.SchemeRecovery;
-using AutoGRAPHShell.UI.WikiDocumentation;
 
 namespace AutoGRAPHShell.UI
 {
+    using InstalledModule = AutoGRAPHShell.UI.Classes.InstalledModule;
+    using GlobalSettings = AutoGRAPHShell.UI.Classes.GlobalSettings;
+
     public partial class MainForm : CustomMainForm, IProgressStatus
     {
         private void HandleFullScreenKey(object sender, KeyEventArgs e)
@@ -66,7 +64,7 @@ namespace AutoGRAPHShell.UI
                 fullScreenForm.WindowState = FormWindowState.Maximized;
 
 
-                fullScreenForm.OpenFullscreenMode(ClassicControlHost.DesktopControl, MultimonitorMode);
+                fullScreenForm.AttachMapControl(ClassicControlHost.MapControl, MultimonitorMode);
 
             }
             else
@@ -97,7 +95,7 @@ namespace AutoGRAPHShell.UI
                     panel.Visible = false;
                 }
 
-                fullScreenForm.OpenFullscreenMode(panelControls.Distinct().ToList(), dockPanels);
+                fullScreenForm.LoadModules(panelControls.Distinct().ToList(), dockPanels);
 
 
             }
@@ -123,7 +121,7 @@ namespace AutoGRAPHShell.UI
 
         private void OnExportSchemeItemClick(object sender, ItemClickEventArgs e)
         {
-            saveSchemeFileDialog.Filter = Translation.Export;
+            saveSchemeFileDialog.Filter = Translator.Translation.Export;
             saveSchemeFileDialog.FileName = AppState.AppSettings.CurrentScheme.Name;
             if (saveSchemeFileDialog.ShowDialog(this) != DialogResult.OK)
                 return;
@@ -147,7 +145,7 @@ namespace AutoGRAPHShell.UI
             var storageForSchemes = GlobalSettings.Container.Resolve<ISchemeStorage>();
 
             openSchemeFileDialog.FileName = null;
-            openSchemeFileDialog.Filter = Translation.Export;
+            openSchemeFileDialog.Filter = Translator.Translation.Export;
 
             if (openSchemeFileDialog.ShowDialog(this) != DialogResult.OK)
             {
@@ -222,7 +220,7 @@ namespace AutoGRAPHShell.UI
             FullScreen = false;
             ResetFullScreenItem();
             CloseAllAlerts();
-            UpdateState(false);
+            UpdateSchemeUpdatesMenuState(false);
             dataLoaderBinder.ClearSelection();
         }
 

@@ -803,7 +803,7 @@ namespace AutoGRAPHShell.UI
             this.configureDeviceItem.Id = 130;
             this.configureDeviceItem.ImageOptions.SvgImage = AutoGRAPHShell.UI.Properties.Resources.SvgResource174;
             this.configureDeviceItem.Name = StringDecoder.DecodeString("", 60172);
-            this.configureDeviceItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnConfigureDeviceClick);
+            this.configureDeviceItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnShellSettings_ItemClick);
             // 
             // showConstructorItem
             // 

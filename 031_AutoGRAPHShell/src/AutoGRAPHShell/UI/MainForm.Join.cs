@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using AGInterfaces.UI;
+using AutoGRAPHShell.UI.Extenders;
 using AutoGRAPHShell.UI.Classes;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
@@ -111,7 +112,7 @@ namespace AutoGRAPHShell.UI
         internal void UpdateModuleCaption(ModuleCaption caption, bool withModuleName) => UpdatePanelCaption(caption, withModuleName);
 
         /// <summary>A module leaves the scheme: its bar goes.</summary>
-        internal void DetachModule(InstalledModule module) => RemoveModuleBar(module);
+        internal void DetachModule(AutoGRAPHShell.UI.Classes.InstalledModule module) => RemoveModuleBar(module);
 
         /// <summary>A panel of a module that leaves the scheme goes.</summary>
         internal void RemoveModuleCaption(ModuleCaption caption) => ReleaseModuleControl(caption);
@@ -129,6 +130,14 @@ namespace AutoGRAPHShell.UI
         internal void LockUI() => DisablePanels();
 
         internal void UnlockUI() => EnablePanels();
+
+        /// <summary>A module bar item takes the picture of its plug-in item (030's ApplyImageOptions).</summary>
+        private static void BarItemEx(BarItem bar, AgImageOptions opt)
+        {
+            bar.ImageOptions.Image = opt.Image;
+            bar.ImageOptions.SvgImage = opt.SvgImage;
+            bar.ImageOptions.SvgImageSize = opt.SvgImageSize;
+        }
 
         /// <summary>The handlers and filters MainForm hands out.</summary>
         private sealed class DelegateCache
@@ -180,6 +189,42 @@ namespace AutoGRAPHShell.UI
 
         /// <summary>A stored scheme chosen from the scheme menu is opened.</summary>
         private void OnAsyncCommandClick(object sender, ItemClickEventArgs e) => SchemeItem_ItemClick(sender, e);
+
+        /// <summary>The file menu's first command: a new, empty scheme, opened in the constructor.</summary>
+        private void OnBackgroundTaskClick(object sender, ItemClickEventArgs e) => CreateNewScheme();
+
+        /// <summary>The scheme's server connection is dropped for this session; the update menus follow.</summary>
+        private void OnDisconnectClick(object sender, ItemClickEventArgs e)
+        {
+            dataLoaderBinder.ClearSelection();
+            UpdateSchemeUpdatesMenuState();
+        }
+
+        /// <summary>The current scheme is closed (after the usual question about unsaved changes): the empty default scheme is shown.</summary>
+        private async void OnCloseFileClick(object sender, ItemClickEventArgs e)
+        {
+            await AppState.ImportSchemeAsync(System.Guid.Empty, SchemeOpenMode.Default, null);
+        }
+
+        /// <summary>
+        /// The update alert shows its text in the notification control, like the other alert, but with the
+        /// choice of how to take the update (the mode its callback receives).
+        /// </summary>
+        private void OnUpdateAlertFormLoad(object sender, DevExpress.XtraBars.Alerter.AlertFormLoadEventArgs e)
+        {
+            var notificationControl = new AutoGRAPHShell.UI.Controls.SchemeUpdatedNotificationControl();
+            TranslateExtendersUi.TranslateForm(notificationControl);
+            notificationControl.Caption = e.AlertForm.Info.Caption;
+            notificationControl.Description = e.AlertForm.Info.Text;
+            e.AlertForm.Info.Text = e.AlertForm.Info.Caption = null;
+            notificationControl.RadioVisible = true;
+            notificationControl.Choise += OnNotificationChoice;
+            e.AlertForm.Controls.Add(notificationControl);
+            notificationControl.Location = new System.Drawing.Point(SchemeUpdatedNotificationControlPadding.Left, SchemeUpdatedNotificationControlPadding.Top);
+            var preferredSize = notificationControl.GetPreferredSize(e.AlertForm.ClientSize.Width - SchemeUpdatedNotificationControlPadding.Horizontal);
+            notificationControl.Size = preferredSize;
+            e.AlertForm.ClientSize = new System.Drawing.Size(e.AlertForm.ClientSize.Width, preferredSize.Height + SchemeUpdatedNotificationControlPadding.Vertical);
+        }
 
         /// <summary>Another desktop of the scheme was chosen: the current one is kept, the chosen one shown.</summary>
         private async void OnDesktopLookupValueChanged(object sender, System.EventArgs e)

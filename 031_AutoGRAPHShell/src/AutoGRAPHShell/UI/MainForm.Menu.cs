@@ -10,6 +10,8 @@ using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
 
 namespace AutoGRAPHShell.UI {
+    using InstalledModule = AutoGRAPHShell.UI.Classes.InstalledModule;
+
     partial class MainForm {
         /// <summary>
         /// Items are matched by reference on Tag, which BuildBarItems sets to the AGBarItem.
@@ -159,7 +161,7 @@ namespace AutoGRAPHShell.UI {
                 // Items built at runtime under an existing menu take ShellProvider and Module from
                 // that menu. All other items take them from the installed module.
                 if (aGBarMenu == null) {
-                    aGBarItem.ShellProvider = module.ShellProvider;
+                    aGBarItem.ShellProvider = (IAutoGRAPHShell)module.ShellProvider;
                     aGBarItem.Module = module.Module;
                 } else {
                     aGBarItem.ShellProvider = aGBarMenu.ShellProvider;

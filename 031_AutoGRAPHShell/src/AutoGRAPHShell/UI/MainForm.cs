@@ -206,9 +206,9 @@ namespace AutoGRAPHShell.UI
                 {
                     layout.LayoutCaption = value;
                 }
-                desktopLookupItem.EditValueChanged -= currentDesktopDisplayMenuChanged;
+                desktopLookupItem.EditValueChanged -= OnDesktopLookupValueChanged;
                 desktopLookupItem.EditValue = layout;
-                desktopLookupItem.EditValueChanged += currentDesktopDisplayMenuChanged;
+                desktopLookupItem.EditValueChanged += OnDesktopLookupValueChanged;
             }
         }
 

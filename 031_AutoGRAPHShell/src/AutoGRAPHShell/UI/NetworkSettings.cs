@@ -188,7 +188,7 @@ namespace AutoGRAPHShell.UI
 				{
 					this.checkedListBoxControlUseProxyFor.Items.Add(lookUpEditItem.Value, lookUpEditItem.Display, this.settingsStart.UseProxyFor.HasFlag((Enum)lookUpEditItem.Value) ? CheckState.Checked : CheckState.Unchecked, true);
 				}
-				this.credentialStart = AutoGRAPHShell.UI.Classes.GlobalSettings.LoadNetworkLoginPasswordCredential();
+				this.credentialStart = AutoGRAPHShell.UI.Classes.GlobalSettings.GetNetworkCredentialOrDefault();
 				this.checkEditProxyUseWinAuth.Checked = this.credentialStart.WinAuth;
 				this.textEditLogin.Text = this.credentialStart.Login;
 				this.textEditPassword.Text = this.credentialStart.Password;

@@ -7,14 +7,15 @@ using System.Windows.Forms;
 using System.Xml;
 using AGInterfaces;
 using AGInterfaces.Classes;
-using AGInterfaces.Classes.CollectionTools;
 using AGInterfaces.Extenders;
 using AGInterfaces.UI;
 using AutoGRAPHShell.Classes;
-using AutoGRAPHShell.DesktopStore;
+using static AutoGRAPHShell.DesktopStore;
 using AutoGRAPHShell.Extenders;
 using AutoGRAPHShell.UI.Extenders;
 using DevExpress.Utils;
+using ImageCollection = DevExpress.Utils.ImageCollection;
+using ModuleClassInfo = AutoGRAPHShell.UI.Classes.ModuleClassInfo;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
@@ -840,7 +841,7 @@ namespace AutoGRAPHShell.UI {
 						buildTabPage();
 					}
 				} catch (Exception ex) {
-					GlobalSettings.LogError(str_CantPaste, ex, null);
+					GlobalSettings.LogError(str_CantPaste, ex, (InstalledModule) null);
 					XtraMessageBox.Show(str_CantPaste, Application.ProductName, MessageBoxButtons.OK
 						, MessageBoxIcon.Error);
 				}

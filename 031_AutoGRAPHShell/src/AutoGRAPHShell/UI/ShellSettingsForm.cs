@@ -4,6 +4,7 @@ namespace AutoGRAPHShell.UI
     using AutoGRAPHShell.Classes;
     using AutoGRAPHShell.Extenders;
     using AutoGRAPHShell.UI.Extenders;
+    using OtherExtenders = AutoGRAPHShell.UI.Extenders.OtherExtenders;
     using DevExpress.Utils;
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Controls;

@@ -10,6 +10,7 @@ using System.Resources;
 using System.Windows.Forms;
 using AutoGRAPHShell.Classes;
 using AutoGRAPHShell.UI.Classes;
+using GlobalSettings = AutoGRAPHShell.Classes.GlobalSettings;
 
 namespace AutoGRAPHShell.UI {
     public class SplashForm : Form {

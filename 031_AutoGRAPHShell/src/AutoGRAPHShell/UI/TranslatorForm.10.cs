@@ -171,11 +171,11 @@ namespace AutoGRAPHShell.UI
                                             // и в полную локализацию
                                             SetAttributeOnBoth(tagType, valueForXml, fullXmlElem3, xmlEngElem3);
                                         }
-                                        else if (item is Modules.DeviceDataHandler.ConditionItem item2_1 && item2_1.ParameterName != null)
+                                        else if (item is AutoGRAPHShell.Modules.DeviceDataHandler.ConditionItem item2_1 && item2_1.parameter != null)
                                         {
                                             string tagType = "type";
                                             // и в полную локализацию
-                                            SetAttributeOnBoth(tagType, item2_1.ParameterName, fullXmlElem3, xmlEngElem3);
+                                            SetAttributeOnBoth(tagType, item2_1.parameter, fullXmlElem3, xmlEngElem3);
                                         }
                                         else if (item is Modules.DeviceDataHandler.PrmTotalAddInfo item3)
                                         {

@@ -1,4 +1,5 @@
 using AGInterfaces.Extenders;
+using AGInterfaces;
 using AGInterfaces.Localization;
 using AGInterfaces.Reports;
 using AutoGRAPHShell.Core;
@@ -42,7 +43,7 @@ namespace AutoGRAPHShell.UI
 					XmlElement translatedItem = parentTranslate.OwnerDocument.CreateElement(member.memberType.ToString());
 
 					XmlElement styleElement = (baseTranslateParent != null)
-						? (isMethod ? TranslateExtenders.findRightParametersMethod(baseTranslateParent, member) : baseTranslateParent.SelectSingleNode(member.memberType.ToString() + "_" + member.Name + "_") as XmlElement)
+						? (isMethod ? Extenders.LocalizationExtenders.findRightParametersMethod(baseTranslateParent, member) : baseTranslateParent.SelectSingleNode(member.memberType.ToString() + "[@Name='" + member.Name + "']") as XmlElement)
 						: null;
 
 					TreeNode memberNode = new TreeNode(styleItem.Name + " " + member.Name, (isMethod) ? 2 : 4, (isMethod) ? 2 : 4);
@@ -80,7 +81,7 @@ namespace AutoGRAPHShell.UI
 							XmlElement state			= styleItem.OwnerDocument.CreateElement(UtilsSys.Prm);
 							XmlElement transState		= translatedItem.OwnerDocument.CreateElement(UtilsSys.Prm);
 
-							XmlElement styleStateElement = (styleElement != null) ? styleElement.SelectSingleNode(UtilsSys.Ctm + prm.Name + "_") as XmlElement : null;
+							XmlElement styleStateElement = (styleElement != null) ? styleElement.SelectSingleNode(UtilsSys.Ctm + prm.Name + "']") as XmlElement : null;
 
 							TreeNode stateNode = new TreeNode(state.Name + " " + prm.Name, 1, 1);
 

@@ -223,11 +223,11 @@ namespace AutoGRAPHShell.UI
             this.undoMenuItem.Name = StringDecoder.DecodeString("", 59041);
             this.undoMenuItem.Size = new System.Drawing.Size(157, 22);
             this.undoMenuItem.Text = StringDecoder.DecodeString("", 63115);
-            this.undoMenuItem.Click += new System.EventHandler(this.OnUndoMenuItemClick);
+            this.undoMenuItem.Click += new System.EventHandler(this.Export);
             this.redoMenuItem.Name = StringDecoder.DecodeString("", 61930);
             this.redoMenuItem.Size = new System.Drawing.Size(157, 22);
             this.redoMenuItem.Text = StringDecoder.DecodeString("", 58242);
-            this.redoMenuItem.Click += new System.EventHandler(this.OnRedoMenuItemClick);
+            this.redoMenuItem.Click += new System.EventHandler(this.Import);
             this.iconList.ImageStream = (System.Windows.Forms.ImageListStreamer)resources.GetObject(StringDecoder.DecodeString("", 62083));
             this.iconList.TransparentColor = Color.Empty;
             this.iconList.Images.SetKeyName(0, StringDecoder.DecodeString("", 58477));

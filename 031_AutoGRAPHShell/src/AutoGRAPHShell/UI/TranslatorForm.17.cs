@@ -32,7 +32,7 @@ namespace AutoGRAPHShell.UI
             public int Offset;
             public int Length;
             public int Depth;
-            public NodeTag(System.Xml.XmlElement source, System.Xml.XmlElement target, int depth)
+            public NodeTag(System.Xml.XmlElement source, System.Xml.XmlElement target, int depth = 0)
             {
                 SourceElement = source;
                 TargetElement = target;

@@ -12,6 +12,9 @@ using DryIoc;
 using AGInterfaces;
 using AGInterfaces.Localization;
 using AutoGRAPHShell.Classes;
+using ModuleClassInfo = AutoGRAPHShell.UI.Classes.ModuleClassInfo;
+using GlobalSettings = AutoGRAPHShell.UI.Classes.GlobalSettings;
+using GlobalSettingsConstructor = AutoGRAPHShell.UI.Classes.GlobalSettingsConstructor;
 
 namespace AutoGRAPHShell.UI
 {

@@ -7,7 +7,6 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.Utils;
-using DevExpress.XtraGrid.Views.Layout;
 using AGInterfaces.UI;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using AGInterfaces;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Xml;
 using AGInterfaces;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Container;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Registrator;
 using DevExpress.XtraEditors.ViewInfo;

@@ -11,6 +11,7 @@ using DevExpress.XtraBars;
 using System.Collections.Generic;
 using AGInterfaces;
 using AGInterfaces.UI;
+using AutoGRAPHShell.UI.Classes;
 using AutoGRAPHShell.UI.Modules.ElementSelector;
 
 namespace AutoGRAPHShell.UI
@@ -146,7 +147,7 @@ namespace AutoGRAPHShell.UI
                 total += this.AddSettingNode(groupView, StringDecoder.DecodeString("", 59099), elcs, elbsModule, elbs, nodeModule);
                 total += this.AddSettingNode(groupReport, StringDecoder.DecodeString("", 60145), elcs, elbsModule, elbs, nodeModule);
 
-                if (binding.Module.Type != typeof(GeoFenceSelector))
+                if (!typeof(AutoGRAPHShell.Modules.ElementSelector.GeoFenceSelector).IsAssignableFrom(binding.Module.Type))
                 {
                     moduleCount += this.AddFormNodes(elcs, elbsModule, elbs, nodeModule, asm, binding.InvokeFilter, xrThings);
                     moduleCount += this.AddControlNodes(elcs, elbsModule, elbs, nodeModule, asm, binding.InvokeFilterAlt, xrThings);

@@ -65,7 +65,7 @@ namespace AutoGRAPHShell.UI
               Select(mci => new { mci = mci, moduleName = mci.ModuleName }).
               Select(t => new { t, fileName = t.moduleName + "." + languageCode + ".xml" }).
               Select(t => new { t, path = Path.Combine(GlobalSettings.intLanguagesFolder, t.fileName) }).
-              Select(t => new LangItem(t.t.t.moduleName, t.path, languageCode, t.t.t.mci));
+              Select(t => new LangItem(languageCode, t.path, t.t.t.moduleName, t.t.t.mci.Caption));
         }
 
         public void SetParametersBeforeClosing()
@@ -177,7 +177,7 @@ namespace AutoGRAPHShell.UI
             }
             catch (Exception ex)
             {
-                GlobalSettings.LogError("Cannot update the language file: " + ex.Message + "\r\n" + ex.StackTrace, ex, null);
+                GlobalSettings.LogError("Cannot update the language file: " + ex.Message + "\r\n" + ex.StackTrace, ex);
             }
         }
 
@@ -243,7 +243,7 @@ namespace AutoGRAPHShell.UI
             SetParametersBeforeClosing();
 
             AppState.TranslatorWindow = null;
-            AppState.MainWindow.RefreshForegroundProcess();
+            AppState.MainWindow.RefreshSecondaryCheckState();
             AppState.PromptRebootShell(null);
         }
 

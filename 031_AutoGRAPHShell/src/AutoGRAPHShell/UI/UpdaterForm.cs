@@ -160,7 +160,7 @@ namespace AutoGRAPHShell.UI
 
     private static void DeleteSetupFileFromTempFolder()
     {
-      var tempSetupFile = Path.Combine(Path.GetTempPath(), UpdaterSetup.SetupFileName);
+      var tempSetupFile = Path.Combine(Path.GetTempPath(), UpdateChecker.UpdaterExecutableName);
       if (File.Exists(tempSetupFile))
         File.Delete(tempSetupFile);
     }
@@ -693,10 +693,10 @@ namespace AutoGRAPHShell.UI
 
       btnClose.Enabled = false;
 
-      var status = result != null ? result.Status : PanelKind.ConnectionFailed;
+      var status = result != null ? result.Status : UpdateResultCode.ConnectionFailed;
       switch (status)
       {
-        case PanelKind.UpdatesAvailable:
+        case UpdateResultCode.UpdatesAvailable:
           ResetUpdateList(result);
 
           if (RequiresShellUpdate(_vap))
@@ -726,19 +726,19 @@ namespace AutoGRAPHShell.UI
           if (!Visible)
             Show(Owner);
           break;
-        case PanelKind.NoUpdates:
+        case UpdateResultCode.NoUpdates:
           lblAssemblyInformation.Appearance.Image = Properties.Resources.BitmapResource098;
           lblAssemblyInformation.Text = string.Format(UpdatesNotFound, AppState.AppSettings.GetLocalizedApplicationName());
           break;
-        case PanelKind.ConnectionFailed:
+        case UpdateResultCode.ConnectionFailed:
           lblAssemblyInformation.Appearance.Image = Properties.Resources.BitmapResource099;
           lblAssemblyInformation.Text = ConnectionFiled;
           break;
-        case PanelKind.CorruptedFile:
+        case UpdateResultCode.CorruptedFile:
           lblAssemblyInformation.Appearance.Image = Properties.Resources.BitmapResource099;
           lblAssemblyInformation.Text = CorruptedFile;
           break;
-        case PanelKind.Canceled:
+        case UpdateResultCode.Canceled:
           lblAssemblyInformation.Appearance.Image = Properties.Resources.BitmapResource100;
           lblAssemblyInformation.Text = UserCanceled;
           break;
@@ -791,7 +791,7 @@ namespace AutoGRAPHShell.UI
 
     private bool RequiresShellUpdate(List<VersionApplicationPackage> packages)
     {
-      return !packages.All(vap => vap.href.Equals(global::ag.UpdaterPackageFileName));
+      return !packages.All(vap => vap.href.Equals(UpdateChecker.UpdaterPackageFileName));
     }
 
     private string GetVersionsText(List<VersionApplicationPackage> packages)
@@ -809,11 +809,11 @@ namespace AutoGRAPHShell.UI
         var packageName = vap.href;
 
         string name;
-        if (packageName == global::ag.AGPackageFileName)
+        if (packageName == UpdateChecker.MainPackageFileName)
           name = str_PartNameAg;
-        else if (packageName == global::ag.DXPackageFileName)
+        else if (packageName == UpdateChecker.DevExpressPackageFileName)
           name = str_PartNameDx;
-        else if (packageName == global::ag.UpdaterPackageFileName)
+        else if (packageName == UpdateChecker.UpdaterPackageFileName)
           name = str_PartNameUpdater;
         else
           name = vap.href;

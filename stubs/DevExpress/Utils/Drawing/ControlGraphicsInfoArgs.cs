@@ -13,6 +13,14 @@ namespace DevExpress.Utils.Drawing
             ViewInfo = viewInfo;
         }
 
+        public ControlGraphicsInfoArgs(BaseEditViewInfo viewInfo, GraphicsCache cache, Rectangle bounds)
+            : this(viewInfo, cache.Graphics, bounds)
+        {
+            Cache = cache;
+        }
         public BaseEditViewInfo ViewInfo { get; }
+
+        /// <summary>The cache the painter draws through (null when made from a plain Graphics).</summary>
+        public GraphicsCache Cache { get; }
     }
 }

@@ -25,6 +25,9 @@ namespace DevExpress.XtraBars.Alerter
         }
 
         public bool AllowHotTrack { get; set; } = true;
+
+        /// <summary>Whether the alert's text may hold HTML tags (shown as plain text here).</summary>
+        public bool AllowHtmlText { get; set; }
         /// <summary>Milliseconds an alert stays before it closes by itself.</summary>
         public int AutoFormDelay { get; set; } = 7000;
         public bool AutoHeight { get; set; }

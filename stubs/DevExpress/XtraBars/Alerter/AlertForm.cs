@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraBars.Alerter
 {
-    public class AlertForm : Form
+    public class AlertForm : AlertFormCore
     {
         private readonly IAlertControl control;
         private readonly Label captionLabel = new Label { Dock = DockStyle.Top, AutoSize = false, Height = 20, Font = new Font(SystemFonts.CaptionFont, FontStyle.Bold) };
@@ -39,6 +39,8 @@ namespace DevExpress.XtraBars.Alerter
         }
 
         public AlertInfo Info { get; }
+
+        public AlertInfo AlertInfo => Info;
 
         public AlertButtons Buttons { get; }
 

@@ -15,7 +15,7 @@ namespace DevExpress.XtraBars.Docking
     /// Keeps the dock panels of a form: each panel is docked to a side of the form (or floats in a window of
     /// its own); the active panel and visibility changes are reported through events.
     /// </summary>
-    public class DockManager : Component, ISupportInitialize
+    public class DockManager : Component, ISupportInitialize, DevExpress.Utils.Serializing.ISupportXtraSerializer
     {
         private readonly List<DockPanel> panels = new List<DockPanel>();
         private DockPanel activePanel;
@@ -152,6 +152,29 @@ namespace DevExpress.XtraBars.Docking
                     .Append(panel.Visibility).Append('\t').Append(panel.Width).Append('\t').Append(panel.Height).Append('\n');
             byte[] bytes = Encoding.UTF8.GetBytes(text.ToString());
             stream.Write(bytes, 0, bytes.Length);
+        }
+
+        /// <summary>Reads the lines SaveLayoutToStream writes and gives each known panel (by id) its side, visibility and size again.</summary>
+        public void RestoreLayoutFromStream(Stream stream)
+        {
+            string text = new StreamReader(stream, Encoding.UTF8).ReadToEnd();
+            foreach (string line in text.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] parts = line.Split('\t');
+                if (parts.Length < 6 || !Guid.TryParse(parts[0], out Guid id))
+                    continue;
+                DockPanel panel = panels.FirstOrDefault(p => p.ID == id);
+                if (panel == null)
+                    continue;
+                if (Enum.TryParse(parts[2], out DockingStyle dock))
+                    panel.Dock = dock;
+                if (Enum.TryParse(parts[3], out DockVisibility visibility))
+                    panel.Visibility = visibility;
+                if (int.TryParse(parts[4], out int width))
+                    panel.Width = width;
+                if (int.TryParse(parts[5], out int height))
+                    panel.Height = height;
+            }
         }
 
         internal bool RaiseStartDocking(DockPanel panel)

@@ -20,6 +20,9 @@ namespace DevExpress.XtraBars.Docking2010
             container?.Add(this);
         }
 
+        /// <summary>Largest number of document thumbnails shown at once (0: none; no thumbnails are drawn here).</summary>
+        public int MaxThumbnailCount { get; set; }
+
         public Form MdiParent { get; set; }
 
         /// <summary>The control the documents are shown in when there is no MDI parent form.</summary>

@@ -16,6 +16,12 @@ namespace DevExpress.XtraEditors.Controls
         DropDown,
         Undo,
         Left,
-        Right
+        Right,
+        SpinUp,
+        SpinDown,
+        Up,
+        Down,
+        /// <summary>A button of no look of its own (value as DevExpress gives it: code casts -2 to it).</summary>
+        Separator = -2
     }
 }

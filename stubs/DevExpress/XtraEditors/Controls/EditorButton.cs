@@ -33,6 +33,8 @@ namespace DevExpress.XtraEditors.Controls
             Enabled = enabled;
             Visible = visible;
             Image = imageOptions?.Image;
+            ImageOptions = imageOptions ?? ImageOptions;
+            ToolTip = toolTip;
             Tag = tag;
         }
 
@@ -42,6 +44,9 @@ namespace DevExpress.XtraEditors.Controls
         public bool Visible { get; set; } = true;
         public Image Image { get; set; }
         public object Tag { get; set; }
+        public string ToolTip { get; set; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public EditorButtonImageOptions ImageOptions { get; private set; } = new EditorButtonImageOptions();
 
         /// <summary>Position in the owning collection; -1 while not in one.</summary>
         public int Index { get; internal set; } = -1;

@@ -4,8 +4,9 @@ using System.Drawing;
 namespace DevExpress.XtraEditors.Controls
 {
     /// <summary>The image an editor button shows.</summary>
-    public class EditorButtonImageOptions
+    public class EditorButtonImageOptions : DevExpress.Utils.ImageCollectionImageOptions
     {
         public Image Image { get; set; }
+        public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
     }
 }

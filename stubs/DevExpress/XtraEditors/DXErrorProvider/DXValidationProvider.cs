@@ -1,6 +1,9 @@
 // Stand-in for DevExpress.XtraEditors.DXErrorProvider.DXValidationProvider (a plain replacement over Windows Forms):
-// a component that holds the validation mode; the code here sets it up in InitializeComponent only.
+// a component that holds the validation mode and the rules of editors; Validate checks every editor's value against
+// its rule and marks the ones that break it.
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.DXErrorProvider
 {
@@ -16,6 +19,36 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         }
 
         public ValidationMode ValidationMode { get; set; } = ValidationMode.Auto;
+
+        private readonly Dictionary<Control, ValidationRuleBase> rules = new Dictionary<Control, ValidationRuleBase>();
+        private ErrorProvider errors;
+
+        /// <summary>Sets the rule the editor's value is checked against (null removes it).</summary>
+        public void SetValidationRule(Control control, ValidationRuleBase rule)
+        {
+            if (rule == null)
+                rules.Remove(control);
+            else
+                rules[control] = rule;
+        }
+
+        /// <summary>Checks every editor with a rule; true when all keep their rule.</summary>
+        public bool Validate()
+        {
+            bool valid = true;
+            foreach (var pair in rules)
+            {
+                var control = pair.Key;
+                object value = control is BaseEdit edit ? edit.EditValue : control.Text;
+                bool ok = pair.Value.Validate(control, value);
+                if (!ok)
+                    valid = false;
+                if (errors == null && !ok)
+                    errors = new ErrorProvider();
+                errors?.SetError(control, ok ? string.Empty : pair.Value.ErrorText ?? string.Empty);
+            }
+            return valid;
+        }
 
         public void BeginInit()
         {

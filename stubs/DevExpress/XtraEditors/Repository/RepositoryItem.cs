@@ -35,6 +35,8 @@ namespace DevExpress.XtraEditors.Repository
             PropertiesChanged?.Invoke(this, EventArgs.Empty);
         }
         public bool AutoHeight { get; set; } = true;
+        /// <summary>Whether a cell with the editor can take focus.</summary>
+        public bool AllowFocused { get; set; } = true;
         public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
         public int EditValueChangedDelay { get; set; }
 
@@ -44,6 +46,22 @@ namespace DevExpress.XtraEditors.Repository
         public void RaiseEditValueChanged(object editor)
         {
             EditValueChanged?.Invoke(editor, EventArgs.Empty);
+        }
+
+        /// <summary>Raised (with the editor as sender) before an editor made from this item changes its value; the handler may cancel.</summary>
+        public event DevExpress.XtraEditors.Controls.ChangingEventHandler EditValueChanging;
+
+        public void RaiseEditValueChanging(object editor, DevExpress.XtraEditors.Controls.ChangingEventArgs e)
+        {
+            EditValueChanging?.Invoke(editor, e);
+        }
+
+        /// <summary>A new item of the same kind with this item's settings.</summary>
+        public virtual object Clone()
+        {
+            var item = (RepositoryItem)Activator.CreateInstance(GetType());
+            item.Assign(this);
+            return item;
         }
 
         /// <summary>Raised (with the editor as sender) when an editor made from this item is double-clicked.</summary>

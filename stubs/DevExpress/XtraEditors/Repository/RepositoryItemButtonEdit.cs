@@ -5,6 +5,11 @@ namespace DevExpress.XtraEditors.Repository
 {
     public class RepositoryItemButtonEdit : RepositoryItemTextEdit
     {
+        /// <summary>False: the editor takes no focus.</summary>
+        public bool AllowFocused { get; set; } = true;
+        public BorderStyles BorderStyle { get; set; }
+        /// <summary>Border style of the editor's buttons.</summary>
+        public BorderStyles ButtonsStyle { get; set; }
         public RepositoryItemButtonEdit()
         {
             Buttons.Changed += delegate { OnPropertiesChanged(); };

@@ -21,6 +21,15 @@ namespace DevExpress.XtraEditors.Repository
         }
         public HorzAlignment GlyphAlignment { get; set; }
 
+        /// <summary>A view info for painting a check box of this kind outside an editor.</summary>
+        public DevExpress.XtraEditors.ViewInfo.BaseEditViewInfo CreateViewInfo() => new DevExpress.XtraEditors.ViewInfo.CheckEditViewInfo(this);
+
+        /// <summary>The painter that draws such a view info.</summary>
+        public DevExpress.XtraEditors.Drawing.BaseEditPainter CreatePainter() => new DevExpress.XtraEditors.Drawing.CheckEditPainter();
+
+        /// <summary>The check box sizes itself to its caption.</summary>
+        public bool AutoWidth { get; set; }
+
         /// <summary>Check editors of one parent with the same index (0 or more) act as radio buttons:
         /// checking one unchecks the others. -1: no group.</summary>
         public int RadioGroupIndex { get; set; } = -1;

@@ -4,6 +4,21 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemColorEdit : RepositoryItemPopupBase
     {
         public bool ShowSystemColors { get; set; } = true;
+        public bool ShowWebColors { get; set; } = true;
+
+        /// <summary>Raised when the user picks another colour.</summary>
+        public event System.EventHandler ColorChanged;
+
+        public event DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler CustomDisplayText;
+
+        internal void RaiseColorChanged(object editor) => ColorChanged?.Invoke(editor, System.EventArgs.Empty);
+
+        internal string RaiseCustomDisplayText(object editor, object value, string text)
+        {
+            var args = new DevExpress.XtraEditors.Controls.CustomDisplayTextEventArgs(value, text);
+            CustomDisplayText?.Invoke(editor, args);
+            return args.DisplayText;
+        }
 
         /// <summary>When set the editor's value is the colour's ARGB integer, otherwise a Color.</summary>
         public bool StoreColorAsInteger { get; set; }

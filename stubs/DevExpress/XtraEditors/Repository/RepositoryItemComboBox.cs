@@ -5,6 +5,8 @@ namespace DevExpress.XtraEditors.Repository
 {
     public class RepositoryItemComboBox : RepositoryItemButtonEdit
     {
+        /// <summary>Key that opens or closes the drop-down list.</summary>
+        public DevExpress.Utils.KeyShortcut CloseUpKey { get; set; }
         public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
         public int DropDownRows { get; set; } = 7;
         public bool AutoComplete { get; set; } = true;

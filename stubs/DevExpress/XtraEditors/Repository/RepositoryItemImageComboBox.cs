@@ -10,6 +10,11 @@ namespace DevExpress.XtraEditors.Repository
         public new ImageComboBoxItemCollection Items { get; } = new ImageComboBoxItemCollection();
         public object SmallImages { get; set; }
         public object LargeImages { get; set; }
+        /// <summary>Where the item's image is drawn in the box.</summary>
+        public DevExpress.Utils.HorzAlignment GlyphAlignment { get; set; }
+        /// <summary>When a click opens the drop-down list.</summary>
+        public ShowDropDown ShowDropDown { get; set; } = ShowDropDown.SingleClick;
+        public bool SuppressMouseEventOnOuterMouseClick { get; set; }
 
         public override Control CreateEditor()
         {

@@ -12,6 +12,8 @@ namespace DevExpress.XtraEditors.Repository
         public System.Drawing.Size PopupFormMinSize { get; set; }
         public LookUpColumnInfoCollection Columns { get; } = new LookUpColumnInfoCollection();
         public int PopupWidth { get; set; }
+        /// <summary>Width of the drop-down list (0: as wide as its columns).</summary>
+        public int PopupFormWidth { get; set; }
         public string DisplayMember { get; set; }
         public string ValueMember { get; set; }
         public string NullText { get; set; }
@@ -19,9 +21,32 @@ namespace DevExpress.XtraEditors.Repository
         public bool ShowHeader { get; set; }
         public bool ShowLines { get; set; }
         public bool ShowPopupShadow { get; set; } = true;
-        public bool PopupSizeable { get; set; }
         public int DropDownRows { get; set; } = 7;
         public bool SuppressMouseEventOnOuterMouseClick { get; set; }
+
+        /// <summary>Raised before the drop-down opens; a handler may cancel it.</summary>
+        public event System.ComponentModel.CancelEventHandler QueryPopUp;
+
+        private int updateLevel;
+
+        /// <summary>Starts a batch of changes; the editors read the settings again after the last EndUpdate.</summary>
+        public void BeginUpdate()
+        {
+            updateLevel++;
+        }
+
+        public void EndUpdate()
+        {
+            if (updateLevel > 0 && --updateLevel == 0)
+                OnPropertiesChanged();
+        }
+
+        internal bool RaiseQueryPopUp(object editor)
+        {
+            var args = new System.ComponentModel.CancelEventArgs();
+            QueryPopUp?.Invoke(editor, args);
+            return !args.Cancel;
+        }
 
         /// <summary>Index of the first data source row whose member equals value; -1 when none does.</summary>
         public int GetDataSourceRowIndex(string fieldName, object value)

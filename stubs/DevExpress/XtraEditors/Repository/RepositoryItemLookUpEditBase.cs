@@ -2,7 +2,7 @@
 namespace DevExpress.XtraEditors.Repository
 {
     /// <summary>Settings shared by look-up editors: the rows they offer.</summary>
-    public class RepositoryItemLookUpEditBase : RepositoryItemPopupBase
+    public class RepositoryItemLookUpEditBase : RepositoryItemPopupBaseAutoSearchEdit
     {
         public object DataSource { get; set; }
     }

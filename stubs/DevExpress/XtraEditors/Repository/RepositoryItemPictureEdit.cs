@@ -6,6 +6,10 @@ namespace DevExpress.XtraEditors.Repository
 {
     public class RepositoryItemPictureEdit : RepositoryItem
     {
+        public BorderStyles BorderStyle { get; set; }
+        public CameraMenuItemVisibility ShowCameraMenuItem { get; set; }
+        /// <summary>False: a disabled editor shows its picture as is, not greyed.</summary>
+        public bool UseDisabledStatePainter { get; set; } = true;
         private PictureSizeMode sizeMode = PictureSizeMode.Clip;
 
         public PictureSizeMode SizeMode

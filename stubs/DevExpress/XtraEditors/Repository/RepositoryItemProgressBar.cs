@@ -3,6 +3,10 @@ namespace DevExpress.XtraEditors.Repository
 {
     public class RepositoryItemProgressBar : RepositoryItem
     {
+        /// <summary>Colours of the bar (from start to end).</summary>
+        public System.Drawing.Color StartColor { get; set; }
+        public System.Drawing.Color EndColor { get; set; }
+        public DevExpress.XtraEditors.Controls.ProgressViewStyle ProgressViewStyle { get; set; }
         public int Step { get; set; } = 10;
         private int minimum;
         private int maximum = 100;
@@ -20,6 +24,16 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public bool ShowTitle { get; set; }
+
+        /// <summary>Lets a handler set the text shown for the value.</summary>
+        public event DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler CustomDisplayText;
+
+        internal string RaiseCustomDisplayText(object editor, object value, string text)
+        {
+            var args = new DevExpress.XtraEditors.Controls.CustomDisplayTextEventArgs(value, text);
+            CustomDisplayText?.Invoke(editor, args);
+            return args.DisplayText;
+        }
 
         /// <summary>When set the title shows the share in percent, otherwise the value.</summary>
         public bool PercentView { get; set; } = true;

@@ -5,7 +5,24 @@ namespace DevExpress.XtraEditors.Repository
 {
     public class RepositoryItemTextEdit : RepositoryItem
     {
+        /// <summary>Grey hint shown in the empty editor (kept as a setting; the stand-in shows no hint).</summary>
+        public string NullValuePrompt { get; set; }
+        public bool NullValuePromptShowForEmptyValue { get; set; }
+        public bool ShowNullValuePromptWhenFocused { get; set; }
+
+        /// <summary>Hides the typed text behind the system's password character.</summary>
+        public bool UseSystemPasswordChar { get; set; }
+
         public MaskProperties Mask { get; } = new MaskProperties();
+
+        /// <summary>Image shown at the left of the text (kept as a setting).</summary>
+        public System.Drawing.Image ContextImage { get; set; }
+
+        public ContextImageOptions ContextImageOptions => contextImageOptions ?? (contextImageOptions = new ContextImageOptions(this));
+        private ContextImageOptions contextImageOptions;
+
+        /// <summary>The editor's border (kept as a setting).</summary>
+        public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
 
         public DevExpress.Utils.DefaultBoolean AllowNullInput { get; set; } = DevExpress.Utils.DefaultBoolean.Default;
 

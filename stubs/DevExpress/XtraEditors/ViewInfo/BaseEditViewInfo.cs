@@ -26,6 +26,9 @@ namespace DevExpress.XtraEditors.ViewInfo
 
         public Rectangle Bounds { get; set; }
 
+        /// <summary>Where the editor draws its content inside Bounds.</summary>
+        public Rectangle ContentRect { get; set; }
+
         /// <summary>Whether a painting is going on (between BeginPaint and EndPaint).</summary>
         public bool IsPainting => paintLevel > 0;
 

@@ -12,6 +12,13 @@ namespace DevExpress.XtraGrid.Columns
                 Add(column);
         }
 
+        protected override void InsertItem(int index, GridColumn item)
+        {
+            base.InsertItem(index, item);
+            if (item != null)
+                item.Owner = this;
+        }
+
         public GridColumn this[string fieldName] => this.FirstOrDefault(c => c.FieldName == fieldName);
     }
 }

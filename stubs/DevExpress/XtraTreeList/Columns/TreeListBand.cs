@@ -9,5 +9,17 @@ namespace DevExpress.XtraTreeList.Columns
 
         /// <summary>The bands nested under this one.</summary>
         public TreeListBandCollection Bands { get; } = new TreeListBandCollection();
+
+        public TreeListBand()
+        {
+            Columns = new TreeListBandColumnCollection(this);
+        }
+
+        /// <summary>The columns shown under the band.</summary>
+        public TreeListBandColumnCollection Columns { get; }
+        public DevExpress.Utils.AppearanceObject AppearanceHeader { get; } = new DevExpress.Utils.AppearanceObject();
+        /// <summary>Side the band is kept at while the tree scrolls sideways.</summary>
+        public FixedStyle Fixed { get; set; }
+        public TreeListOptionsBand OptionsBand { get; } = new TreeListOptionsBand();
     }
 }

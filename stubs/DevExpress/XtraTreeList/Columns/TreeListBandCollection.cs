@@ -5,5 +5,10 @@ namespace DevExpress.XtraTreeList.Columns
 {
     public class TreeListBandCollection : Collection<TreeListBand>
     {
+        public void AddRange(TreeListBand[] bands)
+        {
+            foreach (var band in bands)
+                Add(band);
+        }
     }
 }

@@ -16,8 +16,21 @@ namespace DevExpress.XtraTreeList.Columns
         public int VisibleIndex { get; set; } = -1;
         public object Tag { get; set; }
         public TreeListOptionsColumn OptionsColumn { get; } = new TreeListOptionsColumn();
+        public DevExpress.Utils.AppearanceObject AppearanceCell { get; } = new DevExpress.Utils.AppearanceObject();
+        public DevExpress.Utils.AppearanceObject AppearanceHeader { get; } = new DevExpress.Utils.AppearanceObject();
+        public TreeListOptionsColumnFilter OptionsFilter { get; } = new TreeListOptionsColumnFilter();
         public DevExpress.XtraEditors.Repository.RepositoryItem ColumnEdit { get; set; }
         public DevExpress.XtraTreeList.Data.UnboundColumnType UnboundType { get; set; }
+        public int MaxWidth { get; set; }
+        /// <summary>Side the column is kept at while the tree scrolls sideways.</summary>
+        public FixedStyle Fixed { get; set; }
+        /// <summary>The band the column is shown under; null when none.</summary>
+        public TreeListBand ParentBand { get; internal set; }
+        public DevExpress.XtraGrid.ColumnSortMode SortMode { get; set; }
+        public System.Windows.Forms.SortOrder SortOrder { get; set; }
+        /// <summary>Position of the column among the sorted ones (-1: not sorted).</summary>
+        public int SortIndex { get; set; } = -1;
+        public DevExpress.XtraTreeList.SummaryItemType SummaryFooter { get; set; }
 
         /// <summary>Position of the column in its collection; node values are kept at this index.</summary>
         public int AbsoluteIndex { get; internal set; } = -1;

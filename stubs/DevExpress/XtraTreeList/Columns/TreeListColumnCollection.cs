@@ -25,12 +25,23 @@ namespace DevExpress.XtraTreeList.Columns
             column.AbsoluteIndex = columns.Count;
             column.TreeList = treeList;
             columns.Add(column);
+            treeList?.RaiseColumnChanged(column);
             return column;
         }
 
         public TreeListColumn Add()
         {
             return Add(new TreeListColumn());
+        }
+
+        public void Remove(TreeListColumn column)
+        {
+            if (!columns.Remove(column))
+                return;
+            for (int i = 0; i < columns.Count; i++)
+                columns[i].AbsoluteIndex = i;
+            column.ParentBand?.Columns.Remove(column);
+            treeList?.RaiseColumnChanged(column);
         }
 
         public void AddRange(TreeListColumn[] items)

@@ -20,10 +20,15 @@ namespace DevExpress.XtraTreeList.Nodes
         }
 
         public DevExpress.XtraTreeList.TreeList TreeList { get; }
-        public TreeListNode ParentNode { get; }
+        public TreeListNode ParentNode { get; internal set; }
         public TreeListNodes Nodes { get; }
         public int Id { get; }
         public object Tag { get; set; }
+        /// <summary>Index in the tree list's image list of the image shown beside the node (-1: none).</summary>
+        public int ImageIndex { get; set; } = -1;
+        public int StateImageIndex { get; set; } = -1;
+        /// <summary>Index of the image shown while the node is focused.</summary>
+        public int SelectImageIndex { get; set; } = -1;
         public bool HasChildren => Nodes.Count > 0;
         public TreeListNode FirstNode => Nodes.FirstNode;
         public TreeListNode LastNode => Nodes.LastNode;
@@ -50,7 +55,29 @@ namespace DevExpress.XtraTreeList.Nodes
             }
         }
         public int Level => ParentNode == null ? 0 : ParentNode.Level + 1;
-        public bool Selected => TreeList != null && TreeList.FocusedNode == this;
+
+        /// <summary>True when the node is below the given node (at any depth).</summary>
+        public bool HasAsParent(TreeListNode parentNode)
+        {
+            for (TreeListNode node = ParentNode; node != null; node = node.ParentNode)
+                if (node == parentNode)
+                    return true;
+            return false;
+        }
+        /// <summary>The node is focused or in the tree list's selection; setting it adds it to or removes it from the selection.</summary>
+        public bool Selected
+        {
+            get { return TreeList != null && (TreeList.FocusedNode == this || TreeList.Selection.Contains(this)); }
+            set
+            {
+                if (TreeList == null)
+                    return;
+                if (value)
+                    TreeList.Selection.Add(this);
+                else
+                    TreeList.Selection.Remove(this);
+            }
+        }
         public bool Focused => Selected;
 
         public bool Visible
@@ -80,7 +107,9 @@ namespace DevExpress.XtraTreeList.Nodes
         public object GetValue(DevExpress.XtraTreeList.Columns.TreeListColumn column)
         {
             object value;
-            return column != null && values.TryGetValue(column.AbsoluteIndex, out value) ? value : null;
+            if (column != null && values.TryGetValue(column.AbsoluteIndex, out value))
+                return value;
+            return TreeList?.GetRecordValue(this, column);
         }
 
         public object GetValue(int columnIndex)
@@ -92,6 +121,7 @@ namespace DevExpress.XtraTreeList.Nodes
         public void SetValue(DevExpress.XtraTreeList.Columns.TreeListColumn column, object value)
         {
             values[column.AbsoluteIndex] = value;
+            TreeList?.SetRecordValue(this, column, value);
             TreeList?.Invalidate();
         }
 
@@ -104,6 +134,18 @@ namespace DevExpress.XtraTreeList.Nodes
         public string GetDisplayText(DevExpress.XtraTreeList.Columns.TreeListColumn column)
         {
             return GetValue(column)?.ToString() ?? string.Empty;
+        }
+
+        public void Expand()
+        {
+            Expanded = true;
+        }
+
+        /// <summary>Checks the node and all nodes below it.</summary>
+        public void CheckAll()
+        {
+            Checked = true;
+            foreach (TreeListNode node in Nodes) node.CheckAll();
         }
 
         public void ExpandAll()

@@ -36,6 +36,12 @@ namespace DevExpress.XtraTreeList.Nodes
             nodes.Clear();
         }
 
+        /// <summary>Adds an empty node at the end of this list.</summary>
+        public TreeListNode Add()
+        {
+            return TreeList.AppendNode(null, ParentNode);
+        }
+
         public int IndexOf(TreeListNode node)
         {
             return nodes.IndexOf(node);

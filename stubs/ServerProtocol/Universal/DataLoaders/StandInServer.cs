@@ -1,7 +1,7 @@
 // Plain stand-in for the program's server, which is not rebuilt: it lives in this process, on this
 // machine only, at the address the setting "ServerProtocol.ServerAddress" names (appSettings of the
-// program's .config; loopback when unset). It keeps no users and no schemes: any non-empty login
-// signs in, and the scheme list is empty.
+// program's .config; loopback when unset). It keeps no users: any non-empty login signs in. It keeps
+// the schemes uploaded to it during the run, in memory (StandInSchemeStore).
 using System;
 using System.Configuration;
 

@@ -313,12 +313,12 @@ namespace AutoGRAPHShell.UI.Controls
 
 				ServerErrorCode ret = connectionTask.Result;
 
-				if (ret == ServerErrorCode.Success)
+				if (ret == ServerErrorCode.Authorized)
 				{
 					SetError(str_CorrectCredentials, ErrorType.Information);
 					return;
 				}
-				if (ret == ServerErrorCode.ErrInvalidCredentials)
+				if (ret == ServerErrorCode.Unauthorized)
 				{
 					SetError(str_InvalidCredentials, ErrorType.Critical);
 					return;

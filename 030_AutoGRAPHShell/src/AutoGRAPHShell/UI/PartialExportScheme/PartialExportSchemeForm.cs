@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using AGInterfaces;
 using AGInterfaces.Extenders;
-using AGInterfaces.UI.Controls;
 using AGInterfaces.UI.Extenders;
 using AutoGRAPHShell.Classes;
 using AutoGRAPHShell.Extenders;
@@ -15,7 +14,6 @@ using AutoGRAPHShell.UI.Extenders;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
-using AutoGRAPHShell.UI.ElementsTreeView;
 
 namespace AutoGRAPHShell.UI.PartialExportScheme
 {
@@ -149,7 +147,7 @@ namespace AutoGRAPHShell.UI.PartialExportScheme
 
             var nodeLookup = nodes.ToDictionary(x => x.ID);
             var images = AppStartup.AppSettings.GetModuleImages(tl.ElementType)[1];
-            ImageCollection imageCopy = images != null ? OtherExtenders.createCopy(images) : null;
+            ImageCollection imageCopy = images != null ? images.createCopy() : null;
             ElementTreeViewNode.SetImageIndexes(nodes, tl.ElementType,
                 (eType, id) => _getMainImageProps(nodeLookup, eType, id), imageCopy);
             tl.SelectImageList = GraphicsExtenders.ToDEImageCollection(imageCopy);

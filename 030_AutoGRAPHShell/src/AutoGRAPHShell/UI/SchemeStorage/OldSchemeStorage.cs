@@ -13,7 +13,6 @@ using AGInterfaces;
 using DataLoader;
 using KML;
 using NLog;
-using TKCommon.SystemConfiguration;
 
 namespace AutoGRAPHShell.UI.SchemeStorage
 {

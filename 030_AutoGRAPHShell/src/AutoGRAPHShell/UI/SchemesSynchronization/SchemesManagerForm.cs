@@ -25,6 +25,7 @@ using AGInterfaces;
 using AGInterfaces.UI;
 using AutoGRAPHShell.Classes;
 using AutoGRAPHShell.Extenders;
+using IContainer = System.ComponentModel.IContainer;
 
 namespace AutoGRAPHShell.UI.SchemesSynchronization
 {

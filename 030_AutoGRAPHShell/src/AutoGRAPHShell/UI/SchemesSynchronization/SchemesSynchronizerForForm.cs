@@ -9,7 +9,7 @@ namespace AutoGRAPHShell.UI.SchemesSynchronization
     {
         private readonly ISchemeLoader _schemeLoader;
 
-        public SchemesSynchronizerForForm(Version5Shared.SchemeInfo schemeInfo, GlobalSettings globalSettings, ISchemeItemsStorage schemeItemsStorage, ISchemeLoader schemeLoader) : base(schemeInfo, globalSettings, schemeItemsStorage)
+        public SchemesSynchronizerForForm(SchemeInfo schemeInfo, GlobalSettings globalSettings, ISchemeItemsStorage schemeItemsStorage, ISchemeLoader schemeLoader) : base(schemeInfo, globalSettings, schemeItemsStorage)
         {
             _schemeLoader = schemeLoader;
         }

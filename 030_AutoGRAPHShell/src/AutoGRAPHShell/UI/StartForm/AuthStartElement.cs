@@ -2,7 +2,6 @@ namespace AutoGRAPHShell.UI.StartForm
 {
     using AutoGRAPHShell.Classes;
     using AutoGRAPHShell.UI.Modules;
-    using AutoGRAPHShell.UI.Modules.Scheme;
     using DryIoc;
     using ServerProtocol.Universal;
     using ServerProtocol.Universal.DataLoaders;

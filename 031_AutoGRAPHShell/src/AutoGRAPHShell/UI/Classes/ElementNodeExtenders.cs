@@ -20,7 +20,7 @@ namespace AutoGRAPHShell.UI.Classes
 			}
 		}
 
-		internal static GroupOrElementInfo[] BuildAccessibleTree(this ElementNode[] nodes, InstalledModule settingsModule, InstalledModule accessModule)
+		internal static GroupOrElementInfo[] BuildAccessibleTree(this ElementNode[] nodes, AutoGRAPHShell.InstalledModule settingsModule, AutoGRAPHShell.InstalledModule accessModule)
 		{
 			List<ElementNode> copies = new List<ElementNode>(nodes.Length);
 			ElementNode[] array = nodes;
@@ -73,7 +73,7 @@ namespace AutoGRAPHShell.UI.Classes
 			return obj;
 		}
 
-		internal static GroupOrElementInfo[] BuildVisibleTree(this ElementNode[] nodes, InstalledModule settingsModule, InstalledModule accessModule)
+		internal static GroupOrElementInfo[] BuildVisibleTree(this ElementNode[] nodes, AutoGRAPHShell.InstalledModule settingsModule, AutoGRAPHShell.InstalledModule accessModule)
 		{
 			List<ElementNode> copies = new List<ElementNode>(nodes.Length);
 			ElementNode[] array = nodes;
@@ -137,9 +137,9 @@ namespace AutoGRAPHShell.UI.Classes
 			return true;
 		}
 
-		private static bool HasDeviceAccess(InstalledModule module, int serialNumber)
+		private static bool HasDeviceAccess(AutoGRAPHShell.InstalledModule module, int serialNumber)
 		{
-			foreach (InstalledModule linkedModule in module.GetLinkedModules(typeof(IDeviceDataHandler)))
+			foreach (AutoGRAPHShell.InstalledModule linkedModule in module.GetLinkedModules(typeof(IDeviceDataHandler)))
 			{
 				if (linkedModule.Module is IDeviceDataBase deviceDataBase && ((IDeviceDataBase)linkedModule.Module).CheckDeviceAccess(serialNumber))
 				{

@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -22,6 +22,11 @@ using DevExpress.XtraBars.Docking;
 using DevExpress.XtraLayout;
 using DryIoc;
 using Polenter.Serialization;
+using IDeviceDataHandler = AGInterfaces.UI.IDeviceDataHandler;
+using IDeviceSelector = AGInterfaces.UI.IDeviceSelector;
+using IDeviceDataBase = AGInterfaces.UI.IDeviceDataBase;
+using IDeviceProvider = AGInterfaces.UI.IDeviceProvider;
+using ITripsSelector = AGInterfaces.UI.ITripsSelector;
 
 namespace AutoGRAPHShell.UI.Classes
 {
@@ -73,6 +78,7 @@ namespace AutoGRAPHShell.UI.Classes
             CurrentNetworkSetting = null;
             CurrentNetworkCredential = null;
             cacheRefreshed = false;
+            RaiseNetworkSettingsChanged();
         }
 
         internal NetworkSetting CurrentNetworkSetting
@@ -302,7 +308,7 @@ namespace AutoGRAPHShell.UI.Classes
             }
         }
 
-        private bool isDefault(InstalledModule module, ElementType elementType)
+        private bool isDefault(AutoGRAPHShell.InstalledModule module, ElementType elementType)
         {
             var module1 = module;
             if (module1 == null)

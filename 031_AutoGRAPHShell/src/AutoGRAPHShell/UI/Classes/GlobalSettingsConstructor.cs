@@ -22,6 +22,9 @@ using AutoGRAPHShell.Modules.ProcessedAreaCalculation;
 using AutoGRAPHShell.Modules.PropertiesRegistry;
 using AutoGRAPHShell.UI.Extenders;
 using KML;
+using IDeviceDataHandler = AGInterfaces.UI.IDeviceDataHandler;
+using IDeviceSelector = AGInterfaces.UI.IDeviceSelector;
+using IGeoFenceSelector = AGInterfaces.UI.IGeoFenceSelector;
 
 namespace AutoGRAPHShell.UI.Classes
 {
@@ -369,7 +372,7 @@ namespace AutoGRAPHShell.UI.Classes
       BarStore barStore = moduleDesktopStore != null ? moduleDesktopStore.Bar : (BarStore) null;
       if (barStore == null)
       {
-        barStore = AppState.MainWindow.defaultBarStore;
+        barStore = AppState.MainWindow.BarLayout;
         ++bar.DockCol;
       }
       barManager.BeginUpdate();
@@ -389,7 +392,7 @@ namespace AutoGRAPHShell.UI.Classes
       key1.ShellBar.OptionsBar.DrawDragBorder = AppState.MainWindow.startStore.dragControlBars;
       if (key1.ModuleInfo.xmlElement != null)
         TranslateExtendersUi.TranslateBarItemArray(key1.ModuleInfo.xmlElement, moduleBarItems);
-      AppState.MainWindow.SetBarItemStyle(key1, moduleBarItems, null, null);
+      AppState.MainWindow.BuildBarItems(key1, moduleBarItems, null, null);
       barManager.Bars.Add(key1.ShellBar);
       barManager.EndUpdate();
     }
@@ -435,10 +438,10 @@ namespace AutoGRAPHShell.UI.Classes
           {
             try
             {
-              if (elementNode.GrpIndSettings.Settings != null && elementNode.GrpIndSettings.Settings.ContainsKey(iModule))
-                elementNode.GrpIndSettings.updateSettings(iModule, (object) individualSettings);
+              if (elementNode.GrpIndSettings.Settings != null && elementNode.GrpIndSettings.Settings.ContainsKey(iModule.ModuleInfo))
+                elementNode.GrpIndSettings.updateSettings(iModule, individualSettings);
               else
-                elementNode.GrpIndSettings.addSettings(iModule, (object) individualSettings, -1);
+                elementNode.GrpIndSettings.addSettings(iModule, individualSettings, -1);
               iModule.IndividualSettings = (IAutoGRAPHSettings[]) null;
               user.CurrentScheme.WasModified = true;
               changedElementsContainer.Add(elementNode.GUID);
@@ -560,7 +563,7 @@ namespace AutoGRAPHShell.UI.Classes
             foreach (string c in outLog)
               AutoGRAPHShell.Classes.GlobalSettings.LogWarn(c);
           }
-          iModule.ViewSettings = settingsValidateResult.settingsArray;
+          iModule.ViewSettings = (IAutoGRAPHSettings[]) settingsValidateResult.settingsArray;
           if (settingsValidateResult.needRecompile)
           {
             loadingResult.Recompiling = true;
@@ -693,6 +696,6 @@ namespace AutoGRAPHShell.UI.Classes
       return true;
     }
 
-    protected override void SetPhotoStorage(AutoGRAPHShell.Classes.GlobalSettings newGlobalSettings) => newGlobalSettings.PhotoStorage = new PhotoStorage(newGlobalSettings);
+    protected override void SetPhotoStorage(AutoGRAPHShell.Classes.GlobalSettings newGlobalSettings) => newGlobalSettings.PhotoStorage = new PhotoStorage((GlobalSettings) newGlobalSettings);
   }
 }

@@ -9,10 +9,16 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using IDeviceDataHandler = AGInterfaces.UI.IDeviceDataHandler;
+using IDeviceSelector = AGInterfaces.UI.IDeviceSelector;
+using IDeviceDataBase = AGInterfaces.UI.IDeviceDataBase;
+using IDeviceProvider = AGInterfaces.UI.IDeviceProvider;
+using ITripsSelector = AGInterfaces.UI.ITripsSelector;
+using IGeoFenceSelector = AGInterfaces.UI.IGeoFenceSelector;
 
 namespace AutoGRAPHShell.UI.Classes
 {
-    public sealed class InstalledModule : AutoGRAPHShell.InstalledModule
+    public sealed partial class InstalledModule : AutoGRAPHShell.InstalledModule
     {
         public InstalledModule(string name,
                                Guid guid,

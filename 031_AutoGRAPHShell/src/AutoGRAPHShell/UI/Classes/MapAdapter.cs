@@ -27,7 +27,7 @@ namespace AutoGRAPHShell.UI.Classes
 
 			((ShellProvider)shellProvider).InCrossWorking(() =>
 			{
-				InstalledModule module = ((ShellProvider)shellProvider).settings.installedModules.FirstOrDefault(e => e.Module is AGInterfaces.UI.ISignalModuleMap);
+				InstalledModule module = (InstalledModule)((ShellProvider)shellProvider).settings.installedModules.FirstOrDefault(e => e.Module is AGInterfaces.UI.ISignalModuleMap);
 				if (module != null)
 				{
 					result = ((AGInterfaces.UI.ISignalModuleMap)module.Module).GetVectorMapStreetsPlaton(
@@ -50,7 +50,7 @@ namespace AutoGRAPHShell.UI.Classes
 
 			((ShellProvider)shellProvider).InCrossWorking(() =>
 			{
-				InstalledModule module = ((ShellProvider)shellProvider).settings.installedModules.FirstOrDefault(e => e.Module is AGInterfaces.UI.ISignalModuleMap);
+				InstalledModule module = (InstalledModule)((ShellProvider)shellProvider).settings.installedModules.FirstOrDefault(e => e.Module is AGInterfaces.UI.ISignalModuleMap);
 				if (module != null)
 				{
 					result = ((AGInterfaces.UI.ISignalModuleMap)module.Module).GetVectorMapsStreets(
@@ -79,7 +79,7 @@ namespace AutoGRAPHShell.UI.Classes
 			VectorMapStreets result = null;
 			((ShellProvider)shellProvider).InCrossWorking(() =>
 			{
-				InstalledModule module = ((ShellProvider)shellProvider).settings.installedModules.FirstOrDefault(e => e.Module is AGInterfaces.UI.ISignalModuleMap);
+				InstalledModule module = (InstalledModule)((ShellProvider)shellProvider).settings.installedModules.FirstOrDefault(e => e.Module is AGInterfaces.UI.ISignalModuleMap);
 				if (module != null)
 				{
 					result = ((AGInterfaces.UI.ISignalModuleMap)module.Module).GetVectorMapStreets(

@@ -10,7 +10,7 @@ namespace AutoGRAPHShell.UI.Classes
     /// A module class found in a module assembly: its [ModuleInfo] attribute, its type and the
     /// assembly it comes from. The constructor form lists these; a scheme creates modules from them.
     /// </summary>
-    public class ModuleClassInfo
+    public partial class ModuleClassInfo
     {
         private readonly Assembly shellAssembly;
 

@@ -77,6 +77,15 @@ namespace AutoGRAPHShell.UI.Classes
 
         public bool IsChecked { get; set; }
 
+        /// <summary>The same check box state (the name the web synchronization reads it under).</summary>
+        public bool IsSelected => IsChecked;
+
+        /// <summary>The file is on the server only: nothing local is replaced by it.</summary>
+        public bool IsNew => LocalDT == null;
+
+        /// <summary>The name the server listed the item under (what a web request asks for).</summary>
+        public string name => SchemaName;
+
         public List<SyncFileItem> LinkedFiles { get; set; }
 
         internal Guid UniqueId;

@@ -28,11 +28,15 @@ using DryIoc;
 using KML;
 using Polenter.Serialization;
 using AutoGRAPHShell.Modules.PropertiesRegistry;
+using IDeviceDataHandler = AGInterfaces.UI.IDeviceDataHandler;
+using IDeviceDataBase = AGInterfaces.UI.IDeviceDataBase;
+using ITripsSelector = AGInterfaces.UI.ITripsSelector;
+using IGeoFenceSelector = AGInterfaces.UI.IGeoFenceSelector;
 
 
 namespace AutoGRAPHShell.UI.Classes
 {
-  public sealed class ShellProvider : AutoGRAPHShell.ShellProvider, AGInterfaces.UI.IAutoGRAPHShell, AGInterfaces.IAutoGRAPHShell, AGInterfaces.UI.ISettingsEventNotifier, ISettingsEventRaiser
+  public sealed partial class ShellProvider : AutoGRAPHShell.ShellProvider, AGInterfaces.UI.IAutoGRAPHShell, AGInterfaces.IAutoGRAPHShell, AGInterfaces.UI.ISettingsEventNotifier, ISettingsEventRaiser
   {
     private readonly IProxyProvider m_proxyProvider;
 

@@ -25,6 +25,8 @@ namespace AutoGRAPHShell.UI.Classes
         Implements,
         Tasks,
         Security,
-        Info
+        Info,
+        Document,
+        Ico
     }
 }

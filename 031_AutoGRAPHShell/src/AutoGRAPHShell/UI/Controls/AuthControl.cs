@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using AGInterfaces;
 using AutoGRAPHShell.Classes;
 using AutoGRAPHShell.UI.Classes;
+using GlobalSettings = AutoGRAPHShell.Classes.GlobalSettings;
 using AutoGRAPHShell.UI.Extenders;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
@@ -243,7 +244,7 @@ namespace AutoGRAPHShell.UI.Controls
 
 				IDataLoader dataLoader = this.dataLoaderCreator.Create(server, credentials, 30000);
 
-				new ShellProvider().ProxyProvider.AttachProxyTo((Socks.IProxyable)dataLoader, ProxyTarget.Server);
+				new AutoGRAPHShell.UI.Classes.ShellProvider().ProxyProvider.AttachProxyTo((Socks.IProxyable)dataLoader, ProxyTarget.Server);
 
 				Task.Factory.StartNew(() => this.Authorize(dataLoader));
 			}
@@ -380,7 +381,7 @@ namespace AutoGRAPHShell.UI.Controls
 
 		private IEnumerable<RecentConnectionInfo> LoadRecentConnections()
 		{
-			this.recentStorage = RecentStorageExtenders.Load(GlobalSettings.userDataFolder + "");
+			this.recentStorage = RecentStorageExtenders.Load(GlobalSettings.userDataFolder + @"\recent.xml");
 			return RecentStorageExtenders.GetValues(this.recentStorage, this.GetRecentCollectionName());
 		}
 

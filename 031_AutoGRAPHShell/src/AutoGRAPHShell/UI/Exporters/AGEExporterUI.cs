@@ -3,7 +3,6 @@ using AGInterfaces;
 using NLog;
 using Polenter.Serialization;
 using AutoGRAPHShell.Classes;
-using AutoGRAPHShell.Classes.Enums;
 using AutoGRAPHShell.Exporters;
 using AutoGRAPHShell.Classes.Extensions;
 

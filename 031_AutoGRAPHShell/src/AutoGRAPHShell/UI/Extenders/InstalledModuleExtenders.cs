@@ -12,10 +12,12 @@ using AutoGRAPHShell.UI.Extenders;
 
 namespace AutoGRAPHShell.UI.Extenders
 {
+    using InstalledModule = AutoGRAPHShell.UI.Classes.InstalledModule;
+
     /// <summary>
     /// Методы расширения для окон одного типа
     /// </summary>
-    public static class InstalledModuleExtenders
+    public static partial class InstalledModuleExtenders
     {
         /// <summary>
         /// Цвет контрола

@@ -13,16 +13,16 @@ using AutoGRAPHShell.Classes;
 using AutoGRAPHShell.Modules.OnlineDeviceProvider;
 using AutoGRAPHShell.UI;
 using AutoGRAPHShell.UI.Classes;
-using DevExpress.Utils.Extensions;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Container;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.ViewInfo;
 using USBDevices;
-using TKCommon.Models.Modules.Maler.Support;
 
 namespace AutoGRAPHShell.UI.Extenders
 {
+	using GlobalSettings = AutoGRAPHShell.UI.Classes.GlobalSettings;
+	using InstalledModule = AutoGRAPHShell.UI.Classes.InstalledModule;
+	using IDeviceDataBase = AGInterfaces.UI.IDeviceDataBase;
 	public static partial class OtherExtenders
 	{
 		public static Control[] getModuleContainers<T>(this InstalledModule iModule) where T : Control

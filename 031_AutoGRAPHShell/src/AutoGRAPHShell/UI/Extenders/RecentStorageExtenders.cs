@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using AutoGRAPHShell.Classes;
 using AutoGRAPHShell.UI.Classes;
+using GlobalSettings = AutoGRAPHShell.Classes.GlobalSettings;
 using DryIoc;
 using Polenter.Serialization;
 

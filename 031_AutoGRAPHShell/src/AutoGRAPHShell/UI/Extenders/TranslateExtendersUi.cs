@@ -30,6 +30,7 @@ using AGInterfaces;
 using AGInterfaces.UI;
 
 using AutoGRAPHShell.Classes;
+using GlobalSettings = AutoGRAPHShell.UI.Classes.GlobalSettings;
 
 namespace AutoGRAPHShell.UI.Extenders
 {

@@ -36,7 +36,7 @@ namespace AutoGRAPHShell.UI.FastReportsExtFunctions
                 .FirstOrDefault(m => m.Module is IReporter) as InstalledModule;
             if (reporterModule != null)
             {
-                IAutoGRAPHShell shell = reporterModule.ShellProvider;
+                IAutoGRAPHShell shell = (IAutoGRAPHShell)reporterModule.ShellProvider;
                 foreach (Guid deviceGuid in ((IViewerProvider)shell.Viewer).GetSelectedDSDevices(true))
                 {
                     GroupOrElementInfo info = shell.GetElementNodeInfo(ElementType.Device, deviceGuid);

@@ -10,10 +10,8 @@ using System.Threading.Tasks;
 using AGInterfaces;
 using AGInterfaces.ModuleProviders;
 using AGInterfaces.UI;
-using AGInterfaces.UI.ModuleBase;
 using AutoGRAPHShell.Classes;
 using AutoGRAPHShell.Classes.Exporters;
-using AutoGRAPHShell.UI.Dialogs;
 using DevExpress.XtraRichEdit;
 
 namespace AutoGRAPHShell.UI.OleServer
@@ -1021,9 +1019,9 @@ namespace AutoGRAPHShell.UI.OleServer
             if (_tripInfoList == null)
                 return;
 
-            // Only the elements of the result that are trip lists are exported. Any other element
-            // types are skipped.
-            _tripInfoList.OfType<List<AGListFields>>().ExportToDbf(typeof(AGDataFields), FileName);
+            // Only the elements of the result that are trip lists are exported, one record per trip.
+            // Any other element types are skipped.
+            _tripInfoList.OfType<List<AGListFields>>().SelectMany(trips => trips).ExportToDbf(typeof(AGListFields), FileName);
         }
 
         public int CrdEntryFlags { get; private set; }

@@ -10,6 +10,7 @@ using AGInterfaces;
 using AGInterfaces.Extenders;
 using AutoGRAPHShell.UI.Properties;
 using DevExpress.Utils;
+using ImageCollection = DevExpress.Utils.ImageCollection;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;

@@ -169,7 +169,7 @@ namespace AutoGRAPHShell.UI.SchemeRecovery
 			}
 			List<string> toDelete = new List<string>();
 			int count = 0;
-			foreach (string file in Directory.GetFiles(directory).Reverse<string>())
+			foreach (string file in Enumerable.Reverse(Directory.GetFiles(directory)))
 			{
 				count++;
 				if (count > maxCount)

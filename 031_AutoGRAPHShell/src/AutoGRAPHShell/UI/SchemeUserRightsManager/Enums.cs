@@ -17,6 +17,7 @@ namespace AutoGRAPHShell.UI.SchemeUserRightsManager
     internal enum RightSourceType
     {
         Global,
+        Organization = Global,
         Scheme,
         Section
     }
@@ -24,6 +25,7 @@ namespace AutoGRAPHShell.UI.SchemeUserRightsManager
     public enum ShowingRightsState
     {
         Allowed,
+        NonInherited = Allowed,
         Forbidden,
         All
     }

@@ -21,6 +21,7 @@ using ServerProtocol.Universal;
 using ServerProtocol.Universal.Version5.Scheme;
 using ServerProtocol.Universal.Version5.SchemeItems;
 using TKCommon.Extensions;
+using IContainer = System.ComponentModel.IContainer;
 
 namespace AutoGRAPHShell.UI.SchemeUserRightsManager
 {

@@ -1,4 +1,3 @@
-using AutoGRAPHShell.UI.SchemeUserRightsManager.UserPermissionsManagement;
 
 using ServerProtocol.Universal.Version5.SchemeItems;
 

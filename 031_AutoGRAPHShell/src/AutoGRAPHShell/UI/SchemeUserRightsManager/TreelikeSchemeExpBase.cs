@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 
-using AutoGRAPHShell.UI.SchemeUserRightsManager.UserPermissionsManagement;
 
 using ServerProtocol.Universal;
 

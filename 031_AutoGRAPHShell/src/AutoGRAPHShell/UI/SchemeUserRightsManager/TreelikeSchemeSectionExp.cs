@@ -1,6 +1,5 @@
 using System;
 
-using AutoGRAPHShell.UI.SchemeUserRightsManager.UserPermissionsManagement;
 
 using ServerProtocol.Universal.Version5.SchemeItems;
 

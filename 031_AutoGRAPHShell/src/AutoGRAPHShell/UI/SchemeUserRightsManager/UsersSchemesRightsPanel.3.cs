@@ -8,7 +8,6 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Menu;
 using DevExpress.XtraTreeList.Nodes;
-using DevExpress.XtraCharts.Native;
 using JetBrains.Annotations;
 using ServerProtocol.Universal;
 

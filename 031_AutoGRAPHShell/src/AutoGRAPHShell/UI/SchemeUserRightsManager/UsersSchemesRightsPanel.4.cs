@@ -198,7 +198,7 @@ namespace AutoGRAPHShell.UI.SchemeUserRightsManager
 			e.Handled = true;
 		}
 
-		private void OnColumnDisplayText(object sender, CustomColumnDisplayTextEventArgs e)
+		private void OnColumnDisplayText(object sender, DevExpress.XtraGrid.Views.Base.CustomColumnDisplayTextEventArgs e)
 		{
 			if (e.Column == gridNameColumn)
 			{

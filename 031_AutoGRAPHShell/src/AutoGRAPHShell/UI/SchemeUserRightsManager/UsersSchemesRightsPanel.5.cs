@@ -3,20 +3,15 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using AGInterfaces;
-using AGInterfaces.UI.TreeViews;
 using DevExpress.Skins;
 using DevExpress.Utils;
-using DevExpress.XtraCharts.Native;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.ViewInfo;
 using ServerProtocol;
-using ServerProtocol.Interfaces;
 using ServerProtocol.Structure;
 using ServerProtocol.Universal;
-using ServerProtocol.Universal.UserRights;
-using ServerProtocol.Universal.Version5.DataSchemes;
 using ServerProtocol.Universal.Version5.SchemeItems;
 using TKCommon;
 
@@ -154,7 +149,7 @@ namespace AutoGRAPHShell.UI.SchemeUserRightsManager
 
             foreach (RightTreeItem item2 in toShow)
             {
-                RightStateAdvanced state = item2.State == RightState.Allow ? RightStateAdvanced.ExplicitAllow : RightStateAdvanced.ExplicitDeny;
+                RightStateAdvanced state = item2.State == ServerProtocol.Universal.RightState.Allow ? RightStateAdvanced.ExplicitAllow : RightStateAdvanced.ExplicitDeny;
                 Image imgRights = imageCollection_Rights.GetImage(GetImageIndex(item2.Right, state), SvgPalettes.Normal, default(Size?));
 
                 Image imgScheme = GetRightSourceImage(item2);

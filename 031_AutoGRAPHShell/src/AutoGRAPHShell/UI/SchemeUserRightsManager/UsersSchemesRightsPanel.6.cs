@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Drawing.Imaging;
 using System.Linq;
 using AGInterfaces;
-using AutoGRAPHShell.SchemeStorage.UsersAndRightsEditor;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors;
@@ -31,7 +30,7 @@ namespace AutoGRAPHShell.UI.SchemeUserRightsManager
                 RightStateAdvanced rightState = (IsStateAllowed(i) ? RightStateAdvanced.Allowed : RightStateAdvanced.Forbidden) |
                                         (IsStateInherited(i) ? RightStateAdvanced.Inherited : RightStateAdvanced.Direct);
 
-                ((SimpleButtonImageOptions) button.Buttons[0].ImageOptions).ImageList = imageCollection_Rights;
+                ((ImageCollectionImageOptions) button.Buttons[0].ImageOptions).ImageList = imageCollection_Rights;
 
                 ((ImageCollectionImageOptions)button.Buttons[0].ImageOptions).ImageIndex = GetImageIndex(buttonType, rightState);
 

@@ -316,7 +316,7 @@ namespace AutoGRAPHShell.UI.SchemeUserRightsManager
         {
             var dictionary = new Dictionary<RightType, IList<RepositoryItemButtonEdit>>();
             foreach (RightType rightType in (IEnumerable<RightType>)rightTypes)
-                dictionary.Add(rightType, (IList<RepositoryItemButtonEdit>)Enumerable.ToList<RepositoryItemButtonEdit>(this.CloneButtonEditForRights(baseRepositoryItemButtonEdit, rightType)));
+                dictionary.Add(rightType, (IList<RepositoryItemButtonEdit>)Enumerable.ToList<RepositoryItemButtonEdit>(this.CreateButtons(baseRepositoryItemButtonEdit, rightType)));
             return dictionary;
         }
 

@@ -25,7 +25,7 @@ namespace AutoGRAPHShell.UI.SchemesSynchronization
     /// <summary>
     /// Элемент синхронизации
     /// </summary>
-    public class ElementsStoreSync : ElementStore, IServerSyncItem
+    public partial class ElementsStoreSync : ElementStore, IServerSyncItem
     {
         private byte[] content;
         private bool isGroup;

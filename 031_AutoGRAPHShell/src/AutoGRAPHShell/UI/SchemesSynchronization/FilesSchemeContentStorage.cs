@@ -155,7 +155,7 @@ namespace AutoGRAPHShell.UI.SchemesSynchronization
 
         public void SaveItems(Guid schemeId, IEnumerable<ItemContent> items)
         {
-            var savableItems = items.Where(x => x.Content != null).Select(GetSavableItem);
+            var savableItems = items.Where(x => x.Content != null).Select(item => GetSavableItem(schemeId, item));
 
             Save(schemeId, savableItems);
         }
@@ -344,8 +344,20 @@ namespace AutoGRAPHShell.UI.SchemesSynchronization
                        : string.Empty);
         }
 
-        private SavableItem GetSavableItem(ItemContent item)
+        private SavableItem GetSavableItem(Guid schemeId, ItemContent item)
         {
+            // The scheme's own file, its security and info files are kept under the scheme's id, as
+            // SaveSchemeContent, SaveSecurityContent and SaveInfoContent keep them.
+            switch (item.SectionType)
+            {
+                case SectionType.Common:
+                    return new SavableItem(SchemeFileNameGenerator.GetSchemeFileName(schemeId), item.Content);
+                case SectionType.Security:
+                    return new SavableItem(SchemeFileNameGenerator.GetSecurityFileName(schemeId), item.Content);
+                case SectionType.InformationCommon:
+                    return new SavableItem(SchemeFileNameGenerator.GetInfoFileName(schemeId), item.Content);
+            }
+
             return new SavableItem(
                 SchemeFileNameGenerator.GetElementFileName(item.Id, item.SectionType),
                 item.Content);

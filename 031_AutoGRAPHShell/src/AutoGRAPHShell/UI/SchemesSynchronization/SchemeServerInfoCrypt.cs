@@ -29,7 +29,7 @@ namespace AutoGRAPHShell.UI.SchemesSynchronization
         private static string GetSavedFilePathByGuid(Guid schemeGuid)
         {
             return Path.Combine(GlobalSettings.userDataFolder, AutoGRAPHShellStringResources.Autograph, schemeGuid.ToString(),
-                GetCurrentUserKey()) + Extension;
+                GetCurrentUserKey() ?? AutoGRAPHShellStringResources.DefaultWorkStation) + Extension;
         }
         private static byte[] CryptSavedInfo(byte[] plainBytes)
         {

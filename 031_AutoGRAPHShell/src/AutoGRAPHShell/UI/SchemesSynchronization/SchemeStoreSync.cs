@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using AGInterfaces;
+using AGInterfaces.Utilities;
 using AutoGRAPHShell.Classes;
 using AutoGRAPHShell.Extenders;
 using AutoGRAPHShell.SchemeStorage;

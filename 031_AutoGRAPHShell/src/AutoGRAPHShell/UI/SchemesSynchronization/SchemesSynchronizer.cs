@@ -5,8 +5,6 @@ using System.Threading;
 using DevExpress.XtraTreeList.Nodes;
 using AGInterfaces;
 using AutoGRAPHShell.SchemeStorage;
-using AutoGRAPHShell.SchemeStorage.Back;
-using AutoGRAPHShell.SchemeStorage.Front;
 using AutoGRAPHShell.UI.SchemeRecovery;
 using DryIoc;
 using Polenter.Serialization;
@@ -14,7 +12,6 @@ using ServerProtocol.Universal;
 using ServerProtocol.Universal.Exceptions;
 using ServerProtocol.Universal.Version5.Scheme;
 using ServerProtocol.Universal.Version5.SchemeItems;
-using StuffHelper;
 using AutoGRAPHShell.Helpers;
 using AutoGRAPHShell.Classes;
 using System.IO;
@@ -26,7 +23,7 @@ using SchemeItemsRights = ServerProtocol.Universal.Version5.SchemeItems.SchemeIt
 
 namespace AutoGRAPHShell.UI.SchemesSynchronization
 {
-    public class SchemesSynchronizer
+    public partial class SchemesSynchronizer
     {
         #region Constants
 
@@ -101,7 +98,7 @@ namespace AutoGRAPHShell.UI.SchemesSynchronization
             {
                 return 
                     this.ServerSchemeInfo != null && 
-                    this.ServerSchemeInfo.May(RightType.Edit) == RightStateAdvanced.Allow;
+                    this.ServerSchemeInfo.May(RightType.Edit) != RightType.None;
             }
         }
 
@@ -111,7 +108,7 @@ namespace AutoGRAPHShell.UI.SchemesSynchronization
             {
                 return
                     this.ServerSchemeInfo != null &&
-                    this.ServerSchemeInfo.May(RightType.Delete) == RightStateAdvanced.Allow;
+                    this.ServerSchemeInfo.May(RightType.Delete) != RightType.None;
             }
         }
 
@@ -263,7 +260,7 @@ namespace AutoGRAPHShell.UI.SchemesSynchronization
             return addResult;
         }
 
-        public virtual String DownloadWithoutSynchronization(ISchemeLoader schemeLoader, Action<int, string> progress,
+        public virtual String DownloadWithoutSynchronization(ISchemeLoader schemeLoader, Action<int, string> progress = null,
             ManualResetEventSlim resetEvent = null)
         {
             GlobalSettings.LogInfo(

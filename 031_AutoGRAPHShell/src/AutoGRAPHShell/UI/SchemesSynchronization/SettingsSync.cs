@@ -6,9 +6,10 @@ namespace AutoGRAPHShell.UI.SchemesSynchronization
     using Extenders;
     using SchemeStorage;
     using System.Text;
-    using Utilities;
+    using AutoGRAPHShell.Extenders;
+    using AutoGRAPHShell.SchemeStorage;
 
-    public class SettingsSync : StoreSettingsBase
+    public partial class SettingsSync : StoreSettingsBase
     {
         private string _name;
         public string Id => SettingsType.ToString() + Name;

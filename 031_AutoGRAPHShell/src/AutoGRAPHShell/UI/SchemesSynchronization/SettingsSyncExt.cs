@@ -129,7 +129,7 @@ namespace AutoGRAPHShell.UI.SchemesSynchronization
 							// If the local row still equals the last synchronised row, it was not
 							// changed locally, so the server row wins; otherwise the local row is
 							// kept.
-							NewSettings[i] = InstalledModuleExtenders.settingsEquals(localSyncSetting?.Settings, localSetting?.Settings)
+							NewSettings[i] = SettingsEqualsExtenders.settingsEquals(localSyncSetting?.Settings, localSetting?.Settings)
 								? serverSetting
 								: localSetting;
 

@@ -76,7 +76,7 @@ namespace AutoGRAPHShell.UI.SchemesSynchronization
 		/// Marks every item in the group's subtree for deletion everywhere, going into nested
 		/// groups. Items that exist on the server are moved back under their server parent.
 		/// </summary>
-		public static void SetDeleted(List<ElementsStoreSync> syncList, ElementsStoreSync group)
+		public static void SetDeleted(this List<ElementsStoreSync> syncList, ElementsStoreSync group)
 		{
 			foreach (var i in syncList.Where(e => e.ParentGuid == group.Guid))
 			{

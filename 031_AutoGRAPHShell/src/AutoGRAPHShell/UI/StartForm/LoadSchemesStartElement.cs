@@ -114,7 +114,7 @@ namespace AutoGRAPHShell.UI.StartForm
 
             switch (e.Action)
             {
-                case "update":
+                case "Download":
                 {
                     var dataLoader = this._dataLoader;
                     if (!schemeControl.CanSynchronize)
@@ -154,7 +154,7 @@ namespace AutoGRAPHShell.UI.StartForm
                     }
                     return;
                 }
-                case "start":
+                case "CancelDownload":
                     schemeControl.Cancel();
                     break;
             }

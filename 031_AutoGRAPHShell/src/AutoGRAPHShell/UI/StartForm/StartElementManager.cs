@@ -280,8 +280,8 @@ namespace AutoGRAPHShell.UI.StartForm
 
 		private void ApplyFlatStyle(SimpleButton e)
 		{
-			((BaseControl)e).StyleController = null;
-			((BaseButton)e).ButtonStyle = DevExpress.XtraEditors.Controls.BorderStyles.UltraFlat;
+			e.StyleController = null;
+			e.ButtonStyle = DevExpress.XtraEditors.Controls.BorderStyles.UltraFlat;
 			e.AllowFocus = false;
 			e.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.False;
 		}
@@ -588,10 +588,10 @@ namespace AutoGRAPHShell.UI.StartForm
 			private void UpdateFromButton()
 			{
 				this.Text = navigationButton.Text;
-				((DevExpress.Utils.ImageOptions)base.ImageOptions).Image = navigationButton.ImageOptions.Image;
-				((DevExpress.Utils.ImageOptions)base.ImageOptions).SvgImage = navigationButton.ImageOptions.SvgImage;
-				((DevExpress.Utils.ImageOptions)base.ImageOptions).SvgImageSize = navigationButton.ImageOptions.SvgImageSize;
-				((DevExpress.XtraEditors.BaseControl)this).ToolTip = navigationButton.ToolTip;
+				base.ImageOptions.Image = navigationButton.ImageOptions.Image;
+				base.ImageOptions.SvgImage = navigationButton.ImageOptions.SvgImage;
+				base.ImageOptions.SvgImageSize = navigationButton.ImageOptions.SvgImageSize;
+				this.ToolTip = navigationButton.ToolTip;
 				base.Enabled = navigationButton.Enabled;
 			}
 

@@ -55,10 +55,10 @@ namespace AutoGRAPHShell.UI.SyncServer
                 if (directory.EndsWith(@"\"))
                     directory = directory.TrimEnd('\\');
 
-                return string.Format("{0}:{1}/{2}/{3}/{4}", host, port, directory, fileName,
+                return string.Format("{4}{0}:{1}/{2}/{3}", host, port, directory, fileName,
                     port == 443 ? httpsPrefix : httpPrefix);
             }
-            return string.Format("{0}:{1}/{2}/{3}", address, port, fileName, port == 443 ? httpsPrefix : httpPrefix);
+            return string.Format("{3}{0}:{1}/{2}", address, port, fileName, port == 443 ? httpsPrefix : httpPrefix);
         }
 
         public static string FilterInvalidChars(this string name)

@@ -26,7 +26,7 @@ namespace AutoGRAPHShell.UI.SyncServer
             bool isNeedToReload = false;
             List<string> notFoundFileNames = new List<string>();
             string tempFolder = DirectoryExtenders.GetTempPath(Path.GetTempPath());
-            AutoGRAPHShell.SchemeStorage.LogTimeSchemeStorage reportingStorage = this.CreateSchemeStorage(tempFolder);
+            AutoGRAPHShell.SchemeStorage.LogTimeSchemeStorage reportingStorage = CreateSchemeStorage(tempFolder);
             try
             {
                 try
@@ -126,7 +126,7 @@ namespace AutoGRAPHShell.UI.SyncServer
                     {
                         currScheme = globalSettings.CurrentScheme;
                     }
-                    if(currScheme != null && openedSchemes.Any((SchemeOpeningResult x) => x.SchemeStore.GUID == AutoGRAPHShell.UI.Classes.GlobalSettings.currentSchemeGUID))
+                    if(currScheme != null && openedSchemes.Any((SchemeOpeningResult x) => x.SchemeStore.GUID == currScheme.GUID))
                         AppState.IsDesktopPersistenceEnabled = false;
                     this.SetBusyState(true);
                     base.Invoke(new Action(this.ResetProgress));
@@ -272,7 +272,7 @@ namespace AutoGRAPHShell.UI.SyncServer
         {
             if(versionTask.IsCanceled || this.IsDisposed || this.Disposing)
                 return;
-            ((DevExpress.XtraEditors.BaseControl)this.menuButton).ToolTip = (versionTask.IsFaulted ? string.Empty : versionTask.Result.ToString());
+            this.menuButton.ToolTip = (versionTask.IsFaulted ? string.Empty : versionTask.Result.ToString());
         }
     }
 }

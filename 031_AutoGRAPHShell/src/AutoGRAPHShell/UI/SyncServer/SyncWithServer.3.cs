@@ -23,6 +23,8 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
+using GlobalSettings = AutoGRAPHShell.Classes.GlobalSettings;
+
 namespace AutoGRAPHShell.UI.SyncServer
 {
     public partial class SyncWithServer
@@ -151,7 +153,7 @@ namespace AutoGRAPHShell.UI.SyncServer
 
         private void OnAddingRecentItem(object sender, AddingMRUItemEventArgs e)
         {
-            if (recentConnections.Any(c => c.host == Info.ConstructUri(e.NewItem as string, null).Host))
+            if (recentConnections.Any(c => c.host == GetHostName(e.NewItem as string)))
                 e.Cancel = true;
         }
 
@@ -240,7 +242,7 @@ namespace AutoGRAPHShell.UI.SyncServer
         {
             if (!recentConnections.Any()) return;
 
-            var info = recentConnections.Where(c => c.host == Info.ConstructUri(value, null).Host).ToArray();
+            var info = recentConnections.Where(c => c.host == GetHostName(value)).ToArray();
             var strarr = info.Select(i => i.ToString() as object).ToArray();
             if (info.Any())
             {

@@ -1,9 +1,7 @@
 using AGInterfaces;
 using AGInterfaces.Classes;
 using AutoGRAPHShell.Classes;
-using AutoGRAPHShell.Classes.GlobalSettings;
-using AutoGRAPHShell.Classes.GlobalSettings.Access_Rights;
-using AutoGRAPHShell.Tools;
+using static AutoGRAPHShell.Classes.GlobalSettings;
 using AutoGRAPHShell.UI.Classes;
 using AutoGRAPHShell.UI.SchemesSynchronization;
 using DataLoader;

@@ -37,8 +37,8 @@ namespace AutoGRAPHShell.UI.SyncServer
 
 			internal void ApplyEnumResult()
 			{
-				Owner.localFiles.SyncFiles = EnumResult.Maps.Select(map => gcx.wvr(map)).ToArray();
-				Owner.changedFiles.SyncFiles = EnumResult.Schemas.Select(schema => gcx.wvr(schema)).ToArray();
+				Owner.localFiles.SyncFiles = EnumResult.Maps.Select(map => DelegateCache.Instance.WrapMapItem(map)).ToArray();
+				Owner.changedFiles.SyncFiles = EnumResult.Schemas.Select(schema => DelegateCache.Instance.WrapSchemaItem(schema)).ToArray();
 				Owner.pageModuleFiles.SyncFiles = new SyncFileItem[0];
 				Owner.missingFiles.SyncFiles = new SyncFileItem[0];
 				Owner.SaveRecentConnection();
@@ -94,7 +94,14 @@ namespace AutoGRAPHShell.UI.SyncServer
 			None = 0,
 			Maps = 1,
 			Schemes = 2,
-			Files = 4
+			Files = 4,
+			// the names the list handlers pass (one per list, by the same values)
+			Mode0 = None,
+			ChangedFiles = None,
+			Mode1 = Maps,
+			LocalFiles = Maps,
+			Mode2 = Schemes,
+			Mode4 = Files
 		}
 
 		private async Task SynchronizeAsync()
@@ -121,7 +128,7 @@ namespace AutoGRAPHShell.UI.SyncServer
 				string[] array4 = array3;
 				if (array2.Any() || array4.Any())
 				{
-					eud();
+					LogSelectedFiles();
 					string[] array5 = array2;
 					foreach (string fileName in array5)
 					{

@@ -123,7 +123,7 @@ namespace AutoGRAPHShell.UI.SyncServer
 
             TranslateExtendersUi.TranslateForm(new OnlineDeviceProviderModIndOptSheet());
 
-            autoGraphShell = new ShellProvider();
+            autoGraphShell = new AutoGRAPHShell.UI.Classes.ShellProvider();
 
             installedModule = (AutoGRAPHShell.UI.Classes.InstalledModule)global::AppState.ModuleRegistry.installedModules.FirstOrDefault(DelegateCache.Instance.IsReporterModule);
 

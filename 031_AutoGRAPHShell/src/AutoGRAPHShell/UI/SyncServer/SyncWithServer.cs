@@ -15,6 +15,8 @@ using System.Windows.Forms;
 using AutoGRAPHShell.Extenders;
 using System.Linq;
 
+using GlobalSettings = AutoGRAPHShell.Classes.GlobalSettings;
+
 namespace AutoGRAPHShell.UI.SyncServer
 {
 	public partial class SyncWithServer : XtraForm
@@ -68,7 +70,7 @@ namespace AutoGRAPHShell.UI.SyncServer
 			}
 			else
 			{
-				string url = HttpExtenders.BuildEndpointUrl(this.hostEdit.Text, (int)this.portSpin.Value, err);
+				string url = HttpExtenders.BuildEndpointUrl(this.hostEdit.Text, (int)this.portSpin.Value, SchemaDownloadPath);
 				TimeoutWebClient client = new TimeoutWebClient();
 				HttpExtenders.AddStandardHeaders(client, this.LoginEdit.Text, this.loginEdit.Text);
 				client.UploadDataCompleted += this.OnUploadCompleted;
@@ -112,7 +114,7 @@ namespace AutoGRAPHShell.UI.SyncServer
 			}
 			this.lastSyncTime = DateTime.Now;
 			this.busyEvent.Reset();
-			this.eud();
+			this.LogSelectedFiles();
 			IDataLoader _IDataLoader = this.dataLoader;
 			ResponseFileItem[] array1 = Enumerable.ToArray<ResponseFileItem>(Enumerable.Select<SyncFileItem, ResponseFileItem>(context.Items, DelegateCache.Instance.ToResponseItem));
 			_IDataLoader.GetFileAsync(array1, new FileProgressDelegate(context.IsSyncItem)).ContinueWith(new Action<Task<IEnumerable<GetFileItem>>>(context.OnFilesLoaded));

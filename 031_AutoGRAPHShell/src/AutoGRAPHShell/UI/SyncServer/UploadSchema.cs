@@ -17,6 +17,8 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using System.ComponentModel;
 
+using GlobalSettings = AutoGRAPHShell.Classes.GlobalSettings;
+
 namespace AutoGRAPHShell.UI.SyncServer
 {
     public partial class UploadSchema : XtraForm
@@ -69,7 +71,7 @@ namespace AutoGRAPHShell.UI.SyncServer
 
         readonly BindingList<UserItem> m_bllUsers = new BindingList<UserItem>();
         readonly ManualResetEvent m_Event = new ManualResetEvent(false);
-        readonly AGInterfaces.IAutoGRAPHShell g_Host = new ShellProvider();
+        readonly AGInterfaces.IAutoGRAPHShell g_Host = new AutoGRAPHShell.UI.Classes.ShellProvider();
         RecentStorage m_Storage;
         readonly List<RecentConnectionInfo> m_bllHosts = new List<RecentConnectionInfo>();
         long m_SchemeSize = 0;
@@ -174,7 +176,7 @@ namespace AutoGRAPHShell.UI.SyncServer
                     }
                     catch (Exception ex)
                     {
-                        GlobalSettings.LogError("Не удается получить информацию о пользователе", ex, null);
+                        GlobalSettings.LogError("Не удается получить информацию о пользователе", ex, (InstalledModule)null);
                     }
                 }
                 return resultWithLogin;
@@ -394,7 +396,7 @@ namespace AutoGRAPHShell.UI.SyncServer
             }
             catch (Exception ex)
             {
-                GlobalSettings.LogError(StringDecoder.DecodeString("", 59370), ex, null);
+                GlobalSettings.LogError(StringDecoder.DecodeString("", 59370), ex, (InstalledModule)null);
             }
         }
 

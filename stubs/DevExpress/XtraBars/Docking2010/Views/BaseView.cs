@@ -1,4 +1,5 @@
 // Stand-in for DevExpress document docking (DevExpress WinForms suite): documents of a form over Windows Forms.
+using System;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
@@ -11,7 +12,7 @@ using DevExpress.XtraBars.Docking2010.Customization;
 namespace DevExpress.XtraBars.Docking2010.Views
 {
     /// <summary>The documents of a document manager: each one a control shown in the manager's form.</summary>
-    public class BaseView : Component, ISupportInitialize
+    public class BaseView : Component, ISupportInitialize, DevExpress.Utils.Serializing.ISupportXtraSerializer
     {
         private int updateCount;
 
@@ -84,6 +85,16 @@ namespace DevExpress.XtraBars.Docking2010.Views
                 text.Append(document.Caption).Append('\n');
             byte[] bytes = Encoding.UTF8.GetBytes(text.ToString());
             stream.Write(bytes, 0, bytes.Length);
+        }
+
+        /// <summary>Reads the captions SaveLayoutToStream writes and activates the document named first.</summary>
+        public void RestoreLayoutFromStream(Stream stream)
+        {
+            string text = new StreamReader(stream, Encoding.UTF8).ReadToEnd();
+            string active = text.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault();
+            BaseDocument document = Documents.FirstOrDefault(d => d.Caption == active);
+            if (document != null)
+                ActivateDocument(document.Control);
         }
 
         private void ShowPopupMenu(BaseDocument document, Control control, System.Drawing.Point location)

@@ -20,5 +20,10 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public GridBand ParentBand { get; internal set; }
         public GridBandColumnCollection Columns { get; }
         public GridBandCollection Children { get; }
-    }
+    
+        /// <summary>How the band's header is painted.</summary>
+        public DevExpress.Utils.AppearanceObject AppearanceHeader { get; } = new DevExpress.Utils.AppearanceObject();
+
+        public GridBandOptions OptionsBand { get; } = new GridBandOptions();
+}
 }

@@ -5,7 +5,11 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         public bool RowAutoHeight { get; set; }
         public bool ShowFooter { get; set; }
+        public bool ShowAutoFilterRow { get; set; }
+        public bool ShowDetailButtons { get; set; } = true;
         public bool ShowGroupPanel { get; set; } = true;
+        public bool ShowGroupedColumns { get; set; }
+        public bool ShowGroupExpandCollapseButtons { get; set; } = true;
         public bool ShowIndicator { get; set; } = true;
         public bool ShowViewCaption { get; set; }
         public bool ShowColumnHeaders { get; set; } = true;
@@ -13,5 +17,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public DevExpress.Utils.DefaultBoolean ShowHorizontalLines { get; set; }
         /// <summary>Where the row for a new item is shown (none: no such row).</summary>
         public NewItemRowPosition NewItemRowPosition { get; set; }
-    }
+    
+        /// <summary>Whether the columns are stretched to fill the view's width.</summary>
+        public bool ColumnAutoWidth { get; set; } = true;
+}
 }

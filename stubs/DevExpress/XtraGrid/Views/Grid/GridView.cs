@@ -15,6 +15,29 @@ namespace DevExpress.XtraGrid.Views.Grid
     /// </summary>
     public class GridView : ColumnView
     {
+        private DevExpress.XtraGrid.Controls.FindControl findPanel;
+
+        public GridView()
+        {
+        }
+
+        public GridView(GridControl ownerGrid)
+        {
+            GridControl = ownerGrid;
+        }
+
+        /// <summary>The view's find panel, made by CreateFindPanel the first time it is asked for.</summary>
+        public DevExpress.XtraGrid.Controls.FindControl FindPanel => findPanel ?? (findPanel = CreateFindPanel(null));
+
+        /// <summary>Makes the find panel; views with their own panel override it.</summary>
+        protected virtual DevExpress.XtraGrid.Controls.FindControl CreateFindPanel(object findPanelProperties)
+        {
+            return new DevExpress.XtraGrid.Controls.FindControl(this, findPanelProperties);
+        }
+
+        /// <summary>Name of the kind of view.</summary>
+        protected virtual string ViewName => "GridView";
+
         public GridViewAppearances Appearance { get; } = new GridViewAppearances();
         public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
         public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
@@ -29,7 +52,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridColumnSortInfoCollection SortInfo { get; } = new GridColumnSortInfoCollection();
 
         /// <summary>Handle (list index) of the focused row; -1 when no row is focused.</summary>
-        public int FocusedRowHandle
+        public override int FocusedRowHandle
         {
             get => GridControl != null ? GridControl.FocusedRowIndex : -1;
             set
@@ -45,7 +68,246 @@ namespace DevExpress.XtraGrid.Views.Grid
                         return;
                 }
                 GridControl.FocusedRowIndex = value;
+                RaiseFocusedRowChanged(current);
             }
+        }
+
+        private int lastFocusedRowHandle = -1;
+
+        /// <summary>Raises FocusedRowChanged when the focused row is another than the one last reported.</summary>
+        internal void RaiseFocusedRowChanged(int previous)
+        {
+            int now = FocusedRowHandle;
+            if (now == lastFocusedRowHandle)
+                return;
+            lastFocusedRowHandle = now;
+            FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(previous, now));
+        }
+
+        internal void RaiseFocusedRowChanged()
+        {
+            RaiseFocusedRowChanged(lastFocusedRowHandle);
+        }
+
+        /// <summary>Raised when another row gets the focus.</summary>
+        public event FocusedRowChangedEventHandler FocusedRowChanged;
+
+        /// <summary>Raised after a cell's value was changed in the view.</summary>
+        public event CellValueChangedEventHandler CellValueChanged;
+
+        /// <summary>Raised while a cell's editor changes its value (the stand-in's table is read-only).</summary>
+        public event CellValueChangedEventHandler CellValueChanging;
+
+        /// <summary>Raised when an edit of a row's cells is finished.</summary>
+        public event RowObjectEventHandler RowUpdated;
+
+        internal void RaiseRowUpdated(int rowHandle)
+        {
+            if (rowHandle >= 0)
+                RowUpdated?.Invoke(this, new RowObjectEventArgs(rowHandle, GetRow(rowHandle)));
+        }
+
+        /// <summary>Raised when a right click on the grid asks for a context menu.</summary>
+        public event PopupMenuShowingEventHandler PopupMenuShowing;
+
+        internal void RaisePopupMenuShowing(Point point)
+        {
+            PopupMenuShowing?.Invoke(this, new PopupMenuShowingEventArgs(point));
+        }
+
+        /// <summary>Shows the row's cells again from its bound object.</summary>
+        public void RefreshRow(int rowHandle)
+        {
+            var table = GridControl?.Table;
+            object row = GetRow(rowHandle);
+            if (table == null || row == null || rowHandle >= table.Rows.Count)
+                return;
+            GridColumn[] shown = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToArray();
+            for (int i = 0; i < shown.Length && i < table.Columns.Count; i++)
+                table.Rows[rowHandle].Cells[i].Value = DisplayTextOf(shown[i], GridControl.GetValue(row, shown[i].FieldName));
+        }
+
+        /// <summary>Lets a handler replace the text a cell shows.</summary>
+        public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
+
+        private string DisplayTextOf(GridColumn column, object value)
+        {
+            var e = new CustomColumnDisplayTextEventArgs(column, value, column.DisplayFormat.GetDisplayText(value));
+            CustomColumnDisplayText?.Invoke(this, e);
+            return e.DisplayText;
+        }
+
+        /// <summary>Lets a handler give one cell another editor than its column's.</summary>
+        public event CustomRowCellEditEventHandler CustomRowCellEdit;
+
+        /// <summary>Raised before a cell's editor opens; a handler that sets Cancel keeps it closed.</summary>
+        public event System.ComponentModel.CancelEventHandler ShowingEditor;
+
+        /// <summary>Lets a handler hide rows of the bound list (the stand-in's table shows every row).</summary>
+        public event RowFilterEventHandler CustomRowFilter;
+
+        public StyleFormatConditionCollection FormatConditions { get; } = new StyleFormatConditionCollection();
+
+        public int SelectedRowsCount => GetSelectedRows().Length;
+
+        /// <summary>Look of printed rows (kept as settings).</summary>
+        public GridViewPrintAppearances AppearancePrint { get; } = new GridViewPrintAppearances();
+        public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
+        public int GroupRowHeight { get; set; } = -1;
+
+        /// <summary>Height of a data row in pixels; -1: the default.</summary>
+        public int RowHeight { get; set; } = -1;
+
+        /// <summary>Raised when a mouse button is pressed over the grid.</summary>
+        public event MouseEventHandler MouseDown;
+
+        internal void RaiseMouseDown(MouseEventArgs e)
+        {
+            MouseDown?.Invoke(this, e);
+        }
+        public int LevelIndent { get; set; } = -1;
+        public ScrollVisibility VertScrollVisibility { get; set; } = ScrollVisibility.Auto;
+
+        /// <summary>Raised to draw a group row; a handler may change its appearance.</summary>
+        public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
+        /// <summary>Raised to let a handler colour a row.</summary>
+        public event RowStyleEventHandler RowStyle;
+        /// <summary>Raised before a group row collapses; a handler that clears Allow keeps it open.</summary>
+        public event RowAllowEventHandler GroupRowCollapsing;
+        /// <summary>Lets a handler put rows in groups its own way (Handled and Result).</summary>
+        public event CustomColumnSortEventHandler CustomColumnGroup;
+        /// <summary>Lets a handler colour one cell.</summary>
+        public event RowCellStyleEventHandler RowCellStyle;
+        /// <summary>Raised to draw the empty space of the view; a handler may draw it itself.</summary>
+        public event CustomDrawEventHandler CustomDrawEmptyForeground;
+        /// <summary>Lets a handler sort rows its own way (Handled and Result).</summary>
+        public event CustomColumnSortEventHandler CustomColumnSort;
+        /// <summary>Asks handlers for (or hands them) the values of unbound columns.</summary>
+        public event CustomColumnDataEventHandler CustomUnboundColumnData;
+        /// <summary>Raised when a row is clicked.</summary>
+        public event RowClickEventHandler RowClick;
+        public event MouseEventHandler MouseMove;
+        public event EventHandler MouseLeave;
+        /// <summary>The find panel's settings (the stand-in shows no find panel).</summary>
+        public ColumnViewOptionsFind OptionsFind { get; } = new ColumnViewOptionsFind();
+
+        internal void RaiseMouseMove(MouseEventArgs e)
+        {
+            MouseMove?.Invoke(this, e);
+        }
+
+        internal void RaiseMouseLeave(EventArgs e)
+        {
+            MouseLeave?.Invoke(this, e);
+        }
+
+        internal void RaiseRowClick(MouseEventArgs e, int rowHandle)
+        {
+            RowClick?.Invoke(this, new RowClickEventArgs(e, rowHandle));
+        }
+
+        /// <summary>
+        /// The group a data row is in: the rows are grouped by the values of the first GroupCount
+        /// SortInfo columns, and the k-th group (in list order) has the handle -(k + 1). A row of an
+        /// ungrouped view, or a handle that is no data row, has no group (int.MinValue).
+        /// </summary>
+        public int GetParentRowHandle(int rowHandle)
+        {
+            if (rowHandle < 0 || rowHandle >= RowCount)
+                return int.MinValue;
+            var keys = GroupKeys();
+            if (keys == null)
+                return int.MinValue;
+            return -(keys.Distinct().ToList().IndexOf(keys[rowHandle]) + 1);
+        }
+
+        /// <summary>How many data rows a group row holds (0 for a handle that is no group).</summary>
+        public int GetChildRowCount(int rowHandle)
+        {
+            return ChildRows(rowHandle).Length;
+        }
+
+        /// <summary>The handle of the index-th data row of a group, or int.MinValue past its rows.</summary>
+        public int GetChildRowHandle(int rowHandle, int index)
+        {
+            int[] rows = ChildRows(rowHandle);
+            return index >= 0 && index < rows.Length ? rows[index] : int.MinValue;
+        }
+
+        private int[] ChildRows(int groupHandle)
+        {
+            var keys = GroupKeys();
+            if (keys == null || groupHandle >= 0)
+                return new int[0];
+            var groups = keys.Distinct().ToList();
+            int group = -groupHandle - 1;
+            if (group >= groups.Count)
+                return new int[0];
+            return Enumerable.Range(0, keys.Count).Where(i => Equals(keys[i], groups[group])).ToArray();
+        }
+
+        /// <summary>One key per row: the values of the grouping columns joined; null when the view is not grouped.</summary>
+        private System.Collections.Generic.List<string> GroupKeys()
+        {
+            var columns = SortInfo.Take(GroupCount).Select(info => info.Column).ToArray();
+            if (columns.Length == 0)
+                return null;
+            return Enumerable.Range(0, RowCount)
+                .Select(i => string.Join("\u0001", columns.Select(c => Convert.ToString(GridControl.GetValue(GetRow(i), c.FieldName)))))
+                .ToList();
+        }
+
+        /// <summary>The value of the focused cell, or null.</summary>
+        public object FocusedValue
+        {
+            get
+            {
+                var cell = GridControl?.Table.CurrentCell;
+                return cell == null ? null : GetRowCellValue(cell.RowIndex, cell.ColumnIndex);
+            }
+        }
+
+        private object GetRowCellValue(int rowHandle, int shownColumnIndex)
+        {
+            GridColumn[] shown = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToArray();
+            return shownColumnIndex >= 0 && shownColumnIndex < shown.Length ? GridControl.GetValue(GetRow(rowHandle), shown[shownColumnIndex].FieldName) : null;
+        }
+
+        /// <summary>The sizes of what the view shows now.</summary>
+        public object GetViewInfo()
+        {
+            return new DevExpress.XtraGrid.Views.Grid.ViewInfo.GridViewInfo(this);
+        }
+
+        /// <summary>The stand-in shows the bound list in order: a row handle is the list index.</summary>
+        public int GetDataSourceRowIndex(int rowHandle)
+        {
+            return rowHandle;
+        }
+
+        /// <summary>The visible index after the given one, or -1 after the last row.</summary>
+        public int GetNextVisibleRow(int visibleIndex)
+        {
+            return visibleIndex + 1 < RowCount ? visibleIndex + 1 : -1;
+        }
+
+        /// <summary>The visible index before the given one, or -1 before the first row.</summary>
+        public int GetPrevVisibleRow(int visibleIndex)
+        {
+            return visibleIndex > 0 && visibleIndex - 1 < RowCount ? visibleIndex - 1 : -1;
+        }
+
+        /// <summary>Ends the edit of the focused cell, dropping its new value.</summary>
+        public void HideEditor()
+        {
+            GridControl?.Table.CancelEdit();
+            GridControl?.Table.EndEdit();
+        }
+
+        /// <summary>Keeps the value of the cell being edited.</summary>
+        public void PostEditor()
+        {
+            GridControl?.Table.CommitEdit(DataGridViewDataErrorContexts.Commit);
         }
 
         /// <summary>Raised before the focus leaves a row; a handler that clears Allow keeps it there.</summary>
@@ -73,7 +335,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int RowCount => (GridControl?.DataSource as IList)?.Count ?? 0;
 
         /// <summary>The bound object of the row, or null for a handle that is no row.</summary>
-        public object GetRow(int rowHandle)
+        public override object GetRow(int rowHandle)
         {
             IList list = GridControl?.DataSource as IList;
             return list != null && rowHandle >= 0 && rowHandle < list.Count ? list[rowHandle] : null;
@@ -114,6 +376,73 @@ namespace DevExpress.XtraGrid.Views.Grid
             return GridControl != null ? GridControl.CalcHitInfo(point) : new GridHitInfo();
         }
 
+        /// <summary>Raised for each column header about to be drawn; a handler that sets Handled draws it itself.</summary>
+        public event ColumnHeaderCustomDrawEventHandler CustomDrawColumnHeader;
+
+        internal void RaiseCustomDrawColumnHeader(System.Windows.Forms.DataGridViewCellPaintingEventArgs e)
+        {
+            if (CustomDrawColumnHeader == null || e.RowIndex != -1 || e.ColumnIndex < 0)
+                return;
+            GridColumn[] shown = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToArray();
+            if (e.ColumnIndex >= shown.Length)
+                return;
+            var args = new ColumnHeaderCustomDrawEventArgs(e.Graphics, e.CellBounds, shown[e.ColumnIndex]);
+            CustomDrawColumnHeader(this, args);
+            e.Handled = args.Handled;
+        }
+
+        /// <summary>Redraws the header of the column.</summary>
+        public void InvalidateColumnHeader(GridColumn column)
+        {
+            GridControl?.Table?.Invalidate();
+        }
+
+        /// <summary>Raised for each cell about to be drawn; the colours a handler sets are the cell's.</summary>
+        public event DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventHandler CustomDrawCell;
+
+        internal void RaiseCustomDrawCell(System.Windows.Forms.DataGridViewCellFormattingEventArgs e)
+        {
+            if (CustomDrawCell == null || e.RowIndex < 0)
+                return;
+            var args = new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs(e.RowIndex, new DevExpress.Utils.AppearanceObject());
+            CustomDrawCell(this, args);
+            if (!args.Appearance.BackColor.IsEmpty)
+                e.CellStyle.BackColor = args.Appearance.BackColor;
+            if (!args.Appearance.ForeColor.IsEmpty)
+                e.CellStyle.ForeColor = args.Appearance.ForeColor;
+            if (args.Appearance.Font != null)
+                e.CellStyle.Font = args.Appearance.Font;
+        }
+
+        /// <summary>The row showing the list item at the index (rows are shown in list order).</summary>
+        public int GetRowHandle(int dataSourceIndex)
+        {
+            return dataSourceIndex >= 0 && dataSourceIndex < RowCount ? dataSourceIndex : int.MinValue;
+        }
+
+        /// <summary>Whether the row is in the scrolled-to part of the grid.</summary>
+        public RowVisibleState IsRowVisible(int rowHandle)
+        {
+            var table = GridControl?.Table;
+            if (table == null || rowHandle < 0 || rowHandle >= table.Rows.Count)
+                return RowVisibleState.Hidden;
+            int first = table.FirstDisplayedScrollingRowIndex;
+            int shown = table.DisplayedRowCount(false);
+            if (first >= 0 && rowHandle >= first && rowHandle < first + shown)
+                return RowVisibleState.Visible;
+            return table.Rows[rowHandle].Displayed ? RowVisibleState.Partially : RowVisibleState.Hidden;
+        }
+
+        /// <summary>Scrolls the grid so that the row shows.</summary>
+        public void MakeRowVisible(int rowHandle)
+        {
+            var table = GridControl?.Table;
+            if (table == null || rowHandle < 0 || rowHandle >= table.Rows.Count)
+                return;
+            if (IsRowVisible(rowHandle) != RowVisibleState.Visible)
+                table.FirstDisplayedScrollingRowIndex = rowHandle;
+        }
+
         internal void RaiseDoubleClick(EventArgs e)
         {
             DoubleClick?.Invoke(this, e);
@@ -122,21 +451,20 @@ namespace DevExpress.XtraGrid.Views.Grid
         private int updateLevel;
 
         /// <summary>Rows of the bound list (the stand-in neither groups nor filters them).</summary>
-        public int DataRowCount => RowCount;
 
         /// <summary>The stand-in shows rows in list order: a row's visible index is its handle.</summary>
-        public int GetVisibleIndex(int rowHandle)
+        public override int GetVisibleIndex(int rowHandle)
         {
             return rowHandle;
         }
 
-        public int GetVisibleRowHandle(int visibleIndex)
+        public override int GetVisibleRowHandle(int visibleIndex)
         {
             return visibleIndex;
         }
 
         /// <summary>Handles of the selected rows, in ascending order.</summary>
-        public int[] GetSelectedRows()
+        public override int[] GetSelectedRows()
         {
             if (GridControl == null)
                 return new int[0];
@@ -146,19 +474,19 @@ namespace DevExpress.XtraGrid.Views.Grid
                 .Distinct().OrderBy(i => i).ToArray();
         }
 
-        public void SelectRow(int rowHandle)
+        public override void SelectRow(int rowHandle)
         {
             if (GridControl != null && rowHandle >= 0 && rowHandle < GridControl.Table.Rows.Count)
                 GridControl.Table.Rows[rowHandle].Selected = true;
         }
 
-        public void ClearSelection()
+        public override void ClearSelection()
         {
             GridControl?.Table.ClearSelection();
         }
 
         /// <summary>Removes the row's object from the bound list.</summary>
-        public void DeleteRow(int rowHandle)
+        public override void DeleteRow(int rowHandle)
         {
             IList list = GridControl?.DataSource as IList;
             if (list == null || rowHandle < 0 || rowHandle >= list.Count)
@@ -183,7 +511,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>The cell's value as the column shows it.</summary>
         public string GetRowCellDisplayText(int rowHandle, GridColumn column)
         {
-            return column.DisplayFormat.GetDisplayText(GridControl.GetValue(GetRow(rowHandle), column.FieldName));
+            return DisplayTextOf(column, GridControl.GetValue(GetRow(rowHandle), column.FieldName));
         }
 
         private GridColumn focusedColumn;

@@ -24,6 +24,12 @@ namespace ServerProtocol.Universal.Version5.SchemeItems
             return result;
         }
 
+        /// <summary>Allow when the rights held include the right, Deny otherwise.</summary>
+        public static RightStateAdvanced May(RightType rights, RightType rightType)
+        {
+            return (rights & rightType) == rightType ? RightStateAdvanced.Allow : RightStateAdvanced.Deny;
+        }
+
         /// <summary>
         /// Leaves one entry for the right when it is allowed or denied, none when it is inherited.
         /// </summary>

@@ -1,6 +1,7 @@
 // Plain stand-in for the maker's ServerProtocol: the kinds of the sections a scheme is stored in
-// (the scheme itself, its info and security, and one section per kind of element). Only the names
-// the code uses; Unknown is the default.
+// (the scheme's own file, its info file and security, and one section per kind of element). Only the
+// names the code uses (some callers name the element sections in Russian: graphs, arrays, data, files;
+// the scheme's file and info file go by several names, kept as aliases at the end); Unknown is the default.
 namespace ServerProtocol.Universal.Version5.SchemeItems
 {
     public enum SectionType
@@ -8,14 +9,8 @@ namespace ServerProtocol.Universal.Version5.SchemeItems
         Unknown,
         Undefined,
         Common,
-        Scheme,
-        SchemeFile,
-        SchemeInfo,
-        SchemeStore,
         SchemeContent,
-        Info,
         InfoContent,
-        InfoElement,
         InformationCommon,
         Security,
         SecurityContent,
@@ -52,11 +47,7 @@ namespace ServerProtocol.Universal.Version5.SchemeItems
         Output,
         FluidCategory,
         FluidsAssignment,
-        Sounding,
-        Retest,
-        Exploration,
         Report,
-        Image,
         Maps,
         Messages,
         Shortcut,
@@ -77,5 +68,24 @@ namespace ServerProtocol.Universal.Version5.SchemeItems
         SkinSection,
         TemplateSection,
         UserSection,
+        Графики,
+        Массивы,
+        Данные,
+        Файлы,
+
+        // The scheme's own file and its info file under the other names the callers give them.
+        Scheme = Common,
+        SchemeStore = Common,
+        Info = InformationCommon,
+        SchemeFile = InformationCommon,
+        SchemeInfo = InformationCommon,
+
+        // The five element sections kept one file per element in their own folders, under the names
+        // the scheme items storage lists them by.
+        Sounding = Schedulers,
+        Retest = Conditions,
+        Exploration = Formulas,
+        InfoElement = Expressions,
+        Image = Selectors,
     }
 }

@@ -7,6 +7,7 @@ using AGInterfaces.UI;
 using AGInterfaces.UI.ModuleProviders;
 using AutoGRAPHShell.Classes.ModuleProviders;
 using AutoGRAPHShell.Modules.OnlineDeviceProvider;
+using IDeviceDataHandler = AGInterfaces.UI.IDeviceDataHandler;
 using IDeviceProvider = AGInterfaces.IDeviceProvider;
 using IDeviceDataBase = AGInterfaces.IDeviceDataBase;
 
@@ -18,7 +19,7 @@ namespace AutoGRAPHShell.UI.Classes.ModuleProviders
     ///     Device database provider, it's responsibility to provide device database related data and
     ///     handling synchronizer events
     /// </summary>
-    public class DeviceDataBaseProvider : ModuleProvider, IDeviceDataBaseProvider
+    public partial class DeviceDataBaseProvider : ModuleProvider, IDeviceDataBaseProvider
     {
         /// <summary>
         ///     Instantiate a new instance of <see cref="DeviceDataBaseProvider" />
@@ -64,7 +65,7 @@ namespace AutoGRAPHShell.UI.Classes.ModuleProviders
         ///     Get all access source info
         /// </summary>
         /// <returns></returns>
-        public IAccessSourceInfo[] GetAllAccessSource()
+        public IDeviceAccessInfo[] GetAllAccessSource()
         {
             // Providers that return null access info are left out, so the array can be shorter
             // than the number of linked providers. It is empty when there are none.

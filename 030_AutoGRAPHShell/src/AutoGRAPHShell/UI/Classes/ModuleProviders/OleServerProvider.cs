@@ -6,10 +6,11 @@ using AGInterfaces.UI;
 using AGInterfaces.UI.ModuleProviders;
 
 using AutoGRAPHShell.Classes.ModuleProviders;
+using IDeviceDataHandler = AGInterfaces.UI.IDeviceDataHandler;
 
 namespace AutoGRAPHShell.UI.Classes.ModuleProviders
 {
-    public class OleServerProvider : ModuleProvider, IOleServerProvider
+    public partial class OleServerProvider : ModuleProvider, IOleServerProvider
     {
         #region Protected and internal constructor
 
@@ -59,19 +60,19 @@ namespace AutoGRAPHShell.UI.Classes.ModuleProviders
                 var modeInfo = AppStartup.AppSettings.installedModules.FirstOrDefault(
                     ie => typeof(IDeviceDataHandler).IsAssignableFrom(ie.ModuleInfo.Type));
                 if (modeInfo != null)
-                    return ((IDeviceDataHandler) modeInfo.Module).GetOnlineInfoArray(modeInfo.CreateShellProvider(Shell), guid);
+                    return ((IDeviceDataHandler) modeInfo.Module).GetOnlineInfoArray(((InstalledModule)modeInfo).CreateShellProvider(Shell), guid);
                 return null;
             }, typeof(IOLEServer));
         }
 
-        public void AddClassicDataEntries2(object rows, DevPrmsType devPrmsType, DataArrays dataArrays, StageArrays statisticArrays, int visibleColumnsNumber)
+        public void AddClassicDataEntries(object rows, DevPrmsType devPrmsType, DataArrays dataArrays, StageArrays statisticArrays, int visibleColumnsNumber)
         {
             Shell.InCrossWorking(() =>
             {
                 var modeInfo = AppStartup.AppSettings.installedModules.FirstOrDefault(
                     ie => typeof(IDeviceDataHandler).IsAssignableFrom(ie.ModuleInfo.Type));
                 if (modeInfo != null)
-                    ((IDeviceDataHandler) modeInfo.Module).AddClassicDataEntries2(modeInfo.CreateShellProvider(Shell),
+                    ((IDeviceDataHandler) modeInfo.Module).AddClassicDataEntries2(((InstalledModule)modeInfo).CreateShellProvider(Shell),
                         rows, devPrmsType, dataArrays, statisticArrays, visibleColumnsNumber);
             }, typeof(IOLEServer));            
         }

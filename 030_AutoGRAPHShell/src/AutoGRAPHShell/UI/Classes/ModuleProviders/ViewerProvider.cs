@@ -7,6 +7,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using IDeviceDataBase = AGInterfaces.UI.IDeviceDataBase;
+using IDeviceDataHandler = AGInterfaces.UI.IDeviceDataHandler;
+using IDeviceSelector = AGInterfaces.UI.IDeviceSelector;
 
 namespace AutoGRAPHShell.UI.Classes.ModuleProviders
 {
@@ -16,7 +19,7 @@ namespace AutoGRAPHShell.UI.Classes.ModuleProviders
     /// linked module it needs at call time, so results follow the current link layout rather than
     /// anything cached here.
     /// </summary>
-    public class ViewerProvider : AutoGRAPHShell.Classes.ModuleProviders.ViewerProvider, IViewerProvider
+    public partial class ViewerProvider : AutoGRAPHShell.Classes.ModuleProviders.ViewerProvider, IViewerProvider
     {
         internal ViewerProvider(ShellProvider Shell, InstalledModule installedModule)
             : base(Shell, installedModule) { }

@@ -4,9 +4,13 @@ using AGInterfaces;
 using AutoGRAPHShell.Classes.ModuleProviders;
 using AGInterfaces.UI;
 using AGInterfaces.UI.ModuleProviders;
+using IDeviceDataHandler = AGInterfaces.UI.IDeviceDataHandler;
+using IDeviceDataBase = AGInterfaces.UI.IDeviceDataBase;
 
 namespace AutoGRAPHShell.UI.Classes.ModuleProviders
 {
+    using InstalledModule = AutoGRAPHShell.InstalledModule;
+
     /// <summary>
     /// Bridges a device data handler module to the shell for photo folders and the online status
     /// indicator.
@@ -66,7 +70,7 @@ namespace AutoGRAPHShell.UI.Classes.ModuleProviders
             Shell.InCrossWorking(
             () =>
             {
-                ((AutoGRAPHShell.ShellProvider)Shell).SetOnlineVisible(visible);
+                ((AGInterfaces.UI.IAutoGRAPHShell)Shell).SetOnlineVisible(visible);
             }
             , typeof(AGInterfaces.IDeviceDataHandler));
         }
@@ -76,7 +80,7 @@ namespace AutoGRAPHShell.UI.Classes.ModuleProviders
             Shell.InCrossWorking(
             () =>
             {
-                ((AutoGRAPHShell.ShellProvider)Shell).SetOnlinePosition(pos);
+                ((AGInterfaces.UI.IAutoGRAPHShell)Shell).SetOnlinePosition(pos);
             }
             , typeof(AGInterfaces.IDeviceDataHandler));
         }
@@ -86,7 +90,7 @@ namespace AutoGRAPHShell.UI.Classes.ModuleProviders
             Shell.InCrossWorking(
             () =>
             {
-                ((AutoGRAPHShell.ShellProvider)Shell).SetOnlineText(statusItemName, text);
+                ((AGInterfaces.UI.IAutoGRAPHShell)Shell).SetOnlineText(statusItemName, text);
             }
             , typeof(AGInterfaces.IDeviceDataHandler));
         }

@@ -12,9 +12,15 @@ using AutoGRAPHShell.UI.Extenders;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using IDeviceDataHandler = AGInterfaces.UI.IDeviceDataHandler;
+using IDeviceSelector = AGInterfaces.UI.IDeviceSelector;
+using IDeviceDataBase = AGInterfaces.UI.IDeviceDataBase;
+using IDeviceProvider = AGInterfaces.UI.IDeviceProvider;
 
 namespace AutoGRAPHShell.UI.Classes.ModuleProviders
 {
+  using InstalledModule = AutoGRAPHShell.InstalledModule;
+
   public class DeviceSelectorProvider : AutoGRAPHShell.Classes.ModuleProviders.DeviceSelectorProvider, AGInterfaces.UI.ModuleProviders.IDeviceSelectorProvider, AGInterfaces.ModuleProviders.IDeviceSelectorProvider
   {
     internal DeviceSelectorProvider(AutoGRAPHShell.ShellProvider autoGRAPHShell, InstalledModule installedModule) : base(autoGRAPHShell, installedModule)

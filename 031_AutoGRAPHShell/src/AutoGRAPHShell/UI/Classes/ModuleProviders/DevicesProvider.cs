@@ -5,11 +5,15 @@ using AGInterfaces;
 using AGInterfaces.UI;
 using AGInterfaces.UI.ModuleProviders;
 using AutoGRAPHShell;
+using IDeviceDataHandler = AGInterfaces.UI.IDeviceDataHandler;
+using IDeviceSelector = AGInterfaces.UI.IDeviceSelector;
+using IDeviceDataBase = AGInterfaces.UI.IDeviceDataBase;
+using IDeviceProvider = AGInterfaces.UI.IDeviceProvider;
 
 
 namespace AutoGRAPHShell.UI.Classes.ModuleProviders
 {
-    public class DevicesProvider : ModuleProvider, IDevicesProvider
+    public partial class DevicesProvider : ModuleProvider, IDevicesProvider
     {
         internal DevicesProvider(ShellProvider shell, InstalledModule installedModule)
             : base(shell, installedModule) { }

@@ -5,11 +5,13 @@ using AGInterfaces;
 using AGInterfaces.UI;
 using AGInterfaces.UI.ModuleProviders;
 using AutoGRAPHShell;
+using ITripsSelector = AGInterfaces.UI.ITripsSelector;
+using IGeoFenceSelector = AGInterfaces.UI.IGeoFenceSelector;
 
 
 namespace AutoGRAPHShell.UI.Classes.ModuleProviders
 {
-    public class GeofenceSelectorProvider : ModuleProvider, IGeofenceSelectorProvider
+    public partial class GeofenceSelectorProvider : ModuleProvider, IGeofenceSelectorProvider
     {
         internal GeofenceSelectorProvider(ShellProvider shell, InstalledModule installedModule)
             : base(shell, installedModule) { }

@@ -7,11 +7,12 @@ using AGInterfaces;
 using AGInterfaces.UI;
 using AutoGRAPHShell.Classes.ModuleProviders;
 using AutoGRAPHShell.Extenders;
+using IDeviceDataHandler = AGInterfaces.UI.IDeviceDataHandler;
 
 
 namespace AutoGRAPHShell.UI.Classes.ModuleProviders
 {
-    public class TechControlProvider : AutoGRAPHShell.Classes.ModuleProviders.TechControlProvider, AGInterfaces.UI.ModuleProviders.ITechControlProvider
+    public partial class TechControlProvider : AutoGRAPHShell.Classes.ModuleProviders.TechControlProvider, AGInterfaces.UI.ModuleProviders.ITechControlProvider
     {
         ITechControl TechControlModule => (ITechControl)Shell.settings.techControlModule.Module;
         internal TechControlProvider(ShellProvider provider, InstalledModule module) : base(provider, module) { }
@@ -19,7 +20,7 @@ namespace AutoGRAPHShell.UI.Classes.ModuleProviders
         {
             return Shell.InCrossWorking (() =>
             {
-                InstalledModule m = Shell.settings.deviceDataHandlerModule;
+                InstalledModule m = (InstalledModule)Shell.settings.deviceDataHandlerModule;
                 if (m != null)
                 {
                     IAutoGRAPHShell p = m.CreateShellProvider(Shell);
@@ -61,7 +62,7 @@ namespace AutoGRAPHShell.UI.Classes.ModuleProviders
 
                                     SourceInfo[] sis = sourceInformations.ToArray();
 
-                                    Shell.Logger.LogDebug(string.Join(" ", sis.Reverse().Select(e => e != currSourceInfo ? e.fileName : "(" + e.fileName + ")")));
+                                    Shell.Logger.LogDebug(string.Join(" ", sis.AsEnumerable().Reverse().Select(e => e != currSourceInfo ? e.fileName : "(" + e.fileName + ")")));
 
                                     Dictionary<Guid, DataArrays> rps = new Dictionary<Guid, DataArrays>();
 
@@ -220,7 +221,7 @@ namespace AutoGRAPHShell.UI.Classes.ModuleProviders
         public DevPrmInfo[] GetParameters (Guid guid) =>
                                                         Shell.InCrossWorking (() =>
                                                         {
-                                                            InstalledModule winterMod = Shell.settings.deviceDataHandlerModule;
+                                                            InstalledModule winterMod = (InstalledModule)Shell.settings.deviceDataHandlerModule;
 
                                                             IAutoGRAPHShell winterProvider = winterMod.CreateShellProvider(Shell);
 

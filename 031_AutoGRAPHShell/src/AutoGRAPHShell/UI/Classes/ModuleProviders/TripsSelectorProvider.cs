@@ -4,10 +4,11 @@ using AGInterfaces.UI.ModuleProviders;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using IDeviceDataHandler = AGInterfaces.UI.IDeviceDataHandler;
 
 namespace AutoGRAPHShell.UI.Classes.ModuleProviders
 {
-    public class TripsSelectorProvider : AutoGRAPHShell.Classes.ModuleProviders.TripsSelectorProvider, ITripsSelectorProvider
+    public partial class TripsSelectorProvider : AutoGRAPHShell.Classes.ModuleProviders.TripsSelectorProvider, ITripsSelectorProvider
     {
         internal TripsSelectorProvider(ShellProvider shell, InstalledModule installedModule)
             : base(shell, installedModule)
@@ -366,7 +367,7 @@ namespace AutoGRAPHShell.UI.Classes.ModuleProviders
                         {
                             // One shell provider is made per map module and reused for all of its
                             // delete and add calls.
-                            ShellProvider shellProvider = installedModule2.CreateShellProvider(base.Shell);
+                            ShellProvider shellProvider = installedModule2.CreateShellProvider(Shell);
 
                             if (deletedFiles != null)
                             {
@@ -438,7 +439,7 @@ namespace AutoGRAPHShell.UI.Classes.ModuleProviders
                             InstalledModule installedModule2 = installedModule.GetModuleWhichLinkTo(typeof(IDeviceDataHandler));
                             if (installedModule2 != null)
                             {
-                                IAutoGRAPHShell shellProvider = installedModule2.CreateShellProvider(base.Shell);
+                                IAutoGRAPHShell shellProvider = installedModule2.CreateShellProvider(Shell);
 
                                 return ((IDeviceDataHandler)installedModule2.Module).GetGFTypeDescriptions(shellProvider);
                             }

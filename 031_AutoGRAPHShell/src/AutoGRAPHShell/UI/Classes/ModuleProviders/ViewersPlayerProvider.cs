@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace AutoGRAPHShell.UI.Classes.ModuleProviders
 {
-    public class ViewersPlayerProvider : ModuleProvider, IViewersPlayerProvider
+    public partial class ViewersPlayerProvider : ModuleProvider, IViewersPlayerProvider
     {
         #region Constructors
 

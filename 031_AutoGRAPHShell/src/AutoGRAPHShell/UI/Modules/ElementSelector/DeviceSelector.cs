@@ -13,7 +13,6 @@ using AutoGRAPHShell.UI.Extenders;
 using AutoGRAPHShell.UI.Modules.ElementSelector;
 using AutoGRAPHShell.UI.Properties;
 
-using IAutoGRAPHShell = AGInterfaces.UI.IAutoGRAPHShell;
 
 namespace AutoGRAPHShell.UI.Modules.ElementSelector
 {

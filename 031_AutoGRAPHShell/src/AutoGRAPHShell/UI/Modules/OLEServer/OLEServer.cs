@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using AGInterfaces;
 using AGInterfaces.UI;
 using AutoGRAPHShell.Classes;
+using IDeviceSelector = AGInterfaces.IDeviceSelector;
+using ITripsSelector = AGInterfaces.ITripsSelector;
 
 namespace AutoGRAPHShell.UI.Modules.OLEServer
 {

@@ -32,6 +32,7 @@ namespace AutoGRAPHShell.UI.Modules.RemoteSupport
     using DevExpress.XtraLayout;
     using Ionic.Zip;
     using Newtonsoft.Json;
+    using GlobalSettings = AutoGRAPHShell.UI.Classes.GlobalSettings;
 
     /// <summary> Предоставляет методы для работы с ссылками удалённой поддержки на вкладке. </summary>
     public partial class RemoteSupportPanel : XtraForm
@@ -994,7 +995,7 @@ namespace AutoGRAPHShell.UI.Modules.RemoteSupport
             gridColumnTitle.AppearanceCell.Options.UseFont = true;
             gridColumnTitle.AppearanceCell.Options.UseTextOptions = true;
             gridColumnTitle.AppearanceCell.TextOptions.HAlignment = HorzAlignment.Far;
-            gridColumnTitle.FieldName = "Title";
+            gridColumnTitle.FieldName = "Value1";
             gridColumnTitle.Name = "gridColumnTitle";
             gridColumnTitle.OptionsColumn.AllowEdit = false;
             gridColumnTitle.OptionsColumn.FixedWidth = true;
@@ -1008,7 +1009,7 @@ namespace AutoGRAPHShell.UI.Modules.RemoteSupport
             gridColumnValue.AppearanceCell.Options.UseFont = true;
             gridColumnValue.AppearanceCell.Options.UseTextOptions = true;
             gridColumnValue.AppearanceCell.TextOptions.HAlignment = HorzAlignment.Near;
-            gridColumnValue.FieldName = "Value";
+            gridColumnValue.FieldName = "Value2";
             gridColumnValue.Name = "gridColumnValue";
             gridColumnValue.Visible = true;
             gridColumnValue.VisibleIndex = 1;

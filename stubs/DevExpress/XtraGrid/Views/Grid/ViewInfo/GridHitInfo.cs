@@ -6,6 +6,17 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
     {
         public int RowHandle { get; set; } = int.MinValue;
         public bool InRow { get; set; }
+        /// <summary>In a row of the bound list (the stand-in shows no group or filter rows).</summary>
+        public bool InDataRow => InRow && RowHandle >= 0;
         public bool InRowCell { get; set; }
+
+        /// <summary>What kind of element lies under the point.</summary>
+        public GridHitTest HitTest => InRowCell ? GridHitTest.RowCell : InRow ? GridHitTest.Row : InColumn ? GridHitTest.Column : GridHitTest.None;
+
+        /// <summary>The point is on a column header.</summary>
+        public bool InColumn { get; set; }
+
+        /// <summary>The column under the point (header or cell); null when none.</summary>
+        public DevExpress.XtraGrid.Columns.GridColumn Column { get; set; }
     }
 }

@@ -1,0 +1,11 @@
+// Stand-in for the lookup in the system's credential store (the Windows credential manager) of the login a
+// proxy server asks for: this machine keeps no such store for the program, so no entry is found and the
+// proxy is reached with the user's own sign-in.
+internal static class CredentialLookup
+{
+    /// <summary>The stored entry (login in Code, password in Description) for the host; null when there is none.</summary>
+    public static DeviceEntry FindCredential(string host)
+    {
+        return null;
+    }
+}

@@ -1,0 +1,8 @@
+/// <summary>Kind of an entry of the system's credential store (as the Windows credential manager names them).</summary>
+internal enum DeviceHandle
+{
+    Generic = 1,
+    DomainPassword = 2,
+    DomainCertificate = 3,
+    DomainVisiblePassword = 4,
+}

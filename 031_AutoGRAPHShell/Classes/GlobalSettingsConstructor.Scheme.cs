@@ -1,0 +1,193 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using AGInterfaces;
+using AutoGRAPHShell.UI.Classes;
+
+namespace AutoGRAPHShell.Classes
+{
+    /// <summary>
+    /// Loading an opened scheme into the settings: its element trees, its modules (each with its stored name,
+    /// Guid and settings), the links between them, their windows and bars, then the work of the loaded scheme.
+    /// </summary>
+    public partial class GlobalSettingsConstructor
+    {
+        /// <summary>
+        /// Puts the scheme the storage opened into newGlobalSettings. A module whose class is not available is
+        /// left out (and logged); errors of single modules are shown together at the end.
+        /// </summary>
+        public async Task<SchemeLoadingResult> LoadSchemeAsync(GlobalSettings newGlobalSettings, SchemeOpeningResult opening)
+        {
+            var loadingResult = new SchemeLoadingResult();
+            var exceptions = new Dictionary<AutoGRAPHShell.InstalledModule, string>();
+            var linkFiredModules = new List<AutoGRAPHShell.InstalledModule>();
+            var changedElementsContainer = new ChangedElementsContainer();
+
+            OleInitialization();
+            SetPhotoStorage(newGlobalSettings);
+
+            LoadElements(newGlobalSettings.Devices, opening?.DevicesStore);
+            LoadElements(newGlobalSettings.GeoFences, opening?.GeoFencesStore);
+            LoadElements(newGlobalSettings.Drivers, opening?.DriversStore);
+            LoadElements(newGlobalSettings.Implements, opening?.ImplementsStore);
+            LoadElements(newGlobalSettings.Tasks, opening?.TasksStore);
+
+            var scheme = opening?.SchemeStore;
+            var storedModules = scheme?.Modules ?? new CustomStoreModule[0];
+            var loaded = new List<Tuple<AutoGRAPHShell.InstalledModule, CustomStoreModule>>();
+            foreach (var stored in storedModules.Where(m => m != null))
+            {
+                var moduleInfo = availableModules.FirstOrDefault(m => m.TypeFullName == stored.ClassName);
+                if (moduleInfo == null)
+                {
+                    GlobalSettings.LogWarn("Module " + stored.ModuleName + " (" + stored.ClassName + ") is not available");
+                    loadingResult.Recompiling = true;
+                    continue;
+                }
+                var security = opening.SecurityStore?.ModulesSettings?.FirstOrDefault(s => s.ModuleGuid == stored.ModuleGuid);
+                var iModule = CreateStoredModule(newGlobalSettings, moduleInfo, stored, security, exceptions, loadingResult,
+                    opening.DesktopViewStore?.Modules?.FirstOrDefault(m => m.ModuleGuid == stored.ModuleGuid));
+                if (iModule != null)
+                    loaded.Add(Tuple.Create(iModule, stored));
+            }
+
+            foreach (var pair in loaded)
+            {
+                var schemeStoreModule = scheme.ModulesSettings?.FirstOrDefault(m => m.ModuleName == pair.Item2.ModuleName);
+                if (LinkStoredModule(newGlobalSettings, pair.Item1, schemeStoreModule))
+                    linkFiredModules.Add(pair.Item1);
+            }
+
+            foreach (var pair in loaded)
+            {
+                var iModule = pair.Item1;
+                var schemeStoreModule = scheme.ModulesSettings?.FirstOrDefault(m => m.ModuleName == iModule.Name);
+                var desktopModuleStore = opening.DesktopStore?.Modules?.FirstOrDefault(m => m.ModuleGuid == iModule.GUID);
+                var panels = GetPanels(iModule, exceptions);
+                if (panels != null)
+                {
+                    TranslatePanels(iModule.ModuleInfo.xmlElement, panels);
+                    await SomeAction_Panels(newGlobalSettings, exceptions, schemeStoreModule, scheme.ClassesSettings, opening.DesktopStore?.Modules,
+                        opening.DesktopViewStore?.Modules, null, storedModules, iModule, panels, desktopModuleStore, iModule.CommonSettings, loadingResult);
+                }
+                CreateBarItems(iModule, ref exceptions, desktopModuleStore);
+            }
+
+            RestoreClassicMenu();
+            ExtraPartLoadScheme(newGlobalSettings, loadingResult, exceptions, linkFiredModules, changedElementsContainer);
+
+            if (exceptions.Count > 0)
+                HandleException(string.Join(Environment.NewLine, exceptions.Select(e => e.Key.Name + ": " + e.Value)));
+            return loadingResult;
+        }
+
+        /// <summary>The groups (parents first) and elements of the store as the container's nodes.</summary>
+        private static void LoadElements(Elements elements, ElementsStore store)
+        {
+            if (elements == null || store == null)
+                return;
+            var nodes = new List<ElementNode>();
+            var byGuid = new Dictionary<Guid, ElementNode>();
+            IEnumerable<GroupStore> all = (store.Groups ?? new GroupStore[0]).Concat(store.Elements ?? new ElementStore[0]);
+            foreach (var item in all.Where(i => i != null))
+            {
+                var node = new ElementNode(item.Name)
+                {
+                    GUID = item.GUID,
+                    Type = item is ElementStore ? GroupNodeType.Element : GroupNodeType.Group,
+                };
+                if (item is ElementStore element && element.KmlObject != null)
+                    node.SetKMLObject(element.KmlObject, element.KmlStyle, null, ElementType.RootSettings);
+                nodes.Add(node);
+                byGuid[node.GUID] = node;
+            }
+            var stores = all.Where(i => i != null).ToList();
+            for (int i = 0; i < nodes.Count; i++)
+            {
+                if (byGuid.TryGetValue(stores[i].ParentGUID, out var parent) && parent != nodes[i])
+                    nodes[i].Parent = parent;
+            }
+            // The roots first, then each group's children after it.
+            var ordered = new List<ElementNode>();
+            void Add(ElementNode node)
+            {
+                ordered.Add(node);
+                foreach (var child in nodes.Where(n => n.Parent == node))
+                    Add(child);
+            }
+            foreach (var root in nodes.Where(n => n.Parent == null))
+                Add(root);
+            foreach (var node in ordered)
+                node.Children = ordered.Where(n => n.Parent == node).Cast<GroupOrElementInfo>().ToArray();
+            elements.Set(ordered.ToArray());
+        }
+
+        /// <summary>
+        /// A module of the scheme made again: its class's object under the stored name and Guid, initialised,
+        /// with its stored common settings (checked by the module) or, when none are stored, its own.
+        /// </summary>
+        private AutoGRAPHShell.InstalledModule CreateStoredModule(GlobalSettings globalSettings, ModuleClassInfo moduleInfo, CustomStoreModule stored,
+            CustomSecurityStoreModule securityStore, Dictionary<AutoGRAPHShell.InstalledModule, string> exceptions, SchemeLoadingResult loadingResult,
+            CustomStoreModule desktopViewStore)
+        {
+            AutoGRAPHShell.InstalledModule iModule;
+            try
+            {
+                iModule = CreateInstanceModule(stored.ModuleName, stored.ModuleGuid == Guid.Empty ? Guid.NewGuid() : stored.ModuleGuid,
+                    moduleInfo, null, securityStore, globalSettings);
+            }
+            catch (Exception ex)
+            {
+                GlobalSettings.LogError("Module " + moduleInfo.TypeFullName + " is not created", ex);
+                loadingResult.Recompiling = true;
+                return null;
+            }
+
+            iModule.ShellProvider = iModule.CreateShellProvider();
+            var shell = iModule.ShellProvider as AGInterfaces.IAutoGRAPHShell;
+            try
+            {
+                iModule.Module.Initialize(shell);
+                var storedSettings = stored.NewSettings?.Select(e => e.Settings).ToArray();
+                if (storedSettings != null)
+                {
+                    var validated = iModule.Module.SettingsObjectValidate(shell, storedSettings, null, Guid.Empty);
+                    iModule.CommonSettings = validated?.settingsArray as IAutoGRAPHSettings[] ?? storedSettings;
+                    loadingResult.Recompiling |= validated != null && validated.needRecompile;
+                }
+                else
+                {
+                    iModule.CommonSettings = iModule.Module.GetSettingsObject(shell, SettingsType.Common, ElementType.CommonSetts);
+                }
+                TranslateFields(moduleInfo.xmlElement, iModule.Module);
+            }
+            catch (Exception ex)
+            {
+                GlobalSettings.LogFatal("Initialize", ex, iModule);
+                AddException(exceptions, iModule, ex.Message);
+            }
+            LoadViewSettings(iModule, stored.ModuleName, loadingResult, desktopViewStore, exceptions, true);
+
+            globalSettings.installedModules.Add(iModule);
+            globalSettings.RegisterBuiltInModule(iModule);
+            return iModule;
+        }
+
+        /// <summary>
+        /// Gives the module the links the scheme stores for it: each to the module of the stored name that is of
+        /// the stored interface. True when it has any.
+        /// </summary>
+        private static bool LinkStoredModule(GlobalSettings globalSettings, AutoGRAPHShell.InstalledModule iModule, SchemeStoreModule schemeStoreModule)
+        {
+            var links = schemeStoreModule?.Links;
+            if (links == null || links.Length == 0)
+                return false;
+            iModule.LinkedModules = links
+                .Select(link => link == null ? null : globalSettings.installedModules.FirstOrDefault(m => m.Name == link.ModuleName
+                    && (string.IsNullOrEmpty(link.ModuleInterface) || m.Module.GetType().GetInterfaces().Any(t => t.Name == link.ModuleInterface || t.FullName == link.ModuleInterface))))
+                .ToArray();
+            return iModule.LinkedModules.Any(m => m != null);
+        }
+    }
+}

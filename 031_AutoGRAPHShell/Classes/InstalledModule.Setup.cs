@@ -1,0 +1,52 @@
+using System.Collections.Generic;
+using System.Linq;
+using AGInterfaces;
+using AGInterfaces.Classes;
+
+namespace AutoGRAPHShell
+{
+    /// <summary>
+    /// The shell providers a module is given while its settings for one element type are set up (made once
+    /// each), and the security levels of its settings sheets.
+    /// </summary>
+    public partial class InstalledModule
+    {
+        private readonly Dictionary<ElementType, ShellProvider> setupTimeProviders = new Dictionary<ElementType, ShellProvider>();
+
+        private IAutoGRAPHShell GetSetupTimeProvider(ElementType elementType)
+        {
+            if (!setupTimeProviders.TryGetValue(elementType, out var provider))
+            {
+                provider = CreateShellProvider(elementType);
+                setupTimeProviders.Add(elementType, provider);
+            }
+            return provider as IAutoGRAPHShell;
+        }
+
+        public IAutoGRAPHShell DevicesSetupTimeProvider => GetSetupTimeProvider(ElementType.Device);
+
+        public IAutoGRAPHShell GeoFencesSetupTimeProvider => GetSetupTimeProvider(ElementType.GeoFence);
+
+        public IAutoGRAPHShell DriversSetupTimeProvider => GetSetupTimeProvider(ElementType.Driver);
+
+        public IAutoGRAPHShell ImplementsSetupTimeProvider => GetSetupTimeProvider(ElementType.Implement);
+
+        public IAutoGRAPHShell TasksSetupTimeProvider => GetSetupTimeProvider(ElementType.Task);
+
+        public IAutoGRAPHShell OptionsSetupTimeProvider => GetSetupTimeProvider(ElementType.Options);
+
+        /// <summary>
+        /// The security levels stored for the module's settings sheets of the kind (all kinds with
+        /// SettingsType 0), by role, element type and sheet; empty when the scheme stores none for the module.
+        /// </summary>
+        public SortedDictionary<SettingsSheetInfo, SecurityLevel> GetSecurityLevels(SettingsType settingsType)
+        {
+            var levels = SecurityStore?.SecurityLevels;
+            if (levels == null)
+                return new SortedDictionary<SettingsSheetInfo, SecurityLevel>();
+            return new SortedDictionary<SettingsSheetInfo, SecurityLevel>(
+                levels.Where(e => settingsType == 0 || e.Key.settingsType == settingsType || (e.Key.settingsType & settingsType) != 0)
+                      .ToDictionary(e => e.Key, e => e.Value));
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+using System.Collections.Generic;
+using AGInterfaces;
+
+namespace AutoGRAPHShell.Modules.StagesViewer
+{
+    /// <summary>Individual settings of the stages viewer: its stage tabs, in the order the stages sheet lists them.</summary>
+    [Serializable]
+    public class ModIndSettings : IAutoGRAPHSettings
+    {
+        public List<ParamTabStages> listParamTabStages { get; set; } = new List<ParamTabStages>();
+
+        public string[] Descriptions => null;
+    }
+}

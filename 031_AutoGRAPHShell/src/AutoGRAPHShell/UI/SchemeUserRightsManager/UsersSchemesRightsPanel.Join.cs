@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraTreeList;
+using ServerProtocol.Universal;
+using ServerProtocol.Universal.Version5.SchemeItems;
+
+namespace AutoGRAPHShell.UI.SchemeUserRightsManager
+{
+    /// <summary>
+    /// What the element and the panel's own parts call that the panel's files lack: taking in the loaded data,
+    /// the image index of a tree object and the right buttons' click.
+    /// </summary>
+    public partial class UsersSchemesRightsPanel
+    {
+        /// <summary>
+        /// Shows the loaded data: the objects of the user structure (the signed-in user's own is the root object,
+        /// whose own rights cannot be changed here), the rights the user holds, and the schemes with their sections.
+        /// </summary>
+        internal void gie(string userName, InheritedUserRight[] rights, List<SchemeRevisionInfo> schemeInfos, List<TreeUgoObjectAdvBase> ugoObjects)
+        {
+            if (InvokeRequired)
+            {
+                Invoke(new Action(() => gie(userName, rights, schemeInfos, ugoObjects)));
+                return;
+            }
+
+            ResetRightsTree();
+
+            InheritedRights = rights ?? new InheritedUserRight[0];
+            // A user manager sees all rights; others see them as far as they may manage rights in schemes.
+            RightState = SchemeItemRightsHolderImplements.May(InheritedRights, RightType.UserManagement) == RightStateAdvanced.Allow
+                ? RightStateAdvanced.Allow
+                : SchemeItemRightsHolderImplements.May(InheritedRights, RightType.ManageRightsSchemes);
+            SchemeRightEntries = schemeInfos ?? new List<SchemeRevisionInfo>();
+            SelectedUgoObjects = ugoObjects ?? new List<TreeUgoObjectAdvBase>();
+            rootUgoObject = SelectedUgoObjects.FirstOrDefault(o => string.Equals(o.Name, userName, StringComparison.InvariantCultureIgnoreCase));
+            if (RightsSource == null)
+                RightsSource = new RightStateResolver();
+            isFiltering = true;
+
+            RightsTreeList.BeginUpdate();
+            secondaryTreeList.BeginUpdate();
+
+            BuildRightsColumns(SchemeRightEntries);
+
+            RightsTreeList.DataSource = SelectedUgoObjects;
+            secondaryTreeList.DataSource = SchemeRightEntries.Select(CreateSchemeExp).Cast<ITreelikeSchemeExp>()
+                .Concat(SchemeRightEntries.SelectMany(GetSectionExps))
+                .ToList();
+
+            secondaryTreeList.EndUpdate();
+            RightsTreeList.EndUpdate();
+        }
+
+        /// <summary>Index of the object's image in the ugo image list: containers, groups, then the other objects.</summary>
+        private static int getImagesIndexStart(TreeUgoObjectAdvBase ugoObject)
+        {
+            if (ugoObject is ContainerNode)
+                return 0;
+            if (ugoObject is RightsUser)
+                return 1;
+            return 2;
+        }
+
+        private static int GetObjectImageIndex(TreeUgoObjectAdvBase ugoObject)
+        {
+            return getImagesIndexStart(ugoObject);
+        }
+
+        private static int getUgoSectionImageIndex(TreeUgoObjectAdvBase ugoObject)
+        {
+            return getImagesIndexStart(ugoObject);
+        }
+
+        /// <summary>A right button in a cell was clicked: the cell's right moves to its next state.</summary>
+        private void OnRightButtonClick(object sender, ButtonPressedEventArgs e)
+        {
+            TreeList treeList = secondaryTreeList.ContainsFocus ? secondaryTreeList : RightsTreeList;
+            var rightItem = treeList.GetRowCellValue(treeList.FocusedNode, treeList.FocusedColumn) as IRightItem;
+            if (rightItem == null || !rightItem.TryApply())
+                return;
+
+            RightsTreeList.Refresh();
+            secondaryTreeList.Refresh();
+            RefreshRights();
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace AGInterfaces
+{
+    /// <summary>
+    /// Which images mark the cursor (the device's current position); handed to the device data
+    /// handler when it prepares a calculation.
+    /// </summary>
+    public class ImagingSettings
+    {
+    }
+}

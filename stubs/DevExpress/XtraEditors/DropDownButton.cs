@@ -1,0 +1,53 @@
+// Stand-in for DevExpress.XtraEditors.DropDownButton: a button with an arrow that opens its drop-down menu.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraEditors
+{
+    public class DropDownButton : SimpleButton
+    {
+        private const int ArrowWidth = 16;
+
+        /// <summary>The menu the arrow opens (a bar pop-up menu or a WinForms context menu).</summary>
+        public object DropDownControl { get; set; }
+
+        /// <summary>How the arrow part is shown.</summary>
+        public DropDownArrowStyle DropDownArrowStyle { get; set; }
+
+        /// <summary>A click on the arrow opens the menu; a click elsewhere is the button's own click.</summary>
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left && e.X >= Width - ArrowWidth && ShowDropDown())
+                return;
+            base.OnMouseUp(e);
+        }
+
+        protected override void OnClick(EventArgs e)
+        {
+            Point point = PointToClient(Control.MousePosition);
+            if (point.X >= Width - ArrowWidth && DropDownControl != null)
+                return;
+            base.OnClick(e);
+        }
+
+        /// <summary>Opens the menu below the button; false when there is none.</summary>
+        public bool ShowDropDown()
+        {
+            Point below = PointToScreen(new Point(0, Height));
+            var popup = DropDownControl as DevExpress.XtraBars.PopupMenu;
+            if (popup != null)
+            {
+                popup.ShowPopup(below);
+                return true;
+            }
+            var menu = DropDownControl as ContextMenuStrip;
+            if (menu != null)
+            {
+                menu.Show(below);
+                return true;
+            }
+            return false;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+namespace DevExpress.XtraGrid.Views.Base
+{
+    /// <summary>Settings of a view's find panel.</summary>
+    public class ColumnViewOptionsFind
+    {
+        public bool AllowFindPanel { get; set; } = true;
+        public bool AlwaysVisible { get; set; }
+        public bool ShowCloseButton { get; set; } = true;
+    }
+}

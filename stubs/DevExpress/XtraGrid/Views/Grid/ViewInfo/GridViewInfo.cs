@@ -1,0 +1,34 @@
+// Stand-in for DevExpress.XtraGrid.Views.Grid.ViewInfo.GridViewInfo (a plain replacement over Windows Forms): the sizes
+// of what a grid view shows, measured on the stand-in's table.
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
+{
+    public class GridViewInfo
+    {
+        private readonly GridView view;
+
+        public GridViewInfo(GridView view)
+        {
+            this.view = view;
+        }
+
+        /// <summary>
+        /// The height the view needs to show all its rows (column headers included when shown), but
+        /// no more than the given rectangle's height.
+        /// </summary>
+        public int CalcRealViewHeight(Rectangle viewRect, bool calcGroupFooter)
+        {
+            DataGridView table = view.GridControl?.Table;
+            if (table == null)
+                return 0;
+            int height = table.Rows.Cast<DataGridViewRow>().Sum(row => row.Height) + 2;
+            if (table.ColumnHeadersVisible)
+                height += table.ColumnHeadersHeight;
+            return Math.Min(height, viewRect.Height);
+        }
+    }
+}

@@ -1,0 +1,5 @@
+// Stand-in for DevExpress (BeforeCollapseEventHandler).
+namespace DevExpress.XtraTreeList
+{
+    public delegate void BeforeCollapseEventHandler(object sender, BeforeCollapseEventArgs e);
+}

@@ -1,0 +1,10 @@
+// Stand-in for DevExpress (ShowFilterPanelMode): when the filter panel shows.
+namespace DevExpress.XtraTreeList
+{
+    public enum ShowFilterPanelMode
+    {
+        Default,
+        ShowAlways,
+        Never
+    }
+}

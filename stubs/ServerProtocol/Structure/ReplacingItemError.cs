@@ -1,0 +1,21 @@
+// Plain stand-in for the maker's ServerProtocol: why a server, user or directory item could not be added or replaced
+// (flags; no flag set means it could).
+using System;
+
+namespace ServerProtocol.Structure
+{
+    [Flags]
+    public enum ReplacingItemError
+    {
+        None = 0,
+        Success = None,
+        Empty = None,
+        Undefined = None,
+        Name = 1,
+        Address = 2,
+        NameInDirectory = 4,
+        UserExists = 8,
+        ServerNameMissMatch = 16,
+        ServerAddressMissMatch = 32
+    }
+}

@@ -1,0 +1,154 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AutoGRAPHShell.Classes;
+using AutoGRAPHShell.UI.Controls;
+using AutoGRAPHShell.UI.Extenders;
+using AutoGRAPHShell.UI.SchemesSynchronization;
+using DevExpress.XtraEditors;
+using DryIoc;
+using ServerProtocol.Structure;
+using ServerProtocol.Universal;
+using ServerProtocol.Universal.DataLoaders;
+using Xunit;
+using GlobalSettings = AutoGRAPHShell.Classes.GlobalSettings;
+
+namespace Tests.Shell
+{
+    /// <summary>
+    /// The start form's sign-in and what it keeps on disk: the connections made recently and the server a scheme
+    /// was taken from.
+    /// </summary>
+    public class StartFormTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "ag-start-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+        private readonly string previousUserDataFolder = GlobalSettings.userDataFolder;
+        private readonly Container previousContainer = GlobalSettings.Container;
+
+        public StartFormTests()
+        {
+            Directory.CreateDirectory(folder);
+            GlobalSettings.userDataFolder = folder;
+            var container = new Container();
+            container.RegisterInstance<NLog.ILogger>(NLog.LogManager.GetLogger("test"));
+            GlobalSettings.Container = container;
+        }
+
+        public void Dispose()
+        {
+            GlobalSettings.userDataFolder = previousUserDataFolder;
+            GlobalSettings.Container = previousContainer;
+            Directory.Delete(folder, true);
+        }
+
+        private static RecentConnectionInfo Connection(string host, string login, DateTime created)
+        {
+            return new RecentConnectionInfo { Host = host, Login = login, Password = "secret", Created = created };
+        }
+
+        [Fact]
+        public void RecentConnectionsAreKeptNewestFirstWithoutRepeatsOrExpiredOnes()
+        {
+            string file = Path.Combine(folder, "recent.xml");
+            const string collection = "AutoGRAPHShell.UI.Controls.AuthControl";
+
+            RecentStorage storage = RecentStorageExtenders.Load(file);
+            storage.SetValues(collection, Connection("old.example", "driver", DateTime.UtcNow.AddDays(-40)));
+            storage.SetValues(collection, Connection("server.example", "operator", DateTime.UtcNow.AddMinutes(-5)));
+            storage.SetValues(collection, Connection("other.example", "operator", DateTime.UtcNow.AddMinutes(-2)));
+            storage.SetValues(collection, Connection("SERVER.example", "operator", DateTime.UtcNow));
+
+            Assert.DoesNotContain("secret", File.ReadAllText(file));
+
+            RecentStorage loaded = RecentStorageExtenders.Load(file);
+            var hosts = loaded.GetValues(collection).Select(c => c.Host).ToArray();
+            Assert.Equal(new[] { "SERVER.example", "other.example" }, hosts);
+            Assert.Equal("secret", loaded.GetValues(collection).First().Password);
+            Assert.Empty(loaded.GetValues("another window"));
+
+            loaded.RemoveValues(collection, Connection("other.example", "operator", DateTime.UtcNow));
+            Assert.Equal(new[] { "SERVER.example" }, RecentStorageExtenders.Load(file).GetValues(collection).Select(c => c.Host));
+        }
+
+        [Fact]
+        public void DamagedRecentFileGivesAnEmptyStorageThatSavesAgain()
+        {
+            string file = Path.Combine(folder, "recent.xml");
+            File.WriteAllBytes(file, new byte[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16 });
+
+            RecentStorage storage = RecentStorageExtenders.Load(file);
+            Assert.Empty(storage.GetValues("window"));
+
+            storage.SetValues("window", Connection("server.example", "operator", DateTime.UtcNow));
+            Assert.Single(RecentStorageExtenders.Load(file).GetValues("window"));
+        }
+
+        [Fact]
+        public void SchemeServerIsRememberedEncryptedPerScheme()
+        {
+            Guid scheme = Guid.NewGuid();
+            var connection = new RecentConnectionInfo { Host = "127.0.0.1", Port = 2231, Login = "operator", Password = "pa55word" };
+
+            SchemeServerInfoCrypt.SaveDataToFile(scheme, connection);
+
+            string saved = Directory.GetFiles(folder, "*.pwd", SearchOption.AllDirectories).Single();
+            Assert.DoesNotContain("pa55word", File.ReadAllText(saved));
+            RecentConnectionInfo loaded = SchemeServerInfoCrypt.LoadDataFromFile(scheme);
+            Assert.Equal(connection, loaded);
+            Assert.Equal("pa55word", loaded.Password);
+
+            Assert.Null(SchemeServerInfoCrypt.LoadDataFromFile(Guid.NewGuid()));
+            File.WriteAllBytes(saved, new byte[] { 9, 9, 9 });
+            Assert.Null(SchemeServerInfoCrypt.LoadDataFromFile(scheme));
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        /// <summary>Signs in on the start form's sign-in control and waits (pumping messages) for its answer.</summary>
+        private static object SignIn(string host, string login)
+        {
+            using (var form = new Form())
+            using (var auth = new AuthControl(new DataLoaderCreator(new AccessTokenRepository())))
+            {
+                object answer = null;
+                auth.Authenticated += (s, e) => answer = e.DataLoader;
+                auth.Error += (s, e) => answer = e.Message;
+                form.Controls.Add(auth);
+                form.Show();
+                Application.DoEvents();
+
+                Field<ComboBoxEdit>(auth, "ledtNetAddress").Text = host;
+                Field<ComboBoxEdit>(auth, "txtLogin").Text = login;
+                Field<TextEdit>(auth, "txtPassword").Text = "pa55word";
+                Field<CheckEdit>(auth, "chRemember").Checked = true;
+                Field<SimpleButton>(auth, "btnConnect").PerformClick();
+
+                var clock = Stopwatch.StartNew();
+                while (answer == null && clock.Elapsed < TimeSpan.FromSeconds(10))
+                    Application.DoEvents();
+                return answer;
+            }
+        }
+
+        [Fact]
+        public void SignInReachesTheStandInServerOnThisMachineOnly()
+        {
+            var loader = Assert.IsAssignableFrom<IDataLoader>(SignIn("127.0.0.1", "operator"));
+            Assert.Equal("127.0.0.1", loader.Host);
+            Assert.Equal("operator", loader.Username);
+            Assert.Equal(SchemeAccessResult.OK, loader.GetSchemeLoader().GetSchemeList(null).Result);
+
+            // remembered for the next time, where the main window's server connection reads it
+            var recent = RecentStorageExtenders.Load(GlobalSettings.userDataFolder + @"\recent.xml").GetValues(typeof(AuthControl).FullName);
+            Assert.Contains(recent, c => c.Host == "127.0.0.1" && c.Login == "operator");
+
+            Assert.Equal(ServerErrorCode.NetworkError.ToString(), SignIn("elsewhere.invalid", "operator"));
+        }
+    }
+}

@@ -1,0 +1,58 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
+using AutoGRAPHShell.UI.Classes;
+using AutoGRAPHShell.UI.SyncServer;
+using DataLoader;
+using Moq;
+using Xunit;
+
+namespace Tests.Shell
+{
+    public class SyncServerTests
+    {
+        private static readonly Assembly Shell = typeof(UserItem).Assembly;
+        private static readonly char D = Path.DirectorySeparatorChar;
+
+        [Fact]
+        public void ServerFileListBecomesMapsAndReportsToSynchronizeAndUnknownFilesAreLeftOut()
+        {
+            var files = new[]
+            {
+                new ResponseFileItem("operator", "Map" + D + "city.map") { Length = 10, Modified = new DateTime(2026, 1, 2, 0, 0, 0, DateTimeKind.Utc) },
+                new ResponseFileItem("operator", "Report" + D + "daily.frx") { Length = 20 },
+                new ResponseFileItem("operator", "Other" + D + "notes.txt")
+            };
+            var loader = new Mock<IDataLoader>();
+            loader.Setup(l => l.GetFileListAsync((string)null)).Returns(Task.FromResult(new GetFileListResult(files)));
+            loader.Setup(l => l.Capabilities).Returns(UserRights.ShowAllSchemes);
+
+            Type synchronizerType = Shell.GetType("SchemeSynchronizer", true);
+            object synchronizer = Activator.CreateInstance(synchronizerType, BindingFlags.Instance | BindingFlags.NonPublic, null,
+                new object[] { loader.Object, "schemes" + D, "docs" + D, "info" + D, "security" + D, "ico" + D, "sync" + D, "maps" + D, "reports" + D, "desktops" + D, "scripts" + D, null }, null);
+            var task = (Task<SyncSelection>)synchronizerType.GetMethod("LoadFileListAsync", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(synchronizer, new object[] { null });
+
+            SyncSelection selection = task.Result;
+            SyncFileItem[] items = selection.SyncFiles.ToArray();
+            Assert.Equal(UserRights.ShowAllSchemes, selection.Rights);
+            Assert.Equal(new[] { SyncFileType.Map, SyncFileType.Report }, items.Select(i => i.FileType));
+            Assert.Equal(new[] { "maps" + D + "city.map", "reports" + D + "daily.frx" }, items.Select(i => i.LocalFullName));
+            Assert.All(items, i => Assert.Null(i.LocalDT));
+        }
+
+        [Theory]
+        [InlineData("LocalHost", 80, "http://localhost:80/Api/SchemaUploadMultipart")]
+        [InlineData("https://sync.example/agent/", 443, "https://sync.example:443/agent/Api/SchemaUploadMultipart")]
+        public void EndpointAddressStartsWithItsSchemeAndKeepsTheServerFolder(string address, int port, string expected)
+        {
+            MethodInfo build = typeof(HttpExtenders).GetMethod("BuildEndpointUrl", BindingFlags.Static | BindingFlags.NonPublic);
+
+            string url = (string)build.Invoke(null, new object[] { address, port, "Api/SchemaUploadMultipart" });
+
+            Assert.Equal(expected, url);
+            Assert.Equal(port, new Uri(url).Port);
+        }
+    }
+}
