@@ -28,9 +28,35 @@ namespace AGInterfaces
         public Array[] tabular;
         /// <summary>The data files the records were read from, in record order.</summary>
         public LoaderInfo[] loadersInfo;
+        /// <summary>The parameters of the final values, of the tabular values, of the trips and of the tabular charts, grouped.</summary>
+        public DevPrmsGroupInfo[] finalPrmsGroupInfoArray;
+        public DevPrmsGroupInfo[] tabularPrmsGroupInfoArray;
+        public DevPrmsGroupInfo[] tripPrmsGroupInfoArray;
+        public DevPrmsGroupChartInfo[] tabularPrmsGroupChartInfoArray;
+        /// <summary>The device's main image (tinted with its hue) the arrays are shown with.</summary>
+        public System.Drawing.Image image;
 
         public DataArrays()
         {
+        }
+
+        /// <summary>Copies every array of source to destination (the arrays themselves are shared, not cloned).</summary>
+        public static void copy(DataArrays source, DataArrays destination)
+        {
+            destination.valArrays = source.valArrays;
+            destination.computeInfo = source.computeInfo;
+            destination.completedAreasByArea = source.completedAreasByArea;
+            destination.tripsInfo = source.tripsInfo;
+            destination.deletedAreaFiles = source.deletedAreaFiles;
+            destination.udt = source.udt;
+            destination.run = source.run;
+            destination.tabular = source.tabular;
+            destination.loadersInfo = source.loadersInfo;
+            destination.finalPrmsGroupInfoArray = source.finalPrmsGroupInfoArray;
+            destination.tabularPrmsGroupInfoArray = source.tabularPrmsGroupInfoArray;
+            destination.tripPrmsGroupInfoArray = source.tripPrmsGroupInfoArray;
+            destination.tabularPrmsGroupChartInfoArray = source.tabularPrmsGroupChartInfoArray;
+            destination.image = source.image;
         }
     }
 }

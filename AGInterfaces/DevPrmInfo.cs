@@ -9,6 +9,12 @@ namespace AGInterfaces
     [Serializable]
     public class DevPrmInfo : DevPrmsGroupInfo
     {
+        /// <summary>How the parameter's column aligns its values (Default: by the value's type).</summary>
+        public HAlignment hAlignment;
+
+        /// <summary>The key of the image the parameter's column shows in its header (null: none).</summary>
+        public string image;
+
         /// <summary>
         /// The value types expressions work with, indexed by ReturnType (null where a return type has no value type of its own).
         /// </summary>

@@ -14,6 +14,8 @@ namespace AGInterfaces
         public string simpleName;
         public string simpleCaption;
         public bool IsGroup { get; set; }
+        /// <summary>The node names its parameter by alias (a scheme parameter) rather than by name.</summary>
+        public bool ByAlias { get; set; }
         public bool Expanded { get; set; }
         /// <summary>
         /// The group or parameter description this row shows.

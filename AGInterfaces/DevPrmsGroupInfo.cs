@@ -7,7 +7,7 @@ namespace AGInterfaces
     /// as its subclass DevPrmInfo, one parameter. Names, caption and statuses are common to both.
     /// </summary>
     [Serializable]
-    public class DevPrmsGroupInfo
+    public partial class DevPrmsGroupInfo
     {
         public string name;
         /// <summary>

@@ -23,5 +23,8 @@ namespace AGInterfaces
         public TimeSpan ParkTime;
         /// <summary>True when the park lasts longer than ParkTime can tell.</summary>
         public bool ParkTimeGreater;
+        /// <summary>How long the device has been tracked (since its first record), and tracked with coordinates.</summary>
+        public TimeSpan TrackingTime;
+        public TimeSpan CrdTrackingTime;
     }
 }

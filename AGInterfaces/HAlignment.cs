@@ -9,7 +9,13 @@ namespace AGInterfaces
         Default = 0,
         None = Default,
         Left = 1,
-        Right = 2,
-        Center = 3
+        Center = 2,
+        Right = 3,
+        Near = Left,
+        Far = Right,
+        AGStatusColumnHAlignmentDefault = Default,
+        AGStatusColumnHAlignmentLeft = Left,
+        AGStatusColumnHAlignmentCenter = Center,
+        AGStatusColumnHAlignmentRight = Right
     }
 }

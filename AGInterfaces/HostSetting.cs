@@ -12,6 +12,8 @@ namespace AGInterfaces
         public int Port { get; set; }
         public string Login { get; set; }
         public string Password { get; set; }
+        /// <summary>The kind of server (the protocol spoken to it).</summary>
+        public ServerVersion Version { get; set; }
 
         /// <summary>Port of the program's data server when no other is set (as the connection forms fall back to).</summary>
         public const int DefaultPort = 2230;

@@ -128,5 +128,6 @@ namespace AGInterfaces
         IDeviceSelectorProvider DeviceSelector { get; }
         IModuleProvider TripsSelector { get; }
         ITechControlProvider TechControl { get; }
+        IDeviceDataHandlerProvider DeviceDataHandler { get; }
     }
 }

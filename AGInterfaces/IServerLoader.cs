@@ -12,5 +12,11 @@ namespace AGInterfaces
         /// <summary>The server the loader reads from.</summary>
         HostSetting GetServerInfo();
         void GetDataImmediately();
+        /// <summary>Name the loader's panel is kept under.</summary>
+        string Key { get; }
+        /// <summary>Raised for each data file the loader writes.</summary>
+        event FileWriteDelegate OnFileWrite;
+        /// <summary>Limits loading to the elements given (all when null).</summary>
+        void SetElements(GroupOrElementInfo[] elements);
     }
 }

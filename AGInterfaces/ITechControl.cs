@@ -10,5 +10,8 @@ namespace AGInterfaces
     {
         /// <summary>Raised when the mileages of the objects were updated.</summary>
         event System.EventHandler MileagesUpdated;
+
+        /// <summary>The object templates set in the module's settings, offered when a device's inspected objects are set up.</summary>
+        InspectedObjectData[] GetInspectedObjectData();
     }
 }

@@ -6,5 +6,13 @@ namespace AGInterfaces
     /// </summary>
     public class ImagingSettings
     {
+        public ElementImageProps[] backgroundImages;
+        public ElementImageProps[] foregroundImages;
+
+        public ImagingSettings(ElementImageProps[] backgroundImages, ElementImageProps[] foregroundImages)
+        {
+            this.backgroundImages = backgroundImages;
+            this.foregroundImages = foregroundImages;
+        }
     }
 }

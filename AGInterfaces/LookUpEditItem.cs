@@ -10,6 +10,8 @@ namespace AGInterfaces
     {
         public object Value { get; set; }
         public string Display { get; set; }
+        /// <summary>The key of the item's image in the image collection it is shown with (null: none).</summary>
+        public string Image { get; set; }
 
         /// <summary>The shown text under the name editors bind to (DisplayMember "Name").</summary>
         public string Name

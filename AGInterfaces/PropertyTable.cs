@@ -28,6 +28,11 @@ namespace AGInterfaces
             entries.Insert(index, item);
         }
 
+        public void removeEntry(PropertyTableItem item)
+        {
+            entries.Remove(item);
+        }
+
         private static DateTime Start(PropertyTableItem item)
         {
             return item.startDT ?? DateTime.MinValue;
@@ -52,6 +57,66 @@ namespace AGInterfaces
             return entries.LastOrDefault(e => InForce(e, now))
                 ?? entries.Where(e => e.endDT != null && e.endDT <= now).OrderBy(e => e.endDT).LastOrDefault();
         }
+
+        /// <summary>The entries as a set ordered by the time they come in force; setting it replaces all entries.</summary>
+        public SortedSet<PropertyTableItem> items
+        {
+            get => new SortedSet<PropertyTableItem>(entries, PropertyTableItem.StartComparer);
+            set
+            {
+                entries.Clear();
+                if (value != null)
+                    foreach (var item in value)
+                        addEntry(item);
+            }
+        }
+
+        /// <summary>Replaces all entries with the given ones.</summary>
+        public void setEntries(IEnumerable<PropertyTableItem> items)
+        {
+            entries.Clear();
+            foreach (var item in items)
+                addEntry(item);
+        }
+
+        public void removeAllEntries()
+        {
+            entries.Clear();
+        }
+
+        /// <summary>Index of the entry in force at the time, else of the last one that started before it; 0 when none did.</summary>
+        public int GetNearestEntryIndex(DateTime time)
+        {
+            int index = entries.FindLastIndex(e => InForce(e, time));
+            if (index < 0)
+                index = entries.FindLastIndex(e => Start(e) <= time);
+            return index < 0 ? 0 : index;
+        }
+
+        /// <summary>Value of the last entry (the latest to come in force); null for an empty table.</summary>
+        public object GetLastValue()
+        {
+            return entries.LastOrDefault()?.value;
+        }
+
+        /// <summary>Start of the first entry (null when unbounded or the table is empty).</summary>
+        public DateTime? GetDateTimeFrom()
+        {
+            return entries.FirstOrDefault()?.startDT;
+        }
+
+        /// <summary>End of the last entry (null when unbounded or the table is empty).</summary>
+        public DateTime? GetDateTimeTo()
+        {
+            return entries.LastOrDefault()?.endDT;
+        }
+
+        /// <summary>Texts of the current and the last value, kept for display.</summary>
+        [NonSerialized]
+        public string CurrValue;
+
+        [NonSerialized]
+        public string LastValue;
 
         /// <summary>A copy of the table with copies of its entries.</summary>
         public object Clone()

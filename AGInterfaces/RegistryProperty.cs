@@ -8,7 +8,7 @@ namespace AGInterfaces
     /// where it sits in the tree of properties.
     /// </summary>
     [Serializable]
-    public class RegistryProperty
+    public class RegistryProperty : ITreeDataObject
     {
         public Guid ID;
         public Guid ParentID;
@@ -33,6 +33,14 @@ namespace AGInterfaces
             this.name = name;
         }
 
+        Guid ITreeDataObject.ID { get => ID; set => ID = value; }
+
+        Guid ITreeDataObject.ParentID { get => ParentID; set => ParentID = value; }
+
+        bool ITreeDataObject.IsDirectory => IsDirectory;
+
+        bool ITreeDataObject.IsReadOnly => IsReadOnly;
+
         /// <summary>True while the property was not found in the registry (it has no ID yet).</summary>
         public bool IsEmpty => ID == Guid.Empty;
 
@@ -45,6 +53,12 @@ namespace AGInterfaces
             if (property.value is PropertyTable table)
                 copy.value = table.Clone();
             return copy;
+        }
+
+        /// <summary>A new property of the type under parentID (a directory or the root).</summary>
+        public static RegistryProperty CreateProperty(string name, PropType type, Guid parentID = default(Guid))
+        {
+            return new RegistryProperty(name) { ID = Guid.NewGuid(), ParentID = parentID, type = type };
         }
 
         /// <summary>A new directory (a property that holds other properties) under parentID.</summary>

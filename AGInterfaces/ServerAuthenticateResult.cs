@@ -33,10 +33,10 @@ namespace AGInterfaces
             Message = message;
         }
 
-        public ServerAuthenticateResult(bool authRequired, HashSet<int> items, bool fromCache)
+        public ServerAuthenticateResult(bool authRequired, IEnumerable<int> items, bool fromCache)
         {
             AuthRequired = authRequired;
-            Items = items;
+            Items = items == null ? null : new HashSet<int>(items);
             FromCache = fromCache;
         }
     }

@@ -11,12 +11,12 @@ namespace AGInterfaces
         public double cLat;
         public double cLng;
         public double widthMeter;
-        public bool autoScalingBorder;
+        public BorderFrameMap autoScalingBorder;
         public bool IsDrawCar;
         public bool IsDrawTrack;
         public bool IsDrawGeoFences;
         public bool IsShowDirectionTrack;
-        public Coordinates[] externalArrayTrack;
-        public TrackStatuses[] externalArrayTrackStatuses;
+        public TrackPoint[] externalArrayTrack;
+        public TrackStatusesInfo[] externalArrayTrackStatuses;
     }
 }

@@ -41,6 +41,15 @@ namespace AGInterfaces
         /// Same source: same device, data base, kind, format, file and start, and the file not
         /// changed since (length and write time). Null is never the same source.
         /// </summary>
+        /// <summary>The source's identity (its GUID).</summary>
+        public Guid ID => GUID;
+
+        /// <summary>Whether this is the source of that time, kind and format.</summary>
+        public bool Equals(DateTime dateTime, SourceType sourceType, BinFormatType binFormatType)
+        {
+            return this.dateTime == dateTime && this.sourceType == sourceType && this.binFormatType == binFormatType;
+        }
+
         public bool SourceEquals(SourceInfo other)
         {
             return other != null

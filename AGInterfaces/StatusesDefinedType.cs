@@ -174,6 +174,7 @@ namespace AGInterfaces
         GroundFixation,
         DefinedALLTYPE,
         DefinedALERTS,
-        DefinedRECORDS
+        DefinedRECORDS,
+        MaxValue
     }
 }

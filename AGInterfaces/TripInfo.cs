@@ -14,7 +14,7 @@ namespace AGInterfaces
         public int startPos;
         public int endPos;
         public ReportTimeSpan timeSpan;
-        public TrackStatuses[] trackStatuses;
+        public SortedDictionary<string, TrackStatusesInfo> trackStatuses;
         public Dictionary<Guid, TripInfo> multiTripInfo;
     }
 }

@@ -114,6 +114,12 @@ namespace AGInterfaces.UI
         /// <param name="currDeviceGuid">Guid текущего устройства</param>
         /// <returns>Информация о текущем устройстве</returns>
         string GetCurrentDeviceInfo(Guid currDeviceGuid);
+
+        /// <summary>The time zone the device keeps its time in.</summary>
+        TimeZoneInfo GetDeviceTimeZone(Guid guid);
+
+        /// <summary>The objects inspected on the device (tech control), as its settings give them.</summary>
+        InspectedObject[] GetInspectedObjects(Guid guid);
         
         /// <summary>
         /// Получить геопозицию центра экрана

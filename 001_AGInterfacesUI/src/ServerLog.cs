@@ -10,6 +10,8 @@ namespace AGInterfaces.UI
         /// number.
         /// </summary>
         Off = 0,
-        On = 1
+        On = 1,
+        /// <summary>A connection to the server's API was made.</summary>
+        APIConnect = 2
     }
 }

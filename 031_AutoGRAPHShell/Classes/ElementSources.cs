@@ -23,5 +23,8 @@ namespace AutoGRAPHShell.Classes
         public GlobalSettings Settings { get; }
 
         public Dictionary<Guid, ElementTreeViewNode> ElementTreeViewNodes { get; set; }
+
+        /// <summary>The groups and elements of the type by their Guid.</summary>
+        public Dictionary<Guid, GroupOrElementInfo> ElementGuids { get; set; }
     }
 }

@@ -11,7 +11,12 @@ internal enum DisplayMode
 internal enum ToggleState
 {
     Off,
-    On
+    On,
+    /// <summary>Photo loader of the server tab: the photo files the servers list.</summary>
+    Any = Off,
+    /// <summary>Photo loader of the device tab: a photo request per device (the camera is chosen).</summary>
+    All = On,
+    PhotoListSelector = All
 }
 
 /// <summary>

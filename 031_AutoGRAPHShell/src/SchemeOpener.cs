@@ -13,6 +13,7 @@ using AutoGRAPHShell.Classes;
 using AutoGRAPHShell.UI;
 using AutoGRAPHShell.UI.Extenders;
 using DataLoader;
+using ServerVersion = DataLoader.ServerVersion;
 using DevExpress.XtraEditors;
 using DryIoc;
 using ServerProtocol.Universal.Version5.SchemeItems;

@@ -8,6 +8,7 @@ using AGInterfaces;
 using AutoGRAPHShell.Classes;
 using AutoGRAPHShell.UI.Classes.AutoUpdater;
 using DataLoader;
+using ServerVersion = DataLoader.ServerVersion;
 
 sealed class UpdatePackageLoader : UpdateApplication
 {

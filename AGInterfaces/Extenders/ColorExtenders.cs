@@ -52,6 +52,12 @@ namespace AGInterfaces.Extenders
         /// Black for light colours and white for dark ones, so text drawn over the colour stays
         /// readable.
         /// </summary>
+        /// <summary>The colour made opaque (a skin colour may come with any alpha).</summary>
+        public static Color normalizedColor(this Color color)
+        {
+            return Color.FromArgb(255, color.R, color.G, color.B);
+        }
+
         public static Color getInverted(this Color color)
         {
             double brightness = 0.299 * color.R + 0.587 * color.G + 0.114 * color.B;

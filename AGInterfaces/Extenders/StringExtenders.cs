@@ -8,6 +8,41 @@ namespace AGInterfaces.Extenders
     /// </summary>
     public static class StringExtenders
     {
+        /// <summary>
+        /// Compares two texts the way people sort names: runs of digits by their number ("item 2" before
+        /// "item 10"), the rest by the current culture ignoring case. A null text sorts first.
+        /// </summary>
+        public static int NumCompare(this string text, string other)
+        {
+            if (text == null || other == null)
+                return text == null ? (other == null ? 0 : -1) : 1;
+            int i = 0, j = 0;
+            while (i < text.Length && j < other.Length)
+            {
+                if (char.IsDigit(text[i]) && char.IsDigit(other[j]))
+                {
+                    int si = i, sj = j;
+                    while (i < text.Length && char.IsDigit(text[i])) i++;
+                    while (j < other.Length && char.IsDigit(other[j])) j++;
+                    string a = text.Substring(si, i - si).TrimStart('0');
+                    string b = other.Substring(sj, j - sj).TrimStart('0');
+                    int result = a.Length != b.Length ? a.Length.CompareTo(b.Length) : string.CompareOrdinal(a, b);
+                    if (result != 0)
+                        return result;
+                }
+                else
+                {
+                    int si = i, sj = j;
+                    while (i < text.Length && !char.IsDigit(text[i])) i++;
+                    while (j < other.Length && !char.IsDigit(other[j])) j++;
+                    int result = string.Compare(text.Substring(si, i - si), other.Substring(sj, j - sj), StringComparison.CurrentCultureIgnoreCase);
+                    if (result != 0)
+                        return result;
+                }
+            }
+            return (text.Length - i).CompareTo(other.Length - j);
+        }
+
         /// <summary>True when the text has something other than white space.</summary>
         public static bool NotNullOrWhiteSpace(this string text)
         {

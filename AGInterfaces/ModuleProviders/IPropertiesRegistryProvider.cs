@@ -21,6 +21,7 @@ namespace AGInterfaces.ModuleProviders
 
         /// <summary>Writes the properties, value tables included.</summary>
         void SetPropsTable(ElementType element, Guid guid, RegistryProperty[] properties);
+        void SetPropsTable(ElementType element, Guid guid, RegistryProperty property);
 
         /// <summary>Name and type of each property the element has.</summary>
         System.Collections.Generic.Dictionary<string, PropType> GetPropTypes(ElementType element, Guid guid, bool inherited);

@@ -3,5 +3,10 @@ namespace BINParser
 {
     public interface IDataSortHandler
     {
+        /// <summary>The folder sorted data of a device's data folder go to (created when missing).</summary>
+        string FixDirectoryPath(string serverDataFolder);
+
+        /// <summary>Takes the data just loaded into the file into the device's sorted data.</summary>
+        void ResortBinaries(int deviceSerialNumber, string serverDataFolder, string loadedFile, byte[] loadedData);
     }
 }

@@ -14,6 +14,7 @@ namespace DataLoader
             Host = host;
             Port = port;
             UserLogin = login;
+            UserPassword = password;
             UseCompression = useCompression;
         }
 
@@ -21,6 +22,8 @@ namespace DataLoader
         public string Host { get; }
         public int Port { get; }
         public string UserLogin { get; }
+        public string UserPassword { get; }
+        public ServerVersion CurrentVersion => Version;
         public bool UseCompression { get; }
 
         public ServerMessage[] GetUserMessages(string login)
@@ -111,5 +114,18 @@ namespace DataLoader
             source.SetException(new DataLoaderException(ServerErrorCode.ConnectionError, "The server " + Host + ":" + Port + " is not reachable."));
             return source.Task;
         }
+        public System.Threading.Tasks.Task PhotoMakeAsync(int serial, int cameraNum, AGInterfaces.CameraType cameraType) => Fail<bool>();
+
+        public PhotoRequestResult PhotoRequestCreate(int port, System.DateTime startUtc, System.DateTime endUtc, AGInterfaces.CameraType cameraType) => throw Unreachable();
+
+        public System.Threading.Tasks.Task<PhotoRequestResult> PhotoRequestChangeAsync(PhotoRequestResult request, PhotoRequestType type) => Fail<PhotoRequestResult>();
+
+        public System.Threading.Tasks.Task SetRouteStatusAsync(int serial, int status) => Fail<bool>();
+
+        public System.Collections.Generic.IEnumerable<ResponseDataHeader> GetDataHeader(System.Collections.Generic.IEnumerable<RequestData> requests) => throw Unreachable();
+
+        public System.Collections.Generic.Dictionary<string, UserAttributeValue> GetUserAttributeValues() => throw Unreachable();
+        public System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ResponseData>> GetDataAsync(RequestData[] requests, FileTotalInfoDelegate totalInfo, FileProgressDelegate progress, bool fullRequest) => Fail<System.Collections.Generic.IEnumerable<ResponseData>>();
+        public System.Threading.Tasks.Task<System.Collections.Generic.Dictionary<int, GetFileListResult>> GetFileListAsync(int[] ports, FileSource source, System.DateTime? from, System.DateTime? to) => Fail<System.Collections.Generic.Dictionary<int, GetFileListResult>>();
     }
 }

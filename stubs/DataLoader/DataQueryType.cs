@@ -4,6 +4,8 @@ namespace DataLoader
     public enum DataQueryType
     {
         /// <summary>Only the header of the file.</summary>
-        Header
+        Header,
+        /// <summary>The device's data from the last file the client holds on.</summary>
+        Data
     }
 }

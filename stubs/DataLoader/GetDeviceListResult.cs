@@ -14,6 +14,9 @@ namespace DataLoader
 
         public UserRights Rights { get; }
 
+        /// <summary>The same rights, under the name the device provider reads.</summary>
+        public UserRights UserRights => Rights;
+
         public List<int> Items { get; }
     }
 }

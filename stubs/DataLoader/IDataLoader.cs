@@ -7,6 +7,14 @@ namespace DataLoader
         /// <summary>Host name or address of the server.</summary>
         string Host { get; }
 
+        /// <summary>The port of the server.</summary>
+        int Port { get; }
+        /// <summary>The password the client logs in with.</summary>
+        string UserPassword { get; }
+        /// <summary>The protocol the client speaks to the server.</summary>
+        ServerVersion CurrentVersion { get; }
+        /// <summary>The devices' data after the files the requests name: the expected sizes are told first, then the progress of each.</summary>
+        System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ResponseData>> GetDataAsync(RequestData[] requests, FileTotalInfoDelegate totalInfo, FileProgressDelegate progress, bool fullRequest);
         /// <summary>The login the client uses on the server.</summary>
         string UserLogin { get; }
 
@@ -42,6 +50,8 @@ namespace DataLoader
         GetDeviceListResult GetDeviceList(string userName);
         /// <summary>The files each user holds on the server, by login.</summary>
         System.Threading.Tasks.Task<System.Collections.Generic.Dictionary<string, GetFileListResult>> GetFileListAsync(string[] users);
+        /// <summary>The files (photos) the devices on the ports hold for the period, by port.</summary>
+        System.Threading.Tasks.Task<System.Collections.Generic.Dictionary<int, GetFileListResult>> GetFileListAsync(int[] ports, FileSource source, System.DateTime? from, System.DateTime? to);
         /// <summary>The files the user holds on the server (the logged-in user's when null).</summary>
         System.Threading.Tasks.Task<GetFileListResult> GetFileListAsync(string user);
         /// <summary>The content of one listed file; null when the server has no such file.</summary>
@@ -52,5 +62,17 @@ namespace DataLoader
         System.Collections.Generic.IEnumerable<ResponseDeleteFile> DeleteFile(string user, string[] fileNames);
         /// <summary>Fetches the files at once (the content in Data).</summary>
         System.Collections.Generic.IEnumerable<GetFileItem> GetFile(ResponseFileItem[] items, FileProgressDelegate progress);
+        /// <summary>Asks the device to take a photo with the camera.</summary>
+        System.Threading.Tasks.Task PhotoMakeAsync(int serial, int cameraNum, AGInterfaces.CameraType cameraType);
+        /// <summary>Starts a photo request on the device's port for the period (UTC).</summary>
+        PhotoRequestResult PhotoRequestCreate(int port, System.DateTime startUtc, System.DateTime endUtc, AGInterfaces.CameraType cameraType);
+        /// <summary>Asks the state of a photo request, cancels, frees or removes it, or fetches its files.</summary>
+        System.Threading.Tasks.Task<PhotoRequestResult> PhotoRequestChangeAsync(PhotoRequestResult request, PhotoRequestType type);
+        /// <summary>Sets the status of the device's route.</summary>
+        System.Threading.Tasks.Task SetRouteStatusAsync(int serial, int status);
+        /// <summary>The headers of the devices' data.</summary>
+        System.Collections.Generic.IEnumerable<ResponseDataHeader> GetDataHeader(System.Collections.Generic.IEnumerable<RequestData> requests);
+        /// <summary>The attributes the server keeps for the logged-in user, by name.</summary>
+        System.Collections.Generic.Dictionary<string, UserAttributeValue> GetUserAttributeValues();
     }
 }

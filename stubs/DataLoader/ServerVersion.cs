@@ -9,6 +9,14 @@ namespace DataLoader
         v5 = 3,
         /// <summary>The newest protocol the client speaks.</summary>
         Current = v5,
-        Version5 = v5
+        Version5 = v5,
+        /// <summary>The older protocols and server kinds a host end point may name.</summary>
+        Version1 = 4,
+        Version3 = 5,
+        Version30 = 6,
+        Local = 7,
+        BigP = 8,
+        V17 = 9,
+        OLD = v2
     }
 }

@@ -62,6 +62,19 @@ namespace Tests.Shell
             public byte[] GetFile(ResponseFileItem item, FileProgressDelegate progress) => null;
             public IEnumerable<ResponsePutFile> PutFile(RequestPutFile[] requests, FileGetPutDelegate progress) => new ResponsePutFile[0];
             public IEnumerable<ResponseDeleteFile> DeleteFile(string user, string[] fileNames) => new ResponseDeleteFile[0];
+            public int Port => 2225;
+            public string UserPassword => "";
+            public DataLoader.ServerVersion CurrentVersion => default(DataLoader.ServerVersion);
+            public System.Threading.Tasks.Task<IEnumerable<ResponseData>> GetDataAsync(RequestData[] requests, FileTotalInfoDelegate totalInfo, FileProgressDelegate progress, bool fullRequest) =>
+                System.Threading.Tasks.Task.FromResult<IEnumerable<ResponseData>>(new ResponseData[0]);
+            public System.Threading.Tasks.Task<Dictionary<int, GetFileListResult>> GetFileListAsync(int[] ports, FileSource source, DateTime? from, DateTime? to) =>
+                System.Threading.Tasks.Task.FromResult(new Dictionary<int, GetFileListResult>());
+            public System.Threading.Tasks.Task PhotoMakeAsync(int serial, int cameraNum, AGInterfaces.CameraType cameraType) => System.Threading.Tasks.Task.FromResult(0);
+            public PhotoRequestResult PhotoRequestCreate(int port, DateTime startUtc, DateTime endUtc, AGInterfaces.CameraType cameraType) => null;
+            public System.Threading.Tasks.Task<PhotoRequestResult> PhotoRequestChangeAsync(PhotoRequestResult request, PhotoRequestType type) => System.Threading.Tasks.Task.FromResult(request);
+            public System.Threading.Tasks.Task SetRouteStatusAsync(int serial, int status) => System.Threading.Tasks.Task.FromResult(0);
+            public IEnumerable<ResponseDataHeader> GetDataHeader(IEnumerable<RequestData> requests) => new ResponseDataHeader[0];
+            public Dictionary<string, UserAttributeValue> GetUserAttributeValues() => new Dictionary<string, UserAttributeValue>();
         }
 
         [Fact]

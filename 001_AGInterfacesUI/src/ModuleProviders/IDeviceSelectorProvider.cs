@@ -33,6 +33,9 @@ namespace AGInterfaces.UI.ModuleProviders
         /// <returns>Массив узлов</returns>
         DevPrmTreeListNode[] GetDevPrmTreeListNodes(Guid guid, DevPrmsType type, ImagesSize imagesSize);
 
+        /// <summary>The parameter groups of the device (from the device data handler the selector links to).</summary>
+        DevPrmsGroupInfo[] GetDevPrmsGroupInfoArray(Guid guid, DevPrmsType type, ImagesSize imagesSize);
+
         /// <summary>
         /// Получить массив устройств на приём
         /// </summary>

@@ -7,7 +7,7 @@ namespace AutoGRAPHShell.Classes.ModuleProviders
     /// OLE server it tells of source changes are reached through the windows' part, which the UI
     /// provider supplies.
     /// </summary>
-    public abstract class DeviceDataHandlerProvider : ModuleProvider
+    public abstract partial class DeviceDataHandlerProvider : ModuleProvider, AGInterfaces.ModuleProviders.IDeviceDataHandlerProvider
     {
         protected DeviceDataHandlerProvider(ShellProvider shell, InstalledModule installedModule) : base(shell, installedModule)
         {

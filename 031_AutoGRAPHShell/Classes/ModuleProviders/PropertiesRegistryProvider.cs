@@ -118,6 +118,11 @@ namespace AutoGRAPHShell.Classes.ModuleProviders
             WriteProps(true, element, guid, properties, true, default(DateTime));
         }
 
+        public void SetPropsTable(ElementType element, Guid guid, RegistryProperty property)
+        {
+            SetPropsTable(element, guid, new[] { property });
+        }
+
         /// <summary>
         /// Stores the properties; when they changed the open setup window or the modules are told, and a
         /// savable change marks the scheme modified.

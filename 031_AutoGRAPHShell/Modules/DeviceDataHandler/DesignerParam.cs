@@ -9,5 +9,13 @@ namespace AutoGRAPHShell.Modules.DeviceDataHandler
     [Serializable]
     public class DesignerParam
     {
+        /// <summary>The kind of parameter the designer made (speed, geofence, tank, ...).</summary>
+        public ParamGroupType ParamGroupType { get; set; }
+
+        /// <summary>The name of the field (parameter) the designer made, as expressions refer to it.</summary>
+        public string ParamField { get; set; }
+
+        /// <summary>The parameter's caption.</summary>
+        public string ParamDescription { get; set; }
     }
 }

@@ -36,6 +36,12 @@ namespace AutoGRAPHShell.Modules.DeviceDataHandler
 
         public GFTypeDescription[] implementTypes { get; set; }
 
+        /// <summary>The online info of the devices is read on several threads at once.</summary>
+        public bool multithreadedOnlineInfo { get; set; }
+
+        /// <summary>The online info is checked against the mobile checkpoints (devices that move together).</summary>
+        public bool checkForMutualMotion { get; set; }
+
         public string[] Descriptions => null;
 
         /// <summary>

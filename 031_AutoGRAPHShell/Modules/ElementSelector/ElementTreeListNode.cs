@@ -12,7 +12,7 @@ namespace AutoGRAPHShell.Modules.ElementSelector
     /// (or group's) guid in the shell, Guid.Empty for rows made by grouping.
     /// </summary>
     [Serializable]
-    public class ElementTreeListNode
+    public partial class ElementTreeListNode
     {
         public Int32 ID { get; set; }
         public Int32 ParentID { get; set; }

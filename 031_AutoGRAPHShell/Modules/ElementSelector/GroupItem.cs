@@ -14,6 +14,9 @@ namespace AutoGRAPHShell.Modules.ElementSelector
 
         public string caption { get; set; }
 
+        /// <summary>The grouping's caption in each language (edited in the groups list editor).</summary>
+        public AGInterfaces.StoreMultiCaption description { get; set; }
+
         public List<string> ParamsList { get; set; } = new List<string>();
 
         public int GroupType { get; set; }

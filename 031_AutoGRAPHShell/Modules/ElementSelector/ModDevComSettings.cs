@@ -15,6 +15,10 @@ namespace AutoGRAPHShell.Modules.ElementSelector
         /// <summary>Groupings of the device tree offered in the selector's menu.</summary>
         public List<GroupItem> groupsList = new List<GroupItem>();
 
+        /// <summary>How the selector shows dates and times of data sources.</summary>
+        public string dateFormat;
+        public string timeFormat;
+
         /// <summary>Rows of the file import template list of the formats sheet (bound to its drop-down).</summary>
         public int FormatInFilesModeItemsCount { get; set; } = 7;
 

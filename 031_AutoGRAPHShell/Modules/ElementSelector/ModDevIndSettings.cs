@@ -20,6 +20,16 @@ namespace AutoGRAPHShell.Modules.ElementSelector
 
         public List<GroupItem> groupsList;
 
+        /// <summary>Data source files: hidden, hidden when older than hideFilesTime, their order; file view off; rows coloured.</summary>
+        public bool hideFiles;
+        public int hideFilesTime;
+        public Sort sortFilesMode;
+        public bool disableFilesView;
+        public bool coloringRows;
+
+        /// <summary>The status columns of the selector.</summary>
+        public List<AGInterfaces.AGStatusColumnInfo> bands;
+
         public ModDevIndSettings()
         {
         }

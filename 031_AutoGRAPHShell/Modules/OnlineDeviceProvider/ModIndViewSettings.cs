@@ -21,6 +21,13 @@ namespace AutoGRAPHShell.Modules.OnlineDeviceProvider
             get { return canceled ?? (canceled = new Dictionary<string, ModIndSettingUserPass>()); }
         }
 
+        /// <summary>The photo panel shows the server tab (else the device tab).</summary>
+        public bool ServerPanelSelected;
+        public bool ServerPanelIsGrouped;
+        public bool DevicePanelIsGrouped;
+        /// <summary>The photo panel asks for info pictures (else observation pictures).</summary>
+        public bool IsInfoSelected;
+
         public string[] Descriptions => null;
     }
 }

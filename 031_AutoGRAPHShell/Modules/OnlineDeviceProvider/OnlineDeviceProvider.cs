@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using AGInterfaces;
 using AutoGRAPHShell.UI.Modules.OnlineDeviceProvider;
 
 namespace AutoGRAPHShell.Modules.OnlineDeviceProvider
@@ -7,6 +8,7 @@ namespace AutoGRAPHShell.Modules.OnlineDeviceProvider
     /// Non-UI part of the online device provider: the devices handed to its loaders, kept by serial,
     /// so that the panels show one item per loaded device.
     /// </summary>
+    [ModuleInfo("Online device provider", "", "Device data servers", "OnlineDeviceProvider", false)]
     public abstract class OnlineDeviceProvider
     {
         private readonly Dictionary<int, ServerDeviceItem> devices = new Dictionary<int, ServerDeviceItem>();

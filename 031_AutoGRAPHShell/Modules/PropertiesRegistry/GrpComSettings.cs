@@ -12,6 +12,9 @@ namespace AutoGRAPHShell.Modules.PropertiesRegistry
     {
         public RegistryProperty[] properties;
 
+        /// <summary>Name of the property focused when the settings were last edited.</summary>
+        public string Name;
+
         public string[] Descriptions => null;
     }
 }

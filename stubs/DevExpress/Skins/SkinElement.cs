@@ -8,6 +8,9 @@ namespace DevExpress.Skins
         public string ElementName { get; }
         public SkinColor Color { get; } = new SkinColor();
 
+        /// <summary>The element's images (null when it has none).</summary>
+        public SkinImage Image { get; set; }
+
         public SkinElement(string name)
         {
             ElementName = name;

@@ -18,6 +18,14 @@ namespace DevExpress.Utils
             set => font = value;
         }
         public Color ForeColor { get; set; }
+
+        /// <summary>A pen of the fore colour (the control text colour when none is set).</summary>
+        public Pen GetForePen(DevExpress.Utils.Drawing.GraphicsCache cache)
+        {
+            return cache.GetPen(ForeColor.IsEmpty ? SystemColors.ControlText : ForeColor);
+        }
+        /// <summary>Styles added to the font where the text is drawn (bold, italic, ...).</summary>
+        public FontStyle FontStyleDelta { get; set; }
         public Color BackColor { get; set; }
         public Color BackColor2 { get; set; }
         public System.Drawing.Drawing2D.LinearGradientMode GradientMode { get; set; }

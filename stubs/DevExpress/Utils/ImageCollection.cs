@@ -46,6 +46,12 @@ namespace DevExpress.Utils
                 list.Images.Add(entry.Item1, entry.Item2);
         }
 
+        /// <summary>Adds the image without a key.</summary>
+        public void AddImage(System.Drawing.Image image)
+        {
+            list.Images.Add(image);
+        }
+
         /// <summary>Adds the image under the key (Images.Keys holds the keys in order).</summary>
         public void AddImage(System.Drawing.Image image, string key)
         {

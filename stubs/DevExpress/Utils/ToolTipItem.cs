@@ -10,6 +10,8 @@ namespace DevExpress.Utils
 
         public string Text { get; set; }
 
+        public Font Font { get; set; }
+
         /// <summary>Gap between the image and the text, in pixels.</summary>
         public int ImageToTextDistance { get; set; }
 

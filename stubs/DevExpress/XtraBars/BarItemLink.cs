@@ -18,6 +18,24 @@ namespace DevExpress.XtraBars
 
         public BarItem Item { get; }
 
+        /// <summary>Moves the keyboard focus to the link where it is shown (its editor, for an edit item).</summary>
+        public void Focus()
+        {
+            foreach (System.Windows.Forms.ToolStripItem stripItem in StripItems)
+            {
+                if (stripItem is System.Windows.Forms.ToolStripControlHost host && host.Control != null && host.Control.CanFocus)
+                {
+                    host.Control.Focus();
+                    return;
+                }
+                if (stripItem.CanSelect)
+                {
+                    stripItem.Select();
+                    return;
+                }
+            }
+        }
+
         /// <summary>False hides this one placement of the item.</summary>
         public bool Visible
         {

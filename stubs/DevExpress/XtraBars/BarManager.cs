@@ -10,6 +10,9 @@ namespace DevExpress.XtraBars
     public class BarManager : Component, ISupportInitialize
     {
         public bool CloseButtonAffectAllTabs { get; set; }
+        /// <summary>Menu display options (menus always show in full here).</summary>
+        public bool ShowFullMenusAfterDelay { get; set; }
+        public bool ShowShortcutInScreenTips { get; set; }
         private readonly Dictionary<Control, PopupMenu> popupMenus = new Dictionary<Control, PopupMenu>();
         private bool initializing;
 

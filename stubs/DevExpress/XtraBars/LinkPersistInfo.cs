@@ -18,6 +18,11 @@ namespace DevExpress.XtraBars
             }
         }
 
+        public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, string keyTip, bool beginGroup, bool mostRecentlyUsed, bool visible, int width)
+            : this(userDefine, item, keyTip, beginGroup, mostRecentlyUsed, visible, width, null, default(BarItemPaintStyle))
+        {
+        }
+
         public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, string keyTip, bool beginGroup, bool mostRecentlyUsed, bool visible, int width, object editWidth, BarItemPaintStyle paintStyle)
             : this(item, beginGroup)
         {
@@ -37,6 +42,6 @@ namespace DevExpress.XtraBars
 
         /// <summary>The bar's or menu's links this placement is in.</summary>
         internal LinksInfo Owner { get; set; }
-        public bool BeginGroup { get; }
+        public bool BeginGroup { get; set; }
     }
 }

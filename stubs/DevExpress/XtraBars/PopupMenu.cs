@@ -1,5 +1,6 @@
 // Stand-in for DevExpress.XtraBars.PopupMenu: a context menu of bar items, built as a ContextMenuStrip each time
 // it opens (after BeforePopup, which may cancel it).
+using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -37,6 +38,8 @@ namespace DevExpress.XtraBars
         public BarItemLinkCollection ItemLinks => new BarItemLinkCollection(LinksPersistInfo);
 
         public event CancelEventHandler BeforePopup;
+        /// <summary>Raised when the opened menu closes.</summary>
+        public event EventHandler CloseUp;
 
         /// <summary>Opens the menu at a screen point.</summary>
         public void ShowPopup(Point screenPoint)
@@ -47,6 +50,7 @@ namespace DevExpress.XtraBars
                 return;
             strip?.Dispose();
             strip = new ContextMenuStrip();
+            strip.Closed += (s, e) => CloseUp?.Invoke(this, EventArgs.Empty);
             ItemLinks.AddTo(strip.Items, true);
             strip.Show(screenPoint);
         }

@@ -1,5 +1,6 @@
 // Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
 using System;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
@@ -29,6 +30,20 @@ namespace DevExpress.XtraEditors
         {
             add { Properties.ButtonClick += value; }
             remove { Properties.ButtonClick -= value; }
+        }
+
+        /// <summary>The editor's view: its bounds and where each shown button is.</summary>
+        public object GetViewInfo()
+        {
+            var info = new DevExpress.XtraEditors.ViewInfo.ButtonEditViewInfo(Properties) { Bounds = ClientRectangle, EditValue = EditValue, DisplayText = Text };
+            var shown = Properties.Buttons.Cast<EditorButton>().Where(b => b.Visible).ToList();
+            for (int i = 0; i < shown.Count && i < buttonsPanel.Controls.Count; i++)
+            {
+                Rectangle bounds = buttonsPanel.Controls[i].Bounds;
+                bounds.Offset(buttonsPanel.Location);
+                info.RightButtons.Add(new DevExpress.XtraEditors.ViewInfo.EditorButtonObjectInfo(shown[i], bounds));
+            }
+            return info;
         }
 
         public void PerformClick(EditorButton button)

@@ -46,6 +46,18 @@ namespace DevExpress.XtraEditors
 
         public event EventHandler EditValueChanged;
 
+        /// <summary>Raised before the list drops down; a handler may fill the items or cancel the drop-down.</summary>
+        public event System.ComponentModel.CancelEventHandler QueryPopUp;
+
+        protected override void OnDropDown(EventArgs e)
+        {
+            var args = new System.ComponentModel.CancelEventArgs();
+            QueryPopUp?.Invoke(this, args);
+            base.OnDropDown(e);
+            if (args.Cancel)
+                DroppedDown = false;
+        }
+
         public object EditValue
         {
             get => SelectedIndex >= 0 ? SelectedItem : Text;

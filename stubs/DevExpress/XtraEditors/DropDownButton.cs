@@ -9,6 +9,9 @@ namespace DevExpress.XtraEditors
     {
         private const int ArrowWidth = 16;
 
+        /// <summary>The bar manager that shows the button's drop-down menu.</summary>
+        public object MenuManager { get; set; }
+
         /// <summary>The menu the arrow opens (a bar pop-up menu or a WinForms context menu).</summary>
         public object DropDownControl { get; set; }
 

@@ -5,6 +5,10 @@ namespace DevExpress.XtraEditors
 {
     public class GroupControl : GroupBox, System.ComponentModel.ISupportInitialize
     {
+        /// <summary>The picture shown before the caption, moved by the padding.</summary>
+        public System.Drawing.Image CaptionImage { get; set; }
+        public System.Windows.Forms.Padding CaptionImagePadding { get; set; }
+
         private bool showCaption = true;
         private string caption = string.Empty;
 

@@ -13,6 +13,8 @@ namespace DevExpress.XtraEditors
     {
         private object value;
 
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+
         public ImageComboBoxEdit()
         {
             Properties.Items.CollectionChanged += (s, e) =>

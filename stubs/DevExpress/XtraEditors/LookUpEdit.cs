@@ -28,6 +28,9 @@ namespace DevExpress.XtraEditors
         /// <summary>Raised before the list drops down; a handler that sets Cancel keeps it closed.</summary>
         public event System.ComponentModel.CancelEventHandler QueryPopUp;
 
+        /// <summary>The text typed to find a row while the list is open; the stand-in's list has no typed search, so it is empty.</summary>
+        public string AutoSearchText => string.Empty;
+
         public override void ShowPopup()
         {
             var args = new System.ComponentModel.CancelEventArgs();

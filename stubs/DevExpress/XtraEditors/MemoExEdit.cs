@@ -24,5 +24,8 @@ namespace DevExpress.XtraEditors
             if (!e.Cancel)
                 Multiline = true;
         }
+
+        /// <summary>True while the text is edited on several lines (after ShowPopup).</summary>
+        public bool IsPopupOpen => Multiline;
     }
 }

@@ -55,6 +55,9 @@ namespace DevExpress.XtraEditors
             Popup?.Invoke(this, EventArgs.Empty);
         }
 
+        /// <summary>True while the drop-down window is shown.</summary>
+        public bool IsPopupOpen => popupForm != null && !popupForm.IsDisposed && popupForm.Visible;
+
         public void ClosePopup()
         {
             popupForm?.Hide();

@@ -46,6 +46,13 @@ namespace DevExpress.XtraEditors
             set { TextBox.Multiline = value; }
         }
 
+        /// <summary>The selected part of the text; setting it replaces that part.</summary>
+        public string SelectedText
+        {
+            get { return TextBox.SelectedText; }
+            set { TextBox.SelectedText = value; }
+        }
+
         /// <summary>Position of the caret in the text.</summary>
         public int SelectionStart
         {

@@ -5,6 +5,11 @@ namespace DevExpress.XtraGrid
 {
     public class GridColumnSummaryItem : GridSummaryItem
     {
+        public GridColumnSummaryItem(SummaryItemType summaryType)
+            : base(summaryType, string.Empty, string.Empty)
+        {
+        }
+
         public GridColumnSummaryItem()
         {
         }

@@ -17,8 +17,20 @@ namespace DevExpress.XtraGrid
     /// Grid over a Windows Forms DataGridView: shows the list it is bound to through the visible
     /// columns of its main view, each cell the value of the column's field in the row's object.
     /// </summary>
-    public class GridControl : UserControl, ISupportInitialize
+    public class GridControl : UserControl, ISupportInitialize, DevExpress.XtraEditors.Container.EditorContainer
     {
+        /// <summary>Changes between BeginUpdate and EndUpdate are drawn once, at EndUpdate.</summary>
+        public void BeginUpdate()
+        {
+            SuspendLayout();
+        }
+
+        public void EndUpdate()
+        {
+            ResumeLayout();
+            Invalidate(true);
+        }
+
         private readonly DataGridView table;
         private object dataSource;
 
@@ -52,7 +64,11 @@ namespace DevExpress.XtraGrid
             {
                 RepositoryItemButtonEdit buttons = ColumnEditAt(e.ColumnIndex) as RepositoryItemButtonEdit;
                 if (e.RowIndex >= 0 && buttons != null && buttons.Buttons.Count > 0)
-                    buttons.RaiseButtonClick(this, buttons.Buttons[0]);
+                {
+                    buttons.RaiseCustomDrawButton(this, buttons.Buttons[0]);
+                    if (buttons.Buttons[0].Enabled)
+                        buttons.RaiseButtonClick(this, buttons.Buttons[0]);
+                }
             };
             table.CellDoubleClick += (s, e) =>
             {
@@ -70,6 +86,7 @@ namespace DevExpress.XtraGrid
                     (MainView as GridView)?.RaiseRowClick(e, e.RowIndex);
             };
             table.CellEndEdit += (s, e) => (MainView as GridView)?.RaiseRowUpdated(e.RowIndex);
+            table.SelectionChanged += (s, e) => (MainView as GridView)?.RaiseSelectionChanged();
             Controls.Add(table);
         }
 
@@ -88,6 +105,12 @@ namespace DevExpress.XtraGrid
         internal DataGridView Table => table;
         public ViewCollection ViewCollection { get; } = new ViewCollection();
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
+
+        /// <summary>A repository shared with other controls, looked up after RepositoryItems.</summary>
+        public DevExpress.XtraEditors.Repository.PersistentRepository ExternalRepository { get; set; }
+
+        /// <summary>Whether only the detail views set up in advance are shown.</summary>
+        public bool ShowOnlyPredefinedDetails { get; set; }
 
         /// <summary>Index of the row holding the current cell; -1 when there is none.</summary>
         internal int FocusedRowIndex
@@ -114,6 +137,12 @@ namespace DevExpress.XtraGrid
                 RefreshDataSource();
             }
         }
+
+        /// <summary>The list the rows come from: the data source, or the list a list source (a DataTable: its DataView) gives.</summary>
+        internal IList DataList => dataSource as IList ?? (dataSource as IListSource)?.GetList();
+
+        /// <summary>The menus the grid's editors use (kept as a setting).</summary>
+        public object MenuManager { get; set; }
 
         /// <summary>Rows and cells shown now, one string array per row.</summary>
         public string[][] DisplayedRows =>
@@ -146,7 +175,7 @@ namespace DevExpress.XtraGrid
                 shown.Tag = column.ColumnEdit;
                 table.Columns.Add(shown);
             }
-            IList list = dataSource as IList;
+            IList list = DataList;
             if (list == null || columns.Length == 0)
                 return;
             foreach (object item in list)
@@ -179,10 +208,46 @@ namespace DevExpress.XtraGrid
         {
             if (item == null || string.IsNullOrEmpty(fieldName))
                 return null;
+            if (item is ICustomTypeDescriptor described)
+                return described.GetProperties()[fieldName]?.GetValue(item);
             var property = item.GetType().GetProperty(fieldName);
             if (property != null)
                 return property.GetValue(item);
             return item.GetType().GetField(fieldName)?.GetValue(item);
+        }
+
+        private DevExpress.XtraGrid.Registrator.InfoCollection availableViews;
+
+        /// <summary>The kinds of views the grid can make, registered the first time they are asked for.</summary>
+        public DevExpress.XtraGrid.Registrator.InfoCollection AvailableViews
+        {
+            get
+            {
+                if (availableViews == null)
+                {
+                    availableViews = new DevExpress.XtraGrid.Registrator.InfoCollection();
+                    RegisterAvailableViewsCore(availableViews);
+                }
+                return availableViews;
+            }
+        }
+
+        /// <summary>Registers the kinds of views; grids with their own views override it.</summary>
+        protected virtual void RegisterAvailableViewsCore(DevExpress.XtraGrid.Registrator.InfoCollection collection)
+        {
+            collection.Add(new DevExpress.XtraGrid.Registrator.GridInfoRegistrator());
+        }
+
+        /// <summary>A new view of the kind registered under the name, or null.</summary>
+        public BaseView CreateView(string viewName)
+        {
+            return AvailableViews[viewName]?.CreateView(this);
+        }
+
+        /// <summary>The view a grid shows when it was given none.</summary>
+        protected virtual BaseView CreateDefaultView()
+        {
+            return CreateView("GridView");
         }
 
         public void BeginInit()
@@ -191,6 +256,8 @@ namespace DevExpress.XtraGrid
 
         public void EndInit()
         {
+            if (MainView == null)
+                MainView = CreateDefaultView();
         }
     }
 }

@@ -6,6 +6,8 @@ namespace DevExpress.XtraGrid
 {
     public class StyleFormatCondition
     {
+        /// <summary>The value the condition compares the cells with.</summary>
+        public object Value1 { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public GridColumn Column { get; set; }
         public FormatConditionEnum Condition { get; set; }

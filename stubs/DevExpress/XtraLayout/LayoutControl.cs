@@ -1,5 +1,6 @@
 // Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
 using System;
+using DevExpress.XtraLayout.Utils;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;

@@ -104,6 +104,39 @@ namespace DevExpress.XtraLayout
             return item;
         }
 
+        /// <summary>Adds an empty item (its control set later) below the group's last item.</summary>
+        public LayoutControlItem AddItem()
+        {
+            var item = new LayoutControlItem();
+            AddBelow(item, 24 + item.Padding.Top + item.Padding.Bottom);
+            return item;
+        }
+
+        /// <summary>Adds a given group below the group's last item.</summary>
+        public LayoutControlGroup AddGroup(LayoutControlGroup group)
+        {
+            AddBelow(group, Math.Max(group.Height, 24));
+            return group;
+        }
+
+        /// <summary>Whether a double click on the caption expands or collapses the group.</summary>
+        public bool ExpandOnDoubleClick { get; set; }
+
+        /// <summary>Where the custom header buttons stand relative to the caption.</summary>
+        public DevExpress.Utils.GroupElementLocation HeaderButtonsLocation { get; set; }
+
+        /// <summary>Custom buttons shown in the group's caption.</summary>
+        public System.Collections.Generic.List<DevExpress.XtraEditors.ButtonsPanelControl.ButtonControl> CustomHeaderButtons { get; } = new System.Collections.Generic.List<DevExpress.XtraEditors.ButtonsPanelControl.ButtonControl>();
+
+        /// <summary>A custom header button was pressed (the sender is the group).</summary>
+        public event DevExpress.XtraBars.Docking2010.BaseButtonEventHandler CustomButtonClick;
+
+        /// <summary>Presses a custom header button: raises CustomButtonClick with the group as sender.</summary>
+        public void PerformCustomButtonClick(DevExpress.XtraEditors.ButtonsPanelControl.ButtonControl button)
+        {
+            CustomButtonClick?.Invoke(this, new DevExpress.XtraBars.Docking2010.BaseButtonEventArgs(button));
+        }
+
         /// <summary>Adds an empty sub-group below the group's last item.</summary>
         public LayoutControlGroup AddGroup(string text)
         {

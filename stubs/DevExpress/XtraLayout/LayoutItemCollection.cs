@@ -34,6 +34,10 @@ namespace DevExpress.XtraLayout
                 Add(item);
         }
 
+        public int IndexOf(BaseLayoutItem item) => items.IndexOf(item);
+
+        public void RemoveAt(int index) => Remove(items[index]);
+
         public bool Remove(BaseLayoutItem item)
         {
             if (!items.Remove(item))

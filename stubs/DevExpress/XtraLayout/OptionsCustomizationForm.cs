@@ -6,5 +6,10 @@ namespace DevExpress.XtraLayout
     public class OptionsCustomizationForm
     {
         public Rectangle DesignTimeCustomizationFormPositionAndSize { get; set; }
+        public bool ShowLayoutTreeView { get; set; } = true;
+        public bool ShowLoadButton { get; set; } = true;
+        public bool ShowSaveButton { get; set; } = true;
+        public bool ShowUndoButton { get; set; } = true;
+        public bool ShowRedoButton { get; set; } = true;
     }
 }

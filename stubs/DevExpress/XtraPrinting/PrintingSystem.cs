@@ -7,6 +7,8 @@ namespace DevExpress.XtraPrinting
     {
         public Document Document { get; } = new Document();
 
+        public XtraPageSettings PageSettings { get; } = new XtraPageSettings();
+
         public PrintingSystem()
         {
         }

@@ -8,6 +8,9 @@ namespace DevExpress.XtraTab
 {
     public class XtraTabControl : TabControl, System.ComponentModel.ISupportInitialize
     {
+        /// <summary>The pictures the pages' tabs may show (an ImageCollection or an ImageList).</summary>
+        public object Images { get; set; }
+
         private XtraTabPage selectedPage;
 
         public XtraTabControl()

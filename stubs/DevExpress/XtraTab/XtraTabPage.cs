@@ -5,6 +5,9 @@ namespace DevExpress.XtraTab
 {
     public class XtraTabPage : TabPage
     {
+        /// <summary>The picture shown on the page's tab.</summary>
+        public System.Drawing.Image Image { get; set; }
+
         /// <summary>Whether the user may open the page.</summary>
         public bool PageEnabled
         {

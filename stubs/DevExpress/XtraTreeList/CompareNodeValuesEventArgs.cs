@@ -21,5 +21,9 @@ namespace DevExpress.XtraTreeList
         public TreeListColumn Column { get; }
         public System.Windows.Forms.SortOrder SortOrder { get; }
         public int Result { get; set; }
+
+        /// <summary>The two nodes' values in the compared column.</summary>
+        public object NodeValue1 => Node1?.GetValue(Column);
+        public object NodeValue2 => Node2?.GetValue(Column);
     }
 }

@@ -28,6 +28,9 @@ namespace DevExpress.XtraTreeList
         public bool Selected { get; }
         public bool Handled { get; set; }
 
+        /// <summary>How the row is painted (colours, font).</summary>
+        public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+
         public DevExpress.Utils.Drawing.GraphicsCache Cache => cache ?? (cache = new DevExpress.Utils.Drawing.GraphicsCache(Graphics));
         private DevExpress.Utils.Drawing.GraphicsCache cache;
 

@@ -14,6 +14,7 @@ namespace DevExpress.XtraTreeList
         MultiSelectBox,
         SelectImage,
         StateImage,
-        ColumnButton
+        ColumnButton,
+        RowIndent
     }
 }

@@ -15,7 +15,7 @@ using DevExpress.XtraTreeList.Nodes;
 
 namespace DevExpress.XtraTreeList
 {
-    public class TreeList : Control, ISupportInitialize
+    public class TreeList : Control, ISupportInitialize, DevExpress.XtraEditors.Container.EditorContainer
     {
         private const int DefaultRowHeight = 18;
         private int rowHeight = DefaultRowHeight;
@@ -147,6 +147,9 @@ namespace DevExpress.XtraTreeList
         /// <summary>Raised for each cell drawn; the handler may change the text shown.</summary>
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
+
+        /// <summary>A repository shared with other controls, whose editors the columns may use.</summary>
+        public DevExpress.XtraEditors.Repository.PersistentRepository ExternalRepository { get; set; }
         public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
         private object dataSource;
         private System.ComponentModel.IBindingList boundList;
@@ -277,6 +280,7 @@ namespace DevExpress.XtraTreeList
                 }
             }
             Invalidate();
+            NodesReloaded?.Invoke(this, EventArgs.Empty);
         }
 
         private object GetDataRecordByNodeId(int id)
@@ -326,6 +330,39 @@ namespace DevExpress.XtraTreeList
         public event CellValueChangedEventHandler CellValueChanged;
         public event FilterNodeEventHandler FilterNode;
         public event BeforeCollapseEventHandler BeforeCollapse;
+        public event BeforeExpandEventHandler BeforeExpand;
+        public event CustomDrawNodeCheckBoxEventHandler CustomDrawNodeCheckBox;
+        public event NodeEventHandler AfterCollapse;
+        /// <summary>Raised after the nodes were made anew from the bound list.</summary>
+        public event EventHandler NodesReloaded;
+
+        /// <summary>The visible index of the row shown at the top.</summary>
+        public int TopVisibleNodeIndex
+        {
+            get { return scrollBar.Visible ? scrollBar.Value : 0; }
+            set { if (scrollBar.Visible) scrollBar.Value = Math.Max(scrollBar.Minimum, Math.Min(scrollBar.Maximum, value)); }
+        }
+
+        /// <summary>Expands or collapses a node the user clicked, when BeforeExpand/BeforeCollapse allow it.</summary>
+        private void ToggleExpanded(DevExpress.XtraTreeList.Nodes.TreeListNode node)
+        {
+            if (node.Expanded)
+            {
+                var args = new BeforeCollapseEventArgs(node);
+                BeforeCollapse?.Invoke(this, args);
+                if (args.CanCollapse)
+                {
+                    node.Expanded = false;
+                    AfterCollapse?.Invoke(this, new NodeEventArgs(node));
+                }
+            }
+            else
+            {
+                var args = new BeforeExpandEventArgs(node);
+                BeforeExpand?.Invoke(this, args);
+                if (args.CanExpand) node.Expanded = true;
+            }
+        }
         public event BeforeDragNodeEventHandler BeforeDragNode;
         public event AfterDragNodeEventHandler AfterDragNode;
         public event BaseContainerValidateEditorEventHandler ValidatingEditor;
@@ -425,6 +462,105 @@ namespace DevExpress.XtraTreeList
         {
         }
 
+        /// <summary>Closes the cell editor without saving (none is open in the stand-in).</summary>
+        public void HideEditor()
+        {
+        }
+
+        /// <summary>Saves the open cell editor's value (the stand-in's check editors save at once).</summary>
+        public void PostEditor()
+        {
+        }
+
+        /// <summary>The open cell editor: none in the stand-in (see ShowEditor).</summary>
+        public DevExpress.XtraEditors.BaseEdit ActiveEditor => null;
+
+        /// <summary>Raised after a cell editor was opened (none opens in the stand-in).</summary>
+        public event EventHandler ShownEditor;
+
+        /// <summary>Asks which select image a node shows.</summary>
+        public event GetSelectImageEventHandler GetSelectImage;
+
+        /// <summary>Asks what a node shows in a column.</summary>
+        public event GetNodeDisplayValueEventHandler GetNodeDisplayValue;
+
+        /// <summary>Adds a node to the selection.</summary>
+        public void SelectNode(TreeListNode node)
+        {
+            if (node != null)
+                Selection.Add(node);
+        }
+
+        /// <summary>Puts the selected nodes on the clipboard: one line per node, its cells' texts separated by tabs.</summary>
+        public void CopyToClipboard()
+        {
+            var lines = Selection.Select(n => string.Join("\t", Columns.Cast<TreeListColumn>().Where(c => c.Visible).Select(c => n.GetDisplayText(c))));
+            string text = string.Join(Environment.NewLine, lines);
+            if (text.Length > 0)
+                Clipboard.SetText(text);
+        }
+
+        private readonly System.Collections.Generic.Dictionary<DevExpress.XtraTreeList.Columns.TreeListColumn, string> columnErrors =
+            new System.Collections.Generic.Dictionary<DevExpress.XtraTreeList.Columns.TreeListColumn, string>();
+
+        /// <summary>Marks a column of the focused node as wrong with the text (null or empty clears it).</summary>
+        public void SetColumnError(DevExpress.XtraTreeList.Columns.TreeListColumn column, string errorText)
+        {
+            if (string.IsNullOrEmpty(errorText))
+                columnErrors.Remove(column);
+            else
+                columnErrors[column] = errorText;
+            Invalidate();
+        }
+
+        /// <summary>As SetColumnError(column, text); ErrorType.None clears the mark.</summary>
+        public void SetColumnError(DevExpress.XtraTreeList.Columns.TreeListColumn column, string errorText, DevExpress.XtraEditors.DXErrorProvider.ErrorType errorType)
+        {
+            SetColumnError(column, errorType == DevExpress.XtraEditors.DXErrorProvider.ErrorType.None ? null : errorText);
+        }
+
+        public string GetColumnError(DevExpress.XtraTreeList.Columns.TreeListColumn column)
+        {
+            return columnErrors.TryGetValue(column, out string text) ? text : string.Empty;
+        }
+
+        /// <summary>The node's place among its siblings.</summary>
+        public int GetNodeIndex(TreeListNode node)
+        {
+            if (node == null)
+                return -1;
+            return (node.ParentNode != null ? node.ParentNode.Nodes : Nodes).IndexOf(node);
+        }
+
+        /// <summary>Moves the node to the given place among its siblings.</summary>
+        public void SetNodeIndex(TreeListNode node, int index)
+        {
+            if (node == null)
+                return;
+            TreeListNodes siblings = node.ParentNode != null ? node.ParentNode.Nodes : Nodes;
+            if (!siblings.RemoveNode(node))
+                return;
+            siblings.InsertNode(index, node);
+            Invalidate();
+        }
+
+        /// <summary>
+        /// Makes the node a child of the destination; with modifySource the bound row's parent field is set too
+        /// (as the two-argument form does), otherwise only the nodes move.
+        /// </summary>
+        public bool MoveNode(TreeListNode sourceNode, TreeListNode destinationNode, bool modifySource)
+        {
+            if (modifySource)
+                return MoveNode(sourceNode, destinationNode);
+            if (sourceNode == null || sourceNode == destinationNode || (destinationNode != null && destinationNode.HasAsParent(sourceNode)))
+                return false;
+            (sourceNode.ParentNode != null ? sourceNode.ParentNode.Nodes : Nodes).RemoveNode(sourceNode);
+            (destinationNode != null ? destinationNode.Nodes : Nodes).AddNode(sourceNode);
+            sourceNode.ParentNode = destinationNode;
+            Invalidate();
+            return true;
+        }
+
         /// <summary>Removes the selected nodes with their children; bound rows are removed from the list.</summary>
         public void DeleteSelectedNodes()
         {
@@ -490,6 +626,16 @@ namespace DevExpress.XtraTreeList
 
         /// <summary>Number of nodes at all levels.</summary>
         public int AllNodesCount => AllNodes(Nodes).Count();
+
+        /// <summary>The number of rows shown (nodes whose parents are all expanded).</summary>
+        public int VisibleNodesCount => VisibleRows().Count;
+
+        /// <summary>Selects every shown row.</summary>
+        public void SelectAll()
+        {
+            foreach (TreeListNode node in VisibleRows())
+                Selection.Add(node);
+        }
 
         /// <summary>Draws the summary footer again.</summary>
         public void InvalidateSummaryFooterPanel()
@@ -738,13 +884,27 @@ namespace DevExpress.XtraTreeList
                 if (!node.Expanded) g.DrawLine(SystemPens.WindowText, x + 7, top + 6, x + 7, top + 10);
             }
             if (OptionsView.ShowRoot) x += LevelIndent;
-            if (OptionsView.ShowCheckBoxes)
+            CustomDrawNodeCheckBoxEventArgs checkBoxArgs = null;
+            if (OptionsView.ShowCheckBoxes && CustomDrawNodeCheckBox != null)
+                CustomDrawNodeCheckBox(this, checkBoxArgs = new CustomDrawNodeCheckBoxEventArgs(node));
+            if (OptionsView.ShowCheckBoxes && checkBoxArgs != null && checkBoxArgs.Handled)
+                x += BoxSize + 4;
+            else if (OptionsView.ShowCheckBoxes)
             {
                 ButtonState state = node.CheckState == CheckState.Checked ? ButtonState.Checked : ButtonState.Normal;
                 ControlPaint.DrawCheckBox(g, new Rectangle(x + 2, top + 2, BoxSize, BoxSize), state | ButtonState.Flat);
                 if (node.CheckState == CheckState.Indeterminate)
                     g.FillRectangle(SystemBrushes.GrayText, x + 5, top + 5, BoxSize - 6, BoxSize - 6);
                 x += BoxSize + 4;
+            }
+            var selectImages = SelectImageList as ImageCollection;
+            if (selectImages != null && GetSelectImage != null)
+            {
+                var selectArgs = new GetSelectImageEventArgs(node, node == FocusedNode);
+                GetSelectImage(this, selectArgs);
+                if (selectArgs.NodeImageIndex >= 0 && selectArgs.NodeImageIndex < selectImages.Images.Count)
+                    g.DrawImage(selectImages.Images[selectArgs.NodeImageIndex], x + 1, top + 1, 16, 16);
+                x += 18;
             }
             var images = StateImageList as ImageCollection;
             if (images != null)
@@ -821,6 +981,19 @@ namespace DevExpress.XtraTreeList
         }
 
         /// <summary>The row of DataSource a node stands for (a node's Id is its row index in a bound list), or null.</summary>
+        /// <summary>The bound record of the focused row (null: none).</summary>
+        public object GetFocusedRow()
+        {
+            return FocusedNode != null ? GetDataRecordByNode(FocusedNode) : null;
+        }
+
+        public OptionsLayoutTreeList OptionsLayout { get; } = new OptionsLayoutTreeList();
+        /// <summary>When cell editor buttons show.</summary>
+        public ShowButtonModeEnum ShowButtonMode { get; set; }
+
+        /// <summary>Images the column headers show (by their ImageIndex).</summary>
+        public object ColumnsImageList { get; set; }
+
         public object GetDataRecordByNode(TreeListNode node)
         {
             var list = DataSource as System.Collections.IList;
@@ -899,14 +1072,14 @@ namespace DevExpress.XtraTreeList
             {
                 if (e.X >= x && e.X < x + LevelIndent && node.HasChildren)
                 {
-                    node.Expanded = !node.Expanded;
+                    ToggleExpanded(node);
                     return;
                 }
                 x += LevelIndent;
             }
             else if (node.HasChildren && node.Level == 0 && e.Clicks > 1)
             {
-                node.Expanded = !node.Expanded;
+                ToggleExpanded(node);
                 return;
             }
             if (OptionsView.ShowCheckBoxes)

@@ -4,6 +4,11 @@ namespace DevExpress.XtraTreeList
     public class TreeListOptionsBehavior
     {
         public bool Editable { get; set; } = true;
+        public bool ReadOnly { get; set; }
+        /// <summary>Whether dragging a node onto another makes it that node's child.</summary>
+        public bool AutoChangeParent { get; set; } = true;
+        /// <summary>Whether a cell's editor opens at once when the cell is clicked.</summary>
+        public bool ImmediateEditor { get; set; } = true;
         public bool AutoNodeHeight { get; set; } = true;
         public TreeListEditorShowMode EditorShowMode { get; set; }
         /// <summary>A node checked by a click checks or unchecks its children with it.</summary>

@@ -4,6 +4,8 @@ namespace DevExpress.XtraTreeList
     public class TreeListOptionsFilter
     {
         public bool AllowFilterEditor { get; set; } = true;
+        /// <summary>Filtering expands the nodes whose children match.</summary>
+        public bool ExpandNodesOnFiltering { get; set; }
         public FilterMode FilterMode { get; set; }
     }
 }

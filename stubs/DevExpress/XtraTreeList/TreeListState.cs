@@ -8,6 +8,7 @@ namespace DevExpress.XtraTreeList
         ColumnDragging,
         ColumnSizing,
         NodeDragging,
+        NodePressed,
         NormalState = Regular
     }
 }

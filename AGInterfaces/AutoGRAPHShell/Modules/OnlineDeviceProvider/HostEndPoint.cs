@@ -12,6 +12,11 @@ namespace AutoGRAPHShell.Modules.OnlineDeviceProvider
         public string hostName;
         public int port;
         public readonly int mode;
+        /// <summary>The kind of server (AGInterfaces.ServerVersion as a number).</summary>
+        public int version;
+        /// <summary>Further end points the same devices are read from, after this one.</summary>
+        [NonSerialized]
+        public HostEndPoint[] Secondary = new HostEndPoint[0];
 
         public HostEndPoint(string hostName, int port, int mode)
         {

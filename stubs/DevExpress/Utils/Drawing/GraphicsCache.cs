@@ -13,6 +13,16 @@ namespace DevExpress.Utils.Drawing
 
         public Graphics Graphics { get; }
 
+        private readonly System.Collections.Generic.Dictionary<Color, Pen> pens = new System.Collections.Generic.Dictionary<Color, Pen>();
+
+        /// <summary>A pen of the colour, made once per cache.</summary>
+        public Pen GetPen(Color color)
+        {
+            if (!pens.TryGetValue(color, out Pen pen))
+                pens[color] = pen = new Pen(color);
+            return pen;
+        }
+
         /// <summary>The font in the given style (the font itself when it has that style already).</summary>
         public Font GetFont(Font font, FontStyle style)
         {

@@ -9,11 +9,25 @@ namespace DevExpress.XtraEditors.Controls
     {
         public event EventHandler CollectionChanged;
 
+        private int updateLevel;
+
+        /// <summary>Holds change notices back until EndUpdate (one notice then).</summary>
+        public void BeginUpdate()
+        {
+            updateLevel++;
+        }
+
+        public void EndUpdate()
+        {
+            if (updateLevel > 0 && --updateLevel == 0)
+                CollectionChanged?.Invoke(this, EventArgs.Empty);
+        }
+
         public void AddRange(ImageComboBoxItem[] items)
         {
             foreach (var item in items)
                 Items.Add(item);
-            CollectionChanged?.Invoke(this, EventArgs.Empty);
+            if (updateLevel == 0) CollectionChanged?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>The first item standing for the value, or null.</summary>
@@ -28,19 +42,19 @@ namespace DevExpress.XtraEditors.Controls
         protected override void InsertItem(int index, ImageComboBoxItem item)
         {
             base.InsertItem(index, item);
-            CollectionChanged?.Invoke(this, EventArgs.Empty);
+            if (updateLevel == 0) CollectionChanged?.Invoke(this, EventArgs.Empty);
         }
 
         protected override void RemoveItem(int index)
         {
             base.RemoveItem(index);
-            CollectionChanged?.Invoke(this, EventArgs.Empty);
+            if (updateLevel == 0) CollectionChanged?.Invoke(this, EventArgs.Empty);
         }
 
         protected override void ClearItems()
         {
             base.ClearItems();
-            CollectionChanged?.Invoke(this, EventArgs.Empty);
+            if (updateLevel == 0) CollectionChanged?.Invoke(this, EventArgs.Empty);
         }
     }
 }

@@ -18,7 +18,45 @@ namespace DevExpress.XtraEditors.Repository
         public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
 
         public event ButtonPressedEventHandler ButtonClick;
+
+        /// <summary>Key events of the editor made from this item.</summary>
+        public event System.Windows.Forms.KeyPressEventHandler KeyPress;
+        public event System.Windows.Forms.KeyEventHandler KeyDown;
+
+        /// <summary>Asks for the text shown for a value; the handler may replace DisplayText.</summary>
+        public event CustomDisplayTextEventHandler CustomDisplayText;
+
+        /// <summary>Asks whether the editor handles a key itself.</summary>
+        public event QueryProcessKeyEventHandler QueryProcessKey;
+
+        /// <summary>Popup of the editor: asked before it opens/closes (a handler may cancel), told after.</summary>
+        public event System.ComponentModel.CancelEventHandler QueryPopUp;
+        public event System.ComponentModel.CancelEventHandler QueryCloseUp;
+        public event System.EventHandler Popup;
+        public event CloseUpEventHandler CloseUp;
+
+        /// <summary>Whether the text may hold simple HTML tags.</summary>
+        public DevExpress.Utils.DefaultBoolean AllowHtmlDraw { get; set; } = DevExpress.Utils.DefaultBoolean.Default;
+
+        /// <summary>The text shown for a value, after the CustomDisplayText handlers.</summary>
+        public string RaiseCustomDisplayText(object editor, object value, string displayText)
+        {
+            if (CustomDisplayText == null)
+                return displayText;
+            var args = new CustomDisplayTextEventArgs(value, displayText);
+            CustomDisplayText(editor, args);
+            return args.DisplayText;
+        }
         public event ButtonPressedEventHandler ButtonPressed;
+
+        /// <summary>Raised before each button is drawn; a handler may change the button.</summary>
+        public event CustomDrawButtonEventHandler CustomDrawButton;
+
+        /// <summary>Lets the handlers of CustomDrawButton change the button before it is shown.</summary>
+        public void RaiseCustomDrawButton(object editor, EditorButton button)
+        {
+            CustomDrawButton?.Invoke(editor, new CustomDrawButtonEventArgs(button));
+        }
 
         /// <summary>Raises ButtonPressed, then ButtonClick, with the editor as sender.</summary>
         public void RaiseButtonClick(object editor, EditorButton button)

@@ -9,5 +9,20 @@ namespace DevExpress.XtraEditors.Repository
 
         /// <summary>Separator between the checked values in the edit text.</summary>
         public char SeparatorChar { get; set; } = ',';
+
+        /// <summary>The items of the drop-down list.</summary>
+        public System.Collections.Generic.List<DevExpress.XtraEditors.Controls.CheckedListBoxItem> Items { get; } =
+            new System.Collections.Generic.List<DevExpress.XtraEditors.Controls.CheckedListBoxItem>();
+
+        /// <summary>Fills the items with the values of a flags enumeration (one item per named value, its name as text).</summary>
+        public void SetFlags(System.Type enumType)
+        {
+            Items.Clear();
+            foreach (object value in System.Enum.GetValues(enumType))
+                Items.Add(new DevExpress.XtraEditors.Controls.CheckedListBoxItem(value, System.Enum.GetName(enumType, value)));
+        }
+
+        /// <summary>Raised before an item of the list is drawn.</summary>
+        public event DevExpress.XtraEditors.ListBoxDrawItemEventHandler DrawListBoxItem;
     }
 }

@@ -9,6 +9,8 @@ namespace DevExpress.XtraEditors.Repository
     {
         public new ImageComboBoxItemCollection Items { get; } = new ImageComboBoxItemCollection();
         public object SmallImages { get; set; }
+        /// <summary>The index of the button that acts as the editor's action button.</summary>
+        public int ActionButtonIndex { get; set; }
         public object LargeImages { get; set; }
         /// <summary>Where the item's image is drawn in the box.</summary>
         public DevExpress.Utils.HorzAlignment GlyphAlignment { get; set; }

@@ -15,6 +15,8 @@ namespace DevExpress.XtraEditors.Repository
         /// <summary>Width of the drop-down list (0: as wide as its columns).</summary>
         public int PopupFormWidth { get; set; }
         public string DisplayMember { get; set; }
+        /// <summary>The field that identifies a row (used with ValueMember to find the chosen row).</summary>
+        public string KeyMember { get; set; }
         public string ValueMember { get; set; }
         public string NullText { get; set; }
         public bool ShowFooter { get; set; }

@@ -3,6 +3,7 @@ namespace DevExpress.XtraEditors.Repository
 {
     public class RepositoryItemMemoEdit : RepositoryItemTextEdit
     {
+        public bool UseReadOnlyAppearance { get; set; } = true;
         public bool WordWrap { get; set; } = true;
         public bool AcceptsTab { get; set; }
 

@@ -11,6 +11,8 @@ namespace DevExpress.XtraEditors.Repository
 
         /// <summary>Whether typing opens the drop-down at once.</summary>
         public bool ImmediatePopup { get; set; }
+        /// <summary>Whether the tree in the drop-down opens with all nodes expanded.</summary>
+        public bool AutoExpandAllNodes { get; set; }
 
         public PopupFilterMode PopupFilterMode { get; set; }
 

@@ -7,11 +7,15 @@ namespace DevExpress.XtraGrid.Columns
     /// <summary>A column of a grid view: the field of the bound rows it shows, its caption and place.</summary>
     public class GridColumn
     {
+        /// <summary>The column's place among the grouping columns; -1 when rows are not grouped by it.</summary>
+        public int GroupIndex { get; set; } = -1;
         public string Name { get; set; }
         public string Caption { get; set; }
         public string FieldName { get; set; } = "";
         public bool Visible { get; set; }
         public int VisibleIndex { get; set; } = -1;
+        /// <summary>What the column's rows are sorted by.</summary>
+        public ColumnSortMode SortMode { get; set; } = ColumnSortMode.Default;
         /// <summary>The column's place in its view's column collection (-1 while in none).</summary>
         public int AbsoluteIndex => Owner?.IndexOf(this) ?? -1;
         internal GridColumnCollection Owner;
@@ -28,6 +32,22 @@ namespace DevExpress.XtraGrid.Columns
         public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
         /// <summary>The hint shown over the column's header.</summary>
         public string ToolTip { get; set; }
+        /// <summary>The side the column is kept at while the grid scrolls sideways (kept as a setting).</summary>
+        public FixedStyle Fixed { get; set; }
+        /// <summary>The order the rows are sorted by this column in (kept as a setting).</summary>
+        public DevExpress.Data.ColumnSortOrder SortOrder { get; set; }
+
+        /// <summary>The width that shows the caption and every cell of the column whole.</summary>
+        public int GetBestWidth()
+        {
+            var font = AppearanceHeader.Font ?? System.Windows.Forms.Control.DefaultFont;
+            int best = System.Windows.Forms.TextRenderer.MeasureText(Caption ?? FieldName ?? "", font).Width;
+            var view = Owner?.View as DevExpress.XtraGrid.Views.Grid.GridView;
+            if (view != null)
+                for (int row = 0; row < view.RowCount; row++)
+                    best = System.Math.Max(best, System.Windows.Forms.TextRenderer.MeasureText(view.GetRowCellDisplayText(row, this) ?? "", font).Width);
+            return best + 12;
+        }
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
         public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();

@@ -6,6 +6,9 @@ namespace DevExpress.XtraGrid.Columns
 {
     public class GridColumnCollection : Collection<GridColumn>
     {
+        /// <summary>The view the columns belong to.</summary>
+        internal DevExpress.XtraGrid.Views.Base.ColumnView View;
+
         public void AddRange(GridColumn[] columns)
         {
             foreach (GridColumn column in columns)
@@ -20,5 +23,7 @@ namespace DevExpress.XtraGrid.Columns
         }
 
         public GridColumn this[string fieldName] => this.FirstOrDefault(c => c.FieldName == fieldName);
+
+        public GridColumn ColumnByFieldName(string fieldName) => this[fieldName];
     }
 }

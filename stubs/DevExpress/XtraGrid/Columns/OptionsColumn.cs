@@ -6,6 +6,8 @@ namespace DevExpress.XtraGrid.Columns
     /// <summary>What the user may do with a grid column: edit, focus, move, size or sort it.</summary>
     public class OptionsColumn
     {
+        public bool ShowInCustomizationForm { get; set; } = true;
+        public bool ShowInExpressionEditor { get; set; } = true;
         public bool AllowEdit { get; set; } = true;
         public bool AllowFocus { get; set; } = true;
         public DefaultBoolean AllowGroup { get; set; } = DefaultBoolean.Default;

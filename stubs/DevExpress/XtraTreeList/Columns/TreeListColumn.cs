@@ -8,13 +8,20 @@ namespace DevExpress.XtraTreeList.Columns
         private bool visible;
 
         public string Caption { get; set; }
+        /// <summary>Whether the column filters by values or by display text.</summary>
+        public DevExpress.XtraGrid.ColumnFilterMode FilterMode { get; set; }
         public string FieldName { get; set; }
         public string Name { get; set; }
         public string ToolTip { get; set; }
         public int MinWidth { get; set; } = 20;
         public int Width { get; set; } = 75;
         public int VisibleIndex { get; set; } = -1;
+        /// <summary>When the buttons of the column's cell editor show.</summary>
+        public DevExpress.XtraTreeList.ShowButtonModeEnum ShowButtonMode { get; set; } = DevExpress.XtraTreeList.ShowButtonModeEnum.Default;
         public object Tag { get; set; }
+        /// <summary>The image of the column's header (index into the tree list's column images; -1: none) and where it shows.</summary>
+        public int ImageIndex { get; set; } = -1;
+        public System.Drawing.StringAlignment ImageAlignment { get; set; }
         public TreeListOptionsColumn OptionsColumn { get; } = new TreeListOptionsColumn();
         public DevExpress.Utils.AppearanceObject AppearanceCell { get; } = new DevExpress.Utils.AppearanceObject();
         public DevExpress.Utils.AppearanceObject AppearanceHeader { get; } = new DevExpress.Utils.AppearanceObject();

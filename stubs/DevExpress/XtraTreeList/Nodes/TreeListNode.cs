@@ -56,6 +56,49 @@ namespace DevExpress.XtraTreeList.Nodes
         }
         public int Level => ParentNode == null ? 0 : ParentNode.Level + 1;
 
+        public bool IsExpanded => Expanded;
+
+        /// <summary>The node shown below this one (its first child when expanded, else the next sibling here or above); null at the end.</summary>
+        public TreeListNode NextVisibleNode
+        {
+            get
+            {
+                if (Expanded && HasChildren)
+                    return FirstNode;
+                for (TreeListNode node = this; node != null; node = node.ParentNode)
+                {
+                    if (node.NextNode != null)
+                        return node.NextNode;
+                }
+                return null;
+            }
+        }
+
+        /// <summary>The node shown above this one (the last shown node under the previous sibling, else the parent); null at the top.</summary>
+        public TreeListNode PrevVisibleNode
+        {
+            get
+            {
+                TreeListNode prev = PrevNode;
+                if (prev == null)
+                    return ParentNode;
+                while (prev.Expanded && prev.HasChildren)
+                    prev = prev.LastNode;
+                return prev;
+            }
+        }
+
+        /// <summary>All nodes below this one, depth first.</summary>
+        public System.Collections.Generic.IEnumerable<TreeListNode> TraverseNode()
+        {
+            foreach (TreeListNode child in Nodes)
+            {
+                yield return child;
+                foreach (TreeListNode below in child.TraverseNode())
+                    yield return below;
+            }
+        }
+
         /// <summary>True when the node is below the given node (at any depth).</summary>
         public bool HasAsParent(TreeListNode parentNode)
         {
@@ -134,6 +177,11 @@ namespace DevExpress.XtraTreeList.Nodes
         public string GetDisplayText(DevExpress.XtraTreeList.Columns.TreeListColumn column)
         {
             return GetValue(column)?.ToString() ?? string.Empty;
+        }
+
+        public string GetDisplayText(int columnIndex)
+        {
+            return GetValue(columnIndex)?.ToString() ?? string.Empty;
         }
 
         public void Expand()

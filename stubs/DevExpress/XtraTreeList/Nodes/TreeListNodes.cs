@@ -26,6 +26,11 @@ namespace DevExpress.XtraTreeList.Nodes
             nodes.Add(node);
         }
 
+        internal void InsertNode(int index, TreeListNode node)
+        {
+            nodes.Insert(System.Math.Max(0, System.Math.Min(index, nodes.Count)), node);
+        }
+
         internal bool RemoveNode(TreeListNode node)
         {
             return nodes.Remove(node);

@@ -26,7 +26,6 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using DryIoc;
-using IAutoGRAPHShell = AGInterfaces.UI.IAutoGRAPHShell;
 using ImageCollection = DevExpress.Utils.ImageCollection;
 
 namespace AutoGRAPHShell.UI.Classes

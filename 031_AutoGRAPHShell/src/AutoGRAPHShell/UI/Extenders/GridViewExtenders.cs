@@ -13,7 +13,7 @@ using DevExpress.XtraTreeList.Nodes;
 
 namespace AutoGRAPHShell.UI.Extenders
 {
-    public static class GridViewExtenders
+    public static partial class GridViewExtenders
     {
         internal static void HandleDeleteKey<T>(this GridView gridView, List<T> dataSource, KeyEventArgs e, Action<GridView> postAction = null)
         {

@@ -5,6 +5,7 @@ using AutoGRAPHShell.Classes;
 using AutoGRAPHShell.UI;
 using AutoGRAPHShell.UI.Classes;
 using DataLoader;
+using ServerVersion = DataLoader.ServerVersion;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraEditors;
 using System;

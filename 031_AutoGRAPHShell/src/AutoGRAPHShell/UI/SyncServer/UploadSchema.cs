@@ -13,6 +13,7 @@ using AutoGRAPHShell.UI.Extenders;
 using AGInterfaces;
 using AGInterfaces.Classes;
 using DataLoader;
+using ServerVersion = DataLoader.ServerVersion;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using System.ComponentModel;

@@ -6,8 +6,32 @@ namespace DevExpress.XtraGrid.Views.Base
     /// <summary>A way of showing the rows a grid control is bound to.</summary>
     public class BaseView : Component, ISupportInitialize
     {
+        /// <summary>The bound object of the row (its index in the grid's list), or null for a handle that is no row.</summary>
+        public virtual object GetRow(int rowHandle)
+        {
+            System.Collections.IList list = GridControl?.DataList;
+            return list != null && rowHandle >= 0 && rowHandle < list.Count ? list[rowHandle] : null;
+        }
+
         public string Name { get; set; }
-        public GridControl GridControl { get; set; }
+        private GridControl gridControl;
+
+        public GridControl GridControl
+        {
+            get => gridControl;
+            set
+            {
+                if (ReferenceEquals(gridControl, value)) return;
+                GridControl prevControl = gridControl;
+                gridControl = value;
+                OnGridControlChanged(prevControl);
+            }
+        }
+
+        /// <summary>Called after the view was handed another grid control (prevControl: the one before).</summary>
+        protected virtual void OnGridControlChanged(GridControl prevControl)
+        {
+        }
 
         /// <summary>Ends the edit of the cell being edited, keeping its value.</summary>
         public void CloseEditor()

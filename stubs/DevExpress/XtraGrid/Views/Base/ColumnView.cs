@@ -6,11 +6,57 @@ namespace DevExpress.XtraGrid.Views.Base
 {
     public abstract class ColumnView : BaseView
     {
+        protected ColumnView()
+        {
+            Columns.View = this;
+        }
+
+        /// <summary>The shown columns, in the order they are shown.</summary>
+        public System.Collections.Generic.List<GridColumn> VisibleColumns =>
+            System.Linq.Enumerable.ToList(System.Linq.Enumerable.OrderBy(System.Linq.Enumerable.Where(Columns, c => c.Visible), c => c.VisibleIndex));
+
+        /// <summary>The focused row changed (raised by the view that shows the rows).</summary>
+        public event FocusedRowChangedEventHandler FocusedRowChanged;
+
+        protected void OnFocusedRowChanged(FocusedRowChangedEventArgs e)
+        {
+            FocusedRowChanged?.Invoke(this, e);
+        }
+
+        /// <summary>How many rows are selected.</summary>
+        public int SelectedRowsCount => GetSelectedRows().Length;
+
+        /// <summary>
+        /// The list the rows are taken from: the grid's data source, or the list a list source (such as a DataTable)
+        /// gives (its default DataView).
+        /// </summary>
+        public object DataSource => GridControl?.DataList;
+
+        /// <summary>Makes the columns again: a shown column for each field of the bound rows.</summary>
+        public void PopulateColumns()
+        {
+            PopulateColumns(GridControl?.DataList);
+        }
+
+        /// <summary>Makes the columns again: a shown column for each field of the rows of the list (or list source) given.</summary>
+        public void PopulateColumns(object dataSource)
+        {
+            System.Collections.IList list = dataSource as System.Collections.IList ?? (dataSource as System.ComponentModel.IListSource)?.GetList();
+            Columns.Clear();
+            System.ComponentModel.PropertyDescriptorCollection fields = list is System.ComponentModel.ITypedList typed
+                ? typed.GetItemProperties(null)
+                : list != null && list.Count > 0 ? System.ComponentModel.TypeDescriptor.GetProperties(list[0]) : null;
+            if (fields == null)
+                return;
+            int index = 0;
+            foreach (System.ComponentModel.PropertyDescriptor field in fields)
+                Columns.Add(new GridColumn { FieldName = field.Name, Caption = field.DisplayName, Name = "col" + field.Name, Visible = true, VisibleIndex = index++ });
+        }
         /// <summary>Handle of the focused row; -1 when no row is focused.</summary>
         public abstract int FocusedRowHandle { get; set; }
 
         /// <summary>The bound object of the row, or null for a handle that is no row.</summary>
-        public abstract object GetRow(int rowHandle);
+        public abstract override object GetRow(int rowHandle);
 
         public abstract int GetVisibleIndex(int rowHandle);
 
@@ -46,7 +92,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public string FindFilterText { get; set; } = string.Empty;
     
         /// <summary>Number of data rows: the items of the bound list.</summary>
-        public int DataRowCount => (GridControl?.DataSource as System.Collections.IList)?.Count ?? 0;
+        public int DataRowCount => GridControl?.DataList?.Count ?? 0;
 
         /// <summary>Writes the value into the row's field the column shows and redraws the grid.</summary>
         public void SetRowCellValue(int rowHandle, GridColumn column, object value)

@@ -7,5 +7,10 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool AllowFindPanel { get; set; } = true;
         public bool AlwaysVisible { get; set; }
         public bool ShowCloseButton { get; set; } = true;
+        public bool ShowClearButton { get; set; } = true;
+        public bool ShowFindButton { get; set; } = true;
+        /// <summary>Milliseconds after the last key before an automatic search starts.</summary>
+        public int FindDelay { get; set; } = 1000;
+        public DevExpress.XtraEditors.FindMode FindMode { get; set; }
     }
 }

@@ -16,6 +16,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public GridColumn Column { get; }
         public object Value { get; }
+        /// <summary>Index in the bound list of the row the cell is in; -1 when the text is not for a row.</summary>
+        public int ListSourceRowIndex { get; set; } = -1;
         public string DisplayText { get; set; }
     }
 }

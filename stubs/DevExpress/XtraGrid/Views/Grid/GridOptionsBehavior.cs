@@ -3,6 +3,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 {
     public class GridOptionsBehavior
     {
+        public bool AutoPopulateColumns { get; set; } = true;
         public bool Editable { get; set; } = true;
         public bool ReadOnly { get; set; }
         public DevExpress.Utils.DefaultBoolean AllowAddRows { get; set; }

@@ -8,6 +8,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AllowGroup { get; set; } = true;
         public bool AllowColumnMoving { get; set; } = true;
         public bool AllowQuickHideColumns { get; set; } = true;
+        public bool AllowColumnResizing { get; set; } = true;
     
         /// <summary>Whether the user may drag bands to another place.</summary>
         public bool AllowBandMoving { get; set; } = true;

@@ -4,6 +4,8 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridOptionsView
     {
         public bool RowAutoHeight { get; set; }
+        /// <summary>When the cells show their editors' buttons.</summary>
+        public DevExpress.XtraGrid.Views.Base.ShowButtonModeEnum ShowButtonMode { get; set; }
         public bool ShowFooter { get; set; }
         public bool ShowAutoFilterRow { get; set; }
         public bool ShowDetailButtons { get; set; } = true;

@@ -15,6 +15,50 @@ namespace DevExpress.XtraGrid.Views.Grid
     /// </summary>
     public class GridView : ColumnView
     {
+        /// <summary>The first row shown at the top of the table.</summary>
+        public int TopRowIndex
+        {
+            get { return GridControl?.Table == null ? 0 : System.Math.Max(0, GridControl.Table.FirstDisplayedScrollingRowIndex); }
+            set
+            {
+                if (GridControl?.Table != null && value >= 0 && value < GridControl.Table.RowCount)
+                    GridControl.Table.FirstDisplayedScrollingRowIndex = value;
+            }
+        }
+
+        /// <summary>The summaries shown in group rows.</summary>
+        public GridSummaryItemCollection GroupSummary { get; } = new GridSummaryItemCollection();
+
+        /// <summary>Sorting changes between BeginSort and EndSort are shown once, at EndSort.</summary>
+        public void BeginSort()
+        {
+            GridControl?.Table?.SuspendLayout();
+        }
+
+        public void EndSort()
+        {
+            GridControl?.Table?.ResumeLayout();
+            GridControl?.Table?.Invalidate();
+        }
+
+        public void InvalidateFooter()
+        {
+            GridControl?.Invalidate();
+        }
+
+        /// <summary>Shows the edited cell's current value again.</summary>
+        public void RefreshEditor(bool updateEditorValue)
+        {
+            GridControl?.Table?.RefreshEdit();
+        }
+
+        /// <summary>The handle of the row bound to the object; -1 when no row is.</summary>
+        public int FindRow(object row)
+        {
+            System.Collections.IList list = GridControl?.DataList;
+            return list == null ? -1 : list.IndexOf(row);
+        }
+
         private DevExpress.XtraGrid.Controls.FindControl findPanel;
 
         public GridView()
@@ -45,6 +89,14 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
         public GridOptionsNavigation OptionsNavigation { get; } = new GridOptionsNavigation();
         public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
+        public GridOptionsClipboard OptionsClipboard { get; } = new GridOptionsClipboard();
+
+        /// <summary>Focuses the last row (none when there are no rows).</summary>
+        public void MoveLast()
+        {
+            if (RowCount > 0)
+                FocusedRowHandle = RowCount - 1;
+        }
         public DrawFocusRectStyle FocusRectStyle { get; set; } = DrawFocusRectStyle.CellFocus;
         /// <summary>How many of the first SortInfo columns group the rows, and the caption format of a group row.</summary>
         public int GroupCount { get; set; }
@@ -81,7 +133,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (now == lastFocusedRowHandle)
                 return;
             lastFocusedRowHandle = now;
-            FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(previous, now));
+            OnFocusedRowChanged(new FocusedRowChangedEventArgs(previous, now));
         }
 
         internal void RaiseFocusedRowChanged()
@@ -90,7 +142,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         /// <summary>Raised when another row gets the focus.</summary>
-        public event FocusedRowChangedEventHandler FocusedRowChanged;
 
         /// <summary>Raised after a cell's value was changed in the view.</summary>
         public event CellValueChangedEventHandler CellValueChanged;
@@ -103,12 +154,83 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         internal void RaiseRowUpdated(int rowHandle)
         {
-            if (rowHandle >= 0)
-                RowUpdated?.Invoke(this, new RowObjectEventArgs(rowHandle, GetRow(rowHandle)));
+            if (rowHandle < 0)
+                return;
+            var validate = new ValidateRowEventArgs(rowHandle, GetRow(rowHandle));
+            ValidateRow?.Invoke(this, validate);
+            if (!validate.Valid)
+            {
+                InvalidRowException?.Invoke(this, new InvalidRowExceptionEventArgs(rowHandle, validate.Row, validate.ErrorText));
+                return;
+            }
+            RowUpdated?.Invoke(this, new RowObjectEventArgs(rowHandle, GetRow(rowHandle)));
+        }
+
+        /// <summary>Raised before an edited row is kept; a handler clears Valid to keep it from being kept.</summary>
+        public event ValidateRowEventHandler ValidateRow;
+
+        /// <summary>Raised for a row that did not pass ValidateRow.</summary>
+        public event InvalidRowExceptionEventHandler InvalidRowException;
+
+        private readonly System.Collections.Generic.Dictionary<GridColumn, string> columnErrors = new System.Collections.Generic.Dictionary<GridColumn, string>();
+
+        /// <summary>Marks a column of the focused row as wrong (an empty text clears the mark).</summary>
+        public void SetColumnError(GridColumn column, string errorText)
+        {
+            if (column == null)
+                return;
+            if (string.IsNullOrEmpty(errorText))
+                columnErrors.Remove(column);
+            else
+                columnErrors[column] = errorText;
+        }
+
+        public void ClearColumnErrors()
+        {
+            columnErrors.Clear();
+        }
+
+        public bool HasColumnErrors => columnErrors.Count > 0;
+
+        /// <summary>The editor open in the focused cell, or null.</summary>
+        public DevExpress.XtraEditors.BaseEdit ActiveEditor => GridControl?.Table.EditingControl as DevExpress.XtraEditors.BaseEdit;
+
+        /// <summary>Raised after the editor of a cell was opened.</summary>
+        public event EventHandler ShownEditor;
+
+        /// <summary>Raised after the editor of a cell was closed.</summary>
+        public event EventHandler HiddenEditor;
+
+        /// <summary>Deletes the selected rows (the last first, so the handles stay right).</summary>
+        public void DeleteSelectedRows()
+        {
+            int[] rows = GetSelectedRows();
+            System.Array.Sort(rows);
+            for (int i = rows.Length - 1; i >= 0; i--)
+                DeleteRow(rows[i]);
+        }
+
+        public void RefreshRowCell(int rowHandle, GridColumn column)
+        {
+            RefreshRow(rowHandle);
         }
 
         /// <summary>Raised when a right click on the grid asks for a context menu.</summary>
         public event PopupMenuShowingEventHandler PopupMenuShowing;
+
+        /// <summary>Raised when the selected rows change.</summary>
+        public event DevExpress.Data.SelectionChangedEventHandler SelectionChanged;
+
+        internal void RaiseSelectionChanged()
+        {
+            SelectionChanged?.Invoke(this, new DevExpress.Data.SelectionChangedEventArgs());
+        }
+
+        /// <summary>Raised for each stage of a custom footer summary (the stand-in draws no footer).</summary>
+        public event DevExpress.Data.CustomSummaryEventHandler CustomSummaryCalculate;
+
+        /// <summary>Raised for each footer cell about to be drawn (the stand-in draws no footer).</summary>
+        public event FooterCellCustomDrawEventHandler CustomDrawFooterCell;
 
         internal void RaisePopupMenuShowing(Point point)
         {
@@ -124,15 +246,39 @@ namespace DevExpress.XtraGrid.Views.Grid
                 return;
             GridColumn[] shown = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToArray();
             for (int i = 0; i < shown.Length && i < table.Columns.Count; i++)
-                table.Rows[rowHandle].Cells[i].Value = DisplayTextOf(shown[i], GridControl.GetValue(row, shown[i].FieldName));
+                table.Rows[rowHandle].Cells[i].Value = DisplayTextOf(shown[i], GridControl.GetValue(row, shown[i].FieldName), rowHandle);
+        }
+
+        /// <summary>The value of the cell of the row in the column.</summary>
+        public object GetRowCellValue(int rowHandle, GridColumn column)
+        {
+            return column == null ? null : GridControl.GetValue(GetRow(rowHandle), column.FieldName);
+        }
+
+        /// <summary>True while the view shows that its rows are being loaded.</summary>
+        public bool IsLoadingPanelVisible { get; private set; }
+
+        /// <summary>Shows that the rows are being loaded: the grid shows the wait cursor until HideLoadingPanel.</summary>
+        public void ShowLoadingPanel()
+        {
+            IsLoadingPanelVisible = true;
+            if (GridControl != null)
+                GridControl.UseWaitCursor = true;
+        }
+
+        public void HideLoadingPanel()
+        {
+            IsLoadingPanelVisible = false;
+            if (GridControl != null)
+                GridControl.UseWaitCursor = false;
         }
 
         /// <summary>Lets a handler replace the text a cell shows.</summary>
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
 
-        private string DisplayTextOf(GridColumn column, object value)
+        private string DisplayTextOf(GridColumn column, object value, int listSourceRowIndex = -1)
         {
-            var e = new CustomColumnDisplayTextEventArgs(column, value, column.DisplayFormat.GetDisplayText(value));
+            var e = new CustomColumnDisplayTextEventArgs(column, value, column.DisplayFormat.GetDisplayText(value)) { ListSourceRowIndex = listSourceRowIndex };
             CustomColumnDisplayText?.Invoke(this, e);
             return e.DisplayText;
         }
@@ -148,7 +294,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public StyleFormatConditionCollection FormatConditions { get; } = new StyleFormatConditionCollection();
 
-        public int SelectedRowsCount => GetSelectedRows().Length;
 
         /// <summary>Look of printed rows (kept as settings).</summary>
         public GridViewPrintAppearances AppearancePrint { get; } = new GridViewPrintAppearances();
@@ -302,6 +447,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             GridControl?.Table.CancelEdit();
             GridControl?.Table.EndEdit();
+            HiddenEditor?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>Keeps the value of the cell being edited.</summary>
@@ -332,12 +478,12 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public event EventHandler DoubleClick;
 
-        public int RowCount => (GridControl?.DataSource as IList)?.Count ?? 0;
+        public int RowCount => (GridControl?.DataList)?.Count ?? 0;
 
         /// <summary>The bound object of the row, or null for a handle that is no row.</summary>
         public override object GetRow(int rowHandle)
         {
-            IList list = GridControl?.DataSource as IList;
+            IList list = GridControl?.DataList;
             return list != null && rowHandle >= 0 && rowHandle < list.Count ? list[rowHandle] : null;
         }
 
@@ -368,6 +514,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void ShowEditor()
         {
             GridControl?.Table.BeginEdit(true);
+            ShownEditor?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>The row under a point given in the grid control's client coordinates.</summary>
@@ -488,7 +635,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>Removes the row's object from the bound list.</summary>
         public override void DeleteRow(int rowHandle)
         {
-            IList list = GridControl?.DataSource as IList;
+            IList list = GridControl?.DataList;
             if (list == null || rowHandle < 0 || rowHandle >= list.Count)
                 return;
             list.RemoveAt(rowHandle);
@@ -511,7 +658,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>The cell's value as the column shows it.</summary>
         public string GetRowCellDisplayText(int rowHandle, GridColumn column)
         {
-            return DisplayTextOf(column, GridControl.GetValue(GetRow(rowHandle), column.FieldName));
+            return DisplayTextOf(column, GridControl.GetValue(GetRow(rowHandle), column.FieldName), rowHandle);
         }
 
         private GridColumn focusedColumn;

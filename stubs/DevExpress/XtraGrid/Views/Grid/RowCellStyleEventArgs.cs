@@ -16,5 +16,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public GridColumn Column { get; }
         public AppearanceObject Appearance { get; }
+        /// <summary>The value of the cell.</summary>
+        public object CellValue { get; set; }
     }
 }

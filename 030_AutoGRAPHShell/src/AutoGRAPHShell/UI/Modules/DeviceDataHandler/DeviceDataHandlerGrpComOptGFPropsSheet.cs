@@ -19,7 +19,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
     {
         #region Vars
         internal IAutoGRAPHShell ShellHost;
-        internal GFTypeDescription[] TypeDescriptions;
+        internal GFTypeDescription[] GFTypeDescriptions;
         private ElementType elementType;
         private Guid elementGuid;
         private bool hasParent;
@@ -27,7 +27,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
         private BaseEdit focusedEdit;
         private bool keyHandled;
         private BaseEdit popupEdit;
-        internal IDeviceDataHandler DataHandler;
+        internal AGInterfaces.UI.IDeviceDataHandler DataHandler;
         private Dictionary<BaseEdit, RegistryProperty> editProperties = new Dictionary<BaseEdit, RegistryProperty>();
 
         private IContainer components;
@@ -161,7 +161,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
         /// <param name="f">Arguments</param>
         private void DeviceDataHandlerGrpComOptGFPropsSheet_Load(object e, EventArgs f)
         {
-            var g = global::AutoGRAPHShell.Modules.DeviceDataHandler.DeviceDataHandler.getGFTypeDescriptions(TypeDescriptions);
+            var g = global::AutoGRAPHShell.Modules.DeviceDataHandler.DeviceDataHandler.getGFTypeDescriptions(GFTypeDescriptions);
 
             typeLookUpEdit.Properties.DataSource = g;
             typeLookUpEdit.Properties.DropDownRows = g.Length <= 20 ? g.Length : 20;

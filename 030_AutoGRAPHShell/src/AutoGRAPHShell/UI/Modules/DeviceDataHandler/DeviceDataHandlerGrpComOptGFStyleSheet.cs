@@ -85,6 +85,11 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
             this.trckTransparency.Value = Convert.ToInt32(this.spinTransparency.Value) * 255 / 100;
             this.trckTransparency.EditValueChanged += TransparencyChanged;
         }
+
+        private void TransparencyChanged(object sender, EventArgs e)
+        {
+            this.spinTransparency.Value = Convert.ToDecimal(this.trckTransparency.Value * 100 / 255);
+        }
         #endregion Events
 
         /// <summary>

@@ -9,7 +9,6 @@ using AutoGRAPHShell.UI.Controls;
 using AutoGRAPHShell.UI.Extenders;
 using AutoGRAPHShell.UI.Modules.ElementSelector;
 using DevExpress.Utils.Drawing;
-using DevExpress.Utils.Frames;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
@@ -583,7 +582,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 				}
 				catch (Exception ex)
 				{
-					GlobalSettings.LogError("Ошибка копирования маршрута в буфер обмена", ex, null);
+					GlobalSettings.LogError("Ошибка копирования маршрута в буфер обмена", ex, (object[])null);
 					XtraMessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				}
 			}
@@ -616,7 +615,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 			}
 			catch (Exception ex)
 			{
-				GlobalSettings.LogError(str_CantPaste, ex, null);
+				GlobalSettings.LogError(str_CantPaste, ex, (object[])null);
 				XtraMessageBox.Show(str_CantPaste, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}

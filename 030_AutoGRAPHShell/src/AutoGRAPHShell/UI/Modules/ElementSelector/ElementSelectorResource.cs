@@ -41,7 +41,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 			}
 		}
 
-		internal static global::System.Drawing.Bitmap SelectorImage1
+		internal static global::System.Drawing.Bitmap ElementSelectorImage1
 		{
 			get
 			{
@@ -50,7 +50,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 			}
 		}
 
-		internal static global::System.Drawing.Bitmap SelectorImage2
+		internal static global::System.Drawing.Bitmap ElementSelectorImage2
 		{
 			get
 			{
@@ -68,7 +68,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 			}
 		}
 
-		internal static global::System.Drawing.Bitmap SelectorImage4
+		internal static global::System.Drawing.Bitmap ElementSelectorImage4
 		{
 			get
 			{
@@ -77,7 +77,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 			}
 		}
 
-		internal static global::System.Drawing.Bitmap SelectorImage5
+		internal static global::System.Drawing.Bitmap ElementSelectorImage5
 		{
 			get
 			{
@@ -86,7 +86,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 			}
 		}
 
-		internal static global::System.Drawing.Bitmap SelectorImage6
+		internal static global::System.Drawing.Bitmap ElementSelectorImage6
 		{
 			get
 			{
@@ -95,7 +95,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 			}
 		}
 
-		internal static global::System.Drawing.Bitmap SelectorImage7
+		internal static global::System.Drawing.Bitmap ElementSelectorImage7
 		{
 			get
 			{

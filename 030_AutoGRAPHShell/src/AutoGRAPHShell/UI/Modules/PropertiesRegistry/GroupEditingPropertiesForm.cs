@@ -11,7 +11,7 @@ using AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls;
 
 namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
 {
-  public class GroupEditingPropertiesForm : DevExpress.XtraEditors.XtraForm
+  public partial class GroupEditingPropertiesForm : DevExpress.XtraEditors.XtraForm
   {
     private readonly string _name;
     public bool PropsChanged;

@@ -137,7 +137,7 @@ namespace AutoGRAPHShell.UI.Modules.TechControl
 			// 
 			colObjectName.Caption = "Наименование объекта";
 			colObjectName.ColumnEdit = objectNameEdit;
-			colObjectName.FieldName = "";
+			colObjectName.FieldName = "Name";
 			colObjectName.Name = "colObjectName";
 			colObjectName.Visible = true;
 			colObjectName.VisibleIndex = 0;

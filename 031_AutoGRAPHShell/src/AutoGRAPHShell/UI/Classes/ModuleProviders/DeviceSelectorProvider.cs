@@ -21,7 +21,7 @@ namespace AutoGRAPHShell.UI.Classes.ModuleProviders
 {
   using InstalledModule = AutoGRAPHShell.InstalledModule;
 
-  public class DeviceSelectorProvider : AutoGRAPHShell.Classes.ModuleProviders.DeviceSelectorProvider, AGInterfaces.UI.ModuleProviders.IDeviceSelectorProvider, AGInterfaces.ModuleProviders.IDeviceSelectorProvider
+  public partial class DeviceSelectorProvider : AutoGRAPHShell.Classes.ModuleProviders.DeviceSelectorProvider, AGInterfaces.UI.ModuleProviders.IDeviceSelectorProvider, AGInterfaces.ModuleProviders.IDeviceSelectorProvider
   {
     internal DeviceSelectorProvider(AutoGRAPHShell.ShellProvider autoGRAPHShell, InstalledModule installedModule) : base(autoGRAPHShell, installedModule)
     {

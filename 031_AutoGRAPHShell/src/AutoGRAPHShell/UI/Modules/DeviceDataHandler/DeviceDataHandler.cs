@@ -17,9 +17,13 @@ using AutoGRAPHShell.Modules.DeviceDataHandler;
 using AutoGRAPHShell.UI.Modules.DeviceDataHandler.Tasks;
 using AutoGRAPHShell.UI.Modules.DeviceDataHandler.TasksDevice;
 using Ionic.Zip;
+using ReportDynamicData = AGInterfaces.ReportDynamicData;
 
 namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 {
+    // The statuses this module reads from the arrays are the core ones (the shell's global alias names the UI kind).
+    using DevSwitchPrmStatusInfo = AGInterfaces.DevSwitchPrmStatusInfo;
+
     public sealed partial class DeviceDataHandler : AutoGRAPHShell.Modules.DeviceDataHandler.DeviceDataHandler, AGInterfaces.UI.IDeviceDataHandler, AGInterfaces.UI.IAutoGRAPHModule
     {
         private Dictionary<DevSwitchPrmStatusInfo, System.Drawing.Image> stageImagesCache;

@@ -5,7 +5,6 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
-using DevExpress.XtraTreeList.Repository;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -21,6 +20,7 @@ using AutoGRAPHShell.Modules.DeviceDataHandler;
 using AGInterfaces;
 using AGInterfaces.UI;
 using AutoGRAPHShell.UI.Classes;
+using GlobalSettings = AutoGRAPHShell.UI.Classes.GlobalSettings;
 
 namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 {

@@ -9,6 +9,7 @@ using DevExpress.XtraEditors;
 using AutoGRAPHShell.Modules.DeviceDataHandler;
 using DevExpress.XtraTreeList.Nodes;
 using AutoGRAPHShell.UI.Classes;
+using GlobalSettings = AutoGRAPHShell.UI.Classes.GlobalSettings;
 using AGInterfaces;
 using AGInterfaces.UI;
 using AutoGRAPHShell.UI.SchemesSynchronization;

@@ -1,9 +1,7 @@
 using AGInterfaces;
 using AGInterfaces.UI;
 using System.Windows.Forms;
-using AutoGRAPHShell.AgApp;
 using AutoGRAPHShell.Core;
-using AutoGRAPHShell.DataSources;
 using AutoGRAPHShell.UI.Controls;
 using AutoGRAPHShell.Modules.DeviceDataHandler;
 

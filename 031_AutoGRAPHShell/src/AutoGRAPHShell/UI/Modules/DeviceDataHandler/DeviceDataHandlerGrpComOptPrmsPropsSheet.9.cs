@@ -2,15 +2,9 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Linq;
 using AutoGRAPHShell.Modules.DeviceDataHandler;
-using TKCommunicator;
-using TKCommon.SchemesOrKComparability;
 using AutoGRAPHShell.UI.Modules.DeviceDataHandler;
 using AutoGRAPHShell.UI.SchemesSynchronization;
-using AutoGRAPHShell.Modules.ModulesDistributing;
-using AutoGRAPHShell.Modules.ModulesDistributing.ReceivedPacketProcessing;
-using AutoGRAPHShell.Modules.ModulesDistributing.PacketTypes.Packets;
 using AutoGRAPHShell.UI.StartForm;
-using TKCommon.GeneralInterfaces;
 using AutoGRAPHShell.UI;
 using AGInterfaces;
 using AGInterfaces.UI;
@@ -20,13 +14,7 @@ using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTab;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
-using TKCommon.StringUtilities;
 using DevExpress.XtraTreeList.Columns;
-using TKCommon.Errors;
-using TKCommon.DataConverters;
-using TKCommon.Exceptions;
-using AutoGRAPHShell.StartForm;
-using TKCommon.MetricsAndUnits;
 
 namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 {

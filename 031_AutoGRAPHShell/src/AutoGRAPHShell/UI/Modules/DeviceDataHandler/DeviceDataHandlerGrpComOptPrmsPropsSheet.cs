@@ -8,19 +8,14 @@ using DevExpress.XtraTab;
 
 using AGInterfaces;
 using AGInterfaces.UI;
-using AutoGRAPHShell.Devices;
 using AutoGRAPHShell.Modules.DeviceDataHandler;
-using AutoGRAPHShell.Modules.DeviceDataHandler.Exceptions;
 using AutoGRAPHShell.Properties;
 using AutoGRAPHShell.UI.Classes;
-using AutoGRAPHShell.Project;
-using AutoGRAPHShell.BinDataParser;
 using ClosedXML.Excel;
 using FastColoredTextBoxNS;
 using DevExpress.XtraGrid.Columns;
 using AutoGRAPHShell.UI.SchemesSynchronization;
 using DevExpress.XtraTreeList.Data;
-using AutoGRAPHShell.UI.Modules.SysJourn;
 
 namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 {

@@ -23,9 +23,9 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 
 		[AGInterfaces.Translatable]
 		public LookUpEditItem[] areaImageFileFormatLookUpEditItems = {
-			new LookUpEditItem(ImageFileFormat.BMP, AutoGRAPHShell.Langstr[508]),
-			new LookUpEditItem(ImageFileFormat.PNG, AutoGRAPHShell.Langstr[509]),
-			new LookUpEditItem(ImageFileFormat.JPG, AutoGRAPHShell.Langstr[510])
+			new LookUpEditItem(ImageFileFormat.BMP, AutoGRAPHShell.Langstr.Get(508)),
+			new LookUpEditItem(ImageFileFormat.PNG, AutoGRAPHShell.Langstr.Get(509)),
+			new LookUpEditItem(ImageFileFormat.JPG, AutoGRAPHShell.Langstr.Get(510))
 										};
 
 		#endregion

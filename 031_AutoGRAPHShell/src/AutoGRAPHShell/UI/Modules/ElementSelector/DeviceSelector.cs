@@ -16,7 +16,7 @@ using AutoGRAPHShell.UI.Properties;
 
 namespace AutoGRAPHShell.UI.Modules.ElementSelector
 {
-    sealed public class DeviceSelector : AutoGRAPHShell.Modules.ElementSelector.DeviceSelector, IDeviceSelector
+    sealed public class DeviceSelector : AutoGRAPHShell.Modules.ElementSelector.DeviceSelector, AGInterfaces.UI.IDeviceSelector
     {
         #region Fields        
         ImagesContainer imagesData = new ImagesContainer();
@@ -287,7 +287,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                         if (panel.IsFilterChecked)
                             panel.RefreshElementTree(SettingsType.SourcesSettings, ElementType.Device, shellProvider, imagesData, false, true, senderGuid, true);
                         else
-                            panel.RefreshNodes(shellProvider);
+                            panel.RefreshNodes((IAutoGRAPHShell)shellProvider);
                         break;
 
                     case SourceChangeType.ModDevComSetting_IntervalPeriodUpdate: 

@@ -241,7 +241,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 					break;
 				}
 			}
-			aGStatusColumnInfo.HorzAlignment = treeListColumn.AppearanceCell.TextOptions.HAlignment;
+			aGStatusColumnInfo.HorzAlignment = (HAlignment)treeListColumn.AppearanceCell.TextOptions.HAlignment;
 			treeListColumn.AppearanceCell.Options.UseTextOptions = true;
 			treeListColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
 			treeListColumn.AppearanceHeader.Options.UseTextOptions = true;

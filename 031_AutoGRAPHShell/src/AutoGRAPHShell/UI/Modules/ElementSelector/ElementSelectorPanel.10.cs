@@ -278,9 +278,9 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                     column.OptionsColumn.AllowSize = column.OptionsColumn.AllowMove = true;
                 }
 
-                var treeListNodeArray = AutoGraphShell.DeviceSelector.GetDevPrmTreeListNodes(this.elementGuid, DevPrmsType.All, ImagesSize.Regular);
+                var treeListNodeArray = ((AGInterfaces.UI.ModuleProviders.IDeviceSelectorProvider)AutoGraphShell.DeviceSelector).GetDevPrmTreeListNodes(this.elementGuid, DevPrmsType.All, ImagesSize.Regular);
 
-                groupInfoArray = AutoGraphShell.DeviceSelector.GetDevPrmsGroupInfoArray(this.elementGuid, DevPrmsType.All, ImagesSize.Regular);
+                groupInfoArray = ((AGInterfaces.UI.ModuleProviders.IDeviceSelectorProvider)AutoGraphShell.DeviceSelector).GetDevPrmsGroupInfoArray(this.elementGuid, DevPrmsType.All, ImagesSize.Regular);
                 ColumnsEditForm.ChangeColumns(this.treeList, treeListNodeArray, groupInfoArray, ElementImages);
                 ColumnsEditForm.VisibleChanged += OnEditFormVisibleChanged;
                 ColumnsEditForm.OnChangePresets += HandlePresetsChanged;

@@ -6,12 +6,10 @@ using AGInterfaces;
 using AGInterfaces.UI;
 using AGInterfaces.UI.Extenders;
 using AGInterfaces.UI.ModuleProviders;
-using AutoGRAPH;
-using AutoGRAPH.Settings;
 using AutoGRAPHShell.Extenders;
 using AutoGRAPHShell.Modules.ElementSelector;
-using AutoGRAPHShell.SettingSchemes;
 using AutoGRAPHShell.UI;
+using AutoGRAPHShell.UI.Extenders;
 using AutoGRAPHShell.UI.StartForm;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
@@ -19,7 +17,6 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using TKCommon;
-using TKCommon.SystemConfiguration;
 
 namespace AutoGRAPHShell.UI.Modules.ElementSelector
 {
@@ -202,7 +199,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 
         private void HandlePresetsChanged(ColumnsPresets preset)
         {
-            if (preset == ColumnsPresets.Default)
+            if (preset == ColumnsPresets.FixedColumns)
                 StatusColumns = ModDevComSettings.defFixedColumns();
             else if (preset == ColumnsPresets.Empty)
                 StatusColumns = new List<AGStatusColumnInfo>();
@@ -219,7 +216,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 
             AGInterfaces.IAutoGRAPHShell shell = (AGInterfaces.IAutoGRAPHShell)AutoGraphShell;
             DevPrmTreeListNode[] nodes = ((IDeviceSelectorProvider)shell.DeviceSelector).GetDevPrmTreeListNodes(elementGuid, DevPrmsType.All, ImagesSize.Small);
-            DevPrmsGroupInfo[] groups = shell.DeviceSelector.GetDevPrmsGroupInfoArray(elementGuid, DevPrmsType.All, ImagesSize.Small);
+            DevPrmsGroupInfo[] groups = ((AGInterfaces.UI.ModuleProviders.IDeviceSelectorProvider)shell.DeviceSelector).GetDevPrmsGroupInfoArray(elementGuid, DevPrmsType.All, ImagesSize.Small);
             ColumnsEditForm.ChangeColumns(treeList, nodes, groups, ElementImages);
         }
 

@@ -13,7 +13,6 @@ using System.Linq;
 using System.Windows.Forms;
 using AutoGRAPHShell.Modules.ElementSelector;
 using AutoGRAPHShell.UI.Extenders;
-using AutoGRAPHShell.UI.Modules.SynchElement;
 using AutoGRAPHShell.UI.Properties;
 
 namespace AutoGRAPHShell.UI.Modules.ElementSelector
@@ -55,10 +54,10 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 				{
 					ESEditAlignColumn esEditAlignColumn = new ESEditAlignColumn();
 					AutoGraphShell.TranslateForm(esEditAlignColumn);
-					esEditAlignColumn.AlignmentType = NameColumn.AppearanceCell.TextOptions.HAlignment;
+					esEditAlignColumn.AlignmentType = (HAlignment)NameColumn.AppearanceCell.TextOptions.HAlignment;
 					if (esEditAlignColumn.ShowDialog() == DialogResult.OK)
 					{
-						NameColumn.AppearanceCell.TextOptions.HAlignment = esEditAlignColumn.AlignmentType;
+						NameColumn.AppearanceCell.TextOptions.HAlignment = (HorzAlignment)esEditAlignColumn.AlignmentType;
 					}
 					return;
 				}
@@ -68,7 +67,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 				}
 				AGStatusColumnInfo columnInfo = (AGStatusColumnInfo)NameColumn.Tag;
 				bool isAlias = !string.IsNullOrEmpty(columnInfo.alias);
-				DevPrmsGroupInfo[] devPrmsGroupInfoArray = AutoGraphShell.DeviceSelector.GetDevPrmsGroupInfoArray(elementGuid, DevPrmsType.StatusTableAll, ImagesSize.ImageSize12);
+				DevPrmsGroupInfo[] devPrmsGroupInfoArray = ((AGInterfaces.UI.ModuleProviders.IDeviceSelectorProvider)AutoGraphShell.DeviceSelector).GetDevPrmsGroupInfoArray(elementGuid, DevPrmsType.StatusTableAll, ImagesSize.ImageSize12);
 				string text2 = isAlias ? columnInfo.alias : columnInfo.name;
 				if (!isAlias)
 				{
@@ -108,7 +107,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 						text2 = text2.Remove(text2.IndexOf("@2"));
 					}
 				}
-				DevPrmsGroupInfo[] devPrmsGroupInfoArray2 = AutoGraphShell.DeviceSelector.GetDevPrmsGroupInfoArray(elementGuid, DevPrmsType.StatusTableAll, ImagesSize.ImageSize12);
+				DevPrmsGroupInfo[] devPrmsGroupInfoArray2 = ((AGInterfaces.UI.ModuleProviders.IDeviceSelectorProvider)AutoGraphShell.DeviceSelector).GetDevPrmsGroupInfoArray(elementGuid, DevPrmsType.StatusTableAll, ImagesSize.ImageSize12);
 				DevPrmsGroupInfo prmInfo2;
 				DevPrmInfo devPrmInfo2 = esAddNewColumn.byAlias ? DevPrmsGroupInfo.getPrmInfoByAlias(string.Empty, text2, AddValueType.None, devPrmsGroupInfoArray2, out prmInfo2) : DevPrmsGroupInfo.getPrmInfoByName(string.Empty, text2, AddValueType.None, devPrmsGroupInfoArray2, out prmInfo2);
 				if (devPrmInfo2 == null)

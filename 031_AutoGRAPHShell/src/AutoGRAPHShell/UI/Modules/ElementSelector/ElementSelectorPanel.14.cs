@@ -3,11 +3,9 @@ using System.Linq;
 using System.Reflection;
 using AGInterfaces;
 using AGInterfaces.UI;
-using AGInterfaces.SafeSets;
 using AutoGRAPHShell.Modules.ElementSelector;
 using AutoGRAPHShell.UI.Classes;
 using TKCommon;
-using TKCommon.BaseClasses;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraBars;
 
@@ -35,7 +33,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
             {
                 InstalledModule imod = imods[i];
                 //find deviceSelector interface
-                if (!(imod.Module is IDeviceSelector))
+                if (!(imod.Module is AGInterfaces.UI.IDeviceSelector))
                     continue;
                 try
                 {

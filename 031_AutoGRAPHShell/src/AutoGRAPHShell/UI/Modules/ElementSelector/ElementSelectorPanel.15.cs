@@ -405,7 +405,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
       this.treeList.BeforeCollapse += new BeforeCollapseEventHandler(this.HandleBeforeCollapse);
       this.treeList.AfterCollapse += new NodeEventHandler(this.HandleAfterCollapse);
       this.treeList.AfterCheckNode += new NodeEventHandler(this.OnNodeChecked);
-      this.treeList.FocusedNodeChanged += new FocusedNodeChangedEventHandler(this.OnFocusedNodeChanged);
+      this.treeList.FocusedNodeChanged += new FocusedNodeChangedEventHandler(this.panelControl1_MainSelectedNodeChanged);
       this.treeList.CustomDrawNodeCell += new CustomDrawNodeCellEventHandler(this.OnCustomDrawNodeCell);
       this.treeList.CustomDrawFooterCell += new CustomDrawFooterCellEventHandler(this.OnCustomDrawFooterCell);
       this.treeList.CustomDrawNodeImages += new CustomDrawNodeImagesEventHandler(this.OnCustomDrawNodeImages);
@@ -590,8 +590,8 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
       this.Controls.Add(this.TopDock);
       this.Name = "ElementSelectorPanel";
       this.Size = new Size(600, 300);
-      this.SetControlSettings += new ControlSettingsEventHandler(this.ElementSelectorPanel_SetControlSettings);
-      this.GetControlSettings += new ControlSettingsEventHandler(this.ElementSelectorPanel_GetControlSettings);
+      this.SetControlSettings += new ControlSettingsEventHandler(this.panelControl1_SelfSettingsNeeded);
+      this.GetControlSettings += new ControlSettingsEventHandler(this.panelControl1_SettingsChanged);
       this.Load += new EventHandler(this.ApplyCaptionsOnLoad);
       ((ISupportInitialize) this.bs).EndInit();
       ((ISupportInitialize) this.barManager).EndInit();

@@ -1,9 +1,7 @@
 using AGInterfaces;
 using AGInterfaces.UI;
 using AutoGRAPHShell;
-using AutoGRAPHShell.Data;
 using AutoGRAPHShell.Modules.ElementSelector;
-using AutoGRAPHShell.UI.Modules.ChangeNamesDialog;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraTreeList;

@@ -5,7 +5,6 @@ using AGInterfaces;
 using DevExpress.XtraTreeList.Nodes;
 using AGInterfaces.UI.Extenders;
 using AGInterfaces.UI.ModuleProviders;
-using AutoGRAPHShell.Classes.GlobalSettings;
 using AutoGRAPHShell.Modules.ElementSelector;
 
 namespace AutoGRAPHShell.UI.Modules.ElementSelector
@@ -17,7 +16,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
         /// <param name="modifiedSettigsType">Тип настроек, которые поменялись</param>
         /// <param name="shell">Оболочка</param>
         /// <param name="imagesList">Список изображений</param>
-        internal void RefreshElementTree(SettingsType modifiedSettigsType, ElementType elementType, IAutoGRAPHShell shell, ImagesContainer imagesList, bool saveTree,
+        internal void RefreshElementTree(SettingsType modifiedSettigsType, ElementType elementType, AGInterfaces.IAutoGRAPHShell shell, ImagesContainer imagesList, bool saveTree,
             bool collapseTree, Guid selectGuid, bool expandDataSources = false)
         {
             this.imagesContainer = imagesList;
@@ -116,7 +115,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                         // the rebuild, columns and selection restore are all skipped.
                         if (dataEqual)
                         {
-                            this.RefreshNodes(shell);
+                            this.RefreshNodes((IAutoGRAPHShell)shell);
                             return;
                         }
                     }
@@ -345,7 +344,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                 // do not raise selection changes for intermediate nodes.
                 try
                 {
-                    this.treeList.FocusedNodeChanged -= this.FocusedNodeChanged;
+                    this.treeList.FocusedNodeChanged -= this.panelControl1_MainSelectedNodeChanged;
                     this.treeList.BeginUpdate();
                     this.treeList.StateImageList = addTools;
                     this.treeList.SelectImageList = selectTools;
@@ -444,13 +443,13 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                     {
                         this.treeList.FocusedNode = nextSel;
                     }
-                    this.treeList.FocusedNodeChanged += this.FocusedNodeChanged;
+                    this.treeList.FocusedNodeChanged += this.panelControl1_MainSelectedNodeChanged;
                 }
                 #endregion
 
                 // Runs after handlers are restored, so the selection is propagated once for the
                 // final focused node.
-                this.SelectNode(this.treeList.FocusedNode, selectGuid);
+                this.process(this.treeList.FocusedNode, selectGuid);
             }
             else
             {
@@ -470,17 +469,17 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                     {
                         // Registry properties are applied only here, when images changed without a
                         // name update.
-                        this.ApplyRegistryProperties(shell);
+                        this.ApplyRegistryProperties((IAutoGRAPHShell)shell);
                     }
                 }
 
                 // Handlers are detached so that refreshing the data source does not trigger focus
                 // or expand logic.
-                this.treeList.FocusedNodeChanged -= this.FocusedNodeChanged;
+                this.treeList.FocusedNodeChanged -= this.panelControl1_MainSelectedNodeChanged;
                 this.treeList.BeforeExpand -= this.HandleBeforeExpand;
                 this.treeList.RefreshDataSource();
                 this.treeList.BeforeExpand += this.HandleBeforeExpand;
-                this.treeList.FocusedNodeChanged += this.FocusedNodeChanged;
+                this.treeList.FocusedNodeChanged += this.panelControl1_MainSelectedNodeChanged;
                 // Loading is set earlier only when the tree is not being collapsed.
                 if (this.IsLoading)
                 {
@@ -488,9 +487,9 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                 }
             }
 
-            this.RefreshNodes(shell);
-            this.ApplyReceivingStates(shell);
-            this.ApplyMessageStates(shell);
+            this.RefreshNodes((IAutoGRAPHShell)shell);
+            this.ApplyReceivingStates((IAutoGRAPHShell)shell);
+            this.ApplyMessageStates((IAutoGRAPHShell)shell);
         }
         #endregion
 

@@ -53,7 +53,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 				TreeListColumn bullet = new TreeListColumn();
 				var alias = ((AGFixedColumnInfo)fixedColumnInfo).alias;
 				bool ShowAsScheme = !string.IsNullOrEmpty(alias);
-				DevPrmsGroupInfo[] groups = this.AutoGraphShell.DeviceSelector.GetDevPrmsGroupInfoArray(this.elementGuid, DevPrmsType.All, ImagesSize.Small);
+				DevPrmsGroupInfo[] groups = ((AGInterfaces.UI.ModuleProviders.IDeviceSelectorProvider)this.AutoGraphShell.DeviceSelector).GetDevPrmsGroupInfoArray(this.elementGuid, DevPrmsType.All, ImagesSize.Small);
 				string resultName = ShowAsScheme ? ((AGFixedColumnInfo)fixedColumnInfo).alias : ((AGFixedColumnInfo)fixedColumnInfo).name;
 				if (ShowAsScheme)
 				{
@@ -141,7 +141,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 			{
 				if (col.Tag is AGStatusColumnInfo fixedColumnInfo)
 				{
-					DevPrmsGroupInfo[] groups = this.AutoGraphShell.DeviceSelector.GetDevPrmsGroupInfoArray(this.elementGuid, DevPrmsType.All, ImagesSize.Small);
+					DevPrmsGroupInfo[] groups = ((AGInterfaces.UI.ModuleProviders.IDeviceSelectorProvider)this.AutoGraphShell.DeviceSelector).GetDevPrmsGroupInfoArray(this.elementGuid, DevPrmsType.All, ImagesSize.Small);
 					bool ShowAsScheme = !string.IsNullOrEmpty(((AGFixedColumnInfo)fixedColumnInfo).alias);
 					string resultName = ShowAsScheme ? ((AGFixedColumnInfo)fixedColumnInfo).alias : ((AGFixedColumnInfo)fixedColumnInfo).name;
 					if (ShowAsScheme)
@@ -204,7 +204,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 			SourceGroupKey state = new SourceGroupKey(focusedNode, source, false);
 			SourceGroupKey topVisibleState = new SourceGroupKey(this.treeList.GetNodeByVisibleIndex(this.treeList.TopVisibleNodeIndex), source, false);
 
-			this.treeList.FocusedNodeChanged -= new FocusedNodeChangedEventHandler(this.HandleFocusedNodeChanged);
+			this.treeList.FocusedNodeChanged -= new FocusedNodeChangedEventHandler(this.panelControl1_MainSelectedNodeChanged);
 			this.treeList.BeforeExpand -= new BeforeExpandEventHandler(this.HandleBeforeExpand);
 			this.treeList.AfterCollapse -= new NodeEventHandler(this.HandleAfterCollapse);
 
@@ -229,7 +229,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 
 			this.treeList.AfterCollapse += new NodeEventHandler(this.HandleAfterCollapse);
 			this.treeList.BeforeExpand += new BeforeExpandEventHandler(this.HandleBeforeExpand);
-			this.treeList.FocusedNodeChanged += new FocusedNodeChangedEventHandler(this.HandleFocusedNodeChanged);
+			this.treeList.FocusedNodeChanged += new FocusedNodeChangedEventHandler(this.panelControl1_MainSelectedNodeChanged);
 
 			TreeListNode topVisibleNode = topVisibleState.LatestNode;
 			if (topVisibleNode != null)
@@ -240,7 +240,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 			{
 				SourceGroupKey filter = new SourceGroupKey(this.treeList.FocusedNode, source, false);
 				if (!state.Equals(filter))
-					this.SelectElement(this.treeList.FocusedNode, session.Guid);
+					this.process(this.treeList.FocusedNode, session.Guid);
 			}
 		}
 

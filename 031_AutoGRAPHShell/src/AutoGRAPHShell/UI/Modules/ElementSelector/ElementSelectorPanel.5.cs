@@ -71,9 +71,9 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 
             GroupSubMenu.BeginUpdate();
 
-            while (((BarLinkContainerItem)GroupSubMenu).LinksPersistInfo.Count > 0)
+            while (GroupSubMenu.LinksPersistInfo.Count > 0)
             {
-                BarItem oldItem = ((BarLinkContainerItem)GroupSubMenu).LinksPersistInfo[0].Item;
+                BarItem oldItem = GroupSubMenu.LinksPersistInfo[0].Item;
                 oldItem.ItemClick -= OnLinkItemClick;
                 barManager.Items.Remove(oldItem);
             }
@@ -88,16 +88,16 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                         Caption = item.Display,
                         Manager = barManager
                     };
-                    if (barManager.Images is ImageCollection)
+                    if (barManager.Images is DevExpress.Utils.ImageCollection)
                     {
-                        barItem.ImageIndex = ((ImageCollection)barManager.Images).Images.Keys.IndexOf(item.Image);
+                        barItem.ImageIndex = ((DevExpress.Utils.ImageCollection)barManager.Images).Images.Keys.IndexOf(item.Image);
                     }
                     barItem.Tag = item.Value;
 
                     barItem.ItemClick += OnLinkItemClick;
                     barManager.Items.Add(barItem);
 
-                    ((BarLinkContainerItem)GroupSubMenu).AddItem(barItem);
+                    GroupSubMenu.AddItem(barItem);
                 }
             }
 
@@ -260,11 +260,11 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
             SourceGroupKey key = new SourceGroupKey(treeList.FocusedNode, nodes, true);
             treeList.BeginUpdate();
             {
-                treeList.FocusedNodeChanged -= treeList_selector_FocusedNodeChanged;
+                treeList.FocusedNodeChanged -= panelControl1_MainSelectedNodeChanged;
                 treeList.CollapseAll();
                 TreeListNode latest = key.LatestNode;
                 if (!(latest is null)) { treeList.FocusedNode = latest; }
-                treeList.FocusedNodeChanged += treeList_selector_FocusedNodeChanged;
+                treeList.FocusedNodeChanged += panelControl1_MainSelectedNodeChanged;
             }
 
             treeList.EndUpdate();

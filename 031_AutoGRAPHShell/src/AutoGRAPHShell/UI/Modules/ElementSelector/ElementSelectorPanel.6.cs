@@ -36,7 +36,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                 // Handlers are detached so that moving focus to the parent below does not run
                 // focus, expand or collapse logic on nodes that AppendSourceNodes is about to
                 // change.
-                treeList.FocusedNodeChanged -= FTreeListElementsFocusedNodeChanged;
+                treeList.FocusedNodeChanged -= panelControl1_MainSelectedNodeChanged;
                 treeList.BeforeExpand -= HandleBeforeExpand;
                 treeList.AfterCollapse -= HandleAfterCollapse;
                 // A focused Source row outside the expanding branch is parked on its parent and
@@ -53,7 +53,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                 treeList.FocusedNode = lFmemFocusedNode;
                 treeList.AfterCollapse += HandleAfterCollapse;
                 treeList.BeforeExpand += HandleBeforeExpand;
-                treeList.FocusedNodeChanged += FTreeListElementsFocusedNodeChanged;
+                treeList.FocusedNodeChanged += panelControl1_MainSelectedNodeChanged;
             }
 
             // When a top row was captured, it is put back at the top after the rows below it have

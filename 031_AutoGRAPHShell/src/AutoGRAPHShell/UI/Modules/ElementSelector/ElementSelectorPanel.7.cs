@@ -156,7 +156,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                 var element = elements[node.Id];
                 // Adds every node whose GUID appears among the keys and then searches its children
                 // too, so a matching group and matching devices inside it are all collected.
-                if (keys.Any(o => o.Identification == element.GUID))
+                if (keys.Any(o => o.ElementGuid == element.GUID))
                 {
                     result.Add(node);
                 }

@@ -53,7 +53,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                     {
                         if (!string.IsNullOrWhiteSpace(index)) index += ", ";
 
-                        index += $"{src} {checkedCount} {str_of} {numArray[1]}";
+                        index += $"{(ElementKind == ElementType.GeoFence ? str_GeoFences : str_MonitoringObjects)} {checkedCount} {str_of} {numArray[1]}";
                     }
                 }
                 else
@@ -117,7 +117,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 
             e.Handled = true;
 
-            var selectImageList = (ImageCollection) treeList.SelectImageList;
+            var selectImageList = (DevExpress.Utils.ImageCollection) treeList.SelectImageList;
 
             if (selectImageList != null)
             {
@@ -193,7 +193,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                 }
             }
 
-            var imageCollection = (ImageCollection) treeList.StateImageList;
+            var imageCollection = (DevExpress.Utils.ImageCollection) treeList.StateImageList;
 
             if (imageCollection == null) return;
 

@@ -132,7 +132,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
             MainForm tc = AppState.MainWindow;
             columns_form.Owner = tc;
 
-            GroupListEditor = new GroupListEditorControl() { AutoGraphShell = e.ShellProvider };
+            GroupListEditor = new GroupListEditorControl() { HostShell = e.ShellProvider };
 
             e.ShellProvider.TranslateForm(GroupListEditor);
 

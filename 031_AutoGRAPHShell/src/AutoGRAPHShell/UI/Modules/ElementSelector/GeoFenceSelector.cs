@@ -231,7 +231,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                             if (fewCondition != null && !string.IsNullOrWhiteSpace(fewCondition.parameter))
                             {
                                 object valueObject;
-                                if ((finalParams.TryGetValue(fewCondition.parameter + ";" + AGInterfaces.AddValueType.Final.ToString(), out valueObject) || finalParams.TryGetValue(fewCondition.parameter + ";" + AGInterfaces.AddValueType.RegAvg.ToString(), out valueObject)) && !(valueObject is DateTime) && !(valueObject is Image) && AGInterfaces.CompareOperations.compare[(int)fewCondition.oper](ArrayOperations.convertValueToDouble(valueObject), fewCondition.value))
+                                if ((finalParams.TryGetValue(fewCondition.parameter + ";" + AGInterfaces.AddValueType.Final.ToString(), out valueObject) || finalParams.TryGetValue(fewCondition.parameter + ";" + AGInterfaces.AddValueType.RegAvg.ToString(), out valueObject)) && !(valueObject is DateTime) && !(valueObject is Image) && AGInterfaces.CompareOperations.compare[(int)fewCondition.oper](AGInterfaces.ArrayOperations.convertValueToDouble(valueObject), fewCondition.value))
                                 {
                                     zonesColor = Color.FromArgb(fewCondition.color);
                                     break;
@@ -253,10 +253,10 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                         object valueObject2;
                         if (!finalParams.TryGetValue(cursorComSettings.cursorColoring.parameter + ";" + AGInterfaces.AddValueType.Final.ToString(), out valueObject2) && !finalParams.TryGetValue(cursorComSettings.cursorColoring.parameter + ";" + AGInterfaces.AddValueType.RegAvg.ToString(), out valueObject2) || valueObject2 is DateTime || valueObject2 is Image)
                             break;
-                        double value = ArrayOperations.convertValueToDouble(valueObject2);
+                        double value = AGInterfaces.ArrayOperations.convertValueToDouble(valueObject2);
                         if (double.IsNaN(value) || double.IsInfinity(value))
                             break;
-                        zonesColor = ArrayOperations.gradient(value, cursorComSettings.cursorColoring.oneColors.OrderBy(e => e.value).ToArray());
+                        zonesColor = AGInterfaces.ArrayOperations.gradient(value, cursorComSettings.cursorColoring.oneColors.OrderBy(e => e.value).ToArray());
                         break;
                 }
             }

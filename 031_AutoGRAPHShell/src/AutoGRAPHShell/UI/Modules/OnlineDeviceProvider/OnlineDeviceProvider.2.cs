@@ -108,8 +108,8 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
                 {
                     authenticationState.Reporter.LogKey = (host?.ToString()) + (string.IsNullOrEmpty(authenticationState.Reporter.DeviceKey) ? "" : StringDecoder.DecodeString("", 62930) + authenticationState.Reporter.DeviceKey + StringDecoder.DecodeString("", 59603));
                 }
-                authenticationState.Reporter.ShellLog[authenticationState.Reporter.LogKey].Method(string.Format(str_Auth, getDeviceListResult.Items.Count), null);
-                authenticationState.Reporter.ShellLog[authenticationState.Reporter.LogKey].Method(str_RoleName + StringDecoder.DecodeString("", 60782) + (string.IsNullOrEmpty(text) ? str_RoleNotSet : text), null);
+                authenticationState.Reporter.ShellLog[authenticationState.Reporter.LogKey].StartLoading(string.Format(str_Auth, getDeviceListResult.Items.Count), null);
+                authenticationState.Reporter.ShellLog[authenticationState.Reporter.LogKey].StartLoading(str_RoleName + StringDecoder.DecodeString("", 60782) + (string.IsNullOrEmpty(text) ? str_RoleNotSet : text), null);
                 authenticationState.Loader.GetServerVersionAsync().ContinueWith(new Action<Task<Version>>(authenticationState.Reporter.ReportVersion));
                 Shell.ServerLog(AGInterfaces.UI.ServerLog.APIConnect, new HostSetting
                 {
@@ -133,7 +133,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
                     return HandleAuthenticationFailure(ex, authenticationContext.ShellLog, host, authenticationContext.DeviceKey, password, authenticationContext.LogKey);
                 }
                 text2 = string.Format(str_Error, ex.ErrorCode);
-                authenticationContext.ShellLog[authenticationContext.LogKey].Method(text2, null);
+                authenticationContext.ShellLog[authenticationContext.LogKey].StartLoading(text2, null);
                 Shell.ShowPopup(str_Name, text2, true);
                 result = new ServerAuthenticateResult(true, (int)ex.ErrorCode, text2);
             }
@@ -155,7 +155,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
                 pantry = ex.InnerException;
             }
             text = string.Format(str_Error, pantry.Message);
-            handlerPantry[hashPantry].Method(text, null);
+            handlerPantry[hashPantry].StartLoading(text, null);
             if (AppState.AppSettings.CurrentScheme == null)
             {
                 return new ServerAuthenticateResult(true, 9, "");
@@ -172,7 +172,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
                 return new ServerAuthenticateResult(true, 9, text);
             }
             text = string.Format(str_Error, str_Offline);
-            handlerPantry[hashPantry].Method(text, null);
+            handlerPantry[hashPantry].StartLoading(text, null);
             Shell.ShowPopup(str_Name, ((hostPantry == null) ? null : hostPantry.ToString()) + Environment.NewLine + str_Offline, true);
             return new ServerAuthenticateResult(false, offlineData.deviceList, true)
             {

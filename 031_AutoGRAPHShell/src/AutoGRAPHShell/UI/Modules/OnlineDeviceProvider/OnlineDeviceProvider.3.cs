@@ -36,23 +36,23 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
 			}
 			TextLabels context = new TextLabels
 			{
-				Label01 = base.str_Request,
-				Label02 = base.str_Response,
-				Label03 = base.str_ResponseTry,
-				Label04 = base.str_NoDataDir,
-				Label07 = base.str_Disabled,
-				Label08 = base.str_Error,
-				Label09 = base.str_ConnectionError,
-				Label11 = base.str_Auth,
-				Label06 = base.str_Receiving,
-				Label05 = base.str_RequestShort,
-				Label10 = base.str_Stopped,
-				Label12 = base.str_NoNewData,
-				Label13 = base.str_WaitingAndContinue,
-				Label14 = base.str_InvalidFile,
-				Label15 = base.str_MB,
-				Label16 = base.str_DEVICES_ARE_LOCKED,
-				Label17 = base.str_NoAvailableDevices
+				Label01 = this.str_Request,
+				Label02 = this.str_Response,
+				Label03 = this.str_ResponseTry,
+				Label04 = this.str_NoDataDir,
+				Label07 = this.str_Disabled,
+				Label08 = this.str_Error,
+				Label09 = this.str_ConnectionError,
+				Label11 = this.str_Auth,
+				Label06 = this.str_Receiving,
+				Label05 = this.str_RequestShort,
+				Label10 = this.str_Stopped,
+				Label12 = this.str_NoNewData,
+				Label13 = this.str_WaitingAndContinue,
+				Label14 = this.str_InvalidFile,
+				Label15 = this.str_MB,
+				Label16 = this.str_DEVICES_ARE_LOCKED,
+				Label17 = this.str_NoAvailableDevices
 			};
 			try
 			{

@@ -59,7 +59,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
                     SettingsType.Device |
                     SettingsType.Server |
                     SettingsType.Connection)) != 0 &&
-                (HasServerChanges(prev.getMyPrevSettings, prev.getPrevElementNodes, servers) || has_servers == false))
+                (HasServerChanges(prev.getMyPrevSettings.Invoke, prev.getPrevElementNodes, servers) || has_servers == false))
             {
                 view.ClearPanels();
                 ThreadPool.QueueUserWorkItem(ApplyGroupElements, servers);

@@ -42,7 +42,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
 
         public IEnumerable<HostSetting> GetServers()
         {
-            return Loaders.Select(loader => loader.Host).ToArray();
+            return Loaders.Select(loader => loader.GetServerInfo()).ToArray();
         }
 
         public IEnumerable<IServerLoader> GetLoaders()

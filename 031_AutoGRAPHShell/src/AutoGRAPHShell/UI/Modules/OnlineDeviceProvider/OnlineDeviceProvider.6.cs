@@ -12,6 +12,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using ServerVersion = DataLoader.ServerVersion;
 
 namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
 {

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using AGInterfaces;
 using AGInterfaces.UI;
+using AutoGRAPHShell.Modules.OnlineDeviceProvider;
 using DataLoader;
 
 namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider

@@ -115,7 +115,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
 
         Tuple<string, string> AGInterfaces.IAutoGRAPHModule.RecommendedClassName(Type type)
         {
-            if (type == typeof(IDeviceDataBase))
+            if (type == typeof(AGInterfaces.IDeviceDataBase))
             {
                 return new Tuple<string, string>(String.Empty, "ServerDeviceProviderConnector");
             }

@@ -95,7 +95,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
 			new ForceResortData()
 			{
 				resultFolder = ((AGInterfaces.UI.IAutoGRAPHShell)Shell).DevicesProvider.GetDataFolder(),
-				autoGraphShell = Shell
+				autoGraphShell = (AGInterfaces.UI.IAutoGRAPHShell)Shell
 			}.ShowDialog();
 		}
 

@@ -221,7 +221,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
                             panel = new OnlineDeviceProviderServer
                             {
                                 Host = driverId, ShowCaption = true,
-                                shell = _driver is null ? new ShellProvider() : _driver.Shell
+                                shell = _driver is null ? new AutoGRAPHShell.UI.Classes.ShellProvider() : _driver.Shell
                             };
 
                             TranslateExtendersUi.TranslateForm(panel);
@@ -245,7 +245,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
                                 Dock        = DockStyle.Fill,
                                 ShowCaption = false,
                                 Padding     = new Padding(4),
-                                shell       = _driver is null ? new ShellProvider() : _driver.Shell
+                                shell       = _driver is null ? new AutoGRAPHShell.UI.Classes.ShellProvider() : _driver.Shell
                             };
                             panel = srv;
                             TranslateExtendersUi.TranslateForm(panel);

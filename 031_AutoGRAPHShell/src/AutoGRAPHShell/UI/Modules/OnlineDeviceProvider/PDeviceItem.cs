@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
 {
-	public sealed class PDeviceItem
+	public sealed partial class PDeviceItem
 	{
 		internal Guid ID;
 

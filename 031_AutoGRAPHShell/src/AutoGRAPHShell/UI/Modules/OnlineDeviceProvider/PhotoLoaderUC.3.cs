@@ -50,7 +50,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
                             countdownEvent.Signal();
                             return;
                         }
-                        percents[rowHandle] = result.PercentCompleted;
+                        percents[rowHandle] = (int)result.PercentCompleted;
                         string deviceLabel = BuildPhotoLabel(rowHandle, guids);
                         string state = string.Empty;
                         var status = result.Status;
@@ -93,7 +93,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
                             string name = deviceName + " (" + (string.IsNullOrEmpty(devStringName) ? "" : devStringName);
                             var photosInfos = files
                                 .Where(x => x.FileName.StartsWith("00001") && x.FileName.EndsWith("ftp"))
-                                .Select(x => new PhotoInfoExt(x))
+                                .Select(x => new PhotoInfoExt(x, rowHandle, deviceName, devStringName, loader))
                                 .ToList();
                             if (photosInfos.Count > 0)
                             {
@@ -257,7 +257,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
 
                         string name = deviceName + " (" + (string.IsNullOrEmpty(devStringName) ? "" : devStringName);
                         var photosInfos = ftpFiles
-                                    .Select(x => new PhotoInfoExt(x))
+                                    .Select(x => new PhotoInfoExt(x, item.Key, deviceName, devStringName, loader))
                                     .ToList();
                         if (photosInfos.Count > 0)
                         {

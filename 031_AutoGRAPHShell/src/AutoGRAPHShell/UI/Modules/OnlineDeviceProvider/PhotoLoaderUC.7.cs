@@ -14,7 +14,6 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraRichEdit;
 
 using AutoGRAPHShell.Properties;
-using AutoGRAPHShell.UI.Base;
 
 using AGInterfaces;
 #endregion

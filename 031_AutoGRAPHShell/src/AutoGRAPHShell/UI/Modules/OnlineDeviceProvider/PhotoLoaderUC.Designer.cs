@@ -5,7 +5,6 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
         /// <summary> 
         /// Required designer variable.
         /// </summary>
-        private System.ComponentModel.IContainer components = null;
 
         #region Component Designer generated code
 
@@ -153,7 +152,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
             this.cancelItem.ImageOptions.SvgImage = global::AutoGRAPHShell.UI.Properties.Resources.SvgResource024;
             this.cancelItem.Name = "printPreviewBarItem";
             this.cancelItem.PaintStyle = DevExpress.XtraBars.BarItemPaintStyle.CaptionGlyph;
-            this.cancelItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnCancelItemClick);
+            this.cancelItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnCancelClick);
             // 
             // reloadItem
             // 
@@ -163,7 +162,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
             this.reloadItem.ImageOptions.SvgImage = global::AutoGRAPHShell.UI.Properties.Resources.SvgResource194;
             this.reloadItem.Name = "printBarItem";
             this.reloadItem.PaintStyle = DevExpress.XtraBars.BarItemPaintStyle.CaptionGlyph;
-            this.reloadItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnCancelClick);
+            this.reloadItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnLoadPhotosClick);
             // 
             // progressItem
             // 
@@ -497,37 +496,5 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
 
         #endregion
 
-        private DevExpress.Utils.ImageCollection images;
-        private DevExpress.XtraBars.BarManager barManager;
-        private DevExpress.XtraBars.Bar mainBar;
-        private DevExpress.XtraBars.BarButtonItem loadItem;
-        private DevExpress.XtraBars.BarEditItem CameraTypeEdit;
-        private DevExpress.XtraEditors.Repository.RepositoryItemComboBox infoSourceCombo;
-        private DevExpress.XtraBars.BarButtonItem cancelItem;
-        private DevExpress.XtraBars.BarButtonItem reloadItem;
-        private DevExpress.XtraEditors.Repository.RepositoryItemProgressBar progressBarEdit;
-        private DevExpress.XtraBars.BarEditItem progressItem;
-        private DevExpress.XtraBars.Bar secondaryBar;
-        private DevExpress.XtraBars.BarButtonItem chooseItem;
-        private DevExpress.XtraBars.BarButtonItem sendItem;
-        private DevExpress.XtraBars.BarDockControl dockTop;
-        private DevExpress.XtraBars.BarDockControl dockBottom;
-        private DevExpress.XtraBars.BarDockControl dockLeft;
-        private DevExpress.XtraBars.BarDockControl dockRight;
-        private DevExpress.XtraGrid.GridControl photoGrid;
-        private DevExpress.XtraGrid.Views.Grid.GridView MainGridView;
-        private DevExpress.XtraGrid.Columns.GridColumn groupColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn sizeColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn pathColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn nameColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn typeColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn dateColumn;
-        private DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit checkEdit;
-        private DevExpress.XtraBars.BarButtonItem groupItem;
-        private DevExpress.XtraEditors.MemoEdit infoMemo;
-        private DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit groupCheckEdit;
-        private DevExpress.XtraEditors.SplitterControl splitter;
-        private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit textEditRepo;
-        private DevExpress.XtraGrid.Columns.GridColumn selectedColumn;
     }
 }

@@ -266,7 +266,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
 		private List<NodeSettings> GetInheritedNodeSettings(Guid currentElementID)
         {
             this.currentElementTreeViewNodes =
-                new ElementSources(
+                new AutoGRAPHShell.UI.Classes.ElementSources(
                     this.elementType,
                     (AutoGRAPHShell.UI.Classes.GlobalSettings)((ShellProvider)this.shellProvider).settings)
                 .ElementTreeViewNodes;

@@ -20,6 +20,7 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraPrinting;
 using IDataViewerFormatters = AGInterfaces.IDataViewerFormatters;
+using PopupMenuShowingEventArgs = DevExpress.XtraGrid.Views.Grid.PopupMenuShowingEventArgs;
 
 namespace AutoGRAPHShell.UI.Modules.TechControl
 {

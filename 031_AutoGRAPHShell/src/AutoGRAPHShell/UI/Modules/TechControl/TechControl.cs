@@ -23,7 +23,7 @@ namespace AutoGRAPHShell.UI.Modules.TechControl
         {
             _mileageIO = new LocalDiskMileageIO();
         }
-        public RegistryProperty[] GetAllPropertyTechControl(Guid device)
+        public override RegistryProperty[] GetAllPropertyTechControl(Guid device)
         {
             InstalledModule examplePRModule = AppState.AppSettings.propertiesRegistryModule;
             bool isSplitChecked;
@@ -154,7 +154,7 @@ namespace AutoGRAPHShell.UI.Modules.TechControl
         {
             return fi == null ? null : Path.GetDirectoryName(fi.fullFileName);
         }
-        public PrmMileage[] GetPrmMileagesOnDate(Guid device, DateTime date, CancellationToken ct)
+        public override PrmMileage[] GetPrmMileagesOnDate(Guid device, DateTime date, CancellationToken ct)
         {
             string cachePath = GetCachePath(device);
             if (cachePath == null)

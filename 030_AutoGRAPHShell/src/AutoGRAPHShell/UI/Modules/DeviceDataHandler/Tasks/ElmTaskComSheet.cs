@@ -13,7 +13,7 @@ using System.Collections.Generic;
 
 namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.Tasks
 {
-    public class ElmTaskComSheet : ModuleControl
+    public partial class ElmTaskComSheet : ModuleControl
     {
         internal IAutoGRAPHShell ShellHost;
 

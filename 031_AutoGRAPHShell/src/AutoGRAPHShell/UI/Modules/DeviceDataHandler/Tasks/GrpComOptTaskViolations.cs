@@ -9,7 +9,6 @@ using AutoGRAPHShell.UI.Modules.DeviceDataHandler.TasksDevice;
 using AGInterfaces.Extenders;
 using DevExpress.Skins;
 using AutoGRAPHShell.Modules.DeviceDataHandler.Tasks;
-using DevExpress.XtraBars.Navigation;
 using AGInterfaces.UI;
 using DevExpress.XtraEditors.Repository;
 

@@ -82,7 +82,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.TasksDevice
       var gsSets = baseShellProvider.GetMySettings(SettingsType.modComSettings, ElementType.Device, Guid.Empty, InheritType.Closest);
       if (gsSets != null)
       {
-        gfTypeDescriptions = ((ModComSettings)gsSets[0]).types;
+        gfTypeDescriptions = ((AutoGRAPHShell.Modules.DeviceDataHandler.ModComSettings)gsSets[0]).types;
       }
       GFTypeLookUpEditItems = global::AutoGRAPHShell.Modules.DeviceDataHandler.DeviceDataHandler.getGFTypeDescriptions(gfTypeDescriptions);
       cmbGFType.Properties.DataSource = GFTypeLookUpEditItems;

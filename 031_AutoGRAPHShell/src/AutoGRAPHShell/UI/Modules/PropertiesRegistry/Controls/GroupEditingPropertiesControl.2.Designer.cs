@@ -4,20 +4,16 @@ using AGInterfaces.Classes;
 using AGInterfaces.UI;
 using AutoGRAPHShell.Classes;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.ButtonPanel;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Layout;
-using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
-using LoaderCore.Classes;
 using System.Collections.Generic;
 
 namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
@@ -51,7 +47,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
 
             internal Guid GetNodeId(ElementTreeViewNode e) => e.ID;
 
-            internal bool IsDeviceDataModule(InstalledModule e) => e.Module is IDeviceDataBase;
+            internal bool IsDeviceDataModule(InstalledModule e) => e.Module is AGInterfaces.IDeviceDataBase;
 
             internal bool IsNodeVisible(DevExpress.XtraTreeList.Nodes.TreeListNode e) => e.Visible;
 
@@ -322,10 +318,10 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
         }
     }
 
-    public class TableDeviceProperty : 
+    public partial class TableDeviceProperty : 
         DeviceProperty
     {
-        private PropType type;
+        internal PropType type;
 
         internal PropertyTableItem TableItem;
 

@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 using AGInterfaces;
 using AGInterfaces.Classes;
 using AGInterfaces.UI;
-using AutoGRAPHShell.Classes.GlobalSettings;
+using static AutoGRAPHShell.Classes.GlobalSettings;
 using AutoGRAPHShell.Extenders;
 using AutoGRAPHShell.UI.Classes;
 using AutoGRAPHShell.UI.Controls;

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using AGInterfaces;
 using AGInterfaces.UI;
-using AutoGRAPHShell.Extensions;
 using AutoGRAPHShell.Modules.PropertiesRegistry;
 using AutoGRAPHShell.UI.Classes;
 using AutoGRAPHShell.UI.Controls;

@@ -233,7 +233,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
     private void OnUpdateMenuState(object sender, EventArgs e)
     {
       // Только в режиме редактирования
-      if (GetNodeSecurityLevel(treeList.FocusedNode) >= NodeState.NodeEditorChild)
+      if (GetNodeSecurityLevel(treeList.FocusedNode) >= AGInterfaces.Classes.SecurityLevel.FULL)
         ApplyEditedProperties();
     }
 

@@ -1,4 +1,5 @@
 using AGInterfaces;
+using AGInterfaces.Extenders;
 using AutoGRAPHShell.UI.Controls;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

@@ -655,46 +655,5 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
             this.PerformLayout();
         }
 
-        private DevExpress.XtraEditors.Repository.RepositoryItemImageComboBox imageComboBoxMode;
-        private DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit buttonEditFile;
-        private DevExpress.XtraBars.BarButtonItem addItemButton;
-        private DevExpress.XtraBars.BarButtonItem deleteItemButton;
-        private DevExpress.XtraBars.BarButtonItem moveItemButton;
-        private DevExpress.XtraBars.PopupMenu contextMenu;
-        private DevExpress.Utils.ToolTipController toolTipController;
-        private DevExpress.Utils.ImageCollection imageCollection;
-        private DevExpress.XtraEditors.Repository.RepositoryItemImageComboBox elementImageComboBox;
-        private DevExpress.XtraEditors.Repository.RepositoryItemImageComboBox propertyImageComboBox;
-        private DevExpress.XtraBars.BarManager barManager;
-        private DevExpress.XtraBars.BarDockControl barDockTop;
-        private DevExpress.XtraBars.BarDockControl barDockBottom;
-        private DevExpress.XtraBars.BarDockControl barDockLeft;
-        private DevExpress.XtraBars.BarDockControl barDockRight;
-        private System.Windows.Forms.OpenFileDialog openFileDialog;
-        private DevExpress.XtraGrid.GridControl gridControl;
-        private DevExpress.XtraGrid.Columns.GridColumn GridNameColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn GridMonitorColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn GridGeoFenceColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn GridValueColumn;
-        private AutoGRAPHShell.UI.Controls.DisableRowTreeList treeList;
-        private DevExpress.XtraTab.XtraTabControl tabControl;
-        private DevExpress.XtraTab.XtraTabPage generalTabPage;
-        private DevExpress.XtraTab.XtraTabPage gridTabPage;
-        private DevExpress.XtraGrid.Columns.GridColumn valueColumn2;
-        private DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit spinEditor;
-        private DevExpress.XtraEditors.Repository.RepositoryItemDateEdit startDateEditor;
-        private DevExpress.XtraTreeList.Columns.TreeListColumn NameColumn;
-        private DevExpress.XtraTreeList.Columns.TreeListColumn ButtonColumn;
-        private DevExpress.XtraTreeList.Columns.TreeListColumn ModeColumn;
-        private DevExpress.XtraTreeList.Columns.TreeListColumn ActionColumn;
-        private DevExpress.XtraTreeList.Columns.TreeListColumn valueColumn;
-        private DevExpress.XtraTreeList.Columns.TreeListColumn ValueColumn;
-        private DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit DefaultButtonEditor;
-        private DevExpress.XtraGrid.Columns.GridColumn dateFromColumn;
-        private DevExpress.XtraEditors.Repository.RepositoryItemDateEdit endDateEditor;
-        private DevExpress.XtraTreeList.Columns.TreeListColumn enabledColumn;
-        private DevExpress.XtraTreeList.Columns.TreeListColumn visibleColumn;
-        private DevExpress.XtraGrid.Columns.GridColumn dateFromColumn2;
-        private AutoGRAPHShell.UI.Controls.DisableRowGridView gridView;
     }
 }

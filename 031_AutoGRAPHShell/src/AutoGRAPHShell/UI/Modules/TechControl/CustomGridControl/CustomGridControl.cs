@@ -12,7 +12,7 @@ namespace AutoGRAPHShell.UI.Modules.TechControl.CustomGridControl
     {
 		protected override DevExpress.XtraGrid.Views.Base.BaseView CreateDefaultView()
         {
-            return this.CreateView(CustomGridView.Name);
+            return this.CreateView("CustomView");
         }
 
 		protected override void RegisterAvailableViewsCore(InfoCollection collection)

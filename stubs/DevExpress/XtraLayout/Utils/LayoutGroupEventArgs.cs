@@ -1,5 +1,5 @@
 // Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
-namespace DevExpress.XtraLayout
+namespace DevExpress.XtraLayout.Utils
 {
     /// <summary>A layout group that was expanded or collapsed.</summary>
     public class LayoutGroupEventArgs : System.EventArgs

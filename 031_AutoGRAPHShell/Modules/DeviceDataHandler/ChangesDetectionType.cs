@@ -1,0 +1,13 @@
+namespace AutoGRAPHShell.Modules.DeviceDataHandler
+{
+    /// <summary>How changes of a parameter are detected: not at all, by analog or discrete input, fast switching, by a change of direction or of kind.</summary>
+    public enum ChangesDetectionType
+    {
+        None,
+        ChangesDetectionType_AI,
+        ChangesDetectionType_DI,
+        ChangesDetectionType_FastSwitch,
+        ChangeWay,
+        ChangeType
+    }
+}

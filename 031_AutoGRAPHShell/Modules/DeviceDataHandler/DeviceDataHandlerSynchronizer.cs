@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace AutoGRAPHShell.Modules.DeviceDataHandler
+{
+    /// <summary>
+    /// Keeps a device's parameter settings in step between the handler's settings sheets (the
+    /// parameter designer and the parameters sheet): the groups and parameters as one list, each
+    /// group followed by its parameters, and the parameters the designer made, for the handler the
+    /// sheets were made by.
+    /// </summary>
+    public class DeviceDataHandlerSynchronizer
+    {
+        protected readonly DeviceDataHandler handler;
+
+        /// <summary>Names of the parameters the handler itself needs; the user may not remove or rename them.</summary>
+        public static readonly HashSet<string> requiredPrmNames = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+
+        /// <summary>The groups and parameters, each group followed by the parameters it holds.</summary>
+        public List<DeviceParametersGroup> grpsAndPrms = new List<DeviceParametersGroup>();
+
+        /// <summary>The parameters the parameter designer made.</summary>
+        public List<DesignerParam> designerParamsList = new List<DesignerParam>();
+
+        /// <summary>Whether the lists were read from the device's settings yet.</summary>
+        public bool initialized;
+
+        public DeviceDataHandlerSynchronizer(DeviceDataHandler handler)
+        {
+            this.handler = handler;
+        }
+
+        /// <summary>Reads the lists from the device's parameter settings.</summary>
+        public void fromSettingsObjectToSynchronizer(CalcPrmsSettings settings)
+        {
+            grpsAndPrms = settings?.parameters != null ? new List<DeviceParametersGroup>(settings.parameters) : new List<DeviceParametersGroup>();
+            designerParamsList = settings?.designerParamsList != null ? new List<DesignerParam>(settings.designerParamsList) : new List<DesignerParam>();
+        }
+
+        /// <summary>
+        /// Brings the parameter list in line with the designer's parameters: each designer expression
+        /// missing from the list is added as a parameter made by the designer; parameters made by the
+        /// designer whose expression is gone are removed.
+        /// </summary>
+        public static void mergeLists(List<DesignerParam> designerParams, List<DeviceParametersGroup> groupsAndParams, AGInterfaces.IAutoGRAPHShell shell)
+        {
+            if (designerParams == null || groupsAndParams == null)
+                return;
+            List<DesignerParamExpression> expressions = designerParams.OfType<DesignerParamExpression>().Where(p => !string.IsNullOrEmpty(p.ParamField)).ToList();
+            groupsAndParams.RemoveAll(p => p is DeviceParameter dp && dp.byDesigner && !expressions.Any(x => x.ParamField == dp.name));
+            foreach (DesignerParamExpression expression in expressions)
+            {
+                if (groupsAndParams.Any(p => p is DeviceParameter && p.name == expression.ParamField))
+                    continue;
+                groupsAndParams.Add(new DeviceParameter { name = expression.ParamField, caption = expression.ParamDescription, byDesigner = true });
+            }
+        }
+
+        /// <summary>An error text when the name holds other than ASCII characters; null when it is fine.</summary>
+        public string nameHasOnlyASCIIChars(string name)
+        {
+            return HasOnlyAscii(name) ? null : "The name may hold only Latin letters, digits and ASCII signs";
+        }
+
+        /// <summary>An error text when the alias holds other than ASCII characters; null when it is fine.</summary>
+        public string aliasHasOnlyASCIIChars(string alias)
+        {
+            return HasOnlyAscii(alias) ? null : "The alias may hold only Latin letters, digits and ASCII signs";
+        }
+
+        private static bool HasOnlyAscii(string text)
+        {
+            return string.IsNullOrEmpty(text) || text.All(c => c < 128);
+        }
+    }
+}

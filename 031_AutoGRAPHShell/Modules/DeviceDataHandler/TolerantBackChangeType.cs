@@ -1,0 +1,9 @@
+namespace AutoGRAPHShell.Modules.DeviceDataHandler
+{
+    /// <summary>What a parameter falls back to when a value goes back: nothing, or the last value.</summary>
+    public enum TolerantBackChangeType
+    {
+        None,
+        LastValue
+    }
+}

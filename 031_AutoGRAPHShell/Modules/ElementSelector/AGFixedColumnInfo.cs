@@ -1,0 +1,16 @@
+using System;
+
+namespace AGInterfaces
+{
+    /// <summary>
+    /// A column of an element selector fixed to one device parameter, named by its name or by its
+    /// alias (a scheme parameter), with its width. AGStatusColumnInfo adds how the column shows it.
+    /// </summary>
+    [Serializable]
+    public class AGFixedColumnInfo
+    {
+        public string alias;
+        public string name;
+        public int width;
+    }
+}

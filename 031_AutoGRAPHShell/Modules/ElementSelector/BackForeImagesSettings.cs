@@ -1,0 +1,18 @@
+using System;
+using AGInterfaces;
+
+namespace AutoGRAPHShell.Modules.ElementSelector
+{
+    /// <summary>
+    /// Group-common settings of an element selector: the images drawn under (background) and over
+    /// (foreground) an element's main image.
+    /// </summary>
+    [Serializable]
+    public class BackForeImagesSettings : IAutoGRAPHSettings
+    {
+        public ElementImageProps[] backgroundImages;
+        public ElementImageProps[] foregroundImages;
+
+        public string[] Descriptions => null;
+    }
+}

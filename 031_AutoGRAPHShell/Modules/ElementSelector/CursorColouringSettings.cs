@@ -1,0 +1,17 @@
+using System;
+using AGInterfaces;
+
+namespace AutoGRAPHShell.Modules.ElementSelector
+{
+    /// <summary>
+    /// Group-common settings of an element selector: how an element's cursor is coloured and when it blinks.
+    /// </summary>
+    [Serializable]
+    public class CursorColouringSettings : IAutoGRAPHSettings
+    {
+        public ColoringSettings cursorColoring = new ColoringSettings();
+        public ConditionProps blinking;
+
+        public string[] Descriptions => null;
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+using AGInterfaces;
+
+namespace AutoGRAPHShell.UI.Classes.ModuleProviders
+{
+  using InstalledModule = AutoGRAPHShell.InstalledModule;
+
+  public partial class DeviceSelectorProvider
+  {
+    /// <summary>The device's parameter groups, as the device data handler the selector links to gives them.</summary>
+    public DevPrmsGroupInfo[] GetDevPrmsGroupInfoArray(Guid guid, DevPrmsType type, ImagesSize imagesSize)
+    {
+      return this.Shell.InCrossWorking<DevPrmsGroupInfo[]>((Func<DevPrmsGroupInfo[]>) (() =>
+      {
+        InstalledModule moduleWhichLinkTo = ((AutoGRAPHShell.Classes.ModuleProviders.ModuleProvider) this).InstalledModule.GetModuleWhichLinkTo(typeof (AGInterfaces.IDeviceDataHandler));
+        return moduleWhichLinkTo?.Module is AGInterfaces.UI.IDeviceDataHandler handler
+          ? handler.GetDevPrmsGroupInfoArray((AGInterfaces.UI.IAutoGRAPHShell) moduleWhichLinkTo.CreateShellProvider(this.Shell), guid, type, imagesSize)
+          : (DevPrmsGroupInfo[]) null;
+      }), typeof (AGInterfaces.UI.IDeviceSelector));
+    }
+  }
+}

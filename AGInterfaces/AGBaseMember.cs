@@ -1,0 +1,22 @@
+using System;
+
+namespace AGInterfaces
+{
+    /// <summary>
+    /// A member (field, property or method) of the data the device data handler computes, as offered
+    /// to the user in expressions: its name as written in an expression and its caption.
+    /// </summary>
+    [Serializable]
+    public class AGBaseMember
+    {
+        public string name;
+
+        public string title;
+
+        public AGBaseMember(string name, string title)
+        {
+            this.name = name;
+            this.title = title;
+        }
+    }
+}

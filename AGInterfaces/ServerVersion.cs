@@ -1,0 +1,22 @@
+namespace AGInterfaces
+{
+    /// <summary>
+    /// The kind of data server a host end point names (HostEndPoint.version): which protocol the
+    /// online device provider speaks to it.
+    /// </summary>
+    public enum ServerVersion
+    {
+        Local = 0,
+        Big1 = 1,
+        Big1Raz = 2,
+        Big2 = 3,
+        Big2Raz = 4,
+        Big3 = 5,
+        Big4 = 6,
+        BigP = 7,
+        V17 = 8,
+        /// <summary>What a loader reports for the oldest protocol, and for any newer one.</summary>
+        OLD = 9,
+        DEFAULT = 10
+    }
+}

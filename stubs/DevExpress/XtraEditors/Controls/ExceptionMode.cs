@@ -1,0 +1,11 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+namespace DevExpress.XtraEditors.Controls
+{
+    public enum ExceptionMode
+    {
+        DisplayError,
+        ThrowException,
+        NoAction,
+        Ignore
+    }
+}

@@ -1,0 +1,5 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+namespace DevExpress.XtraTreeList
+{
+    public delegate void GetSelectImageEventHandler(object sender, GetSelectImageEventArgs e);
+}
