@@ -178,9 +178,12 @@ namespace DevExpress.XtraGrid
             IList list = DataList;
             if (list == null || columns.Length == 0)
                 return;
+            var view = (GridView)MainView;
+            int index = 0;
             foreach (object item in list)
             {
-                table.Rows.Add(columns.Select(c => (object)c.DisplayFormat.GetDisplayText(GetValue(item, c.FieldName))).ToArray());
+                int row = index++;
+                table.Rows.Add(columns.Select(c => (object)view.DisplayTextOf(c, GetValue(item, c.FieldName), row)).ToArray());
             }
         }
 

@@ -276,7 +276,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>Lets a handler replace the text a cell shows.</summary>
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
 
-        private string DisplayTextOf(GridColumn column, object value, int listSourceRowIndex = -1)
+        internal string DisplayTextOf(GridColumn column, object value, int listSourceRowIndex = -1)
         {
             var e = new CustomColumnDisplayTextEventArgs(column, value, column.DisplayFormat.GetDisplayText(value)) { ListSourceRowIndex = listSourceRowIndex };
             CustomColumnDisplayText?.Invoke(this, e);
