@@ -18,5 +18,10 @@ namespace AGInterfaces
             this.name = name;
             this.title = title;
         }
+
+        /// <summary>The colour the member's name is shown in, and the tooltip that explains it.</summary>
+        public System.Drawing.Color titleColor;
+
+        public string tooltip;
     }
 }

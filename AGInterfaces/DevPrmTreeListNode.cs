@@ -13,13 +13,39 @@ namespace AGInterfaces
         public string caption;
         public string simpleName;
         public string simpleCaption;
-        public bool IsGroup { get; set; }
+        /// <summary>A group row: as set, else when the row stands for a group rather than a parameter.</summary>
+        public bool IsGroup
+        {
+            get { return isGroup ?? (grpOrPrmInfo != null && !(grpOrPrmInfo is DevPrmInfo)); }
+            set { isGroup = value; }
+        }
+        private bool? isGroup;
         /// <summary>The node names its parameter by alias (a scheme parameter) rather than by name.</summary>
         public bool ByAlias { get; set; }
         public bool Expanded { get; set; }
         /// <summary>
         /// The group or parameter description this row shows.
         /// </summary>
-        public DevPrmInfo grpOrPrmInfo;
+        public DevPrmsGroupInfo grpOrPrmInfo;
+
+        public DevPrmTreeListNode()
+        {
+        }
+
+        /// <summary>
+        /// Row of the parameter (or group) info under the row parentID: named by its alias in braces when it has one,
+        /// else by its name, and captioned with its caption followed by captionAdd (the text of its kind of value).
+        /// </summary>
+        public DevPrmTreeListNode(DevPrmsGroupInfo info, AddValueType addValueType, string captionAdd, int id, int parentID)
+        {
+            ID = id;
+            ParentID = parentID;
+            grpOrPrmInfo = info;
+            ByAlias = info is DevPrmInfo && !string.IsNullOrEmpty(info.alias);
+            simpleName = ByAlias ? "{" + info.alias + "}" : info?.name;
+            simpleCaption = info?.caption;
+            name = simpleName;
+            caption = simpleCaption + captionAdd;
+        }
     }
 }

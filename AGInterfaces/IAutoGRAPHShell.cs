@@ -129,5 +129,16 @@ namespace AGInterfaces
         IModuleProvider TripsSelector { get; }
         ITechControlProvider TechControl { get; }
         IDeviceDataHandlerProvider DeviceDataHandler { get; }
+
+        /// <summary>
+        /// The devices the calling module may see, as element nodes.
+        /// </summary>
+        GroupOrElementInfo[] GetAccessibleDeviceNodes();
+
+        /// <summary>
+        /// The members (of the kinds asked for) of the data the device data handler computes, as expressions of the
+        /// given class of parameters may use them; groupType narrows them to a group of described members.
+        /// </summary>
+        IEnumerable<AGBaseMember> GetBaseMembers(DevPrmsType classes, bool withBase, MemberTypes memberTypes, AGInfoGroupType groupType = AGInfoGroupType.Default);
     }
 }

@@ -55,5 +55,17 @@ namespace AGInterfaces
             IEnumerable<Guid> alternateGroupAndGFGuids, IEnumerable<Guid> gfGuidsAsAreas, System.Threading.CancellationToken cancel, string areaSubFolder, bool areaMode,
             IProcessedAreaCalculation areaCalculation, ReportProgress areaProgress, AreaProgressInfo areaProgressInfo, bool fullPhoto,
             ReportDynamicData.NeedParamsForReport needParamsReport);
+
+        /// <summary>The routes of the device's parameters; empty when it has none.</summary>
+        DevPrmsRouteInfo[] GetDevPrmsRouteInfoArray(IAutoGRAPHShell shellProvider, Guid guid);
+
+        /// <summary>The bands of a grid of the parameter groups, their columns' widths fitted to columnsWidth.</summary>
+        AGBandInfo[] GetDevPrmBands(IAutoGRAPHShell shellProvider, DevPrmsGroupInfo[] devPrmsGroupInfoArray, float columnsWidth);
+
+        /// <summary>
+        /// The tabular columns of the arrays from record startPos to record endPos; findUsingValues fills in the values
+        /// the file lacks with the values in use (the last ones set before).
+        /// </summary>
+        Array[] GetStageArray(IAutoGRAPHShell shellProvider, int startPos, int endPos, DataArrays arrays, bool findUsingValues);
     }
 }

@@ -55,5 +55,19 @@ namespace AGInterfaces
         {
             return Display;
         }
+
+        /// <summary>The shown text under the name the cursor colours sheet's lookups bind to (DisplayMember "caption").</summary>
+        public string caption
+        {
+            get { return Display; }
+            set { Display = value; }
+        }
+
+        /// <summary>The value under the name the cursor colours sheet's lookups bind to (ValueMember "value").</summary>
+        public object value
+        {
+            get { return Value; }
+            set { Value = value; }
+        }
     }
 }

@@ -20,5 +20,12 @@ namespace AGInterfaces
         public SortedDictionary<string, object> finalParams;
         public SortedDictionary<string, DevSwitchPrmStatusInfo> finalStatuses;
         public SourceInfo[] sourceInfoArray;
+
+        /// <summary>
+        /// Ranges of the additional values of the final parameters, keyed "name:AddValueType" (by
+        /// parameter name) and "alias:AddValueType" (by alias).
+        /// </summary>
+        public SortedDictionary<string, DevPrmAddStatusInfo> finalParamsAddInfo;
+        public SortedDictionary<string, DevPrmAddStatusInfo> finalParamsAddInfoByAlias;
     }
 }

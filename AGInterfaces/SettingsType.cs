@@ -2,6 +2,8 @@ namespace AGInterfaces
 {
     /// <summary>
     /// Kind of settings asked for or changed. The first members are bit flags and combine with |; the others are single values kept apart from every combination of the flags (top bit set).
+    /// Common is also what the shell asks a module's panels and their view settings with; the names the modules ask it under
+    /// (Viewer, view, Panels, moduleOptionsOpened, RootComponentSettings, SystemStartup, Variables) are that one value.
     /// </summary>
     [System.Flags]
     public enum SettingsType : long
@@ -90,7 +92,7 @@ namespace AGInterfaces
         LinkedModules = unchecked((long)0x8000000000000000UL) | ((long)27 << 54),
         forms = unchecked((long)0x8000000000000000UL) | ((long)28 << 54),
         GroupIndependent = unchecked((long)0x8000000000000000UL) | ((long)29 << 54),
-        Viewer = unchecked((long)0x8000000000000000UL) | ((long)30 << 54),
+        Viewer = Common,
         AutoGRAPH = unchecked((long)0x8000000000000000UL) | ((long)31 << 54),
         ModuleSettings = unchecked((long)0x8000000000000000UL) | ((long)32 << 54),
         Ungrouped = unchecked((long)0x8000000000000000UL) | ((long)33 << 54),
@@ -140,7 +142,7 @@ namespace AGInterfaces
         Controls = unchecked((long)0x8000000000000000UL) | ((long)77 << 54),
         Template = unchecked((long)0x8000000000000000UL) | ((long)78 << 54),
         Published = unchecked((long)0x8000000000000000UL) | ((long)79 << 54),
-        Panels = unchecked((long)0x8000000000000000UL) | ((long)80 << 54),
+        Panels = Common,
         Downloader = unchecked((long)0x8000000000000000UL) | ((long)81 << 54),
         Parameter = unchecked((long)0x8000000000000000UL) | ((long)82 << 54),
         SettingsModule = unchecked((long)0x8000000000000000UL) | ((long)83 << 54),
@@ -200,17 +202,17 @@ namespace AGInterfaces
         wsComSettings = unchecked((long)0x8000000000000000UL) | ((long)137 << 54),
         ViewerElemtInfo = unchecked((long)0x8000000000000000UL) | ((long)138 << 54),
         Graphics = unchecked((long)0x8000000000000000UL) | ((long)139 << 54),
-        moduleOptionsOpened = unchecked((long)0x8000000000000000UL) | ((long)140 << 54),
+        moduleOptionsOpened = Common,
         ModComChat = unchecked((long)0x8000000000000000UL) | ((long)141 << 54),
         SoftwareGlobal = unchecked((long)0x8000000000000000UL) | ((long)142 << 54),
-        RootComponentSettings = unchecked((long)0x8000000000000000UL) | ((long)143 << 54),
+        RootComponentSettings = Common,
         AdditionalLoading = unchecked((long)0x8000000000000000UL) | ((long)144 << 54),
         Devices = unchecked((long)0x8000000000000000UL) | ((long)145 << 54),
         device = unchecked((long)0x8000000000000000UL) | ((long)146 << 54),
-        view = unchecked((long)0x8000000000000000UL) | ((long)147 << 54),
+        view = Common,
         compositionGroup = unchecked((long)0x8000000000000000UL) | ((long)148 << 54),
         ModIndOptSheet = unchecked((long)0x8000000000000000UL) | ((long)149 << 54),
-        SystemStartup = unchecked((long)0x8000000000000000UL) | ((long)150 << 54),
+        SystemStartup = Common,
         SidePanel = unchecked((long)0x8000000000000000UL) | ((long)151 << 54),
         ReportPanel = unchecked((long)0x8000000000000000UL) | ((long)152 << 54),
         Calculation = unchecked((long)0x8000000000000000UL) | ((long)153 << 54),
@@ -221,7 +223,7 @@ namespace AGInterfaces
         Shared = unchecked((long)0x8000000000000000UL) | ((long)158 << 54),
         Communal = unchecked((long)0x8000000000000000UL) | ((long)159 << 54),
         IndividualSettingsObject = unchecked((long)0x8000000000000000UL) | ((long)160 << 54),
-        Variables = unchecked((long)0x8000000000000000UL) | ((long)161 << 54),
+        Variables = Common,
         GeneralSettings = unchecked((long)0x8000000000000000UL) | ((long)162 << 54),
         TemplatePreferences = unchecked((long)0x8000000000000000UL) | ((long)163 << 54),
         TemplateLayout = unchecked((long)0x8000000000000000UL) | ((long)164 << 54),

@@ -14,5 +14,16 @@ namespace AGInterfaces
         {
             return (TareTable)MemberwiseClone();
         }
+
+        /// <summary>The table's output also depends on the supply voltage (points carry supplyVal).</summary>
+        public bool dependsOnSupply { get; set; }
+
+        public ApproximationType approximation { get; set; }
+
+        /// <summary>The table's points, by input value.</summary>
+        public System.Collections.Generic.SortedSet<TareTableItem> items { get; set; }
+
+        /// <summary>What the table was last filled from automatically; null when it was filled by hand.</summary>
+        public AutoTaringSettings AutoTaringSettings { get; set; }
     }
 }

@@ -27,7 +27,7 @@ namespace AutoGRAPHFieldsProcessing.UI
       {
          switch (type)
          {
-            case SettingsType.ModIndOnly:
+            case SettingsType.Common:
             {
                if (modIndSettingsObject != null)
                   modIndSettings = (ModIndSettings)((IAutoGRAPHSettings[])modIndSettingsObject)[0];

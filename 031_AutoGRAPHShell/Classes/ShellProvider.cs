@@ -17,6 +17,7 @@ namespace AutoGRAPHShell
         public ShellProvider(InstalledModule iModule)
         {
             this.iModule = iModule;
+            InitializeModuleProviders();
         }
 
         public ShellProvider(InstalledModule iModule, ElementType setupMode)

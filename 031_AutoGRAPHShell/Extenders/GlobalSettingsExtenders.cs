@@ -4,7 +4,7 @@ using Polenter.Serialization;
 
 namespace AutoGRAPHShell.Extenders
 {
-    public static class GlobalSettingsExtenders
+    public static partial class GlobalSettingsExtenders
     {
         /// <summary>A deep copy of the object: written and read back by the shell's binary serializer; null stays null.</summary>
         public static T CloneObject<T>(this T source)
@@ -28,6 +28,15 @@ namespace AutoGRAPHShell.Extenders
             var serializer = new SharpSerializer(GlobalSettings.serializerXmlSettings);
             using (var stream = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(text)))
                 return serializer.Deserialize(stream);
+        }
+
+        /// <summary>
+        /// A hidden string of the code (an encoded text and its key): not decoded; a visible placeholder made from
+        /// the arguments stands for it.
+        /// </summary>
+        public static string GetStr(string encoded, string key)
+        {
+            return encoded + ":" + key;
         }
     }
 }

@@ -34,6 +34,12 @@ namespace AGInterfaces.Extenders
             Images.Add(image, key);
         }
 
+        /// <summary>Adds the image without a key.</summary>
+        public void AddImage(Image image)
+        {
+            AddImage(image, null);
+        }
+
         /// <summary>A collection of the same size with a copy of each image (under its key), so callers may change them.</summary>
         public ImageCollection createCopy()
         {

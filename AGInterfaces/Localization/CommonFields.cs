@@ -45,7 +45,7 @@ namespace AGInterfaces.Localization
         public string str_GeoFence = "str_GeoFence";
         public string str_GeoFences = "str_GeoFences";
         public string str_Group = "str_Group";
-        public string str_GroupsDesc = "str_GroupsDesc";
+        public string[] str_GroupsDesc = { "str_GroupsDesc" };
         public string str_Hours = "str_Hours";
         public string str_HoursShort = "str_HoursShort";
         public string str_IDs = "str_IDs";

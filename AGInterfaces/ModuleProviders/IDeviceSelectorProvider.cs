@@ -11,5 +11,11 @@ namespace AGInterfaces.ModuleProviders
         /// The sources changed; senderGuid names the module that caused it.
         /// </summary>
         void InvalidSources(SourceChangeType changeType, Guid senderGuid);
+
+        /// <summary>The routes of the device, from the device data handler the selector links to.</summary>
+        DevPrmsRouteInfo[] GetDevPrmsRouteInfoArray(Guid guid);
+
+        /// <summary>The tabular columns of the arrays from record startPos to endPos, from the device data handler the selector links to.</summary>
+        Array[] GetStageArray(int startPos, int endPos, DataArrays arrays, bool findUsingValues);
     }
 }

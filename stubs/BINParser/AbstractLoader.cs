@@ -55,5 +55,22 @@ namespace BINParser
                 throw new FileNotFoundException("Device data file not found.", fileName);
             return new DraftItems();
         }
+
+        /// <summary>
+        /// The records of the device's data files (files named after the device number) in the folders, of the
+        /// type (all for RecordType.All), taken between the two times.
+        /// </summary>
+        public static IEnumerable<DeviceRecord> ReadFiles(string[] folders, int deviceNumber, RecordType type, DateTime from, DateTime to)
+        {
+            foreach (string folder in folders)
+            {
+                if (string.IsNullOrEmpty(folder) || !Directory.Exists(folder))
+                    continue;
+                foreach (string file in Directory.GetFiles(folder, deviceNumber + "*"))
+                    foreach (DeviceRecord record in LoaderByFileName(file, 0, int.MaxValue).Items)
+                        if ((type == RecordType.All || record.TypeId == type) && record.DT >= from && record.DT <= to)
+                            yield return record;
+            }
+        }
     }
 }

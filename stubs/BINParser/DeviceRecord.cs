@@ -7,5 +7,8 @@ namespace BINParser
     {
         /// <summary>Time of the record.</summary>
         public DateTime DT { get; set; }
+
+        /// <summary>Kind of the record.</summary>
+        public RecordType TypeId { get; set; }
     }
 }

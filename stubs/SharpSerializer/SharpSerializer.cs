@@ -106,10 +106,10 @@ namespace Polenter.Serialization
                 foreach (object item in array)
                     element.Add(Write("Item", item, type.GetElementType()));
             }
-            else if (value is IList list)
+            else if (value is IList || (value is IEnumerable && CollectionAdd(type) != null))
             {
                 element = new XElement("Collection");
-                foreach (object item in list)
+                foreach (object item in (IEnumerable)value)
                     element.Add(Write("Item", item, typeof(object)));
             }
             else
@@ -125,6 +125,14 @@ namespace Polenter.Serialization
             if (type != declaredType)
                 element.Add(new XAttribute("type", TypeName(type)));
             return element;
+        }
+
+        /// <summary>The Add(item) of a generic collection that is no list (a set), or null.</summary>
+        private static MethodInfo CollectionAdd(Type type)
+        {
+            if (!type.IsGenericType || type.GetGenericArguments().Length != 1)
+                return null;
+            return type.GetMethod("Add", new[] { type.GetGenericArguments()[0] });
         }
 
         private IEnumerable<MemberInfo> Members(Type type)
@@ -191,11 +199,17 @@ namespace Polenter.Serialization
                 }
                 case "Collection":
                 {
-                    var list = (IList)Create(type);
+                    object collection = Create(type);
                     Type itemType = type.IsGenericType ? type.GetGenericArguments()[0] : typeof(object);
+                    MethodInfo add = collection is IList ? null : CollectionAdd(type);
                     foreach (XElement item in element.Elements())
-                        list.Add(Read(item, itemType));
-                    return list;
+                    {
+                        if (add != null)
+                            add.Invoke(collection, new[] { Read(item, itemType) });
+                        else
+                            ((IList)collection).Add(Read(item, itemType));
+                    }
+                    return collection;
                 }
                 case "Dictionary":
                 {

@@ -43,7 +43,7 @@ namespace Tests.FieldsProcessing
             ((global::AGInterfaces.IAutoGRAPHModule)module).Initialize(world.Shell.Object);
             var settings = new IAutoGRAPHSettings[] { new ModIndSettings() };
 
-            ModuleControl[] panels = module.GetModuleControls(world.Shell.Object, SettingsType.ModIndOnly, ElementType.Module, default(ModuleControlsFlags), null, settings, null, null);
+            ModuleControl[] panels = module.GetModuleControls(world.Shell.Object, SettingsType.Common, ElementType.CommonSetts, default(ModuleControlsFlags), null, settings, null, null);
             ModuleControl[] sheets = module.GetModuleControls(world.Shell.Object, SettingsType.ModIndOptSheet, ElementType.Group, default(ModuleControlsFlags), null, settings, null, null);
 
             Assert.IsType<FieldsProcessingPanel>(Assert.Single(panels));
@@ -65,7 +65,7 @@ namespace Tests.FieldsProcessing
             viewer.Setup(v => v.GetSelectedDSDevices(false)).Returns(new[] { device });
             viewer.Setup(v => v.GetSelectedGeoFences(false)).Returns(new[] { world.Field });
             var module = new UIModule();
-            var panel = (FieldsProcessingPanel)module.GetModuleControls(world.Shell.Object, SettingsType.ModIndOnly, ElementType.Module, default(ModuleControlsFlags), null, new IAutoGRAPHSettings[] { new ModIndSettings() }, null, null)[0];
+            var panel = (FieldsProcessingPanel)module.GetModuleControls(world.Shell.Object, SettingsType.Common, ElementType.CommonSetts, default(ModuleControlsFlags), null, new IAutoGRAPHSettings[] { new ModIndSettings() }, null, null)[0];
 
             using (var form = new Form())
             {

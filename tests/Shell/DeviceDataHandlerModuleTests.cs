@@ -19,11 +19,16 @@ namespace Tests.Shell
         [Fact]
         public void TechControlCountsByCalendarHoursAndFinalNumericParametersOnly()
         {
-            var calcPrms = new CalcPrmsSettings();
-            calcPrms.parameters.Add(new DeviceParametersGroup { name = "Counters", caption = "Counters" });
-            calcPrms.parameters.Add(new DeviceParameter { name = "Mileage", caption = "Mileage", list = DevPrmsType.Final, returnType = ReturnType.Double });
-            calcPrms.parameters.Add(new DeviceParameter { name = "Driver", caption = "Driver", list = DevPrmsType.Final, returnType = ReturnType.String });
-            calcPrms.parameters.Add(new DeviceParameter { name = "Speed", caption = "Speed", list = DevPrmsType.Tabular, returnType = ReturnType.Double });
+            var calcPrms = new CalcPrmsSettings
+            {
+                parameters = new DeviceParametersGroup[]
+                {
+                    new DeviceParametersGroup { name = "Counters", caption = "Counters" },
+                    new DeviceParameter { name = "Mileage", caption = "Mileage", list = DevPrmsType.Final, returnType = ReturnType.Double },
+                    new DeviceParameter { name = "Driver", caption = "Driver", list = DevPrmsType.Final, returnType = ReturnType.String },
+                    new DeviceParameter { name = "Speed", caption = "Speed", list = DevPrmsType.Tabular, returnType = ReturnType.Double },
+                }
+            };
 
             var prms = AutoGRAPHShell.Modules.DeviceDataHandler.DeviceDataHandler.getTechControlPrms(calcPrms, "months", "hours");
 

@@ -106,5 +106,8 @@ namespace AGInterfaces.UI.ModuleProviders
         /// <param name="deviceGuid">Guid устройства</param>
         /// <param name="status">Новый статус</param>
         void SetRouteStatus(Guid deviceGuid, int status);
+
+        /// <summary>The bands of a grid of the parameter groups, fitted to columnsWidth, from the device data handler the selector links to.</summary>
+        AGBandInfo[] GetDevPrmBands(DevPrmsGroupInfo[] devPrmsGroupInfoArray, float columnsWidth);
     }
 }

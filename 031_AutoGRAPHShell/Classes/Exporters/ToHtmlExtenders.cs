@@ -42,5 +42,38 @@ namespace AutoGRAPHShell.Classes.Exporters
             html.AppendLine("</table></body></html>");
             return html.ToString();
         }
+
+        /// <summary>
+        /// Groups of members offered in expressions as one table: a row with each group's caption, then a row per
+        /// member with its name, caption and tooltip under the headers.
+        /// </summary>
+        public static string ToHtmlTable(this IEnumerable<System.Tuple<string, IEnumerable<AGInterfaces.AGBaseMember>>> groups, string[] headers)
+        {
+            var html = new StringBuilder();
+            html.AppendLine("<!DOCTYPE html>");
+            html.AppendLine("<html><head><meta charset=\"utf-8\"></head><body>");
+            html.AppendLine("<table border=\"1\" cellspacing=\"0\" cellpadding=\"3\">");
+            html.Append("<tr>");
+            foreach (string header in headers ?? new string[0])
+                html.AppendFormat("<th>{0}</th>", WebUtility.HtmlEncode(header));
+            html.AppendLine("</tr>");
+            int columns = System.Math.Max(1, headers?.Length ?? 0);
+            foreach (var group in groups)
+            {
+                html.AppendFormat("<tr><th colspan=\"{0}\">{1}</th></tr>", columns, WebUtility.HtmlEncode(group.Item1)).AppendLine();
+                if (group.Item2 == null)
+                    continue;
+                foreach (AGInterfaces.AGBaseMember member in group.Item2)
+                {
+                    string[] cells = { member.name, member.title, member.tooltip };
+                    html.Append("<tr>");
+                    for (int i = 0; i < columns; i++)
+                        html.AppendFormat("<td>{0}</td>", WebUtility.HtmlEncode(i < cells.Length ? cells[i] ?? string.Empty : string.Empty));
+                    html.AppendLine("</tr>");
+                }
+            }
+            html.AppendLine("</table></body></html>");
+            return html.ToString();
+        }
     }
 }

@@ -12,7 +12,7 @@ namespace AutoGRAPHShell.UI
         /// <summary>
         /// One editor node per element node, in the same order, its parent id the parent's GUID (empty for a root);
         /// the modules' settings are copied through the serializer, so editing the nodes leaves the scheme's nodes
-        /// as they are until the editor stores them back (ToElementNodeList).
+        /// as they are until the editor stores them back (ToElementNodeList). Each node's Parent is the list's node of its parent.
         /// </summary>
         public static List<ElementTreeViewNode> elementNodesToElementTreeViewNodeList(this AutoGRAPHShell.Classes.GlobalSettings settings, ElementType elementType, ElementNode[] nodes)
         {
@@ -41,6 +41,11 @@ namespace AutoGRAPHShell.UI
                 Copy(node.ElmIndSettings, viewNode.ElmIndSettings, serializer, buffer);
                 result.Add(viewNode);
             }
+            Dictionary<System.Guid, ElementTreeViewNode> byId = new Dictionary<System.Guid, ElementTreeViewNode>();
+            foreach (ElementTreeViewNode viewNode in result)
+                byId[viewNode.ID] = viewNode;
+            foreach (ElementTreeViewNode viewNode in result)
+                viewNode.Parent = byId.TryGetValue(viewNode.ParentID, out ElementTreeViewNode parent) ? parent : null;
             return result;
         }
 

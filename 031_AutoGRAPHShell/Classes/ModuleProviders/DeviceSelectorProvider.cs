@@ -72,6 +72,26 @@ namespace AutoGRAPHShell.Classes.ModuleProviders
             }, typeof(IDeviceSelector));
         }
 
+        /// <summary>The routes of the device in the device data handler the selector is linked to; null without one.</summary>
+        public DevPrmsRouteInfo[] GetDevPrmsRouteInfoArray(Guid guid)
+        {
+            return Shell.InCrossWorking(() =>
+            {
+                InstalledModule handler = InstalledModule.GetModuleWhichLinkTo(typeof(IDeviceDataHandler));
+                return handler != null ? ((IDeviceDataHandler)handler.Module).GetDevPrmsRouteInfoArray(handler.CreateShellProvider(Shell), guid) : null;
+            }, typeof(IDeviceSelector));
+        }
+
+        /// <summary>The tabular columns of the arrays from record startPos to endPos, as the device data handler the selector is linked to gives them; null without one.</summary>
+        public Array[] GetStageArray(int startPos, int endPos, DataArrays arrays, bool findUsingValues)
+        {
+            return Shell.InCrossWorking(() =>
+            {
+                InstalledModule handler = InstalledModule.GetModuleWhichLinkTo(typeof(IDeviceDataHandler));
+                return handler != null ? ((IDeviceDataHandler)handler.Module).GetStageArray(handler.CreateShellProvider(Shell), startPos, endPos, arrays, findUsingValues) : null;
+            }, typeof(IDeviceSelector));
+        }
+
         /// <summary>
         /// The modules reached from the device selector by its link of type first and then, step by
         /// step, by the modules linked to the previous ones that are of each type of chain; empty

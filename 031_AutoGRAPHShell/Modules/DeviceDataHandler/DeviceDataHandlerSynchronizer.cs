@@ -73,5 +73,73 @@ namespace AutoGRAPHShell.Modules.DeviceDataHandler
         {
             return string.IsNullOrEmpty(text) || text.All(c => c < 128);
         }
+
+        /// <summary>
+        /// Writes the lists back into the device's parameter settings: the groups and parameters (each parameter
+        /// linked to its group) and the designer's parameters. The correction settings are those the sheets were
+        /// opened with (the parameters they name stay as they are).
+        /// </summary>
+        public void setSettings(CalcPrmsSettings settings, CorrByPrmsSettings corrSettings)
+        {
+            if (settings == null)
+                return;
+            settings.parameters = grpsAndPrms.ToArray();
+            settings.designerParamsList = new List<DesignerParam>(designerParamsList);
+            settings.createValuators(null, corrSettings, false, null, true, false, false);
+        }
+
+        /// <summary>
+        /// An error text when the parameter (or group) may not be renamed from oldName to newName: the name is not a
+        /// valid name, the old one is a name the handler needs, or another parameter of the list already has it;
+        /// null when the name is fine. The kind of designer parameter and the list don't change the rules.
+        /// </summary>
+        public string checkParameterName(string oldName, string newName, ParamGroupType groupType, AGInterfaces.DevPrmsType list)
+        {
+            if (!DeviceParametersGroup.checkParameterName(newName))
+                return "The name may hold only letters, digits and '_' and may not start with a digit";
+            if (string.Equals(oldName, newName, StringComparison.Ordinal))
+                return null;
+            if (oldName != null && requiredPrmNames.Contains(oldName))
+                return "The parameter is needed by the handler and may not be renamed";
+            string asciiError = nameHasOnlyASCIIChars(newName);
+            if (asciiError != null)
+                return asciiError;
+            if (grpsAndPrms.Any(p => string.Equals(p.name, newName, StringComparison.OrdinalIgnoreCase)))
+                return "A parameter with this name already exists";
+            return null;
+        }
+
+        /// <summary>An error text when no other parameter may get the alias (another parameter has it); null when it is fine.</summary>
+        public string checkParameterAlias(string name, string newAlias, AGInterfaces.DevPrmsType list)
+        {
+            if (string.IsNullOrEmpty(newAlias))
+                return null;
+            string asciiError = aliasHasOnlyASCIIChars(newAlias);
+            if (asciiError != null)
+                return asciiError;
+            if (grpsAndPrms.OfType<DeviceParameter>().Any(p => p.name != name && string.Equals(p.alias, newAlias, StringComparison.OrdinalIgnoreCase)))
+                return "A parameter with this alias already exists";
+            return null;
+        }
+
+        /// <summary>
+        /// A designer parameter was renamed: the parameter the designer made for it takes the new name, and the
+        /// expressions that named it name the new one.
+        /// </summary>
+        public static void RenameParameters(string oldName, string newName, List<DeviceParametersGroup> groupsAndParams, ParamGroupType groupType)
+        {
+            if (string.IsNullOrEmpty(oldName) || groupsAndParams == null || oldName == newName)
+                return;
+            var pattern = new System.Text.RegularExpressions.Regex(@"\b" + System.Text.RegularExpressions.Regex.Escape(oldName) + @"\b");
+            foreach (DeviceParametersGroup item in groupsAndParams)
+            {
+                if (item is DeviceParameter parameter)
+                {
+                    if (parameter.byDesigner && parameter.name == oldName)
+                        parameter.name = newName;
+                    parameter.replaceExpressions(pattern, newName);
+                }
+            }
+        }
     }
 }

@@ -12,6 +12,15 @@ namespace AutoGRAPHShell.Modules.DeviceDataHandler
     {
         public string groupName { get; set; }
 
+        /// <summary>The id of the parameter (DeviceParameterUInt32) this one is shown under; 0 for none.</summary>
+        public uint parentId { get; set; }
+
+        /// <summary>The errors computing found in the parameter: the kind of error (a key of the handler's error texts) and what was wrong.</summary>
+        [NonSerialized]
+        private System.Collections.Generic.Dictionary<string, string> _exceptions;
+
+        public System.Collections.Generic.Dictionary<string, string> exceptions => _exceptions ?? (_exceptions = new System.Collections.Generic.Dictionary<string, string>());
+
         public DevPrmsType list { get; set; }
 
         public ReturnType returnType { get; set; }
@@ -33,6 +42,9 @@ namespace AutoGRAPHShell.Modules.DeviceDataHandler
         public StoreMultiCaption unit { get; set; }
 
         public StoreMultiCaption ordinate { get; set; }
+
+        /// <summary>The unit caption in the language the program shows (empty when the parameter has none).</summary>
+        public string _unit => unit.get(string.Empty, System.Globalization.CultureInfo.CurrentUICulture.Name);
 
         /// <summary>How the parameter is shown in tables: format, column width, alignment, line thickness, total kind and row.</summary>
         public string format { get; set; }

@@ -14,6 +14,9 @@ namespace AutoGRAPHShell.Modules.ElementSelector
         /// <summary>Whether the row is checked in the selector.</summary>
         public bool IsSelected;
 
+        /// <summary>Messages of the element (or of a device under the group) are waiting.</summary>
+        public bool Message;
+
         /// <summary>
         /// Comparers of two rows by the selector's columns, in the order of its columns: name, number,
         /// identifier, serial number, receiving, message time (the source's time), square, perimeter.

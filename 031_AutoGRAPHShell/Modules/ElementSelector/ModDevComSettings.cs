@@ -24,5 +24,14 @@ namespace AutoGRAPHShell.Modules.ElementSelector
 
         /// <summary>Rows of the periodic import template list of the formats sheet (bound to its drop-down).</summary>
         public int FormatInPeriodModeItemsCount { get; set; } = 7;
+
+        /// <summary>
+        /// The status columns of the "fixed columns" preset of the device selector: none; the
+        /// selector's own columns (number, serial number, receiving, message...) stay as they are.
+        /// </summary>
+        public static List<AGInterfaces.AGStatusColumnInfo> defFixedColumns()
+        {
+            return new List<AGInterfaces.AGStatusColumnInfo>();
+        }
     }
 }

@@ -9,7 +9,7 @@ namespace AutoGRAPHShell.Modules.PropertiesRegistry
     /// (GrpComSettings, the group-common settings) and the sizes its windows were left with (ViewSettings).
     /// AutoGRAPHShell.UI.Modules.PropertiesRegistry.PropertiesRegistry adds the windows' part.
     /// </summary>
-    [ModuleInfo("Properties registry", "", "", "PropertiesRegistry", true)]
+    [ModuleInfo(ModConstants.CModCommonName, "", "", "PropertiesRegistry", true)]
     public class PropertiesRegistry : AGInterfaces.IAutoGRAPHModule
     {
         /// <summary>The shell the module was first handed (kept to open the registry editor).</summary>

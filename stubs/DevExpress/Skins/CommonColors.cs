@@ -12,5 +12,7 @@ namespace DevExpress.Skins
         public const string ControlText = "ControlText";
         public const string Control = "Control";
         public const string DisabledText = "DisabledText";
+
+        public const string InfoText = "InfoText";
     }
 }

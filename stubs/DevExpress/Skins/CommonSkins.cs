@@ -17,6 +17,7 @@ namespace DevExpress.Skins
             result.Colors[CommonColors.ControlText] = SystemColors.ControlText;
             result.Colors[CommonColors.Control] = SystemColors.Control;
             result.Colors[CommonColors.DisabledText] = SystemColors.GrayText;
+            result.Colors[CommonColors.InfoText] = SystemColors.InfoText;
             return result;
         }
 

@@ -11,5 +11,14 @@ namespace DevExpress.Utils
         {
             images.Add(name, image);
         }
+
+        /// <summary>The images in their order.</summary>
+        public static Image[] ToArray(this ImageList.ImageCollection images)
+        {
+            Image[] result = new Image[images.Count];
+            for (int i = 0; i < result.Length; i++)
+                result[i] = images[i];
+            return result;
+        }
     }
 }

@@ -69,5 +69,8 @@ namespace DevExpress.XtraBars
             }
             return new ToolStripControlHost(editor) { AutoSize = !AutoFillWidth };
         }
+
+        /// <summary>Where the item's caption stands beside its editor.</summary>
+        public DevExpress.Utils.HorzAlignment CaptionAlignment { get; set; }
     }
 }

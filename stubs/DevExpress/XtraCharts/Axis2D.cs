@@ -32,5 +32,14 @@ namespace DevExpress.XtraCharts
         {
             if (pane != null) paneVisibility[pane] = visible;
         }
+
+        /// <summary>The panes the axis is shown in, as the designer stores them.</summary>
+        public string VisibleInPanesSerializable { get; set; }
+
+        /// <summary>The axis value of a number the axis computes with (a date for a date-time axis).</summary>
+        public object GetScaleValueFromInternal(double value)
+        {
+            return Range.FromInternal(value, VisualRange.MinValue is DateTime || WholeRange.MinValue is DateTime ? ScaleType.DateTime : ScaleType.Numerical);
+        }
     }
 }

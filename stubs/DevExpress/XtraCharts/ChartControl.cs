@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraCharts
 {
-    public class ChartControl : Control, ISupportInitialize
+    public class ChartControl : Control, ISupportInitialize, DevExpress.LookAndFeel.ISupportLookAndFeel
     {
         private static readonly Color[] palette =
         {
@@ -40,6 +40,13 @@ namespace DevExpress.XtraCharts
                     RelayoutDiagram();
                 }
                 return diagram;
+            }
+            set
+            {
+                diagram = value;
+                if (value is XYDiagram2D xy)
+                    xy.Chart = this;
+                RelayoutDiagram();
             }
         }
 
@@ -96,6 +103,7 @@ namespace DevExpress.XtraCharts
             {
                 RelayoutDiagram();
                 Invalidate();
+                EndLoading?.Invoke(this, EventArgs.Empty);
             }
         }
 
@@ -162,6 +170,7 @@ namespace DevExpress.XtraCharts
         /// <summary>Dragging with the left button scrolls the argument axis inside its whole range.</summary>
         protected override void OnMouseMove(MouseEventArgs e)
         {
+            RaiseQueryCursor();
             var xy = Diagram as SwiftPlotDiagram;
             if (xy != null && dragStart.HasValue && e.Button == MouseButtons.Left && xy.DefaultPane.LayoutBounds.HasValue)
             {
@@ -187,5 +196,48 @@ namespace DevExpress.XtraCharts
             }
             base.OnMouseMove(e);
         }
+
+        public event ChartZoomEventHandler Zoom;
+        public event AxisRangeChangedEventHandler AxisWholeRangeChanged;
+        public event QueryCursorEventHandler QueryCursor;
+
+        /// <summary>Lets the handlers choose the cursor shown over the chart.</summary>
+        private void RaiseQueryCursor()
+        {
+            if (QueryCursor == null)
+                return;
+            var args = new QueryCursorEventArgs(Cursor);
+            QueryCursor(this, args);
+            if (args.Cursor != null && args.Cursor != Cursor)
+                Cursor = args.Cursor;
+        }
+
+        /// <summary>The chart's own data bindings (none are kept by the stand-in).</summary>
+        public new object DataBindings { get; set; }
+
+        public SeriesSelectionMode SeriesSelectionMode { get; set; } = SeriesSelectionMode.Point;
+
+        public SeriesTemplate SeriesTemplate { get; } = new SeriesTemplate();
+
+        /// <summary>Raised once the chart has finished loading its settings (after EndInit).</summary>
+        public event EventHandler EndLoading;
+
+        /// <summary>The items the series that name data members take their points from; null empties those series.</summary>
+        public object DataSource
+        {
+            get { return dataSource; }
+            set
+            {
+                dataSource = value;
+                foreach (Series series in Series)
+                    series.BindTo(value as System.Collections.IEnumerable);
+                OnSeriesChanged();
+            }
+        }
+
+        private object dataSource;
+
+        /// <summary>False: the chart's look is not passed on to controls inside it (it has none).</summary>
+        public bool IgnoreChildren => false;
     }
 }

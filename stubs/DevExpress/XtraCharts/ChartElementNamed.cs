@@ -3,7 +3,7 @@ using System;
 
 namespace DevExpress.XtraCharts
 {
-    public abstract class ChartElementNamed
+    public abstract class ChartElementNamed : ChartElement
     {
         public string Name { get; set; }
 

@@ -3,7 +3,7 @@ using System;
 
 namespace DevExpress.XtraCharts
 {
-    public class ConstantLine : ChartElementNamed
+    public class ConstantLine : ChartElementNamed, DevExpress.Charts.Native.IConstantLine, DevExpress.Charts.Native.IAxisValueContainer
     {
         public object AxisValue { get; set; }
         public System.Drawing.Color Color { get; set; }
@@ -24,5 +24,7 @@ namespace DevExpress.XtraCharts
         {
             AxisValue = axisValue;
         }
+
+        double DevExpress.Charts.Native.IAxisValueContainer.Value => Range.ToInternal(AxisValue);
     }
 }

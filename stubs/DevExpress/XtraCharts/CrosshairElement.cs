@@ -13,5 +13,10 @@ namespace DevExpress.XtraCharts
             Series = series;
             SeriesPoint = point;
         }
+
+        /// <summary>The element's label in the crosshair (its text is the series name).</summary>
+        public CrosshairLabelElement LabelElement => labelElement ?? (labelElement = new CrosshairLabelElement { Text = Series?.Name });
+
+        private CrosshairLabelElement labelElement;
     }
 }

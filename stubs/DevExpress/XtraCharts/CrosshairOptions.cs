@@ -10,5 +10,7 @@ namespace DevExpress.XtraCharts
         public bool HighlightPoints { get; set; } = true;
         public bool ShowGroupHeaders { get; set; } = true;
         public bool ShowOnlyInFocusedPane { get; set; } = true;
+
+        public CrosshairValueSelectionMode ValueSelectionMode { get; set; } = CrosshairValueSelectionMode.Exact;
     }
 }

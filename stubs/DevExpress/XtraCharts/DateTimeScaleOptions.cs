@@ -30,5 +30,11 @@ namespace DevExpress.XtraCharts
                 return unit * (GridSpacing > 0 ? GridSpacing : 1d);
             }
         }
+
+        /// <summary>How points that fall into one measure unit are joined (None: every point is kept).</summary>
+        public AggregateFunction AggregateFunction { get; set; } = AggregateFunction.Average;
+
+        /// <summary>The unit the arguments are measured in.</summary>
+        public DateTimeMeasureUnit MeasureUnit { get; set; } = DateTimeMeasureUnit.Day;
     }
 }

@@ -13,6 +13,9 @@ namespace DevExpress.XtraCharts
         public AxisBase AxisY { get; }
         public XYDiagramPaneBase Pane { get; }
 
+        /// <summary>The value on the primary value axis under the point.</summary>
+        public double NumericalValue { get; internal set; }
+
         internal DiagramCoordinates()
         {
             IsEmpty = true;

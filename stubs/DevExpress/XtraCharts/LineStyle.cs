@@ -20,5 +20,7 @@ namespace DevExpress.XtraCharts
             }
             return pen;
         }
+
+        public System.Drawing.Drawing2D.LineJoin LineJoin { get; set; } = System.Drawing.Drawing2D.LineJoin.Miter;
     }
 }

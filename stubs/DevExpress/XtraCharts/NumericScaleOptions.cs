@@ -29,5 +29,8 @@ namespace DevExpress.XtraCharts
                 return unit * (GridSpacing > 0 ? GridSpacing : 1d);
             }
         }
+
+        /// <summary>True while the grid spacing follows the axis range.</summary>
+        public bool AutoGrid { get; set; } = true;
     }
 }

@@ -65,5 +65,32 @@ namespace DevExpress.XtraCharts
             }
             return value;
         }
+
+        /// <summary>The upper bound as text (a date or a number, invariant culture); text that is neither leaves the bound as it is.</summary>
+        public string MaxValueSerializable
+        {
+            get { return Serialize(MaxValue); }
+            set { object parsed = Parse(value); if (parsed != null) MaxValue = parsed; }
+        }
+
+        /// <summary>The lower bound as text (a date or a number, invariant culture); text that is neither leaves the bound as it is.</summary>
+        public string MinValueSerializable
+        {
+            get { return Serialize(MinValue); }
+            set { object parsed = Parse(value); if (parsed != null) MinValue = parsed; }
+        }
+
+        private static string Serialize(object value)
+        {
+            return value is IFormattable formattable ? formattable.ToString(null, System.Globalization.CultureInfo.InvariantCulture) : value?.ToString();
+        }
+
+        private static object Parse(string text)
+        {
+            if (string.IsNullOrEmpty(text)) return null;
+            if (double.TryParse(text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double number)) return number;
+            if (DateTime.TryParse(text, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out DateTime date)) return date;
+            return null;
+        }
     }
 }

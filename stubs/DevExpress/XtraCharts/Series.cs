@@ -3,7 +3,7 @@ using System;
 
 namespace DevExpress.XtraCharts
 {
-    public class Series : IDisposable
+    public class Series : IDisposable, System.ComponentModel.ISupportInitialize
     {
         private SeriesViewBase view;
 
@@ -60,6 +60,47 @@ namespace DevExpress.XtraCharts
         public override string ToString()
         {
             return Name;
+        }
+
+        /// <summary>Name of the data source member the points' arguments are read from.</summary>
+        public string ArgumentDataMember { get; set; }
+
+        /// <summary>Names of the data source members the points' values are read from, separated by ';'.</summary>
+        public string ValueDataMembersSerializable { get; set; }
+
+        /// <summary>Name of the legend the series is listed in.</summary>
+        public string LegendName { get; set; }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+
+        /// <summary>
+        /// Makes the points from the items of a data source: the argument and the first value member of each item
+        /// (read by name; items that lack them are left out). A series that names no members keeps its points.
+        /// </summary>
+        internal void BindTo(System.Collections.IEnumerable items)
+        {
+            string valueMember = ValueDataMembersSerializable?.Split(';')[0];
+            if (string.IsNullOrEmpty(ArgumentDataMember) || string.IsNullOrEmpty(valueMember))
+                return;
+            Points.Clear();
+            if (items == null)
+                return;
+            foreach (object item in items)
+            {
+                var properties = System.ComponentModel.TypeDescriptor.GetProperties(item);
+                var argument = properties.Find(ArgumentDataMember, false);
+                var value = properties.Find(valueMember, false);
+                if (argument == null || value == null)
+                    continue;
+                object number = value.GetValue(item);
+                Points.Add(number == null ? new SeriesPoint(argument.GetValue(item)) : new SeriesPoint(argument.GetValue(item), number));
+            }
         }
     }
 }

@@ -166,5 +166,10 @@ namespace DevExpress.XtraEditors
                 toolTipControl.Dispose();
             base.Dispose(disposing);
         }
+
+        /// <summary>The icon editors show next to an error.</summary>
+        public static System.Drawing.Image DefaultErrorIcon => defaultErrorIcon ?? (defaultErrorIcon = System.Drawing.SystemIcons.Error.ToBitmap());
+
+        private static System.Drawing.Image defaultErrorIcon;
     }
 }

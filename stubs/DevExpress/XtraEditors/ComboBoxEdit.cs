@@ -83,5 +83,12 @@ namespace DevExpress.XtraEditors
             base.OnSelectedIndexChanged(e);
             EditValueChanged?.Invoke(this, e);
         }
+
+        /// <summary>The chosen item's index; an index outside the items (set before they are filled) chooses none.</summary>
+        public new int SelectedIndex
+        {
+            get => base.SelectedIndex;
+            set => base.SelectedIndex = value >= -1 && value < Items.Count ? value : -1;
+        }
     }
 }

@@ -53,5 +53,34 @@ namespace DevExpress.XtraEditors
                 value = item.Value;
             base.OnSelectedIndexChanged(e);
         }
+
+        private ValueEdit valueEdit;
+
+        /// <summary>
+        /// The editor seen as a BaseEdit (the vendor's editors all are; this one stands over a ComboBox): a value
+        /// editor whose EditValue is this editor's.
+        /// </summary>
+        public static explicit operator BaseEdit(ImageComboBoxEdit edit)
+        {
+            if (edit == null)
+                return null;
+            return edit.valueEdit ?? (edit.valueEdit = new ValueEdit(edit));
+        }
+
+        private sealed class ValueEdit : BaseEdit
+        {
+            private readonly ImageComboBoxEdit owner;
+
+            public ValueEdit(ImageComboBoxEdit owner)
+            {
+                this.owner = owner;
+            }
+
+            public override object EditValue
+            {
+                get => owner.EditValue;
+                set => owner.EditValue = value;
+            }
+        }
     }
 }

@@ -64,5 +64,35 @@ namespace DevExpress.XtraEditors
                 toolTipControl.SetToolTip(this, value);
             }
         }
+
+        /// <summary>The icon the button's tooltip shows.</summary>
+        public ToolTipIconType ToolTipIconType
+        {
+            get { return toolTipIconType; }
+            set
+            {
+                toolTipIconType = value;
+                switch (value)
+                {
+                    case ToolTipIconType.Error:
+                    case ToolTipIconType.Hand:
+                        toolTipControl.ToolTipIcon = ToolTipIcon.Error;
+                        break;
+                    case ToolTipIconType.Warning:
+                    case ToolTipIconType.Exclamation:
+                        toolTipControl.ToolTipIcon = ToolTipIcon.Warning;
+                        break;
+                    case ToolTipIconType.Information:
+                    case ToolTipIconType.Asterisk:
+                        toolTipControl.ToolTipIcon = ToolTipIcon.Info;
+                        break;
+                    default:
+                        toolTipControl.ToolTipIcon = ToolTipIcon.None;
+                        break;
+                }
+            }
+        }
+
+        private ToolTipIconType toolTipIconType;
     }
 }

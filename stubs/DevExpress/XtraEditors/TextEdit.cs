@@ -126,5 +126,11 @@ namespace DevExpress.XtraEditors
                 refreshing = false;
             }
         }
+
+        public int SelectionLength
+        {
+            get { return TextBox.SelectionLength; }
+            set { TextBox.SelectionLength = value; }
+        }
     }
 }

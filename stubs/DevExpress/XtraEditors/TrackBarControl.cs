@@ -62,6 +62,7 @@ namespace DevExpress.XtraEditors
                 trackBar.Maximum = Math.Max(Properties.Minimum, Properties.Maximum);
                 trackBar.LargeChange = Properties.LargeChange;
                 trackBar.SmallChange = Properties.SmallChange;
+                trackBar.TickFrequency = Math.Max(1, Properties.TickFrequency);
                 trackBar.TickStyle = Properties.TickStyle;
                 trackBar.AutoSize = Properties.AutoSize;
                 trackBar.Value = Value;
@@ -80,5 +81,7 @@ namespace DevExpress.XtraEditors
         {
             RefreshDisplay();
         }
+
+        public IStyleController StyleController { get; set; }
     }
 }

@@ -4,5 +4,6 @@ namespace DevExpress.XtraLayout
     /// <summary>Layout item that shows only its text (drawn by the layout control).</summary>
     public class SimpleLabelItem : LayoutControlItem
     {
+        public OptionsPrintItem OptionsPrint { get; } = new OptionsPrintItem();
     }
 }

@@ -55,5 +55,9 @@ namespace AutoGRAPHShell.Properties
         internal static string SchemeSendingError => ResourceManager.GetString("SchemeSendingError", Culture);
 
         internal static string AbstractSchemaPrimitive => ResourceManager.GetString("AbstractSchemaPrimitive", Culture);
+
+        internal static string dopI0 => ResourceManager.GetString("dopI0", Culture);
+
+        internal static string Group => ResourceManager.GetString("Group", Culture);
     }
 }

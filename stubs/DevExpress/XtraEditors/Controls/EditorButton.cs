@@ -55,5 +55,10 @@ namespace DevExpress.XtraEditors.Controls
 
         /// <summary>Position in the owning collection; -1 while not in one.</summary>
         public int Index { get; internal set; } = -1;
+
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, EditorButtonImageOptions imageOptions)
+            : this(kind, caption, width, enabled, visible, isLeft, imageOptions, null, null)
+        {
+        }
     }
 }

@@ -20,6 +20,12 @@ namespace DevExpress.XtraEditors.Controls
         {
         }
 
+        /// <summary>An item for the value shown by its image alone (its text is the value's).</summary>
+        public ImageComboBoxItem(int value, int imageIndex)
+            : this(System.Convert.ToString(value, System.Globalization.CultureInfo.CurrentCulture), value, imageIndex)
+        {
+        }
+
         public string Description { get; set; }
 
         public object Value { get; set; }

@@ -24,5 +24,10 @@ namespace DevExpress.XtraEditors.Repository
 
         /// <summary>Raised before an item of the list is drawn.</summary>
         public event DevExpress.XtraEditors.ListBoxDrawItemEventHandler DrawListBoxItem;
+
+        /// <summary>The members of the bound items shown as text and kept as value.</summary>
+        public string DisplayMember { get; set; } = string.Empty;
+
+        public string ValueMember { get; set; } = string.Empty;
     }
 }

@@ -46,5 +46,14 @@ namespace DevExpress.XtraEditors.Repository
         public bool AutoSize { get; set; } = true;
 
         public AppearanceObject LabelAppearance { get; } = new AppearanceObject();
+
+        /// <summary>Distance between the ticks drawn along the track.</summary>
+        public int TickFrequency
+        {
+            get { return tickFrequency; }
+            set { tickFrequency = value; OnPropertiesChanged(); }
+        }
+
+        private int tickFrequency = 1;
     }
 }

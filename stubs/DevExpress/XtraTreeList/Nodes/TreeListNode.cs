@@ -201,5 +201,21 @@ namespace DevExpress.XtraTreeList.Nodes
             Expanded = true;
             foreach (TreeListNode node in Nodes) node.ExpandAll();
         }
+
+        /// <summary>The node's value in the column given as a column, a column index or a field name.</summary>
+        public object GetValue(object columnID)
+        {
+            if (columnID is DevExpress.XtraTreeList.Columns.TreeListColumn column)
+                return GetValue(column);
+            if (columnID is int index)
+                return GetValue(index);
+            if (columnID is string fieldName && TreeList != null)
+            {
+                foreach (DevExpress.XtraTreeList.Columns.TreeListColumn c in TreeList.Columns)
+                    if (c.FieldName == fieldName)
+                        return GetValue(c);
+            }
+            return null;
+        }
     }
 }

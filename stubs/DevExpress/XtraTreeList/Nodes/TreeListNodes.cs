@@ -47,6 +47,12 @@ namespace DevExpress.XtraTreeList.Nodes
             return TreeList.AppendNode(null, ParentNode);
         }
 
+        /// <summary>Adds a node with the given data (cell values in column order when an array) at the end of this list.</summary>
+        public TreeListNode Add(object nodeData)
+        {
+            return TreeList.AppendNode(nodeData, ParentNode);
+        }
+
         public int IndexOf(TreeListNode node)
         {
             return nodes.IndexOf(node);

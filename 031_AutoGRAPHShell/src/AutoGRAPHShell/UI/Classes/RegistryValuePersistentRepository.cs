@@ -791,7 +791,7 @@ namespace AutoGRAPHShell.UI.Classes
             {
                 list.Clear();
                 var nodeId = 1;
-                list.AddRange(groupOrElementInfo.CreateList(false, false, ref nodeId, null, null, null, null, null, true, null));
+                list.AddRange(ElementTreeListNodeExtenders.CreateList(groupOrElementInfo, false, false, ref nodeId, null, null, null, null, null, true, null));
             }
 
             if (type == ElementType.Project)

@@ -61,5 +61,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public void EndInit()
         {
         }
+
+        /// <summary>The skin the view draws with.</summary>
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
     }
 }

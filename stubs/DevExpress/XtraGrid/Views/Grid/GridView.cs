@@ -686,5 +686,23 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (shownIndex >= 0 && shownIndex < shown.Length)
                 FocusedColumn = shown[shownIndex];
         }
+
+        /// <summary>Opens every group row (the table shows the rows of all groups).</summary>
+        public void ExpandAllGroups()
+        {
+            RefreshData();
+        }
+
+        /// <summary>Raised for each cell of the row indicator column the view draws.</summary>
+        public event RowIndicatorCustomDrawEventHandler CustomDrawRowIndicator;
+
+        /// <summary>Width of the row indicator column; -1 for the default width.</summary>
+        public int IndicatorWidth { get; set; } = -1;
+
+        /// <summary>True when the row is among the selected ones.</summary>
+        public bool IsRowSelected(int rowHandle)
+        {
+            return System.Array.IndexOf(GetSelectedRows(), rowHandle) >= 0;
+        }
     }
 }

@@ -10,5 +10,13 @@ namespace DevExpress.XtraGrid.Views.Grid
         public AppearanceObject Empty { get; } = new AppearanceObject();
         public AppearanceObject GroupRow { get; } = new AppearanceObject();
         public AppearanceObject GroupFooter { get; } = new AppearanceObject();
+
+        /// <summary>Colours and font of the row indicator column.</summary>
+        public AppearanceObject GetIndicatorAppearance()
+        {
+            return indicator;
+        }
+
+        private readonly AppearanceObject indicator = new AppearanceObject();
     }
 }

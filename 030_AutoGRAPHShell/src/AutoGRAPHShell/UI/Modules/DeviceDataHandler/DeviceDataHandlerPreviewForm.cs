@@ -110,7 +110,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 			GridView view = (GridView)sender;
 			DeviceParameterPresort row = view.GetRow(e.RowHandle) as DeviceParameterPresort;
 			if(row == null) return;
-			if(row.name == calcSettings.alineTrack.parameter || row.name == calcSettings.registerMovement.parameter)
+			if(row.name == corrSettings.alineTrack.parameter || row.name == corrSettings.registerMovement.parameter)
 				e.Appearance.ForeColor = view.IsRowSelected(e.RowHandle) ? colorSelected : colorFocused;
 			if(e.Column == parameterColorColumn) {
 				Color graphColor = Color.FromArgb(((DeviceParametersGroup)row.prm).graphColor);

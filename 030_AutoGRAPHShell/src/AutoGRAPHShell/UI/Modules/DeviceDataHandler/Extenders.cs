@@ -85,7 +85,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
         }
     }
 
-    public sealed class DeclarationSnippet : SnippetAutocompleteItem
+    public sealed partial class DeclarationSnippet : SnippetAutocompleteItem
     {
         public DeclarationSnippet(string snippet)
             : base(snippet)

@@ -10,6 +10,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using AutoGRAPHShell.Classes;
+using AutoGRAPHShell.Modules.DeviceDataHandler;
 
 namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 {

@@ -342,7 +342,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 		this.paramTree.Size = new System.Drawing.Size(231, 410);
 		this.paramTree.TabIndex = 1;
         this.paramTree.CustomNodeCellEdit += this.ShowCellEditor;
-        this.paramTree.FocusedNodeChanged += this.nty;
+        this.paramTree.FocusedNodeChanged += this.OnFocusedNodeChanged;
         this.paramTree.CustomDrawNodeCell += this.DrawNodeCell;
         this.paramTree.NodesReloaded += this.RestoreTreeState;
         this.paramTree.KeyDown += this.HandleKeyDown;

@@ -5,15 +5,7 @@ using AGInterfaces.UI.Extenders;
 using AutoGRAPHShell.Classes;
 using AutoGRAPHShell.Modules.DeviceDataHandler;
 using AutoGRAPHShell.Modules.DeviceDataHandler.DesignerWizards;
-using AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards.CalcParams;
-using AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards.CommonParams;
-using AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards.CorrByParams;
 using AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards.DesignerMainSettings;
-using AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards.IDAndDistanceParams;
-using AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards.LevelParams;
-using AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards.RotationParams;
-using AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards.TechWorkControlFlagsParam;
-using AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards.TempParams;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraBars;
@@ -29,7 +21,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Timers;
 using System.Windows.Forms;
-using AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards.BaseStationParams;
 using BINParser;
 
 namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler

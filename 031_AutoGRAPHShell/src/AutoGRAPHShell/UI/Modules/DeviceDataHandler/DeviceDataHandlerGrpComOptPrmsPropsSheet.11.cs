@@ -8,6 +8,7 @@ using AGInterfaces;
 using AGInterfaces.UI;
 using AutoGRAPHShell.Classes;
 using AutoGRAPHShell.Modules.DeviceDataHandler;
+using AutoGRAPHShell.Properties;
 using AutoGRAPHShell.UI.Extenders;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

@@ -197,14 +197,14 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 		private void UpdateTabPanels()
 		{
 			XtraTabPage selectedTabPage = optionsTabControl.SelectedTabPage;
-			object detectionType = selectedTabPage == firstTabPage ? detectionTypeLookUp.EditValue : detectionTypeEdit.EditValue;
+			object detectionType = selectedTabPage == firstTab ? detectionTypeLookUp.EditValue : detectionTypeEdit.EditValue;
 			if (!(detectionType is ChangesDetectionType))
 			{
 				return;
 			}
 			PanelControl left;
 			PanelControl right;
-			if (selectedTabPage == firstTabPage)
+			if (selectedTabPage == firstTab)
 			{
 				left = mainPanel;
 				right = firstTabPanel;

@@ -25,7 +25,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
             scriptEditor.members = Shell.GetBaseMembers(v, true, MemberTypes.Field | MemberTypes.Method | MemberTypes.Property | MemberTypes.Custom);
             List<AutocompleteItem> items = new List<AutocompleteItem>();
 
-            items.AddRange(scriptEditor.members.Select(member => new DeclarationSnippet { Text = member.name, Header = member.caption, forecolor = member.titleColor, ToolTipText = member.tooltip }).OrderBy(s => s.Text).ToList());
+            items.AddRange(scriptEditor.members.Select(member => new DeclarationSnippet { Text = member.name, Header = member.title, forecolor = member.titleColor, ToolTipText = member.tooltip }).OrderBy(s => s.Text).ToList());
 
             autocompleteMenu = new AutocompleteMenu(scriptEditor, 0, 0) { SearchPattern = "[\\w\\.:=!<>]", AllowTabKey = true };
             autocompleteMenu.Items.SetAutocompleteItems(items);
@@ -98,7 +98,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 
             DeviceParameter n = new DeviceParameter();
             n.validateSettings();
-            n.name = GetNewParameterName();
+            n.name = GetNewParameterName(Synchronizer.grpsAndPrms);
             n.list = GetSelectedType();
             TreeListNode p = ParamTree.AppendNode(n, a);
 
@@ -135,7 +135,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
             ParamTree.BeginUpdate();
             DeviceParameter r = new DeviceParameter();
             r.validateSettings();
-            r.name = GetNewParameterName();
+            r.name = GetNewParameterName(Synchronizer.grpsAndPrms);
             r.list = GetSelectedType();
             TreeListNode a = ParamTree.AppendNode(r, ParamTree.FocusedNode == null ? null : ParamTree.FocusedNode.ParentNode);
 

@@ -168,7 +168,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
     private void OnNodeChanged(object e, NodeEventArgs f)
     {
       ParamTree.BeginUpdate();
-      pdo();
+      SetNamesNodes();
       ParamTree.EndUpdate();
     }
 

@@ -113,14 +113,14 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 
             ((AGInterfaces.UI.IAutoGRAPHShell)Shell).TranslateForm(prvForm);
 
-            prvForm.CalcSettings = new CalcPrmsSettings();
-            prvForm.CorrectionSettings = Shell.GetMySettings(SettingsType.ModDevHandlerPrms, ElementType.Device, ElementGuid, InheritType.First).OfType<CorrByPrmsSettings>().FirstOrDefault();
-            FillCalcSettings(prvForm.CalcSettings, prvForm.CorrectionSettings);
+            prvForm.calcSettings = new CalcPrmsSettings();
+            prvForm.corrSettings = Shell.GetMySettings(SettingsType.ModDevHandlerPrms, ElementType.Device, ElementGuid, InheritType.First).OfType<CorrByPrmsSettings>().FirstOrDefault();
+            FillCalcSettings(prvForm.calcSettings, prvForm.corrSettings);
 
-            prvForm.CalcSettings = prvForm.CalcSettings.CloneObject();
-            prvForm.CorrectionSettings = prvForm.CorrectionSettings.CloneObject();
+            prvForm.calcSettings = prvForm.calcSettings.CloneObject();
+            prvForm.corrSettings = prvForm.corrSettings.CloneObject();
 
-            prvForm.ExceptionMessages = LookupTable;
+            prvForm.exceptionTexts = LookupTable;
             prvForm.ShowDialog(this);
 
             viewSet.previewFormSize = prvForm.Size;

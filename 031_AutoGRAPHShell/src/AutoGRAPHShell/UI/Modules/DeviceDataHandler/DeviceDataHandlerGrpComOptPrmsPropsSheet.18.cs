@@ -73,7 +73,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 					}
 					if (this.Synchronizer.grpsAndPrms.FirstOrDefault<DeviceParametersGroup>(context.Matches) != null)
 					{
-						((DeviceParametersGroup)context.ParamValue).name = this.GetUniqueParameterName();
+						((DeviceParametersGroup)context.ParamValue).name = GetNewParameterName(this.Synchronizer.grpsAndPrms);
 					}
 					treeListNode = this.ParamTree.AppendNode(context.ParamValue, parentNode);
 				}
@@ -91,7 +91,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 			{
 				if (this.Synchronizer.grpsAndPrms.FirstOrDefault<DeviceParametersGroup>(matcher.IsGroupNamedLikeTarget) != null)
 				{
-					matcher.TargetParamGroup.name = this.GetUniqueGroupName();
+					matcher.TargetParamGroup.name = this.GetNewGroupName();
 				}
 				treeListNode = this.ParamTree.AppendNode(matcher.TargetParamGroup, (TreeListNode)null);
 				treeListNode.Tag = matcher.TargetParamGroup;

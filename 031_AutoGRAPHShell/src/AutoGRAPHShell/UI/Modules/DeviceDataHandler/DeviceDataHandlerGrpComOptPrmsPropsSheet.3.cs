@@ -161,9 +161,9 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
       this.TypeNamesByReturnType = new Dictionary<ReturnType, string[]>()
       {
                 {  ReturnType.Undefined , new string[6]{ "min", "maks", "Genel", "s", "s", "Çizim"} },
-                {  ReturnType.Error     , this.namedFormats },
-                {  ReturnType.NG        , this.namedFormats },
-                {  ReturnType.Released   , this.namedFormats },
+                {  ReturnType.Error     , namedFormats },
+                {  ReturnType.NG        , namedFormats },
+                {  ReturnType.Released   , namedFormats },
                 {  ReturnType.Work       , new string[11]{ "Karşı taraf", "min", "Minimum Kuvveti", "Maksimum Süre", "ton", "mm", "min", "s", "N", "N", "mm/s"} },
                 {  ReturnType.Wait       , new string[4]{ "NG/Tamirat", "Hız Ayarlı", "Sınır Ayarlı", "Zaman Ayarlı"} },
                 {  ReturnType.WorkPlus   , new string[6]{ "min", "Maksimum Süre", "ton", "min", "s", "mm"} },

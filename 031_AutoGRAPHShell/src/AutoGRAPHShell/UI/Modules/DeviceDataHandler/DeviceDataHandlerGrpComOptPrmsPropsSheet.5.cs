@@ -50,7 +50,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 			this.rowRepository.DropDownRows = rowLookUpEditItems.Length;
 			this.TotalValueTypeEdit.Properties.DataSource = totalLookUpEditItems;
 			this.TotalValueTypeEdit.Properties.DropDownRows = totalLookUpEditItems.Length;
-			var returnTypes = ((ReturnType[])Enum.GetValues(typeof(ReturnType))).Select((ReturnType value) => new LookUpEditItem(value.ToString("F", CultureInfo.GetCultureInfo("cs-CZ")), value)).ToArray();
+			var returnTypes = ((ReturnType[])Enum.GetValues(typeof(ReturnType))).Select((ReturnType value) => new LookUpEditItem(value, value.ToString("F", CultureInfo.GetCultureInfo("cs-CZ")))).ToArray();
 			this.ReturnTypeEdit.Properties.DataSource = returnTypes;
 			this.ReturnTypeEdit.Properties.DropDownRows = returnTypes.Length;
 			this.FormatEdit.Properties.Items.AddRange(formats);

@@ -69,7 +69,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 			// Ё/ё are folded to Е/е so a search typed with either letter matches; the query is
 			// split into words on the separator set, and blank entries are dropped so extra spaces
 			// add no empty words.
-			string[] words = this.SearchEdit.Text.Trim().Replace('Ё', 'Е').Replace('ё', 'е').Split(this.separators, StringSplitOptions.RemoveEmptyEntries);
+			string[] words = this.SearchEdit.Text.Trim().Replace('Ё', 'Е').Replace('ё', 'е').Split(separators, StringSplitOptions.RemoveEmptyEntries);
 			// Only top-level nodes and their direct children are visited, which matches the two
 			// levels built when populating; group nodes whose tag is not a parameter keep their
 			// visibility.

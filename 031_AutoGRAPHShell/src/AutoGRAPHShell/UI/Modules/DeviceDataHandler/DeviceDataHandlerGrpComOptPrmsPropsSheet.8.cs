@@ -62,7 +62,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler {
                             
                             if(p.returnType==ReturnType.drivingQuality||p.returnType==ReturnType.drivingQualityIndicator) {
                                 if(p.list==DevPrmsType.common||p.list==DevPrmsType.tabular) {
-                                    DesignerParamExpression a=Synchronizer.designerParamsList.GetCommonExpressionByChildType(CommonChildType.drivingQuality);
+                                    DesignerParamExpression a=Synchronizer.designerParamsList.GetCommonExpressionByChildType(CommonChildType.DrivingQuality);
                                     if(a!=null) {
                                         var o=a.Settings as DrivingQualitySettings;
                                         if(o!=null) o.UpdateSettingsAfterParameterRename(OriginalGroupName, ((DeviceParametersGroup)p).name);

@@ -116,7 +116,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 					DevPrmInfo prmInfo = new DevPrmInfo
 					{
 						addValueType = columnInfo.addValueType,
-						description = columnInfo.description,
+						description = columnInfo.description?.IndividualCaption,
 						columnWidth = columnInfo.width,
 						hAlignment = columnInfo.HorzAlignment,
 						image = columnInfo.Image,
@@ -217,7 +217,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 			{
 				if (prmInfoByAlias.description != null)
 				{
-					aGStatusColumnInfo.description = new StoreMultiCaption(prmInfoByAlias.description);
+					aGStatusColumnInfo.description = new MultiCaption(null, prmInfoByAlias.caption, prmInfoByAlias.description).CreateStore();
 				}
 				else
 				{

@@ -235,7 +235,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 			SourceFilter filter = new SourceFilter();
 			filter.Panel = this;
 			filter.Source = node.sourceInfo;
-			this.sub.Visibility = ((filter.Source != null || node.SerialNo.HasValue) ? BarItemVisibility.Always : BarItemVisibility.Never);
+			this.OpenFolderItem.Visibility = ((filter.Source != null || node.SerialNo.HasValue) ? BarItemVisibility.Always : BarItemVisibility.Never);
 			if (filter.Source == null || filter.Source.fileLength == 0L)
 			{
 				this.MoveDownItem.Visibility = (this.SelectAllItem.Visibility = BarItemVisibility.Never);
@@ -243,7 +243,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 			}
 			this.MoveDownItem.Visibility = (this.SelectAllItem.Visibility = BarItemVisibility.Always);
 			IEnumerable<SourceInfo> obj1 = ((IDeviceSelectorProvider)AutoGraphShell.DeviceSelector).GetSourcesInfo(elementGuid).Where(filter.MatchesFormatAndType);
-			Func<SourceInfo, DateTime> obj2 = (SourceInfo sourceInfo) => sourceInfo.createDT;
+			Func<SourceInfo, DateTime> obj2 = (SourceInfo sourceInfo) => sourceInfo.dateTime;
 			SourceInfo[] obj3 = obj1.OrderBy(obj2).ToArray<SourceInfo>();
 			SourceInfo current = obj3.FirstOrDefault(filter.MatchesSource);
 			if (current == null)
@@ -312,7 +312,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 			{
 				return;
 			}
-			using (IEnumerator<BarItemLink> enumerator = this.ContextMenuLinks.Reverse<BarItemLink>().GetEnumerator())
+			using (IEnumerator<BarItemLink> enumerator = Enumerable.Reverse(this.ContextMenuLinks).GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{

@@ -15,7 +15,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
     {
 		private void ApplyModuleSettings()
 		{
-			AutoGraphShell.Logger.LogInfo(Localization.UIStrings("ElementSelector.UpdateSettings"));
+			AutoGraphShell.Logger.LogInfo(RegionLocalization.GetFromLocal("ElementSelector.UpdateSettings"));
 			//update settings
 			var settings = AutoGraphShell.GetMySettings(SettingsType.Targets, ElementType.AutoGRAPHShell, Guid.Empty, InheritType.Inherit);
 			ModComSettings st = settings != null && settings.Length >= 1 ? settings[0] as ModComSettings : null;
@@ -42,7 +42,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                 }
                 catch (Exception e)
                 {
-                    AutoGraphShell.Logger.LogFatal(Localization.UIStrings("ElementSelector.ModuleChanges"), e, imod);
+                    AutoGraphShell.Logger.LogFatal(RegionLocalization.GetFromLocal("ElementSelector.ModuleChanges"), e, imod);
                 }
             }
         }

@@ -80,10 +80,9 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector {
             if (!isEmpty) {
                 List<ElementTreeListNode> nodes = this.treeList.DataSource as List<ElementTreeListNode>;
                 if (nodes != null) {
-                    // Finds the first list entry that has a child whose "Device" property holds
-                    // the given id; the cast assumes that property is always a Device.
+                    // Finds the first list entry of the device with the given id.
                     ElementTreeListNode elementTreeListNode = (from r in nodes
-                                                               where r.Nodes.Any((ElementTreeListNode rr) => rr.GetProperties().Any((KeyValuePair<string, object> p) => p.Key == "Device" && ((Device)p.Value).ID == recordId))
+                                                               where r.GUID == recordId
                                                                select r).FirstOrDefault<ElementTreeListNode>();
                     if (elementTreeListNode != null) {
                         TreeListNode treeListNode = this.treeList.FindNodeByKeyID(elementTreeListNode.ID);

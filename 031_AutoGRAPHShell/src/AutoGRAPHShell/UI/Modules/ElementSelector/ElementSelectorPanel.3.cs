@@ -89,7 +89,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                 if (this.FilterItem.Checked)
                 {
                     accessibleElements = hideDevices ? shell.GetAccessibleDeviceNodes() : shell.GetElementNodes(this.ElementKind, Guid.Empty, true);
-                    treeListData = ElementTreeListNodeExtenders.CreateList(accessibleElements, ms.hideRoot, this.FilterItem.Checked, ref currentNodeId, CommonFields.str_All, this.str_Unknown, this.str_Error, shell, this.GroupingInfos, this.ScrollIndex == 0, vtNew);
+                    treeListData = ElementTreeListNodeExtenders.CreateList(accessibleElements, ms.hideRoot, this.FilterItem.Checked, ref currentNodeId, AutoGRAPHShell.Classes.GlobalSettings.CommonFields.str_All, this.str_Unknown, this.str_Error, (IAutoGRAPHShell)shell, this.GroupingInfos, this.ScrollIndex == 0, vtNew);
                     List<ElementTreeListNode> alwaysOneSel = this.treeList.DataSource as List<ElementTreeListNode>;
                     if (alwaysOneSel != null)
                     {
@@ -168,7 +168,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                     this.FallbackGuid = accessibleElements[0].GUID;
                 }
                 if (treeListData == null)
-                    treeListData = ElementTreeListNodeExtenders.CreateList(accessibleElements, ms.hideRoot, this.FilterItem.Checked, ref currentNodeId, CommonFields.str_All, this.str_Unknown, this.str_Error, shell, this.GroupingInfos, this.ScrollIndex == 0, vtNew);
+                    treeListData = ElementTreeListNodeExtenders.CreateList(accessibleElements, ms.hideRoot, this.FilterItem.Checked, ref currentNodeId, AutoGRAPHShell.Classes.GlobalSettings.CommonFields.str_All, this.str_Unknown, this.str_Error, (IAutoGRAPHShell)shell, this.GroupingInfos, this.ScrollIndex == 0, vtNew);
                 if (!hideDataSources)
                 {
                     ElementTreeListNodeExtenders.CreateDataSourceNodes(

@@ -137,7 +137,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 		/// </summary>
 		private void RefreshColumnAppearance()
 		{
-			foreach (DevExpress.XtraTreeList.Columns.TreeListColumn col in ((System.Collections.CollectionBase)this.treeList.Columns))
+			foreach (DevExpress.XtraTreeList.Columns.TreeListColumn col in this.treeList.Columns)
 			{
 				if (col.Tag is AGStatusColumnInfo fixedColumnInfo)
 				{

@@ -178,7 +178,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                     DateTime date1 = (first.sourceInfo == null) ? DateTime.MinValue : first.sourceInfo.dateTime,
                         date2 = (second.sourceInfo == null) ? DateTime.MinValue : second.sourceInfo.dateTime;
                     result = date1.CompareTo(date2);
-                    if (SortState == Sort.Ascending) { result = -result; }
+                    if (SortState == Sort.Time) { result = -result; }
 
                     if (result == 0)
                     {

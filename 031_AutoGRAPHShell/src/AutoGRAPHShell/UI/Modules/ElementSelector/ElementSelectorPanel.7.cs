@@ -54,18 +54,18 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                     onlineInfo = null;
                     if (onlineInfos != null && onlineInfos.TryGetValue(element.GUID, out deviceInfos) && deviceInfos != null)
                     {
-                        // Keeps the newest upload; among uploads with the same DataDateTime, the
-                        // descending sorts make the lowest sourceType, then highest formatType,
-                        // then lowest LocalID come last, so LastOrDefault picks it.
-                        onlineInfo = deviceInfos.OrderBy(o => o.DataDateTime).ThenByDescending(o => o.Source.sourceType).ThenBy(o => o.Source.formatType).ThenByDescending(o => o.LocalID).LastOrDefault();
+                        // Keeps the newest upload; among uploads with the same LastUDT, the
+                        // descending sorts make the lowest sourceType, then highest binFormatType,
+                        // then lowest dataBaseGuid come last, so LastOrDefault picks it.
+                        onlineInfo = deviceInfos.OrderBy(o => o.finalFields.LastUDT).ThenByDescending(o => o.sourceType).ThenBy(o => o.binFormatType).ThenByDescending(o => o.dataBaseGuid).LastOrDefault();
 
                         // Recency uses every source of uploads with a defined format, so a device
                         // can count as recent even when the chosen onlineInfo is older or has an
                         // undefined format.
-                        SourceInfo[] sources = deviceInfos.Where(o => o.Source.FormatType != BinFormatType.Undefined).SelectMany(o => o.Sources).ToArray();
+                        SourceInfo[] sources = deviceInfos.Where(o => o.binFormatType != BinFormatType.Undefined).SelectMany(o => o.sourceInfoArray).ToArray();
                         if (sources.Any())
                         {
-                            DateTime lastDate = sources.Max(o => o.DataDateTime);
+                            DateTime lastDate = sources.Max(o => o.fileWriteDateTime);
                             TimeSpan age = now - lastDate;
                             // TimeSpan.Days and Hours truncate and are negative for future dates,
                             // so an age of 23h59m counts as within a day, and any timestamp ahead

@@ -57,7 +57,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
             };
             AppState.ConsoleCommands.Do();
             GlobalSettings.LogInfo("PropertiesRegistry clicked");
-            _baseShellProvider.PropertiesRegistry.ShowGroupPropertyEditor(ElementType.Module, AppState.ModuleRegistry.GetElementDefaultRegistry(), prop1, false, true);
+            _baseShellProvider.PropertiesRegistry.ShowGroupPropertyEditor(ElementType.Module, AppState.ModuleRegistry.GetDefaultSelectionGuid(), prop1, false, true);
             GlobalSettings.LogInfo("PropertiesRegistry editor shown");
         }
 

@@ -307,7 +307,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
             else
                 nullable = focusedItem != null ? focusedItem.inputVal : new double?();
 
-            this.RenderChartImage(bitmap, dependsOnSupplyCheck.Checked, (ApproximationType)approximationLookUp.EditValue, this.chartBindingList, this.Font, this.foregroundPen, this.fillBrush, this.backgroundBrush, this.inputColumn.Caption, this.nameColumn.Caption, nullable, focusedItem == null ? new double?() : focusedItem.inputVal, focusedItem == null ? new double?() : focusedItem.outputVal, this.dashedPen);
+            RenderChartImage(bitmap, dependsOnSupplyCheck.Checked, (ApproximationType)approximationLookUp.EditValue, this.chartBindingList, this.Font, this.foregroundPen, this.fillBrush, this.backgroundBrush, this.inputColumn.Caption, this.nameColumn.Caption, nullable, focusedItem == null ? new double?() : focusedItem.inputVal, focusedItem == null ? new double?() : focusedItem.outputVal, this.dashedPen);
 
             this.chartPictureBox.Image = bitmap;
         }

@@ -13,7 +13,6 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
 	using DevExpress.XtraEditors.Repository;
 	using DevExpress.XtraLayout.Utils;
 	using DevExpress.XtraGrid.Columns;
-	using DevExpress.XtraGrid.Views.Base.ViewInfo;
 	using DevExpress.XtraEditors.Controls;
 	using DevExpress.XtraCharts;
 	using DevExpress.XtraGrid.Views.Grid;
@@ -361,8 +360,8 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
 				}
 				return;
 			}
-			intervalStart = chartControl.SelectionStart.Value;
-			intervalEnd = chartControl.SelectionEnd.Value;
+			intervalStart = (DateTime)chartControl.SelectionStart;
+			intervalEnd = (DateTime)chartControl.SelectionEnd;
 			AddTareItem(calibrator.GetStepValueAvg(intervalStart, intervalEnd));
 			chartControl.ClearXSelection();
 		}

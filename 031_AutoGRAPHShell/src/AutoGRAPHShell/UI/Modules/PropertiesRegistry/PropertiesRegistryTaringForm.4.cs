@@ -3,9 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using AGInterfaces;
 using AGInterfaces.UI;
-using AGInterfaces.UI.NavigationGroup.AuthenticationElements;
-using AutoGRAPHShell.Logic.Extentions;
-using AutoGRAPHShell.UI.Controls.MvvmForms;
 using AutoGRAPHShell.UI.StartForm;
 using DevExpress.Utils;
 using DevExpress.XtraCharts;
@@ -102,7 +99,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
 
         private void AddTareItem(TareGraphValue value)
         {
-            ChartTareTableItem tableItem = chartBindingList.FirstOrDefault(r => Equals(r.Input, value));
+            ChartTareTableItem tableItem = chartBindingList.FirstOrDefault(r => Equals(r.inputVal, value.AdcValue));
             if (tableItem is null)
             {
                 tableItem = new ChartTareTableItem(value);
@@ -156,7 +153,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
 
         private bool ConfirmOverwrite()
         {
-            var hasOutput = chartBindingList.Any(r => r.Output != null);
+            var hasOutput = chartBindingList.Any(r => r.outputVal != null);
             if (hasOutput || hasCustomChanges)
             {
                 //перезапись таблицы

@@ -51,7 +51,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
         private Pen dashedPen;
         private Brush fillBrush;
         private Brush backgroundBrush;
-        private readonly IAutoGRAPHShell autoGraphShell;
+        private readonly AGInterfaces.UI.IAutoGRAPHShell autoGraphShell;
         private readonly Guid deviceGuid;
         private readonly int serialNumber;
         private readonly TareCalibrator calibrator;
@@ -169,7 +169,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
         /// Инициализирует новый экземпляр класса <see cref="PropertiesRegistryTaringForm"/>.
         /// </summary>
         public PropertiesRegistryTaringForm
-        (IAutoGRAPHShell shellProvider, Guid deviceGuid)
+        (AGInterfaces.UI.IAutoGRAPHShell shellProvider, Guid deviceGuid)
             : this()
         {
             if (shellProvider is null)

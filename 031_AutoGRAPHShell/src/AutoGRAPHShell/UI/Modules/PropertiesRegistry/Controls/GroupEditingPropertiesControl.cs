@@ -218,7 +218,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
             try
             {
                 var list =
-                    AppState.AppSettings.GetModulesIncludesAutoAdded().Where(module => module.ModuleName == ModConstants.CModCommonName).ToList();
+                    AppState.AppSettings.GetModulesIncludesAutoAdded().Where(module => module.ModuleInfo.ModuleName == ModConstants.CModCommonName).ToList();
 
                 defaultStartTime = ((ModComSettings)list[0].CommonSettings[0]).defaultTimeStartProp;
 
@@ -332,7 +332,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
                 return SecurityLevel.None;
             }
 
-            allowedModules = allowedModules ?? AppState.AppSettings.installedModules.Where(module => module.IsAutoAdded).Cast<AutoGRAPHShell.UI.Classes.InstalledModule>().ToArray();
+            allowedModules = allowedModules ?? AppState.AppSettings.installedModules.Where(module => module.ModuleInfo.Attribute.AutoAdded).Cast<AutoGRAPHShell.UI.Classes.InstalledModule>().ToArray();
 
             var security = SecurityLevel.None;
 

@@ -5,6 +5,7 @@ using System.Threading;
 using System.Windows.Forms;
 using DevExpress.Skins;
 using DevExpress.XtraCharts;
+using DashStyle = System.Drawing.Drawing2D.DashStyle;
 
 namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
 {

@@ -1,0 +1,20 @@
+namespace AutoGRAPHShell.Modules.DeviceDataHandler
+{
+    /// <summary>A parameter as the handler sorts it before computing: where its value comes from and the errors found in it.</summary>
+    public class DeviceParameterPresort
+    {
+        public DeviceParameterPresort(DeviceParameter prm)
+        {
+            this.prm = prm;
+        }
+
+        public DeviceParameter prm { get; }
+
+        public string name => ((DeviceParametersGroup)prm)?.name;
+
+        public DevPrmsOrderedType orderedType { get; set; }
+
+        /// <summary>The errors found in the parameter, one a line.</summary>
+        public string exceptions { get; set; }
+    }
+}

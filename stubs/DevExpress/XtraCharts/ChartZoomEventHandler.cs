@@ -1,0 +1,5 @@
+// Stand-in for DevExpress XtraCharts (ChartZoomEventHandler).
+namespace DevExpress.XtraCharts
+{
+    public delegate void ChartZoomEventHandler(object sender, ChartZoomEventArgs e);
+}
