@@ -37,8 +37,8 @@ namespace AutoGRAPHFieldsProcessing.UI
 
             case SettingsType.ModIndOptSheet:
             {
-               // The options sheet is offered only for groups; every other case returns null.
-               if (element == ElementType.Group)
+               // The options sheet is offered only for the module itself (as its core makes its settings); every other case returns null.
+               if (element == ElementType.Module)
                   return new ModuleControl[] { new FieldsProcessingModIndOptSheet() };
 
                break;

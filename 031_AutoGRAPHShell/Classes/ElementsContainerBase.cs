@@ -18,7 +18,7 @@ namespace AutoGRAPHShell.Classes
         public Elements Tasks { get; } = new Elements();
 
         /// <summary>
-        /// The container of the element type (the enum names each type in the singular and the plural);
+        /// The container of the element type (the enum names each type in the singular and the plural; the property card's plurals are its core's singulars);
         /// for a type without container, the devices when orDevices is set, else null.
         /// </summary>
         public Elements GetElements(ElementType elementType, bool orDevices)
@@ -30,15 +30,12 @@ namespace AutoGRAPHShell.Classes
                 case ElementType.eDevice:
                     return Devices;
                 case ElementType.GeoFence:
-                case ElementType.GeoFences:
                 case ElementType.Geofence:
                 case ElementType.Geofences:
                     return GeoFences;
                 case ElementType.Driver:
-                case ElementType.Drivers:
                     return Drivers;
                 case ElementType.Implement:
-                case ElementType.Implements:
                     return Implements;
                 case ElementType.Task:
                 case ElementType.Tasks:

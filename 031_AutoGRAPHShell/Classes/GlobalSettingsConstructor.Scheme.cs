@@ -46,7 +46,8 @@ namespace AutoGRAPHShell.Classes
                     continue;
                 }
                 var security = opening.SecurityStore?.ModulesSettings?.FirstOrDefault(s => s.ModuleGuid == stored.ModuleGuid);
-                var iModule = CreateStoredModule(newGlobalSettings, moduleInfo, stored, security, exceptions, loadingResult,
+                var iModule = CreateStoredModule(newGlobalSettings, moduleInfo, stored, scheme.ClassesSettings?.FirstOrDefault(c => c?.ClassName == stored.ClassName),
+                    security, exceptions, loadingResult,
                     opening.DesktopViewStore?.Modules?.FirstOrDefault(m => m.ModuleGuid == stored.ModuleGuid));
                 if (iModule != null)
                     loaded.Add(Tuple.Create(iModule, stored));
@@ -125,9 +126,11 @@ namespace AutoGRAPHShell.Classes
 
         /// <summary>
         /// A module of the scheme made again: its class's object under the stored name and Guid, initialised,
-        /// with its stored common settings (checked by the module) or, when none are stored, its own.
+        /// with its stored individual settings and its class's stored common settings (each checked by the module)
+        /// or, where none are stored, the ones it makes.
         /// </summary>
         private AutoGRAPHShell.InstalledModule CreateStoredModule(GlobalSettings globalSettings, ModuleClassInfo moduleInfo, CustomStoreModule stored,
+            CustomStoreModuleClass storedClass,
             CustomSecurityStoreModule securityStore, Dictionary<AutoGRAPHShell.InstalledModule, string> exceptions, SchemeLoadingResult loadingResult,
             CustomStoreModule desktopViewStore)
         {
@@ -149,17 +152,8 @@ namespace AutoGRAPHShell.Classes
             try
             {
                 iModule.Module.Initialize(shell);
-                var storedSettings = stored.NewSettings?.Select(e => e.Settings).ToArray();
-                if (storedSettings != null)
-                {
-                    var validated = iModule.Module.SettingsObjectValidate(shell, storedSettings, null, Guid.Empty);
-                    iModule.CommonSettings = validated?.settingsArray as IAutoGRAPHSettings[] ?? storedSettings;
-                    loadingResult.Recompiling |= validated != null && validated.needRecompile;
-                }
-                else
-                {
-                    iModule.CommonSettings = iModule.Module.GetSettingsObject(shell, SettingsType.Common, ElementType.CommonSetts);
-                }
+                iModule.CommonSettings = StoredOrNewSettings(iModule, shell, storedClass?.NewSettings, SettingsType.Common, loadingResult);
+                iModule.IndividualSettings = StoredOrNewSettings(iModule, shell, stored.NewSettings, SettingsType.Individual, loadingResult);
                 TranslateFields(moduleInfo.xmlElement, iModule.Module);
             }
             catch (Exception ex)
@@ -172,6 +166,21 @@ namespace AutoGRAPHShell.Classes
             globalSettings.installedModules.Add(iModule);
             globalSettings.RegisterBuiltInModule(iModule);
             return iModule;
+        }
+
+        /// <summary>
+        /// The stored settings of the kind as the module checks them, or, when none are stored, the ones it makes
+        /// (as the options window asks for their sheets).
+        /// </summary>
+        private static IAutoGRAPHSettings[] StoredOrNewSettings(AutoGRAPHShell.InstalledModule iModule, AGInterfaces.IAutoGRAPHShell shell,
+            AGInterfaces.AutoGRAPHSettings[] stored, SettingsType type, SchemeLoadingResult loadingResult)
+        {
+            var settings = stored?.Select(e => e.Settings).ToArray();
+            if (settings == null)
+                return iModule.Module.GetSettingsObject(shell, type, ElementType.Options);
+            var validated = iModule.Module.SettingsObjectValidate(shell, settings, null, Guid.Empty);
+            loadingResult.Recompiling |= validated != null && validated.needRecompile;
+            return validated?.settingsArray as IAutoGRAPHSettings[] ?? settings;
         }
 
         /// <summary>

@@ -220,8 +220,7 @@ namespace AutoGRAPHShell.Classes
             try
             {
                 iModule.Module.Initialize(shell);
-                iModule.CommonSettings = iModule.Module.GetSettingsObject(shell, SettingsType.Common, ElementType.CommonSetts);
-                iModule.ViewSettings = viewOptions;
+                iModule.TakeNewSettings(shell, viewOptions);
                 TranslateFields(moduleInfo.xmlElement, iModule.Module);
             }
             catch (Exception ex)

@@ -58,6 +58,18 @@ namespace AutoGRAPHShell
 
         public IAutoGRAPHSettings[] ViewSettings { get; set; }
 
+        /// <summary>
+        /// Gives a module new to the scheme the settings it makes itself: its class's (common) and its own (individual)
+        /// settings, as the options window asks for their sheets, and the view settings given or, when none, the ones
+        /// it makes for its panels (as a scheme's module without stored view settings gets them).
+        /// </summary>
+        public void TakeNewSettings(IAutoGRAPHShell shell, IAutoGRAPHSettings[] viewSettings)
+        {
+            CommonSettings = Module.GetSettingsObject(shell, SettingsType.Common, ElementType.Options);
+            IndividualSettings = Module.GetSettingsObject(shell, SettingsType.Individual, ElementType.Options);
+            ViewSettings = viewSettings ?? Module.GetSettingsObject(shell, SettingsType.Common, ElementType.CommonSetts);
+        }
+
         public virtual ShellProvider CreateShellProvider()
         {
             return new ShellProvider(this);

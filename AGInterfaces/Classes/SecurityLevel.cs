@@ -30,6 +30,12 @@ namespace AGInterfaces.Classes
         Operator,
         ShowForManual,
         READ,
-        Admin
+        Admin,
+
+        // The rights window's designer names its three levels so (level items and the bar items that set
+        // a level to every row, lowest first): hidden, read only, read and write.
+        NEW_MAIN_MEASUREMENT_VIEW_PDF = Hidden,
+        GENERALHTMLFORMAT_EXCEL = ReadOnly,
+        GENERALHTMLFORMAT_XML = ReadWrite
     }
 }

@@ -44,7 +44,7 @@ namespace Tests.FieldsProcessing
             var settings = new IAutoGRAPHSettings[] { new ModIndSettings() };
 
             ModuleControl[] panels = module.GetModuleControls(world.Shell.Object, SettingsType.Common, ElementType.CommonSetts, default(ModuleControlsFlags), null, settings, null, null);
-            ModuleControl[] sheets = module.GetModuleControls(world.Shell.Object, SettingsType.ModIndOptSheet, ElementType.Group, default(ModuleControlsFlags), null, settings, null, null);
+            ModuleControl[] sheets = module.GetModuleControls(world.Shell.Object, SettingsType.ModIndOptSheet, ElementType.Module, default(ModuleControlsFlags), null, settings, null, null);
 
             Assert.IsType<FieldsProcessingPanel>(Assert.Single(panels));
             Assert.IsType<FieldsProcessingModIndOptSheet>(Assert.Single(sheets));

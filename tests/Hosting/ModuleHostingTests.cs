@@ -78,7 +78,7 @@ namespace Tests.Hosting
         [InlineData("AutoGRAPHFieldsProcessing.UI", "FieldsProcessingPanel")]
         [InlineData("AutoGRAPHFinder.UI", "ucFinderViewer")]
         [InlineData("AutoGRAPHScheduleControl.UI", "MainPanel")]
-        [InlineData("AutoGRAPHPropertyCard.UI", null)] // no card until its settings name the list it shows
+        [InlineData("AutoGRAPHPropertyCard.UI", "PropertyCardPanel")] // the card of the list its settings name (devices at first)
         [InlineData("AutoGRAPHVehicleCard.UI", null)] // settings sheets only
         public void ModuleIsFoundAddedToASchemeAndItsPanelDocksInTheMainWindow(string assembly, string panel)
         {
@@ -99,6 +99,59 @@ namespace Tests.Hosting
             var dock = Assert.IsAssignableFrom<DockPanel>(shown.Parent);
             Assert.Same(window, dock.DockManager.Form);
         }
+
+        /// <summary>
+        /// The options window (as the main window opens it) lists the module's class (Common) or own (Individual) settings the
+        /// shell gave it, and the option's sheets open on them.
+        /// </summary>
+        [Theory]
+        [InlineData("AutoGRAPHScheduleControl.UI", AGInterfaces.SettingsType.Individual, "ModIndSheet")]
+        [InlineData("AutoGRAPHUserPanel.UI", AGInterfaces.SettingsType.Individual, "UserPanelSettingsForm")]
+        [InlineData("AutoGRAPHPropertyCard.UI", AGInterfaces.SettingsType.Individual, "UCProps")]
+        [InlineData("AutoGRAPHFieldsProcessing.UI", AGInterfaces.SettingsType.Individual, "FieldsProcessingModIndOptSheet")]
+        [InlineData("AutoGRAPHVehicleCard.UI", AGInterfaces.SettingsType.Common, "VehicleCardModComOptSheet")]
+        public void ModulesSettingsSheetOpensInTheOptionsWindow(string assembly, AGInterfaces.SettingsType kind, string sheet)
+        {
+            MainWindow();
+            BaseConstructor.GetInstance<BaseConstructor>();
+            var info = Assert.Single(BaseConstructor.availableModules, m => m.Type.Assembly.GetName().Name == assembly);
+            var added = OpenSchemeWith(info, null);
+            Assembly shell = typeof(MainForm).Assembly;
+            shell.GetType("AppState").GetField("AppSettings", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, added.Settings);
+
+            var form = new OptionsForm { OptionsStore = new AutoGRAPHShell.OptionsFormStore(), SelectedElementType = AGInterfaces.ElementType.Options };
+            Invoke(form, "OptionsForm_Load", form, EventArgs.Empty);
+            var nodes = (List<AutoGRAPHShell.OptionsTreeViewNode>)Field(form, "treeViewNodes");
+            var option = nodes.First(n => n.iModule == added && n.Type == kind);
+            var tree = (DevExpress.XtraTreeList.TreeList)Field(form, "treeList");
+            tree.FocusedNode = tree.FindNodeByKeyID(option.ID);
+            Invoke(form, "buildTabPage", option, null, Field(form, "roles"));
+
+            var pages = ((DevExpress.XtraTab.XtraTabControl)Field(form, "xtcPages")).TabPages;
+            var shown = pages.Cast<DevExpress.XtraTab.XtraTabPage>().Select(p => p.Tag.GetType().GetField("Module").GetValue(p.Tag)).ToList();
+            Assert.Contains(sheet, shown.Select(c => c.GetType().Name));
+            Assert.Contains(pages.Cast<DevExpress.XtraTab.XtraTabPage>().SelectMany(p => p.Controls.Cast<System.Windows.Forms.Control>()), c => c.GetType().Name == sheet);
+        }
+
+        /// <summary>A module added in the constructor gets its own settings and, with no view settings given, the ones it makes for its panels.</summary>
+        [Fact]
+        public void ModuleAddedInTheConstructorGetsItsOwnAndItsViewSettings()
+        {
+            MainWindow();
+            BaseConstructor.GetInstance<BaseConstructor>();
+            var info = Assert.Single(BaseConstructor.availableModules, m => m.Type.Assembly.GetName().Name == "AutoGRAPHCharts.UI");
+
+            var added = new ShellConstructor().CreateSchemeModule(new AutoGRAPHShell.UI.Classes.GlobalSettings(), info, null, null, null, null);
+
+            Assert.IsType<AutoGRAPHCharts.ModIndSettings>(Assert.Single(added.IndividualSettings));
+            Assert.IsType<AutoGRAPHCharts.ChartViewerSettings>(Assert.Single(added.ViewSettings));
+        }
+
+        static object Field(object target, string name) =>
+            target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+
+        static void Invoke(object target, string name, params object[] args) =>
+            target.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Instance).Single(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(target, args);
 
         [Fact]
         public void UserToolbarStandsAmongTheMainWindowsBarsWithTheButtonsOfItsSettings()

@@ -220,7 +220,8 @@ namespace Tests.PropertyCard
                 Assert.Equal("Geofences", card.Text);
 
                 host.Card = new PropertyControls { ApplyTo = ElementType.Object };
-                Assert.Null(module.GetModuleControls(host.Shell.Object, SettingsType.Panels, ElementType.Devices, ModuleControlsFlags.None, null, null, null, null));
+                // The core's Object list is the UI's Devices: the card of the devices.
+                Assert.IsType<PropertyCardPanel>(Assert.Single(module.GetModuleControls(host.Shell.Object, SettingsType.Panels, ElementType.Devices, ModuleControlsFlags.None, null, null, null, null)));
 
                 // Per-element settings exist only for the element type the scheme's card applies to.
                 Assert.IsType<ElmIndSettings>(Assert.Single(module.GetSettingsObject(host.Shell.Object, SettingsType.Control, ElementType.Object)));

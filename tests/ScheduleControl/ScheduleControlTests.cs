@@ -220,7 +220,7 @@ namespace Tests.ScheduleControl
         {
             global::AGInterfaces.IAutoGRAPHModule module = new UIModule();
 
-            var settings = Assert.IsType<ModIndSettings>(Assert.Single(module.GetSettingsObject(null, SettingsType.IndividualSettingsObject, ElementType.Element)));
+            var settings = Assert.IsType<ModIndSettings>(Assert.Single(module.GetSettingsObject(null, SettingsType.IndividualSettingsObject, ElementType.Module)));
             Assert.True(settings.showBatchName && settings.showGeofenceName && settings.showRuleState && settings.showRuleType && settings.showPlannedDateTime && settings.showActualDateTime);
             Assert.Null(module.GetSettingsObject(null, SettingsType.IndividualSettingsObject, ElementType.Group));
             Assert.Null(module.GetSettingsObject(null, SettingsType.Common, ElementType.Element));

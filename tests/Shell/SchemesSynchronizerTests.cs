@@ -87,7 +87,7 @@ namespace Tests.Shell
         public void SchemeUploadedFromOneStoreIsDownloadedIntoAnother()
         {
             var schemeId = Guid.NewGuid();
-            var uploader = CreateStorage("A", out _);
+            var uploader = CreateStorage("A", out var local);
             uploader.SaveInfoContent(schemeId, Serialize(new SchemeStoreInfo
             {
                 GUID = schemeId,
@@ -96,10 +96,7 @@ namespace Tests.Shell
                 Modified = new DateTime(2024, 3, 2, 0, 0, 0, DateTimeKind.Utc),
                 CreatedByVersion = "1.0.0.0"
             }));
-            uploader.SaveSchemeItems(schemeId, new List<SchemeItem>
-            {
-                new SchemeSection(Guid.Empty, Guid.Empty, string.Empty, SectionType.Scheme, new byte[] { 1, 2, 3 })
-            });
+            local.SaveSchemeContent(schemeId, new byte[] { 1, 2, 3 });
 
             var upload = new SchemesSynchronizer(new AutoGRAPHShell.AGScheme("Fleet", schemeId), new GlobalSettings(), uploader);
             Assert.Equal(SchemeAccessResult.OK, upload.UploadToServer(loader, null));

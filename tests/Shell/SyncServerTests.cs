@@ -32,12 +32,12 @@ namespace Tests.Shell
             Type synchronizerType = Shell.GetType("SchemeSynchronizer", true);
             object synchronizer = Activator.CreateInstance(synchronizerType, BindingFlags.Instance | BindingFlags.NonPublic, null,
                 new object[] { loader.Object, "schemes" + D, "docs" + D, "info" + D, "security" + D, "ico" + D, "sync" + D, "maps" + D, "reports" + D, "desktops" + D, "scripts" + D, null }, null);
-            var task = (Task<SyncSelection>)synchronizerType.GetMethod("LoadFileListAsync", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(synchronizer, new object[] { null });
+            var task = (Task)synchronizerType.GetMethod("LoadFileListAsync", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(synchronizer, new object[] { null });
 
-            SyncSelection selection = task.Result;
-            SyncFileItem[] items = selection.SyncFiles.ToArray();
-            Assert.Equal(UserRights.ShowAllSchemes, selection.Rights);
-            Assert.Equal(new[] { SyncFileType.Map, SyncFileType.Report }, items.Select(i => i.FileType));
+            object selection = task.GetType().GetProperty("Result").GetValue(task); // SyncSelection is internal
+            SyncFileItem[] items = ((System.Collections.Generic.IEnumerable<SyncFileItem>)selection.GetType().GetProperty("SyncFiles").GetValue(selection)).ToArray();
+            Assert.Equal(UserRights.ShowAllSchemes, selection.GetType().GetProperty("Rights").GetValue(selection));
+            Assert.Equal(new[] { SyncFileType.Map, SyncFileType.Report }, items.Select(i => i.FileType).ToArray());
             Assert.Equal(new[] { "maps" + D + "city.map", "reports" + D + "daily.frx" }, items.Select(i => i.LocalFullName));
             Assert.All(items, i => Assert.Null(i.LocalDT));
         }

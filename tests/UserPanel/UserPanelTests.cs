@@ -120,7 +120,7 @@ namespace Tests.UserPanel
             Assert.IsType<ModIndSettings>(Assert.Single(module.GetSettingsObject(shell.Object, SettingsType.RuntimeInd, ElementType.Module)));
             Assert.Empty(module.GetSettingsObject(shell.Object, SettingsType.InputInd, ElementType.Group));
             Assert.Null(module.GetSettingsObject(shell.Object, SettingsType.RuntimeInd, ElementType.Group));
-            Assert.Null(module.GetModuleControls(shell.Object, SettingsType.ModIndOptSheet, ElementType.Module, global::AGInterfaces.UI.ModuleControlsFlags.None, null, null, null, null));
+            Assert.Null(module.GetModuleControls(shell.Object, SettingsType.Common, ElementType.Module, global::AGInterfaces.UI.ModuleControlsFlags.None, null, null, null, null));
         }
 
         [Fact]

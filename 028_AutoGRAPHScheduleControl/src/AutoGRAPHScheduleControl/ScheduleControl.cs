@@ -42,15 +42,15 @@ namespace AutoGRAPHScheduleControl
         /// </returns>
         IAutoGRAPHSettings[] IAutoGRAPHModule.GetSettingsObject(IAutoGRAPHShell shellProvider, SettingsType type, ElementType element)
         {
-            // Only individual settings for a single element are supplied; every other settings
-            // type, and groups, get null, meaning the module has no such settings object.
+            // Only the module's individual settings are supplied (the element its UI gives their sheet for);
+            // every other settings type and element gets null, meaning the module has no such settings object.
             switch (type)
             {
                 case SettingsType.IndividualSettingsObject:
                     // Every display flag defaults to true, so a new element shows batch, geofence,
                     // rule state and type, and planned and actual times until the user turns them
                     // off. ruleSource is left at its default of zero.
-                    if (element == ElementType.Element)
+                    if (element == ElementType.Module)
                         return new IAutoGRAPHSettings[] { new ModIndSettings() { dateTimeFormat = GetResourceString(36253), parameterName = GetResourceString(36247), showActualDateTime = true, showBatchName = true, showGeofenceName = true, showPlannedDateTime = true, showRuleState = true, showRuleType = true } };
                     else
                         return null;

@@ -33,6 +33,7 @@ namespace DevExpress.XtraGrid
 
         private readonly DataGridView table;
         private object dataSource;
+        private bool refreshing;
 
         public GridControl()
         {
@@ -59,7 +60,7 @@ namespace DevExpress.XtraGrid
                 (MainView as GridView)?.RaiseKeyPress(e);
             };
             table.CurrentCellChanged += (s, e) => (MainView as GridView)?.OnCurrentColumnIndexChanged(table.CurrentCell != null ? table.CurrentCell.ColumnIndex : -1);
-            table.CurrentCellChanged += (s, e) => (MainView as GridView)?.RaiseFocusedRowChanged();
+            table.CurrentCellChanged += (s, e) => { if (!refreshing) (MainView as GridView)?.RaiseFocusedRowChanged(); };
             table.CellContentClick += (s, e) =>
             {
                 RepositoryItemButtonEdit buttons = ColumnEditAt(e.ColumnIndex) as RepositoryItemButtonEdit;
@@ -161,6 +162,23 @@ namespace DevExpress.XtraGrid
                 explorer.ShowRows(table);
                 return;
             }
+            // The focused row stays where it was across the rebuild (FocusedRowChanged only when it moves).
+            int focused = FocusedRowIndex;
+            refreshing = true;
+            try
+            {
+                FillRows();
+                FocusedRowIndex = Math.Min(focused, table.Rows.Count - 1);
+            }
+            finally
+            {
+                refreshing = false;
+            }
+            (MainView as GridView)?.RaiseFocusedRowChanged();
+        }
+
+        private void FillRows()
+        {
             GridColumn[] columns = (MainView as GridView)?.Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToArray() ?? new GridColumn[0];
             table.Columns.Clear();
             table.Rows.Clear();

@@ -146,7 +146,7 @@ namespace AutoGRAPHShell.UI.PartialExportScheme
             if (nodes == null) return;
 
             var nodeLookup = nodes.ToDictionary(x => x.ID);
-            var images = AppStartup.AppSettings.GetModuleImages(tl.ElementType)[1];
+            var images = AppStartup.AppSettings.GetModuleImages(tl.ElementType)?[1];
             ImageCollection imageCopy = images != null ? images.createCopy() : null;
             ElementTreeViewNode.SetImageIndexes(nodes, tl.ElementType,
                 (eType, id) => _getMainImageProps(nodeLookup, eType, id), imageCopy);

@@ -49,9 +49,9 @@ namespace AutoGRAPHShell.UI.SchemesSynchronization {
             var sections = new List<SchemeItem>();
 
             if (content != null) {
-                // Info and security go first, each with an empty id and the fixed section id from
+                // The scheme file and security go first, each with an empty id and the fixed section id from
                 // SchemesSynchronizer. A section that has no stored content is left out.
-                sections.Add(new SchemeSection(Guid.Empty, SchemesSynchronizer.InfoSectionId, string.Empty, SectionType.Info, content));
+                sections.Add(new SchemeSection(Guid.Empty, SchemesSynchronizer.InfoSectionId, string.Empty, SectionType.Scheme, content));
             }
 
             content = storage.GetSecurityContent(schemeId);
