@@ -5,7 +5,7 @@ namespace AGInterfaces
     /// Common is also what the shell asks a module's panels and their view settings with; the names the modules ask it under
     /// (Viewer, view, Panels, moduleOptionsOpened, RootComponentSettings, SystemStartup, Variables) are that one value.
     /// Common is also a module class's settings and sheets (the options window's class options; Module and, in the element
-    /// window, ElementType are its other names); Individual a module's own (ModuleType, ModuleInd, RuntimeInd, Control,
+    /// window, ElementType, and in the rights window, Option are its other names); Individual a module's own (OldOption, ModuleType, ModuleInd, RuntimeInd, Control,
     /// IndividualSettingsObject, ModIndOptSheet, device, ModIndOnly, modIndividualOptsEntered, ViewerElemtInfo, SoftwareGlobal).
     /// </summary>
     [System.Flags]
@@ -70,7 +70,7 @@ namespace AGInterfaces
         User = unchecked((long)0x8000000000000000UL) | ((long)2 << 54),
         Info = unchecked((long)0x8000000000000000UL) | ((long)3 << 54),
         Modules = unchecked((long)0x8000000000000000UL) | ((long)4 << 54),
-        Option = unchecked((long)0x8000000000000000UL) | ((long)5 << 54),
+        Option = Common,
         ElementSelectorSettings = unchecked((long)0x8000000000000000UL) | ((long)6 << 54),
         StateIndicatorSettings = unchecked((long)0x8000000000000000UL) | ((long)7 << 54),
         Report = unchecked((long)0x8000000000000000UL) | ((long)8 << 54),
@@ -84,7 +84,7 @@ namespace AGInterfaces
         Server = unchecked((long)0x8000000000000000UL) | ((long)16 << 54),
         ModuleInfo = unchecked((long)0x8000000000000000UL) | ((long)17 << 54),
         SchemeSettings = unchecked((long)0x8000000000000000UL) | ((long)18 << 54),
-        OldOption = unchecked((long)0x8000000000000000UL) | ((long)19 << 54),
+        OldOption = Individual,
         ModuleIndependent = unchecked((long)0x8000000000000000UL) | ((long)20 << 54),
         Application = unchecked((long)0x8000000000000000UL) | ((long)21 << 54),
         ElementIndividual = unchecked((long)0x8000000000000000UL) | ((long)22 << 54),

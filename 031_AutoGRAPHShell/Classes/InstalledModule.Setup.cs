@@ -36,17 +36,13 @@ namespace AutoGRAPHShell
         public IAutoGRAPHShell OptionsSetupTimeProvider => GetSetupTimeProvider(ElementType.Options);
 
         /// <summary>
-        /// The security levels stored for the module's settings sheets of the kind (all kinds with
-        /// SettingsType 0), by role, element type and sheet; empty when the scheme stores none for the module.
+        /// The security levels set for the module's settings sheets of the kind, by role, element type and sheet:
+        /// the module's own for its individual sheets, its class's for the others (as the rights window sets them);
+        /// null while none are set, so every sheet is open.
         /// </summary>
         public SortedDictionary<SettingsSheetInfo, SecurityLevel> GetSecurityLevels(SettingsType settingsType)
         {
-            var levels = SecurityStore?.SecurityLevels;
-            if (levels == null)
-                return new SortedDictionary<SettingsSheetInfo, SecurityLevel>();
-            return new SortedDictionary<SettingsSheetInfo, SecurityLevel>(
-                levels.Where(e => settingsType == 0 || e.Key.settingsType == settingsType || (e.Key.settingsType & settingsType) != 0)
-                      .ToDictionary(e => e.Key, e => e.Value));
+            return settingsType == SettingsType.Individual ? SecurityLevels : ModuleInfo.SecurityLevels;
         }
     }
 }

@@ -174,7 +174,8 @@ internal static partial class AppState
 		{
 			MainWindow.Invoke(new Action(() =>
 			   {
-				   ExecuteLegacyOperation(settings.CurrentScheme.GUID, SchemeOpenMode.SomeSchemeSave);
+				   // the async method its Obsolete note names: the legacy one waits on this (the window's) thread for a load that calls back into it
+				   _ = ImportSchemeAsync(settings.CurrentScheme.GUID, SchemeOpenMode.SomeSchemeSave, null);
 			   }));
 		}
 		else

@@ -111,6 +111,8 @@ internal static partial class AppState
         public static Func<IResolverContext, MessagePackSerializer<AutoGRAPHSettings[]>> SettingsSerializerFactory;
         public static Func<IResolverContext, AutoGRAPHShell.SchemeStorage.ISchemeSerializer> SchemeSerializerFactory;
         public static Func<IResolverContext, NLog.ILogger> LoggerFactory;
+        /// <summary>The key RegisterServices registers the scheme storage's logger under (LoggerFactory), which CreateSchemeStorage resolves.</summary>
+        internal const string SchemeStorageLoggerKey = "catchLogger";
         public static Func<IResolverContext, AutoGRAPHShell.SchemeStorage.ISchemeStorage> SchemeStorageFactory;
         public static Func<string, bool> EndsWithPredicate;
         public static Action CloseAction;
@@ -188,7 +190,7 @@ internal static partial class AppState
         internal AutoGRAPHShell.SchemeStorage.ISchemeStorage CreateSchemeStorage(IResolverContext context)
         {
             var fileNameGenerator = context.Resolve<FullSchemeFileNameGenerator>();
-            var loggerKey = StringDecoder.DecodeString("", 60041);
+            var loggerKey = SchemeStorageLoggerKey;
 
             var oldStorage = new AutoGRAPHShell.UI.SchemeStorage.OldSchemeStorage(
                 context.Resolve<NLog.ILogger>(loggerKey),

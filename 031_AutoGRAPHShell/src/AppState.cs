@@ -192,7 +192,7 @@ internal static partial class AppState
 			DelegateCache.LoggerFactory = loggerFactory;
 		}
 
-		container.RegisterDelegate<NLog.ILogger>(loggerFactory, Reuse.Singleton, serviceKey: "catchLogger");
+		container.RegisterDelegate<NLog.ILogger>(loggerFactory, Reuse.Singleton, serviceKey: DelegateCache.SchemeStorageLoggerKey);
 
 		var schemeStorageFactory = DelegateCache.SchemeStorageFactory;
 		if (schemeStorageFactory == null)

@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
+using System.IO;
 using System.Reflection;
+using System.Reflection.Emit;
 using System.Windows.Forms;
 using AGInterfaces.Classes;
 using AutoGRAPHShell;
@@ -8,6 +10,8 @@ using AutoGRAPHShell.UI;
 using DevExpress.XtraEditors.Controls;
 using DryIoc;
 using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
 using Xunit;
 using GlobalSettings = AutoGRAPHShell.UI.Classes.GlobalSettings;
 
@@ -120,6 +124,86 @@ namespace Tests.Shell
                 using (var form = new TranslatorForm())
                     Assert.Equal(21, Field<ImageList>(form, "iconList").Images.Keys.Count);
             });
+        }
+
+        /// <summary>The main window as Main makes it (the shell's services, then MainForm as AppState.MainWindow), in a domain given an entry assembly for its config.</summary>
+        private static MainForm MainWindow()
+        {
+            if (Assembly.GetEntryAssembly() == null)
+            {
+                string folder = Path.Combine(Path.GetTempPath(), "jobs-tests-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(folder);
+                var program = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("JobsTestsEntry"), AssemblyBuilderAccess.Save, folder);
+                var type = program.DefineDynamicModule("JobsTestsEntry.exe", "JobsTestsEntry.exe").DefineType("Entry");
+                var main = type.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), Type.EmptyTypes);
+                main.GetILGenerator().Emit(OpCodes.Ret);
+                type.CreateType();
+                program.SetEntryPoint(main, PEFileKinds.ConsoleApplication);
+                program.Save("JobsTestsEntry.exe");
+                AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(folder, "JobsTestsEntry.exe"));
+            }
+            var container = new DryIoc.Container();
+            container.RegisterInstance(typeof(NLog.ILogger), NLog.LogManager.GetLogger("Tests"));
+            AutoGRAPHShell.Classes.GlobalSettings.Container = container;
+            AppStateType.GetMethod("RegisterServices", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            var window = new MainForm();
+            SetState("MainWindow", window);
+            SetState("FullScreenWindow", new FullScreenForm());
+            return window;
+        }
+
+        [Fact]
+        public void RightsWindowFromTheMainWindowKeepsAChangedRightInTheScheme()
+        {
+            object previousMain = SetState("MainWindow", null), previousFullScreen = SetState("FullScreenWindow", null);
+            var previousContainer = AutoGRAPHShell.Classes.GlobalSettings.Container;
+            MainForm window = MainWindow();
+            AutoGRAPHShell.Classes.GlobalSettingsConstructor.GetInstance<AutoGRAPHShell.Classes.GlobalSettingsConstructor>();
+            var info = AutoGRAPHShell.Classes.GlobalSettingsConstructor.availableModules.Single(m => m.Type.Assembly.GetName().Name == "AutoGRAPHVehicleCard.UI");
+            // a scheme holding the module (its class has settings sheets), each element tree with its root group
+            var settings = new GlobalSettings { CurrentScheme = new AGScheme("Test scheme", Guid.NewGuid()), progressBar = window };
+            foreach (var elements in new[] { settings.Devices, settings.GeoFences, settings.Drivers, settings.Implements, settings.Tasks })
+                elements.Set(new[] { new AutoGRAPHShell.ElementNode("root") { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Group } });
+            var stored = new CustomStoreModule { ClassName = info.TypeFullName, ModuleName = info.ModuleName, ModuleGuid = Guid.NewGuid() };
+            new AutoGRAPHShell.UI.Classes.GlobalSettingsConstructor().LoadSchemeAsync(settings, new SchemeOpeningResult { SchemeStore = new SchemeStore { Modules = new[] { stored } } }).GetAwaiter().GetResult();
+            object previous = SetState("AppSettings", settings);
+            object previousReady = SetState("IsReady", false);
+            var timer = new Timer { Interval = 200 };
+            try
+            {
+                // once the window shows: the first sheet's right of the class made read only, then OK
+                timer.Tick += (sender, e) =>
+                {
+                    var form = AppStateType.GetField("CustomSetupWindow", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).GetValue(null) as AdministrativeForm;
+                    if (form == null || !form.Visible)
+                        return;
+                    timer.Stop();
+                    var tree = Field<TreeList>(form, "treeList");
+                    TreeListNode node = tree.Nodes[0];
+                    form.GetType().GetMethod("OnCellValueChanged", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(form, new object[] { tree, new CellValueChangedEventArgs(tree.Columns[4], node, SecurityLevel.ReadOnly) });
+                    Field<DevExpress.XtraEditors.SimpleButton>(form, "applyButton").PerformClick();
+                };
+                timer.Start();
+
+                typeof(MainForm).GetMethod("OnSecureElementClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, new object[] { null, null });
+
+                // the class's sheets for the default role: the one changed read only, the others open (the scheme had no rights yet)
+                var level = Assert.Single(info.SecurityLevels, l => l.Value != SecurityLevel.ReadWrite);
+                Assert.Equal(("", "VehicleCardModComOptSheet", SecurityLevel.ReadOnly), (level.Key.role, level.Key.sheetName, level.Value));
+                var schemeClass = Assert.Single(new SecurityStore(settings.installedModules).ClassesSettings);
+                Assert.Equal(SecurityLevel.ReadOnly, schemeClass.SecurityLevels[level.Key]);
+            }
+            finally
+            {
+                timer.Dispose();
+                info.SecurityLevels = null;
+                SetState("IsReady", previousReady);
+                SetState("AppSettings", previous);
+                SetState("MainWindow", previousMain);
+                SetState("FullScreenWindow", previousFullScreen);
+                AutoGRAPHShell.Classes.GlobalSettings.Container = previousContainer;
+            }
         }
     }
 }

@@ -27,6 +27,8 @@ namespace Tests.Shell
         private readonly string folder = Path.Combine(Path.GetTempPath(), "ag-start-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
         private readonly string previousUserDataFolder = GlobalSettings.userDataFolder;
         private readonly Container previousContainer = GlobalSettings.Container;
+        private static readonly FieldInfo AppSettingsField = typeof(AuthControl).Assembly.GetType("AppState", true).GetField("AppSettings", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+        private readonly object previousAppSettings = AppSettingsField.GetValue(null);
 
         public StartFormTests()
         {
@@ -35,12 +37,15 @@ namespace Tests.Shell
             var container = new Container();
             container.RegisterInstance<NLog.ILogger>(NLog.LogManager.GetLogger("test"));
             GlobalSettings.Container = container;
+            // the program's settings, which the sign-in asks for the proxy to the server
+            AppSettingsField.SetValue(null, new AutoGRAPHShell.UI.Classes.GlobalSettings());
         }
 
         public void Dispose()
         {
             GlobalSettings.userDataFolder = previousUserDataFolder;
             GlobalSettings.Container = previousContainer;
+            AppSettingsField.SetValue(null, previousAppSettings);
             Directory.Delete(folder, true);
         }
 

@@ -68,7 +68,7 @@ namespace Tests.Shell
             bool recompiling = false;
             var store = storage.AGDLoad<ElementsStore>("devices.agd", stream, null, ref recompiling, null);
 
-            Assert.Equal(elements.Select(e => e.Name), store.Items.Select(e => e.Name));
+            Assert.Equal(elements.Select(e => e.Name), store.Elements.Select(e => e.Name));
             Assert.False(recompiling);
 
             var corrupt = new MemoryStream(new byte[] { 7, 0, 0, 0, 0 });

@@ -23,5 +23,13 @@ namespace DevExpress.XtraBars
             item.Manager = manager;
             base.InsertItem(index, item);
         }
+
+        /// <summary>An item taken out of the manager is taken out of the bars and menus it is shown in.</summary>
+        protected override void RemoveItem(int index)
+        {
+            BarItem item = this[index];
+            base.RemoveItem(index);
+            item.LinkInfos.Clear();
+        }
     }
 }

@@ -117,6 +117,7 @@ namespace DevExpress.XtraEditors
             editValue = NormalizeValue(args.NewValue);
             RefreshDisplay();
             OnEditValueChanged();
+            OnTextChanged(EventArgs.Empty); // the text shown follows the value
             return true;
         }
 

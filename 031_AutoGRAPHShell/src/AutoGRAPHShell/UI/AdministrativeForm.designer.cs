@@ -666,7 +666,7 @@ namespace AutoGRAPHShell.UI {
             this.addSchemeItem.ImageOptions.ImageIndex = 30;
             this.addSchemeItem.Name = "SaveButtonItem";
             this.addSchemeItem.PaintStyle = DevExpress.XtraBars.BarItemPaintStyle.CaptionGlyph;
-            this.addSchemeItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.PopulateSettingsTree);
+            this.addSchemeItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.AddRole);
             // 
             // deleteSchemeItem
             // 

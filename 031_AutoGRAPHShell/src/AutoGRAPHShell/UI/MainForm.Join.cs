@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using AGInterfaces.UI;
 using AutoGRAPHShell.UI.Extenders;
 using AutoGRAPHShell.UI.Classes;
@@ -69,8 +70,29 @@ namespace AutoGRAPHShell.UI
             UpdateCloseState();
         }
 
-        /// <summary>Rebuilds the menu of the stored schemes.</summary>
-        internal void RefreshSchemes() => RebuildSchemeMenu();
+        /// <summary>Rebuilds the menus of the stored schemes: the one they are opened from and the one they are removed from.</summary>
+        internal void RefreshSchemes()
+        {
+            BuildSchemeMenuItems();
+            RebuildSchemeMenu();
+        }
+
+        /// <summary>
+        /// The scheme menu (the file menu's second entry) lists the stored schemes, the current one checked and the recently
+        /// used ones in front (030's MainForm builds it the same way); a click opens the scheme (OnAsyncCommandClick).
+        /// </summary>
+        private void BuildSchemeMenuItems()
+        {
+            var schemes = new List<AGScheme>(AppState.AppSettings.includedSchemes);
+            schemes.Sort(new AGSchemeComparer());
+            RemoveSchemeItems();
+            menuItems = schemes.Select(CreateSchemeCheckItem).Where(item => item != null).ToArray();
+            helpMenuItem.AddItems(menuItems);
+            if (!RecentlyUsedSchemes.Any())
+                return;
+            foreach (BarItem item in menuItems)
+                item.Links[0].MostRecentlyUsed = RecentlyUsedSchemes.Contains(((AGScheme)item.Tag).GUID);
+        }
 
         /// <summary>While a scheme is being opened the window takes no input.</summary>
         internal void ShowSchemeChooseControlWithDockingManager() => DisablePanels();

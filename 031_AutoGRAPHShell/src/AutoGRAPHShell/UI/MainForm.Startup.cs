@@ -29,7 +29,8 @@ namespace AutoGRAPHShell.UI
                     Close();
                     return;
                 }
-                if (AppState.AppSettings.CurrentScheme != null)
+                // the start form's element opens the scheme chosen there itself (OK), maybe still on its way
+                if (choice == DialogResult.OK || AppState.AppSettings.CurrentScheme != null)
                     return;
             }
 

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.DXErrorProvider
 {
-    public class DXErrorProvider : Component
+    public class DXErrorProvider : Component, ISupportInitialize
     {
         private readonly ErrorProvider provider = new ErrorProvider();
         private readonly Dictionary<Control, ErrorType> errorTypes = new Dictionary<Control, ErrorType>();
@@ -20,6 +20,11 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         {
             container?.Add(this);
         }
+
+        // Designers wrap their InitializeComponent in BeginInit/EndInit; the WinForms provider holds its updates meanwhile.
+        public void BeginInit() => ((ISupportInitialize)provider).BeginInit();
+
+        public void EndInit() => ((ISupportInitialize)provider).EndInit();
 
         public ContainerControl ContainerControl
         {

@@ -62,8 +62,10 @@ namespace AutoGRAPHShell.UI.StartForm
 		private void SchemeOpeningHandler(object sender, EventArgs e)
 		{
 			// closing the window means that the document has opened so there is no need to do anything here
-			DialogResult = DialogResult.OK;
+			// (hidden first: Mono raises FormClosing as soon as a modal form gets its DialogResult, and a form still
+			// shown would ask whether to end the program)
 			Hide();
+			DialogResult = DialogResult.OK;
 			Close();
 		}
 

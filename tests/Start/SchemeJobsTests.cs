@@ -1,0 +1,147 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using AutoGRAPHShell;
+using AutoGRAPHShell.UI;
+using AutoGRAPHShell.UI.StartForm;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using Xunit;
+using static Tests.Start.StartupTests;
+
+namespace Tests.Start
+{
+    /// <summary>The main window's scheme commands, clicked in the running program (its file menu's items).</summary>
+    public class SchemeJobsTests
+    {
+        // ---- steps run in the program's domain, one a tick; each returns true once done ----
+
+        private static int step, startStage;
+        private static Guid first;
+
+        private static bool Run(MainForm window, params Func<MainForm, bool>[] steps)
+        {
+            if (steps[step](window))
+                ProgramRun.Note("step", ++step);
+            return step == steps.Length;
+        }
+
+        private static bool NewSchemeOnStartForm(MainForm window, string name)
+        {
+            StartForm startForm = Application.OpenForms.OfType<StartForm>().FirstOrDefault();
+            if (startStage == 0 && startForm != null && startForm.Visible)
+            {
+                Field<SimpleButton>(Descendants(startForm).OfType<MainStartElement>().Single(), "btnNewScheme").PerformClick();
+                startStage = 1;
+            }
+            else if (startStage == 1 && startForm != null && Descendants(startForm).OfType<NewSchemeStartElement>().Any())
+            {
+                NewSchemeStartElement named = Descendants(startForm).OfType<NewSchemeStartElement>().First();
+                Field<TextEdit>(named, "teNewScheme").Text = name;
+                Field<SimpleButton>(named, "btNext").PerformClick();
+                startStage = 2;
+            }
+            return startStage == 2 && startForm == null && CurrentScheme?.Caption == name;
+        }
+
+        /// <summary>Clicks a menu item from the message loop (the dialogs it opens are answered by later steps).</summary>
+        private static bool Click(MainForm window, string item)
+        {
+            window.BeginInvoke((Action)(() => Field<BarItem>(window, item).PerformClick()));
+            return true;
+        }
+
+        private static bool NameTheScheme(string name)
+        {
+            SchemeRenameForm dialog = Application.OpenForms.OfType<SchemeRenameForm>().FirstOrDefault(f => f.Visible);
+            if (dialog == null)
+                return false;
+            Field<TextEdit>(dialog, "textEdit1").Text = name;
+            Field<SimpleButton>(dialog, "saveBtn").PerformClick();
+            return true;
+        }
+
+        /// <summary>Waits for the condition; a question meanwhile (save the changed scheme?) is answered no.</summary>
+        private static bool Until(Func<bool> condition)
+        {
+            foreach (Form box in Application.OpenForms.Cast<Form>().Concat(new[] { Form.ActiveForm }).Where(f => f != null && f.GetType().Name == "MessageBoxForm").ToList())
+                box.DialogResult = DialogResult.No;
+            return condition();
+        }
+
+        private static bool Stored(Guid scheme) => ((AutoGRAPHShell.SchemeStorage.ISchemeStorage)typeof(MainForm).Assembly.GetType("AppState").GetProperty("SchemeStorage").GetValue(null)).Exists(scheme);
+
+        private static bool Listed(Guid scheme) => ((AutoGRAPHShell.UI.Classes.GlobalSettings)ProgramRun.State("AppSettings")).includedSchemes.Any(s => s.GUID == scheme);
+
+        private static bool Remember(Guid scheme)
+        {
+            first = scheme;
+            return true;
+        }
+
+        private static void Check(Func<Form, bool> driver)
+        {
+            var seen = ProgramRun.Run(driver);
+            Assert.False(seen.ContainsKey("driver.error"), seen.ContainsKey("driver.error") ? seen["driver.error"] + " after step " + (seen.ContainsKey("step") ? seen["step"] : 0) : null);
+            Assert.Equal(true, seen["ok"]);
+        }
+
+        private static bool Note(string job, bool ok)
+        {
+            ProgramRun.Note(job, ok);
+            return true;
+        }
+
+        // ---- the jobs, one after another in one run of the program (Mono runs Windows Forms in one domain of a process only) ----
+
+        private static bool JobsDriver(Form w) => Run((MainForm)w,
+            m => NewSchemeOnStartForm(m, "Startup scheme") && StartupTests.NoteStart(m),
+            m => Remember(CurrentScheme.GUID),
+            // new: another, empty scheme (the changed one is not saved: the question is answered no)
+            m => Click(m, "newDesktopItem"),
+            m => Until(() => CurrentScheme != null && CurrentScheme.GUID != first),
+            m => Note("new", !Stored(CurrentScheme.GUID)),
+            // save: a scheme not stored yet asks for its name
+            m => Click(m, "saveDesktopItem"),
+            m => NameTheScheme("Saved"),
+            m => Until(() => !CurrentScheme.WasModified && CurrentScheme.Caption == "Saved"),
+            m => Note("save", Stored(CurrentScheme.GUID) && Listed(CurrentScheme.GUID)) && Remember(CurrentScheme.GUID),
+            // save as: a copy under another name and id
+            m => Click(m, "deleteDesktopItem"),
+            m => NameTheScheme("Copy"),
+            m => Until(() => CurrentScheme.Caption == "Copy" && !CurrentScheme.WasModified),
+            m => Note("saveAs", CurrentScheme.GUID != first && Stored(CurrentScheme.GUID) && Stored(first) && Listed(first)) && Remember(CurrentScheme.GUID),
+            // the scheme menu lists both stored schemes, the current one checked
+            m => Note("menu", Field<BarSubItem>(m, "helpMenuItem").ItemLinks.Select(l => l.Item).OfType<BarCheckItem>()
+                .Count(i => i.Tag is AGScheme scheme && Stored(scheme.GUID) && i.Checked == (scheme.GUID == first)) == 2),
+            // close: the stored scheme stays, an empty one is shown
+            m => Click(m, "closeFileItem"),
+            m => Until(() => CurrentScheme != null && CurrentScheme.GUID != first),
+            m => Note("close", ((MultiCaption)CurrentScheme).IsEmpty && !Stored(CurrentScheme.GUID) && Stored(first)));
+
+        internal static readonly Lazy<Dictionary<string, object>> Seen = new Lazy<Dictionary<string, object>>(() => ProgramRun.Run(JobsDriver));
+
+        private static void Check(string job)
+        {
+            Assert.False(Seen.Value.ContainsKey("driver.error"), Seen.Value.ContainsKey("driver.error") ? Seen.Value["driver.error"] + " after step " + (Seen.Value.ContainsKey("step") ? Seen.Value["step"] : 0) : null);
+            Assert.Equal(true, Seen.Value[job]);
+        }
+
+        [Fact]
+        public void NewMakesAnotherEmptyScheme() => Check("new");
+
+        [Fact]
+        public void SaveStoresTheNewSchemeUnderTheNameGiven() => Check("save");
+
+        [Fact]
+        public void SaveAsStoresACopyBesideTheScheme() => Check("saveAs");
+
+        [Fact]
+        public void TheSchemeMenuListsTheStoredSchemesWithTheCurrentOneChecked() => Check("menu");
+
+        [Fact]
+        public void CloseLeavesTheStoredSchemeForAnEmptyOne() => Check("close");
+    }
+}
