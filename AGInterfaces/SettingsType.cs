@@ -3,7 +3,7 @@ namespace AGInterfaces
     /// <summary>
     /// Kind of settings asked for or changed. The first members are bit flags and combine with |; the others are single values kept apart from every combination of the flags (top bit set).
     /// Common is also what the shell asks a module's panels and their view settings with; the names the modules ask it under
-    /// (Viewer, view, Panels, moduleOptionsOpened, RootComponentSettings, SystemStartup, Variables) are that one value.
+    /// (Viewer, view, Panels, moduleOptionsOpened, RootComponentSettings, SystemStartup, Variables, GroupContent) are that one value.
     /// Common is also a module class's settings and sheets (the options window's class options; Module and, in the element
     /// window, ElementType, and in the rights window, Option are its other names); Individual a module's own (OldOption, ModuleType, ModuleInd, RuntimeInd, Control,
     /// IndividualSettingsObject, ModIndOptSheet, device, ModIndOnly, modIndividualOptsEntered, ViewerElemtInfo, SoftwareGlobal).
@@ -195,7 +195,7 @@ namespace AGInterfaces
         MEOSU = unchecked((long)0x8000000000000000UL) | ((long)127 << 54),
         Data = unchecked((long)0x8000000000000000UL) | ((long)128 << 54),
         Measurement = unchecked((long)0x8000000000000000UL) | ((long)129 << 54),
-        ElementMIR = unchecked((long)0x8000000000000000UL) | ((long)130 << 54),
+        ElementMIR = ModuleIndividual,
         VirtualTreesList = unchecked((long)0x8000000000000000UL) | ((long)131 << 54),
         ModDevCom = unchecked((long)0x8000000000000000UL) | ((long)132 << 54),
         ModDevInd = unchecked((long)0x8000000000000000UL) | ((long)133 << 54),
@@ -360,7 +360,7 @@ namespace AGInterfaces
         ElementImages = unchecked((long)0x8000000000000000UL) | ((long)292 << 54),
         Appearance = unchecked((long)0x8000000000000000UL) | ((long)293 << 54),
         ElementSelector = unchecked((long)0x8000000000000000UL) | ((long)294 << 54),
-        GroupContent = unchecked((long)0x8000000000000000UL) | ((long)295 << 54),
+        GroupContent = Common,
         ModIndOptions = unchecked((long)0x8000000000000000UL) | ((long)296 << 54),
         ModuleImages = unchecked((long)0x8000000000000000UL) | ((long)297 << 54),
         UpdateRegistry = unchecked((long)0x8000000000000000UL) | ((long)298 << 54),

@@ -83,14 +83,17 @@ namespace AutoGRAPHShell.Classes
             return loadingResult;
         }
 
-        /// <summary>The groups (parents first) and elements of the store as the container's nodes.</summary>
+        /// <summary>
+        /// The groups (parents first) and elements of the store as the container's nodes; a tree that holds no group
+        /// (a new scheme's) gets its root group, first, holding the elements.
+        /// </summary>
         private static void LoadElements(Elements elements, ElementsStore store)
         {
-            if (elements == null || store == null)
+            if (elements == null)
                 return;
             var nodes = new List<ElementNode>();
             var byGuid = new Dictionary<Guid, ElementNode>();
-            IEnumerable<GroupStore> all = (store.Groups ?? new GroupStore[0]).Concat(store.Elements ?? new ElementStore[0]);
+            IEnumerable<GroupStore> all = (store?.Groups ?? new GroupStore[0]).Concat(store?.Elements ?? new ElementStore[0]);
             foreach (var item in all.Where(i => i != null))
             {
                 var node = new ElementNode(item.Name)
@@ -108,6 +111,13 @@ namespace AutoGRAPHShell.Classes
             {
                 if (byGuid.TryGetValue(stores[i].ParentGUID, out var parent) && parent != nodes[i])
                     nodes[i].Parent = parent;
+            }
+            if (!nodes.Any(n => n.Type == GroupNodeType.Group))
+            {
+                var root = new ElementNode(GlobalSettings.CommonFields.str_RootGroup) { GUID = Guid.NewGuid(), Type = GroupNodeType.Group };
+                foreach (var node in nodes)
+                    node.Parent = root;
+                nodes.Insert(0, root);
             }
             // The roots first, then each group's children after it.
             var ordered = new List<ElementNode>();

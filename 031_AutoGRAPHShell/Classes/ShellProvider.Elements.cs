@@ -25,7 +25,7 @@ namespace AutoGRAPHShell
             var elements = settings?.GetElements(element, false);
             if (elements == null)
                 return new GroupOrElementInfo[0];
-            return elements.Nodes.Where(node => IsBelow(node, parentGuid, includeSubGroups)).Cast<GroupOrElementInfo>().ToArray();
+            return elements.Nodes.Where(node => IsBelow(node, parentGuid, includeSubGroups)).ToArray(); // an ElementNode[], as the windows read it
         }
 
         private static bool IsBelow(GroupOrElementInfo node, Guid parentGuid, bool includeSubGroups)

@@ -60,7 +60,7 @@ internal static partial class AppState
 		configuration.AddRule(minLevel, NLog.LogLevel.Fatal, filesource, "logFile");
 		configuration.AddRule(minLevel, NLog.LogLevel.Fatal, filecatch, "catchLogFile");
 		configuration.AddRule(minLevel, NLog.LogLevel.Fatal, filetrack, "eventTrackLogFile");
-		configuration.AddRule(minLevel, NLog.LogLevel.Fatal, memoryTarget, "memoryLogFile");
+		configuration.AddRule(minLevel, NLog.LogLevel.Fatal, memoryTarget, "AGShell*");
 		LogManager.Configuration = configuration;
 
 		if (AutoGRAPHShell.Classes.GlobalSettings.logLevel == AGInterfaces.AGLogLevel.Warn)

@@ -19,7 +19,8 @@ namespace Tests.Start
         // ---- steps run in the program's domain, one a tick; each returns true once done ----
 
         private static int step, startStage;
-        private static Guid first;
+        private static Guid first, saved;
+        private static Guid[] savedRoots;
 
         private static bool Run(MainForm window, params Func<MainForm, bool>[] steps)
         {
@@ -47,9 +48,11 @@ namespace Tests.Start
         }
 
         /// <summary>Clicks a menu item from the message loop (the dialogs it opens are answered by later steps).</summary>
-        private static bool Click(MainForm window, string item)
+        private static bool Click(MainForm window, string item) => Click(window, () => Field<BarItem>(window, item));
+
+        private static bool Click(MainForm window, Func<BarItem> item)
         {
-            window.BeginInvoke((Action)(() => Field<BarItem>(window, item).PerformClick()));
+            window.BeginInvoke((Action)(() => item().PerformClick()));
             return true;
         }
 
@@ -81,6 +84,40 @@ namespace Tests.Start
             return true;
         }
 
+        private static AutoGRAPHShell.Classes.Elements[] Trees()
+        {
+            var scheme = (AutoGRAPHShell.Classes.ElementsContainerBase)ProgramRun.State("AppSettings");
+            return new[] { scheme.Devices, scheme.GeoFences, scheme.Drivers, scheme.Implements, scheme.Tasks };
+        }
+
+        /// <summary>Each element tree holds its root group only, first.</summary>
+        private static bool OnlyRootGroups() => Trees().All(t => t.Nodes.Length == 1 && t.Nodes[0].Type == AGInterfaces.GroupNodeType.Group
+            && t.Nodes[0].Name == AutoGRAPHShell.Classes.GlobalSettings.CommonFields.str_RootGroup);
+
+        /// <summary>The trees' root groups are the ones of the scheme saved (read back from its storage, not made anew).</summary>
+        private static bool SavedRootGroups() => OnlyRootGroups() && Trees().Select(t => t.Nodes[0].GUID).SequenceEqual(savedRoots);
+
+        private static bool OpenOnStartForm(Guid scheme)
+        {
+            StartForm startForm = Application.OpenForms.OfType<StartForm>().FirstOrDefault(f => f.Visible);
+            MainStartElement main = startForm == null ? null : Descendants(startForm).OfType<MainStartElement>().FirstOrDefault();
+            if (main == null)
+                return false;
+            ListBoxControl list = Field<ListBoxControl>(main, "lbSchemes");
+            list.SelectedItem = list.Items.Cast<AGScheme>().Single(s => s.GUID == scheme);
+            Field<SimpleButton>(main, "btnOpen").PerformClick();
+            return true;
+        }
+
+        /// <summary>The event log window, shown by its view item, lists the message the shell logged on loading the scheme.</summary>
+        private static bool EventLogShows(string message)
+        {
+            Form log = Application.OpenForms.OfType<AutoGRAPHShell.UI.EventLog.EventLogForm>().FirstOrDefault(f => f.Visible);
+            var grid = log == null ? null : Descendants(log).OfType<DevExpress.XtraGrid.GridControl>().FirstOrDefault();
+            return grid?.DataSource is System.Collections.IEnumerable rows
+                && rows.Cast<AutoGRAPHShell.Classes.LogMessage>().Any(r => r.Message.Contains(message));
+        }
+
         private static void Check(Func<Form, bool> driver)
         {
             var seen = ProgramRun.Run(driver);
@@ -102,12 +139,13 @@ namespace Tests.Start
             // new: another, empty scheme (the changed one is not saved: the question is answered no)
             m => Click(m, "newDesktopItem"),
             m => Until(() => CurrentScheme != null && CurrentScheme.GUID != first),
-            m => Note("new", !Stored(CurrentScheme.GUID)),
+            m => Note("new", !Stored(CurrentScheme.GUID) && OnlyRootGroups()),
             // save: a scheme not stored yet asks for its name
             m => Click(m, "saveDesktopItem"),
             m => NameTheScheme("Saved"),
             m => Until(() => !CurrentScheme.WasModified && CurrentScheme.Caption == "Saved"),
-            m => Note("save", Stored(CurrentScheme.GUID) && Listed(CurrentScheme.GUID)) && Remember(CurrentScheme.GUID),
+            m => Note("save", Stored(CurrentScheme.GUID) && Listed(CurrentScheme.GUID)) && Remember(saved = CurrentScheme.GUID)
+                && (savedRoots = Trees().Select(t => t.Nodes[0].GUID).ToArray()) != null,
             // save as: a copy under another name and id
             m => Click(m, "deleteDesktopItem"),
             m => NameTheScheme("Copy"),
@@ -119,7 +157,18 @@ namespace Tests.Start
             // close: the stored scheme stays, an empty one is shown
             m => Click(m, "closeFileItem"),
             m => Until(() => CurrentScheme != null && CurrentScheme.GUID != first),
-            m => Note("close", ((MultiCaption)CurrentScheme).IsEmpty && !Stored(CurrentScheme.GUID) && Stored(first)));
+            m => Note("close", ((MultiCaption)CurrentScheme).IsEmpty && !Stored(CurrentScheme.GUID) && Stored(first)),
+            // open from the scheme menu: the scheme saved first, its element trees read back (the empty scheme closes without a question)
+            m => Click(m, () => Field<BarSubItem>(m, "helpMenuItem").ItemLinks.Select(l => l.Item).First(i => i.Tag is AGScheme scheme && scheme.GUID == saved)),
+            m => Until(() => CurrentScheme?.GUID == saved && Trees().All(t => t.Nodes.Length > 0)),
+            m => Note("openFromMenu", CurrentScheme.Caption == "Saved" && SavedRootGroups()),
+            // open from the start form's list (the sync item shows the start form): the copy
+            m => Click(m, "helpContentsItem"),
+            m => OpenOnStartForm(first),
+            m => Until(() => CurrentScheme?.GUID == first && Trees().All(t => t.Nodes.Length > 0) && !Application.OpenForms.OfType<StartForm>().Any(f => f.Visible)),
+            m => Note("openFromStartForm", CurrentScheme.Caption == "Copy" && SavedRootGroups()),
+            m => (Field<BarCheckItem>(m, "eventLogCheckItem").Checked = true),
+            m => Note("eventLog", EventLogShows("Loading the scheme " + first)));
 
         internal static readonly Lazy<Dictionary<string, object>> Seen = new Lazy<Dictionary<string, object>>(() => ProgramRun.Run(JobsDriver));
 
@@ -143,5 +192,14 @@ namespace Tests.Start
 
         [Fact]
         public void CloseLeavesTheStoredSchemeForAnEmptyOne() => Check("close");
+
+        [Fact]
+        public void TheSchemeMenuOpensAStoredSchemeWithItsElementTrees() => Check("openFromMenu");
+
+        [Fact]
+        public void TheStartFormOpensAStoredSchemeFromItsList() => Check("openFromStartForm");
+
+        [Fact]
+        public void TheEventLogWindowShowsTheShellsMessages() => Check("eventLog");
     }
 }

@@ -49,9 +49,16 @@ namespace AutoGRAPHShell.Modules.DeviceDataHandler
         {
         }
 
-        /// <summary>New settings objects of the module: the common settings, each device's computing settings, each group's geofence settings.</summary>
+        /// <summary>
+        /// New settings objects of the module: the common settings, each device's computing settings, each group's geofence settings
+        /// (the shell asks them as Common, of the module or of an element, and the element's own ones as Individual).
+        /// </summary>
         public virtual IAutoGRAPHSettings[] GetSettingsObject(IAutoGRAPHShell shellProvider, SettingsType type, ElementType element)
         {
+            if (type == SettingsType.Common)
+                type = element == ElementType.Module ? SettingsType.ModComSettings : SettingsType.GroupOrElementSettings;
+            else if (type == SettingsType.Individual)
+                type = SettingsType.IndividualSettings;
             switch (type)
             {
                 case SettingsType.ModComSettings:

@@ -28,9 +28,9 @@ namespace AutoGRAPHShell.Modules.ElementSelector
         /// <summary>The common settings of the module (groups list, virtual trees) and a selector's individual view options.</summary>
         public virtual IAutoGRAPHSettings[] GetSettingsObject(AGInterfaces.IAutoGRAPHShell shellProvider, SettingsType type, ElementType element)
         {
-            if (type == SettingsType.ModDevComSettings || type == SettingsType.ModCommon || type == SettingsType.ModuleCommon)
+            if (type == SettingsType.ModDevComSettings || type == SettingsType.ModCommon || type == SettingsType.ModuleCommon || (type == SettingsType.Common && element == ElementType.Options))
                 return new IAutoGRAPHSettings[] { new ModDevComSettings() };
-            if (type == SettingsType.ModIndOptions || type == SettingsType.ModuleIndividual || type == SettingsType.ModInd)
+            if (type == SettingsType.ModIndOptions || type == SettingsType.ModuleIndividual || type == SettingsType.ModInd || (type == SettingsType.Individual && element == ElementType.Options))
                 return new IAutoGRAPHSettings[] { new ModDevIndSettings() };
             return null;
         }

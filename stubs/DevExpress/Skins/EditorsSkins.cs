@@ -1,5 +1,5 @@
 // Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
-// The editors' skin: its check box element holds the glyphs of an unchecked and a checked box,
+// The editors' skin: its check box element holds the glyphs of an unchecked and a checked box in their states,
 // drawn the Windows Forms way.
 using System.Drawing;
 using System.Windows.Forms;
@@ -16,8 +16,10 @@ namespace DevExpress.Skins
         {
             var result = new Skin("Editors");
             var image = new SkinImage();
-            image.GetImages().AddImage(DrawCheckBox(ButtonState.Normal));
-            image.GetImages().AddImage(DrawCheckBox(ButtonState.Checked));
+            // four states (normal, hot, pressed, disabled) of the unchecked box, then of the checked one
+            foreach (var check in new[] { ButtonState.Normal, ButtonState.Checked })
+                foreach (var state in new[] { ButtonState.Normal, ButtonState.Normal, ButtonState.Pushed, ButtonState.Inactive })
+                    image.GetImages().AddImage(DrawCheckBox(check | state));
             result[SkinCheckBox].Image = image;
             return result;
         }

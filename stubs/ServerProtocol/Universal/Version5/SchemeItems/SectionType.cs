@@ -21,10 +21,7 @@ namespace ServerProtocol.Universal.Version5.SchemeItems
         DevProfilesContents,
         VirtualDevicesSection,
         Drivers,
-        Implements,
         Triggers,
-        Tasks,
-        GeoFences,
         Geofences,
         Schedulers,
         Conditions,
@@ -87,5 +84,11 @@ namespace ServerProtocol.Universal.Version5.SchemeItems
         Exploration = Formulas,
         InfoElement = Expressions,
         Image = Selectors,
+
+        // The scheme's element kinds under the names the scheme's file name generator stores them by
+        // (implements in .implements.agd files; tasks and geofences one file per element in their folders).
+        Implements = Triggers,
+        Tasks = Schedulers,
+        GeoFences = Conditions,
     }
 }

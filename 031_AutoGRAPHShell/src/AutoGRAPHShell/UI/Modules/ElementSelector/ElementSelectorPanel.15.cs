@@ -590,8 +590,8 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
       this.Controls.Add(this.TopDock);
       this.Name = "ElementSelectorPanel";
       this.Size = new Size(600, 300);
-      this.SetControlSettings += new ControlSettingsEventHandler(this.panelControl1_SelfSettingsNeeded);
-      this.GetControlSettings += new ControlSettingsEventHandler(this.panelControl1_SettingsChanged);
+      this.SetControlSettings += new ControlSettingsEventHandler(this.panelControl1_SettingsChanged);
+      this.GetControlSettings += new ControlSettingsEventHandler(this.panelControl1_SelfSettingsNeeded);
       this.Load += new EventHandler(this.ApplyCaptionsOnLoad);
       ((ISupportInitialize) this.bs).EndInit();
       ((ISupportInitialize) this.barManager).EndInit();

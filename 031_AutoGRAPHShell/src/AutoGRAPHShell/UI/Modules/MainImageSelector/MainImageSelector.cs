@@ -187,6 +187,7 @@ namespace AutoGRAPHShell.UI.Modules.MainImageSelector {
 
         internal ImageCollection[] GetImageCollections(ElementType e) {
             switch(e) {
+                case ElementType.Device:
                 case ElementType.Devices: return new ImageCollection[] { this.smallDeviceImages, this.mediumDeviceImages, this.largeDeviceImages };
                 case ElementType.GeoFences: return new ImageCollection[] { this.smallGeoFenceImages, this.mediumGeoFenceImages, this.largeGeoFenceImages };
                 case ElementType.Drivers: return new ImageCollection[] { this.smallDriverImages, this.mediumDriverImages, this.largeDriverImages };

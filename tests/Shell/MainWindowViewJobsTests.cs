@@ -1,0 +1,269 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Reflection.Emit;
+using System.Windows.Forms;
+using AutoGRAPHShell.UI;
+using DevExpress.XtraBars;
+using DryIoc;
+using Xunit;
+using UIGlobalSettings = AutoGRAPHShell.UI.Classes.GlobalSettings;
+
+namespace Tests.Shell
+{
+    /// <summary>
+    /// The main window's jobs (desktops, view toggles, full screen, languages, shell settings, recovery, updates), each
+    /// through the handler its menu item calls, on the main window as Main builds it with a new scheme open.
+    /// </summary>
+    public class MainWindowViewJobsTests : IClassFixture<MainWindowViewJobsTests.Cleanup>
+    {
+        /// <summary>After the class: the window goes and the program's state is left as the other tests find it (no main window).</summary>
+        public sealed class Cleanup : IDisposable
+        {
+            static readonly string[] Names = { "MainWindow", "FullScreenWindow", "SplashWindow", "AppCore" };
+            readonly object[] before = Names.Select(n => AppState.GetField(n, Any).GetValue(null)).ToArray();
+            readonly Container container = AutoGRAPHShell.Classes.GlobalSettings.Container;
+            readonly object constructor = typeof(AutoGRAPHShell.Classes.GlobalSettingsConstructor).GetField("instance", Any).GetValue(null);
+            readonly string languages = AutoGRAPHShell.Classes.GlobalSettings.intLanguagesFolder;
+
+            public void Dispose()
+            {
+                if (main == null)
+                    return;
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    form.Hide();
+                for (int i = 0; i < Names.Length; i++)
+                    AppState.GetField(Names[i], Any).SetValue(null, before[i]);
+                AutoGRAPHShell.Classes.GlobalSettings.Container = container;
+                if (constructor != null)
+                    typeof(AutoGRAPHShell.Classes.GlobalSettingsConstructor).GetField("instance", Any).SetValue(null, constructor);
+                AutoGRAPHShell.Classes.GlobalSettings.intLanguagesFolder = languages;
+                Application.ThreadException -= OnThreadException;
+                main = null;
+            }
+        }
+
+        static void OnThreadException(object sender, System.Threading.ThreadExceptionEventArgs e) => Errors.Add(e.Exception);
+
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
+        static readonly Assembly Shell = typeof(MainForm).Assembly;
+        static readonly Type AppState = Shell.GetType("AppState", true);
+        static MainForm main;
+
+        /// <summary>What the window's handlers threw (Main hands these to the settings' runtime-event handler, which logs them).</summary>
+        static readonly System.Collections.Generic.List<Exception> Errors = new System.Collections.Generic.List<Exception>();
+
+        static object State(string name) => (object)AppState.GetField(name, Any)?.GetValue(null) ?? AppState.GetProperty(name, Any).GetValue(null);
+
+        static void SetState(string name, object value) => AppState.GetField(name, Any).SetValue(null, value);
+
+        static object Call(Type type, string name, params object[] args) =>
+            type.GetMethods(Any).Single(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(null, args);
+
+        static T Field<T>(object target, string name) => (T)target.GetType().GetField(name, Any).GetValue(target);
+
+        /// <summary>Main's steps up to Application.Run (030 AppStartup.2.cs), then a new scheme opened as the start form opens it.</summary>
+        static MainForm MainWindow()
+        {
+            if (main != null)
+                return main;
+            GiveTheDomainAnEntryAssembly();
+            Application.ThreadException += OnThreadException;
+            var container = new Container();
+            AutoGRAPHShell.Classes.GlobalSettings.Container = container;
+            container.RegisterInstance(typeof(NLog.ILogger), NLog.LogManager.GetLogger("Tests"));
+            Call(typeof(UIGlobalSettings), "InitializeEnvironment", null, null);
+            Call(typeof(UIGlobalSettings), "InitializeFolders");
+            var config = new BrariNo.SystemConfiguration.SystemConfiguration(null, Shell.GetName().Version);
+            SetState("SystemConfig", config);
+            var settings = new UIGlobalSettings();
+            SetState("AppSettings", settings);
+            Call(typeof(UIGlobalSettings), "LoadSettings");
+            // the program's constructor is the UI one (other test classes may have made the base one first)
+            var instance = typeof(AutoGRAPHShell.Classes.GlobalSettingsConstructor).GetField("instance", Any);
+            if (!(instance.GetValue(null) is AutoGRAPHShell.UI.Classes.GlobalSettingsConstructor))
+                instance.SetValue(null, null);
+            var constructor = AutoGRAPHShell.Classes.GlobalSettingsConstructor.GetInstance<AutoGRAPHShell.UI.Classes.GlobalSettingsConstructor>();
+            SetState("SettingsConstructor", constructor);
+            Call(AppState, "RegisterServices");
+            main = new MainForm();
+            SetState("MainWindow", main);
+            container.RegisterInstance(typeof(AGInterfaces.IStorage), Call(AppState, "CreateStorage"), IfAlreadyRegistered.Replace);
+            SetState("SplashWindow", new SplashForm { Owner = main });
+            var fullScreen = new FullScreenForm();
+            SetState("FullScreenWindow", fullScreen);
+            SetState("AppCore", Activator.CreateInstance(Shell.GetType("SchemeShellController", true), config, settings, constructor,
+                new AutoGRAPHShell.Classes.LoggerProvider(null), main, fullScreen));
+            // one language pack beside the program's own (the program ships none)
+            string languages = Path.Combine(Path.GetTempPath(), "jobs-tests-languages-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(languages);
+            File.WriteAllText(Path.Combine(languages, "AutoGRAPHShell.DE.info.xml"),
+                "<autographLanguage Name=\"Deutsch\"><context><languageName value=\"German\" /></context></autographLanguage>");
+            AutoGRAPHShell.Classes.GlobalSettings.intLanguagesFolder = languages + Path.DirectorySeparatorChar;
+            // the user's choice not to see the start form at startup (read in Load): the window opens a new scheme itself
+            main.Load += (s, e) => AutoGRAPHShell.UI.StartForm.StartForm.ShowAtStartup = false;
+            main.Show();
+            for (var until = DateTime.Now.AddSeconds(30); State("AppSettings") is UIGlobalSettings open && open.CurrentScheme == null && DateTime.Now < until;)
+                Application.DoEvents();
+            Unchanged();
+            return main;
+        }
+
+        /// <summary>The shell reads its exe's config through the entry assembly, which a test domain lacks: an empty program becomes it.</summary>
+        static void GiveTheDomainAnEntryAssembly()
+        {
+            if (Assembly.GetEntryAssembly() != null)
+                return;
+            string folder = Path.Combine(Path.GetTempPath(), "jobs-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var program = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("JobsTestsEntry"), AssemblyBuilderAccess.Save, folder);
+            var type = program.DefineDynamicModule("JobsTestsEntry.exe", "JobsTestsEntry.exe").DefineType("Entry");
+            var entry = type.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), Type.EmptyTypes);
+            entry.GetILGenerator().Emit(OpCodes.Ret);
+            type.CreateType();
+            program.SetEntryPoint(entry, PEFileKinds.ConsoleApplication);
+            program.Save("JobsTestsEntry.exe");
+            AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(folder, "JobsTestsEntry.exe"));
+        }
+
+        /// <summary>The new scheme taken as unchanged, so that no question whether to save it waits on a click.</summary>
+        static void Unchanged() => ((AutoGRAPHShell.UI.Classes.GlobalSettings)State("AppSettings")).CurrentScheme.WasModified = false;
+
+        static void Click(string item)
+        {
+            Unchanged();
+            Errors.Clear();
+            Field<BarItem>(main, item).PerformClick();
+            Application.DoEvents();
+            Assert.Empty(Errors);
+        }
+
+        /// <summary>Clicks the item; each window it opens meanwhile is handed to <paramref name="answer"/> (which closes it).</summary>
+        static System.Collections.Generic.List<string> ClickAnswering(string item, Action<Form> answer)
+        {
+            var seen = new System.Collections.Generic.List<string>();
+            var before = Application.OpenForms.Cast<Form>().ToList();
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !before.Contains(f)).ToList())
+                {
+                    seen.Add(form.GetType().Name);
+                    before.Add(form);
+                    answer(form);
+                }
+            };
+            timer.Start();
+            try
+            {
+                Click(item);
+            }
+            finally
+            {
+                timer.Stop();
+            }
+            return seen;
+        }
+
+        static System.Collections.Generic.List<AutoGRAPHShell.Layout> Layouts => (System.Collections.Generic.List<AutoGRAPHShell.Layout>)State("Layouts");
+
+        static string Desktop(MainForm window) => ((AGInterfaces.StoreMultiCaption)typeof(CustomMainForm).GetProperty("CurrentDesktopName", Any).GetValue(window)).IndividualCaption;
+
+        static void SaveDesktopAs(string name) => ClickAnswering("addSchemeItem", form =>
+        {
+            Field<DevExpress.XtraEditors.TextEdit>(form, "captionTextEdit").Text = name;
+            Field<DevExpress.XtraEditors.SimpleButton>(form, "okButton").PerformClick();
+        });
+
+        [Fact]
+        public void DesktopsAreSavedAndSwitched()
+        {
+            MainForm window = MainWindow();
+            SaveDesktopAs("Desk A");
+            SaveDesktopAs("Desk B");
+            Assert.Contains(Layouts, l => l.Caption == "Desk A");
+            Assert.Equal("Desk B", Desktop(window));
+
+            // the desktop chosen in the desktops list is shown
+            var lookup = Field<BarEditItem>(window, "desktopLookupItem");
+            Unchanged();
+            lookup.EditValue = Layouts.First(l => l.Caption == "Desk A");
+            Application.DoEvents();
+            Assert.Equal("Desk A", Desktop(window));
+
+            // the classic desktop: the scheme is shown again with it
+            Click("autoSaveItem2");
+            Assert.True((bool)typeof(CustomMainForm).GetProperty("ClassicDesktopIsOn", Any).GetValue(window));
+        }
+
+        /// <summary>Tools > shell settings: the calculation threads set in the window are taken by the shell and kept in the program's config.</summary>
+        [Fact]
+        public void ShellSettingsAreTakenAndKept()
+        {
+            MainWindow();
+            var seen = ClickAnswering("configureDeviceItem", form =>
+            {
+                Field<DevExpress.XtraEditors.SpinEdit>(form, "_sprThreadsCount").EditValue = 1m;
+                Field<DevExpress.XtraEditors.SimpleButton>(form, "_cmdOk").PerformClick();
+            });
+
+            Assert.Equal(new[] { "ShellSettingsForm" }, seen);
+            Assert.Equal(1, ((AutoGRAPHShell.UI.Classes.GlobalSettings)State("AppSettings")).CalculationThreadsCount);
+            var config = System.Configuration.ConfigurationManager.OpenExeConfiguration(Assembly.GetEntryAssembly().Location);
+            Assert.Equal("1", config.AppSettings.Settings["ThreadsCount"].Value);
+        }
+
+        /// <summary>The language menu lists the language packs; choosing one makes it the interface language and asks to restart.</summary>
+        [Fact]
+        public void InterfaceLanguageIsSwitched()
+        {
+            MainForm window = MainWindow();
+            var menu = Field<BarSubItem>(window, "languageMenu");
+            var german = menu.ItemLinks.Cast<BarItemLink>().Select(l => l.Item).OfType<BarCheckItem>().Single(i => i.Caption.StartsWith("DE"));
+            Errors.Clear();
+            var seen = new System.Collections.Generic.List<string>();
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    seen.Add(box.GetType().Name);
+                    box.DialogResult = DialogResult.Cancel; // restart later
+                }
+            };
+            timer.Start();
+            german.PerformClick();
+            timer.Stop();
+
+            Assert.Empty(Errors);
+            Assert.Equal(new[] { "MessageBoxForm" }, seen);
+            Assert.True(german.Checked);
+            Assert.Equal("DE", ((AutoGRAPHShell.UI.Classes.GlobalSettings)State("AppSettings")).SelectedLang);
+            Assert.Equal("DE", menu.Caption);
+        }
+
+        [Fact]
+        public void ViewTogglesAndFullScreen()
+        {
+            MainForm window = MainWindow();
+            var panels = Field<AutoGRAPHShell.PanelsSettings>(window, "panelsSettings");
+
+            // View > panels: captions off (drag-and-drop follows them); the status bar on and off
+            Click("autoRefreshItem");
+            Assert.False(panels.showCaptions);
+            Assert.False(Field<BarItem>(window, "dragAndDropItem").Enabled);
+            bool statusBar = panels.showStatusBar;
+            Click("fullScreenItem");
+            Assert.NotEqual(statusBar, panels.showStatusBar);
+            Assert.Equal(panels.showStatusBar, Field<Bar>(window, "statusBar").Visible);
+
+            // Desktops > full screen: the full-screen window shows, and goes again
+
+            Click("snapToGridItem");
+            Assert.True(((Form)State("FullScreenWindow")).Visible);
+            Click("snapToGridItem");
+            Assert.False(((Form)State("FullScreenWindow")).Visible);
+        }
+    }
+}
