@@ -21,13 +21,19 @@ namespace Tests.Hosting
     {
         static MainForm main;
 
-        /// <summary>The main window as Main makes it: the container with the shell's services, then MainForm, kept as AppState.MainWindow.</summary>
+        /// <summary>
+        /// The main window as Main makes it: the container with the shell's services, then MainForm, kept as AppState.MainWindow
+        /// (made again on a test thread other than its own: the shell invokes on it and another thread's window never answers).
+        /// </summary>
         static MainForm MainWindow()
         {
-            if (main != null)
-                return main;
-            GiveTheDomainAnEntryAssembly();
             Assembly shell = typeof(MainForm).Assembly;
+            if (main != null && !main.InvokeRequired)
+            {
+                shell.GetType("AppState").GetField("MainWindow", BindingFlags.Public | BindingFlags.Static).SetValue(null, main);
+                return main;
+            }
+            GiveTheDomainAnEntryAssembly();
             var container = new Container();
             AutoGRAPHShell.Classes.GlobalSettings.Container = container;
             container.RegisterInstance(typeof(NLog.ILogger), NLog.LogManager.GetLogger("Tests"));
@@ -57,6 +63,14 @@ namespace Tests.Hosting
             AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(folder, "HostingTestsEntry.exe"));
         }
 
+        /// <summary>Waits for a scheme load on the window's thread, letting its continuations run there (a blocking wait deadlocks).</summary>
+        internal static T Loaded<T>(System.Threading.Tasks.Task<T> task)
+        {
+            while (!task.IsCompleted)
+                System.Windows.Forms.Application.DoEvents();
+            return task.GetAwaiter().GetResult();
+        }
+
         /// <summary>A scheme holding one module of the class (with the stored settings given) is opened by the shell's constructor.</summary>
         static AutoGRAPHShell.InstalledModule OpenSchemeWith(AutoGRAPHShell.UI.Classes.ModuleClassInfo info, AGInterfaces.IAutoGRAPHSettings stored)
         {
@@ -66,7 +80,7 @@ namespace Tests.Hosting
                 module.NewSettings = new[] { new AGInterfaces.AutoGRAPHSettings(stored) };
             var opening = new AutoGRAPHShell.SchemeOpeningResult { SchemeStore = new AutoGRAPHShell.SchemeStore { Modules = new[] { module } } };
 
-            new ShellConstructor().LoadSchemeAsync(settings, opening).GetAwaiter().GetResult();
+            Loaded(new ShellConstructor().LoadSchemeAsync(settings, opening));
 
             return Assert.Single(settings.installedModules);
         }

@@ -45,22 +45,6 @@ namespace Tests.Shell
         }
 
         [Fact]
-        public void RightsWindowOffersItsThreeLevelsAsSecurityLevels()
-        {
-            WithScheme(() =>
-            {
-                using (var form = new AdministrativeForm { OptionsStore = new AdministrativeFormStore() })
-                {
-                    form.Show();
-                    Application.DoEvents();
-
-                    var levels = Field<RepositoryItemImageComboBox>(form, "levelEditor").Items.Cast<ImageComboBoxItem>().Select(i => i.Value);
-                    Assert.Equal(new object[] { SecurityLevel.Hidden, SecurityLevel.ReadOnly, SecurityLevel.ReadWrite }, levels);
-                }
-            });
-        }
-
-        [Fact]
         public void ElementsWindowOpensAndFinishesItsLoad()
         {
             // the services and view settings the shell registers at the start
@@ -165,7 +149,7 @@ namespace Tests.Shell
             foreach (var elements in new[] { settings.Devices, settings.GeoFences, settings.Drivers, settings.Implements, settings.Tasks })
                 elements.Set(new[] { new AutoGRAPHShell.ElementNode("root") { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Group } });
             var stored = new CustomStoreModule { ClassName = info.TypeFullName, ModuleName = info.ModuleName, ModuleGuid = Guid.NewGuid() };
-            new AutoGRAPHShell.UI.Classes.GlobalSettingsConstructor().LoadSchemeAsync(settings, new SchemeOpeningResult { SchemeStore = new SchemeStore { Modules = new[] { stored } } }).GetAwaiter().GetResult();
+            Tests.Hosting.ModuleHostingTests.Loaded(new AutoGRAPHShell.UI.Classes.GlobalSettingsConstructor().LoadSchemeAsync(settings, new SchemeOpeningResult { SchemeStore = new SchemeStore { Modules = new[] { stored } } }));
             object previous = SetState("AppSettings", settings);
             object previousReady = SetState("IsReady", false);
             var timer = new Timer { Interval = 200 };

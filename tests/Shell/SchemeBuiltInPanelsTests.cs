@@ -30,7 +30,7 @@ namespace Tests.Shell
             // as the program opens a scheme: into the shell's settings, whose progress shows in the main window
             var settings = new GlobalSettings { progressBar = (IProgressStatus)window };
             typeof(AutoGRAPHShell.UI.MainForm).Assembly.GetType("AppState").GetField("AppSettings", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, settings);
-            new GlobalSettingsConstructor().LoadSchemeAsync(settings, opening).GetAwaiter().GetResult();
+            Tests.Hosting.ModuleHostingTests.Loaded(new GlobalSettingsConstructor().LoadSchemeAsync(settings, opening));
             // the group and its devices are made through the shell, as the elements window makes them
             var group = new GroupOrElementInfo(GroupNodeType.Group, "Trucks", null);
             Group = group.GUID;
