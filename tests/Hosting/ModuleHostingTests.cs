@@ -25,7 +25,7 @@ namespace Tests.Hosting
         /// The main window as Main makes it: the container with the shell's services, then MainForm, kept as AppState.MainWindow
         /// (made again on a test thread other than its own: the shell invokes on it and another thread's window never answers).
         /// </summary>
-        static MainForm MainWindow()
+        internal static MainForm MainWindow()
         {
             Assembly shell = typeof(MainForm).Assembly;
             if (main != null && !main.InvokeRequired)

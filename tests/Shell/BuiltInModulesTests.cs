@@ -13,6 +13,7 @@ namespace Tests.Shell
     {
         internal static global::AGInterfaces.UI.IAutoGRAPHModule AddToScheme(Type moduleType)
         {
+            Tests.Hosting.ModuleHostingTests.MainWindow(); // the shell places module panels in its main window
             var constructor = GlobalSettingsConstructor.GetInstance<GlobalSettingsConstructor>();
             var info = Assert.Single(GlobalSettingsConstructor.availableModules, m => m.Type == moduleType);
             var errors = new Dictionary<AutoGRAPHShell.InstalledModule, string>();

@@ -97,7 +97,9 @@ namespace Tests.Shell
         [Fact]
         public void ModuleThatCannotBeCreatedIsNotAdded()
         {
-            var constructor = GlobalSettingsConstructor.GetInstance<GlobalSettingsConstructor>();
+            GlobalSettingsConstructor.GetInstance<GlobalSettingsConstructor>();
+            // the base constructor logs the failure (the program's own shows it in a message box)
+            var constructor = new GlobalSettingsConstructor();
             var info = GlobalSettingsConstructor.availableModules.Single(m => m.Type == typeof(FailingTestModule));
             var settings = new GlobalSettings();
 

@@ -17,6 +17,7 @@ namespace Tests.Shell
         [Fact]
         public void ModuleWatchesItsReadersAndReportsNoDeviceWhileNoneIsPlugged()
         {
+            Tests.Hosting.ModuleHostingTests.MainWindow(); // the shell places module panels in its main window
             var constructor = GlobalSettingsConstructor.GetInstance<GlobalSettingsConstructor>();
             var info = Assert.Single(GlobalSettingsConstructor.availableModules, m => m.Type == typeof(AutoGRAPHShell.UI.Modules.OfflineDeviceProvider.OfflineDeviceProvider));
             var errors = new Dictionary<AutoGRAPHShell.InstalledModule, string>();

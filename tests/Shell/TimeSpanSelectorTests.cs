@@ -15,6 +15,7 @@ namespace Tests.Shell
     {
         private static AutoGRAPHShell.InstalledModule AddToScheme()
         {
+            Tests.Hosting.ModuleHostingTests.MainWindow(); // the shell places module panels in its main window
             var constructor = GlobalSettingsConstructor.GetInstance<GlobalSettingsConstructor>();
             var info = Assert.Single(GlobalSettingsConstructor.availableModules, m => m.Type == typeof(AutoGRAPHShell.UI.Modules.TimeSpanSelector.TimeSpanSelector));
             var errors = new Dictionary<AutoGRAPHShell.InstalledModule, string>();
