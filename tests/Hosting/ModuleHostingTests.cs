@@ -47,7 +47,7 @@ namespace Tests.Hosting
         /// The shell reads its exe's config through the entry assembly, which a test domain lacks: an empty program run in
         /// the domain becomes it (no config, so every value is unset).
         /// </summary>
-        static void GiveTheDomainAnEntryAssembly()
+        internal static void GiveTheDomainAnEntryAssembly()
         {
             if (Assembly.GetEntryAssembly() != null)
                 return;

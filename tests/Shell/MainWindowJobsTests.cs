@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
-using System.IO;
 using System.Reflection;
-using System.Reflection.Emit;
 using System.Windows.Forms;
 using AGInterfaces.Classes;
 using AutoGRAPHShell;
@@ -113,19 +111,7 @@ namespace Tests.Shell
         /// <summary>The main window as Main makes it (the shell's services, then MainForm as AppState.MainWindow), in a domain given an entry assembly for its config.</summary>
         private static MainForm MainWindow()
         {
-            if (Assembly.GetEntryAssembly() == null)
-            {
-                string folder = Path.Combine(Path.GetTempPath(), "jobs-tests-" + Guid.NewGuid().ToString("N"));
-                Directory.CreateDirectory(folder);
-                var program = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("JobsTestsEntry"), AssemblyBuilderAccess.Save, folder);
-                var type = program.DefineDynamicModule("JobsTestsEntry.exe", "JobsTestsEntry.exe").DefineType("Entry");
-                var main = type.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), Type.EmptyTypes);
-                main.GetILGenerator().Emit(OpCodes.Ret);
-                type.CreateType();
-                program.SetEntryPoint(main, PEFileKinds.ConsoleApplication);
-                program.Save("JobsTestsEntry.exe");
-                AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(folder, "JobsTestsEntry.exe"));
-            }
+            Tests.Hosting.ModuleHostingTests.GiveTheDomainAnEntryAssembly();
             var container = new DryIoc.Container();
             container.RegisterInstance(typeof(NLog.ILogger), NLog.LogManager.GetLogger("Tests"));
             AutoGRAPHShell.Classes.GlobalSettings.Container = container;

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Reflection.Emit;
 using System.Windows.Forms;
 using AutoGRAPHShell.UI;
 using DevExpress.XtraBars;
@@ -68,7 +67,7 @@ namespace Tests.Shell
         {
             if (main != null)
                 return main;
-            GiveTheDomainAnEntryAssembly();
+            Tests.Hosting.ModuleHostingTests.GiveTheDomainAnEntryAssembly();
             Application.ThreadException += OnThreadException;
             var container = new Container();
             AutoGRAPHShell.Classes.GlobalSettings.Container = container;
@@ -108,23 +107,6 @@ namespace Tests.Shell
                 Application.DoEvents();
             Unchanged();
             return main;
-        }
-
-        /// <summary>The shell reads its exe's config through the entry assembly, which a test domain lacks: an empty program becomes it.</summary>
-        static void GiveTheDomainAnEntryAssembly()
-        {
-            if (Assembly.GetEntryAssembly() != null)
-                return;
-            string folder = Path.Combine(Path.GetTempPath(), "jobs-tests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            var program = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("JobsTestsEntry"), AssemblyBuilderAccess.Save, folder);
-            var type = program.DefineDynamicModule("JobsTestsEntry.exe", "JobsTestsEntry.exe").DefineType("Entry");
-            var entry = type.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), Type.EmptyTypes);
-            entry.GetILGenerator().Emit(OpCodes.Ret);
-            type.CreateType();
-            program.SetEntryPoint(entry, PEFileKinds.ConsoleApplication);
-            program.Save("JobsTestsEntry.exe");
-            AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(folder, "JobsTestsEntry.exe"));
         }
 
         /// <summary>The new scheme taken as unchanged, so that no question whether to save it waits on a click.</summary>
