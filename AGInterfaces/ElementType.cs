@@ -68,7 +68,6 @@ namespace AGInterfaces
         DeviceSwitch,
         Application,
         DataProvider,
-        BaseElement,
         DataArrayGroup,
         Generic,
         RootElement,
@@ -292,6 +291,7 @@ namespace AGInterfaces
         NonTracking = Module,
         Model = Module,
         group = Module,
+        BaseElement = Module,
         // The property card's lists: its core names them Object/GeoFence/Driver/Implement/Task, its UI Devices/GeoFences/....
         Devices = Object,
         GeoFences = GeoFence,

@@ -53,6 +53,20 @@ namespace AutoGRAPHShell.Classes
                     loaded.Add(Tuple.Create(iModule, stored));
             }
 
+            // The main image selector makes its images (which the element selectors' trees show) from its class settings,
+            // none before them, ahead of any module's panels, as the options window has it do when those settings change.
+            var imageSelector = newGlobalSettings.mainImageSelectorModule;
+            try
+            {
+                imageSelector?.Module.FireChanges(imageSelector.ShellProvider as AGInterfaces.IAutoGRAPHShell, SettingsType.Common, ElementType.Options,
+                    new PrevSettingsDelegates((type, element, guid, inheritType) => null), Guid.Empty);
+            }
+            catch (Exception ex)
+            {
+                GlobalSettings.LogFatal("FireChanges", ex, imageSelector);
+                AddException(exceptions, imageSelector, ex.Message);
+            }
+
             foreach (var pair in loaded)
             {
                 var schemeStoreModule = scheme.ModulesSettings?.FirstOrDefault(m => m.ModuleName == pair.Item2.ModuleName);

@@ -71,18 +71,30 @@ namespace Tests.Hosting
             return task.GetAwaiter().GetResult();
         }
 
-        /// <summary>A scheme holding one module of the class (with the stored settings given) is opened by the shell's constructor.</summary>
-        static AutoGRAPHShell.InstalledModule OpenSchemeWith(AutoGRAPHShell.UI.Classes.ModuleClassInfo info, AGInterfaces.IAutoGRAPHSettings stored)
+        /// <summary>
+        /// A scheme holding the shell's main image selector (whose images the element selectors show) and one module of the class
+        /// (with the stored settings given), with the devices given, is opened by the shell's constructor.
+        /// </summary>
+        static AutoGRAPHShell.InstalledModule OpenSchemeWith(AutoGRAPHShell.UI.Classes.ModuleClassInfo info, AGInterfaces.IAutoGRAPHSettings stored,
+            AutoGRAPHShell.ElementsStore devices = null)
         {
             var settings = new AutoGRAPHShell.UI.Classes.GlobalSettings();
+            var images = BaseConstructor.availableModules.Single(m => m.Type == typeof(AutoGRAPHShell.UI.Modules.MainImageSelector.MainImageSelector));
             var module = new AutoGRAPHShell.CustomStoreModule { ClassName = info.TypeFullName, ModuleName = info.ModuleName, ModuleGuid = Guid.NewGuid() };
             if (stored != null)
                 module.NewSettings = new[] { new AGInterfaces.AutoGRAPHSettings(stored) };
-            var opening = new AutoGRAPHShell.SchemeOpeningResult { SchemeStore = new AutoGRAPHShell.SchemeStore { Modules = new[] { module } } };
+            var opening = new AutoGRAPHShell.SchemeOpeningResult
+            {
+                SchemeStore = new AutoGRAPHShell.SchemeStore
+                {
+                    Modules = new[] { new AutoGRAPHShell.CustomStoreModule { ClassName = images.TypeFullName, ModuleName = images.ModuleName, ModuleGuid = Guid.NewGuid() }, module },
+                },
+                DevicesStore = devices,
+            };
 
             Loaded(new ShellConstructor().LoadSchemeAsync(settings, opening));
 
-            return Assert.Single(settings.installedModules);
+            return Assert.Single(settings.installedModules, m => m.ModuleInfo == info);
         }
 
         [Theory]
@@ -159,6 +171,29 @@ namespace Tests.Hosting
 
             Assert.IsType<AutoGRAPHCharts.ModIndSettings>(Assert.Single(added.IndividualSettings));
             Assert.IsType<AutoGRAPHCharts.ChartViewerSettings>(Assert.Single(added.ViewSettings));
+        }
+
+        /// <summary>
+        /// A module that names a device selector gets one, added by the shell on its panel's selector control when the scheme
+        /// opens, and it lists the scheme's devices.
+        /// </summary>
+        [Fact]
+        public void ModuleNamingADeviceSelectorGetsOneListingTheSchemesDevices()
+        {
+            MainWindow();
+            BaseConstructor.GetInstance<BaseConstructor>();
+            var info = Assert.Single(BaseConstructor.availableModules, m => m.Type.Assembly.GetName().Name == "AutoGRAPHFinder.UI");
+            var group = new AutoGRAPHShell.GroupStore { GUID = Guid.NewGuid(), Name = "Trucks" };
+            var truck = new AutoGRAPHShell.ElementStore { GUID = Guid.NewGuid(), Name = "Truck 1", ParentGUID = group.GUID };
+
+            var finder = OpenSchemeWith(info, null, new AutoGRAPHShell.ElementsStore { Groups = new[] { group }, Elements = new[] { truck } });
+
+            var selector = Assert.Single(finder.AutoLinkedModules);
+            Assert.IsType<AutoGRAPHShell.UI.Modules.ElementSelector.DeviceSelector>(selector.Module);
+            var panel = Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)selector.ShellProvider).GetMyPanels());
+            Assert.IsType<AGInterfaces.UI.DeviceSelectorControl>(panel.Parent);
+            var listed = (List<AutoGRAPHShell.Modules.ElementSelector.ElementTreeListNode>)((DevExpress.XtraTreeList.TreeList)Field(panel, "treeList")).DataSource;
+            Assert.Equal(new[] { "Trucks", "Truck 1" }, listed.Take(2).Select(n => n.Name)); // then the devices' data sources
         }
 
         static object Field(object target, string name) =>

@@ -23,8 +23,8 @@ using AutoGRAPHShell.Modules.PropertiesRegistry;
 using AutoGRAPHShell.UI.Extenders;
 using KML;
 using IDeviceDataHandler = AGInterfaces.UI.IDeviceDataHandler;
-using IDeviceSelector = AGInterfaces.UI.IDeviceSelector;
-using IGeoFenceSelector = AGInterfaces.UI.IGeoFenceSelector;
+using IDeviceSelector = AGInterfaces.IDeviceSelector;
+using IGeoFenceSelector = AGInterfaces.IGeoFenceSelector;
 
 namespace AutoGRAPHShell.UI.Classes
 {
