@@ -279,6 +279,9 @@ namespace DevExpress.XtraTreeList
                         focusedNode = node;
                 }
             }
+            // as the tree list does, bound rows keep a focused row: the first one when the focused row is gone
+            if (focusedNode == null && Nodes.FirstNode != null)
+                FocusedNode = Nodes.FirstNode;
             Invalidate();
             NodesReloaded?.Invoke(this, EventArgs.Empty);
         }

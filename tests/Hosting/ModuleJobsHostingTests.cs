@@ -1,0 +1,131 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using AutoGRAPHShell.UI;
+using Xunit;
+using BaseConstructor = AutoGRAPHShell.Classes.GlobalSettingsConstructor;
+
+namespace Tests.Hosting
+{
+    /// <summary>The modules' panels and sheets do their jobs in the running shell, on the data the shell hands them.</summary>
+    public class ModuleJobsHostingTests
+    {
+        static readonly Type AppStateType = typeof(MainForm).Assembly.GetType("AppState");
+
+        static object State(string name, object value)
+        {
+            FieldInfo field = AppStateType.GetField(name, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+            PropertyInfo property = field == null ? AppStateType.GetProperty(name, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic) : null;
+            object previous = field != null ? field.GetValue(null) : property.GetValue(null);
+            if (field != null) field.SetValue(null, value); else property.SetValue(null, value);
+            return previous;
+        }
+
+        static T Field<T>(object owner, string name) =>
+            (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+
+        static AutoGRAPHShell.UI.Classes.ModuleClassInfo ModuleClass(string assembly)
+        {
+            BaseConstructor.GetInstance<BaseConstructor>();
+            return Assert.Single(BaseConstructor.availableModules, m => m.Type.Assembly.GetName().Name == assembly);
+        }
+
+        [Fact]
+        public void UserToolbarButtonInTheMainWindowStartsItsProgram()
+        {
+            MainForm window = ModuleHostingTests.MainWindow();
+            string touched = Path.Combine(Path.GetTempPath(), "toolbar-" + Guid.NewGuid().ToString("N"));
+            var toolbar = new AutoGRAPHUserPanel.ModIndSettings
+            {
+                Items = new List<AutoGRAPHUserPanel.Settings.ItemSettingsBase>
+                {
+                    new AutoGRAPHUserPanel.Settings.ButtonItemSettings(null, "Touch", false,
+                        new AutoGRAPHUserPanel.Settings.ApplicationActionSettings { ApplicationPath = "/usr/bin/touch", Arguments = touched }),
+                },
+            };
+            var added = ModuleHostingTests.OpenSchemeWith(ModuleClass("AutoGRAPHUserPanel.UI"), toolbar);
+
+            var bars = Field<DevExpress.XtraBars.BarManager>(window, "barManager");
+            var button = Assert.Single(bars.Bars.Cast<DevExpress.XtraBars.Bar>(), b => b.Tag == added).ItemLinks[0].Item;
+            button.PerformClick();
+
+            for (int i = 0; i < 100 && !File.Exists(touched); i++)
+                Thread.Sleep(50);
+            Assert.True(File.Exists(touched));
+            File.Delete(touched);
+        }
+
+        /// <summary>
+        /// The elements window, as the main window opens it on a device, shows the vehicle card's certificate sheet of the
+        /// device (the shell's own rights: editable) with the device's values in the shell's properties registry.
+        /// </summary>
+        [Fact]
+        public void VehicleCertificateSheetOfADeviceOpensInTheElementsWindowWithTheDevicesRegistryValues()
+        {
+            const string make = "Interface.VehicleCard.ElmDevComOptCertSheet.txtMake";
+            MainForm window = ModuleHostingTests.MainWindow();
+            var info = ModuleClass("AutoGRAPHVehicleCard.UI");
+            var settings = new AutoGRAPHShell.UI.Classes.GlobalSettings { CurrentScheme = new AutoGRAPHShell.AGScheme("Test scheme", Guid.NewGuid()), progressBar = window };
+            object previous = State("AppSettings", settings), previousFullScreen = State("FullScreenWindow", new FullScreenForm());
+            // a scheme with the card and the shell's properties registry
+            var stored = new[] { info, BaseConstructor.availableModules.Single(m => m.Type.Name == "PropertiesRegistry") }
+                .Select(m => new AutoGRAPHShell.CustomStoreModule { ClassName = m.TypeFullName, ModuleName = m.ModuleName, ModuleGuid = Guid.NewGuid() }).ToArray();
+            ModuleHostingTests.Loaded(new AutoGRAPHShell.UI.Classes.GlobalSettingsConstructor().LoadSchemeAsync(settings,
+                new AutoGRAPHShell.SchemeOpeningResult { SchemeStore = new AutoGRAPHShell.SchemeStore { Modules = stored } }));
+            var added = Assert.Single(settings.installedModules, m => m.Module.GetType() == info.Type);
+            // a device the shell adds to the scheme
+            var shell = (AGInterfaces.IAutoGRAPHShell)added.ShellProvider;
+            var van = new AutoGRAPHShell.ElementNode("Van") { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
+            Assert.True(shell.SetElementNodes(AGInterfaces.ElementType.Device, new[] { van }));
+            var registry = shell.PropertiesRegistry;
+            registry.SetProps(AGInterfaces.ElementType.Device, van.GUID, new[] { new AGInterfaces.RegistryProperty(make) { value = "VOLVO" } }, false);
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            Exception failure = null;
+            string shown = null;
+            try
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    var form = State("CustomSetupWindow", null) as ElementsForm;
+                    State("CustomSetupWindow", form);
+                    if (form == null || !form.Visible)
+                        return;
+                    timer.Stop();
+                    try
+                    {
+                        // the vehicle card's option of the device, focused as a click in the options tree does
+                        var options = Field<DevExpress.XtraTreeList.TreeList>(form, "optionsTree");
+                        var option = Field<List<AutoGRAPHShell.OptionsTreeViewNode>>(form, "optionsNodes").First(n => n.iModule == added && n.Type == AGInterfaces.SettingsType.ElementType);
+                        options.FocusedNode = options.FindNodeByKeyID(option.ID);
+                        form.GetType().GetMethod("fillControlsWithoutErrorFlash", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+                        var page = Field<DevExpress.XtraTab.XtraTabControl>(form, "optionsTabs").SelectedTabPage;
+                        var sheet = Assert.IsType<AutoGRAPHVehicleCard.UI.VehicleCardElmDevComOptCertSheet>(Assert.Single(page.Controls.Cast<Control>()));
+                        Assert.True(sheet.Enabled); // full rights: editable
+                        var text = Field<DevExpress.XtraEditors.TextEdit>(sheet, "txtMake");
+                        shown = (string)text.EditValue;
+                        Assert.False(text.Properties.ReadOnly); // the device's own value
+                    }
+                    catch (Exception ex) { failure = ex; }
+                    form.Close();
+                };
+                timer.Start();
+
+                typeof(MainForm).GetMethod("ShowElementsForm", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(window, new object[] { window, AGInterfaces.ElementType.Device, van.GUID, null });
+
+                Assert.Null(failure);
+                Assert.Equal("VOLVO", shown);
+            }
+            finally
+            {
+                timer.Dispose();
+                State("AppSettings", previous);
+                State("FullScreenWindow", previousFullScreen);
+            }
+        }
+    }
+}
