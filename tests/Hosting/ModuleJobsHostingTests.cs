@@ -34,30 +34,56 @@ namespace Tests.Hosting
             return Assert.Single(BaseConstructor.availableModules, m => m.Type.Assembly.GetName().Name == assembly);
         }
 
+        /// <summary>
+        /// A button made in the toolbar editor of the options window, its program set in the action editor, is applied: the
+        /// main window's toolbar is made again with it, and the button starts the program.
+        /// </summary>
         [Fact]
-        public void UserToolbarButtonInTheMainWindowStartsItsProgram()
+        public void ButtonMadeInTheToolbarEditorOfTheOptionsWindowStartsItsProgramFromTheMainWindowsToolbar()
         {
             MainForm window = ModuleHostingTests.MainWindow();
             string touched = Path.Combine(Path.GetTempPath(), "toolbar-" + Guid.NewGuid().ToString("N"));
-            var toolbar = new AutoGRAPHUserPanel.ModIndSettings
+            var added = ModuleHostingTests.OpenSchemeWith(ModuleClass("AutoGRAPHUserPanel.UI"), new AutoGRAPHUserPanel.ModIndSettings());
+            ((AutoGRAPHShell.UI.Classes.GlobalSettings)added.Settings).progressBar = window;
+            object previous = State("AppSettings", added.Settings);
+            try
             {
-                Items = new List<AutoGRAPHUserPanel.Settings.ItemSettingsBase>
-                {
-                    new AutoGRAPHUserPanel.Settings.ButtonItemSettings(null, "Touch", false,
-                        new AutoGRAPHUserPanel.Settings.ApplicationActionSettings { ApplicationPath = "/usr/bin/touch", Arguments = touched }),
-                },
-            };
-            var added = ModuleHostingTests.OpenSchemeWith(ModuleClass("AutoGRAPHUserPanel.UI"), toolbar);
+                var form = new OptionsForm { OptionsStore = new AutoGRAPHShell.OptionsFormStore(), SelectedElementType = AGInterfaces.ElementType.Options };
+                Invoke(form, "OptionsForm_Load", form, EventArgs.Empty);
+                var option = Field<List<AutoGRAPHShell.OptionsTreeViewNode>>(form, "treeViewNodes").First(n => n.iModule == added && n.Type == AGInterfaces.SettingsType.Individual);
+                var tree = Field<DevExpress.XtraTreeList.TreeList>(form, "treeList");
+                tree.FocusedNode = tree.FindNodeByKeyID(option.ID);
+                Invoke(form, "searchDebouncing_Tick", null, EventArgs.Empty); // the focus rested: its pages are made
+                var editor = Field<DevExpress.XtraTab.XtraTabControl>(form, "xtcPages").TabPages.Cast<DevExpress.XtraTab.XtraTabPage>()
+                    .SelectMany(p => p.Controls.OfType<AutoGRAPHUserPanel.UI.Form.UserPanelSettingsForm>()).Single();
 
-            var bars = Field<DevExpress.XtraBars.BarManager>(window, "barManager");
-            var button = Assert.Single(bars.Bars.Cast<DevExpress.XtraBars.Bar>(), b => b.Tag == added).ItemLinks[0].Item;
-            button.PerformClick();
+                var create = (DevExpress.XtraBars.BarSubItem)Field<DevExpress.XtraBars.Bar>(editor, "barMain").ItemLinks.Cast<DevExpress.XtraBars.BarItemLink>().Single().Item;
+                create.ItemLinks.Cast<DevExpress.XtraBars.BarItemLink>().Single(l => l.Item.Caption == editor.str_AddButtonCaption).Item.PerformClick();
+                var action = Field<object>(editor, "actionSettingsForm");
+                Field<DevExpress.XtraEditors.TextEdit>(action, "txtActionApp").Text = "/usr/bin/touch";
+                Field<DevExpress.XtraEditors.TextEdit>(action, "txtArguments").Text = touched;
+                Invoke(form, "btnOK_Click", Field<object>(form, "btnApply"), EventArgs.Empty); // the Apply button
 
-            for (int i = 0; i < 100 && !File.Exists(touched); i++)
-                Thread.Sleep(50);
-            Assert.True(File.Exists(touched));
-            File.Delete(touched);
+                var bars = Field<DevExpress.XtraBars.BarManager>(window, "barManager");
+                var bar = Assert.Single(bars.Bars.Cast<DevExpress.XtraBars.Bar>(), b => b.Tag == added);
+                var button = Assert.Single(bar.ItemLinks.Cast<DevExpress.XtraBars.BarItemLink>()).Item;
+                Assert.Equal(editor.str_NewButton + " 1", button.Hint);
+                form.Dispose();
+
+                button.PerformClick();
+                for (int i = 0; i < 100 && !File.Exists(touched); i++)
+                    Thread.Sleep(50);
+                Assert.True(File.Exists(touched));
+                File.Delete(touched);
+            }
+            finally
+            {
+                State("AppSettings", previous);
+            }
         }
+
+        static void Invoke(object target, string name, params object[] args) =>
+            target.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Instance).Single(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(target, args);
 
         /// <summary>
         /// The elements window, as the main window opens it on a device, shows the vehicle card's certificate sheet of the
