@@ -48,14 +48,7 @@ namespace Tests.Hosting
             object previous = State("AppSettings", added.Settings);
             try
             {
-                var form = new OptionsForm { OptionsStore = new AutoGRAPHShell.OptionsFormStore(), SelectedElementType = AGInterfaces.ElementType.Options };
-                Invoke(form, "OptionsForm_Load", form, EventArgs.Empty);
-                var option = Field<List<AutoGRAPHShell.OptionsTreeViewNode>>(form, "treeViewNodes").First(n => n.iModule == added && n.Type == AGInterfaces.SettingsType.Individual);
-                var tree = Field<DevExpress.XtraTreeList.TreeList>(form, "treeList");
-                tree.FocusedNode = tree.FindNodeByKeyID(option.ID);
-                Invoke(form, "searchDebouncing_Tick", null, EventArgs.Empty); // the focus rested: its pages are made
-                var editor = Field<DevExpress.XtraTab.XtraTabControl>(form, "xtcPages").TabPages.Cast<DevExpress.XtraTab.XtraTabPage>()
-                    .SelectMany(p => p.Controls.OfType<AutoGRAPHUserPanel.UI.Form.UserPanelSettingsForm>()).Single();
+                var form = OptionsWindowOn(added, out AutoGRAPHUserPanel.UI.Form.UserPanelSettingsForm editor);
 
                 var create = (DevExpress.XtraBars.BarSubItem)Field<DevExpress.XtraBars.Bar>(editor, "barMain").ItemLinks.Cast<DevExpress.XtraBars.BarItemLink>().Single().Item;
                 create.ItemLinks.Cast<DevExpress.XtraBars.BarItemLink>().Single(l => l.Item.Caption == editor.str_AddButtonCaption).Item.PerformClick();
@@ -80,6 +73,52 @@ namespace Tests.Hosting
             {
                 State("AppSettings", previous);
             }
+        }
+
+        /// <summary>
+        /// The fields processing options sheet, applied in the options window, hands its settings to the module's panel in the
+        /// main window, which the module's toolbar button then shows.
+        /// </summary>
+        [Fact]
+        public void FieldsProcessingOptionsAppliedInTheOptionsWindowReachItsPanelWhichItsButtonShows()
+        {
+            MainForm window = ModuleHostingTests.MainWindow();
+            var added = ModuleHostingTests.OpenSchemeWith(ModuleClass("AutoGRAPHFieldsProcessing.UI"), new AutoGRAPHFieldsProcessing.ModIndSettings { SaveImages = true });
+            ((AutoGRAPHShell.UI.Classes.GlobalSettings)added.Settings).progressBar = window;
+            object previous = State("AppSettings", added.Settings);
+            try
+            {
+                var form = OptionsWindowOn(added, out AutoGRAPHFieldsProcessing.UI.FieldsProcessingModIndOptSheet sheet);
+                Field<DevExpress.XtraEditors.CheckEdit>(sheet, "checkEdit1").Checked = false;
+                Invoke(form, "btnOK_Click", Field<object>(form, "btnApply"), EventArgs.Empty); // the Apply button
+                form.Dispose();
+
+                var panel = (AutoGRAPHFieldsProcessing.UI.FieldsProcessingPanel)Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider).GetMyPanels());
+                Assert.False(Field<AutoGRAPHFieldsProcessing.ModIndSettings>(panel, "moduleSettings").SaveImages);
+                var dock = (DevExpress.XtraBars.Docking.DockPanel)panel.Parent;
+                dock.Visibility = DevExpress.XtraBars.Docking.DockVisibility.Hidden;
+                var bars = Field<DevExpress.XtraBars.BarManager>(window, "barManager");
+                Assert.Single(bars.Bars.Cast<DevExpress.XtraBars.Bar>(), b => b.Tag == added).ItemLinks[0].Item.PerformClick();
+                Assert.Equal(DevExpress.XtraBars.Docking.DockVisibility.Visible, dock.Visibility);
+            }
+            finally
+            {
+                State("AppSettings", previous);
+            }
+        }
+
+        /// <summary>The options window (as the main window opens it) with the pages of the module's own settings shown.</summary>
+        static OptionsForm OptionsWindowOn<T>(AutoGRAPHShell.InstalledModule module, out T sheet)
+        {
+            var form = new OptionsForm { OptionsStore = new AutoGRAPHShell.OptionsFormStore(), SelectedElementType = AGInterfaces.ElementType.Options };
+            Invoke(form, "OptionsForm_Load", form, EventArgs.Empty);
+            var option = Field<List<AutoGRAPHShell.OptionsTreeViewNode>>(form, "treeViewNodes").First(n => n.iModule == module && n.Type == AGInterfaces.SettingsType.Individual);
+            var tree = Field<DevExpress.XtraTreeList.TreeList>(form, "treeList");
+            tree.FocusedNode = tree.FindNodeByKeyID(option.ID);
+            Invoke(form, "searchDebouncing_Tick", null, EventArgs.Empty); // the focus rested: its pages are made
+            sheet = Field<DevExpress.XtraTab.XtraTabControl>(form, "xtcPages").TabPages.Cast<DevExpress.XtraTab.XtraTabPage>()
+                .SelectMany(p => p.Controls.OfType<T>()).Single();
+            return form;
         }
 
         static void Invoke(object target, string name, params object[] args) =>
