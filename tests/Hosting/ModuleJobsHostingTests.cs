@@ -136,23 +136,22 @@ namespace Tests.Hosting
             var info = ModuleClass("AutoGRAPHVehicleCard.UI");
             var settings = new AutoGRAPHShell.UI.Classes.GlobalSettings { CurrentScheme = new AutoGRAPHShell.AGScheme("Test scheme", Guid.NewGuid()), progressBar = window };
             object previous = State("AppSettings", settings), previousFullScreen = State("FullScreenWindow", new FullScreenForm());
-            // a scheme with the card and the shell's properties registry
-            var stored = new[] { info, BaseConstructor.availableModules.Single(m => m.Type.Name == "PropertiesRegistry") }
-                .Select(m => new AutoGRAPHShell.CustomStoreModule { ClassName = m.TypeFullName, ModuleName = m.ModuleName, ModuleGuid = Guid.NewGuid() }).ToArray();
-            ModuleHostingTests.Loaded(new AutoGRAPHShell.UI.Classes.GlobalSettingsConstructor().LoadSchemeAsync(settings,
-                new AutoGRAPHShell.SchemeOpeningResult { SchemeStore = new AutoGRAPHShell.SchemeStore { Modules = stored } }));
-            var added = Assert.Single(settings.installedModules, m => m.Module.GetType() == info.Type);
-            // a device the shell adds to the scheme
-            var shell = (AGInterfaces.IAutoGRAPHShell)added.ShellProvider;
-            var van = new AutoGRAPHShell.ElementNode("Van") { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
-            Assert.True(shell.SetElementNodes(AGInterfaces.ElementType.Device, new[] { van }));
-            var registry = shell.PropertiesRegistry;
-            registry.SetProps(AGInterfaces.ElementType.Device, van.GUID, new[] { new AGInterfaces.RegistryProperty(make) { value = "VOLVO" } }, false);
             var timer = new System.Windows.Forms.Timer { Interval = 200 };
-            Exception failure = null;
-            string shown = null;
             try
             {
+                // a scheme with the card and the shell's properties registry
+                var stored = new[] { info, BaseConstructor.availableModules.Single(m => m.Type.Name == "PropertiesRegistry") }
+                    .Select(m => new AutoGRAPHShell.CustomStoreModule { ClassName = m.TypeFullName, ModuleName = m.ModuleName, ModuleGuid = Guid.NewGuid() }).ToArray();
+                ModuleHostingTests.Loaded(new AutoGRAPHShell.UI.Classes.GlobalSettingsConstructor().LoadSchemeAsync(settings,
+                    new AutoGRAPHShell.SchemeOpeningResult { SchemeStore = new AutoGRAPHShell.SchemeStore { Modules = stored } }));
+                var added = Assert.Single(settings.installedModules, m => m.Module.GetType() == info.Type);
+                // a device the shell adds to the scheme
+                var shell = (AGInterfaces.IAutoGRAPHShell)added.ShellProvider;
+                var van = new AutoGRAPHShell.ElementNode("Van") { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
+                Assert.True(shell.SetElementNodes(AGInterfaces.ElementType.Device, new[] { van }));
+                shell.PropertiesRegistry.SetProps(AGInterfaces.ElementType.Device, van.GUID, new[] { new AGInterfaces.RegistryProperty(make) { value = "VOLVO" } }, false);
+                Exception failure = null;
+                string shown = null;
                 timer.Tick += (sender, e) =>
                 {
                     var form = State("CustomSetupWindow", null) as ElementsForm;
