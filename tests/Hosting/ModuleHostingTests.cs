@@ -75,7 +75,7 @@ namespace Tests.Hosting
         /// A scheme holding the shell's main image selector (whose images the element selectors show) and one module of the class
         /// (with the stored settings given), with the devices given, is opened by the shell's constructor.
         /// </summary>
-        static AutoGRAPHShell.InstalledModule OpenSchemeWith(AutoGRAPHShell.UI.Classes.ModuleClassInfo info, AGInterfaces.IAutoGRAPHSettings stored,
+        internal static AutoGRAPHShell.InstalledModule OpenSchemeWith(AutoGRAPHShell.UI.Classes.ModuleClassInfo info, AGInterfaces.IAutoGRAPHSettings stored,
             AutoGRAPHShell.ElementsStore devices = null)
         {
             var settings = new AutoGRAPHShell.UI.Classes.GlobalSettings();
