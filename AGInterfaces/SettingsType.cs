@@ -6,7 +6,7 @@ namespace AGInterfaces
     /// (Viewer, view, Panels, moduleOptionsOpened, RootComponentSettings, SystemStartup, Variables, GroupContent) are that one value.
     /// Common is also a module class's settings and sheets (the options window's class options; Module and, in the element
     /// window, ElementType, and in the rights window, Option are its other names); Individual a module's own (OldOption, ModuleType, ModuleInd, RuntimeInd, Control,
-    /// IndividualSettingsObject, ModIndOptSheet, device, ModIndOnly, modIndividualOptsEntered, ViewerElemtInfo, SoftwareGlobal).
+    /// IndividualSettingsObject, ModIndOptSheet, device, ModIndOnly, modIndividualOptsEntered, ViewerElemtInfo, Graphics, ModuleSpecific, SoftwareGlobal).
     /// </summary>
     [System.Flags]
     public enum SettingsType : long
@@ -112,7 +112,7 @@ namespace AGInterfaces
         Delivery = unchecked((long)0x8000000000000000UL) | ((long)44 << 54),
         Form = unchecked((long)0x8000000000000000UL) | ((long)45 << 54),
         Control = Individual,
-        ModuleSpecific = unchecked((long)0x8000000000000000UL) | ((long)47 << 54),
+        ModuleSpecific = Individual,
         Settings = unchecked((long)0x8000000000000000UL) | ((long)48 << 54),
         GroupedCommon = unchecked((long)0x8000000000000000UL) | ((long)49 << 54),
         GroupedIndependent = unchecked((long)0x8000000000000000UL) | ((long)50 << 54),
@@ -204,7 +204,7 @@ namespace AGInterfaces
         moduleCommon = unchecked((long)0x8000000000000000UL) | ((long)136 << 54),
         wsComSettings = unchecked((long)0x8000000000000000UL) | ((long)137 << 54),
         ViewerElemtInfo = Individual,
-        Graphics = unchecked((long)0x8000000000000000UL) | ((long)139 << 54),
+        Graphics = Individual,
         moduleOptionsOpened = Common,
         ModComChat = unchecked((long)0x8000000000000000UL) | ((long)141 << 54),
         SoftwareGlobal = Individual,

@@ -39,6 +39,7 @@ namespace AutoGRAPHCharts
 					switch (comeElementType)
 					{
 						case ElementType.Model:
+						case ElementType.Device:
 							return new[] { new ModIndSettings() };
 					}
 					break;

@@ -83,7 +83,7 @@ namespace AutoGRAPHShell.Classes
         private static bool IsIndividual(SettingsType type)
         {
             return type == SettingsType.Individual || type == SettingsType.IndividualSettings || type == SettingsType.ModuleIndividual
-                || type == SettingsType.ModInd || type == SettingsType.ModuleInd || type == SettingsType.grpIndSettings;
+                || type == SettingsType.ModInd || type == SettingsType.ModuleInd || type == SettingsType.grpIndSettings || type == SettingsType.ElementIndividual;
         }
 
         private static bool Inherits(InheritType inheritType)

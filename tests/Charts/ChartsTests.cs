@@ -161,7 +161,7 @@ namespace Tests.Charts
 
             Assert.IsType<ChartViewerSettings>(Assert.Single(module.GetSettingsObject(null, SettingsType.Viewer, ElementType.Device)));
             Assert.IsType<ModIndSettings>(Assert.Single(module.GetSettingsObject(null, SettingsType.ViewerElemtInfo, ElementType.Model)));
-            Assert.Null(module.GetSettingsObject(null, SettingsType.ViewerElemtInfo, ElementType.Device));
+            Assert.Null(module.GetSettingsObject(null, SettingsType.ViewerElemtInfo, ElementType.GeoFence));
         }
 
         [Fact]

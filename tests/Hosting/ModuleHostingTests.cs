@@ -72,7 +72,7 @@ namespace Tests.Hosting
         }
 
         /// <summary>A scheme holding one module of the class (with the stored settings given) is opened by the shell's constructor.</summary>
-        static AutoGRAPHShell.InstalledModule OpenSchemeWith(AutoGRAPHShell.UI.Classes.ModuleClassInfo info, AGInterfaces.IAutoGRAPHSettings stored)
+        internal static AutoGRAPHShell.InstalledModule OpenSchemeWith(AutoGRAPHShell.UI.Classes.ModuleClassInfo info, AGInterfaces.IAutoGRAPHSettings stored)
         {
             var settings = new AutoGRAPHShell.UI.Classes.GlobalSettings();
             var module = new AutoGRAPHShell.CustomStoreModule { ClassName = info.TypeFullName, ModuleName = info.ModuleName, ModuleGuid = Guid.NewGuid() };
