@@ -168,7 +168,44 @@ namespace Tests.Start
             m => Until(() => CurrentScheme?.GUID == first && Trees().All(t => t.Nodes.Length > 0) && !Application.OpenForms.OfType<StartForm>().Any(f => f.Visible)),
             m => Note("openFromStartForm", CurrentScheme.Caption == "Copy" && SavedRootGroups()),
             m => (Field<BarCheckItem>(m, "eventLogCheckItem").Checked = true),
-            m => Note("eventLog", EventLogShows("Loading the scheme " + first)));
+            m => Note("eventLog", EventLogShows("Loading the scheme " + first)),
+            // recent: the scheme opened from the start form leads the recently used ones, and the scheme menu marks it so
+            m => Note("recent", m.RecentlyUsedSchemes.FirstOrDefault() == first && SchemeMenuLinks(m).Count(l => l.MostRecentlyUsed) == 1
+                && SchemeMenuLinks(m).Single(l => l.MostRecentlyUsed).Item.Tag is AGScheme recent && recent.GUID == first),
+            // export: the current scheme's files are written, as an archive, to the file named in the save dialog
+            m => Click(m, "exportReportItem"),
+            m => AnswerFileDialog(m, exported = Path.Combine(Path.GetDirectoryName(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile), "export.scheme")),
+            m => Until(() => File.Exists(exported)),
+            m => { using (var zip = Ionic.Zip.ZipFile.Read(exported)) return Note("export", zip.EntryFileNames.Contains(first + ".xml")); },
+            // delete: once the question is answered OK the current scheme leaves the storage and stays open as changed (to be saved anew)
+            m => Click(m, "renameDesktopItem"),
+            m => Answer(DialogResult.OK),
+            m => Until(() => !Stored(first)),
+            m => Note("delete", CurrentScheme.GUID == first && CurrentScheme.WasModified));
+
+        private static string exported;
+
+        private static IEnumerable<BarItemLink> SchemeMenuLinks(MainForm window) => Field<BarSubItem>(window, "helpMenuItem").ItemLinks.Where(l => l.Item.Tag is AGScheme);
+
+        /// <summary>Answers the message box shown.</summary>
+        private static bool Answer(DialogResult answer)
+        {
+            Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+            if (box != null)
+                box.DialogResult = answer;
+            return box != null;
+        }
+
+        /// <summary>Names the file in the main window's save dialog (Mono's own dialog form) and confirms it.</summary>
+        private static bool AnswerFileDialog(MainForm window, string file)
+        {
+            SaveFileDialog dialog = Field<SaveFileDialog>(window, "saveSchemeFileDialog");
+            if (!(Field<Form>(dialog, "form") is Form form) || !form.Visible)
+                return false;
+            Field<ComboBox>(dialog, "fileNameComboBox").Text = file;
+            Field<Button>(dialog, "openSaveButton").PerformClick();
+            return true;
+        }
 
         internal static readonly Lazy<Dictionary<string, object>> Seen = new Lazy<Dictionary<string, object>>(() => ProgramRun.Run(JobsDriver));
 
@@ -201,5 +238,14 @@ namespace Tests.Start
 
         [Fact]
         public void TheEventLogWindowShowsTheShellsMessages() => Check("eventLog");
+
+        [Fact]
+        public void OpeningASchemeMakesItTheRecentOneTheSchemeMenuMarks() => Check("recent");
+
+        [Fact]
+        public void ExportWritesTheCurrentSchemesArchiveToTheFileChosen() => Check("export");
+
+        [Fact]
+        public void DeleteRemovesTheCurrentSchemeFromTheStorage() => Check("delete");
     }
 }
