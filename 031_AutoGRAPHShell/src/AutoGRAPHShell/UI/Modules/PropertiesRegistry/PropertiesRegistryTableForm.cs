@@ -257,7 +257,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
 			gridViewItems.FocusedRowHandle = gridViewItems.GetVisibleRowHandle(index);
 			gridViewItems.SelectRow(gridViewItems.FocusedRowHandle);
 
-			if (pt.type != PropType.TaringTable) return;
+			if (pt.type != PropType.TareTable) return;
 
 			var curTarRow = pt.Entries[index];
 			if (curTarRow == null) return;

@@ -22,7 +22,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
 
     public partial class PropertiesRegistryTaringForm : DevExpress.XtraEditors.XtraForm
     {
-        [Translatable] public LookUpEditItem[] approximationLookUpEditItems;
+        [Translatable] public LookUpEditItem[] approximationLookUpEditItems = { new LookUpEditItem(ApproximationType.Linear, nameof(ApproximationType.Linear)), new LookUpEditItem(ApproximationType.Spline, nameof(ApproximationType.Spline)) };
         [Translatable] public string str_ErrorMessageCantBeEmpty;
         [Translatable] public string str_ErrorMessageCantBeNegative;
         [Translatable] public string str_ErrorMessageCantBeZero;
@@ -213,7 +213,6 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
             this.approximationLookUp.Properties.DropDownRows = this.approximationLookUpEditItems.Length;
 
             this.InitializeControls();
-            this.LoadTareTable();
 
             UserLookAndFeel lookAndFeel = this.gridControl.LookAndFeel;
             Skin gridSkin = GridSkins.GetSkin(lookAndFeel);
@@ -234,6 +233,8 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
             this.backgroundBrush = new SolidBrush(backColor);
             this.dashedPen = new Pen(Color.FromArgb(100, foreColor)) { DashStyle = System.Drawing.Drawing2D.DashStyle.Dash };
 
+            // the table's values redraw the chart as they are set: after the pens and brushes it draws with
+            this.LoadTareTable();
             this.RedrawChart();
         }
 
