@@ -5,8 +5,10 @@ namespace AGInterfaces
     /// Common is also what the shell asks a module's panels and their view settings with; the names the modules ask it under
     /// (Viewer, view, Panels, moduleOptionsOpened, RootComponentSettings, SystemStartup, Variables, GroupContent) are that one value.
     /// Common is also a module class's settings and sheets (the options window's class options; Module and, in the element
-    /// window, ElementType, and in the rights window, Option are its other names); Individual a module's own (OldOption, ModuleType, ModuleInd, RuntimeInd, Control,
-    /// IndividualSettingsObject, ModIndOptSheet, device, ModIndOnly, modIndividualOptsEntered, ViewerElemtInfo, SoftwareGlobal).
+    /// window, ElementType, Compiled and ElementArray, and in the rights window, Option are its other names); Individual a module's own (OldOption, ModuleType,
+    /// Independent, GroupArray, ModuleInd, RuntimeInd, Control, IndividualSettingsObject, ModIndOptSheet, device, ModIndOnly, modIndividualOptsEntered,
+    /// ViewerElemtInfo, SoftwareGlobal). The element window's sheets of an element's own settings are IndividualElementSettingsType (CompiledElement) for
+    /// the class's and IndividualModuleSettingsType (IndependentElement) for the module's.
     /// </summary>
     [System.Flags]
     public enum SettingsType : long
@@ -104,7 +106,7 @@ namespace AGInterfaces
         ElementCommon = unchecked((long)0x8000000000000000UL) | ((long)36 << 54),
         DeviceDataHandler = unchecked((long)0x8000000000000000UL) | ((long)37 << 54),
         CurrentSettings = unchecked((long)0x8000000000000000UL) | ((long)38 << 54),
-        Compiled = unchecked((long)0x8000000000000000UL) | ((long)39 << 54),
+        Compiled = Common,
         ElementType = Common,
         CommonElementSettings = unchecked((long)0x8000000000000000UL) | ((long)41 << 54),
         Special = unchecked((long)0x8000000000000000UL) | ((long)42 << 54),
@@ -125,9 +127,9 @@ namespace AGInterfaces
         TripsSelector = unchecked((long)0x8000000000000000UL) | ((long)57 << 54),
         Logic = unchecked((long)0x8000000000000000UL) | ((long)58 << 54),
         DataDisplaySettings = unchecked((long)0x8000000000000000UL) | ((long)59 << 54),
-        Independent = unchecked((long)0x8000000000000000UL) | ((long)60 << 54),
-        CompiledElement = unchecked((long)0x8000000000000000UL) | ((long)61 << 54),
-        IndependentElement = unchecked((long)0x8000000000000000UL) | ((long)62 << 54),
+        Independent = Individual,
+        CompiledElement = IndividualElementSettingsType,
+        IndependentElement = IndividualModuleSettingsType,
         IndividualElementSettingsType = unchecked((long)0x8000000000000000UL) | ((long)63 << 54),
         ModuleType = Individual,
         IndividualModuleSettingsType = unchecked((long)0x8000000000000000UL) | ((long)65 << 54),
@@ -297,8 +299,8 @@ namespace AGInterfaces
         SerialNo = unchecked((long)0x8000000000000000UL) | ((long)229 << 54),
         OnlineDeviceProvider = unchecked((long)0x8000000000000000UL) | ((long)230 << 54),
         DataDevInd = unchecked((long)0x8000000000000000UL) | ((long)231 << 54),
-        ElementArray = unchecked((long)0x8000000000000000UL) | ((long)232 << 54),
-        GroupArray = unchecked((long)0x8000000000000000UL) | ((long)233 << 54),
+        ElementArray = Common,
+        GroupArray = Individual,
         HideNames = unchecked((long)0x8000000000000000UL) | ((long)234 << 54),
         HideStrings = unchecked((long)0x8000000000000000UL) | ((long)235 << 54),
         Main = unchecked((long)0x8000000000000000UL) | ((long)236 << 54),

@@ -14,8 +14,8 @@ namespace AutoGRAPHShell
     /// The options of one module and kind that follow one another (prev) share one array of settings; the option's
     /// own settings object is the one whose descriptions hold its settings group (SettingsArrayIndex).
     /// In the options window the settings are a copy of the module's common or individual settings, written back
-    /// when the window applies them (Modified); in the element window they are the settings of the focused element
-    /// or of the group it inherits them from (setSettings).
+    /// when the window applies them (Modified); in the element window they are a copy of the settings of the focused
+    /// element or of the group it inherits them from (setSettings), which the window compares with and writes back.
     /// </summary>
     public class OptionsTreeViewNode
     {
@@ -106,7 +106,7 @@ namespace AutoGRAPHShell
         public bool Modified { get; set; }
 
         /// <summary>
-        /// Takes the settings of the option's module and kind that apply to the element: the group settings the
+        /// Takes a copy of the settings of the option's module and kind that apply to the element: the group settings the
         /// element holds itself or inherits from the nearest group above it (nodesByGuid finds the parents), and the
         /// element's own settings. When the element holds its own settings that lack the option's settings group and
         /// mayCreateElementSettingsGroupIfNeed is set, the option shows the element settings' last group.
@@ -133,14 +133,14 @@ namespace AutoGRAPHShell
                 if (settings != null)
                 {
                     SettingsOwnerNode = owner;
-                    Settings = settings;
+                    Settings = settings.CloneObject();
                     break;
                 }
                 if (nodesByGuid == null || owner.ParentID == owner.ID || !nodesByGuid.TryGetValue(owner.ParentID, out owner))
                     owner = null;
             }
 
-            ElementSettings = (classSettings ? element.ElmComSettings : element.ElmIndSettings).getSettings(iModule);
+            ElementSettings = (classSettings ? element.ElmComSettings : element.ElmIndSettings).getSettings(iModule).CloneObject();
             if (Settings == null)
             {
                 hasElementSettingsOnly = ElementSettings != null;

@@ -16,7 +16,7 @@ namespace Tests.Hosting
     {
         static readonly Type AppStateType = typeof(MainForm).Assembly.GetType("AppState");
 
-        static object State(string name, object value)
+        internal static object State(string name, object value)
         {
             FieldInfo field = AppStateType.GetField(name, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
             PropertyInfo property = field == null ? AppStateType.GetProperty(name, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic) : null;
@@ -25,10 +25,10 @@ namespace Tests.Hosting
             return previous;
         }
 
-        static T Field<T>(object owner, string name) =>
+        internal static T Field<T>(object owner, string name) =>
             (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
 
-        static AutoGRAPHShell.UI.Classes.ModuleClassInfo ModuleClass(string assembly)
+        internal static AutoGRAPHShell.UI.Classes.ModuleClassInfo ModuleClass(string assembly)
         {
             BaseConstructor.GetInstance<BaseConstructor>();
             return Assert.Single(BaseConstructor.availableModules, m => m.Type.Assembly.GetName().Name == assembly);
@@ -121,7 +121,7 @@ namespace Tests.Hosting
             return form;
         }
 
-        static void Invoke(object target, string name, params object[] args) =>
+        internal static void Invoke(object target, string name, params object[] args) =>
             target.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Instance).Single(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(target, args);
 
         /// <summary>
@@ -149,6 +149,8 @@ namespace Tests.Hosting
                 var shell = (AGInterfaces.IAutoGRAPHShell)added.ShellProvider;
                 var van = new AutoGRAPHShell.ElementNode("Van") { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
                 Assert.True(shell.SetElementNodes(AGInterfaces.ElementType.Device, new[] { van }));
+                // the root group holds the card's group settings, which the device's sheets read (as a scheme's groups do)
+                ((AutoGRAPHShell.ElementNode)van.Parent).GrpComSettings.Settings[info] = new AGInterfaces.IAutoGRAPHSettings[] { new AutoGRAPHVehicleCard.ElmDevComSettings() };
                 shell.PropertiesRegistry.SetProps(AGInterfaces.ElementType.Device, van.GUID, new[] { new AGInterfaces.RegistryProperty(make) { value = "VOLVO" } }, false);
                 Exception failure = null;
                 string shown = null;

@@ -16,8 +16,9 @@ namespace Tests.Shell
     {
         private sealed class Settings : IAutoGRAPHSettings
         {
+            public Settings() { }
             public Settings(params string[] descriptions) { Descriptions = descriptions; }
-            public string[] Descriptions { get; }
+            public string[] Descriptions { get; set; }
         }
 
         private static AutoGRAPHShell.InstalledModule Module()
@@ -48,17 +49,18 @@ namespace Tests.Shell
 
             labels.setSettings(nodes, truck, false);
 
-            Assert.Same(rootSettings, labels.Settings);
+            Assert.NotSame(rootSettings, labels.Settings); // a copy, which the window compares with the group's
+            Assert.Equal(rootSettings.Select(s => s.Descriptions), labels.Settings.Select(s => s.Descriptions));
             Assert.Same(root, labels.SettingsOwnerNode);
             Assert.Equal(false, labels.Use);
-            Assert.Same(truckSettings, labels.ElementSettings);
+            Assert.IsType<Settings>(Assert.Single(labels.ElementSettings));
             Assert.Equal(1, labels.SettingsArrayIndex);
 
             IAutoGRAPHSettings[] fleetSettings = { new Settings("|Colours", "|Lines"), new Settings("|Labels") };
             fleet.GrpComSettings.Settings[module.ModuleInfo] = fleetSettings;
             labels.setSettings(nodes, fleet, false);
 
-            Assert.Same(fleetSettings, labels.Settings);
+            Assert.Same(fleet, labels.SettingsOwnerNode);
             Assert.Equal(true, labels.Use);
             Assert.Null(labels.ElementSettings);
         }

@@ -10,7 +10,8 @@ namespace AutoGRAPHShell.UI.Classes
     {
         /// <summary>
         /// Writes registry properties into the common settings the properties registry module keeps for the node
-        /// (the node being edited in the open setup window when there is one, else the scheme's node). A folder
+        /// (the node being edited in the open setup window when there is one, noted as changed for the registry so the
+        /// window stores it, else the scheme's node). A folder
         /// is added when the node has none of its name; a property of the same name takes the new value: a
         /// value table gets an entry from dt on unless replaceTableToItem (or a table is written) replaces it;
         /// other properties are added. True when the node's properties changed.
@@ -23,7 +24,8 @@ namespace AutoGRAPHShell.UI.Classes
                 return false;
 
             UI.ElementSettingsHolder holder = null;
-            if (elementSources?.ElementTreeViewNodes != null && elementSources.ElementTreeViewNodes.TryGetValue(guid, out var treeViewNode))
+            UI.ElementTreeViewNode treeViewNode = null;
+            if (elementSources?.ElementTreeViewNodes != null && elementSources.ElementTreeViewNodes.TryGetValue(guid, out treeViewNode))
                 holder = treeViewNode.GrpComSettings;
             else if (GetElements(element, true)?.ElementGuids.TryGetValue(guid, out var info) == true && info is ElementNode node)
                 holder = node.GrpComSettings;
@@ -68,6 +70,7 @@ namespace AutoGRAPHShell.UI.Classes
 
             if (!changed)
                 return false;
+            treeViewNode?.fixModifiedSettings(SettingsType.GrpComSettings, registry);
             var settings = grpComSettings ?? new GrpComSettings();
             settings.properties = stored.ToArray();
             if (current == null || current.Length == 0)
