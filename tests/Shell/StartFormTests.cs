@@ -115,7 +115,10 @@ namespace Tests.Shell
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
 
-        /// <summary>Signs in on the start form's sign-in control and waits (pumping messages) for its answer.</summary>
+        /// <summary>
+        /// Signs in on the start form's sign-in control and waits (pumping messages) for its answer and for the sign-in's task to
+        /// unlock the layout after it (invoked on this thread: left unpumped, the task waits forever and the test domain never unloads).
+        /// </summary>
         private static object SignIn(string host, string login)
         {
             using (var form = new Form())
@@ -135,7 +138,7 @@ namespace Tests.Shell
                 Field<SimpleButton>(auth, "btnConnect").PerformClick();
 
                 var clock = Stopwatch.StartNew();
-                while (answer == null && clock.Elapsed < TimeSpan.FromSeconds(10))
+                while ((answer == null || !Field<Control>(auth, "layoutControl").Enabled) && clock.Elapsed < TimeSpan.FromSeconds(10))
                     Application.DoEvents();
                 return answer;
             }
