@@ -35,8 +35,7 @@ namespace Tests.Shell
                 for (int i = 0; i < Names.Length; i++)
                     AppState.GetField(Names[i], Any).SetValue(null, before[i]);
                 AutoGRAPHShell.Classes.GlobalSettings.Container = container;
-                if (constructor != null)
-                    typeof(AutoGRAPHShell.Classes.GlobalSettingsConstructor).GetField("instance", Any).SetValue(null, constructor);
+                typeof(AutoGRAPHShell.Classes.GlobalSettingsConstructor).GetField("instance", Any).SetValue(null, constructor);
                 AutoGRAPHShell.Classes.GlobalSettings.intLanguagesFolder = languages;
                 Application.ThreadException -= OnThreadException;
                 main = null;
