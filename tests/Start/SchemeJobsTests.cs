@@ -118,6 +118,24 @@ namespace Tests.Start
                 && rows.Cast<AutoGRAPHShell.Classes.LogMessage>().Any(r => r.Message.Contains(message));
         }
 
+        /// <summary>The recovery window lists the backups of the scheme that saving wrote; it is closed (as is the message that there are none).</summary>
+        private static bool RecoveryListsTheBackups()
+        {
+            Form noBackups = Application.OpenForms.Cast<Form>().Concat(new[] { Form.ActiveForm }).FirstOrDefault(f => f != null && f.Visible && f.GetType().Name == "MessageBoxForm");
+            if (noBackups != null)
+            {
+                noBackups.DialogResult = DialogResult.OK;
+                return Note("recovery", false);
+            }
+            var form = Application.OpenForms.OfType<AutoGRAPHShell.UI.SchemeRecovery.SchemeRecoveryForm>().FirstOrDefault(f => f.Visible);
+            if (form == null)
+                return false;
+            string[] listed = Field<ListBoxControl>(form, "fileList").Items.Cast<AutoGRAPHShell.UI.SchemeRecovery.SchemeBackupItem>().Select(i => i.File).ToArray();
+            form.Close();
+            string backups = Path.Combine(AutoGRAPHShell.Classes.GlobalSettings.backupsFolder, CurrentScheme.GUID.ToString());
+            return Note("recovery", listed.Length == 1 && listed.SequenceEqual(Directory.GetFiles(backups)));
+        }
+
         private static void Check(Func<Form, bool> driver)
         {
             var seen = ProgramRun.Run(driver);
@@ -168,7 +186,10 @@ namespace Tests.Start
             m => Until(() => CurrentScheme?.GUID == first && Trees().All(t => t.Nodes.Length > 0) && !Application.OpenForms.OfType<StartForm>().Any(f => f.Visible)),
             m => Note("openFromStartForm", CurrentScheme.Caption == "Copy" && SavedRootGroups()),
             m => (Field<BarCheckItem>(m, "eventLogCheckItem").Checked = true),
-            m => Note("eventLog", EventLogShows("Loading the scheme " + first)));
+            m => Note("eventLog", EventLogShows("Loading the scheme " + first)),
+            // recovery: the file menu's item shows the backup the save as wrote
+            m => Click(m, "schemeRecoveryItem"),
+            m => RecoveryListsTheBackups());
 
         internal static readonly Lazy<Dictionary<string, object>> Seen = new Lazy<Dictionary<string, object>>(() => ProgramRun.Run(JobsDriver));
 
@@ -201,5 +222,8 @@ namespace Tests.Start
 
         [Fact]
         public void TheEventLogWindowShowsTheShellsMessages() => Check("eventLog");
+
+        [Fact]
+        public void RecoveryListsTheBackupSavingWrote() => Check("recovery");
     }
 }

@@ -50,6 +50,22 @@ namespace AutoGRAPHShell.UI
 
         internal readonly List<Bar> dockedChildBars = new List<Bar>();
 
+        /// <summary>The file menu's recovery (a backup of the scheme) and scheme-file import commands, beside its export.</summary>
+        private BarButtonItem schemeRecoveryItem, schemeImportItem;
+
+        /// <summary>
+        /// Makes the file menu's recovery and import items and hands them to MainForm.13, which wires them. Its other
+        /// init_ methods get none: discardChangesItem already runs restoreCurrentScheme, and exportScheme(false) runs the
+        /// scheme update check the update menu's items (CheckSchemeUpdatesAsync) already run.
+        /// </summary>
+        private void AddSchemeFileCommands()
+        {
+            init_barButtonItemRestoreLocalScheme(schemeRecoveryItem = new BarButtonItem(barManager, str_Recovery));
+            init_barButtonImportScheme(schemeImportItem = new BarButtonItem(barManager, str_Import));
+            fileMenuItem.InsertItem(closeSchemeItem.Links[0], schemeRecoveryItem);
+            fileMenuItem.InsertItem(closeSchemeItem.Links[0], schemeImportItem);
+        }
+
         /// <summary>Shows whether the constructor window is open.</summary>
         internal void UpdateSchemeCheckState() => RefreshStartupCheckState();
 

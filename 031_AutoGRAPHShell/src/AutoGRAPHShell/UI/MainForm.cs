@@ -252,6 +252,7 @@ namespace AutoGRAPHShell.UI
                 editor.DataSource = AppState.Layouts;
 
             barManager.DockManager = dockManager;
+            AddSchemeFileCommands();
         }
 
         readonly object formClosingLoker = new object();

@@ -2,7 +2,10 @@ using AutoGRAPHShell.SchemeStorage;
 using AutoGRAPHShell.UI.SchemesSynchronization;
 using NLog;
 using System;
+using System.Collections.Generic;
 using System.IO;
+using AGInterfaces.Logger;
+using AutoGRAPHShell.Classes;
 
 namespace AutoGRAPHShell.UI.SchemeStorage
 {
@@ -33,5 +36,13 @@ namespace AutoGRAPHShell.UI.SchemeStorage
             ISchemeSerializer schemeSerializer, IElementSerializer elementSerializer)
             : base(logger, fullSchemeFileNameGenerator, schemeContentStorage, syncSchemeContentStorage, schemeSerializer, elementSerializer)
         { }
+
+        /// <summary>The scheme saved is also kept as a backup (a zip in the scheme's backups folder, which the recovery window lists).</summary>
+        protected override void Save(Guid schemeId, List<ItemContent> savingItems, List<ItemContent> removingItems, TimeLogger timeLogger)
+        {
+            base.Save(schemeId, savingItems, removingItems, timeLogger);
+            new BackUpZipSchemeContentStorage(Logger, new ManualFullSchemeFileNameGenerator(Path.Combine(GlobalSettings.backupsFolder, schemeId.ToString())), DateTime.Now)
+                .SaveItems(schemeId, savingItems);
+        }
     }
 }
