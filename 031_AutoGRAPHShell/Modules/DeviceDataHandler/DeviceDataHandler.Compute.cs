@@ -1,3 +1,5 @@
+// Plain stand-in: the device-data handler's compute core (coordinates, tabular, trip and final values computed from a
+// device's data) is not in the tree and is not rebuilt; its steps here compute nothing (see README, "Device data").
 using System;
 using System.Collections.Generic;
 using System.Drawing;

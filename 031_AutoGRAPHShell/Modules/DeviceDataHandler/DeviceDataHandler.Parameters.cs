@@ -166,7 +166,7 @@ namespace AutoGRAPHShell.Modules.DeviceDataHandler
             return result;
         }
 
-        /// <summary>The device's track points of the trips of its arrays that fall in the period, in time order.</summary>
+        /// <summary>The device's track points in the period; the compute core that makes tracks is a plain stand-in (DeviceDataHandler.Compute.cs): none.</summary>
         public virtual TrackPoint[] GetTrackPoints(IAutoGRAPHShell shellProvider, Guid deviceGuid, ReportTimeSpan period, SourceType source)
         {
             return new TrackPoint[0];
