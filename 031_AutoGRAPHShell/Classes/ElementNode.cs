@@ -120,7 +120,7 @@ namespace AutoGRAPHShell
             return new ElementSettingsStore { GrpComSettings = ToStore(GrpComSettings), ElmComSettings = ToStore(ElmComSettings) };
         }
 
-        private static CustomStoreModuleClass[] ToStore(UI.ElementSettingsHolder holder)
+        internal static CustomStoreModuleClass[] ToStore(UI.ElementSettingsHolder holder)
         {
             return holder.Settings
                 .Where(e => e.Value != null)

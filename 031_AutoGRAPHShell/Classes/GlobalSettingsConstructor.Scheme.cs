@@ -48,7 +48,7 @@ namespace AutoGRAPHShell.Classes
                 var security = opening.SecurityStore?.ModulesSettings?.FirstOrDefault(s => s.ModuleGuid == stored.ModuleGuid);
                 var iModule = CreateStoredModule(newGlobalSettings, moduleInfo, stored, scheme.ClassesSettings?.FirstOrDefault(c => c?.ClassName == stored.ClassName),
                     security, exceptions, loadingResult,
-                    opening.DesktopViewStore?.Modules?.FirstOrDefault(m => m.ModuleGuid == stored.ModuleGuid));
+                    opening.DesktopViewStore?.Modules?.FirstOrDefault(m => m.ModuleGuid == stored.ModuleGuid), opening);
                 if (iModule != null)
                     loaded.Add(Tuple.Create(iModule, stored));
             }
@@ -151,12 +151,12 @@ namespace AutoGRAPHShell.Classes
         /// <summary>
         /// A module of the scheme made again: its class's object under the stored name and Guid, initialised,
         /// with its stored individual settings and its class's stored common settings (each checked by the module)
-        /// or, where none are stored, the ones it makes.
+        /// or, where none are stored, the ones it makes; and with the settings the scheme's groups and elements hold for it.
         /// </summary>
         private AutoGRAPHShell.InstalledModule CreateStoredModule(GlobalSettings globalSettings, ModuleClassInfo moduleInfo, CustomStoreModule stored,
             CustomStoreModuleClass storedClass,
             CustomSecurityStoreModule securityStore, Dictionary<AutoGRAPHShell.InstalledModule, string> exceptions, SchemeLoadingResult loadingResult,
-            CustomStoreModule desktopViewStore)
+            CustomStoreModule desktopViewStore, SchemeOpeningResult opening)
         {
             AutoGRAPHShell.InstalledModule iModule;
             try
@@ -178,6 +178,8 @@ namespace AutoGRAPHShell.Classes
                 iModule.Module.Initialize(shell);
                 iModule.CommonSettings = StoredOrNewSettings(iModule, shell, storedClass?.NewSettings, SettingsType.Common, loadingResult);
                 iModule.IndividualSettings = StoredOrNewSettings(iModule, shell, stored.NewSettings, SettingsType.Individual, loadingResult);
+                LoadNodeSettings(globalSettings, opening, iModule);
+                AddRootGroupSettings(globalSettings, iModule);
                 TranslateFields(moduleInfo.xmlElement, iModule.Module);
             }
             catch (Exception ex)
@@ -190,6 +192,37 @@ namespace AutoGRAPHShell.Classes
             globalSettings.installedModules.Add(iModule);
             globalSettings.RegisterBuiltInModule(iModule);
             return iModule;
+        }
+
+        /// <summary>
+        /// Gives the scheme's groups and elements the module's settings the opened stores keep for them: the common ones
+        /// stored under its class's name, its own under its name.
+        /// </summary>
+        private static void LoadNodeSettings(GlobalSettings globalSettings, SchemeOpeningResult opening, AutoGRAPHShell.InstalledModule iModule)
+        {
+            var stores = new[] { opening?.DevicesStore, opening?.GeoFencesStore, opening?.DriversStore, opening?.ImplementsStore, opening?.TasksStore };
+            for (int i = 0; i < stores.Length; i++)
+            {
+                IEnumerable<GroupStore> all = (stores[i]?.Groups ?? new GroupStore[0]).Concat(stores[i]?.Elements ?? new ElementStore[0]);
+                foreach (var item in all.Where(item => item != null))
+                {
+                    if (!(globalSettings.GetElements(TreeTypes[i], false).ElementGuids.TryGetValue(item.GUID, out var info) && info is ElementNode node))
+                        continue;
+                    TakeStored(node.GrpComSettings, iModule, item.GrpComSettings?.FirstOrDefault(s => s?.ClassName == iModule.ModuleInfo.TypeFullName)?.NewSettings);
+                    TakeStored(node.GrpIndSettings, iModule, item.GrpIndSettings?.FirstOrDefault(s => s?.ModuleName == iModule.Name)?.NewSettings);
+                    if (item is ElementStore element)
+                    {
+                        TakeStored(node.ElmComSettings, iModule, element.ElmComSettings?.FirstOrDefault(s => s?.ClassName == iModule.ModuleInfo.TypeFullName)?.NewSettings);
+                        TakeStored(node.ElmIndSettings, iModule, element.ElmIndSettings?.FirstOrDefault(s => s?.ModuleName == iModule.Name)?.NewSettings);
+                    }
+                }
+            }
+        }
+
+        private static void TakeStored(UI.ElementSettingsHolder holder, AutoGRAPHShell.InstalledModule iModule, AGInterfaces.AutoGRAPHSettings[] stored)
+        {
+            if (stored != null)
+                holder.updateSettings(iModule, stored.Select(e => e.Settings).ToArray());
         }
 
         /// <summary>

@@ -221,6 +221,7 @@ namespace AutoGRAPHShell.Classes
             {
                 iModule.Module.Initialize(shell);
                 iModule.TakeNewSettings(shell, viewOptions);
+                AddRootGroupSettings(globalSettings, iModule);
                 TranslateFields(moduleInfo.xmlElement, iModule.Module);
             }
             catch (Exception ex)
@@ -232,6 +233,25 @@ namespace AutoGRAPHShell.Classes
             globalSettings.installedModules.Add(iModule);
             globalSettings.RegisterBuiltInModule(iModule);
             return iModule;
+        }
+
+        /// <summary>The element types of the scheme's element trees: devices, geofences, drivers, implements, tasks.</summary>
+        protected static readonly ElementType[] TreeTypes = { ElementType.Device, ElementType.GeoFence, ElementType.Driver, ElementType.Implement, ElementType.Task };
+
+        /// <summary>
+        /// Gives each root group of the scheme's element trees that holds no group settings of the module the module's
+        /// new ones for the tree's element type (common and its own), which the groups and elements below inherit.
+        /// </summary>
+        protected static void AddRootGroupSettings(GlobalSettings globalSettings, AutoGRAPHShell.InstalledModule iModule)
+        {
+            foreach (var type in TreeTypes)
+            {
+                foreach (var root in globalSettings.GetElements(type, false).Nodes.Where(n => n.Parent == null && n.Type == GroupNodeType.Group))
+                {
+                    root.GrpComSettings.addNewSettings(iModule, SettingsType.Common, type, false);
+                    root.GrpIndSettings.addNewSettings(iModule, SettingsType.Individual, type, false);
+                }
+            }
         }
 
         protected static void AddException(Dictionary<AutoGRAPHShell.InstalledModule, string> exceptions, AutoGRAPHShell.InstalledModule iModule, string message)

@@ -50,15 +50,19 @@ namespace Tests.Hosting
             (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
 
         /// <summary>
-        /// The elements window on a device lists the charts module's option; its two sheets show and load the device's settings.
+        /// The elements window on a device the shell placed under the scheme's root group lists the charts module's option; its two
+        /// sheets show and load the settings the device takes from the root group (the module's own settings for devices the scheme gave it).
         /// </summary>
         [Fact]
         public void ChartsSheetsOpenInTheElementsWindowOnADeviceWithItsSettings()
         {
             var added = Added("AutoGRAPHCharts.UI");
-            var van = new AutoGRAPHShell.ElementNode("Van") { GUID = Guid.NewGuid(), Type = GroupNodeType.Element };
-            van.ElmIndSettings.updateSettings(added, new IAutoGRAPHSettings[] { new AutoGRAPHCharts.ModIndSettings { AggregatePoints = true, ShowIcons = false } });
-            added.Settings.Devices.Set(new[] { van });
+            var root = added.Settings.Devices.Nodes.Single();
+            var van = new AutoGRAPHShell.ElementNode("Van") { GUID = Guid.NewGuid(), Type = GroupNodeType.Element, Parent = root };
+            Assert.True(((IAutoGRAPHShell)added.ShellProvider).SetElementNodes(ElementType.Device, new[] { van }));
+            var inherited = Assert.IsType<AutoGRAPHCharts.ModIndSettings>(Assert.Single(root.GrpIndSettings.getSettings(added)));
+            inherited.AggregatePoints = true; // as set on the group
+            inherited.ShowIcons = false;
 
             // the window remembers the option last shown: the module's own one
             var store = new AutoGRAPHShell.ElementsFormStore { guid = van.GUID, selectedClassName = added.ModuleInfo.TypeName, selectedModuleName = added.Name };
@@ -74,6 +78,28 @@ namespace Tests.Hosting
                 Assert.True(Field<DevExpress.XtraEditors.CheckEdit>(Assert.IsType<AutoGRAPHCharts.UI.ChartsTechModIndOptSheet>(sheets[1]), "aggregatePointsCheck").Checked);
                 form.Close(); // as the shell's dialog ends: the window lets go of its elements
             }
+        }
+
+        /// <summary>A scheme the shell saves and opens again keeps the module's settings its device holds.</summary>
+        [Fact]
+        public void SchemeSavedAndOpenedAgainKeepsADevicesModuleSettings()
+        {
+            var added = Added("AutoGRAPHCharts.UI");
+            var van = new AutoGRAPHShell.ElementNode("Van") { GUID = Guid.NewGuid(), Type = GroupNodeType.Element, Parent = added.Settings.Devices.Nodes.Single() };
+            van.ElmIndSettings.updateSettings(added, new IAutoGRAPHSettings[] { new AutoGRAPHCharts.ModIndSettings { AggregatePoints = true } });
+            Assert.True(((IAutoGRAPHShell)added.ShellProvider).SetElementNodes(ElementType.Device, new[] { van }));
+            added.Settings.CurrentScheme = new AutoGRAPHShell.AGScheme("Saved scheme", Guid.NewGuid());
+            AppState.GetField("FullScreenWindow", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new FullScreenForm());
+
+            Assert.True((bool)AppState.GetMethod("SaveCurrentScheme", BindingFlags.NonPublic | BindingFlags.Static, null, Type.EmptyTypes, null).Invoke(null, null));
+            var storage = (AutoGRAPHShell.SchemeStorage.ISchemeStorage)AppState.GetProperty("SchemeStorage").GetValue(null);
+            var opened = new AutoGRAPHShell.UI.Classes.GlobalSettings();
+            ModuleHostingTests.Loaded(new AutoGRAPHShell.UI.Classes.GlobalSettingsConstructor().LoadSchemeAsync(opened, storage.Load(added.Settings.CurrentScheme.GUID)));
+            storage.Remove(added.Settings.CurrentScheme.GUID);
+
+            var module = Assert.Single(opened.installedModules, m => m.ModuleInfo == added.ModuleInfo);
+            var settings = opened.GetMySettings(SettingsType.Individual, ElementType.Device, van.GUID, InheritType.Default, module);
+            Assert.True(Assert.IsType<AutoGRAPHCharts.ModIndSettings>(Assert.Single(settings)).AggregatePoints);
         }
 
         /// <summary>The charts panel lists the parameters the scheme's trips selector gives and draws a checked one from its data.</summary>

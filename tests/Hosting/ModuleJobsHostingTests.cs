@@ -149,8 +149,6 @@ namespace Tests.Hosting
                 var shell = (AGInterfaces.IAutoGRAPHShell)added.ShellProvider;
                 var van = new AutoGRAPHShell.ElementNode("Van") { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
                 Assert.True(shell.SetElementNodes(AGInterfaces.ElementType.Device, new[] { van }));
-                // the root group holds the card's group settings, which the device's sheets read (as a scheme's groups do)
-                ((AutoGRAPHShell.ElementNode)van.Parent).GrpComSettings.Settings[info] = new AGInterfaces.IAutoGRAPHSettings[] { new AutoGRAPHVehicleCard.ElmDevComSettings() };
                 shell.PropertiesRegistry.SetProps(AGInterfaces.ElementType.Device, van.GUID, new[] { new AGInterfaces.RegistryProperty(make) { value = "VOLVO" } }, false);
                 Exception failure = null;
                 string shown = null;
