@@ -8,6 +8,15 @@ using AutoGRAPHShell.UI;
 using AutoGRAPHShell.UI.StartForm;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
+using AutoGRAPHShell.Classes;
+using AutoGRAPHShell.Helpers;
+using AutoGRAPHShell.UI.SchemesSynchronization;
+using DryIoc;
+using ServerProtocol.Structure;
+using ServerProtocol.Structure.Version5;
+using ServerProtocol.Universal;
+using ServerProtocol.Universal.DataLoaders;
+using ServerProtocol.Universal.Version5.SchemeItems;
 using Xunit;
 using static Tests.Start.StartupTests;
 
@@ -193,6 +202,13 @@ namespace Tests.Start
             // recent: the scheme opened from the start form leads the recently used ones, and the scheme menu marks it so
             m => Note("recent", m.RecentlyUsedSchemes.FirstOrDefault() == first && SchemeMenuLinks(m).Count(l => l.MostRecentlyUsed) == 1
                 && SchemeMenuLinks(m).Single(l => l.MostRecentlyUsed).Item.Tag is AGScheme recent && recent.GUID == first),
+            // download: the file menu's download item, its alert answered (continue: the server's version as it is), takes
+            // the scheme's revision on the server into the local scheme store
+            m => ServerHoldsARenamedRevision(m),
+            m => Click(m, "schemeSyncDownloadItem"),
+            m => AnswerAlert("continueButton"),
+            m => Note("syncDownload", SchemeItems.GetSchemeLastRevision(first) == 1
+                && SchemeStoreInfoHelper.CreateFrom(SchemeItems.GetInfoContent(first)).Caption.IndividualCaption == "Renamed on the server"),
             // export: the current scheme's files are written, as an archive, to the file named in the save dialog
             m => Click(m, "exportReportItem"),
             m => AnswerFileDialog(m, exported = Path.Combine(Path.GetDirectoryName(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile), "export.scheme")),
@@ -205,6 +221,39 @@ namespace Tests.Start
             m => Note("delete", CurrentScheme.GUID == first && CurrentScheme.WasModified));
 
         private static string exported;
+
+        private static ISchemeItemsStorage SchemeItems => AutoGRAPHShell.Classes.GlobalSettings.Container.Resolve<ISchemeItemsStorage>();
+
+        /// <summary>
+        /// The scheme's connection names the server stand-in on this machine (as the scheme's server window saves it), where
+        /// another user put the scheme's file and its info, renamed (revision 1; the shell has taken none of it yet).
+        /// </summary>
+        private static bool ServerHoldsARenamedRevision(MainForm window)
+        {
+            SchemeServerInfoCrypt.SaveDataToFile(first, new RecentConnectionInfo { Host = "127.0.0.1", Login = "operator", Password = "pa55word" });
+            window.UpdateSchemeUpdatesMenuState(true);
+            ISchemeLoader loader = new DataLoaderCreator(new AccessTokenRepository())
+                .Create(new ServerV5 { Address = new NetServerAddress("127.0.0.1", 2231) }, UserCredentialsCreator.CreateUserCredentials(false, "other", "pw", false), 5000).GetSchemeLoader();
+            var local = new FilesSchemeContentStorage(NLog.LogManager.GetLogger("Tests"), AutoGRAPHShell.Classes.GlobalSettings.Container.Resolve<FullSchemeFileNameGenerator>());
+            SchemeStoreInfo info = SchemeStoreInfoHelper.CreateFrom(local.GetInfoContent(first));
+            info.Caption = new AGInterfaces.StoreMultiCaption { UseIndividualCaption = true, IndividualCaption = "Renamed on the server" };
+            var header = new MemoryStream();
+            new Polenter.Serialization.SharpSerializer(AutoGRAPHShell.Classes.GlobalSettings.serializerXmlSettings).Serialize(info, header);
+            var transaction = loader.BeginTransaction(first);
+            transaction.AddScheme(System.Text.Encoding.UTF8.GetString(header.ToArray()));
+            transaction.AddItems(new List<SchemeItem> { new SchemeSection(Guid.Empty, Guid.NewGuid(), string.Empty, SectionType.Scheme, local.GetSchemeContent(first)) }, null);
+            return transaction.Commit() == SchemeAccessResult.OK && SchemeItems.GetSchemeLastRevision(first) == -1;
+        }
+
+        /// <summary>Presses the button of the main window's alert.</summary>
+        private static bool AnswerAlert(string button)
+        {
+            var alert = Application.OpenForms.OfType<DevExpress.XtraBars.Alerter.AlertForm>().SelectMany(Descendants).OfType<AutoGRAPHShell.UI.Controls.SchemeUpdatedNotificationControl>().FirstOrDefault();
+            if (alert == null)
+                return false;
+            Field<SimpleButton>(alert, button).PerformClick();
+            return true;
+        }
 
         private static IEnumerable<BarItemLink> SchemeMenuLinks(MainForm window) => Field<BarSubItem>(window, "helpMenuItem").ItemLinks.Where(l => l.Item.Tag is AGScheme);
 
@@ -265,6 +314,9 @@ namespace Tests.Start
 
         [Fact]
         public void OpeningASchemeMakesItTheRecentOneTheSchemeMenuMarks() => Check("recent");
+
+        [Fact]
+        public void TheDownloadItemTakesTheSchemesRevisionFromTheServer() => Check("syncDownload");
 
         [Fact]
         public void ExportWritesTheCurrentSchemesArchiveToTheFileChosen() => Check("export");

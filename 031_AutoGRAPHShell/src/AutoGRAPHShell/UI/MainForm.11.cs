@@ -64,11 +64,11 @@ namespace AutoGRAPHShell.UI {
       // have this one still on screen.
       form.Close();
 
-      // The callback travels in the alert's Tag; it receives whether the user pressed OK and the
-      // chosen mode. Any other Tag type is ignored.
+      // The callback travels in the alert's Tag; it receives whether the user pressed Update (its
+      // button's result is Yes) and the chosen mode. Any other Tag type is ignored.
       var tag = form.AlertInfo.Tag as Action<bool, int>;
       if (tag != null) {
-        tag(schemeUpdatedNotificationControl.DialogResult == DialogResult.OK, schemeUpdatedNotificationControl.Mode);
+        tag(schemeUpdatedNotificationControl.DialogResult == DialogResult.Yes, schemeUpdatedNotificationControl.Mode);
       }
     }
 

@@ -98,6 +98,7 @@ namespace AutoGRAPHShell.UI
 
                 var currentVersionOnTheServer = getSchemesListInternal( schemeLoader )
                     .FirstOrDefault( e => e.Id == scheme.GUID );
+                synchronizer.ServerSchemeInfo = currentVersionOnTheServer;
 
                 if ( null == currentVersionOnTheServer )
                     directlyFromTheServer = false;

@@ -50,20 +50,25 @@ namespace AutoGRAPHShell.UI
 
         internal readonly List<Bar> dockedChildBars = new List<Bar>();
 
-        /// <summary>The file menu's recovery (a backup of the scheme) and scheme-file import commands, beside its export.</summary>
-        private BarButtonItem schemeRecoveryItem, schemeImportItem;
+        /// <summary>
+        /// The file menu's recovery (a backup of the scheme) and scheme-file import commands, beside its export, and its
+        /// synchronisation of the scheme with its version on the scheme server (the download one takes the server's).
+        /// </summary>
+        private BarButtonItem schemeRecoveryItem, schemeImportItem, schemeSyncItem, schemeSyncDownloadItem;
 
         /// <summary>
-        /// Makes the file menu's recovery and import items and hands them to MainForm.13, which wires them. Its other
-        /// init_ methods get none: discardChangesItem already runs restoreCurrentScheme, and exportScheme(false) runs the
-        /// scheme update check the update menu's items (CheckSchemeUpdatesAsync) already run.
+        /// Makes the file menu's recovery, import and synchronisation items and hands them to MainForm.13, which wires
+        /// them. Its other init_ methods get none: discardChangesItem already runs restoreCurrentScheme, and
+        /// exportScheme(false) runs the scheme update check the update menu's items (CheckSchemeUpdatesAsync) already run.
         /// </summary>
         private void AddSchemeFileCommands()
         {
             init_barButtonItemRestoreLocalScheme(schemeRecoveryItem = new BarButtonItem(barManager, str_Recovery));
             init_barButtonImportScheme(schemeImportItem = new BarButtonItem(barManager, str_Import));
-            fileMenuItem.InsertItem(closeSchemeItem.Links[0], schemeRecoveryItem);
-            fileMenuItem.InsertItem(closeSchemeItem.Links[0], schemeImportItem);
+            init_barButtonSynchroniseScheme(schemeSyncItem = new BarButtonItem(barManager, str_Sync));
+            init_barButtonSynchroniseDownloadScheme(schemeSyncDownloadItem = new BarButtonItem(barManager, str_DiscardLocalChanges));
+            foreach (var item in new[] { schemeRecoveryItem, schemeImportItem, schemeSyncItem, schemeSyncDownloadItem })
+                fileMenuItem.InsertItem(closeSchemeItem.Links[0], item);
         }
 
         /// <summary>Shows whether the constructor window is open.</summary>
