@@ -45,7 +45,6 @@ namespace AGInterfaces
         SystemCommand,
         module,
         COM,
-        device,
         GEOFENCE,
         NotSet,
         OperatingModule,
@@ -292,6 +291,8 @@ namespace AGInterfaces
         Model = Module,
         group = Module,
         BaseElement = Module,
+        // a device as the shell's element trees and windows name it, and as modules name it
+        device = Device,
         // The property card's lists: its core names them Object/GeoFence/Driver/Implement/Task, its UI Devices/GeoFences/....
         Devices = Object,
         GeoFences = GeoFence,

@@ -5,10 +5,12 @@ namespace AGInterfaces
     /// Common is also what the shell asks a module's panels and their view settings with; the names the modules ask it under
     /// (Viewer, view, Panels, moduleOptionsOpened, RootComponentSettings, SystemStartup, Variables, GroupContent) are that one value.
     /// Common is also a module class's settings and sheets (the options window's class options; Module and, in the element
-    /// window, ElementType, Compiled and ElementArray, and in the rights window, Option are its other names); Individual a module's own (OldOption, ModuleType,
+    /// window, ElementType, Compiled and ElementArray, for a group's class settings GroupCommon, GrpComSettings and CommonGroupSettings, and in the rights window,
+    /// Option are its other names); Individual a module's own (OldOption, ModuleType,
     /// Independent, GroupArray, ModuleInd, RuntimeInd, Control, IndividualSettingsObject, ModIndOptSheet, device, ModIndOnly, modIndividualOptsEntered,
     /// ViewerElemtInfo, Graphics, ModuleSpecific, SoftwareGlobal). The element window's sheets of an element's own settings are IndividualElementSettingsType (CompiledElement) for
     /// the class's and IndividualModuleSettingsType (IndependentElement) for the module's.
+    /// An element's class settings changed (the serial number) are CommonElementSettings (ElementSettings, NameValuePairs).
     /// </summary>
     [System.Flags]
     public enum SettingsType : long
@@ -101,7 +103,7 @@ namespace AGInterfaces
         AutoGRAPH = unchecked((long)0x8000000000000000UL) | ((long)31 << 54),
         ModuleSettings = unchecked((long)0x8000000000000000UL) | ((long)32 << 54),
         Ungrouped = unchecked((long)0x8000000000000000UL) | ((long)33 << 54),
-        GrpComSettings = unchecked((long)0x8000000000000000UL) | ((long)34 << 54),
+        GrpComSettings = Common,
         GrpIndSettings = unchecked((long)0x8000000000000000UL) | ((long)35 << 54),
         ElementCommon = unchecked((long)0x8000000000000000UL) | ((long)36 << 54),
         DeviceDataHandler = unchecked((long)0x8000000000000000UL) | ((long)37 << 54),
@@ -121,7 +123,7 @@ namespace AGInterfaces
         Links = unchecked((long)0x8000000000000000UL) | ((long)51 << 54),
         Block = unchecked((long)0x8000000000000000UL) | ((long)52 << 54),
         File = unchecked((long)0x8000000000000000UL) | ((long)53 << 54),
-        GroupCommon = unchecked((long)0x8000000000000000UL) | ((long)54 << 54),
+        GroupCommon = Common,
         GlobalSettings = unchecked((long)0x8000000000000000UL) | ((long)55 << 54),
         ApproximTrackSettings = unchecked((long)0x8000000000000000UL) | ((long)56 << 54),
         TripsSelector = unchecked((long)0x8000000000000000UL) | ((long)57 << 54),
@@ -309,7 +311,7 @@ namespace AGInterfaces
         IGlobalSettings = unchecked((long)0x8000000000000000UL) | ((long)239 << 54),
         IClientSettings = unchecked((long)0x8000000000000000UL) | ((long)240 << 54),
         Name = unchecked((long)0x8000000000000000UL) | ((long)241 << 54),
-        ElementSettings = unchecked((long)0x8000000000000000UL) | ((long)242 << 54),
+        ElementSettings = CommonElementSettings,
         SerialNumber = unchecked((long)0x8000000000000000UL) | ((long)243 << 54),
         TimeZone = unchecked((long)0x8000000000000000UL) | ((long)244 << 54),
         RegistryProperties = unchecked((long)0x8000000000000000UL) | ((long)245 << 54),
@@ -317,7 +319,7 @@ namespace AGInterfaces
         INDIVIDUAL = unchecked((long)0x8000000000000000UL) | ((long)247 << 54),
         GroupNodeComSettings = unchecked((long)0x8000000000000000UL) | ((long)248 << 54),
         GroupNodeIndSettings = unchecked((long)0x8000000000000000UL) | ((long)249 << 54),
-        CommonGroupSettings = unchecked((long)0x8000000000000000UL) | ((long)250 << 54),
+        CommonGroupSettings = Common,
         IndividualGroupSettings = unchecked((long)0x8000000000000000UL) | ((long)251 << 54),
         AppColorSettings = unchecked((long)0x8000000000000000UL) | ((long)252 << 54),
         ShowEventSet = unchecked((long)0x8000000000000000UL) | ((long)253 << 54),
@@ -379,7 +381,7 @@ namespace AGInterfaces
         GeoFenceTree = unchecked((long)0x8000000000000000UL) | ((long)309 << 54),
         GeoFenceObjects = unchecked((long)0x8000000000000000UL) | ((long)310 << 54),
         GeoFenceStyles = unchecked((long)0x8000000000000000UL) | ((long)311 << 54),
-        NameValuePairs = unchecked((long)0x8000000000000000UL) | ((long)312 << 54),
+        NameValuePairs = CommonElementSettings,
         RealTimeReport = unchecked((long)0x8000000000000000UL) | ((long)313 << 54),
         RealTime = unchecked((long)0x8000000000000000UL) | ((long)314 << 54),
         Program = unchecked((long)0x8000000000000000UL) | ((long)315 << 54),

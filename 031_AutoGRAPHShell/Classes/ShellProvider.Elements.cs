@@ -157,14 +157,14 @@ namespace AutoGRAPHShell
             apply(element, SettingsType.Images, null);
         }
 
-        /// <summary>Gives each module its default settings on the new node where it holds none.</summary>
+        /// <summary>Gives each module its default settings on the new node where it holds none (an element's of the elements window's element kinds).</summary>
         public void AddMissingSettingsElement(ElementNode node, ElementType element = ElementType.GeoFence)
         {
             bool group = node.Type == GroupNodeType.Group;
             foreach (var installed in settings.installedModules)
             {
-                (group ? node.GrpComSettings : node.ElmComSettings).addNewSettings(installed, SettingsType.Common, element, false);
-                (group ? node.GrpIndSettings : node.ElmIndSettings).addNewSettings(installed, SettingsType.Individual, element, false);
+                (group ? node.GrpComSettings : node.ElmComSettings).addNewSettings(installed, group ? SettingsType.Common : SettingsType.CompiledElement, element, false);
+                (group ? node.GrpIndSettings : node.ElmIndSettings).addNewSettings(installed, group ? SettingsType.Individual : SettingsType.IndependentElement, element, false);
             }
         }
 

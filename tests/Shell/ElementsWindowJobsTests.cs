@@ -25,7 +25,6 @@ namespace Tests.Shell
             var info = ModuleClass("AutoGRAPHVehicleCard.UI");
             var settings = new AutoGRAPHShell.UI.Classes.GlobalSettings { CurrentScheme = new AutoGRAPHShell.AGScheme("Test scheme", Guid.NewGuid()), progressBar = window };
             object previous = State("AppSettings", settings), previousFullScreen = State("FullScreenWindow", new FullScreenForm());
-            var timer = new Timer { Interval = 200 };
             try
             {
                 var stored = new[] { info, AutoGRAPHShell.Classes.GlobalSettingsConstructor.availableModules.Single(m => m.Type.Name == "PropertiesRegistry") }
@@ -37,7 +36,63 @@ namespace Tests.Shell
                 var van = new AutoGRAPHShell.ElementNode("Van") { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
                 Assert.True(((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).SetElementNodes(AGInterfaces.ElementType.Device, new[] { van }));
                 ((AutoGRAPHShell.ElementNode)van.Parent).GrpComSettings.Settings[info] = new AGInterfaces.IAutoGRAPHSettings[] { new AutoGRAPHVehicleCard.ElmDevComSettings() };
-                Exception failure = null;
+                EditSheetAndOK(window, added, van.GUID, sheet => Field<DevExpress.XtraEditors.TextEdit>(Assert.IsType<AutoGRAPHVehicleCard.UI.VehicleCardElmDevComOptCertSheet>(sheet), "txtMake").EditValue = "SCANIA");
+                var property = new AGInterfaces.RegistryProperty(make);
+                ((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).PropertiesRegistry.GetProps(AGInterfaces.ElementType.Device, van.GUID, false, property);
+                Assert.Equal("SCANIA", property.value);
+            }
+            finally
+            {
+                State("AppSettings", previous);
+                State("FullScreenWindow", previousFullScreen);
+            }
+        }
+
+        /// <summary>
+        /// The elements window, as the main window opens it on a device, shows the time zone selector's sheet; a zone chosen in
+        /// it and the window's OK give the scheme's device that zone.
+        /// </summary>
+        [Fact]
+        public void TimeZoneChosenInADevicesSheetIsTheDevicesZoneInTheSchemeAfterOK()
+        {
+            MainForm window = ModuleHostingTests.MainWindow();
+            AutoGRAPHShell.Classes.GlobalSettingsConstructor.GetInstance<AutoGRAPHShell.Classes.GlobalSettingsConstructor>(); // finds the module classes
+            var info = AutoGRAPHShell.Classes.GlobalSettingsConstructor.availableModules.Single(m => m.Type.Name == "TimeZoneSelector");
+            var settings = new AutoGRAPHShell.UI.Classes.GlobalSettings { CurrentScheme = new AutoGRAPHShell.AGScheme("Test scheme", Guid.NewGuid()), progressBar = window };
+            object previous = State("AppSettings", settings), previousFullScreen = State("FullScreenWindow", new FullScreenForm());
+            var zone = AutoGRAPHShell.Modules.TimeZoneSelector.GrpDevComSettings.timeZones.First(z => z.Id != TimeZoneInfo.Local.Id);
+            try
+            {
+                var stored = new[] { new AutoGRAPHShell.CustomStoreModule { ClassName = info.TypeFullName, ModuleName = info.ModuleName, ModuleGuid = Guid.NewGuid() } };
+                ModuleHostingTests.Loaded(new AutoGRAPHShell.UI.Classes.GlobalSettingsConstructor().LoadSchemeAsync(settings,
+                    new AutoGRAPHShell.SchemeOpeningResult { SchemeStore = new AutoGRAPHShell.SchemeStore { Modules = stored } }));
+                var added = Assert.Single(settings.installedModules, m => m.Module.GetType() == info.Type);
+                // a device in the root group, which the scheme's load gave the module's group settings
+                var van = new AutoGRAPHShell.ElementNode("Van") { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
+                Assert.True(((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).SetElementNodes(AGInterfaces.ElementType.Device, new[] { van }));
+                EditSheetAndOK(window, added, van.GUID, sheet =>
+                {
+                    Field<DevExpress.XtraEditors.CheckEdit>(Assert.IsType<AutoGRAPHShell.UI.Modules.TimeZoneSelector.TimeZoneSelectorGrpComOptSheet>(sheet), "useSystemTimeZoneCheckBox").Checked = false;
+                    Field<DevExpress.XtraEditors.LookUpEdit>(sheet, "timeZoneComboBox").EditValue = zone.Id;
+                });
+                Assert.Equal(zone.Id, settings.GetDeviceTimeZone(van.GUID).Id);
+            }
+            finally
+            {
+                State("AppSettings", previous);
+                State("FullScreenWindow", previousFullScreen);
+            }
+        }
+
+        /// <summary>
+        /// Opens the elements window on the device as the main window does, focuses the module's class option as a click in the
+        /// options tree does, edits its sheet and presses OK.
+        /// </summary>
+        static void EditSheetAndOK(MainForm window, AutoGRAPHShell.InstalledModule added, Guid device, Action<Control> edit)
+        {
+            Exception failure = null;
+            using (var timer = new Timer { Interval = 200 })
+            {
                 timer.Tick += (sender, e) =>
                 {
                     var form = State("CustomSetupWindow", null) as ElementsForm;
@@ -47,34 +102,20 @@ namespace Tests.Shell
                     timer.Stop();
                     try
                     {
-                        // the card's option of the device, focused as a click in the options tree does
                         var options = Field<DevExpress.XtraTreeList.TreeList>(form, "optionsTree");
                         var option = Field<List<AutoGRAPHShell.OptionsTreeViewNode>>(form, "optionsNodes").First(n => n.iModule == added && n.Type == AGInterfaces.SettingsType.ElementType);
                         options.FocusedNode = options.FindNodeByKeyID(option.ID);
                         Invoke(form, "fillControlsWithoutErrorFlash");
-                        var page = Field<DevExpress.XtraTab.XtraTabControl>(form, "optionsTabs").SelectedTabPage;
-                        var sheet = Assert.IsType<AutoGRAPHVehicleCard.UI.VehicleCardElmDevComOptCertSheet>(Assert.Single(page.Controls.Cast<Control>()));
-                        Field<DevExpress.XtraEditors.TextEdit>(sheet, "txtMake").EditValue = "SCANIA";
+                        edit(Assert.Single(Field<DevExpress.XtraTab.XtraTabControl>(form, "optionsTabs").SelectedTabPage.Controls.Cast<Control>()));
                         Invoke(form, "HandleButtonClick", Field<object>(form, "browseButton"), EventArgs.Empty); // the OK button
                     }
                     catch (Exception ex) { failure = ex; form.Close(); }
                 };
                 timer.Start();
-
                 typeof(MainForm).GetMethod("ShowElementsForm", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(window, new object[] { window, AGInterfaces.ElementType.Device, van.GUID, null });
-
-                Assert.Null(failure);
-                var property = new AGInterfaces.RegistryProperty(make);
-                ((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).PropertiesRegistry.GetProps(AGInterfaces.ElementType.Device, van.GUID, false, property);
-                Assert.Equal("SCANIA", property.value);
+                    .Invoke(window, new object[] { window, AGInterfaces.ElementType.Device, device, null });
             }
-            finally
-            {
-                timer.Dispose();
-                State("AppSettings", previous);
-                State("FullScreenWindow", previousFullScreen);
-            }
+            Assert.Null(failure);
         }
     }
 }

@@ -31,7 +31,7 @@ namespace AutoGRAPHShell.Modules.PropertiesRegistry
                 return new IAutoGRAPHSettings[] { new ViewSettings() };
             if (type == SettingsType.ModuleCommon || type == SettingsType.ModuleCommonSettings)
                 return new IAutoGRAPHSettings[] { new ModComSettings() };
-            if (type == SettingsType.GroupCommon || type == SettingsType.GroupCommonSettings || type == SettingsType.Group)
+            if (type == SettingsType.GroupCommonSettings || type == SettingsType.Group)
                 return new IAutoGRAPHSettings[] { new GrpComSettings() };
             return null;
         }

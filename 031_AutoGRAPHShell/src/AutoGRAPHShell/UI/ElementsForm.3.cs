@@ -110,7 +110,7 @@ namespace AutoGRAPHShell.UI
 				if (AppState.AppSettings.mainImageSelectorModule != null)
 				{
 					int num4 = list.IndexOf(AppState.AppSettings.mainImageSelectorModule);
-					if (num4 >= 0 && array3[num4].HasFlag(SettingsType.IndividualSettings))
+					if (num4 >= 0 && array3[num4].HasFlag(SettingsType.GroupCommon))
 					{
 						settingsType |= SettingsType.MainImage;
 						ApplyMainImageSettings();
@@ -127,7 +127,7 @@ namespace AutoGRAPHShell.UI
 				if (AppState.AppSettings.timeZoneSelectorModule != null)
 				{
 					int num6 = list.IndexOf(AppState.AppSettings.timeZoneSelectorModule);
-					if (num6 >= 0 && array3[num6].HasFlag(SettingsType.IndividualSettings))
+					if (num6 >= 0 && array3[num6].HasFlag(SettingsType.GroupCommon))
 					{
 						settingsType |= SettingsType.TimeZone;
 					}
@@ -135,7 +135,7 @@ namespace AutoGRAPHShell.UI
 				if (AppState.AppSettings.propertiesRegistryModule != null)
 				{
 					int num7 = list.IndexOf(AppState.AppSettings.propertiesRegistryModule);
-					if (num7 >= 0 && array3[num7].HasFlag(SettingsType.IndividualSettings))
+					if (num7 >= 0 && array3[num7].HasFlag(SettingsType.GroupCommon))
 					{
 						settingsType |= SettingsType.RegistryProperties;
 					}
