@@ -34,7 +34,6 @@ namespace AGInterfaces
         Waypoint,
         Report,
         Map,
-        System,
         Delivery,
         MonitoringObject,
         Software,
@@ -291,6 +290,7 @@ namespace AGInterfaces
         Model = Module,
         group = Module,
         BaseElement = Module,
+        System = Module,
         // a device as the shell's element trees and windows name it, and as modules name it
         device = Device,
         // The property card's lists: its core names them Object/GeoFence/Driver/Implement/Task, its UI Devices/GeoFences/....

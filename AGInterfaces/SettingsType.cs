@@ -8,7 +8,7 @@ namespace AGInterfaces
     /// window, ElementType, Compiled and ElementArray, for a group's class settings GroupCommon, GrpComSettings and CommonGroupSettings, and in the rights window,
     /// Option are its other names); Individual a module's own (OldOption, ModuleType,
     /// Independent, GroupArray, ModuleInd, RuntimeInd, Control, IndividualSettingsObject, ModIndOptSheet, device, ModIndOnly, modIndividualOptsEntered,
-    /// ViewerElemtInfo, Graphics, ModuleSpecific, SoftwareGlobal). The element window's sheets of an element's own settings are IndividualElementSettingsType (CompiledElement) for
+    /// ViewerElemtInfo, Graphics, ModuleSpecific, Form, SoftwareGlobal). The element window's sheets of an element's own settings are IndividualElementSettingsType (CompiledElement) for
     /// the class's and IndividualModuleSettingsType (IndependentElement) for the module's.
     /// An element's class settings changed (the serial number) are CommonElementSettings (ElementSettings, NameValuePairs).
     /// </summary>
@@ -114,7 +114,7 @@ namespace AGInterfaces
         Special = unchecked((long)0x8000000000000000UL) | ((long)42 << 54),
         Mobitel = unchecked((long)0x8000000000000000UL) | ((long)43 << 54),
         Delivery = unchecked((long)0x8000000000000000UL) | ((long)44 << 54),
-        Form = unchecked((long)0x8000000000000000UL) | ((long)45 << 54),
+        Form = Individual,
         Control = Individual,
         ModuleSpecific = Individual,
         Settings = unchecked((long)0x8000000000000000UL) | ((long)48 << 54),

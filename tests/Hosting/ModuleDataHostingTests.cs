@@ -159,6 +159,23 @@ namespace Tests.Hosting
             Assert.Equal(new[] { 1, 3 }, PhotoViewer.PhotoHost.Find<AutoGRAPHPhotoViewer.UI.CameraViewUC>(panel).Select(c => c.CameraNum));
         }
 
+        /// <summary>The photo viewer of a new scheme (no stored settings) keeps a camera chosen in its panel in its own settings.</summary>
+        [Fact]
+        public void PhotoViewerInANewSchemeKeepsTheCameraChosenInItsPanel()
+        {
+            var added = Added("AutoGRAPHPhotoViewer.UI");
+            var panel = Panel<AutoGRAPHPhotoViewer.UI.PhotoViewerPanel>(added);
+            var combo = Field<DevExpress.XtraEditors.CheckedComboBoxEdit>(panel, "cfcbEdit");
+
+            combo.ShowPopup();
+            PhotoViewer.PhotoHost.Find<DevExpress.XtraEditors.CheckedListBoxControl>(((DevExpress.Utils.Win.IPopupControl)combo).PopupWindow).Single().SetItemChecked(1, true);
+            Application.DoEvents();
+            panel.GetType().GetMethod("BtnToggleSelectCameras_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { null, EventArgs.Empty });
+
+            var kept = Assert.IsType<AutoGRAPHPhotoViewer.ElmIndSettings>(Assert.Single(added.IndividualSettings));
+            Assert.Equal(new[] { 2 }, kept.CamerasInfos.Select(c => c.CameraNum));
+        }
+
         /// <summary>The property card docks the card of the list the scheme's card settings name, laid out with their properties.</summary>
         [Fact]
         public void PropertyCardPanelShowsTheCardOfTheListTheSchemeNames()
