@@ -1,26 +1,30 @@
 using System.IO;
-using Polenter.Serialization;
+using AutoGRAPHShell.UI.SchemesSynchronization;
 
 namespace AutoGRAPHShell.SchemeStorage
 {
     /// <summary>
-    /// Writes a group or an element of a scheme with the shell's XML serializer settings; an element reads
-    /// back as an ElementStore, a group as a GroupStore.
+    /// Writes a group or an element of a scheme in the element file format the scheme synchronizer reads
+    /// (ElementsStoreSync), its modules' settings packed by the settings serializer; an element reads back as an
+    /// ElementStore, a group as a GroupStore.
     /// </summary>
     public class ElementSerializer : IElementSerializer
     {
+        private readonly IElementSettingsSerializer settingsSerializer;
+
+        public ElementSerializer(IElementSettingsSerializer settingsSerializer)
+        {
+            this.settingsSerializer = settingsSerializer;
+        }
+
         public byte[] Serialize(GroupStore item)
         {
-            using (MemoryStream stream = new MemoryStream())
-            {
-                new SharpSerializer(AutoGRAPHShell.Classes.GlobalSettings.serializerXmlSettings).Serialize(item, stream);
-                return stream.ToArray();
-            }
+            return ElementsStoreSync.ToContent(item, settingsSerializer);
         }
 
         public GroupStore Deserialize(Stream stream)
         {
-            return new SharpSerializer(AutoGRAPHShell.Classes.GlobalSettings.serializerXmlSettings).Deserialize(stream) as GroupStore;
+            return ElementsStoreSync.ToStore(stream, settingsSerializer);
         }
     }
 }

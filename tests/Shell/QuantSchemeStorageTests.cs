@@ -21,7 +21,7 @@ namespace Tests.Shell
                 var logger = NLog.LogManager.GetLogger("test");
                 var names = new ManualFullSchemeFileNameGenerator(folder);
                 var storage = new QuantSchemeStorage(logger, names, new FilesSchemeContentStorage(logger, names), null,
-                    new SharpSchemeSerializer(AutoGRAPHShell.Classes.GlobalSettings.serializerXmlSettings), new ElementSerializer()) { CanSaveToSync = false };
+                    new SharpSchemeSerializer(AutoGRAPHShell.Classes.GlobalSettings.serializerXmlSettings), new ElementSerializer(new MsgPackElementSettingsSerializer(MsgPack.Serialization.MessagePackSerializer.Get<AutoGRAPHSettings[]>()))) { CanSaveToSync = false };
 
                 Guid id = Guid.NewGuid(), group = Guid.NewGuid(), device = Guid.NewGuid();
                 var created = new DateTime(2024, 5, 1, 10, 0, 0, DateTimeKind.Utc);

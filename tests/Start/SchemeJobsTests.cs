@@ -204,11 +204,19 @@ namespace Tests.Start
                 && SchemeMenuLinks(m).Single(l => l.MostRecentlyUsed).Item.Tag is AGScheme recent && recent.GUID == first),
             // download: the file menu's download item, its alert answered (continue: the server's version as it is), takes
             // the scheme's revision on the server into the local scheme store
-            m => ServerHoldsARenamedRevision(m),
+            m => ServerHoldsARenamedRevision(m, "Renamed on the server", -1),
             m => Click(m, "schemeSyncDownloadItem"),
             m => AnswerAlert("continueButton"),
             m => Note("syncDownload", SchemeItems.GetSchemeLastRevision(first) == 1
                 && SchemeStoreInfoHelper.CreateFrom(SchemeItems.GetInfoContent(first)).Caption.IndividualCaption == "Renamed on the server"),
+            // update: the scheme saved again (its element files), the server holding its next revision, the alert's Update merges
+            // the two: the local element files are read as the synchronizer reads them and the server's revision is taken
+            m => Click(m, "saveDesktopItem"),
+            m => ServerHoldsARenamedRevision(m, "Renamed again", 1),
+            m => Click(m, "schemeSyncDownloadItem"),
+            m => AnswerAlert("updateButton"),
+            m => Note("syncUpdate", SchemeItems.GetSchemeLastRevision(first) == 2 && SchemeItems.GetLocalItems(first).OfType<ElementsStoreSync>().Any()
+                && SchemeStoreInfoHelper.CreateFrom(SchemeItems.GetInfoContent(first)).Caption.IndividualCaption == "Renamed again"),
             // export: the current scheme's files are written, as an archive, to the file named in the save dialog
             m => Click(m, "exportReportItem"),
             m => AnswerFileDialog(m, exported = Path.Combine(Path.GetDirectoryName(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile), "export.scheme")),
@@ -226,23 +234,24 @@ namespace Tests.Start
 
         /// <summary>
         /// The scheme's connection names the server stand-in on this machine (as the scheme's server window saves it), where
-        /// another user put the scheme's file and its info, renamed (revision 1; the shell has taken none of it yet).
+        /// another user put the scheme's files as an upload sends them and its info, renamed (the next revision; the shell has
+        /// taken the one given).
         /// </summary>
-        private static bool ServerHoldsARenamedRevision(MainForm window)
+        private static bool ServerHoldsARenamedRevision(MainForm window, string caption, int localRevision)
         {
             SchemeServerInfoCrypt.SaveDataToFile(first, new RecentConnectionInfo { Host = "127.0.0.1", Login = "operator", Password = "pa55word" });
             window.UpdateSchemeUpdatesMenuState(true);
             ISchemeLoader loader = new DataLoaderCreator(new AccessTokenRepository())
                 .Create(new ServerV5 { Address = new NetServerAddress("127.0.0.1", 2231) }, UserCredentialsCreator.CreateUserCredentials(false, "other", "pw", false), 5000).GetSchemeLoader();
-            var local = new FilesSchemeContentStorage(NLog.LogManager.GetLogger("Tests"), AutoGRAPHShell.Classes.GlobalSettings.Container.Resolve<FullSchemeFileNameGenerator>());
-            SchemeStoreInfo info = SchemeStoreInfoHelper.CreateFrom(local.GetInfoContent(first));
-            info.Caption = new AGInterfaces.StoreMultiCaption { UseIndividualCaption = true, IndividualCaption = "Renamed on the server" };
+            SchemeStoreInfo info = SchemeStoreInfoHelper.CreateFrom(SchemeItems.GetInfoContent(first));
+            info.Caption = new AGInterfaces.StoreMultiCaption { UseIndividualCaption = true, IndividualCaption = caption };
             var header = new MemoryStream();
             new Polenter.Serialization.SharpSerializer(AutoGRAPHShell.Classes.GlobalSettings.serializerXmlSettings).Serialize(info, header);
-            var transaction = loader.BeginTransaction(first);
+            SchemeInfo onServer = loader.GetSchemeList(null).Schemes.FirstOrDefault(s => s.Id == first);
+            var transaction = onServer == null ? loader.BeginTransaction(first) : loader.BeginTransaction(onServer);
             transaction.AddScheme(System.Text.Encoding.UTF8.GetString(header.ToArray()));
-            transaction.AddItems(new List<SchemeItem> { new SchemeSection(Guid.Empty, Guid.NewGuid(), string.Empty, SectionType.Scheme, local.GetSchemeContent(first)) }, null);
-            return transaction.Commit() == SchemeAccessResult.OK && SchemeItems.GetSchemeLastRevision(first) == -1;
+            transaction.AddItems(SchemeItems.GetSchemeItemsForUpload(first), null);
+            return transaction.Commit() == SchemeAccessResult.OK && SchemeItems.GetSchemeLastRevision(first) == localRevision;
         }
 
         /// <summary>Presses the button of the main window's alert.</summary>
@@ -317,6 +326,9 @@ namespace Tests.Start
 
         [Fact]
         public void TheDownloadItemTakesTheSchemesRevisionFromTheServer() => Check("syncDownload");
+
+        [Fact]
+        public void TheAlertsUpdateMergesTheServersRevisionWithTheSavedScheme() => Check("syncUpdate");
 
         [Fact]
         public void ExportWritesTheCurrentSchemesArchiveToTheFileChosen() => Check("export");

@@ -10,16 +10,16 @@ namespace AutoGRAPHShell.ModulesAPI
             return !(store is ElementStore);
         }
 
-        /// <summary>The KML object (shape) the element store holds; null when it holds none.</summary>
+        /// <summary>The KML object (shape) the element store holds (a synchronized element's or the one it was read with); null when it holds none.</summary>
         public static KML.KMLBaseObject GetKmlBaseObject(this ElementStore store)
         {
-            return (store as ElementsStoreSync)?.kmlObject;
+            return (store as ElementsStoreSync)?.kmlObject ?? store.KmlObject;
         }
 
         /// <summary>The style of the KML object the element store holds; null when it holds none.</summary>
         public static KML.KMLStyle GetKmlStyle(this ElementStore store)
         {
-            return (store as ElementsStoreSync)?.kmlStyle;
+            return (store as ElementsStoreSync)?.kmlStyle ?? store.KmlStyle;
         }
     }
 }
