@@ -14,8 +14,9 @@ namespace Tests.Shell
     public class ElementsWindowJobsTests
     {
         /// <summary>
-        /// The elements window, as the main window opens it on a device, shows the vehicle card's certificate sheet; a value
-        /// typed into it and the window's OK put it in the device's registry properties in the scheme.
+        /// The elements window, as the main window opens it on a device, shows the vehicle card's certificate sheet with the
+        /// device's registry values (the shell's own rights: editable); a value typed into it and the window's OK put it in the
+        /// device's registry properties in the scheme.
         /// </summary>
         [Fact]
         public void ValueSetInADevicesSheetIsInTheDevicesSettingsInTheSchemeAfterOK()
@@ -32,11 +33,20 @@ namespace Tests.Shell
                 ModuleHostingTests.Loaded(new AutoGRAPHShell.UI.Classes.GlobalSettingsConstructor().LoadSchemeAsync(settings,
                     new AutoGRAPHShell.SchemeOpeningResult { SchemeStore = new AutoGRAPHShell.SchemeStore { Modules = stored } }));
                 var added = Assert.Single(settings.installedModules, m => m.Module.GetType() == info.Type);
-                // a device in the root group, which holds the card's group settings (as a scheme's groups do)
+                // a device in the root group, which the scheme's load gave the card's group settings
                 var van = new AutoGRAPHShell.ElementNode("Van") { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
                 Assert.True(((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).SetElementNodes(AGInterfaces.ElementType.Device, new[] { van }));
-                ((AutoGRAPHShell.ElementNode)van.Parent).GrpComSettings.Settings[info] = new AGInterfaces.IAutoGRAPHSettings[] { new AutoGRAPHVehicleCard.ElmDevComSettings() };
-                EditSheetAndOK(window, added, van.GUID, sheet => Field<DevExpress.XtraEditors.TextEdit>(Assert.IsType<AutoGRAPHVehicleCard.UI.VehicleCardElmDevComOptCertSheet>(sheet), "txtMake").EditValue = "SCANIA");
+                ((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).PropertiesRegistry.SetProps(AGInterfaces.ElementType.Device, van.GUID, new[] { new AGInterfaces.RegistryProperty(make) { value = "VOLVO" } }, false);
+                string shown = null;
+                EditSheetAndOK(window, added, van.GUID, sheet =>
+                {
+                    Assert.True(Assert.IsType<AutoGRAPHVehicleCard.UI.VehicleCardElmDevComOptCertSheet>(sheet).Enabled);
+                    var text = Field<DevExpress.XtraEditors.TextEdit>(sheet, "txtMake");
+                    shown = (string)text.EditValue;
+                    Assert.False(text.Properties.ReadOnly);
+                    text.EditValue = "SCANIA";
+                });
+                Assert.Equal("VOLVO", shown);
                 var property = new AGInterfaces.RegistryProperty(make);
                 ((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).PropertiesRegistry.GetProps(AGInterfaces.ElementType.Device, van.GUID, false, property);
                 Assert.Equal("SCANIA", property.value);
