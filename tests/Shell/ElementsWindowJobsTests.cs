@@ -27,7 +27,8 @@ namespace Tests.Shell
             object previous = State("AppSettings", settings), previousFullScreen = State("FullScreenWindow", new FullScreenForm());
             try
             {
-                var stored = new[] { info, AutoGRAPHShell.Classes.GlobalSettingsConstructor.availableModules.Single(m => m.Type.Name == "PropertiesRegistry") }
+                // the registry's sheet, shown too, draws the elements with the main image selector's images (both built-in modules)
+                var stored = new[] { info }.Concat(AutoGRAPHShell.Classes.GlobalSettingsConstructor.availableModules.Where(m => m.Type.Name == "PropertiesRegistry" || m.Type.Name == "MainImageSelector"))
                     .Select(m => new AutoGRAPHShell.CustomStoreModule { ClassName = m.TypeFullName, ModuleName = m.ModuleName, ModuleGuid = Guid.NewGuid() }).ToArray();
                 ModuleHostingTests.Loaded(new AutoGRAPHShell.UI.Classes.GlobalSettingsConstructor().LoadSchemeAsync(settings,
                     new AutoGRAPHShell.SchemeOpeningResult { SchemeStore = new AutoGRAPHShell.SchemeStore { Modules = stored } }));
@@ -82,6 +83,74 @@ namespace Tests.Shell
                 State("AppSettings", previous);
                 State("FullScreenWindow", previousFullScreen);
             }
+        }
+
+        /// <summary>
+        /// The elements window, as the main window opens it on the devices' root group, shows the main image selector's sheet;
+        /// an image chosen in it and the window's OK make it the group's main image in the scheme.
+        /// </summary>
+        [Fact]
+        public void MainImageChosenInADeviceGroupsSheetIsTheGroupsImageInTheSchemeAfterOK()
+        {
+            MainForm window = ModuleHostingTests.MainWindow();
+            var settings = new AutoGRAPHShell.UI.Classes.GlobalSettings { CurrentScheme = new AutoGRAPHShell.AGScheme("Test scheme", Guid.NewGuid()), progressBar = window };
+            object previous = State("AppSettings", settings), previousFullScreen = State("FullScreenWindow", new FullScreenForm());
+            try
+            {
+                var added = LoadedWith(settings, "MainImageSelector");
+                var group = settings.Devices.Nodes.Single();
+                EditSheetAndOK(window, added, group.GUID, sheet => Field<DevExpress.XtraEditors.PopupGalleryEdit>(
+                    Assert.IsType<AutoGRAPHShell.UI.Modules.MainImageSelector.MainImageSelectorGrpComOptSheet>(sheet), "popupGalleryEdit").EditValue = "truck.png");
+                var stored = settings.Devices.Nodes.Single(node => node.GUID == group.GUID).GrpComSettings.getSettings(added);
+                var image = Assert.IsType<AutoGRAPHShell.Modules.MainImageSelector.GrpElmComSettings>(Assert.Single(stored));
+                Assert.Equal("truck.png", image.mainImage.image);
+            }
+            finally
+            {
+                State("AppSettings", previous);
+                State("FullScreenWindow", previousFullScreen);
+            }
+        }
+
+        /// <summary>
+        /// The elements window, as the main window opens it on the devices' root group, shows the properties registry's sheet; a
+        /// property added in it and the window's OK are kept: the registry gives it for a device of the group.
+        /// </summary>
+        [Fact]
+        public void RegistryPropertyAddedInADeviceGroupsSheetIsKeptAfterOK()
+        {
+            MainForm window = ModuleHostingTests.MainWindow();
+            var settings = new AutoGRAPHShell.UI.Classes.GlobalSettings { CurrentScheme = new AutoGRAPHShell.AGScheme("Test scheme", Guid.NewGuid()), progressBar = window };
+            object previous = State("AppSettings", settings), previousFullScreen = State("FullScreenWindow", new FullScreenForm());
+            try
+            {
+                var added = LoadedWith(settings, "PropertiesRegistry", "MainImageSelector"); // the registry's sheet draws with the selector's images
+                var group = settings.Devices.Nodes.Single();
+                var van = new AutoGRAPHShell.ElementNode("Van") { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Element, Parent = group };
+                Assert.True(((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).SetElementNodes(AGInterfaces.ElementType.Device, new[] { van }));
+                EditSheetAndOK(window, added, group.GUID, sheet => Field<System.ComponentModel.BindingList<AGInterfaces.RegistryProperty>>(
+                    Assert.IsType<AutoGRAPHShell.UI.Modules.PropertiesRegistry.PropertiesRegistryGrpComOptSheet>(sheet), "propertyList")
+                    .Add(new AGInterfaces.RegistryProperty("Make") { value = "SCANIA" }));
+                var property = new AGInterfaces.RegistryProperty("Make");
+                ((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).PropertiesRegistry.GetProps(AGInterfaces.ElementType.Device, van.GUID, true, property);
+                Assert.Equal("SCANIA", property.value);
+            }
+            finally
+            {
+                State("AppSettings", previous);
+                State("FullScreenWindow", previousFullScreen);
+            }
+        }
+
+        /// <summary>Opens a scheme holding a module of each class (built-in modules') and gives the one made for the first.</summary>
+        static AutoGRAPHShell.InstalledModule LoadedWith(AutoGRAPHShell.UI.Classes.GlobalSettings settings, params string[] moduleClasses)
+        {
+            AutoGRAPHShell.Classes.GlobalSettingsConstructor.GetInstance<AutoGRAPHShell.Classes.GlobalSettingsConstructor>(); // finds the module classes
+            var infos = moduleClasses.Select(name => AutoGRAPHShell.Classes.GlobalSettingsConstructor.availableModules.Single(m => m.Type.Name == name)).ToArray();
+            var stored = infos.Select(info => new AutoGRAPHShell.CustomStoreModule { ClassName = info.TypeFullName, ModuleName = info.ModuleName, ModuleGuid = Guid.NewGuid() }).ToArray();
+            ModuleHostingTests.Loaded(new AutoGRAPHShell.UI.Classes.GlobalSettingsConstructor().LoadSchemeAsync(settings,
+                new AutoGRAPHShell.SchemeOpeningResult { SchemeStore = new AutoGRAPHShell.SchemeStore { Modules = stored } }));
+            return Assert.Single(settings.installedModules, m => m.Module.GetType() == infos[0].Type);
         }
 
         /// <summary>

@@ -26,7 +26,8 @@ namespace AutoGRAPHShell.Modules.MainImageSelector
 
         /// <summary>
         /// The module's common settings (image sizes) and, for each group of devices, geofences,
-        /// drivers, implements and tasks, its main image.
+        /// drivers, implements and tasks, its main image (also under Common, the name the element window
+        /// asks a group's class settings with).
         /// </summary>
         public IAutoGRAPHSettings[] GetSettingsObject(AGInterfaces.IAutoGRAPHShell shellProvider, SettingsType type, ElementType element)
         {
@@ -35,10 +36,11 @@ namespace AutoGRAPHShell.Modules.MainImageSelector
                 case SettingsType.Module:
                     if (element == ElementType.BaseElement)
                         return new IAutoGRAPHSettings[] { new ModComSettings() };
-                    break;
+                    goto case SettingsType.Group;
                 case SettingsType.Group:
                     switch (element)
                     {
+                        case ElementType.Device:
                         case ElementType.Devices:
                         case ElementType.GeoFences:
                         case ElementType.Drivers:

@@ -24,14 +24,18 @@ namespace AutoGRAPHShell.Modules.PropertiesRegistry
         {
         }
 
-        /// <summary>Groups and elements get a new GrpComSettings; the windows' sizes are view settings.</summary>
+        /// <summary>
+        /// Groups and elements get a new GrpComSettings (also under GroupCommon, the element window's name for a group's class
+        /// settings, which is Common: not for the module itself, Options, nor its view, CommonSetts); the windows' sizes are view settings.
+        /// </summary>
         public IAutoGRAPHSettings[] GetSettingsObject(AGInterfaces.IAutoGRAPHShell shellProvider, SettingsType type, ElementType element)
         {
             if (type == SettingsType.View || (type == SettingsType.Module && element == ElementType.ModuleSettings))
                 return new IAutoGRAPHSettings[] { new ViewSettings() };
             if (type == SettingsType.ModuleCommon || type == SettingsType.ModuleCommonSettings)
                 return new IAutoGRAPHSettings[] { new ModComSettings() };
-            if (type == SettingsType.GroupCommonSettings || type == SettingsType.Group)
+            if (type == SettingsType.GroupCommonSettings || type == SettingsType.Group
+                || type == SettingsType.GroupCommon && element != ElementType.Options && element != ElementType.CommonSetts)
                 return new IAutoGRAPHSettings[] { new GrpComSettings() };
             return null;
         }

@@ -60,6 +60,13 @@ namespace DevExpress.XtraEditors
             return StoreAsInteger ? (object)color.ToArgb() : color;
         }
 
+        /// <summary>The value held takes the type the properties now ask for.</summary>
+        protected override void OnPropertiesChanged()
+        {
+            base.OnPropertiesChanged();
+            EditValue = EditValue;
+        }
+
         protected override void OnEditValueChanged()
         {
             base.OnEditValueChanged();

@@ -20,7 +20,17 @@ namespace DevExpress.XtraEditors.Repository
             return args.DisplayText;
         }
 
-        /// <summary>When set the editor's value is the colour's ARGB integer, otherwise a Color.</summary>
-        public bool StoreColorAsInteger { get; set; }
+        /// <summary>When set the editor's value is the colour's ARGB integer, otherwise a Color (a value the editor holds is changed too).</summary>
+        public bool StoreColorAsInteger
+        {
+            get { return storeColorAsInteger; }
+            set
+            {
+                storeColorAsInteger = value;
+                OnPropertiesChanged();
+            }
+        }
+
+        private bool storeColorAsInteger;
     }
 }

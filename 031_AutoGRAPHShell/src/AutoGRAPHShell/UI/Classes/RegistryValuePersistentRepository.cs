@@ -241,7 +241,7 @@ namespace AutoGRAPHShell.UI.Classes
             {
                 new EditorButton(ButtonPredefines.Combo)
             });
-            _riiTypeImageComboBox.Name = "riiTypeImageComboBox";
+            _riiTypeImageComboBox.Name = "PropertyType";
             if (_showTypeImages)
             {
                 _riiTypeImageComboBox.SmallImages = _smallTypeCollection;

@@ -46,9 +46,10 @@ namespace AutoGRAPHShell.UI.Modules.MainImageSelector {
                         case ElementType.BaseElement:
                             return new ModuleControl[] { new MainImageSelectorModComOptSizesSheet() };
                     }
-                    break;
+                    goto case SettingsType.Group;
                 case SettingsType.Group:
                     switch(element) {
+                        case ElementType.Device:
                         case ElementType.Devices:
                         case ElementType.GeoFences:
                         case ElementType.Drivers:

@@ -34,7 +34,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
                 case SettingsType.ModuleCommonSettings when element == ElementType.Group:
                     return new PropertiesRegistryModComOptPrmsSheet[] { new PropertiesRegistryModComOptPrmsSheet() };
 
-                case SettingsType.GroupCommonSettings:
+                case SettingsType.GroupCommon when element != ElementType.CommonSetts:
                     return new PropertiesRegistryGrpComOptSheet[] { new PropertiesRegistryGrpComOptSheet(element, baseShellProvider) };
 
                 default:
