@@ -139,8 +139,8 @@ namespace Tests.Hosting
             var timer = new System.Windows.Forms.Timer { Interval = 200 };
             try
             {
-                // a scheme with the card and the shell's properties registry
-                var stored = new[] { info, BaseConstructor.availableModules.Single(m => m.Type.Name == "PropertiesRegistry") }
+                // a scheme with the card and the shell's properties registry and main image selector (the registry's sheet, shown too, draws with its images)
+                var stored = new[] { info }.Concat(BaseConstructor.availableModules.Where(m => m.Type.Name == "PropertiesRegistry" || m.Type.Name == "MainImageSelector"))
                     .Select(m => new AutoGRAPHShell.CustomStoreModule { ClassName = m.TypeFullName, ModuleName = m.ModuleName, ModuleGuid = Guid.NewGuid() }).ToArray();
                 ModuleHostingTests.Loaded(new AutoGRAPHShell.UI.Classes.GlobalSettingsConstructor().LoadSchemeAsync(settings,
                     new AutoGRAPHShell.SchemeOpeningResult { SchemeStore = new AutoGRAPHShell.SchemeStore { Modules = stored } }));
