@@ -8,6 +8,7 @@ using DevExpress.XtraTab;
 using Moq;
 using Xunit;
 using BaseConstructor = AutoGRAPHShell.Classes.GlobalSettingsConstructor;
+using static Tests.Hosting.ModuleJobsHostingTests;
 
 namespace Tests.Hosting
 {
@@ -45,9 +46,6 @@ namespace Tests.Hosting
         }
 
         static T Panel<T>(AutoGRAPHShell.InstalledModule added) => Assert.IsType<T>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider).GetMyPanels()));
-
-        static T Field<T>(object owner, string name) =>
-            (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
 
         /// <summary>
         /// The elements window on a device the shell placed under the scheme's root group lists the charts module's option; its two

@@ -21,19 +21,11 @@ namespace Tests.Shell
         [Fact]
         public void ValueSetInADevicesSheetIsInTheDevicesSettingsInTheSchemeAfterOK()
         {
-            MainForm window = ModuleHostingTests.MainWindow();
             const string make = "Interface.VehicleCard.ElmDevComOptCertSheet.txtMake";
-            var info = ModuleClass("AutoGRAPHVehicleCard.UI");
-            var settings = new AutoGRAPHShell.UI.Classes.GlobalSettings { CurrentScheme = new AutoGRAPHShell.AGScheme("Test scheme", Guid.NewGuid()), progressBar = window };
-            object previous = State("AppSettings", settings), previousFullScreen = State("FullScreenWindow", new FullScreenForm());
-            try
+            InScheme((window, settings) =>
             {
                 // the registry's sheet, shown too, draws the elements with the main image selector's images (both built-in modules)
-                var stored = new[] { info }.Concat(AutoGRAPHShell.Classes.GlobalSettingsConstructor.availableModules.Where(m => m.Type.Name == "PropertiesRegistry" || m.Type.Name == "MainImageSelector"))
-                    .Select(m => new AutoGRAPHShell.CustomStoreModule { ClassName = m.TypeFullName, ModuleName = m.ModuleName, ModuleGuid = Guid.NewGuid() }).ToArray();
-                ModuleHostingTests.Loaded(new AutoGRAPHShell.UI.Classes.GlobalSettingsConstructor().LoadSchemeAsync(settings,
-                    new AutoGRAPHShell.SchemeOpeningResult { SchemeStore = new AutoGRAPHShell.SchemeStore { Modules = stored } }));
-                var added = Assert.Single(settings.installedModules, m => m.Module.GetType() == info.Type);
+                var added = LoadedWith(settings, "VehicleCardModule", "PropertiesRegistry", "MainImageSelector");
                 // a device in the root group, which the scheme's load gave the card's group settings
                 var van = new AutoGRAPHShell.ElementNode("Van") { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
                 Assert.True(((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).SetElementNodes(AGInterfaces.ElementType.Device, new[] { van }));
@@ -51,12 +43,7 @@ namespace Tests.Shell
                 var property = new AGInterfaces.RegistryProperty(make);
                 ((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).PropertiesRegistry.GetProps(AGInterfaces.ElementType.Device, van.GUID, false, property);
                 Assert.Equal("SCANIA", property.value);
-            }
-            finally
-            {
-                State("AppSettings", previous);
-                State("FullScreenWindow", previousFullScreen);
-            }
+            });
         }
 
         /// <summary>
@@ -66,18 +53,10 @@ namespace Tests.Shell
         [Fact]
         public void TimeZoneChosenInADevicesSheetIsTheDevicesZoneInTheSchemeAfterOK()
         {
-            MainForm window = ModuleHostingTests.MainWindow();
-            AutoGRAPHShell.Classes.GlobalSettingsConstructor.GetInstance<AutoGRAPHShell.Classes.GlobalSettingsConstructor>(); // finds the module classes
-            var info = AutoGRAPHShell.Classes.GlobalSettingsConstructor.availableModules.Single(m => m.Type.Name == "TimeZoneSelector");
-            var settings = new AutoGRAPHShell.UI.Classes.GlobalSettings { CurrentScheme = new AutoGRAPHShell.AGScheme("Test scheme", Guid.NewGuid()), progressBar = window };
-            object previous = State("AppSettings", settings), previousFullScreen = State("FullScreenWindow", new FullScreenForm());
             var zone = AutoGRAPHShell.Modules.TimeZoneSelector.GrpDevComSettings.timeZones.First(z => z.Id != TimeZoneInfo.Local.Id);
-            try
+            InScheme((window, settings) =>
             {
-                var stored = new[] { new AutoGRAPHShell.CustomStoreModule { ClassName = info.TypeFullName, ModuleName = info.ModuleName, ModuleGuid = Guid.NewGuid() } };
-                ModuleHostingTests.Loaded(new AutoGRAPHShell.UI.Classes.GlobalSettingsConstructor().LoadSchemeAsync(settings,
-                    new AutoGRAPHShell.SchemeOpeningResult { SchemeStore = new AutoGRAPHShell.SchemeStore { Modules = stored } }));
-                var added = Assert.Single(settings.installedModules, m => m.Module.GetType() == info.Type);
+                var added = LoadedWith(settings, "TimeZoneSelector");
                 // a device in the root group, which the scheme's load gave the module's group settings
                 var van = new AutoGRAPHShell.ElementNode("Van") { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
                 Assert.True(((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).SetElementNodes(AGInterfaces.ElementType.Device, new[] { van }));
@@ -87,12 +66,7 @@ namespace Tests.Shell
                     Field<DevExpress.XtraEditors.LookUpEdit>(sheet, "timeZoneComboBox").EditValue = zone.Id;
                 });
                 Assert.Equal(zone.Id, settings.GetDeviceTimeZone(van.GUID).Id);
-            }
-            finally
-            {
-                State("AppSettings", previous);
-                State("FullScreenWindow", previousFullScreen);
-            }
+            });
         }
 
         /// <summary>
@@ -102,10 +76,7 @@ namespace Tests.Shell
         [Fact]
         public void MainImageChosenInADeviceGroupsSheetIsTheGroupsImageInTheSchemeAfterOK()
         {
-            MainForm window = ModuleHostingTests.MainWindow();
-            var settings = new AutoGRAPHShell.UI.Classes.GlobalSettings { CurrentScheme = new AutoGRAPHShell.AGScheme("Test scheme", Guid.NewGuid()), progressBar = window };
-            object previous = State("AppSettings", settings), previousFullScreen = State("FullScreenWindow", new FullScreenForm());
-            try
+            InScheme((window, settings) =>
             {
                 var added = LoadedWith(settings, "MainImageSelector");
                 var group = settings.Devices.Nodes.Single();
@@ -114,12 +85,7 @@ namespace Tests.Shell
                 var stored = settings.Devices.Nodes.Single(node => node.GUID == group.GUID).GrpComSettings.getSettings(added);
                 var image = Assert.IsType<AutoGRAPHShell.Modules.MainImageSelector.GrpElmComSettings>(Assert.Single(stored));
                 Assert.Equal("truck.png", image.mainImage.image);
-            }
-            finally
-            {
-                State("AppSettings", previous);
-                State("FullScreenWindow", previousFullScreen);
-            }
+            });
         }
 
         /// <summary>
@@ -129,10 +95,7 @@ namespace Tests.Shell
         [Fact]
         public void RegistryPropertyAddedInADeviceGroupsSheetIsKeptAfterOK()
         {
-            MainForm window = ModuleHostingTests.MainWindow();
-            var settings = new AutoGRAPHShell.UI.Classes.GlobalSettings { CurrentScheme = new AutoGRAPHShell.AGScheme("Test scheme", Guid.NewGuid()), progressBar = window };
-            object previous = State("AppSettings", settings), previousFullScreen = State("FullScreenWindow", new FullScreenForm());
-            try
+            InScheme((window, settings) =>
             {
                 var added = LoadedWith(settings, "PropertiesRegistry", "MainImageSelector"); // the registry's sheet draws with the selector's images
                 var group = settings.Devices.Nodes.Single();
@@ -144,6 +107,18 @@ namespace Tests.Shell
                 var property = new AGInterfaces.RegistryProperty("Make");
                 ((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).PropertiesRegistry.GetProps(AGInterfaces.ElementType.Device, van.GUID, true, property);
                 Assert.Equal("SCANIA", property.value);
+            });
+        }
+
+        /// <summary>Runs the test with the main window and a scheme's settings as the shell's (its progress in the window), then puts the shell's back.</summary>
+        static void InScheme(Action<MainForm, AutoGRAPHShell.UI.Classes.GlobalSettings> test)
+        {
+            MainForm window = ModuleHostingTests.MainWindow();
+            var settings = new AutoGRAPHShell.UI.Classes.GlobalSettings { CurrentScheme = new AutoGRAPHShell.AGScheme("Test scheme", Guid.NewGuid()), progressBar = window };
+            object previous = State("AppSettings", settings), previousFullScreen = State("FullScreenWindow", new FullScreenForm());
+            try
+            {
+                test(window, settings);
             }
             finally
             {

@@ -9,14 +9,13 @@ using AutoGRAPHShell.UI.Classes;
 using AutoGRAPHShell.UI.Modules.PropertiesRegistry;
 using Xunit;
 using BaseConstructor = AutoGRAPHShell.Classes.GlobalSettingsConstructor;
+using static Tests.Hosting.ModuleJobsHostingTests;
 
 namespace Tests.Shell
 {
     /// <summary>The properties registry's taring form, opened on a device's tare table as the shell opens a property's table.</summary>
     public class SchemeFileJobsTests
     {
-        static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-
         /// <summary>A scheme holding the properties registry (and the image selector its editors take images from), opened by the shell's constructor in the main window, with one device.</summary>
         static (AGInterfaces.UI.IAutoGRAPHShell shell, Guid device) OpenScheme()
         {
