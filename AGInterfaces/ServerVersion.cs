@@ -17,6 +17,8 @@ namespace AGInterfaces
         V17 = 8,
         /// <summary>What a loader reports for the oldest protocol, and for any newer one.</summary>
         OLD = 9,
-        DEFAULT = 10
+        DEFAULT = 10,
+        V20 = 11,
+        V30 = 12
     }
 }

@@ -178,7 +178,7 @@ namespace AutoGRAPHTacho
                         // While the server is updating, this device/source group is skipped and
                         // yields nothing; the caller gets no item for those files and no error.
                         // Any other loader error is rethrown.
-                        if (ex.ErrorCode == ServerErrorCode.ServerIsBeingUpdated)
+                        if (ex.ErrorCode == ServerProtocol.Universal.ServerErrorCode.ServerIsBeingUpdated)
                         {
                             // Items already yielded for earlier groups stay with the caller,
                             // because this is a lazy iterator and its body runs only as the result
@@ -225,7 +225,7 @@ namespace AutoGRAPHTacho
                         // A group refused because the server is updating is skipped, so none of
                         // its files appear in the result; callers can tell uploaded files from
                         // skipped ones only by which names come back.
-                        if (ex.ErrorCode == ServerErrorCode.ServerIsBeingUpdated)
+                        if (ex.ErrorCode == ServerProtocol.Universal.ServerErrorCode.ServerIsBeingUpdated)
                         {
                             continue;
                         }

@@ -33,6 +33,8 @@ namespace AutoGRAPHTacho.UI
 			}
 		}
 		public ResponseFileItem[] Files = null;
+		/// <summary>The node's files on the server (none when not listed).</summary>
+		public ResponseFileItem[] GetServerFileItems() => Files ?? new ResponseFileItem[0];
 		public ENode(GroupOrElementInfo from, int? serial)
 		{
 			ID = from.GUID;

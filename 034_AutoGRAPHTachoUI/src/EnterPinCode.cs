@@ -32,6 +32,9 @@ namespace AutoGRAPHTacho.UI
 		/// </summary>
 		private void EnterPinCode_Load(object sender, EventArgs e) => txPIN.Focus();
 
+		/// <summary>The PIN entered.</summary>
+		public string Value => txPIN.Text;
+
         #region Windows Form Designer generated code
 
         /// <summary>

@@ -16,7 +16,6 @@ using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using AGInterfaces;
 using DataLoader;
-using AGInterfaces.Tools;
 using AGInterfaces.UI;
 
 namespace AutoGRAPHTacho.UI

@@ -75,7 +75,7 @@ namespace AutoGRAPHTacho.UI
 					// Null place entries are dropped and the rest are ordered by time. A missing
 					// list gives an empty array, not null.
 					hy.DataSource = (src.Places == null || src.Places.Items == null) ? new PlaceItem[0] :
-									 src.Places.Items.Where(i => i != null).Select(i => new PlaceItem(i)).OrderBy(i => i.Time).ToArray();
+									 src.Places.Items.Where(i => i != null).Select(i => new PlaceItem(i)).OrderBy(i => i.DT).ToArray();
 
 					break;
 				case DDDValidation.InvalidSignature:
@@ -125,7 +125,7 @@ namespace AutoGRAPHTacho.UI
 		/// </summary>
 		private void StartLoadingFiles(object sender, ItemClickEventArgs e)
 		{
-			Guid moduleId = eq.GetModulesGuidArray(i => i.ModuleId == ConstantStorage.appModuleIdentify).FirstOrDefault();
+			Guid moduleId = eq.GetModulesGuidArray(i => i is IServerInfo).FirstOrDefault();
 
 			if (moduleId == Guid.Empty)
 			{
@@ -155,7 +155,7 @@ namespace AutoGRAPHTacho.UI
 
 			eq.TranslateForm(frm);
 
-			frm.Init(hierarchy.Select(i => new ENode(i)).Where(i => i.ModuleId == ConstantStorage.appModuleIdentify).ToArray(), loaders);
+			frm.Init(hierarchy.Select(Create).Where(i => i != null).ToArray(), loaders);
 
 			if (frm.ShowDialog() != DialogResult.OK)
 				return;
@@ -205,13 +205,14 @@ namespace AutoGRAPHTacho.UI
 
 				// The callback returns false once cancel is requested, which tells the loader to
 				// stop. state1 is cast straight to the popup value.
-				dataLoader.GetFileAsync(selectedFileOnServer, (fileName, currentProgress, total, overallProgress, state1, progress) =>
+				dataLoader.GetFileAsync(selectedFileOnServer, (fileName, currentProgress, total, overallProgress, state1) =>
 					{
 						progressExecute.Value = (int)state1;
 						return !progressExecute.CancelRequested;
 					}).ContinueWith((t) =>
 					{
 						progressExecute.Value = 0;
+						Invoke(new Action(() => test(t, progressExecute)));
 					});
 
 				progressExecute.Maximum = selectedFileOnServer.Length;
@@ -224,13 +225,13 @@ namespace AutoGRAPHTacho.UI
 		/// </summary>
 		/// <param name="loader">server data loader</param>
 		/// <param name="nodes">selected nodes</param>
-		private void MonitorFileList(IDataLoader loader, ENode[] nodes)
+		private void MonitorFileList(DddLoader loader, ENode[] nodes)
 		{
 			fa.Reset();
 
 			TimeSpan stop = TimeSpan.FromSeconds(5);
 
-			var allSelectedItems = nodes.Select(i => i.Serial).ToArray();
+			var allSelectedItems = nodes.Select(i => i.Serial.Value).ToArray();
 
 			// The loop runs one poll every 5 seconds until fa is signalled. Either
 			// StopServerRequest or a failed request ends it, because the catch block sets fa.
@@ -238,7 +239,7 @@ namespace AutoGRAPHTacho.UI
 			{
 				try
 				{
-					var requestResult = loader.GetFileList(allSelectedItems, FileSource.Server);
+					var requestResult = loader.GetFileList(allSelectedItems, FileSource.Tacho);
 
 					// Only serials that returned at least one file are kept, so an answer made of
 					// empty lists counts as no files.

@@ -142,7 +142,7 @@ namespace AutoGRAPHTacho.UI
 
             System.Threading.Tasks.Task.Factory
             .StartNew<DDDFileDownloadResult>(downloadFiles)
-            .ContinueWith<object>(onFilesDownloaded);
+            .ContinueWith<object>(DownloadFinished);
         }
 
         private void resetDownload()
@@ -153,7 +153,7 @@ namespace AutoGRAPHTacho.UI
             _getAutoSymButton.Enabled = true;
 
             // The reader list is enabled again only if its data source holds at least one item.
-            _readers.Enabled = _readersSource.DataSource != null && ((DFileInfo[])_readersSource.DataSource).Any();
+            _readers.Enabled = _readersSource.DataSource != null && ((string[])_readersSource.DataSource).Any();
 
             _progressBar.EditValue = 0;
             _progressBar.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;

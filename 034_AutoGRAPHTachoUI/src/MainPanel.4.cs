@@ -9,7 +9,6 @@ using AutoGRAPHTacho.UI.Properties;
 using DataLoader;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraPivotGrid;
 
 using Tacho;
 
@@ -186,7 +185,7 @@ namespace AutoGRAPHTacho.UI
             this.childView.OptionsView.ShowFooter = true;
             this.childView.OptionsView.ShowGroupPanel = false;
             this.childView.OptionsView.ShowIndicator = false;
-            this.childView.CustomColumnDisplayText += new DevExpress.XtraGrid.Views.Base.CustomColumnDisplayTextEventHandler(this.childView_CustomColumnDisplayText);
+            this.childView.CustomColumnDisplayText += new DevExpress.XtraGrid.Views.Base.CustomColumnDisplayTextEventHandler(this.GridView_CustomColumnDisplayText);
             // 
             // childBand
             // 
@@ -459,14 +458,14 @@ namespace AutoGRAPHTacho.UI
             this.mainView.OptionsView.ShowFooter = true;
             this.mainView.OptionsView.ShowGroupPanel = false;
             this.mainView.OptionsView.ShowIndicator = false;
-            this.mainView.CustomDrawCell += new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventHandler(this.mainView_CustomDrawCell);
-            this.mainView.MasterRowGetLevelDefaultView += new DevExpress.XtraGrid.Views.Grid.MasterRowGetLevelDefaultViewEventHandler(this.mainView_MasterRowGetLevelDefaultView);
-            this.mainView.MasterRowGetChildList += new DevExpress.XtraGrid.Views.Grid.MasterRowGetChildListEventHandler(this.mainView_MasterRowGetChildList);
-            this.mainView.MasterRowGetRelationName += new DevExpress.XtraGrid.Views.Grid.MasterRowGetRelationNameEventHandler(this.mainView_MasterRowGetRelationName);
-            this.mainView.MasterRowGetRelationDisplayCaption += new DevExpress.XtraGrid.Views.Grid.MasterRowGetRelationNameEventHandler(this.mainView_MasterRowGetRelationDisplayCaption);
-            this.mainView.MasterRowGetRelationCount += new DevExpress.XtraGrid.Views.Grid.MasterRowGetRelationCountEventHandler(this.mainView_MasterRowGetRelationCount);
-            this.mainView.FocusedRowChanged += new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(this.mainView_FocusedRowChanged);
-            this.mainView.CustomColumnDisplayText += new DevExpress.XtraGrid.Views.Base.CustomColumnDisplayTextEventHandler(this.mainView_CustomColumnDisplayText);
+            this.mainView.CustomDrawCell += new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventHandler(this.bandedGridView_CustomDrawCell);
+            this.mainView.MasterRowGetLevelDefaultView += new DevExpress.XtraGrid.Views.Grid.MasterRowGetLevelDefaultViewEventHandler(this.DFIlesView_MasterRowGetLevelDefaultView);
+            this.mainView.MasterRowGetChildList += new DevExpress.XtraGrid.Views.Grid.MasterRowGetChildListEventHandler(this.DFIlesView_MasterRowGetChildList);
+            this.mainView.MasterRowGetRelationName += new DevExpress.XtraGrid.Views.Grid.MasterRowGetRelationNameEventHandler(this.DFIlesView_MasterRowGetRelationName);
+            this.mainView.MasterRowGetRelationDisplayCaption += new DevExpress.XtraGrid.Views.Grid.MasterRowGetRelationNameEventHandler(this.DFIlesView_MasterRowGetRelationName1);
+            this.mainView.MasterRowGetRelationCount += new DevExpress.XtraGrid.Views.Grid.MasterRowGetRelationCountEventHandler(this.DFIlesView_MasterRowGetRelationCount);
+            this.mainView.FocusedRowChanged += new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(this.FView_FocusedRowChanged);
+            this.mainView.CustomColumnDisplayText += new DevExpress.XtraGrid.Views.Base.CustomColumnDisplayTextEventHandler(this.GridView_CustomColumnDisplayText);
             // 
             // mainBand
             // 
@@ -702,7 +701,7 @@ namespace AutoGRAPHTacho.UI
             this.openFilesButton.Id = 1;
             this.openFilesButton.ImageIndex = 6;
             this.openFilesButton.Name = global::StringTable.Get(19334);
-            this.openFilesButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.openFilesButton_ItemClick);
+            this.openFilesButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OpenFilesBtn_ItemClick);
             // 
             // openOtherButton
             // 
@@ -710,7 +709,7 @@ namespace AutoGRAPHTacho.UI
             this.openOtherButton.Id = 0;
             this.openOtherButton.ImageIndex = 5;
             this.openOtherButton.Name = global::StringTable.Get(18306);
-            this.openOtherButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.openOtherButton_ItemClick);
+            this.openOtherButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.StartLoadingFiles);
             // 
             // mainLookUpItem
             // 
@@ -720,7 +719,7 @@ namespace AutoGRAPHTacho.UI
             this.mainLookUpItem.Name = global::StringTable.Get(16485);
             this.mainLookUpItem.PaintStyle = DevExpress.XtraBars.BarItemPaintStyle.Caption;
             this.mainLookUpItem.Width = 205;
-            this.mainLookUpItem.EditValueChanged += new System.EventHandler(this.mainLookUpItem_EditValueChanged);
+            this.mainLookUpItem.EditValueChanged += new System.EventHandler(this.fileList_SelectionChanged);
             // 
             // mainLookUpRepository
             // 
@@ -745,7 +744,7 @@ namespace AutoGRAPHTacho.UI
             this.filterLookUpItem.Name = global::StringTable.Get(16392);
             this.filterLookUpItem.PaintStyle = DevExpress.XtraBars.BarItemPaintStyle.Caption;
             this.filterLookUpItem.Width = 168;
-            this.filterLookUpItem.EditValueChanged += new System.EventHandler(this.filterLookUpItem_EditValueChanged);
+            this.filterLookUpItem.EditValueChanged += new System.EventHandler(this.startWatch);
             // 
             // filterLookUpRepository
             // 
@@ -759,14 +758,14 @@ namespace AutoGRAPHTacho.UI
             this.toggleSwitchItem.Caption = global::StringTable.Get(16624);
             this.toggleSwitchItem.Id = 20;
             this.toggleSwitchItem.Name = global::StringTable.Get(16600);
-            this.toggleSwitchItem.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.toggleSwitchItem_CheckedChanged);
+            this.toggleSwitchItem.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.toggleV2_ItemClick);
             // 
             // commandButton
             // 
             this.commandButton.Caption = global::StringTable.Get(16599);
             this.commandButton.Id = 22;
             this.commandButton.Name = global::StringTable.Get(16577);
-            this.commandButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.commandButton_ItemClick);
+            this.commandButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.onGetAutoSymButtonClick);
             // 
             // progressEditItem
             // 
@@ -831,7 +830,7 @@ namespace AutoGRAPHTacho.UI
             this.statusButton.Id = 11;
             this.statusButton.Name = global::StringTable.Get(17160);
             this.statusButton.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
-            this.statusButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.statusButton_ItemClick);
+            this.statusButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnCancelLoadingByButton);
             // 
             // marqueeEditItem
             // 
@@ -856,7 +855,7 @@ namespace AutoGRAPHTacho.UI
             this.primaryModeButton.GroupIndex = 1;
             this.primaryModeButton.Id = 6;
             this.primaryModeButton.Name = global::StringTable.Get(17367);
-            this.primaryModeButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.modeButton_ItemClick);
+            this.primaryModeButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.DayRelatedFilterClick);
             // 
             // secondaryModeButton
             // 
@@ -865,7 +864,7 @@ namespace AutoGRAPHTacho.UI
             this.secondaryModeButton.GroupIndex = 1;
             this.secondaryModeButton.Id = 4;
             this.secondaryModeButton.Name = global::StringTable.Get(17342);
-            this.secondaryModeButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.modeButton_ItemClick);
+            this.secondaryModeButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.DayRelatedFilterClick);
             // 
             // barDockControlTop
             // 
@@ -930,8 +929,8 @@ namespace AutoGRAPHTacho.UI
             this.chartControl.TabIndex = 10;
             this.chartControl.ToolTipController = this.toolTipController;
             this.chartControl.ToolTipOptions.ShowForPoints = false;
-            this.chartControl.ObjectHotTracked += new DevExpress.XtraCharts.HotTrackEventHandler(this.chartControl_ObjectHotTracked);
-            this.chartControl.CustomDrawAxisLabel += new DevExpress.XtraCharts.CustomDrawAxisLabelEventHandler(this.chartControl_CustomDrawAxisLabel);
+            this.chartControl.ObjectHotTracked += new DevExpress.XtraCharts.HotTrackEventHandler(this.ganttChart_HotTrack);
+            this.chartControl.CustomDrawAxisLabel += new DevExpress.XtraCharts.CustomDrawAxisLabelEventHandler(this.axisY_CustomDrawAxisLabel);
             // 
             // mainSplitContainer
             // 

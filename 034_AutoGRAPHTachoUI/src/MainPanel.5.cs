@@ -102,9 +102,9 @@ namespace AutoGRAPHTacho.UI
         this.ip.EditValue = (object) null;
     }
 
-    private DDDFileDownloadResult Load()
+    private DDDFileDownloadResult downloadFiles()
     {
-      return this.fj.Read(new GetPinDelegate(this.GetPIN));
+      return this.fj.Read(new GetPinDelegate(this.getIdFromEf0201));
     }
 
     private object DownloadFinished(Task<DDDFileDownloadResult> task)
@@ -117,7 +117,7 @@ namespace AutoGRAPHTacho.UI
     private void ItemDownload()
     {
       this.eq.ShowPopup("Driver card", "Reading the driver card...", false);
-      this.StartTasks();
+      this.updateButtons();
     }
 
     private void ItemUpdate()

@@ -175,7 +175,7 @@ namespace AutoGRAPHTacho.UI {
 		#endregion Methods
 
 		private void fileList_SelectionChanged(object sender, EventArgs e) {
-			HandleSelectedActivityLog(hd.EditValue as DFileInfo, fx.Down);
+			DFileInfoSelected(hd.EditValue as DFileInfo, fx.Down);
 		}
 	}
 }

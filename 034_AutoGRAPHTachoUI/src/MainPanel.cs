@@ -1,7 +1,5 @@
 using AGInterfaces;
-using AGInterfaces.DataTypes;
 using AGInterfaces.Extenders;
-using AGInterfaces.Helpers;
 using AGInterfaces.UI;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
@@ -24,7 +22,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Tachograph;
-using Tachograph.Constants;
 using Tacho.Downloader;
 using DevExpress.XtraGrid.Views.Base;
 
@@ -126,64 +123,53 @@ namespace AutoGRAPHTacho.UI
         private DDDFileDownloader downloader;
         private EnterPinCode pinCodeForm;
 
-        private IContainer components;
-        private BarManager barManager;
         private Bar toolBar;
-        private BarDockControl barDockControlTop;
-        private BarDockControl barDockControlBottom;
-        private BarDockControl barDockControlLeft;
-        private BarDockControl barDockControlRight;
         private BarButtonItem barButtonItem1;
         private BarSubItem barSubItem1;
         private BarButtonItem barButtonItem2;
-        private System.Windows.Forms.OpenFileDialog openFileDialog;
-        private BarButtonItem allDaysButton;
+        private BarButtonItem allDaysButton => primaryModeButton;
         private BarButtonItem barButtonItem3;
-        private GridControl filesGrid;
-        private AdvBandedGridView filesView;
+        private GridControl filesGrid => gridControl;
+        private AdvBandedGridView filesView => mainView;
         private BandedGridColumn bandedGridColumn1;
         private BandedGridColumn bandedGridColumn2;
-        private BandedGridColumn drivingColumn;
-        private BandedGridColumn restColumn;
-        private BandedGridColumn availableColumn;
-        private BandedGridColumn workColumn;
+        private BandedGridColumn drivingColumn => mainTotalColumn1;
+        private BandedGridColumn restColumn => mainTotalColumn2;
+        private BandedGridColumn availableColumn => mainTotalColumn3;
+        private BandedGridColumn workColumn => mainTotalColumn4;
         private BandedGridColumn bandedGridColumn3;
         private BandedGridColumn bandedGridColumn4;
-        private AdvBandedGridView daysView;
+        private AdvBandedGridView daysView => childView;
         private BandedGridColumn dayColumn1;
-        private BandedGridColumn timeColumn5;
+        private BandedGridColumn timeColumn5 => childColumn2;
         private BandedGridColumn dayColumn2;
-        private BandedGridColumn timeColumn2;
-        private BandedGridColumn timeColumn3;
-        private BandedGridColumn timeColumn1;
-        private BandedGridColumn timeColumn4;
+        private BandedGridColumn timeColumn2 => childTotalColumn2;
+        private BandedGridColumn timeColumn3 => childTotalColumn3;
+        private BandedGridColumn timeColumn1 => childTotalColumn1;
+        private BandedGridColumn timeColumn4 => childTotalColumn4;
         private BandedGridColumn dayColumn3;
         private BandedGridColumn dayColumn4;
-        private ImageCollection imageCollection;
         private GridBand gridBand1;
         private GridBand gridBand2;
         private GridBand gridBand3;
         private BandedGridColumn bandedGridColumn5;
-        private RepositoryItemImageComboBox slotComboBox;
-        private RepositoryItemImageComboBox crewStatusComboBox;
-        private RepositoryItemImageComboBox cardStatusComboBox;
+        private RepositoryItemImageComboBox slotComboBox => childStateComboBox1;
+        private RepositoryItemImageComboBox crewStatusComboBox => childStateComboBox2;
+        private RepositoryItemImageComboBox cardStatusComboBox => childStateComboBox3;
         private BandedGridColumn bandedGridColumn6;
-        private ToolTipController toolTipController;
-        private ChartControl chartControl1;
-        private BarEditItem barEditItem1;
+        private ChartControl chartControl1 => chartControl;
+        private BarEditItem barEditItem1 => filterLookUpItem;
         private GridBand gridBand4;
         private BandedGridColumn bandedGridColumn7;
         private GridBand gridBand5;
-        private ChartControl chartControl2;
-        private BarEditItem progressBarItem;
+        private ChartControl chartControl2 => pieChartControl;
+        private BarEditItem progressBarItem => marqueeEditItem;
         private RepositoryItemMarqueeProgressBar marqueeProgressBar;
         private BarStaticItem barStaticItem1;
         private BarButtonItem barButtonItem4;
-        private Bar statusBar;
         private BarStaticItem barStaticItem2;
         private SplitContainerControl splitContainerControl1;
         private SplitContainerControl splitContainerControl2;
-        private LayoutControl layoutControl;
         private LayoutControlGroup layoutControlGroup1;
         private LayoutControlItem layoutControlItem1;
         private TextEdit textEdit1;
@@ -212,7 +198,7 @@ namespace AutoGRAPHTacho.UI
         private BarEditItem barEditItem3;
         private RepositoryItemProgressBar repositoryItemProgressBar;
         private BarButtonItem barButtonItem5;
-        private RepositoryItemLookUpEdit driverLookUpEdit;
+        private RepositoryItemLookUpEdit driverLookUpEdit => mainLookUpRepository;
         #region My Components events
 
         public MainPanel()
@@ -283,7 +269,7 @@ namespace AutoGRAPHTacho.UI
 
             // LongRunning asks for a dedicated thread, since reader monitoring waits for the
             // panel's whole lifetime instead of finishing quickly.
-            Task.Factory.StartNew(MonitorCardReaders, TaskCreationOptions.LongRunning);
+            Task.Factory.StartNew(watchReaders, TaskCreationOptions.LongRunning);
         }
 
         #endregion
@@ -417,9 +403,9 @@ namespace AutoGRAPHTacho.UI
             // With "all days" pressed, the rows stay as they are and only the data panes follow
             // the focused file.
             if (!allDaysButton.Down)
-                LoadRows(data, false);
+                OnPlacesLoaded(data, false);
 
-            SetRowsData(data);
+            UpdateDataGridFilterChanged(data);
         }
 
         #endregion

@@ -5,6 +5,12 @@ namespace DataLoader
     public enum FileSource
     {
         Server,
-        Device
+        Device,
+        BaseBin,
+        Base,
+        Tacho,
+        Photo,
+        Scripts,
+        Processing
     }
 }

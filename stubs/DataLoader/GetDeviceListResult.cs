@@ -9,7 +9,7 @@ namespace DataLoader
         public GetDeviceListResult(UserRights rights, IEnumerable<int> serials)
         {
             Rights = rights;
-            Items = serials.ToList();
+            Items = new HashSet<int>(serials);
         }
 
         public UserRights Rights { get; }
@@ -17,6 +17,6 @@ namespace DataLoader
         /// <summary>The same rights, under the name the device provider reads.</summary>
         public UserRights UserRights => Rights;
 
-        public List<int> Items { get; }
+        public HashSet<int> Items { get; }
     }
 }

@@ -51,7 +51,7 @@ namespace DataLoader
         /// <summary>The files each user holds on the server, by login.</summary>
         System.Threading.Tasks.Task<System.Collections.Generic.Dictionary<string, GetFileListResult>> GetFileListAsync(string[] users);
         /// <summary>The files (photos) the devices on the ports hold for the period, by port.</summary>
-        System.Threading.Tasks.Task<System.Collections.Generic.Dictionary<int, GetFileListResult>> GetFileListAsync(int[] ports, FileSource source, System.DateTime? from, System.DateTime? to);
+        System.Threading.Tasks.Task<System.Collections.Generic.Dictionary<int, GetFileListResult>> GetFileListAsync(int[] ports, FileSource source, System.DateTime? from = null, System.DateTime? to = null);
         /// <summary>The files the user holds on the server (the logged-in user's when null).</summary>
         System.Threading.Tasks.Task<GetFileListResult> GetFileListAsync(string user);
         /// <summary>The content of one listed file; null when the server has no such file.</summary>

@@ -19,5 +19,12 @@ namespace DataLoader
 
         /// <summary>Bytes of Data sent so far.</summary>
         public int Sent { get; set; }
+
+        /// <summary>For a device's file: the device's serial number, the kind of file and its length.</summary>
+        public int DeviceID { get; set; }
+
+        public FileSource Source { get; set; }
+
+        public int Length { get; set; }
     }
 }

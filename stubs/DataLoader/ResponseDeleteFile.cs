@@ -9,7 +9,7 @@ namespace DataLoader
             Result = result;
         }
 
-        public string FileName { get; }
+        public string FileName { get; set; }
 
         /// <summary>What the server answered; Ok when the file was handled.</summary>
         public ServerErrorCode Result { get; }

@@ -31,5 +31,14 @@ namespace DataLoader
         /// <summary>Whether the file lies on the server or still on the device.</summary>
         public FileSource Source { get; set; }
 
+        /// <summary>The server's hash of the file's content.</summary>
+        public byte[] Hash { get; set; }
+
+        /// <summary>Size of the file in bytes.</summary>
+        public int Size => Length;
+
+        /// <summary>The server's error for the file (0: none).</summary>
+        public int ErrorNumber { get; set; }
+
     }
 }

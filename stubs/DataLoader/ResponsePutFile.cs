@@ -7,5 +7,15 @@ namespace DataLoader
             : base(fileName, result)
         {
         }
+
+        public ResponsePutFile()
+            : base(null, ServerErrorCode.Ok)
+        {
+        }
+
+        /// <summary>Where the written part starts and how long it is.</summary>
+        public int Offset { get; set; }
+
+        public int Length { get; set; }
     }
 }

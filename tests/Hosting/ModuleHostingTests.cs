@@ -106,6 +106,7 @@ namespace Tests.Hosting
         [InlineData("AutoGRAPHScheduleControl.UI", "MainPanel")]
         [InlineData("AutoGRAPHPropertyCard.UI", "PropertyCardPanel")] // the card of the list its settings name (devices at first)
         [InlineData("AutoGRAPHVehicleCard.UI", null)] // settings sheets only
+        [InlineData("AutoGRAPHTacho.UI", "MainPanel")]
         public void ModuleIsFoundAddedToASchemeAndItsPanelDocksInTheMainWindow(string assembly, string panel)
         {
             MainForm window = MainWindow();

@@ -3,6 +3,7 @@ namespace DevExpress.XtraBars
 {
     public class BarOptions
     {
+        public bool AllowRename { get; set; }
         public bool DrawBorder { get; set; } = true;
         public bool AllowQuickCustomization { get; set; } = true;
         public bool DisableClose { get; set; }

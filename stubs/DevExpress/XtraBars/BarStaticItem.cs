@@ -8,6 +8,8 @@ namespace DevExpress.XtraBars
     {
         public System.Drawing.StringAlignment TextAlignment { get; set; }
 
+        public System.Drawing.Image LargeGlyph { get; set; }
+
         public BarItemAppearances ItemAppearance { get; } = new BarItemAppearances();
 
         public BarStaticItemSize AutoSize { get; set; } = BarStaticItemSize.Content;

@@ -68,9 +68,15 @@ namespace DevExpress.XtraCharts
         public Legend Legend { get; } = new Legend();
         public bool AutoLayout { get; set; } = true;
         public bool CacheToMemory { get; set; }
-        public bool CrosshairEnabled { get; set; } = true;
+        public DevExpress.Utils.DefaultBoolean CrosshairEnabled { get; set; } = DevExpress.Utils.DefaultBoolean.Default;
+
+        /// <summary>The text shown while the chart has no series points.</summary>
+        public EmptyChartText EmptyChartText { get; } = new EmptyChartText();
+
+        public bool RefreshDataOnRepaint { get; set; } = true;
 
         public event CustomDrawAxisLabelEventHandler CustomDrawAxisLabel;
+        public event HotTrackEventHandler ObjectHotTracked;
         public event CustomPaintEventHandler CustomPaint;
         public event CustomDrawCrosshairEventHandler CustomDrawCrosshair;
         public event ChartScrollEventHandler Scroll;
@@ -184,7 +190,7 @@ namespace DevExpress.XtraCharts
                 Scroll?.Invoke(this, new ChartScrollEventArgs(xy.AxisX.VisualRange, xy.AxisX.VisualRange));
                 Invalidate();
             }
-            else if (xy != null && CrosshairEnabled && !xy.PointToDiagram(e.Location).IsEmpty)
+            else if (xy != null && CrosshairEnabled != DevExpress.Utils.DefaultBoolean.False && !xy.PointToDiagram(e.Location).IsEmpty)
             {
                 var group = new CrosshairElementGroup();
                 foreach (Series series in Series)

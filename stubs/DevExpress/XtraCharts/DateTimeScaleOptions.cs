@@ -5,6 +5,7 @@ namespace DevExpress.XtraCharts
 {
     public class DateTimeScaleOptions
     {
+        public bool AutoGrid { get; set; } = true;
         public DateTimeGridAlignment GridAlignment { get; set; } = DateTimeGridAlignment.Day;
         public double GridSpacing { get; set; } = 1d;
         public double GridOffset { get; set; }

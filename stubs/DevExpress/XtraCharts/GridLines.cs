@@ -5,6 +5,7 @@ namespace DevExpress.XtraCharts
 {
     public class GridLines
     {
+        public bool MinorVisible { get; set; }
         public bool Visible { get; set; }
         public System.Drawing.Color Color { get; set; }
     }

@@ -32,5 +32,7 @@ namespace DevExpress.XtraCharts
 
         /// <summary>True while the grid spacing follows the axis range.</summary>
         public bool AutoGrid { get; set; } = true;
+
+        public double CustomGridAlignment { get; set; } = 1;
     }
 }

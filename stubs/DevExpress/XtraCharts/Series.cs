@@ -15,7 +15,7 @@ namespace DevExpress.XtraCharts
         public Series(string name, ViewType viewType)
         {
             Name = name;
-            View = new SwiftPlotSeriesView();
+            View = viewType == ViewType.Pie ? (SeriesViewBase)new PieSeriesView() : new SwiftPlotSeriesView();
         }
 
         public string Name { get; set; }
@@ -70,6 +70,12 @@ namespace DevExpress.XtraCharts
 
         /// <summary>Name of the legend the series is listed in.</summary>
         public string LegendName { get; set; }
+
+        /// <summary>Bound data: the members the values and colours are read from, and how point labels show.</summary>
+        public System.Collections.Generic.List<string> ValueDataMembers { get; } = new System.Collections.Generic.List<string>();
+        public string ColorDataMember { get; set; }
+        public PointOptions PointOptions { get; } = new PointOptions();
+        public PointOptions LegendPointOptions { get; } = new PointOptions();
 
         public void BeginInit()
         {

@@ -4,5 +4,7 @@ namespace DevExpress.XtraCharts
     public class SeriesTemplate
     {
         public ScaleType ArgumentScaleType { get; set; } = ScaleType.Auto;
+
+        public SeriesViewBase View { get; set; }
     }
 }

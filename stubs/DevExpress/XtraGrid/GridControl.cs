@@ -19,6 +19,9 @@ namespace DevExpress.XtraGrid
     /// </summary>
     public class GridControl : UserControl, ISupportInitialize, DevExpress.XtraEditors.Container.EditorContainer
     {
+        /// <summary>The detail levels (master-detail); the stand-in grid shows no detail rows.</summary>
+        public GridLevelTree LevelTree { get; } = new GridLevelTree();
+
         /// <summary>Changes between BeginUpdate and EndUpdate are drawn once, at EndUpdate.</summary>
         public void BeginUpdate()
         {

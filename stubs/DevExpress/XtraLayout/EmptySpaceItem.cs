@@ -16,5 +16,9 @@ namespace DevExpress.XtraLayout
         }
 
         public LayoutItemImageOptions ImageOptions { get; } = new LayoutItemImageOptions();
+
+        public System.Drawing.Image Image { get; set; }
+
+        public System.Drawing.ContentAlignment ImageAlignment { get; set; }
     }
 }

@@ -798,6 +798,21 @@ namespace DevExpress.XtraTreeList
             return true;
         }
 
+        /// <summary>Expands the nodes down to the level given (0: the root nodes).</summary>
+        public void ExpandToLevel(int level)
+        {
+            System.Action<TreeListNodes, int> expand = null;
+            expand = (nodes, depth) =>
+            {
+                foreach (TreeListNode node in nodes)
+                {
+                    node.Expanded = true;
+                    if (depth < level) expand(node.Nodes, depth + 1);
+                }
+            };
+            expand(Nodes, 0);
+        }
+
         public void ExpandAll()
         {
             foreach (TreeListNode node in Nodes) node.ExpandAll();

@@ -20,5 +20,11 @@ namespace ServerProtocol.Universal
 
         /// <summary>The users, groups and rights the server keeps.</summary>
         IUserManager GetUserManager();
+
+        /// <summary>The user's devices (the signed-in user's when null), in batches as the server sends them.</summary>
+        System.Collections.Generic.IEnumerable<Structure.Device[]> GetDevices(string userName);
+
+        /// <summary>The devices' files the server keeps.</summary>
+        IFileManager GetFileManager();
     }
 }

@@ -7,6 +7,7 @@ namespace ServerProtocol.Universal
         Unauthorized,
         AppNotRegistered,
         NetworkError,
-        AccessDenied
+        AccessDenied,
+        ServerIsBeingUpdated
     }
 }

@@ -19,6 +19,12 @@ namespace DevExpress.XtraEditors.Controls
         }
 
         public LookUpColumnInfo(string fieldName, string caption, int width, DevExpress.Utils.FormatType formatType, string formatString,
+            bool visible, DevExpress.Utils.HorzAlignment alignment)
+            : this(fieldName, caption, width, formatType, formatString, visible, alignment, DevExpress.Data.ColumnSortOrder.None, DevExpress.Utils.DefaultBoolean.Default)
+        {
+        }
+
+        public LookUpColumnInfo(string fieldName, string caption, int width, DevExpress.Utils.FormatType formatType, string formatString,
             bool visible, DevExpress.Utils.HorzAlignment alignment, DevExpress.Data.ColumnSortOrder sortOrder, DevExpress.Utils.DefaultBoolean allowSort)
             : this(fieldName, caption)
         {

@@ -9,6 +9,12 @@ namespace DevExpress.XtraEditors.Repository
     /// <summary>Settings of an editor; a bar edit item makes its editor from it.</summary>
     public class RepositoryItem : Component, ISupportInitialize
     {
+        /// <summary>Whether editors of the item take input.</summary>
+        public bool Enabled { get; set; } = true;
+
+        /// <summary>Lets a handler set the text shown for a value (the editors that show text raise their own).</summary>
+        public event DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler CustomDisplayText;
+
         public string Name { get; set; }
 
         private bool readOnly;

@@ -7,6 +7,9 @@ namespace DevExpress.XtraGrid.Columns
     /// <summary>A column of a grid view: the field of the bound rows it shows, its caption and place.</summary>
     public class GridColumn
     {
+        /// <summary>The picture of the header, from the view's Images.</summary>
+        public int ImageIndex { get; set; } = -1;
+
         /// <summary>The column's place among the grouping columns; -1 when rows are not grouped by it.</summary>
         public int GroupIndex { get; set; } = -1;
         public string Name { get; set; }

@@ -9,12 +9,12 @@ namespace ServerProtocol.Universal.DataLoaders
     {
         private readonly IAccessTokenRepository _tokens;
 
-        public DataLoaderCreator(IAccessTokenRepository tokens)
+        public DataLoaderCreator(IAccessTokenRepository tokens, object deviceCredentialsProvider = null)
         {
             _tokens = tokens;
         }
 
-        public IDataLoader Create(ServerV5 server, IUserCredentials credentials, int timeout)
+        public IDataLoader Create(Server server, IUserCredentials credentials, int timeout)
         {
             if (server == null || server.Address == null)
                 throw new ArgumentNullException(nameof(server));

@@ -7,6 +7,6 @@ namespace ServerProtocol.Universal.DataLoaders
     public interface IDataLoaderCreator
     {
         /// <summary>A session with server as credentials; timeout in milliseconds.</summary>
-        IDataLoader Create(ServerV5 server, IUserCredentials credentials, int timeout);
+        IDataLoader Create(Server server, IUserCredentials credentials, int timeout);
     }
 }

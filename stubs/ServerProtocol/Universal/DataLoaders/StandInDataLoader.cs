@@ -12,7 +12,7 @@ using Socks;
 
 namespace ServerProtocol.Universal.DataLoaders
 {
-    internal class StandInDataLoader : IDataLoader, ISchemeLoader
+    internal partial class StandInDataLoader : IDataLoader, ISchemeLoader
     {
         private readonly NetServerAddress _address;
         private readonly IUserCredentials _credentials;

@@ -7,5 +7,15 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
     public class BandedGridView : GridView
     {
         public GridBandCollection Bands { get; } = new GridBandCollection();
+
+        /// <summary>The pictures of headers and bands.</summary>
+        public object Images { get; set; }
+
+        public GridOptionsDetail OptionsDetail { get; } = new GridOptionsDetail();
+
+        /// <summary>Expands the group rows of the level; the stand-in grid shows its rows ungrouped.</summary>
+        public void ExpandGroupLevel(int level)
+        {
+        }
     }
 }

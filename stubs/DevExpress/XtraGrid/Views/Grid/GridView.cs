@@ -146,6 +146,13 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>Raised after a cell's value was changed in the view.</summary>
         public event CellValueChangedEventHandler CellValueChanged;
 
+        /// <summary>Master-detail requests; the stand-in grid shows no detail rows, so they are not raised.</summary>
+        public event MasterRowGetChildListEventHandler MasterRowGetChildList;
+        public event MasterRowGetRelationCountEventHandler MasterRowGetRelationCount;
+        public event MasterRowGetRelationNameEventHandler MasterRowGetRelationName;
+        public event MasterRowGetRelationNameEventHandler MasterRowGetRelationDisplayCaption;
+        public event MasterRowGetLevelDefaultViewEventHandler MasterRowGetLevelDefaultView;
+
         /// <summary>Raised while a cell's editor changes its value (the stand-in's table is read-only).</summary>
         public event CellValueChangedEventHandler CellValueChanging;
 

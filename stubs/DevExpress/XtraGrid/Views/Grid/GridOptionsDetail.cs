@@ -1,0 +1,9 @@
+// Stand-in for DevExpress.XtraGrid.Views.Grid.GridOptionsDetail: how detail views are shown.
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public class GridOptionsDetail
+    {
+        public bool SmartDetailHeight { get; set; }
+        public bool EnableMasterViewMode { get; set; } = true;
+    }
+}

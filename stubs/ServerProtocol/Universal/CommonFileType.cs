@@ -1,0 +1,11 @@
+// Plain stand-in for the maker's ServerProtocol: the kinds of a device's files the program's server keeps.
+namespace ServerProtocol.Universal
+{
+    public enum CommonFileType
+    {
+        BaseBin,
+        Base,
+        TachoDDD,
+        Image
+    }
+}
