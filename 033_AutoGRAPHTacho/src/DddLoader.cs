@@ -145,9 +145,9 @@ namespace AutoGRAPHTacho
 
         public Task<IEnumerable<GetFileItem>> GetFileAsync(ResponseFileItem[] items, FileProgressDelegate progressDelegate = null)
         {
-            // The lazy result of GetFile is returned without being enumerated, so the requests run
-            // on the caller's thread when the result is read, not inside this task.
-            return Task.Factory.StartNew(() => { return GetFile(items, progressDelegate); });
+            // The requests run inside this task (the lazy result of GetFile is read here), so a
+            // failed request faults the task.
+            return Task.Factory.StartNew(() => { return (IEnumerable<GetFileItem>)GetFile(items, progressDelegate).ToArray(); });
         }
         /// <summary>
         /// Lazy: no request is sent until the result is enumerated, and enumerating it twice sends

@@ -71,7 +71,8 @@ namespace AutoGRAPHTacho.UI
 
         // Card readers: the reader list, the card switch, the read button and its progress, the reader and card
         // watch, the downloader and the PIN dialog.
-        private string[] _lastReaders = new string[0];
+        // No list seen yet: unlike any list of reader names, so the first look reports what it finds (none too).
+        private string[] _lastReaders = { null };
         private readonly ManualResetEvent _readerWatcher = new ManualResetEvent(false);
         private string[] fg => _lastReaders;
         private BarEditItem _readers => filterLookUpItem;
@@ -179,11 +180,12 @@ namespace AutoGRAPHTacho.UI
             }
         }
 
-        /// <summary>The readers found: the reader list offers them, and the status says when there is none.</summary>
+        /// <summary>The readers found: the reader list offers them, and the reader item of the status bar names them or says there is none.</summary>
         private void updateReaders()
         {
             UpdateVisibilityOfSerialSelect();
-            statusStaticItem.Caption = _lastReaders.Any() ? str_Ready : str_NoReaders;
+            iconStaticItem.Caption = _lastReaders.Any() ? string.Join(", ", _lastReaders) : str_NoReaders;
+            iconStaticItem.Visibility = BarItemVisibility.Always;
             updateAutoSym();
         }
 
