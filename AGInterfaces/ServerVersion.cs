@@ -17,6 +17,8 @@ namespace AGInterfaces
         V17 = 8,
         /// <summary>What a loader reports for the oldest protocol, and for any newer one.</summary>
         OLD = 9,
-        DEFAULT = 10
+        DEFAULT = 10,
+        /// <summary>The server the messaging with driver displays talks to.</summary>
+        Version43 = 11
     }
 }

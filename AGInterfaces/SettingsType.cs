@@ -3,12 +3,12 @@ namespace AGInterfaces
     /// <summary>
     /// Kind of settings asked for or changed. The first members are bit flags and combine with |; the others are single values kept apart from every combination of the flags (top bit set).
     /// Common is also what the shell asks a module's panels and their view settings with; the names the modules ask it under
-    /// (Viewer, view, Panels, moduleOptionsOpened, RootComponentSettings, SystemStartup, Variables, GroupContent) are that one value.
+    /// (Viewer, view, Panels, moduleOptionsOpened, RootComponentSettings, SystemStartup, Variables, GroupContent, ModComChat, Personal) are that one value.
     /// Common is also a module class's settings and sheets (the options window's class options; Module and, in the element
     /// window, ElementType, Compiled and ElementArray, for a group's class settings GroupCommon, GrpComSettings and CommonGroupSettings, and in the rights window,
     /// Option are its other names); Individual a module's own (OldOption, ModuleType,
     /// Independent, GroupArray, ModuleInd, RuntimeInd, Control, IndividualSettingsObject, ModIndOptSheet, device, ModIndOnly, modIndividualOptsEntered,
-    /// ViewerElemtInfo, Graphics, ModuleSpecific, Form, SoftwareGlobal). The element window's sheets of an element's own settings are IndividualElementSettingsType (CompiledElement) for
+    /// ViewerElemtInfo, Graphics, ModuleSpecific, Form, SoftwareGlobal, ModInd, Special). The element window's sheets of an element's own settings are IndividualElementSettingsType (CompiledElement) for
     /// the class's and IndividualModuleSettingsType (IndependentElement) for the module's.
     /// An element's class settings changed (the serial number) are CommonElementSettings (ElementSettings, NameValuePairs).
     /// </summary>
@@ -58,7 +58,7 @@ namespace AGInterfaces
         levelColors = 1L << 39,
         levelBackColors = 1L << 40,
         levelNoDataColors = 1L << 41,
-        ModInd = 1L << 42,
+        ModInd = Individual,
         ModIndOnly = Individual,
         Tree = 1L << 44,
         ModCom = 1L << 45,
@@ -111,7 +111,7 @@ namespace AGInterfaces
         Compiled = Common,
         ElementType = Common,
         CommonElementSettings = unchecked((long)0x8000000000000000UL) | ((long)41 << 54),
-        Special = unchecked((long)0x8000000000000000UL) | ((long)42 << 54),
+        Special = Individual,
         Mobitel = unchecked((long)0x8000000000000000UL) | ((long)43 << 54),
         Delivery = unchecked((long)0x8000000000000000UL) | ((long)44 << 54),
         Form = Individual,
@@ -143,7 +143,7 @@ namespace AGInterfaces
         SourcesSettings = unchecked((long)0x8000000000000000UL) | ((long)71 << 54),
         module = unchecked((long)0x8000000000000000UL) | ((long)72 << 54),
         Real = unchecked((long)0x8000000000000000UL) | ((long)73 << 54),
-        Personal = unchecked((long)0x8000000000000000UL) | ((long)74 << 54),
+        Personal = Common,
         InternalDevLoadSettings = unchecked((long)0x8000000000000000UL) | ((long)75 << 54),
         DataSort = unchecked((long)0x8000000000000000UL) | ((long)76 << 54),
         Controls = unchecked((long)0x8000000000000000UL) | ((long)77 << 54),
@@ -210,7 +210,7 @@ namespace AGInterfaces
         ViewerElemtInfo = Individual,
         Graphics = Individual,
         moduleOptionsOpened = Common,
-        ModComChat = unchecked((long)0x8000000000000000UL) | ((long)141 << 54),
+        ModComChat = Common,
         SoftwareGlobal = Individual,
         RootComponentSettings = Common,
         AdditionalLoading = unchecked((long)0x8000000000000000UL) | ((long)144 << 54),

@@ -6,7 +6,7 @@ namespace AGInterfaces.UI
     /// <summary>
     /// Chat module contract; the host calls it to send files into a chat.
     /// </summary>
-    public interface IChat
+    public interface IChat : AGInterfaces.IChat
     {
         /// <summary>
         /// Проверить возможность отправления

@@ -12,6 +12,8 @@ namespace AGInterfaces.UI
         Off = 0,
         On = 1,
         /// <summary>A connection to the server's API was made.</summary>
-        APIConnect = 2
+        APIConnect = 2,
+        /// <summary>The server was taken off the list.</summary>
+        Removed = 3
     }
 }

@@ -4,6 +4,9 @@ namespace VeldaRel
 {
     public class DeviceInfo
     {
+        /// <summary>Name of the properties registry's property that holds the device's IMEI.</summary>
+        public const string IMEI = "IMEI";
+
         #region Properties
         private Guid _deviceId;
         public Guid Id

@@ -592,7 +592,7 @@ namespace VeldaRel.UI
 			{
 				var chat = history.LoadChat(LoaderDevice.Server, loader.UserLogin, LoaderDevice.Serial);
 				if(chat == null) return;
-				historyViewer.LoadHistory(chat);
+				historyViewer.Start(chat);
 			}
 		}
 		public void				RemoveChatHistory(ChatHistory chatHistory)

@@ -40,7 +40,7 @@ namespace VeldaRel.UI
             this.labelControl2 = new LabelControl();
             this.filesFolderTextEdit = new ButtonEdit();
             this.folderBrowserDialog = new FolderBrowserDialog();
-            ((System.ComponentModel.ISupportInitialize)( this.fmBSrc )).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)( this.bs )).BeginInit();
             ((System.ComponentModel.ISupportInitialize)( this.historyFolderTextEdit.Properties )).BeginInit();
             ((System.ComponentModel.ISupportInitialize)( this.filesFolderTextEdit.Properties )).BeginInit();
             this.SuspendLayout();
@@ -99,7 +99,7 @@ namespace VeldaRel.UI
             this.GetControlSettings += new ControlSettingsEventHandler( this.GetControlSettingsHandler );
 
             this.SetControlSettings += new ControlSettingsEventHandler( this.SetControlSettingsHandler );
-            ( (System.ComponentModel.ISupportInitialize)( this.fmBSrc ) ).EndInit();
+            ( (System.ComponentModel.ISupportInitialize)( this.bs ) ).EndInit();
             ( (System.ComponentModel.ISupportInitialize)( this.historyFolderTextEdit.Properties ) ).EndInit();
             ( (System.ComponentModel.ISupportInitialize)( this.filesFolderTextEdit.Properties ) ).EndInit();
             this.ResumeLayout( false );

@@ -38,7 +38,7 @@ namespace VeldaRel.UI
             this.labelControl2 = new LabelControl();
             this.checkPeriodAutoCompleteComboBox = new LookUpEdit();
             this.showPanelCheckEdit = new DevExpress.XtraEditors.CheckEdit();
-            ((System.ComponentModel.ISupportInitialize)(this.fmBSrc)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.bs)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.checkIntervalAutoCompleteComboBox.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.checkPeriodAutoCompleteComboBox.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.showPanelCheckEdit.Properties)).BeginInit();
@@ -55,8 +55,8 @@ namespace VeldaRel.UI
             // checkIntervalAutoCompleteComboBox
             // 
             this.checkIntervalAutoCompleteComboBox.Cursor = System.Windows.Forms.Cursors.Default;
-            this.checkIntervalAutoCompleteComboBox.DataBindings.AddRange(new System.Windows.Forms.Binding[] {
-            new System.Windows.Forms.Binding("EditValue", this.fmBSrc, "AutoCheckInterval", true)});
+            this.checkIntervalAutoCompleteComboBox.DataBindings.Add(
+            new System.Windows.Forms.Binding("EditValue", this.bs, "CheckInterval", true));
             this.checkIntervalAutoCompleteComboBox.Location = new System.Drawing.Point(3, 22);
             this.checkIntervalAutoCompleteComboBox.Name = "checkIntervalAutoCompleteComboBox";
             this.checkIntervalAutoCompleteComboBox.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
@@ -83,8 +83,8 @@ namespace VeldaRel.UI
             // checkPeriodAutoCompleteComboBox
             // 
             this.checkPeriodAutoCompleteComboBox.Cursor = System.Windows.Forms.Cursors.Default;
-            this.checkPeriodAutoCompleteComboBox.DataBindings.AddRange(new System.Windows.Forms.Binding[] {
-            new System.Windows.Forms.Binding("EditValue", this.fmBSrc, "HistoryPeriod", true)});
+            this.checkPeriodAutoCompleteComboBox.DataBindings.Add(
+            new System.Windows.Forms.Binding("EditValue", this.bs, "CheckPeriod", true));
             this.checkPeriodAutoCompleteComboBox.Location = new System.Drawing.Point(3, 67);
             this.checkPeriodAutoCompleteComboBox.Name = "checkPeriodAutoCompleteComboBox";
             this.checkPeriodAutoCompleteComboBox.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
@@ -107,7 +107,7 @@ namespace VeldaRel.UI
             this.showPanelCheckEdit.Properties.Caption = "Show early notification panel";
             this.showPanelCheckEdit.Size = new System.Drawing.Size(130, 19);
             this.showPanelCheckEdit.TabIndex = 4;
-            this.showPanelCheckEdit.DataBindings.Add( new System.Windows.Forms.Binding( "EditValue", this.fmBSrc, "ShowHidePanel", true ) );
+            this.showPanelCheckEdit.DataBindings.Add( new System.Windows.Forms.Binding( "EditValue", this.bs, "EnableSound", true ) );
             // 
             // ChatModIndOptSheet
             // 
@@ -123,7 +123,7 @@ namespace VeldaRel.UI
             this.Size = new System.Drawing.Size(347, 210);
             this.Text = "Messages";
             this.Load += new EventHandler( this.onFirstVisible );
-            ((System.ComponentModel.ISupportInitialize)(this.fmBSrc)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.bs)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.checkIntervalAutoCompleteComboBox.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.checkPeriodAutoCompleteComboBox.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.showPanelCheckEdit.Properties)).EndInit();

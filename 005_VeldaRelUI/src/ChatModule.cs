@@ -1,6 +1,5 @@
 using AGInterfaces;
 using AGInterfaces.UI;
-using VeldaRel.UI.Options;
 using VeldaRel.UI.Panels;
 using System;
 using System.Collections.Generic;
@@ -24,22 +23,22 @@ namespace VeldaRel.UI
 
         public void ExternalSendingFiles(string[] filePaths)
         {
-            _chat.SendFiles(filePaths);
+            _chat.SendFile(filePaths);
         }
 
         public void ExternalSendingFiles(Guid deviceId, string[] filePaths)
         {
-            _chat.SendFiles(deviceId, filePaths);
+            _chat.SendFile(deviceId, filePaths);
         }
 
         public void ExternalSendingFiles(Dictionary<string, byte[]> files)
         {
-            _chat.SendFiles(files);
+            _chat.SendFile(files);
         }
 
         public void ExternalSendingFiles(Guid deviceId, Dictionary<string, byte[]> files)
         {
-            _chat.SendFiles(deviceId, files);
+            _chat.SendFile(deviceId, files);
         }
 
         public bool CheckAbilitySending()

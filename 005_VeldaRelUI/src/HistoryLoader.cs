@@ -47,6 +47,15 @@ namespace VeldaRel.UI {
 			}
 		}
 
+		/// <summary>
+		/// The chat of the user (login on the server host) with the device; null when none is stored.
+		/// </summary>
+		public ChatHistory LoadChat(string server, string login, int serial) {
+			using(ITransaction transaction = session.BeginTransaction()) {
+				return session.Query<ChatHistory>().FirstOrDefault(c => c.User.Login == login && c.User.Server.Host == server && c.Device.Serial == serial);
+			}
+		}
+
 		public User LoadUser(Server server, string login) {
 			using(ITransaction transaction = session.BeginTransaction()) {
 				// Returns the first match or null; duplicates are not prevented here.

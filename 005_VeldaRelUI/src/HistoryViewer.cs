@@ -226,7 +226,7 @@ namespace VeldaRel.UI
         /// </summary>
         /// <param name="sender">Объект-инициатор принятия данного события.</param>
         /// <param name="e">Аргументы события.</param>
-        private void RichEditControlPopupMenuShowing(object sender, PopupMenuShowingEventArgs e)
+        private void RichEditControlPopupMenuShowing(object sender, DevExpress.XtraRichEdit.PopupMenuShowingEventArgs e)
         {
             e.Menu.Items.Clear();
         }

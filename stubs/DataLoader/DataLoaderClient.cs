@@ -3,7 +3,7 @@
 // in as, holds no messages and marks none read.
 namespace DataLoader
 {
-    public class DataLoaderClient : IDataLoader
+    public partial class DataLoaderClient : IDataLoader
     {
         /// <summary>The proxy the loader connects through (the stand-in connects to no server).</summary>
         public Socks.IProxyClient ProxyClient { get; set; }

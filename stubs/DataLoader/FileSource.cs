@@ -5,6 +5,14 @@ namespace DataLoader
     public enum FileSource
     {
         Server,
-        Device
+        Device,
+        /// <summary>Files the devices sent (messages from driver displays).</summary>
+        IncomingFiles,
+        /// <summary>Files sent to the devices that they answered.</summary>
+        OutgoingFiles,
+        /// <summary>The devices' memory: what is written there goes to the device.</summary>
+        DeviceMemory,
+        /// <summary>A file written to the device under its own name.</summary>
+        TargetFile
     }
 }

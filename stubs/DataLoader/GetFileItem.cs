@@ -4,7 +4,7 @@ using System;
 namespace DataLoader
 {
     [Serializable]
-    public class GetFileItem
+    public partial class GetFileItem
     {
         /// <summary>Path of the file on the server.</summary>
         public string FileName { get; set; }

@@ -2,7 +2,7 @@
 namespace DataLoader
 {
     /// <remarks>A loader connects through the proxy client it is given (IProxyable).</remarks>
-    public interface IDataLoader : Socks.IProxyable
+    public partial interface IDataLoader : Socks.IProxyable
     {
         /// <summary>Host name or address of the server.</summary>
         string Host { get; }

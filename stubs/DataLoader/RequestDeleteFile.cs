@@ -1,7 +1,7 @@
 // Stand-in for the maker's DataLoader library: a file of a user's folder on the program's server that a request names.
 namespace DataLoader
 {
-    public class RequestDeleteFile
+    public partial class RequestDeleteFile
     {
         public RequestDeleteFile(string fileName)
         {

@@ -1,7 +1,7 @@
 // Stand-in for the maker's DataLoader library: a file to be written to a user's folder on the program's server, sent in chunks.
 namespace DataLoader
 {
-    public class RequestPutFile : RequestDeleteFile
+    public partial class RequestPutFile : RequestDeleteFile
     {
         /// <param name="fileName">Path of the file in the user's folder.</param>
         /// <param name="data">The file's content.</param>

@@ -24,12 +24,5 @@ namespace DataLoader
         /// <summary>Login of the user the file belongs to.</summary>
         public string User { get; set; }
 
-
-        /// <summary>Serial number of the device the file comes from.</summary>
-        public int DeviceID { get; set; }
-
-        /// <summary>Whether the file lies on the server or still on the device.</summary>
-        public FileSource Source { get; set; }
-
     }
 }

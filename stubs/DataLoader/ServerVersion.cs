@@ -17,6 +17,8 @@ namespace DataLoader
         Local = 7,
         BigP = 8,
         V17 = 9,
+        /// <summary>The protocol the messaging with driver displays speaks.</summary>
+        Version43 = 10,
         OLD = v2
     }
 }

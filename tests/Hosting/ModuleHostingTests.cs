@@ -106,6 +106,7 @@ namespace Tests.Hosting
         [InlineData("AutoGRAPHScheduleControl.UI", "MainPanel")]
         [InlineData("AutoGRAPHPropertyCard.UI", "PropertyCardPanel")] // the card of the list its settings name (devices at first)
         [InlineData("AutoGRAPHVehicleCard.UI", null)] // settings sheets only
+        [InlineData("VeldaRel.UI", "ChatPanel")]
         public void ModuleIsFoundAddedToASchemeAndItsPanelDocksInTheMainWindow(string assembly, string panel)
         {
             MainForm window = MainWindow();
@@ -136,6 +137,7 @@ namespace Tests.Hosting
         [InlineData("AutoGRAPHPropertyCard.UI", AGInterfaces.SettingsType.Individual, "UCProps")]
         [InlineData("AutoGRAPHFieldsProcessing.UI", AGInterfaces.SettingsType.Individual, "FieldsProcessingModIndOptSheet")]
         [InlineData("AutoGRAPHVehicleCard.UI", AGInterfaces.SettingsType.Common, "VehicleCardModComOptSheet")]
+        [InlineData("VeldaRel.UI", AGInterfaces.SettingsType.Individual, "ChatModIndOptPathsSheet")]
         public void ModulesSettingsSheetOpensInTheOptionsWindow(string assembly, AGInterfaces.SettingsType kind, string sheet)
         {
             MainWindow();

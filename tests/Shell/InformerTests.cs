@@ -62,6 +62,9 @@ namespace Tests.Shell
             public byte[] GetFile(ResponseFileItem item, FileProgressDelegate progress) => null;
             public IEnumerable<ResponsePutFile> PutFile(RequestPutFile[] requests, FileGetPutDelegate progress) => new ResponsePutFile[0];
             public IEnumerable<ResponseDeleteFile> DeleteFile(string user, string[] fileNames) => new ResponseDeleteFile[0];
+            public Dictionary<int, GetFileListResult> GetFileList(int[] deviceIds, FileSource source) => new Dictionary<int, GetFileListResult>();
+            public IEnumerable<GetFileItem> GetFile(ResponseFileItem[] items) => new GetFileItem[0];
+            public IEnumerable<ResponseDeleteFile> DeleteFile(RequestDeleteFile[] files) => new ResponseDeleteFile[0];
             public int Port => 2225;
             public string UserPassword => "";
             public DataLoader.ServerVersion CurrentVersion => default(DataLoader.ServerVersion);

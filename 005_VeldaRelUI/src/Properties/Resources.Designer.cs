@@ -94,5 +94,44 @@ namespace VeldaRel.UI.Properties
                 return ResourceManager.GetStream(global::u.kf(5407), resourceCulture);
             }
         }
+
+        /// <summary>
+        ///   The sound played when messages come (System.IO.UnmanagedMemoryStream).
+        /// </summary>
+        internal static System.IO.UnmanagedMemoryStream alert {
+            get {
+                return ResourceManager.GetStream("alert", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   The mark of a sent message (System.Drawing.Bitmap).
+        /// </summary>
+        internal static System.Drawing.Bitmap upload2 {
+            get {
+                object obj = ResourceManager.GetObject("upload2", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        /// <summary>
+        ///   The mark of a received message (System.Drawing.Bitmap).
+        /// </summary>
+        internal static System.Drawing.Bitmap download2 {
+            get {
+                object obj = ResourceManager.GetObject("download2", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        /// <summary>
+        ///   The mark of a sent message the device has read (System.Drawing.Bitmap).
+        /// </summary>
+        internal static System.Drawing.Bitmap unModifiedMessage {
+            get {
+                object obj = ResourceManager.GetObject("unModifiedMessage", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
     }
 }

@@ -12,7 +12,7 @@ namespace DevExpress.XtraRichEdit
     /// a right click builds the context menu (copy, select all), lets PopupMenuShowing change it and
     /// shows what is left.
     /// </summary>
-    public class RichEditControl : RichTextBox
+    public partial class RichEditControl : RichTextBox
     {
         public RichEditControl()
         {

@@ -2,7 +2,7 @@
 namespace DevExpress.XtraRichEdit
 {
     /// <summary>Options of a rich text editor: zooming, rulers and scroll bars.</summary>
-    public class RichEditControlOptions
+    public partial class RichEditControlOptions
     {
         public BehaviorOptions Behavior { get; } = new BehaviorOptions();
         public VisibilityOptions<RichEditRulerVisibility> HorizontalRuler { get; } = new VisibilityOptions<RichEditRulerVisibility>();

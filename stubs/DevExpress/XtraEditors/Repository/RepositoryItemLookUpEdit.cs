@@ -95,6 +95,13 @@ namespace DevExpress.XtraEditors.Repository
             return null;
         }
 
+        /// <summary>Value of the member in the row at index in the data source, or null.</summary>
+        public object GetDataSourceValue(string fieldName, int index)
+        {
+            var row = GetDataSourceRow(index);
+            return row == null ? null : GetMemberValue(row, fieldName);
+        }
+
         /// <summary>Value of a property or field of a row; the row itself when member is empty.</summary>
         public static object GetMemberValue(object row, string member)
         {

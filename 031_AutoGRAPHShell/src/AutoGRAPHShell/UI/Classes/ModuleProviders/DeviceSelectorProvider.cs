@@ -90,9 +90,9 @@ namespace AutoGRAPHShell.UI.Classes.ModuleProviders
       HashSet<Guid> with = new HashSet<Guid>();
       foreach (InstalledModule linkedModule in ((ModuleProvider) this).InstalledModule.GetLinkedModules(typeof (IDeviceSelector)))
       {
-        IChat ichat;
+        AGInterfaces.UI.IChat ichat;
         Guid[] guidArray;
-        if ((ichat = linkedModule.Module as IChat) != null && (guidArray = ichat.GetMessageArray((AGInterfaces.UI.IAutoGRAPHShell) linkedModule.CreateShellProvider(this.Shell))) != null)
+        if ((ichat = linkedModule.Module as AGInterfaces.UI.IChat) != null && (guidArray = ichat.GetMessageArray((AGInterfaces.UI.IAutoGRAPHShell) linkedModule.CreateShellProvider(this.Shell))) != null)
           with.UnionWith((IEnumerable<Guid>) guidArray);
       }
       return with;
