@@ -18,7 +18,7 @@ namespace AGInterfaces
         /// <summary>What a loader reports for the oldest protocol, and for any newer one.</summary>
         OLD = 9,
         DEFAULT = 10,
-        /// <summary>The server the messaging with driver displays talks to.</summary>
-        Version43 = 11
+        /// <summary>The newest protocol as the messaging with driver displays names it (what a loader reports as DEFAULT).</summary>
+        Version43 = DEFAULT
     }
 }

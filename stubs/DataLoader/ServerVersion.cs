@@ -17,8 +17,8 @@ namespace DataLoader
         Local = 7,
         BigP = 8,
         V17 = 9,
-        /// <summary>The protocol the messaging with driver displays speaks.</summary>
-        Version43 = 10,
+        /// <summary>The newest protocol, as the messaging with driver displays names it.</summary>
+        Version43 = Current,
         OLD = v2
     }
 }

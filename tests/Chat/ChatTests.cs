@@ -39,6 +39,24 @@ namespace Tests.Chat
             Assert.Equal(panel.str_NotSent + " - " + VeldaRel.ErrorType.NullDevice, status.Text);
             Assert.Equal("Hello", input.Text);
             Assert.Equal(string.Empty, Field<DevExpress.XtraRichEdit.RichEditControl>(panel, "richEditControl").Text);
+
+            // A server the shell tells the module of gets a connection; a message to a device on it is refused there.
+            var module = (VeldaRel.UI.ChatModule)added.Module;
+            object previous = Hosting.ModuleJobsHostingTests.State("AppSettings", added.Settings); // the proxy settings the connection asks
+            try
+            {
+                module.ServerLog((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider, AGInterfaces.UI.ServerLog.On,
+                    new AGInterfaces.HostSetting { Host = "127.0.0.1", Port = 2230, Login = "dispatcher", Password = "", Version = AGInterfaces.ServerVersion.Version43 }, Guid.Empty);
+            }
+            finally
+            {
+                Hosting.ModuleJobsHostingTests.State("AppSettings", previous);
+            }
+            var chat = Field<VeldaRel.UI.Chat>(module, "_chat");
+            Assert.False(chat.SendMessage(new VeldaRel.DeviceInfo(Guid.NewGuid(), 17, "Truck 1", "", null, "127.0.0.1"), "Hello"));
+            Assert.Contains("127.0.0.1:2230", status.Text);
+            Assert.StartsWith(VeldaRel.ErrorType.FileList + ": 127.0.0.1", status.Text);
+            module.Close(added.ShellProvider); // its poll of the server stops
         }
 
         /// <summary>
