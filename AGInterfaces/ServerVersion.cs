@@ -19,6 +19,8 @@ namespace AGInterfaces
         OLD = 9,
         DEFAULT = 10,
         V20 = 11,
-        V30 = 12
+        V30 = 12,
+        /// <summary>The newest protocol as the messaging with driver displays names it (what a loader reports as DEFAULT).</summary>
+        Version43 = DEFAULT
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the maker's DataLoader library: a file to be written to a user's folder on the program's server, sent in chunks.
 namespace DataLoader
 {
-    public class RequestPutFile : RequestDeleteFile
+    public partial class RequestPutFile : RequestDeleteFile
     {
         /// <param name="fileName">Path of the file in the user's folder.</param>
         /// <param name="data">The file's content.</param>
@@ -20,11 +20,7 @@ namespace DataLoader
         /// <summary>Bytes of Data sent so far.</summary>
         public int Sent { get; set; }
 
-        /// <summary>For a device's file: the device's serial number, the kind of file and its length.</summary>
-        public int DeviceID { get; set; }
-
-        public FileSource Source { get; set; }
-
+        /// <summary>For a device's file: its length (the device's serial number and the kind of file are the base's).</summary>
         public int Length { get; set; }
     }
 }

@@ -25,12 +25,6 @@ namespace DataLoader
         public string User { get; set; }
 
 
-        /// <summary>Serial number of the device the file comes from.</summary>
-        public int DeviceID { get; set; }
-
-        /// <summary>Whether the file lies on the server or still on the device.</summary>
-        public FileSource Source { get; set; }
-
         /// <summary>The server's hash of the file's content.</summary>
         public byte[] Hash { get; set; }
 

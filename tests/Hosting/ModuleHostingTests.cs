@@ -107,6 +107,7 @@ namespace Tests.Hosting
         [InlineData("AutoGRAPHPropertyCard.UI", "PropertyCardPanel")] // the card of the list its settings name (devices at first)
         [InlineData("AutoGRAPHVehicleCard.UI", null)] // settings sheets only
         [InlineData("AutoGRAPHTacho.UI", "MainPanel")]
+        [InlineData("VeldaRel.UI", "ChatPanel")]
         public void ModuleIsFoundAddedToASchemeAndItsPanelDocksInTheMainWindow(string assembly, string panel)
         {
             MainForm window = MainWindow();
@@ -137,6 +138,7 @@ namespace Tests.Hosting
         [InlineData("AutoGRAPHPropertyCard.UI", AGInterfaces.SettingsType.Individual, "UCProps")]
         [InlineData("AutoGRAPHFieldsProcessing.UI", AGInterfaces.SettingsType.Individual, "FieldsProcessingModIndOptSheet")]
         [InlineData("AutoGRAPHVehicleCard.UI", AGInterfaces.SettingsType.Common, "VehicleCardModComOptSheet")]
+        [InlineData("VeldaRel.UI", AGInterfaces.SettingsType.Individual, "ChatModIndOptPathsSheet")]
         public void ModulesSettingsSheetOpensInTheOptionsWindow(string assembly, AGInterfaces.SettingsType kind, string sheet)
         {
             MainWindow();
