@@ -9,7 +9,6 @@ namespace AGInterfaces
         Element,
         Device,
         Parameter,
-        Item,
         GROUP,
         Standard,
         Individual,
@@ -75,6 +74,8 @@ namespace AGInterfaces
         SrcNode,
         GroupNodes,
         Section,
-        AGGroup
+        AGGroup,
+        /// <summary>An element under its group (the stops editor's name for it).</summary>
+        Item = Element
     }
 }

@@ -18,7 +18,7 @@ namespace AutoGRAPHShell.Classes
         public Elements Tasks { get; } = new Elements();
 
         /// <summary>
-        /// The container of the element type (the enum names each type in the singular and the plural; the property card's plurals are its core's singulars);
+        /// The container of the element type (the enum names each type in the singular and the plural; the property card's plurals are its core's singulars; the stops editor's service zones are geofences);
         /// for a type without container, the devices when orDevices is set, else null.
         /// </summary>
         public Elements GetElements(ElementType elementType, bool orDevices)
@@ -32,6 +32,7 @@ namespace AutoGRAPHShell.Classes
                 case ElementType.GeoFence:
                 case ElementType.Geofence:
                 case ElementType.Geofences:
+                case ElementType.ServiceGeoFence:
                     return GeoFences;
                 case ElementType.Driver:
                     return Drivers;

@@ -36,6 +36,18 @@ namespace AutoGRAPHTasksEditor.UI
             }
         }
 
+        /// <summary>
+        /// The module's panel, for the module's settings (what the shell asks panels with); nothing for the others.
+        /// </summary>
+        public ModuleControl[] GetModuleControls(AGInterfaces.UI.IAutoGRAPHShell shellProvider, SettingsType type, ElementType element, ModuleControlsFlags flags,
+                                                 object modComSettingsObject, object modIndSettingsObject, object grpComSettingsObject, object elmComSettingsObject)
+        {
+            if (type != SettingsType.Module) return null;
+            var panel = new ucMainForm();
+            panel.bw(shellProvider);
+            return new ModuleControl[] { panel };
+        }
+
         Guid AGInterfaces.UI.IViewer.GetCurrentGroupOrDevice(AGInterfaces.UI.IAutoGRAPHShell shellProvider)
         {
             // Guid.Empty tells the caller no device or group is selected.

@@ -5,7 +5,7 @@ using KML;
 using System;
 using System.Drawing;
 using System.Linq;
-using static AGInterfaces.UI.ModuleProviders;
+using AGInterfaces.UI.ModuleProviders;
 
 namespace AutoGRAPHTransportStopsEditor.UI
 {

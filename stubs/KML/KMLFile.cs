@@ -8,7 +8,7 @@ using System.Xml.Linq;
 
 namespace KML
 {
-    public class KMLFile
+    public class KMLFile : KMLFolder
     {
         private static readonly XNamespace Kml = "http://www.opengis.net/kml/2.2";
         private readonly XDocument source;
@@ -17,11 +17,12 @@ namespace KML
         {
             ID = Guid.NewGuid();
             Name = name;
-            Items = new List<KMLBaseObject>(items ?? new KMLBaseObject[0]);
+            Items.AddRange(items ?? new KMLBaseObject[0]);
         }
 
+        /// <summary>The document the file holds; a name that is no file gives a new empty document of that name.</summary>
         public KMLFile(string path)
-            : this(path, 0)
+            : this(File.Exists(path) ? XDocument.Load(path) : null, 0, File.Exists(path) ? Path.GetFileNameWithoutExtension(path) : path)
         {
         }
 
@@ -45,10 +46,9 @@ namespace KML
             source = document;
             DefaultPointRadius = defaultPointRadius;
             ID = Guid.NewGuid();
-            var nameElement = document.Descendants().FirstOrDefault(e => e.Name.LocalName == "Document")?
+            var nameElement = document?.Descendants().FirstOrDefault(e => e.Name.LocalName == "Document")?
                 .Elements().FirstOrDefault(e => e.Name.LocalName == "name");
             Name = nameElement?.Value ?? fallbackName;
-            Items = new List<KMLBaseObject>();
         }
 
         /// <summary>The style of the document with that id (as an object's styleUrl names it); null when it has none of it.</summary>
@@ -63,14 +63,11 @@ namespace KML
             }
         }
 
-        public Guid ID { get; set; }
-
-        public string Name { get; set; }
+        /// <summary>The styles of the document's objects, by id.</summary>
+        public Dictionary<string, KMLStyle> Styles { get; } = new Dictionary<string, KMLStyle>();
 
         /// <summary>Radius a point is drawn with when the document gives none.</summary>
         public int DefaultPointRadius { get; }
-
-        public List<KMLBaseObject> Items { get; }
 
         /// <summary>The document: the one read, or a new one holding the name.</summary>
         public XDocument ToXDocument()

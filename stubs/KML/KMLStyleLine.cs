@@ -5,9 +5,8 @@ using System.Drawing;
 namespace KML
 {
     [Serializable]
-    public class KMLStyleLine
+    public class KMLStyleLine : KMLStyleLabel
     {
-        public Color Color { get; set; }
         public float Width { get; set; }
     }
 }

@@ -5,8 +5,7 @@ using System.Drawing;
 namespace KML
 {
     [Serializable]
-    public class KMLStylePolygon
+    public class KMLStylePolygon : KMLStyleLabel
     {
-        public Color Color { get; set; }
     }
 }
