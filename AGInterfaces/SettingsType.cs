@@ -3,7 +3,7 @@ namespace AGInterfaces
     /// <summary>
     /// Kind of settings asked for or changed. The first members are bit flags and combine with |; the others are single values kept apart from every combination of the flags (top bit set).
     /// Common is also what the shell asks a module's panels and their view settings with; the names the modules ask it under
-    /// (Viewer, view, Panels, moduleOptionsOpened, RootComponentSettings, SystemStartup, Variables, GroupContent) are that one value.
+    /// (Viewer, view, Panels, UIModule, moduleOptionsOpened, RootComponentSettings, SystemStartup, Variables, GroupContent) are that one value.
     /// Common is also a module class's settings and sheets (the options window's class options; Module and, in the element
     /// window, ElementType, Compiled and ElementArray, for a group's class settings GroupCommon, GrpComSettings and CommonGroupSettings, and in the rights window,
     /// Option are its other names); Individual a module's own (OldOption, ModuleType,
@@ -226,7 +226,7 @@ namespace AGInterfaces
         Commands = unchecked((long)0x8000000000000000UL) | ((long)154 << 54),
         Maps = unchecked((long)0x8000000000000000UL) | ((long)155 << 54),
         Delegate = unchecked((long)0x8000000000000000UL) | ((long)156 << 54),
-        UIModule = unchecked((long)0x8000000000000000UL) | ((long)157 << 54),
+        UIModule = Common,
         Shared = unchecked((long)0x8000000000000000UL) | ((long)158 << 54),
         Communal = unchecked((long)0x8000000000000000UL) | ((long)159 << 54),
         IndividualSettingsObject = Individual,

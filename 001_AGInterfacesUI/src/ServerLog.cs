@@ -10,6 +10,8 @@ namespace AGInterfaces.UI
         /// number.
         /// </summary>
         Off = 0,
+        /// <summary>The server is left: modules drop what they keep for it (the name the message manager uses for Off).</summary>
+        UnSubscribe = Off,
         On = 1,
         /// <summary>A connection to the server's API was made.</summary>
         APIConnect = 2

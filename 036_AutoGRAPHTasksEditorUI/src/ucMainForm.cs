@@ -42,6 +42,7 @@ namespace AutoGRAPHTasksEditor.UI
             // 
             Controls.Add(lbTasks);
             Name = "ucMainForm";
+            Text = "Tasks";
             Size = new System.Drawing.Size(300, 400);
             ResumeLayout(false);
         }

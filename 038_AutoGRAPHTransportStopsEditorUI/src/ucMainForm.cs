@@ -88,6 +88,7 @@ namespace AutoGRAPHTransportStopsEditor.UI
             Controls.Add(lcIndex);
             Controls.Add(lbAnnouncements);
             Name = "ucMainForm";
+            Text = "Stops";
             Size = new System.Drawing.Size(300, 400);
             ResumeLayout(false);
         }

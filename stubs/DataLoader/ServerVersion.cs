@@ -17,6 +17,7 @@ namespace DataLoader
         Local = 7,
         BigP = 8,
         V17 = 9,
+        ASGE = 10,
         OLD = v2
     }
 }

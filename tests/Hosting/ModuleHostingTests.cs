@@ -107,6 +107,7 @@ namespace Tests.Hosting
         [InlineData("AutoGRAPHPropertyCard.UI", "PropertyCardPanel")] // the card of the list its settings name (devices at first)
         [InlineData("AutoGRAPHTasksEditor.UI", "ucMainForm")]
         [InlineData("AutoGRAPHTransportStopsEditor.UI", "ucMainForm")]
+        [InlineData("AutoGRAPHMsgManager.UI", "MsgManagementPanel")]
         [InlineData("AutoGRAPHVehicleCard.UI", null)] // settings sheets only
         public void ModuleIsFoundAddedToASchemeAndItsPanelDocksInTheMainWindow(string assembly, string panel)
         {

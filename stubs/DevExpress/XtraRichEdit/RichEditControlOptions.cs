@@ -9,6 +9,8 @@ namespace DevExpress.XtraRichEdit
         public VisibilityOptions<RichEditRulerVisibility> VerticalRuler { get; } = new VisibilityOptions<RichEditRulerVisibility>();
         public VisibilityOptions<RichEditScrollbarVisibility> HorizontalScrollbar { get; } = new VisibilityOptions<RichEditScrollbarVisibility>();
         public VisibilityOptions<RichEditScrollbarVisibility> VerticalScrollbar { get; } = new VisibilityOptions<RichEditScrollbarVisibility>();
+        public FieldOptions Fields { get; } = new FieldOptions();
+        public RichEditMailMergeOptions MailMerge { get; } = new RichEditMailMergeOptions();
 
         /// <summary>Raised when an option that changes how the editor looks is set.</summary>
         internal event System.EventHandler Changed;
@@ -22,6 +24,8 @@ namespace DevExpress.XtraRichEdit
         public class BehaviorOptions
         {
             public DocumentCapability Zooming { get; set; }
+            public float MaxZoomFactor { get; set; }
+            public float MinZoomFactor { get; set; }
         }
 
         public class VisibilityOptions<T>

@@ -4,6 +4,7 @@ using AGInterfaces;
 using AGInterfaces.UI;
 using System.Linq;
 using DataLoader;
+using ServerVersion = DataLoader.ServerVersion;
 
 namespace AutoGRAPHMsgManager.UI
 {
