@@ -40,7 +40,7 @@ namespace Tests.DriverDisplay
 
         /// <summary>
         /// The zone chosen in the linked geofence selector: the stops panel lists the zones of its group, the chosen one marked,
-        /// with its stop number.
+        /// with its stop number; with nothing chosen it lists none.
         /// </summary>
         [Fact]
         public void StopsPanelShowsTheZonesOfTheSelectedGroupWithTheSelectedOneMarked()
@@ -57,16 +57,20 @@ namespace Tests.DriverDisplay
             }).ToArray();
             Assert.True(shell.SetElementNodes(ElementType.GeoFences, new[] { route }.Concat(zones).ToArray()));
             var selector = new Mock<AGInterfaces.UI.IGeoFenceSelector>();
-            selector.Setup(s => s.GetCurrentGroupOrGeoFence(It.IsAny<AGInterfaces.UI.IAutoGRAPHShell>())).Returns(zones[1].GUID);
             added.LinkedModules = new AutoGRAPHShell.InstalledModule[]
             {
                 new AutoGRAPHShell.UI.Classes.InstalledModule("Zones", Guid.NewGuid(), selector.Object, added.ModuleInfo, null, null, added.Settings)
             };
-
-            ((AutoGRAPHTransportStopsEditor.UI.TransportStopsEditor)added.Module).LoadInfoGeoFenceForMapView(shell, true);
-
+            var module = (AutoGRAPHTransportStopsEditor.UI.TransportStopsEditor)added.Module;
             var panel = Panel<AutoGRAPHTransportStopsEditor.UI.ucMainForm>(added);
             var stops = Field<ListBoxControl>(panel, "lbStops");
+
+            module.LoadInfoGeoFenceForMapView(shell, true); // nothing chosen yet
+            Assert.Empty(stops.Items);
+
+            selector.Setup(s => s.GetCurrentGroupOrGeoFence(It.IsAny<AGInterfaces.UI.IAutoGRAPHShell>())).Returns(zones[1].GUID);
+            module.LoadInfoGeoFenceForMapView(shell, true);
+
             Assert.Equal(new[] { "Market", "Station" }, stops.Items.Cast<KMLBaseObject>().Select(z => z.Name));
             Assert.Equal("Station", ((KMLBaseObject)stops.SelectedItem).Name);
             Assert.Equal("1", Field<LabelControl>(panel, "lcIndex").Text);

@@ -14,7 +14,7 @@ namespace Tests.MsgManager
     {
         /// <summary>
         /// A sign-in to a data server reaches the module through the shell; the panel's message to a user goes through that
-        /// server's loader, and the refused connection (no server runs here) is shown. An empty message is not sent.
+        /// server's loader, and the refused connection (no server runs here) is shown. An empty message is not sent; a server left takes its loader away.
         /// </summary>
         [Fact]
         public void MessageSentThroughTheServerTheShellSignedInToShowsTheRefusedConnection()
@@ -49,6 +49,10 @@ namespace Tests.MsgManager
                 }
                 Assert.StartsWith(panel.str_NotSent, status.Text);
                 Assert.Contains("127.0.0.1:2230: The server 127.0.0.1:2230 is not reachable.", status.Text);
+
+                shell.ServerLog(AGInterfaces.UI.ServerLog.UnSubscribe, new HostSetting { Host = "127.0.0.1", Port = 2230 }); // the server left
+                Assert.Null(panel.GetLoader("127.0.0.1"));
+                Assert.False(send.Enabled);
             }
             finally
             {
