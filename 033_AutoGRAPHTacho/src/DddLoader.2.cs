@@ -75,6 +75,10 @@ namespace AutoGRAPHTacho
 
         public IEnumerable<ResponseDeleteFile> DeleteFile(string user, string[] fileNames) => throw NotServed("user files");
 
+        public IEnumerable<GetFileItem> GetFile(ResponseFileItem[] items) => GetFile(items, null);
+
+        public IEnumerable<ResponseDeleteFile> DeleteFile(RequestDeleteFile[] files) => throw NotServed("deleting files");
+
         public Task<IEnumerable<ResponseData>> GetDataAsync(RequestData[] requests, FileTotalInfoDelegate totalInfo, FileProgressDelegate progress, bool fullRequest) => throw NotServed("data records");
 
         public IEnumerable<ResponseDataHeader> GetDataHeader(IEnumerable<RequestData> requests) => throw NotServed("data records");

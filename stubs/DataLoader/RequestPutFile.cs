@@ -19,8 +19,5 @@ namespace DataLoader
 
         /// <summary>Bytes of Data sent so far.</summary>
         public int Sent { get; set; }
-
-        /// <summary>For a device's file: its length (the device's serial number and the kind of file are the base's).</summary>
-        public int Length { get; set; }
     }
 }

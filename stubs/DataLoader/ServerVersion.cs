@@ -17,6 +17,7 @@ namespace DataLoader
         Local = 7,
         BigP = 8,
         V17 = 9,
+        ASGE = 10,
         /// <summary>The newest protocol, as the messaging with driver displays names it.</summary>
         Version43 = Current,
         OLD = v2

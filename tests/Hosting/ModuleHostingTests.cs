@@ -105,6 +105,9 @@ namespace Tests.Hosting
         [InlineData("AutoGRAPHFinder.UI", "ucFinderViewer")]
         [InlineData("AutoGRAPHScheduleControl.UI", "MainPanel")]
         [InlineData("AutoGRAPHPropertyCard.UI", "PropertyCardPanel")] // the card of the list its settings name (devices at first)
+        [InlineData("AutoGRAPHTasksEditor.UI", "ucMainForm")]
+        [InlineData("AutoGRAPHTransportStopsEditor.UI", "ucMainForm")]
+        [InlineData("AutoGRAPHMsgManager.UI", "MsgManagementPanel")]
         [InlineData("AutoGRAPHVehicleCard.UI", null)] // settings sheets only
         [InlineData("AutoGRAPHTacho.UI", "MainPanel")]
         [InlineData("VeldaRel.UI", "ChatPanel")]
