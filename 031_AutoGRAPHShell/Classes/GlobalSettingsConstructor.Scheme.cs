@@ -53,6 +53,10 @@ namespace AutoGRAPHShell.Classes
                     loaded.Add(Tuple.Create(iModule, stored));
             }
 
+            // A new scheme holds the shell's main image selector, whose images its element selectors draw with.
+            if (scheme == null && availableModules.FirstOrDefault(m => m.Type == typeof(AutoGRAPHShell.UI.Modules.MainImageSelector.MainImageSelector)) is ModuleClassInfo imageInfo)
+                CreateSchemeModule(newGlobalSettings, imageInfo, exceptions, null, null, null);
+
             // The main image selector makes its images (which the element selectors' trees show) from its class settings,
             // none before them, ahead of any module's panels, as the options window has it do when those settings change.
             var imageSelector = newGlobalSettings.mainImageSelectorModule;

@@ -196,6 +196,55 @@ namespace Tests.Hosting
             Assert.Equal(new[] { "Trucks", "Truck 1" }, listed.Take(2).Select(n => n.Name)); // then the devices' data sources
         }
 
+        /// <summary>
+        /// The finder added to a new scheme as the constructor's add button does: the device selector the shell adds on its panel
+        /// draws with the images of the main image selector the new scheme holds (no error), and the panel's menu item is named.
+        /// </summary>
+        [Fact]
+        public void FinderAddedToANewSchemeRaisesNoErrorAndItsPanelItemIsNamed()
+        {
+            MainWindow();
+            BaseConstructor.GetInstance<BaseConstructor>();
+            var info = Assert.Single(BaseConstructor.availableModules, m => m.Type.Assembly.GetName().Name == "AutoGRAPHFinder.UI");
+            var settings = new AutoGRAPHShell.UI.Classes.GlobalSettings();
+            var constructor = new ShellConstructor();
+            Loaded(constructor.LoadSchemeAsync(settings, new AutoGRAPHShell.SchemeOpeningResult()));
+            var errors = new Dictionary<AutoGRAPHShell.InstalledModule, string>();
+
+            var finder = Loaded(constructor.installModuleAsync(settings, info, errors, null, null, null, null, null, null, null));
+
+            Assert.Empty(errors);
+            var dock = Assert.IsAssignableFrom<DockPanel>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)finder.ShellProvider).GetMyPanels()).Parent);
+            Assert.Equal("Finder", ((DevExpress.XtraBars.BarItem)((Tuple<AutoGRAPHShell.InstalledModule, object>)dock.Tag).Item2).Caption);
+        }
+
+        /// <summary>A module's panel made the main window's active one makes its module the active one and paints (its border).</summary>
+        [Fact]
+        public void ModulePanelMadeActiveMakesItsModuleActiveAndPaints()
+        {
+            MainWindow();
+            BaseConstructor.GetInstance<BaseConstructor>();
+            var info = Assert.Single(BaseConstructor.availableModules, m => m.Type.Assembly.GetName().Name == "AutoGRAPHCharts.UI");
+            var added = OpenSchemeWith(info, null);
+            var dock = (DockPanel)Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider).GetMyPanels()).Parent;
+            var appSettings = typeof(MainForm).Assembly.GetType("AppState").GetField("AppSettings", BindingFlags.NonPublic | BindingFlags.Static);
+            object before = appSettings.GetValue(null);
+            appSettings.SetValue(null, added.Settings);
+            try
+            {
+                dock.DockManager.ActivePanel = dock;
+                Assert.Same(added, added.Settings.activeModule);
+                using (var bitmap = new System.Drawing.Bitmap(10, 10))
+                using (var graphics = System.Drawing.Graphics.FromImage(bitmap))
+                    Invoke(dock, "OnPaint", new System.Windows.Forms.PaintEventArgs(graphics, new System.Drawing.Rectangle(0, 0, 10, 10)));
+            }
+            finally
+            {
+                dock.DockManager.ActivePanel = null;
+                appSettings.SetValue(null, before);
+            }
+        }
+
         static object Field(object target, string name) =>
             target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
 

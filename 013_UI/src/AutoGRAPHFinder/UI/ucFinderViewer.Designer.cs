@@ -355,7 +355,7 @@ namespace AutoGRAPHFinder.UI
 			this.Controls.Add(this.barDockControlTop);
 			this.Name = "ucFinderViewer";
 			this.Size = new System.Drawing.Size(544, 371);
-			this.Text = "";
+			this.Text = "Finder";
 			this.SetControlSettings += new AGInterfaces.UI.ControlSettingsEventHandler(this.RenderControl);
 			this.GetControlSettings += new AGInterfaces.UI.ControlSettingsEventHandler(this.UpdateRenderedControl);
 			this.Load += new System.EventHandler(this.ucMarkupPanel_Load);
