@@ -198,7 +198,8 @@ namespace Tests.Hosting
 
         /// <summary>
         /// The finder added to a new scheme as the constructor's add button does: the device selector the shell adds on its panel
-        /// draws with the images of the main image selector the new scheme holds (no error), and the panel's menu item is named.
+        /// draws with the images of the main image selector the new scheme holds (no error), the panel's menu item is named and its
+        /// controls get their windows.
         /// </summary>
         [Fact]
         public void FinderAddedToANewSchemeRaisesNoErrorAndItsPanelItemIsNamed()
@@ -216,6 +217,8 @@ namespace Tests.Hosting
             Assert.Empty(errors);
             var dock = Assert.IsAssignableFrom<DockPanel>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)finder.ShellProvider).GetMyPanels()).Parent);
             Assert.Equal("Finder", ((DevExpress.XtraBars.BarItem)((Tuple<AutoGRAPHShell.InstalledModule, object>)dock.Tag).Item2).Caption);
+            // shown, the selector's panel (no caption of its own) gets its window
+            Assert.NotEqual(IntPtr.Zero, Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)Assert.Single(finder.AutoLinkedModules).ShellProvider).GetMyPanels()).Handle);
         }
 
         /// <summary>A module's panel made the main window's active one makes its module the active one and paints (its border).</summary>
