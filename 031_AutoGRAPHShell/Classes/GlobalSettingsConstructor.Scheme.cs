@@ -53,6 +53,8 @@ namespace AutoGRAPHShell.Classes
                     loaded.Add(Tuple.Create(iModule, stored));
             }
 
+            var added = AddMissingBuiltInModules(newGlobalSettings, exceptions);
+
             // The main image selector makes its images (which the element selectors' trees show) from its class settings,
             // none before them, ahead of any module's panels, as the options window has it do when those settings change.
             var imageSelector = newGlobalSettings.mainImageSelectorModule;
@@ -74,17 +76,16 @@ namespace AutoGRAPHShell.Classes
                     linkFiredModules.Add(pair.Item1);
             }
 
-            foreach (var pair in loaded)
+            foreach (var iModule in loaded.Select(pair => pair.Item1).Concat(added))
             {
-                var iModule = pair.Item1;
-                var schemeStoreModule = scheme.ModulesSettings?.FirstOrDefault(m => m.ModuleName == iModule.Name);
-                var desktopModuleStore = opening.DesktopStore?.Modules?.FirstOrDefault(m => m.ModuleGuid == iModule.GUID);
+                var schemeStoreModule = scheme?.ModulesSettings?.FirstOrDefault(m => m.ModuleName == iModule.Name);
+                var desktopModuleStore = opening?.DesktopStore?.Modules?.FirstOrDefault(m => m.ModuleGuid == iModule.GUID);
                 var panels = GetPanels(iModule, exceptions);
                 if (panels != null)
                 {
                     TranslatePanels(iModule.ModuleInfo.xmlElement, panels);
-                    await SomeAction_Panels(newGlobalSettings, exceptions, schemeStoreModule, scheme.ClassesSettings, opening.DesktopStore?.Modules,
-                        opening.DesktopViewStore?.Modules, null, storedModules, iModule, panels, desktopModuleStore, iModule.CommonSettings, loadingResult);
+                    await SomeAction_Panels(newGlobalSettings, exceptions, schemeStoreModule, scheme?.ClassesSettings, opening?.DesktopStore?.Modules,
+                        opening?.DesktopViewStore?.Modules, null, storedModules, iModule, panels, desktopModuleStore, iModule.CommonSettings, loadingResult);
                 }
                 CreateBarItems(iModule, ref exceptions, desktopModuleStore);
             }
@@ -95,6 +96,27 @@ namespace AutoGRAPHShell.Classes
             if (exceptions.Count > 0)
                 HandleException(string.Join(Environment.NewLine, exceptions.Select(e => e.Key.Name + ": " + e.Value)));
             return loadingResult;
+        }
+
+        /// <summary>
+        /// Adds to the scheme one module of each of the shell's own classes marked AutoAdded that it holds none of (a new
+        /// scheme, or one stored without them), with the settings it makes. The selectors the shell adds for the modules
+        /// that link to them (devices, geofences, time span) are not the scheme's own and are left to those links.
+        /// </summary>
+        private List<AutoGRAPHShell.InstalledModule> AddMissingBuiltInModules(GlobalSettings globalSettings, Dictionary<AutoGRAPHShell.InstalledModule, string> exceptions)
+        {
+            var added = new List<AutoGRAPHShell.InstalledModule>();
+            foreach (var moduleInfo in availableModules.Where(m => m.Attribute.AutoAdded && m.IsShellModule
+                && !typeof(IDeviceSelector).IsAssignableFrom(m.Type) && !typeof(IGeoFenceSelector).IsAssignableFrom(m.Type)
+                && !typeof(ITimeSpanSelector).IsAssignableFrom(m.Type)).ToList())
+            {
+                if (globalSettings.installedModules.Any(m => m.parentModule == null && m.ModuleInfo.TypeFullName == moduleInfo.TypeFullName))
+                    continue;
+                var iModule = CreateSchemeModule(globalSettings, moduleInfo, exceptions, null, null, null);
+                if (iModule != null)
+                    added.Add(iModule);
+            }
+            return added;
         }
 
         /// <summary>

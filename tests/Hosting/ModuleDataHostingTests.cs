@@ -92,7 +92,7 @@ namespace Tests.Hosting
             Assert.True((bool)AppState.GetMethod("SaveCurrentScheme", BindingFlags.NonPublic | BindingFlags.Static, null, Type.EmptyTypes, null).Invoke(null, null));
             var storage = (AutoGRAPHShell.SchemeStorage.ISchemeStorage)AppState.GetProperty("SchemeStorage").GetValue(null);
             var opened = new AutoGRAPHShell.UI.Classes.GlobalSettings();
-            ModuleHostingTests.Loaded(new AutoGRAPHShell.UI.Classes.GlobalSettingsConstructor().LoadSchemeAsync(opened, storage.Load(added.Settings.CurrentScheme.GUID)));
+            ModuleHostingTests.LoadScheme(opened, storage.Load(added.Settings.CurrentScheme.GUID));
             storage.Remove(added.Settings.CurrentScheme.GUID);
 
             var module = Assert.Single(opened.installedModules, m => m.ModuleInfo == added.ModuleInfo);

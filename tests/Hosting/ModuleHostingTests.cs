@@ -72,6 +72,27 @@ namespace Tests.Hosting
         }
 
         /// <summary>
+        /// Opens the scheme into the settings with the shell's constructor as the program does: they are the program's settings
+        /// while it loads (the built-in modules it adds for them report there), their progress shown in the main window; the
+        /// program's are put back after.
+        /// </summary>
+        internal static void LoadScheme(AutoGRAPHShell.UI.Classes.GlobalSettings settings, AutoGRAPHShell.SchemeOpeningResult opening)
+        {
+            var appSettings = typeof(MainForm).Assembly.GetType("AppState").GetField("AppSettings", BindingFlags.NonPublic | BindingFlags.Static);
+            object before = appSettings.GetValue(null);
+            settings.progressBar = settings.progressBar ?? MainWindow();
+            appSettings.SetValue(null, settings);
+            try
+            {
+                Loaded(new ShellConstructor().LoadSchemeAsync(settings, opening));
+            }
+            finally
+            {
+                appSettings.SetValue(null, before);
+            }
+        }
+
+        /// <summary>
         /// A scheme holding the shell's main image selector (whose images the element selectors show) and one module of the class
         /// (with the stored settings given), with the devices given, is opened by the shell's constructor.
         /// </summary>
@@ -92,7 +113,7 @@ namespace Tests.Hosting
                 DevicesStore = devices,
             };
 
-            Loaded(new ShellConstructor().LoadSchemeAsync(settings, opening));
+            LoadScheme(settings, opening);
 
             return Assert.Single(settings.installedModules, m => m.ModuleInfo == info);
         }

@@ -135,13 +135,14 @@ namespace Tests.Shell
             foreach (var elements in new[] { settings.Devices, settings.GeoFences, settings.Drivers, settings.Implements, settings.Tasks })
                 elements.Set(new[] { new AutoGRAPHShell.ElementNode("root") { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Group } });
             var stored = new CustomStoreModule { ClassName = info.TypeFullName, ModuleName = info.ModuleName, ModuleGuid = Guid.NewGuid() };
-            Tests.Hosting.ModuleHostingTests.Loaded(new AutoGRAPHShell.UI.Classes.GlobalSettingsConstructor().LoadSchemeAsync(settings, new SchemeOpeningResult { SchemeStore = new SchemeStore { Modules = new[] { stored } } }));
+            Tests.Hosting.ModuleHostingTests.LoadScheme(settings, new SchemeOpeningResult { SchemeStore = new SchemeStore { Modules = new[] { stored } } });
             object previous = SetState("AppSettings", settings);
+            var levelsBefore = AutoGRAPHShell.Classes.GlobalSettingsConstructor.availableModules.ToDictionary(m => m, m => m.SecurityLevels);
             object previousReady = SetState("IsReady", false);
             var timer = new Timer { Interval = 200 };
             try
             {
-                // once the window shows: the first sheet's right of the class made read only, then OK
+                // once the window shows: the first sheet's right of the class (among the built-in modules' ones) made read only, then OK
                 timer.Tick += (sender, e) =>
                 {
                     var form = AppStateType.GetField("CustomSetupWindow", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).GetValue(null) as AdministrativeForm;
@@ -149,7 +150,7 @@ namespace Tests.Shell
                         return;
                     timer.Stop();
                     var tree = Field<TreeList>(form, "treeList");
-                    TreeListNode node = tree.Nodes[0];
+                    TreeListNode node = tree.Nodes.Cast<TreeListNode>().First(n => n.Tag.GetType().GetProperty("Item1").GetValue(n.Tag) is AutoGRAPHShell.InstalledModule m && m.ModuleInfo == info);
                     form.GetType().GetMethod("OnCellValueChanged", BindingFlags.Instance | BindingFlags.NonPublic)
                         .Invoke(form, new object[] { tree, new CellValueChangedEventArgs(tree.Columns[4], node, SecurityLevel.ReadOnly) });
                     Field<DevExpress.XtraEditors.SimpleButton>(form, "applyButton").PerformClick();
@@ -161,13 +162,14 @@ namespace Tests.Shell
                 // the class's sheets for the default role: the one changed read only, the others open (the scheme had no rights yet)
                 var level = Assert.Single(info.SecurityLevels, l => l.Value != SecurityLevel.ReadWrite);
                 Assert.Equal(("", "VehicleCardModComOptSheet", SecurityLevel.ReadOnly), (level.Key.role, level.Key.sheetName, level.Value));
-                var schemeClass = Assert.Single(new SecurityStore(settings.installedModules).ClassesSettings);
+                var schemeClass = Assert.Single(new SecurityStore(settings.installedModules).ClassesSettings, c => c.ClassName == info.TypeFullName);
                 Assert.Equal(SecurityLevel.ReadOnly, schemeClass.SecurityLevels[level.Key]);
             }
             finally
             {
                 timer.Dispose();
-                info.SecurityLevels = null;
+                foreach (var classInfo in AutoGRAPHShell.Classes.GlobalSettingsConstructor.availableModules)
+                    classInfo.SecurityLevels = levelsBefore[classInfo];
                 SetState("IsReady", previousReady);
                 SetState("AppSettings", previous);
                 SetState("MainWindow", previousMain);

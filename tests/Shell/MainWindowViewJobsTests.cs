@@ -17,10 +17,10 @@ namespace Tests.Shell
     /// </summary>
     public class MainWindowViewJobsTests : IClassFixture<MainWindowViewJobsTests.Cleanup>
     {
-        /// <summary>After the class: the window goes and the program's state is left as the other tests find it (no main window).</summary>
+        /// <summary>After the class: the window goes and the program's state is left as the other tests find it (no main window, the settings they had): a later scheme load whose modules report an error would show it in a message box no one closes.</summary>
         public sealed class Cleanup : IDisposable
         {
-            static readonly string[] Names = { "MainWindow", "FullScreenWindow", "SplashWindow", "AppCore" };
+            static readonly string[] Names = { "MainWindow", "FullScreenWindow", "SplashWindow", "AppCore", "AppSettings" };
             readonly object[] before = Names.Select(n => AppState.GetField(n, Any).GetValue(null)).ToArray();
             readonly Container container = AutoGRAPHShell.Classes.GlobalSettings.Container;
             readonly object constructor = typeof(AutoGRAPHShell.Classes.GlobalSettingsConstructor).GetField("instance", Any).GetValue(null);
@@ -30,7 +30,8 @@ namespace Tests.Shell
             {
                 if (main == null)
                     return;
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                // only the windows of this thread: hiding one made on another (an earlier test's) waits on X for ever under Mono
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired).ToList())
                     form.Hide();
                 for (int i = 0; i < Names.Length; i++)
                     AppState.GetField(Names[i], Any).SetValue(null, before[i]);

@@ -19,6 +19,7 @@ namespace Tests.Shell
         {
             var constructor = GlobalSettingsConstructor.GetInstance<GlobalSettingsConstructor>();
             var info = GlobalSettingsConstructor.availableModules.Single(m => m.Type == typeof(DiscoveryTestModule));
+            var images = GlobalSettingsConstructor.availableModules.Single(m => m.Type == typeof(AutoGRAPHShell.UI.Modules.MainImageSelector.MainImageSelector));
             Guid root = Guid.NewGuid(), sub = Guid.NewGuid(), car = Guid.NewGuid(), moduleGuid = Guid.NewGuid();
             var opening = new SchemeOpeningResult
             {
@@ -28,6 +29,7 @@ namespace Tests.Shell
                     {
                         new CustomStoreModule { ClassName = "Nowhere.MissingModule", ModuleName = "Missing", ModuleGuid = Guid.NewGuid() },
                         new CustomStoreModule { ClassName = info.TypeFullName, ModuleName = "Stored name", ModuleGuid = moduleGuid },
+                        new CustomStoreModule { ClassName = images.TypeFullName, ModuleName = "Stored images", ModuleGuid = Guid.NewGuid() },
                     },
                 },
                 // The subgroup is stored before its parent: the tree still comes parents first.
@@ -42,8 +44,14 @@ namespace Tests.Shell
             var result = constructor.LoadSchemeAsync(settings, opening).GetAwaiter().GetResult();
 
             Assert.True(result.Recompiling);
-            var module = Assert.Single(settings.installedModules);
+            var module = Assert.Single(settings.installedModules, m => m.ModuleInfo == info);
             Assert.Equal("Stored name", module.Name);
+            // the shell's built-in modules the scheme lacks are added for it, the one it stores is kept alone; the selectors
+            // the shell adds for modules that link to them are not
+            Assert.Equal("Stored images", Assert.Single(settings.installedModules, m => m.ModuleInfo == images).Name);
+            Assert.All(new[] { settings.deviceDataHandlerModule, settings.propertiesRegistryModule, settings.timeZoneSelectorModule, settings.serialNumberSelectorModule },
+                builtIn => Assert.Contains(builtIn, settings.installedModules));
+            Assert.DoesNotContain(settings.installedModules, m => m.Module is IDeviceSelector || m.Module is ITimeSpanSelector);
             Assert.Equal(moduleGuid, module.GUID);
             Assert.Equal(1, ((DiscoveryTestModule)module.Module).InitializeCalls);
             var nodes = settings.Devices.Nodes;

@@ -99,9 +99,10 @@ namespace AutoGRAPHShell.Modules.TechControl
             return GetSettings(_shell)?.InspectedObjects ?? new InspectedObjectData[0];
         }
 
+        /// <summary>The module's settings (its view settings among them) are kept as stored: there is nothing in them to check.</summary>
         public SettingsValidateResult SettingsObjectValidate(AGInterfaces.IAutoGRAPHShell shellProvider, object settings, List<string> messages, Guid senderGuid)
         {
-            return null;
+            return new SettingsValidateResult(false, settings);
         }
 
         public void ImportSettings(ElementType element, string source, Dictionary<string, string> values, object first, object second,
