@@ -74,7 +74,10 @@ internal partial class HttpResponseConnection : ProxyConnectionBase
         Type type = connection.GetType();
 
         PropertyInfo pinetworkStree = type.GetProperty("NetworkStream", InternalNonPublicFlags);
-        networkStream = (NetworkStream)pinetworkStree.GetValue(connection, null);
+        if (pinetworkStree != null)
+            networkStream = (NetworkStream)pinetworkStree.GetValue(connection, null);
+        else // Mono's connection keeps the stream in a field rather than a property.
+            networkStream = (NetworkStream)type.GetField("networkStream", InternalNonPublicFlags).GetValue(connection);
 
         return networkStream;
     }

@@ -122,6 +122,15 @@ namespace Tests.SocksPart
         }
 
         [Fact]
+        public void HttpProxyConnectionStreamTunnels()
+        {
+            int echo = StartEcho(), proxy = Serve(HttpConnectProxy);
+            IProxyClient client = ProxyClientFactory.Create(ProxyType.Http, "127.0.0.1", proxy, Credential);
+            using (IProxyConnection connection = client.Connect(EchoHost, echo))
+                Assert.Equal("hello", RoundTrip(connection.Stream));
+        }
+
+        [Fact]
         public void NoProxyConnectsDirectly()
         {
             int echo = StartEcho();
