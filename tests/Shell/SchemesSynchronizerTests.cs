@@ -5,9 +5,12 @@ using System.Linq;
 using System.Text;
 using AGInterfaces;
 using AutoGRAPHShell.Classes;
+using AutoGRAPHShell;
 using AutoGRAPHShell.Helpers;
 using AutoGRAPHShell.UI.Classes;
+using AutoGRAPHShell.SchemeStorage;
 using AutoGRAPHShell.UI.SchemesSynchronization;
+using AutoGRAPHShell.UI.SchemeStorage;
 using DryIoc;
 using Polenter.Serialization;
 using ServerProtocol.Structure;
@@ -117,6 +120,40 @@ namespace Tests.Shell
             Assert.Equal("Fleet", SchemeStoreInfoHelper.CreateFrom(downloader.GetInfoContent(schemeId)).Caption.Get(string.Empty, "EN"));
             Assert.Equal(1, downloader.GetSchemeLastRevision(schemeId));
             Assert.Equal(100, steps.Last());
+        }
+
+        [Fact]
+        public void SchemesDevicesSavedUploadedAndDownloadedComeBack()
+        {
+            var schemeId = Guid.NewGuid();
+            Guid group = Guid.NewGuid(), first = Guid.NewGuid(), second = Guid.NewGuid();
+            var uploader = CreateStorage("A", out var local);
+            var modified = new DateTime(2024, 3, 2, 0, 0, 0, DateTimeKind.Utc);
+            Assert.True(Quant(Path.Combine(root, "A"), local).Save(schemeId, new SchemeOpeningResult
+            {
+                SchemeStore = new SchemeStore { GUID = schemeId, Created = modified, Modified = modified, CreatedByVersion = "1.0.0.0", Caption = new StoreMultiCaption { IndividualCaption = "Fleet", UseIndividualCaption = true } },
+                SecurityStore = new SecurityStore(),
+                DevicesStore = new ElementsStore
+                {
+                    Groups = new[] { new GroupStore { GUID = group, Name = "Trucks" } },
+                    Elements = new[] { new ElementStore { GUID = first, Name = "Truck 1", ParentGUID = group }, new ElementStore { GUID = second, Name = "Truck 2", ParentGUID = group } }
+                }
+            }));
+            Assert.Equal(SchemeAccessResult.OK, new SchemesSynchronizer(new AutoGRAPHShell.AGScheme("Fleet", schemeId), new GlobalSettings(), uploader).UploadToServer(loader, null));
+
+            var downloader = CreateStorage("B", out var downloaded);
+            var info = loader.GetSchemeList(null).Schemes.Single(s => s.Id == schemeId);
+            Assert.Equal(string.Empty, new SchemesSynchronizer(info, new GlobalSettings(), downloader).DownloadWithoutSynchronization(loader));
+
+            var devices = Quant(Path.Combine(root, "B"), downloaded).Load(schemeId).DevicesStore.Elements;
+            Assert.Equal(new[] { "Truck 1", "Truck 2" }, devices.Select(d => d.Name).OrderBy(n => n));
+        }
+
+        private static QuantSchemeStorage Quant(string folder, FilesSchemeContentStorage content)
+        {
+            var logger = NLog.LogManager.GetLogger("test");
+            return new QuantSchemeStorage(logger, new ManualFullSchemeFileNameGenerator(folder), content, null,
+                new SharpSchemeSerializer(GlobalSettings.serializerXmlSettings), new ElementSerializer(new MsgPackElementSettingsSerializer(MsgPack.Serialization.MessagePackSerializer.Get<AutoGRAPHSettings[]>()))) { CanSaveToSync = false };
         }
 
         [Fact]

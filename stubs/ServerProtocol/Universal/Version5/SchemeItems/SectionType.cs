@@ -77,18 +77,18 @@ namespace ServerProtocol.Universal.Version5.SchemeItems
         SchemeFile = InformationCommon,
         SchemeInfo = InformationCommon,
 
-        // The five element sections kept one file per element in their own folders, under the names
-        // the scheme items storage lists them by.
-        Sounding = Schedulers,
-        Retest = Conditions,
-        Exploration = Formulas,
-        InfoElement = Expressions,
-        Image = Selectors,
-
         // The scheme's element kinds under the names the scheme's file name generator stores them by
         // (implements in .implements.agd files; tasks and geofences one file per element in their folders).
         Implements = Triggers,
         Tasks = Schedulers,
         GeoFences = Conditions,
+
+        // The five element sections (one file per element) under the names the scheme items storage
+        // syncs them by: the scheme storage's tasks, geofences, devices, drivers and implements.
+        Sounding = Tasks,
+        Retest = GeoFences,
+        Exploration = Devices,
+        InfoElement = Drivers,
+        Image = Implements,
     }
 }
