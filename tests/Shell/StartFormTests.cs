@@ -26,6 +26,7 @@ namespace Tests.Shell
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), "ag-start-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
         private readonly string previousUserDataFolder = GlobalSettings.userDataFolder;
+        private readonly string previousCommonDataFolder = GlobalSettings.commonDataFolder;
         private readonly Container previousContainer = GlobalSettings.Container;
         private static readonly FieldInfo AppSettingsField = typeof(AuthControl).Assembly.GetType("AppState", true).GetField("AppSettings", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
         private readonly object previousAppSettings = AppSettingsField.GetValue(null);
@@ -34,6 +35,7 @@ namespace Tests.Shell
         {
             Directory.CreateDirectory(folder);
             GlobalSettings.userDataFolder = folder;
+            GlobalSettings.commonDataFolder = folder;
             var container = new Container();
             container.RegisterInstance<NLog.ILogger>(NLog.LogManager.GetLogger("test"));
             GlobalSettings.Container = container;
@@ -44,6 +46,7 @@ namespace Tests.Shell
         public void Dispose()
         {
             GlobalSettings.userDataFolder = previousUserDataFolder;
+            GlobalSettings.commonDataFolder = previousCommonDataFolder;
             GlobalSettings.Container = previousContainer;
             AppSettingsField.SetValue(null, previousAppSettings);
             Directory.Delete(folder, true);
@@ -158,5 +161,28 @@ namespace Tests.Shell
 
             Assert.Equal(ServerErrorCode.NetworkError.ToString(), SignIn("elsewhere.invalid", "operator"));
         }
-    }
+
+        [Fact]
+        public void SignInTakesTheProxySetInTheNetworkSettingsWindow()
+        {
+            int echo = Tests.SocksPart.SocksTests.StartEcho(), proxy = Tests.SocksPart.SocksTests.Serve(Tests.SocksPart.SocksTests.HttpConnectProxy);
+            using (var settings = new AutoGRAPHShell.UI.NetworkSettings())
+            {
+                settings.Show();
+                Field<CheckEdit>(settings, "checkEditProxyUse").Checked = true;
+                Field<TextEdit>(settings, "textEditProxyHost").Text = "127.0.0.1";
+                Field<SpinEdit>(settings, "spinEditProxyPort").Value = proxy;
+                Field<LookUpEdit>(settings, "lookUpEditProxyVersion").EditValue = AGInterfaces.ProxyVersion.GWTProxy;
+                Field<SimpleButton>(settings, "simpleButtonOK").PerformClick();
+            }
+            var clock = Stopwatch.StartNew();
+            var load = typeof(AutoGRAPHShell.UI.Classes.GlobalSettings).GetMethod("LoadNetworkSetting", BindingFlags.Static | BindingFlags.NonPublic);
+            while (((AGInterfaces.NetworkSetting)load.Invoke(null, null)).ProxyPort != proxy && clock.Elapsed < TimeSpan.FromSeconds(5))
+                System.Threading.Thread.Sleep(50);
+
+            var loader = Assert.IsAssignableFrom<IDataLoader>(SignIn("127.0.0.1", "operator"));
+            using (var tunnel = loader.ProxyClient.Connect(Tests.SocksPart.SocksTests.EchoHost, echo))
+                Assert.Equal("hello", Tests.SocksPart.SocksTests.RoundTrip(tunnel.Stream));
+        }
+}
 }

@@ -8,13 +8,14 @@ using Xunit;
 
 namespace Tests.SocksPart
 {
+    /// <summary>The Socks part, and the loopback proxies and echo server the sign-in tests use too.</summary>
     public class SocksTests
     {
         // The test proxies resolve only this name (to 127.0.0.1), so a pass shows the name travelled.
-        const string EchoHost = "echo.test";
+        internal const string EchoHost = "echo.test";
 
         // Accepts one loopback connection on a background thread and hands its stream to handle.
-        static int Serve(Action<NetworkStream> handle)
+        internal static int Serve(Action<NetworkStream> handle)
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -30,7 +31,7 @@ namespace Tests.SocksPart
             return ((IPEndPoint)listener.LocalEndpoint).Port;
         }
 
-        static int StartEcho() => Serve(s => { var b = new byte[64]; s.Write(b, 0, s.Read(b, 0, b.Length)); });
+        internal static int StartEcho() => Serve(s => { var b = new byte[64]; s.Write(b, 0, s.Read(b, 0, b.Length)); });
 
         static int ClosedPort()
         {
@@ -76,7 +77,7 @@ namespace Tests.SocksPart
             if (up != null) Relay(s, up);
         }
 
-        static void HttpConnectProxy(NetworkStream s)
+        internal static void HttpConnectProxy(NetworkStream s)
         {
             string[] request = ReadUntil(s, "\r\n\r\n").Split(' ');
             // .NET sends "host:port", Mono "http://host:port/"
@@ -87,7 +88,7 @@ namespace Tests.SocksPart
             if (up != null) Relay(s, up);
         }
 
-        static string RoundTrip(System.IO.Stream stream)
+        internal static string RoundTrip(System.IO.Stream stream)
         {
             stream.ReadTimeout = 5000;
             stream.Write(Encoding.ASCII.GetBytes("hello"), 0, 5);

@@ -4,8 +4,12 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors
 {
-    public class CheckedListBoxControl : CheckedListBox
+    public class CheckedListBoxControl : CheckedListBox, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+
+        public void EndInit() { }
+
         /// <summary>Set while the owner refills the list, so the refill raises no ItemCheck.</summary>
         internal bool Filling;
 
