@@ -6,8 +6,12 @@ using DevExpress.Utils.Svg;
 namespace DevExpress.Utils
 {
     /// <summary>A list of vector images, by index or by name.</summary>
-    public class SvgImageCollection : Component
+    public class SvgImageCollection : Component, ISupportInitialize
     {
+        public void BeginInit() { }
+
+        public void EndInit() { }
+
         private readonly List<KeyValuePair<string, SvgImage>> images = new List<KeyValuePair<string, SvgImage>>();
 
         public SvgImageCollection()

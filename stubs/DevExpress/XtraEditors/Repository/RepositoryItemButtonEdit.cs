@@ -17,6 +17,19 @@ namespace DevExpress.XtraEditors.Repository
 
         public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
 
+        /// <summary>Takes the item's settings, a copy of each of its buttons and its button handlers (a clone's buttons are its own).</summary>
+        public override void Assign(RepositoryItem item)
+        {
+            base.Assign(item);
+            if (!(item is RepositoryItemButtonEdit source))
+                return;
+            TextEditStyle = source.TextEditStyle;
+            foreach (EditorButton button in source.Buttons)
+                Buttons.Add(new EditorButton(button.Kind) { Caption = button.Caption, Enabled = button.Enabled, Visible = button.Visible, Image = button.Image, Tag = button.Tag, ToolTip = button.ToolTip });
+            ButtonClick += source.ButtonClick;
+            ButtonPressed += source.ButtonPressed;
+        }
+
         public event ButtonPressedEventHandler ButtonClick;
 
         /// <summary>Key events of the editor made from this item.</summary>

@@ -1,6 +1,6 @@
 // Plain stand-in for the maker's ServerProtocol: the users and rights of the stand-in server
-// (StandInServer). Its user structure holds the signed-in user alone, who holds every global right;
-// rights set on an object are kept for the run.
+// (StandInServer). Its user structure holds the signed-in user alone, who holds every global right
+// until rights are set on their name; rights set on an object are kept for the run.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -27,6 +27,9 @@ namespace ServerProtocol.Universal.DataLoaders
         public InheritedUserRight[] GetRights()
         {
             var state = _reachable() ? RightState.Granted : RightState.Deny;
+            lock (SetRightsByName)
+                if (_reachable() && SetRightsByName.TryGetValue(_login, out var own))
+                    return own.Select(r => new InheritedUserRight { RightType = r.RightType, RightState = r.RightState }).ToArray();
             return GlobalRights.Select(r => new InheritedUserRight { RightType = r, RightState = state }).ToArray();
         }
 

@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
 using DevExpress.XtraEditors.Controls;
+using System.Windows.Forms;
 using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Columns;
 using ServerProtocol.Universal;
 using ServerProtocol.Universal.Version5.SchemeItems;
 
@@ -14,6 +17,23 @@ namespace AutoGRAPHShell.UI.SchemeUserRightsManager
     /// </summary>
     public partial class UsersSchemesRightsPanel
     {
+        /// <summary>
+        /// Neither copy holds the constructor: it builds the panel's controls (its designer part) and the right buttons of
+        /// each right the panel shows (the user's rights on schemes and, by scheme and section, the scheme rights), and the
+        /// timers that follow the focus in the two trees once it rests.
+        /// </summary>
+        public UsersSchemesRightsPanel()
+        {
+            InitializeComponent();
+            ReadOnlyColumns = new ReadOnlyCollection<TreeListColumn>(new TreeListColumn[0]);
+            FocusedNodeTimer = new Timer(components) { Interval = 250 };
+            FocusedNodeTimer.Tick += OnFocusTimerTick;
+            FocusedRowTimer = new Timer(components) { Interval = 250 };
+            FocusedRowTimer.Tick += OnRefreshTimerTick;
+            PrimaryRightEditors = CloneButtonEditForRights(rightButtonEdit, new[] { RightType.AddSchemes, RightType.DeleteSchemes, RightType.ManageRightsSchemes, RightType.SchemeTable, RightType.SchemeFile });
+            SecondaryRightEditors = CloneButtonEditForRights(rightButtonEdit, new[] { RightType.SchemeTable, RightType.SchemeFile });
+        }
+
         /// <summary>
         /// Shows the loaded data: the objects of the user structure (the signed-in user's own is the root object,
         /// whose own rights cannot be changed here), the rights the user holds, and the schemes with their sections.
