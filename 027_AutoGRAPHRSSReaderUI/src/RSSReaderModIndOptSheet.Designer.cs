@@ -59,9 +59,9 @@ namespace AutoGRAPHRSSReader.UI
             lookUpEditCheckInterval.Location = new System.Drawing.Point(3, 67);
             lookUpEditCheckInterval.Name = "lookUpEditCheckInterval";
             lookUpEditCheckInterval.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
-            lookUpEditCheckInterval.Properties.Columns.AddRange(new DevExpress.XtraEditors.Controls.LookUpColumnInfo[] { new DevExpress.XtraEditors.Controls.LookUpColumnInfo("Value", "Value") });
-            lookUpEditCheckInterval.Properties.DisplayMember = "Value";
-            lookUpEditCheckInterval.Properties.ValueMember = "Key";
+            lookUpEditCheckInterval.Properties.Columns.AddRange(new DevExpress.XtraEditors.Controls.LookUpColumnInfo[] { new DevExpress.XtraEditors.Controls.LookUpColumnInfo("Display", "Value") });
+            lookUpEditCheckInterval.Properties.DisplayMember = "Display";
+            lookUpEditCheckInterval.Properties.ValueMember = "Value";
             lookUpEditCheckInterval.Size = new System.Drawing.Size(127, 20);
             lookUpEditCheckInterval.TabIndex = 2;
             // 

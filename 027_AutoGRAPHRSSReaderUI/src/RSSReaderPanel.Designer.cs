@@ -144,7 +144,7 @@ namespace AutoGRAPHRSSReader.UI
             this._pubDateTextColumn.Caption = "Pub date";
             this._pubDateTextColumn.DisplayFormat.FormatString = "f";
             this._pubDateTextColumn.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
-            this._pubDateTextColumn.FieldName = "Pub date";
+            this._pubDateTextColumn.FieldName = "PubDate";
             this._pubDateTextColumn.Name = "_colDateText";
             this._pubDateTextColumn.OptionsColumn.FixedWidth = true;
             this._pubDateTextColumn.Visible = true;
@@ -152,7 +152,7 @@ namespace AutoGRAPHRSSReader.UI
             this._pubDateTextColumn.Width = 100;
 
             this._pubDateColumn.Caption = "CurrPubDate";
-            this._pubDateColumn.FieldName = "CurrPubDate";
+            this._pubDateColumn.FieldName = "ApproximatePubDate";
             this._pubDateColumn.Name = "_pubDateColumn";
 
             // 

@@ -162,7 +162,7 @@ namespace AutoGRAPHRSSReader.UI
 
         public void ChangePubDateFormat(bool currentTime)
         {
-            _rssContentDataGridViewObj.Columns.ColumnByFieldName("CurrPubDate").Visible = currentTime;
+            _rssContentDataGridViewObj.Columns.ColumnByFieldName("ApproximatePubDate").Visible = currentTime;
             _rssContentDataGridViewObj.Columns.ColumnByFieldName("PubDate").Visible = !currentTime;
         }
 

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.ServiceModel.Syndication;
-using AutoGRAPHRSSReader.Properties;
 
 namespace AutoGRAPHRSSReader.UI
 {

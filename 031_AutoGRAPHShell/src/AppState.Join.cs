@@ -125,7 +125,7 @@ internal static partial class AppState
     /// <summary>Makes the module shown in the panel the active one; its border is drawn by PaintModulePanel.</summary>
     internal static void SetActiveModuleFromPanel(DockPanel panel, bool force)
     {
-        Tuple<InstalledModule, object> tag = panel?.Tag as Tuple<InstalledModule, object>;
+        Tuple<AutoGRAPHShell.InstalledModule, object> tag = panel?.Tag as Tuple<AutoGRAPHShell.InstalledModule, object>;
         if (tag == null || (!force && AppSettings.activeModule == tag.Item1))
             return;
         AppSettings.activeModule = tag.Item1;

@@ -105,6 +105,7 @@ namespace Tests.Hosting
         [InlineData("AutoGRAPHFinder.UI", "ucFinderViewer")]
         [InlineData("AutoGRAPHScheduleControl.UI", "MainPanel")]
         [InlineData("AutoGRAPHPropertyCard.UI", "PropertyCardPanel")] // the card of the list its settings name (devices at first)
+        [InlineData("AutoGRAPHRSSReader.UI", "RSSReaderPanel")]
         [InlineData("AutoGRAPHVehicleCard.UI", null)] // settings sheets only
         public void ModuleIsFoundAddedToASchemeAndItsPanelDocksInTheMainWindow(string assembly, string panel)
         {

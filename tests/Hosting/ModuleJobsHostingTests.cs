@@ -108,7 +108,7 @@ namespace Tests.Hosting
         }
 
         /// <summary>The options window (as the main window opens it) with the pages of the module's own settings shown.</summary>
-        static OptionsForm OptionsWindowOn<T>(AutoGRAPHShell.InstalledModule module, out T sheet)
+        internal static OptionsForm OptionsWindowOn<T>(AutoGRAPHShell.InstalledModule module, out T sheet)
         {
             var form = new OptionsForm { OptionsStore = new AutoGRAPHShell.OptionsFormStore(), SelectedElementType = AGInterfaces.ElementType.Options };
             Invoke(form, "OptionsForm_Load", form, EventArgs.Empty);

@@ -64,6 +64,8 @@ namespace DevExpress.XtraBars
         public bool AllowQuickCustomization { get; set; } = true;
         public bool AllowShowToolbarsPopup { get; set; } = true;
         public bool AllowMoveBarOnToolbar { get; set; } = true;
+        /// <summary>Whether the bars hide when merged into a parent's (nothing merges here; kept as a setting).</summary>
+        public bool HideBarsWhenMerging { get; set; } = true;
         public bool UseAltKeyForMenu { get; set; } = true;
         public bool UseF10KeyForMenu { get; set; } = true;
         /// <summary>Delay (ms) before a sub menu opens or closes when hovered; the ToolStrip menus here open on their own timing.</summary>

@@ -16,6 +16,9 @@ namespace DevExpress.XtraBars
 
         public int Width { get; set; }
 
+        /// <summary>Whether the caption's HTML tags are drawn (kept as a setting; the caption shows as plain text).</summary>
+        public DevExpress.Utils.DefaultBoolean AllowHtmlText { get; set; }
+
         protected override ToolStripItem CreateStripItemCore(bool inMenu)
         {
             var label = new ToolStripLabel { Alignment = Alignment == BarItemLinkAlignment.Right ? ToolStripItemAlignment.Right : ToolStripItemAlignment.Left };

@@ -80,7 +80,10 @@ namespace DevExpress.XtraEditors.Repository
             return null;
         }
 
-                /// <summary>Row at index in the data source, or null.</summary>
+        /// <summary>The member of the data source row at index; null when there is no such row.</summary>
+        public object GetDataSourceValue(string fieldName, int rowIndex) => GetMemberValue(GetDataSourceRow(rowIndex), fieldName);
+
+        /// <summary>Row at index in the data source, or null.</summary>
         public object GetDataSourceRow(int index)
         {
             var rows = DataSource as IEnumerable;

@@ -25,6 +25,8 @@ namespace DevExpress.XtraGrid.Columns
         public int MaxWidth { get; set; }
         /// <summary>The image the column's header shows.</summary>
         public GridColumnImageOptions ImageOptions { get; } = new GridColumnImageOptions();
+        public System.Drawing.Image Image { get => ImageOptions.Image; set => ImageOptions.Image = value; }
+        public System.Drawing.StringAlignment ImageAlignment { get => ImageOptions.Alignment; set => ImageOptions.Alignment = value; }
         public RepositoryItem ColumnEdit { get; set; }
         public DevExpress.Data.UnboundColumnType UnboundType { get; set; }
         public DevExpress.XtraGrid.Views.Base.ShowButtonModeEnum ShowButtonMode { get; set; }

@@ -616,9 +616,13 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (GridControl == null)
                 return new int[0];
             DataGridView table = GridControl.Table;
-            return table.SelectedCells.Cast<DataGridViewCell>().Select(c => c.RowIndex)
+            int[] selected = table.SelectedCells.Cast<DataGridViewCell>().Select(c => c.RowIndex)
                 .Concat(table.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index))
                 .Distinct().OrderBy(i => i).ToArray();
+            // without multiple selection the focused row is the selected one
+            if (selected.Length == 0 && !OptionsSelection.MultiSelect && FocusedRowHandle >= 0)
+                return new[] { FocusedRowHandle };
+            return selected;
         }
 
         public override void SelectRow(int rowHandle)
