@@ -70,7 +70,6 @@ namespace AGInterfaces
         Generic,
         RootElement,
         Project,
-        GroupCollection,
         ServiceGeoFence,
         _Empty,
         PhotoViewerMod,
@@ -293,6 +292,8 @@ namespace AGInterfaces
         System = Module,
         // a device as the shell's element trees and windows name it, and as modules name it
         device = Device,
+        // the device groups as the satellite messaging module names them
+        GroupCollection = Device,
         // The property card's lists: its core names them Object/GeoFence/Driver/Implement/Task, its UI Devices/GeoFences/....
         Devices = Object,
         GeoFences = GeoFence,

@@ -75,6 +75,7 @@ namespace AGInterfaces
         SrcNode,
         GroupNodes,
         Section,
-        AGGroup
+        // a group as the satellite messaging module names it
+        AGGroup = Group
     }
 }

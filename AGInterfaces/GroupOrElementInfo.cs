@@ -37,6 +37,9 @@ namespace AGInterfaces
             }
         }
 
+        /// <summary>The node's name after the groups above it, joined by '/'.</summary>
+        public string FullName => GroupPath.Length == 0 ? Name : GroupPath + "/" + Name;
+
         public GroupOrElementInfo()
         {
         }

@@ -3,12 +3,12 @@ namespace AGInterfaces
     /// <summary>
     /// Kind of settings asked for or changed. The first members are bit flags and combine with |; the others are single values kept apart from every combination of the flags (top bit set).
     /// Common is also what the shell asks a module's panels and their view settings with; the names the modules ask it under
-    /// (Viewer, view, Panels, moduleOptionsOpened, RootComponentSettings, SystemStartup, Variables, GroupContent) are that one value.
+    /// (Viewer, view, Panels, moduleOptionsOpened, RootComponentSettings, SystemStartup, Variables, GroupContent, RealTimeReport) are that one value.
     /// Common is also a module class's settings and sheets (the options window's class options; Module and, in the element
     /// window, ElementType, Compiled and ElementArray, for a group's class settings GroupCommon, GrpComSettings and CommonGroupSettings, and in the rights window,
     /// Option are its other names); Individual a module's own (OldOption, ModuleType,
     /// Independent, GroupArray, ModuleInd, RuntimeInd, Control, IndividualSettingsObject, ModIndOptSheet, device, ModIndOnly, modIndividualOptsEntered,
-    /// ViewerElemtInfo, Graphics, ModuleSpecific, Form, SoftwareGlobal). The element window's sheets of an element's own settings are IndividualElementSettingsType (CompiledElement) for
+    /// ViewerElemtInfo, Graphics, ModuleSpecific, Form, SoftwareGlobal, Real). The element window's sheets of an element's own settings are IndividualElementSettingsType (CompiledElement) for
     /// the class's and IndividualModuleSettingsType (IndependentElement) for the module's.
     /// An element's class settings changed (the serial number) are CommonElementSettings (ElementSettings, NameValuePairs).
     /// </summary>
@@ -142,7 +142,7 @@ namespace AGInterfaces
         Targets = unchecked((long)0x8000000000000000UL) | ((long)70 << 54),
         SourcesSettings = unchecked((long)0x8000000000000000UL) | ((long)71 << 54),
         module = unchecked((long)0x8000000000000000UL) | ((long)72 << 54),
-        Real = unchecked((long)0x8000000000000000UL) | ((long)73 << 54),
+        Real = Individual,
         Personal = unchecked((long)0x8000000000000000UL) | ((long)74 << 54),
         InternalDevLoadSettings = unchecked((long)0x8000000000000000UL) | ((long)75 << 54),
         DataSort = unchecked((long)0x8000000000000000UL) | ((long)76 << 54),
@@ -382,7 +382,7 @@ namespace AGInterfaces
         GeoFenceObjects = unchecked((long)0x8000000000000000UL) | ((long)310 << 54),
         GeoFenceStyles = unchecked((long)0x8000000000000000UL) | ((long)311 << 54),
         NameValuePairs = CommonElementSettings,
-        RealTimeReport = unchecked((long)0x8000000000000000UL) | ((long)313 << 54),
+        RealTimeReport = Common,
         RealTime = unchecked((long)0x8000000000000000UL) | ((long)314 << 54),
         Program = unchecked((long)0x8000000000000000UL) | ((long)315 << 54),
         Database = unchecked((long)0x8000000000000000UL) | ((long)316 << 54),

@@ -243,7 +243,7 @@ namespace AutoGRAPHSkywave.UI
             StringBuilder sb = new StringBuilder();
             
             sb.AppendLine("<sendSettings>");
-            sb.AppendLine("<url>http://202.140.143.206:8080/mgdh/gh_service.asmx</url>");
+            sb.AppendLine("<url>" + args.Settings.GatewayUrl + "</url>");
             sb.AppendFormat("<StationID>{0}</StationID><StationPassword>{1}</StationPassword>" + Environment.NewLine, args.Settings.StationID, args.Settings.StationPassword);
 
             // Category 0 maps to ship and 1 to aircraft. Any other value is sent as mar_epirb.

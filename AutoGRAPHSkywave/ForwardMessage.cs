@@ -1,0 +1,8 @@
+namespace AutoGRAPHSkywave
+{
+    /// <summary>A forwarded message's status.</summary>
+    public class ForwardMessage
+    {
+        public MessageStatus Status { get; set; }
+    }
+}
