@@ -74,7 +74,8 @@ namespace AGInterfaces
         SrcNode,
         GroupNodes,
         Section,
-        AGGroup,
+        // a group as the satellite messaging module names it
+        AGGroup = Group,
         /// <summary>An element under its group (the stops editor's name for it).</summary>
         Item = Element
     }

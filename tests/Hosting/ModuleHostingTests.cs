@@ -129,6 +129,7 @@ namespace Tests.Hosting
         [InlineData("AutoGRAPHTasksEditor.UI", "ucMainForm")]
         [InlineData("AutoGRAPHTransportStopsEditor.UI", "ucMainForm")]
         [InlineData("AutoGRAPHMsgManager.UI", "MsgManagementPanel")]
+        [InlineData("AutoGRAPHRSSReader.UI", "RSSReaderPanel")]
         [InlineData("AutoGRAPHVehicleCard.UI", null)] // settings sheets only
         [InlineData("AutoGRAPHTacho.UI", "MainPanel")]
         [InlineData("VeldaRel.UI", "ChatPanel")]

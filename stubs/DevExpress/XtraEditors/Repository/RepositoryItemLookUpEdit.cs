@@ -80,7 +80,7 @@ namespace DevExpress.XtraEditors.Repository
             return null;
         }
 
-                /// <summary>Row at index in the data source, or null.</summary>
+        /// <summary>Row at index in the data source, or null.</summary>
         public object GetDataSourceRow(int index)
         {
             var rows = DataSource as IEnumerable;
