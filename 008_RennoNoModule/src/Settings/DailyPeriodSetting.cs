@@ -19,5 +19,13 @@ namespace RennoNo.Module.Settings
 			get { return periodicity; }
 			set { periodicity = value; }
 		}
+
+		/// <summary>
+		/// Every Periodicity days after the previous run's day, at Time.
+		/// </summary>
+		public DateTime CalcNextRunDateTime(DateTime prev)
+		{
+			return prev.Date.AddDays(Periodicity).Add(Time);
+		}
 	}
 }

@@ -237,6 +237,24 @@ namespace RennoNo.Module.Settings
             return true;
         }
 
+        /// <summary>
+        /// Brings each value outside its inclusive Min..Max range back into it; a view mode that is none of ViewMode's
+        /// values becomes LeftToRight.
+        /// </summary>
+        public void Correct()
+        {
+            RequestAttempts = FixNum(RequestAttempts, MinRequestAttempts, MaxRequestAttempts);
+            LoadingPeriodLength = FixNum(LoadingPeriodLength, MinLoadingPeriodLength, MaxLoadingPeriodLength);
+            AgeOfOldData = FixNum(AgeOfOldData, MinAgeOfOldData, MaxAgeOfOldData);
+            DefaultPort = FixNum(DefaultPort, MinDefaultPort, MaxDefaultPort);
+            if (!Enum.GetValues(typeof(ViewMode)).Cast<ViewMode>().Any(CheckEnumFix))
+            {
+                PanelViewMode = ViewMode.LeftToRight;
+            }
+            MinDeviceBlockSize = FixNum(MinDeviceBlockSize, MinMinDeviceBlockSize);
+            MaxLoadingThreadCount = FixNum(MaxLoadingThreadCount, MinMaxLoadingThreadCount, MaxMaxLoadingThreadCount);
+        }
+
         #region Helper
         /// <summary>
         /// Inclusive on both ends. A null max means no upper limit. Example: (0, 0, 10) is true,

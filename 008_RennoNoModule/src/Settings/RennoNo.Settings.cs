@@ -7,13 +7,13 @@ namespace RennoNo.Module.Settings
 {
 	public class ExplorerViewSettings
 	{
-		private AutoGRAPHShell.FormWindowState m_FormState;
+		private System.Windows.Forms.FormWindowState m_FormState;
 
 		private System.Drawing.Size m_Size;
 
 		private ExplorerViewStyle m_ViewStyle;
 
-		public AutoGRAPHShell.FormWindowState FormState
+		public System.Windows.Forms.FormWindowState FormState
 		{
 			get { return m_FormState; }
 			set { m_FormState = value; }
