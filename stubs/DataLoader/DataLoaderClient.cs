@@ -1,6 +1,6 @@
 // Stand-in for the maker's DataLoader library: the client of the program's data server. The server
-// is not rebuilt here, so the client reaches none: it keeps where it would connect and who it logs
-// in as, holds no messages and marks none read.
+// is not rebuilt here: devices and device files come from ServerProtocol's stand-in server (StandInServerSession);
+// other requests reach no server. It keeps where it connects and who it logs in as, holds no messages and marks none read.
 namespace DataLoader
 {
     public class DataLoaderClient : IDataLoader
@@ -91,21 +91,21 @@ namespace DataLoader
             cancellation.Cancel();
         }
 
-        public GetDeviceListResult GetDeviceList(string userName) => throw Unreachable();
+        public GetDeviceListResult GetDeviceList(string userName) => StandInServerSession.DeviceList(this);
 
         public System.Threading.Tasks.Task<System.Collections.Generic.Dictionary<string, GetFileListResult>> GetFileListAsync(string[] users) =>
             Fail<System.Collections.Generic.Dictionary<string, GetFileListResult>>();
 
-        public System.Collections.Generic.IEnumerable<GetFileItem> GetFile(ResponseFileItem[] items, FileProgressDelegate progress) => throw Unreachable();
+        public System.Collections.Generic.IEnumerable<GetFileItem> GetFile(ResponseFileItem[] items, FileProgressDelegate progress) => StandInServerSession.Files(this, items, progress);
 
         public System.Threading.Tasks.Task<GetFileListResult> GetFileListAsync(string user) => Fail<GetFileListResult>();
 
-        public System.Collections.Generic.IEnumerable<ResponsePutFile> PutFile(RequestPutFile[] requests, FileGetPutDelegate progress) => throw Unreachable();
+        public System.Collections.Generic.IEnumerable<ResponsePutFile> PutFile(RequestPutFile[] requests, FileGetPutDelegate progress) => StandInServerSession.Put(this, requests);
 
         public System.Collections.Generic.IEnumerable<ResponseDeleteFile> DeleteFile(string user, string[] fileNames) => throw Unreachable();
 
-        /// <summary>No server is reached: it holds no file.</summary>
-        public byte[] GetFile(ResponseFileItem item, FileProgressDelegate progress) => null;
+        /// <summary>The device file from the stand-in server; another server is not reached: it holds no file.</summary>
+        public byte[] GetFile(ResponseFileItem item, FileProgressDelegate progress) => StandInServerSession.Reaches(this) ? StandInServerSession.File(this, item, progress) : null;
 
         /// <summary>No server is reached: the transfer fails as a refused connection does.</summary>
         public System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<GetFileItem>> GetFileAsync(GetFileItem[] items, FileProgressDelegate progress)
@@ -126,6 +126,6 @@ namespace DataLoader
 
         public System.Collections.Generic.Dictionary<string, UserAttributeValue> GetUserAttributeValues() => throw Unreachable();
         public System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ResponseData>> GetDataAsync(RequestData[] requests, FileTotalInfoDelegate totalInfo, FileProgressDelegate progress, bool fullRequest) => Fail<System.Collections.Generic.IEnumerable<ResponseData>>();
-        public System.Threading.Tasks.Task<System.Collections.Generic.Dictionary<int, GetFileListResult>> GetFileListAsync(int[] ports, FileSource source, System.DateTime? from, System.DateTime? to) => Fail<System.Collections.Generic.Dictionary<int, GetFileListResult>>();
+        public System.Threading.Tasks.Task<System.Collections.Generic.Dictionary<int, GetFileListResult>> GetFileListAsync(int[] ports, FileSource source, System.DateTime? from, System.DateTime? to) => StandInServerSession.FileListAsync(this, ports, source, from, to);
     }
 }

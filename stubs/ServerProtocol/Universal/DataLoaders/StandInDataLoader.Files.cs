@@ -1,6 +1,7 @@
 // Plain stand-in for the maker's ServerProtocol: a session's devices and device files on the stand-in server
-// (StandInServer), which keeps no devices and serves no files (StandInFileManager).
+// (StandInServer): the devices of the device files folder (StandInDeviceFiles), one batch; none when it is unset.
 using System.Collections.Generic;
+using System.Linq;
 using ServerProtocol.Structure;
 
 namespace ServerProtocol.Universal.DataLoaders
@@ -11,7 +12,9 @@ namespace ServerProtocol.Universal.DataLoaders
         {
             if (!Reachable)
                 throw new DataLoaderException(ServerErrorCode.NetworkError, "The server " + _address + " is not reachable.");
-            yield break;
+            var serials = StandInDeviceFiles.Serials();
+            if (serials.Length > 0)
+                yield return serials.Select(serial => new Device { SerialNumber = serial }).ToArray();
         }
 
         public IFileManager GetFileManager()

@@ -37,7 +37,7 @@ namespace ServerProtocol.Universal.DataLoaders
         {
             if (!StandInServer.IsAt(_address.Host))
                 return ServerErrorCode.NetworkError;
-            if (string.IsNullOrEmpty(Username))
+            if (!StandInUsers.Accepts(Username, _credentials.Password))
                 return ServerErrorCode.Unauthorized;
             _tokens?.Set(_address.ToString(), Username, Guid.NewGuid().ToString("N"));
             return ServerErrorCode.Authorized;

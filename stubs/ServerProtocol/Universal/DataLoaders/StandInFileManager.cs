@@ -1,6 +1,8 @@
 // Plain stand-in for the maker's ServerProtocol: the device files of the program's server, which is not rebuilt.
-// The stand-in server (StandInServer) serves no device files: every file request fails as a refused connection.
+// The stand-in server (StandInServer) serves the files of its device files folder (StandInDeviceFiles), a kind's files in
+// the device's subfolder of the kind's name; when no folder is set, every file request fails as a refused connection.
 using System.Collections.Generic;
+using System.Linq;
 using ServerProtocol.Structure;
 
 namespace ServerProtocol.Universal.DataLoaders
@@ -21,12 +23,21 @@ namespace ServerProtocol.Universal.DataLoaders
 
         public IEnumerable<ICommonFile> GetDeviceFiles(int serial, CommonFileType type, IEnumerable<string> names)
         {
-            throw Refused();
+            if (!StandInDeviceFiles.Serves)
+                throw Refused();
+            var wanted = names == null ? null : new HashSet<string>(names, System.StringComparer.OrdinalIgnoreCase);
+            return StandInDeviceFiles.Files(serial, type.ToString())
+                .Where(f => wanted == null || wanted.Contains(f.Name))
+                .Select(f => new CommonFile(f.Name, StandInDeviceFiles.Read(serial, type.ToString(), f.Name)) { ModificationDateTime = f.LastWriteTimeUtc })
+                .ToList();
         }
 
         public void AddDeviceFiles(int serial, CommonFileType type, IEnumerable<CommonFile> files)
         {
-            throw Refused();
+            if (!StandInDeviceFiles.Serves)
+                throw Refused();
+            foreach (var file in files)
+                StandInDeviceFiles.Write(serial, type.ToString(), file.Name, file.Content);
         }
     }
 }
