@@ -10,6 +10,10 @@ namespace KML
         public double Longitude { get; set; }
         public double Altitude { get; set; }
 
+        /// <summary>The same latitude and longitude under the short names the map part reads.</summary>
+        public double Lat { get => Latitude; set => Latitude = value; }
+        public double Lng { get => Longitude; set => Longitude = value; }
+
         public KMLSinglePoint()
         {
         }

@@ -1,4 +1,3 @@
-using GeoClasses.MapGeometry; // для srtuctMapPosition
 using Maler;
 using InternetMaps; // для InternetMapType
 

@@ -1,6 +1,5 @@
 using System;
 using Maler;
-using GeoClasses.MapGeometry; // для srtuctMapPosition
 
 using InternetMaps; // для InternetMapType для загрузки интернет-тайлов
 

@@ -11,6 +11,9 @@ namespace JallaDex
   /// </summary>
   public class setModulMap : IAutoGRAPHSettings
   {
+    /// <summary>The trips selector and viewers player the map recommends (the shell's module classes of those names).</summary>
+    public const string FactoryName = "TripsSelector";
+    public const string FactoryPlayerName = "ViewersPlayer";
     private string _lastMapFileName;
     private bool _bSetEnable3D;
     private bool _bDrawClearGrid;

@@ -5,11 +5,6 @@ using AGInterfaces;
 using GeoClasses;
 using System.Drawing.Imaging;
 
-using BaseMapsAll;
-using GMapCommon;
-using GoogleMaps;
-using YandexMaps;
-using OpenStreetMaps;
 using InternetMaps;
 namespace JallaDex
 {
@@ -19,6 +14,8 @@ namespace JallaDex
 	/// </summary>
 	public sealed class setModuleIndividual : IAutoGRAPHSettings
 	{
+		/// <summary>The device selector the map recommends (the shell's module class of that name).</summary>
+		public const string FactoryName = "DeviceSelector";
 		private float _factorCursor;
 		private int _cursorColorInt;
 		private int _backgroundColorInt;

@@ -1,0 +1,17 @@
+// Stand-in for the maker's GeoClasses library: a vertex of a drawn shape, kept in arrays and set in place.
+namespace GeoClasses
+{
+    /// <summary>A shape's vertex (degrees) with its selection mark.</summary>
+    public struct IntermediateCoordinates
+    {
+        public double Latitude;
+        public double Longitude;
+        public bool IsSelect;
+
+        public void SetIntermediateCoordinates(double latitude, double longitude)
+        {
+            Latitude = latitude;
+            Longitude = longitude;
+        }
+    }
+}
