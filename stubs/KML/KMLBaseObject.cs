@@ -31,6 +31,14 @@ namespace KML
             Name = name;
         }
 
+        /// <summary>A copy of the object made through its KML form (the program's settings object is shared).</summary>
+        public object Clone()
+        {
+            KMLBaseObject copy = Parse(ToXElement());
+            copy.AgSettings = AgSettings;
+            return copy;
+        }
+
         /// <summary>The object as a KML element (Folder or Placemark) with its id and name.</summary>
         public abstract XElement ToXElement();
 

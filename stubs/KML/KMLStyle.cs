@@ -30,6 +30,11 @@ namespace KML
             LineWidth = lineWidth;
         }
 
+        public KMLStyle(Color fillColor, Color lineColor, double lineWidth)
+            : this(fillColor, lineColor, (float)lineWidth)
+        {
+        }
+
         /// <summary>The style a KML Style element written by ToXElement holds.</summary>
         public KMLStyle(XElement element)
         {

@@ -29,7 +29,40 @@ namespace JallaDex
     /// <summary> 
     /// <para> открыта векторная растровая карта </para>
     /// </summary>
-  AGRasterMap
+  AGRasterMap,
+  // members the map panel (015) uses
+  AGRasterMapFile,
+  AGRoadMapFile,
+  AGVectorMapFile,
+  Delete,
+  ERROR,
+  FMW,
+  INTERNET,
+  Internet,
+  InternetMap,
+  InternetMapFile,
+  MTW,
+  Map3Vector,
+  MapTypes,
+  MixOfSchemeAndHybrid,
+  NOTLOADED,
+  NetContinent,
+  None,
+  RASTER,
+  Raster,
+  RasterMap,
+  RemoteMap,
+  SQLiteRasterMap,
+  SQLiteVectorMap,
+  TIF,
+  VECTOR,
+  Vector,
+  VectorMap,
+  typeMapAddress,
+  typeMapInternet,
+  typeMapMaps3D,
+  typeMapRaster,
+  typeMapVectorMaps
  }
 
 }

@@ -21,7 +21,11 @@ namespace JallaDex
   /// <summary> 
   /// <para> режим работы генератора OpenStreetMap </para>
   /// </summary>
-  OsmAddress
+  OsmAddress,
+  // members the map panel (015) uses
+  Google,
+  OpenStreetMaps,
+  Yandex
  }
 
 }

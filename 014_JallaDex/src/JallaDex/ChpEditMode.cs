@@ -11,7 +11,16 @@ namespace JallaDex
     /// <summary> <para> новая запись </para></summary>
   New=0,
     /// <summary> <para> редактирование записи базы данных </para></summary>
-  Edit=1
+  Edit=1,
+  // members the map panel (015) uses
+  Chp,
+  Create,
+  Line,
+  NoEdit,
+  None,
+  Parameters,
+  ReadOnlyProps,
+  Select
  }
 
 }

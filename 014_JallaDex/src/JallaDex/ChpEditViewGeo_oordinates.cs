@@ -9,7 +9,9 @@ namespace JallaDex
     /// <summary> <para> геокоординаты в формате DD_MM</para></summary>
   DD_MM=0,
     /// <summary> <para> геокоординаты в формате DECIMAL </para></summary>
-  DECIMAL=1
+  DECIMAL=1,
+  // members the map panel (015) uses
+  DegreesMinutes
  }
 
 }

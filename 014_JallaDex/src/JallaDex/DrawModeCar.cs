@@ -9,7 +9,14 @@ namespace JallaDex
     /// <summary> <para> отображения символа машинки </para></summary>
   Vehicle,
     /// <summary> <para> отображение треков перемещения машины </para></summary>
-  Track
+  Track,
+  // members the map panel (015) uses
+  All,
+  Arrow,
+  Normal,
+  Online,
+  Point,
+  Route
  }
 
 }

@@ -11,7 +11,9 @@ namespace JallaDex
     /// <summary> <para> имя геозоны на карте отображается всегда при условии ее просмотра  </para></summary>
   IfPlaced,
     /// <summary> <para> имя геозоны на карте не отображается </para></summary>
-  Never
+  Never,
+  // members the map panel (015) uses
+  Show
  }
 
 }

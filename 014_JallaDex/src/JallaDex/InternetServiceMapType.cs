@@ -9,7 +9,10 @@ namespace JallaDex
     ///<summary> <para> карта сервера GOOGLE</para></summary>
   GOOGLE,
     ///<summary> <para> карта сервера YANDEX</para></summary>
-  YANDEX
+  YANDEX,
+  // members the map panel (015) uses (a name that differs only in case is the same member)
+  GoogleMeteo,
+  Google = GOOGLE
  }
 
 }

@@ -15,7 +15,12 @@ namespace JallaDex
     /// <summary> <para> геозоны группы + геозоны вложенных групп </para></summary>
   GroupAndInsides,
     /// <summary>  не в контроле </summary>
-  AllCheck
+  AllCheck,
+  // members the map panel (015) uses
+  Current,
+  Discreet,
+  Selected,
+  Stages
 
  }
 

@@ -14,7 +14,11 @@ namespace JallaDex
   All,
 
    /// <summary>  не в контроле </summary>
-  AllCheck
+  AllCheck,
+  // members the map panel (015) uses
+  Current,
+  Selected,
+  Stages
  }
 
 }

@@ -11,7 +11,14 @@ namespace JallaDex
     /// <summary> <para> линия</para></summary>
   Polyline,
     /// <summary> <para> точка</para></summary>
-  Point
+  Point,
+  // members the map panel (015) uses
+  AutoCreateParametr,
+  FolderParametrsInternetMaps,
+  ParametrsInternetMaps,
+  Points,
+  Polygon,
+  Step
  }
 
 }

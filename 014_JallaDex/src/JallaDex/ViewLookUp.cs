@@ -16,7 +16,10 @@ namespace JallaDex
   NameMapFile,
     /// <summary> <para> Внутреннее наименование векторной </para>
     /// </summary>
-  NameMapInsd
+  NameMapInsd,
+  // members the map panel (015) uses
+  GeneralInformation,
+  Name
  }
 
 }

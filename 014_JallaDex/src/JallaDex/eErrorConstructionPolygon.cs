@@ -12,7 +12,10 @@ namespace JallaDex
   ErrorException =1,
    /// <summary> ошибка исключения речиализации линии(обводки), при сохранении  </summary>
   ErrorWidthPen=2,
-  ErrorPointsLine = 3
+  ErrorPointsLine = 3,
+  // members the map panel (015) uses
+  ErrorPointOfLine,
+  Other
  }
 
 }

@@ -10,7 +10,11 @@ namespace JallaDex
     /// <summary> <para> точка снаружи полигона </para></summary>
   OUTSIDE = 1,
     /// <summary> <para> точка лежит на границе полигона </para></summary>
-  BOUNDARY = 2
+  BOUNDARY = 2,
+  // members the map panel (015) uses (a name that differs only in case is the same member)
+  inner,
+  outer,
+  Outside = OUTSIDE
  }
 
 }

@@ -60,6 +60,13 @@ namespace DevExpress.Utils
             return new System.Drawing.Drawing2D.LinearGradientBrush(bounds, back, BackColor2, GradientMode);
         }
 
+        /// <summary>Fills the bounds with the background (BackColor, or its gradient to BackColor2).</summary>
+        public void DrawBackground(DevExpress.Utils.Drawing.GraphicsCache cache, Rectangle bounds)
+        {
+            using (Brush brush = GetBackBrush(cache, bounds))
+                cache.FillRectangle(brush, bounds);
+        }
+
         /// <summary>The string format of the text options' alignment.</summary>
         public StringFormat GetStringFormat()
         {

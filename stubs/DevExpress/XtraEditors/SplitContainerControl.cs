@@ -71,6 +71,17 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        /// <summary>Which panels show: Panel1 or Panel2 alone hides the other.</summary>
+        public SplitPanelVisibility PanelVisibility
+        {
+            get { return split.Panel1Collapsed ? SplitPanelVisibility.Panel2 : split.Panel2Collapsed ? SplitPanelVisibility.Panel1 : SplitPanelVisibility.Both; }
+            set
+            {
+                split.Panel1Collapsed = value == SplitPanelVisibility.Panel2;
+                split.Panel2Collapsed = value == SplitPanelVisibility.Panel1;
+            }
+        }
+
         protected override void OnLayout(LayoutEventArgs levent)
         {
             base.OnLayout(levent);

@@ -36,6 +36,9 @@ namespace DevExpress.XtraEditors
             set { EditValue = value; }
         }
 
+        /// <summary>Told when the value changes (the editor's EditValueChanged).</summary>
+        public event EventHandler ValueChanged { add { EditValueChanged += value; } remove { EditValueChanged -= value; } }
+
         protected override object NormalizeValue(object value)
         {
             value = base.NormalizeValue(value);

@@ -102,6 +102,8 @@ namespace DevExpress.XtraGrid
 
         /// <summary>The view that has the focus: the main view (the stand-in shows no detail views).</summary>
         public BaseView FocusedView => MainView;
+        /// <summary>The view at a point of the control: the grid shows one view.</summary>
+        public BaseView GetViewAt(System.Drawing.Point point) => MainView;
 
         public event KeyPressEventHandler EditorKeyPress;
 

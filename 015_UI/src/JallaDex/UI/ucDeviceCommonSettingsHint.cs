@@ -14,7 +14,6 @@ using AGInterfaces;
 using AGInterfaces.UI;
 using AGInterfaces.Resources;
 using GeoClasses;
-using TKCommon.DataWork;
 
 namespace JallaDex.UI
 {

@@ -6,6 +6,7 @@ namespace DevExpress.XtraEditors.Controls
         Standard,
         Radio,
         UserDefined,
-        Inactive
+        Inactive,
+        Style5
     }
 }

@@ -12,6 +12,9 @@ namespace DevExpress.XtraEditors.Repository
         /// <summary>Whether editors of the item take input.</summary>
         public bool Enabled { get; set; } = true;
 
+        /// <summary>Any object the code keeps with the item.</summary>
+        public object Tag { get; set; }
+
         /// <summary>Lets a handler set the text shown for a value (the editors that show text raise their own).</summary>
         public event DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler CustomDisplayText;
 

@@ -1,0 +1,5 @@
+using System.Windows.Forms;
+using JallaDex;
+using JallaDex.UI;
+
+internal delegate void ItemHandler(object item);

@@ -1,0 +1,6 @@
+/// <summary>How a map layer list changed.</summary>
+internal enum LayerKind
+{
+    Added,
+    Removed
+}
