@@ -37,7 +37,7 @@ namespace AGInterfaces.UI
         [Browsable(true)]
         [EditorBrowsable(EditorBrowsableState.Always)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
-        public override string Text { get; set; }
+        public override string Text { get; set; } = string.Empty;
 
         [Localizable(true)]
         public Keys ShowHideShortcutKeys { get; set; }

@@ -268,11 +268,11 @@ internal static partial class AppState
     {
         DockPanel panel = (DockPanel)sender;
 
-        Tuple<InstalledModule, object> tag = (Tuple<InstalledModule, object>)panel.Tag;
+        Tuple<AutoGRAPHShell.InstalledModule, object> tag = (Tuple<AutoGRAPHShell.InstalledModule, object>)panel.Tag;
 
         if (tag != null)
         {
-            InstalledModuleExtenders.DrawPanelBorder(tag.Item1, panel, (InstalledModule)AppSettings.activeModule, e.Graphics);
+            InstalledModuleExtenders.DrawPanelBorder((InstalledModule)tag.Item1, panel, (InstalledModule)AppSettings.activeModule, e.Graphics);
         }
     }
 }

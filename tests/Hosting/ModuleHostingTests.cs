@@ -124,6 +124,15 @@ namespace Tests.Hosting
             Assert.Equal(panel, shown.GetType().Name);
             var dock = Assert.IsAssignableFrom<DockPanel>(shown.Parent);
             Assert.Same(window, dock.DockManager.Form);
+            // it shows where the shell placed it (floating), and the main window's item for it hides and shows it
+            Assert.True(dock.FloatForm.Visible);
+            var item = (DevExpress.XtraBars.BarItem)((Tuple<AutoGRAPHShell.InstalledModule, object>)dock.Tag).Item2;
+            item.PerformClick();
+            Assert.False(dock.FloatForm.Visible);
+            item.PerformClick();
+            Assert.True(dock.FloatForm.Visible);
+            item.PerformClick();
+            Assert.False(dock.FloatForm.Visible);
         }
 
         /// <summary>

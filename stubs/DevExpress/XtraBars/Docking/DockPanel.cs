@@ -79,9 +79,28 @@ namespace DevExpress.XtraBars.Docking
 
         public Form FloatForm => floatForm;
 
-        public Size FloatSize { get; set; }
+        private Size floatSize;
+        private Point floatLocation;
 
-        public Point FloatLocation { get; set; }
+        /// <summary>The floating window's client size (applied at once when the panel floats).</summary>
+        public Size FloatSize
+        {
+            get => floatSize;
+            set { floatSize = value; if (floatForm != null && !value.IsEmpty) floatForm.ClientSize = value; }
+        }
+
+        public Point FloatLocation
+        {
+            get => floatLocation;
+            set { floatLocation = value; if (floatForm != null) floatForm.Location = value; }
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            if (floatForm != null)
+                floatForm.Text = Text;
+        }
 
         public bool FloatVertical { get; set; }
 
@@ -98,9 +117,17 @@ namespace DevExpress.XtraBars.Docking
                 visibility = value;
                 Visible = value != DockVisibility.Hidden;
                 if (floatForm != null)
-                    floatForm.Visible = Visible;
+                    floatForm.Visible = value != DockVisibility.Hidden;
                 DockManager?.RaiseVisibilityChanged(this, value, old);
             }
+        }
+
+        /// <summary>Showing a hidden panel or hiding a shown one sets its Visibility (and its floating window) too.</summary>
+        protected override void SetVisibleCore(bool value)
+        {
+            base.SetVisibleCore(value);
+            if (value ? visibility == DockVisibility.Hidden : visibility == DockVisibility.Visible)
+                Visibility = value ? DockVisibility.Visible : DockVisibility.Hidden;
         }
 
         /// <summary>Shows this panel as a tab of the given one (beside it, on the same side).</summary>
@@ -138,11 +165,13 @@ namespace DevExpress.XtraBars.Docking
                     floatForm.Location = FloatLocation;
                     if (host is Form owner)
                         floatForm.Owner = owner;
+                    // closing the floating window hides the panel
+                    floatForm.FormClosing += (s, e) => { if (e.CloseReason == CloseReason.UserClosing) { e.Cancel = true; Visibility = DockVisibility.Hidden; } };
                 }
                 Parent = floatForm;
                 base.Dock = System.Windows.Forms.DockStyle.Fill;
                 dock = style;
-                if (Visible && visibility != DockVisibility.Hidden)
+                if (visibility != DockVisibility.Hidden)
                     floatForm.Show();
                 return;
             }
