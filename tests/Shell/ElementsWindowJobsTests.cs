@@ -110,6 +110,29 @@ namespace Tests.Shell
             });
         }
 
+        /// <summary>
+        /// The elements window, as the main window opens it on the devices with none chosen, adds a group with its add-group
+        /// item and a device in that group with its add-device item (the first node, the root group, focused as it opens); after
+        /// OK both are in the scheme.
+        /// </summary>
+        [Fact]
+        public void GroupAndDeviceAddedWithTheAddItemsAreInTheSchemeAfterOK()
+        {
+            InScheme((window, settings) =>
+            {
+                LoadedWith(settings, "TimeZoneSelector");
+                InElementsWindow(window, Guid.Empty, form =>
+                {
+                    Field<DevExpress.XtraBars.BarItem>(form, "addGroupItem").PerformClick();
+                    Field<DevExpress.XtraBars.BarItem>(form, "addElementItem").PerformClick();
+                });
+                var root = settings.Devices.Nodes.Single(node => node.Parent == null);
+                var group = Assert.Single(settings.Devices.Nodes, node => node.Parent == root);
+                Assert.Equal(AGInterfaces.GroupNodeType.Group, group.Type);
+                Assert.Equal(AGInterfaces.GroupNodeType.Element, Assert.Single(settings.Devices.Nodes, node => node.Parent == group).Type);
+            });
+        }
+
         /// <summary>Runs the test with the main window and a scheme's settings as the shell's (its progress in the window), then puts the shell's back.</summary>
         static void InScheme(Action<MainForm, AutoGRAPHShell.UI.Classes.GlobalSettings> test)
         {
@@ -144,6 +167,19 @@ namespace Tests.Shell
         /// </summary>
         static void EditSheetAndOK(MainForm window, AutoGRAPHShell.InstalledModule added, Guid device, Action<Control> edit)
         {
+            InElementsWindow(window, device, form =>
+            {
+                var options = Field<DevExpress.XtraTreeList.TreeList>(form, "optionsTree");
+                var option = Field<List<AutoGRAPHShell.OptionsTreeViewNode>>(form, "optionsNodes").First(n => n.iModule == added && n.Type == AGInterfaces.SettingsType.ElementType);
+                options.FocusedNode = options.FindNodeByKeyID(option.ID);
+                Invoke(form, "fillControlsWithoutErrorFlash");
+                edit(Assert.Single(Field<DevExpress.XtraTab.XtraTabControl>(form, "optionsTabs").SelectedTabPage.Controls.Cast<Control>()));
+            });
+        }
+
+        /// <summary>Opens the elements window on the element (none: Guid.Empty) as the main window does, does the job in it and presses OK.</summary>
+        static void InElementsWindow(MainForm window, Guid element, Action<ElementsForm> job)
+        {
             Exception failure = null;
             using (var timer = new Timer { Interval = 200 })
             {
@@ -156,18 +192,14 @@ namespace Tests.Shell
                     timer.Stop();
                     try
                     {
-                        var options = Field<DevExpress.XtraTreeList.TreeList>(form, "optionsTree");
-                        var option = Field<List<AutoGRAPHShell.OptionsTreeViewNode>>(form, "optionsNodes").First(n => n.iModule == added && n.Type == AGInterfaces.SettingsType.ElementType);
-                        options.FocusedNode = options.FindNodeByKeyID(option.ID);
-                        Invoke(form, "fillControlsWithoutErrorFlash");
-                        edit(Assert.Single(Field<DevExpress.XtraTab.XtraTabControl>(form, "optionsTabs").SelectedTabPage.Controls.Cast<Control>()));
+                        job(form);
                         Invoke(form, "HandleButtonClick", Field<object>(form, "browseButton"), EventArgs.Empty); // the OK button
                     }
                     catch (Exception ex) { failure = ex; form.Close(); }
                 };
                 timer.Start();
                 typeof(MainForm).GetMethod("ShowElementsForm", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(window, new object[] { window, AGInterfaces.ElementType.Device, device, null });
+                    .Invoke(window, new object[] { window, AGInterfaces.ElementType.Device, element, null });
             }
             Assert.Null(failure);
         }

@@ -681,6 +681,14 @@ namespace DevExpress.XtraTreeList
             Load?.Invoke(this, EventArgs.Empty);
         }
 
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            // as the tree list does, it focuses its first node once it is loaded and shown
+            if (Visible && focusedNode == null && Nodes.FirstNode != null)
+                FocusedNode = Nodes.FirstNode;
+        }
+
         public TreeListNode FocusedNode
         {
             get { return focusedNode; }

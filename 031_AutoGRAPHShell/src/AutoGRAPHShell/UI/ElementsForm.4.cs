@@ -163,7 +163,7 @@ namespace AutoGRAPHShell.UI {
                 return;
 
             ElementTreeViewNode elementNode = elementTree.GetDataRecordByNode(elementTree.FocusedNode) as ElementTreeViewNode;
-            OptionsTreeViewNode optionsNode = (optionsTree.FocusedNode.Visible) ? optionsTree.GetDataRecordByNode(optionsTree.FocusedNode) as OptionsTreeViewNode : null;
+            OptionsTreeViewNode optionsNode = (optionsTree.FocusedNode != null && optionsTree.FocusedNode.Visible) ? optionsTree.GetDataRecordByNode(optionsTree.FocusedNode) as OptionsTreeViewNode : null;
 
             LoadOptionTabs(elementNode, optionsNode, cachedSettings, cachedElementSettings, activeRoles);
             CurrentElementNode = elementNode;

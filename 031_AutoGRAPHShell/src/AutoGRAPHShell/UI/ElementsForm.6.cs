@@ -180,9 +180,9 @@ namespace AutoGRAPHShell.UI
                                     break;
                                 if (this.CurrentOptionsNode.ElementSettings != null)
                                 {
-                                    // Only Standard nodes (units) hold per-unit settings. Groups
+                                    // Only Element nodes (units) hold per-unit settings. Groups
                                     // are skipped.
-                                    if (currentNode.Type == GroupNodeType.Standard)
+                                    if (currentNode.Type == GroupNodeType.Element)
                                     {
                                         if (isAddTabFocus)
                                             if (!this.CurrentOptionsNode.ElementSettings.settingsEquals(currentNode.ElmComSettings.Settings[module.ModuleInfo]))
@@ -246,7 +246,7 @@ namespace AutoGRAPHShell.UI
                                     break;
                                 if (this.CurrentOptionsNode.ElementSettings != null)
                                 {
-                                    if (currentNode.Type == GroupNodeType.Standard)
+                                    if (currentNode.Type == GroupNodeType.Element)
                                     {
                                         if (isAddTabFocus)
                                             if (!this.CurrentOptionsNode.ElementSettings.settingsEquals(currentNode.ElmIndSettings.Settings[module.ModuleInfo]))
@@ -422,7 +422,7 @@ namespace AutoGRAPHShell.UI
             type = tmpNode.Type;
             if (type == GroupNodeType.Group)
                 return this.GetChildNodes(node).Any(x => this.HasGroupNodeInTree(x));
-            if (type == GroupNodeType.Standard)
+            if (type == GroupNodeType.Element)
                 return true;
             return false;
         }
@@ -438,7 +438,7 @@ namespace AutoGRAPHShell.UI
         private GroupNodeType GetDefaultGroupType()
         {
             return this.SelectedElementType != (ElementType)3
-                ? GroupNodeType.Standard : GroupNodeType.Group;
+                ? GroupNodeType.Element : GroupNodeType.Group;
         }
 
         private void AddElementNode(GroupNodeType nodeType)
@@ -451,13 +451,13 @@ namespace AutoGRAPHShell.UI
             Guid parentID = nodeData.ID;
             // A focused unit cannot have children, so the new node goes into that unit's parent
             // group.
-            if (nodeData.Type == GroupNodeType.Standard)
+            if (nodeData.Type == GroupNodeType.Element)
             {
                 focusedNode = focusedNode.ParentNode;
                 parentID = nodeData.ParentID;
             }
             ElementTreeViewNode node = null;
-            var append = nodeType == GroupNodeType.Standard ? true : false;
+            var append = nodeType == GroupNodeType.Element ? true : false;
             this.elementNodes.Add(node = new ElementTreeViewNode()
             {
                 Name = this.GenerateUniqueName(focusedNode, nodeType),
@@ -466,7 +466,7 @@ namespace AutoGRAPHShell.UI
                 Type = nodeType,
                 ImageIndex = append ? 2 : 0,
             });
-            if (node.Type == GroupNodeType.Standard)
+            if (node.Type == GroupNodeType.Element)
             {
                 // Only units get per-unit settings slots for every module. These are filled
                 // without default values.

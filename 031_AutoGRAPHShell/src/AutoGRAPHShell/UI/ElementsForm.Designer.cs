@@ -120,7 +120,7 @@ namespace AutoGRAPHShell.UI {
             this.addElementItem.ImageOptions.ImageIndex = 0;
             this.addElementItem.Name = "mnuElementEdit";
             this.addElementItem.ShortcutKeyDisplayString = "";
-            this.addElementItem.Tag = "＜省略＞2";
+            this.addElementItem.Tag = AGInterfaces.GroupNodeType.Element;
             this.addElementItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnGroupTypeItemClick);
             // 
             // addGroupItem
@@ -130,7 +130,7 @@ namespace AutoGRAPHShell.UI {
             this.addGroupItem.ImageOptions.ImageIndex = 2;
             this.addGroupItem.Name = "mnuElementDelete";
             this.addGroupItem.ShortcutKeyDisplayString = "Del";
-            this.addGroupItem.Tag = "＜省略＞3";
+            this.addGroupItem.Tag = AGInterfaces.GroupNodeType.Group;
             this.addGroupItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnGroupTypeItemClick);
             // 
             // deleteMenuItem
