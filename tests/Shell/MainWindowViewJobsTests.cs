@@ -15,7 +15,7 @@ namespace Tests.Shell
     /// The main window's jobs (desktops, view toggles, full screen, languages, shell settings, recovery, updates), each
     /// through the handler its menu item calls, on the main window as Main builds it with a new scheme open.
     /// </summary>
-    public class MainWindowViewJobsTests : IClassFixture<MainWindowViewJobsTests.Cleanup>
+    public partial class MainWindowViewJobsTests : IClassFixture<MainWindowViewJobsTests.Cleanup>
     {
         /// <summary>After the class: the window goes and the program's state is left as the other tests find it (no main window).</summary>
         public sealed class Cleanup : IDisposable

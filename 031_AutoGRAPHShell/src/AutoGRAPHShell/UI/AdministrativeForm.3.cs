@@ -164,7 +164,7 @@ namespace AutoGRAPHShell.UI
             this.OptionsStore.leftLayoutWidth = this.leftLayoutItem.Width;
             this.OptionsStore.selectedClassName = null;
             this.OptionsStore.selectedModuleName = null;
-            ((AdministrativeFormStore) this.OptionsStore).roleName = this.selectedRecord.Role;
+            ((AdministrativeFormStore) this.OptionsStore).roleName = this.selectedRecord?.Role;
             if (this.treeList.FocusedNode != null)
             {
                 InstalledModule module = ((Tuple<InstalledModule, List<ModuleEntry>>) this.treeList.FocusedNode.Tag).Item1;

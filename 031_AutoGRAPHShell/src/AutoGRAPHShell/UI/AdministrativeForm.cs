@@ -308,7 +308,7 @@ namespace AutoGRAPHShell.UI
 			treeList.FocusedColumnChanged += OnFocusedColumnChanged;
 			treeList.EndSort();
 			treeList.EndUpdate();
-			RoleEntry role = sortedSet.FirstOrDefault(MatchesRole) ?? sortedSet.First();
+			RoleEntry role = sortedSet.FirstOrDefault(MatchesRole) ?? sortedSet.FirstOrDefault();
 			lookUpEdit.DataSource = sortedSet;
 			UpdateLookUpDropDown(sortedSet);
 			editItem.EditValue = role;
