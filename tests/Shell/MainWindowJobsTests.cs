@@ -122,6 +122,28 @@ namespace Tests.Shell
             return window;
         }
 
+        /// <summary>Started with -lingua (translator mode), the main window is made with its translator items shown.</summary>
+        [Fact]
+        public void MainWindowInTranslatorModeShowsTheTranslatorItems()
+        {
+            object previousMain = SetState("MainWindow", null), previousFullScreen = SetState("FullScreenWindow", null);
+            var previousContainer = AutoGRAPHShell.Classes.GlobalSettings.Container;
+            AutoGRAPHShell.Classes.GlobalSettings.IsTranslatorEnabled = true;
+            try
+            {
+                MainForm window = MainWindow();
+                Assert.Equal(DevExpress.XtraBars.BarItemVisibility.Always, Field<DevExpress.XtraBars.BarItem>(window, "translateItem").Visibility);
+                Assert.Equal(DevExpress.XtraBars.BarItemVisibility.Always, Field<DevExpress.XtraBars.BarItem>(window, "translatorItem").Visibility);
+            }
+            finally
+            {
+                AutoGRAPHShell.Classes.GlobalSettings.IsTranslatorEnabled = false;
+                SetState("MainWindow", previousMain);
+                SetState("FullScreenWindow", previousFullScreen);
+                AutoGRAPHShell.Classes.GlobalSettings.Container = previousContainer;
+            }
+        }
+
         [Fact]
         public void RightsWindowFromTheMainWindowKeepsAChangedRightInTheScheme()
         {

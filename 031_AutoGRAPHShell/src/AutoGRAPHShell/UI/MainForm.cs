@@ -243,7 +243,7 @@ namespace AutoGRAPHShell.UI
 
             if (GlobalSettings.IsTranslatorEnabled)
             {
-                translatorModeItem.Visibility = BarItemVisibility.Always;
+                translateItem.Visibility = BarItemVisibility.Always;
                 translatorItem.Visibility = BarItemVisibility.Always;
             }
 
