@@ -1,9 +1,9 @@
 // Stand-in for the maker's DataLoader library: the client of the program's data server. The server
-// is not rebuilt here, so the client reaches none: it keeps where it would connect and who it logs
-// in as, holds no messages and marks none read.
+// is not rebuilt here: the client reaches the stand-in server at its address setting for users and
+// their files (DataLoaderClient.StandIn.cs), no other; it holds no messages and marks none read.
 namespace DataLoader
 {
-    public class DataLoaderClient : IDataLoader
+    public partial class DataLoaderClient : IDataLoader
     {
         /// <summary>The proxy the loader connects through (the stand-in connects to no server).</summary>
         public Socks.IProxyClient ProxyClient { get; set; }
@@ -43,7 +43,7 @@ namespace DataLoader
 
         public FileListResponse GetFileList(string user)
         {
-            return new FileListResponse(new ResponseFileItem[0]);
+            return new FileListResponse(AtServer ? ServerFiles(user) : new ResponseFileItem[0]);
         }
 
         public int ConnectionTimeout { get; set; }
@@ -79,10 +79,10 @@ namespace DataLoader
                 source.SetCanceled();
                 return source.Task;
             }
-            return Fail<System.Collections.Generic.IEnumerable<string>>();
+            return AtServer ? ServerUsers() : Fail<System.Collections.Generic.IEnumerable<string>>();
         }
 
-        public System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ResponseUser>> GetUserAsync(string[] logins) => Fail<System.Collections.Generic.IEnumerable<ResponseUser>>();
+        public System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ResponseUser>> GetUserAsync(string[] logins) => AtServer ? ServerUser(logins) : Fail<System.Collections.Generic.IEnumerable<ResponseUser>>();
 
         public ServerInfo GetServerInfo() => new ServerInfo { Host = Host };
 
@@ -91,18 +91,18 @@ namespace DataLoader
             cancellation.Cancel();
         }
 
-        public GetDeviceListResult GetDeviceList(string userName) => throw Unreachable();
+        public GetDeviceListResult GetDeviceList(string userName) => AtServer ? ServerDevices() : throw Unreachable();
 
         public System.Threading.Tasks.Task<System.Collections.Generic.Dictionary<string, GetFileListResult>> GetFileListAsync(string[] users) =>
-            Fail<System.Collections.Generic.Dictionary<string, GetFileListResult>>();
+            AtServer ? ServerFileLists(users) : Fail<System.Collections.Generic.Dictionary<string, GetFileListResult>>();
 
-        public System.Collections.Generic.IEnumerable<GetFileItem> GetFile(ResponseFileItem[] items, FileProgressDelegate progress) => throw Unreachable();
+        public System.Collections.Generic.IEnumerable<GetFileItem> GetFile(ResponseFileItem[] items, FileProgressDelegate progress) => AtServer ? ServerGet(items) : throw Unreachable();
 
         public System.Threading.Tasks.Task<GetFileListResult> GetFileListAsync(string user) => Fail<GetFileListResult>();
 
-        public System.Collections.Generic.IEnumerable<ResponsePutFile> PutFile(RequestPutFile[] requests, FileGetPutDelegate progress) => throw Unreachable();
+        public System.Collections.Generic.IEnumerable<ResponsePutFile> PutFile(RequestPutFile[] requests, FileGetPutDelegate progress) => AtServer ? ServerPut(requests) : throw Unreachable();
 
-        public System.Collections.Generic.IEnumerable<ResponseDeleteFile> DeleteFile(string user, string[] fileNames) => throw Unreachable();
+        public System.Collections.Generic.IEnumerable<ResponseDeleteFile> DeleteFile(string user, string[] fileNames) => AtServer ? ServerDelete(user, fileNames) : throw Unreachable();
 
         /// <summary>No server is reached: it holds no file.</summary>
         public byte[] GetFile(ResponseFileItem item, FileProgressDelegate progress) => null;

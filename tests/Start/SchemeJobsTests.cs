@@ -222,6 +222,19 @@ namespace Tests.Start
             m => AnswerFileDialog(m, exported = Path.Combine(Path.GetDirectoryName(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile), "export.scheme")),
             m => Until(() => File.Exists(exported)),
             m => { using (var zip = Ionic.Zip.ZipFile.Read(exported)) return Note("export", zip.EntryFileNames.Contains(first + ".xml")); },
+            // upload: the upload window, signed in at the server stand-in, sends the scheme's files to the user's folder there
+            m => Click(m, "scanDevicesItem"),
+            m => OnUploadWindow(w =>
+            {
+                Field<DevExpress.XtraEditors.MRUEdit>(w, "mruHost").Text = "127.0.0.1";
+                Field<DevExpress.XtraEditors.MRUEdit>(w, "mruLogin").Text = "operator";
+                Field<TextEdit>(w, "txbPassword").Text = "pa55word";
+                Field<SimpleButton>(w, "m_btnConnect").PerformClick();
+                return true;
+            }),
+            m => UploadOrGiveUp(),
+            m => uploadFailed || Until(() => UserFiles().Any(f => f.StartsWith("Схемы пользователя/") && f.EndsWith("/" + first + ".xml"))),
+            m => Note("upload", !uploadFailed && UserFiles().Any(f => f.EndsWith("/" + first + ".info"))),
             // delete: once the question is answered OK the current scheme leaves the storage and stays open as changed (to be saved anew)
             m => Click(m, "renameDesktopItem"),
             m => Answer(DialogResult.OK),
@@ -229,6 +242,36 @@ namespace Tests.Start
             m => Note("delete", CurrentScheme.GUID == first && CurrentScheme.WasModified));
 
         private static string exported;
+
+        /// <summary>Once the upload window shows, the step (false: again at the next tick).</summary>
+        private static bool OnUploadWindow(Func<Form, bool> step)
+        {
+            Form window = Application.OpenForms.OfType<AutoGRAPHShell.UI.SyncServer.UploadSchema>().FirstOrDefault(f => f.Visible);
+            return window != null && step(window);
+        }
+
+        private static bool uploadFailed;
+
+        /// <summary>Once the window lists the user, OK sends the scheme; an error shown instead is answered and the window cancelled.</summary>
+        private static bool UploadOrGiveUp() => OnUploadWindow(w =>
+        {
+            Form error = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+            if (error != null)
+            {
+                error.DialogResult = DialogResult.OK;
+                Field<SimpleButton>(w, "m_btnCancel").PerformClick();
+                return uploadFailed = true;
+            }
+            SimpleButton ok = Field<SimpleButton>(w, "m_btnUploadScheme");
+            bool listed = ok.Enabled;
+            if (listed)
+                ok.PerformClick();
+            return listed;
+        });
+
+        /// <summary>The files of the user's folder on the server stand-in.</summary>
+        private static string[] UserFiles() => DataLoader.DataLoaderFactory.Create(DataLoader.ServerVersion.v5, "127.0.0.1", 2230, "operator", "pa55word", false)
+            .GetFileList("operator").Items.Select(i => i.FileName).ToArray();
 
         private static ISchemeItemsStorage SchemeItems => AutoGRAPHShell.Classes.GlobalSettings.Container.Resolve<ISchemeItemsStorage>();
 
@@ -332,6 +375,9 @@ namespace Tests.Start
 
         [Fact]
         public void ExportWritesTheCurrentSchemesArchiveToTheFileChosen() => Check("export");
+
+        [Fact]
+        public void UploadSendsTheSchemesFilesToTheUsersFolderOnTheServer() => Check("upload");
 
         [Fact]
         public void DeleteRemovesTheCurrentSchemeFromTheStorage() => Check("delete");

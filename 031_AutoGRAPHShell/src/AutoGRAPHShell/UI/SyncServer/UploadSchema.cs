@@ -45,7 +45,7 @@ namespace AutoGRAPHShell.UI.SyncServer
         [Translatable]
         public string StrUploadingCompleted = "Передача успешно завершена";
         [Translatable]
-        public string StrUploadingInfo = "{0} ({1:d}). {2} {3}";
+        public string StrUploadingInfo = "{0} ({1:d}). {2}";
         [Translatable]
         public string StrMustBeChecked = "Должна быть выбрана хотя бы одна схема";
         [Translatable]
