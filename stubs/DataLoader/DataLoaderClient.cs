@@ -1,6 +1,7 @@
 // Stand-in for the maker's DataLoader library: the client of the program's data server. The server
 // is not rebuilt here: devices and device files come from ServerProtocol's stand-in server (StandInServerSession);
-// other requests reach no server. It keeps where it connects and who it logs in as, holds no messages and marks none read.
+// users and the files of their folders from the same server (DataLoaderClient.StandIn.cs); other requests reach no
+// server. It keeps where it connects and who it logs in as, holds no messages and marks none read.
 namespace DataLoader
 {
     public partial class DataLoaderClient : IDataLoader
@@ -43,7 +44,7 @@ namespace DataLoader
 
         public FileListResponse GetFileList(string user)
         {
-            return new FileListResponse(new ResponseFileItem[0]);
+            return new FileListResponse(AtServer ? ServerFiles(user) : new ResponseFileItem[0]);
         }
 
         public int ConnectionTimeout { get; set; }
@@ -79,10 +80,10 @@ namespace DataLoader
                 source.SetCanceled();
                 return source.Task;
             }
-            return Fail<System.Collections.Generic.IEnumerable<string>>();
+            return AtServer ? ServerUsers() : Fail<System.Collections.Generic.IEnumerable<string>>();
         }
 
-        public System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ResponseUser>> GetUserAsync(string[] logins) => Fail<System.Collections.Generic.IEnumerable<ResponseUser>>();
+        public System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ResponseUser>> GetUserAsync(string[] logins) => AtServer ? ServerUser(logins) : Fail<System.Collections.Generic.IEnumerable<ResponseUser>>();
 
         public ServerInfo GetServerInfo() => new ServerInfo { Host = Host };
 
@@ -91,18 +92,20 @@ namespace DataLoader
             cancellation.Cancel();
         }
 
-        public GetDeviceListResult GetDeviceList(string userName) => StandInServerSession.DeviceList(this);
+        public GetDeviceListResult GetDeviceList(string userName) => StandInServerSession.Reaches(this) ? StandInServerSession.DeviceList(this) : AtServer ? ServerDevices() : throw Unreachable();
 
         public System.Threading.Tasks.Task<System.Collections.Generic.Dictionary<string, GetFileListResult>> GetFileListAsync(string[] users) =>
-            Fail<System.Collections.Generic.Dictionary<string, GetFileListResult>>();
+            AtServer ? ServerFileLists(users) : Fail<System.Collections.Generic.Dictionary<string, GetFileListResult>>();
 
-        public System.Collections.Generic.IEnumerable<GetFileItem> GetFile(ResponseFileItem[] items, FileProgressDelegate progress) => StandInServerSession.Files(this, items, progress);
+        public System.Collections.Generic.IEnumerable<GetFileItem> GetFile(ResponseFileItem[] items, FileProgressDelegate progress) =>
+            System.Linq.Enumerable.Any(items, i => i.DeviceID != 0) ? StandInServerSession.Files(this, items, progress) : AtServer ? ServerGet(items) : throw Unreachable();
 
         public System.Threading.Tasks.Task<GetFileListResult> GetFileListAsync(string user) => Fail<GetFileListResult>();
 
-        public System.Collections.Generic.IEnumerable<ResponsePutFile> PutFile(RequestPutFile[] requests, FileGetPutDelegate progress) => StandInServerSession.Put(this, requests);
+        public System.Collections.Generic.IEnumerable<ResponsePutFile> PutFile(RequestPutFile[] requests, FileGetPutDelegate progress) =>
+            System.Linq.Enumerable.Any(requests, r => r.DeviceID != 0) ? StandInServerSession.Put(this, requests) : AtServer ? ServerPut(requests) : throw Unreachable();
 
-        public System.Collections.Generic.IEnumerable<ResponseDeleteFile> DeleteFile(string user, string[] fileNames) => throw Unreachable();
+        public System.Collections.Generic.IEnumerable<ResponseDeleteFile> DeleteFile(string user, string[] fileNames) => AtServer ? ServerDelete(user, fileNames) : throw Unreachable();
 
         /// <summary>The device file from the stand-in server; another server is not reached: it holds no file.</summary>
         public byte[] GetFile(ResponseFileItem item, FileProgressDelegate progress) => StandInServerSession.Reaches(this) ? StandInServerSession.File(this, item, progress) : null;
