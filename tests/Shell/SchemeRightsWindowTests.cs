@@ -62,7 +62,9 @@ namespace Tests.Shell
                 form.Show();
                 var panel = Field(element, "_usersSchemesPanel");
                 var clock = Stopwatch.StartNew();
-                while (Field(panel, "SelectedUgoObjects") == null && clock.Elapsed < TimeSpan.FromSeconds(10))
+                var status = (Control)Field(element, "_loaderStatusLabel");
+                // loaded, and the loading task has ended (its last step shows "ready" again)
+                while ((Field(panel, "SelectedUgoObjects") == null || status.Text != element.str_StatusReady) && clock.Elapsed < TimeSpan.FromSeconds(10))
                     Application.DoEvents();
                 Assert.NotNull(Field(panel, "SelectedUgoObjects"));
                 return (RightStateAdvanced)Field(panel, "RightState");

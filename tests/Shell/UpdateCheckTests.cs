@@ -1,0 +1,23 @@
+using System;
+using System.Reflection;
+using AutoGRAPHShell.UI.Classes;
+using Xunit;
+
+namespace Tests.Shell
+{
+    /// <summary>The updater's check for a new version, as the main window starts it.</summary>
+    public class UpdateCheckTests
+    {
+        [Fact]
+        public void CheckTakesTheSourceBesideTheProgramToUpdateApplicationCreate()
+        {
+            // UpdateUrlRelease.txt beside the program names a loopback source; the kind of source is chosen by hidden-string
+            // prefixes, so Create takes none and the check ends NotAvailable (a missing location would end NoNewVersion).
+            Tests.Hosting.ModuleHostingTests.GiveTheDomainAnEntryAssembly();
+            Type checker = typeof(ShellProvider).Assembly.GetType("UpdateChecker", true);
+            object updater = Activator.CreateInstance(checker, BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { new ShellProvider() }, null);
+            object result = checker.GetMethod("CheckForUpdates", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(updater, null);
+            Assert.Equal(2, Convert.ToInt32(result.GetType().GetField("Status", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(result))); // NotAvailable
+        }
+    }
+}
