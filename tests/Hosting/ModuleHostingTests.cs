@@ -245,8 +245,8 @@ namespace Tests.Hosting
             BaseConstructor.GetInstance<BaseConstructor>();
             var info = Assert.Single(BaseConstructor.availableModules, m => m.Type.Assembly.GetName().Name == "AutoGRAPHFinder.UI");
             var settings = new AutoGRAPHShell.UI.Classes.GlobalSettings();
+            LoadScheme(settings, new AutoGRAPHShell.SchemeOpeningResult());
             var constructor = new ShellConstructor();
-            Loaded(constructor.LoadSchemeAsync(settings, new AutoGRAPHShell.SchemeOpeningResult()));
             var errors = new Dictionary<AutoGRAPHShell.InstalledModule, string>();
 
             var finder = Loaded(constructor.installModuleAsync(settings, info, errors, null, null, null, null, null, null, null));

@@ -114,6 +114,8 @@ namespace Tests.Tacho
         {
             var panel = Panel();
             Field<System.Threading.ManualResetEvent>(panel, "_readerWatcher").Set(); // one look, then the watch ends
+            // the panel's own watch may have looked first (its caption waits for this thread): this look reports again
+            typeof(MainPanel).GetField("_lastReaders", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(panel, new string[] { null });
 
             Call(panel, "watchReaders");
 
