@@ -110,6 +110,24 @@ namespace Tests.Shell
             });
         }
 
+        /// <summary>
+        /// The satellite messaging module's sheet on the devices' root group (its own settings of the group): the gateway address
+        /// typed in it and the window's OK are the group's settings in the scheme.
+        /// </summary>
+        [Fact]
+        public void GatewayAddressTypedInADeviceGroupsSatelliteSheetIsTheGroupsAfterOK()
+        {
+            InScheme((window, settings) =>
+            {
+                var added = LoadedWith(settings, "SkywaveViewerModule");
+                var group = settings.Devices.Nodes.Single();
+                EditSheetAndOK(window, added, group.GUID, sheet => Field<DevExpress.XtraEditors.TextEdit>(
+                    Assert.IsType<AutoGRAPHSkywave.UI.GrpComSheet>(sheet), "txtGatewayUrl").Text = "http://127.0.0.1:18732/gate", AGInterfaces.SettingsType.Real);
+                var stored = ((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).GetMySettings(AGInterfaces.SettingsType.Real, AGInterfaces.ElementType.GroupCollection, group.GUID);
+                Assert.Equal("http://127.0.0.1:18732/gate", Assert.IsType<AutoGRAPHSkywave.GrpComSettings>(Assert.Single(stored)).GatewayUrl);
+            });
+        }
+
         /// <summary>Runs the test with the main window and a scheme's settings as the shell's (its progress in the window), then puts the shell's back.</summary>
         static void InScheme(Action<MainForm, AutoGRAPHShell.UI.Classes.GlobalSettings> test)
         {
@@ -142,7 +160,8 @@ namespace Tests.Shell
         /// Opens the elements window on the device as the main window does, focuses the module's class option as a click in the
         /// options tree does, edits its sheet and presses OK.
         /// </summary>
-        static void EditSheetAndOK(MainForm window, AutoGRAPHShell.InstalledModule added, Guid device, Action<Control> edit)
+        static void EditSheetAndOK(MainForm window, AutoGRAPHShell.InstalledModule added, Guid device, Action<Control> edit,
+            AGInterfaces.SettingsType kind = AGInterfaces.SettingsType.ElementType)
         {
             Exception failure = null;
             using (var timer = new Timer { Interval = 200 })
@@ -157,7 +176,7 @@ namespace Tests.Shell
                     try
                     {
                         var options = Field<DevExpress.XtraTreeList.TreeList>(form, "optionsTree");
-                        var option = Field<List<AutoGRAPHShell.OptionsTreeViewNode>>(form, "optionsNodes").First(n => n.iModule == added && n.Type == AGInterfaces.SettingsType.ElementType);
+                        var option = Field<List<AutoGRAPHShell.OptionsTreeViewNode>>(form, "optionsNodes").First(n => n.iModule == added && n.Type == kind);
                         options.FocusedNode = options.FindNodeByKeyID(option.ID);
                         Invoke(form, "fillControlsWithoutErrorFlash");
                         edit(Assert.Single(Field<DevExpress.XtraTab.XtraTabControl>(form, "optionsTabs").SelectedTabPage.Controls.Cast<Control>()));

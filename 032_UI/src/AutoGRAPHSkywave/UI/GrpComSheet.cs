@@ -54,6 +54,7 @@ namespace AutoGRAPHSkywave.UI
             btnRemove.SetBounds(0, top + 148, 80, 20);
             Controls.AddRange(new Control[] { gridMessages, txtMessageName, txtPriority, txtContent, btnAdd, btnRemove });
             Size = new System.Drawing.Size(464, 260);
+            Text = "Satellite messaging";
             GetControlSettings += (s, e) =>
             {
                 var settings = e.SettingsObject as GrpComSettings;
