@@ -26,5 +26,20 @@ namespace AGInterfaces
         /// <summary>How long the device has been tracked (since its first record), and tracked with coordinates.</summary>
         public TimeSpan TrackingTime;
         public TimeSpan CrdTrackingTime;
+        /// <summary>Number of records collected, and of each record type (index = type + 2); null when not counted.</summary>
+        public int EntriesNum;
+        public int[] TypifiedEntriesNumArray;
+        /// <summary>True when the times below are the device's own; the first record's time, and the first one with a position.</summary>
+        public bool IsTrueTime;
+        public DateTime FirstDT;
+        public DateTime FirstCrdDT;
+        /// <summary>The last positions before Coords with their courses; null when none are kept.</summary>
+        public Coordinates[] TrailCoords;
+        public double[] TrailCourse;
+        /// <summary>How long the device has been moving, and whether longer than FlightTime can tell.</summary>
+        public TimeSpan FlightTime;
+        public bool FlightTimeGreater;
+        /// <summary>The trip going on now; null when there is none.</summary>
+        public TripInfo OnlineTripInfo;
     }
 }

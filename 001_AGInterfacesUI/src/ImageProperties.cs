@@ -4,10 +4,8 @@ namespace AGInterfaces.UI;
 
 public sealed class ImageProperties : global::AGInterfaces.ImageProperties
 {
-    /// <summary>
-    /// Loaded image kept beside its description; it is set only in the constructor.
-    /// </summary>
-    public readonly Image image;
-
-    public ImageProperties(Image image, string imageName, bool turn, int opaque, Color hue) : base(imageName, turn, opaque, hue) => this.image = image;
+    /// <summary>An image loaded, kept beside its description (in the base's image).</summary>
+    public ImageProperties(Image image, string imageName, bool turn, int opaque, Color hue) : base(image, imageName, turn, opaque, hue)
+    {
+    }
 }

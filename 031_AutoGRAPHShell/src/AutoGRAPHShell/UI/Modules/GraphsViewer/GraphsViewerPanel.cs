@@ -10,12 +10,12 @@ using AGInterfaces;
 using AGInterfaces.Extenders;
 using AGInterfaces.UI;
 using AGInterfaces.UI.ModuleProviders;
-using IAutoGRAPHShell = AGInterfaces.IAutoGRAPHShell;
 using ImageProperties = AGInterfaces.ImageProperties;
 
 
 namespace AutoGRAPHShell.UI.Modules.GraphsViewer
 {
+using IAutoGRAPHShell = AGInterfaces.IAutoGRAPHShell;
 public partial class GraphsViewerPanel : ModuleControl
 {
 private BufferedGraphicsContext graphicsContext;
