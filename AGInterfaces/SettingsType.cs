@@ -356,7 +356,7 @@ namespace AGInterfaces
         OnlineImage = unchecked((long)0x8000000000000000UL) | ((long)284 << 54),
         OnlineManagerSettings = unchecked((long)0x8000000000000000UL) | ((long)285 << 54),
         BackForeImagesSettings = unchecked((long)0x8000000000000000UL) | ((long)286 << 54),
-        ElementStructure = unchecked((long)0x8000000000000000UL) | ((long)287 << 54),
+        ElementStructure = Structure,
         TreeStructure = unchecked((long)0x8000000000000000UL) | ((long)288 << 54),
         ElementNames = unchecked((long)0x8000000000000000UL) | ((long)289 << 54),
         TreeNames = unchecked((long)0x8000000000000000UL) | ((long)290 << 54),

@@ -67,5 +67,21 @@ namespace Tests.Shell
             Assert.Equal("north", groupRow.Name);
             Assert.Equal(0, groupRow.ParentID);
         }
+
+        /// <summary>Geofences given to the scheme through the shell (as the elements window's OK gives them) show in the geofence selector's tree.</summary>
+        [Fact]
+        public void GeofencesSetThroughTheShellShowInTheGeofenceSelector()
+        {
+            Hosting.ModuleHostingTests.MainWindow();
+            AutoGRAPHShell.Classes.GlobalSettingsConstructor.GetInstance<AutoGRAPHShell.Classes.GlobalSettingsConstructor>();
+            var added = Hosting.ModuleHostingTests.OpenSchemeWith(AutoGRAPHShell.Classes.GlobalSettingsConstructor.availableModules.Single(m => m.Type == typeof(AutoGRAPHShell.UI.Modules.ElementSelector.GeoFenceSelector)), null);
+            var shell = (IAutoGRAPHShell)added.ShellProvider;
+            var tree = Hosting.ModuleJobsHostingTests.Field<DevExpress.XtraTreeList.TreeList>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)shell).GetMyPanels()), "treeList");
+            var zones = new GroupOrElementInfo(GroupNodeType.Group, "Zones", null);
+
+            Assert.True(shell.SetElementNodes(ElementType.GeoFences, new[] { zones, new GroupOrElementInfo(GroupNodeType.Element, "Depot", zones) }));
+
+            Assert.Contains("Depot", tree.NodesIterator.All.Select(n => ((ElementTreeListNode)tree.GetDataRecordByNode(n))?.Name));
+        }
     }
 }
