@@ -157,8 +157,9 @@ namespace AGInterfaces
         MocChanged,
         GEOFENCES,
         Schema,
-        Group,
         ConfigurationSaved,
-        EmailAF
+        EmailAF,
+        /// <summary>The group chosen in the device selector changed (the selector raises it as DevView).</summary>
+        Group = DevView
     }
 }

@@ -51,7 +51,7 @@ namespace Tests.Skywave
 
         /// <summary>
         /// A scheme with the module; its root device group holds the gateway and the message, and is the group chosen in the
-        /// device selector linked to it; the group's settings applied, the panel (shown floating) sends the message.
+        /// device selector linked to it; the group chosen there, the panel (shown floating) sends the message.
         /// </summary>
         static LogItem Sent(GatewayServer gateway, MessageItem message)
         {
@@ -75,7 +75,7 @@ namespace Tests.Skywave
                 {
                     new AutoGRAPHShell.UI.Classes.InstalledModule("Devices", Guid.NewGuid(), selector.Object, added.ModuleInfo, null, null, added.Settings)
                 };
-                added.Module.FireChanges(shell, SettingsType.Real, ElementType.GroupCollection, null, Guid.Empty);
+                ((IViewer)added.Module).InvalidSources(shell, SourceChangeType.DevView, group.GUID); // as the selector raises it when the group is chosen
 
                 var logs = (List<LogItem>)Field<BindingSource>(panel, "ldsLogs").DataSource;
                 int before = logs.Count;
