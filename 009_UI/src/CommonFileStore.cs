@@ -1,3 +1,4 @@
+using FileCompressionResult = RennoNo.UI.Module.FileCompressorOperationResult;
 using RennoNo.UI.Module;
 using RennoNo.UI.Module.Loading;
 using ServerProtocol.Universal;

@@ -3,10 +3,8 @@ using System.ComponentModel;
 using System.Collections.Generic;
 
 using AGInterfaces.UI;
-using AGInterfaces.Utility;
 using ServerProtocol.Structure;
 
-using AGInterfaces.Structure;
 using RennoNo.UI.Module.Form.ExplorerItems;
 
 

@@ -7,7 +7,7 @@ using RennoNo.UI.Module.Sorting;
 /// <summary>
 /// Per-device sort state kept as files in the device directory.
 /// </summary>
-internal class LastInfoStore : ISortingState
+internal partial class LastInfoStore : ISortingState
 {
     protected const string LastInfoFileName = "lastinfo.xml";
 

@@ -1,6 +1,7 @@
 using RennoNo.UI.Module;
 using RennoNo.UI.Module.Form;
 using ServerProtocol;
+using ServerProtocol.Universal;
 
 class MultiServerCredentialsLoader : ProxyDataLoaderBase
 {

@@ -108,7 +108,7 @@ static class ServerExtensions
         }
     }
 
-    public static OnlineDeviceProvider.HostEndPoint ToHostEndPoint(this DEFS.Server server, string name)
+    public static AutoGRAPHShell.Modules.OnlineDeviceProvider.HostEndPoint ToHostEndPoint(this DEFS.Server server, string name)
     {
         // Share paths become plain endpoints; every other address becomes a named endpoint, with
         // an empty host and port zero when it is not a network address.

@@ -6,6 +6,7 @@ using RennoNo.UI.Module.Loading;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using LoadingTask = RennoNo.UI.Module.Loading.LoadingTask;
 using IAutoGRAPHShell = AGInterfaces.IAutoGRAPHShell;
 using File = System.IO.File;
 using Path = System.IO.Path;

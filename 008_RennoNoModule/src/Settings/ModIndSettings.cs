@@ -23,7 +23,10 @@ namespace RennoNo.Module.Settings
         public enum ViewMode
         {
             LeftToRight = 0,
-            Tabbed = 1
+            Tabbed = 1,
+            /// <summary>The names the panel shows the modes under.</summary>
+            OneWindow = LeftToRight,
+            TabPagePerServer = Tabbed
         }
         /// <summary>
         /// Identifies this settings block as SettingsType.InternalDevLoadSettings.

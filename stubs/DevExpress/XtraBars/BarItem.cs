@@ -64,7 +64,7 @@ namespace DevExpress.XtraBars
             set { visibility = value; UpdateStripItems(); }
         }
 
-        public bool Enabled
+        public virtual bool Enabled
         {
             get { return enabled; }
             set { enabled = value; UpdateStripItems(); }

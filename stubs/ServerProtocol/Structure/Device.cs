@@ -3,6 +3,18 @@ namespace ServerProtocol.Structure
 {
     public class Device
     {
+        public Device()
+        {
+        }
+
+        public Device(int serialNumber)
+        {
+            SerialNumber = serialNumber;
+        }
+
         public int SerialNumber { get; set; }
+
+        /// <summary>The device's password (for servers that ask one; null otherwise).</summary>
+        public string Password { get; set; }
     }
 }

@@ -9,5 +9,11 @@ namespace ServerProtocol.Structure
         string Login { get; }
 
         string Password { get; }
+
+        /// <summary>The login, under the name the device data loader reads it.</summary>
+        string Username { get; }
+
+        /// <summary>How the user signs in.</summary>
+        AuthenticationType AuthenticationType { get; }
     }
 }

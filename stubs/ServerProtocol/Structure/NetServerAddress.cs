@@ -1,7 +1,7 @@
 // Plain stand-in for the maker's ServerProtocol: where the program's server is reached (host and TCP port).
 namespace ServerProtocol.Structure
 {
-    public class NetServerAddress
+    public class NetServerAddress : IServerAddress
     {
         public NetServerAddress(string host, int port)
         {
@@ -12,6 +12,9 @@ namespace ServerProtocol.Structure
         public string Host { get; }
 
         public int Port { get; }
+
+        /// <summary>The host, as the module's server list names it.</summary>
+        public string IpUrl => Host;
 
         public override string ToString()
         {

@@ -15,5 +15,9 @@ namespace ServerProtocol.Structure
         public string Login { get; }
 
         public string Password { get; }
+
+        public string Username => Login;
+
+        public AuthenticationType AuthenticationType => WindowsAuthentication ? AuthenticationType.WinAuthentication : AuthenticationType.Basic;
     }
 }

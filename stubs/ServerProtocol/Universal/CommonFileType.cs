@@ -6,6 +6,11 @@ namespace ServerProtocol.Universal
         BaseBin,
         Base,
         TachoDDD,
-        Image
+        Image,
+        Log,
+        /// <summary>The names the module asks the tacho and log files under.</summary>
+        Tacho = TachoDDD,
+        TachoData = TachoDDD,
+        LogFile = Log
     }
 }

@@ -26,5 +26,23 @@ namespace ServerProtocol.Universal
 
         /// <summary>The devices' files the server keeps.</summary>
         IFileManager GetFileManager();
+
+        /// <summary>A request for each device's files of the days from start to end.</summary>
+        System.Collections.Generic.IEnumerable<Requests.FilesRequestForPeriod> GetFilesRequestsForPeriods(System.Collections.Generic.IEnumerable<Structure.Device> devices, System.DateTime start, System.DateTime end);
+
+        /// <summary>The devices' files the requests ask for (period or file requests), one array a device.</summary>
+        System.Collections.Generic.IEnumerable<Structure.BinaryFile[]> GetFiles(RequestType type, RequestFileType fileType, System.Collections.Generic.IEnumerable<Requests.IDeviceRequest> requests, System.Threading.ManualResetEventSlim resetEvent);
+
+        /// <summary>Whether the server keeps the devices' photos.</summary>
+        bool SupportPhotoLoading { get; }
+
+        /// <summary>The devices' photos the server keeps.</summary>
+        IPhotoLoader GetPhotoLoader();
+
+        /// <summary>Switches the device's route on or off.</summary>
+        RouteStatusResult SetRouteStatus(int serialNumber, int status, string devicePassword);
+
+        /// <summary>Asks the device to take a photo with the camera.</summary>
+        void PhotoMake(int serialNumber, int cameraNumber, int cameraType);
     }
 }

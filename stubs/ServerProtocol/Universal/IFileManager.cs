@@ -10,5 +10,11 @@ namespace ServerProtocol.Universal
 
         /// <summary>Keeps the files for the device.</summary>
         void AddDeviceFiles(int serial, CommonFileType type, IEnumerable<CommonFile> files);
+
+        /// <summary>The device's files of the kind (names, dates, sizes; content too).</summary>
+        IEnumerable<CommonFile> GetDeviceFileList(int serial, CommonFileType type);
+
+        /// <summary>The session the files are reached through.</summary>
+        IDataLoader DataLoader { get; }
     }
 }

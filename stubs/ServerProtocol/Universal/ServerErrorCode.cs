@@ -8,6 +8,12 @@ namespace ServerProtocol.Universal
         AppNotRegistered,
         NetworkError,
         AccessDenied,
-        ServerIsBeingUpdated
+        ServerIsBeingUpdated,
+        /// <summary>The login or password was refused (the name the module asks it under).</summary>
+        InvalidPassword = Unauthorized,
+        InvalidCredentials = Unauthorized,
+        AuthenticationFailed = Unauthorized,
+        Ok = Authorized,
+        CannotConnect = NetworkError
     }
 }

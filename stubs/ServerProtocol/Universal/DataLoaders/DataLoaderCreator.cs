@@ -20,7 +20,7 @@ namespace ServerProtocol.Universal.DataLoaders
                 throw new ArgumentNullException(nameof(server));
             if (credentials == null)
                 throw new ArgumentNullException(nameof(credentials));
-            return new StandInDataLoader(server.Address, credentials, _tokens);
+            return new StandInDataLoader((NetServerAddress)server.Address, credentials, _tokens);
         }
     }
 }

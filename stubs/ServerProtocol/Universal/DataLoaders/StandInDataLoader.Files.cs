@@ -19,7 +19,7 @@ namespace ServerProtocol.Universal.DataLoaders
 
         public IFileManager GetFileManager()
         {
-            return new StandInFileManager(_address);
+            return new StandInFileManager(_address, this);
         }
     }
 }

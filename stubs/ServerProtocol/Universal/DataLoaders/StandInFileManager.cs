@@ -11,9 +11,17 @@ namespace ServerProtocol.Universal.DataLoaders
     {
         private readonly NetServerAddress _address;
 
-        public StandInFileManager(NetServerAddress address)
+        public StandInFileManager(NetServerAddress address, IDataLoader dataLoader = null)
         {
             _address = address;
+            DataLoader = dataLoader;
+        }
+
+        public IDataLoader DataLoader { get; }
+
+        public IEnumerable<CommonFile> GetDeviceFileList(int serial, CommonFileType type)
+        {
+            return GetDeviceFiles(serial, type, null).Cast<CommonFile>();
         }
 
         private DataLoaderException Refused()

@@ -21,7 +21,6 @@ using ServerProtocol;
 using ServerProtocol.Structure;
 using ServerProtocol.Universal;
 using ServerProtocol.Universal.DataLoaders;
-using ServerProtocol.Universal.Version3;
 
 namespace RennoNo.UI.Module {
   /// <summary>
@@ -208,7 +207,7 @@ namespace RennoNo.UI.Module {
       parallelTaskCreator = new ParallelTaskCreator();
       credentialsRequester = new RequestQueue { IsActive = true };
 
-      fileLoadingTaskProvider = new StateCodes();
+      fileLoadingTaskProvider = new SynchronizedFileLoadingTaskProvider();
       fileLoadingTaskProvider.AutoGraphLogMessageAppeared += StartupProvider_AutoGRAPHLogMessageAppeared;
       fileLoadingTaskProvider.ReceivingArrayChanged += StartupProvider_ReceivingArrayChanged;
       fileLoadingTaskProvider.RequestRestoreTask += StartupProvider_RequestRestoreTask;

@@ -5,10 +5,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Settings = RennoNo.Module.Settings;
-using ViewStatus = AGInterfaces.ViewStatus;
 using DevExpress.XtraGrid.Columns;
 using RennoNo.Module;
 using RennoNo.UI.Module.Loading;
+using LoadingTask = RennoNo.UI.Module.Loading.LoadingTask;
 
 #endregion
 

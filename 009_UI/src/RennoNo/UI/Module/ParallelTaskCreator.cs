@@ -6,10 +6,10 @@ using RennoNo.Module.Settings;
 using RennoNo.UI.Module.Loading;
 using RennoNo.UI.Module.Loading.LoadingTask;
 using AGInterfaces;
-using ServerDeviceProvider;
 using ServerProtocol;
 using ServerProtocol.Structure;
 using ServerProtocol.Universal;
+using static RennoNo.UI.Module.ServerDeviceProvider;
 
 namespace RennoNo.UI.Module
 {

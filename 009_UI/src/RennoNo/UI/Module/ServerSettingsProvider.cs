@@ -498,7 +498,7 @@ namespace RennoNo.UI.Module
         /// <value> The <see cref="Server"/> . </value>
         /// <param name="index"> The index. </param>
         /// <returns> The server at the specified index. </returns>
-        public Server this[int index] { get { RwLock.EnterReadLock(); var server = _servers[index]; RwLock.ExitReadLock(); return server; } }
+        public Server this[int index] { get { RwLock.EnterReadLock(); var server = _servers[index]; RwLock.ExitReadLock(); return server; } set { RwLock.EnterWriteLock(); try { StoreServerUsersUncommitted(value); _servers[index] = value; } finally { RwLock.ExitWriteLock(); } } }
 
 	    /// <summary>
 	    /// Returns an enumerator that iterates through the collection.

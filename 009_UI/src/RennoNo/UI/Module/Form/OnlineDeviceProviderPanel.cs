@@ -1,7 +1,6 @@
 using AGInterfaces;
 using AGInterfaces.Extenders;
 using AGInterfaces.UI;
-using RennoNo.Module.MainExtended;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -119,6 +118,18 @@ namespace RennoNo.UI.Module.Form
 			get
 			{
 				return viewMode;
+			}
+			set
+			{
+				// The server panels live in the layout of the mode: a new mode starts without them (they are made again
+				// as the servers report).
+				if (viewMode == value)
+				{
+					return;
+				}
+				ClearPanels();
+				viewMode = value;
+				UpdateState();
 			}
 		}
 

@@ -21,6 +21,7 @@ using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraTab;
 using ServerProtocol;
 using RennoNo.UI.Properties;
+using ImageCollection = DevExpress.Utils.ImageCollection;
 
 namespace RennoNo.UI.Module.Form
 {
@@ -126,6 +127,7 @@ namespace RennoNo.UI.Module.Form
         public int SplitterPosition
         {
             get => splitContainerControl.SplitterPosition;
+            set => splitContainerControl.SplitterPosition = value;
         }
         public string DisplayName
         {

@@ -1,7 +1,6 @@
 using System ;
 using System.Linq ;
 using System.Collections.Generic ;
-using AGInterfaces.Authentication ;
 using AGInterfaces.Extenders ;
 using AGInterfaces.UI ;
 using RennoNo.Module.Settings ;

@@ -3,6 +3,7 @@ using System.IO;
 using System.Windows.Forms;
 using AGInterfaces;
 using AGInterfaces.UI;
+using IAutoGRAPHShell = AGInterfaces.UI.IAutoGRAPHShell;
 using RennoNo.Module.Settings;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;

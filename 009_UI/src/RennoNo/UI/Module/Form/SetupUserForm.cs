@@ -17,6 +17,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using AGInterfaces;
 using AGInterfaces.UI;
+using IAutoGRAPHShell = AGInterfaces.UI.IAutoGRAPHShell;
 using RennoNo.Module.Settings;
 using ServerProtocol;
 using ServerProtocol.Structure;

@@ -1,5 +1,3 @@
-using AGInterfaces.Extantions;
-using ServerProtocol.Exceptions;
 using System;
 using System.Collections.Generic;
 using System.IO;

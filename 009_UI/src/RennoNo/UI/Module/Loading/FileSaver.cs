@@ -1,4 +1,3 @@
-using RennoNo.Common;
 using ServerProtocol.Structure;
 
 namespace RennoNo.UI.Module.Loading

@@ -20,7 +20,7 @@ namespace RennoNo.UI.Module.Loading {
         /// search pattern.
         /// </summary>
         private static readonly string FileNameFormat = string.Format(
-                "{{0}}{1}{{1}}{{2}}", BinaryFile.NumberParameterFormat, '-', DateTimeFormat);
+                "{{0:{0}}}{1}{{1:{2}}}", BinaryFile.NumberParameterFormat, '-', DateTimeFormat);
 
         private AGInterfaces.IAutoGRAPHShell shellProvider;
         private readonly ISortTypeController sortTypeController;
@@ -454,8 +454,8 @@ namespace RennoNo.UI.Module.Loading {
         private bool IsSortingEnabled(Tuple<int, Guid> serialNumberAndGuid) {
             if (serialNumberAndGuid == null) return false;
 
-            var settings = (DataSortSettings) ShellProvider.GetMySettings(
-                SettingsType.DataSort, ElementType.Device, serialNumberAndGuid.Item2);
+            var settings = AutoGraphSettingsExtensions.FirstSettingOfType<DataSortSettings>(ShellProvider.GetMySettings(
+                SettingsType.DataSort, ElementType.Device, serialNumberAndGuid.Item2));
 
             return settings.SortData;
         }

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using AGInterfaces;
 using AGInterfaces.UI;
+using IAutoGRAPHShell = AGInterfaces.UI.IAutoGRAPHShell;
 using RennoNo.UI.Properties;
 using DevExpress.Utils;
 using DevExpress.XtraBars.Alerter;

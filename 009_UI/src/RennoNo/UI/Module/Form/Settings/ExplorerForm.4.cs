@@ -7,7 +7,6 @@ namespace RennoNo.UI.Module.Form.Settings
     using System.Linq;
     using System.Windows.Forms;
     using AGInterfaces.UI;
-    using RennoNo.Settings;
     using DevExpress.Utils;
     using DevExpress.XtraEditors;
     using DevExpress.XtraGrid;

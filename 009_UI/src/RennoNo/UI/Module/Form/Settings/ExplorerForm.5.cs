@@ -10,7 +10,6 @@ using ServerProtocol;
 using ServerProtocol.Structure;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraBars;
-using DevExpress.XtraPrinting.Native;
 
 namespace RennoNo.UI.Module.Form.Settings
 {

@@ -1,12 +1,8 @@
 using AGInterfaces.Operation.FileLoaders.Binary;
 using AGInterfaces.UI;
-using RennoNo.Tools;
-using RennoNo.UI.Extensions;
-using RennoNo.UI.Extensions.Layout;
 using RennoNo.UI.Module.Form.ExplorerItems;
 using RennoNo.UI.Module.Loading;
 using RennoNo.UI.Module.Loading.LoadingTask;
-using RennoNo.UI.Tools;
 using DevExpress.Utils;
 using DevExpress.Utils.Layout;
 using DevExpress.XtraBars;

@@ -1,14 +1,9 @@
 using RennoNo;
-using RennoNo.Module.Exceptions;
-using RennoNo.Module.Loading;
 using RennoNo.Module.Settings;
-using RennoNo.Module.Tasks;
-using RennoNo.Module.Utils;
 using RennoNo.UI.Controls;
 using RennoNo.UI.Module.Form.ExplorerItems;
 using RennoNo.UI.Module.Form.Settings;
 using RennoNo.UI.Module.Loading;
-using RennoNo.UI.Module.Tasks;
 using RennoNo.UI.Properties;
 using AGInterfaces;
 using AGInterfaces.UI;

@@ -6,7 +6,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
     /// Immutable record of one file transfer: setters are private, so every value is fixed at
     /// construction. The constructor takes the type last, unlike the property order.
     /// </summary>
-    public class FileLoadedInfo
+    public partial class FileLoadedInfo
     {
         public int DeviceSerialNumber { get; private set; }
         public DateTime Date { get; private set; }

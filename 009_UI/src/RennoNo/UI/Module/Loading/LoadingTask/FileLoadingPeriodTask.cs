@@ -2,8 +2,6 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
-using RennoNo.UI.Module.Logging.LogMessageTranslator;
-using AutoGRAPHShell.Module;
 using DevExpress.Utils;
 using NLog;
 using ServerProtocol;
@@ -12,6 +10,7 @@ using ServerProtocol.Universal;
 using ServerProtocol.Universal.Requests;
 using TKCommon.Extensions;
 
+using ExclusiveDeviceDirectoryLocker = System.Object;
 namespace RennoNo.UI.Module.Loading.LoadingTask
 {
   public class FileLoadingPeriodTask : FileLoadingTask

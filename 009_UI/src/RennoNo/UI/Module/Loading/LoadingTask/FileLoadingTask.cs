@@ -1,7 +1,5 @@
-using AGInterfaces.UI.Form.Vector;
 using RennoNo.UI.Module.Form.Settings;
 using ServerProtocol;
-using ServerProtocol.Commands;
 using ServerProtocol.Structure;
 using ServerProtocol.Universal;
 using ServerProtocol.Universal.Requests;
@@ -13,7 +11,7 @@ using System.Threading.Tasks;
 
 namespace RennoNo.UI.Module.Loading.LoadingTask
 {
-    public abstract class FileLoadingTask : FileLoadingTaskBase
+    public abstract partial class FileLoadingTask : FileLoadingTaskBase
     {
         protected const bool WriteDebug = false;
         private const int attemptsInterval = 3000;

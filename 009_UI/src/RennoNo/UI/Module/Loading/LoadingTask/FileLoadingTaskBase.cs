@@ -10,7 +10,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
   /// Every state change made through the control methods happens under ControlLocker, and the
   /// subclass hooks are called while that lock is held.
   /// </summary>
-  public abstract class FileLoadingTaskBase : IFileLoadingTask
+  public abstract partial class FileLoadingTaskBase : IFileLoadingTask
   {
     [NotNull] private readonly string id;
 

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using RennoNo.Module.Exception;
-using RennoNo.UI.Module.Form.Exception;
 using NLog;
 using ServerProtocol;
 

@@ -19,6 +19,8 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
 		/// Stopped is 8|16|32 = 56; test it with (Status &amp; Stopped) != 0, because plain
 		/// equality misses single end states.
 		/// </summary>
-		Stopped = Canceled | Failed | Completed
+		Stopped = Canceled | Failed | Completed,
+		/// <summary>A cancel was asked while the task was being controlled.</summary>
+		CancelRequester = 64
 	}
 }

@@ -6,6 +6,8 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
 		/// Full loads everything; Delta loads only what is new.
 		/// </summary>
 		Full,
-		Delta
+		Delta,
+		/// <summary>Only the files whose size differs from the copy here are fetched.</summary>
+		Fast
 	}
 }

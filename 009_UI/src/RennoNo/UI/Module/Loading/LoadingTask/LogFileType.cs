@@ -9,6 +9,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
 		/// None is the default value.
 		/// </summary>
 		None,
+		Empty = None,
 		/// <summary>
 		/// Bin - список всех файлов устройства.
 		/// </summary>

@@ -1,9 +1,6 @@
 namespace RennoNo.UI.Module.Loading.LoadingTask
 {
-    using AGTools;
-    using RennoNo.UI.Event;
-    using DeviceDataLoader.Module;
-    using ServerDeviceManager;
+    using JetBrains.Annotations;
     using ServerProtocol;
     using ServerProtocol.Universal;
     using System;
@@ -15,7 +12,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
     /// <summary>
     /// Photo Loading Task
     /// </summary>
-    public abstract class PhotoLoadingTaskBase : FileLoadingTaskBase
+    public abstract partial class PhotoLoadingTaskBase : FileLoadingTaskBase
     {
         private const bool _writeDebugLog = true;
 

@@ -13,7 +13,7 @@ using ServerProtocol;
 
 namespace RennoNo.UI.Module.Loading.LoadingTask
 {
-	public class SelectedFileLoadingTask : FileLoadingTask
+	public partial class SelectedFileLoadingTask : FileLoadingTask
 	{
 		private readonly List<DeviceFilesRequest> requests;
 		private string name = "Выделенная загрузка";

@@ -11,7 +11,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask.AdditionalLoading
 {
     public class LogLoadingTaskAll : LogLoadingTaskBase
     {
-        public LogLoadingTaskAll(Universal.IFileManager fileManager, ICommonFileProvider fileProvider, IEnumerable<int> devices) : base(fileManager, fileProvider, devices, LoadingMode.Delta)
+        public LogLoadingTaskAll(ServerProtocol.Universal.IFileManager fileManager, ICommonFileProvider fileProvider, IEnumerable<int> devices) : base(fileManager, fileProvider, devices, LoadingMode.Delta)
         {
 
         }

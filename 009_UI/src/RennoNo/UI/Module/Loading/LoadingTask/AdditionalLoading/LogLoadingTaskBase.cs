@@ -10,7 +10,7 @@ using TKCommon.Extensions;
 
 namespace RennoNo.UI.Module.Loading.LoadingTask.AdditionalLoading {
 
-    public abstract class LogLoadingTaskBase : FileLoadingTaskBase {
+    public abstract partial class LogLoadingTaskBase : FileLoadingTaskBase {
 
         protected const CommonFileType CommonFileType = ServerProtocol.Universal.CommonFileType.Log;
         protected internal const string Directory = @"log\";

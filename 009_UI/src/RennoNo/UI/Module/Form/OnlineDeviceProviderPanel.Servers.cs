@@ -1,0 +1,13 @@
+using System.Linq;
+
+namespace RennoNo.UI.Module.Form
+{
+    public partial class OnlineDeviceProviderPanel
+    {
+        /// <summary>The panel of the server at the host; null when there is none.</summary>
+        private OnlineDeviceProviderServer bgh(string host)
+        {
+            return CurrentServers.FirstOrDefault(server => server.Host == host);
+        }
+    }
+}
