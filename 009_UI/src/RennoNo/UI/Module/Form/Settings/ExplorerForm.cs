@@ -321,6 +321,7 @@ namespace RennoNo.UI.Module.Form.Settings
         private int ageOfOldData;
         private string moduleName;
 
+#if false // the designer part (ExplorerForm.Designer.cs) declares these controls: one copy is built
         private IContainer components;
         private BreadCrumbEdit breadCrumb;
         private GridControl gridControl;
@@ -400,6 +401,7 @@ namespace RennoNo.UI.Module.Form.Settings
         private GridColumn countColumn2;
         private GridColumn lastSeenColumn;
         private GridColumn fileCountColumn;
+#endif
 
         public ExplorerForm()
         {
