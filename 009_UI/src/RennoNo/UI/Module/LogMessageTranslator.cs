@@ -199,7 +199,7 @@ namespace RennoNo.UI.Module
         }
     }
 
-    public class FileSizeLogMessageTranslator : ILogMessageTranslator
+    public partial class FileSizeLogMessageTranslator : ILogMessageTranslator
     {
         /// <summary>
         /// {0} is the file and {1} the size limit in megabytes; both come from the message
