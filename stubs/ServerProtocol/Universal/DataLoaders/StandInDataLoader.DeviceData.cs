@@ -56,11 +56,11 @@ namespace ServerProtocol.Universal.DataLoaders
                         }
                         break;
                 }
-                // Asked only for sizes (FilesFast), the files come without their bytes.
+                // Asked for the list (Files), the files come with their sizes only; otherwise with their bytes.
                 foreach (var pair in asked)
                 {
                     var file = pair.Item1;
-                    if (type != RequestType.FilesFast)
+                    if (type != RequestType.Files)
                     {
                         var bytes = StandInDeviceFiles.Read(file.DeviceSerialNumber, null, file.ServerName) ?? new byte[0];
                         var offset = Math.Min(pair.Item2, bytes.Length);
