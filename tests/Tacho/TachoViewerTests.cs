@@ -131,15 +131,23 @@ namespace Tests.Tacho
         {
             var panel = Panel();
             string pin = null;
-
-            Answering(form =>
+            // the program's settings, as the program has them while its panels paint in the dialog's loop
+            object previous = ModuleJobsHostingTests.State("AppSettings", added.Settings);
+            try
             {
-                var dialog = form as EnterPinCode;
-                if (dialog == null) return false;
-                dialog.txPIN.Text = "4711";
-                dialog.DialogResult = DialogResult.OK;
-                return true;
-            }, () => pin = (string)Call(panel, "getIdFromEf0201", Tachograph.TA_CardType.Driver, "IVANOV IVAN", DateTime.Today, "", "", "", 3));
+                Answering(form =>
+                {
+                    var dialog = form as EnterPinCode;
+                    if (dialog == null) return false;
+                    dialog.txPIN.Text = "4711";
+                    dialog.DialogResult = DialogResult.OK;
+                    return true;
+                }, () => pin = (string)Call(panel, "getIdFromEf0201", Tachograph.TA_CardType.Driver, "IVANOV IVAN", DateTime.Today, "", "", "", 3));
+            }
+            finally
+            {
+                ModuleJobsHostingTests.State("AppSettings", previous);
+            }
 
             Assert.Equal("4711", pin);
         }

@@ -5,10 +5,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Settings = RennoNo.Module.Settings;
-using ViewStatus = AGInterfaces.ViewStatus;
 using DevExpress.XtraGrid.Columns;
 using RennoNo.Module;
 using RennoNo.UI.Module.Loading;
+using LoadingTask = RennoNo.UI.Module.Loading.LoadingTask;
 
 #endregion
 
@@ -199,7 +199,7 @@ namespace RennoNo.UI.Module
         }
     }
 
-    public class FileSizeLogMessageTranslator : ILogMessageTranslator
+    public partial class FileSizeLogMessageTranslator : ILogMessageTranslator
     {
         /// <summary>
         /// {0} is the file and {1} the size limit in megabytes; both come from the message

@@ -1,14 +1,9 @@
 using RennoNo;
-using RennoNo.Module.Exceptions;
-using RennoNo.Module.Loading;
 using RennoNo.Module.Settings;
-using RennoNo.Module.Tasks;
-using RennoNo.Module.Utils;
 using RennoNo.UI.Controls;
 using RennoNo.UI.Module.Form.ExplorerItems;
 using RennoNo.UI.Module.Form.Settings;
 using RennoNo.UI.Module.Loading;
-using RennoNo.UI.Module.Tasks;
 using RennoNo.UI.Properties;
 using AGInterfaces;
 using AGInterfaces.UI;
@@ -326,6 +321,7 @@ namespace RennoNo.UI.Module.Form.Settings
         private int ageOfOldData;
         private string moduleName;
 
+#if false // the designer part (ExplorerForm.Designer.cs) declares these controls: one copy is built
         private IContainer components;
         private BreadCrumbEdit breadCrumb;
         private GridControl gridControl;
@@ -405,6 +401,7 @@ namespace RennoNo.UI.Module.Form.Settings
         private GridColumn countColumn2;
         private GridColumn lastSeenColumn;
         private GridColumn fileCountColumn;
+#endif
 
         public ExplorerForm()
         {
