@@ -22,6 +22,8 @@ namespace AGInterfaces
         public string[] deletedAreaFiles;
         /// <summary>Time of each record, in time order.</summary>
         public DateTime[] udt;
+        /// <summary>Place of each record.</summary>
+        public Coordinates[] crds;
         /// <summary>Distance run from the first record up to each record, in metres.</summary>
         public double[] run;
         /// <summary>Calculated columns of the records, by parameter creation index (the column after a parameter's values holds their ValueUpdateType flags).</summary>
@@ -49,6 +51,7 @@ namespace AGInterfaces
             destination.tripsInfo = source.tripsInfo;
             destination.deletedAreaFiles = source.deletedAreaFiles;
             destination.udt = source.udt;
+            destination.crds = source.crds;
             destination.run = source.run;
             destination.tabular = source.tabular;
             destination.loadersInfo = source.loadersInfo;

@@ -94,7 +94,6 @@ namespace AGInterfaces
         PerMin,
         KmPerHour,
         TRIP,
-        indicator,
         Measurement,
         Schema,
         ElementModule,
@@ -291,6 +290,8 @@ namespace AGInterfaces
         group = Module,
         BaseElement = Module,
         System = Module,
+        // the notifications module's own settings are its indicator's
+        indicator = Module,
         // a device as the shell's element trees and windows name it, and as modules name it
         device = Device,
         // The property card's lists: its core names them Object/GeoFence/Driver/Implement/Task, its UI Devices/GeoFences/....

@@ -13,6 +13,9 @@ namespace AGInterfaces
         public GroupNodeType Type { get; set; }
         public string Name { get; set; }
         public GroupOrElementInfo Parent { get; set; }
+
+        /// <summary>The name with the groups above it (GroupPath/Name).</summary>
+        public string FullName => GroupPath.Length == 0 ? Name : GroupPath + "/" + Name;
         public GroupOrElementInfo[] Children { get; set; }
         public int ImageIndex { get; set; }
         public int hue { get; set; }

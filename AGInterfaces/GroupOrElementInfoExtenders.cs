@@ -17,5 +17,15 @@ namespace AGInterfaces
                 node.Children = children.Length > 0 ? children : null;
             }
         }
+
+        /// <summary>The node and every node under it, depth first.</summary>
+        public static IEnumerable<GroupOrElementInfo> ToList(this GroupOrElementInfo node)
+        {
+            yield return node;
+            if (node.Children != null)
+                foreach (var child in node.Children)
+                    foreach (var item in child.ToList())
+                        yield return item;
+        }
     }
 }

@@ -18,6 +18,8 @@ namespace AGInterfaces
         public bool stationary;
         public FinalFields finalFields = new FinalFields();
         public SortedDictionary<string, object> finalParams;
+        /// <summary>The final values by parameter creation index, one value each (the column after a parameter's value holds its ValueUpdateType flags).</summary>
+        public Array[] final;
         public SortedDictionary<string, DevSwitchPrmStatusInfo> finalStatuses;
         public SourceInfo[] sourceInfoArray;
 

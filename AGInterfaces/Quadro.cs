@@ -13,6 +13,9 @@ namespace AGInterfaces
         public T Third;
         public T Fourth;
 
+        /// <summary>The first value (q1).</summary>
+        public T q1 => First;
+
         public static readonly Quadro<T> Empty = default(Quadro<T>);
 
         public Quadro(T first, T second, T third, T fourth)

@@ -10,5 +10,7 @@ namespace AutoGRAPHMonitor
         Normal = 0b0000_0001,
         Warning = 0b0000_0010,
         Error = 0b0000_0100,
+        Information = Normal,
+        Greater = Warning,
     }
 }

@@ -21,7 +21,7 @@ namespace AutoGRAPHMonitor
             , Func<Coordinates, string> getAddress
             , IDataViewerFormatters dataViewerFormatters
             , InitComputeInfo initComputeInfo
-            , IDisposable addrBase)
+            , IDisposable addrBase = null)
         {
             this.ShellProvider = shellProvider;
             this.GetAddress = getAddress;

@@ -30,7 +30,7 @@ namespace AutoGRAPHMonitor
         public int IDCAR;
         public readonly int Serial;
         public readonly Guid ElementID;
-        public OnlineInfo Online;
+        public OnlineInfo oi;
         public DateTime LastDataTime;
         public Coordinates LastCoords;
         public DateTime LastUDT;

@@ -135,7 +135,7 @@ namespace AutoGRAPHMonitor
                     if (eType == ElementType.device)
                         return new IAutoGRAPHSettings[] { new ElmIndSettings { Rules = new List<RuleSetting>() } };
                     return null;
-                case SettingsType.Module:
+                case SettingsType.Individual:
                     // Only indicator module settings get defaults. Validation later relies on this
                     // branch returning a ModIndSettings for the indicator type.
                     if (eType == ElementType.indicator)
@@ -204,7 +204,7 @@ namespace AutoGRAPHMonitor
                 // This reuses the defaults from GetSettingsObject. The First() call depends on
                 // that method returning a ModIndSettings for indicator modules.
                 s.Behaviors = ((IAutoGRAPHModule)this)
-                    .GetSettingsObject(null, SettingsType.Module, ElementType.indicator)
+                    .GetSettingsObject(null, SettingsType.Individual, ElementType.indicator)
                     .OfType<ModIndSettings>()
                     .First().Behaviors;
                 wereChanges = true;

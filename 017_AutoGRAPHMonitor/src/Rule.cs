@@ -26,7 +26,9 @@ namespace AutoGRAPHMonitor
     {
         Start = 0,
         End = 1,
-        Both = 2
+        Both = 2,
+        In = Start,
+        Out = End
     }
 
     /// <summary>
@@ -40,7 +42,8 @@ namespace AutoGRAPHMonitor
         MoreThan = 3,
         Range = 4,
         List = 5,
-        NotList = 6
+        NotList = 6,
+        LessThanEqual = 7
     }
 
 }

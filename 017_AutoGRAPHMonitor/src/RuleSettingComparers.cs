@@ -4,7 +4,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 namespace AutoGRAPHMonitor
 {
-    public static class RuleSettingComparers
+    public static partial class RuleSettingComparers
     {
         /// <summary>
         /// The arguments are the current reading, the previous reading (null when there is none)

@@ -6,7 +6,7 @@ namespace AutoGRAPHMonitor
     public sealed partial class RuleValueAccumulator
     {
 
-        public void Append(Guid ruleID, DateTime date, object outValue)
+        public void SetValue(Guid ruleID, object outValue, DateTime date)
         {
 
             // The value and date for a rule are written under two different locks, one after the
@@ -19,8 +19,8 @@ namespace AutoGRAPHMonitor
                     }),
                 () =>
                 {
-                    _lockerValue.SelfCatchWrite(() => _dcValue.Add(ruleID, outValue));
-                    _lockerDate.SelfCatchWrite(() => _dcDateInserted.Add(ruleID, date));
+                    _lockerValue.SelfCatchWrite(() => _dcValue[ruleID] = outValue);
+                    _lockerDate.SelfCatchWrite(() => _dcDateInserted[ruleID] = date);
                 });
 
         }

@@ -7,7 +7,7 @@ namespace AutoGRAPHMonitor
     /// Carries the parameter being checked and the per-rule switch statuses into every comparer
     /// call; a null SwitchStatuses selects plain integer comparison.
     /// </summary>
-    public class ValidatorParams
+    public partial class ValidatorParams
     {
         const double Epsilon = 0.00001;
         public readonly DevPrmInfo Parm;

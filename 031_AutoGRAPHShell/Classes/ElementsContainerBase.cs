@@ -28,6 +28,7 @@ namespace AutoGRAPHShell.Classes
                 case ElementType.Device:
                 case ElementType.Devices:
                 case ElementType.eDevice:
+                case ElementType.Point: // a device, as the notifications' rules name it
                     return Devices;
                 case ElementType.GeoFence:
                 case ElementType.Geofence:

@@ -248,6 +248,11 @@ namespace AutoGRAPHTacho
             }
         }
 
+        public IEnumerable<GetFileItem> GetFile(ResponseFileItem[] items) => GetFile(items, null);
+
+        /// <summary>The server's file manager deletes no device files.</summary>
+        public IEnumerable<ResponseDeleteFile> DeleteFile(RequestDeleteFile[] files) => throw new NotSupportedException("The file manager deletes no device files.");
+
         private static ResponseFileItem ConvertToResponseFileGetter(int deviceId, ICommonFile file)
         {
             var result = new ResponseFileItem(file.Parent?.Name, file.Name)

@@ -16,8 +16,6 @@ namespace DataLoader
 
         public int Offset { get; }
 
-        public int Length { get; }
-
         /// <summary>Largest piece sent at once, in bytes; 0: all at once.</summary>
         public int SplitTo { get; set; }
     }

@@ -18,6 +18,23 @@ namespace System.Data.SQLite
             inner = (DbCommand)Activator.CreateInstance(Type.GetType(MonoCommandType, true));
         }
 
+        public SQLiteCommand(string commandText)
+            : this()
+        {
+            CommandText = commandText;
+        }
+
+        /// <summary>The command's parameters: the wrapped command's own ones and SQLiteParameters (handed on when it runs).</summary>
+        readonly SQLiteParameterCollection parameters = new SQLiteParameterCollection();
+
+        /// <summary>Hands the parameters on to the wrapped command.</summary>
+        void HandOnParameters()
+        {
+            inner.Parameters.Clear();
+            foreach (DbParameter parameter in parameters)
+                inner.Parameters.Add(parameter is SQLiteParameter own ? own.HandOn(inner) : parameter);
+        }
+
         public override string CommandText
         {
             get { return inner.CommandText; }
@@ -68,19 +85,19 @@ namespace System.Data.SQLite
             }
         }
 
-        protected override DbParameterCollection DbParameterCollection => inner.Parameters;
+        protected override DbParameterCollection DbParameterCollection => parameters;
 
         public override void Cancel() => inner.Cancel();
 
-        public override int ExecuteNonQuery() => inner.ExecuteNonQuery();
+        public override int ExecuteNonQuery() { HandOnParameters(); return inner.ExecuteNonQuery(); }
 
-        public override object ExecuteScalar() => inner.ExecuteScalar();
+        public override object ExecuteScalar() { HandOnParameters(); return inner.ExecuteScalar(); }
 
-        public override void Prepare() => inner.Prepare();
+        public override void Prepare() { HandOnParameters(); inner.Prepare(); }
 
         protected override DbParameter CreateDbParameter() => inner.CreateParameter();
 
-        protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) => inner.ExecuteReader(behavior);
+        protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) { HandOnParameters(); return inner.ExecuteReader(behavior); }
 
         protected override void Dispose(bool disposing)
         {

@@ -18,6 +18,19 @@ namespace System.Data.SQLite
             Inner = (DbConnection)Activator.CreateInstance(type);
         }
 
+        /// <param name="parseViaFramework">How the connection string is read (kept as the framework reads it).</param>
+        public SQLiteConnection(string connectionString, bool parseViaFramework)
+            : this()
+        {
+            ConnectionString = connectionString;
+        }
+
+        /// <summary>Makes an empty database file.</summary>
+        public static void CreateFile(string databaseFileName)
+        {
+            IO.File.WriteAllBytes(databaseFileName, new byte[0]);
+        }
+
         public override string ConnectionString
         {
             get { return Inner.ConnectionString; }

@@ -139,6 +139,7 @@ namespace Tests.Hosting
         [InlineData("AutoGRAPHFieldsProcessing.UI", AGInterfaces.SettingsType.Individual, "FieldsProcessingModIndOptSheet")]
         [InlineData("AutoGRAPHVehicleCard.UI", AGInterfaces.SettingsType.Common, "VehicleCardModComOptSheet")]
         [InlineData("VeldaRel.UI", AGInterfaces.SettingsType.Individual, "ChatModIndOptPathsSheet")]
+        [InlineData("AutoGRAPHMonitor.UI", AGInterfaces.SettingsType.Individual, "ModIndSheet")]
         public void ModulesSettingsSheetOpensInTheOptionsWindow(string assembly, AGInterfaces.SettingsType kind, string sheet)
         {
             MainWindow();

@@ -51,6 +51,11 @@ namespace DevExpress.Utils
         public string ActiveHint { get; private set; } = string.Empty;
 
         /// <summary>Shows the text with its title at a screen point, over the form under that point.</summary>
+        public void ShowHint(string toolTip, System.Drawing.Point screenPoint)
+        {
+            ShowHint(toolTip, null, screenPoint);
+        }
+
         public void ShowHint(string toolTip, string title, System.Drawing.Point screenPoint)
         {
             ActiveHint = toolTip ?? string.Empty;

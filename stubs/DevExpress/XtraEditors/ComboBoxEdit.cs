@@ -46,6 +46,9 @@ namespace DevExpress.XtraEditors
 
         public event EventHandler EditValueChanged;
 
+        /// <summary>A button of the editor was pressed (the stand-in shows only the drop-down button, which opens the list).</summary>
+        public event ButtonPressedEventHandler ButtonClick;
+
         /// <summary>Raised before the list drops down; a handler may fill the items or cancel the drop-down.</summary>
         public event System.ComponentModel.CancelEventHandler QueryPopUp;
 

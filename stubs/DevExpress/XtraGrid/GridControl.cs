@@ -87,7 +87,10 @@ namespace DevExpress.XtraGrid
             table.CellMouseClick += (s, e) =>
             {
                 if (e.RowIndex >= 0)
+                {
                     (MainView as GridView)?.RaiseRowClick(e, e.RowIndex);
+                    (MainView as GridView)?.RaiseRowCellClick(e, e.RowIndex, e.ColumnIndex);
+                }
             };
             table.CellEndEdit += (s, e) => (MainView as GridView)?.RaiseRowUpdated(e.RowIndex);
             table.SelectionChanged += (s, e) => (MainView as GridView)?.RaiseSelectionChanged();

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using AGInterfaces;
 using AGInterfaces.Extenders;
 using AGInterfaces.UI;
+using IAutoGRAPHShell = AGInterfaces.IAutoGRAPHShell;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraLayout;
@@ -72,7 +73,7 @@ namespace AutoGRAPHMonitor.UI
         internal void Initialize(IAutoGRAPHShell shell, Dictionary<string, LookUpEditItem[]> items)
         {
             this.Shell = shell;
-            ListViewItemFactory.jh(this.lstVAttacheFields, items);
+            ListViewItemFactory.BindPrescribedValues(this.lstVAttacheFields, items);
         }
         #endregion
 

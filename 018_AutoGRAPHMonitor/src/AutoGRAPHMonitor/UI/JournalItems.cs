@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Generic;
 using DevExpress.Utils;
-using AutoGRAPHMonitor.Common;
-using AutoGRAPHMonitor.Engines.Notification;
 using DevExpress.XtraGrid.Columns;
 using MsgPack.Serialization;
 using MsgPack;
-using Antares.Snmp;
-using AutoGRAPHMonitor.Common.Records;
 
 namespace AutoGRAPHMonitor.UI
 { 

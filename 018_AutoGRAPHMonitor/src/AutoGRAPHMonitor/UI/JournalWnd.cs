@@ -9,6 +9,7 @@ using System.Threading;
 using System.Windows.Forms;
 using AGInterfaces;
 using AGInterfaces.UI;
+using IAutoGRAPHShell = AGInterfaces.IAutoGRAPHShell;
 using AutoGRAPHMonitor;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Columns;
@@ -434,9 +435,9 @@ create index IX_Events_DT on Events (DT asc);
             // Идентификатор схемы для которой пишем журнал
             schemaUID = _schemaUID;
             // The path is source\schemaUID\Journal.sqlite3; OpenConnection builds the same path,
-            // so both must change together. The schema folder is not created here and has to exist
-            // already.
+            // so both must change together. The schema folder is made here when missing.
             string connectionPath = source + Path.DirectorySeparatorChar + schemaUID + Path.DirectorySeparatorChar + "Journal.sqlite3";
+            Directory.CreateDirectory(Path.GetDirectoryName(connectionPath));
             // соединение
             connectionWrite = new SQLiteConnection(new SQLiteConnectionStringBuilder { DataSource = connectionPath, BinaryGUID = true }.ToString(), true);
             // если файла нет или он пуст, то создать его

@@ -2,6 +2,7 @@ namespace AutoGRAPHMonitor.UI
 {
     using AGInterfaces;
     using AGInterfaces.UI;
+using IAutoGRAPHShell = AGInterfaces.IAutoGRAPHShell;
     using DevExpress.XtraEditors.Controls;
     using System;
     using System.IO;

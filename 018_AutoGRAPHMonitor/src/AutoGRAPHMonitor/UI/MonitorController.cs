@@ -5,10 +5,9 @@ using System.Diagnostics;
 using System.Linq;
 using System.Runtime.Remoting.Messaging;
 using System.Threading;
-using AddressBase;
 using AGInterfaces;
 using TKCommon;
-using static AutoGRAPHMonitor.UI.ExtendersPrepareMessage;
+using static AutoGRAPHMonitor.ExtendersPrepareMessage;
 
 // ReSharper disable AccessToModifiedClosure
 
@@ -321,7 +320,7 @@ namespace AutoGRAPHMonitor.UI
             GroupOrElementInfo elementInfo, RuleContainer ruleContainer, NotifyInfo ni)
         {
             // подготавливаем сообщение
-            var pm = PrepareMessage(ruleContainer, elementInfo, ni, itemContainer);
+            var pm = ruleContainer.PrepareMessage(elementInfo, ni, itemContainer);
 
             {
                 var handler = Notified;

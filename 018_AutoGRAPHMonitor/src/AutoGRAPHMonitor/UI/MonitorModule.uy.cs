@@ -18,7 +18,7 @@ using IAutoGRAPHShell = AGInterfaces.IAutoGRAPHShell;
 
 namespace AutoGRAPHMonitor.UI
 {
-  public sealed class MonitorModule : AutoGRAPHMonitor.MonitorModule, AGInterfaces.UI.IViewer, AGInterfaces.UI.IAutoGRAPHModule, AGInterfaces.IAutoGRAPHModule, AGInterfaces.IViewer
+  public sealed partial class MonitorModule : AutoGRAPHMonitor.MonitorModule, AGInterfaces.UI.IViewer, AGInterfaces.UI.IAutoGRAPHModule, AGInterfaces.IAutoGRAPHModule, AGInterfaces.IViewer
   {
     AudioPlayerCache audioPlayers;
     MonitorPanel[] panels;
@@ -134,7 +134,7 @@ namespace AutoGRAPHMonitor.UI
       controller.waitTimeout = tempSettings.FinalCheckPeriod;
       showFullGroup = tempSettings.ShowFullGroup;
       foreach (MonitorPanel panel in ((AGInterfaces.UI.IAutoGRAPHShell) shell).GetMyPanels()?.OfType<MonitorPanel>()?.ToArray<MonitorPanel>() ?? Array.Empty<MonitorPanel>())
-        panel.ApplyConfiguration(tempSettings);
+        panel.ApplyConfiguration(controller.GetCustomProps(), tempSettings);
     }
 
     void StartWatcher()
@@ -145,8 +145,8 @@ namespace AutoGRAPHMonitor.UI
       var moduleInfoArray = shellProvider.GetModulesGuidArray(p => p is AGInterfaces.IDeviceProvider).Select<Guid, ModuleInfo>(new Func<Guid, ModuleInfo>(FindModuleInfo)).ToArray<ModuleInfo>();
       if (!moduleInfoArray.Any<ModuleInfo>())
       {
-        shellProvider.Logger.LogWarn(Resources.NoLoaders, Array.Empty<object>());
-        ((AGInterfaces.UI.IAutoGRAPHShell) shellProvider).ShowPopup(Resources.Error, Resources.NoLoaders, true);
+        shellProvider.Logger.LogWarn(str_NoLoaders, Array.Empty<object>());
+        ((AGInterfaces.UI.IAutoGRAPHShell) shellProvider).ShowPopup(str_Error, str_NoLoaders, true);
       }
       else
       {
@@ -199,9 +199,9 @@ namespace AutoGRAPHMonitor.UI
       ModuleInfo moduleInfo = shellProvider.GetModuleInfo(shellProvider.GetModulesGuidArray(p => p is AGInterfaces.IDeviceSelector).FirstOrDefault<Guid>());
       if (moduleInfo == null)
       {
-        string message = string.Format(Resources.NotFound, StringResourceCache.LookupString(15476));
+        string message = string.Format(str_NotFound, StringResourceCache.LookupString(15476));
         shellProvider.Logger.LogWarn(message, Array.Empty<object>());
-        ((AGInterfaces.UI.IAutoGRAPHShell) shellProvider).ShowPopup(Resources.Error, message, false);
+        ((AGInterfaces.UI.IAutoGRAPHShell) shellProvider).ShowPopup(str_Error, message, false);
         // With no device selector module, nothing can be monitored, so an empty serial set is
         // returned and the shared containers are left untouched.
         return new HashSet<int>();

@@ -4,7 +4,6 @@ using System.Linq;
 
 using AGInterfaces;
 using AGInterfaces.Extenders;
-using AutoGRAPHMonitor.Extenders;
 
 namespace AutoGRAPHMonitor.UI
 {
@@ -183,7 +182,7 @@ namespace AutoGRAPHMonitor.UI
                 ruleContainer.shellProvider,
                 GetAddress,
                 dataViewerFormatters,
-                arr.computeInfo
+                arr.computeInfo as InitComputeInfo
             );
 
             // ExecType Both keeps every switch point. In and Out keep only points of the matching
@@ -264,7 +263,7 @@ namespace AutoGRAPHMonitor.UI
                 );
 
             //------------------------------------------------------------------------
-            var getValueHelpers = new GetValueHelpers(shellProvider, GetAddress, dataViewerFormatters, arr.computeInfo);
+            var getValueHelpers = new GetValueHelpers(shellProvider, GetAddress, dataViewerFormatters, arr.computeInfo as InitComputeInfo);
             // Final values are checked before the tabular data on every call, whether or not
             // tabular data is present.
             if (ic.oi.final != null && arr.finalPrmsGroupInfoArray != null)

@@ -3,6 +3,7 @@ namespace AutoGRAPHMonitor.UI
 using AGInterfaces;
 using AGInterfaces.Extenders;
 using AGInterfaces.UI;
+using IAutoGRAPHShell = AGInterfaces.IAutoGRAPHShell;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
 using System;

@@ -49,6 +49,20 @@ namespace DevExpress.XtraBars.Alerter
 
         protected override bool ShowWithoutActivation => true;
 
+        /// <summary>The painter that draws the window's content.</summary>
+        protected virtual AlertPainter CreatePainter()
+        {
+            return new AlertPainter(this);
+        }
+
+        private AlertPainter painter;
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            (painter ?? (painter = CreatePainter())).Draw(new DevExpress.Utils.Drawing.GraphicsCache(e.Graphics));
+        }
+
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);

@@ -16,6 +16,16 @@ namespace DevExpress.XtraBars.Alerter
             HotTrackedText = hotTrackedText;
         }
 
+        public AlertInfo(string caption, string text, string hotTrackedText, Image image) : this(caption, text, hotTrackedText)
+        {
+            Image = image;
+        }
+
+        public AlertInfo(string caption, string text, string hotTrackedText, Image image, object tag) : this(caption, text, hotTrackedText, image)
+        {
+            Tag = tag;
+        }
+
         public string Caption { get; set; }
         public string Text { get; set; }
         /// <summary>The text the alert's body stands for when clicked (a link, for instance).</summary>

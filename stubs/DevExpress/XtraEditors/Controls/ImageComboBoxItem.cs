@@ -26,6 +26,18 @@ namespace DevExpress.XtraEditors.Controls
         {
         }
 
+        /// <summary>An item with its text and a number for its value.</summary>
+        public ImageComboBoxItem(string description, int value)
+            : this(description, (object)value)
+        {
+        }
+
+        /// <summary>An item for a value of any kind shown by its image (its text is the value's).</summary>
+        public ImageComboBoxItem(object value, int imageIndex)
+            : this(System.Convert.ToString(value, System.Globalization.CultureInfo.CurrentCulture), value, imageIndex)
+        {
+        }
+
         public string Description { get; set; }
 
         public object Value { get; set; }

@@ -20,6 +20,9 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 
         public ValidationMode ValidationMode { get; set; } = ValidationMode.Auto;
 
+        /// <summary>Whether editors that are not shown are checked too.</summary>
+        public bool ValidateHiddenControls { get; set; } = true;
+
         private readonly Dictionary<Control, ValidationRuleBase> rules = new Dictionary<Control, ValidationRuleBase>();
         private ErrorProvider errors;
 

@@ -12,5 +12,8 @@ namespace DevExpress.XtraEditors.Repository
 
         public RadioGroupItemCollection Items { get; } = new RadioGroupItemCollection();
         public BorderStyles BorderStyle { get; set; }
+
+        /// <summary>The columns the items are laid out in (kept as a setting).</summary>
+        public int Columns { get; set; }
     }
 }

@@ -23,6 +23,9 @@ namespace DevExpress.XtraGrid.Columns
         public int AbsoluteIndex => Owner?.IndexOf(this) ?? -1;
         internal GridColumnCollection Owner;
         public int Width { get; set; } = 75;
+
+        /// <summary>The width the column is shown with.</summary>
+        public int VisibleWidth => Width;
         /// <summary>Narrowest and widest the user may size the column (0: no limit).</summary>
         public int MinWidth { get; set; } = 20;
         public int MaxWidth { get; set; }

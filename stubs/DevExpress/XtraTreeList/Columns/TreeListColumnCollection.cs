@@ -16,6 +16,11 @@ namespace DevExpress.XtraTreeList.Columns
 
         public int Count => columns.Count;
 
+        public void Clear()
+        {
+            columns.Clear();
+        }
+
         public TreeListColumn this[int index] => columns[index];
 
         public TreeListColumn this[string fieldName] => columns.Find(c => c.FieldName == fieldName);

@@ -358,6 +358,15 @@ namespace DevExpress.XtraGrid.Views.Grid
             RowClick?.Invoke(this, new RowClickEventArgs(e, rowHandle));
         }
 
+        /// <summary>Raised when a cell is clicked.</summary>
+        public event RowCellClickEventHandler RowCellClick;
+
+        internal void RaiseRowCellClick(MouseEventArgs e, int rowHandle, int shownIndex)
+        {
+            GridColumn[] shown = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToArray();
+            RowCellClick?.Invoke(this, new RowCellClickEventArgs(e, rowHandle, shownIndex >= 0 && shownIndex < shown.Length ? shown[shownIndex] : null));
+        }
+
         /// <summary>
         /// The group a data row is in: the rows are grouped by the values of the first GroupCount
         /// SortInfo columns, and the k-th group (in list order) has the handle -(k + 1). A row of an

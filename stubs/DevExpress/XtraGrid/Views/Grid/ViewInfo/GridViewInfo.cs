@@ -30,5 +30,16 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
                 height += table.ColumnHeadersHeight;
             return Math.Min(height, viewRect.Height);
         }
+
+        /// <summary>Where the cell of the row and column is shown on the table; null when it is not shown.</summary>
+        public GridCellInfo GetGridCellInfo(int rowHandle, DevExpress.XtraGrid.Columns.GridColumn column)
+        {
+            DataGridView table = view.GridControl?.Table;
+            var shown = view.Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList();
+            int columnIndex = shown.IndexOf(column);
+            if (table == null || rowHandle < 0 || rowHandle >= table.Rows.Count || columnIndex < 0 || columnIndex >= table.Columns.Count)
+                return null;
+            return new GridCellInfo(column, rowHandle, table.GetCellDisplayRectangle(columnIndex, rowHandle, false));
+        }
     }
 }
