@@ -93,7 +93,6 @@ namespace AGInterfaces
         PerMin,
         KmPerHour,
         TRIP,
-        indicator,
         Measurement,
         Schema,
         ElementModule,
@@ -290,6 +289,8 @@ namespace AGInterfaces
         group = Module,
         BaseElement = Module,
         System = Module,
+        // the notifications module's own settings are its indicator's
+        indicator = Module,
         // a device as the shell's element trees and windows name it, and as modules name it
         device = Device,
         // the device groups as the satellite messaging module names them
