@@ -5,6 +5,7 @@ namespace InternetMaps
     {
         RoadMap,
         BingMap,
-        MapBoxImageCloud
+        MapBoxImageCloud,
+        MapBoxImageCloud100
     }
 }

@@ -30,6 +30,17 @@ namespace KML
             LineWidth = lineWidth;
         }
 
+        /// <summary>A copy of a style.</summary>
+        public KMLStyle(KMLStyle style)
+        {
+            FillColor = style.FillColor;
+            LineColor = style.LineColor;
+            LineWidth = style.LineWidth;
+            ID = style.ID;
+            Fill = style.Fill;
+            Line = style.Line;
+        }
+
         public KMLStyle(Color fillColor, Color lineColor, double lineWidth)
             : this(fillColor, lineColor, (float)lineWidth)
         {

@@ -35,6 +35,11 @@ namespace DevExpress.Utils
         public AppearanceOptions Options { get; } = new AppearanceOptions();
 
         /// <summary>The text colour, or the window text colour when none is set.</summary>
+        public Color GetBackColor()
+        {
+            return BackColor.IsEmpty ? SystemColors.Window : BackColor;
+        }
+
         public Color GetForeColor()
         {
             return ForeColor.IsEmpty ? SystemColors.WindowText : ForeColor;

@@ -13,6 +13,9 @@ namespace DevExpress.Utils.Drawing
 
         public Graphics Graphics { get; }
 
+        /// <summary>Drawing helpers on the cache's graphics.</summary>
+        public DevExpress.Utils.Paint.XPaint Paint { get; } = new DevExpress.Utils.Paint.XPaint();
+
         private readonly System.Collections.Generic.Dictionary<Color, Pen> pens = new System.Collections.Generic.Dictionary<Color, Pen>();
 
         /// <summary>A pen of the colour, made once per cache.</summary>

@@ -25,6 +25,12 @@ namespace DevExpress.XtraEditors.Repository
             set { maximum = value; OnPropertiesChanged(); }
         }
 
+        /// <summary>The middle tick's value (the stand-in draws no tick of its own for it).</summary>
+        public int Middle { get; set; }
+
+        /// <summary>The thumb's shape (the stand-in draws the Windows Forms thumb).</summary>
+        public ScrollThumbStyle ScrollThumbStyle { get; set; }
+
         public int LargeChange
         {
             get { return largeChange; }
