@@ -4,18 +4,18 @@ using AGInterfaces;
 internal partial class TripSegment
 {
     /// <summary>
-    /// Fills the segment. The constructors' callers hand the position first (latitude, longitude), then the speed,
-    /// the times, the trip and the distance; the last value (elevation or bearing) has no field.
+    /// Fills the segment as its readers take it: the position (latitude, longitude) is Coordinates, the third value
+    /// is the symbol's rotation in degrees (the layers read it as Latitude), then the times, the trip and the speed;
+    /// the last value (altitude or bearing, as the callers hand it) has no field.
     /// </summary>
-    private void Init(double latitude, double longitude, double speed, DateTime startTime, DateTime endTime, TimeSpan duration, TripInfo trip, double distance, double elevation)
+    private void Init(double latitude, double longitude, double heading, DateTime startTime, DateTime endTime, TimeSpan duration, TripInfo trip, double speed, double last)
     {
-        Latitude = latitude;
         Coordinates.SetIntermediateCoordinates(latitude, longitude);
-        Speed = speed;
+        Latitude = heading;
         StartTime = startTime;
         EndTime = endTime;
         Duration = duration;
         Trip = trip;
-        Distance = distance;
+        Speed = speed;
     }
 }

@@ -46,6 +46,12 @@ namespace DevExpress.Utils
                 list.Images.Add(entry.Item1, entry.Item2);
         }
 
+        /// <summary>Removes all the images.</summary>
+        public void Clear()
+        {
+            list.Images.Clear();
+        }
+
         /// <summary>Adds the image without a key.</summary>
         public void AddImage(System.Drawing.Image image)
         {

@@ -20,6 +20,12 @@ namespace DevExpress.XtraEditors.Controls
         {
         }
 
+        /// <summary>An item showing the image of the index, with the index as its value.</summary>
+        public ImageComboBoxItem(int imageIndex)
+            : this(imageIndex, imageIndex)
+        {
+        }
+
         /// <summary>An item for the value shown by its image alone (its text is the value's).</summary>
         public ImageComboBoxItem(int value, int imageIndex)
             : this(System.Convert.ToString(value, System.Globalization.CultureInfo.CurrentCulture), value, imageIndex)

@@ -9,5 +9,8 @@ namespace DevExpress.XtraEditors.Repository
         public bool AllowEditSeconds { get; set; } = true;
         public DateTime TouchUIMinValue { get; set; }
         public DateTime TouchUIMaxValue { get; set; }
+        /// <summary>The least and greatest time span the editor takes.</summary>
+        public TimeSpan MinValue { get; set; }
+        public TimeSpan MaxValue { get; set; }
     }
 }
