@@ -25,6 +25,9 @@ namespace DevExpress.XtraGrid.Columns
         public int Width { get; set; } = 75;
         /// <summary>Narrowest and widest the user may size the column (0: no limit).</summary>
         public int MinWidth { get; set; } = 20;
+
+        /// <summary>The width the column shows with: its width while visible, else 0.</summary>
+        public int VisibleWidth => Visible ? Width : 0;
         public int MaxWidth { get; set; }
         /// <summary>The image the column's header shows.</summary>
         public GridColumnImageOptions ImageOptions { get; } = new GridColumnImageOptions();

@@ -16,10 +16,15 @@ namespace DevExpress.XtraGrid.Views.Base
             Appearance = appearance ?? new AppearanceObject();
         }
 
-        public GraphicsCache Cache { get; }
+        /// <summary>For the kinds of area that keep these values themselves (a grid cell).</summary>
+        protected CustomDrawEventArgs()
+        {
+        }
+
+        public virtual GraphicsCache Cache { get; }
         public Graphics Graphics => Cache?.Graphics;
-        public Rectangle Bounds { get; }
-        public AppearanceObject Appearance { get; }
+        public virtual Rectangle Bounds { get; }
+        public virtual AppearanceObject Appearance { get; }
         public bool Handled { get; set; }
     }
 }

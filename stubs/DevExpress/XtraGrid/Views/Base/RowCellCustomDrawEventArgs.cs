@@ -4,7 +4,7 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraGrid.Views.Base
 {
-    public class RowCellCustomDrawEventArgs : EventArgs
+    public class RowCellCustomDrawEventArgs : CustomDrawEventArgs
     {
         public RowCellCustomDrawEventArgs() { }
 
@@ -18,7 +18,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public int RowHandle { get; }
 
         /// <summary>Colours the cell is drawn with; a handler may change them.</summary>
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public override AppearanceObject Appearance { get; } = new AppearanceObject();
 
         public RowCellCustomDrawEventArgs(int rowHandle, DevExpress.XtraGrid.Columns.GridColumn column, System.Drawing.Graphics graphics, System.Drawing.Rectangle bounds, string displayText)
             : this(rowHandle, new AppearanceObject())
@@ -31,20 +31,20 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public DevExpress.XtraGrid.Columns.GridColumn Column { get; }
 
-        public System.Drawing.Graphics Graphics { get; }
+        public new System.Drawing.Graphics Graphics { get; }
 
         /// <summary>The cell's rectangle in the grid.</summary>
-        public System.Drawing.Rectangle Bounds { get; }
+        public override System.Drawing.Rectangle Bounds { get; }
 
         /// <summary>The text the cell shows; a handler may change it.</summary>
         public string DisplayText { get; set; }
         /// <summary>The value of the cell.</summary>
         public object CellValue { get; set; }
 
-        public bool Handled { get; set; }
+        public new bool Handled { get; set; }
 
         /// <summary>Drawing helpers over the cell's graphics (fonts are made without them).</summary>
-        public DevExpress.Utils.Drawing.GraphicsCache Cache => cache ?? (cache = new DevExpress.Utils.Drawing.GraphicsCache(Graphics));
+        public override DevExpress.Utils.Drawing.GraphicsCache Cache => cache ?? (cache = new DevExpress.Utils.Drawing.GraphicsCache(Graphics));
 
         private DevExpress.Utils.Drawing.GraphicsCache cache;
 
