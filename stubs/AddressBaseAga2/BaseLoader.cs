@@ -6,7 +6,7 @@ using System.Linq;
 namespace AddressBaseAga2
 {
     /// <summary>Loads AGA2 address databases.</summary>
-    public static class BaseLoader
+    public static partial class BaseLoader
     {
         /// <summary>The databases of the paths that exist (a path may name a file or a folder of .aga2 files).</summary>
         public static IAddressBaseCollection LoadBaseCollectionAga2(string[] paths)
