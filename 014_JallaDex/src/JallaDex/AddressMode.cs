@@ -22,10 +22,10 @@ namespace JallaDex
   /// <para> режим работы генератора OpenStreetMap </para>
   /// </summary>
   OsmAddress,
-  // members the map panel (015) uses
-  Google,
-  OpenStreetMaps,
-  Yandex
+  // names the map panel (015) reads the geocoder under: the same members
+  Google = GoogleAddress,
+  OpenStreetMaps = OsmAddress,
+  Yandex = YandexAddress
  }
 
 }

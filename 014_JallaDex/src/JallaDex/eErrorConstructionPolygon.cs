@@ -13,9 +13,9 @@ namespace JallaDex
    /// <summary> ошибка исключения речиализации линии(обводки), при сохранении  </summary>
   ErrorWidthPen=2,
   ErrorPointsLine = 3,
-  // members the map panel (015) uses
-  ErrorPointOfLine,
-  Other
+  // names the map panel (015) reads the errors under: the same members (an exception's text is shown as Other's)
+  Other = ErrorException,
+  ErrorPointOfLine = ErrorPointsLine
  }
 
 }

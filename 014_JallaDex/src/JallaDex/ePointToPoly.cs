@@ -11,9 +11,9 @@ namespace JallaDex
   OUTSIDE = 1,
     /// <summary> <para> точка лежит на границе полигона </para></summary>
   BOUNDARY = 2,
-  // members the map panel (015) uses (a name that differs only in case is the same member)
-  inner,
-  outer,
+  // names the map panel (015) reads the results under: the same members
+  inner = INSIDE,
+  outer = OUTSIDE,
   Outside = OUTSIDE
  }
 
