@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace AGInterfaces
 {
@@ -11,5 +12,7 @@ namespace AGInterfaces
         public string caption;
         public float width;
         public AGBandInfo[] children;
+        public List<AGColumnInfo> columns = new List<AGColumnInfo>();
+        public int rowCount;
     }
 }

@@ -46,5 +46,22 @@ namespace AGInterfaces.ModuleProviders
             Guid[] slaveGuids, Guid[] areaGuids, IEnumerable<Guid> geoFenceGuids, IEnumerable<Guid> checkPointGuids,
             System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken), ReportProgress reportProgress = null,
             bool computeArrays = true, bool fillLists = true, bool onlyFinal = false, object needPrmsVal = null);
+
+        /// <summary>
+        /// The report datasets of the devices over the period: one per kind of parameters asked (named by the kind)
+        /// and one per dataset name, with a record per device.
+        /// </summary>
+        ReportDynamicData.ReportDataStorage GetDataStorageForReport(DevPrmsType[] parameterTypes, string[] datasetNames, Guid[] deviceGuids,
+            SourceType sourceType, ReportTimeSpan reportTimeSpan, SourceInfo sourceInfo, int tripsSeparate,
+            Func<HandlerArrays, Guid, ImplementTimeSpan[]> shareTrips, Classes.ExportTrackSettings exportTrackSettings, ImagesSize imagesSize,
+            ImagesSize markersSize, Guid[] slaveGuids, Guid[] areaGuids, IEnumerable<Guid> geoFenceGuids, IEnumerable<Guid> checkPointGuids,
+            System.Threading.CancellationToken cancellationToken, ReportProgress reportProgress, bool computeArrays, bool onlyFinal = false,
+            ReportDynamicData.NeedParamsForReport needParamsReport = null);
+
+        /// <summary>Names of the status parameters common to the devices; null when none is known.</summary>
+        List<string> GetCommonStatusNameArray();
+
+        /// <summary>The column bands of the parameters laid out over the width (mm).</summary>
+        AGBandInfo[] GetDevPrmBands(DevPrmsGroupInfo[] devPrmsGroupInfoArray, float columnsWidth);
     }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace AGInterfaces.ReportDynamicData
 {
     /// <summary>
@@ -6,5 +8,18 @@ namespace AGInterfaces.ReportDynamicData
     /// </summary>
     public class NeedParamsForReport
     {
+        public HashSet<string> Params { get; }
+        public HashSet<string> SubReports { get; }
+
+        public NeedParamsForReport()
+            : this(new HashSet<string>(), new HashSet<string>())
+        {
+        }
+
+        public NeedParamsForReport(HashSet<string> @params, HashSet<string> subReports)
+        {
+            Params = @params ?? new HashSet<string>();
+            SubReports = subReports ?? new HashSet<string>();
+        }
     }
 }

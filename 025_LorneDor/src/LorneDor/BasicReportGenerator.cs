@@ -1,6 +1,5 @@
 using AGInterfaces;
 using AGInterfaces.Classes;
-using AGInterfaces.Viewer;
 using AGInterfaces.ReportDynamicData;
 using FastReport;
 using System;

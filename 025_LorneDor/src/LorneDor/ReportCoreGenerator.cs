@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using FastReport.Data;
-using AGInterfaces.Viewer;
 
 namespace LorneDor
 {

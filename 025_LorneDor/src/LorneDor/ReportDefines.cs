@@ -55,14 +55,28 @@ namespace LorneDor
 		InnerTabularReport,
 		InnerFinalReport,
 		BaseReport,
-		UserReport
+		UserReport,
+		// The UI part's names (026).
+		Trip,
+		Tabular,
+		Final,
+		Report,
+		Group,
+		Executable,
+		Template,
+		UserTemplate,
+		PDF
 	}
 
 	public enum SheduleDTTypes
 	{
 		SDT_Daily,
 		SDT_Weekly,
-		SDT_Monthly
+		SDT_Monthly,
+		// The UI part's names (026).
+		Daily,
+		Weekly,
+		Monthly
 	}
 
 	/// <summary>
@@ -83,6 +97,19 @@ namespace LorneDor
 		PreviousHour,
 		PreviousDay,
 		PreviousWeek,
-		PreviousMonth
+		PreviousMonth,
+		// The UI part's names (026).
+		Custom,
+		DayFromNow,
+		LastSevenDays,
+		Manual,
+		PeriodFour,
+		PeriodNine,
+		PeriodSix,
+		Recent,
+		ThisMonth,
+		ThisWeek,
+		Today,
+		Yesterday
 	}
 }

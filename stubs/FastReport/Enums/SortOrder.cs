@@ -1,0 +1,5 @@
+// Stand-in for FastReport (reporting engine): group sort order.
+namespace FastReport
+{
+    public enum SortOrder { None, Ascending, Descending }
+}

@@ -1,0 +1,22 @@
+// Stand-in for FastReport (reporting engine): a named style (font, colours, fill) objects take by name.
+using System.Drawing;
+
+namespace FastReport
+{
+    public class Style
+    {
+        public string Name { get; set; } = string.Empty;
+        public FillBase Fill { get; set; } = new SolidFill();
+        public Font Font { get; set; } = new Font("Arial", 10f);
+        public Color TextColor { get; set; } = Color.Black;
+        public bool ApplyFill { get; set; } = true;
+        public bool ApplyFont { get; set; } = true;
+        public bool ApplyTextFill { get; set; } = true;
+
+        public Style Clone()
+        {
+            return new Style { Name = Name, Fill = Fill?.Clone(), Font = (Font)Font?.Clone(), TextColor = TextColor,
+                ApplyFill = ApplyFill, ApplyFont = ApplyFont, ApplyTextFill = ApplyTextFill };
+        }
+    }
+}
