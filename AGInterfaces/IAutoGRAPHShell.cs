@@ -30,6 +30,9 @@ namespace AGInterfaces
         /// </summary>
         Guid SchemeGuid { get; }
 
+        /// <summary>Name of the open scheme's file (empty when none is open).</summary>
+        string SchemeFileName { get; }
+
         IAGLogger Logger { get; }
 
         /// <summary>

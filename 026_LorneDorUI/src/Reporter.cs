@@ -23,7 +23,7 @@ using Style = FastReport.Style;
 
 namespace LorneDor.UI
 {
-    public class Reporter : LorneDor.Reporter, AGInterfaces.UI.IAutoGRAPHModule, AGInterfaces.UI.IViewer, IBarItems, ITripsSelectorComputing
+    public partial class Reporter : LorneDor.Reporter, AGInterfaces.UI.IAutoGRAPHModule, AGInterfaces.UI.IViewer, IBarItems, ITripsSelectorComputing
     {
         private EventHandler barItemsChanged;
         private AGBarButton ribbonButton;
@@ -192,7 +192,7 @@ namespace LorneDor.UI
         {
             switch (type)
             {
-                case SettingsType.Panels:
+                case SettingsType.Panels when element != ElementType.Module:
                     // Both panels share ControlWasChanged, so a template edit in one reloads the
                     // other. The operative panel starts hidden.
                     ReporterPanel reporterControl = new ReporterPanel
@@ -320,7 +320,7 @@ namespace LorneDor.UI
                             // The scheduler is rebuilt from settings on every module settings
                             // change, dropping the in-memory state of the previous list.
                             lst = new SheduledTasksList(modSet.SheduledTasksList);
-                            lst.baseShellProvider = shellProvider;
+                            lst.baseShellProvider = (AGInterfaces.UI.IAutoGRAPHShell)shellProvider;
                             // Any previous timer is stopped before a new list is loaded, so two
                             // timers never drive tasks together. When the new list is empty, no
                             // timer is restarted and scheduling stays off.

@@ -318,7 +318,7 @@ namespace LorneDor.UI {
             // under the same parent.
             string str = ReportsList.AddCloneItem(
                 selectedItem, selectedItem.IsGroup ? selectedItem.ReportID : selectedItem.ParentID,
-                addNewReport.ReportName, false, ref result);
+                addNewReport.ReportName, false, out result);
             if (!string.IsNullOrEmpty(str))
                 tlReportsList.SetFocusedNode(tlReportsList.FindNodeByKeyID(str));
             else
@@ -364,7 +364,7 @@ namespace LorneDor.UI {
             if (tlReportsList.Nodes.Count > 0)
                 tlReportsList.FocusedNode = tlReportsList.Nodes[0];
 
-            string str = ReportsList.AddNewItem(parentId, addNewGroup._Name, true, ref str1);
+            string str = ReportsList.AddNewItem(parentId, addNewGroup._Name, true, out str1);
             if (!string.IsNullOrEmpty(str))
                 tlReportsList.SetFocusedNode(tlReportsList.FindNodeByKeyID(str));
             else XtraMessageBox.Show(str1);

@@ -5,18 +5,15 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using AGInterfaces;
-using AGReports;
 using FastReport;
 using FastReport.Data;
 using DevExpress.XtraTreeList;
 using AGInterfaces.UI;
 using System.IO;
-using LorneDor.UI.PoIReports;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraEditors;
 using MsgPack.Serialization;
-using SharpSerializer;
 using DevExpress.XtraBars;
 
 namespace LorneDor.UI
@@ -267,7 +264,7 @@ namespace LorneDor.UI
                 mainTabs.ShowTabHeader == DevExpress.Utils.DefaultBoolean.False ? null : GetTabCheckedReportIds(additionalTabPage),
                 mainTabs.ShowTabHeader == DevExpress.Utils.DefaultBoolean.False ? null : GetTabSelectedReportIds(additionalTabPage),
                 keepSourceCheck.Checked, applyOffsetCheck.Checked ? (int)(decimal)intervalSpin.EditValue - 1 : -1,
-                (AGInterfaces.SourceType)sourceTypeCombo.SelectedItem, ForwardReportProgress, progressWait, cancellationToken: this.backgroundWorker.CancellationToken);
+                (AGInterfaces.SourceType)sourceTypeCombo.SelectedItem, ForwardReportProgress, progressWait, cancel: this.backgroundWorker.CancellationToken);
         }
 
         void OnReportProgressChanged(object sender, ProgressChangedEventArgs e)

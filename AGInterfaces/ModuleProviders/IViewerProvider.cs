@@ -63,5 +63,11 @@ namespace AGInterfaces.ModuleProviders
 
         /// <summary>The column bands of the parameters laid out over the width (mm).</summary>
         AGBandInfo[] GetDevPrmBands(DevPrmsGroupInfo[] devPrmsGroupInfoArray, float columnsWidth);
+
+        /// <summary>
+        /// The parameters of the kind the devices have (name and value type), as a report's parameter tables hold
+        /// them.
+        /// </summary>
+        Dictionary<string, Type> GetParametersDictionary(IAutoGRAPHShell shell, DevPrmsType type);
     }
 }

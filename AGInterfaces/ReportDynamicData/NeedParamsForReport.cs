@@ -8,7 +8,7 @@ namespace AGInterfaces.ReportDynamicData
     /// </summary>
     public class NeedParamsForReport
     {
-        public HashSet<string> Params { get; }
+        public HashSet<string> NeededPrmsNameForReport { get; }
         public HashSet<string> SubReports { get; }
 
         public NeedParamsForReport()
@@ -18,7 +18,7 @@ namespace AGInterfaces.ReportDynamicData
 
         public NeedParamsForReport(HashSet<string> @params, HashSet<string> subReports)
         {
-            Params = @params ?? new HashSet<string>();
+            NeededPrmsNameForReport = @params ?? new HashSet<string>();
             SubReports = subReports ?? new HashSet<string>();
         }
     }

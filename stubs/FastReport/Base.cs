@@ -7,6 +7,8 @@ namespace FastReport
 
         public Base Parent { get; set; }
 
+        public bool Visible { get; set; } = true;
+
         /// <summary>The report this object belongs to (walks up the parents).</summary>
         public Report Report
         {

@@ -6,7 +6,6 @@ namespace FastReport
     public class ComponentBase : Base
     {
         public RectangleF Bounds { get; set; }
-        public bool Visible { get; set; } = true;
 
         public float Height
         {

@@ -7,5 +7,6 @@ namespace FastReport
     {
         public Image Image { get; set; }
         public string DataColumn { get; set; }
+        public System.Windows.Forms.PictureBoxSizeMode SizeMode { get; set; }
     }
 }

@@ -14,6 +14,9 @@ namespace FastReport
         /// <summary>The designer editing this report, or null when none is open (none is, in the stand-in).</summary>
         public Design.Designer Designer { get; set; }
 
+        /// <summary>The preview control a prepared report shows in.</summary>
+        public Preview.PreviewControl Preview { get; set; }
+
         public StyleCollection Styles { get; } = new StyleCollection();
         public Data.Dictionary Dictionary { get; } = new Data.Dictionary();
         public ReportInfo ReportInfo { get; } = new ReportInfo();
@@ -24,6 +27,17 @@ namespace FastReport
         public string ScriptText { get; set; } = string.Empty;
         public bool ConvertNulls { get; set; } = true;
         public string FileName { get; set; } = string.Empty;
+
+        /// <summary>Whether the preview refreshes the report on its own (never, here).</summary>
+        public bool NeedRefresh { get; set; }
+
+        /// <summary>The template text the report was made from in a designer file.</summary>
+        public string ReportResourceString { get; set; }
+
+        /// <summary>What the last preparation produced; null before one.</summary>
+        public Preview.PreparedPages PreparedPages { get; private set; }
+
+        public bool HasDialogs => Pages.OfType<Dialog.DialogPage>().Any();
 
         /// <summary>True when the last preparation was stopped by Abort.</summary>
         public bool Aborted { get; private set; }
@@ -110,6 +124,7 @@ namespace FastReport
         /// <summary>Empties the report: pages, data, parameters, styles and description.</summary>
         public void Clear()
         {
+            PreparedPages = null;
             Pages.Clear();
             Dictionary.DataSources.Clear();
             Parameters.Clear();
@@ -137,12 +152,95 @@ namespace FastReport
                         source.Next();
                 }
                 Aborted = abortRequested;
+                if (!Aborted)
+                {
+                    PreparedPages = new Preview.PreparedPages(Dictionary.DataSources.Count(d => d.Enabled));
+                    Preview?.Show(this);
+                }
                 return !Aborted;
             }
             finally
             {
                 abortRequested = false;
                 IsRunning = false;
+            }
+        }
+
+        /// <summary>Shows the prepared report in its preview control, or in a window of its own without one.</summary>
+        public void ShowPrepared()
+        {
+            if (Preview != null)
+            {
+                Preview.Show(this);
+                return;
+            }
+            using (var form = new System.Windows.Forms.Form { Text = ReportInfo.Name })
+            {
+                var preview = new Preview.PreviewControl { Dock = System.Windows.Forms.DockStyle.Fill };
+                form.Controls.Add(preview);
+                preview.Show(this);
+                form.ShowDialog();
+            }
+        }
+
+        /// <summary>Runs the report script's method of that name; the stand-in runs no script.</summary>
+        public void InvokeEvent(string name, object[] args)
+        {
+        }
+
+        public bool Design() => Design(true);
+
+        /// <summary>
+        /// The report's designer, plain: a window with the template's text; OK takes the edited text (and saves it to
+        /// the report's file when it has one). Returns whether the template was changed.
+        /// </summary>
+        public bool Design(bool modal)
+        {
+            var text = SaveToString();
+            using (var form = new System.Windows.Forms.Form { Text = ReportInfo.Name, Width = 640, Height = 480 })
+            {
+                var box = new System.Windows.Forms.TextBox { Multiline = true, ScrollBars = System.Windows.Forms.ScrollBars.Both, Dock = System.Windows.Forms.DockStyle.Fill, Text = text };
+                var ok = new System.Windows.Forms.Button { Text = "OK", DialogResult = System.Windows.Forms.DialogResult.OK, Dock = System.Windows.Forms.DockStyle.Bottom };
+                form.Controls.Add(box);
+                form.Controls.Add(ok);
+                form.AcceptButton = ok;
+                if (form.ShowDialog() != System.Windows.Forms.DialogResult.OK || box.Text == text)
+                    return false;
+                string fileName = FileName;
+                LoadFromString(box.Text);
+                FileName = fileName;
+                if (!string.IsNullOrEmpty(FileName))
+                    Save(FileName);
+                return true;
+            }
+        }
+
+        public string SaveToString()
+        {
+            using (var stream = new MemoryStream())
+            {
+                Save(stream);
+                return System.Text.Encoding.UTF8.GetString(stream.ToArray()).TrimStart('\uFEFF');
+            }
+        }
+
+        /// <summary>Loads the template from its text (as Save writes it); a text that is no template throws FormatException.</summary>
+        public void LoadFromString(string text)
+        {
+            XElement root;
+            try
+            {
+                root = XElement.Parse(text);
+            }
+            catch (System.Xml.XmlException e)
+            {
+                throw new FormatException(e.Message, e);
+            }
+            using (var stream = new MemoryStream())
+            {
+                root.Save(stream);
+                stream.Position = 0;
+                Load(stream);
             }
         }
 

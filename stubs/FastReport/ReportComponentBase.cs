@@ -8,6 +8,7 @@ namespace FastReport
         public bool CanGrow { get; set; }
         public bool CanShrink { get; set; }
         public bool GrowToBottom { get; set; }
+        public System.Windows.Forms.DockStyle Dock { get; set; }
         public FillBase Fill { get; set; } = new SolidFill();
 
         /// <summary>Takes the style's name and fill.</summary>

@@ -43,7 +43,7 @@ namespace FastReport
                     new XAttribute("Name", s.Name ?? string.Empty),
                     new XAttribute("Fill.Color", ((s.Fill as SolidFill)?.Color ?? Color.Transparent).ToArgb().ToString(CultureInfo.InvariantCulture)),
                     new XAttribute("Font", new FontConverter().ConvertToInvariantString(s.Font)),
-                    new XAttribute("TextFill.Color", s.TextColor.ToArgb().ToString(CultureInfo.InvariantCulture)))));
+                    new XAttribute("TextFill.Color", ((s.TextFill as SolidFill)?.Color ?? Color.Black).ToArgb().ToString(CultureInfo.InvariantCulture)))));
             root.Save(stream);
         }
 
@@ -59,7 +59,7 @@ namespace FastReport
                     Name = (string)e.Attribute("Name"),
                     Fill = new SolidFill(Color.FromArgb(int.Parse((string)e.Attribute("Fill.Color"), CultureInfo.InvariantCulture))),
                     Font = (Font)new FontConverter().ConvertFromInvariantString((string)e.Attribute("Font")),
-                    TextColor = Color.FromArgb(int.Parse((string)e.Attribute("TextFill.Color"), CultureInfo.InvariantCulture))
+                    TextFill = new SolidFill(Color.FromArgb(int.Parse((string)e.Attribute("TextFill.Color"), CultureInfo.InvariantCulture)))
                 });
             }
         }

@@ -21,8 +21,8 @@ namespace FastReport
                 return;
             if (style.ApplyFont && style.Font != null)
                 Font = style.Font;
-            if (style.ApplyTextFill)
-                TextColor = style.TextColor;
+            if (style.ApplyTextFill && style.TextFill is SolidFill textFill)
+                TextColor = textFill.Color;
         }
     }
 }

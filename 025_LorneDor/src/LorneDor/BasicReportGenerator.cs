@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace LorneDor
 {
-    public abstract class BasicReportGenerator
+    public abstract partial class BasicReportGenerator
     {
         #region Constructors, Finalizers & Ddata
 

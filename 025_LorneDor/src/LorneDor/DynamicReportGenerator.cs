@@ -27,7 +27,10 @@ namespace LorneDor
         {
             AutoSize,
             CenterImage,
-            Zoom
+            Zoom,
+            // The UI part's names (026).
+            Normal,
+            StretchImage
         }
 
         public enum DockStyleEnum

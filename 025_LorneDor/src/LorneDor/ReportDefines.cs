@@ -56,13 +56,13 @@ namespace LorneDor
 		InnerFinalReport,
 		BaseReport,
 		UserReport,
-		// The UI part's names (026).
-		Trip,
-		Tabular,
-		Final,
-		Report,
+		// The UI part's names (026): the three dynamic reports, the module's and the user's templates, and its own kinds.
+		Trip = InnerTripReport,
+		Tabular = InnerTabularReport,
+		Final = InnerFinalReport,
+		Report = BaseReport,
+		Executable = UserReport,
 		Group,
-		Executable,
 		Template,
 		UserTemplate,
 		PDF
@@ -74,9 +74,9 @@ namespace LorneDor
 		SDT_Weekly,
 		SDT_Monthly,
 		// The UI part's names (026).
-		Daily,
-		Weekly,
-		Monthly
+		Daily = SDT_Daily,
+		Weekly = SDT_Weekly,
+		Monthly = SDT_Monthly
 	}
 
 	/// <summary>
@@ -98,18 +98,18 @@ namespace LorneDor
 		PreviousDay,
 		PreviousWeek,
 		PreviousMonth,
-		// The UI part's names (026).
-		Custom,
-		DayFromNow,
-		LastSevenDays,
-		Manual,
-		PeriodFour,
-		PeriodNine,
-		PeriodSix,
-		Recent,
-		ThisMonth,
-		ThisWeek,
-		Today,
-		Yesterday
+		// The UI part's names (026) for the same periods, in its period list's order.
+		Custom = Fixed,
+		Manual = Fixed,
+		DayFromNow = SinceHourStarting,
+		Today = SinceDayStarting,
+		ThisWeek = SinceWeekStarting,
+		PeriodFour = SinceMonthStarting,
+		Recent = LastHour,
+		PeriodSix = LastDay,
+		LastSevenDays = LastWeek,
+		PeriodNine = PreviousHour,
+		Yesterday = PreviousDay,
+		ThisMonth = PreviousMonth
 	}
 }

@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace LorneDor
 {
-  public class ReportItem
+  public partial class ReportItem
   {
     private string _ReportID;
     private string _ParentID;

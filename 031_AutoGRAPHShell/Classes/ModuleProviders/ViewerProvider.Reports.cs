@@ -86,5 +86,23 @@ namespace AutoGRAPHShell.Classes.ModuleProviders
             return Flatten(GetDevPrmsGroupInfoArray(Guid.Empty, DevPrmsType.PrmDev, ImagesSize.ml))
                 .Where(p => p.hasStatuses && !string.IsNullOrEmpty(p.name)).Select(p => p.name).Distinct().ToList();
         }
+
+        /// <summary>
+        /// The parameters of the kind the data handler the viewer reads through lists for the current device or
+        /// group: each name with the value type of its return type (object where it has none).
+        /// </summary>
+        public Dictionary<string, Type> GetParametersDictionary(AGInterfaces.IAutoGRAPHShell shell, DevPrmsType type)
+        {
+            var parameters = new Dictionary<string, Type>();
+            foreach (var prm in Flatten(GetDevPrmsGroupInfoArray(Guid.Empty, type, ImagesSize.ml)))
+            {
+                if (string.IsNullOrEmpty(prm.name) || parameters.ContainsKey(prm.name))
+                    continue;
+                int index = (int)prm.returnType;
+                parameters[prm.name] = index >= 0 && index < DevPrmInfo.returnTypes.Length && DevPrmInfo.returnTypes[index] != null
+                    ? DevPrmInfo.returnTypes[index] : typeof(object);
+            }
+            return parameters;
+        }
     }
 }

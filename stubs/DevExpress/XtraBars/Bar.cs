@@ -17,6 +17,8 @@ namespace DevExpress.XtraBars
         public object Tag { get; set; }
 
         public int DockCol { get; set; }
+        /// <summary>Where the bar shows when floating (bars are docked here).</summary>
+        public System.Drawing.Point FloatLocation { get; set; }
         public int DockRow { get; set; }
         /// <summary>Position of the bar inside its dock row, in pixels.</summary>
         public int Offset { get; set; }

@@ -13,6 +13,8 @@ namespace DevExpress.XtraBars
         /// <summary>Menu display options (menus always show in full here).</summary>
         public bool ShowFullMenusAfterDelay { get; set; }
         public bool ShowShortcutInScreenTips { get; set; }
+        /// <summary>Raised before a shortcut clicks an item (shortcut keys are not processed by the stand-in).</summary>
+        public event ShortcutItemClickEventHandler ShortcutItemClick;
         private readonly Dictionary<Control, PopupMenu> popupMenus = new Dictionary<Control, PopupMenu>();
         private bool initializing;
 

@@ -17,6 +17,8 @@ namespace DevExpress.XtraEditors
             return !e.Cancel;
         }
 
+        public object MenuManager { get; set; }
+
         public ComboBoxEdit() : this(new RepositoryItemComboBox())
         {
         }

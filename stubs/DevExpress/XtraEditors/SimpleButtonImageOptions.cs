@@ -10,6 +10,10 @@ namespace DevExpress.XtraEditors
         /// <summary>Size the vector picture is drawn at (kept; the stand-in draws no vector pictures).</summary>
         public Size SvgImageSize { get; set; }
 
+        /// <summary>Picture list and index the picture is taken from (kept; the button shows Image).</summary>
+        public object ImageList { get; set; }
+        public int ImageIndex { get; set; } = -1;
+
         private readonly Button button;
         private ImageAlignToText imageToTextAlignment;
 

@@ -8,6 +8,7 @@ namespace DevExpress.XtraTab
 {
     public class XtraTabControl : TabControl, System.ComponentModel.ISupportInitialize
     {
+        public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
         /// <summary>The pictures the pages' tabs may show (an ImageCollection or an ImageList).</summary>
         public object Images { get; set; }
 

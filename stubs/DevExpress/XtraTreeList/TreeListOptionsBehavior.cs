@@ -5,6 +5,8 @@ namespace DevExpress.XtraTreeList
     {
         public bool Editable { get; set; } = true;
         public bool ReadOnly { get; set; }
+        /// <summary>Whether columns are made for the bound fields (the stand-in's columns are those added).</summary>
+        public bool AutoPopulateColumns { get; set; } = true;
         /// <summary>Whether dragging a node onto another makes it that node's child.</summary>
         public bool AutoChangeParent { get; set; } = true;
         /// <summary>Whether a cell's editor opens at once when the cell is clicked.</summary>

@@ -8,5 +8,12 @@ namespace FastReport
         public abstract Brush CreateBrush(RectangleF rect);
 
         public abstract FillBase Clone();
+
+        /// <summary>Fills the rectangle with the fill's brush.</summary>
+        public virtual void Draw(Utils.FRPaintEventArgs e, RectangleF rect)
+        {
+            using (var brush = CreateBrush(rect))
+                e.Graphics.FillRectangle(brush, rect);
+        }
     }
 }

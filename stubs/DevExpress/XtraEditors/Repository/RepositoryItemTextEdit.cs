@@ -7,6 +7,7 @@ namespace DevExpress.XtraEditors.Repository
     {
         /// <summary>Grey hint shown in the empty editor (kept as a setting; the stand-in shows no hint).</summary>
         public string NullValuePrompt { get; set; }
+        public DevExpress.Utils.FormatInfo EditFormat { get; } = new DevExpress.Utils.FormatInfo();
         public bool NullValuePromptShowForEmptyValue { get; set; }
         public bool ShowNullValuePromptWhenFocused { get; set; }
 

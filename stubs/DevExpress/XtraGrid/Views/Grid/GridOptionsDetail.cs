@@ -5,5 +5,6 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         public bool SmartDetailHeight { get; set; }
         public bool EnableMasterViewMode { get; set; } = true;
+        public bool ShowDetailTabs { get; set; } = true;
     }
 }

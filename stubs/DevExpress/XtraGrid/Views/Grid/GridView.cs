@@ -90,6 +90,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridOptionsNavigation OptionsNavigation { get; } = new GridOptionsNavigation();
         public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
         public GridOptionsClipboard OptionsClipboard { get; } = new GridOptionsClipboard();
+        public GridOptionsDetail OptionsDetail { get; } = new GridOptionsDetail();
 
         /// <summary>Focuses the last row (none when there are no rows).</summary>
         public void MoveLast()

@@ -1,0 +1,10 @@
+/// <summary>
+/// Hidden-string helper of the part: returns a visible placeholder, the identifier as text; the stored texts are not decoded.
+/// </summary>
+internal static class ResourceStringTable
+{
+    public static string GetString(int id)
+    {
+        return id.ToString(System.Globalization.CultureInfo.InvariantCulture);
+    }
+}
