@@ -1,6 +1,5 @@
 using AGInterfaces;
 using AGInterfaces.Classes;
-using AGInterfaces.Viewer;
 using AGInterfaces.ReportDynamicData;
 using FastReport;
 using System;
@@ -9,7 +8,7 @@ using System.Linq;
 
 namespace LorneDor
 {
-    public abstract class BasicReportGenerator
+    public abstract partial class BasicReportGenerator
     {
         #region Constructors, Finalizers & Ddata
 

@@ -55,14 +55,28 @@ namespace LorneDor
 		InnerTabularReport,
 		InnerFinalReport,
 		BaseReport,
-		UserReport
+		UserReport,
+		// The UI part's names (026): the three dynamic reports, the module's and the user's templates, and its own kinds.
+		Trip = InnerTripReport,
+		Tabular = InnerTabularReport,
+		Final = InnerFinalReport,
+		Report = BaseReport,
+		Executable = UserReport,
+		Group,
+		Template,
+		UserTemplate,
+		PDF
 	}
 
 	public enum SheduleDTTypes
 	{
 		SDT_Daily,
 		SDT_Weekly,
-		SDT_Monthly
+		SDT_Monthly,
+		// The UI part's names (026).
+		Daily = SDT_Daily,
+		Weekly = SDT_Weekly,
+		Monthly = SDT_Monthly
 	}
 
 	/// <summary>
@@ -83,6 +97,19 @@ namespace LorneDor
 		PreviousHour,
 		PreviousDay,
 		PreviousWeek,
-		PreviousMonth
+		PreviousMonth,
+		// The UI part's names (026) for the same periods, in its period list's order.
+		Custom = Fixed,
+		Manual = Fixed,
+		DayFromNow = SinceHourStarting,
+		Today = SinceDayStarting,
+		ThisWeek = SinceWeekStarting,
+		PeriodFour = SinceMonthStarting,
+		Recent = LastHour,
+		PeriodSix = LastDay,
+		LastSevenDays = LastWeek,
+		PeriodNine = PreviousHour,
+		Yesterday = PreviousDay,
+		ThisMonth = PreviousMonth
 	}
 }
