@@ -5,5 +5,5 @@ using DevExpress.XtraGrid.Views.Base;
 /// </summary>
 internal interface ICellCustomDrawHandler
 {
-    void CustomDrawCell(RowCellCustomDrawEventArgs e);
+    void RowCustomDraw(RowCellCustomDrawEventArgs e);
 }

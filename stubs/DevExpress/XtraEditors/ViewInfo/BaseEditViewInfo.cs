@@ -29,6 +29,12 @@ namespace DevExpress.XtraEditors.ViewInfo
         /// <summary>Where the editor draws its content inside Bounds.</summary>
         public Rectangle ContentRect { get; set; }
 
+        /// <summary>Where the text is drawn, relative to Bounds.</summary>
+        public Rectangle GetTextBounds()
+        {
+            return new Rectangle(ContentRect.X - Bounds.X, ContentRect.Y - Bounds.Y, ContentRect.Width, ContentRect.Height);
+        }
+
         /// <summary>Whether a painting is going on (between BeginPaint and EndPaint).</summary>
         public bool IsPainting => paintLevel > 0;
 

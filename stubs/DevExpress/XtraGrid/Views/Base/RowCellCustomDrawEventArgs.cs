@@ -41,6 +41,9 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>The value of the cell.</summary>
         public object CellValue { get; set; }
 
+        /// <summary>The cell's view info (a Grid.ViewInfo.GridCellInfo).</summary>
+        public object Cell { get; set; }
+
         public bool Handled { get; set; }
 
         /// <summary>Drawing helpers over the cell's graphics (fonts are made without them).</summary>

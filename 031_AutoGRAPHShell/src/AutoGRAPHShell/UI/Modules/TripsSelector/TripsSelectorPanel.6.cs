@@ -241,7 +241,7 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
             ICellCustomDrawHandler handler = e.CellValue as ICellCustomDrawHandler;
             if (handler != null)
             {
-                handler.CustomDrawCell(e);
+                handler.RowCustomDraw(e);
             }
             else
             {
