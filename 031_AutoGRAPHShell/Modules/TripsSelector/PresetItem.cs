@@ -1,7 +1,7 @@
 using System;
 using AGInterfaces;
 
-namespace AutoGRAPHShell.Modules.TripsSelector
+namespace AutoGRAPHShell.UI.Modules.TripsSelector
 {
     /// <summary>A saved set of the selector's columns, known by its guid and shown under its caption.</summary>
     [Serializable]
