@@ -25,6 +25,21 @@ namespace AGInterfaces
         };
 
         /// <summary>
+        /// The return type of an average of values of each return type, indexed by ReturnType: whole numbers average to
+        /// a single (a double value), every other type to itself.
+        /// </summary>
+        public static readonly ReturnType[] arithmReturnTypes = CreateArithmReturnTypes();
+
+        private static ReturnType[] CreateArithmReturnTypes()
+        {
+            var types = new ReturnType[Enum.GetValues(typeof(ReturnType)).Length];
+            for (int i = 0; i < types.Length; i++)
+                types[i] = (ReturnType)i;
+            types[(int)ReturnType.returnByte] = types[(int)ReturnType.returnInt32] = types[(int)ReturnType.returnInt64] = ReturnType.returnSingle;
+            return types;
+        }
+
+        /// <summary>
         /// Names (and description names) of the entries of the device structures that the translator lists.
         /// </summary>
         public const string CMap = "CMap";

@@ -16,6 +16,10 @@ namespace AGInterfaces
         AGStatusColumnHAlignmentDefault = Default,
         AGStatusColumnHAlignmentLeft = Left,
         AGStatusColumnHAlignmentCenter = Center,
-        AGStatusColumnHAlignmentRight = Right
+        AGStatusColumnHAlignmentRight = Right,
+        typical = Default,
+        leftAlign = Left,
+        center = Center,
+        rightAlign = Right
     }
 }

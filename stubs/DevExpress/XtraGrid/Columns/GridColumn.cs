@@ -37,6 +37,9 @@ namespace DevExpress.XtraGrid.Columns
         public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
         /// <summary>The hint shown over the column's header.</summary>
         public string ToolTip { get; set; }
+
+        /// <summary>Whatever the code keeps with the column.</summary>
+        public object Tag { get; set; }
         /// <summary>The side the column is kept at while the grid scrolls sideways (kept as a setting).</summary>
         public FixedStyle Fixed { get; set; }
         /// <summary>The order the rows are sorted by this column in (kept as a setting).</summary>

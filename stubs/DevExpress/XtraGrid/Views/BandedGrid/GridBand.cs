@@ -20,6 +20,9 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public GridBand ParentBand { get; internal set; }
         public GridBandColumnCollection Columns { get; }
         public GridBandCollection Children { get; }
+
+        /// <summary>Whether bands nest under this one.</summary>
+        public bool HasChildren => Children.Count > 0;
     
         /// <summary>How the band's header is painted.</summary>
         public DevExpress.Utils.AppearanceObject AppearanceHeader { get; } = new DevExpress.Utils.AppearanceObject();

@@ -13,6 +13,9 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
             this.band = band;
         }
 
+        /// <summary>How many of the band's columns are shown.</summary>
+        public int VisibleColumnCount => System.Linq.Enumerable.Count(this, c => c.Visible);
+
         public void AddRange(BandedGridColumn[] columns)
         {
             foreach (BandedGridColumn column in columns)
