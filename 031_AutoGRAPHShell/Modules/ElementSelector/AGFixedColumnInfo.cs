@@ -12,5 +12,10 @@ namespace AGInterfaces
         public string alias;
         public string name;
         public int width;
+        /// <summary>The kind of value the column shows (trips and stages grids).</summary>
+        public AddValueType addValueType;
+        /// <summary>The row of a band's rows the column takes, and how many rows it spans (trips and stages grids).</summary>
+        public int rowIndex;
+        public int rowCount = 1;
     }
 }

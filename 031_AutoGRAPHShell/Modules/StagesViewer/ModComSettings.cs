@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using AutoGRAPHShell.UI.Modules.TripsSelector;
 using AGInterfaces;
 
 namespace AutoGRAPHShell.Modules.StagesViewer
@@ -19,6 +21,10 @@ namespace AutoGRAPHShell.Modules.StagesViewer
         }
 
         public int[] colors = new int[Enum.GetValues(typeof(ColorType)).Length];
+
+        /// <summary>The columns presets of the stages grids, and the bands kept for each device by stage tab.</summary>
+        public List<PresetItem> bandsPresetsList = new List<PresetItem>();
+        public Dictionary<Guid, Dictionary<string, List<AGFixedBandInfo>>> bandsDictionary = new Dictionary<Guid, Dictionary<string, List<AGFixedBandInfo>>>();
 
         public string[] Descriptions => null;
     }

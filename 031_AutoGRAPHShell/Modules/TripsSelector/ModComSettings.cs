@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using AutoGRAPHShell.UI.Modules.TripsSelector;
 using AGInterfaces;
 
 namespace AutoGRAPHShell.Modules.TripsSelector
@@ -18,6 +20,10 @@ namespace AutoGRAPHShell.Modules.TripsSelector
         }
 
         public int[] colors = new int[Enum.GetValues(typeof(ColorType)).Length];
+
+        /// <summary>The columns presets of the trips grid, and the bands kept for each device group.</summary>
+        public List<PresetItem> bandsPresetsList = new List<PresetItem>();
+        public Dictionary<Guid, List<AGFixedBandInfo>> bandsDictionary = new Dictionary<Guid, List<AGFixedBandInfo>>();
 
         public string[] Descriptions => null;
     }
