@@ -81,6 +81,7 @@ namespace DevExpress.XtraGrid
             };
             table.CellFormatting += (s, e) => (MainView as GridView)?.RaiseCustomDrawCell(e);
             table.CellPainting += (s, e) => (MainView as GridView)?.RaiseCustomDrawColumnHeader(e);
+            table.Paint += (s, e) => PaintEx?.Invoke(this, new PaintExEventArgs(new DevExpress.Utils.Drawing.GraphicsCache(e.Graphics)));
             table.MouseDown += (s, e) => (MainView as GridView)?.RaiseMouseDown(e);
             table.MouseMove += (s, e) => (MainView as GridView)?.RaiseMouseMove(e);
             table.MouseLeave += (s, e) => (MainView as GridView)?.RaiseMouseLeave(e);
@@ -106,6 +107,9 @@ namespace DevExpress.XtraGrid
         public BaseView GetViewAt(System.Drawing.Point point) => MainView;
 
         public event KeyPressEventHandler EditorKeyPress;
+
+        /// <summary>Raised after the grid has painted its rows.</summary>
+        public event PaintExEventHandler PaintEx;
 
         /// <summary>The table the rows are shown in.</summary>
         internal DataGridView Table => table;

@@ -13,6 +13,11 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 
         public GridOptionsDetail OptionsDetail { get; } = new GridOptionsDetail();
 
+        /// <summary>Band widths and headers dragged: the stand-in's headers are not resized or dragged, so these are never raised.</summary>
+        public event BandEventHandler BandWidthChanged;
+        public event DevExpress.XtraGrid.Views.Base.DragObjectDropEventHandler DragObjectDrop;
+        public event DevExpress.XtraGrid.Views.Base.DragObjectOverEventHandler DragObjectOver;
+
         /// <summary>Expands the group rows of the level; the stand-in grid shows its rows ungrouped.</summary>
         public void ExpandGroupLevel(int level)
         {
