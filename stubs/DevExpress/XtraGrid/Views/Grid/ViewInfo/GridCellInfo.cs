@@ -1,6 +1,7 @@
 // Stand-in for DevExpress.XtraGrid.Views.Grid.ViewInfo.GridCellInfo (a plain replacement over Windows Forms): where a
-// cell of the grid is shown.
+// cell of the grid is shown, and the view info of the editor that draws it.
 using System.Drawing;
+using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraGrid.Columns;
 
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
@@ -19,5 +20,12 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public int RowHandle { get; }
 
         public Rectangle Bounds { get; }
+
+        public GridCellInfo(BaseEditViewInfo viewInfo)
+        {
+            ViewInfo = viewInfo;
+        }
+
+        public BaseEditViewInfo ViewInfo { get; }
     }
 }
