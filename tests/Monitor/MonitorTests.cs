@@ -65,10 +65,70 @@ namespace Tests.Monitor
         static DevPrmInfo Parameter(string name, ReturnType type, int creationIndex) =>
             new DevPrmInfo { name = name, caption = name, returnType = type, creationIndex = creationIndex };
 
+        /// <summary>
+        /// The module added to a scheme with the devices, its panel shown and the monitoring started from it (the shell's
+        /// settings are the scheme's from its opening on: previous gives back what they were); the controller knows the devices.
+        /// </summary>
+        static (AutoGRAPHShell.InstalledModule, MonitorPanel, MonitorController, object previous) Started(ModIndSettings stored, params AutoGRAPHShell.ElementStore[] devices)
+        {
+            Hosting.ModuleHostingTests.MainWindow();
+            // the shell's settings are there while a scheme opens (the module's sender names the scheme)
+            object previous = Hosting.ModuleJobsHostingTests.State("AppSettings", new AutoGRAPHShell.UI.Classes.GlobalSettings());
+            var added = Hosting.ModuleHostingTests.OpenSchemeWith(Hosting.ModuleJobsHostingTests.ModuleClass("AutoGRAPHMonitor.UI"), stored,
+                new AutoGRAPHShell.ElementsStore { Elements = devices });
+            Hosting.ModuleJobsHostingTests.State("AppSettings", added.Settings);
+            var panel = Assert.IsType<MonitorPanel>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider).GetMyPanels()));
+            Assert.IsAssignableFrom<DevExpress.XtraBars.Docking.DockPanel>(panel.Parent);
+            Assert.NotEqual(IntPtr.Zero, panel.Handle); // as the main window shows it
+            Call(panel, "onLoad", panel, EventArgs.Empty);
+            Call(panel, "onStartClick", panel, null);
+            var controller = ((AutoGRAPHMonitor.UI.MonitorModule)added.Module).controller;
+            Assert.True(controller.State);
+            var elements = Field<Dictionary<Guid, ElementItem>>(controller, "elements");
+            foreach (var device in added.Settings.Devices.Nodes.Where(n => devices.Any(d => d.GUID == n.GUID)))
+                elements[device.GUID] = new ElementItem(device, null);
+            return (added, panel, controller, previous);
+        }
+
+        /// <summary>
+        /// The panel shows its events through the program's first open window; windows earlier tests made on threads that
+        /// no longer run are set aside while the test runs (given back by the returned action).
+        /// </summary>
+        static Action FirstWindowOfThisThread(Form window)
+        {
+            var stale = Application.OpenForms.Cast<Form>().Where(f => f.InvokeRequired).ToArray();
+            MethodInfo remove = typeof(FormCollection).GetMethod("Remove", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            MethodInfo add = typeof(FormCollection).GetMethod("Add", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            foreach (var form in stale)
+                remove.Invoke(Application.OpenForms, new object[] { form });
+            window.Show();
+            return () =>
+            {
+                window.Dispose();
+                foreach (var form in stale)
+                    add.Invoke(Application.OpenForms, new object[] { form });
+            };
+        }
+
+        /// <summary>Hands the device's records of the last four minutes (one a minute, these values) to the monitoring as the device-data handler does; their times.</summary>
+        static DateTime[] Hand(AutoGRAPHShell.InstalledModule added, MonitorController controller, ItemContainer container, Array values)
+        {
+            var now = DateTime.UtcNow;
+            var times = Enumerable.Range(0, values.Length).Select(i => now.AddMinutes(i - values.Length)).ToArray();
+            byte[] flags = Enumerable.Repeat((byte)(ValueUpdateType.Setted | ValueUpdateType.Monitor), values.Length).ToArray();
+            var parm = container.RulesTabular.Values.Single().Rule.Parameter;
+            var data = new DataArrays { udt = times, crds = Enumerable.Repeat(Coordinates.Empty, values.Length).ToArray(), tabular = new[] { values, flags },
+                tabularPrmsGroupInfoArray = new DevPrmsGroupInfo[] { container.ParmsTabular[parm] } };
+            Call(controller, "processCheckRule", added.ShellProvider, new EventSource(container), data, new OnlineInfo(), new ReportTimeSpan(times[0], now), added.ShellProvider.GetFormatters());
+            Application.DoEvents();
+            return times;
+        }
+
         /// <summary>A device's container as the module builds it from the device's rules (the rule bound to its tabular parameter).</summary>
         static ItemContainer Container(AutoGRAPHShell.InstalledModule added, Guid device, int serial, RuleSetting rule, DevPrmInfo parm)
         {
-            var container = new ItemContainer(Guid.Empty, "", device, serial, TimeSpan.FromMinutes(15), default(RuleExecuteType), new Dictionary<string, object>(), new string[0]);
+            var container = new ItemContainer(Guid.Empty, "", device, serial, TimeSpan.FromMinutes(15), default(RuleExecuteType), new Dictionary<string, object>(), new string[0],
+                new Dictionary<string, DevPrmInfo> { [parm.name] = parm });
             rule.Action.ValidateActions();
             container.RulesTabular.Add(rule.ID, new RuleContainer(rule, added.ShellProvider, parm, null) { State = true });
             return container;
@@ -87,50 +147,18 @@ namespace Tests.Monitor
             var mail = OneMail(listener);
             var truck = new AutoGRAPHShell.ElementStore { GUID = Guid.NewGuid(), Name = "Truck 1" };
             var van = new AutoGRAPHShell.ElementStore { GUID = Guid.NewGuid(), Name = "Van 2" };
-            Hosting.ModuleHostingTests.MainWindow();
-            var window = new Form { ShowInTaskbar = false };
-            window.Show(); // the panel shows its events through the program's first open window
-            // the shell's settings are there while a scheme opens (the module's sender names the scheme)
-            object previous = Hosting.ModuleJobsHostingTests.State("AppSettings", new AutoGRAPHShell.UI.Classes.GlobalSettings());
+            var restore = FirstWindowOfThisThread(new Form { ShowInTaskbar = false });
             var stored = new ModIndSettings { SMTPUseCustomServer = true, SMTPHost = "127.0.0.1", SMTPPort = ((IPEndPoint)listener.LocalEndpoint).Port, SMTPFrom = "monitor@example.org", SMTPLogin = "monitor", SMTPPassword = "secret", FinalCheckPeriod = TimeSpan.FromMinutes(2), StepBack = TimeSpan.FromMinutes(15) };
-            var added = Hosting.ModuleHostingTests.OpenSchemeWith(Hosting.ModuleJobsHostingTests.ModuleClass("AutoGRAPHMonitor.UI"), stored,
-                new AutoGRAPHShell.ElementsStore { Elements = new[] { truck, van } });
-            Hosting.ModuleJobsHostingTests.State("AppSettings", added.Settings);
-            var module = (AutoGRAPHMonitor.UI.MonitorModule)added.Module;
-            var panel = Assert.IsType<MonitorPanel>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider).GetMyPanels()));
-            Assert.IsAssignableFrom<DevExpress.XtraBars.Docking.DockPanel>(panel.Parent);
-            Assert.NotEqual(IntPtr.Zero, panel.Handle); // as the main window shows it
-            Call(panel, "onLoad", panel, EventArgs.Empty);
-            Call(panel, "onStartClick", panel, null);
-            var controller = module.controller;
+            var (added, panel, controller, previous) = Started(stored, truck, van);
             RuleSetting speeding, sensor;
             try
             {
-                Assert.True(controller.State);
                 speeding = new RuleSetting { ID = Guid.NewGuid(), Parameter = "Speed", Condition = SwitchCondition.MoreVal, Value1 = 60d, IsDesktop = true, Severity = 2,
                     Action = new RuleAction { IsJournal = true, IsPopup = true, IsMail = true, Mail = "dispatcher@example.org", SubjectTemplate = "Speeding", MessageTemplate = "Over the limit" } };
                 sensor = new RuleSetting { ID = Guid.NewGuid(), Parameter = "Door", Condition = SwitchCondition.EqualVal, Value1 = true, IsDesktop = true,
                     Action = new RuleAction { IsJournal = true, MessageTemplate = "Door open" } };
-                var elements = Field<Dictionary<Guid, ElementItem>>(controller, "elements");
-                foreach (var device in added.Settings.Devices.Nodes.Where(n => n.GUID == truck.GUID || n.GUID == van.GUID))
-                    elements[device.GUID] = new ElementItem(device, null);
-
-                var now = DateTime.UtcNow;
-                var times = Enumerable.Range(0, 4).Select(i => now.AddMinutes(i - 4)).ToArray();
-                byte[] flags = Enumerable.Repeat((byte)(ValueUpdateType.Setted | ValueUpdateType.Monitor), 4).ToArray();
-                var speed = Parameter("Speed", ReturnType.Double, 0);
-                var door = Parameter("Door", ReturnType.Boolean, 0);
-                var handed = new[]
-                {
-                    (Container(added, truck.GUID, 101, speeding, speed), speed, (Array)new[] { 30d, 50d, 80d, 90d }),
-                    (Container(added, van.GUID, 202, sensor, door), door, (Array)new[] { false, false, true, true }),
-                };
-                foreach (var (container, parm, values) in handed)
-                {
-                    var data = new DataArrays { udt = times, crds = Enumerable.Repeat(Coordinates.Empty, 4).ToArray(), tabular = new[] { values, flags }, tabularPrmsGroupInfoArray = new DevPrmsGroupInfo[] { parm } };
-                    Call(controller, "processCheckRule", added.ShellProvider, new EventSource(container), data, new OnlineInfo(), new ReportTimeSpan(times[0], now), added.ShellProvider.GetFormatters());
-                }
-                Application.DoEvents();
+                var times = Hand(added, controller, Container(added, truck.GUID, 101, speeding, Parameter("Speed", ReturnType.Double, 0)), new[] { 30d, 50d, 80d, 90d });
+                Hand(added, controller, Container(added, van.GUID, 202, sensor, Parameter("Door", ReturnType.Boolean, 0)), new[] { false, false, true, true });
 
                 var shown = Field<UC_EventGrid>(panel, "eventGrid").Items.OfType<JournalItem>().ToList();
                 Assert.Equal(new[] { "Van 2", "Truck 1" }, shown.Select(i => i.DeviceName));
@@ -149,7 +177,7 @@ namespace Tests.Monitor
                 Call(panel, "onStopClick", panel, null);
                 listener.Stop();
                 Hosting.ModuleJobsHostingTests.State("AppSettings", previous);
-                window.Dispose();
+                restore();
             }
 
             var journal = Field<UC_EventGrid>(panel, "deEvents");
@@ -188,6 +216,40 @@ namespace Tests.Monitor
             finally
             {
                 Hosting.ModuleJobsHostingTests.State("AppSettings", previous);
+            }
+        }
+
+        /// <summary>
+        /// With the message gate's token in the module's settings, the message of a rule that fired goes through the gate
+        /// (the stand-in gate on this machine) to the rule's phone.
+        /// </summary>
+        [Fact]
+        public void MessageOfARuleThatFiredGoesThroughTheMessageGate()
+        {
+            // the gate's address setting is not set here: the connector goes to this machine's gate, where the stand-in listens
+            using (var gate = new MessageGate.MessageGateServer(ValviVia.MessageGateConnector.DefaultAddress))
+            {
+                var restore = FirstWindowOfThisThread(new Form { ShowInTaskbar = false });
+                var truck = new AutoGRAPHShell.ElementStore { GUID = Guid.NewGuid(), Name = "Truck 1" };
+                var (added, panel, controller, previous) = Started(new ModIndSettings { GateToken = "token-1", FinalCheckPeriod = TimeSpan.FromMinutes(2), StepBack = TimeSpan.FromMinutes(15) }, truck);
+                try
+                {
+                    var speeding = new RuleSetting { ID = Guid.NewGuid(), Parameter = "Speed", Condition = SwitchCondition.MoreVal, Value1 = 60d, IsDesktop = true,
+                        Action = new RuleAction { IsSMS = true, SMS = "+4915112345678", SubjectTemplate = "Speeding", MessageTemplate = "Over the limit" } };
+                    Hand(added, controller, Container(added, truck.GUID, 101, speeding, Parameter("Speed", ReturnType.Double, 0)), new[] { 30d, 80d });
+
+                    Assert.True(gate.WaitFor(1, TimeSpan.FromSeconds(20)));
+                    var sent = Assert.Single(gate.Received);
+                    Assert.Equal((int)ValviVia.ChannelType.SMS, (int)sent["Channel"]);
+                    Assert.Equal(new[] { "+4915112345678" }, sent["Targets"].Select(t => (string)t));
+                    Assert.Equal("Over the limit", (string)sent["Message"]);
+                }
+                finally
+                {
+                    Call(panel, "onStopClick", panel, null);
+                    Hosting.ModuleJobsHostingTests.State("AppSettings", previous);
+                    restore();
+                }
             }
         }
     }

@@ -15,7 +15,8 @@ namespace ValviVia
     public class MessageGateConnector
     {
         public const string AddressSetting = "MessageGate.Address";
-        const string DefaultAddress = "127.0.0.1:8095";
+        /// <summary>The gate's address when the setting names none: this machine.</summary>
+        public const string DefaultAddress = "127.0.0.1:8095";
 
         private readonly string token;
         private readonly bool ssl;
