@@ -21,6 +21,14 @@ namespace AGInterfaces
         V20 = 11,
         V30 = 12,
         /// <summary>The newest protocol as the messaging with driver displays names it (what a loader reports as DEFAULT).</summary>
-        Version43 = DEFAULT
+        Version43 = DEFAULT,
+        /// <summary>The device data loader's names: a server without users (v0, Unknown) speaks the oldest protocol, a server
+        /// with users (v4, and its v3 servers signed in with a password or otherwise: v4Internal, v4Matlab, Version3) the newest.</summary>
+        v0 = OLD,
+        Unknown = OLD,
+        v4 = DEFAULT,
+        v4Internal = DEFAULT,
+        v4Matlab = DEFAULT,
+        Version3 = DEFAULT
     }
 }

@@ -28,6 +28,8 @@ namespace AGInterfaces.UI
         {
         }
         public BindingSource bs;
+        /// <summary>The same binding source, under the name the module sheets' designers give it.</summary>
+        protected BindingSource bindingSource => bs;
 
         /// <summary>
         /// Group box an options sheet may lay its editors in.
