@@ -127,7 +127,7 @@ static class ServerExtensions
                         break;
                 };
                 // The flag passed here is true only for v3 servers.
-                return new NamedEndPoint(server.Name, url, port, (server is DEFv3.ServerV3), name);
+                return new NamedEndPoint(server.Name, url, port, (server is DEFv3.ServerV3) ? 1 : 0, name);
         }
     }
 }

@@ -3,12 +3,22 @@ using System;
 
 namespace BINParser
 {
-    public class DeviceRecord
+    public class DeviceRecord : DeviceRecordLite
     {
-        /// <summary>Time of the record.</summary>
-        public DateTime DT { get; set; }
+        /// <summary>The record's bytes as the file holds them.</summary>
+        public byte[] Data { get; set; } = new byte[0];
 
-        /// <summary>Kind of the record.</summary>
-        public RecordType TypeId { get; set; }
+        /// <summary>Place of the record in its file.</summary>
+        public int Index { get; set; }
+
+        /// <summary>Whether the record's check sum and time are valid (the stand-in reads no records, so any it holds is).</summary>
+        public bool CRCValid { get; set; } = true;
+        public bool TimeValid { get; set; } = true;
+
+        /// <summary>Writes the record's bytes.</summary>
+        public void WriteEntireRecord(System.IO.Stream stream)
+        {
+            stream.Write(Data, 0, Data.Length);
+        }
     }
 }

@@ -12,6 +12,8 @@ namespace BINParser
         WithDisc4_v16,
         WithTemp_v16,
         WithBell_v16,
-        CanSync
+        CanSync,
+        GpsPosition = 39,
+        RawGPS = 41
     }
 }

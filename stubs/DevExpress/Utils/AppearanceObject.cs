@@ -41,6 +41,11 @@ namespace DevExpress.Utils
         }
 
         /// <summary>Draws the text in the appearance's font and colour.</summary>
+        public void DrawString(DevExpress.Utils.Drawing.GraphicsCache cache, string text, Rectangle bounds)
+        {
+            DrawString(cache, text, bounds, StringFormat.GenericDefault);
+        }
+
         public void DrawString(DevExpress.Utils.Drawing.GraphicsCache cache, string text, Rectangle bounds, StringFormat format)
         {
             cache.DrawString(text, Font, GetForeBrush(cache), bounds, format);

@@ -43,6 +43,8 @@ namespace DevExpress.XtraBars
 
         /// <summary>Items with the same non-zero group index are checked one at a time.</summary>
         public int GroupIndex { get; set; }
+        /// <summary>Whether the checked item of a group may be unchecked.</summary>
+        public bool AllowAllUp { get; set; }
 
         public bool CloseSubMenuOnClick { get; set; } = true;
 

@@ -57,6 +57,11 @@ namespace DevExpress.XtraBars
         /// <summary>The links of the sub-items, in order.</summary>
         public BarItemLinkCollection ItemLinks => itemLinks ?? (itemLinks = new BarItemLinkCollection(LinksPersistInfo));
 
+        public void ClearLinks()
+        {
+            LinksPersistInfo.Clear();
+        }
+
         public void AddItems(BarItem[] items)
         {
             foreach (var item in items)

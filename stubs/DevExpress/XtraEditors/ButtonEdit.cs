@@ -12,6 +12,9 @@ namespace DevExpress.XtraEditors
     /// Properties.ButtonClick). A double click or Ctrl+Enter presses the first button.</summary>
     public class ButtonEdit : TextEdit
     {
+        /// <summary>Whether the editor or a control in it has the focus.</summary>
+        public bool EditorContainsFocus => ContainsFocus;
+
         private readonly FlowLayoutPanel buttonsPanel = new FlowLayoutPanel { Dock = DockStyle.Right, AutoSize = true, WrapContents = false, Margin = Padding.Empty };
 
         public ButtonEdit()

@@ -8,6 +8,8 @@ namespace DevExpress.XtraEditors
         /// <summary>The picture shown before the caption, moved by the padding.</summary>
         public System.Drawing.Image CaptionImage { get; set; }
         public System.Windows.Forms.Padding CaptionImagePadding { get; set; }
+        /// <summary>The caption picture's options (its padding is CaptionImagePadding).</summary>
+        public GroupCaptionImageOptions CaptionImageOptions => new GroupCaptionImageOptions(this);
 
         private bool showCaption = true;
         private string caption = string.Empty;

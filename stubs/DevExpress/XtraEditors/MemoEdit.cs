@@ -17,6 +17,8 @@ namespace DevExpress.XtraEditors
             return new RepositoryItemMemoEdit();
         }
 
+        public string[] Lines => TextBox.Lines;
+
         public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)base.Properties;
 
         protected override void OnPropertiesChanged()

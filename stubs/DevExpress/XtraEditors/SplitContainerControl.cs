@@ -24,9 +24,12 @@ namespace DevExpress.XtraEditors
             {
                 if (Control.MouseButtons == MouseButtons.Left)
                     splitterPosition = fixedPanel == SplitFixedPanel.Panel2 ? split.Width - split.SplitterDistance - split.SplitterWidth : split.SplitterDistance;
+                SplitterMoved?.Invoke(this, System.EventArgs.Empty);
             };
             Controls.Add(split);
         }
+
+        public event System.EventHandler SplitterMoved;
 
         public SplitGroupPanel Panel1 { get; }
         public SplitGroupPanel Panel2 { get; }

@@ -10,7 +10,9 @@ namespace DevExpress.XtraEditors
     public class TextEdit : BaseEdit
     {
         private bool refreshing;
-        protected readonly TextBox TextBox = new TextBox { BorderStyle = BorderStyle.FixedSingle };
+        protected readonly TextBox TextBox = new MaskBox { BorderStyle = BorderStyle.FixedSingle };
+        /// <summary>The box the text is typed in.</summary>
+        public MaskBox MaskBox => (MaskBox)TextBox;
 
         public TextEdit()
         {

@@ -29,6 +29,14 @@ namespace DevExpress.Utils.Svg
             Source = source;
         }
 
+        /// <summary>A raster picture handed where an SVG one is taken (the stand-in keeps and shows it as it is).</summary>
+        public System.Drawing.Image Image { get; private set; }
+
+        public static implicit operator SvgImage(System.Drawing.Image image)
+        {
+            return image == null ? null : new SvgImage(string.Empty) { Image = image };
+        }
+
         /// <summary>Reads the SVG document from the stream.</summary>
         public static SvgImage FromStream(Stream stream)
         {

@@ -23,6 +23,11 @@ namespace DevExpress.XtraEditors.Controls
                 CollectionChanged?.Invoke(this, EventArgs.Empty);
         }
 
+        public void Add(string description, object value, int imageIndex)
+        {
+            Add(new ImageComboBoxItem(description, value, imageIndex));
+        }
+
         public void AddRange(ImageComboBoxItem[] items)
         {
             foreach (var item in items)

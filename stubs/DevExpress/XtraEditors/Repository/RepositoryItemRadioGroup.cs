@@ -12,5 +12,6 @@ namespace DevExpress.XtraEditors.Repository
 
         public RadioGroupItemCollection Items { get; } = new RadioGroupItemCollection();
         public BorderStyles BorderStyle { get; set; }
+        public int ColumnIndent { get; set; }
     }
 }

@@ -55,6 +55,7 @@ namespace DevExpress.XtraGrid.Columns
         }
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
+        public OptionsColumnEditForm OptionsEditForm { get; } = new OptionsColumnEditForm();
         public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
         public GridSummaryItemCollection Summary { get; } = new GridSummaryItemCollection();
     }

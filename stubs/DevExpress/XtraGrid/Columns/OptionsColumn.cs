@@ -14,6 +14,7 @@ namespace DevExpress.XtraGrid.Columns
         public bool AllowMove { get; set; } = true;
         public bool AllowMoveToCustomizationForm { get; set; } = true;
         public bool AllowSize { get; set; } = true;
+        public bool AllowShowHide { get; set; } = true;
         public DefaultBoolean AllowSort { get; set; } = DefaultBoolean.Default;
         public bool FixedWidth { get; set; }
         public bool ReadOnly { get; set; }

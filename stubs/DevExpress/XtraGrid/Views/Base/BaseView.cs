@@ -14,6 +14,10 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         public string Name { get; set; }
+
+        private DevExpress.Data.DataController dataController;
+        /// <summary>The rows of the grid's bound list, by handle.</summary>
+        public DevExpress.Data.DataController DataController => dataController ?? (dataController = new DevExpress.Data.DataController(() => GridControl?.DataList));
         private GridControl gridControl;
 
         public GridControl GridControl

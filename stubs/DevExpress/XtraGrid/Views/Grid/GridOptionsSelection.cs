@@ -7,6 +7,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool EnableAppearanceFocusedRow { get; set; } = true;
         public bool EnableAppearanceHideSelection { get; set; } = true;
         public bool MultiSelect { get; set; }
+        public bool InvertSelection { get; set; }
         /// <summary>What a multiple selection selects: rows, or cells.</summary>
         public GridMultiSelectMode MultiSelectMode { get; set; }
         public bool UseIndicatorForSelection { get; set; } = true;

@@ -145,6 +145,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         /// <summary>Raised after a cell's value was changed in the view.</summary>
         public event CellValueChangedEventHandler CellValueChanged;
+        /// <summary>A column's width or place changed (the stand-in's columns are laid out by the grid alone: not raised).</summary>
+        public event DevExpress.XtraGrid.Views.Base.ColumnEventHandler ColumnWidthChanged;
+        public event System.EventHandler ColumnPositionChanged;
 
         /// <summary>Master-detail requests; the stand-in grid shows no detail rows, so they are not raised.</summary>
         public event MasterRowGetChildListEventHandler MasterRowGetChildList;

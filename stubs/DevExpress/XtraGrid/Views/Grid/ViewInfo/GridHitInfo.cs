@@ -9,6 +9,8 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         /// <summary>In a row of the bound list (the stand-in shows no group or filter rows).</summary>
         public bool InDataRow => InRow && RowHandle >= 0;
         public bool InRowCell { get; set; }
+        /// <summary>On a group row (the stand-in shows none).</summary>
+        public bool InGroupRow { get; set; }
 
         /// <summary>What kind of element lies under the point.</summary>
         public GridHitTest HitTest => InRowCell ? GridHitTest.RowCell : InRow ? GridHitTest.Row : InColumn ? GridHitTest.Column : GridHitTest.None;

@@ -1,0 +1,10 @@
+// Stand-in for DevExpress (OptionsColumnEditForm): whether a column shows in the grid's edit form (the stand-in has none).
+using DevExpress.Utils;
+
+namespace DevExpress.XtraGrid.Columns
+{
+    public class OptionsColumnEditForm
+    {
+        public DefaultBoolean Visible { get; set; } = DefaultBoolean.Default;
+    }
+}
