@@ -16,6 +16,9 @@ namespace ServerProtocol.Structure
 
         public string Password { get; }
 
+        /// <summary>The password kept with the user, offered again when the user is chosen.</summary>
+        public string SavedPassword => Password;
+
         public string Username => Login;
 
         public AuthenticationType AuthenticationType => WindowsAuthentication ? AuthenticationType.WinAuthentication : AuthenticationType.Basic;
