@@ -15,5 +15,6 @@ namespace DevExpress.XtraEditors.Repository
 
         /// <summary>The columns the items are laid out in (kept as a setting).</summary>
         public int Columns { get; set; }
+        public int ColumnIndent { get; set; }
     }
 }
