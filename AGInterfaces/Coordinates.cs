@@ -48,6 +48,19 @@ namespace AGInterfaces
         public static bool operator ==(Coordinates a, Coordinates b) => a.Equals(b);
         public static bool operator !=(Coordinates a, Coordinates b) => !a.Equals(b);
 
+        /// <summary>Both arrays hold the same places in the same order (or are both null).</summary>
+        public static bool ArrayEquals(Coordinates[] a, Coordinates[] b)
+        {
+            if (a == b)
+                return true;
+            if (a == null || b == null || a.Length != b.Length)
+                return false;
+            for (int i = 0; i < a.Length; i++)
+                if (a[i] != b[i])
+                    return false;
+            return true;
+        }
+
         public override string ToString() => string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}, {1}", latitude, longitude);
     }
 }

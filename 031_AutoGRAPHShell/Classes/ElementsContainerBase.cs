@@ -18,7 +18,7 @@ namespace AutoGRAPHShell.Classes
         public Elements Tasks { get; } = new Elements();
 
         /// <summary>
-        /// The container of the element type (the enum names each type in the singular and the plural; the property card's plurals are its core's singulars; the stops editor's service zones are geofences);
+        /// The container of the element type (the enum names each type in the singular and the plural; the property card's plurals are its core's singulars; the stops editor's service zones are geofences; the dispatch sync's Unit tree (vehicles) is the devices, its Server tree (routes, control zones) the geofences);
         /// for a type without container, the devices when orDevices is set, else null.
         /// </summary>
         public Elements GetElements(ElementType elementType, bool orDevices)
@@ -28,11 +28,13 @@ namespace AutoGRAPHShell.Classes
                 case ElementType.Device:
                 case ElementType.Devices:
                 case ElementType.eDevice:
+                case ElementType.Unit:
                     return Devices;
                 case ElementType.GeoFence:
                 case ElementType.Geofence:
                 case ElementType.Geofences:
                 case ElementType.ServiceGeoFence:
+                case ElementType.Server:
                     return GeoFences;
                 case ElementType.Driver:
                     return Drivers;

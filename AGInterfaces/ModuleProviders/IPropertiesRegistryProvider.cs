@@ -26,5 +26,10 @@ namespace AGInterfaces.ModuleProviders
         /// <summary>Name and type of each property the element has.</summary>
         System.Collections.Generic.Dictionary<string, PropType> GetPropTypes(ElementType element, Guid guid, bool inherited);
         void SetProps(ElementType element, Guid guid, RegistryProperty[] properties, bool savable, DateTime dateTime = default(DateTime));
+
+        /// <summary>Several elements' properties at once, by element GUID.</summary>
+        void SetProps(ElementType element, System.Collections.Generic.Dictionary<Guid, RegistryProperty[]> properties, bool savable, DateTime dateTime = default(DateTime));
+
+        void SetPropsTable(ElementType element, System.Collections.Generic.Dictionary<Guid, RegistryProperty[]> properties);
     }
 }

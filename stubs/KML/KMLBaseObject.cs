@@ -42,7 +42,7 @@ namespace KML
         /// <summary>The object as a KML element (Folder or Placemark) with its id and name.</summary>
         public abstract XElement ToXElement();
 
-        /// <summary>The object a KML element written by ToXElement holds (Folder, or a Placemark with a Point or Polygon).</summary>
+        /// <summary>The object a KML element written by ToXElement holds (Folder, or a Placemark with a Point, Polygon or LineString).</summary>
         public static KMLBaseObject Parse(XElement element)
         {
             KMLBaseObject result;
@@ -57,11 +57,14 @@ namespace KML
                 case "Placemark":
                     var point = element.Element("Point");
                     var polygon = element.Element("Polygon");
+                    var line = element.Element("LineString");
                     KMLGeoObject geoObject;
                     if (point != null)
                         geoObject = KMLPoint.FromXElement(point);
                     else if (polygon != null)
                         geoObject = KMLPolygon.FromXElement(polygon, element.Element("Style"));
+                    else if (line != null)
+                        geoObject = KMLPolyline.FromXElement(line, element.Element("Style"));
                     else
                         throw new FormatException("A placemark without a point or polygon.");
                     var styleUrl = (string)element.Element("styleUrl");

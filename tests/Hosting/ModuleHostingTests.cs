@@ -130,6 +130,7 @@ namespace Tests.Hosting
         [InlineData("AutoGRAPHTransportStopsEditor.UI", "ucMainForm")]
         [InlineData("AutoGRAPHMsgManager.UI", "MsgManagementPanel")]
         [InlineData("AutoGRAPHRSSReader.UI", "RSSReaderPanel")]
+        [InlineData("SelriMex.UI", "SynchronizerPanel")]
         [InlineData("AutoGRAPHVehicleCard.UI", null)] // settings sheets only
         [InlineData("AutoGRAPHTacho.UI", "MainPanel")]
         [InlineData("VeldaRel.UI", "ChatPanel")]

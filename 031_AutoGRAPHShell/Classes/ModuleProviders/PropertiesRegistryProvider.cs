@@ -132,6 +132,18 @@ namespace AutoGRAPHShell.Classes.ModuleProviders
             WriteProps(false, element, guid, properties, savable, dateTime);
         }
 
+        public void SetProps(ElementType element, System.Collections.Generic.Dictionary<Guid, RegistryProperty[]> properties, bool savable, DateTime dateTime = default(DateTime))
+        {
+            foreach (var item in properties)
+                SetProps(element, item.Key, item.Value, savable, dateTime);
+        }
+
+        public void SetPropsTable(ElementType element, System.Collections.Generic.Dictionary<Guid, RegistryProperty[]> properties)
+        {
+            foreach (var item in properties)
+                SetPropsTable(element, item.Key, item.Value);
+        }
+
         private void WriteProps(bool isTableProperties, ElementType element, Guid guid, RegistryProperty[] properties, bool savable, DateTime dateTime)
         {
             if (Settings == null || properties == null || properties.Length == 0)

@@ -84,6 +84,7 @@ namespace DBHandler.UI
         }
     }
 
+#if false // DBMapEventStop stands twice: DBLocalization.cs's copy is built (the fuller)
     public class DBMapEventStop
     {
         int Fid;
@@ -104,6 +105,7 @@ namespace DBHandler.UI
         public double X { get => FX; set => FX = value; }
         public double Y { get => FY; set => FY = value; }
     }
+#endif
 
     public class DBArea
     {

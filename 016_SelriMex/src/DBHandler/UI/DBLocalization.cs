@@ -54,8 +54,20 @@ namespace DBHandler.UI
         public virtual DateTime? WORK_TIME_FROM { get; set; }
 
         public virtual DateTime? WORK_TIME_TO { get; set; }
+
+        /// <summary>
+        /// The vehicle's name, the tracker's serial number, its comment and the phone number of its SIM card.
+        /// </summary>
+        public virtual string Name { get; set; }
+
+        public virtual int? SERN_PE { get; set; }
+
+        public virtual string Comment_A { get; set; }
+
+        public virtual string SIM_Number { get; set; }
     }
 
+#if false // DBArea stands twice: DBClasses.cs's copy (the fuller) is built
     /// <summary>
     /// Row of CCP_GRAPH.ROUTE_AREA; ID is the key of the areas dictionary, so it must be unique.
     /// </summary>
@@ -81,6 +93,7 @@ namespace DBHandler.UI
         /// </summary>
         public virtual string AREA_NAME { get; set; }
     }
+#endif
 
     public class DBRoute
     {
@@ -103,8 +116,14 @@ namespace DBHandler.UI
         /// Способ подсчета расхода топлива по маршруту
         /// </summary>
         public virtual int FUEL_COUNTING_METHOD { get; set; }
+
+        /// <summary>
+        /// Наименование маршрута
+        /// </summary>
+        public virtual string Name { get; set; }
     }
 
+#if false // DBRoutePoint stands twice: DBClasses.cs's copy is built (the sync reads its direction, sequence and position fields)
     /// <summary>
     /// Row of CCP_GRAPH.ROUTE_POINTS; the query also selects the commiting period converted to
     /// text.
@@ -153,7 +172,9 @@ namespace DBHandler.UI
         /// </summary>
         public virtual double COMMITING_PERIOD_ { get; set; }
     }
+#endif
 
+#if false // DBRouteStop stands twice: DBClasses.cs's copy (the fuller) is built
     public class DBRouteStop
     {
         /// <summary>
@@ -176,6 +197,7 @@ namespace DBHandler.UI
         /// </summary>
         public virtual int? ORDER_NO { get; set; }
     }
+#endif
 
     /// <summary>
     /// Зона остановки

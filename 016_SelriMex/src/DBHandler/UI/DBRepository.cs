@@ -130,6 +130,16 @@ namespace DBHandler.UI
             return conn.Query<DBVehicle>(vehcls).ToArray();
         }
 
+        /// <summary>
+        /// The vehicles' route sheets: per vehicle, the routes assigned to it with their work schedule, shift and period.
+        /// </summary>
+        public DBRouteTableItem[] GetRoutesTable()
+        {
+            var routesTable = @"select * from CCP_GRAPH.ROUTE_TABLE";
+
+            return conn.Query<DBRouteTableItem>(routesTable).ToArray();
+        }
+
         internal Dictionary<AGInterfaces.GroupOrElementInfo, int> GetGroupCounts(int? id)
         {
             return null;

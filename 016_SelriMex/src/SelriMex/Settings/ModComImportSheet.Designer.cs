@@ -13,6 +13,7 @@ namespace SelriMex.Settings
     public class ModComImportSheet : ModuleControl
     {
         private System.ComponentModel.IContainer components;
+        private BindingSource settingPropertyBindingSource = new BindingSource { DataSource = typeof(ModComSettings) };
         private CheckEdit checkEdit_MailSheet;
         private LabelControl labelControl5;
         private CheckEdit checkEdit_LastDateOfOrder;

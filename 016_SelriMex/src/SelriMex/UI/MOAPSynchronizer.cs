@@ -28,6 +28,14 @@ namespace SelriMex.UI
         private bool serverTreeLoaded;
         private System.Windows.Forms.Timer updateTimer;
 
+        public MOAPSynchronizer()
+        {
+            worker = new BackgroundWorkerWithToken { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
+            worker.DoWork += RunWorkerOperations;
+            worker.ProgressChanged += worker_ProgressChanged;
+            worker.RunWorkerCompleted += worker_RunWorkerCompleted;
+        }
+
         public override void Initialize(AGInterfaces.IAutoGRAPHShell shellProvider)
         {
             base.Initialize(shellProvider);
@@ -37,15 +45,15 @@ namespace SelriMex.UI
         void AGInterfaces.UI.IAutoGRAPHModule.ServerLog(AGInterfaces.UI.IAutoGRAPHShell shellProvider, AGInterfaces.UI.ServerLog srvLog, HostSetting hostSetting, Guid removedConnID) { }
 
 		/// <summary>
-		/// Only the Server page gets the synchronisation panel, and only the common module settings
-		/// page with no element gets the connection and import sheets. Every other combination
-		/// returns null.
+		/// Only the main window (the common settings' panels) gets the synchronisation panel, and only
+		/// the options window's common module settings page gets the connection and import sheets.
+		/// Every other combination returns null.
 		/// </summary>
 		public ModuleControl[] GetModuleControls(AGInterfaces.UI.IAutoGRAPHShell baseShellProvider, SettingsType type, ElementType element, ModuleControlsFlags flags, object modComSettingsObject = null, object modIndSettingsObject = null, object grpComSettingsObject = null, object devComSettingsObject = null)
         {
             switch (type)
             {
-                case SettingsType.Server:
+                case SettingsType.Common when element == ElementType.CommonSetts:
                     return new ModuleControl[]
                         {
                             new SynchronizerPanel
@@ -57,10 +65,10 @@ namespace SelriMex.UI
                             }
                         };
 
-                case SettingsType.ModCom:
+                case SettingsType.Common:
                     switch (element)
                     {
-                        case ElementType.NotSet:
+                        case ElementType.Options:
                             return new ModuleControl[]
                                 {
                                     new ModComConnectionSheet(),
@@ -1214,9 +1222,9 @@ namespace SelriMex.UI
                 }
             }
 
-            // Only a change of the common module settings goes further. It restarts the sync (or
-            // cancels and requeues a running one) and resets the timer.
-            if (element != ElementType.NotSet || !types.HasFlag(SettingsType.ModCom)) return;
+            // Only a change of the common module settings (applied in the options window) goes further.
+            // It restarts the sync (or cancels and requeues a running one) and resets the timer.
+            if (element != ElementType.Options || !types.HasFlag(SettingsType.Common)) return;
 
             StartSyncProcess();
 

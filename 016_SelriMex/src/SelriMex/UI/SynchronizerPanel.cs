@@ -191,6 +191,7 @@ public class SynchronizerPanel : AGInterfaces.UI.ModuleControl
 	{
 		System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SynchronizerPanel));
 		components = new System.ComponentModel.Container();
+		bs = new System.Windows.Forms.BindingSource(components);
 		barManager1 = new DevExpress.XtraBars.BarManager(components);
 		bar1 = new DevExpress.XtraBars.Bar();
 		barButtonItem3 = new DevExpress.XtraBars.BarButtonItem();

@@ -97,6 +97,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (RowCount > 0)
                 FocusedRowHandle = RowCount - 1;
         }
+
+        /// <summary>Focuses the last row shown (the grid shows every row).</summary>
+        public void MoveLastVisible() => MoveLast();
+
+        /// <summary>A cell's editor is open.</summary>
+        public bool IsEditing => ActiveEditor != null;
         public DrawFocusRectStyle FocusRectStyle { get; set; } = DrawFocusRectStyle.CellFocus;
         /// <summary>How many of the first SortInfo columns group the rows, and the caption format of a group row.</summary>
         public int GroupCount { get; set; }
