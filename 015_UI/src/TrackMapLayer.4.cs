@@ -393,6 +393,7 @@ internal sealed partial class TrackMapLayer : ShellHost {
 	}
 
 	private partial class DrawContext {
+#if false // the same members as TrackMapLayer.5.cs's part of DrawContext, which is built
 		internal SymbolRenderer Context;
 
 		/// <summary>
@@ -408,6 +409,7 @@ internal sealed partial class TrackMapLayer : ShellHost {
 		internal int MaxY;
 		internal int CenterX;
 		internal int CenterY;
+#endif
 		internal MapViewport Projector;
 
 		/// <summary>

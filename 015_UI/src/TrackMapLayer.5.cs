@@ -10,7 +10,7 @@ internal sealed partial class TrackMapLayer : ShellHost
     /// Per-draw state: the canvas, the bounds and marker-derived values, plus scratch points and
     /// text settings reused during one render.
     /// </summary>
-    private sealed class DrawContext
+    private sealed partial class DrawContext
     {
         internal SymbolRenderer Context;
         internal System.Drawing.Graphics Canvas;

@@ -13,7 +13,9 @@ namespace JallaDex.UI
     public partial class ucModulMap : ModuleControl
     {
         internal GeoFenceCallback GeoFenceRequested;
+#if false // the same field as ucModulMap.cs's, which is built
         internal MapDisplayOption MapOpened;
+#endif
 
         /// <summary>
         /// Releases map state before the module is reused or closed. Worker completion handlers are
