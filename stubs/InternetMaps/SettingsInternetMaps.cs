@@ -15,6 +15,8 @@ namespace InternetMaps
         public bool Reload;
         public bool RewriteTile;
         public ModeLoadTile modeLoadTile;
+        /// <summary>The labels' language (tiles from the folder are drawn as they are).</summary>
+        public MapLanguage mapLanguage;
         /// <summary>Tiles the caller already holds; drawn instead of reading them again.</summary>
         public MapBlocks[] externalArrayMapBlocks;
         public AbortDelegate ExternalAbortDelegate;
