@@ -42,7 +42,7 @@ namespace KML
         /// <summary>The object as a KML element (Folder or Placemark) with its id and name.</summary>
         public abstract XElement ToXElement();
 
-        /// <summary>The object a KML element written by ToXElement holds (Folder, or a Placemark with a Point or Polygon).</summary>
+        /// <summary>The object a KML element written by ToXElement holds (Folder, or a Placemark with a Point, Polygon or LineString).</summary>
         public static KMLBaseObject Parse(XElement element)
         {
             KMLBaseObject result;
@@ -62,8 +62,10 @@ namespace KML
                         geoObject = KMLPoint.FromXElement(point);
                     else if (polygon != null)
                         geoObject = KMLPolygon.FromXElement(polygon, element.Element("Style"));
+                    else if (element.Element("LineString") != null)
+                        geoObject = KMLPolyline.FromXElement(element.Element("LineString"), element.Element("Style"));
                     else
-                        throw new FormatException("A placemark without a point or polygon.");
+                        throw new FormatException("A placemark without a point, polygon or line.");
                     var styleUrl = (string)element.Element("styleUrl");
                     geoObject.StyleID = string.IsNullOrEmpty(styleUrl) ? null : styleUrl.TrimStart('#');
                     result = geoObject;
