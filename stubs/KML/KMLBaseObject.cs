@@ -66,7 +66,7 @@ namespace KML
                     else if (line != null)
                         geoObject = KMLPolyline.FromXElement(line, element.Element("Style"));
                     else
-                        throw new FormatException("A placemark without a point or polygon.");
+                        throw new FormatException("A placemark without a point, polygon or line.");
                     var styleUrl = (string)element.Element("styleUrl");
                     geoObject.StyleID = string.IsNullOrEmpty(styleUrl) ? null : styleUrl.TrimStart('#');
                     result = geoObject;
