@@ -258,6 +258,10 @@ namespace LorneDor
             switch (types)
             {
                 case SettingsType.Viewer:
+                    // The shell asks a module's class settings under the same kind as its panels' view settings, for
+                    // the options element; the module and its panels read ModComSettings there.
+                    if (element == ElementType.Options)
+                        return new IAutoGRAPHSettings[] { new ModComSettings() };
                     return new IAutoGRAPHSettings[] { new ViewSettings() };
 
                 case SettingsType.Downloader:
