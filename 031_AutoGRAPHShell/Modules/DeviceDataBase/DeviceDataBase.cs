@@ -62,12 +62,28 @@ namespace AutoGRAPHShell.Modules.DeviceDataBase
             if ((types & SettingsType.SchemeLoaded) == SettingsType.SchemeLoaded)
                 schemeLoaded = true;
             if ((types & SettingsType.ModuleIndependent) == SettingsType.ModuleIndependent && element == ElementType.Device)
-            {
-                var settings = shellProvider.GetMySettings(SettingsType.ModuleIndependent, ElementType.Device, default(Guid), InheritType.Inherit);
-                var modIndSettings = settings != null && settings.Length > 0 ? settings[0] as ModIndSettings : null;
-                _absDataFolder = modIndSettings == null ? null
-                    : shellProvider.GetAbsoluteFileName(shellProvider.UserDataFolder, modIndSettings.dataFolder, true);
-            }
+                _absDataFolder = GetDataFolder(shellProvider);
+        }
+
+        /// <summary>The data folder of the settings (the devices' root group holds them) as an absolute path (null without settings).</summary>
+        public string GetDataFolder(AGInterfaces.IAutoGRAPHShell shellProvider)
+        {
+            return GetAbsoluteFolder(shellProvider, settings => settings.dataFolder);
+        }
+
+        /// <summary>The photo folder of the settings as an absolute path (null without settings).</summary>
+        public string GetPhotoFolder(AGInterfaces.IAutoGRAPHShell shellProvider)
+        {
+            return GetAbsoluteFolder(shellProvider, settings => settings.photoFolder);
+        }
+
+        private static string GetAbsoluteFolder(AGInterfaces.IAutoGRAPHShell shellProvider, Func<ModIndSettings, string> folder)
+        {
+            var root = shellProvider.GetElementNodes(ElementType.Device, Guid.Empty, false).FirstOrDefault();
+            var settings = root == null ? null : shellProvider.GetMySettings(SettingsType.ModuleIndependent, ElementType.Device, root.GUID, InheritType.Inherit);
+            var modIndSettings = settings != null && settings.Length > 0 ? settings[0] as ModIndSettings : null;
+            return modIndSettings == null ? null
+                : shellProvider.GetAbsoluteFileName(shellProvider.UserDataFolder, folder(modIndSettings), true);
         }
 
         /// <summary>Whether the user may see the device (it is in one of their device lists).</summary>
