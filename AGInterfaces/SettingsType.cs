@@ -7,7 +7,7 @@ namespace AGInterfaces
     /// Common is also a module class's settings and sheets (the options window's class options; Module and, in the element
     /// window, ElementType, Compiled and ElementArray, for a group's class settings GroupCommon, GrpComSettings and CommonGroupSettings, and in the rights window,
     /// Option are its other names); Individual a module's own (OldOption, ModuleType,
-    /// Independent, GroupArray, ModuleInd, RuntimeInd, Control, IndividualSettingsObject, ModIndOptSheet, device, ModIndOnly, modIndividualOptsEntered,
+    /// Independent, ModuleIndependent, GroupArray, ModuleInd, RuntimeInd, Control, IndividualSettingsObject, ModIndOptSheet, device, ModIndOnly, modIndividualOptsEntered,
     /// ViewerElemtInfo, Graphics, ModuleSpecific, Form, SoftwareGlobal, ModInd, Special, Real). The element window's sheets of an element's own settings are IndividualElementSettingsType (CompiledElement) for
     /// the class's and IndividualModuleSettingsType (IndependentElement) for the module's.
     /// An element's class settings changed (the serial number) are CommonElementSettings (ElementSettings, NameValuePairs).
@@ -89,7 +89,7 @@ namespace AGInterfaces
         ModuleInfo = unchecked((long)0x8000000000000000UL) | ((long)17 << 54),
         SchemeSettings = unchecked((long)0x8000000000000000UL) | ((long)18 << 54),
         OldOption = Individual,
-        ModuleIndependent = unchecked((long)0x8000000000000000UL) | ((long)20 << 54),
+        ModuleIndependent = Individual,
         Application = unchecked((long)0x8000000000000000UL) | ((long)21 << 54),
         ElementIndividual = unchecked((long)0x8000000000000000UL) | ((long)22 << 54),
         Options = unchecked((long)0x8000000000000000UL) | ((long)23 << 54),

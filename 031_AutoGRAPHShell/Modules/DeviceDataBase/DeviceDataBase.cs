@@ -48,10 +48,10 @@ namespace AutoGRAPHShell.Modules.DeviceDataBase
         {
         }
 
-        /// <summary>The module's settings are the device-independent ModIndSettings.</summary>
+        /// <summary>The module's own settings, and the devices' (their sheets show on the devices), are the ModIndSettings.</summary>
         public IAutoGRAPHSettings[] GetSettingsObject(AGInterfaces.IAutoGRAPHShell shellProvider, SettingsType type, ElementType element)
         {
-            if (type == SettingsType.ModuleIndependent && element == ElementType.Device)
+            if (type == SettingsType.ModuleIndependent && (element == ElementType.Device || element == ElementType.Options))
                 return new IAutoGRAPHSettings[] { new ModIndSettings() };
             return null;
         }
@@ -65,7 +65,7 @@ namespace AutoGRAPHShell.Modules.DeviceDataBase
                 _absDataFolder = GetDataFolder(shellProvider);
         }
 
-        /// <summary>The data folder of the settings (the devices' root group holds them) as an absolute path (null without settings).</summary>
+        /// <summary>The data folder of the settings as an absolute path (null without settings).</summary>
         public string GetDataFolder(AGInterfaces.IAutoGRAPHShell shellProvider)
         {
             return GetAbsoluteFolder(shellProvider, settings => settings.dataFolder);
@@ -79,8 +79,7 @@ namespace AutoGRAPHShell.Modules.DeviceDataBase
 
         private static string GetAbsoluteFolder(AGInterfaces.IAutoGRAPHShell shellProvider, Func<ModIndSettings, string> folder)
         {
-            var root = shellProvider.GetElementNodes(ElementType.Device, Guid.Empty, false).FirstOrDefault();
-            var settings = root == null ? null : shellProvider.GetMySettings(SettingsType.ModuleIndependent, ElementType.Device, root.GUID, InheritType.Inherit);
+            var settings = shellProvider.GetMySettings(SettingsType.ModuleIndependent, ElementType.Device, default(Guid), InheritType.Inherit);
             var modIndSettings = settings != null && settings.Length > 0 ? settings[0] as ModIndSettings : null;
             return modIndSettings == null ? null
                 : shellProvider.GetAbsoluteFileName(shellProvider.UserDataFolder, folder(modIndSettings), true);
