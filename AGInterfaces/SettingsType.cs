@@ -3,7 +3,7 @@ namespace AGInterfaces
     /// <summary>
     /// Kind of settings asked for or changed. The first members are bit flags and combine with |; the others are single values kept apart from every combination of the flags (top bit set).
     /// Common is also what the shell asks a module's panels and their view settings with; the names the modules ask it under
-    /// (Viewer, view, Panels, UIModule, moduleOptionsOpened, RootComponentSettings, SystemStartup, Variables, GroupContent, ModComChat, Personal, Program, RealTimeReport) are that one value.
+    /// (Viewer, view, Panels, Panel, UIModule, moduleOptionsOpened, RootComponentSettings, SystemStartup, Variables, GroupContent, ModComChat, Personal, Program, RealTimeReport) are that one value.
     /// Common is also a module class's settings and sheets (the options window's class options; Module and, in the element
     /// window, ElementType, Compiled and ElementArray, for a group's class settings GroupCommon, GrpComSettings and CommonGroupSettings, and in the rights window,
     /// Option are its other names); Individual a module's own (OldOption, ModuleType,
@@ -346,7 +346,7 @@ namespace AGInterfaces
         Host = unchecked((long)0x8000000000000000UL) | ((long)274 << 54),
         Tables = unchecked((long)0x8000000000000000UL) | ((long)275 << 54),
         Providers = unchecked((long)0x8000000000000000UL) | ((long)276 << 54),
-        Panel = unchecked((long)0x8000000000000000UL) | ((long)277 << 54),
+        Panel = Common,
         TimeSpanResolution = unchecked((long)0x8000000000000000UL) | ((long)278 << 54),
         TimeSpanInheritanceType = unchecked((long)0x8000000000000000UL) | ((long)279 << 54),
         ShellLayout = unchecked((long)0x8000000000000000UL) | ((long)280 << 54),

@@ -5,7 +5,7 @@ using AGInterfaces;
 
 namespace AutoGRAPHShell.UI.Modules.ViewersPlayer
 {
-    // Pieces of the panel the rest of it calls and the first commit lacks: the playing mode, starting
+    // Pieces of the panel the rest of it calls and the first commit lacks: the playing mode, the worker's state, starting
     // the playback, the speed list's handler and the skipping of stops.
     public partial class ViewersPlayerPanel
     {
@@ -15,6 +15,34 @@ namespace AutoGRAPHShell.UI.Modules.ViewersPlayer
             Normal,
             Rewind,
             FastForward
+        }
+
+        /// <summary>
+        /// One run of the playback worker: whether it plays (IsEnabled) or only seeks, the position it
+        /// started from (Interval) at StartTime, the duration it stops at (Timeout), how long the last step
+        /// took (RetryCount, the worker's next wait), and how it ended: a step was made (IsCompleted), the
+        /// end was reached (IsExpired), a jump to Remaining (IsPaused), or a restart asked (IsRunning).
+        /// </summary>
+        private sealed class TimerState
+        {
+            public bool IsEnabled;
+            public bool IsRunning;
+            public bool IsCompleted;
+            public bool IsExpired;
+            public bool IsPaused;
+            public TimeSpan? Remaining;
+            public int RetryCount;
+            public TimeSpan Interval;
+            public DateTime StartTime;
+            public readonly TimeSpan Timeout;
+
+            public TimerState(bool enabled, TimeSpan interval, TimeSpan timeout)
+            {
+                IsEnabled = enabled;
+                Interval = interval;
+                Timeout = timeout;
+                StartTime = DateTime.Now;
+            }
         }
 
         /// <summary>Starts playing from the current position (from the start when at the end and not repeating).</summary>

@@ -1,0 +1,65 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AGInterfaces;
+using AutoGRAPHShell;
+using Xunit;
+using static Tests.Hosting.ModuleJobsHostingTests;
+using BaseConstructor = AutoGRAPHShell.Classes.GlobalSettingsConstructor;
+
+namespace Tests.Shell
+{
+    /// <summary>The shell's viewers player in an opened scheme: its panel docks in the main window and plays over the time spans.</summary>
+    public class ViewersPlayerTests
+    {
+        /// <summary>
+        /// With the viewers' time spans a trips selector hands it (an hour each), the play button moves the position forward
+        /// within the longest span, and each step is told on (to the module, which moves the other viewers); stop ends it.
+        /// </summary>
+        [Fact]
+        public void PlayMovesThePositionOverTheSpansAndTellsEachStep()
+        {
+            var window = Tests.Hosting.ModuleHostingTests.MainWindow();
+            BaseConstructor.GetInstance<BaseConstructor>();
+            var info = BaseConstructor.availableModules.Single(m => m.Type == typeof(AutoGRAPHShell.UI.Modules.ViewersPlayer.ViewersPlayer));
+            var settings = new AutoGRAPHShell.UI.Classes.GlobalSettings();
+            Tests.Hosting.ModuleHostingTests.LoadScheme(settings, new SchemeOpeningResult
+            {
+                SchemeStore = new SchemeStore { Modules = new[] { new CustomStoreModule { ClassName = info.TypeFullName, ModuleName = "Player", ModuleGuid = Guid.NewGuid() } } },
+            });
+            var player = settings.installedModules.Single(m => m.Name == "Player");
+            var panel = Assert.IsType<AutoGRAPHShell.UI.Modules.ViewersPlayer.ViewersPlayerPanel>(
+                Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)player.ShellProvider).GetMyPanels()));
+            Assert.Same(window, Assert.IsAssignableFrom<DevExpress.XtraBars.Docking.DockPanel>(panel.Parent).DockManager.Form);
+
+            var start = new DateTime(2026, 1, 1, 10, 0, 0, DateTimeKind.Utc);
+            Invoke(panel, "SetTripZones", new Dictionary<Guid, ReportTimeSpanAndZone>
+            {
+                { Guid.NewGuid(), new ReportTimeSpanAndZone(start, start.AddHours(1), null) { zone = TimeZoneInfo.Utc } },
+                { Guid.NewGuid(), new ReportTimeSpanAndZone(start.AddHours(2), start.AddHours(3), null) { zone = TimeZoneInfo.Utc } },
+            }); // as the module hands them on
+            var told = new List<TimeSpan>();
+            var changed = panel.GetType().GetField("PositionChanged", BindingFlags.Instance | BindingFlags.NonPublic);
+            var module = (Action<AGInterfaces.UI.IAutoGRAPHShell, TimeSpan, Guid, bool, bool, Tuple<Guid, ReportTimeSpanAndType>>)changed.GetValue(panel);
+            changed.SetValue(panel, new Action<AGInterfaces.UI.IAutoGRAPHShell, TimeSpan, Guid, bool, bool, Tuple<Guid, ReportTimeSpanAndType>>(
+                (shell, position, guid, trips, playing, skipped) => { told.Add(position); module(shell, position, guid, trips, playing, skipped); }));
+            object worker = Field<object>(panel, "playbackWorker");
+            Func<bool> busy = () => (bool)worker.GetType().GetProperty("IsBusy").GetValue(worker);
+
+            Invoke(panel, "buttonPlay_Click", Field<DevExpress.XtraEditors.SimpleButton>(panel, "buttonPlay"), EventArgs.Empty); // its click
+            for (var wait = DateTime.Now.AddSeconds(5); told.Count < 3 && DateTime.Now < wait;)
+                Application.DoEvents();
+            Invoke(panel, "StopPlayback");
+            for (var wait = DateTime.Now.AddSeconds(5); busy() && DateTime.Now < wait;)
+                Application.DoEvents();
+
+            Assert.False(busy());
+            Assert.False(Field<bool>(panel, "isPlaying"));
+            Assert.True(told.Count >= 3);
+            Assert.True(told[0] > TimeSpan.Zero && told.Last() < TimeSpan.FromHours(1));
+            Assert.Equal(told.OrderBy(p => p), told);
+        }
+    }
+}
