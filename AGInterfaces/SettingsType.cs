@@ -3,11 +3,11 @@ namespace AGInterfaces
     /// <summary>
     /// Kind of settings asked for or changed. The first members are bit flags and combine with |; the others are single values kept apart from every combination of the flags (top bit set).
     /// Common is also what the shell asks a module's panels and their view settings with; the names the modules ask it under
-    /// (Viewer, view, Panels, UIModule, moduleOptionsOpened, RootComponentSettings, SystemStartup, Variables, GroupContent, ModComChat, Personal, Program, RealTimeReport) are that one value.
+    /// (Viewer, view, Panels, Panel, UIModule, moduleOptionsOpened, RootComponentSettings, SystemStartup, Variables, GroupContent, ModComChat, Personal, Program, RealTimeReport) are that one value.
     /// Common is also a module class's settings and sheets (the options window's class options; Module and, in the element
     /// window, ElementType, Compiled and ElementArray, for a group's class settings GroupCommon, GrpComSettings and CommonGroupSettings, and in the rights window,
     /// Option are its other names); Individual a module's own (OldOption, ModuleType,
-    /// Independent, GroupArray, ModuleInd, RuntimeInd, Control, IndividualSettingsObject, ModIndOptSheet, device, ModIndOnly, modIndividualOptsEntered,
+    /// Independent, ModuleIndependent, GroupArray, ModuleInd, RuntimeInd, Control, IndividualSettingsObject, ModIndOptSheet, device, ModIndOnly, modIndividualOptsEntered,
     /// ViewerElemtInfo, Graphics, ModuleSpecific, Form, SoftwareGlobal, ModInd, Special, Real). The element window's sheets of an element's own settings are IndividualElementSettingsType (CompiledElement) for
     /// the class's and IndividualModuleSettingsType (IndependentElement) for the module's.
     /// An element's class settings changed (the serial number) are CommonElementSettings (ElementSettings, NameValuePairs).
@@ -89,7 +89,7 @@ namespace AGInterfaces
         ModuleInfo = unchecked((long)0x8000000000000000UL) | ((long)17 << 54),
         SchemeSettings = unchecked((long)0x8000000000000000UL) | ((long)18 << 54),
         OldOption = Individual,
-        ModuleIndependent = unchecked((long)0x8000000000000000UL) | ((long)20 << 54),
+        ModuleIndependent = Individual,
         Application = unchecked((long)0x8000000000000000UL) | ((long)21 << 54),
         ElementIndividual = unchecked((long)0x8000000000000000UL) | ((long)22 << 54),
         Options = unchecked((long)0x8000000000000000UL) | ((long)23 << 54),
@@ -346,7 +346,7 @@ namespace AGInterfaces
         Host = unchecked((long)0x8000000000000000UL) | ((long)274 << 54),
         Tables = unchecked((long)0x8000000000000000UL) | ((long)275 << 54),
         Providers = unchecked((long)0x8000000000000000UL) | ((long)276 << 54),
-        Panel = unchecked((long)0x8000000000000000UL) | ((long)277 << 54),
+        Panel = Common,
         TimeSpanResolution = unchecked((long)0x8000000000000000UL) | ((long)278 << 54),
         TimeSpanInheritanceType = unchecked((long)0x8000000000000000UL) | ((long)279 << 54),
         ShellLayout = unchecked((long)0x8000000000000000UL) | ((long)280 << 54),

@@ -48,10 +48,10 @@ namespace AutoGRAPHShell.Modules.DeviceDataBase
         {
         }
 
-        /// <summary>The module's settings are the device-independent ModIndSettings.</summary>
+        /// <summary>The module's own settings, and the devices' (their sheets show on the devices), are the ModIndSettings.</summary>
         public IAutoGRAPHSettings[] GetSettingsObject(AGInterfaces.IAutoGRAPHShell shellProvider, SettingsType type, ElementType element)
         {
-            if (type == SettingsType.ModuleIndependent && element == ElementType.Device)
+            if (type == SettingsType.ModuleIndependent && (element == ElementType.Device || element == ElementType.Options))
                 return new IAutoGRAPHSettings[] { new ModIndSettings() };
             return null;
         }
@@ -62,12 +62,27 @@ namespace AutoGRAPHShell.Modules.DeviceDataBase
             if ((types & SettingsType.SchemeLoaded) == SettingsType.SchemeLoaded)
                 schemeLoaded = true;
             if ((types & SettingsType.ModuleIndependent) == SettingsType.ModuleIndependent && element == ElementType.Device)
-            {
-                var settings = shellProvider.GetMySettings(SettingsType.ModuleIndependent, ElementType.Device, default(Guid), InheritType.Inherit);
-                var modIndSettings = settings != null && settings.Length > 0 ? settings[0] as ModIndSettings : null;
-                _absDataFolder = modIndSettings == null ? null
-                    : shellProvider.GetAbsoluteFileName(shellProvider.UserDataFolder, modIndSettings.dataFolder, true);
-            }
+                _absDataFolder = GetDataFolder(shellProvider);
+        }
+
+        /// <summary>The data folder of the settings as an absolute path (null without settings).</summary>
+        public string GetDataFolder(AGInterfaces.IAutoGRAPHShell shellProvider)
+        {
+            return GetAbsoluteFolder(shellProvider, settings => settings.dataFolder);
+        }
+
+        /// <summary>The photo folder of the settings as an absolute path (null without settings).</summary>
+        public string GetPhotoFolder(AGInterfaces.IAutoGRAPHShell shellProvider)
+        {
+            return GetAbsoluteFolder(shellProvider, settings => settings.photoFolder);
+        }
+
+        private static string GetAbsoluteFolder(AGInterfaces.IAutoGRAPHShell shellProvider, Func<ModIndSettings, string> folder)
+        {
+            var settings = shellProvider.GetMySettings(SettingsType.ModuleIndependent, ElementType.Device, default(Guid), InheritType.Inherit);
+            var modIndSettings = settings != null && settings.Length > 0 ? settings[0] as ModIndSettings : null;
+            return modIndSettings == null ? null
+                : shellProvider.GetAbsoluteFileName(shellProvider.UserDataFolder, folder(modIndSettings), true);
         }
 
         /// <summary>Whether the user may see the device (it is in one of their device lists).</summary>
