@@ -152,7 +152,7 @@ namespace Tests.Shell
         }
 
         /// <summary>Runs the test with the main window and a scheme's settings as the shell's (its progress in the window), then puts the shell's back.</summary>
-        static void InScheme(Action<MainForm, AutoGRAPHShell.UI.Classes.GlobalSettings> test)
+        internal static void InScheme(Action<MainForm, AutoGRAPHShell.UI.Classes.GlobalSettings> test)
         {
             MainForm window = ModuleHostingTests.MainWindow();
             var settings = new AutoGRAPHShell.UI.Classes.GlobalSettings { CurrentScheme = new AutoGRAPHShell.AGScheme("Test scheme", Guid.NewGuid()), progressBar = window };
@@ -169,7 +169,7 @@ namespace Tests.Shell
         }
 
         /// <summary>Opens a scheme holding a module of each class (built-in modules') and gives the one made for the first.</summary>
-        static AutoGRAPHShell.InstalledModule LoadedWith(AutoGRAPHShell.UI.Classes.GlobalSettings settings, params string[] moduleClasses)
+        internal static AutoGRAPHShell.InstalledModule LoadedWith(AutoGRAPHShell.UI.Classes.GlobalSettings settings, params string[] moduleClasses)
         {
             AutoGRAPHShell.Classes.GlobalSettingsConstructor.GetInstance<AutoGRAPHShell.Classes.GlobalSettingsConstructor>(); // finds the module classes
             var infos = moduleClasses.Select(name => AutoGRAPHShell.Classes.GlobalSettingsConstructor.availableModules.Single(m => m.Type.Name == name)).ToArray();
@@ -182,7 +182,7 @@ namespace Tests.Shell
         /// Opens the elements window on the device as the main window does, focuses the module's class option as a click in the
         /// options tree does, edits its sheet and presses OK.
         /// </summary>
-        static void EditSheetAndOK(MainForm window, AutoGRAPHShell.InstalledModule added, Guid device, Action<Control> edit,
+        internal static void EditSheetAndOK(MainForm window, AutoGRAPHShell.InstalledModule added, Guid device, Action<Control> edit,
             AGInterfaces.SettingsType kind = AGInterfaces.SettingsType.ElementType)
         {
             InElementsWindow(window, device, form =>

@@ -104,6 +104,14 @@ namespace DevExpress.XtraLayout
             return item;
         }
 
+        /// <summary>Adds an item (with its control) below the group's last item, as wide as the group.</summary>
+        public BaseLayoutItem Add(BaseLayoutItem item)
+        {
+            int height = (item as LayoutControlItem)?.Control?.Height ?? 24;
+            AddBelow(item, Math.Max(height, 24) + item.Padding.Top + item.Padding.Bottom);
+            return item;
+        }
+
         /// <summary>Adds an empty item (its control set later) below the group's last item.</summary>
         public LayoutControlItem AddItem()
         {

@@ -1071,6 +1071,13 @@ namespace DevExpress.XtraTreeList
             return cell == null ? new TreeListHitInfo(HitInfoType.None, node, null) : new TreeListHitInfo(HitInfoType.Cell, node, cell.Item1);
         }
 
+        /// <summary>A drag over the list: the node under the mouse; the dragged nodes go in it (none when no node is there).</summary>
+        public DXDragEventArgs GetDXDragEventArgs(System.Windows.Forms.DragEventArgs e)
+        {
+            TreeListNode node = GetNodeAt(PointToClient(new Point(e.X, e.Y)));
+            return new DXDragEventArgs(node, node == null ? DragInsertPosition.None : DragInsertPosition.AsChild);
+        }
+
         /// <summary>The node shown at a point of the control, or null.</summary>
         public TreeListNode GetNodeAt(Point point)
         {

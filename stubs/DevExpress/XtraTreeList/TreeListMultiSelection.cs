@@ -32,6 +32,12 @@ namespace DevExpress.XtraTreeList
             Changed();
         }
 
+        public void Add(IEnumerable<TreeListNode> nodes)
+        {
+            foreach (TreeListNode node in nodes)
+                Add(node);
+        }
+
         public void Remove(TreeListNode node)
         {
             if (nodes.Remove(node))

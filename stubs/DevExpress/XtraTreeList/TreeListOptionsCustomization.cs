@@ -6,6 +6,7 @@ namespace DevExpress.XtraTreeList
     public class TreeListOptionsCustomization
     {
         public bool AllowBandMoving { get; set; } = true;
+        public bool AllowFilter { get; set; } = true;
         public bool AllowBandResizing { get; set; } = true;
         public bool AllowColumnMoving { get; set; } = true;
         public bool AllowColumnResizing { get; set; } = true;

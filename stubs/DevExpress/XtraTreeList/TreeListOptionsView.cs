@@ -7,6 +7,8 @@ namespace DevExpress.XtraTreeList
     {
         public DrawFocusRectStyle FocusRectStyle { get; set; } = DrawFocusRectStyle.CellFocus;
         public bool ShowCheckBoxes { get; set; }
+        public bool ShowButtons { get; set; } = true;
+        public bool ShowFirstLines { get; set; } = true;
         /// <summary>Column headers grow to fit their captions.</summary>
         public DevExpress.Utils.DefaultBoolean ColumnHeaderAutoHeight { get; set; }
         public bool ShowHorzLines { get; set; } = true;

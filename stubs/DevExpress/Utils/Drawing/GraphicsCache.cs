@@ -78,6 +78,11 @@ namespace DevExpress.Utils.Drawing
                 Graphics.DrawLine(pen, from, to);
         }
 
+        public void DrawLine(Pen pen, Point from, Point to)
+        {
+            Graphics.DrawLine(pen, from, to);
+        }
+
         /// <summary>Draws the image (nothing when null).</summary>
         public void DrawImage(Image image, Rectangle bounds)
         {

@@ -20,6 +20,7 @@ namespace DevExpress.XtraEditors.Repository
         public string ValueMember { get; set; }
         public string NullText { get; set; }
         public bool ShowFooter { get; set; }
+        public bool ValidateOnEnterKey { get; set; }
         public bool ShowHeader { get; set; }
         public bool ShowLines { get; set; }
         public bool ShowPopupShadow { get; set; } = true;

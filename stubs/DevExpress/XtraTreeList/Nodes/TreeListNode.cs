@@ -184,6 +184,12 @@ namespace DevExpress.XtraTreeList.Nodes
             return GetValue(columnIndex)?.ToString() ?? string.Empty;
         }
 
+        /// <summary>Takes the node (with its children) out of its tree list.</summary>
+        public void Remove()
+        {
+            TreeList.DeleteNode(this);
+        }
+
         public void Expand()
         {
             Expanded = true;

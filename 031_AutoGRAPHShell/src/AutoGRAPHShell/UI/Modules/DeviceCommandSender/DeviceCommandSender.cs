@@ -11,7 +11,7 @@ using System.Linq;
 
 namespace AutoGRAPHShell.UI.Modules.DeviceCommandSender
 {
-    public class DeviceCommandSender : global::AutoGRAPHShell.Modules.DeviceCommandSender.DeviceCommandSender, IDeviceContextMenuItemProvider
+    public class DeviceCommandSender : global::AutoGRAPHShell.Modules.DeviceCommandSender.DeviceCommandSender, AGInterfaces.UI.IAutoGRAPHModule, IDeviceContextMenuItemProvider
     {
         public void ServerLog(IAutoGRAPHShell shellProvider, ServerLog serverLog, HostSetting hostSetting, Guid senderGuid)
         {
@@ -20,7 +20,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceCommandSender
         public ModuleControl[] GetModuleControls(IAutoGRAPHShell baseShellProvider, SettingsType type, ElementType element, ModuleControlsFlags flags, object modComSettingsObject, object modIndSettingsObject, object grpComSettingsObject, object elmComSettingsObject)
         {
             if (type == SettingsType.Normal) return null;
-            if (type == SettingsType.Common && element == ElementType.Element)
+            if (type == SettingsType.Common && element == ElementType.Device)
                 return new[] { new CommandsSettingsForm() };
             return null;
         }
@@ -29,10 +29,10 @@ namespace AutoGRAPHShell.UI.Modules.DeviceCommandSender
         {
             IList<AgContextBarItem> result = null;
 
-            GroupOrElementInfo groupOrElementInfo = _shellProvider.GetElementNodeInfo(ElementType.Element, elementId);
+            GroupOrElementInfo groupOrElementInfo = _shellProvider.GetElementNodeInfo(ElementType.Device, elementId);
             if (groupOrElementInfo != null && groupOrElementInfo.Type == GroupNodeType.Element)
             {
-                var commandsSettings = _shellProvider.GetMySettings(SettingsType.Common, ElementType.Element, elementId, InheritType.Inherit).To<DeviceCommandsSettings>();
+                var commandsSettings = _shellProvider.GetMySettings(SettingsType.Common, ElementType.Device, elementId, InheritType.Inherit).To<DeviceCommandsSettings>();
                 result = Get_ContextBarItems(elementId, commandsSettings.ContextBarItems);
             }
 

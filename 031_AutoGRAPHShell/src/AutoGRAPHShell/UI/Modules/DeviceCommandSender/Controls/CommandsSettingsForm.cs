@@ -9,7 +9,6 @@ using AGInterfaces;
 using AGInterfaces.UI;
 using AutoGRAPHShell.Extenders;
 using AutoGRAPHShell.Modules.DeviceCommandSender.Settings;
-using AutoGRAPHShell.UI.CustomControls;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
@@ -40,7 +39,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceCommandSender.Controls {
         /// <summary> 
         /// Обязательная переменная конструктора.
         /// </summary>
-        private IContainer components;
+        private System.ComponentModel.IContainer components;
 
         #region Controls
 

@@ -26,6 +26,15 @@ namespace AutoGRAPHShell.UI.Modules.DeviceCommandSender.Controls.Parameters
             InitializeComponent();
         }
 
+        protected EnumParameterControl(EnumParameter<T> parameter) : base(parameter)
+        {
+            InitializeComponent();
+            _parameter = parameter;
+            lookUpEdit.Properties.DataSource = parameter.Values;
+            if (parameter.Values.Count > 0)
+                lookUpEdit.EditValue = parameter.Values[0].Value;
+        }
+
         protected override IXtraResizableControl XtraResizableControl
         {
             get { return lookUpEdit; }
