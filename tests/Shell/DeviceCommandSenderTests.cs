@@ -39,5 +39,28 @@ namespace Tests.Shell
                         .GetMySettings(AGInterfaces.SettingsType.Common, AGInterfaces.ElementType.Device, van.GUID).Single()).ContextBarItems)).Commands);
             });
         }
+        /// <summary>
+        /// The command wizard (the sheet's commands editor opens it) builds the navigator's command the way TaskInfo does, from
+        /// the values typed in its parameters' controls; its OK is enabled once they are valid.
+        /// </summary>
+        [Fact]
+        public void WizardBuildsTheNavigatorsServerCommandFromItsParameters()
+        {
+            using (var wizard = new ConfigCommandForm())
+            {
+                wizard.Show();
+                var commands = Field<DevExpress.XtraEditors.LookUpEdit>(wizard, "ctrledtCommands");
+                Assert.Equal("Set server", ((AutoGRAPHShell.Modules.DeviceCommandSender.Commands.Command)commands.EditValue).Name);
+                var parameters = Field<CommandControl>(wizard, "ctrlCommand").Controls[0].Controls.OfType<AutoGRAPHShell.UI.Modules.DeviceCommandSender.Controls.Parameters.ParameterControl>().ToList();
+                Field<DevExpress.XtraEditors.TextEdit>(parameters[0], "textBox").Text = "1234";
+                Assert.False(Field<DevExpress.XtraEditors.SimpleButton>(wizard, "btnOK").Enabled); // the server is still empty
+                Field<DevExpress.XtraEditors.TextEdit>(parameters[1], "textBox").Text = "example.org";
+                Field<DevExpress.XtraEditors.SpinEdit>(parameters[2], "spinEdit").Value = 2225;
+
+                Assert.Equal(TaskInfo.ConfigDeviceParam.GetServer1Gonfig("1234", "example.org", 2225), wizard.GetCommandText());
+                Assert.Equal(wizard.GetCommandText(), Field<DevExpress.XtraEditors.TextEdit>(wizard, "txtCmd").Text);
+                Assert.True(Field<DevExpress.XtraEditors.SimpleButton>(wizard, "btnOK").Enabled);
+            }
+        }
     }
 }

@@ -68,9 +68,10 @@ namespace AutoGRAPHShell.UI.Modules.DeviceCommandSender.Controls.Parameters
         private void SpinEditValueChanged(object sender, EventArgs e)
         {
             // Если список разрешенных интервалов значений параметра 
-            // содержит не более одного элемента, ничего не делаем
+            // содержит не более одного элемента, только сообщаем об изменении значения
             if (_parameter.Restrictions.Count <= 1)
             {
+                OnValueChanged();
                 return;
             }
 
