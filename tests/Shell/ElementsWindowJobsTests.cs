@@ -182,7 +182,7 @@ namespace Tests.Shell
         /// Opens the elements window on the device as the main window does, focuses the module's class option as a click in the
         /// options tree does, edits its sheet and presses OK.
         /// </summary>
-        static void EditSheetAndOK(MainForm window, AutoGRAPHShell.InstalledModule added, Guid device, Action<Control> edit,
+        internal static void EditSheetAndOK(MainForm window, AutoGRAPHShell.InstalledModule added, Guid device, Action<Control> edit,
             AGInterfaces.SettingsType kind = AGInterfaces.SettingsType.ElementType)
         {
             InElementsWindow(window, device, form =>

@@ -1,0 +1,66 @@
+using System;
+using System.Linq;
+using AutoGRAPHShell.UI.Modules.DeviceCommandSender.Controls;
+using Xunit;
+using static Tests.Hosting.ModuleJobsHostingTests;
+using static Tests.Shell.ElementsWindowJobsTests;
+
+namespace Tests.Shell
+{
+    /// <summary>The device command sender: commands set up for a device are its commands menu.</summary>
+    public class DeviceCommandSenderTests
+    {
+        /// <summary>
+        /// The elements window, as the main window opens it on a device, shows the command sender's sheet; a command added there
+        /// (its caption and command lines typed) and the window's OK make it the device's commands menu in the scheme.
+        /// </summary>
+        [Fact]
+        public void CommandAddedInADevicesSheetIsInTheDevicesCommandsMenuAfterOK()
+        {
+            InScheme((window, settings) =>
+            {
+                var added = LoadedWith(settings, "DeviceCommandSender");
+                var van = new AutoGRAPHShell.ElementNode("Van") { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
+                Assert.True(((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).SetElementNodes(AGInterfaces.ElementType.Device, new[] { van }));
+                EditSheetAndOK(window, added, van.GUID, sheet =>
+                {
+                    Invoke(Assert.IsType<CommandsSettingsForm>(sheet), "btn_Add_Standard", sheet, EventArgs.Empty);
+                    var command = Field<CommandSettingsControl>(sheet, "_cmdRender");
+                    Field<DevExpress.XtraEditors.TextEdit>(command, "EdCaption").EditValue = "Save";
+                    Field<CommandsEditorControl>(command, "CommandsEditorControl").Commands = "$AGNSAVECONFIG=1234♞";
+                });
+
+                var module = (AutoGRAPHShell.UI.Modules.DeviceCommandSender.DeviceCommandSender)added.Module;
+                var menu = Assert.IsType<AGInterfaces.UI.AgContextBarMenu>(Assert.Single(module.GetBarItems(van.GUID)));
+                var button = Assert.IsType<AGInterfaces.UI.AgContextBarButton>(Assert.Single(menu.Items));
+                Assert.Equal("Save", button.Caption);
+                Assert.Equal("$AGNSAVECONFIG=1234♞", Assert.IsType<AutoGRAPHShell.Modules.DeviceCommandSender.Settings.ContextBarButton>(Assert.Single(
+                    ((AutoGRAPHShell.Modules.DeviceCommandSender.Settings.DeviceCommandsSettings)((AGInterfaces.IAutoGRAPHShell)added.ShellProvider)
+                        .GetMySettings(AGInterfaces.SettingsType.Common, AGInterfaces.ElementType.Device, van.GUID).Single()).ContextBarItems)).Commands);
+            });
+        }
+        /// <summary>
+        /// The command wizard (the sheet's commands editor opens it) builds the navigator's command the way TaskInfo does, from
+        /// the values typed in its parameters' controls; its OK is enabled once they are valid.
+        /// </summary>
+        [Fact]
+        public void WizardBuildsTheNavigatorsServerCommandFromItsParameters()
+        {
+            using (var wizard = new ConfigCommandForm())
+            {
+                wizard.Show();
+                var commands = Field<DevExpress.XtraEditors.LookUpEdit>(wizard, "ctrledtCommands");
+                Assert.Equal("Set server", ((AutoGRAPHShell.Modules.DeviceCommandSender.Commands.Command)commands.EditValue).Name);
+                var parameters = Field<CommandControl>(wizard, "ctrlCommand").Controls[0].Controls.OfType<AutoGRAPHShell.UI.Modules.DeviceCommandSender.Controls.Parameters.ParameterControl>().ToList();
+                Field<DevExpress.XtraEditors.TextEdit>(parameters[0], "textBox").Text = "1234";
+                Assert.False(Field<DevExpress.XtraEditors.SimpleButton>(wizard, "btnOK").Enabled); // the server is still empty
+                Field<DevExpress.XtraEditors.TextEdit>(parameters[1], "textBox").Text = "example.org";
+                Field<DevExpress.XtraEditors.SpinEdit>(parameters[2], "spinEdit").Value = 2225;
+
+                Assert.Equal(TaskInfo.ConfigDeviceParam.GetServer1Gonfig("1234", "example.org", 2225), wizard.GetCommandText());
+                Assert.Equal(wizard.GetCommandText(), Field<DevExpress.XtraEditors.TextEdit>(wizard, "txtCmd").Text);
+                Assert.True(Field<DevExpress.XtraEditors.SimpleButton>(wizard, "btnOK").Enabled);
+            }
+        }
+    }
+}
