@@ -17,6 +17,8 @@ namespace ServerProtocol.Universal
         CalculationItemWrite = 64,
         /// <summary>Global rights of a user on the server: manage users and rights, upload schemes, delete schemes.</summary>
         UserManagement = 128,
+        /// <summary>The device data loader's name for it (whether the user sees the security tab).</summary>
+        ManageSecurity = UserManagement,
         SchemeWriter = 256,
         SchemeAdmin = 512,
         /// <summary>Rights the rights editor sets on users, groups, schemes and their sections.</summary>
