@@ -30,6 +30,18 @@ internal class SynchronizedFileLoadingTaskProvider : IFileLoadingTaskProvider
 
     #endregion
 
+    /// <summary>The module's loading queue, its events raised on the thread that made it (the shell's window thread).</summary>
+    public SynchronizedFileLoadingTaskProvider() : this(new FileLoadingTaskProvider(), CreateSynchronizingObject())
+    {
+    }
+
+    private static ISynchronizeInvoke CreateSynchronizingObject()
+    {
+        var control = new System.Windows.Forms.Control();
+        control.CreateControl();
+        return control;
+    }
+
     public SynchronizedFileLoadingTaskProvider(IFileLoadingTaskProvider objectToBeWrapped, ISynchronizeInvoke synchronizingObject)
     {
         if (objectToBeWrapped == null)
