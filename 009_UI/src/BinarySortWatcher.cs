@@ -301,7 +301,7 @@ internal partial class BinarySortWatcher : IDisposable {
 
                 // The baseline is only seeded when storage has no modified record, so an existing
                 // baseline is kept.
-                if (!latestFilesInfoStorage.HasModified(serial)) {
+                if (!latestFilesInfoStorage.TryGetLastSort(serial, out _)) {
                     BinaryFile last = GetRealLastFileInfo(serial);
 
                     if (last != null) {
@@ -367,7 +367,7 @@ internal partial class BinarySortWatcher : IDisposable {
             var date = DateTime.ParseExact(filename.Substring(index + 1), FileNameFormats.ReceivingDateFormat, null);
             // A serial with no stored entry gets no sort at all. A stored entry that is null
             // forces Full.
-            if (latestFilesInfoStorage.Find(serialNumber, out var latestInfo)) {
+            if (latestFilesInfoStorage.TryGetLastSort(serialNumber, out var latestInfo)) {
                 if (latestInfo != null) {
                     if (latestInfo.Date < date) {
                         message = LatestModifiedMessage;
@@ -693,7 +693,7 @@ internal partial class BinarySortWatcher : IDisposable {
 
     private BinaryFile GetRealLastFileInfo(int serialNumber) {
         return sortTypeController.SortingFileTypes
-            .Select(fileType => fileProvider.GetLastFileInfo(serialNumber, FileTypeExtensionMethods.ToRequestFileType(fileType)))
+            .Select(fileType => fileProvider.GetLastFileInfo(serialNumber, fileType.ToRequestFileType()))
             .Where(file => file != null)
             .OrderByDescending(file => file.Date)
             .FirstOrDefault();

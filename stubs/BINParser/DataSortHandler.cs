@@ -22,6 +22,14 @@ namespace BINParser
             return dir;
         }
 
+        public void ResortBinariesAll(int serial, string serverDataFolder, string oldBinDataFolder, string loaderFile)
+        {
+            if (!Directory.Exists(oldBinDataFolder))
+                return;
+            foreach (string file in Directory.GetFiles(oldBinDataFolder, "*.bin"))
+                ResortBinaries(serial, serverDataFolder, file, File.ReadAllBytes(file));
+        }
+
         public void ResortBinaries(int deviceSerialNumber, string serverDataFolder, string loadedFile, byte[] loadedData)
         {
             if (loadedData == null || loadedData.Length == 0 || string.IsNullOrEmpty(loadedFile))

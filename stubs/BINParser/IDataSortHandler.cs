@@ -8,5 +8,8 @@ namespace BINParser
 
         /// <summary>Takes the data just loaded into the file into the device's sorted data.</summary>
         void ResortBinaries(int deviceSerialNumber, string serverDataFolder, string loadedFile, byte[] loadedData);
+
+        /// <summary>Takes every data file of the old folder into the device's sorted data.</summary>
+        void ResortBinariesAll(int serial, string serverDataFolder, string oldBinDataFolder, string loaderFile);
     }
 }
