@@ -52,8 +52,8 @@ namespace Tests.Shell
             for (var wait = DateTime.Now.AddSeconds(5); told.Count < 3 && DateTime.Now < wait;)
                 Application.DoEvents();
             Invoke(panel, "StopPlayback");
-            for (var wait = DateTime.Now.AddSeconds(5); busy() && DateTime.Now < wait;)
-                Application.DoEvents();
+            for (var wait = DateTime.Now.AddSeconds(10); (busy() || Field<bool>(panel, "isPlaying")) && DateTime.Now < wait;)
+                Application.DoEvents(); // the worker's last step and its end are handled on this thread
 
             Assert.False(busy());
             Assert.False(Field<bool>(panel, "isPlaying"));
