@@ -21,6 +21,8 @@ namespace AGInterfaces
         V20 = 11,
         V30 = 12,
         /// <summary>The newest protocol as the messaging with driver displays names it (what a loader reports as DEFAULT).</summary>
-        Version43 = DEFAULT
+        Version43 = DEFAULT,
+        /// <summary>The servers the user manager manages users of.</summary>
+        VersionAir = 13
     }
 }

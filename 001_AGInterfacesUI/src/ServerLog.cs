@@ -16,6 +16,8 @@ namespace AGInterfaces.UI
         /// <summary>A connection to the server's API was made.</summary>
         APIConnect = 2,
         /// <summary>The server was taken off the list.</summary>
-        Removed = 3
+        Removed = 3,
+        /// <summary>A test of the server's FTP connection is done.</summary>
+        FtpTestDone = 4
     }
 }

@@ -51,6 +51,14 @@ namespace AutoGRAPHUserManager
 
     public string RegNumber => this.regNumber;
 
+    /// <summary>The serial as the server keeps it: the number, with the top bit set when the device is on.</summary>
+    public int Serial => this.State ? this.ID | int.MinValue : this.ID;
+
+    public int DeviceId => this.ID;
+
+    /// <summary>Where the device stands in the scheme's device list (the lists are ordered by it).</summary>
+    public int GroupIdx { get; set; }
+
     public DeviceItem(int id, Dictionary<int, GroupOrElementInfo> items)
     {
       // The low 31 bits carry the device ID; the top bit is masked off so the ID is never

@@ -1,6 +1,7 @@
 // Stand-in for the maker's DataLoader library: the client's requests to the program's server stand-in (ServerProtocol's
-// StandInServer, reached only at its address setting). Its user structure holds the signed-in user alone, holding every
-// right and no device; the files of the users' folders are kept there for the run (StandInUserFiles).
+// StandInServer, reached only at its address setting). Its user structure holds the signed-in user, holding every
+// right and the devices the server serves files of, and the users made on it (DataLoaderClient.Users.cs); the files of
+// the users' folders are kept there for the run (StandInUserFiles).
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -16,10 +17,11 @@ namespace DataLoader
         /// <summary>The client talks to the stand-in server: its address, and a login to sign in with.</summary>
         private bool AtServer => StandInServer.IsAt(Host) && !string.IsNullOrEmpty(UserLogin);
 
-        private Task<IEnumerable<string>> ServerUsers() => Task.FromResult<IEnumerable<string>>(new[] { UserLogin });
+        private Task<IEnumerable<string>> ServerUsers() => Task.FromResult<IEnumerable<string>>(new[] { UserLogin }.Union(StandInServerUsers.Logins()).ToList());
 
         private Task<IEnumerable<ResponseUser>> ServerUser(string[] logins) => Task.FromResult<IEnumerable<ResponseUser>>(
-            logins.Where(l => string.Equals(l, UserLogin, System.StringComparison.OrdinalIgnoreCase)).Select(l => new ResponseUser { Login = l, Rights = EveryRight }).ToList());
+            logins.Where(l => string.Equals(l, UserLogin, System.StringComparison.OrdinalIgnoreCase)).Select(l => new ResponseUser { Login = l, Rights = EveryRight, Serials = StandInDeviceFiles.Serials() })
+                .Concat(KeptUsers(logins)).ToList());
 
         private GetDeviceListResult ServerDevices() => new GetDeviceListResult(EveryRight, new int[0]);
 

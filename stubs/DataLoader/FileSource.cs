@@ -19,6 +19,12 @@ namespace DataLoader
         /// <summary>The devices' memory: what is written there goes to the device.</summary>
         DeviceMemory,
         /// <summary>A file written to the device under its own name.</summary>
-        TargetFile
+        TargetFile,
+        /// <summary>The user manager's places: the user's folder, the devices' archive, settings and scripts, executables.</summary>
+        User,
+        DeviceArchive,
+        DeviceSettings,
+        DeviceScripts,
+        ExecutableFile
     }
 }

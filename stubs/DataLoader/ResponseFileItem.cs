@@ -21,9 +21,6 @@ namespace DataLoader
         public string[] Path => System.IO.Path.GetDirectoryName(FileName ?? string.Empty)
             .Split(new[] { System.IO.Path.DirectorySeparatorChar, System.IO.Path.AltDirectorySeparatorChar, '\\' }, StringSplitOptions.RemoveEmptyEntries);
 
-        /// <summary>Login of the user the file belongs to.</summary>
-        public string User { get; set; }
-
 
         /// <summary>The server's hash of the file's content.</summary>
         public byte[] Hash { get; set; }

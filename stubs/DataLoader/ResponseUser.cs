@@ -1,7 +1,7 @@
 // Stand-in for the maker's DataLoader library: a user of the program's server as the server describes it.
 namespace DataLoader
 {
-    public class ResponseUser
+    public partial class ResponseUser
     {
         public string Login { get; set; }
 

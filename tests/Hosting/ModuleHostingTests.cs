@@ -131,6 +131,7 @@ namespace Tests.Hosting
         [InlineData("AutoGRAPHMsgManager.UI", "MsgManagementPanel")]
         [InlineData("AutoGRAPHRSSReader.UI", "RSSReaderPanel")]
         [InlineData("AutoGRAPHVehicleCard.UI", null)] // settings sheets only
+        [InlineData("AutoGRAPHUserManager.UI", null)] // its panel is for the server settings (SettingsType.Server)
         [InlineData("AutoGRAPHTacho.UI", "MainPanel")]
         [InlineData("VeldaRel.UI", "ChatPanel")]
         public void ModuleIsFoundAddedToASchemeAndItsPanelDocksInTheMainWindow(string assembly, string panel)

@@ -65,6 +65,15 @@ namespace Tests.Shell
             public Dictionary<int, GetFileListResult> GetFileList(int[] deviceIds, FileSource source) => new Dictionary<int, GetFileListResult>();
             public IEnumerable<GetFileItem> GetFile(ResponseFileItem[] items) => new GetFileItem[0];
             public IEnumerable<ResponseDeleteFile> DeleteFile(RequestDeleteFile[] files) => new ResponseDeleteFile[0];
+            public IEnumerable<ResponseUser> GetUser(string[] logins) => new ResponseUser[0];
+            public Dictionary<string, bool> AddUser(ResponseUser[] users) => new Dictionary<string, bool>();
+            public Dictionary<string, bool> UpdateUser(ResponseUser[] users) => new Dictionary<string, bool>();
+            public void DeleteUser(string[] logins) { }
+            public void SetAttrValues(string login, Dictionary<string, string> values) { }
+            public System.Threading.Tasks.Task<IEnumerable<ResponseLastPosition>> GetLastPositionAsync(IEnumerable<RequestLastPosition> requests) => System.Threading.Tasks.Task.FromResult<IEnumerable<ResponseLastPosition>>(new ResponseLastPosition[0]);
+            public System.Threading.Tasks.Task<IEnumerable<ResponsePutFile>> PutFileAsync(RequestPutFile[] requests, FileProgressDelegate progress) => System.Threading.Tasks.Task.FromResult<IEnumerable<ResponsePutFile>>(new ResponsePutFile[0]);
+            public System.Threading.Tasks.Task<IEnumerable<ResponseDeleteFile>> DeleteFileAsync(RequestDeleteFile[] files) => System.Threading.Tasks.Task.FromResult<IEnumerable<ResponseDeleteFile>>(new ResponseDeleteFile[0]);
+            public System.Threading.Tasks.Task<byte[]> GetFileAsync(ResponseFileItem item, FileProgressDelegate progress) => System.Threading.Tasks.Task.FromResult<byte[]>(null);
             public int Port => 2225;
             public string UserPassword => "";
             public DataLoader.ServerVersion CurrentVersion => default(DataLoader.ServerVersion);

@@ -7,6 +7,7 @@ namespace DevExpress.XtraLayout
     /// <summary>Layout item holding one control, placed inside the item's bounds after its caption.</summary>
     public class LayoutControlItem : BaseLayoutItem
     {
+        public LayoutItemImageOptions ImageOptions { get; } = new LayoutItemImageOptions();
         /// <summary>False: the control keeps its own size inside the item instead of filling it.</summary>
         public bool FillControlToClientArea { get; set; } = true;
 

@@ -15,5 +15,8 @@ namespace DevExpress.XtraLayout
 
         /// <summary>Index of the image in the layout control's Images; -1: none.</summary>
         public int ImageIndex { get; set; } = -1;
+
+        /// <summary>Where the picture is placed in the item.</summary>
+        public ContentAlignment Alignment { get; set; } = ContentAlignment.MiddleLeft;
     }
 }

@@ -26,7 +26,7 @@ namespace AutoGRAPHUserManager.UI
 			{
 				IServerInfo serverInfo = baseShellProvider.GetModuleInfo(guidArray.First()).module as IServerInfo;
 				// When no such module exists the panel is still returned, with no host settings.
-				panel.HostSettings.AddRange(serverInfo.GetServers().Where(s => s.Version == ServerVersion.VersionAir));
+				panel.HostSettings.AddRange(serverInfo.GetServers().Where(s => s.Version == AGInterfaces.ServerVersion.VersionAir));
 			}
 			
 			return new UserManagerPanel[] { panel };
@@ -56,7 +56,7 @@ namespace AutoGRAPHUserManager.UI
 				// Tabs are cleared before re-adding so that removed or renamed servers do not
 				// linger in the panel.
 				panel.ClearTabs();
-				foreach (HostSetting server in serverInfo.GetServers().Where(s => s.Version == ServerVersion.VersionAir))
+				foreach (HostSetting server in serverInfo.GetServers().Where(s => s.Version == AGInterfaces.ServerVersion.VersionAir))
 					panel.AddHostTab(server);
 			}
 		}

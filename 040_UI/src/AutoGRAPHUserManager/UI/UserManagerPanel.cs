@@ -22,7 +22,7 @@ namespace AutoGRAPHUserManager.UI
     /// </summary>
     public class UserManagerPanel : ModuleControl
     {
-        internal IAutoGRAPHShell ShellHost;
+        internal AGInterfaces.UI.IAutoGRAPHShell ShellHost;
         private IContainer components;
         private XtraTabControl backgroundColorScheme;
         internal readonly List<HostSetting> HostSettings = new List<HostSetting>();
@@ -88,6 +88,15 @@ namespace AutoGRAPHUserManager.UI
             {
                 this.backgroundColorScheme.EndUpdate();
             }
+        }
+
+        /// <summary>
+        /// After a connection test of the server, its tab is made again (with the server's settings as they are now).
+        /// </summary>
+        internal void FillComboProcess(HostSetting setting)
+        {
+            if (this.backgroundColorScheme.TabPages.OfType<XtraTabPage>().Any(tab => string.Compare(tab.Tag as string, setting.ToString(), true, CultureInfo.CurrentCulture) == 0))
+                this.AddHostTab(setting);
         }
 
         private void OnLoad(object sender, EventArgs e)

@@ -24,7 +24,7 @@ namespace AutoGRAPHUserManager.UI
 		{
 			DeviceFactory factory = new DeviceFactory();
 			factory.owner = this;
-			ks();
+			ClearUserDetails();
 			IsBusy = true;
 			domainEdit.Text = user.ParentLogin;
 			loginEdit.Text = user.ShortLogin;
@@ -101,7 +101,7 @@ namespace AutoGRAPHUserManager.UI
 			SelectedUser.Serials = user.Serials.Where(DelegateCache.SharedInstance.IsPositive).ToArray();
 
 			dataLoader.GetLastPositionAsync(SelectedUser.Serials.Select(DelegateCache.SharedInstance.CreateLastPosition))
-				.ContinueWith(lf);
+				.ContinueWith(OnLastPositionsLoaded);
 
 			LoadFileList((FileSource)fileSourceLookUp.EditValue);
 			applyButton.Enabled = false;
@@ -193,7 +193,7 @@ namespace AutoGRAPHUserManager.UI
 			{
 				return;
 			}
-			ks();
+			ClearUserDetails();
 			IsBusy = false;
 			// The login matching this resource string is not fetched from the server.
 			if (state.User.Login != StringResources.GetString(12183))

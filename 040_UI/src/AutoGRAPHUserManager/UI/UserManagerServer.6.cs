@@ -1,6 +1,5 @@
 using AGInterfaces;
 using AGInterfaces.Classes;
-using AGInterfaces.Helper;
 using AGInterfaces.UI;
 using DataLoader;
 using DevExpress.XtraBars;

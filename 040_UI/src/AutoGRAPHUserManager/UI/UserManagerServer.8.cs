@@ -116,7 +116,7 @@ namespace AutoGRAPHUserManager.UI
             }
         }
 
-        private sealed class FocusNodeState
+        private sealed partial class FocusNodeState
         {
             public UserManagerServer Owner;
             public AGInterfaces.Classes.UserItem User;

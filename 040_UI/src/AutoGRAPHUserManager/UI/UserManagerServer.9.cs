@@ -15,13 +15,8 @@ namespace AutoGRAPHUserManager.UI
     {
         #region private classes
 
-        private sealed class FileImportContext
+        private sealed partial class FileImportContext
         {
-            public IAsyncProgressPopup Popup;
-            public UserManagerServer Owner;
-            public string Caption;
-            public string LocalFolder;
-
             /// <summary>
             /// Continuation for the file-list download: maps each server path under LocalFolder and
             /// writes it there. The popup is hidden on every path, fault included.

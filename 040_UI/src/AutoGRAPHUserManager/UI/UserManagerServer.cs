@@ -26,7 +26,7 @@ namespace AutoGRAPHUserManager.UI
     public partial class UserManagerServer : UserControl
     {
         private const string RoleNameKey = "AGNETRoleName";
-        public IAutoGRAPHShell shellProvider;
+        public AGInterfaces.UI.IAutoGRAPHShell shellProvider;
         private bool controlStateValue;
         public HostSetting Server;
         private IDataLoader dataLoader;
@@ -361,7 +361,7 @@ namespace AutoGRAPHUserManager.UI
             try {
                 // Stops a second connect from being started while this one is in progress.
                 connectButton.Enabled = false;
-                dataLoader = shellProvider.ProxyProvider.AttachProxy(DataLoaderFactory.Create(ServerVersion.V5, Server.Host, Server.Port, passwordEdit2.Text, repeatPasswordEdit.Text, false), ProxyTarget.UserManager);
+                dataLoader = shellProvider.ProxyProvider.AttachProxy(DataLoaderFactory.Create(DataLoader.ServerVersion.v5, Server.Host, Server.Port, passwordEdit2.Text, repeatPasswordEdit.Text, false), ProxyTarget.UserManager);
                 // Requests the operator's own record by login, so the first result is taken to be
                 // that operator.
                 Task<IEnumerable<ResponseUser>> userTask = dataLoader.GetUserAsync(new string[] { passwordEdit2.Text });

@@ -16,6 +16,12 @@ namespace DevExpress.XtraEditors.Controls
             Kind = kind;
         }
 
+        public EditorButton(ButtonPredefines kind, Image image, DevExpress.Utils.SuperToolTip superTip)
+        {
+            Kind = kind;
+            Image = image;
+        }
+
         public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, ImageLocation imageLocation, Image image, KeyShortcut shortcut, AppearanceObject appearance, string toolTip, object tag, object superTip, bool enableImageTransparency)
         {
             Kind = kind;

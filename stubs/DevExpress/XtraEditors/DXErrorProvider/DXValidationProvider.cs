@@ -32,6 +32,26 @@ namespace DevExpress.XtraEditors.DXErrorProvider
                 rules[control] = rule;
         }
 
+        /// <summary>Whether editors that are not visible are checked too.</summary>
+        public bool ValidateHiddenControls { get; set; } = true;
+
+        /// <summary>Checks the editor against its rule (true when it has none).</summary>
+        public bool Validate(Control control)
+        {
+            return !rules.ContainsKey(control) || Check(new KeyValuePair<Control, ValidationRuleBase>(control, rules[control]));
+        }
+
+        private bool Check(KeyValuePair<Control, ValidationRuleBase> pair)
+        {
+            var control = pair.Key;
+            object value = control is BaseEdit edit ? edit.EditValue : control.Text;
+            bool ok = pair.Value.Validate(control, value);
+            if (errors == null && !ok)
+                errors = new ErrorProvider();
+            errors?.SetError(control, ok ? string.Empty : pair.Value.ErrorText ?? string.Empty);
+            return ok;
+        }
+
         /// <summary>Checks every editor with a rule; true when all keep their rule.</summary>
         public bool Validate()
         {

@@ -31,6 +31,7 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public event ButtonPressedEventHandler ButtonClick;
+        public event System.EventHandler Click;
 
         /// <summary>Key events of the editor made from this item.</summary>
         public event System.Windows.Forms.KeyPressEventHandler KeyPress;

@@ -8,6 +8,8 @@ namespace DevExpress.XtraGrid.Columns
     {
         public StringAlignment Alignment { get; set; } = StringAlignment.Near;
         public Image Image { get; set; }
+        /// <summary>Index of the image in the control's images; -1: none.</summary>
+        public int ImageIndex { get; set; } = -1;
         public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
     }
 }

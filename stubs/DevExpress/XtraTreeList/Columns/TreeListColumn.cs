@@ -23,6 +23,8 @@ namespace DevExpress.XtraTreeList.Columns
         public int ImageIndex { get; set; } = -1;
         public System.Drawing.StringAlignment ImageAlignment { get; set; }
         public TreeListOptionsColumn OptionsColumn { get; } = new TreeListOptionsColumn();
+        public DevExpress.Utils.FormatInfo Format { get; } = new DevExpress.Utils.FormatInfo();
+        public DevExpress.XtraGrid.Columns.GridColumnImageOptions ImageOptions { get; } = new DevExpress.XtraGrid.Columns.GridColumnImageOptions();
         public DevExpress.Utils.AppearanceObject AppearanceCell { get; } = new DevExpress.Utils.AppearanceObject();
         public DevExpress.Utils.AppearanceObject AppearanceHeader { get; } = new DevExpress.Utils.AppearanceObject();
         public TreeListOptionsColumnFilter OptionsFilter { get; } = new TreeListOptionsColumnFilter();

@@ -41,6 +41,11 @@ namespace DevExpress.XtraTreeList.Nodes
             nodes.Clear();
         }
 
+        public void Clear()
+        {
+            nodes.Clear();
+        }
+
         /// <summary>Adds an empty node at the end of this list.</summary>
         public TreeListNode Add()
         {

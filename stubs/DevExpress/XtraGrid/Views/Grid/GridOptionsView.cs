@@ -10,6 +10,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowAutoFilterRow { get; set; }
         public bool ShowDetailButtons { get; set; } = true;
         public bool ShowGroupPanel { get; set; } = true;
+        public bool AllowCellMerge { get; set; }
         public bool ShowGroupedColumns { get; set; }
         public bool ShowGroupExpandCollapseButtons { get; set; } = true;
         public bool ShowIndicator { get; set; } = true;
