@@ -29,6 +29,8 @@ namespace AGInterfaces
         v4 = DEFAULT,
         v4Internal = DEFAULT,
         v4Matlab = DEFAULT,
-        Version3 = DEFAULT
+        Version3 = DEFAULT,
+        /// <summary>The servers the user manager manages users of.</summary>
+        VersionAir = 13
     }
 }

@@ -35,6 +35,23 @@ namespace DevExpress.XtraEditors.DXErrorProvider
                 rules[control] = rule;
         }
 
+        /// <summary>Checks the editor against its rule (true when it has none).</summary>
+        public bool Validate(Control control)
+        {
+            return !rules.ContainsKey(control) || Check(new KeyValuePair<Control, ValidationRuleBase>(control, rules[control]));
+        }
+
+        private bool Check(KeyValuePair<Control, ValidationRuleBase> pair)
+        {
+            var control = pair.Key;
+            object value = control is BaseEdit edit ? edit.EditValue : control.Text;
+            bool ok = pair.Value.Validate(control, value);
+            if (errors == null && !ok)
+                errors = new ErrorProvider();
+            errors?.SetError(control, ok ? string.Empty : pair.Value.ErrorText ?? string.Empty);
+            return ok;
+        }
+
         /// <summary>Checks every editor with a rule; true when all keep their rule.</summary>
         public bool Validate()
         {
