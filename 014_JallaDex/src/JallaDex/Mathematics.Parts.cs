@@ -82,49 +82,27 @@ namespace JallaDex
         }
 
         /// <summary>The crossing-parity test on screen points.</summary>
-        public static ePointToPoly pointInsidePoligon(double X, double Y, System.Drawing.PointF[] pointf)
-        {
-            bool parity = false;
-            for (int current = 0, next = 1; current < pointf.Length; current++, next++)
-            {
-                next %= pointf.Length;
-                PointEdgeResult edge = EdgeType(pointf[current].X, pointf[current].Y, pointf[next].X, pointf[next].Y, X, Y);
-                if (edge == PointEdgeResult.Touching)
-                    return ePointToPoly.BOUNDARY;
-                if (edge == PointEdgeResult.Crossing)
-                    parity = !parity;
-            }
-            return parity ? ePointToPoly.INSIDE : ePointToPoly.OUTSIDE;
-        }
+        public static ePointToPoly pointInsidePoligon(double X, double Y, System.Drawing.PointF[] pointf) =>
+            CrossingParity(X, Y, pointf.Length, i => pointf[i].X, i => pointf[i].Y);
 
         /// <summary>The crossing-parity test on a shape's vertices, X as longitude and Y as latitude.</summary>
-        public static ePointToPoly pointInsidePoligon(double X, double Y, GeoClasses.IntermediateCoordinates[] pointf)
+        public static ePointToPoly pointInsidePoligon(double X, double Y, GeoClasses.IntermediateCoordinates[] pointf) =>
+            CrossingParity(X, Y, pointf.Length, i => pointf[i].Longitude, i => pointf[i].Latitude);
+
+        /// <summary>The crossing-parity test over count vertices read through x and y (the polygon taken as closed).</summary>
+        private static ePointToPoly CrossingParity(double X, double Y, int count, Func<int, double> x, Func<int, double> y)
         {
             bool parity = false;
-            for (int current = 0, next = 1; current < pointf.Length; current++, next++)
+            for (int current = 0, next = 1; current < count; current++, next++)
             {
-                next %= pointf.Length;
-                PointEdgeResult edge = EdgeType(pointf[current].Longitude, pointf[current].Latitude, pointf[next].Longitude, pointf[next].Latitude, X, Y);
+                next %= count;
+                PointEdgeResult edge = EdgeType(x(current), y(current), x(next), y(next), X, Y);
                 if (edge == PointEdgeResult.Touching)
                     return ePointToPoly.BOUNDARY;
                 if (edge == PointEdgeResult.Crossing)
                     parity = !parity;
             }
             return parity ? ePointToPoly.INSIDE : ePointToPoly.OUTSIDE;
-        }
-
-        private sealed partial class ProgressReporterAlt
-        {
-            /// <summary>Rescales the inner contours' 0–100 into their slice of the overall bar, as ProgressReporter does.</summary>
-            internal void ReportPercent(int percent, object userState)
-            {
-                State.Percent = (int)(percent / State.Weight + Offset);
-                if (State.LastPercent != State.Percent)
-                {
-                    State.LastPercent = State.Percent;
-                    State.Callback(State.LastPercent, userState);
-                }
-            }
         }
     }
 }

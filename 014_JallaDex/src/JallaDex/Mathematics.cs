@@ -681,7 +681,7 @@ namespace JallaDex
                         {
                             AGInterfaces.ReportProgress innerProgress = null;
                             if (state.Callback != null)
-                                innerProgress = new AGInterfaces.ReportProgress(new ProgressReporterAlt() { State = state, Offset = 66.666664f }.ReportPercent);
+                                innerProgress = new AGInterfaces.ReportProgress(new ProgressReporter() { State = state, Offset = 66.666664f }.ReportPercent);
                             internalPoints = TraceInnerContours(bitmap, settings, tolerance, columns, innerProgress, cancellationPending);
                         }
                         bitmap.Dispose();
