@@ -16,6 +16,17 @@ namespace Tests.Hosting
     {
         static readonly Type AppStateType = typeof(MainForm).Assembly.GetType("AppState");
 
+        /// <summary>Lets the window's thread run (work done on another thread is handed to it) until the condition holds, for at most 10 s.</summary>
+        internal static bool Pump(Func<bool> condition)
+        {
+            for (int i = 0; i < 200 && !condition(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            return condition();
+        }
+
         internal static object State(string name, object value)
         {
             FieldInfo field = AppStateType.GetField(name, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);

@@ -86,16 +86,5 @@ namespace Tests.RSSReader
                 State("AppSettings", previous);
             }
         }
-
-        /// <summary>Lets the window's thread run (the feed is read on another and handed to it) until the condition holds, for at most 10 s.</summary>
-        static bool Pump(Func<bool> condition)
-        {
-            for (int i = 0; i < 200 && !condition(); i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(50);
-            }
-            return condition();
-        }
     }
 }

@@ -106,16 +106,5 @@ namespace Tests.SelriMex
                 State("AppSettings", previous);
             }
         }
-
-        /// <summary>Lets the window's thread run (the sync runs on another and hands its changes to it) until the condition holds, for at most 10 s.</summary>
-        static bool Pump(Func<bool> condition)
-        {
-            for (int i = 0; i < 200 && !condition(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-            return condition();
-        }
     }
 }

@@ -90,15 +90,6 @@ namespace Tests.Skywave
             }
         }
 
-        static bool Pump(Func<bool> condition)
-        {
-            for (int i = 0; i < 200 && !condition(); i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(50);
-            }
-            return condition();
-        }
 
         /// <summary>The refusal the panel shows (on the thread that took the gateway's answer) is closed.</summary>
         static void CloseMessageBoxes()
