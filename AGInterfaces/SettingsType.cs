@@ -134,7 +134,7 @@ namespace AGInterfaces
         IndependentElement = IndividualModuleSettingsType,
         IndividualElementSettingsType = unchecked((long)0x8000000000000000UL) | ((long)63 << 54),
         ModuleType = Individual,
-        IndividualModuleSettingsType = unchecked((long)0x8000000000000000UL) | ((long)65 << 54),
+        IndividualModuleSettingsType = Element,
         IndividualElementSettings = unchecked((long)0x8000000000000000UL) | ((long)66 << 54),
         DeterminedValuses = unchecked((long)0x8000000000000000UL) | ((long)67 << 54),
         DataHandler = unchecked((long)0x8000000000000000UL) | ((long)68 << 54),

@@ -7,7 +7,7 @@ using MsgPack.Serialization;
 
 namespace AutoGRAPHMonitor
 {
-    public class RuleAction
+    public partial class RuleAction
     {
         /// <summary>
         /// Separators accepted between recipients in any channel's list.

@@ -37,6 +37,9 @@ namespace DevExpress.XtraEditors
         {
             properties = CreateRepositoryItem();
             properties.PropertiesChanged += delegate { OnPropertiesChanged(); };
+            // an empty editor hands null on to the property it is bound to (Mono's bindings would hand DBNull, which a
+            // string property refuses, and then refuse to let the form close)
+            DataBindings.CollectionChanged += (sender, e) => { if (e.Element is Binding binding) binding.DataSourceNullValue = null; };
         }
 
         protected virtual RepositoryItem CreateRepositoryItem()

@@ -57,7 +57,7 @@ namespace AutoGRAPHShell.UI
                     IAutoGRAPHSettings settings;
                     if (settingsType == SettingsType.ElementArray || settingsType == SettingsType.GroupArray)
                     {
-                        settings = optionsNode.Settings[optionsNode.SettingsArrayIndex];
+                        settings = (optionsNode.Settings ?? optionsNode.ElementSettings)[optionsNode.SettingsArrayIndex];
                     }
                     else
                     {

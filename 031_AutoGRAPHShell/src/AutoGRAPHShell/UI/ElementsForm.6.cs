@@ -64,7 +64,7 @@ namespace AutoGRAPHShell.UI
                                             // SettingsArrayIndex.
                                             moduleControl.SetSettings(((AutoGRAPHShell.UI.Classes.InstalledModule)(object)this.CurrentOptionsNode.iModule)
                                                     .GetShellProvider(this.SelectedElementType),
-                                                    this.CurrentSettings = this.CurrentOptionsNode.Settings[this.CurrentOptionsNode.SettingsArrayIndex],
+                                                    this.CurrentSettings = (this.CurrentOptionsNode.Settings ?? this.CurrentOptionsNode.ElementSettings)[this.CurrentOptionsNode.SettingsArrayIndex],
                                                     this.SelectedElementType, this.CurrentElementNode.ID);
 
 

@@ -63,7 +63,8 @@ namespace AutoGRAPHShell.UI.Extenders
                 }
 
                 string caption = sorted.Count(other => other.ModuleInfo == module.ModuleInfo) > 1 ? module.Caption + " - " + module.Name : module.Caption;
-                string[] modulePaths = GetOptionPaths(module, SettingsType.ModuleType, elementType, caption);
+                string[] modulePaths = GetOptionPaths(module, SettingsType.ModuleType, elementType, caption)
+                    ?? GetOptionPaths(module, SettingsType.IndependentElement, elementType, caption);
                 OptionsTreeViewNode moduleNode = null;
                 for (int groupIndex = 0; modulePaths != null && groupIndex < modulePaths.Length; groupIndex++)
                 {
