@@ -98,7 +98,11 @@ namespace AutoGRAPHShell
             foreach (InstalledModule module in modules)
             {
                 if (module?.ModuleInfo != null && source.TryGetValue(module.ModuleInfo.TypeFullName, out IAutoGRAPHSettings[] settings))
+                {
+                    foreach (ICopySettingsHandler copied in settings?.OfType<ICopySettingsHandler>() ?? Enumerable.Empty<ICopySettingsHandler>())
+                        copied.Update();
                     holder.Settings[module.ModuleInfo] = settings;
+                }
             }
         }
     }

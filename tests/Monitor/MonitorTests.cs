@@ -245,6 +245,28 @@ namespace Tests.Monitor
         }
 
         /// <summary>
+        /// A device pasted in the elements window (its settings handed over as the exchange item holds them) takes the
+        /// copied device's rules under ids of their own.
+        /// </summary>
+        [Fact]
+        public void PastedDevicesRulesGetIdsOfTheirOwn()
+        {
+            Shell.ElementsWindowJobsTests.InScheme((window, settings) =>
+            {
+                var added = Shell.ElementsWindowJobsTests.LoadedWith(settings, "MonitorModule");
+                var copiedRule = new RuleSetting { ID = Guid.NewGuid(), Parameter = "Speed" };
+                var item = new AutoGRAPHShell.ElementExchangeItem { ElmIndSettings = new Dictionary<string, IAutoGRAPHSettings[]>
+                    { [added.ModuleInfo.TypeFullName] = new IAutoGRAPHSettings[] { new ElmIndSettings { Rules = new List<RuleSetting> { copiedRule } } } } };
+                Guid original = copiedRule.ID;
+                var pasted = new AutoGRAPHShell.UI.ElementTreeViewNode();
+                item.ApplySettingsTo(pasted, settings.installedModules);
+                var rule = Assert.Single(Assert.IsType<ElmIndSettings>(Assert.Single(pasted.ElmIndSettings.getSettings(added))).Rules);
+                Assert.Equal("Speed", rule.Parameter);
+                Assert.NotEqual(original, rule.ID);
+            });
+        }
+
+        /// <summary>
         /// With the message gate's token in the module's settings, the message of a rule that fired goes through the gate
         /// (the stand-in gate on this machine) to the rule's phone.
         /// </summary>

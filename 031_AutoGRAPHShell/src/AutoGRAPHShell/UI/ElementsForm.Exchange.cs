@@ -105,6 +105,8 @@ namespace AutoGRAPHShell.UI
             {
                 if (optionsItem.ElementSettings == null || element.Type != GroupNodeType.Element)
                     return;
+                foreach (ICopySettingsHandler copied in optionsItem.ElementSettings.OfType<ICopySettingsHandler>())
+                    copied.Update();
                 KeyValuePair<AutoGRAPHShell.UI.Classes.ModuleClassInfo, IAutoGRAPHSettings[]> setting = elementSettings.Settings.FirstOrDefault(matcher.MatchesName);
                 if (setting.Key != null)
                     elementSettings.Settings[setting.Key] = optionsItem.ElementSettings;
