@@ -132,7 +132,7 @@ namespace Tests.Hosting
         [InlineData("AutoGRAPHRSSReader.UI", "RSSReaderPanel")]
         [InlineData("SelriMex.UI", "SynchronizerPanel")]
         [InlineData("AutoGRAPHVehicleCard.UI", null)] // settings sheets only
-        [InlineData("AutoGRAPHUserManager.UI", null)] // its panel is for the server settings (SettingsType.Server)
+        [InlineData("AutoGRAPHUserManager.UI", "UserManagerPanel")] // asked as the server settings' (SettingsType.Server)
         [InlineData("AutoGRAPHTacho.UI", "MainPanel")]
         [InlineData("VeldaRel.UI", "ChatPanel")]
         public void ModuleIsFoundAddedToASchemeAndItsPanelDocksInTheMainWindow(string assembly, string panel)
