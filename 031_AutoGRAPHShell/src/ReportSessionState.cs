@@ -4,7 +4,7 @@ using AGInterfaces;
 
 internal sealed class ReportSessionState
 {
-    public IAutoGRAPHShell Shell;
+    public AGInterfaces.IAutoGRAPHShell Shell;
     public Guid SessionId;
     public SourceInfo Source;
     public ReportTimeSpan ReportPeriod;
@@ -12,7 +12,7 @@ internal sealed class ReportSessionState
     public SortedDictionary<string, object> SettingValues;
     public SortedDictionary<string, DevSwitchPrmStatusInfo> SwitchStatuses;
 
-    internal ReportSessionState(IAutoGRAPHShell shell, Guid sessionId, SourceInfo source, ReportTimeSpan reportPeriod,
+    internal ReportSessionState(AGInterfaces.IAutoGRAPHShell shell, Guid sessionId, SourceInfo source, ReportTimeSpan reportPeriod,
         IDisposable subscription)
     {
         Shell = shell;

@@ -20,10 +20,10 @@ namespace AutoGRAPHShell.Modules.ValuesIndicator
         {
         }
 
-        /// <summary>The settings of the panel (shown with the device element report).</summary>
+        /// <summary>The settings of the panel (asked as the shell asks a module's view settings).</summary>
         public IAutoGRAPHSettings[] GetSettingsObject(AGInterfaces.IAutoGRAPHShell shellProvider, SettingsType type, ElementType element)
         {
-            if (type == SettingsType.DeviceElementReport)
+            if (type == SettingsType.Common && element == ElementType.CommonSetts)
                 return new IAutoGRAPHSettings[] { new ViewSettings() };
             return null;
         }

@@ -32,15 +32,15 @@ namespace AutoGRAPHShell.Modules.ViewersPlayer
             rtsDict = new Dictionary<Guid, ReportTimeSpanAndZone>();
         }
 
-        /// <summary>The panel's settings and the individual settings of the time span element.</summary>
+        /// <summary>The panel's settings and the module's own (individual) settings.</summary>
         public IAutoGRAPHSettings[] GetSettingsObject(AGInterfaces.IAutoGRAPHShell shellProvider, SettingsType type, ElementType element)
         {
             switch (type)
             {
                 case SettingsType.Panel:
                     return new IAutoGRAPHSettings[] { new ViewSettings() };
-                case SettingsType.ModuleIndividual:
-                    if (element == ElementType.TimeSpan)
+                case SettingsType.Individual: // the module's own settings, as the shell keeps and the options window asks them
+                    if (element == ElementType.Options)
                         return new IAutoGRAPHSettings[] { new ModIndSettings() };
                     break;
             }

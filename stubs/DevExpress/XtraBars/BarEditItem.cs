@@ -53,7 +53,7 @@ namespace DevExpress.XtraBars
 
         protected override ToolStripItem CreateStripItemCore(bool inMenu)
         {
-            editor = Edit != null ? Edit.CreateEditor() : new TextEdit();
+            editor = Edit != null ? Edit.CreateEditorControl() : new TextEdit();
             editor.Width = EditWidth;
             var baseEdit = editor as BaseEdit;
             if (baseEdit != null)

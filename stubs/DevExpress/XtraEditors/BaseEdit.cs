@@ -91,10 +91,21 @@ namespace DevExpress.XtraEditors
             set { SetEditValueCore(value); }
         }
 
+        /// <summary>Lets a handler set the text the editor gives for its value.</summary>
+        public event CustomDisplayTextEventHandler CustomDisplayText;
+
         /// <summary>The text the editor shows for its value.</summary>
         public override string Text
         {
-            get { return GetDisplayText(); }
+            get
+            {
+                string text = GetDisplayText();
+                if (CustomDisplayText == null)
+                    return text;
+                var args = new CustomDisplayTextEventArgs(EditValue, text);
+                CustomDisplayText(this, args);
+                return args.DisplayText;
+            }
             set { EditValue = value; }
         }
 

@@ -18,7 +18,9 @@ namespace DevExpress.XtraEditors
 
         protected override RepositoryItem CreateRepositoryItem()
         {
-            return new RepositoryItemProgressBar();
+            // a custom progress bar registered with its own settings class keeps those
+            var registered = System.Linq.Enumerable.FirstOrDefault(DevExpress.XtraEditors.Registrator.EditorRegistrationInfo.Default.Editors, i => i.EditorType == GetType());
+            return registered != null ? (RepositoryItem)Activator.CreateInstance(registered.PropertiesType) : new RepositoryItemProgressBar();
         }
 
         public new RepositoryItemProgressBar Properties => (RepositoryItemProgressBar)base.Properties;

@@ -14,6 +14,9 @@ namespace DevExpress.XtraLayout
         /// <summary>Blend the group's border colour with the skin (kept as a setting).</summary>
         public bool AllowBorderColorBlending { get; set; }
 
+        /// <summary>Whether the user may customize the group's items (kept as a setting).</summary>
+        public bool AllowCustomizeChildren { get; set; } = true;
+
         /// <summary>Look of the group's caption and border.</summary>
         public AppearanceObject AppearanceGroup { get; } = new AppearanceObject();
 

@@ -36,6 +36,9 @@ namespace DevExpress.XtraLayout
 
         public int IndexOf(BaseLayoutItem item) => items.IndexOf(item);
 
+        /// <summary>The item of the given name, or null.</summary>
+        public BaseLayoutItem FindByName(string name) => items.Find(item => item.Name == name);
+
         public void RemoveAt(int index) => Remove(items[index]);
 
         public bool Remove(BaseLayoutItem item)

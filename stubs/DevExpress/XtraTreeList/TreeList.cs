@@ -336,6 +336,8 @@ namespace DevExpress.XtraTreeList
         public event BeforeExpandEventHandler BeforeExpand;
         public event CustomDrawNodeCheckBoxEventHandler CustomDrawNodeCheckBox;
         public event NodeEventHandler AfterCollapse;
+        /// <summary>Raised after a node the user clicked was expanded.</summary>
+        public event NodeEventHandler AfterExpand;
         /// <summary>Raised after the nodes were made anew from the bound list.</summary>
         public event EventHandler NodesReloaded;
 
@@ -363,7 +365,11 @@ namespace DevExpress.XtraTreeList
             {
                 var args = new BeforeExpandEventArgs(node);
                 BeforeExpand?.Invoke(this, args);
-                if (args.CanExpand) node.Expanded = true;
+                if (args.CanExpand)
+                {
+                    node.Expanded = true;
+                    AfterExpand?.Invoke(this, new NodeEventArgs(node));
+                }
             }
         }
         public event BeforeDragNodeEventHandler BeforeDragNode;

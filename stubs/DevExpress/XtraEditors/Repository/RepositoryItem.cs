@@ -104,9 +104,15 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         /// <summary>Makes the editor control that shows this item (used by bar edit items).</summary>
-        public virtual Control CreateEditor()
+        public virtual Control CreateEditorControl()
         {
             return new TextEdit();
+        }
+
+        /// <summary>The editor that shows this item (null where the item's editor is no BaseEdit).</summary>
+        public virtual BaseEdit CreateEditor()
+        {
+            return CreateEditorControl() as BaseEdit;
         }
     }
 }

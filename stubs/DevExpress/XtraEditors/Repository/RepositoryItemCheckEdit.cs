@@ -44,6 +44,10 @@ namespace DevExpress.XtraEditors.Repository
         }
         public DevExpress.XtraEditors.Controls.CheckStyles CheckStyle { get; set; }
         public DevExpress.XtraEditors.Controls.StyleIndeterminate NullStyle { get; set; }
+        /// <summary>Pictures of the checked, indeterminate and unchecked states (CheckStyle UserDefined).</summary>
+        public System.Drawing.Image PictureChecked { get; set; }
+        public System.Drawing.Image PictureGrayed { get; set; }
+        public System.Drawing.Image PictureUnchecked { get; set; }
         public DevExpress.XtraEditors.Controls.CheckEditImageOptions ImageOptions { get; } = new DevExpress.XtraEditors.Controls.CheckEditImageOptions();
 
         public event System.EventHandler CheckedChanged;

@@ -17,7 +17,7 @@ namespace DevExpress.XtraEditors.Repository
             ColorChanged?.Invoke(editor, EventArgs.Empty);
         }
 
-        public override Control CreateEditor()
+        public override Control CreateEditorControl()
         {
             var edit = new ColorPickEdit();
             edit.ColorChanged += (s, e) => RaiseColorChanged(s);

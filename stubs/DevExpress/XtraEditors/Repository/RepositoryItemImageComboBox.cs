@@ -18,7 +18,7 @@ namespace DevExpress.XtraEditors.Repository
         public ShowDropDown ShowDropDown { get; set; } = ShowDropDown.SingleClick;
         public bool SuppressMouseEventOnOuterMouseClick { get; set; }
 
-        public override Control CreateEditor()
+        public override Control CreateEditorControl()
         {
             var editor = new ImageComboBoxEdit();
             editor.Properties.Items.AddRange(new System.Collections.Generic.List<ImageComboBoxItem>(Items).ToArray());

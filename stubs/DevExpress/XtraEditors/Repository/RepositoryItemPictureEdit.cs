@@ -21,6 +21,9 @@ namespace DevExpress.XtraEditors.Repository
         public DefaultBoolean AllowScrollOnMouseWheel { get; set; } = DefaultBoolean.Default;
         public DefaultBoolean AllowZoomOnMouseWheel { get; set; } = DefaultBoolean.Default;
         public bool ShowMenu { get; set; } = true;
+        /// <summary>Text shown when there is no picture.</summary>
+        public string NullText { get; set; }
+        public double ZoomAccelerationFactor { get; set; } = 1d;
         public DefaultBoolean ShowZoomSubMenu { get; set; } = DefaultBoolean.Default;
     }
 }

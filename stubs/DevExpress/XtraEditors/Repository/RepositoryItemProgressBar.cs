@@ -40,6 +40,13 @@ namespace DevExpress.XtraEditors.Repository
 
         public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
 
+        /// <summary>The editor registered under the item's kind (a custom progress bar), else a plain progress bar.</summary>
+        public override BaseEdit CreateEditor()
+        {
+            var registered = DevExpress.XtraEditors.Registrator.EditorRegistrationInfo.Default.Editors[EditorTypeName];
+            return registered != null ? (BaseEdit)System.Activator.CreateInstance(registered.EditorType) : new ProgressBarControl();
+        }
+
         public override void Assign(RepositoryItem item)
         {
             base.Assign(item);

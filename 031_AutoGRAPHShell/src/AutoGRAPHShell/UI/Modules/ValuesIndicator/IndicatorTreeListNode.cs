@@ -168,6 +168,39 @@ namespace AutoGRAPHShell.UI.Modules.ValuesIndicator
             }
         }
 
+        /// <summary>
+        /// Takes a parameter's value and, for a switch parameter, its status: the text shown is the value in the parameter's
+        /// format with its unit (the status's text where it has one; the error text where the format does not fit the value),
+        /// the images are the status's. A node shown as a bar keeps its value as the bar's position between Min and Max.
+        /// </summary>
+        public void SetValue(object value, AGInterfaces.DevSwitchPrmStatusInfo status)
+        {
+            images = status is DevSwitchPrmStatusInfo ? ((DevSwitchPrmStatusInfo)status).smallImages : null;
+            imageHues = status != null ? status.imageHues : null;
+            string text;
+            try
+            {
+                text = _shellProvider.GetFormatters().ToCustomString(value, format);
+            }
+            catch (FormatException)
+            {
+                text = str_Error;
+            }
+            if (status != null && !string.IsNullOrEmpty(status.description))
+                text = status.description;
+            else if (!string.IsNullOrEmpty(text) && !string.IsNullOrEmpty(unit))
+                text += " " + unit;
+            DisplayText = text;
+
+            val = value;
+            TypeCode code = value is IConvertible ? ((IConvertible)value).GetTypeCode() : TypeCode.Empty;
+            if (CanShowAsProgressBar && code >= TypeCode.SByte && code <= TypeCode.Decimal)
+            {
+                double share = Math.Max(0d, Math.Min(1d, (Convert.ToDouble(value) - Min) / (Max - Min)));
+                val = (int)Math.Round(share * ((RepositoryItemProgressBar)CellEditItem).Maximum);
+            }
+        }
+
         public override bool IsSame(CustomTreeListNode anotherNode)
         {
             IndicatorTreeListNode incomingNode = anotherNode as IndicatorTreeListNode;

@@ -300,7 +300,7 @@ namespace AutoGRAPHShell.UI.Modules.ValuesIndicator
 
 		public AGInterfaces.UI.ModuleControl[] GetModuleControls(AGInterfaces.UI.IAutoGRAPHShell shellProvider, SettingsType type, ElementType element, AGInterfaces.UI.ModuleControlsFlags flags, object modComSettingsObject, object modIndSettingsObject, object grpComSettingsObject, object elmComSettingsObject)
 		{
-			if (type == SettingsType.DeviceElementReport)
+			if (type == SettingsType.Common && element == ElementType.CommonSetts) // the kind the shell asks a module's panels with
 			{
 				return new ValuesIndicatorPanel[]
 				{

@@ -41,12 +41,12 @@ namespace AutoGRAPHShell.UI.Modules.ViewersPlayer
                             CloseRequested = this.updateCurrTimeSpans
                         }
                     };
-                case SettingsType.ModuleIndividual:
+                case SettingsType.Individual: // the module's own settings, as the options window asks them
                     switch (element)
                     {
-                        // Only the TimeSpan element has an individual option sheet. Every other
+                        // Only the module's own options have an individual option sheet. Every other
                         // element, and every other settings type, gets null.
-                        case ElementType.TimeSpan:
+                        case ElementType.Options:
                             return new ModuleControl[] { new ViewersPlayerModIndOptSheet() };
                         default:
                             return null;
