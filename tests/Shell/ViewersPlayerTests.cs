@@ -44,7 +44,7 @@ namespace Tests.Shell
             var changed = panel.GetType().GetField("PositionChanged", BindingFlags.Instance | BindingFlags.NonPublic);
             var module = (Action<AGInterfaces.UI.IAutoGRAPHShell, TimeSpan, Guid, bool, bool, Tuple<Guid, ReportTimeSpanAndType>>)changed.GetValue(panel);
             changed.SetValue(panel, new Action<AGInterfaces.UI.IAutoGRAPHShell, TimeSpan, Guid, bool, bool, Tuple<Guid, ReportTimeSpanAndType>>(
-                (shell, position, guid, trips, playing, skipped) => { told.Add(position); module(shell, position, guid, trips, playing, skipped); }));
+                (shell, position, guid, trips, playing, skipped) => { lock (told) told.Add(position); module(shell, position, guid, trips, playing, skipped); }));
             object worker = Field<object>(panel, "playbackWorker");
             Func<bool> busy = () => (bool)worker.GetType().GetProperty("IsBusy").GetValue(worker);
 
@@ -57,9 +57,57 @@ namespace Tests.Shell
 
             Assert.False(busy());
             Assert.False(Field<bool>(panel, "isPlaying"));
-            Assert.True(told.Count >= 3);
-            Assert.True(told[0] > TimeSpan.Zero && told.Last() < TimeSpan.FromHours(1));
-            Assert.Equal(told.OrderBy(p => p), told);
+            TimeSpan[] steps;
+            lock (told) steps = told.ToArray(); // a step told late (off this thread) doesn't move under the checks
+            Assert.True(steps.Length >= 3);
+            Assert.True(steps[0] > TimeSpan.Zero && steps.Last() < TimeSpan.FromHours(1));
+            Assert.Equal(steps.OrderBy(p => p), steps);
+        }
+
+        /// <summary>
+        /// The options window, as the main window opens it, shows the player's own sheet (with a language pack naming the
+        /// module's individual settings): its auto-play check shows the module's own setting, which the player reads on play.
+        /// </summary>
+        [Fact]
+        public void OptionsWindowShowsThePlayersOwnSheetWithItsSetting()
+        {
+            Tests.Hosting.ModuleHostingTests.MainWindow();
+            BaseConstructor.GetInstance<BaseConstructor>();
+            var info = BaseConstructor.availableModules.Single(m => m.Type == typeof(AutoGRAPHShell.UI.Modules.ViewersPlayer.ViewersPlayer));
+            var pack = new System.Xml.XmlDocument();
+            string settingsEntry = ElementType.Settings.ToString() + SettingsType.Individual.ToString(); // the entry the window reads
+            pack.LoadXml("<ViewersPlayer><" + settingsEntry + " Description=\"Player\" /></ViewersPlayer>");
+            info.translate(pack.DocumentElement); // as a language pack names the module's settings
+            var settings = new AutoGRAPHShell.UI.Classes.GlobalSettings { CurrentScheme = new AGScheme("Player scheme", Guid.NewGuid()) };
+            Tests.Hosting.ModuleHostingTests.LoadScheme(settings, new SchemeOpeningResult
+            {
+                SchemeStore = new SchemeStore { Modules = new[] { new CustomStoreModule { ClassName = info.TypeFullName, ModuleName = "Player", ModuleGuid = Guid.NewGuid() } } },
+            });
+            var player = settings.installedModules.Single(m => m.Name == "Player");
+            var own = Assert.IsType<AutoGRAPHShell.Modules.ViewersPlayer.ModIndSettings>(Assert.Single(
+                ((AGInterfaces.IAutoGRAPHShell)player.ShellProvider).GetMySettings(SettingsType.ModuleIndividual, ElementType.TimeSpan)));
+            own.startPlaying = true;
+            var appSettings = typeof(AutoGRAPHShell.UI.MainForm).Assembly.GetType("AppState").GetField("AppSettings", BindingFlags.NonPublic | BindingFlags.Static);
+            object before = appSettings.GetValue(null);
+            appSettings.SetValue(null, settings);
+            try
+            {
+                using (var form = new AutoGRAPHShell.UI.OptionsForm { OptionsStore = new AutoGRAPHShell.OptionsFormStore { selectedModuleName = "Player" }, SelectedElementType = ElementType.Options })
+                {
+                    form.Show();
+                    var pages = Field<DevExpress.XtraTab.XtraTabControl>(form, "xtcPages");
+                    for (var wait = DateTime.Now.AddSeconds(5); pages.TabPages.Count == 0 && DateTime.Now < wait;)
+                        Application.DoEvents();
+
+                    var sheet = Assert.IsType<AutoGRAPHShell.UI.Modules.ViewersPlayer.ViewersPlayerModIndOptSheet>(Assert.Single(pages.TabPages[0].Controls.Cast<Control>()));
+                    Assert.True(Field<DevExpress.XtraEditors.CheckEdit>(sheet, "checkAutoPlay").Checked);
+                }
+            }
+            finally
+            {
+                appSettings.SetValue(null, before);
+                info.translate(null);
+            }
         }
     }
 }
