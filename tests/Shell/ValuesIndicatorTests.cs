@@ -24,13 +24,8 @@ namespace Tests.Shell
         {
             var window = Tests.Hosting.ModuleHostingTests.MainWindow();
             BaseConstructor.GetInstance<BaseConstructor>();
-            var info = BaseConstructor.availableModules.Single(m => m.Type == typeof(AutoGRAPHShell.UI.Modules.ValuesIndicator.ValuesIndicator));
-            var settings = new AutoGRAPHShell.UI.Classes.GlobalSettings();
-            Tests.Hosting.ModuleHostingTests.LoadScheme(settings, new SchemeOpeningResult
-            {
-                SchemeStore = new SchemeStore { Modules = new[] { new CustomStoreModule { ClassName = info.TypeFullName, ModuleName = "Values", ModuleGuid = Guid.NewGuid() } } },
-            });
-            var added = settings.installedModules.Single(m => m.Name == "Values");
+            var added = Tests.Hosting.ModuleHostingTests.OpenSchemeWith(
+                BaseConstructor.availableModules.Single(m => m.Type == typeof(AutoGRAPHShell.UI.Modules.ValuesIndicator.ValuesIndicator)), null);
             var panel = Assert.IsType<AutoGRAPHShell.UI.Modules.ValuesIndicator.ValuesIndicatorPanel>(
                 Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider).GetMyPanels()));
             Assert.Same(window, Assert.IsAssignableFrom<DevExpress.XtraBars.Docking.DockPanel>(panel.Parent).DockManager.Form);
@@ -53,7 +48,7 @@ namespace Tests.Shell
                 .Returns(new SortedDictionary<string, AGInterfaces.UI.DevSwitchPrmStatusInfo> { ["Ignition/None"] = new AGInterfaces.UI.DevSwitchPrmStatusInfo("On", 0, StatusesDefinedType.LocalStandardSet) });
             added.LinkedModules = new AutoGRAPHShell.InstalledModule[]
             {
-                new AutoGRAPHShell.UI.Classes.InstalledModule("Trips", Guid.NewGuid(), selector.Object, added.ModuleInfo, null, null, settings)
+                new AutoGRAPHShell.UI.Classes.InstalledModule("Trips", Guid.NewGuid(), selector.Object, added.ModuleInfo, null, null, added.Settings)
             };
             typeof(UserControl).GetMethod("OnLoad", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { EventArgs.Empty }); // the main window shows it
 

@@ -78,21 +78,16 @@ namespace Tests.Shell
             string settingsEntry = ElementType.Settings.ToString() + SettingsType.Individual.ToString(); // the entry the window reads
             pack.LoadXml("<ViewersPlayer><" + settingsEntry + " Description=\"Player\" /></ViewersPlayer>");
             info.translate(pack.DocumentElement); // as a language pack names the module's settings
-            var settings = new AutoGRAPHShell.UI.Classes.GlobalSettings { CurrentScheme = new AGScheme("Player scheme", Guid.NewGuid()) };
-            Tests.Hosting.ModuleHostingTests.LoadScheme(settings, new SchemeOpeningResult
-            {
-                SchemeStore = new SchemeStore { Modules = new[] { new CustomStoreModule { ClassName = info.TypeFullName, ModuleName = "Player", ModuleGuid = Guid.NewGuid() } } },
-            });
-            var player = settings.installedModules.Single(m => m.Name == "Player");
+            var player = Tests.Hosting.ModuleHostingTests.OpenSchemeWith(info, null);
             var own = Assert.IsType<AutoGRAPHShell.Modules.ViewersPlayer.ModIndSettings>(Assert.Single(
                 ((AGInterfaces.IAutoGRAPHShell)player.ShellProvider).GetMySettings(SettingsType.ModuleIndividual, ElementType.TimeSpan)));
             own.startPlaying = true;
             var appSettings = typeof(AutoGRAPHShell.UI.MainForm).Assembly.GetType("AppState").GetField("AppSettings", BindingFlags.NonPublic | BindingFlags.Static);
             object before = appSettings.GetValue(null);
-            appSettings.SetValue(null, settings);
+            appSettings.SetValue(null, player.Settings);
             try
             {
-                using (var form = new AutoGRAPHShell.UI.OptionsForm { OptionsStore = new AutoGRAPHShell.OptionsFormStore { selectedModuleName = "Player" }, SelectedElementType = ElementType.Options })
+                using (var form = new AutoGRAPHShell.UI.OptionsForm { OptionsStore = new AutoGRAPHShell.OptionsFormStore { selectedModuleName = player.Name }, SelectedElementType = ElementType.Options })
                 {
                     form.Show();
                     var pages = Field<DevExpress.XtraTab.XtraTabControl>(form, "xtcPages");
