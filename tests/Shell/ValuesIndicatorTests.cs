@@ -17,7 +17,8 @@ namespace Tests.Shell
     {
         /// <summary>
         /// Linked to a trips selector on a device, the panel lists the parameters the selector gives and, told the devices changed,
-        /// shows each one's current value in its format and unit; a parameter with a range is a bar at its share of the range.
+        /// shows each one's current value in its format and unit; a parameter with a range is a bar at its share of the range
+        /// (a favourite one also in the flow panel).
         /// </summary>
         [Fact]
         public void PanelShowsTheCurrentValuesOfTheDeviceParametersTheSelectorGives()
@@ -52,6 +53,7 @@ namespace Tests.Shell
             };
             typeof(UserControl).GetMethod("OnLoad", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { EventArgs.Empty }); // the main window shows it
 
+            Invoke(panel, "SetFavoriteNames", (object)new[] { "Speed/None" }); // as the panel's settings keep them
             ((AGInterfaces.IViewer)added.Module).InvalidSources(added.ShellProvider, SourceChangeType.Devices, Guid.Empty);
 
             var tree = Field<DevExpress.XtraTreeList.TreeList>(panel, "treeList");
@@ -59,6 +61,11 @@ namespace Tests.Shell
             Assert.Equal("88 km/h", rows["Speed/None"].GetType().GetProperty("DisplayText").GetValue(rows["Speed/None"]));
             Assert.Equal(440, rows["Speed/None"].GetType().GetProperty("Value").GetValue(rows["Speed/None"])); // 88 of 0..200 on the bar's 0..1000
             Assert.Equal("On", rows["Ignition/None"].GetType().GetProperty("DisplayText").GetValue(rows["Ignition/None"]));
+            // the favourite's editor in the flow panel: the leveled bar at that position, titled with the value's text
+            var bar = Assert.IsType<AutoGRAPHShell.UI.Modules.ValuesIndicator.LeveledProgressBar>(
+                ((DevExpress.XtraLayout.LayoutControlItem)Field<DevExpress.XtraLayout.LayoutControlGroup>(panel, "flowGroup").Items.FindByName("Speed/None")).Control);
+            Assert.Equal(440, bar.EditValue);
+            Assert.Equal("88 km/h", bar.Text);
         }
     }
 }
