@@ -306,7 +306,7 @@ namespace LorneDor.UI
             // 
             // vSpinEditMarginLeft
             // 
-            vSpinEditMarginLeft.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", bs, "MarginLeft", true));
+            vSpinEditMarginLeft.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", bs, "LeftMargin", true));
             vSpinEditMarginLeft.EditValue = new decimal(new int[] { 1, 0, 0, 0 });
             vSpinEditMarginLeft.Location = new System.Drawing.Point(62, 29);
             vSpinEditMarginLeft.Margin = new System.Windows.Forms.Padding(0, 0, 0, 4);
@@ -331,7 +331,7 @@ namespace LorneDor.UI
             //
             // vSpinEditMarginBottom
             // 
-            vSpinEditMarginBottom.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", bs, "MarginBottom", true));
+            vSpinEditMarginBottom.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", bs, "BottomMargin", true));
             vSpinEditMarginBottom.EditValue = new decimal(new int[] { 1, 0, 0, 0 });
             vSpinEditMarginBottom.Location = new System.Drawing.Point(62, 53);
             vSpinEditMarginBottom.Margin = new System.Windows.Forms.Padding(0);
@@ -356,7 +356,7 @@ namespace LorneDor.UI
             // 
             // vSpinEditMarginTop
             // 
-            vSpinEditMarginTop.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", bs, "MarginTop", true));
+            vSpinEditMarginTop.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", bs, "TopMargin", true));
             vSpinEditMarginTop.EditValue = new decimal(new int[] { 1, 0, 0, 0 });
             vSpinEditMarginTop.Location = new System.Drawing.Point(202, 29);
             vSpinEditMarginTop.Margin = new System.Windows.Forms.Padding(0, 0, 0, 4);
@@ -381,7 +381,7 @@ namespace LorneDor.UI
             // 
             // vSpinEditMarginRight
             // 
-            vSpinEditMarginRight.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", bs, "MarginRight", true));
+            vSpinEditMarginRight.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", bs, "RightMargin", true));
             vSpinEditMarginRight.EditValue = new decimal(new int[] { 1, 0, 0, 0 });
             vSpinEditMarginRight.Location = new System.Drawing.Point(202, 53);
             vSpinEditMarginRight.Margin = new System.Windows.Forms.Padding(0);

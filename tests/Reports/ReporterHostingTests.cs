@@ -104,6 +104,40 @@ namespace Tests.Reports
             }
         }
 
+        /// <summary>
+        /// The margins typed in the module's page sheet (as the module gives it for the options window, on a shown window) are
+        /// the margins of the module's settings that the report panel and the generator read.
+        /// </summary>
+        [Fact]
+        public void PageMarginsTypedInTheModulesPageSheetAreTheModulesMargins()
+        {
+            var added = OpenReporter(out _, out _);
+            try
+            {
+                var sheet = ((AGInterfaces.UI.IAutoGRAPHModule)added.Module).GetModuleControls((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider,
+                    AGInterfaces.SettingsType.Common, AGInterfaces.ElementType.Options, default(AGInterfaces.UI.ModuleControlsFlags), null, null, null, null).OfType<UCDyncSettings>().Single();
+                var settings = new ModComSettings();
+                using (var window = new System.Windows.Forms.Form())
+                {
+                    window.Controls.Add(sheet);
+                    sheet.GetSettings(added.ShellProvider, settings, AGInterfaces.ElementType.Options, Guid.Empty, null);
+                    sheet.bs.DataSource = settings;
+                    window.Show();
+                    foreach (var (field, margin) in new[] { ("vSpinEditMarginLeft", 1.5m), ("vSpinEditMarginTop", 2.5m), ("vSpinEditMarginRight", 3.5m), ("vSpinEditMarginBottom", 4.5m) })
+                    {
+                        var edit = ModuleJobsHostingTests.Field<DevExpress.XtraEditors.SpinEdit>(sheet, field);
+                        edit.EditValue = margin;
+                        Assert.True(((DevExpress.XtraEditors.BaseEdit)edit).DoValidate()); // the field is left
+                    }
+                }
+                Assert.Equal(new[] { 1.5f, 2.5f, 3.5f, 4.5f }, new[] { settings.LeftMargin, settings.TopMargin, settings.RightMargin, settings.BottomMargin });
+            }
+            finally
+            {
+                ReportsList.reports.Clear();
+            }
+        }
+
         [Fact]
         public void ReportMadeForTwoDevicesOverADayIsExportedWithTheColumnsItRegistered()
         {
