@@ -14,6 +14,10 @@ namespace AGInterfaces
         public int offset;
         /// <summary>Number of records of the file in the calculated arrays.</summary>
         public int length;
+        /// <summary>The data base module that keeps the file.</summary>
+        public Guid dataBaseGuid;
+        /// <summary>Times of the file's first and last record.</summary>
+        public DateTime startDt, endDt;
 
         public LoaderInfo()
         {

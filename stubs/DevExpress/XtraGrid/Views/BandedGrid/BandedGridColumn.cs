@@ -7,5 +7,9 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
     public class BandedGridColumn : GridColumn
     {
         public GridBand OwnerBand { get; internal set; }
+
+        /// <summary>The row of its band's header rows the column stands in, and how many rows it spans.</summary>
+        public int RowIndex { get; set; }
+        public int RowCount { get; set; } = 1;
     }
 }

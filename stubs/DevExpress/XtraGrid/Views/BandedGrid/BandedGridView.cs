@@ -8,6 +8,21 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
     {
         public GridBandCollection Bands { get; } = new GridBandCollection();
 
+        public new BandedGridColumnCollection Columns => (BandedGridColumnCollection)base.Columns;
+
+        protected override DevExpress.XtraGrid.Columns.GridColumnCollection CreateColumnCollection() => new BandedGridColumnCollection();
+
+        /// <summary>What lies under the point: GridView's answer, with the band of the header under it.</summary>
+        public new ViewInfo.BandedGridHitInfo CalcHitInfo(System.Drawing.Point point)
+        {
+            DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo hit = base.CalcHitInfo(point);
+            return new ViewInfo.BandedGridHitInfo
+            {
+                RowHandle = hit.RowHandle, InRow = hit.InRow, InRowCell = hit.InRowCell, InColumn = hit.InColumn, Column = hit.Column,
+                Band = hit.InColumn ? (hit.Column as BandedGridColumn)?.OwnerBand : null
+            };
+        }
+
         /// <summary>The pictures of headers and bands.</summary>
         public object Images { get; set; }
 

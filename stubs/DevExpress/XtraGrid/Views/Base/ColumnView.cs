@@ -8,8 +8,12 @@ namespace DevExpress.XtraGrid.Views.Base
     {
         protected ColumnView()
         {
+            Columns = CreateColumnCollection();
             Columns.View = this;
         }
+
+        /// <summary>The collection the view's columns are kept in; a banded view keeps banded columns.</summary>
+        protected virtual GridColumnCollection CreateColumnCollection() => new GridColumnCollection();
 
         /// <summary>The shown columns, in the order they are shown.</summary>
         public System.Collections.Generic.List<GridColumn> VisibleColumns =>
@@ -85,7 +89,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 SelectRow(rowHandle);
         }
 
-        public GridColumnCollection Columns { get; } = new GridColumnCollection();
+        public GridColumnCollection Columns { get; }
         public string ViewCaption { get; set; }
 
         /// <summary>Text the find panel searches the rows for (empty: no search).</summary>

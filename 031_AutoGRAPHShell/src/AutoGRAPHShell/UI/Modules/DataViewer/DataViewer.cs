@@ -16,7 +16,6 @@ using USBDevices;
 using BINParser;
 using AutoGRAPHShell.Modules.DataViewer;
 using DevExpress.XtraBars;
-using IAutoGRAPHShell = AGInterfaces.UI.IAutoGRAPHShell;
 using IViewerProvider = AGInterfaces.UI.ModuleProviders.IViewerProvider;
 
 namespace AutoGRAPHShell.UI.Modules.DataViewer

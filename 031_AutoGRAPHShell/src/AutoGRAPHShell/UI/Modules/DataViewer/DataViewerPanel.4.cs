@@ -19,7 +19,6 @@ using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraLayout;
 using DryIoc;
-using TKCommon.SystemConfiguration;
 
 namespace AutoGRAPHShell.UI.Modules.DataViewer
 {

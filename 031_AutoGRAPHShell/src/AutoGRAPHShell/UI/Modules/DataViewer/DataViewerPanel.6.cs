@@ -13,7 +13,6 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
-using AutoGRAPHShell.Entities.Common.StatDataFile;
 using DevExpress.XtraEditors;
 using AutoGRAPHShell.UI;
 using NLog;

@@ -13,7 +13,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using TKCommon.Data;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using StringMultiValueMap = System.Collections.Generic.Dictionary<string, System.Collections.Generic.SortedSet<string>>;

@@ -1,0 +1,22 @@
+using System;
+
+namespace AGInterfaces
+{
+    /// <summary>A band of a grid fixed to one side, kept in the settings by the parameter or group it shows (the band's tag).</summary>
+    [Serializable]
+    public class FixedPrm
+    {
+        public string PrmOrGroupName { get; set; }
+        public AGFixedStyle FixedStyle { get; set; }
+
+        public FixedPrm()
+        {
+        }
+
+        public FixedPrm(string prmOrGroupName, AGFixedStyle fixedStyle)
+        {
+            PrmOrGroupName = prmOrGroupName;
+            FixedStyle = fixedStyle;
+        }
+    }
+}
