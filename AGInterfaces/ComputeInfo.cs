@@ -6,6 +6,8 @@ namespace AGInterfaces
     public class ComputeInfo
     {
         public InitInfo initInfo;
+        /// <summary>The images the cursor is drawn with.</summary>
+        public ImagingSettings cursorImaging;
         public AddressDisplayPriority addrDisplayPriority;
         public bool addDistanceToAddress;
         /// <summary>Folder the maps and images of the processed areas are kept in.</summary>

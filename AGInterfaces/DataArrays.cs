@@ -37,6 +37,27 @@ namespace AGInterfaces
         public DevPrmsGroupChartInfo[] tabularPrmsGroupChartInfoArray;
         /// <summary>The device's main image (tinted with its hue) the arrays are shown with.</summary>
         public System.Drawing.Image image;
+        /// <summary>
+        /// Per entry: its kind (the record type), whether it is an intermediate entry, the key of its file (file number
+        /// above bit 24, entry number in the file below), the trips it belongs to, the device record it was read from,
+        /// its track and cursor colours (from colorStartPos on) and cursor image; the trips' ranges over the entries.
+        /// </summary>
+        public byte[] typeID;
+        public System.Collections.BitArray intermedArray;
+        public int[] fileID;
+        public int[] oddTripID;
+        public int[] evenTripID;
+        public BINParser.DeviceRecord[] records;
+        public System.Drawing.Color[] trackColor;
+        public System.Drawing.Color[] cursorColor;
+        public int colorStartPos = -1;
+        public int[] cursorImgs;
+        public TripRange[] tripRanges;
+        /// <summary>Addresses are looked up for the tabular (per entry) or the final values.</summary>
+        public bool searchAddrTabular;
+        public bool searchAddrFinal;
+        /// <summary>The final values, one array per parameter of finalPrmsGroupInfoArray.</summary>
+        public Array[] final;
 
         public DataArrays()
         {

@@ -15,6 +15,12 @@ namespace AGInterfaces
         /// <summary>The key of the image the parameter's column shows in its header (null: none).</summary>
         public string image;
 
+        /// <summary>Where the parameter's column stands in the entries grid (None: not shown).</summary>
+        public ValueRow row;
+
+        /// <summary>How the parameter's value is measured (instantaneous, kept, accumulated, ...).</summary>
+        public DeviceParameterKind kind;
+
         /// <summary>
         /// The value types expressions work with, indexed by ReturnType (null where a return type has no value type of its own).
         /// </summary>

@@ -29,6 +29,8 @@ namespace AGInterfaces
         /// <summary>Number of records collected, and of each record type (index = type + 2); null when not counted.</summary>
         public int EntriesNum;
         public int[] TypifiedEntriesNumArray;
+        /// <summary>Of the entries of each kind, how many are intermediate ones.</summary>
+        public int[] TypifiedIntermedEntriesNumArray;
         /// <summary>True when the times below are the device's own; the first record's time, and the first one with a position.</summary>
         public bool IsTrueTime;
         public DateTime FirstDT;

@@ -22,6 +22,15 @@ namespace AGInterfaces
         public Array[] final;
         public SortedDictionary<string, DevSwitchPrmStatusInfo> finalStatuses;
         public SourceInfo[] sourceInfoArray;
+        /// <summary>The load stopped for want of memory (the arrays hold what was read before).</summary>
+        public bool outOfMemory;
+
+        /// <summary>The data base module the data comes from, the kind of its source and when its data ends.</summary>
+        public Guid moduleGuid => dataBaseGuid;
+        public SourceType type => sourceType;
+        public DateTime EndDate => finalFields.LastDT;
+        /// <summary>The end of data that has none yet (still being received).</summary>
+        public static readonly DateTime EmptyDate = default(DateTime);
 
         /// <summary>
         /// Ranges of the additional values of the final parameters, keyed "name:AddValueType" (by

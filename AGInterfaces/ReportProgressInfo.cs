@@ -8,6 +8,10 @@ namespace AGInterfaces
     {
         public int stage;
         public int stagesCount = 1;
+        /// <summary>The shell of the module whose load reports (the progress is shown in its panel).</summary>
+        public object shellProvider;
+        /// <summary>The parts of the load already done (none while the first still runs).</summary>
+        public ReportOperations completed;
 
         /// <summary>
         /// Percent of the whole report when the current stage is at percent; e.g. stage 1 of 2 at

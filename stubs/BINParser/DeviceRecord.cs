@@ -16,6 +16,18 @@ namespace BINParser
         public bool TimeValid { get; set; } = true;
 
         /// <summary>Writes the record's bytes.</summary>
+        /// <summary>
+        /// The record as text: its number, kind and time, then its fields in quotes, each name(value), separated by '/'.
+        /// The stand-in reads no device format, so the fields are the record's bytes (byte0(12)/byte1(255)/...).
+        /// </summary>
+        public string ToStringEx()
+        {
+            var fields = new string[Data.Length];
+            for (int i = 0; i < Data.Length; i++)
+                fields[i] = "byte" + i + "(" + Data[i] + ")";
+            return "#" + Index + " " + TypeId + " " + DT.ToString("o") + " '" + string.Join("/", fields) + "'";
+        }
+
         public void WriteEntireRecord(System.IO.Stream stream)
         {
             stream.Write(Data, 0, Data.Length);

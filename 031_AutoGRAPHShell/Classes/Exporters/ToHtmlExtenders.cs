@@ -45,9 +45,9 @@ namespace AutoGRAPHShell.Classes.Exporters
 
         /// <summary>
         /// Groups of members offered in expressions as one table: a row with each group's caption, then a row per
-        /// member with its name, caption and tooltip under the headers.
+        /// member with its name, caption and tooltip (and the values seen of it, for a member with examples) under the headers.
         /// </summary>
-        public static string ToHtmlTable(this IEnumerable<System.Tuple<string, IEnumerable<AGInterfaces.AGBaseMember>>> groups, string[] headers)
+        public static string ToHtmlTable<T>(this IEnumerable<System.Tuple<string, IEnumerable<T>>> groups, string[] headers) where T : AGInterfaces.AGBaseMember
         {
             var html = new StringBuilder();
             html.AppendLine("<!DOCTYPE html>");
@@ -65,7 +65,7 @@ namespace AutoGRAPHShell.Classes.Exporters
                     continue;
                 foreach (AGInterfaces.AGBaseMember member in group.Item2)
                 {
-                    string[] cells = { member.name, member.title, member.tooltip };
+                    string[] cells = { member.name, member.title, member.tooltip, member is AGInterfaces.AGBaseMemberExample example ? string.Join(", ", example.examples) : null };
                     html.Append("<tr>");
                     for (int i = 0; i < columns; i++)
                         html.AppendFormat("<td>{0}</td>", WebUtility.HtmlEncode(i < cells.Length ? cells[i] ?? string.Empty : string.Empty));

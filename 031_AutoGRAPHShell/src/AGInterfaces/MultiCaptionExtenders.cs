@@ -14,6 +14,12 @@ namespace AGInterfaces
             return caption == null ? defCaption : caption.Get(defCaption, locale);
         }
 
+        /// <summary>A caption kept as one plain text (a parameter's description) reads the same in every language.</summary>
+        public static string get(string caption, string defCaption, string locale)
+        {
+            return string.IsNullOrEmpty(caption) ? defCaption : caption;
+        }
+
         /// <summary>The caption shown in the language given; the default one carries its sub-caption when switched on.</summary>
         public static string get(this StoreMultiCaption caption, string defCaption, string defSubCaption, string locale)
         {

@@ -18,5 +18,7 @@ namespace DevExpress.Data
 
         /// <summary>The summary's value, set by the handler.</summary>
         public object TotalValue { get; set; }
+        /// <summary>The value of the summed field in the row being added.</summary>
+        public object FieldValue { get; set; }
     }
 }

@@ -6,6 +6,9 @@ namespace DevExpress.Utils
     /// <summary>Plain appearance settings (font, colours, text options).</summary>
     public class AppearanceObject
     {
+        /// <summary>An appearance that sets nothing.</summary>
+        public static readonly AppearanceObject EmptyAppearance = new AppearanceObject();
+
         /// <summary>Colour of the border (in force where Options.UseBorderColor is set).</summary>
         public Color BorderColor { get; set; }
 

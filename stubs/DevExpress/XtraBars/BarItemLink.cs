@@ -57,6 +57,9 @@ namespace DevExpress.XtraBars
 
         /// <summary>The sub-item whose list holds this link; null in a bar or pop-up menu.</summary>
         public BarItem OwnerItem => Info?.Owner?.OwnerItem;
+
+        /// <summary>The menu the link was clicked in.</summary>
+        public object LinkedObject => Info?.Owner?.Holder;
         public string Caption => Item.Caption;
         public Image Glyph => Item.Glyph;
     }

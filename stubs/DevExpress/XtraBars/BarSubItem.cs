@@ -42,6 +42,9 @@ namespace DevExpress.XtraBars
         /// <summary>Raised when the sub-item's list opens.</summary>
         public event System.EventHandler Popup;
 
+        /// <summary>Raised as the sub-item's list is filled, before it shows.</summary>
+        public event System.EventHandler GetItemData;
+
         /// <summary>Raised when the sub-item's list closes.</summary>
         public event System.EventHandler CloseUp;
 
@@ -74,6 +77,7 @@ namespace DevExpress.XtraBars
             stripItem.DropDownOpening += delegate
             {
                 Popup?.Invoke(this, System.EventArgs.Empty);
+                GetItemData?.Invoke(this, System.EventArgs.Empty);
                 stripItem.DropDownItems.Clear();
                 ItemLinks.AddTo(stripItem.DropDownItems, true);
             };

@@ -20,6 +20,9 @@ namespace DevExpress.XtraBars
         /// <summary>The sub-item these links open in; null for a bar or pop-up menu.</summary>
         internal BarItem OwnerItem { get; set; }
 
+        /// <summary>The menu or bar that shows these links (set as a popup menu opens).</summary>
+        internal object Holder { get; set; }
+
         internal event CollectionChangeEventHandler CollectionChanged;
 
         public void AddRange(LinkPersistInfo[] infos)

@@ -41,6 +41,9 @@ namespace DevExpress.XtraBars
         /// <summary>Raised when the opened menu closes.</summary>
         public event EventHandler CloseUp;
 
+        /// <summary>Raised as the menu opens.</summary>
+        public event EventHandler Popup;
+
         /// <summary>Opens the menu at a screen point.</summary>
         public void ShowPopup(Point screenPoint)
         {
@@ -48,6 +51,8 @@ namespace DevExpress.XtraBars
             BeforePopup?.Invoke(this, args);
             if (args.Cancel)
                 return;
+            LinksPersistInfo.Holder = this;
+            Popup?.Invoke(this, EventArgs.Empty);
             strip?.Dispose();
             strip = new ContextMenuStrip();
             strip.Closed += (s, e) => CloseUp?.Invoke(this, EventArgs.Empty);

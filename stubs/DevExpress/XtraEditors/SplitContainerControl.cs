@@ -25,11 +25,15 @@ namespace DevExpress.XtraEditors
                 if (Control.MouseButtons == MouseButtons.Left)
                     splitterPosition = fixedPanel == SplitFixedPanel.Panel2 ? split.Width - split.SplitterDistance - split.SplitterWidth : split.SplitterDistance;
                 SplitterMoved?.Invoke(this, System.EventArgs.Empty);
+                SplitterPositionChanged?.Invoke(this, System.EventArgs.Empty);
             };
             Controls.Add(split);
         }
 
         public event System.EventHandler SplitterMoved;
+
+        /// <summary>Raised after the splitter moved.</summary>
+        public event System.EventHandler SplitterPositionChanged;
 
         public SplitGroupPanel Panel1 { get; }
         public SplitGroupPanel Panel2 { get; }

@@ -159,7 +159,7 @@ namespace DevExpress.XtraGrid
 
         /// <summary>Rows and cells shown now, one string array per row.</summary>
         public string[][] DisplayedRows =>
-            table.Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)).ToArray()).ToArray();
+            table.Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.FormattedValue)).ToArray()).ToArray();
 
         /// <summary>Builds the shown rows again from the bound list.</summary>
         public void RefreshDataSource()

@@ -12,10 +12,14 @@ namespace AutoGRAPHShell.UI {
 
         public static readonly SourceModuleInfo Empty;
 
+        /// <summary>The module the source is (its guid); the auto-selection entry has none.</summary>
+        public Guid GuidOrCaption => guid;
+
         public enum Type {
             AutoSelect,
             DataBase,
-            TripsSelector
+            TripsSelector,
+            reportConfigGenerator = DataBase
         }
     }
 }

@@ -28,5 +28,15 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public DevExpress.Utils.AppearanceObject AppearanceHeader { get; } = new DevExpress.Utils.AppearanceObject();
 
         public GridBandOptions OptionsBand { get; } = new GridBandOptions();
+
+        /// <summary>The side the band is fixed to (it stays in place while the others scroll).</summary>
+        public DevExpress.XtraGrid.Columns.FixedStyle Fixed { get; set; }
+
+        /// <summary>The picture of the header (index into the view's images) and where it stands.</summary>
+        public int ImageIndex { get; set; } = -1;
+        public System.Drawing.StringAlignment ImageAlignment { get; set; }
+
+        /// <summary>How deep the band is nested: 0 for a band of the view itself.</summary>
+        public int BandLevel => ParentBand == null ? 0 : ParentBand.BandLevel + 1;
 }
 }

@@ -5,5 +5,8 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
     {
         /// <summary>True: the band keeps its width when the view is resized.</summary>
         public bool FixedWidth { get; set; }
+
+        /// <summary>The user may resize the band (the stand-in's bands are not resized).</summary>
+        public bool AllowSize { get; set; } = true;
     }
 }

@@ -29,6 +29,18 @@ namespace DevExpress.XtraGrid.Views.Base
             DisplayText = displayText;
         }
 
+        public RowCellCustomDrawEventArgs(DevExpress.Utils.Drawing.GraphicsCache cache, System.Drawing.Rectangle bounds, AppearanceObject appearance, int rowHandle,
+            DevExpress.XtraGrid.Columns.GridColumn column, object cellValue, string displayText)
+            : this(rowHandle, appearance ?? new AppearanceObject())
+        {
+            this.cache = cache;
+            Graphics = cache?.Graphics;
+            Bounds = bounds;
+            Column = column;
+            CellValue = cellValue;
+            DisplayText = displayText;
+        }
+
         public DevExpress.XtraGrid.Columns.GridColumn Column { get; }
 
         public new System.Drawing.Graphics Graphics { get; }

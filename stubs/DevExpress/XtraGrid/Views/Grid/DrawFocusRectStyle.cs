@@ -5,6 +5,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     public enum DrawFocusRectStyle
     {
         None,
+        Default = None,
         CellFocus,
         RowFocus,
         RowFullFocus

@@ -314,6 +314,12 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         /// <summary>Look of printed rows (kept as settings).</summary>
         public GridViewPrintAppearances AppearancePrint { get; } = new GridViewPrintAppearances();
+
+        /// <summary>What is printed with the rows (kept as settings).</summary>
+        public GridOptionsPrint OptionsPrint { get; } = new GridOptionsPrint();
+
+        /// <summary>The handle is a row of the bound list (the stand-in shows no group rows).</summary>
+        public bool IsDataRow(int rowHandle) => rowHandle >= 0 && rowHandle < DataRowCount;
         public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
         public int GroupRowHeight { get; set; } = -1;
 
@@ -570,15 +576,38 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridControl?.Table?.Invalidate();
         }
 
-        /// <summary>Raised for each cell about to be drawn; the colours a handler sets are the cell's.</summary>
+        /// <summary>
+        /// Raised for each cell about to be drawn; the colours and the text a handler sets are the cell's. What a handler
+        /// draws itself goes to a scratch surface (the stand-in's cells are drawn by the table).
+        /// </summary>
         public event DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventHandler CustomDrawCell;
+
+        private static readonly System.Drawing.Bitmap scratchSurface = new System.Drawing.Bitmap(1, 1);
 
         internal void RaiseCustomDrawCell(System.Windows.Forms.DataGridViewCellFormattingEventArgs e)
         {
             if (CustomDrawCell == null || e.RowIndex < 0)
                 return;
-            var args = new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs(e.RowIndex, new DevExpress.Utils.AppearanceObject());
-            CustomDrawCell(this, args);
+            GridColumn column = System.Linq.Enumerable.ElementAtOrDefault(
+                System.Linq.Enumerable.OrderBy(System.Linq.Enumerable.Where(Columns, c => c.Visible), c => c.VisibleIndex), e.ColumnIndex);
+            string text = e.Value as string;
+            System.Drawing.Graphics scratch;
+            lock (scratchSurface)
+                scratch = System.Drawing.Graphics.FromImage(scratchSurface);
+            var args = new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs(e.RowIndex, column, scratch, System.Drawing.Rectangle.Empty, text);
+            try
+            {
+                CustomDrawCell(this, args);
+            }
+            finally
+            {
+                scratch.Dispose();
+            }
+            if (args.DisplayText != text)
+            {
+                e.Value = args.DisplayText;
+                e.FormattingApplied = true;
+            }
             if (!args.Appearance.BackColor.IsEmpty)
                 e.CellStyle.BackColor = args.Appearance.BackColor;
             if (!args.Appearance.ForeColor.IsEmpty)

@@ -38,15 +38,22 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
         private int currTSPrevEntriesLimit;
         private ReportTimeSpan currTSPrevReportTimeSpan;
         #endregion
+        public DataViewer()
+        {
+            worker = new BackgroundWorkerWithToken { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
+            worker.DoWork += Worker_DoWork;
+            worker.ProgressChanged += Worker_ProgressChanged;
+            worker.RunWorkerCompleted += Worker_RunWorkerCompleted;
+        }
         void AGInterfaces.UI.IAutoGRAPHModule.ServerLog(IAutoGRAPHShell shellProvider, ServerLog log, HostSetting hostSetting, Guid managerGuid)
         { }
         public ModuleControl[] GetModuleControls(IAutoGRAPHShell baseShellProvider, SettingsType type, ElementType element, ModuleControlsFlags flags, object modComSettingsObject, object modIndSettingsObject, object grpComSettingsObject, object devComSettingsObject)
         {
             if (this.baseShellProvider == null)
                 this.baseShellProvider = baseShellProvider;
-            if (type == SettingsType.CommonSettings)
+            if (type == SettingsType.Common && element == ElementType.CommonSetts)
                 return new ModuleControl[] { new DataViewerPanel() { Shell = baseShellProvider, recreateThread = RecreateThread } };
-            if (type == SettingsType.ModuleSettings && element == ElementType.Common)
+            if (type == SettingsType.Common && element == ElementType.Options)
                 return new ModuleControl[] { new DataViewerModComOptSheet() };
 
             return null;
@@ -54,12 +61,12 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
         public override void FireChanges(AGInterfaces.IAutoGRAPHShell shellProvider, SettingsType types, ElementType element, PrevSettingsDelegates previousSettings, Guid senderGuid)
         {
             base.FireChanges(shellProvider, types, element, previousSettings, senderGuid);
-            if (element != ElementType.Common) return;
+            if (element != ElementType.CommonSetts) return;
             if (types.HasFlag(SettingsType.ModuleSettings))
                 LoadDeviceParams((IAutoGRAPHShell)shellProvider);
-            if (types.HasFlag(SettingsType.RefreshSources))
+            if (types.HasFlag(SettingsType.RefreshSources) || types == SettingsType.Filter)
                 RefreshFiles((IAutoGRAPHShell)shellProvider);
-            if (types.HasFlag(SettingsType.RefreshSources) || types.HasFlag(SettingsType.AppColorSettings))
+            if (types.HasFlag(SettingsType.RefreshSources) || types == SettingsType.Filter || types.HasFlag(SettingsType.AppColorSettings))
                 LoadSourceItems((IAutoGRAPHShell)shellProvider);
         }
         #region IViewer Members
@@ -102,6 +109,7 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
                 case SourceChangeType.ProcessingTables:
                     RecreateThread((IAutoGRAPHShell)shellProvider, false);
                     break;
+                case SourceChangeType.TripsSelection:
                 case SourceChangeType.TmpCalibrationFuncSert:
                 case SourceChangeType.TmpCalibrationFunc:
                     RecreateThread((IAutoGRAPHShell)shellProvider, true); break;
@@ -477,7 +485,7 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
         }
         private static int GetSourceSecondaryType(IAutoGRAPHShell shellProvider)
         {
-            SourceModuleInfo currSourceModuleInfo = null;
+            SourceModuleInfo currSourceModuleInfo = SourceModuleInfo.Empty;
             SourceType sourceType = SourceType.None;
             int sourceSecondaryType = 0;
             ModuleControl[] myPanels = shellProvider.GetMyPanels();
@@ -515,8 +523,8 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
         }
         private static void LoadViewerState(IAutoGRAPHShell shellProvider, Guid deviceGuid, DateTime[] dateTimes, TimeZoneInfo timeZoneInfo, AddressDisplayPriority addrDisplayPriority,
             bool addDistanceToAddress, byte[] typeID, BitArray intermedArray, int[] typifiedEntriesNum, int[] typifiedIntermedEntriesNum, int[] fileID, int[] oddTripID, int[] evenTripID, DeviceRecord[] records,
-            Color[] trackColor, Color[] cursorColor, int colorStartPos, int[] cursorImgs, ImagingSettings cursorImaging, bool searchAddr, SortedDictionary<string, DevSwitchPrmStatusInfo[]> valArrays,
-            DevSwitchPrmStatusInfo[] gfArray, DevSwitchPrmStatusInfo[] dvArray, bool outOfMemory, DevPrmsGroupInfo[] tabularPrmsGroupInfo, Array[] tabular,
+            Color[] trackColor, Color[] cursorColor, int colorStartPos, int[] cursorImgs, ImagingSettings cursorImaging, bool searchAddr, SortedDictionary<string, AGInterfaces.DevSwitchPrmStatusInfo[]> valArrays,
+            AGInterfaces.DevSwitchPrmStatusInfo[] gfArray, AGInterfaces.DevSwitchPrmStatusInfo[] dvArray, bool outOfMemory, DevPrmsGroupInfo[] tabularPrmsGroupInfo, Array[] tabular,
             int firstTopObjStartPos, int firstTopObjEndPos, ReportTimeSpan firstTopObjTimeSpan, DevPrmsGroupInfo[] finalPrmsGroupInfo, Array[] final, LoaderInfo[] loadersInfo, bool restorePos)
         {
             ModuleControl[] myPanels = shellProvider.GetMyPanels();

@@ -223,7 +223,7 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
             // filling source selection combo box by relevant items
 
             LookUpEditItem[] items;
-            items = OtherExtenders.getSourceItems(shell, CurrentTitle, str_Autoselect, ref selectedIndex);
+            items = AutoGRAPHShell.UI.Extenders.OtherExtenders.getSourceItems((IAutoGRAPHShell)shell, CurrentTitle, str_Autoselect, ref selectedIndex);
 
             SourceLookUp.DataSource = items;
 
@@ -264,7 +264,7 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
             var autoSelect = false;
             // A source of type Unknown is the auto-select entry; it always triggers a refresh
             // because the module it resolves to can change even when the selected value does not.
-            if (SourceEditItem.EditValue != null && ((SourceModuleInfo)SourceEditItem.EditValue).type == SourceType.Unknown)
+            if (SourceEditItem.EditValue != null && ((SourceModuleInfo)SourceEditItem.EditValue).type == SourceModuleInfo.Type.AutoSelect)
                 autoSelect = true;
 
             // With a single item there is nothing to choose, so the picker is hidden.
@@ -288,7 +288,7 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
 
             // An explicit source is returned with the user's source type and entry limit; only
             // auto-selection goes on to resolve a module and resets both.
-            if (source.type != SourceType.Unknown)
+            if (source.type != SourceModuleInfo.Type.AutoSelect)
                 return;
 
             // in auto-selection mode the most relevant source module is taken
@@ -315,7 +315,7 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
                                           })
                                   .FirstOrDefault(delegate(SourceModuleInfo module)
                                                   {
-                                                      return module.type == SourceType.Trips;
+                                                      return module.type == SourceModuleInfo.Type.TripsSelector;
                                                   });
                 }
                 else

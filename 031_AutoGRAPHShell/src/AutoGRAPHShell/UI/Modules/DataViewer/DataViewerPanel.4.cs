@@ -119,7 +119,7 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
 		}
 		/// <summary> Добавляет в таблицу столбец параметра. </summary>
 		private void AddParameterColumn(DevPrmInfo prm, GridBandCollection bands, BandedGridColumnCollection columns, ref int rowCount, ref AddValueType addValueType, ref string groupName, ref GridBand band, ref Size imageSize) {
-			DevSwitchPrmStatusInfo[] statuses;
+			AGInterfaces.DevSwitchPrmStatusInfo[] statuses;
 			ValueRow row;
 			if (prm.row == 0)
 				return;

@@ -199,13 +199,13 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
             {
                 case "помеченному":
                     if (to.band.Fixed == FixedStyle.None) break;
-                    this.FixedBands.Remove(this.FixedBands.FirstOrDefault(f => f.BandIndex == to.band.Tag as string));
+                    this.FixedBands.Remove(this.FixedBands.FirstOrDefault(f => f.PrmOrGroupName == to.band.Tag as string));
                     to.band.Fixed = FixedStyle.None;
                     SaveFixedBands();
                     break;
                 case "слева":
                     if (to.band.Fixed == FixedStyle.Left) break;
-                    FixedPrm bandSettingsLeft = this.FixedBands.FirstOrDefault(f => f.BandIndex == to.band.Tag as string);
+                    FixedPrm bandSettingsLeft = this.FixedBands.FirstOrDefault(f => f.PrmOrGroupName == to.band.Tag as string);
                     if (bandSettingsLeft != null)
                         bandSettingsLeft.FixedStyle = AGFixedStyle.Left;
                     else
@@ -216,7 +216,7 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
                     break;
                 case "справа":
                     if (to.band.Fixed == FixedStyle.Right) break;
-                    FixedPrm bandSettingsRight = this.FixedBands.FirstOrDefault(f => f.BandIndex == to.band.Tag as string);
+                    FixedPrm bandSettingsRight = this.FixedBands.FirstOrDefault(f => f.PrmOrGroupName == to.band.Tag as string);
                     if (bandSettingsRight != null)
                         bandSettingsRight.FixedStyle = AGFixedStyle.Right;
                     else

@@ -40,13 +40,13 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
             #region Get data arrays from Viewer.
 
             
-            Shell.Viewer.GetDataArrays(inits);
+            ((AGInterfaces.UI.ModuleProviders.IViewerProvider)Shell.Viewer).GetDataArrays(inits);
 
             #endregion Get data arrays from Viewer.
 
 
             
-            Shell.Viewer.AddClassicDataEntries2(
+            ((AGInterfaces.UI.ModuleProviders.IViewerProvider)Shell.Viewer).AddClassicDataEntries2(
                 byteArrayDecoder,
                 AGInterfaces.DevPrmsType.Exploit,
                 inits,

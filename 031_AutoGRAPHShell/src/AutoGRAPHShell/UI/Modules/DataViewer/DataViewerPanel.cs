@@ -51,9 +51,9 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer {
         private int[] SortOrder;
         private ImagingSettings ImagingOptions;
         private IDisposable DrawingResources;
-        private SortedDictionary<string, DevSwitchPrmStatusInfo[]> SwitchStatusByName;
-        private DevSwitchPrmStatusInfo[] SwitchStatuses;
-        private DevSwitchPrmStatusInfo[] PendingSwitchStatuses;
+        private SortedDictionary<string, AGInterfaces.DevSwitchPrmStatusInfo[]> SwitchStatusByName;
+        private AGInterfaces.DevSwitchPrmStatusInfo[] SwitchStatuses;
+        private AGInterfaces.DevSwitchPrmStatusInfo[] PendingSwitchStatuses;
         private DevPrmsGroupInfo[] paramGroups;
         private DevPrmsGroupInfo[] DisplayParamGroups;
         private bool IsLoaded;

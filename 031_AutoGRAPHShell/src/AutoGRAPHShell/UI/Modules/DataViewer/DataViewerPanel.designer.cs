@@ -168,7 +168,7 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
                 return;
             }
             string _conditionalFileName1 = _dataSplitter.FileName1 + _extension;
-            if (_dataSplitter.CreateFile1 && Shell.Viewer.FileExists(_fileItem.dataBaseGuid, ContextGuid, _conditionalFileName1))
+            if (_dataSplitter.CreateFile1 && ((AGInterfaces.UI.ModuleProviders.IViewerProvider)Shell.Viewer).FileExists(_fileItem.dataBaseGuid, ContextGuid, _conditionalFileName1))
             {
                 string question = string.Format("{0}{1}{2}", _conditionalFileName1, Environment.NewLine, FileOverwriteQuestion);
                 if (XtraMessageBox.Show(this, question, Question, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
@@ -177,7 +177,7 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
                 }
             }
             string _conditionalFileName2 = _dataSplitter.FileName2 + _extension;
-            if (_dataSplitter.CreateFile2 && Shell.Viewer.FileExists(_fileItem.dataBaseGuid, ContextGuid, _conditionalFileName2))
+            if (_dataSplitter.CreateFile2 && ((AGInterfaces.UI.ModuleProviders.IViewerProvider)Shell.Viewer).FileExists(_fileItem.dataBaseGuid, ContextGuid, _conditionalFileName2))
             {
                 string _filePresenceQuestion = string.Format("{0}{1}{2}", _conditionalFileName2, Environment.NewLine, FileOverwriteQuestion);
                 if (XtraMessageBox.Show(this, _filePresenceQuestion, Question, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
@@ -185,7 +185,7 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
                     return;
                 }
             }
-            Shell.Viewer.SplitFile(_fileItem.dataBaseGuid, ContextGuid, _fileItem.fileName, _entryId, _dataSplitter.CreateFile1 ? _conditionalFileName1 : null, _dataSplitter.CreateFile2 ? _conditionalFileName2 : null);
+            ((AGInterfaces.UI.ModuleProviders.IViewerProvider)Shell.Viewer).SplitFile(_fileItem.dataBaseGuid, ContextGuid, _fileItem.fileName, _entryId, _dataSplitter.CreateFile1 ? _conditionalFileName1 : null, _dataSplitter.CreateFile2 ? _conditionalFileName2 : null);
         }
 
         private void SaveSelectedEntries(object sender, ItemClickEventArgs e)
@@ -215,7 +215,7 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
             {
                 return;
             }
-            Shell.Viewer.SaveEntriesToFile(_fileItem.dataBaseGuid, ContextGuid, _chosenEndsOfFiles, _dataFileName);
+            ((AGInterfaces.UI.ModuleProviders.IViewerProvider)Shell.Viewer).SaveEntriesToFile(_fileItem.dataBaseGuid, ContextGuid, _chosenEndsOfFiles, _dataFileName);
         }
 
         private int GetSelectedSourceIndex()
@@ -237,7 +237,7 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
             {
                 return;
             }
-            Shell.Viewer.EraseItem(_fileItem.dataBaseGuid, ContextGuid, _filesToEraseList);
+            ((AGInterfaces.UI.ModuleProviders.IViewerProvider)Shell.Viewer).EraseItem(_fileItem.dataBaseGuid, ContextGuid, _filesToEraseList);
         }
 
         private Dictionary<string, int[]> BuildSelectedEntryMap()
