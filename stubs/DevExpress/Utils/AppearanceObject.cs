@@ -95,5 +95,8 @@ namespace DevExpress.Utils
             }
             return format;
         }
+
+        /// <summary>A shared appearance with nothing set.</summary>
+        public static AppearanceObject EmptyAppearance { get; } = new AppearanceObject();
     }
 }

@@ -68,5 +68,8 @@ namespace DevExpress.XtraBars
             if (button != null)
                 button.Checked = isChecked;
         }
+
+        /// <summary>Where the check box is drawn (the strip items here show a check mark).</summary>
+        public CheckBoxVisibility CheckBoxVisibility { get; set; }
     }
 }

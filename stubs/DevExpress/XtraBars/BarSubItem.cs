@@ -42,6 +42,9 @@ namespace DevExpress.XtraBars
         /// <summary>Raised when the sub-item's list opens.</summary>
         public event System.EventHandler Popup;
 
+        /// <summary>Raised before the sub-item's list is filled (as it opens), so its items can be brought up to date.</summary>
+        public event System.EventHandler GetItemData;
+
         /// <summary>Raised when the sub-item's list closes.</summary>
         public event System.EventHandler CloseUp;
 
@@ -73,6 +76,7 @@ namespace DevExpress.XtraBars
             ToolStripDropDownItem stripItem = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : new ToolStripDropDownButton();
             stripItem.DropDownOpening += delegate
             {
+                GetItemData?.Invoke(this, System.EventArgs.Empty);
                 Popup?.Invoke(this, System.EventArgs.Empty);
                 stripItem.DropDownItems.Clear();
                 ItemLinks.AddTo(stripItem.DropDownItems, true);

@@ -38,6 +38,8 @@ namespace DevExpress.XtraBars
         public BarItemLinkCollection ItemLinks => new BarItemLinkCollection(LinksPersistInfo);
 
         public event CancelEventHandler BeforePopup;
+        /// <summary>Raised as the menu opens, before its items are shown.</summary>
+        public event EventHandler Popup;
         /// <summary>Raised when the opened menu closes.</summary>
         public event EventHandler CloseUp;
 
@@ -48,6 +50,7 @@ namespace DevExpress.XtraBars
             BeforePopup?.Invoke(this, args);
             if (args.Cancel)
                 return;
+            Popup?.Invoke(this, EventArgs.Empty);
             strip?.Dispose();
             strip = new ContextMenuStrip();
             strip.Closed += (s, e) => CloseUp?.Invoke(this, EventArgs.Empty);

@@ -5,5 +5,7 @@ namespace DevExpress.XtraEditors
 {
     public class PopupContainerControl : Panel
     {
+        /// <summary>The editor whose drop-down shows this control (set when it opens).</summary>
+        public PopupContainerEdit OwnerEdit { get; set; }
     }
 }

@@ -34,7 +34,10 @@ namespace DevExpress.XtraEditors
                 {
                     popupForm = new PopupContainerForm(this);
                     if (Properties.PopupControl != null)
+                    {
                         popupForm.Controls.Add(Properties.PopupControl);
+                        Properties.PopupControl.OwnerEdit = this;
+                    }
                 }
                 return popupForm;
             }

@@ -43,5 +43,7 @@ namespace DevExpress.XtraTab
         public IEnumerator<XtraTabPage> GetEnumerator() => pages.Cast<XtraTabPage>().GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+
+        public void RemoveAt(int index) => pages.RemoveAt(index);
     }
 }

@@ -29,5 +29,53 @@ namespace DevExpress.XtraEditors.Repository
         public string DisplayMember { get; set; } = string.Empty;
 
         public string ValueMember { get; set; } = string.Empty;
+
+        /// <summary>Whether the edit value is the checked values' list or their text joined by the separator.</summary>
+        public EditValueTypeCollection EditValueType { get; set; }
+
+        /// <summary>Whether the drop-down shows its OK/Cancel and close buttons.</summary>
+        public bool ShowButtons { get; set; } = true;
+
+        public bool ShowPopupCloseButton { get; set; } = true;
+
+        /// <summary>The list's items: those set, else one per item of the data source (its value member as value, display member as text).</summary>
+        public System.Collections.Generic.List<DevExpress.XtraEditors.Controls.CheckedListBoxItem> GetItems()
+        {
+            if (Items.Count == 0 && DataSource is System.Collections.IEnumerable source)
+                foreach (object item in source)
+                    Items.Add(new DevExpress.XtraEditors.Controls.CheckedListBoxItem(Member(item, ValueMember), System.Convert.ToString(Member(item, DisplayMember))));
+            return Items;
+        }
+
+        /// <summary>The values of the checked items, as a list.</summary>
+        public object GetCheckedItems()
+        {
+            var values = new System.Collections.Generic.List<object>();
+            foreach (var item in GetItems())
+                if (item.CheckState == System.Windows.Forms.CheckState.Checked)
+                    values.Add(item.Value);
+            return values;
+        }
+
+        /// <summary>Builds the items again from the data source, keeping the checks of the values still there.</summary>
+        public void RefreshDataSource()
+        {
+            var checkedValues = (System.Collections.Generic.List<object>)GetCheckedItems();
+            Items.Clear();
+            foreach (var item in GetItems())
+                if (checkedValues.Contains(item.Value))
+                    item.CheckState = System.Windows.Forms.CheckState.Checked;
+        }
+
+        private static object Member(object item, string member)
+        {
+            if (string.IsNullOrEmpty(member))
+                return item;
+            var property = item.GetType().GetProperty(member);
+            if (property != null)
+                return property.GetValue(item);
+            var field = item.GetType().GetField(member);
+            return field != null ? field.GetValue(item) : item;
+        }
     }
 }

@@ -65,5 +65,16 @@ namespace DevExpress.XtraGrid.Columns
         public OptionsColumnEditForm OptionsEditForm { get; } = new OptionsColumnEditForm();
         public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
         public GridSummaryItemCollection Summary { get; } = new GridSummaryItemCollection();
+
+        /// <summary>The column's first total (made when first asked for).</summary>
+        public GridSummaryItem SummaryItem
+        {
+            get
+            {
+                if (Summary.Count == 0)
+                    Summary.Add(new GridColumnSummaryItem { FieldName = FieldName });
+                return Summary[0];
+            }
+        }
     }
 }

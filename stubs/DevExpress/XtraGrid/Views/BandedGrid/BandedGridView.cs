@@ -18,7 +18,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
             DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo hit = base.CalcHitInfo(point);
             return new ViewInfo.BandedGridHitInfo
             {
-                RowHandle = hit.RowHandle, InRow = hit.InRow, InRowCell = hit.InRowCell, InColumn = hit.InColumn, Column = hit.Column,
+                RowHandle = hit.RowHandle, InRow = hit.InRow, InRowCell = hit.InRowCell, InColumn = hit.InColumn, Column = hit.Column as BandedGridColumn,
                 Band = hit.InColumn ? (hit.Column as BandedGridColumn)?.OwnerBand : null
             };
         }
@@ -37,5 +37,9 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public void ExpandGroupLevel(int level)
         {
         }
+
+        public new BandedGridOptionsCustomization OptionsCustomization => (BandedGridOptionsCustomization)base.OptionsCustomization;
+
+        protected override GridOptionsCustomization CreateOptionsCustomization() => new BandedGridOptionsCustomization();
     }
 }

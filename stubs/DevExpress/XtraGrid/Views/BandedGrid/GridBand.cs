@@ -28,5 +28,13 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public DevExpress.Utils.AppearanceObject AppearanceHeader { get; } = new DevExpress.Utils.AppearanceObject();
 
         public GridBandOptions OptionsBand { get; } = new GridBandOptions();
+
+        /// <summary>Whether the band stays at the view's left or right edge when scrolled.</summary>
+        public DevExpress.XtraGrid.Columns.FixedStyle Fixed { get; set; }
+
+        /// <summary>The picture of the header (its index in the view's Images; -1: none) and where it stands.</summary>
+        public int ImageIndex { get; set; } = -1;
+
+        public System.Drawing.StringAlignment ImageAlignment { get; set; }
 }
 }

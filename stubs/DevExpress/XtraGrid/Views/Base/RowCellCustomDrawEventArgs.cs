@@ -61,5 +61,19 @@ namespace DevExpress.XtraGrid.Views.Base
             System.Windows.Forms.TextRenderer.DrawText(Graphics, DisplayText ?? string.Empty, Appearance.Font ?? System.Drawing.SystemFonts.DefaultFont, Bounds,
                 Appearance.ForeColor.IsEmpty ? System.Drawing.SystemColors.WindowText : Appearance.ForeColor, System.Windows.Forms.TextFormatFlags.VerticalCenter);
         }
+
+        /// <summary>A cell to be drawn with the cache's graphics (none: only its text is asked for).</summary>
+        public RowCellCustomDrawEventArgs(DevExpress.Utils.Drawing.GraphicsCache cache, System.Drawing.Rectangle bounds, AppearanceObject appearance, int rowHandle,
+            DevExpress.XtraGrid.Columns.GridColumn column, object cellValue, string displayText)
+        {
+            this.cache = cache;
+            Graphics = cache?.Graphics;
+            Bounds = bounds;
+            Appearance = appearance ?? new AppearanceObject();
+            RowHandle = rowHandle;
+            Column = column;
+            CellValue = cellValue;
+            DisplayText = displayText;
+        }
     }
 }

@@ -15,5 +15,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public int RowHandle { get; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public bool Handled { get; set; }
+
+        /// <summary>The row's view info (a group row's: Grid.ViewInfo.GridGroupRowInfo).</summary>
+        public object Info { get; set; }
     }
 }

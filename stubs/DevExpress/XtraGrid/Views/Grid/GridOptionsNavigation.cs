@@ -4,5 +4,6 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridOptionsNavigation
     {
         public bool UseTabKey { get; set; } = true;
+        public bool UseAdvVertNavigation { get; set; } = true;
     }
 }

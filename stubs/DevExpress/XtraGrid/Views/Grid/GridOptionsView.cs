@@ -24,5 +24,11 @@ namespace DevExpress.XtraGrid.Views.Grid
     
         /// <summary>Whether the columns are stretched to fill the view's width.</summary>
         public bool ColumnAutoWidth { get; set; } = true;
+
+        /// <summary>When group footers are shown.</summary>
+        public GroupFooterShowMode GroupFooterShowMode { get; set; }
+
+        /// <summary>Whether headers' captions may hold HTML tags.</summary>
+        public bool AllowHtmlDrawHeaders { get; set; }
 }
 }

@@ -27,7 +27,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         /// <summary>The summaries shown in group rows.</summary>
-        public GridSummaryItemCollection GroupSummary { get; } = new GridSummaryItemCollection();
+        public GridGroupSummaryItemCollection GroupSummary { get; } = new GridGroupSummaryItemCollection();
 
         /// <summary>Sorting changes between BeginSort and EndSort are shown once, at EndSort.</summary>
         public void BeginSort()
@@ -84,7 +84,12 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public GridViewAppearances Appearance { get; } = new GridViewAppearances();
         public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
-        public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
+        public GridOptionsCustomization OptionsCustomization => optionsCustomization ?? (optionsCustomization = CreateOptionsCustomization());
+
+        private GridOptionsCustomization optionsCustomization;
+
+        /// <summary>The view's customization options (a banded view's have more).</summary>
+        protected virtual GridOptionsCustomization CreateOptionsCustomization() => new GridOptionsCustomization();
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
         public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
         public GridOptionsNavigation OptionsNavigation { get; } = new GridOptionsNavigation();
@@ -734,5 +739,31 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             return System.Array.IndexOf(GetSelectedRows(), rowHandle) >= 0;
         }
+
+        /// <summary>A data row's handle (0 .. rows-1) or a group row's (negative) with rows in it.</summary>
+        public bool IsValidRowHandle(int rowHandle)
+        {
+            return IsDataRow(rowHandle) || GetChildRowCount(rowHandle) > 0;
+        }
+
+        /// <summary>Whether the handle is of a row of the bound list.</summary>
+        public bool IsDataRow(int rowHandle)
+        {
+            return rowHandle >= 0 && rowHandle < RowCount;
+        }
+
+        /// <summary>Collapses the group rows; the stand-in grid shows its rows ungrouped.</summary>
+        public void CollapseAllGroups()
+        {
+        }
+
+        /// <summary>Lays the view out again: the rows are shown again from the bound list.</summary>
+        public void LayoutChanged()
+        {
+            GridControl?.RefreshDataSource();
+        }
+
+        /// <summary>What is printed and exported of the view.</summary>
+        public GridOptionsPrint OptionsPrint { get; } = new GridOptionsPrint();
     }
 }

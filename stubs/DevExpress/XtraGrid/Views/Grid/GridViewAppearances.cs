@@ -19,5 +19,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         private readonly AppearanceObject indicator = new AppearanceObject();
+
+        /// <summary>Colours and text options of the band headers.</summary>
+        public AppearanceObject BandPanel { get; } = new AppearanceObject();
     }
 }

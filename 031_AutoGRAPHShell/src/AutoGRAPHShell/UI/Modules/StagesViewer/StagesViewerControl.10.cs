@@ -9,7 +9,6 @@ using DevExpress.XtraGrid.Views.Base;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.BandedGrid.ViewInfo;
-using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 using DevExpress.XtraEditors;
 using DevExpress.XtraBars;
 using System.Xml.Linq;
@@ -21,7 +20,6 @@ using AutoGRAPHShell.Modules.TripsSelector;
 using AutoGRAPHShell.UI.Modules.TripsSelector;
 using AutoGRAPHShell.UI.StartForm;
 using ServerProtocol;
-using TKCommon.TypesExtensions.ArrayExtensions;
 
 namespace AutoGRAPHShell.UI.Modules.StagesViewer
 {

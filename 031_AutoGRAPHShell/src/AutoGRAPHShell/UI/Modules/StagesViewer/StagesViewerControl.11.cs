@@ -18,6 +18,7 @@ namespace AutoGRAPHShell.UI.Modules.StagesViewer
 	/// </summary>
 	public partial class StagesViewerControl : UserControl
 	{
+#if false // these fields repeat StagesViewerControl.cs's, whose copies (with their initial values, beside the designer's controls) are built
 		#region Поля
 
 		/// <summary>
@@ -107,6 +108,7 @@ namespace AutoGRAPHShell.UI.Modules.StagesViewer
 		private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit boolLookUpRepository;
 
 		#endregion
+#endif
 
 		#region Методы
 

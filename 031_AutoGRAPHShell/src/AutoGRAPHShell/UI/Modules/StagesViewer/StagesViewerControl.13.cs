@@ -23,7 +23,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraPrintingLinks;
 
 namespace AutoGRAPHShell.UI.Modules.StagesViewer
 {

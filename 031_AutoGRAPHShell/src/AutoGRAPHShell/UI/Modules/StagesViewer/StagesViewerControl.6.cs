@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using AGInterfaces;
 using AGInterfaces.UI;
 using AutoGRAPHShell.Modules.StagesViewer;
-using AutoGRAPHShell.UI.Modules.StagesViewer.StageCorrelation;
 using DevExpress.Data;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;

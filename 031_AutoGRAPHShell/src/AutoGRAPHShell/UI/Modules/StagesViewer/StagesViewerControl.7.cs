@@ -1,8 +1,5 @@
 using AGInterfaces;
-using AutoGRAPHShell.Core.Element;
 using AutoGRAPHShell.Modules.StagesViewer;
-using AutoGRAPHShell.UI.Util;
-using AutoGRAPHShell.UI.Windows.ModuleDescription;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;

@@ -10,5 +10,15 @@ namespace DevExpress.XtraGrid.Views.BandedGrid.ViewInfo
         public GridBand Band { get; set; }
 
         public bool InBandPanel => Band != null;
+
+        /// <summary>The banded column under the point (header or cell); null when none.</summary>
+        public new BandedGridColumn Column
+        {
+            get => base.Column as BandedGridColumn;
+            set => base.Column = value;
+        }
+
+        /// <summary>What lies under the point: the grid's answer (the stand-in draws no band headers of its own).</summary>
+        public new BandedGridHitTest HitTest => (BandedGridHitTest)(int)base.HitTest;
     }
 }
