@@ -12,5 +12,8 @@ namespace AGInterfaces
         public string areaFolder;
         /// <summary>The processed areas are calculated by area (per implement) rather than per trip.</summary>
         public bool areaMode;
+        /// <summary>The geofences the trips were checked against (checked: shown), and the property tables shown for them.</summary>
+        public System.Collections.Generic.Dictionary<GroupOrElementInfo, bool> geoFenceInfo;
+        public System.Collections.Generic.Dictionary<PropertyTable, bool> visibleGFTables;
     }
 }

@@ -5,5 +5,7 @@ namespace AGInterfaces
     /// </summary>
     public class GeoFenceArrays
     {
+        /// <summary>The geofences could not be made into processed areas.</summary>
+        public bool asAreasCreateError;
     }
 }

@@ -18,5 +18,7 @@ namespace AGInterfaces
         public System.Collections.Generic.Dictionary<Guid, DevSwitchPrmStatusInfo> gfStatuses;
         /// <summary>The module that calculates the processed areas (it writes their binding files).</summary>
         public IProcessedAreaCalculation AreaCalculation;
+        /// <summary>The geofences the track is checked against.</summary>
+        public GeoFenceArrays geoFenceArrays = new GeoFenceArrays();
     }
 }

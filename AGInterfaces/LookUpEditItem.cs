@@ -45,6 +45,11 @@ namespace AGInterfaces
         {
         }
 
+        /// <summary>An item shown by its value's name (an enum member's, until a translation sets Display).</summary>
+        public LookUpEditItem(object value) : this(value, value?.ToString())
+        {
+        }
+
         public LookUpEditItem(object value, string display)
         {
             Value = value;

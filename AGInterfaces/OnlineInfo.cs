@@ -22,6 +22,11 @@ namespace AGInterfaces
         public Array[] final;
         public SortedDictionary<string, DevSwitchPrmStatusInfo> finalStatuses;
         public SourceInfo[] sourceInfoArray;
+        /// <summary>The route files the trips were drawn with (trips selector).</summary>
+        public SourceInfo[] routeInfoArray;
+        /// <summary>The calculation ran out of memory; the processed areas could not be calculated.</summary>
+        public bool outOfMemory;
+        public bool areaCalcError;
 
         /// <summary>
         /// Ranges of the additional values of the final parameters, keyed "name:AddValueType" (by

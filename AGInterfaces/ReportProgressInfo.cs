@@ -8,6 +8,8 @@ namespace AGInterfaces
     {
         public int stage;
         public int stagesCount = 1;
+        /// <summary>What the calculation has finished so far.</summary>
+        public ReportOperations completed;
 
         /// <summary>
         /// Percent of the whole report when the current stage is at percent; e.g. stage 1 of 2 at

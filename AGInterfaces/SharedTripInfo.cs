@@ -7,6 +7,36 @@ namespace AGInterfaces
     {
         public string areaMapFileName;
 
+        /// <summary>The trip's times, and its times as its sharer cut them.</summary>
+        public ReportTimeSpan timeSpan;
+        public ReportTimeSpan timeSpanBySharer;
+
+        /// <summary>Its first and last records: their files and indexes (the source's number in the top byte), and positions in the arrays.</summary>
+        public int startFileID;
+        public int endFileID;
+        public int startPos;
+        public int endPos;
+
+        public SharedTripInfo()
+        {
+        }
+
+        /// <summary>A copy of the trip (its range copied, so what is set on it stays on the copy).</summary>
+        public SharedTripInfo(SharedTripInfo other)
+        {
+            areaMapFileName = other.areaMapFileName;
+            areaImgFileName = other.areaImgFileName;
+            rangeInfo = other.rangeInfo == null ? null : other.rangeInfo.Copy();
+            multiTripInfo = other.multiTripInfo;
+            rangeStages = other.rangeStages;
+            timeSpan = other.timeSpan;
+            timeSpanBySharer = other.timeSpanBySharer;
+            startFileID = other.startFileID;
+            endFileID = other.endFileID;
+            startPos = other.startPos;
+            endPos = other.endPos;
+        }
+
         public string areaImgFileName;
 
         /// <summary>The trip's own range: its track and what was computed over it.</summary>

@@ -19,6 +19,8 @@ namespace AGInterfaces
         public string path;
         public DateTime fileWriteDateTime;
         public long fileLength;
+        /// <summary>The source's length under the name the trips selector checks for data.</summary>
+        public long length => fileLength;
         public int filesCount;
         public Guid[] areaGuidsArray;
 

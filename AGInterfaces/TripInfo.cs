@@ -8,6 +8,12 @@ namespace AGInterfaces
     /// </summary>
     public class TripInfo
     {
+        /// <summary>The outlines of the processed area worked on the trip (trips selector), each a closed ring.</summary>
+        public Coordinates[][] trackPolygonsForArea;
+
+        /// <summary>A copy of the trip's fields (the arrays themselves are shared).</summary>
+        public TripInfo Copy() => (TripInfo)MemberwiseClone();
+
         public TrackPoint[] trackPoints;
         public Coordinates minCoords;
         public Coordinates maxCoords;

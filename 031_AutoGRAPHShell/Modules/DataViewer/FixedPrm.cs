@@ -9,6 +9,9 @@ namespace AGInterfaces
         public string PrmOrGroupName { get; set; }
         public AGFixedStyle FixedStyle { get; set; }
 
+        /// <summary>The band's caption the trips grid keeps it by: the same name.</summary>
+        public string FixedColumnName => PrmOrGroupName;
+
         public FixedPrm()
         {
         }

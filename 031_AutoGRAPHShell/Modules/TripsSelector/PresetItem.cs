@@ -11,5 +11,12 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
         public StoreMultiCaption Description;
 
         public string caption => Description?.IndividualCaption;
+
+        /// <summary>The preset's guid under the name the trips panel finds it by.</summary>
+        public Guid guidIdentifier
+        {
+            get { return PresetGuid; }
+            set { PresetGuid = value; }
+        }
     }
 }

@@ -62,6 +62,32 @@ namespace DevExpress.XtraTab
             set { SelectedIndex = value; }
         }
 
+        /// <summary>Buttons of the header; PerformHeaderButtonClick raises CustomHeaderButtonClick for one.</summary>
+        public DevExpress.XtraTab.Buttons.CustomHeaderButtonCollection CustomHeaderButtons { get; } = new DevExpress.XtraTab.Buttons.CustomHeaderButtonCollection();
+
+        public event DevExpress.XtraTab.Buttons.CustomHeaderButtonEventHandler CustomHeaderButtonClick;
+
+        public void PerformHeaderButtonClick(DevExpress.XtraTab.Buttons.CustomHeaderButton button) => CustomHeaderButtonClick?.Invoke(this, new DevExpress.XtraTab.Buttons.CustomHeaderButtonEventArgs(button));
+
+        /// <summary>The page whose header is at the point, or the page shown when the point is over it.</summary>
+        public DevExpress.XtraTab.ViewInfo.XtraTabHitInfo CalcHitInfo(System.Drawing.Point point)
+        {
+            var info = new DevExpress.XtraTab.ViewInfo.XtraTabHitInfo { HitPoint = point };
+            for (int i = 0; i < TabCount; i++)
+                if (GetTabRect(i).Contains(point))
+                {
+                    info.HitTest = DevExpress.XtraTab.ViewInfo.XtraTabHitTest.PageHeader;
+                    info.Page = TabPages[i];
+                    return info;
+                }
+            if (SelectedTabPage != null && DisplayRectangle.Contains(point))
+            {
+                info.HitTest = DevExpress.XtraTab.ViewInfo.XtraTabHitTest.PageClient;
+                info.Page = SelectedTabPage;
+            }
+            return info;
+        }
+
         public event TabPageChangedEventHandler SelectedPageChanged;
         public event TabPageChangingEventHandler SelectedPageChanging;
 

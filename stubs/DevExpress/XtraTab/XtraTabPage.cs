@@ -17,5 +17,16 @@ namespace DevExpress.XtraTab
 
         /// <summary>Whether the page's header is to be shown (kept as set; WinForms tab pages are always listed).</summary>
         public bool PageVisible { get; set; } = true;
+
+        /// <summary>Where the page's header is drawn in its tab control.</summary>
+        internal DevExpress.XtraTab.ViewInfo.BaseTabPageViewInfo ViewInfo
+        {
+            get
+            {
+                var owner = Parent as TabControl;
+                int index = owner == null ? -1 : owner.TabPages.IndexOf(this);
+                return new DevExpress.XtraTab.ViewInfo.BaseTabPageViewInfo { Bounds = index < 0 ? System.Drawing.Rectangle.Empty : owner.GetTabRect(index) };
+            }
+        }
     }
 }

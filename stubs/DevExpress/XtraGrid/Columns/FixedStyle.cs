@@ -5,6 +5,8 @@ namespace DevExpress.XtraGrid.Columns
     {
         None,
         Left,
-        Right
+        Right,
+        FixedLeft = Left,
+        FixedRight = Right
     }
 }

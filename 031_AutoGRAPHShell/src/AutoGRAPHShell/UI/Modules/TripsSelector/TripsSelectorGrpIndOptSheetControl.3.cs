@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using AGInterfaces;
 using AGInterfaces.UI.ModuleProviders;
-using AutoGRAPHShell.Classes.GlobalSettings;
 using AutoGRAPHShell.Modules.TripsSelector;
 using AutoGRAPHShell.UI.Extenders;
 using DevExpress.XtraEditors;

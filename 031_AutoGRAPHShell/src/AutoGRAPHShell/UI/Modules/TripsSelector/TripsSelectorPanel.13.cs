@@ -1311,7 +1311,7 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
             this.Text = "Результаты испытаний";
             base.SetControlSettings += new global::AGInterfaces.UI.ControlSettingsEventHandler(this.CollectViewSettings);
             base.GetControlSettings += new global::AGInterfaces.UI.ControlSettingsEventHandler(this.ApplyViewSettings);
-            this.Load += new global::System.EventHandler(this.ResultsViewerPanel_Load);
+            this.Load += new global::System.EventHandler(this.OnLoadGrid);
             ((global::System.ComponentModel.ISupportInitialize)(this.bs)).EndInit();
             ((global::System.ComponentModel.ISupportInitialize)(this.barManager)).EndInit();
             ((global::System.ComponentModel.ISupportInitialize)(this.backColorEdit)).EndInit();

@@ -135,7 +135,7 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
          settings.showSharerColumns = showSharersItem.Checked;
          settings.showTotalRow = filterItem.Checked;
 
-         global::AutoGRAPHShell.Modules.TripsSelector.TripsSelector module = (global::AutoGRAPHShell.Modules.TripsSelector.TripsSelector)e.ShellProvider.module;
+         TripsSelector module = (TripsSelector)e.ShellProvider.module;
          // If no report check is on, quickReportDest keeps its earlier value.
          if (module.playbackCheck.Checked)
             settings.quickReportDest = Extension.Xlsx;
@@ -201,7 +201,7 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
             if (settings.showTotalRow != filterItem.Checked)
                filterItem.PerformClick();
 
-            global::AutoGRAPHShell.Modules.TripsSelector.TripsSelector module = (global::AutoGRAPHShell.Modules.TripsSelector.TripsSelector)e.ShellProvider.module;
+            TripsSelector module = (TripsSelector)e.ShellProvider.module;
             switch (settings.quickReportDest)
             {
                case Extension.Xlsx:
@@ -251,7 +251,7 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
       internal void RefreshModuleSelector(AGInterfaces.IAutoGRAPHShell shell)
       {
          int selectedIndex = 0;
-         LookUpEditItem[] items = global::AutoGRAPHShell.Modules.TripsSelector.TripsSelector.getSelectorItems((AGInterfaces.UI.IAutoGRAPHShell)shell, selectorModuleName, ref selectedIndex);
+         LookUpEditItem[] items = TripsSelector.getSelectorItems((AGInterfaces.UI.IAutoGRAPHShell)shell, selectorModuleName, ref selectedIndex);
          presetRepositoryItem.DataSource = items;
          // The drop-down shows at most 16 rows; for example, 20 items give 16 rows and 5 items
          // give 5.

@@ -1,20 +1,11 @@
 namespace AutoGRAPHShell.UI.Modules.TripsSelector
 {
-  using AG;
   using AGInterfaces;
-  using AutoGRAPHShell.Entities;
   using AutoGRAPHShell.Modules.TripsSelector;
   using AutoGRAPHShell.Properties;
-  using AutoGRAPHShell.UI.Controls.AGGridView;
-  using AutoGRAPHShell.UI.Modules.DataProcessor;
-  using AutoGRAPHShell.UI.Modules.DataProcessor.UnitConsumptionOnBoard;
-  using AutoGRAPHShell.UI.Modules.DeviceDataHandler.ReadUSBDevice;
-  using AutoGRAPHShell.UI.Modules.Journals.Columns;
-  using AutoGRAPHShell.UI.Modules.StartForm;
   using DevExpress.XtraBars;
   using DevExpress.XtraEditors;
   using DevExpress.XtraGrid;
-  using DevExpress.XtraGrid.Layout;
   using DevExpress.XtraGrid.Views.BandedGrid;
   using DevExpress.XtraGrid.Views.Grid;
   using DevExpress.XtraTreeList;
@@ -25,25 +16,13 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
   using AGInterfaces.UI;
   using AGInterfaces.UI.Extenders;
   using AutoGRAPHShell.UI.Modules.TripsSelector;
-  using AutoGRAPHShell.UI.Modules.Journals;
   using DevExpress.XtraGrid.Columns;
   using DevExpress.XtraGrid.Views.Base;
   using DevExpress.XtraEditors.Controls;
-  using AutoGRAPHShell.Modules.DataProcessor;
   using System.Drawing;
-  using AutoGRAPHShell.UI.Modules.Excel;
-  using Converters;
   using System.Xml.Linq;
-  using AGInterfaces.Structures;
-  using AutoGRAPHShell.UI.Modules.TripsSelector.DeviceSwitchesReport;
-  using AutoGRAPHShell.UI.Modules.Explorer;
-  using WeakEvents;
-  using AutoGRAPHShell.UI.Modules.BinaryDataConverter;
   using System.Security.Cryptography;
   using DevExpress.XtraBars.Docking;
-  using AG.Interfaces.Entities;
-  using AutoGRAPHShell.UI.Modules.DeviceDataHandler.ReadUSBDevice.RemoteWorkers;
-  using AutoGRAPHShell.UI.Modules.AsyncDifferTasks;
   using StartElementEventArgs = AutoGRAPHShell.UI.StartForm.StartElementEventArgs;
 
   public partial class TripsSelectorPanel
@@ -74,9 +53,9 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
         
         IAutoGRAPHSettings[] arAutoGRAPHSettings = Shell.GetMySettings(SettingsType.forms, ElementType.module, Guid.Empty, InheritType.individuallyFirst);
 
-        wwb = arAutoGRAPHSettings.Length >= 1 ? ((ModComSettings)arAutoGRAPHSettings[0]).bandsPresetsList : new List<PresetItem>();
+        PresetsList = arAutoGRAPHSettings.Length >= 1 ? ((ModComSettings)arAutoGRAPHSettings[0]).bandsPresetsList : new List<PresetItem>();
 
-        columnsEditForm.SetPresets(wwb);
+        columnsEditForm.SetPresets(PresetsList);
         columnsEditForm.ChangeColumns(bandedGridView, treeListNodes, PrmsGroups, false);
         columnsEditForm.VisibleChanged += OnEditFormVisibleChanged;
         columnsEditForm.OnChangePresets += ApplyColumnsPreset;
@@ -121,7 +100,7 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
 
     private void RenamePreset(Guid guid, StoreMultiCaption caption)
     {
-      PresetItem presetItem = wwb.FirstOrDefault(it => it.guidIdentifier == guid);
+      PresetItem presetItem = PresetsList.FirstOrDefault(it => it.guidIdentifier == guid);
 
       if (presetItem == null)
       {
@@ -136,7 +115,7 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
         SuppressReload = true;
         if (arAutoGRAPHSettings[0] is ModComSettings modComSettings)
         {
-          modComSettings.bandsPresetsList = wwb;
+          modComSettings.bandsPresetsList = PresetsList;
           Shell.SetMySettings(arAutoGRAPHSettings, SettingsType.forms, ElementType.module, Guid.Empty);
           AppState.RefreshSchemeState();
         }
@@ -145,21 +124,21 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
 
     private void DeletePreset(Guid guid)
     {
-      PresetItem presetItem = wwb.FirstOrDefault(it => it.guidIdentifier == guid);
+      PresetItem presetItem = PresetsList.FirstOrDefault(it => it.guidIdentifier == guid);
 
       if (presetItem == null)
       {
         return; //такого пресета нет
       }
 
-      wwb.Remove(presetItem);
+      PresetsList.Remove(presetItem);
 
       IAutoGRAPHSettings[] arAutoGRAPHSettings = Shell.GetMySettings(SettingsType.forms, ElementType.module, Guid.Empty, InheritType.individuallyFirst);
       if (arAutoGRAPHSettings != null && arAutoGRAPHSettings.Length >= 1)
       {
         if (arAutoGRAPHSettings[0] is ModComSettings modComSettings)
         {
-          modComSettings.bandsPresetsList = wwb;
+          modComSettings.bandsPresetsList = PresetsList;
           Shell.SetMySettings(arAutoGRAPHSettings, SettingsType.forms, ElementType.module, Guid.Empty);
           AppState.RefreshSchemeState();
         }
