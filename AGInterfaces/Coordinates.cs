@@ -44,6 +44,9 @@ namespace AGInterfaces
         /// </summary>
         public bool Equals(Coordinates other) => latitude == other.latitude && longitude == other.longitude;
         public override bool Equals(object obj) => obj is Coordinates other && Equals(other);
+
+        /// <summary>The same place on the map (latitude and longitude; the altitude is not compared).</summary>
+        public bool Equals2D(Coordinates other) => Equals(other);
         public override int GetHashCode() => latitude.GetHashCode() ^ (longitude.GetHashCode() * 397);
         public static bool operator ==(Coordinates a, Coordinates b) => a.Equals(b);
         public static bool operator !=(Coordinates a, Coordinates b) => !a.Equals(b);

@@ -17,6 +17,8 @@ namespace AGInterfaces
         public double value;
         public string[] imageNames;
         public int[] imageHues;
+        /// <summary>The elements the status stands for (a geofence, driver, implement, task, ...; up to four, the rest empty).</summary>
+        public Quadro<Guid> ID;
 
         /// <summary>
         /// Status with a condition and one image.

@@ -20,6 +20,9 @@ namespace AGInterfaces
         typical = Default,
         leftAlign = Left,
         center = Center,
-        rightAlign = Right
+        rightAlign = Right,
+        auto = Default,
+        left = Left,
+        right = Right
     }
 }

@@ -20,5 +20,11 @@ namespace AGInterfaces
         public IProcessedAreaCalculation AreaCalculation;
         /// <summary>The geofences the track is checked against.</summary>
         public GeoFenceArrays geoFenceArrays = new GeoFenceArrays();
+        /// <summary>The elements the statuses' IDs name, by kind (null when the calculation had none).</summary>
+        public IElements Devices;
+        public IElements GeoFences;
+        public IElements Drivers;
+        public IElements Implements;
+        public IElements Tasks;
     }
 }

@@ -16,6 +16,13 @@ namespace AGInterfaces
         /// <summary>The first value (q1).</summary>
         public T q1 => First;
 
+        /// <summary>The second, third and fourth values.</summary>
+        public T q2 => Second;
+
+        public T q3 => Third;
+
+        public T q4 => Fourth;
+
         public static readonly Quadro<T> Empty = default(Quadro<T>);
 
         public Quadro(T first, T second, T third, T fourth)

@@ -31,5 +31,11 @@ namespace AutoGRAPHShell.Extenders
         {
             return source.ToList(count).ToArray();
         }
+
+        /// <summary>The index of the first item that matches, or -1 when none does.</summary>
+        public static int FirstIndex<T>(this T[] source, System.Func<T, bool> match)
+        {
+            return System.Array.FindIndex(source, item => match(item));
+        }
     }
 }

@@ -19,6 +19,9 @@ namespace AutoGRAPHShell.Modules.StagesViewer
 
         public string currentLanguage { get; set; } = string.Empty;
 
+        /// <summary>The image key the tab shows (the one the stages sheet keeps in currentLanguage).</summary>
+        public string imageName => currentLanguage;
+
         public ParametersFilter filter { get; set; }
 
         public string filterName { get; set; } = string.Empty;

@@ -19,5 +19,10 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Index in the bound list of the row the cell is in; -1 when the text is not for a row.</summary>
         public int ListSourceRowIndex { get; set; } = -1;
         public string DisplayText { get; set; }
+
+        /// <summary>The group row the text is for (group rows have negative handles); int.MinValue when it is for a cell.</summary>
+        public int GroupRowHandle { get; set; } = int.MinValue;
+
+        public bool IsForGroupRow => GroupRowHandle < 0 && GroupRowHandle != int.MinValue;
     }
 }

@@ -1,6 +1,7 @@
 using AGInterfaces;
 using AGInterfaces.UI;
 using AutoGRAPHShell.Modules.StagesViewer;
+using AutoGRAPHShell.UI.Modules.TripsSelector;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

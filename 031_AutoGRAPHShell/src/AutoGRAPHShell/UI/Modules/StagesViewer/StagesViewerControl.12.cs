@@ -42,7 +42,7 @@ namespace AutoGRAPHShell.UI.Modules.StagesViewer
                 return ExtensionKind.NO_FILTER;
             }
 
-            DevSwitchPrmStatusInfo[] statList = null;
+            AGInterfaces.DevSwitchPrmStatusInfo[] statList = null;
 
             IElements statesSource = null;
             var hasStates = false;

@@ -25,7 +25,7 @@ namespace AutoGRAPHShell.UI.Modules.StagesViewer
                 bandedGridView.BeginUpdate();
                 columnSize = Size.Empty;
                 var node = (SwitchTreeListNode)NodeEditItem.EditValue;
-                stageData = node != null ? Shell.Viewer.GetCurrentTripStages(node.name) : null;
+                stageData = node != null ? ((AGInterfaces.UI.ModuleProviders.IViewerProvider)Shell.Viewer).GetCurrentTripStages(node.name) : null;
                 var items = imageComboEdit.Items;
                 items.BeginUpdate();
                 items.Clear();

@@ -200,7 +200,7 @@ namespace AutoGRAPHShell.UI.Modules.StagesViewer
                 DevPrmInfo devPrmInfo = tag.devPrmInfo;
                 if (devPrmInfo != null)
                 {
-                    DevSwitchPrmStatusInfo[] vals = null;
+                    AGInterfaces.DevSwitchPrmStatusInfo[] vals = null;
                     // Dynamic statuses come from the current stage data, looked up by parameter
                     // name; static ones come from the parameter itself.
                     if (devPrmInfo.hasDynamicStatuses)

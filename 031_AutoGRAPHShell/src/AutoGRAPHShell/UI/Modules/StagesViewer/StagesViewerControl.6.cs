@@ -64,7 +64,7 @@ namespace AutoGRAPHShell.UI.Modules.StagesViewer
         this.stagePosition.Set(source[dataSourceRowIndex].startFileID, source[dataSourceRowIndex].startDateTime);
       else
         this.stagePosition.Set(source[dataSourceRowIndex].endFileID, source[dataSourceRowIndex].endDateTime);
-      this.Shell.Viewer.SetCurrentEntry(this.stagePosition.FileId, this.stagePosition.DateTime, f);
+      ((AGInterfaces.UI.ModuleProviders.IViewerProvider)this.Shell.Viewer).SetCurrentEntry(this.stagePosition.FileId, this.stagePosition.DateTime, f);
     }
 
     private void UpdateButtonStates(object e, EventArgs f)

@@ -54,7 +54,7 @@ namespace AutoGRAPHShell.UI.Modules.StagesViewer
                 ColumnsEditor.OnSave += new OnSaveDelegate(SavePresets);
                 ColumnsEditor.OnHighlight += HighlightColumn;
                 ColumnsEditor.OnChangeColumn += new OnChangeColumnDelegate(ApplyColumnChange);
-                ColumnsEditor.OnNewPreset += new OnNewPresetDelegate(OnNewPreset);
+                ColumnsEditor.OnNewPreset += new OnNewPresetDelegate(CreatePreset);
                 ColumnsEditor.OnRenamePreset += new OnRenamePresetDelegate(RenamePreset);
                 ColumnsEditor.OnLoadPreset += new OnLoadPresetDelegate(LoadPreset);
                 ColumnsEditor.OnDeletePreset += new OnDeletePresetDelegate(DeletePreset);

@@ -65,7 +65,7 @@ namespace AutoGRAPHShell.UI.Modules.StagesViewer
         private DateTime[] stageDates;
         private CrdFiltration[] coordinateFiltrations;
         private Coordinates[] coordinates;
-        private SortedDictionary<string, DevSwitchPrmStatusInfo[]> groupStatusMap;
+        private SortedDictionary<string, AGInterfaces.DevSwitchPrmStatusInfo[]> groupStatusMap;
         private InitComputeInfo initComputeInfo;
         private StageDataArrays stageData;
         private IDisposable aga2Session;

@@ -230,7 +230,7 @@ namespace AutoGRAPHShell.UI.Modules.StagesViewer
                 internal void AssignShell(AGInterfaces.IAutoGRAPHShell shell)
                 {
                     foreach (StagesViewerControl stage in GetTabControls())
-                        stage.InitializeView(shell);
+                        stage.InitializeView((AGInterfaces.UI.IAutoGRAPHShell)shell);
                 }
 
                 #endregion
@@ -598,7 +598,7 @@ namespace AutoGRAPHShell.UI.Modules.StagesViewer
                 _lstParameterFieldName.Clear();
                 _lstEventFieldName.Clear();
                 _lstParameterAlias.Clear();
-                var paramInfos = ashell.Viewer.GetDevPrmsGroupInfoArray(AGInterfaces.DevPrmsType.Machine, ImagesSize.Large);
+                var paramInfos = ((AGInterfaces.UI.ModuleProviders.IViewerProvider)ashell.Viewer).GetDevPrmsGroupInfoArray(AGInterfaces.DevPrmsType.Machine, ImagesSize.Large);
                 if (paramInfos == null)
                     return;
                 foreach (var info in paramInfos)
