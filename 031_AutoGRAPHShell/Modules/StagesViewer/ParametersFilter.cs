@@ -10,6 +10,20 @@ namespace AutoGRAPHShell.Modules.StagesViewer
         none,
         mask,
         executorDevice,
-        dataHandlerDevice
+        dataHandlerDevice,
+
+        // The names the stages control and panel give the same filters: no filter shows every parameter with statuses; the
+        // mask matches the devices' (groups') names, the executor device the parameters' names, the data handler device their
+        // aliases.
+        WithoutMainDevParams = none,
+        MaskByMainParams = mask,
+        OnlyMainDevParams = executorDevice,
+        MaskBySecondMainParams = dataHandlerDevice,
+        Events = mask,
+        Parameters = executorDevice,
+        NamesAndAlias = dataHandlerDevice,
+
+        /// <summary>The control's own filter state when a tab is filtered otherwise (nothing sets it).</summary>
+        Custom
     }
 }

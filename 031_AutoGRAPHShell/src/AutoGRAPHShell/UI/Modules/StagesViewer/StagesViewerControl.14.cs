@@ -16,6 +16,17 @@ namespace AutoGRAPHShell.UI.Modules.StagesViewer {
 			Third,
 			Fourth,
 			Fifth,
+			// The names ResolveFilterItems (.12) returns and RefreshStageList (.3) switches on, in the order .12 returns them:
+			// no filter, the stages' elements (checked list), the statuses (checked list), a range of values, true/false.
+			NO_FILTER = First,
+			GROUP_MULTIPLE = Second,
+			LIST_MULTIPLE = Third,
+			RANGE = Fourth,
+			BOOL_LIST = Fifth,
+			GuidDerived = GROUP_MULTIPLE,
+			SwitchOnOffChangeStages = LIST_MULTIPLE,
+			NumValues = RANGE,
+			ArrayValue = BOOL_LIST,
 		}
 
 		private bool MatchesSelectedDeviceAndType(LookUpEditItem item) {
