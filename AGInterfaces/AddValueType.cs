@@ -67,6 +67,7 @@ namespace AGInterfaces
         Display,
         addTotal,
         addFirst,
-        addLast
+        addLast,
+        _NULL = None
     }
 }

@@ -60,6 +60,30 @@ namespace AGInterfaces
             destination.tripPrmsGroupInfoArray = source.tripPrmsGroupInfoArray;
             destination.tabularPrmsGroupChartInfoArray = source.tabularPrmsGroupChartInfoArray;
             destination.image = source.image;
+            destination.trip = source.trip;
+            destination.totalTrip = source.totalTrip;
+            destination.sharerIndexes = source.sharerIndexes;
+            destination.sharer = source.sharer;
+            destination.sharersInfo = source.sharersInfo;
+            destination.completedAreasByDevice = source.completedAreasByDevice;
+            destination.implement = source.implement;
+            destination.fileID = source.fileID;
+            destination.searchAddrTrip = source.searchAddrTrip;
         }
+
+        /// <summary>
+        /// The trips: a column of values per trip parameter (trip), the totals row (totalTrip), each trip's sharer index
+        /// (sharerIndexes) and the text each sharer gives each trip (sharer[sharer, trip]); the sharers, the areas worked by
+        /// device, the implement the areas were worked with, the record files' ids and whether trip addresses were searched.
+        /// </summary>
+        public Array[] trip;
+        public Array totalTrip;
+        public Array sharerIndexes;
+        public string[,] sharer;
+        public SharerInfo[] sharersInfo;
+        public ImplementInfo[] completedAreasByDevice;
+        public ImplementInfo implement;
+        public int[] fileID;
+        public bool searchAddrTrip;
     }
 }

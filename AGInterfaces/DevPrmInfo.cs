@@ -96,5 +96,15 @@ namespace AGInterfaces
         public DevPrmInfo()
         {
         }
+
+        /// <summary>What the parameter's value is (its value, a status's duration or total, ...), as the trips selector reads it.</summary>
+        public DeviceParameterKind kind;
+        /// <summary>The row of its band the column takes (trips grid), and whether it is shown.</summary>
+        public ValueRow row;
+        public bool visible = true;
+        /// <summary>The colour (ARGB) its graph and icon are drawn in.</summary>
+        public int graphColor;
+        /// <summary>The longest gap between records a graph line is drawn over (longer gaps break the line).</summary>
+        public TimeSpan maxLineDur = TimeSpan.MaxValue;
     }
 }

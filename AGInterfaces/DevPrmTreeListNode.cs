@@ -27,6 +27,8 @@ namespace AGInterfaces
         /// The group or parameter description this row shows.
         /// </summary>
         public DevPrmsGroupInfo grpOrPrmInfo;
+        /// <summary>The kind of value of the parameter the node stands for.</summary>
+        public AddValueType addValueType;
 
         public DevPrmTreeListNode()
         {
@@ -41,6 +43,7 @@ namespace AGInterfaces
             ID = id;
             ParentID = parentID;
             grpOrPrmInfo = info;
+            this.addValueType = addValueType;
             ByAlias = info is DevPrmInfo && !string.IsNullOrEmpty(info.alias);
             simpleName = ByAlias ? "{" + info.alias + "}" : info?.name;
             simpleCaption = info?.caption;

@@ -43,5 +43,20 @@ namespace AGInterfaces
             }
             return null;
         }
+
+        /// <summary>
+        /// The parameter of the arrays' tabular values named ordinateName ("name" or "name.AddValueType", as the current
+        /// parameters are keyed), and the group it was found in.
+        /// </summary>
+        public static DevPrmInfo getPrmInfoByName(string ordinateName, DataArrays arrays, out DevPrmsGroupInfo parentGroup)
+        {
+            parentGroup = null;
+            if (ordinateName == null || arrays == null)
+                return null;
+            int dot = ordinateName.LastIndexOf('.');
+            if (dot > 0 && Enum.TryParse(ordinateName.Substring(dot + 1), out AddValueType addValueType))
+                return getPrmInfoByName(string.Empty, ordinateName.Substring(0, dot), addValueType, arrays.tabularPrmsGroupInfoArray, out parentGroup);
+            return find(string.Empty, arrays.tabularPrmsGroupInfoArray, p => p.name == ordinateName, out parentGroup);
+        }
     }
 }

@@ -20,6 +20,10 @@ namespace AGInterfaces
         typical = Default,
         leftAlign = Left,
         center = Center,
-        rightAlign = Right
+        rightAlign = Right,
+        Auto = Default,
+        LEFT = Left,
+        CENTER = Center,
+        RIGHT = Right
     }
 }

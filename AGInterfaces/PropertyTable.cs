@@ -10,6 +10,13 @@ namespace AGInterfaces
     [Serializable]
     public class PropertyTable
     {
+        /// <summary>The names of a track point's own parameters: its place, the local time and the speed.</summary>
+        public const string Longtitude = "Longitude";
+        public const string Latitude = "Latitude";
+        public const string Altitude = "Altitude";
+        public const string BaseLocalTime = "BaseLocalTime";
+        public const string Speed = "Speed";
+
         public PropType type;
 
         public PropertyTable(PropType type)

@@ -10,6 +10,10 @@ namespace AGInterfaces.Localization
     public class CommonFields
     {
         public string StrPropertyTableToolTip = "StrPropertyTableToolTip";
+        /// <summary>The captions of the trip sharers' types (in the order of the trips selector's TripSharerType).</summary>
+        public string[] arr_TripSharer = { "EngineSwitchOff", "EngineStart", "IgnitionOn", "IgnitionOff", "ExternalPowerOn", "ExternalPowerOff", "VoltageCheck",
+            "LevelCheck", "SensorCheck", "GFStartStop", "DowFileChange", "DateTime", "DayOfYear", "DayOfMonth", "DayOfWeek", "TimeOfDay", "Sensor", "Counter",
+            "Event", "Status", "GeoFence", "Areas" };
         public string UpdaterCantFind = "UpdaterCantFind";
         public string UpdaterFileNotAvailable = "UpdaterFileNotAvailable";
         public string UpdaterRestarting = "UpdaterRestarting";

@@ -10,7 +10,17 @@ namespace AutoGRAPHShell.Modules.TripsSelector
     {
         public Guid Id { get; set; } = Guid.NewGuid();
         public string lang { get; set; }
-        public string caption { get; set; }
+        /// <summary>The set's caption: the user's own when its description gives one.</summary>
+        public string caption
+        {
+            get { return description != null && description.UseIndividualCaption && !string.IsNullOrEmpty(description.IndividualCaption) ? description.IndividualCaption : captionText; }
+            set { captionText = value; }
+        }
+
+        private string captionText;
+
+        /// <summary>The caption the user gave the set (in the languages), if any.</summary>
+        public AGInterfaces.StoreMultiCaption description { get; set; }
         public string name { get; set; }
         public List<TripSharer> Splitters { get; set; } = new List<TripSharer>();
 

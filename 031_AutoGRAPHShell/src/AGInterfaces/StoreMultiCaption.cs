@@ -23,6 +23,13 @@ namespace AGInterfaces
             TranslateTable = other.TranslateTable == null ? null : new SortedDictionary<string, string>(other.TranslateTable);
         }
 
+        /// <summary>A caption of the user's own: the text given.</summary>
+        public StoreMultiCaption(string caption)
+        {
+            UseIndividualCaption = caption != null;
+            IndividualCaption = caption;
+        }
+
         public StoreMultiCaption(AutoGRAPHShell.MultiCaption caption)
         {
             if (caption == null)

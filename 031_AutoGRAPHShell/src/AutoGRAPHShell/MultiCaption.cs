@@ -92,6 +92,20 @@ namespace AutoGRAPHShell
             return new StoreMultiCaption(this);
         }
 
+        /// <summary>
+        /// The stored caption with this caption added after it as a postfix: its own caption and each of its translations
+        /// followed by this caption (in the same language where this one has it).
+        /// </summary>
+        public StoreMultiCaption CombinePostfix(StoreMultiCaption store)
+        {
+            var combined = new StoreMultiCaption(store);
+            combined.IndividualCaption = (store?.IndividualCaption ?? string.Empty) + Caption;
+            if (combined.TranslateTable != null)
+                foreach (string lang in new List<string>(combined.TranslateTable.Keys))
+                    combined.TranslateTable[lang] += TranslateTable != null && TranslateTable.TryGetValue(lang, out string postfix) ? postfix : Caption;
+            return combined;
+        }
+
         private void AddTranslation(string lang, string text)
         {
             if (string.IsNullOrEmpty(lang) || text == null)

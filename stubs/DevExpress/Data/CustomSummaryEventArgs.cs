@@ -18,5 +18,8 @@ namespace DevExpress.Data
 
         /// <summary>The summary's value, set by the handler.</summary>
         public object TotalValue { get; set; }
+
+        /// <summary>Whether the summary is the view's total (not a group's).</summary>
+        public bool IsTotalSummary { get; set; } = true;
     }
 }

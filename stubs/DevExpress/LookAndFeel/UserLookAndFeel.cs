@@ -49,5 +49,8 @@ namespace DevExpress.LookAndFeel
         {
             public const string None = "DevExpress Style";
         }
+
+        /// <summary>The look and feel in force: this one (the stand-in keeps no parent).</summary>
+        public UserLookAndFeel ActiveLookAndFeel => this;
     }
 }

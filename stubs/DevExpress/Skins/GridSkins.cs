@@ -6,6 +6,7 @@ namespace DevExpress.Skins
     public static class GridSkins
     {
         public const string SkinGridRow = "GridRow";
+        public const string SkinGridLine = "GridLine";
 
         private static readonly Skin skin = CreateSkin();
 
@@ -14,6 +15,7 @@ namespace DevExpress.Skins
             var result = new Skin("Grid");
             result[SkinGridRow].Color.ForeColor = SystemColors.WindowText;
             result[SkinGridRow].Color.BackColor = SystemColors.Window;
+            result[SkinGridLine].Color.BackColor = SystemColors.ControlDark;
             return result;
         }
 

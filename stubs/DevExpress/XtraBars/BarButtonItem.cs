@@ -20,5 +20,8 @@ namespace DevExpress.XtraBars
         {
             ImageIndex = imageIndex;
         }
+
+        /// <summary>Whether the caption is read as HTML (the stand-in shows it as text).</summary>
+        public DevExpress.Utils.DefaultBoolean AllowHtmlText { get; set; }
     }
 }

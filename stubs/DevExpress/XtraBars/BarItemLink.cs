@@ -59,5 +59,11 @@ namespace DevExpress.XtraBars
         public BarItem OwnerItem => Info?.Owner?.OwnerItem;
         public string Caption => Item.Caption;
         public Image Glyph => Item.Glyph;
+
+        /// <summary>A link of the kind the item takes (button and check items: a BarBaseButtonItemLink).</summary>
+        internal static BarItemLink Create(BarItem item, bool beginGroup)
+        {
+            return item is BarBaseButtonItem || item is BarCheckItem ? new BarBaseButtonItemLink(item, beginGroup) : new BarItemLink(item, beginGroup);
+        }
     }
 }

@@ -17,7 +17,7 @@ namespace DevExpress.XtraBars
             this.infos = infos;
         }
 
-        private List<BarItemLink> links => infos.Where(i => i.Item != null).Select(i => i.Link ?? new BarItemLink(i.Item, i.BeginGroup)).ToList();
+        private List<BarItemLink> links => infos.Where(i => i.Item != null).Select(i => i.Link ?? BarItemLink.Create(i.Item, i.BeginGroup)).ToList();
 
         private List<LinkPersistInfo> placed => infos.Where(i => i.Item != null).ToList();
 

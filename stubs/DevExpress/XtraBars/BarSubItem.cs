@@ -73,6 +73,7 @@ namespace DevExpress.XtraBars
             ToolStripDropDownItem stripItem = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : new ToolStripDropDownButton();
             stripItem.DropDownOpening += delegate
             {
+                GetItemData?.Invoke(this, System.EventArgs.Empty);
                 Popup?.Invoke(this, System.EventArgs.Empty);
                 stripItem.DropDownItems.Clear();
                 ItemLinks.AddTo(stripItem.DropDownItems, true);
@@ -82,5 +83,8 @@ namespace DevExpress.XtraBars
             stripItem.DropDownItems.Add(new ToolStripMenuItem());
             return stripItem;
         }
+
+        /// <summary>Raised before the submenu opens (its items may be updated).</summary>
+        public event System.EventHandler GetItemData;
     }
 }

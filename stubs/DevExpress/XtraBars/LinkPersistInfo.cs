@@ -13,7 +13,8 @@ namespace DevExpress.XtraBars
             BeginGroup = beginGroup;
             if (item != null)
             {
-                Link = new BarItemLink(item, beginGroup) { Info = this };
+                Link = BarItemLink.Create(item, beginGroup);
+                Link.Info = this;
                 item.LinkInfos.Add(this);
             }
         }

@@ -40,6 +40,8 @@ namespace DevExpress.XtraBars
         public event CancelEventHandler BeforePopup;
         /// <summary>Raised when the opened menu closes.</summary>
         public event EventHandler CloseUp;
+        /// <summary>Raised when the menu opens (after BeforePopup lets it).</summary>
+        public event EventHandler Popup;
 
         /// <summary>Opens the menu at a screen point.</summary>
         public void ShowPopup(Point screenPoint)
@@ -48,6 +50,7 @@ namespace DevExpress.XtraBars
             BeforePopup?.Invoke(this, args);
             if (args.Cancel)
                 return;
+            Popup?.Invoke(this, EventArgs.Empty);
             strip?.Dispose();
             strip = new ContextMenuStrip();
             strip.Closed += (s, e) => CloseUp?.Invoke(this, EventArgs.Empty);

@@ -20,6 +20,14 @@ namespace DevExpress.XtraEditors
 
         public IStyleController StyleController { get; set; }
 
+        private Controls.CheckedListBoxItemCollection items;
+
+        /// <summary>The items, each a CheckedListBoxItem.</summary>
+        public new Controls.CheckedListBoxItemCollection Items => items ?? (items = new Controls.CheckedListBoxItemCollection(this));
+
+        /// <summary>Whether the focused item is framed (the WinForms list frames it).</summary>
+        public bool ShowFocusRect { get; set; } = true;
+
         protected override void OnItemCheck(System.Windows.Forms.ItemCheckEventArgs ice)
         {
             base.OnItemCheck(ice);

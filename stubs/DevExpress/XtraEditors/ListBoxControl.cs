@@ -27,5 +27,11 @@ namespace DevExpress.XtraEditors
         void ISupportInitialize.EndInit()
         {
         }
+
+        /// <summary>The control whose style the list takes.</summary>
+        public IStyleController StyleController { get; set; }
+
+        /// <summary>How many items the list holds.</summary>
+        public int ItemCount => Items.Count;
     }
 }

@@ -17,7 +17,7 @@ namespace DevExpress.XtraGrid
     /// Grid over a Windows Forms DataGridView: shows the list it is bound to through the visible
     /// columns of its main view, each cell the value of the column's field in the row's object.
     /// </summary>
-    public class GridControl : UserControl, ISupportInitialize, DevExpress.XtraEditors.Container.EditorContainer
+    public class GridControl : UserControl, ISupportInitialize, DevExpress.XtraEditors.Container.EditorContainer, DevExpress.XtraPrinting.IPrintable
     {
         /// <summary>The detail levels (master-detail); the stand-in grid shows no detail rows.</summary>
         public GridLevelTree LevelTree { get; } = new GridLevelTree();

@@ -206,5 +206,8 @@ namespace DevExpress.XtraLayout
             }
             Grow(y + rowHeight - (Location.Y + Height));
         }
+
+        /// <summary>Whether the user may rearrange the group's items.</summary>
+        public bool AllowCustomizeChildren { get; set; } = true;
     }
 }

@@ -85,7 +85,7 @@ namespace DevExpress.XtraPrinting
         private static List<string[]> GetRows(object component)
         {
             var result = new List<string[]>();
-            var grid = component as DataGridView;
+            var grid = component as DataGridView ?? (component as DevExpress.XtraGrid.GridControl)?.Table;
             if (grid != null)
             {
                 result.Add(grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText).ToArray());

@@ -6,7 +6,7 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraTab
 {
-    public class XtraTabControl : TabControl, System.ComponentModel.ISupportInitialize
+    public class XtraTabControl : TabControl, System.ComponentModel.ISupportInitialize, IXtraTab
     {
         public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
         /// <summary>The pictures the pages' tabs may show (an ImageCollection or an ImageList).</summary>
@@ -119,6 +119,18 @@ namespace DevExpress.XtraTab
 
         public void EndInit()
         {
+        }
+
+        /// <summary>Where each page's header is drawn now.</summary>
+        DevExpress.XtraTab.ViewInfo.BaseTabControlViewInfo IXtraTab.ViewInfo
+        {
+            get
+            {
+                var headers = new DevExpress.XtraTab.ViewInfo.BaseTabHeaderViewInfo();
+                for (int i = 0; i < TabCount; i++)
+                    headers.AllPages.Add(new DevExpress.XtraTab.ViewInfo.BaseTabPageViewInfo { Bounds = GetTabRect(i) });
+                return new DevExpress.XtraTab.ViewInfo.BaseTabControlViewInfo(headers);
+            }
         }
     }
 }

@@ -28,5 +28,8 @@ namespace DevExpress.XtraTab
                 return new DevExpress.XtraTab.ViewInfo.BaseTabPageViewInfo { Bounds = index < 0 ? System.Drawing.Rectangle.Empty : owner.GetTabRect(index) };
             }
         }
+
+        /// <summary>The tab control the page is in.</summary>
+        public XtraTabControl TabControl => Parent as XtraTabControl;
     }
 }

@@ -43,5 +43,12 @@ namespace DevExpress.XtraTab
         public IEnumerator<XtraTabPage> GetEnumerator() => pages.Cast<XtraTabPage>().GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+
+        /// <summary>Puts the page at the index (moving it from where it was).</summary>
+        public void Move(int index, XtraTabPage page)
+        {
+            pages.Remove(page);
+            pages.Insert(System.Math.Min(index, pages.Count), page);
+        }
     }
 }

@@ -15,6 +15,7 @@ namespace DevExpress.XtraTreeList
         SelectImage,
         StateImage,
         ColumnButton,
-        RowIndent
+        RowIndent,
+        RowFooter
     }
 }

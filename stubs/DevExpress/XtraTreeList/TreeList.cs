@@ -15,7 +15,7 @@ using DevExpress.XtraTreeList.Nodes;
 
 namespace DevExpress.XtraTreeList
 {
-    public class TreeList : Control, ISupportInitialize, DevExpress.XtraEditors.Container.EditorContainer
+    public class TreeList : Control, ISupportInitialize, DevExpress.XtraEditors.Container.EditorContainer, DevExpress.XtraPrinting.IPrintable
     {
         private const int DefaultRowHeight = 18;
         private int rowHeight = DefaultRowHeight;
@@ -1158,5 +1158,9 @@ namespace DevExpress.XtraTreeList
                 foreach (TreeListNode child in AllNodes(node.Nodes)) child.CheckState = args.State;
             AfterCheckNode?.Invoke(this, new NodeEventArgs(node));
         }
+
+        /// <summary>What a printed or exported tree shows, and what a copy takes.</summary>
+        public TreeListOptionsPrint OptionsPrint { get; } = new TreeListOptionsPrint();
+        public TreeListOptionsClipboard OptionsClipboard { get; } = new TreeListOptionsClipboard();
     }
 }

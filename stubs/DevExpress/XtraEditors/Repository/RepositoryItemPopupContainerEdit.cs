@@ -25,5 +25,16 @@ namespace DevExpress.XtraEditors.Repository
             if (updateLevel > 0 && --updateLevel == 0)
                 OnPropertiesChanged();
         }
+
+        /// <summary>The drop-down's width and least size, whether the user may size it and whether it casts a shadow.</summary>
+        public int PopupFormWidth
+        {
+            get { return PopupFormSize.Width; }
+            set { PopupFormSize = new Size(value, PopupFormSize.Height); }
+        }
+
+        public Size PopupFormMinSize { get; set; }
+        public bool PopupSizeable { get; set; } = true;
+        public bool ShowPopupShadow { get; set; } = true;
     }
 }

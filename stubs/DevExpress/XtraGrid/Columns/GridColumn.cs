@@ -65,5 +65,8 @@ namespace DevExpress.XtraGrid.Columns
         public OptionsColumnEditForm OptionsEditForm { get; } = new OptionsColumnEditForm();
         public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
         public GridSummaryItemCollection Summary { get; } = new GridSummaryItemCollection();
+
+        /// <summary>The column's total summary (the view's footer).</summary>
+        public GridColumnSummaryItem SummaryItem { get; } = new GridColumnSummaryItem();
     }
 }

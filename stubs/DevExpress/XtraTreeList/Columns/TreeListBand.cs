@@ -21,5 +21,8 @@ namespace DevExpress.XtraTreeList.Columns
         /// <summary>Side the band is kept at while the tree scrolls sideways.</summary>
         public FixedStyle Fixed { get; set; }
         public TreeListOptionsBand OptionsBand { get; } = new TreeListOptionsBand();
+
+        /// <summary>The band's width.</summary>
+        public int Width { get; set; } = 75;
     }
 }

@@ -56,5 +56,8 @@ namespace DevExpress.XtraTreeList.Columns
                 TreeList?.Invalidate();
             }
         }
+
+        /// <summary>The format the column's footer summary is written with.</summary>
+        public string SummaryFooterStrFormat { get; set; }
     }
 }

@@ -15,5 +15,13 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
             Add(column);
             return column;
         }
+
+        /// <summary>Adds a shown column with no field (an unbound one), not yet under a band.</summary>
+        public BandedGridColumn Add()
+        {
+            var column = new BandedGridColumn { Visible = true };
+            Add(column);
+            return column;
+        }
     }
 }

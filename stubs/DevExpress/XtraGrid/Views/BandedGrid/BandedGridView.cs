@@ -18,7 +18,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
             DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo hit = base.CalcHitInfo(point);
             return new ViewInfo.BandedGridHitInfo
             {
-                RowHandle = hit.RowHandle, InRow = hit.InRow, InRowCell = hit.InRowCell, InColumn = hit.InColumn, Column = hit.Column,
+                RowHandle = hit.RowHandle, InRow = hit.InRow, InRowCell = hit.InRowCell, InColumn = hit.InColumn, Column = hit.Column as BandedGridColumn,
                 Band = hit.InColumn ? (hit.Column as BandedGridColumn)?.OwnerBand : null
             };
         }

@@ -28,5 +28,14 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public DevExpress.Utils.AppearanceObject AppearanceHeader { get; } = new DevExpress.Utils.AppearanceObject();
 
         public GridBandOptions OptionsBand { get; } = new GridBandOptions();
+
+        /// <summary>The side the band is fixed to while the others scroll.</summary>
+        public DevExpress.XtraGrid.Columns.FixedStyle Fixed { get; set; }
+        /// <summary>The picture of the header (from the view's Images) and where it stands.</summary>
+        public int ImageIndex { get; set; } = -1;
+        public System.Drawing.StringAlignment ImageAlignment { get; set; }
+
+        /// <summary>How deep the band is nested (0: a top band).</summary>
+        public int BandLevel => ParentBand == null ? 0 : ParentBand.BandLevel + 1;
 }
 }

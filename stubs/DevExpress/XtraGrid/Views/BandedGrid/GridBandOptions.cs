@@ -5,5 +5,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
     {
         /// <summary>True: the band keeps its width when the view is resized.</summary>
         public bool FixedWidth { get; set; }
+        /// <summary>Whether the user may drag the band.</summary>
+        public bool AllowMove { get; set; } = true;
     }
 }

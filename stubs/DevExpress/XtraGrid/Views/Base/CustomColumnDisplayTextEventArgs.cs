@@ -19,5 +19,8 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Index in the bound list of the row the cell is in; -1 when the text is not for a row.</summary>
         public int ListSourceRowIndex { get; set; } = -1;
         public string DisplayText { get; set; }
+        /// <summary>Set for the text of a group row (the stand-in shows none).</summary>
+        public bool IsForGroupRow { get; set; }
+        public int GroupRowHandle { get; set; }
     }
 }

@@ -15,5 +15,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public int RowHandle { get; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public bool Handled { get; set; }
+        /// <summary>What the row is drawn from (a group row's info for group rows).</summary>
+        public object Info { get; set; }
     }
 }

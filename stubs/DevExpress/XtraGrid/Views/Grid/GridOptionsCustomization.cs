@@ -12,5 +12,8 @@ namespace DevExpress.XtraGrid.Views.Grid
     
         /// <summary>Whether the user may drag bands to another place.</summary>
         public bool AllowBandMoving { get; set; } = true;
+        /// <summary>Whether the user may drag a band or a column under another band.</summary>
+        public bool AllowChangeBandParent { get; set; }
+        public bool AllowChangeColumnParent { get; set; }
 }
 }

@@ -24,5 +24,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     
         /// <summary>Whether the columns are stretched to fill the view's width.</summary>
         public bool ColumnAutoWidth { get; set; } = true;
+        /// <summary>Whether the headers' captions are read as HTML (the stand-in shows them as text).</summary>
+        public bool AllowHtmlDrawHeaders { get; set; }
 }
 }

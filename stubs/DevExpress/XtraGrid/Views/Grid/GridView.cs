@@ -734,5 +734,28 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             return System.Array.IndexOf(GetSelectedRows(), rowHandle) >= 0;
         }
+
+        /// <summary>Group rows have negative handles (the stand-in shows none).</summary>
+        public bool IsGroupRow(int rowHandle) => rowHandle < 0 && rowHandle != int.MinValue;
+
+        /// <summary>Whether the handle is a row of the bound list.</summary>
+        public bool IsDataRow(int rowHandle) => rowHandle >= 0 && rowHandle < RowCount;
+
+        /// <summary>Closes every group row (the stand-in shows none, so nothing changes).</summary>
+        public void CollapseAllGroups()
+        {
+        }
+
+        /// <summary>The appearances the view paints with now: its own.</summary>
+        public GridViewAppearances PaintAppearance => Appearance;
+
+        /// <summary>What the view prints.</summary>
+        public GridOptionsPrint OptionsPrint { get; } = new GridOptionsPrint();
+
+        /// <summary>The bands or columns changed: the table is laid out again.</summary>
+        public void LayoutChanged() => GridControl?.Table?.Invalidate();
+
+        /// <summary>The group summaries are computed again (the stand-in shows none): the table is drawn again.</summary>
+        public void UpdateGroupSummary() => GridControl?.Table?.Invalidate();
     }
 }

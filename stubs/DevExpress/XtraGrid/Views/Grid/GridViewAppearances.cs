@@ -19,5 +19,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         private readonly AppearanceObject indicator = new AppearanceObject();
+        public AppearanceObject BandPanel { get; } = new AppearanceObject();
+        public AppearanceObject SelectedRow { get; } = new AppearanceObject();
+        public AppearanceObject HideSelectionRow { get; } = new AppearanceObject();
     }
 }

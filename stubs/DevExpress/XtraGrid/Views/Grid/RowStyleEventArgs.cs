@@ -13,5 +13,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public bool HighPriority { get; set; }
+
+        /// <summary>The state the row is painted in (focused, selected, in the focused grid).</summary>
+        public DevExpress.XtraGrid.Views.Base.GridRowCellState State { get; set; }
     }
 }

@@ -71,5 +71,24 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
             this.areaGuidsArray = areaGuids;
             this.areaMode = areaMode;
         }
+
+        /// <summary>
+        /// Copies what a computation was started for (shell, selector, device, source, period, splitters, slaves, areas,
+        /// areas mode and the trips info) from source to destination; the counters and the arrays stay the destination's.
+        /// </summary>
+        public static void CopyPrms(HandlerThreadPrms source, HandlerThreadPrms destination)
+        {
+            destination.shellProvider = source.shellProvider;
+            destination.mainSelectorModuleGuid = source.mainSelectorModuleGuid;
+            destination.currMultiTripInfo = source.currMultiTripInfo;
+            destination.deviceGuid = source.deviceGuid;
+            destination.sourceInfo = source.sourceInfo;
+            destination.reportTimeSpan = source.reportTimeSpan;
+            destination.splittersIndex = source.splittersIndex;
+            destination.splitTripsArray = source.splitTripsArray;
+            destination.slaveGuidsArray = source.slaveGuidsArray;
+            destination.areaGuidsArray = source.areaGuidsArray;
+            destination.areaMode = source.areaMode;
+        }
     }
 }

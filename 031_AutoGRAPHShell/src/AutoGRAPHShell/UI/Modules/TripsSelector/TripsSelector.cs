@@ -2,6 +2,7 @@ using AGInterfaces;
 using AGInterfaces.UI;
 using AGInterfaces.UI.ModuleProviders;
 using AutoGRAPHShell.Extenders;
+using AutoGRAPHShell.UI.Extenders;
 using AutoGRAPHShell.Modules.TripsSelector;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
@@ -322,7 +323,7 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
           tripsSelectorPanel.ApplyTripsState(shellProvider, outOfMemory, areaMode, areaCalcResult, newArrays.tripPrmsGroupInfoArray, currArrays, newArrays.valArrays, newArrays.computeInfo != null ? newArrays.computeInfo.initInfo.gfArray : (DevSwitchPrmStatusInfo[])null, newArrays.computeInfo != null ? newArrays.computeInfo.initInfo.dvArray : (DevSwitchPrmStatusInfo[])null, newArrays.computeInfo != null ? newArrays.computeInfo.addrDisplayPriority : AddressDisplayPriority.First, newArrays.computeInfo != null && newArrays.computeInfo.addDistanceToAddress, currDeviceGuid, sharersInfo, newArrays.trip, newArrays.totalTrip, newArrays.tripsInfo, newArrays.sharerIndexes, newArrays.sharer, newArrays.completedAreasByArea, newArrays.completedAreasByDevice, loaderFileNames, restorePosition, startPosition, updateDevicesChanged | computeSettingsChanged, true);
         }
         else
-          tripsSelectorPanel.ApplyTripsState(shellProvider, outOfMemory, areaMode, areaCalcResult, (DevPrmsGroupInfo[])null, currArrays, (SortedDictionary<string, DevSwitchPrmStatusInfo[]>)null, (DevSwitchPrmStatusInfo[])null, (DevSwitchPrmStatusInfo[])null, AddressDisplayPriority.First, false, currDeviceGuid, sharersInfo, (Array[])null, (Array)null, (SharedTripInfo[])null, (Array)null, (string[,])null, (ImplementInfo[])null, (ImplementInfo[])null, (string[])null, restorePosition, startPosition, updateDevicesChanged | computeSettingsChanged, true);
+          tripsSelectorPanel.ApplyTripsState(shellProvider, outOfMemory, areaMode, areaCalcResult, (DevPrmsGroupInfo[])null, currArrays, (SortedDictionary<string, AGInterfaces.DevSwitchPrmStatusInfo[]>)null, (AGInterfaces.DevSwitchPrmStatusInfo[])null, (AGInterfaces.DevSwitchPrmStatusInfo[])null, AddressDisplayPriority.First, false, currDeviceGuid, sharersInfo, (Array[])null, (Array)null, (SharedTripInfo[])null, (Array)null, (string[,])null, (ImplementInfo[])null, (ImplementInfo[])null, (string[])null, restorePosition, startPosition, updateDevicesChanged | computeSettingsChanged, true);
       }
       ((ITripsSelectorProvider)shellProvider.TripsSelector).InvalidSources(computeSettingsChanged ? SourceChangeType.PhysComputationChange : SourceChangeType.DisplayChange, shellProvider.Guid, false, false, true);
     }
@@ -571,7 +572,7 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
                 }
             };
 
-        Dictionary<Guid, MultiTripInfo> currMultiTripInfo1 = ((AGInterfaces.IAutoGRAPHShell)handlerThreadPrms.shellProvider).TripsSelector.GetReportInfo(handlerThreadPrms.mainSelectorModuleGuid, multiTripInfo, handlerThreadPrms.viewSettingsChanged || handlerThreadPrms.updateDevicesChangedCounter > 0 || handlerThreadPrms.computeSettingsChangedCounter > 0, dataArrays, sourceInfo, handlerThreadPrms.reportTimeSpan, handlerThreadPrms.splittersIndex, handlerThreadPrms.splitTripsArray, (Func<HandlerArrays, Guid, ImplementTimeSpan[]>)null, ImagesSize.SizeAsIs, ImagesSize.SizeAsIs, (TimeZoneInfo)null, bgWorker.CancellationToken, new ReportProgress((handled, state) => bgWorker.ReportProgress(handled, state)), new ReportProgress((handled, state) => bgWorker.ReportProgress(handled, state)), handlerThreadPrms.slaveGuidsArray, handlerThreadPrms.areaGuidsArray, new Action<SourceInfo[], SourceInfo[]>(this.setNeededArrays), handlerThreadPrms.areaMode, false);
+        Dictionary<Guid, MultiTripInfo> currMultiTripInfo1 = ((AutoGRAPHShell.UI.Classes.ModuleProviders.TripsSelectorProvider)((AGInterfaces.IAutoGRAPHShell)handlerThreadPrms.shellProvider).TripsSelector).GetReportInfo(handlerThreadPrms.mainSelectorModuleGuid, multiTripInfo, handlerThreadPrms.viewSettingsChanged || handlerThreadPrms.updateDevicesChangedCounter > 0 || handlerThreadPrms.computeSettingsChangedCounter > 0, dataArrays, sourceInfo, handlerThreadPrms.reportTimeSpan, handlerThreadPrms.splittersIndex, handlerThreadPrms.splitTripsArray, (Func<HandlerArrays, Guid, ImplementTimeSpan[]>)null, ImagesSize.SizeAsIs, ImagesSize.SizeAsIs, (TimeZoneInfo)null, bgWorker.CancellationToken, new ReportProgress((handled, state) => bgWorker.ReportProgress(handled, state)), new ReportProgress((handled, state) => bgWorker.ReportProgress(handled, state)), handlerThreadPrms.slaveGuidsArray, handlerThreadPrms.areaGuidsArray, new Action<SourceInfo[], SourceInfo[]>(this.setNeededArrays), handlerThreadPrms.areaMode, false);
 
         MultiTripInfo multiTripInfo1 = (MultiTripInfo)null;
         if (currMultiTripInfo1 != null)
@@ -763,7 +764,7 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
       return new Tuple<SourceInfo[], SourceInfo[]>(this._currPrms.currMultiTripInfo.masterOnlineInfo.sourceInfoArray, this._currPrms.currMultiTripInfo.masterOnlineInfo.routeInfoArray);
     }
 
-    DevPrmsGroupInfo[] AGInterfaces.UI.ITripsSelector.GetDevPrmsGroupInfoArray(AGInterfaces.UI.IAutoGRAPHShell shellProvider, DevPrmsType computeType, ImagesSize dispSize) => ((AGInterfaces.IAutoGRAPHShell)shellProvider).TripsSelector.GetDevPrmsGroupInfoArray(this._currPrms.mainSelectorModuleGuid, this._currPrms.deviceGuid, computeType, dispSize);
+    DevPrmsGroupInfo[] AGInterfaces.UI.ITripsSelector.GetDevPrmsGroupInfoArray(AGInterfaces.UI.IAutoGRAPHShell shellProvider, DevPrmsType computeType, ImagesSize dispSize) => ((AutoGRAPHShell.UI.Classes.ModuleProviders.TripsSelectorProvider)((AGInterfaces.IAutoGRAPHShell)shellProvider).TripsSelector).GetDevPrmsGroupInfoArray(this._currPrms.mainSelectorModuleGuid, this._currPrms.deviceGuid, computeType, dispSize);
 
     DevPrmsRouteInfo[] AGInterfaces.UI.ITripsSelector.GetDevPrmsRouteInfoArray(AGInterfaces.UI.IAutoGRAPHShell shellProvider) => ((ITripsSelectorProvider)((AGInterfaces.IAutoGRAPHShell)shellProvider).TripsSelector).GetDevPrmsRouteInfoArray(this._currPrms.mainSelectorModuleGuid, this._currPrms.deviceGuid);
 

@@ -133,7 +133,7 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
     if(Splitters!=null)
      SplittersBindingSource.DataSource = Splitters.Splitters;
 
-    InitializeGridCopyPaste(GlobalSettings.CommonFields);
+    InitializeGridCopyPaste(AutoGRAPHShell.Classes.GlobalSettings.CommonFields);
    }
 
   }

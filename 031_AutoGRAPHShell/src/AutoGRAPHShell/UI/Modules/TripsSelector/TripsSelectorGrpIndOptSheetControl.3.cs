@@ -76,17 +76,11 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
 			lookUpEdit284.DataSource = repositoryGFCondGridColumnItems;
 			lookUpEdit284.DropDownRows = repositoryGFCondGridColumnItems.Length;
 
-			// A null result becomes an empty array, so the list is left empty instead of failing;
-			// every item is expected to be a GFTypeLookUpEditItem, and any other type makes the
-			// cast throw.
+			// A null result becomes an empty array, so the list is left empty instead of failing.
 			LookUpEditItem[] gfTypeDescriptions = ((ITripsSelectorProvider)((IAutoGRAPHShell)Shell).TripsSelector).GetGFTypeDescriptions()
 				?? new LookUpEditItem[0];
 			GFTypeItem[] repGFTypeItems = gfTypeDescriptions
-				.Select(item =>
-				{
-					var e = (GFTypeLookUpEditItem)item;
-					return new GFTypeItem { propertyInfo = e.propertyInfo, value = e.value, display = e.display };
-				})
+				.Select(item => new GFTypeItem(item))
 				.ToArray();
 			lookUpEdit156.DataSource = repGFTypeItems;
 			// At most 20 rows are shown at once; longer lists scroll.
@@ -190,7 +184,7 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
 			groupIndOptView.PostEditor();
 			groupIndOptView.HideEditor();
 
-			FixedCaption store = new FixedCaption(CommonFields.arr_TripSharer[(int)customTripSharer.type]);
+			FixedCaption store = new FixedCaption(AutoGRAPHShell.Classes.GlobalSettings.CommonFields.arr_TripSharer[(int)customTripSharer.type]);
 			store.LoadMultiCaption(customTripSharer.description);
 
 			ConstructorEditCaptionForm f_EditTripSharerDescrs

@@ -1,3 +1,4 @@
+using ADDVALUETYPE = AGInterfaces.AddValueType;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -313,7 +314,7 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
 				AGFixedBandInfo agBandInfo = gridBand.Tag as AGFixedBandInfo;
 				if( agBandInfo != null && ( agBandInfo.description == null || !agBandInfo.description.UseIndividualCaption ) )
 				{
-					gridBand.Caption = this.GetBandCaption( gridBand, agBandInfo.description != null && agBandInfo.description.UseDefaultSubCaption );
+					gridBand.Caption = GetBandCaption( gridBand, agBandInfo.description != null && agBandInfo.description.UseDefaultSubCaption );
 				}
 				if( gridBand.Children.Count > 0 )
 				{

@@ -5,6 +5,7 @@ using AGInterfaces;
 using AGInterfaces.UI;
 using AGInterfaces.UI.Extenders;
 using AutoGRAPHShell.Extenders;
+using AutoGRAPHShell.UI.Extenders;
 using AutoGRAPHShell.Modules.TripsSelector;
 using DevExpress.XtraBars;
 
@@ -252,10 +253,10 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
       {
          int selectedIndex = 0;
          LookUpEditItem[] items = TripsSelector.getSelectorItems((AGInterfaces.UI.IAutoGRAPHShell)shell, selectorModuleName, ref selectedIndex);
-         presetRepositoryItem.DataSource = items;
+         presetLookUpEdit.DataSource = items;
          // The drop-down shows at most 16 rows; for example, 20 items give 16 rows and 5 items
          // give 5.
-         presetRepositoryItem.DropDownRows = items.Length < 16 ? items.Length : 16;
+         presetLookUpEdit.DropDownRows = items.Length < 16 ? items.Length : 16;
          object previousValue = PresetBarItem.EditValue;
 
          // A value that is no longer among the items is dropped without raising a refresh.

@@ -17,7 +17,7 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
     public partial class TripsSelectorPanel
     {
         void BuildGridLayout(
-            IAutoGRAPHShell autoGRAPHShell,
+            AGInterfaces.IAutoGRAPHShell autoGRAPHShell,
             GridControl grid,
             int rowCount,
             int killedHeight,
@@ -25,9 +25,9 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
             bool gridIsClearing,
             DevPrmsGroupInfo[] devPrmsGroupInfos,
             DataArrays tripDataArrays,
-            SortedDictionary<string, DevSwitchPrmStatusInfo[]> tripsSorted,
-            DevSwitchPrmStatusInfo[] fixedSorted,
-            DevSwitchPrmStatusInfo[] fixedStatuses,
+            SortedDictionary<string, AGInterfaces.DevSwitchPrmStatusInfo[]> tripsSorted,
+            AGInterfaces.DevSwitchPrmStatusInfo[] fixedSorted,
+            AGInterfaces.DevSwitchPrmStatusInfo[] fixedStatuses,
             AddressDisplayPriority addressDisplayPriority,
             bool showAccelState,
             SharerInfo[] sharerInfos,
@@ -40,9 +40,9 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
             ImplementInfo[] implementInfos,
             string[] addrGBstr,
             out DataArrays dataArrays,
-            out SortedDictionary<string, DevSwitchPrmStatusInfo[]> _tripsSorted,
-            out DevSwitchPrmStatusInfo[] _fixedSorted,
-            out DevSwitchPrmStatusInfo[] _fixedStatuses,
+            out SortedDictionary<string, AGInterfaces.DevSwitchPrmStatusInfo[]> _tripsSorted,
+            out AGInterfaces.DevSwitchPrmStatusInfo[] _fixedSorted,
+            out AGInterfaces.DevSwitchPrmStatusInfo[] _fixedStatuses,
             out AddressDisplayPriority _addressDisplayPriority,
             out bool _showAccelState,
             out SharerInfo[] _sharerInfos,
@@ -160,7 +160,7 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
                                 unfixedCol.Caption = sharer.description;
                                 unfixedCol.Width = sharer.width;
                                 unfixedCol.RowCount = 2;
-                                unfixedCol.Tag = new SharerTag(sharer);
+                                unfixedCol.Tag = new SharerTag(sharer) { creationIndex = idx - 1 };
                                 unfixedCol.OptionsColumn.ShowCaption = false;
                                 unfixedCol.OptionsColumn.AllowMove = false;
                                 unfixedCol.Fixed = FixedStyle.Left;

@@ -28,7 +28,7 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
 				var devPrmInfo = ((TagObject)column.Tag).devPrmInfo;
 				if (devPrmInfo != null)
 				{
-					DevSwitchPrmStatusInfo[] extantDataRowIndex = null;
+					AGInterfaces.DevSwitchPrmStatusInfo[] extantDataRowIndex = null;
 					if (devPrmInfo.hasDynamicStatuses)
 					{
 						switch (devPrmInfo.onStatusesDefined)
@@ -134,7 +134,7 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
 
 						column.Tag = new TagObject(devPrmInfo, columnDefinition);
 
-						DevSwitchPrmStatusInfo[] extantDataRowIndex = null;
+						AGInterfaces.DevSwitchPrmStatusInfo[] extantDataRowIndex = null;
 						if (devPrmInfo.hasDynamicStatuses)
 						{
 							switch (devPrmInfo.onStatusesDefined)

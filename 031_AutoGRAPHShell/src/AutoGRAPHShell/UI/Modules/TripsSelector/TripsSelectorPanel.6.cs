@@ -28,7 +28,7 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
                             ref AddValueType lastAddValueType, ref string lastGraph,  ref GridBand band, 
                             ref System.Drawing.Size statusesMaxImageSize)
         {
-            DevSwitchPrmStatusInfo[] devStatus = null;
+            AGInterfaces.DevSwitchPrmStatusInfo[] devStatus = null;
 
             ValueRow currentRow = devPrmInfo.row;
             if (currentRow == ValueRow.None)
@@ -284,7 +284,7 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
             if (colorIcon != 0)
             {
                 e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(80, Color.FromArgb(colorIcon))),
-                    UtilsExtensions.ApplyPadding(e.Bounds, new System.Windows.Forms.Padding(-1)));
+                    RectangleExtensions.ApplyPadding(e.Bounds, new System.Windows.Forms.Padding(-1)));
             }
         }
 

@@ -102,11 +102,11 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
 
         private IDisposable Aga2Object;
 
-        private SortedDictionary<string, DevSwitchPrmStatusInfo[]> StatusesByGroup;
+        private SortedDictionary<string, AGInterfaces.DevSwitchPrmStatusInfo[]> StatusesByGroup;
 
-        private DevSwitchPrmStatusInfo[] FixedStatuses = null;
+        private AGInterfaces.DevSwitchPrmStatusInfo[] FixedStatuses = null;
 
-        private DevSwitchPrmStatusInfo[] AlternateStatuses = null;
+        private AGInterfaces.DevSwitchPrmStatusInfo[] AlternateStatuses = null;
 
         private AddressDisplayPriority AddressPriority;
         private bool HasAddressInfo;

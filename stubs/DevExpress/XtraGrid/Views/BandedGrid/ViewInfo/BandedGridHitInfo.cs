@@ -10,5 +10,16 @@ namespace DevExpress.XtraGrid.Views.BandedGrid.ViewInfo
         public GridBand Band { get; set; }
 
         public bool InBandPanel => Band != null;
+
+        /// <summary>The banded column under the point; null when none.</summary>
+        public new BandedGridColumn Column
+        {
+            get { return base.Column as BandedGridColumn; }
+            set { base.Column = value; }
+        }
+
+        /// <summary>What the point is over: a band header, a column header, a row or a cell.</summary>
+        public new BandedGridHitTest HitTest => InRowCell ? BandedGridHitTest.RowCell : InRow ? BandedGridHitTest.Row
+            : InColumn ? BandedGridHitTest.Column : InBandPanel ? BandedGridHitTest.Band : BandedGridHitTest.None;
     }
 }

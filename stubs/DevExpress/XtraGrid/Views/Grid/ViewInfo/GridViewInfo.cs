@@ -41,5 +41,24 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
                 return null;
             return new GridCellInfo(column, rowHandle, table.GetCellDisplayRectangle(columnIndex, rowHandle, false));
         }
+
+        /// <summary>The rows the table shows now, with their bounds.</summary>
+        public System.Collections.Generic.List<GridRowInfo> RowsInfo
+        {
+            get
+            {
+                DataGridView table = view.GridControl?.Table;
+                var rows = new System.Collections.Generic.List<GridRowInfo>();
+                if (table == null)
+                    return rows;
+                foreach (DataGridViewRow row in table.Rows)
+                    if (row.Displayed)
+                        rows.Add(new GridRowInfo { RowHandle = row.Index, Bounds = table.GetRowDisplayRectangle(row.Index, false) });
+                return rows;
+            }
+        }
+
+        /// <summary>The footer (the stand-in's table shows none).</summary>
+        public GridFooterInfo FooterInfo { get; } = new GridFooterInfo();
     }
 }

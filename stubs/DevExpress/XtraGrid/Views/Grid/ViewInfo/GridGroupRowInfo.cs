@@ -1,0 +1,10 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): a group row and the text it shows.
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
+{
+    public class GridGroupRowInfo : GridRowInfo
+    {
+        public DevExpress.XtraGrid.Columns.GridColumn Column { get; set; }
+        public string GroupValueText { get; set; }
+        public string GroupText { get; set; }
+    }
+}
