@@ -21,6 +21,10 @@ namespace AGInterfaces
         leftAlign = Left,
         center = Center,
         rightAlign = Right,
+        Auto = Default,
+        LEFT = Left,
+        CENTER = Center,
+        RIGHT = Right,
         auto = Default,
         left = Left,
         right = Right

@@ -42,9 +42,6 @@ namespace DevExpress.XtraBars
         /// <summary>Raised when the sub-item's list opens.</summary>
         public event System.EventHandler Popup;
 
-        /// <summary>Raised before the sub-item's list is filled (as it opens), so its items can be brought up to date.</summary>
-        public event System.EventHandler GetItemData;
-
         /// <summary>Raised when the sub-item's list closes.</summary>
         public event System.EventHandler CloseUp;
 
@@ -86,5 +83,8 @@ namespace DevExpress.XtraBars
             stripItem.DropDownItems.Add(new ToolStripMenuItem());
             return stripItem;
         }
+
+        /// <summary>Raised before the submenu opens (its items may be updated).</summary>
+        public event System.EventHandler GetItemData;
     }
 }

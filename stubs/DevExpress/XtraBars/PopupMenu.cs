@@ -38,10 +38,10 @@ namespace DevExpress.XtraBars
         public BarItemLinkCollection ItemLinks => new BarItemLinkCollection(LinksPersistInfo);
 
         public event CancelEventHandler BeforePopup;
-        /// <summary>Raised as the menu opens, before its items are shown.</summary>
-        public event EventHandler Popup;
         /// <summary>Raised when the opened menu closes.</summary>
         public event EventHandler CloseUp;
+        /// <summary>Raised when the menu opens (after BeforePopup lets it).</summary>
+        public event EventHandler Popup;
 
         /// <summary>Opens the menu at a screen point.</summary>
         public void ShowPopup(Point screenPoint)

@@ -44,6 +44,11 @@ namespace DevExpress.XtraTab
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 
-        public void RemoveAt(int index) => pages.RemoveAt(index);
+        /// <summary>Puts the page at the index (moving it from where it was).</summary>
+        public void Move(int index, XtraTabPage page)
+        {
+            pages.Remove(page);
+            pages.Insert(System.Math.Min(index, pages.Count), page);
+        }
     }
 }

@@ -66,15 +66,7 @@ namespace DevExpress.XtraGrid.Columns
         public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
         public GridSummaryItemCollection Summary { get; } = new GridSummaryItemCollection();
 
-        /// <summary>The column's first total (made when first asked for).</summary>
-        public GridSummaryItem SummaryItem
-        {
-            get
-            {
-                if (Summary.Count == 0)
-                    Summary.Add(new GridColumnSummaryItem { FieldName = FieldName });
-                return Summary[0];
-            }
-        }
+        /// <summary>The column's total summary (the view's footer).</summary>
+        public GridColumnSummaryItem SummaryItem { get; } = new GridColumnSummaryItem();
     }
 }

@@ -3,11 +3,8 @@ using DevExpress.XtraGrid.Views.Grid;
 
 namespace DevExpress.XtraGrid.Views.BandedGrid
 {
-    /// <summary>What the user may change in a banded view: also whether columns and bands may be dragged under other bands.</summary>
+    /// <summary>What the user may change in a banded view (whether columns and bands may be dragged under other bands is kept by the base).</summary>
     public class BandedGridOptionsCustomization : GridOptionsCustomization
     {
-        public bool AllowChangeColumnParent { get; set; }
-
-        public bool AllowChangeBandParent { get; set; }
     }
 }

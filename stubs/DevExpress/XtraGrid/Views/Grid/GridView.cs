@@ -27,7 +27,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         /// <summary>The summaries shown in group rows.</summary>
-        public GridGroupSummaryItemCollection GroupSummary { get; } = new GridGroupSummaryItemCollection();
+        public GridSummaryItemCollection GroupSummary { get; } = new GridSummaryItemCollection();
 
         /// <summary>Sorting changes between BeginSort and EndSort are shown once, at EndSort.</summary>
         public void BeginSort()
@@ -88,7 +88,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private GridOptionsCustomization optionsCustomization;
 
-        /// <summary>The view's customization options (a banded view's have more).</summary>
+        /// <summary>The view's customization options (a banded view's are BandedGridOptionsCustomization).</summary>
         protected virtual GridOptionsCustomization CreateOptionsCustomization() => new GridOptionsCustomization();
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
         public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
@@ -740,30 +740,27 @@ namespace DevExpress.XtraGrid.Views.Grid
             return System.Array.IndexOf(GetSelectedRows(), rowHandle) >= 0;
         }
 
-        /// <summary>A data row's handle (0 .. rows-1) or a group row's (negative) with rows in it.</summary>
-        public bool IsValidRowHandle(int rowHandle)
-        {
-            return IsDataRow(rowHandle) || GetChildRowCount(rowHandle) > 0;
-        }
+        /// <summary>Group rows have negative handles (the stand-in shows none).</summary>
+        public bool IsGroupRow(int rowHandle) => rowHandle < 0 && rowHandle != int.MinValue;
 
-        /// <summary>Whether the handle is of a row of the bound list.</summary>
-        public bool IsDataRow(int rowHandle)
-        {
-            return rowHandle >= 0 && rowHandle < RowCount;
-        }
+        /// <summary>Whether the handle is a row of the bound list.</summary>
+        public bool IsDataRow(int rowHandle) => rowHandle >= 0 && rowHandle < RowCount;
 
-        /// <summary>Collapses the group rows; the stand-in grid shows its rows ungrouped.</summary>
+        /// <summary>Closes every group row (the stand-in shows none, so nothing changes).</summary>
         public void CollapseAllGroups()
         {
         }
 
-        /// <summary>Lays the view out again: the rows are shown again from the bound list.</summary>
-        public void LayoutChanged()
-        {
-            GridControl?.RefreshDataSource();
-        }
+        /// <summary>The appearances the view paints with now: its own.</summary>
+        public GridViewAppearances PaintAppearance => Appearance;
 
-        /// <summary>What is printed and exported of the view.</summary>
+        /// <summary>What the view prints.</summary>
         public GridOptionsPrint OptionsPrint { get; } = new GridOptionsPrint();
+
+        /// <summary>The bands or columns changed: the table is laid out again.</summary>
+        public void LayoutChanged() => GridControl?.Table?.Invalidate();
+
+        /// <summary>The group summaries are computed again (the stand-in shows none): the table is drawn again.</summary>
+        public void UpdateGroupSummary() => GridControl?.Table?.Invalidate();
     }
 }

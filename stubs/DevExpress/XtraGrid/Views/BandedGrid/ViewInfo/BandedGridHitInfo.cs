@@ -11,14 +11,15 @@ namespace DevExpress.XtraGrid.Views.BandedGrid.ViewInfo
 
         public bool InBandPanel => Band != null;
 
-        /// <summary>The banded column under the point (header or cell); null when none.</summary>
+        /// <summary>The banded column under the point; null when none.</summary>
         public new BandedGridColumn Column
         {
-            get => base.Column as BandedGridColumn;
-            set => base.Column = value;
+            get { return base.Column as BandedGridColumn; }
+            set { base.Column = value; }
         }
 
-        /// <summary>What lies under the point: the grid's answer (the stand-in draws no band headers of its own).</summary>
-        public new BandedGridHitTest HitTest => (BandedGridHitTest)(int)base.HitTest;
+        /// <summary>What the point is over: a band header, a column header, a row or a cell.</summary>
+        public new BandedGridHitTest HitTest => InRowCell ? BandedGridHitTest.RowCell : InRow ? BandedGridHitTest.Row
+            : InColumn ? BandedGridHitTest.Column : InBandPanel ? BandedGridHitTest.Band : BandedGridHitTest.None;
     }
 }

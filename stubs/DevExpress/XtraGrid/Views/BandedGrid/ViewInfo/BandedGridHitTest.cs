@@ -1,7 +1,6 @@
-// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+// Stand-in for DevExpress (a plain replacement over Windows Forms): what part of a banded view a point is over.
 namespace DevExpress.XtraGrid.Views.BandedGrid.ViewInfo
 {
-    /// <summary>The kind of banded grid element under a point: a grid element or a band's header.</summary>
     public enum BandedGridHitTest
     {
         None,

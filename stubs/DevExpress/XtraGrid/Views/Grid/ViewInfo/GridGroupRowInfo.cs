@@ -1,13 +1,10 @@
-// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+// Stand-in for DevExpress (a plain replacement over Windows Forms): a group row and the text it shows.
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
-    /// <summary>A group row about to be drawn: its handle, the value it groups by and the text it shows.</summary>
-    public class GridGroupRowInfo
+    public class GridGroupRowInfo : GridRowInfo
     {
-        public int RowHandle { get; set; }
-
-        public object EditValue { get; set; }
-
+        public DevExpress.XtraGrid.Columns.GridColumn Column { get; set; }
+        public string GroupValueText { get; set; }
         public string GroupText { get; set; }
     }
 }
