@@ -50,5 +50,7 @@ namespace DevExpress.XtraTab
             pages.Remove(page);
             pages.Insert(System.Math.Min(index, pages.Count), page);
         }
+
+        public void RemoveAt(int index) => pages.RemoveAt(index);
     }
 }

@@ -26,5 +26,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ColumnAutoWidth { get; set; } = true;
         /// <summary>Whether the headers' captions are read as HTML (the stand-in shows them as text).</summary>
         public bool AllowHtmlDrawHeaders { get; set; }
+
+        /// <summary>When group footers are shown.</summary>
+        public GroupFooterShowMode GroupFooterShowMode { get; set; }
 }
 }

@@ -27,7 +27,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         /// <summary>The summaries shown in group rows.</summary>
-        public GridSummaryItemCollection GroupSummary { get; } = new GridSummaryItemCollection();
+        public GridGroupSummaryItemCollection GroupSummary { get; } = new GridGroupSummaryItemCollection();
 
         /// <summary>Sorting changes between BeginSort and EndSort are shown once, at EndSort.</summary>
         public void BeginSort()
@@ -762,5 +762,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         /// <summary>The group summaries are computed again (the stand-in shows none): the table is drawn again.</summary>
         public void UpdateGroupSummary() => GridControl?.Table?.Invalidate();
+
+        /// <summary>A data row's handle (0 .. rows-1) or a group row's (negative) with rows in it.</summary>
+        public bool IsValidRowHandle(int rowHandle) => IsDataRow(rowHandle) || GetChildRowCount(rowHandle) > 0;
     }
 }

@@ -6,5 +6,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public DevExpress.XtraGrid.Columns.GridColumn Column { get; set; }
         public string GroupValueText { get; set; }
         public string GroupText { get; set; }
+        /// <summary>The value the row groups by.</summary>
+        public object EditValue { get; set; }
     }
 }
