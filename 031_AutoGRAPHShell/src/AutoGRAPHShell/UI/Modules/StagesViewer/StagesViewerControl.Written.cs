@@ -89,12 +89,12 @@ namespace AutoGRAPHShell.UI.Modules.StagesViewer
         }
 
         /// <summary>
-        /// Orders the stages column by the statuses' descriptions (parameterIndexes, built with the stages, ranks each
-        /// status by its description; the off state first).
+        /// Orders the status picture column (the one the designer sorts its own way) by the statuses' descriptions
+        /// (parameterIndexes, built with the stages, ranks each status by its description; the off state first).
         /// </summary>
         private void OnCustomColumnSort(object sender, CustomColumnSortEventArgs e)
         {
-            if (e.Column != firstColumn || parameterIndexes == null || !(e.RowObject1 is StatusStage first) || !(e.RowObject2 is StatusStage second))
+            if (e.Column != parameterColumn || parameterIndexes == null || !(e.RowObject1 is StatusStage first) || !(e.RowObject2 is StatusStage second))
                 return;
             e.Result = StatusRank(first.Status).CompareTo(StatusRank(second.Status));
             e.Handled = true;
