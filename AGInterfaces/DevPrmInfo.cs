@@ -15,12 +15,6 @@ namespace AGInterfaces
         /// <summary>The key of the image the parameter's column shows in its header (null: none).</summary>
         public string image;
 
-        /// <summary>Where the parameter's column stands in the entries grid (None: not shown).</summary>
-        public ValueRow row;
-
-        /// <summary>How the parameter's value is measured (instantaneous, kept, accumulated, ...).</summary>
-        public DeviceParameterKind kind;
-
         /// <summary>
         /// The value types expressions work with, indexed by ReturnType (null where a return type has no value type of its own).
         /// </summary>
@@ -102,5 +96,15 @@ namespace AGInterfaces
         public DevPrmInfo()
         {
         }
+
+        /// <summary>What the parameter's value is (its value, a status's duration or total, ...), as the trips selector reads it.</summary>
+        public DeviceParameterKind kind;
+        /// <summary>The row of its band the column takes (trips grid), and whether it is shown.</summary>
+        public ValueRow row;
+        public bool visible = true;
+        /// <summary>The colour (ARGB) its graph and icon are drawn in.</summary>
+        public int graphColor;
+        /// <summary>The longest gap between records a graph line is drawn over (longer gaps break the line).</summary>
+        public TimeSpan maxLineDur = TimeSpan.MaxValue;
     }
 }

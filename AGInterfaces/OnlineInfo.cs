@@ -22,8 +22,11 @@ namespace AGInterfaces
         public Array[] final;
         public SortedDictionary<string, DevSwitchPrmStatusInfo> finalStatuses;
         public SourceInfo[] sourceInfoArray;
-        /// <summary>The load stopped for want of memory (the arrays hold what was read before).</summary>
+        /// <summary>The route files the trips were drawn with (trips selector).</summary>
+        public SourceInfo[] routeInfoArray;
+        /// <summary>The calculation ran out of memory; the processed areas could not be calculated.</summary>
         public bool outOfMemory;
+        public bool areaCalcError;
 
         /// <summary>The data base module the data comes from, the kind of its source and when its data ends.</summary>
         public Guid moduleGuid => dataBaseGuid;

@@ -1,13 +1,11 @@
-using System;
-
 namespace AGInterfaces
 {
-    /// <summary>The parts of a data load that are done: the online data, then the report data.</summary>
-    [Flags]
+    /// <summary>What a calculation has finished, as its progress reports say: nothing yet, the resources it reads, all.</summary>
     public enum ReportOperations
     {
-        Empty = 0,
-        Online = 1,
-        Report = 2
+        None,
+        ResourcesCompleted,
+        Completed,
+        Empty = None
     }
 }

@@ -10,7 +10,7 @@ namespace AGInterfaces
         public int stagesCount = 1;
         /// <summary>The shell of the module whose load reports (the progress is shown in its panel).</summary>
         public object shellProvider;
-        /// <summary>The parts of the load already done (none while the first still runs).</summary>
+        /// <summary>What the calculation has finished so far.</summary>
         public ReportOperations completed;
 
         /// <summary>

@@ -20,5 +20,8 @@ namespace DevExpress.Data
         public object TotalValue { get; set; }
         /// <summary>The value of the summed field in the row being added.</summary>
         public object FieldValue { get; set; }
+
+        /// <summary>Whether the summary is the view's total (not a group's).</summary>
+        public bool IsTotalSummary { get; set; } = true;
     }
 }

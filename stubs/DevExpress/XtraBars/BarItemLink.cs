@@ -62,5 +62,11 @@ namespace DevExpress.XtraBars
         public object LinkedObject => Info?.Owner?.Holder;
         public string Caption => Item.Caption;
         public Image Glyph => Item.Glyph;
+
+        /// <summary>A link of the kind the item takes (button and check items: a BarBaseButtonItemLink).</summary>
+        internal static BarItemLink Create(BarItem item, bool beginGroup)
+        {
+            return item is BarBaseButtonItem || item is BarCheckItem ? new BarBaseButtonItemLink(item, beginGroup) : new BarItemLink(item, beginGroup);
+        }
     }
 }

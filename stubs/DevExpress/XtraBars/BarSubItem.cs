@@ -42,9 +42,6 @@ namespace DevExpress.XtraBars
         /// <summary>Raised when the sub-item's list opens.</summary>
         public event System.EventHandler Popup;
 
-        /// <summary>Raised as the sub-item's list is filled, before it shows.</summary>
-        public event System.EventHandler GetItemData;
-
         /// <summary>Raised when the sub-item's list closes.</summary>
         public event System.EventHandler CloseUp;
 
@@ -76,8 +73,8 @@ namespace DevExpress.XtraBars
             ToolStripDropDownItem stripItem = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : new ToolStripDropDownButton();
             stripItem.DropDownOpening += delegate
             {
-                Popup?.Invoke(this, System.EventArgs.Empty);
                 GetItemData?.Invoke(this, System.EventArgs.Empty);
+                Popup?.Invoke(this, System.EventArgs.Empty);
                 stripItem.DropDownItems.Clear();
                 ItemLinks.AddTo(stripItem.DropDownItems, true);
             };
@@ -86,5 +83,8 @@ namespace DevExpress.XtraBars
             stripItem.DropDownItems.Add(new ToolStripMenuItem());
             return stripItem;
         }
+
+        /// <summary>Raised before the submenu opens (its items may be updated).</summary>
+        public event System.EventHandler GetItemData;
     }
 }

@@ -40,8 +40,7 @@ namespace DevExpress.XtraBars
         public event CancelEventHandler BeforePopup;
         /// <summary>Raised when the opened menu closes.</summary>
         public event EventHandler CloseUp;
-
-        /// <summary>Raised as the menu opens.</summary>
+        /// <summary>Raised when the menu opens (after BeforePopup lets it).</summary>
         public event EventHandler Popup;
 
         /// <summary>Opens the menu at a screen point.</summary>

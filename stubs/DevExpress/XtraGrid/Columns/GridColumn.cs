@@ -66,7 +66,7 @@ namespace DevExpress.XtraGrid.Columns
         public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
         public GridSummaryItemCollection Summary { get; } = new GridSummaryItemCollection();
 
-        /// <summary>The column's own total (shown in the view's footer).</summary>
+        /// <summary>The column's total summary (the view's footer).</summary>
         public GridColumnSummaryItem SummaryItem { get; } = new GridColumnSummaryItem();
     }
 }

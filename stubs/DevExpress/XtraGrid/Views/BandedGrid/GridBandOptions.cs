@@ -8,5 +8,8 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 
         /// <summary>The user may resize the band (the stand-in's bands are not resized).</summary>
         public bool AllowSize { get; set; } = true;
+
+        /// <summary>Whether the user may drag the band.</summary>
+        public bool AllowMove { get; set; } = true;
     }
 }

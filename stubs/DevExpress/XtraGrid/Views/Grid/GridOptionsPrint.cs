@@ -1,7 +1,6 @@
-// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+// Stand-in for DevExpress (a plain replacement over Windows Forms): what a printed grid view shows.
 namespace DevExpress.XtraGrid.Views.Grid
 {
-    /// <summary>What a grid view prints with its rows.</summary>
     public class GridOptionsPrint
     {
         public bool PrintHeader { get; set; } = true;

@@ -27,7 +27,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         /// <summary>The summaries shown in group rows.</summary>
-        public GridSummaryItemCollection GroupSummary { get; } = new GridSummaryItemCollection();
+        public GridGroupSummaryItemCollection GroupSummary { get; } = new GridGroupSummaryItemCollection();
 
         /// <summary>Sorting changes between BeginSort and EndSort are shown once, at EndSort.</summary>
         public void BeginSort()
@@ -84,7 +84,12 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public GridViewAppearances Appearance { get; } = new GridViewAppearances();
         public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
-        public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
+        public GridOptionsCustomization OptionsCustomization => optionsCustomization ?? (optionsCustomization = CreateOptionsCustomization());
+
+        private GridOptionsCustomization optionsCustomization;
+
+        /// <summary>The view's customization options (a banded view's are BandedGridOptionsCustomization).</summary>
+        protected virtual GridOptionsCustomization CreateOptionsCustomization() => new GridOptionsCustomization();
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
         public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
         public GridOptionsNavigation OptionsNavigation { get; } = new GridOptionsNavigation();
@@ -314,12 +319,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         /// <summary>Look of printed rows (kept as settings).</summary>
         public GridViewPrintAppearances AppearancePrint { get; } = new GridViewPrintAppearances();
-
-        /// <summary>What is printed with the rows (kept as settings).</summary>
-        public GridOptionsPrint OptionsPrint { get; } = new GridOptionsPrint();
-
-        /// <summary>The handle is a row of the bound list (the stand-in shows no group rows).</summary>
-        public bool IsDataRow(int rowHandle) => rowHandle >= 0 && rowHandle < DataRowCount;
         public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
         public int GroupRowHeight { get; set; } = -1;
 
@@ -763,5 +762,31 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             return System.Array.IndexOf(GetSelectedRows(), rowHandle) >= 0;
         }
+
+        /// <summary>Group rows have negative handles (the stand-in shows none).</summary>
+        public bool IsGroupRow(int rowHandle) => rowHandle < 0 && rowHandle != int.MinValue;
+
+        /// <summary>Whether the handle is a row of the bound list.</summary>
+        public bool IsDataRow(int rowHandle) => rowHandle >= 0 && rowHandle < RowCount;
+
+        /// <summary>Closes every group row (the stand-in shows none, so nothing changes).</summary>
+        public void CollapseAllGroups()
+        {
+        }
+
+        /// <summary>The appearances the view paints with now: its own.</summary>
+        public GridViewAppearances PaintAppearance => Appearance;
+
+        /// <summary>What the view prints.</summary>
+        public GridOptionsPrint OptionsPrint { get; } = new GridOptionsPrint();
+
+        /// <summary>The bands or columns changed: the table is laid out again.</summary>
+        public void LayoutChanged() => GridControl?.Table?.Invalidate();
+
+        /// <summary>The group summaries are computed again (the stand-in shows none): the table is drawn again.</summary>
+        public void UpdateGroupSummary() => GridControl?.Table?.Invalidate();
+
+        /// <summary>A data row's handle (0 .. rows-1) or a group row's (negative) with rows in it.</summary>
+        public bool IsValidRowHandle(int rowHandle) => IsDataRow(rowHandle) || GetChildRowCount(rowHandle) > 0;
     }
 }

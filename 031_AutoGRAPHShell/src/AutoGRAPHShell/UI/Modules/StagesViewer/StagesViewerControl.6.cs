@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using AGInterfaces;
 using AGInterfaces.UI;
 using AutoGRAPHShell.Modules.StagesViewer;
-using AutoGRAPHShell.UI.Modules.StagesViewer.StageCorrelation;
 using DevExpress.Data;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
@@ -65,7 +64,7 @@ namespace AutoGRAPHShell.UI.Modules.StagesViewer
         this.stagePosition.Set(source[dataSourceRowIndex].startFileID, source[dataSourceRowIndex].startDateTime);
       else
         this.stagePosition.Set(source[dataSourceRowIndex].endFileID, source[dataSourceRowIndex].endDateTime);
-      this.Shell.Viewer.SetCurrentEntry(this.stagePosition.FileId, this.stagePosition.DateTime, f);
+      ((AGInterfaces.UI.ModuleProviders.IViewerProvider)this.Shell.Viewer).SetCurrentEntry(this.stagePosition.FileId, this.stagePosition.DateTime, f);
     }
 
     private void UpdateButtonStates(object e, EventArgs f)
