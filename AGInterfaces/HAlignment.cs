@@ -20,6 +20,13 @@ namespace AGInterfaces
         typical = Default,
         leftAlign = Left,
         center = Center,
-        rightAlign = Right
+        rightAlign = Right,
+        Auto = Default,
+        LEFT = Left,
+        CENTER = Center,
+        RIGHT = Right,
+        auto = Default,
+        left = Left,
+        right = Right
     }
 }

@@ -18,5 +18,13 @@ namespace AGInterfaces
         public System.Collections.Generic.Dictionary<Guid, DevSwitchPrmStatusInfo> gfStatuses;
         /// <summary>The module that calculates the processed areas (it writes their binding files).</summary>
         public IProcessedAreaCalculation AreaCalculation;
+        /// <summary>The geofences the track is checked against.</summary>
+        public GeoFenceArrays geoFenceArrays = new GeoFenceArrays();
+        /// <summary>The elements the statuses' IDs name, by kind (null when the calculation had none).</summary>
+        public IElements Devices;
+        public IElements GeoFences;
+        public IElements Drivers;
+        public IElements Implements;
+        public IElements Tasks;
     }
 }

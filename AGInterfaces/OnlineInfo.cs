@@ -22,6 +22,18 @@ namespace AGInterfaces
         public Array[] final;
         public SortedDictionary<string, DevSwitchPrmStatusInfo> finalStatuses;
         public SourceInfo[] sourceInfoArray;
+        /// <summary>The route files the trips were drawn with (trips selector).</summary>
+        public SourceInfo[] routeInfoArray;
+        /// <summary>The calculation ran out of memory; the processed areas could not be calculated.</summary>
+        public bool outOfMemory;
+        public bool areaCalcError;
+
+        /// <summary>The data base module the data comes from, the kind of its source and when its data ends.</summary>
+        public Guid moduleGuid => dataBaseGuid;
+        public SourceType type => sourceType;
+        public DateTime EndDate => finalFields.LastDT;
+        /// <summary>The end of data that has none yet (still being received).</summary>
+        public static readonly DateTime EmptyDate = default(DateTime);
 
         /// <summary>
         /// Ranges of the additional values of the final parameters, keyed "name:AddValueType" (by

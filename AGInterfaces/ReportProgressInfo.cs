@@ -8,6 +8,10 @@ namespace AGInterfaces
     {
         public int stage;
         public int stagesCount = 1;
+        /// <summary>The shell of the module whose load reports (the progress is shown in its panel).</summary>
+        public object shellProvider;
+        /// <summary>What the calculation has finished so far.</summary>
+        public ReportOperations completed;
 
         /// <summary>
         /// Percent of the whole report when the current stage is at percent; e.g. stage 1 of 2 at

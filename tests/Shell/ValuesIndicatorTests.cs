@@ -44,26 +44,26 @@ namespace Tests.Shell
             selector.Setup(s => s.GetDevPrmsGroupInfoArray(It.IsAny<AGInterfaces.UI.IAutoGRAPHShell>(), DevPrmsType.ResultFirst, It.IsAny<ImagesSize>()))
                 .Returns(new DevPrmsGroupInfo[] { speed, ignition });
             selector.Setup(s => s.GetParams(It.IsAny<AGInterfaces.UI.IAutoGRAPHShell>(), It.IsAny<bool>(), It.IsAny<IDisposable>()))
-                .Returns(new SortedDictionary<string, object> { ["Speed/None"] = 88.0, ["Ignition/None"] = true });
+                .Returns(new SortedDictionary<string, object> { ["Speed." + AddValueType.None] = 88.0, ["Ignition." + AddValueType.None] = true });
             selector.Setup(s => s.GetStatuses(It.IsAny<AGInterfaces.UI.IAutoGRAPHShell>(), It.IsAny<bool>(), It.IsAny<IDisposable>()))
-                .Returns(new SortedDictionary<string, AGInterfaces.UI.DevSwitchPrmStatusInfo> { ["Ignition/None"] = new AGInterfaces.UI.DevSwitchPrmStatusInfo("On", 0, StatusesDefinedType.LocalStandardSet) });
+                .Returns(new SortedDictionary<string, AGInterfaces.UI.DevSwitchPrmStatusInfo> { ["Ignition." + AddValueType.None] = new AGInterfaces.UI.DevSwitchPrmStatusInfo("On", 0, StatusesDefinedType.LocalStandardSet) });
             added.LinkedModules = new AutoGRAPHShell.InstalledModule[]
             {
                 new AutoGRAPHShell.UI.Classes.InstalledModule("Trips", Guid.NewGuid(), selector.Object, added.ModuleInfo, null, null, added.Settings)
             };
             typeof(UserControl).GetMethod("OnLoad", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { EventArgs.Empty }); // the main window shows it
 
-            Invoke(panel, "SetFavoriteNames", (object)new[] { "Speed/None" }); // as the panel's settings keep them
+            Invoke(panel, "SetFavoriteNames", (object)new[] { "Speed/" + AddValueType.None }); // as the panel's settings keep them
             ((AGInterfaces.IViewer)added.Module).InvalidSources(added.ShellProvider, SourceChangeType.Devices, Guid.Empty);
 
             var tree = Field<DevExpress.XtraTreeList.TreeList>(panel, "treeList");
             var rows = ((System.Collections.IEnumerable)tree.DataSource).Cast<AGInterfaces.CustomTreeListNode>().ToDictionary(n => n.name ?? n.Description ?? "", n => n);
-            Assert.Equal("88 km/h", rows["Speed/None"].GetType().GetProperty("DisplayText").GetValue(rows["Speed/None"]));
-            Assert.Equal(440, rows["Speed/None"].GetType().GetProperty("Value").GetValue(rows["Speed/None"])); // 88 of 0..200 on the bar's 0..1000
-            Assert.Equal("On", rows["Ignition/None"].GetType().GetProperty("DisplayText").GetValue(rows["Ignition/None"]));
+            Assert.Equal("88 km/h", rows["Speed/" + AddValueType.None].GetType().GetProperty("DisplayText").GetValue(rows["Speed/" + AddValueType.None]));
+            Assert.Equal(440, rows["Speed/" + AddValueType.None].GetType().GetProperty("Value").GetValue(rows["Speed/" + AddValueType.None])); // 88 of 0..200 on the bar's 0..1000
+            Assert.Equal("On", rows["Ignition/" + AddValueType.None].GetType().GetProperty("DisplayText").GetValue(rows["Ignition/" + AddValueType.None]));
             // the favourite's editor in the flow panel: the leveled bar at that position, titled with the value's text
             var bar = Assert.IsType<AutoGRAPHShell.UI.Modules.ValuesIndicator.LeveledProgressBar>(
-                ((DevExpress.XtraLayout.LayoutControlItem)Field<DevExpress.XtraLayout.LayoutControlGroup>(panel, "flowGroup").Items.FindByName("Speed/None")).Control);
+                ((DevExpress.XtraLayout.LayoutControlItem)Field<DevExpress.XtraLayout.LayoutControlGroup>(panel, "flowGroup").Items.FindByName("Speed/" + AddValueType.None)).Control);
             Assert.Equal(440, bar.EditValue);
             Assert.Equal("88 km/h", bar.Text);
         }

@@ -57,7 +57,16 @@ namespace DevExpress.XtraBars
 
         /// <summary>The sub-item whose list holds this link; null in a bar or pop-up menu.</summary>
         public BarItem OwnerItem => Info?.Owner?.OwnerItem;
+
+        /// <summary>The menu the link was clicked in.</summary>
+        public object LinkedObject => Info?.Owner?.Holder;
         public string Caption => Item.Caption;
         public Image Glyph => Item.Glyph;
+
+        /// <summary>A link of the kind the item takes (button and check items: a BarBaseButtonItemLink).</summary>
+        internal static BarItemLink Create(BarItem item, bool beginGroup)
+        {
+            return item is BarBaseButtonItem || item is BarCheckItem ? new BarBaseButtonItemLink(item, beginGroup) : new BarItemLink(item, beginGroup);
+        }
     }
 }

@@ -50,6 +50,7 @@ namespace DevExpress.XtraBars
             BeforePopup?.Invoke(this, args);
             if (args.Cancel)
                 return;
+            LinksPersistInfo.Holder = this;
             Popup?.Invoke(this, EventArgs.Empty);
             strip?.Dispose();
             strip = new ContextMenuStrip();

@@ -6,7 +6,7 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraTab
 {
-    public class XtraTabControl : TabControl, System.ComponentModel.ISupportInitialize
+    public class XtraTabControl : TabControl, System.ComponentModel.ISupportInitialize, IXtraTab
     {
         public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
         /// <summary>The pictures the pages' tabs may show (an ImageCollection or an ImageList).</summary>
@@ -62,6 +62,32 @@ namespace DevExpress.XtraTab
             set { SelectedIndex = value; }
         }
 
+        /// <summary>Buttons of the header; PerformHeaderButtonClick raises CustomHeaderButtonClick for one.</summary>
+        public DevExpress.XtraTab.Buttons.CustomHeaderButtonCollection CustomHeaderButtons { get; } = new DevExpress.XtraTab.Buttons.CustomHeaderButtonCollection();
+
+        public event DevExpress.XtraTab.Buttons.CustomHeaderButtonEventHandler CustomHeaderButtonClick;
+
+        public void PerformHeaderButtonClick(DevExpress.XtraTab.Buttons.CustomHeaderButton button) => CustomHeaderButtonClick?.Invoke(this, new DevExpress.XtraTab.Buttons.CustomHeaderButtonEventArgs(button));
+
+        /// <summary>The page whose header is at the point, or the page shown when the point is over it.</summary>
+        public DevExpress.XtraTab.ViewInfo.XtraTabHitInfo CalcHitInfo(System.Drawing.Point point)
+        {
+            var info = new DevExpress.XtraTab.ViewInfo.XtraTabHitInfo { HitPoint = point };
+            for (int i = 0; i < TabCount; i++)
+                if (GetTabRect(i).Contains(point))
+                {
+                    info.HitTest = DevExpress.XtraTab.ViewInfo.XtraTabHitTest.PageHeader;
+                    info.Page = TabPages[i];
+                    return info;
+                }
+            if (SelectedTabPage != null && DisplayRectangle.Contains(point))
+            {
+                info.HitTest = DevExpress.XtraTab.ViewInfo.XtraTabHitTest.PageClient;
+                info.Page = SelectedTabPage;
+            }
+            return info;
+        }
+
         public event TabPageChangedEventHandler SelectedPageChanged;
         public event TabPageChangingEventHandler SelectedPageChanging;
 
@@ -93,6 +119,18 @@ namespace DevExpress.XtraTab
 
         public void EndInit()
         {
+        }
+
+        /// <summary>Where each page's header is drawn now.</summary>
+        DevExpress.XtraTab.ViewInfo.BaseTabControlViewInfo IXtraTab.ViewInfo
+        {
+            get
+            {
+                var headers = new DevExpress.XtraTab.ViewInfo.BaseTabHeaderViewInfo();
+                for (int i = 0; i < TabCount; i++)
+                    headers.AllPages.Add(new DevExpress.XtraTab.ViewInfo.BaseTabPageViewInfo { Bounds = GetTabRect(i) });
+                return new DevExpress.XtraTab.ViewInfo.BaseTabControlViewInfo(headers);
+            }
         }
     }
 }

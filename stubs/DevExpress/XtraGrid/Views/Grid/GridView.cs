@@ -27,7 +27,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         /// <summary>The summaries shown in group rows.</summary>
-        public GridSummaryItemCollection GroupSummary { get; } = new GridSummaryItemCollection();
+        public GridGroupSummaryItemCollection GroupSummary { get; } = new GridGroupSummaryItemCollection();
 
         /// <summary>Sorting changes between BeginSort and EndSort are shown once, at EndSort.</summary>
         public void BeginSort()
@@ -84,7 +84,12 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public GridViewAppearances Appearance { get; } = new GridViewAppearances();
         public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
-        public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
+        public GridOptionsCustomization OptionsCustomization => optionsCustomization ?? (optionsCustomization = CreateOptionsCustomization());
+
+        private GridOptionsCustomization optionsCustomization;
+
+        /// <summary>The view's customization options (a banded view's are BandedGridOptionsCustomization).</summary>
+        protected virtual GridOptionsCustomization CreateOptionsCustomization() => new GridOptionsCustomization();
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
         public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
         public GridOptionsNavigation OptionsNavigation { get; } = new GridOptionsNavigation();
@@ -570,15 +575,40 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridControl?.Table?.Invalidate();
         }
 
-        /// <summary>Raised for each cell about to be drawn; the colours a handler sets are the cell's.</summary>
+        /// <summary>
+        /// Raised for each cell about to be drawn; the colours and the text a handler sets are the cell's. What a handler
+        /// draws itself goes to a scratch surface (the stand-in's cells are drawn by the table).
+        /// </summary>
         public event DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventHandler CustomDrawCell;
+
+        private static readonly System.Drawing.Bitmap scratchSurface = new System.Drawing.Bitmap(1, 1);
 
         internal void RaiseCustomDrawCell(System.Windows.Forms.DataGridViewCellFormattingEventArgs e)
         {
             if (CustomDrawCell == null || e.RowIndex < 0)
                 return;
-            var args = new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs(e.RowIndex, new DevExpress.Utils.AppearanceObject());
-            CustomDrawCell(this, args);
+            GridColumn column = System.Linq.Enumerable.ElementAtOrDefault(
+                System.Linq.Enumerable.OrderBy(System.Linq.Enumerable.Where(Columns, c => c.Visible), c => c.VisibleIndex), e.ColumnIndex);
+            string text = e.Value as string;
+            System.Drawing.Graphics scratch;
+            lock (scratchSurface)
+                scratch = System.Drawing.Graphics.FromImage(scratchSurface);
+            // the cell's size as the column and row give it (a handler may paint into it)
+            var bounds = new System.Drawing.Rectangle(0, 0, System.Math.Max(1, column?.Width ?? 75), RowHeight > 0 ? RowHeight : 20);
+            var args = new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs(e.RowIndex, column, scratch, bounds, text);
+            try
+            {
+                CustomDrawCell(this, args);
+            }
+            finally
+            {
+                scratch.Dispose();
+            }
+            if (args.DisplayText != text)
+            {
+                e.Value = args.DisplayText;
+                e.FormattingApplied = true;
+            }
             if (!args.Appearance.BackColor.IsEmpty)
                 e.CellStyle.BackColor = args.Appearance.BackColor;
             if (!args.Appearance.ForeColor.IsEmpty)
@@ -734,5 +764,31 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             return System.Array.IndexOf(GetSelectedRows(), rowHandle) >= 0;
         }
+
+        /// <summary>Group rows have negative handles (the stand-in shows none).</summary>
+        public bool IsGroupRow(int rowHandle) => rowHandle < 0 && rowHandle != int.MinValue;
+
+        /// <summary>Whether the handle is a row of the bound list.</summary>
+        public bool IsDataRow(int rowHandle) => rowHandle >= 0 && rowHandle < RowCount;
+
+        /// <summary>Closes every group row (the stand-in shows none, so nothing changes).</summary>
+        public void CollapseAllGroups()
+        {
+        }
+
+        /// <summary>The appearances the view paints with now: its own.</summary>
+        public GridViewAppearances PaintAppearance => Appearance;
+
+        /// <summary>What the view prints.</summary>
+        public GridOptionsPrint OptionsPrint { get; } = new GridOptionsPrint();
+
+        /// <summary>The bands or columns changed: the table is laid out again.</summary>
+        public void LayoutChanged() => GridControl?.Table?.Invalidate();
+
+        /// <summary>The group summaries are computed again (the stand-in shows none): the table is drawn again.</summary>
+        public void UpdateGroupSummary() => GridControl?.Table?.Invalidate();
+
+        /// <summary>A data row's handle (0 .. rows-1) or a group row's (negative) with rows in it.</summary>
+        public bool IsValidRowHandle(int rowHandle) => IsDataRow(rowHandle) || GetChildRowCount(rowHandle) > 0;
     }
 }

@@ -7,10 +7,6 @@ using System.Windows.Forms;
 using AGInterfaces;
 using AGInterfaces.Classes;
 using AutoGRAPHShell.UI.Classes;
-using AutoGRAPHShell.UI.Modules.DeviceDataHandler.AbstractUI;
-using AutoGRAPHShell.UI.Modules.DeviceDataHandler.Data;
-using AutoGRAPHShell.UI.Modules.DeviceDataHandler.DeviceProperties;
-using AutoGRAPHShell.UI.Modules.StagesViewer.Computing;
 using AutoGRAPHShell.UI.StartForm;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
@@ -46,7 +42,7 @@ namespace AutoGRAPHShell.UI.Modules.StagesViewer
                 return ExtensionKind.NO_FILTER;
             }
 
-            DevSwitchPrmStatusInfo[] statList = null;
+            AGInterfaces.DevSwitchPrmStatusInfo[] statList = null;
 
             IElements statesSource = null;
             var hasStates = false;

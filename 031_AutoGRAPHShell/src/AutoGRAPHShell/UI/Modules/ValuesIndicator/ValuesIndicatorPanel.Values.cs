@@ -85,12 +85,15 @@ namespace AutoGRAPHShell.UI.Modules.ValuesIndicator
 
                 SortedDictionary<string, object> prms = stage ? stageParams : currentParams;
                 IDictionary statuses = stage ? stageStatuses : currentStatuses; // the online info's statuses or the viewer's (the UI kind)
+                // the node is named "parameter/kind", the trips selector keys its values "parameter.kind"
+                int kindAt = node.name.LastIndexOf('/');
+                string key = kindAt < 0 ? node.name : node.name.Substring(0, kindAt) + "." + node.name.Substring(kindAt + 1);
                 object value = null;
                 if (prms != null)
                 {
-                    prms.TryGetValue(node.name, out value);
+                    prms.TryGetValue(key, out value);
                 }
-                node.SetValue(value, statuses != null ? statuses[node.name] as AGInterfaces.DevSwitchPrmStatusInfo : null);
+                node.SetValue(value, statuses != null ? statuses[key] as AGInterfaces.DevSwitchPrmStatusInfo : null);
                 this.UpdateFlowControl(node);
             }
 
