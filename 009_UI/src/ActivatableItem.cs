@@ -17,6 +17,12 @@ internal abstract class ActivatableItem : DirectoryCollection, IReadyState
         }
     }
 
+    /// <summary>Whether the item is ready (its server signs in); IsActive2 under the name IReadyState gives it.</summary>
+    public bool IsReady => this.IsActive2;
+
+    /// <summary>Whether the item matches the explorer's filter: a ready one.</summary>
+    public bool IsMatch => this.IsReady;
+
     /// <summary>Initializes a new instance of the <see cref="ActivatableItem"/> class.</summary>
     /// <param name="type">The data type that indicates what sort of items it kept in the tree view.</param>
     protected ActivatableItem(System.Type type) : base(type)

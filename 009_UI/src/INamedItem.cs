@@ -5,4 +5,5 @@ internal interface INamedItem : System.ComponentModel.INotifyPropertyChanged
 {
     string Name { get; set; }
     string UniqueName { get; }
+    RennoNo.UI.Module.Loading.LoadingTask.LogFileType LogFileType { get; }
 }

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Threading;
 using System.Windows.Forms;
 using RennoNo.UI.Module;
+using RennoNo.UI.Module.Form.ExplorerItems;
 using ServerProtocol.Structure;
 
 /// <summary>
@@ -17,6 +18,10 @@ class ServerUserCollection : ServerNodeBase, IServerWithUsers
     public ServerWithUsers Server { get; }
 
     protected BindingList<DeviceCollection> Entries { get => _Entries; }
+
+    /// <summary>The server's accounts (those activated and deactivated together).</summary>
+    public System.Collections.Generic.IEnumerable<DeviceCollection> Content => Entries;
+    public System.Collections.Generic.IEnumerable<DeviceCollection> ContentCheckable => Entries;
 
     public override AGInterfaces.UI.IAutoGRAPHShell Shell
     {

@@ -9,6 +9,7 @@ using RennoNo.UI.Module;
 using RennoNo.UI.Module.Form.ExplorerItems;
 using ServerProtocol.Structure;
 using ServerProtocol.Structure.Version3;
+using ServerProtocol.Universal;
 
 #endregion
 

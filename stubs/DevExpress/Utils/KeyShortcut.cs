@@ -11,5 +11,7 @@ namespace DevExpress.Utils
         }
 
         public Keys Key { get; }
+
+        public static KeyShortcut Empty { get; } = new KeyShortcut(Keys.None);
     }
 }

@@ -51,5 +51,32 @@ namespace DevExpress.Utils
         {
             images.Add(new KeyValuePair<string, SvgImage>(name, image));
         }
+
+        /// <summary>Adds a picture without a name (kept as a blank vector image).</summary>
+        public void Add(System.Drawing.Image image)
+        {
+            Add(null, new SvgImage(string.Empty));
+        }
+
+        /// <summary>Adds the vector image the resource class holds under the resource name.</summary>
+        public void Add(string name, string resourceName, System.Type resourceType)
+        {
+            var manager = new System.Resources.ResourceManager(resourceType);
+            object value = null;
+            try
+            {
+                value = manager.GetObject(resourceName);
+            }
+            catch (System.Resources.MissingManifestResourceException)
+            {
+            }
+            Add(name, value as SvgImage ?? new SvgImage(string.Empty));
+        }
+
+        /// <summary>The image of the name as a picture (blank, as by index); null when there is none.</summary>
+        public System.Drawing.Image GetImage(string name, DevExpress.Utils.Design.ISvgPaletteProvider palette, System.Drawing.Size? size)
+        {
+            return GetImage(images.FindIndex(pair => pair.Key == name), palette, size);
+        }
     }
 }

@@ -7,6 +7,8 @@ namespace DevExpress.XtraEditors
 {
     public class ListBoxControl : ListBox, ISupportInitialize
     {
+        public IStyleController StyleController { get; set; }
+
         private BorderStyles borderStyle;
 
         /// <summary>NoBorder draws no frame; the other styles a single line.</summary>

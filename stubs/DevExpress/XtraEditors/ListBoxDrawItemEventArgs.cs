@@ -19,5 +19,14 @@ namespace DevExpress.XtraEditors
         public Rectangle Bounds { get; }
         public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
         public bool Handled { get; set; }
+
+        /// <summary>Where the item is drawn.</summary>
+        public Graphics Graphics { get; set; }
+
+        /// <summary>Draws the item as the list would (its text).</summary>
+        public void DefaultDraw()
+        {
+            Graphics?.DrawString(System.Convert.ToString(Item), System.Drawing.SystemFonts.DefaultFont, System.Drawing.SystemBrushes.ControlText, Bounds);
+        }
     }
 }

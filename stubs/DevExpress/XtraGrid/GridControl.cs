@@ -22,6 +22,12 @@ namespace DevExpress.XtraGrid
         /// <summary>The detail levels (master-detail); the stand-in grid shows no detail rows.</summary>
         public GridLevelTree LevelTree { get; } = new GridLevelTree();
 
+        /// <summary>A key the grid's table takes (raised before the grid handles it).</summary>
+        public event KeyEventHandler ProcessGridKey;
+
+        /// <summary>Whether the grid (its table) has the focus.</summary>
+        public bool IsFocused => ContainsFocus;
+
         /// <summary>Changes between BeginUpdate and EndUpdate are drawn once, at EndUpdate.</summary>
         public void BeginUpdate()
         {
@@ -57,6 +63,7 @@ namespace DevExpress.XtraGrid
             };
             table.DoubleClick += (s, e) => (MainView as GridView)?.RaiseDoubleClick(e);
             table.KeyDown += (s, e) => (MainView as GridView)?.RaiseKeyDown(e);
+            table.KeyDown += (s, e) => ProcessGridKey?.Invoke(this, e);
             table.KeyPress += (s, e) =>
             {
                 EditorKeyPress?.Invoke(this, e);

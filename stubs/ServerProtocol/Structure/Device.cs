@@ -16,5 +16,8 @@ namespace ServerProtocol.Structure
 
         /// <summary>The device's password (for servers that ask one; null otherwise).</summary>
         public string Password { get; set; }
+
+        /// <summary>The device's billing state on the server (the stand-in server bills nothing).</summary>
+        public BillingState BillingState { get; set; }
     }
 }

@@ -6,6 +6,12 @@ namespace ServerProtocol.Structure
         NotLoaded,
         Partial,
         Loaded,
-        Larger
+        Larger,
+        // the names the module's explorer gives the states: none here, same, differing (larger), smaller
+        Default = NotLoaded,
+        Off = NotLoaded,
+        Same = Loaded,
+        Write = Larger,
+        Smallest = Partial
     }
 }

@@ -45,6 +45,10 @@ namespace ServerProtocol.Structure
             {
                 case RequestFileType.Log: return new[] { FileType.Log.ToFileExtension() };
                 case RequestFileType.Tacho: return new[] { FileType.Tacho.ToFileExtension() };
+                // a device's files split by kind: its valid data, its settings, its faulty files (the stand-in keeps none)
+                case RequestFileType.Valid: return new[] { FileType.BinaryEvs.ToFileExtension(), FileType.Journal.ToFileExtension() };
+                case RequestFileType.Config: return new[] { FileType.CalibrationFactors.ToFileExtension(), FileType.StatusFile.ToFileExtension() };
+                case RequestFileType.Error: return new string[0];
                 default: return new[] { FileType.BinaryEvs.ToFileExtension(), FileType.Journal.ToFileExtension(), FileType.CalibrationFactors.ToFileExtension(), FileType.StatusFile.ToFileExtension() };
             }
         }

@@ -15,7 +15,8 @@ namespace ServerProtocol.Structure
         Address = 2,
         NameInDirectory = 4,
         UserExists = 8,
-        ServerNameMissMatch = 16,
-        ServerAddressMissMatch = 32
+        // a server list's name and address conflicts are the server form's Name and Address
+        ServerNameMissMatch = Name,
+        ServerAddressMissMatch = Address
     }
 }

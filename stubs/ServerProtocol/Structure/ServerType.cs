@@ -11,6 +11,10 @@ namespace ServerProtocol.Structure
         /// <summary>The names the module asks the kinds under (servers with users are the version 4 and 5 ones).</summary>
         Server3 = Version3,
         DeviceListener = Version4,
-        QueueService = Version5
+        QueueService = Version5,
+        /// <summary>The names the module's server form gives the kinds.</summary>
+        Udp3 = Version3,
+        Udp4 = Version4,
+        ZeroPort = Version5
     }
 }

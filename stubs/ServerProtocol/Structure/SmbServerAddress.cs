@@ -3,6 +3,10 @@ namespace ServerProtocol.Structure
 {
     public class SmbServerAddress : IServerAddress
     {
+        public SmbServerAddress()
+        {
+        }
+
         public SmbServerAddress(string path)
         {
             Path = path;

@@ -12,6 +12,8 @@ namespace ServerProtocol.Structure
 
         public IUserCredentials UserCredentials { get; set; }
 
+        public object Clone() => CloneUser();
+
         public User CloneUser()
         {
             return (User)MemberwiseClone();

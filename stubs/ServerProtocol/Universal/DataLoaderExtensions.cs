@@ -7,6 +7,12 @@ namespace ServerProtocol.Universal
 {
     public static class DataLoaderExtensions
     {
+        /// <summary>All the devices' files of the kind the server keeps, one array a device.</summary>
+        public static IEnumerable<BinaryFile[]> GetFiles(this IDataLoader dataLoader, RequestType type, RequestFileType fileType, IEnumerable<Device> devices, ManualResetEventSlim resetEvent)
+        {
+            return dataLoader.GetFiles(type, fileType, System.Linq.Enumerable.Select(devices, d => (Requests.IDeviceRequest)new Requests.FilesRequestForPeriod(d.SerialNumber, d.Password, System.DateTime.MinValue, System.DateTime.MaxValue)), resetEvent);
+        }
+
         /// <summary>The signed-in user's devices, in batches; stops when the event is set.</summary>
         public static IEnumerable<Device[]> GetDevices(this IDataLoader dataLoader, ManualResetEventSlim cancel)
         {

@@ -7,6 +7,9 @@ namespace DevExpress.XtraEditors.Controls
     /// <summary>A button of a button editor: kind and caption.</summary>
     public class EditorButton
     {
+        /// <summary>The keys that press the button.</summary>
+        public DevExpress.Utils.KeyShortcut Shortcut { get; set; }
+
         public EditorButton()
         {
         }

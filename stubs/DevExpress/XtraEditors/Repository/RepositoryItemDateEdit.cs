@@ -3,6 +3,9 @@ namespace DevExpress.XtraEditors.Repository
 {
     public class RepositoryItemDateEdit : RepositoryItemPopupBase
     {
+        /// <summary>The date shown as no date.</summary>
+        public object NullDate { get; set; }
+
         public RepositoryItemTimeEdit CalendarTimeProperties { get; } = new RepositoryItemTimeEdit();
         public DevExpress.Utils.DefaultBoolean CalendarTimeEditing { get; set; }
         public bool ShowToday { get; set; } = true;

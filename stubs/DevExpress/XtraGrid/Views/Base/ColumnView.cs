@@ -52,6 +52,15 @@ namespace DevExpress.XtraGrid.Views.Base
             foreach (System.ComponentModel.PropertyDescriptor field in fields)
                 Columns.Add(new GridColumn { FieldName = field.Name, Caption = field.DisplayName, Name = "col" + field.Name, Visible = true, VisibleIndex = index++ });
         }
+        /// <summary>How many rows the view shows.</summary>
+        public int RowCount => (GridControl?.DataList)?.Count ?? 0;
+
+        /// <summary>The handle of the row of the bound list's index (rows are shown in the list's order).</summary>
+        public virtual int GetRowHandle(int listSourceRowIndex) => listSourceRowIndex;
+
+        /// <summary>Shows the bound list's rows again.</summary>
+        public void RefreshData() => GridControl?.RefreshDataSource();
+
         /// <summary>Handle of the focused row; -1 when no row is focused.</summary>
         public abstract int FocusedRowHandle { get; set; }
 

@@ -21,5 +21,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public AppearanceObject Appearance { get; } = new AppearanceObject();
 
         public bool Handled { get; set; }
+
+        public System.Drawing.Rectangle Bounds { get; set; }
+
+        public System.Drawing.Graphics Graphics { get; set; }
     }
 }

@@ -5,5 +5,10 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class FooterCellInfoArgs
     {
         public string DisplayText { get; set; }
+
+        public DevExpress.XtraGrid.Columns.GridColumn Column { get; set; }
+
+        /// <summary>The summary value the cell shows.</summary>
+        public object Value { get; set; }
     }
 }

@@ -4,6 +4,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridOptionsView
     {
         public bool RowAutoHeight { get; set; }
+        public bool AllowGlyphSkinning { get; set; }
         public DevExpress.XtraGrid.Views.Base.GridAnimationType AnimationType { get; set; }
         /// <summary>When the cells show their editors' buttons.</summary>
         public DevExpress.XtraGrid.Views.Base.ShowButtonModeEnum ShowButtonMode { get; set; }

@@ -251,7 +251,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         internal void RaisePopupMenuShowing(Point point)
         {
-            PopupMenuShowing?.Invoke(this, new PopupMenuShowingEventArgs(point));
+            PopupMenuShowing?.Invoke(this, new PopupMenuShowingEventArgs(point) { HitInfo = GridControl?.CalcHitInfo(point) ?? new DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo() });
         }
 
         /// <summary>Shows the row's cells again from its bound object.</summary>
@@ -322,6 +322,25 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         /// <summary>Raised when a mouse button is pressed over the grid.</summary>
         public event MouseEventHandler MouseDown;
+
+#pragma warning disable 67 // the stand-in's table scrolls by itself; the wheel is not handed to the view
+        public event MouseEventHandler MouseWheel;
+#pragma warning restore 67
+
+        /// <summary>The pictures of the rows and headers.</summary>
+        public object Images { get; set; }
+
+        /// <summary>Shows only the rows holding the text (the find panel's filter).</summary>
+        public void ApplyFindFilter(string text) => FindFilterText = text ?? string.Empty;
+
+        /// <summary>Shows the rows ungrouped.</summary>
+        public void ClearGrouping() => GroupCount = 0;
+
+        /// <summary>Whether the handle is the filter row's (the stand-in shows none).</summary>
+        public bool IsFilterRow(int rowHandle) => false;
+
+        /// <summary>Whether the view is the grid's shown one and the grid has the focus.</summary>
+        public bool IsFocusedView => GridControl != null && GridControl.MainView == this && GridControl.ContainsFocus;
 
         internal void RaiseMouseDown(MouseEventArgs e)
         {
@@ -504,7 +523,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public event EventHandler DoubleClick;
 
-        public int RowCount => (GridControl?.DataList)?.Count ?? 0;
 
         /// <summary>The bound object of the row, or null for a handle that is no row.</summary>
         public override object GetRow(int rowHandle)

@@ -5,6 +5,7 @@ namespace DevExpress.XtraGrid.Views.WinExplorer
     {
         Default,
         AroundItem,
-        AroundImage
+        AroundImage,
+        ItemBounds
     }
 }

@@ -12,7 +12,7 @@ using DevExpress.XtraGrid.Views.WinExplorer.ViewInfo;
 
 namespace DevExpress.XtraGrid.Views.WinExplorer
 {
-    public class WinExplorerView : BaseView
+    public class WinExplorerView : ColumnView
     {
         private bool hooked;
 
@@ -23,20 +23,65 @@ namespace DevExpress.XtraGrid.Views.WinExplorer
 
         public WinExplorerViewOptionsView OptionsView { get; } = new WinExplorerViewOptionsView();
         public WinExplorerViewOptionsViewStyles OptionsViewStyles { get; } = new WinExplorerViewOptionsViewStyles();
-        public DataController DataController { get; }
+        public new DataController DataController { get; }
+        public WinExplorerViewColumns ColumnSet { get; } = new WinExplorerViewColumns();
+        public WinExplorerViewOptionsBehavior OptionsBehavior { get; } = new WinExplorerViewOptionsBehavior();
+        public DevExpress.XtraGrid.Views.Grid.GridOptionsNavigation OptionsNavigation { get; } = new DevExpress.XtraGrid.Views.Grid.GridOptionsNavigation();
+        public WinExplorerViewOptionsSelection OptionsSelection { get; } = new WinExplorerViewOptionsSelection();
+        public DevExpress.XtraGrid.Columns.GridColumnSortInfoCollection SortInfo { get; } = new DevExpress.XtraGrid.Columns.GridColumnSortInfoCollection();
+        public object ExtraLargeImages { get; set; }
+        public object LargeImages { get; set; }
+        public object MediumImages { get; set; }
+        public object SmallImages { get; set; }
+
+#pragma warning disable 67 // raised by the real view's own painting and mouse handling, which the stand-in does not have
+        public event DevExpress.Data.SelectionChangedEventHandler SelectionChanged;
+        public event CustomDrawEventHandler CustomDrawEmptyForeground;
+        public event CustomColumnSortEventHandler CustomColumnSort;
+        public event CustomColumnDataEventHandler CustomUnboundColumnData;
+        public event MouseEventHandler MouseUp;
+        public event MouseEventHandler MouseWheel;
+#pragma warning restore 67
+
+        public override int FocusedRowHandle
+        {
+            get => GridControl?.FocusedRowIndex ?? -1;
+            set { if (GridControl != null) GridControl.FocusedRowIndex = value; }
+        }
+
+        public override int GetVisibleIndex(int rowHandle) => rowHandle;
+
+        public override int GetVisibleRowHandle(int visibleIndex) => visibleIndex;
+
+        public override void SelectRow(int rowHandle)
+        {
+            var table = GridControl?.Table;
+            if (table != null && rowHandle >= 0 && rowHandle < table.Rows.Count)
+                table.Rows[rowHandle].Selected = true;
+        }
+
+        public override void ClearSelection() => GridControl?.Table.ClearSelection();
+
+        public override void DeleteRow(int rowHandle)
+        {
+            var list = GridControl?.DataSource as IList;
+            if (list != null && rowHandle >= 0 && rowHandle < list.Count)
+                list.RemoveAt(rowHandle);
+            GridControl?.RefreshDataSource();
+        }
 
         public event WinExplorerViewCustomDrawItemEventHandler CustomDrawItem;
 
         /// <summary>Raised with the mouse position (DXMouseEventArgs) on a double click in the view.</summary>
         public event EventHandler DoubleClick;
 
-        public object GetRow(int rowHandle)
+        public override object GetRow(int rowHandle)
         {
             return DataController.GetRow(rowHandle);
         }
 
         /// <summary>Handles of the selected items, in order.</summary>
-        public int[] GetSelectedRows()
+        public override int[] GetSelectedRows()
         {
             var table = GridControl?.Table;
             if (table == null)

@@ -4,5 +4,7 @@ namespace DevExpress.XtraGrid.Views.WinExplorer
     public class WinExplorerViewOptionsView
     {
         public WinExplorerViewStyle Style { get; set; }
+        public DevExpress.XtraGrid.WinExplorer.ItemHoverBordersShowMode ItemHoverBordersShowMode { get; set; }
+        public bool ShowViewCaption { get; set; }
     }
 }

@@ -7,5 +7,6 @@ namespace DevExpress.XtraGrid.Views.WinExplorer
     {
         public Size ImageSize { get; set; } = new Size(32, 32);
         public SelectionDrawMode SelectionDrawMode { get; set; }
+        public int ItemWidth { get; set; }
     }
 }

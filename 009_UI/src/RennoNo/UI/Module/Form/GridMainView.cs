@@ -6,6 +6,7 @@ namespace RennoNo.UI.Module.Form
 	public enum GridMainView
 	{
 		WinExplorerView,
-		GridView
+		GridView,
+		WinExplorer = WinExplorerView
 	}
 }

@@ -27,5 +27,8 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         }
 
         public BaseEditViewInfo ViewInfo { get; }
+
+        /// <summary>The row the cell is in (its bound object set by the view that shows it).</summary>
+        public GridRowInfo RowInfo { get; set; }
     }
 }

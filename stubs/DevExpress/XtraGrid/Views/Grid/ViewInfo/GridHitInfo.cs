@@ -18,6 +18,9 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         /// <summary>The point is on a column header.</summary>
         public bool InColumn { get; set; }
 
+        /// <summary>The point the hit was looked for at.</summary>
+        public System.Drawing.Point HitPoint { get; set; }
+
         /// <summary>The column under the point (header or cell); null when none.</summary>
         public DevExpress.XtraGrid.Columns.GridColumn Column { get; set; }
     }

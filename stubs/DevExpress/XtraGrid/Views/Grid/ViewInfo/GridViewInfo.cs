@@ -39,7 +39,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
             int columnIndex = shown.IndexOf(column);
             if (table == null || rowHandle < 0 || rowHandle >= table.Rows.Count || columnIndex < 0 || columnIndex >= table.Columns.Count)
                 return null;
-            return new GridCellInfo(column, rowHandle, table.GetCellDisplayRectangle(columnIndex, rowHandle, false));
+            return new GridCellInfo(column, rowHandle, table.GetCellDisplayRectangle(columnIndex, rowHandle, false)) { RowInfo = new GridRowInfo(rowHandle, view.GetRow(rowHandle)) };
         }
     }
 }

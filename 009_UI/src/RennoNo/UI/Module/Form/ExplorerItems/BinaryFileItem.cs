@@ -35,6 +35,16 @@ namespace RennoNo.UI.Module.Form.ExplorerItems
         /// </summary>
         public string UniqueName => this.Name;
 
+        /// <summary>A device file is one of the device's list of all files.</summary>
+        public RennoNo.UI.Module.Loading.LoadingTask.LogFileType LogFileType => RennoNo.UI.Module.Loading.LoadingTask.LogFileType.Bin;
+
+        /// <summary>The kind of request the file is loaded by.</summary>
+        public ServerProtocol.RequestFileType RequestFileType => this.Type.ToRequestFileType();
+
+        /// <summary>The request for the part of the file not here yet (from the local size on).</summary>
+        public ServerProtocol.Universal.Requests.FileRequest LocalRequest() =>
+            new ServerProtocol.Universal.Requests.FileRequest(this.Date, this.SizeOnClient, Math.Max(0, this.SizeOnServer - this.SizeOnClient));
+
         public FileType Type
         {
             get => this.BinaryFile.Type;

@@ -7,6 +7,7 @@ namespace RennoNo.UI.Module.Form.ExplorerItems
 	{
 		NotLoaded,
 		Loading,
-		Loaded
+		Loaded,
+		ContentsLoading = Loading
 	}
 }

@@ -12,6 +12,7 @@ namespace RennoNo.UI.Module.Form.Settings
     using DevExpress.XtraGrid;
     using DevExpress.XtraGrid.Views.Base;
     using DevExpress.XtraGrid.Views.WinExplorer;
+    using RennoNo.UI.Module.Form.ExplorerItems;
 
     public sealed partial class ExplorerForm : ModuleControl
     {

@@ -4,7 +4,6 @@ using RennoNo.UI.Module.Form.ExplorerItems;
 using RennoNo.UI.Module.Loading;
 using RennoNo.UI.Module.Loading.LoadingTask;
 using DevExpress.Utils;
-using DevExpress.Utils.Layout;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
@@ -23,7 +22,6 @@ using RennoNo.UI.Controls;
 using RennoNo.UI.Properties;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraGrid.Views.Layout;
 
 namespace RennoNo.UI.Module.Form.Settings
 {
@@ -330,7 +328,7 @@ namespace RennoNo.UI.Module.Form.Settings
         {
             if (taskProvider != null) {
                 taskProvider.FileLoadingProgress -= OnFileLoadingProgress;
-                taskProvider.FileLoaded -= OnFileLoaded; 
+                taskProvider.FileLoaded -= FileLoadingTaskProvider_FileLoaded; 
             }
 
             if (serverDeviceProvider != null) {

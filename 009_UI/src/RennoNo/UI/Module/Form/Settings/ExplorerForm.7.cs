@@ -11,7 +11,12 @@ namespace RennoNo.UI.Module.Form.Settings
         {
             First,
             Second,
-            Third
+            Third,
+            // the names the explorer's parts give the modes: the files' columns, the devices', or only the shared ones
+            Default = First,
+            None = First,
+            Files = Second,
+            Devices = Third
         }
     }
 }

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using AGInterfaces.Extenders;
 using RennoNo.UI.Module.Form.ExplorerItems;
 using DevExpress.Utils;
+using ImageCollection = DevExpress.Utils.ImageCollection;
 using DevExpress.Utils.Drawing;
 using DevExpress.Utils.Svg;
 using DevExpress.XtraGrid.Localization;

@@ -7,6 +7,7 @@ using RennoNo.UI.Module.Loading;
 using RennoNo.UI.Properties;
 using AGInterfaces;
 using AGInterfaces.UI;
+using IAutoGRAPHShell = AGInterfaces.UI.IAutoGRAPHShell;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;

@@ -1,0 +1,25 @@
+namespace RennoNo.UI.Module.Form.ExplorerItems
+{
+    /// <summary>
+    /// What the scheme knows of a device the explorer lists: its name, its group's path and its registration number
+    /// (the element's identifier).
+    /// </summary>
+    public class ExplorerItemState
+    {
+        public ExplorerItemState(string name, string groupName, string regNumber)
+        {
+            czm = name;
+            czn = groupName;
+            czo = regNumber;
+        }
+
+        /// <summary>The device's name in the scheme.</summary>
+        public string czm { get; }
+
+        /// <summary>The path of the device's group.</summary>
+        public string czn { get; }
+
+        /// <summary>The device's registration number.</summary>
+        public string czo { get; }
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+namespace DevExpress.XtraGrid.Views.WinExplorer
+{
+    public enum IconItemSelectionMode
+    {
+        Default,
+        Click,
+        Press
+    }
+}
