@@ -8,6 +8,7 @@ namespace DevExpress.Utils
     {
         private readonly ImageList list = new ImageList { ColorDepth = ColorDepth.Depth32Bit };
         private ImageCollectionStreamer stream;
+        private Images images;
 
         public ImageCollection() { }
 
@@ -16,7 +17,7 @@ namespace DevExpress.Utils
             container?.Add(this);
         }
 
-        public ImageList.ImageCollection Images => list.Images;
+        public Images Images => images ?? (images = new Images(list));
 
         /// <summary>Size every image is shown at.</summary>
         public System.Drawing.Size ImageSize
@@ -35,33 +36,33 @@ namespace DevExpress.Utils
         /// <summary>Puts a gallery image at the index under its id (the name is the gallery's own).</summary>
         public void InsertGalleryImage(string name, string id, System.Drawing.Image image, int index)
         {
-            if (index < 0 || index > list.Images.Count)
-                index = list.Images.Count;
+            if (index < 0 || index > Images.Count)
+                index = Images.Count;
             var images = new System.Collections.Generic.List<System.Tuple<string, System.Drawing.Image>>();
-            for (int i = 0; i < list.Images.Count; i++)
-                images.Add(System.Tuple.Create(list.Images.Keys[i], list.Images[i]));
+            for (int i = 0; i < Images.Count; i++)
+                images.Add(System.Tuple.Create(Images.Keys[i], Images[i]));
             images.Insert(index, System.Tuple.Create(id, image));
-            list.Images.Clear();
+            Images.Clear();
             foreach (var entry in images)
-                list.Images.Add(entry.Item1, entry.Item2);
+                Images.Add(entry.Item1, entry.Item2);
         }
 
         /// <summary>Removes all the images.</summary>
         public void Clear()
         {
-            list.Images.Clear();
+            Images.Clear();
         }
 
         /// <summary>Adds the image without a key.</summary>
         public void AddImage(System.Drawing.Image image)
         {
-            list.Images.Add(image);
+            Images.Add(image);
         }
 
         /// <summary>Adds the image under the key (Images.Keys holds the keys in order).</summary>
         public void AddImage(System.Drawing.Image image, string key)
         {
-            list.Images.Add(key, image);
+            Images.Add(key, image);
         }
 
         /// <summary>Setting the stream replaces the images with the ones it holds.</summary>
@@ -71,14 +72,14 @@ namespace DevExpress.Utils
             set
             {
                 stream = value;
-                list.Images.Clear();
+                Images.Clear();
                 if (value == null)
                     return;
                 var images = value.GetImages();
                 if (images.Count > 0)
                     list.ImageSize = images[0].Size;
                 foreach (var image in images)
-                    list.Images.Add(image);
+                    Images.Add(image);
             }
         }
 
@@ -88,12 +89,12 @@ namespace DevExpress.Utils
             if (image == null)
                 return;
             var images = new System.Collections.Generic.List<System.Tuple<string, System.Drawing.Image>>();
-            for (int i = 0; i < list.Images.Count; i++)
-                images.Add(System.Tuple.Create(list.Images.Keys[i], list.Images[i]));
+            for (int i = 0; i < Images.Count; i++)
+                images.Add(System.Tuple.Create(Images.Keys[i], Images[i]));
             images.Insert(System.Math.Max(0, System.Math.Min(images.Count, index)), System.Tuple.Create(key, image));
-            list.Images.Clear();
+            Images.Clear();
             foreach (var item in images)
-                list.Images.Add(item.Item1 ?? string.Empty, item.Item2);
+                Images.Add(item.Item1 ?? string.Empty, item.Item2);
         }
 
         void ISupportInitialize.BeginInit() { }

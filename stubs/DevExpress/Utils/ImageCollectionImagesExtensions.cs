@@ -7,13 +7,13 @@ namespace DevExpress.Utils
 {
     public static class ImageCollectionImagesExtensions
     {
-        public static void Add(this ImageList.ImageCollection images, Image image, string name)
+        public static void Add(this Images images, Image image, string name)
         {
             images.Add(name, image);
         }
 
         /// <summary>The images in their order.</summary>
-        public static Image[] ToArray(this ImageList.ImageCollection images)
+        public static Image[] ToArray(this Images images)
         {
             Image[] result = new Image[images.Count];
             for (int i = 0; i < result.Length; i++)

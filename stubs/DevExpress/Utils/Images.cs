@@ -1,49 +1,78 @@
 // Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+// The images of an image collection, over the collection's WinForms ImageList. The pictures added are kept as given
+// (the ImageList hands out copies), so an image read from the collection is found in it again (IndexOf).
+using System.Collections;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Drawing;
+using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {
-    /// <summary>Images kept in order, each under its name.</summary>
-    public class Images
+    public class Images : IEnumerable
     {
-        private readonly List<string> keys = new List<string>();
-        private readonly List<Image> images = new List<Image>();
+        private readonly ImageList list;
+        private readonly List<Image> added = new List<Image>();
 
-        /// <summary>The names, in the order the images were added.</summary>
-        public IList<string> Keys => keys.AsReadOnly();
-
-        public int Count => images.Count;
-
-        public Image this[int index] => images[index];
-
-        /// <summary>The image under the name, or null.</summary>
-        public Image this[string name]
+        internal Images(ImageList list)
         {
-            get
-            {
-                int index = keys.IndexOf(name);
-                return index < 0 ? null : images[index];
-            }
+            this.list = list;
         }
 
-        /// <summary>Adds the image under the name; an image already under it is replaced.</summary>
-        public void Add(Image image, string name)
+        public int Count => list.Images.Count;
+
+        public Image this[int index] => index >= 0 && index < added.Count ? added[index] : null;
+
+        /// <summary>The image under the key; null when no image has it.</summary>
+        public Image this[string key] => this[IndexOfKey(key)];
+
+        public StringCollection Keys => list.Images.Keys;
+
+        public void Add(Image image)
         {
-            int index = keys.IndexOf(name);
-            if (index >= 0)
-            {
-                images[index] = image;
-                return;
-            }
-            keys.Add(name);
-            images.Add(image);
+            list.Images.Add(image);
+            added.Add(image);
+        }
+
+        public void Add(string key, Image image)
+        {
+            list.Images.Add(key, image);
+            added.Add(image);
+        }
+
+        public void Add(Image image, string key) => Add(key, image);
+
+        public void AddRange(Image[] images)
+        {
+            foreach (var image in images)
+                Add(image);
         }
 
         public void Clear()
         {
-            keys.Clear();
-            images.Clear();
+            list.Images.Clear();
+            added.Clear();
         }
+
+        public void RemoveAt(int index)
+        {
+            list.Images.RemoveAt(index);
+            added.RemoveAt(index);
+        }
+
+        public void SetKeyName(int index, string name) => list.Images.SetKeyName(index, name);
+
+        public int IndexOf(Image image) => image == null ? -1 : added.IndexOf(image);
+
+        public int IndexOfKey(string key) => list.Images.IndexOfKey(key);
+
+        public bool ContainsKey(string key) => list.Images.ContainsKey(key);
+
+        public bool Empty => Count == 0;
+
+        /// <summary>The images in their order.</summary>
+        public Image[] ToArray() => added.ToArray();
+
+        public IEnumerator GetEnumerator() => added.GetEnumerator();
     }
 }

@@ -153,7 +153,12 @@ namespace DevExpress.XtraGrid
             get => dataSource;
             set
             {
+                // A bound list that tells its changes (IBindingList) has its rows shown again on each change.
+                if (dataSource is IBindingList oldList)
+                    oldList.ListChanged -= OnDataListChanged;
                 dataSource = value;
+                if (dataSource is IBindingList newList)
+                    newList.ListChanged += OnDataListChanged;
                 RefreshDataSource();
             }
         }
@@ -167,6 +172,8 @@ namespace DevExpress.XtraGrid
         /// <summary>Rows and cells shown now, one string array per row.</summary>
         public string[][] DisplayedRows =>
             table.Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)).ToArray()).ToArray();
+
+        private void OnDataListChanged(object sender, ListChangedEventArgs e) => RefreshDataSource();
 
         /// <summary>Builds the shown rows again from the bound list.</summary>
         public void RefreshDataSource()

@@ -1,7 +1,7 @@
 // Plain stand-in for the program's server, which is not rebuilt: the device files it keeps, read from a folder on this
-// machine that the appSetting "ServerProtocol.DeviceFilesFolder" names (unset: the server keeps no device files). The
-// folder holds one folder per device, named by its serial number; the device's data files lie in it as the device
-// stored them, the files of other kinds (CommonFileType: TachoDDD, Image, ...) in a subfolder named by the kind. A
+// machine that the appSetting "ServerProtocol.DeviceFilesFolder" names (unset, or no such folder: the server keeps no
+// device files). The folder holds one folder per device, named by its serial number; the device's data files lie in it
+// as the device stored them, the files of other kinds (CommonFileType: TachoDDD, Image, ...) in a subfolder named by the kind. A
 // file's date is its change time. Files put to the server are written there. Nothing is decoded.
 using System;
 using System.Collections.Generic;
@@ -30,8 +30,8 @@ namespace ServerProtocol.Universal.DataLoaders
         /// <summary>Whether the stand-in server is at the host (the address the setting "ServerProtocol.ServerAddress" names).</summary>
         public static bool IsServerAt(string host) => StandInServer.IsAt(host);
 
-        /// <summary>Whether the server keeps device files (the setting names a folder).</summary>
-        public static bool Serves => Folder != null;
+        /// <summary>Whether the server keeps device files (the setting names a folder that is there).</summary>
+        public static bool Serves => Folder != null && Directory.Exists(Folder);
 
         /// <summary>The serial numbers of the devices the folder holds, in order.</summary>
         public static int[] Serials()
@@ -75,7 +75,7 @@ namespace ServerProtocol.Universal.DataLoaders
         /// <summary>Keeps the file for the device (replacing one of the same name).</summary>
         public static void Write(int serial, string kind, string name, byte[] content)
         {
-            if (Folder == null)
+            if (!Serves)
                 throw new InvalidOperationException("The server keeps no device files.");
             var folder = DeviceFolder(serial, kind);
             lock (Lock)
