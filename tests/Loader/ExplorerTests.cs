@@ -161,5 +161,45 @@ namespace Tests.Loader
             Assert.Equal("localhost:2230", Value(server, "Address").ToString());
             Assert.Equal(new object[] { "driver" }, ((IList)server).Cast<object>().Select(a => Value(a, "Name")));
         }
+
+        /// <summary>
+        /// The download form the explorer opens for the devices chosen sets the period by its presets: the current month
+        /// is its first day to its last moment (UTC, as the form's selector counts).
+        /// </summary>
+        [Fact]
+        public void DownloadFormOfTheChosenDevicesSetsThePeriodByItsPreset()
+        {
+            var explorer = Explorer();
+            Open(explorer, "Name", "loopback");
+            Open(explorer, "Name", "driver");
+            Field<DevExpress.XtraGrid.Views.Grid.GridView>(explorer, "gridView").SelectAll();
+            DateTime from = default(DateTime), to = default(DateTime);
+            EventHandler choose = null;
+            choose = (s, e) =>
+            {
+                var form = Application.OpenForms.OfType<RennoNo.UI.Module.Form.DownloadSettingsForm>().FirstOrDefault();
+                if (form == null || !form.Visible)
+                    return;
+                Application.Idle -= choose;
+                var selector = Field<RennoNo.UI.Controls.DateTimeIntervalSelector>(form, "dtiSelector");
+                selector.CurrentPresetIndex = 2; // the current month, in the order the form adds its presets
+                from = selector.DateTimeFrom;
+                to = selector.DateTimeTo;
+                form.Close();
+            };
+            Application.Idle += choose;
+            try
+            {
+                Call(explorer, "OnDownloadClick", null, null);
+            }
+            finally
+            {
+                Application.Idle -= choose;
+            }
+
+            var month = new DateTime(DateTime.UtcNow.Year, DateTime.UtcNow.Month, 1);
+            Assert.Equal(month, from);
+            Assert.Equal(month.AddMonths(1).AddMilliseconds(-1), to);
+        }
     }
 }
