@@ -8,7 +8,7 @@ namespace AGInterfaces
     /// window, ElementType, Compiled and ElementArray, for a group's class settings GroupCommon, GrpComSettings and CommonGroupSettings, and in the rights window,
     /// Option are its other names); Individual a module's own (OldOption, ModuleType,
     /// Independent, ModuleIndependent, GroupArray, ModuleInd, RuntimeInd, Control, IndividualSettingsObject, ModIndOptSheet, device, ModIndOnly, modIndividualOptsEntered,
-    /// ViewerElemtInfo, Graphics, ModuleSpecific, Form, SoftwareGlobal, ModInd, Special, Real). The element window's sheets of an element's own settings are IndividualElementSettingsType (CompiledElement) for
+    /// ViewerElemtInfo, Graphics, ModuleSpecific, Form, SoftwareGlobal, ModInd, Special, Real, AutoGRAPH). The element window's sheets of an element's own settings are IndividualElementSettingsType (CompiledElement) for
     /// the class's and IndividualModuleSettingsType (IndependentElement) for the module's.
     /// An element's class settings changed (the serial number) are CommonElementSettings (ElementSettings, NameValuePairs).
     /// </summary>
@@ -100,7 +100,7 @@ namespace AGInterfaces
         forms = unchecked((long)0x8000000000000000UL) | ((long)28 << 54),
         GroupIndependent = unchecked((long)0x8000000000000000UL) | ((long)29 << 54),
         Viewer = Common,
-        AutoGRAPH = unchecked((long)0x8000000000000000UL) | ((long)31 << 54),
+        AutoGRAPH = Individual,
         ModuleSettings = unchecked((long)0x8000000000000000UL) | ((long)32 << 54),
         Ungrouped = unchecked((long)0x8000000000000000UL) | ((long)33 << 54),
         GrpComSettings = Common,

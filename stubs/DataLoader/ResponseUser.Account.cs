@@ -3,8 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Security.Cryptography;
-using System.Text;
 
 namespace DataLoader
 {
@@ -33,13 +31,6 @@ namespace DataLoader
         public Dictionary<int, bool[]> WeekSchedule { get; set; }
 
         /// <summary>The hash the server keeps for a password: SHA-1 of its UTF-8 bytes, five numbers.</summary>
-        public static int[] MakeHash(string password)
-        {
-            using (var sha = SHA1.Create())
-            {
-                byte[] digest = sha.ComputeHash(Encoding.UTF8.GetBytes(password ?? ""));
-                return Enumerable.Range(0, 5).Select(i => BitConverter.ToInt32(digest, i * 4)).ToArray();
-            }
-        }
+        public static int[] MakeHash(string password) => ServerProtocol.Universal.DataLoaders.StandInServerUsers.HashOf(password);
     }
 }

@@ -19,11 +19,12 @@ namespace DevExpress.XtraEditors
             Panel2 = new SplitGroupPanel { Dock = DockStyle.Fill };
             split.Panel1.Controls.Add(Panel1);
             split.Panel2.Controls.Add(Panel2);
-            // Only a drag by the user moves the stored position; moves made while resizing are layout.
+            // Only a drag by the user moves the stored position (and tells of the move); moves made while resizing are layout.
             split.SplitterMoved += delegate
             {
-                if (Control.MouseButtons == MouseButtons.Left)
-                    splitterPosition = fixedPanel == SplitFixedPanel.Panel2 ? split.Width - split.SplitterDistance - split.SplitterWidth : split.SplitterDistance;
+                if (Control.MouseButtons != MouseButtons.Left)
+                    return;
+                splitterPosition = fixedPanel == SplitFixedPanel.Panel2 ? split.Width - split.SplitterDistance - split.SplitterWidth : split.SplitterDistance;
                 SplitterMoved?.Invoke(this, System.EventArgs.Empty);
             };
             Controls.Add(split);

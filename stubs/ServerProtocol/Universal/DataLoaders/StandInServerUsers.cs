@@ -32,6 +32,16 @@ namespace ServerProtocol.Universal.DataLoaders
             }
         }
 
+        /// <summary>The hash the server keeps for a password: SHA-1 of its UTF-8 bytes, five numbers.</summary>
+        public static int[] HashOf(string password)
+        {
+            using (var sha = System.Security.Cryptography.SHA1.Create())
+            {
+                byte[] digest = sha.ComputeHash(System.Text.Encoding.UTF8.GetBytes(password ?? ""));
+                return Enumerable.Range(0, 5).Select(i => BitConverter.ToInt32(digest, i * 4)).ToArray();
+            }
+        }
+
         private static readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>(StringComparer.OrdinalIgnoreCase);
 
         public static string[] Logins()

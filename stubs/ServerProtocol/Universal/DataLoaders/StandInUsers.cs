@@ -1,6 +1,6 @@
 // Plain stand-in for the program's server, which is not rebuilt: who may sign in. The appSetting "ServerProtocol.Users"
 // lists the users as login:password pairs separated by ';'; when it is set, only those sign in. When it is unset, any
-// non-empty login signs in.
+// non-empty login signs in, but a user made on the server (StandInServerUsers) only with its password.
 using System;
 using System.Configuration;
 using System.Linq;
@@ -18,7 +18,10 @@ namespace ServerProtocol.Universal.DataLoaders
                 return false;
             var users = ConfigurationManager.AppSettings[UsersSetting];
             if (string.IsNullOrWhiteSpace(users))
-                return true;
+            {
+                var kept = StandInServerUsers.Find(login);
+                return kept?.Hash == null || kept.Hash.SequenceEqual(StandInServerUsers.HashOf(password));
+            }
             return users.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)
                 .Select(pair => pair.Split(new[] { ':' }, 2))
                 .Any(pair => pair[0].Trim() == login && (pair.Length > 1 ? pair[1] : string.Empty) == (password ?? string.Empty));

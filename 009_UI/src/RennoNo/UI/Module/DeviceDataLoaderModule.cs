@@ -297,7 +297,7 @@ namespace RennoNo.UI.Module {
       // This is the point where the shell first reaches the module and its collaborators.
       this.baseShellProvider = baseShellProvider;
 
-      if (type == SettingsType.Device) {
+      if (type == SettingsType.Device || element == ElementType.CommonSetts) {
         // The device panel is created once and reused, so its SettingsRequested handler is
         // attached only once.
         if (onlineDeviceProviderPanel is null) {
@@ -322,7 +322,7 @@ namespace RennoNo.UI.Module {
       }
 
       if (type == SettingsType.AutoGRAPH) {
-        if (element == ElementType.AutoGRAPH) {
+        if (element == ElementType.AutoGRAPH || element == ElementType.Options) {
           // The explorer form edits a cloned copy of the server list; isSettingsChanged compares
           // that copy with the provider afterwards.
           LoadInnerServerList();
@@ -357,7 +357,7 @@ namespace RennoNo.UI.Module {
         return null;
       }
 
-      if (type == SettingsType.Group) {
+      if (type == SettingsType.Group || type == SettingsType.Common) {
         if (element == ElementType.Device) {
           return new ModuleControl[]
           {

@@ -106,8 +106,8 @@ namespace RennoNo.UI.Module
             serverSettingsProvider = provider;
         }
 
-        /// <summary>Makes the kits again from the active servers of the settings, then signs them in.</summary>
-        public void UpdateServers()
+        /// <summary>Makes the kits again from the active servers of the settings, then signs them in (the task returned).</summary>
+        public Task UpdateServers()
         {
             var kits = new List<ServerKit>();
             if (serverSettingsProvider != null)
@@ -122,7 +122,7 @@ namespace RennoNo.UI.Module
             }
             lock (kitsLock)
                 serverKits = kits;
-            UpdateServerKitsAsync();
+            return UpdateServerKitsAsync();
         }
 
         /// <summary>Signs each kit in and lists its devices, in the background.</summary>

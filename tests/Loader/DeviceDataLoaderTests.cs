@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using AGInterfaces;
+using AutoGRAPHShell.UI;
+using RennoNo.Module.Settings;
+using RennoNo.UI.Module;
+using RennoNo.UI.Module.Form;
+using ServerProtocol.Structure;
+using ServerProtocol.Structure.Version5;
+using Xunit;
+using BaseConstructor = AutoGRAPHShell.Classes.GlobalSettingsConstructor;
+using static Tests.Hosting.ModuleJobsHostingTests;
+
+namespace Tests.Loader
+{
+    /// <summary>
+    /// The device data loader (008/009) in the running shell: a scheme holding it beside the shell's device data base (linked
+    /// as the constructor links them), its server the stand-in on this machine, whose device files folder (the tests' config)
+    /// holds two devices' files.
+    /// </summary>
+    public class DeviceDataLoaderTests : IDisposable
+    {
+        static readonly DateTime Day = DateTime.Today.AddDays(-2);
+        readonly string served = Path.GetFullPath(ConfigurationManager.AppSettings["ServerProtocol.DeviceFilesFolder"]);
+
+        /// <summary>The stand-in server's folder: devices 1001 and 1002, a data file of two days ago each.</summary>
+        void FillDeviceFiles()
+        {
+            if (Directory.Exists(served))
+                Directory.Delete(served, true);
+            foreach (int serial in new[] { 1001, 1002 })
+            {
+                string file = Path.Combine(Directory.CreateDirectory(Path.Combine(served, serial.ToString())).FullName, "day.bin");
+                File.WriteAllBytes(file, Enumerable.Range(0, 64).Select(i => (byte)(serial + i)).ToArray());
+                File.SetLastWriteTime(file, Day.AddHours(12));
+            }
+        }
+
+        public void Dispose()
+        {
+            if (Directory.Exists(served))
+                Directory.Delete(served, true);
+        }
+
+        /// <summary>The scheme opened by the shell with the loader signing in to the stand-in server as the login given, its devices 1001 and 1002.</summary>
+        AutoGRAPHShell.InstalledModule Opened(string login, string password)
+        {
+            FillDeviceFiles();
+            Assert.NotEqual(IntPtr.Zero, Hosting.ModuleHostingTests.MainWindow().Handle); // the module's requests run on the main window's thread
+            BaseConstructor.GetInstance<BaseConstructor>();
+            var server = new ServerV5 { Name = "Stand-in", Address = new NetServerAddress("127.0.0.1", 2225) };
+            server.Users.Add(new User { Name = login, IsActive = true, UserCredentials = UserCredentialsCreator.CreateUserCredentials(false, login, password, false) });
+            var settings = new AutoGRAPHShell.UI.Classes.GlobalSettings();
+            var dataBase = BaseConstructor.availableModules.Single(m => m.Type == typeof(AutoGRAPHShell.UI.Modules.DeviceDataBase.DeviceDataBase));
+            var images = BaseConstructor.availableModules.Single(m => m.Type == typeof(AutoGRAPHShell.UI.Modules.MainImageSelector.MainImageSelector));
+            var loader = ModuleClass("RennoNo.UI");
+            var stored = new ModIndSettings { ServersOnly = new List<Server> { server } };
+            Hosting.ModuleHostingTests.LoadScheme(settings, new AutoGRAPHShell.SchemeOpeningResult
+            {
+                SchemeStore = new AutoGRAPHShell.SchemeStore
+                {
+                    Modules = new[] { images, dataBase, loader }.Select(m => new AutoGRAPHShell.CustomStoreModule
+                    {
+                        ClassName = m.TypeFullName, ModuleName = m.ModuleName, ModuleGuid = Guid.NewGuid(),
+                        NewSettings = m == loader ? new[] { new AGInterfaces.AutoGRAPHSettings(stored) } : null,
+                    }).ToArray(),
+                },
+            });
+            var added = settings.installedModules.Single(m => m.ModuleInfo == loader);
+            added.LinkedModules = new[] { settings.installedModules.Single(m => m.ModuleInfo == dataBase) };
+            State("AppSettings", settings);
+            var root = settings.Devices.Nodes.Single();
+            var devices = new[] { 1001, 1002 }.Select(serial => new AutoGRAPHShell.ElementNode("Truck " + serial)
+                { GUID = Guid.NewGuid(), Type = GroupNodeType.Element, Parent = root, SerialNo = serial }).ToArray();
+            Assert.True(((IAutoGRAPHShell)added.ShellProvider).SetElementNodes(ElementType.Device, devices));
+            return added;
+        }
+
+        static T Panel<T>(AutoGRAPHShell.InstalledModule added) =>
+            ((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider).GetMyPanels().OfType<T>().Single();
+
+        /// <summary>The panel shows the server it signed in to with the scheme's two devices that the server lists.</summary>
+        [Fact]
+        public void OnlinePanelListsTheServersTwoDevices()
+        {
+            var added = Opened("operator", "pw");
+            var panel = Panel<OnlineDeviceProviderPanel>(added);
+            Assert.True(Pump(() => panel.CurrentServers.SelectMany(s => s.GetItems()).Count() == 2));
+            var items = panel.CurrentServers.Single().GetItems();
+            Assert.Equal(new[] { 1001, 1002 }, items.Select(i => i.Serial).OrderBy(s => s));
+        }
+    }
+}
