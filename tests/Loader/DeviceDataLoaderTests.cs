@@ -92,5 +92,46 @@ namespace Tests.Loader
             var items = panel.CurrentServers.Single().GetItems();
             Assert.Equal(new[] { 1001, 1002 }, items.Select(i => i.Serial).OrderBy(s => s));
         }
+
+        /// <summary>
+        /// The panel's login opens the module's credentials dialog on the server; a user the server keeps, checked with a
+        /// wrong password, is refused with the dialog's message for wrong credentials.
+        /// </summary>
+        [Fact]
+        public void WrongPasswordIsRefusedWithTheModulesMessage()
+        {
+            new DataLoader.DataLoaderClient(DataLoader.ServerVersion.Current, "127.0.0.1", 2225, "operator", "pw", false).AddUser(new[]
+                { new DataLoader.ResponseUser { Login = "keeper", Hash = DataLoader.ResponseUser.MakeHash("right") } });
+            var added = Opened("keeper", "right");
+            var panel = Panel<OnlineDeviceProviderPanel>(added);
+            Assert.True(Pump(() => panel.CurrentServers.Any()));
+            string shown = null, refused = null;
+            var answer = new System.Windows.Forms.Timer { Interval = 100 };
+            answer.Tick += (o, e) =>
+            {
+                var form = System.Windows.Forms.Application.OpenForms.OfType<SetupUserForm>().FirstOrDefault(f => f.Visible);
+                if (form == null)
+                    return;
+                answer.Dispose();
+                Field<DevExpress.XtraEditors.ComboBoxEdit>(form, "cmbUserName").Text = "keeper";
+                Field<DevExpress.XtraEditors.TextEdit>(form, "txbPassword").Text = "wrong";
+                refused = form.str_InvalidCredentials;
+                Field<DevExpress.XtraEditors.SimpleButton>(form, "btnApply").PerformClick();
+                Pump(() => Field<DevExpress.XtraEditors.ButtonEdit>(form, "btxUserName").Text == refused);
+                shown = Field<DevExpress.XtraEditors.ButtonEdit>(form, "btxUserName").Text;
+                form.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            };
+            answer.Start();
+            try
+            {
+                Field<DevExpress.XtraBars.BarButtonItem>(panel, "loginButton").PerformClick();
+                Assert.True(Pump(() => shown != null));
+            }
+            finally
+            {
+                answer.Dispose();
+            }
+            Assert.Equal(refused, shown);
+        }
     }
 }

@@ -17,5 +17,11 @@ namespace DevExpress.XtraEditors
                 BackColor = Appearance.BackColor;
             base.OnLoad(e);
         }
+
+        /// <summary>A size below the minimum size is the minimum size (as Windows Forms keeps it; Mono's form lets it through).</summary>
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            base.SetBoundsCore(x, y, System.Math.Max(width, MinimumSize.Width), System.Math.Max(height, MinimumSize.Height), specified);
+        }
     }
 }
