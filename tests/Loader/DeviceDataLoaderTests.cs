@@ -23,7 +23,7 @@ namespace Tests.Loader
     /// </summary>
     public class DeviceDataLoaderTests : IDisposable
     {
-        static readonly DateTime Day = DateTime.Today.AddDays(-2);
+        internal static readonly DateTime Day = DateTime.Today.AddDays(-2);
         readonly string served = Path.GetFullPath(ConfigurationManager.AppSettings["ServerProtocol.DeviceFilesFolder"]);
 
         /// <summary>The stand-in server's folder: devices 1001 and 1002, a data file of two days ago each.</summary>
@@ -46,7 +46,7 @@ namespace Tests.Loader
         }
 
         /// <summary>The scheme opened by the shell with the loader signing in to the stand-in server as the login given, its devices 1001 and 1002.</summary>
-        AutoGRAPHShell.InstalledModule Opened(string login, string password)
+        internal AutoGRAPHShell.InstalledModule Opened(string login, string password)
         {
             FillDeviceFiles();
             Assert.NotEqual(IntPtr.Zero, Hosting.ModuleHostingTests.MainWindow().Handle); // the module's requests run on the main window's thread
