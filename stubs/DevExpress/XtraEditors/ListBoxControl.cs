@@ -7,6 +7,8 @@ namespace DevExpress.XtraEditors
 {
     public class ListBoxControl : ListBox, ISupportInitialize
     {
+        public IStyleController StyleController { get; set; }
+
         private BorderStyles borderStyle;
 
         /// <summary>NoBorder draws no frame; the other styles a single line.</summary>
@@ -27,9 +29,6 @@ namespace DevExpress.XtraEditors
         void ISupportInitialize.EndInit()
         {
         }
-
-        /// <summary>The control whose style the list takes.</summary>
-        public IStyleController StyleController { get; set; }
 
         /// <summary>How many items the list holds.</summary>
         public int ItemCount => Items.Count;

@@ -22,6 +22,12 @@ namespace DevExpress.XtraGrid
         /// <summary>The detail levels (master-detail); the stand-in grid shows no detail rows.</summary>
         public GridLevelTree LevelTree { get; } = new GridLevelTree();
 
+        /// <summary>A key the grid's table takes (raised before the grid handles it).</summary>
+        public event KeyEventHandler ProcessGridKey;
+
+        /// <summary>Whether the grid (its table) has the focus.</summary>
+        public bool IsFocused => ContainsFocus;
+
         /// <summary>Changes between BeginUpdate and EndUpdate are drawn once, at EndUpdate.</summary>
         public void BeginUpdate()
         {
@@ -57,6 +63,7 @@ namespace DevExpress.XtraGrid
             };
             table.DoubleClick += (s, e) => (MainView as GridView)?.RaiseDoubleClick(e);
             table.KeyDown += (s, e) => (MainView as GridView)?.RaiseKeyDown(e);
+            table.KeyDown += (s, e) => ProcessGridKey?.Invoke(this, e);
             table.KeyPress += (s, e) =>
             {
                 EditorKeyPress?.Invoke(this, e);
@@ -146,7 +153,12 @@ namespace DevExpress.XtraGrid
             get => dataSource;
             set
             {
+                // A bound list that tells its changes (IBindingList) has its rows shown again on each change.
+                if (dataSource is IBindingList oldList)
+                    oldList.ListChanged -= OnDataListChanged;
                 dataSource = value;
+                if (dataSource is IBindingList newList)
+                    newList.ListChanged += OnDataListChanged;
                 RefreshDataSource();
             }
         }
@@ -160,6 +172,8 @@ namespace DevExpress.XtraGrid
         /// <summary>Rows and cells shown now, one string array per row.</summary>
         public string[][] DisplayedRows =>
             table.Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.FormattedValue)).ToArray()).ToArray();
+
+        private void OnDataListChanged(object sender, ListChangedEventArgs e) => RefreshDataSource();
 
         /// <summary>Builds the shown rows again from the bound list.</summary>
         public void RefreshDataSource()

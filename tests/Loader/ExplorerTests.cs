@@ -1,0 +1,152 @@
+using System;
+using System.Collections;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AutoGRAPHShell.UI;
+using RennoNo.UI.Module.Form.Settings;
+using Tests.Hosting;
+using Xunit;
+
+namespace Tests.Loader
+{
+    /// <summary>
+    /// The device data loader's server file explorer, its sheet in the options window of the shell's scheme with the
+    /// loader (DeviceDataLoaderTests' scheme: the stand-in server's account "operator", devices 1001 and 1002 with a data
+    /// file each): it lists the server's accounts, an account's devices and a device's files, edits a server in the
+    /// server form, and opens the download form of the chosen devices, whose presets set the period.
+    /// </summary>
+    public class ExplorerTests : IDisposable
+    {
+        readonly DeviceDataLoaderTests scheme = new DeviceDataLoaderTests();
+        readonly Form host = new Form();
+        OptionsForm options;
+
+        public void Dispose()
+        {
+            host.Dispose();
+            options?.Dispose();
+            scheme.Dispose();
+        }
+
+        static object Call(object target, string name, params object[] args) =>
+            target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .Single(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(target, args);
+
+        static T Field<T>(object owner, string name) => ModuleJobsHostingTests.Field<T>(owner, name);
+
+        static object Value(object item, string property) => item.GetType().GetProperty(property).GetValue(item);
+
+        /// <summary>The explorer sheet of the loader's own settings in the options window, shown.</summary>
+        ExplorerForm Explorer()
+        {
+            var added = scheme.Opened("operator", "pw");
+            options = ModuleJobsHostingTests.OptionsWindowOn(added, out RennoNo.UI.Module.Form.Settings.LoadingSettingsForm _);
+            // the explorer's page, made (and given its settings) when it is chosen; shown in a window of its own
+            var pages = Field<DevExpress.XtraTab.XtraTabControl>(options, "xtcPages");
+            var page = pages.TabPages.Cast<DevExpress.XtraTab.XtraTabPage>().Single(p => Field<object>(p.Tag, "Module") is ExplorerForm);
+            pages.SelectedTabPage = page;
+            if (page.Controls.Count == 0)
+                ModuleJobsHostingTests.Invoke(options, "buildParameter");
+            var explorer = Field<ExplorerForm>(page.Tag, "Module");
+            explorer.Parent = host;
+            host.Show();
+            Assert.True(ModuleJobsHostingTests.Pump(() => Field<DevExpress.XtraGrid.GridControl>(explorer, "gridControl").DataSource != null));
+            return explorer;
+        }
+
+        /// <summary>Goes into the folder of the row whose property has the value (as a double click on it does) and waits for it to be loaded.</summary>
+        static IList Open(ExplorerForm explorer, string property, object value)
+        {
+            var grid = Field<DevExpress.XtraGrid.GridControl>(explorer, "gridControl");
+            var folder = ((IList)grid.DataSource).Cast<object>().Single(item => Equals(Value(item, property), value));
+            Call(explorer, "NavigateToNode", folder);
+            Assert.True(ModuleJobsHostingTests.Pump(() => grid.DataSource == folder && Value(folder, "State").ToString() == "Loaded"));
+            return (IList)folder;
+        }
+
+        /// <summary>Answers the dialog of the type the action opens (on the first idle moment it is shown) with the handler.</summary>
+        static void Answering<TForm>(Action action, Action<TForm> answer) where TForm : Form
+        {
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                var form = Application.OpenForms.OfType<TForm>().FirstOrDefault();
+                if (form == null || !form.Visible)
+                    return;
+                Application.Idle -= idle;
+                answer(form);
+            };
+            Application.Idle += idle;
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Application.Idle -= idle;
+            }
+        }
+
+        [Fact]
+        public void ExplorerListsTheServersAccountsTheirDevicesAndADevicesFiles()
+        {
+            var explorer = Explorer();
+            var grid = Field<DevExpress.XtraGrid.GridControl>(explorer, "gridControl");
+            Assert.Equal(new object[] { "Stand-in" }, ((IList)grid.DataSource).Cast<object>().Select(s => Value(s, "Name")));
+
+            Assert.Equal(new object[] { "operator" }, Open(explorer, "Name", "Stand-in").Cast<object>().Select(a => Value(a, "Name")));
+            var devices = Open(explorer, "Name", "operator");
+            Assert.Equal(new object[] { 1001, 1002 }, devices.Cast<object>().Select(d => Value(d, "SerialNumber")).OrderBy(n => n));
+            var file = Assert.Single(Open(explorer, "SerialNumber", 1001).Cast<object>());
+            Assert.Equal("0001001-" + DeviceDataLoaderTests.Day.ToString("yyMMdd") + ".bin", Value(file, "Name"));
+            Assert.Equal(64, Value(file, "SizeOnServer"));
+            Assert.Single(grid.DisplayedRows);
+        }
+
+        /// <summary>The server's settings edited in the server form (the explorer's edit on the chosen server) are the server node's.</summary>
+        [Fact]
+        public void ServerEditedInTheServerFormKeepsItsNewNameAndAddressAndItsAccounts()
+        {
+            var explorer = Explorer();
+            Field<DevExpress.XtraGrid.Views.Grid.GridView>(explorer, "gridView").SelectRow(0);
+            Answering<RennoNo.UI.Module.Form.SetupServerForm>(() => Call(explorer, "OnEditItem", null, null), form =>
+            {
+                Field<DevExpress.XtraEditors.TextEdit>(form, "tbx_Name").EditValue = "renamed";
+                Field<DevExpress.XtraEditors.TextEdit>(form, "tbx_NetHost").EditValue = "localhost";
+                Call(form, "btn_Ok_Click", form, EventArgs.Empty);
+            });
+
+            var server = ((IList)Field<DevExpress.XtraGrid.GridControl>(explorer, "gridControl").DataSource)[0];
+            Assert.Equal("renamed", Value(server, "Name"));
+            Assert.Equal("localhost:2225", Value(server, "Address").ToString());
+            Assert.Equal(new object[] { "operator" }, ((IList)server).Cast<object>().Select(a => Value(a, "Name")));
+        }
+
+        /// <summary>
+        /// The download form the explorer opens for the devices chosen sets the period by its presets: the current month
+        /// is its first day to its last moment (UTC, as the form's selector counts).
+        /// </summary>
+        [Fact]
+        public void DownloadFormOfTheChosenDevicesSetsThePeriodByItsPreset()
+        {
+            var explorer = Explorer();
+            Open(explorer, "Name", "Stand-in");
+            Open(explorer, "Name", "operator");
+            Field<DevExpress.XtraGrid.Views.Grid.GridView>(explorer, "gridView").SelectAll();
+            DateTime from = default(DateTime), to = default(DateTime);
+            Answering<RennoNo.UI.Module.Form.DownloadSettingsForm>(() => Call(explorer, "OnDownloadClick", null, null), form =>
+            {
+                var selector = Field<RennoNo.UI.Controls.DateTimeIntervalSelector>(form, "dtiSelector");
+                selector.CurrentPresetIndex = 2; // the current month, in the order the form adds its presets
+                from = selector.DateTimeFrom;
+                to = selector.DateTimeTo;
+                form.Close();
+            });
+
+            var month = new DateTime(DateTime.UtcNow.Year, DateTime.UtcNow.Month, 1);
+            Assert.Equal(month, from);
+            Assert.Equal(month.AddMonths(1).AddMilliseconds(-1), to);
+        }
+    }
+}
