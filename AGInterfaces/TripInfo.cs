@@ -16,5 +16,11 @@ namespace AGInterfaces
         public ReportTimeSpan timeSpan;
         public SortedDictionary<string, TrackStatusesInfo> trackStatuses;
         public Dictionary<Guid, TripInfo> multiTripInfo;
+        /// <summary>What the map draws along the trip besides its points.</summary>
+        public Circles[] circles;
+        public PhotoInfo[] photoPoints;
+        public IUnitPolygon[] trackPolygonsForArea;
+        public System.Drawing.Color defaultTrackColor;
+        public Coordinates[] lines;
     }
 }

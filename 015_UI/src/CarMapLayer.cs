@@ -162,7 +162,7 @@ internal partial class CarMapLayer : ShellHost
     /// <summary>
     /// Поиск машины под указанной точкой экрана
     /// </summary>
-    internal override LabelPlacement HitTest(double _X, double _Y, float _Scale, MapViewport _View, LevelValue _Level)
+    internal override LabelPlacement GetLabelPlacement(double _X, double _Y, float _Scale, MapViewport _View, LevelValue _Level)
     {
         if (Cars == null || !IsVisible)
             return null;

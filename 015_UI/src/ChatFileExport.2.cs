@@ -17,7 +17,7 @@ internal partial class ChatFileExport : ShellHost
     /// <param name="mapView">Map view</param>
     /// <returns>true: is processed;
     /// false is unprocessed</returns>
-    internal override bool OnMouseClick(MouseEventArgs e, MapViewport mapView)
+    internal override bool OnMouseMove(MouseEventArgs e, MapViewport mapView)
     {
         if (!IsActive)
             return false;
@@ -83,7 +83,7 @@ internal partial class ChatFileExport : ShellHost
                     // The overlay is rebuilt from the selected object on each move and the sketch
                     // is attached, so the view shows the edit in progress.
                     Overlay overlay = Overlay.Create(Engine.SelectedGeoObject, Engine.SelectedStyle, new SequenceNumber(ContextId));
-                    overlay.SetSketch(Engine.pendingSketch, true);
+                    overlay.ApplySegments(Engine.pendingSketch, true);
                     Features2[selectedIndex] = overlay;
                     if (AreaHatch != null)
                         AreaHatch.Invoke(Engine.ComputeMeasure(Engine.SelectedGeoObject, Shell));
@@ -192,7 +192,7 @@ internal partial class ChatFileExport : ShellHost
     /// <param name="mapView">Map view</param>
     /// <returns>true: is processed;
     /// false is unprocessed</returns>
-    internal override bool OnMouseRelease(MouseEventArgs e, MapViewport mapView)
+    internal override bool OnMouseUp(MouseEventArgs e, MapViewport mapView)
     {
         if (!IsActive)
             return false;
@@ -299,7 +299,7 @@ internal partial class ChatFileExport : ShellHost
                         if (handle != null)
                         {
                             Overlay overlay = Overlay.Create(Engine.SelectedGeoObject, Engine.SelectedStyle, new SequenceNumber(ContextId));
-                            overlay.SetSketch(handle, true);
+                            overlay.ApplySegments(handle, true);
                             Features2[handleIndex] = overlay;
                         }
                     }
@@ -333,7 +333,7 @@ internal partial class ChatFileExport : ShellHost
     /// <param name="mapView">Map view</param>
     /// <returns>true: is processed;
     /// false is unprocessed</returns>
-    internal override bool OnMouseUp(MouseEventArgs e, MapViewport mapView)
+    internal override bool OnMouseClick(MouseEventArgs e, MapViewport mapView)
     {
         if (!IsActive)
             return false;

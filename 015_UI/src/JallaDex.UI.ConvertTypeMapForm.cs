@@ -264,7 +264,7 @@ internal class MapViewport : ICloneable {
     /// Виртуальный метод сохранения текущего положения изображения карты.
     /// </summary>
     internal virtual void SaveContentPosition() { savedContentLeft = contentLeft; savedContentTop = contentTop; }
-    internal virtual bool NeedsRedraw() { return true; }
+    internal virtual bool IsViewUnchanged() { return true; }
     #endregion
 
     #region Масштаб

@@ -30,7 +30,7 @@ internal class KmlObjectEditor
         this.editMode = chpEditMode;
     }
 
-    internal virtual bool PointInMultipoint(ref Overlay[] childList, KMLFile KMLFile, Stack<KmlStyleHolder> SelectedList, IAutoGRAPHShell autoGRAPHShell)
+    internal virtual bool TryDiscardEdit(ref Overlay[] childList, KMLFile KMLFile, Stack<KmlStyleHolder> SelectedList, IAutoGRAPHShell autoGRAPHShell)
     {
         return false;
     }
@@ -40,7 +40,7 @@ internal class KmlObjectEditor
         return false;
     }
 
-    internal virtual bool HasSelectedMultipointElement()
+    internal virtual bool CanAddPoint()
     {
         return false;
     }
@@ -60,7 +60,7 @@ internal class KmlObjectEditor
         return null;
     }
 
-    internal virtual bool CalcultateBoundsOfSelectedObjects()
+    internal virtual bool IsModified()
     {
         return false;
     }
@@ -416,6 +416,72 @@ internal class KmlObjectEditor
         return true;
     }
 
+    /// <summary>The line colour of every selected style; the overlays are rebuilt with it.</summary>
+    internal bool ApplyLineColor(Overlay[] childList, System.Drawing.Color color)
+    {
+        if (selectedItems.Count <= 0)
+            return false;
+        for (int index = 0; index < selectedItems.Count; index++)
+        {
+            KmlStyleHolder item = selectedItems[index];
+            KMLStyle kmlStyle = item.Appearance;
+            kmlStyle.LineColor = color;
+            if (kmlStyle.Line != null)
+                kmlStyle.Line.Color = color;
+            childList[item.Priority] = Overlay.Create(childList[item.Priority], kmlStyle);
+        }
+        return true;
+    }
+
+    /// <summary>The fill colour of every selected style, keeping each fill's own alpha.</summary>
+    internal bool ApplyFillColor(Overlay[] childList, System.Drawing.Color color)
+    {
+        if (selectedItems.Count <= 0)
+            return false;
+        for (int index = 0; index < selectedItems.Count; index++)
+        {
+            KmlStyleHolder item = selectedItems[index];
+            KMLStyle kmlStyle = item.Appearance;
+            int alpha = kmlStyle.Fill != null ? kmlStyle.Fill.Color.A : kmlStyle.FillColor.A;
+            kmlStyle.FillColor = System.Drawing.Color.FromArgb(alpha, color);
+            if (kmlStyle.Fill != null)
+                kmlStyle.Fill.Color = kmlStyle.FillColor;
+            childList[item.Priority] = Overlay.Create(childList[item.Priority], kmlStyle);
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// Moves the dragged vertex of the selected shape (or the selected point) to a map position;
+    /// a position out of range leaves it where it was.
+    /// </summary>
+    internal bool MovePoint(RouteSegment selected, GeoClasses.PointDouble position)
+    {
+        if (selectedItems[0].Geometry is KMLPoint)
+            return SetPointCoordinates(position);
+        KMLMultipointObject selectedGeoObject = selectedItems[0].Geometry as KMLMultipointObject;
+        if (selectedGeoObject == null || position.Longitude < -180.0 || position.Longitude > 180.0 || position.Latitude < -85.0 || position.Latitude > 85.0)
+            return false;
+        KMLSinglePoint point = (selected.IsLast ? (selectedGeoObject as KMLPolygon).Holes[selected.Key] : selectedGeoObject.Points)[selected.Id];
+        point.Lat = position.Latitude;
+        point.Lng = position.Longitude;
+        selected.Coordinates.SetIntermediateCoordinates(position.Latitude, position.Longitude);
+        return true;
+    }
+
+    /// <summary>
+    /// Removes the vertices framed on the shape being edited (the overlay at itemIndex); false when
+    /// that shape is no longer the single one selected or no vertex is framed.
+    /// </summary>
+    internal bool TryRemoveVertex(int itemIndex)
+    {
+        if (itemIndex == -1 || GetSingleItemIndex() != itemIndex || activeSketch == null)
+            return false;
+        bool removed = RemoveEditedPoints(activeSketch.Segments);
+        activeSketch = null;
+        return removed;
+    }
+
     /// <summary>
     /// Rebuilds the overlays of all selected items with a new sequence number and leaves geometry
     /// and style unchanged.
@@ -633,7 +699,7 @@ internal class KmlObjectEditor
         }
     }
 
-    internal virtual KmlPlacemark[] GetStylingObject()
+    internal virtual KmlPlacemark[] BuildPlacemarks()
     {
         return null;
     }
@@ -775,7 +841,7 @@ internal class KmlObjectEditor
         return false;
     }
 
-    internal virtual bool GetChildByUidAndStyle(Overlay[] childList, SequenceNumber Bounds)
+    internal virtual bool ResetItems(Overlay[] childList, SequenceNumber Bounds)
     {
         return false;
     }

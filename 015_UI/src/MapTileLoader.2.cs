@@ -297,7 +297,7 @@ internal partial class MapTileLoader : MapViewport
 		return InternetMaps.OnLineMapInfoArray.GetMap(e).publicNameMap;
 	}
 	
-	internal override void SetLayerSource(object e)
+	internal override void ApplyModification(object e)
 	{
 		mapType = (InternetMaps.InternetMapType)e;
 		UpdateSelectedMapTypes();

@@ -335,7 +335,7 @@ internal partial class MapTileLoader : MapViewport {
         return true;
     }
 
-    internal override MapViewport CreateCopy() {
+    internal override MapViewport CloneViewport() {
         var map = new MapTileLoader(this) {
             MapInfoHandler = MapInfoHandler,
             IsGridVisible = false,

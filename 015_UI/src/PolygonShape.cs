@@ -187,7 +187,7 @@ internal partial class PolygonShape : Overlay
   /// reused so that cancellation can stop the work every ten items; without a worker, fresh arrays
   /// are allocated.
   /// </summary>
-  internal override Measurement Draw(Graphics graphics, MapViewport viewport, object context, Overlay.OverlayResources resources, ProgressWorker worker)
+  internal override Measurement Render(Graphics graphics, MapViewport viewport, object context, Overlay.OverlayResources resources, ProgressWorker worker)
   {
     Measurement result = worker == null ? new Measurement() : this.State;
     result.IsVisible = false;
@@ -952,7 +952,7 @@ internal partial class PolygonShape : Overlay
   /// In a RouteSegment, IsLast marks a hole vertex, and Key is then the hole index. Indexes at or
   /// past the end, for example left from before an edit, are ignored instead of throwing.
   /// </summary>
-  internal override void SetSelection(RouteSegmentSet selection, bool selected)
+  internal override void ApplySegments(RouteSegmentSet selection, bool selected)
   {
     RouteSegment[] segments = selection.Segments;
     foreach (RouteSegment segment in segments)

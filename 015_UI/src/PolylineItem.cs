@@ -158,7 +158,7 @@ return true;
 
 #region Internal methods
 
-internal override Measurement Draw(Graphics gr, MapViewport viewport, object context, OverlayResources resources, ProgressWorker worker)
+internal override Measurement Render(Graphics gr, MapViewport viewport, object context, OverlayResources resources, ProgressWorker worker)
 {
 Measurement measurement = worker == null ? new Measurement() : State;
 measurement.IsVisible = false;

@@ -107,7 +107,7 @@ internal sealed partial class RasterMapLayer : MapViewport
         return this.currentMap != null;
     }
 
-    internal override void SetMapSource(object param)
+    internal override void ApplyModification(object param)
     {
         this.currentMap = param as RasterMaps.IRasterMap;
     }
@@ -236,7 +236,7 @@ internal sealed partial class RasterMapLayer : MapViewport
         return Size.Empty;
     }
 
-    internal override bool IsAtDefaultView()
+    internal override bool IsViewUnchanged()
     {
         int savedLeft = this.savedContentLeft;
         int left = this.contentLeft;
@@ -295,7 +295,7 @@ internal sealed partial class RasterMapLayer : MapViewport
         return state.Map.deviationAngleParallel;
     }
 
-    internal override double GetMeridianDeviation(object layerData)
+    internal override double GetMinLatitude(object layerData)
     {
         RasterMapState state = layerData as RasterMapState;
         if (state == null)
@@ -653,7 +653,7 @@ internal sealed partial class RasterMapLayer : MapViewport
         return false;
     }
 
-    internal override MapViewport CloneLayer()
+    internal override MapViewport CloneViewport()
     {
         // The map reference is shared, not copied, so the clone and this layer draw from the same
         // map object.
@@ -665,9 +665,9 @@ internal sealed partial class RasterMapLayer : MapViewport
         };
     }
 
-    internal override void ReleaseMap()
+    internal override void ReleaseShell()
     {
-        base.ReleaseMap();
+        base.ReleaseShell();
         if (this.currentMap != null)
         {
             this.currentMap = null;

@@ -24,7 +24,7 @@ internal class ShapeEditMode : KmlObjectEditor
 
 	#region Internal virtual methods
 
-	internal override bool CancelEdit(
+	internal override bool TryDiscardEdit(
 		ref Overlay[] overlays, KML.KMLFile doc,
 		Stack<KmlStyleHolder> undoStack, IAutoGRAPHShell shell
 	)
@@ -46,7 +46,7 @@ internal class ShapeEditMode : KmlObjectEditor
 		KML.KMLStyle style;
 		KML.KMLGeoObject geoObject;
 
-		if (!IsShapeComplete())
+		if (!IsModified())
 			return false;
 
 		int index = selectedItems[0].Priority;
@@ -63,7 +63,7 @@ internal class ShapeEditMode : KmlObjectEditor
 		return true;
 	}
 
-	internal override bool IsShapeComplete()
+	internal override bool IsModified()
 	{
 		KML.KMLPolygon pObj;
 		KML.KMLPolyline lObj;
@@ -106,7 +106,7 @@ internal class ShapeEditMode : KmlObjectEditor
 		double longitude, double latitude
 	)
 	{
-		bool isComplete = IsShapeComplete();
+		bool isComplete = IsModified();
 		int radius = -1;
 		int exterior = -1;
 		bool isPoint = false;
@@ -139,12 +139,12 @@ internal class ShapeEditMode : KmlObjectEditor
 
 		KML.KMLMultipointObject mObj = selectedItems[0].Geometry as KML.KMLMultipointObject;
 		state.IsReadOnly = mObj != null && mObj.Points.Count > 0 && activeSketch == null;
-		state.IsDirty = HasAnyPoint();
+		state.IsDirty = CanAddPoint();
 
 		return state;
 	}
 
-	internal override bool HasAnyPoint()
+	internal override bool CanAddPoint()
 	{
 		KML.KMLMultipointObject mObj;
 		KML.KMLPoint tObj;
@@ -273,7 +273,7 @@ internal class ShapeEditMode : KmlObjectEditor
 
 	internal override bool IsEditable()
 	{
-		return HasAnyPoint();
+		return CanAddPoint();
 	}
 
 	#endregion

@@ -17,7 +17,7 @@ using System.Text;
 
 internal sealed partial class TrackMapLayer : ShellHost
 {
-    internal override LabelPlacement HitTest(
+    internal override LabelPlacement GetLabelPlacement(
       double x,
       double y,
       float scale,
@@ -58,7 +58,7 @@ internal sealed partial class TrackMapLayer : ShellHost
       return null;
     }
 
-    internal TrackSample GetPointAt(DateTime time)
+    internal TrackPointInfo GetPointAt(DateTime time)
     {
       // The last entry is taken as the main track here; it may be null or have no points, and
       // InterpolatePoint then receives null.

@@ -211,7 +211,7 @@ internal class RadiusPoint : Overlay
 		return new PointF(x, y);
 	}
 
-	internal override Measurement Draw(Graphics g, MapViewport viewport, object map, OverlayResources res, ProgressWorker worker)
+	internal override Measurement Render(Graphics g, MapViewport viewport, object map, OverlayResources res, ProgressWorker worker)
 	{
 		Measurement measurement = worker == null ? new Measurement() : State;
 		measurement.IsVisible = false;
@@ -431,7 +431,7 @@ internal class RadiusPoint : Overlay
 		return null;
 	}
 
-	internal override void SetSelection(RouteSegmentSet handles, bool selected)
+	internal override void ApplySegments(RouteSegmentSet handles, bool selected)
 	{
 		RouteSegment[] segments = handles.Segments;
 		for (int num = 0; num < segments.Length; num++)

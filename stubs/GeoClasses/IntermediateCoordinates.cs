@@ -7,11 +7,14 @@ namespace GeoClasses
         public double Latitude;
         public double Longitude;
         public bool IsSelect;
+        /// <summary>The point has been set (a default point is not).</summary>
+        public bool IsReady;
 
         public void SetIntermediateCoordinates(double latitude, double longitude)
         {
             Latitude = latitude;
             Longitude = longitude;
+            IsReady = true;
         }
     }
 }

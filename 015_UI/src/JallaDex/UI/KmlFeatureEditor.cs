@@ -17,7 +17,7 @@ namespace JallaDex.UI
         }
         #region Protected functions
 
-        internal override bool TryUndo(ref Overlay[] objList, KMLFile file, Stack<KmlStyleHolder> nodeParams, IAutoGRAPHShell shell)
+        internal override bool TryDiscardEdit(ref Overlay[] objList, KMLFile file, Stack<KmlStyleHolder> nodeParams, IAutoGRAPHShell shell)
         {
             if (selectedItems.Count > 0)
             {
@@ -161,7 +161,7 @@ namespace JallaDex.UI
             return true;
         }
 
-        internal override bool HasChanges()
+        internal override bool IsModified()
         {
             for (int item = 0; item < selectedItems.Count; item++)
             {
@@ -251,7 +251,7 @@ namespace JallaDex.UI
         internal override MapEditState BuildEditResult(Stack<KmlStyleHolder> editStack, Overlay[] objList, bool hasModuleParent, KmlPlacemark[] nCoordinates, KmlObjectEntry use,
             double lon, double lat)
         {
-            bool hasChanges = HasChanges();
+            bool hasChanges = IsModified();
             // canMerge and allSupported start as true, so an empty selection is covered by the
             // else branch, which sets them and the other all/no flags to false.
             bool hasHoles = false, disjoint = false, canMerge = true, allSupported = true, allPoints = true;
@@ -355,18 +355,18 @@ namespace JallaDex.UI
             return state;
         }
 
-        internal override void PublishResult(ref Overlay[] objList, AGInterfaces.IAutoGRAPHShell shell, KMLFile file, Stack<KmlStyleHolder> nodeParams, KMLGeoObject obj, KMLStyle style, SequenceNumber circle)
+        internal override void PublishResult(ref Overlay[] objList, IAutoGRAPHShell shell, KMLFile file, Stack<KmlStyleHolder> nodeParams, KMLGeoObject obj, KMLStyle style, SequenceNumber circle)
         {
             ShapeEditMode.BuildEntries(ref objList, shell, file, nodeParams, obj, style);
         }
 
 
-        internal override void PublishResult(ref Overlay[] objList, AGInterfaces.IAutoGRAPHShell shell, KMLFile file, Stack<KmlStyleHolder> nodeParams, KMLGeoObjectKMLStyle[] objStyleList, SequenceNumber circle)
+        internal override void PublishResult(ref Overlay[] objList, IAutoGRAPHShell shell, KMLFile file, Stack<KmlStyleHolder> nodeParams, KMLGeoObjectKMLStyle[] objStyleList, SequenceNumber circle)
         {
             ShapeEditMode.BuildEntriesFromStyles(ref objList, shell, file, nodeParams, objStyleList);
         }
 
-        internal override KmlPlacemark[] GetPlacemarks()
+        internal override KmlPlacemark[] BuildPlacemarks()
         {
             List<KmlPlacemark> retList = new List<KmlPlacemark>();
             for (int item = 0; item < selectedItems.Count; item++)
@@ -580,7 +580,7 @@ namespace JallaDex.UI
             return div;
         }
 
-        internal override bool ConvertPolylinesToPolygons(Overlay[] objList, SequenceNumber circle)
+        internal override bool ResetItems(Overlay[] objList, SequenceNumber circle)
         {
             bool div = false;
             for (int item = 0; item < selectedItems.Count; item++)

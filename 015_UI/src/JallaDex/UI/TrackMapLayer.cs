@@ -3,9 +3,10 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using AGInterfaces;
 using GeoClasses;
+using JallaDex;
+using JallaDex.UI;
 
-namespace JallaDex.UI
-{
+// The rest of the global TrackMapLayer (its hit tests and route drawing).
     internal sealed partial class TrackMapLayer : ShellHost
     {
         private LabelPlacement HitTestStatuses(CarInfoForMap car, TrackPoint[] trackPoints, double x, double y,
@@ -421,4 +422,3 @@ namespace JallaDex.UI
             return true;
         }
     }
-}

@@ -468,7 +468,7 @@ namespace JallaDex.UI
             IsInteractive = IsLabelVisible;
         }
 
-        internal override void SetMap(object component)
+        internal override void ApplyModification(object component)
         {
             // A component that is not an IVectorMap clears the map, and every member that checks
             // for null then becomes a no-op.
@@ -551,7 +551,7 @@ namespace JallaDex.UI
             return (parameters as MapDrawContext).Settings.levelOfDetail;
         }
 
-        internal override bool SetLevelOfDetail(int level)
+        internal override bool CanLoadLayers(int level)
         {
             contentScale = level;
             return true;
@@ -661,12 +661,12 @@ namespace JallaDex.UI
             return true;
         }
 
-        internal override MapProjection GetCurrentMapPrjection(object vectorMap)
+        internal override MapProjection GetProjection(object vectorMap)
         {
             return (vectorMap as MapDrawContext).Map.TypeFormatProjection;
         }
 
-        internal override MapProjection GetCurrentMapPrjection()
+        internal override MapProjection GetProjection()
         {
             if (handleVectorMap == null)
                 return default(MapProjection);
@@ -1161,7 +1161,7 @@ namespace JallaDex.UI
         /// <summary>
         /// The copy shares the same map instance, not a copy of it.
         /// </summary>
-        internal override MapViewport ClonerOwnProperties()
+        internal override MapViewport CloneViewport()
         {
             return new VectorMapControl(this)
             {
@@ -1695,9 +1695,9 @@ namespace JallaDex.UI
             }
         }
 
-        internal override void ReleaseMap()
+        internal override void ReleaseShell()
         {
-            base.ReleaseMap();
+            base.ReleaseShell();
 
             if (handleVectorMap != null)
                 handleVectorMap = null;

@@ -2,7 +2,6 @@ using AGInterfaces;
 using AGInterfaces.UI;
 using JallaDex;
 using GeoClasses;
-using RoutingLibrary;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -2,11 +2,9 @@ using System;
 using System.Windows.Forms;
 using AGInterfaces;
 using AGInterfaces.UI;
-using TK.CommonParameters;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using JallaDex;
-using TK;
 namespace JallaDex.UI
 {
 	public partial class ucMapViewerArea : UserControl

@@ -13,16 +13,13 @@ using AGInterfaces.UI;
 using JallaDex.UI.Properties;
 
 using DevExpress.Utils;
-using DevExpress.Utils.Frames;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Alerter;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraBars.Helpers;
-using DevExpress.XtraBars.Localization;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraBars.Utils;
-using DevExpress.XtraBars.ViewInfo;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using AGInterfaces.UI.Classes;
 using AGInterfaces.UI.Extenders;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Controls;

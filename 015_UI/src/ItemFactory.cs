@@ -1,0 +1,5 @@
+using System.Windows.Forms;
+using JallaDex;
+using JallaDex.UI;
+
+internal delegate MapViewport ItemFactory();

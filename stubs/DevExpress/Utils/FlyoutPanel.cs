@@ -1,0 +1,16 @@
+// Stand-in for DevExpress.Utils.FlyoutPanel (a plain replacement over Windows Forms): a panel shown over its owner
+// control (with a beak pointing at it in DevExpress; here a plain panel).
+using System.Windows.Forms;
+
+namespace DevExpress.Utils
+{
+    public class FlyoutPanel : Panel, System.ComponentModel.ISupportInitialize
+    {
+        public FlyoutPanelBeakOptions OptionsBeakPanel { get; } = new FlyoutPanelBeakOptions();
+        public Control OwnerControl { get; set; }
+
+        public void BeginInit() { }
+
+        public void EndInit() { }
+    }
+}
