@@ -49,6 +49,9 @@ namespace AGInterfaces
         public static bool operator !=(Coordinates a, Coordinates b) => !a.Equals(b);
 
         /// <summary>Both arrays hold the same places in the same order (or are both null).</summary>
+        /// <summary>The two points lie at one place (altitude aside).</summary>
+        public static bool Equals2D(Coordinates a, Coordinates b) => a.latitude == b.latitude && a.longitude == b.longitude;
+
         public static bool ArrayEquals(Coordinates[] a, Coordinates[] b)
         {
             if (a == b)

@@ -17,6 +17,8 @@ namespace AGInterfaces
         public int CameraNum;
         public int PhotoNum;
         public DateTime DT;
+        /// <summary>Where the photo was taken.</summary>
+        public Coordinates Crds;
 
         /// <summary>Parses a photo file name alone; null when the name is not a photo name.</summary>
         public static PhotoInfo ParsePhotoFileName(string fileName)

@@ -3,12 +3,16 @@ using System;
 namespace AGInterfaces
 {
     /// <summary>
-    /// Piece of a track during which a status held: from index start to index end.
+    /// Piece of a track during which a status held: from UTC time start to end, shown at the
+    /// coordinates of the track point at index, with its caption.
     /// </summary>
     [Serializable]
     public class StatusPoint
     {
-        public int start;
-        public int end;
+        public DateTime start;
+        public DateTime end;
+        public Coordinates coordinates;
+        public int index;
+        public string caption;
     }
 }

@@ -15,5 +15,8 @@ namespace AGInterfaces
         public double run;
         public int implements;
         public TrackPointAttrs attrs;
+        /// <summary>The colour and the cursor image the vehicle is drawn with at this point.</summary>
+        public System.Drawing.Color cursorColor;
+        public int cursorImgs;
     }
 }

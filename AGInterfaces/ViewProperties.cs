@@ -18,6 +18,8 @@ namespace AGInterfaces
         public bool blinking;
         public Color cursorColor;
         public ImageProperties[] images;
+        /// <summary>The element's number (its registration plate) as the registry keeps it; null where it has none.</summary>
+        public object number;
 
         public ViewProperties(TimeZoneInfo timeZoneInfo, object lastOnlineUpdate, string alias, double workZone, bool blinking, Color cursorColor, ImageProperties[] images)
         {

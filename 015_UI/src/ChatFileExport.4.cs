@@ -70,7 +70,7 @@ internal partial class ChatFileExport : ShellHost
         return state.CanSend;
     }
 
-    internal void RefreshFeatures(bool notify)
+    internal void RefreshFeatures(bool notify = true)
     {
         // Holes are copied only when more than one item is being edited.
         if (Engine == null || Engine.GetItemCount() <= 1)

@@ -41,7 +41,7 @@ internal partial class ChatFileExport :ShellHost
 
       public string[] Files;
 
-      public Func<IAutoGRAPHShell, object> ShellAction;
+      public Func<AGInterfaces.IAutoGRAPHShell, object> ShellAction;
 
       public ChatFileSender() {}
 
@@ -49,10 +49,10 @@ internal partial class ChatFileExport :ShellHost
       /// Meant to run against the shell's current module. The cast throws InvalidCastException when
       /// that module does not implement IChat.
       /// </summary>
-      internal object SendFiles(IAutoGRAPHShell shell)
+      internal object SendFiles(AGInterfaces.IAutoGRAPHShell shell)
         {
-      ((IChat)shell.module).ExternalSendingFiles (Files);
-        // Null is returned only to fit the Func<IAutoGRAPHShell, object> shape.
+      ((AGInterfaces.UI.IChat)shell.module).ExternalSendingFiles (Files);
+        // Null is returned only to fit the Func<AGInterfaces.IAutoGRAPHShell, object> shape.
         return (object)null;
         }
       }
@@ -65,9 +65,9 @@ internal partial class ChatFileExport :ShellHost
       {
       public static readonly GeoFilterCache Instance=new GeoFilterCache ();
 
-      public static Func<IAutoGRAPHModule, bool> ChatModuleFilter;
+      public static Func<AGInterfaces.IAutoGRAPHModule, bool> ChatModuleFilter;
 
-      public static Func<IAutoGRAPHModule, bool> ChatModuleCheck;
+      public static Func<AGInterfaces.IAutoGRAPHModule, bool> ChatModuleCheck;
 
       public static Func<KMLGeoObject, bool> GeoPolygonFilter;
 
@@ -75,9 +75,9 @@ internal partial class ChatFileExport :ShellHost
 
       public GeoFilterCache() {}
 
-      internal bool IsChatModule(IAutoGRAPHModule module)=>(object)module is IChat;
+      internal bool IsChatModule(AGInterfaces.IAutoGRAPHModule module)=>(object)module is AGInterfaces.UI.IChat;
 
-      internal bool IsChatModule2(IAutoGRAPHModule module)=>(object)module is IChat;
+      internal bool IsChatModule2(AGInterfaces.IAutoGRAPHModule module)=>(object)module is AGInterfaces.UI.IChat;
 
       /// <summary>
       /// True for polygons, points and polylines. Any other kind, or null, gives false.
@@ -111,7 +111,7 @@ internal partial class ChatFileExport :ShellHost
 
       public bool CanSend;
 
-      public Func<IAutoGRAPHShell, object> ShellAction;
+      public Func<AGInterfaces.IAutoGRAPHShell, object> ShellAction;
 
       public ProviderState() {}
 
@@ -119,9 +119,9 @@ internal partial class ChatFileExport :ShellHost
       /// The result is kept in CanSend rather than returned. Read CanSend only after this has run,
       /// and the cast throws if the module is not IChat.
       /// </summary>
-      internal object CheckSendingAbility(IAutoGRAPHShell shell)
+      internal object CheckSendingAbility(AGInterfaces.IAutoGRAPHShell shell)
         {
-        CanSend=((IChat)shell.module).CheckAbilitySending ();
+        CanSend=((AGInterfaces.UI.IChat)shell.module).CheckAbilitySending ();
         return (object)null;
         }
     }

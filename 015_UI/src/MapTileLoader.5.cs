@@ -120,7 +120,7 @@ internal partial class MapTileLoader : MapViewport
         // axes.
         if (!(zoomf <= 0.0 && (minLat == maxLat || minLng == maxLng)))
         {
-            IInternetMaps internetMaps = BaseLoader.GetInternetMaps(path);
+            IInternetMaps internetMaps = InternetMaps.BaseLoader.GetInternetMaps(path);
             if (internetMaps != null)
             {
                 PointDouble geoPoint = new PointDouble();

@@ -17,6 +17,8 @@ internal class RouteSegment
 
     internal int Id;
     internal IntermediateCoordinates Coordinates;
+    /// <summary>The vertex's place under the name the snap reads it by.</summary>
+    internal IntermediateCoordinates StartPoint => Coordinates;
     internal bool IsLast;
     internal int Key;
 }

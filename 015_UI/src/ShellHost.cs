@@ -13,7 +13,7 @@ internal class	ShellHost
 	internal ObjectHandler	Renderer;
 	internal CursorHandler	Layer;
 	internal ActionHandler	Features;
-	internal StatusHandler	Overlay;
+	internal StatusHandler	StatusCaptionChanged;
 	internal LevelValue	ViewBounds;
 	internal LevelValue	ClipBounds;
 	internal bool	IsVisible = true;

@@ -72,6 +72,16 @@ internal class SymbolRenderer
     /// <summary>A symbol's full length in pixels at the current scale.</summary>
     internal float ScaledOffsetWidth => 2f * ScaledOffset;
 
+    /// <summary>A symbol's diagonal in pixels at the current scale (how far a turned symbol reaches).</summary>
+    internal float SymbolExtent => (float)(SymbolDiagonal * Scale);
+
+    /// <summary>Half a symbol's length (ScaledOffset) under the name the car layer reads it by.</summary>
+    internal float ScaledSize => ScaledOffset;
+
+    /// <summary>The radii of a track marker's ring and of its centre, set from the track pen's width.</summary>
+    internal float OuterRadius;
+    internal float InnerRadius;
+
     internal void SetScale(float scale)
     {
         Scale = scale;

@@ -79,7 +79,7 @@ internal sealed partial class TrackMapLayer : ShellHost
         TrackPoint[] points = view.TrackPoints;
         if (points == null)
           continue;
-        TrackSample sample = this.InterpolatePoint(time, points);
+        TrackPointInfo sample = this.InterpolatePoint(time, points);
         CarInfoForMap car = view.CarInfo;
         if (sample != null)
         {

@@ -4,7 +4,7 @@ using System;
 using System.Drawing;
 
 /// <summary>
-/// Snapshot of one track point's values, with Index recording its position in the track.
+/// Snapshot of one track point's values; Index is the cursor image the point gives the vehicle.
 /// </summary>
 internal sealed class TrackPointInfo
 {
@@ -16,16 +16,38 @@ internal sealed class TrackPointInfo
     internal double Distance;
     internal double Bearing;
 
-    internal TrackPointInfo(double latitude, double longitude, double altitude, double speed, DateTime timestamp, Color markerColor, double distance, double bearing, int index)
+    // The layers and the panel read the fields under other names: their plain ones and the short
+    // ones (bhg to bhm).
+    internal Coordinates Coordinates => Position;
+    internal double Altitude => Position.altitude;
+    internal Color Color => MarkerColor;
+    internal Color CursorColor => MarkerColor;
+    internal int CursorImage => Index;
+    internal double Heading => Bearing;
+    internal double Run => Distance;
+    internal DateTime Time => Timestamp;
+    internal int bhg => Index;
+    internal Coordinates bhh => Position;
+    internal double bhi => Bearing;
+    internal DateTime bhj => Timestamp;
+    internal Color bhk => MarkerColor;
+    internal double bhl => Speed;
+    internal double bhm => Distance;
+
+    /// <summary>
+    /// The track layer hands the point's heading, speed, run and cursor image in this order
+    /// (InterpolatePoint), so each is kept in the field its readers take it from.
+    /// </summary>
+    internal TrackPointInfo(double latitude, double longitude, double altitude, double bearing, DateTime timestamp, Color markerColor, double speed, double distance, int index)
     {
         Position.latitude = latitude;
         Position.longitude = longitude;
         Position.altitude = altitude;
-        Speed = speed;
+        Bearing = bearing;
         Timestamp = timestamp;
         MarkerColor = markerColor;
+        Speed = speed;
         Distance = distance;
-        Bearing = bearing;
         Index = index;
     }
 }

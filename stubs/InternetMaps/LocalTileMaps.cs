@@ -124,6 +124,19 @@ namespace InternetMaps
             point.Latitude = world.Y + settings.DeltaMouseY;
         }
 
+        /// <summary>The place at a pixel of the picture (x, y as GeoToScreen gives them).</summary>
+        public void ScreenToGeo(PointDouble point, double x, double y, SettingsInternetMaps settings)
+        {
+            PointDouble place = FromWorld(x - settings.DeltaMouseX, y - settings.DeltaMouseY, settings.Level);
+            point.Latitude = place.Latitude;
+            point.Longitude = place.Longitude;
+        }
+
+        public double MinLat => -MaxLatitude;
+        public double MaxLat => MaxLatitude;
+        public double MinLng => -180.0;
+        public double MaxLng => 180.0;
+
         public bool InsideCard(double latitude, double longitude)
         {
             return Math.Abs(latitude) <= MaxLatitude && longitude >= -180.0 && longitude <= 180.0;
@@ -143,7 +156,7 @@ namespace InternetMaps
         }
 
         /// <summary>The highest level at which the latitude span fits the height.</summary>
-        public int ZoomConverter(double latitude1, double latitude2, int height, SettingsInternetMaps settings)
+        public int ZoomConverter(double latitude1, double latitude2, double height, SettingsInternetMaps settings)
         {
             double span = Math.Abs(ToWorld(latitude1, 0.0, 0).Y - ToWorld(latitude2, 0.0, 0).Y);
             if (!(span > 0.0) || height <= 0)

@@ -19,6 +19,8 @@ namespace InternetMaps
         public bool tileNotLoaded;
         /// <summary>Squared distance of the tile from the picture's centre, in pixels: nearer tiles are loaded first.</summary>
         public int centrDist;
+        /// <summary>Why the tile could not be had; null when it was.</summary>
+        public string tileErrorMessage;
 
         public object Clone()
         {

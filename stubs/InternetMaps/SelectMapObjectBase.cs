@@ -4,6 +4,11 @@ namespace InternetMaps
     public class SelectMapObjectBase
     {
         public string Text;
+        /// <summary>Where the click picked the object; null when it was not placed.</summary>
+        public GeoClasses.PointDouble pointClick;
+        /// <summary>The object carries data to show, or the pick failed with the message in Text.</summary>
+        public bool isData;
+        public bool isError;
 
         public override string ToString()
         {

@@ -20,6 +20,8 @@ namespace InternetMaps
         /// <summary>Tiles the caller already holds; drawn instead of reading them again.</summary>
         public MapBlocks[] externalArrayMapBlocks;
         public AbortDelegate ExternalAbortDelegate;
+        /// <summary>Set to stop a download in progress.</summary>
+        public System.Threading.ManualResetEvent abortDrawEvent;
         public GetHttpWebRequestDelegate ExternalGetHttpWebRequestDelegate;
 
         public object Clone()

@@ -16,7 +16,12 @@ namespace KML
         public string Name { get; set; }
 
         /// <summary>The named values of the object's ExtendedData, by name; null when it has none.</summary>
-        public System.Collections.Generic.Dictionary<string, KMLMetaItem> Metadata { get; set; }
+        public KMLMetadata Metadata { get; set; }
+
+        /// <summary>What the program keeps with the object while it is shown (not written to the document).</summary>
+        [NonSerialized]
+        private object tag;
+        public object Tag { get => tag; set => tag = value; }
 
         /// <summary>Settings of the program kept with the object in the document; null when there are none.</summary>
         public object AgSettings { get; set; }
@@ -80,10 +85,13 @@ namespace KML
             result.Name = (string)element.Element("name");
             var data = element.Element("ExtendedData")?.Elements().Where(e => e.Name.LocalName == "Data").ToList();
             if (data != null && data.Count > 0)
-                result.Metadata = data.Select(e => new KMLMetaItem((string)e.Attribute("name"), (string)e.Element("value") ?? e.Value))
+            {
+                result.Metadata = new KMLMetadata();
+                foreach (var group in data.Select(e => new KMLMetaItem((string)e.Attribute("name"), (string)e.Element("value") ?? e.Value))
                     .Where(item => item.Name != null)
-                    .GroupBy(item => item.Name)
-                    .ToDictionary(group => group.Key, group => group.First());
+                    .GroupBy(item => item.Name))
+                    result.Metadata[group.Key] = group.First();
+            }
             return result;
         }
 

@@ -69,6 +69,25 @@ namespace KML
         /// <summary>Radius a point is drawn with when the document gives none.</summary>
         public int DefaultPointRadius { get; }
 
+        /// <summary>Drops the styles no object of the file draws with.</summary>
+        public void CleanupStyles()
+        {
+            var used = new HashSet<string>(Descendants(this).OfType<KMLGeoObject>().Select(o => o.StyleID).Where(id => id != null));
+            foreach (var id in Styles.Keys.Where(id => !used.Contains(id)).ToList())
+                Styles.Remove(id);
+        }
+
+        private static IEnumerable<KMLBaseObject> Descendants(KMLFolder folder)
+        {
+            foreach (var item in folder.Items)
+            {
+                yield return item;
+                if (item is KMLFolder inner)
+                    foreach (var nested in Descendants(inner))
+                        yield return nested;
+            }
+        }
+
         /// <summary>The document: the one read, or a new one holding the name.</summary>
         public XDocument ToXDocument()
         {

@@ -10,10 +10,8 @@ namespace KML
         /// <summary>Id of the document style the object is drawn with (KMLStyle.ID); null when it has none.</summary>
         public string StyleID { get; set; }
 
-        /// <summary>What the program keeps with the object while it is shown (not written to the document).</summary>
-        [NonSerialized]
-        private object tag;
-        public object Tag { get => tag; set => tag = value; }
+        /// <summary>How the object's altitude is read; a track lies on the ground.</summary>
+        public KMLAltitudeMode AltitudeMode { get; set; }
 
         protected KMLGeoObject()
         {

@@ -18,6 +18,8 @@ namespace KML
         public string ID { get; set; }
         public KMLStylePolygon Fill { get; set; }
         public KMLStyleLine Line { get; set; }
+        /// <summary>The icon a point of this style is drawn with; null when it has none.</summary>
+        public KMLStyleIcon Icon { get; set; }
 
         public KMLStyle()
         {

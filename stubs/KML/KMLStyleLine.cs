@@ -7,6 +7,6 @@ namespace KML
     [Serializable]
     public class KMLStyleLine : KMLStyleLabel
     {
-        public float Width { get; set; }
+        public double Width { get; set; }
     }
 }

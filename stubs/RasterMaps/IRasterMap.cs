@@ -9,7 +9,24 @@ namespace RasterMaps
     {
         string lpMapName { get; }
         MapProjection TypeFormatProjection { get; }
-        void DrawMap(Bitmap picture, int offsetX, int offsetY, SettingsRasterMaps settings);
+        /// <summary>Draws the map into the picture; false when the drawing was stopped.</summary>
+        bool DrawMap(Bitmap picture, int offsetX, int offsetY, SettingsRasterMaps settings);
+        /// <summary>The picture's size in pixels and its turn from the meridian and the parallel, in degrees.</summary>
+        int widthImage { get; }
+        int heigthImage { get; }
+        double deviationAngleMeridian { get; }
+        double deviationAngleParallel { get; }
+        /// <summary>The area the map covers, in degrees.</summary>
+        double MinLat { get; }
+        double MaxLat { get; }
+        double MinLng { get; }
+        double MaxLng { get; }
+        /// <summary>The scale (level of detail) at which the given degrees of longitude fill one pixel.</summary>
+        double ZoomConverterDbl(double degreesPerPixel);
+        /// <summary>The scale at which the latitude span fills the height (pixels) at the given longitude.</summary>
+        double ZoomConverterDbl(double latitude1, double latitude2, double height, double longitude);
+        /// <summary>The width in pixels of a picture of the given size along the map's parallels.</summary>
+        int GetPixParallelCutRectangle(int width, int height);
         /// <summary>The point's pixel: Longitude holds x, Latitude holds y.</summary>
         void GeoToScreen(double latitude, double longitude, PointDouble point, SettingsRasterMaps settings);
         void GeoToScreen(IntermediateCoordinates coordinates, PointDouble point, SettingsRasterMaps settings);

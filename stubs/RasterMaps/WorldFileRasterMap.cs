@@ -33,14 +33,41 @@ namespace RasterMaps
         public double MinLongitude => left;
         public double MaxLongitude => left + pixelWidth * picture.Width;
 
-        public void DrawMap(Bitmap target, int offsetX, int offsetY, SettingsRasterMaps settings)
+        public int widthImage => picture.Width;
+        public int heigthImage => picture.Height;
+        /// <summary>A world file's picture is not turned.</summary>
+        public double deviationAngleMeridian => 0.0;
+        public double deviationAngleParallel => 0.0;
+        public double MinLat => MinLatitude;
+        public double MaxLat => MaxLatitude;
+        public double MinLng => MinLongitude;
+        public double MaxLng => MaxLongitude;
+
+        public double ZoomConverterDbl(double degreesPerPixel)
+        {
+            return degreesPerPixel > 0.0 ? pixelWidth / degreesPerPixel : double.MaxValue;
+        }
+
+        public double ZoomConverterDbl(double latitude1, double latitude2, double height, double longitude)
+        {
+            double span = Math.Abs(latitude1 - latitude2);
+            return span > 0.0 && height > 0.0 ? Math.Abs(pixelHeight) / (span / height) : double.MaxValue;
+        }
+
+        public int GetPixParallelCutRectangle(int width, int height)
+        {
+            return width;
+        }
+
+        public bool DrawMap(Bitmap target, int offsetX, int offsetY, SettingsRasterMaps settings)
         {
             if (settings.ExternalAbortDelegate != null && settings.ExternalAbortDelegate())
-                return;
+                return false;
             double scale = settings.levelOfDetail;
             using (Graphics graphics = Graphics.FromImage(target))
                 graphics.DrawImage(picture, (float)(settings.DeltaMouseX + offsetX), (float)(settings.DeltaMouseY + offsetY),
                     (float)(picture.Width * scale), (float)(picture.Height * scale));
+            return true;
         }
 
         public void GeoToScreen(double latitude, double longitude, PointDouble point, SettingsRasterMaps settings)

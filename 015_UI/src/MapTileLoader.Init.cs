@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using InternetMaps;
+
+internal partial class MapTileLoader
+{
+    // The loader's parts name two of its fields otherwise: the chosen map types and the blocks
+    // written to the tile folder in the last pass.
+    private InternetMapType[] app { get => AvailableMapTypes; set => AvailableMapTypes = value; }
+    private List<MapBlocks> api => LoadedBlocks;
+
+    /// <summary>
+    /// The timers the loader runs: the refresh of the map (the traffic layer's reload, every
+    /// minute until set otherwise), the progress of a tile download and the hand-over of the
+    /// tiles the workers fetched. Tiles are read from the cache folder before any download.
+    /// </summary>
+    private void InitializeLoader()
+    {
+        TileTimer = new Timer { Interval = 60000 };
+        TileTimer.Tick += OnRefreshTick;
+        ProgressTimer = new Timer { Interval = 250 };
+        ProgressTimer.Tick += OnProgressTick;
+        ResumeTimer = new Timer { Interval = 100 };
+        ResumeTimer.Tick += OnLoadedTilesTick;
+        loadMode = ModeLoadTile.Basic;
+    }
+}
