@@ -12,5 +12,15 @@ namespace DevExpress.Utils
         public void BeginInit() { }
 
         public void EndInit() { }
+
+        /// <summary>Shows the panel over its owner control, its beak at the screen point.</summary>
+        public void ShowBeakForm(System.Drawing.Point point)
+        {
+            Control owner = OwnerControl ?? Parent;
+            if (owner != null)
+                Location = owner.PointToClient(point);
+            Visible = true;
+            BringToFront();
+        }
     }
 }

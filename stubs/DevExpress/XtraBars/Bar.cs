@@ -52,6 +52,12 @@ namespace DevExpress.XtraBars
             return ItemLinks.Add(item);
         }
 
+        /// <summary>The control the bar is shown as (its tool strip; null until shown).</summary>
+        public Control GetBarControl()
+        {
+            return strip;
+        }
+
         /// <summary>Size of the shown tool strip (empty until shown).</summary>
         public System.Drawing.Size Size => strip?.Size ?? System.Drawing.Size.Empty;
 

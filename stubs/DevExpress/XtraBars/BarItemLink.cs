@@ -18,6 +18,20 @@ namespace DevExpress.XtraBars
 
         public BarItem Item { get; }
 
+        /// <summary>Where the link is shown on the screen (the first place it is shown; empty when it is not).</summary>
+        public System.Drawing.Rectangle ScreenBounds
+        {
+            get
+            {
+                foreach (System.Windows.Forms.ToolStripItem stripItem in StripItems)
+                {
+                    if (stripItem.Owner != null && stripItem.Visible)
+                        return stripItem.Owner.RectangleToScreen(stripItem.Bounds);
+                }
+                return System.Drawing.Rectangle.Empty;
+            }
+        }
+
         /// <summary>Moves the keyboard focus to the link where it is shown (its editor, for an edit item).</summary>
         public void Focus()
         {

@@ -1,3 +1,4 @@
+using SystemParameters = System.Windows.Forms.SystemInformation;
 using System;
 using System.Windows;
 using System.Drawing;
@@ -18,7 +19,7 @@ namespace JallaDex.UI
 {
 	public partial class ucModulMap : ModuleControl
 	{
-		private void OnMapTypeItemClick(object e, ItemClickEventArgs args)
+		private void OnLayerVisibilityClick(object e, ItemClickEventArgs args)
 		{
 			if (args.Link == null)
 				return;
@@ -45,11 +46,11 @@ namespace JallaDex.UI
 				ccy.Invalidate();
 			}
 		}
-		private void StopZoomOutTimer(object e, ItemClickEventArgs args)
+		private void OnZoomOutClick(object e, ItemClickEventArgs args)
 		{
 			ccg.Enabled = false;
 		}
-		private void OnZoomOutItemPress(object e, ItemClickEventArgs args)
+		private void OnZoomOutPress(object e, ItemClickEventArgs args)
 		{
 			ccy.cyt(-1d);
 			// The first tick waits for the system keyboard repeat delay: KeyboardDelay runs 0 to
@@ -57,7 +58,7 @@ namespace JallaDex.UI
 			ccg.Interval = SystemParameters.KeyboardDelay * 250 + 250;
 			ccg.Enabled = true;
 		}
-		private void OnZoomOutTimerTick(object e, EventArgs args)
+		private void OnProgressTimerTick(object e, EventArgs args)
 		{
 			// Once the bar control loses mouse capture the button is no longer held, so the timer
 			// stops itself even if no release event arrived.
@@ -71,17 +72,17 @@ namespace JallaDex.UI
 			// at 0 and 28 ms at 31.
 			ccg.Interval = 400 - SystemParameters.KeyboardSpeed * 12;
 		}
-		private void StopZoomInTimer(object e, ItemClickEventArgs args)
+		private void OnZoomInClick(object e, ItemClickEventArgs args)
 		{
 			ccf.Enabled = false;
 		}
-		private void OnZoomInItemPress(object e, ItemClickEventArgs args)
+		private void OnZoomInPress(object e, ItemClickEventArgs args)
 		{
 			ccy.cyt(1d);
 			ccf.Interval = SystemParameters.KeyboardDelay * 250 + 250;
 			ccf.Enabled = true;
 		}
-		private void OnZoomInTimerTick(object e, EventArgs args)
+		private void OnRefreshTimerTick(object e, EventArgs args)
 		{
 			if (!((caz.GetBarControl()).Capture))
 			{
@@ -103,11 +104,11 @@ namespace JallaDex.UI
 			ccy.cza();
 			ccy.Invalidate();
 		}
-		private void OnMapCommandItemClick(object e, ItemClickEventArgs args)
+		private void OnPrintClick(object e, ItemClickEventArgs args)
 		{
 			clf();
 		}
-		private void OnToolbarVisibilityItemClick(object e, ItemClickEventArgs args)
+		private void OnInfoMapClick(object e, ItemClickEventArgs args)
 		{
 			cch.Visible = cci.Checked;
 		}
@@ -118,13 +119,13 @@ namespace JallaDex.UI
 			ccy.cza();
 			ccy.Invalidate();
 		}
-		private void OnSelectionHideItemClick(object e, ItemClickEventArgs args)
+		private void OnHideTrackCheckedChanged(object e, ItemClickEventArgs args)
 		{
 			ccy.SelectionState.hv = !(e as BarCheckItem).Checked;
 			ccy.cza();
 			ccy.Invalidate();
 		}
-		private void OnVisibilityItemClick(object e, ItemClickEventArgs args)
+		private void MyCustomMenuItemClick(object e, ItemClickEventArgs args)
 		{
 			BarCheckItem item = args.Item as BarCheckItem;
 			VisibilityInfo info = (VisibilityInfo)item.Tag;
@@ -151,7 +152,7 @@ namespace JallaDex.UI
 			ccy.cza();
 			ccy.Invalidate();
 		}
-		private void OnDistanceMeasureItemClick(object e, ItemClickEventArgs args)
+		private void OnDrawRulerCheckedChanged(object e, ItemClickEventArgs args)
 		{
 			bool isChecked = ((args.Item) as BarCheckItem).Checked;
 			ccy.frameSettings.hv = ccy.frameSettings.hw = isChecked;
@@ -171,11 +172,11 @@ namespace JallaDex.UI
 			ccy.cza();
 			ccy.Invalidate();
 		}
-		private void UpdateGeoFenceItemsEnabled(object e, EventArgs args)
+		private void OnGeofenceMenuPopup(object e, EventArgs args)
 		{
 			cfj.Enabled = cdy.Enabled = ccy.IsGsViewerPresent();
 		}
-		private void OnGeoFenceEditItemClick(object e, ItemClickEventArgs args)
+		private void OnResetClick(object e, ItemClickEventArgs args)
 		{
 			System.Drawing.Point beakPoint;
 			int x, y;

@@ -1,0 +1,30 @@
+namespace JallaDex.UI
+{
+    // Members the panel and the viewer's own parts call and no file holds, written from their calls.
+    public partial class ucMapViewerArea
+    {
+        /// <summary>
+        /// The map picture is drawn again at the next paint (the kept picture no longer stands for
+        /// the layers' state).
+        /// </summary>
+        internal void RebuildMap()
+        {
+            isImageCached = false;
+        }
+
+        internal void cza() => RebuildMap();
+
+        /// <summary>
+        /// Zooms one step in (positive) or out (negative) about the chosen car when it is in view,
+        /// about the view's centre otherwise, and draws the map again when the scale changed.
+        /// </summary>
+        internal void cyt(double step)
+        {
+            if (MapViewport.IsCarInRange(step, Context.SelectedCar))
+            {
+                RebuildMap();
+                Invalidate();
+            }
+        }
+    }
+}
