@@ -317,7 +317,7 @@ internal partial class ChatFileExport : ShellHost
                 state.CoordinateView = ViewGeoCoordinates;
                 if (Renderer != null)
                     Renderer.Invoke(state);
-                ((PopupMenuBase)ContextMenu).ShowPopup(HostControl.PointToScreen(e.Location));
+                ContextMenu.ShowPopup(HostControl.PointToScreen(e.Location));
             }
         }
         // Both flags are reset on every release, handled or not, so the next press starts fresh.

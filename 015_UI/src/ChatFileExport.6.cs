@@ -8,6 +8,7 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using JallaDex;
+using JallaDex.UI;
 using KML;
 using GeoClasses;
 

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Globalization;
 using System.Windows.Forms;
 using AGInterfaces;
+using JallaDex.UI;
 using GeoClasses;
 
 #region Классы внутреннего пользования

@@ -345,7 +345,9 @@ internal class Overlay
         internal bool Hidden;
         /// <summary>The segment lengths (and a point's radius) are written.</summary>
         internal bool Dirty;
+        /// <summary>The edited shape's edge lengths are written.</summary>
         internal bool Selected;
+        /// <summary>The edited circle's radius is written.</summary>
         internal bool Snapped;
         internal string Title = string.Empty;
         internal string Label = string.Empty;
@@ -374,9 +376,9 @@ internal class Overlay
         internal bool ShowOutline { get => Closed; set => Closed = value; }
         internal bool UseInnerExterior => Filled;
         internal bool DrawSmallObjects => Hidden;
-        internal bool ShowLabels => Dirty;
-        internal bool ShowDistances => Dirty;
-        internal bool ShowRadius => Dirty;
+        internal bool ShowLabels => Dirty || Selected;
+        internal bool ShowDistances => Dirty || Selected;
+        internal bool ShowRadius => Dirty || Snapped;
         internal string KilometersUnit => Title;
         internal string MetersUnit => Label;
         internal Bitmap NodeImage => Marker;

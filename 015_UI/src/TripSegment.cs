@@ -38,6 +38,11 @@ internal partial class TripSegment
     /// Fields are public-by-assembly and unchecked; EndTime is not required to follow StartTime.
     /// </summary>
     internal IntermediateCoordinates Coordinates;
+    /// <summary>The position under the name the map layers read it by.</summary>
+    internal IntermediateCoordinates Position => Coordinates;
+    // The panel and the layers read two fields by short generated names (in the fields' order).
+    internal DateTime dkc => StartTime;
+    internal TripInfo dkf => Trip;
     internal DateTime StartTime;
     internal DateTime EndTime;
     internal TimeSpan Duration;

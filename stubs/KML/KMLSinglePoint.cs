@@ -25,6 +25,12 @@ namespace KML
             Altitude = altitude;
         }
 
+        /// <summary>A copy of the point.</summary>
+        public object Clone()
+        {
+            return new KMLSinglePoint(this);
+        }
+
         public KMLSinglePoint(KMLSinglePoint point)
             : this(point.Latitude, point.Longitude, point.Altitude)
         {

@@ -32,6 +32,17 @@ namespace KML
             LineWidth = lineWidth;
         }
 
+        /// <summary>A copy of the style (its line and fill parts are copied too).</summary>
+        public object Clone()
+        {
+            var copy = new KMLStyle(this) { Icon = Icon };
+            if (Fill != null)
+                copy.Fill = new KMLStylePolygon { Color = Fill.Color };
+            if (Line != null)
+                copy.Line = new KMLStyleLine { Color = Line.Color, Width = Line.Width };
+            return copy;
+        }
+
         /// <summary>A copy of a style.</summary>
         public KMLStyle(KMLStyle style)
         {

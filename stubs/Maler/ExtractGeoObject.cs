@@ -8,6 +8,6 @@ namespace Maler
         public string name;
         public PointDouble[] points = new PointDouble[0];
         /// <summary>The rings cut out of a polygon.</summary>
-        public PointDouble[][] holes = new PointDouble[0][];
+        public System.Collections.Generic.List<PointDouble[]> internalGeoObject = new System.Collections.Generic.List<PointDouble[]>();
     }
 }

@@ -26,6 +26,10 @@ namespace Maler
         void ScreenToGeo(PointDouble geo, double x, double y, SettingsVectorMaps settings);
         bool InsideCard(double latitude, double longitude);
         bool InsideCard(IntermediateCoordinates point);
+        /// <summary>Inside the map as drawn with the settings: 1 inside, 2 undecided, anything else outside.</summary>
+        int InsideCard(double latitude, double longitude, SettingsVectorMaps settings);
+        int InsideCard(IntermediateCoordinates point, SettingsVectorMaps settings);
+        double ZoomConverter(double latitude1, double latitude2, double height);
         double ZoomConverter(double zoom);
         double GetDegreePerPixel(SettingsVectorMaps settings);
         bool FunctionSelectingObjects(int width, int height, int x, int y, out string text, SettingsVectorMaps settings);

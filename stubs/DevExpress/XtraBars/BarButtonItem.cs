@@ -6,6 +6,16 @@ namespace DevExpress.XtraBars
         public BarButtonItem() { }
 
         public bool CloseSubMenuOnClick { get; set; } = true;
+
+        /// <summary>Raised when the item is pressed (the mouse button goes down on it), before ItemClick.</summary>
+        public event ItemClickEventHandler ItemPress;
+
+        protected override System.Windows.Forms.ToolStripItem CreateStripItemCore(bool inMenu)
+        {
+            var stripItem = base.CreateStripItemCore(inMenu);
+            stripItem.MouseDown += delegate { if (Enabled) ItemPress?.Invoke(this, new ItemClickEventArgs(this, null)); };
+            return stripItem;
+        }
         public System.Drawing.Image GlyphDisabled { get; set; }
 
         public BarButtonItem(BarManager manager, string caption)

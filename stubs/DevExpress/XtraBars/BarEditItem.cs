@@ -17,6 +17,12 @@ namespace DevExpress.XtraBars
         public int EditWidth { get; set; } = 100;
         /// <summary>The width of the item: the width of its editor.</summary>
         public int Width { get => EditWidth; set => EditWidth = value; }
+
+        /// <summary>The font the item's editor shows its text in.</summary>
+        public System.Drawing.Font Font { get; set; } = Control.DefaultFont;
+
+        /// <summary>The editor the item shows now; null until it is shown.</summary>
+        internal Control ActiveEditor => editor;
         public BarItemPaintStyle PaintStyle { get; set; }
 
         public event EventHandler EditValueChanged;

@@ -7,6 +7,9 @@ namespace DevExpress.XtraBars
         {
         }
 
+        /// <summary>The editor the link shows now; null until it is shown.</summary>
+        public DevExpress.XtraEditors.BaseEdit ActiveEditor => ((BarEditItem)Item).ActiveEditor as DevExpress.XtraEditors.BaseEdit;
+
         /// <summary>Takes the editor's current value into the item.</summary>
         public void PostEditor()
         {

@@ -120,12 +120,12 @@ namespace JallaDex.UI
 			// The spin edit is limited to 1..100000 with an integer mask, so the conversion cannot
 			// overflow.
 			SpinValue = Convert.ToInt32(spinEditLevel.Value);
-			((Control)this).Close();
+			((Form)this).Close();
 		}
 
 		private void ButtonCloseClick(object sender, EventArgs e)
 		{
-			((Control)this).Close();
+			((Form)this).Close();
 		}
 
 		protected override void Dispose(bool disposing)

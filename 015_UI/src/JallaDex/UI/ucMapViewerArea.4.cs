@@ -202,7 +202,7 @@ namespace JallaDex.UI
                 if (parameters != null)
                 {
                     int offset = state.Offset;
-                    this.RenderMapLayer(parameters, offset, this.baseBitmap, source, tag, worker);
+                    RenderMapLayer(parameters, offset, this.baseBitmap, source, tag, worker);
                 }
                 // A cancelled render returns the partly drawn base bitmap itself and marks it
                 // stale, so the next render draws it again rather than reusing it.

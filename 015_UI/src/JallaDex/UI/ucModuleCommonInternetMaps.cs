@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using AGInterfaces;
 using AGInterfaces.UI;
+using IAutoGRAPHShell = AGInterfaces.UI.IAutoGRAPHShell;
 using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;

@@ -461,6 +461,13 @@ namespace JallaDex.UI.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+
+        /// <summary>The text after a file name whose kind of map no loader reads.</summary>
+        internal static string theFileIsNotForRegistered {
+            get {
+                return ResourceManager.GetString("theFileIsNotForRegistered", resourceCulture);
+            }
+        }
     }
 }
 #pragma warning restore 1591
