@@ -9,7 +9,7 @@ using JallaDex.UI;
 using GeoClasses;
 
 #region Классы внутреннего пользования
-internal class MapViewport : ICloneable {
+internal partial class MapViewport : ICloneable {
 
     #region Подструктуры.
     internal AGInterfaces.IAutoGRAPHShell Shell = null;

@@ -92,13 +92,13 @@ namespace JallaDex.UI
 			ccy.cyt(1d);
 			ccf.Interval = 400 - SystemParameters.KeyboardSpeed * 12;
 		}
-		private void OnReadOnlyItemClick(object e, ItemClickEventArgs args)
+		private void OnSetGridCheckedChanged(object e, ItemClickEventArgs args)
 		{
 			ccy.IsReadOnly = (e as BarCheckItem).Checked;
 			ccy.cza();
 			ccy.Invalidate();
 		}
-		private void OnSnapItemClick(object e, ItemClickEventArgs args)
+		private void OnShowMarkersClick(object e, ItemClickEventArgs args)
 		{
 			ccy.isSnapEnabled = (e as BarCheckItem).Checked;
 			ccy.cza();
@@ -112,7 +112,7 @@ namespace JallaDex.UI
 		{
 			cch.Visible = cci.Checked;
 		}
-		private void OnSelectionOptionItemClick(object e, ItemClickEventArgs args)
+		private void OnShowDirectionCheckedChanged(object e, ItemClickEventArgs args)
 		{
 			ccy.SelectionState.bdl = (e as BarCheckItem).Checked;
 			ccy.SelectionState.__nbd7333b06d436e7cae2560e0();
@@ -145,7 +145,7 @@ namespace JallaDex.UI
 			ccy.cza();
 			ccy.Invalidate();
 		}
-		private void OnSelectionModeItemClick(object e, ItemClickEventArgs args)
+		private void OnShowTrackPointCheckedChanged(object e, ItemClickEventArgs args)
 		{
 			ccy.SelectionState.bdo = ((args.Item) as BarCheckItem).Checked;
 			ccy.SelectionState.__nbd7333b06d436e7cae2560e0();

@@ -1,0 +1,62 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using AGInterfaces;
+using JallaDex;
+using JallaDex.UI;
+
+// The panel sets and reads the track layer's switches and calls its members under other names
+// (short generated ones, bdf to bdu, in the fields' order, among them); they are these.
+internal sealed partial class TrackMapLayer
+{
+    internal bool bdf { get => ShowDirection; set => ShowDirection = value; }
+    internal bool bdg { get => ShowPhotos; set => ShowPhotos = value; }
+    internal bool bdh { get => ShowCircles; set => ShowCircles = value; }
+    internal bool bdi { get => ShowPolygons; set => ShowPolygons = value; }
+    internal int bdj { get => TrackAlpha; set => TrackAlpha = value; }
+    internal bool bdl { get => ShowCarIcons; set => ShowCarIcons = value; }
+    internal int bdm { get => LineThickness; set => LineThickness = value; }
+    internal bool bdn { get => UseAntiAlias; set => UseAntiAlias = value; }
+    internal bool bdo { get => ShowTrackLines; set => ShowTrackLines = value; }
+    internal bool bdq { get => ShowCarLabels; set => ShowCarLabels = value; }
+    internal bool bdr { get => HideInactiveTracks; set => HideInactiveTracks = value; }
+    internal bool bds { get => ShowCarInfo; set => ShowCarInfo = value; }
+    internal float bdu { get => PointScale; set => PointScale = value; }
+    internal bool IsColorMultiTrack => HideInactiveTracks;
+    internal bool IsDrawPhotoInfo => ShowCarInfo;
+    internal bool UseSystemTrackColor => IsVisible2;
+    internal Color ExtTrackColor => CustomColor;
+    internal bool IsTrackLayerTransparency => UseCustomOpacity;
+    internal float TrackLayerOpacity => PointScale;
+    internal DrawModeCar DrawMode { get => CarDrawMode; set => CarDrawMode = value; }
+    internal LevelValue Level { get => ViewBounds; set => ViewBounds = value; }
+
+    internal void SetTrack(CarInfoForMap car, TrackPoint[] points, Circles[] circles, PhotoInfo[] photos, IUnitPolygon[] polygons, Color color, Coordinates[] lines, SortedDictionary<string, TrackStatusesInfo> statuses, SourceInfo source, CarInfoForMap[] cars)
+        => SetTrackData(car, points, circles, photos, polygons, color, lines, statuses, source, cars);
+    internal void SetVisibility(List<VisibilityInfo> visibility) => ApplyVisibility(visibility);
+    internal void ApplyTrack() => ResetTrackData();
+    internal void bed() => ResetTrackData();
+    internal void bed(string statusName, bool selected) => UpdateStatusSelection(statusName, selected);
+    internal TrackPointInfo bed(DateTime time) => GetPointAt(time);
+    internal void bed(DateTime time, PositionType position) => UpdateCarPosition(time, position);
+    internal void SetTimePosition(DateTime time, PositionType position) => UpdateCarPosition(time, position);
+    internal TrackPointInfo FindPoint(DateTime time) => GetPointAt(time);
+    internal bool bee() => HasSeveralEntries();
+    internal bool HasSelection() => HasSeveralEntries();
+
+    /// <summary>The main track's point at the index (as a track point snapshot); null past its ends.</summary>
+    internal TrackPointInfo FindPoint(int index)
+    {
+        TrackPoint[] points = entries != null && entries.Length != 0 ? entries[entries.Length - 1]?.TrackPoints : null;
+        if (points == null || index < 0 || index >= points.Length)
+            return null;
+        return GetPointAt(points[index].udt);
+    }
+
+    /// <summary>A switch changed: the track picture is drawn again.</summary>
+    internal void __nbd7333b06d436e7cae2560e0()
+    {
+        isBitmapStale = true;
+        isDirty = false;
+    }
+}
