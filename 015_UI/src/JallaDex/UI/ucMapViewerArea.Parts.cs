@@ -1,3 +1,5 @@
+using System;
+
 namespace JallaDex.UI
 {
     // Members the panel and the viewer's own parts call and no file holds, written from their calls.
@@ -106,6 +108,108 @@ namespace JallaDex.UI
         private void CopyItemButtonClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             CopyImageToClipboard();
+        }
+
+        /// <summary>The tile layer, a geofence or the settings changed: the map is drawn again.</summary>
+        private void RedrawMap()
+        {
+            RebuildMap();
+            Invalidate();
+        }
+
+        private void OnChpViewChanged() => RedrawMap();
+
+        private void OnMapSettingsChanged() => RedrawMap();
+
+        /// <summary>The route layer's text (the route's length) in the viewer's status item.</summary>
+        private void OnMapSettingsTextChanged(string text)
+        {
+            coordinatesStatic.Caption = text;
+        }
+
+        /// <summary>The shell the viewer and its layers work for.</summary>
+        internal void cyq(IAutoGRAPHShell shell)
+        {
+            Shell = shell;
+            MapViewport.Shell = shell;
+            OverviewMap.Shell = shell;
+            MapPainter.Shell = shell;
+            rasterLayer.Shell = shell;
+            foreach (global::ShellHost layer in mapLayers)
+                layer.Shell = shell;
+        }
+
+        /// <summary>
+        /// Shows a map of the kind in the view: the layer of its kind (vector, raster or internet
+        /// tiles) takes the map and the view's size and becomes the view; no kind leaves an empty view.
+        /// </summary>
+        internal void cyp(AGMapType type, object map, ClassWithGeneralInformationMap info)
+        {
+            MapViewport layer;
+            switch (type)
+            {
+                case AGMapType.VectorMap:
+                case AGMapType.SQLiteVectorMap:
+                case AGMapType.AGVectorMap:
+                case AGMapType.AGVectorMapFile:
+                case AGMapType.Map3Vector:
+                    layer = OverviewMap;
+                    break;
+                case AGMapType.RasterMap:
+                case AGMapType.SQLiteRasterMap:
+                case AGMapType.AGRasterMap:
+                    layer = rasterLayer;
+                    break;
+                case AGMapType.None:
+                    layer = new MapViewport(Width, Height) { Shell = Shell };
+                    break;
+                default:
+                    layer = MapPainter;
+                    break;
+            }
+            if (map != null)
+                layer.ApplyModification(map);
+            layer.ViewWidth = Width;
+            layer.ViewHeight = Height;
+            generalInfoMap = info;
+            MapViewport = layer;
+            DisposeBitmaps();
+            RebuildMap();
+        }
+
+        /// <summary>Exporting the map is possible: a map is shown.</summary>
+        internal bool cyu() => MapViewport.HasPendingChanges();
+
+        /// <summary>Exporting the map's objects is possible: the view holds a map with objects of its own.</summary>
+        internal bool cyv() => MapViewport.HasStyles();
+
+        /// <summary>The kept pictures are dropped, so the next paint draws the map and the cars anew.</summary>
+        internal void cyw() => MarkDirtyAndRender();
+
+        /// <summary>The report settings asked last are forgotten, so the next report is asked again.</summary>
+        internal void cyx() => InteractionState.ResetTimeZone();
+
+        /// <summary>
+        /// The report panels get the report's time span when it differs from the one handed last
+        /// (the time span selector modules of the shell take it).
+        /// </summary>
+        internal void cyy(AGInterfaces.ReportTimeSpanType type, AGInterfaces.ReportTimeSpan span, TimeZoneInfo zone, TrackPointInfo point)
+        {
+            if (InteractionState.IsReportSettingChanged(type, span, zone, point))
+                return;
+            if (ModuleFilters.TimeSpanModuleFilter == null)
+                ModuleFilters.TimeSpanModuleFilter = ModuleFilters.Instance.IsTimeSpanSelectorModule;
+            ReportData report = new ReportData { TimeSpan = span };
+            report.ApplyAction = report.ApplyTimeSpan;
+            foreach (Guid module in ((AGInterfaces.IAutoGRAPHShell)Shell).GetModulesGuidArray(ModuleFilters.TimeSpanModuleFilter))
+                ((AGInterfaces.IAutoGRAPHShell)Shell).ExecuteByAnotherProvider(report.ApplyAction, module);
+        }
+
+        /// <summary>Another map came into the view: the kept pictures go and the map is drawn again.</summary>
+        internal void czb()
+        {
+            DisposeBitmaps();
+            RebuildMap();
         }
 
         /// <summary>Tells the user a message under a caption.</summary>
