@@ -25,6 +25,9 @@ namespace DevExpress.Utils
         public bool Rounded { get; set; }
         public DefaultBoolean CloseOnClick { get; set; }
         public ToolTipLocation ToolTipLocation { get; set; }
+        public int RoundRadius { get; set; } = 7;
+        public ToolTipAnchor ToolTipAnchor { get; set; }
+        public ToolTipStyle ToolTipStyle { get; set; }
 
         /// <summary>Asks for the hint of the object under the mouse in a control the controller serves.</summary>
         public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
@@ -64,6 +67,22 @@ namespace DevExpress.Utils
             shownOn = form;
             this.toolTip.ToolTipTitle = title ?? string.Empty;
             this.toolTip.Show(ActiveHint, form, form.PointToClient(screenPoint), AutoPopDelay);
+        }
+
+        /// <summary>Shows the hint the arguments hold at a screen point.</summary>
+        public void ShowHint(ToolTipControllerShowEventArgs args, System.Drawing.Point screenPoint)
+        {
+            string text = args.SuperTip != null ? args.SuperTip.ToString() : args.ToolTip;
+            ShowHint(text, args.Title, screenPoint);
+        }
+
+        /// <summary>Shows the text under (or beside) the control.</summary>
+        public void ShowHint(string toolTip, System.Windows.Forms.Control control, ToolTipLocation location)
+        {
+            if (control == null)
+                return;
+            System.Drawing.Point point = control.PointToScreen(new System.Drawing.Point(control.Width, control.Height));
+            ShowHint(toolTip, null, point);
         }
 
         public void HideHint()

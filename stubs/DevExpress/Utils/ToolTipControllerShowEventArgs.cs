@@ -14,6 +14,21 @@ namespace DevExpress.Utils
             ToolTip = toolTip;
         }
 
+        /// <summary>The full form: the control and object the hint is for, its text and title, where and how it shows.</summary>
+        public ToolTipControllerShowEventArgs(System.Windows.Forms.Control control, object selectedObject, string toolTip, string title,
+            ToolTipLocation location, bool showBeak, bool rounded, int roundRadius, ToolTipStyle style, ToolTipIconType iconType,
+            ToolTipIconSize iconSize, object imageList, int imageIndex, AppearanceObject appearance, AppearanceObject appearanceTitle)
+        {
+            SelectedObject = selectedObject;
+            ToolTip = toolTip;
+            Title = title;
+            ToolTipLocation = location;
+            ShowBeak = showBeak;
+        }
+
+        public ToolTipLocation ToolTipLocation { get; set; }
+        public bool ShowBeak { get; set; }
+
         public object SelectedObject { get; }
         /// <summary>The object's bounds in screen coordinates.</summary>
         public Rectangle ObjectBounds { get; }

@@ -10,6 +10,8 @@ namespace DevExpress.XtraBars
     public class BarManager : Component, ISupportInitialize
     {
         public bool CloseButtonAffectAllTabs { get; set; }
+        /// <summary>The controller that shows the hints of the manager's items.</summary>
+        public DevExpress.Utils.ToolTipController ToolTipController { get; set; }
         /// <summary>Menu display options (menus always show in full here).</summary>
         public bool ShowFullMenusAfterDelay { get; set; }
         public bool ShowShortcutInScreenTips { get; set; }

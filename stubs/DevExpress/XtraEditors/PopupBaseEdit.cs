@@ -56,6 +56,12 @@ namespace DevExpress.XtraEditors
         }
 
         /// <summary>True while the drop-down window is shown.</summary>
+        /// <summary>The editor's value is taken again from the text it shows.</summary>
+        public void RefreshEditValue()
+        {
+            SetEditValueCore(ParseText(TextBox.Text));
+        }
+
         public bool IsPopupOpen => popupForm != null && !popupForm.IsDisposed && popupForm.Visible;
 
         public void ClosePopup()

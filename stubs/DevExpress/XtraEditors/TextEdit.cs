@@ -56,6 +56,12 @@ namespace DevExpress.XtraEditors
         }
 
         /// <summary>Position of the caret in the text.</summary>
+        /// <summary>Selects length characters of the text from start.</summary>
+        public void Select(int start, int length)
+        {
+            TextBox.Select(start, length);
+        }
+
         public int SelectionStart
         {
             get { return TextBox.SelectionStart; }

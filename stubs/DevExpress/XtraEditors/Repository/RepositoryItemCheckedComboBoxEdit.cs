@@ -6,6 +6,9 @@ namespace DevExpress.XtraEditors.Repository
         public object DataSource { get; set; }
         public int DropDownRows { get; set; } = 7;
         public bool SelectAllItemVisible { get; set; } = true;
+        /// <summary>How small the drop-down may get, and whether the user may size it.</summary>
+        public System.Drawing.Size PopupFormMinSize { get; set; }
+        public bool PopupSizeable { get; set; }
 
         /// <summary>Separator between the checked values in the edit text.</summary>
         public char SeparatorChar { get; set; } = ',';

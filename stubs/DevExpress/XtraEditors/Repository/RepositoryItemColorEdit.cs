@@ -5,6 +5,8 @@ namespace DevExpress.XtraEditors.Repository
     {
         public bool ShowSystemColors { get; set; } = true;
         public bool ShowWebColors { get; set; } = true;
+        /// <summary>The colours the user added to the editor's palette.</summary>
+        public System.Drawing.Color[] CustomColors { get; set; } = new System.Drawing.Color[0];
 
         /// <summary>Raised when the user picks another colour.</summary>
         public event System.EventHandler ColorChanged;

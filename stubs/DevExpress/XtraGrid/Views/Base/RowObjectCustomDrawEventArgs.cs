@@ -15,5 +15,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public int RowHandle { get; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public bool Handled { get; set; }
+        /// <summary>The row being drawn as the grid lays it out (a group row for group rows).</summary>
+        public object Info { get; set; }
     }
 }
