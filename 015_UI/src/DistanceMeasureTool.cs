@@ -64,24 +64,31 @@ internal class DistanceMeasureTool : ShellHost
 
     internal override bool OnMouseUp(MouseEventArgs args, MapViewport viewport)
     {
-        if (!IsActive || !IsVisible)
+        if (!IsActive || !IsVisible || !TakeClick(points, args, viewport))
             return false;
+        StatusCaptionChanged?.Invoke(TotalText());
+        return true;
+    }
+
+    /// <summary>
+    /// A left click adds the map point under the mouse to the points, a right click takes the last
+    /// one back; false for any other click (the measuring and the route layers place points so).
+    /// </summary>
+    internal static bool TakeClick(List<PointDouble> points, MouseEventArgs args, MapViewport viewport)
+    {
         if (args.Button == MouseButtons.Left)
         {
             PointDouble point = new PointDouble();
             viewport.DrawRoutePoint(args.X, args.Y, point, viewport.GetLayerData());
             points.Add(point);
+            return true;
         }
-        else if (args.Button == MouseButtons.Right && points.Count > 0)
+        if (args.Button == MouseButtons.Right && points.Count > 0)
         {
             points.RemoveAt(points.Count - 1);
+            return true;
         }
-        else
-        {
-            return false;
-        }
-        StatusCaptionChanged?.Invoke(TotalText());
-        return true;
+        return false;
     }
 
     /// <summary>What a drawing pass needs: the view, its layer data and the points as they are now.</summary>

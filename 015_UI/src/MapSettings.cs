@@ -70,22 +70,8 @@ internal class MapSettings : ShellHost
 
     internal override bool OnMouseUp(MouseEventArgs args, MapViewport viewport)
     {
-        if (!IsActive || !IsVisible)
+        if (!IsActive || !IsVisible || !DistanceMeasureTool.TakeClick(points, args, viewport))
             return false;
-        if (args.Button == MouseButtons.Left)
-        {
-            PointDouble point = new PointDouble();
-            viewport.DrawRoutePoint(args.X, args.Y, point, viewport.GetLayerData());
-            points.Add(point);
-        }
-        else if (args.Button == MouseButtons.Right && points.Count > 0)
-        {
-            points.RemoveAt(points.Count - 1);
-        }
-        else
-        {
-            return false;
-        }
         Calculate(viewport);
         return true;
     }

@@ -43,53 +43,40 @@ namespace JallaDex.UI
                 Invalidate();
                 return;
             }
+            DispatchToLayers(layer => layer.OnMouseMove(e, MapViewport));
+        }
+
+        /// <summary>
+        /// Hands an input to the layers, the one added last first; the walk stops at a layer that
+        /// takes it (the map is then drawn again) or that is in use. True when a layer took it.
+        /// </summary>
+        private bool DispatchToLayers(System.Func<global::ShellHost, bool> handle)
+        {
             for (int i = mapLayers.Length - 1; i > -1; i--)
             {
                 global::ShellHost layer = mapLayers[i];
-                if (layer.OnMouseMove(e, MapViewport))
+                if (handle(layer))
                 {
                     ApplyLayerAction();
                     Invalidate();
-                    return;
+                    return true;
                 }
                 if (layer.IsActive)
-                    return;
+                    return false;
             }
+            return false;
         }
 
         /// <summary>A double click finishes what the layer in use is drawing.</summary>
         private void HandleMouseDoubleClick(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            for (int i = mapLayers.Length - 1; i > -1; i--)
-            {
-                global::ShellHost layer = mapLayers[i];
-                if (layer.OnMouseClick(e, MapViewport))
-                {
-                    ApplyLayerAction();
-                    Invalidate();
-                    return;
-                }
-                if (layer.IsActive)
-                    return;
-            }
+            DispatchToLayers(layer => layer.OnMouseClick(e, MapViewport));
         }
 
         /// <summary>Keys go to the layers the same way as the mouse.</summary>
         private void HandleKeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            for (int i = mapLayers.Length - 1; i > -1; i--)
-            {
-                global::ShellHost layer = mapLayers[i];
-                if (layer.OnKeyDown(e, MapViewport))
-                {
-                    e.Handled = true;
-                    ApplyLayerAction();
-                    Invalidate();
-                    return;
-                }
-                if (layer.IsActive)
-                    return;
-            }
+            e.Handled = DispatchToLayers(layer => layer.OnKeyDown(e, MapViewport));
         }
 
         private void ZoomInButtonClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
