@@ -5,10 +5,11 @@ using System.Linq;
 using System.Globalization;
 using System.Windows.Forms;
 using AGInterfaces;
+using JallaDex.UI;
 using GeoClasses;
 
 #region Классы внутреннего пользования
-internal class MapViewport : ICloneable {
+internal partial class MapViewport : ICloneable {
 
     #region Подструктуры.
     internal AGInterfaces.IAutoGRAPHShell Shell = null;
@@ -264,7 +265,7 @@ internal class MapViewport : ICloneable {
     /// Виртуальный метод сохранения текущего положения изображения карты.
     /// </summary>
     internal virtual void SaveContentPosition() { savedContentLeft = contentLeft; savedContentTop = contentTop; }
-    internal virtual bool NeedsRedraw() { return true; }
+    internal virtual bool IsViewUnchanged() { return true; }
     #endregion
 
     #region Масштаб

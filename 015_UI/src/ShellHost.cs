@@ -13,11 +13,14 @@ internal class	ShellHost
 	internal ObjectHandler	Renderer;
 	internal CursorHandler	Layer;
 	internal ActionHandler	Features;
-	internal StatusHandler	Overlay;
+	internal StatusHandler	StatusCaptionChanged;
 	internal LevelValue	ViewBounds;
 	internal LevelValue	ClipBounds;
 	internal bool	IsVisible = true;
 	internal bool	IsActive;
+	// The panel's parts set the two under short generated names.
+	internal bool	hv { get => IsVisible; set => IsVisible = value; }
+	internal bool	hw { get => IsActive; set => IsActive = value; }
 
     public	ShellHost()
     {

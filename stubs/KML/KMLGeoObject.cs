@@ -10,6 +10,9 @@ namespace KML
         /// <summary>Id of the document style the object is drawn with (KMLStyle.ID); null when it has none.</summary>
         public string StyleID { get; set; }
 
+        /// <summary>How the object's altitude is read; a track lies on the ground.</summary>
+        public KMLAltitudeMode AltitudeMode { get; set; }
+
         protected KMLGeoObject()
         {
         }

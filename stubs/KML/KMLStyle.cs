@@ -18,6 +18,8 @@ namespace KML
         public string ID { get; set; }
         public KMLStylePolygon Fill { get; set; }
         public KMLStyleLine Line { get; set; }
+        /// <summary>The icon a point of this style is drawn with; null when it has none.</summary>
+        public KMLStyleIcon Icon { get; set; }
 
         public KMLStyle()
         {
@@ -28,6 +30,17 @@ namespace KML
             FillColor = fillColor;
             LineColor = lineColor;
             LineWidth = lineWidth;
+        }
+
+        /// <summary>A copy of the style (its line and fill parts are copied too).</summary>
+        public object Clone()
+        {
+            var copy = new KMLStyle(this) { Icon = Icon };
+            if (Fill != null)
+                copy.Fill = new KMLStylePolygon { Color = Fill.Color };
+            if (Line != null)
+                copy.Line = new KMLStyleLine { Color = Line.Color, Width = Line.Width };
+            return copy;
         }
 
         /// <summary>A copy of a style.</summary>

@@ -16,6 +16,12 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
             RowKey = rowKey;
         }
 
+        public GridRowInfo(int rowHandle, Rectangle bounds)
+        {
+            RowHandle = rowHandle;
+            Bounds = bounds;
+        }
+
         public int RowHandle { get; set; }
 
         public Rectangle Bounds { get; set; }
