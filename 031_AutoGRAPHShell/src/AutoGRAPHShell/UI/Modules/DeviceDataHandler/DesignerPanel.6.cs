@@ -320,7 +320,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 		this.paramTree.Cursor = System.Windows.Forms.Cursors.Default;
 		this.paramTree.DataSource = null;
 		this.paramTree.Dock = System.Windows.Forms.DockStyle.Fill;
-		this.paramTree.KeyFieldName = "NodeId";
+		this.paramTree.KeyFieldName = "ParamGuid";
 		this.paramTree.Location = new System.Drawing.Point(0, 0);
 		this.paramTree.Margin = new System.Windows.Forms.Padding(0);
 		this.paramTree.Name = "treeList1";
@@ -334,7 +334,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 		this.paramTree.OptionsView.ShowHorzLines = false;
 		this.paramTree.OptionsView.ShowIndicator = false;
 		this.paramTree.OptionsView.ShowVertLines = false;
-		this.paramTree.ParentFieldName = "ParentId";
+		this.paramTree.ParentFieldName = "ParentGuid";
 		this.paramTree.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
 			this.buttonEditRepository,
 			this.expressionRepository});
@@ -342,7 +342,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 		this.paramTree.Size = new System.Drawing.Size(231, 410);
 		this.paramTree.TabIndex = 1;
         this.paramTree.CustomNodeCellEdit += this.ShowCellEditor;
-        this.paramTree.FocusedNodeChanged += this.OnFocusedNodeChanged;
+        this.paramTree.FocusedNodeChanged += this.ShowFocusedParam;
         this.paramTree.CustomDrawNodeCell += this.DrawNodeCell;
         this.paramTree.NodesReloaded += this.RestoreTreeState;
         this.paramTree.KeyDown += this.HandleKeyDown;
@@ -353,7 +353,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
         this.editColumn.AppearanceHeader.Options.UseTextOptions = true;
 		this.editColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
 		this.editColumn.Caption = "Browse";
-		this.editColumn.FieldName = "Name";
+		this.editColumn.FieldName = "ParamDescription";
 		this.editColumn.Name = "columnName";
 		this.editColumn.OptionsColumn.AllowMove = false;
 		this.editColumn.OptionsColumn.AllowSort = false;
@@ -368,7 +368,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 		this.descriptionColumn.AppearanceHeader.Options.UseTextOptions = true;
 		this.descriptionColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
 		this.descriptionColumn.Caption = "Path";
-		this.descriptionColumn.FieldName = "Path";
+		this.descriptionColumn.FieldName = "ParamField";
 		this.descriptionColumn.Name = "columnPath";
 		this.descriptionColumn.OptionsColumn.AllowEdit = false;
 		this.descriptionColumn.OptionsColumn.AllowFocus = false;
@@ -381,17 +381,17 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 		// 
 		// typeColumn
 		// 
-		this.typeColumn.FieldName = "ParentId";
+		this.typeColumn.FieldName = "ParentGuid";
 		this.typeColumn.Name = "columnKeyFieldName";
 		// 
 		// guidColumn
 		// 
-		this.guidColumn.FieldName = "NodeId";
+		this.guidColumn.FieldName = "ParamGuid";
 		this.guidColumn.Name = "treelist_column_node_id";
 		// 
 		// buttonColumn
 		// 
-		this.buttonColumn.FieldName = "PropertyName";
+		this.buttonColumn.FieldName = "paramType";
 		this.buttonColumn.Name = "treelist_column_property_name";
 		// 
 		// buttonEditRepository

@@ -297,6 +297,8 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
             {
                 shellProvider = baseShellProvider;
             }
+            if (type == SettingsType.Common) // the windows ask for the class's sheets by the kind its settings are made by (GetSettingsObject)
+                type = element == ElementType.Module ? SettingsType.ModComSettings : SettingsType.GroupOrElementSettings;
             switch (type)
             {
                 case SettingsType.ModComSettings:
@@ -385,7 +387,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
                                         {
                                             autoGRAPHShell = baseShellProvider
                                         },
-                                        new DeviceDataHandlerGrpComOptCorrByPrmsSheet(),
+                                        // the correction sheet (DeviceDataHandlerGrpComOptCorrByPrmsSheet) binds two editors' property named by a hidden string, which WinForms refuses: it can't be made here and is not offered
                                         new TaskEditor
                                         {
                                             shell = baseShellProvider

@@ -191,7 +191,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
             propType = _propType;
 
           
-            popupForm.valueControl.SetAllowNullInput(this.Properties.AllowNullInput);
+            ((ValueOrReestrPopupContainerPopupForm)PopupForm).valueControl.SetAllowNullInput(this.Properties.AllowNullInput);
 
         }
         public void setTypeAndLimits(bool _isFloat,double? _min = null,double? _max =null)

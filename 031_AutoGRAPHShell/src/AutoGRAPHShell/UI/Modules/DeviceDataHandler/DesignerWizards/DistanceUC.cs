@@ -25,7 +25,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
         /// <summary>
         /// Обязательная переменная конструктора.
         /// </summary>
-        private IContainer components;
+        private System.ComponentModel.IContainer components;
 
         private DevExpress.XtraEditors.LookUpEdit lookUpEditCounters;
         private DevExpress.XtraEditors.LookUpEdit lookUpEditAnalog;
@@ -52,7 +52,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
         /// <param name="_baseShellProvider">Ссылка на основную оболочку программы.</param>
         /// <param name="ParamsList">Список параметров прибора.</param>
         /// <param name="_currParam">Редактируемый параметр (= null, для нового параметра).</param>
-        public DistanceUC(IAutoGRAPHShell _baseShellProvider, Guid _CurrGuid, List<DesignerParam> ParamsList,
+        public DistanceUC(AGInterfaces.UI.IAutoGRAPHShell _baseShellProvider, Guid _CurrGuid, List<DesignerParam> ParamsList,
             DesignerParamExpression _currParam)
             : base(_baseShellProvider, _CurrGuid, ParamsList, _currParam)
         {

@@ -1,0 +1,100 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using AGInterfaces;
+using AutoGRAPHShell.Modules.DeviceDataHandler;
+using AutoGRAPHShell.SchemeStorage;
+using AutoGRAPHShell.UI.Modules.DeviceDataHandler;
+using AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards;
+using AutoGRAPHShell.UI.SchemeStorage;
+using AutoGRAPHShell.UI.SchemesSynchronization;
+using Xunit;
+using static Tests.Hosting.ModuleJobsHostingTests;
+using static Tests.Shell.ElementsWindowJobsTests;
+
+namespace Tests.Shell
+{
+    /// <summary>The device-data handler's parameter designer, in the elements window on a device, runs its wizards.</summary>
+    public class DesignerWizardsTests
+    {
+        /// <summary>
+        /// The device's parameters designer (the handler's first sheet of a device) lists the parameter groups and the common
+        /// group's parts; the working time control part, focused, shows its wizard; what is set in it and the window's OK are the
+        /// part's settings in the device's parameter settings, with the part a parameter of the device, and a scheme saved with
+        /// them and opened again keeps them.
+        /// </summary>
+        [Fact]
+        public void WorkingTimeControlSetInItsWizardIsTheDevicesAfterOKAndAfterTheSchemeIsSavedAndOpened()
+        {
+            InScheme((window, settings) =>
+            {
+                var added = LoadedWith(settings, "DeviceDataHandler");
+                var van = new AutoGRAPHShell.ElementNode("Van") { GUID = Guid.NewGuid(), Type = GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
+                Assert.True(((IAutoGRAPHShell)added.ShellProvider).SetElementNodes(ElementType.Device, new[] { van }));
+                EditSheetAndOK(window, added, van.GUID, sheet =>
+                {
+                    var wizard = Assert.IsType<WorkingTimeControlUC>(RunWizard(Assert.IsType<DesignerPanel>(sheet), CommonChildType.WorkingTimeControl));
+                    Field<DevExpress.XtraEditors.CheckEdit>(wizard, "maxDrivingTimeOvertimeCheckEdit").Checked = true;
+                    Field<DevExpress.XtraEditors.SpinEdit>(wizard, "maxDrivintTimeSpinEdit").EditValue = 270m;
+                });
+                Kept(DeviceParameters(added, van.GUID));
+
+                var reopened = new AutoGRAPHShell.UI.Classes.GlobalSettings { CurrentScheme = settings.CurrentScheme, progressBar = window };
+                Tests.Hosting.ModuleHostingTests.LoadScheme(reopened, SavedAndLoaded(settings, added));
+                Kept(DeviceParameters(Assert.Single(reopened.installedModules, m => m.GUID == added.GUID), van.GUID));
+            });
+
+            void Kept(CalcPrmsSettings stored)
+            {
+                var part = stored.designerParamsList.GetCommonExpressionByChildType(CommonChildType.WorkingTimeControl);
+                var control = Assert.IsType<WorkingTimeControlSettings>(part.Settings);
+                Assert.True(control.OvertimeControlEnabled);
+                Assert.Equal(270m, control.MaximumDrivingTime);
+                Assert.Contains(stored.parameters.OfType<DeviceParameter>(), p => p.byDesigner && p.name == part.ParamField);
+            }
+        }
+
+        /// <summary>Focuses the designer's part of the common group and gives the wizard it shows.</summary>
+        internal static BasicUC RunWizard(DesignerPanel panel, CommonChildType part)
+        {
+            var tree = Field<DevExpress.XtraTreeList.TreeList>(panel, "paramTree");
+            var expression = Field<System.Collections.Generic.List<DesignerParam>>(panel, "designerParams").GetCommonExpressionByChildType(part);
+            tree.FocusedNode = tree.FindNodeByKeyID(expression.ParamGuid);
+            return Assert.Single(Field<DevExpress.XtraEditors.XtraScrollableControl>(panel, "scrollHost").Controls.OfType<BasicUC>());
+        }
+
+        internal static CalcPrmsSettings DeviceParameters(AutoGRAPHShell.InstalledModule module, Guid device)
+        {
+            return ((IAutoGRAPHShell)module.ShellProvider).GetMySettings(SettingsType.GroupOrElementSettings, ElementType.Device, device).OfType<CalcPrmsSettings>().Single();
+        }
+
+        /// <summary>The scheme (its module and devices) saved in a scheme folder and loaded back, as the shell's scheme storage does.</summary>
+        internal static AutoGRAPHShell.SchemeOpeningResult SavedAndLoaded(AutoGRAPHShell.UI.Classes.GlobalSettings settings, AutoGRAPHShell.InstalledModule module)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            try
+            {
+                var logger = NLog.LogManager.GetLogger("test");
+                var names = new ManualFullSchemeFileNameGenerator(folder);
+                var storage = new QuantSchemeStorage(logger, names, new FilesSchemeContentStorage(logger, names), null,
+                    new SharpSchemeSerializer(AutoGRAPHShell.Classes.GlobalSettings.serializerXmlSettings),
+                    new ElementSerializer(new MsgPackElementSettingsSerializer(MsgPack.Serialization.MessagePackSerializer.Get<AutoGRAPHSettings[]>()))) { CanSaveToSync = false };
+                Guid id = settings.CurrentScheme.GUID;
+                var stored = new AutoGRAPHShell.CustomStoreModule { ClassName = module.ModuleInfo.TypeFullName, ModuleName = module.ModuleInfo.ModuleName, ModuleGuid = module.GUID };
+                Assert.True(storage.Save(id, new AutoGRAPHShell.SchemeOpeningResult
+                {
+                    SchemeStore = new AutoGRAPHShell.SchemeStore { GUID = id, Modules = new[] { stored } },
+                    SecurityStore = new AutoGRAPHShell.SecurityStore(),
+                    DevicesStore = new AutoGRAPHShell.ElementsStore(settings.Devices.Nodes)
+                }));
+                return storage.Load(id);
+            }
+            finally
+            {
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder, true);
+            }
+        }
+    }
+}
