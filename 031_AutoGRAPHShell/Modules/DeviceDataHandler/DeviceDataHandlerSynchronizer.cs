@@ -41,18 +41,18 @@ namespace AutoGRAPHShell.Modules.DeviceDataHandler
 
         /// <summary>
         /// Gives the designer's list the groups it lacks (one of each kind, in the kinds' order, as the designer sorts them)
-        /// and the common group the parts it lacks (speed, processed area, working time control, ...), each part named
-        /// after its kind.
+        /// and the common group the parts it lacks (speed, processed area, working time control, ...), each named after its kind
+        /// (name and field).
         /// </summary>
         private static void AddMissingGroups(List<DesignerParam> list)
         {
             foreach (ParamGroupType type in Enum.GetValues(typeof(ParamGroupType)))
                 if (!list.Any(p => !(p is DesignerParamExpression) && p.ParamGroupType == type))
-                    list.Insert(Math.Min((int)type, list.Count), new DesignerParam { ParamGroupType = type, ParamField = type.ToString(), ParamDescription = type.ToString(), paramType = ParamType.Manual });
+                    list.Insert(Math.Min((int)type, list.Count), new DesignerParam { ParamGroupType = type, ParamName = type.ToString(), ParamField = type.ToString(), ParamDescription = type.ToString(), paramType = ParamType.Manual });
             Guid common = list.First(p => !(p is DesignerParamExpression) && p.ParamGroupType == ParamGroupType.Common).ParamGuid;
             foreach (CommonChildType child in Enum.GetValues(typeof(CommonChildType)))
                 if (child != CommonChildType.None && list.GetCommonExpressionByChildType(child) == null)
-                    list.Add(new DesignerParamExpression { ParentGuid = common, ParamGroupType = ParamGroupType.Common, CommonChildType = child, paramType = ParamType.Expression, ParamField = child.ToString(), ParamDescription = child.ToString() });
+                    list.Add(new DesignerParamExpression { ParentGuid = common, ParamGroupType = ParamGroupType.Common, CommonChildType = child, paramType = ParamType.Expression, ParamName = child.ToString(), ParamField = child.ToString(), ParamDescription = child.ToString() });
         }
 
         /// <summary>

@@ -226,7 +226,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
             SaveNodeSettings(paramTree.FocusedNode);
             Synchronizer.designerParamsList = designerParams;
             AutoGRAPHShell.Modules.DeviceDataHandler.DeviceDataHandlerSynchronizer.mergeLists(Synchronizer.designerParamsList, Synchronizer.grpsAndPrms, Shell);
-            Synchronizer.setSettings(_settings, Shell.GetMySettings(SettingsType.CorrByParams, ElementType.Device, f.Guid, InheritType.Inherited).OfType<CorrByPrmsSettings>().FirstOrDefault());
+            Synchronizer.setSettings(_settings, Shell.GetMySettings(SettingsType.CorrByParams, ElementType.Device, f.Guid, InheritType.Inherited)?.OfType<CorrByPrmsSettings>().FirstOrDefault()); // a group of a new scheme holds none yet
         }//процедура сериализации параметров настроек
 
         //смена выделенной ноды
