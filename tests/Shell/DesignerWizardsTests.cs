@@ -20,12 +20,13 @@ namespace Tests.Shell
     {
         /// <summary>
         /// The device's parameters designer (the handler's first sheet of a device) lists the parameter groups and the common
-        /// group's parts; the working time control part, focused, shows its wizard; what is set in it and the window's OK are the
-        /// part's settings in the device's parameter settings, with the part a parameter of the device, and a scheme saved with
-        /// them and opened again keeps them.
+        /// group's parts; the working time control part, focused, shows its wizard; what is set in it is kept in the part when
+        /// the processed-area part is focused next and set in its wizard; after the window's OK both are the parts' settings in
+        /// the device's parameter settings, the parts parameters of the device, and a scheme saved with them and opened again
+        /// keeps them.
         /// </summary>
         [Fact]
-        public void WorkingTimeControlSetInItsWizardIsTheDevicesAfterOKAndAfterTheSchemeIsSavedAndOpened()
+        public void CommonPartsSetInTheirWizardsAreTheDevicesAfterOKAndAfterTheSchemeIsSavedAndOpened()
         {
             InScheme((window, settings) =>
             {
@@ -37,6 +38,10 @@ namespace Tests.Shell
                     var wizard = Assert.IsType<WorkingTimeControlUC>(RunWizard(Assert.IsType<DesignerPanel>(sheet), CommonChildType.WorkingTimeControl));
                     Field<DevExpress.XtraEditors.CheckEdit>(wizard, "maxDrivingTimeOvertimeCheckEdit").Checked = true;
                     Field<DevExpress.XtraEditors.SpinEdit>(wizard, "maxDrivintTimeSpinEdit").EditValue = 270m;
+                    // the next part focused: what the first one's wizard shows is kept in it
+                    var areas = Assert.IsType<AreasUC>(RunWizard((DesignerPanel)sheet, CommonChildType.AreaCalculation));
+                    Field<DevExpress.XtraEditors.CheckEdit>(areas, "prcbEnable").Checked = true;
+                    Field<DevExpress.XtraEditors.SpinEdit>(areas, "seCaptureTimeout").EditValue = 15m;
                 });
                 Kept(DeviceParameters(added, van.GUID));
 
@@ -52,6 +57,9 @@ namespace Tests.Shell
                 Assert.True(control.OvertimeControlEnabled);
                 Assert.Equal(270m, control.MaximumDrivingTime);
                 Assert.Contains(stored.parameters.OfType<DeviceParameter>(), p => p.byDesigner && p.name == part.ParamField);
+                var fields = Assert.IsType<FieldsSettings>(stored.designerParamsList.GetCommonExpressionByChildType(CommonChildType.AreaCalculation).Settings);
+                Assert.True(fields.EnableFieldsComputing);
+                Assert.Equal(15, fields.CaptureTimeout);
             }
         }
 

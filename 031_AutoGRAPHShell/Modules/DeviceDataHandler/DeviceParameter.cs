@@ -44,7 +44,7 @@ namespace AutoGRAPHShell.Modules.DeviceDataHandler
         public StoreMultiCaption ordinate { get; set; }
 
         /// <summary>The unit caption in the language the program shows (empty when the parameter has none).</summary>
-        public string _unit => unit.get(string.Empty, System.Globalization.CultureInfo.CurrentUICulture.Name);
+        public string _unit => unit == null ? string.Empty : unit.get(string.Empty, System.Globalization.CultureInfo.CurrentUICulture.Name);
 
         /// <summary>How the parameter is shown in tables: format, column width, alignment, line thickness, total kind and row.</summary>
         public string format { get; set; }

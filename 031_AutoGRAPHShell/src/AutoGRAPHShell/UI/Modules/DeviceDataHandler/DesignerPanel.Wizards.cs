@@ -53,7 +53,11 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
                 wizard.RestoreSettings(expression.Settings);
         }
 
-        /// <summary>The wizard of the expression's kind (the common group's parts each have their own); null for a kind without one.</summary>
+        /// <summary>
+        /// The wizard of the expression's kind (the common group's parts each have their own); null for a kind without one.
+        /// The final parameters' wizard is not offered: it lists the handler's status images, which the running shell never
+        /// makes (DesignerPanel.SmallImages stays null).
+        /// </summary>
         private BasicUC CreateWizard(DesignerParamExpression expression)
         {
             switch (expression.ParamGroupType == ParamGroupType.Common ? expression.CommonChildType : CommonChildType.None)
@@ -64,8 +68,6 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
                     return new WorkingTimeControlUC(Shell, ownGuid, designerParams, expression);
                 case CommonChildType.TableParams:
                     return new TableParamsUC(Shell, ownGuid, designerParams, expression);
-                case CommonChildType.FinalParams:
-                    return new FinalParamsUC(Shell, ownGuid, designerParams, expression);
                 case CommonChildType.DrivingQuality:
                     return new DrivingQualityUC(Shell, ownGuid, designerParams, expression, Synchronizer, pendingCount);
             }
