@@ -35,7 +35,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards.DesignerMa
     }
 
     public ConsumptionMainSettingsUC(AGInterfaces.IAutoGRAPHShell _baseShellProvider, System.Guid _CurrGuid, System.Collections.Generic.List<DesignerParam> _ParamsList)
-        : base(_baseShellProvider, _CurrGuid, _ParamsList)
+        : base((AGInterfaces.UI.IAutoGRAPHShell)_baseShellProvider, _CurrGuid, _ParamsList)
     {
       InitializeComponent();
 

@@ -28,7 +28,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards.DesignerMa
         /// Конструктор UC основных настроек для ярусов.
         /// </summary>
         public LevelMainSettingsUC(IAutoGRAPHShell _baseShellProvider, Guid _CurrGuid, List<DesignerParam> _ParamsList, decimal? OffLowerLimit = null, decimal? OffUpperLimit = null)
-            : base(_baseShellProvider, _CurrGuid, _ParamsList)
+            : base((AGInterfaces.UI.IAutoGRAPHShell)_baseShellProvider, _CurrGuid, _ParamsList)
         {
             InitializeComponent();
 
