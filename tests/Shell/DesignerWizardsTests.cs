@@ -21,7 +21,7 @@ namespace Tests.Shell
         /// <summary>
         /// The device's parameters designer (the handler's first sheet of a device) lists the parameter groups and the common
         /// group's parts; the working time control part, focused, shows its wizard; what is set in it is kept in the part when
-        /// the processed-area part is focused next and set in its wizard; after the window's OK both are the parts' settings in
+        /// the processed-area part and the speed part are focused next and set in their wizards; after the window's OK they are the parts' settings in
         /// the device's parameter settings, the parts parameters of the device, and a scheme saved with them and opened again
         /// keeps them.
         /// </summary>
@@ -42,6 +42,8 @@ namespace Tests.Shell
                     var areas = Assert.IsType<AreasUC>(RunWizard((DesignerPanel)sheet, CommonChildType.AreaCalculation));
                     Field<DevExpress.XtraEditors.CheckEdit>(areas, "prcbEnable").Checked = true;
                     Field<DevExpress.XtraEditors.SpinEdit>(areas, "seCaptureTimeout").EditValue = 15m;
+                    var speed = Assert.IsType<SpeedUC>(RunWizard((DesignerPanel)sheet, CommonChildType.Speed));
+                    Field<DevExpress.XtraEditors.SpinEdit>(speed, "spinEditMinValue").EditValue = 75m;
                 });
                 Kept(DeviceParameters(added, van.GUID));
 
@@ -60,6 +62,7 @@ namespace Tests.Shell
                 var fields = Assert.IsType<FieldsSettings>(stored.designerParamsList.GetCommonExpressionByChildType(CommonChildType.AreaCalculation).Settings);
                 Assert.True(fields.EnableFieldsComputing);
                 Assert.Equal(15, fields.CaptureTimeout);
+                Assert.Equal(75m, Assert.IsType<SpeedSettings>(stored.designerParamsList.GetCommonExpressionByChildType(CommonChildType.Speed).Settings).MaximumLimit);
             }
         }
 

@@ -62,6 +62,8 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
         {
             switch (expression.ParamGroupType == ParamGroupType.Common ? expression.CommonChildType : CommonChildType.None)
             {
+                case CommonChildType.Speed:
+                    return new SpeedUC(Shell, ownGuid, designerParams, expression);
                 case CommonChildType.AreaCalculation:
                     return new AreasUC(Shell, ownGuid, designerParams, expression);
                 case CommonChildType.WorkingTimeControl:

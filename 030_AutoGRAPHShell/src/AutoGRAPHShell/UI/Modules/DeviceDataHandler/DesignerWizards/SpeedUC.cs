@@ -75,9 +75,9 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
         public override BasicSettings GetSettings()
         {
             var sett = new SpeedSettings();
-            CurrentParam.GraphColor = (int)colorColorEdit.EditValue;
-            CurrentParam.OrdinateCaption = _ordinateButtonEdit.EditValue?.ToString();
-            CurrentParam.Thickness = (int)(decimal)spinEditThickness.EditValue;
+            currentParamExpression.GraphColor = (int)colorColorEdit.EditValue;
+            currentParamExpression.OrdinateCaption = _ordinateButtonEdit.EditValue?.ToString();
+            currentParamExpression.Thickness = (int)(decimal)spinEditThickness.EditValue;
             sett.MaximumLimit = (decimal)(spinEditMinValue.EditValue ?? 0m);
             sett.ControlMinSpeedInGF = checkEdit3.Checked;
             sett.UseExternalBase = checkEdit2.Checked;
@@ -101,17 +101,17 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
 
         public override void RestoreSettings(BasicSettings settings)
         {
-            if(CurrentParam != null)
+            if(currentParamExpression != null)
             {
-                colorColorEdit.EditValue = CurrentParam.GraphColor;
+                colorColorEdit.EditValue = currentParamExpression.GraphColor;
                 DeviceMultiCaption multiCaption = new DeviceMultiCaption(string.Empty);
-                multiCaption.LoadMultiCaption(CurrentParam.Ordinate);
-                CurrentParam.Ordinate = multiCaption.CreateStore();
+                multiCaption.LoadMultiCaption(currentParamExpression.Ordinate);
+                currentParamExpression.Ordinate = multiCaption.CreateStore();
                 _ordinateButtonEdit.EditValueChanged -= _ordinateButtonEdit_EditValueChanged;
-                _ordinateButtonEdit.EditValue = MultiCaptionExtenders.get(CurrentParam.Ordinate, string.Empty,
+                _ordinateButtonEdit.EditValue = MultiCaptionExtenders.get(currentParamExpression.Ordinate, string.Empty,
                     GlobalSettings.Container.WithCurrentScope(GlobalSettings.Container.CurrentScope).Resolve<ILocale>().Locale);
                 _ordinateButtonEdit.EditValueChanged += _ordinateButtonEdit_EditValueChanged;
-                spinEditThickness.EditValue = CurrentParam.Thickness;
+                spinEditThickness.EditValue = currentParamExpression.Thickness;
             }
 
             if (!(settings is SpeedSettings speedSettings))
@@ -144,7 +144,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
             ButtonPressedEventArgs e)
         {
             DeviceMultiCaption multiCaption = new DeviceMultiCaption(string.Empty);
-            multiCaption.LoadMultiCaption(CurrentParam.Ordinate);
+            multiCaption.LoadMultiCaption(currentParamExpression.Ordinate);
             ConstructorEditCaptionForm constructorEditCaptionForm = new ConstructorEditCaptionForm();
             constructorEditCaptionForm.RightToLeft = this.RightToLeft;
             TranslateExtendersUi.TranslateForm(constructorEditCaptionForm);
@@ -153,9 +153,9 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
             bool modified = constructorEditCaptionForm.modified;
             if (!modified)
                 return;
-            CurrentParam.Ordinate = multiCaption.CreateStore();
+            currentParamExpression.Ordinate = multiCaption.CreateStore();
             _ordinateButtonEdit.EditValueChanged -= _ordinateButtonEdit_EditValueChanged;
-            _ordinateButtonEdit.EditValue = MultiCaptionExtenders.get(CurrentParam.Ordinate, string.Empty,
+            _ordinateButtonEdit.EditValue = MultiCaptionExtenders.get(currentParamExpression.Ordinate, string.Empty,
                 GlobalSettings.Container.WithCurrentScope(GlobalSettings.Container.CurrentScope).Resolve<ILocale>().Locale);
             _ordinateButtonEdit.EditValueChanged += _ordinateButtonEdit_EditValueChanged;
         }
@@ -163,7 +163,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
         void _ordinateButtonEdit_EditValueChanged(object sender, EventArgs e)
         {
             if (_ordinateButtonEdit.EditValue != null)
-                CurrentParam.OrdinateCaption = _ordinateButtonEdit.EditValue.ToString();
+                currentParamExpression.OrdinateCaption = _ordinateButtonEdit.EditValue.ToString();
         }
 
         void imlookUpEdit1_EditValueChanged(object sender, EventArgs e)
@@ -183,7 +183,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
         void spinEditThickness_EditValueChanged(object sender, EventArgs e)
         {
             if (spinEditThickness.EditValue != null)
-                CurrentParam.Thickness = (int)spinEditThickness.Value;
+                currentParamExpression.Thickness = (int)spinEditThickness.Value;
         }
 
         protected override void Dispose(bool disposing)
