@@ -33,7 +33,7 @@ namespace AutoGRAPHShell.Modules.TripsSelector
                 return new IAutoGRAPHSettings[] { new ModIndSettings() };
             if (type == SettingsType.Common && element == ElementType.CommonSetts)
                 return new IAutoGRAPHSettings[] { new ViewSettings() };
-            if (type == SettingsType.GroupIndependent && element == ElementType.DataArrayGroup)
+            if (type == SettingsType.ElementType && element == ElementType.Device)
                 return new IAutoGRAPHSettings[] { new GrpDevIndSettings() };
             return null;
         }
@@ -52,7 +52,7 @@ namespace AutoGRAPHShell.Modules.TripsSelector
         /// </summary>
         public static IEnumerable<TripSharer> getSplitters(AGInterfaces.IAutoGRAPHShell shellProvider, Guid deviceGuid, int splittersIndex, bool[] splitTripsArray, ImplementTimeSpan[] implementTimeSpans, ReportTimeSpan reportTimeSpan)
         {
-            IAutoGRAPHSettings[] settings = shellProvider.GetMySettings(SettingsType.GroupIndependent, ElementType.DataArrayGroup, deviceGuid, InheritType.All);
+            IAutoGRAPHSettings[] settings = shellProvider.GetMySettings(SettingsType.ElementType, ElementType.Device, deviceGuid, InheritType.All);
             TripSplitters[] splittersArray = (settings != null && settings.Length >= 1 ? settings[0] as GrpDevIndSettings : null)?.splittersArray;
             if (splittersIndex < 0 || splittersArray == null || splittersIndex >= splittersArray.Length)
                 return Enumerable.Empty<TripSharer>();

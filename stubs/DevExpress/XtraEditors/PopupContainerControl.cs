@@ -3,7 +3,15 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors
 {
-    public class PopupContainerControl : Panel
+    public class PopupContainerControl : Panel, System.ComponentModel.ISupportInitialize
     {
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
     }
 }

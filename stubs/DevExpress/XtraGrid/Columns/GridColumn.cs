@@ -1,4 +1,5 @@
 // Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+using System.Linq;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
 
@@ -16,7 +17,14 @@ namespace DevExpress.XtraGrid.Columns
         public string Caption { get; set; }
         public string FieldName { get; set; } = "";
         public bool Visible { get; set; }
-        public int VisibleIndex { get; set; } = -1;
+        /// <summary>The column's place among the shown columns: the one set, or (for a shown column given none) its place among the shown columns of its collection.</summary>
+        public int VisibleIndex
+        {
+            get { return visibleIndex >= 0 || !Visible || Owner == null ? visibleIndex : Owner.Where(c => c.Visible).ToList().IndexOf(this); }
+            set { visibleIndex = value; }
+        }
+
+        private int visibleIndex = -1;
         /// <summary>What the column's rows are sorted by.</summary>
         public ColumnSortMode SortMode { get; set; } = ColumnSortMode.Default;
         /// <summary>The column's place in its view's column collection (-1 while in none).</summary>

@@ -577,7 +577,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (CustomDrawCell == null || e.RowIndex < 0)
                 return;
-            var args = new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs(e.RowIndex, new DevExpress.Utils.AppearanceObject());
+            GridColumn column = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ElementAtOrDefault(e.ColumnIndex);
+            var args = column == null
+                ? new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs(e.RowIndex, new DevExpress.Utils.AppearanceObject())
+                : new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs(e.RowIndex, column, null, System.Drawing.Rectangle.Empty, Convert.ToString(e.Value));
             CustomDrawCell(this, args);
             if (!args.Appearance.BackColor.IsEmpty)
                 e.CellStyle.BackColor = args.Appearance.BackColor;

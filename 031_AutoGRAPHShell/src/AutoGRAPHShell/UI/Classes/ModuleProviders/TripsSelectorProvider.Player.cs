@@ -19,7 +19,7 @@ namespace AutoGRAPHShell.UI.Classes.ModuleProviders
         /// <summary>
         /// The sources of the device that the data handler of the selector's device selector knows, of the data
         /// bases and kinds of the given sources (Item1), and the given sources it no longer knows (Item2).
-        /// Null when selectorGuid does not name a linked device selector.
+        /// Both empty when selectorGuid does not name a linked device selector.
         /// </summary>
         public Tuple<SourceInfo[], SourceInfo[]> GetSourceInfoArray(Guid selectorGuid, Guid guid, SourceInfo[] sourcesInfo, ReportTimeSpan reportTimeSpan)
         {
@@ -27,7 +27,7 @@ namespace AutoGRAPHShell.UI.Classes.ModuleProviders
             {
                 InstalledModule selector = GetLinkedDeviceSelector(selectorGuid);
                 if (selector == null)
-                    return null;
+                    return new Tuple<SourceInfo[], SourceInfo[]>(new SourceInfo[0], new SourceInfo[0]);
                 InstalledModule handler = selector.GetModuleWhichLinkTo(typeof(IDeviceDataHandler));
                 SourceInfo[] known = handler == null
                     ? new SourceInfo[0]

@@ -20,22 +20,20 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
       this.backgroundWorker.DoWork += this.backgroundWorker_DoWork;
       this.backgroundWorker.ProgressChanged += this.backgroundWorker_ProgressChanged;
       this.backgroundWorker.RunWorkerCompleted += this.backgroundWorker_RunWorkerCompleted;
-    }
-
-    AGBarItem[] IBarItems.GetModuleBarItems(AGInterfaces.UI.IAutoGRAPHShell shellProvider, ModuleControlsFlags flags, int groupIndex)
-    {
-      groupIndex += 1;
-      this.optionsMenu = new AGBarMenu("Quick report format", (Image)null, new AGBarItem[]
-      {
-        this.playbackCheck = new AGBarCheck("Export", (Image)null, true, groupIndex),
-        this.secondaryCheck = new AGBarCheck("Xlsx", (Image)null, false, groupIndex),
-        this.tertiaryCheck = new AGBarCheck("Pdf", (Image)null, false, groupIndex)
-      }, true, false, false);
+      // The bar items are made with the module: the panel's view settings set the quick report's format on them.
+      this.playbackCheck = new AGBarCheck("Export", (Image)null, true, 1);
+      this.secondaryCheck = new AGBarCheck("Xlsx", (Image)null, false, 1);
+      this.tertiaryCheck = new AGBarCheck("Pdf", (Image)null, false, 1);
+      this.optionsMenu = new AGBarMenu("Quick report format", (Image)null, new AGBarItem[] { this.playbackCheck, this.secondaryCheck, this.tertiaryCheck }, true, false, false);
       this.refreshButton = new AGBarButton("Quick report", (Image)null, true, false, true);
       this.cancelButton = new AGBarButton("Html", (Image)null, true, false, false);
       this.optionsMenu.Popup += this.OptionsMenu_Popup;
       this.refreshButton.ItemClick += this.OptionsMenu_Popup;
       this.cancelButton.ItemClick += this.OptionsMenu_Popup;
+    }
+
+    AGBarItem[] IBarItems.GetModuleBarItems(AGInterfaces.UI.IAutoGRAPHShell shellProvider, ModuleControlsFlags flags, int groupIndex)
+    {
       return new AGBarItem[] { this.refreshButton, this.optionsMenu, this.cancelButton };
     }
   }

@@ -74,7 +74,7 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
         this.baseShellProvider = baseShellProvider;
       switch (type)
       {
-        case SettingsType.ModelIndependent:
+        case SettingsType.Module when element == ElementType.CommonSetts:
           IAutoGRAPHSettings[] settingsArray = modComSettingsObject as IAutoGRAPHSettings[];
           ModComSettings modComSettings = (ModComSettings)null;
           List<PresetItem> presetItemList = new List<PresetItem>();
@@ -96,14 +96,14 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
             tripsSelectorPanel1
           };
           return (ModuleControl[]) tripsSelectorPanelArray;
-        case SettingsType.GroupIndependent:
-          if (element == ElementType.DataArrayGroup)
+        case SettingsType.ElementType when element == ElementType.Device:
+          if (element == ElementType.Device)
             return new ModuleControl[1]
             {
               (ModuleControl) new TripsSelectorGrpIndOptSheet(baseShellProvider)
             };
           return (ModuleControl[]) null;
-        case SettingsType.ModuleCommon:
+        case SettingsType.Common:
           if (element == ElementType.Module)
           {
             ModuleControl[] moduleControlArray = new ModuleControl[2]
@@ -165,8 +165,8 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
         {
           SourceInfo sourceInfo;
           Guid groupOrDeviceGuid = ((ITripsSelectorProvider)this.baseShellProvider.TripsSelector).GetCurrentDeviceAndSourceInfo(this.mainSelectorModuleGuid(), out sourceInfo);
-          IAutoGRAPHSettings[] prevSettingsArray = previousSettings.getMyPrevSettings(SettingsType.GroupIndependent, element, groupOrDeviceGuid, InheritType.All);
-          updateComputationNeeded = !InstalledModuleExtenders.settingsEquals(shellProvider.GetMySettings(SettingsType.GroupIndependent, element, groupOrDeviceGuid, InheritType.All), prevSettingsArray);
+          IAutoGRAPHSettings[] prevSettingsArray = previousSettings.getMyPrevSettings(SettingsType.ElementType, ElementType.Device, groupOrDeviceGuid, InheritType.All);
+          updateComputationNeeded = !InstalledModuleExtenders.settingsEquals(shellProvider.GetMySettings(SettingsType.ElementType, ElementType.Device, groupOrDeviceGuid, InheritType.All), prevSettingsArray);
         }
         this.recreateThread(shellProvider, true, updateComputationNeeded, false);
       }
@@ -655,7 +655,7 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
         SharerInfo[] sharersInfo = result.arrays.sharersInfo;
         if (sharersInfo == null && this._currPrms.splittersIndex >= 0)
         {
-          IAutoGRAPHSettings[] settingsArray = shellProvider.GetMySettings(SettingsType.GroupIndependent, ElementType.DataArrayGroup, this._currPrms.deviceGuid, InheritType.All);
+          IAutoGRAPHSettings[] settingsArray = shellProvider.GetMySettings(SettingsType.ElementType, ElementType.Device, this._currPrms.deviceGuid, InheritType.All);
           if (settingsArray != null && settingsArray.Length >= 1)
           {
             GrpDevIndSettings grpDevIndSettings = settingsArray[0] as GrpDevIndSettings;

@@ -36,7 +36,7 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
          if (!force && IsSameSettingsOwner(previousDeviceGuid, newDeviceGuid))
             return;
 
-         IAutoGRAPHSettings[] settings = Shell.GetMySettings(SettingsType.DeviceGroupSettings, ElementType.Device, newDeviceGuid, InheritType.Neighbours);
+         IAutoGRAPHSettings[] settings = Shell.GetMySettings(SettingsType.ElementType, ElementType.Device, newDeviceGuid, InheritType.Neighbours);
          GrpDevIndSettings individual = settings != null && settings.Length >= 1 ? settings[0] as GrpDevIndSettings : null;
          // Without individual settings or a splitter array, the current list is left in place, not
          // cleared.
@@ -78,8 +78,8 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
 
       private bool IsSameSettingsOwner(Guid firstGuid, Guid secondGuid)
       {
-         Guid firstOwner = Shell.GetSettingsOwner(SettingsType.DeviceGroupSettings, ElementType.Device, firstGuid);
-         Guid secondOwner = Shell.GetSettingsOwner(SettingsType.DeviceGroupSettings, ElementType.Device, secondGuid);
+         Guid firstOwner = Shell.GetSettingsOwner(SettingsType.ElementType, ElementType.Device, firstGuid);
+         Guid secondOwner = Shell.GetSettingsOwner(SettingsType.ElementType, ElementType.Device, secondGuid);
          return firstOwner == secondOwner;
       }
 

@@ -31,7 +31,12 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
         private global::DevExpress.XtraTreeList.Columns.TreeListColumn progressColumn1;
         private global::DevExpress.XtraTreeList.Columns.TreeListColumn progressColumn2;
         private global::DevExpress.XtraTreeList.Columns.TreeListColumn progressColumn3;
-        private global::DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit repositoryItemLookUpEdit1;
+        /// <summary>The areas grouping item's editor under the name the panel fills its list by.</summary>
+        private global::DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit repositoryItemLookUpEdit1
+        {
+            get { return areaGroupingLookUpEdit; }
+            set { areaGroupingLookUpEdit = value; }
+        }
         private global::DevExpress.XtraEditors.Repository.RepositoryItemProgressBar repositoryItemProgressBar1;
         private global::DevExpress.XtraBars.BarButtonItem resetViewItem;
         private global::DevExpress.XtraTreeList.Columns.TreeListBand stageBand1;
@@ -48,7 +53,12 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
         private global::DevExpress.XtraTreeList.Columns.TreeListColumn valueColumn3;
         private global::DevExpress.XtraTreeList.Columns.TreeListColumn valueColumn4;
         private global::DevExpress.XtraTreeList.Columns.TreeListColumn valueColumn5;
-        private global::DevExpress.XtraBars.BarSubItem viewSubItem;
+        /// <summary>The panel's menu (its items are the context menu's too) under the name the panel copies its links by.</summary>
+        private global::DevExpress.XtraBars.BarSubItem viewSubItem
+        {
+            get { return contextSubItem; }
+            set { contextSubItem = value; }
+        }
 
         /// <summary>The columns presets of the module (its common settings' list), set by the module.</summary>
         internal System.Collections.Generic.List<global::AutoGRAPHShell.UI.Modules.TripsSelector.PresetItem> PresetsList;
