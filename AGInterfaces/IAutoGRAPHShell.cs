@@ -119,6 +119,12 @@ namespace AGInterfaces
         IDataViewerFormatters GetFormatters();
 
         /// <summary>
+        /// Gives each installed module its default settings on a new element node (a geofence made from a stage) where it
+        /// holds none.
+        /// </summary>
+        void AddMissingSettingsElement(GroupOrElementInfo node);
+
+        /// <summary>
         /// Object that holds the calculation resources; the caller disposes it.
         /// </summary>
         IDisposable CreateAga2Obj(bool forDrawing);

@@ -10,5 +10,11 @@ namespace AGInterfaces
         /// type.
         /// </summary>
         string ToCustomString(object value, string format);
+
+        /// <summary>
+        /// The key a boolean value's format starts with after "{0:"; the format's sections after it, split by ';', are the
+        /// texts of false and true.
+        /// </summary>
+        string BooleanSeparatorKey { get; }
     }
 }

@@ -23,6 +23,12 @@ namespace AutoGRAPHShell
         {
         }
 
+        /// <summary>New node of the type with a new guid and the name under parent.</summary>
+        public ElementNode(GroupNodeType type, string name, GroupOrElementInfo parent)
+            : base(type, name, parent)
+        {
+        }
+
         /// <summary>
         /// Element of the type for a KML object (geofence) found under parent: the object's guid, name and shape.
         /// The module settings the object brings (objectSettings) are not applied yet.

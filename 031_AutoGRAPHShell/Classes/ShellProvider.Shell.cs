@@ -240,6 +240,11 @@ namespace AutoGRAPHShell
         }
 
         /// <summary>The formatters of values the container holds (registered at start-up); null without one.</summary>
+        void AGInterfaces.IAutoGRAPHShell.AddMissingSettingsElement(GroupOrElementInfo node)
+        {
+            AddMissingSettingsElement((ElementNode)node);
+        }
+
         public IDataViewerFormatters GetFormatters()
         {
             return Classes.GlobalSettings.Container?.Resolve(typeof(IDataViewerFormatters), null, IfUnresolved.ReturnDefault) as IDataViewerFormatters;

@@ -10,6 +10,7 @@ namespace AutoGRAPHShell.Modules.StagesViewer
     /// and the tabs rebuilt when the sources change. AutoGRAPHShell.UI.Modules.StagesViewer.StagesViewer adds the panel
     /// and its sheets.
     /// </summary>
+    [ModuleInfo("Stages viewer", "", "Stages viewer", "StagesViewer", false)]
     public class StagesViewer : AGInterfaces.IViewer
     {
         /// <summary>The shell last handed to FireChanges.</summary>
