@@ -31,13 +31,11 @@ namespace AutoGRAPHShell.Modules.StagesViewer
 
         public IAutoGRAPHSettings[] GetSettingsObject(AGInterfaces.IAutoGRAPHShell shellProvider, SettingsType type, ElementType element)
         {
-            if (element != ElementType.regular)
-                return null;
-            if (type == SettingsType.moduleCommon)
+            if (type == SettingsType.Common && element == ElementType.Options)
                 return new IAutoGRAPHSettings[] { new ModComSettings() };
-            if (type == SettingsType.module)
+            if (type == SettingsType.Individual && element == ElementType.Options)
                 return new IAutoGRAPHSettings[] { new ModIndSettings() };
-            if (type == SettingsType.view)
+            if (type == SettingsType.Common && element == ElementType.CommonSetts)
                 return new IAutoGRAPHSettings[] { new ViewSettings() };
             return null;
         }

@@ -201,7 +201,7 @@ namespace DevExpress.XtraGrid
                     ? (DataGridViewColumn)new DataGridViewButtonColumn()
                     : new DataGridViewTextBoxColumn();
                 shown.HeaderText = column.Caption;
-                shown.Width = column.Width;
+                shown.Width = Math.Max(shown.MinimumWidth, column.Width); // a narrower column (0 before it is laid out) shows at the least width
                 shown.Tag = column.ColumnEdit;
                 table.Columns.Add(shown);
             }

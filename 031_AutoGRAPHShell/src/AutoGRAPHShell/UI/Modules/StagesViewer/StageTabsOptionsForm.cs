@@ -40,17 +40,17 @@ namespace AutoGRAPHShell.UI.Modules.StagesViewer
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            settings = shell.GetMySettings(SettingsType.module, ElementType.regular);
+            settings = shell.GetMySettings(SettingsType.Individual, ElementType.Options);
             if (settings != null && settings.Length > 0)
-                sheet.GetSettings(shell, settings[0], ElementType.regular, Guid.Empty);
+                sheet.GetSettings(shell, settings[0], ElementType.Options, Guid.Empty);
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             if (DialogResult == DialogResult.OK && settings != null && settings.Length > 0)
             {
-                sheet.SetSettings(shell, settings[0], ElementType.regular, Guid.Empty);
-                shell.SetMySettings(settings, SettingsType.module, ElementType.regular, Guid.Empty);
+                sheet.SetSettings(shell, settings[0], ElementType.Options, Guid.Empty);
+                shell.SetMySettings(settings, SettingsType.Individual, ElementType.Options, Guid.Empty);
             }
             base.OnFormClosed(e);
         }

@@ -23,7 +23,7 @@ namespace AutoGRAPHShell.UI.Modules.StagesViewer
         {
             // A watch request gets the panel, seeded from the first common setting when present
             // and with empty bands and presets when not.
-            if (type == SettingsType.watch)
+            if (type == SettingsType.Common && element == ElementType.CommonSetts)
             {
                 var comSettingsArray = modComSettingsObject as IAutoGRAPHSettings[];
 
@@ -51,12 +51,12 @@ namespace AutoGRAPHShell.UI.Modules.StagesViewer
                 return new StagesViewerPanel[] { tabs };
             }
 
-            else if ((type == SettingsType.moduleCommon) && (element == ElementType.regular))
+            else if ((type == SettingsType.Common) && (element == ElementType.Options))
             {
                 return new StagesViewerModComOptSheet[] { new StagesViewerModComOptSheet() };
             }
 
-            else if ((type == SettingsType.module) && (element == ElementType.regular))
+            else if ((type == SettingsType.Individual) && (element == ElementType.Options))
             {
                 return new StagesViewerModIndOptTabsSheet[] { new StagesViewerModIndOptTabsSheet() };
             }
@@ -176,7 +176,7 @@ namespace AutoGRAPHShell.UI.Modules.StagesViewer
             {
                 // Assumes the shell returns at least one module setting and that the first is
                 // ModIndSettings; otherwise the index or cast throws.
-                ModIndSettings modIndSettings = (ModIndSettings)shellProvider.GetMySettings(SettingsType.module, ElementType.regular)[0];
+                ModIndSettings modIndSettings = (ModIndSettings)shellProvider.GetMySettings(SettingsType.Individual, ElementType.Options)[0];
                 panel.RebuildTabs(shellProvider, modIndSettings.listParamTabStages,
                     ((AGInterfaces.UI.ModuleProviders.IViewerProvider)shellProvider.Viewer).GetStartPosition(), canRestorePosition, _currTsDeviceGuid, forceRecreateFixedColumns);
             }
