@@ -12,6 +12,8 @@ namespace AGInterfaces
         public string FileName { get; set; }
         public bool IsVectorMap { get; set; }
         public object Tag { get; set; }
+        /// <summary>The caption under the name the map module sets it by.</summary>
+        public string CaptionMap { get => Caption; set => Caption = value; }
 
         public override string ToString()
         {

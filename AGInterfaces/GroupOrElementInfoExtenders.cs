@@ -27,5 +27,14 @@ namespace AGInterfaces
                     foreach (var item in child.ToList())
                         yield return item;
         }
+
+        /// <summary>
+        /// The candidate is another node lying under the parent entry's node, which is taken with its
+        /// nodes (its flag set): the candidate then adds nothing the parent does not hold.
+        /// </summary>
+        public static bool parentPairContainsPair(KeyValuePair<GroupOrElementInfo, bool> parent, KeyValuePair<GroupOrElementInfo, bool> candidate)
+        {
+            return parent.Value && candidate.Key != parent.Key && parent.Key.ToList().Contains(candidate.Key);
+        }
     }
 }

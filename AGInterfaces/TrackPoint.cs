@@ -18,5 +18,7 @@ namespace AGInterfaces
         /// <summary>The colour and the cursor image the vehicle is drawn with at this point.</summary>
         public System.Drawing.Color cursorColor;
         public int cursorImgs;
+        /// <summary>The colour the track is drawn with from this point on.</summary>
+        public System.Drawing.Color trackColor;
     }
 }

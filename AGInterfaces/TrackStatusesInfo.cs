@@ -14,5 +14,6 @@ namespace AGInterfaces
         public TrackStatuses[] trackStatuses;
         public int firstStatusIndex;
         public int lastStatusIndex;
+        public string name;
     }
 }

@@ -19,6 +19,8 @@ namespace AGInterfaces
         public object Tag;
         [NonSerialized]
         public object Data;
+        /// <summary>The entry starts a new group in a menu.</summary>
+        public bool begingroup;
 
         public VisibilityInfo()
         {

@@ -80,11 +80,9 @@ internal partial class ChatFileExport
     }
 
     /// <summary>A new object of the layer under the name, drawn in the style.</summary>
-    internal void CreateObject(KMLGeoObjectKMLStyle layer, string name, KMLStyle style)
+    internal void CreateObject(KMLGeoObject layer, string name, KMLStyle style)
     {
-        if (layer == null)
-            return;
-        AddObject(layer.GeoObject, name, style ?? layer.Style, true);
+        AddObject(layer, name, style, true);
     }
 
     /// <summary>Writes the selected polygon or line to a file of its own.</summary>

@@ -607,7 +607,7 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
     this.updateWorker.WorkerSupportsCancellation = true;
     this.updateWorker.DoWork += new DoWorkEventHandler(this.OnUpdateDoWork);
     this.updateWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.OnUpdateCompleted);
-    this.updateWorker.StartWork((object) new MapExportJob(folderUser, e), 0);
+    this.updateWorker.StartWork((object) new MapExportJob(folderUser, (AGInterfaces.UI.IAutoGRAPHShell) e), 0);
   }
 
   private void OnUpdateCompleted(object sender, RunWorkerCompletedEventArgs e)

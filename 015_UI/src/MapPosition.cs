@@ -11,6 +11,8 @@ internal class MapPosition
     internal DateTime Timestamp;
     internal Color Color;
     internal double Run;
+    /// <summary>The point's index in its track (the first point when not taken from one).</summary>
+    internal int Index;
 
     internal MapPosition(double latitude, double longitude, DateTime timestamp, Color color, double run)
     {

@@ -269,7 +269,7 @@ internal partial class MapTileLoader : MapViewport
         }
         return null;
     }
-    internal static bool ValidateMapsUrls(string rootPath, IAutoGRAPHShell ags)
+    internal static bool ValidateMapsUrls(string rootPath, AGInterfaces.IAutoGRAPHShell ags)
     {
         // Only an Error status is logged. Any other status that is not Success returns false
         // silently.
@@ -284,7 +284,7 @@ internal partial class MapTileLoader : MapViewport
         }
         return false;
     }
-    internal static bool ValidateFileServerMapsUrls(string rootPath, IAutoGRAPHShell ags)
+    internal static bool ValidateFileServerMapsUrls(string rootPath, AGInterfaces.IAutoGRAPHShell ags)
     {
         ResultMapsUrlsOperation resultMapsUrlsOperation = OnLineMapInfoArray.LoadFileServerMapsUrls(Path.Combine(rootPath, "filemapsurls.xml"));
         if (resultMapsUrlsOperation.Status == StatusMapsUrlsOperation.Success)

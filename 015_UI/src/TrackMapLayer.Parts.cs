@@ -31,8 +31,8 @@ internal sealed partial class TrackMapLayer
     internal DrawModeCar DrawMode { get => CarDrawMode; set => CarDrawMode = value; }
     internal LevelValue Level { get => ViewBounds; set => ViewBounds = value; }
 
-    internal void SetTrack(CarInfoForMap car, TrackPoint[] points, Circles[] circles, PhotoInfo[] photos, IUnitPolygon[] polygons, Color color, Coordinates[] lines, SortedDictionary<string, TrackStatusesInfo> statuses, SourceInfo source, CarInfoForMap[] cars)
-        => SetTrackData(car, points, circles, photos, polygons, color, lines, statuses, source, cars);
+    internal void SetTrack(CarInfoForMap car, TrackPoint[] points, Circles[] circles, PhotoInfo[] photos, Coordinates[][] areas, Color color, Coordinates[] lines, SortedDictionary<string, TrackStatusesInfo> statuses, SourceInfo source, CarInfoForMap[] cars)
+        => SetTrackData(car, points, circles, photos, AreaPolygon.From(areas, color), color, lines, statuses, source, cars);
     internal void SetVisibility(List<VisibilityInfo> visibility) => ApplyVisibility(visibility);
     internal void ApplyTrack() => ResetTrackData();
     internal void bed() => ResetTrackData();

@@ -210,7 +210,7 @@ internal sealed partial class TrackMapLayer : ShellHost
                     }
 
                     TripInfo tripInfo = carInfoForMap.RouteData.dkf;
-                    entries[index] = new CarTrackView(carInfoForMap, tripInfo.trackPoints, tripInfo.circles, tripInfo.photoPoints, tripInfo.trackPolygonsForArea, tripInfo.defaultTrackColor, tripInfo.lines);
+                    entries[index] = new CarTrackView(carInfoForMap, tripInfo.trackPoints, tripInfo.circles, tripInfo.photoPoints, AreaPolygon.From(tripInfo.trackPolygonsForArea, tripInfo.defaultTrackColor), tripInfo.defaultTrackColor, tripInfo.lines);
                     statusesPerTrack[index] = tripInfo.trackStatuses;
                 }
                 entries[entries.Length - 1] = view;

@@ -59,6 +59,11 @@ namespace DevExpress.Utils
             ShowHint(toolTip, null, screenPoint);
         }
 
+        public void ShowHint(string toolTip, string title)
+        {
+            ShowHint(toolTip, title, System.Windows.Forms.Cursor.Position);
+        }
+
         public void ShowHint(string toolTip, string title, System.Drawing.Point screenPoint)
         {
             ActiveHint = toolTip ?? string.Empty;

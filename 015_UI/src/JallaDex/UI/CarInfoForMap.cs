@@ -167,7 +167,7 @@ namespace JallaDex.UI
             if (trackPoint != null)
             {
                 Coordinates coords = trackPoint.Coordinates;
-                Position = new MapPosition(coords.latitude, coords.longitude, trackPoint.Timestamp, trackPoint.Color, trackPoint.Run);
+                Position = new MapPosition(coords.latitude, coords.longitude, trackPoint.Timestamp, trackPoint.Color, trackPoint.Run) { Index = trackPoint.Index };
                 return;
             }
             if (RouteData == null || RouteData.Trip == null || RouteData.Trip.trackPoints == null)

@@ -98,7 +98,7 @@ namespace JallaDex.UI
         }
 
         /// <summary>The tile layer, a geofence or the settings changed: the map is drawn again.</summary>
-        private void RedrawMap()
+        internal void RedrawMap()
         {
             RebuildMap();
             Invalidate();

@@ -181,6 +181,9 @@ namespace JallaDex.UI
 		    internal bool IsVisible;
 
 		    internal double Scale;
+
+		    /// <summary>A failed load's message (carried in the name slot).</summary>
+		    internal string ErrorMessage => Name;
 	    }
 
         #endregion

@@ -111,7 +111,7 @@ namespace JallaDex.UI
                 }
                 else
                 {
-                    mapViewer.Context.Level = LevelValue.None;
+                    mapViewer.Context.ViewBounds = LevelValue.None;
                     mapViewer.Context.DrawMode = DrawModeCar.Track;
                     mapViewer.SelectionState.Level = LevelValue.Top;
                     mapViewer.SelectionState.DrawMode = DrawModeCar.Track;
@@ -340,7 +340,7 @@ namespace JallaDex.UI
                 }
                 else
                 {
-                    mapViewer.Context.Level = LevelValue.Normal;
+                    mapViewer.Context.ViewBounds = LevelValue.Normal;
                     mapViewer.Context.DrawMode = DrawModeCar.Online;
                     mapViewer.SelectionState.Level = LevelValue.None;
                     mapViewer.SelectionState.DrawMode = DrawModeCar.Online;

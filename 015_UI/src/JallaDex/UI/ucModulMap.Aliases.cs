@@ -25,5 +25,10 @@ namespace JallaDex.UI
         private BarCheckItem cfj => showHistoryItem;
         private DevExpress.Utils.FlyoutPanel cfk => infoFlyoutPanel;
         private DevExpress.XtraEditors.LabelControl cfm => infoLabel;
+
+        // The module sets the callbacks under the names it knows them by; the panel raises them under these.
+        internal MapDisplayOption RefreshCarsRequested;
+        private MapDisplayOption VehicleViewChanged => RefreshCarsRequested;
+        internal GeoFenceCallback GeoFenceModeSelected { get => GeoFenceSelected; set => GeoFenceSelected = value; }
     }
 }

@@ -1,0 +1,17 @@
+using System;
+using System.Windows.Forms;
+
+namespace JallaDex.UI
+{
+	// Members the form's designer hooks and no file holds, written from their calls.
+	public partial class FormObjectsMapConvertToGf
+	{
+		/// <summary>The level spin and its label apply to the automatic tab only (as at load).</summary>
+		private void TabControlSelectedPageChanged(object sender, DevExpress.XtraTab.TabPageChangedEventArgs e)
+		{
+			bool enabled = tabControl.SelectedTabPage == tabPageAuto;
+			((Control)spinEditLevel).Enabled = enabled;
+			((Control)labelLevel).Enabled = enabled;
+		}
+	}
+}
