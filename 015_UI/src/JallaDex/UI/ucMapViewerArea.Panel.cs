@@ -22,8 +22,15 @@ namespace JallaDex.UI
                 layer.Shell = null;
         }
 
-        /// <summary>A map is shown in the view.</summary>
-        internal bool IsFindMap => MapViewport.HasPendingChanges();
+        /// <summary>The view's map gives a place for the view's centre (a map is shown).</summary>
+        internal bool IsFindMap => MapViewport.GetCursorPoint() != null;
+
+        /// <summary>The place at the view's centre; -777 in each value when no map is shown.</summary>
+        internal Coordinates PositionFindMap()
+        {
+            GeoClasses.PointDouble centre = MapViewport.GetCursorPoint();
+            return centre == null ? new Coordinates(-777, -777, -777) : new Coordinates(centre.Latitude, centre.Longitude, 0);
+        }
 
         /// <summary>Shows a text (a found address) as a hint over the middle of the map.</summary>
         internal void PrintTextInfoAtLayerMap(string text, string title) => ShowToolTip(null, text, title, Width / 2f, Height / 2f);
