@@ -97,7 +97,8 @@ namespace JallaDex.UI
         /// <summary>Prints the map as shown.</summary>
         private void clf() => mapViewer.PrintMap();
 
-        private sealed class DrawOptionsLoader
+        /// <summary>The drawing options of a map file, looked up on the UI thread.</summary>
+        private class DrawOptionsLoader
         {
             internal ucModulMap Owner;
             internal string OptionName;
@@ -106,20 +107,14 @@ namespace JallaDex.UI
             internal void LoadDrawOptions() => DrawOptions = Owner.GetDrawOptions(OptionName);
         }
 
-        private sealed class DrawOptionsNameLoader
+        private sealed class DrawOptionsNameLoader : DrawOptionsLoader
         {
-            internal ucModulMap Owner;
-            internal string OptionName;
-            internal DrawFrameMapOptions DrawOptions;
-            internal void LoadDrawOptionsByName() => DrawOptions = Owner.GetDrawOptions(OptionName);
+            internal void LoadDrawOptionsByName() => LoadDrawOptions();
         }
 
-        private sealed class DrawOptionsDefaultLoader
+        private sealed class DrawOptionsDefaultLoader : DrawOptionsLoader
         {
-            internal ucModulMap Owner;
-            internal string OptionName;
-            internal DrawFrameMapOptions DrawOptions;
-            internal void LoadDefaultDrawOptions() => DrawOptions = Owner.GetDrawOptions(OptionName);
+            internal void LoadDefaultDrawOptions() => LoadDrawOptions();
         }
 
         /// <summary>The options of the map in the view (empty ones when none is listed).</summary>
