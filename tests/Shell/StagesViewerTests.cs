@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using AGInterfaces;
@@ -7,6 +8,7 @@ using AutoGRAPHShell.Modules.StagesViewer;
 using AutoGRAPHShell.UI.Modules.StagesViewer;
 using DevExpress.XtraGrid;
 using DevExpress.XtraTab;
+using Moq;
 using Xunit;
 using BaseConstructor = AutoGRAPHShell.Classes.GlobalSettingsConstructor;
 
@@ -62,6 +64,174 @@ namespace Tests.Shell
             Assert.Equal("Engine", page.Text);
             var grid = Assert.Single(page.Controls.OfType<StagesViewerControl>());
             Assert.Null(Tests.Hosting.ModuleJobsHostingTests.Field<object>(grid, "stageData"));
+        }
+
+        static readonly Guid Device = Guid.NewGuid();
+
+        /// <summary>
+        /// What the device data handler computes for the device: its switch parameter "engine" (on when running), one trip
+        /// and the trip's two stages of it (running, stopped).
+        /// </summary>
+        static readonly DevPrmInfo Engine = new DevPrmInfo
+        {
+            name = "engine", caption = "Engine", returnType = ReturnType.Double, creationIndex = 0, hasStatuses = true, onStatusesDefined = StatusesDefinedType.Defined,
+            onStatusesInfo = new[] { Status("Running") },
+            offStatusInfo = new[] { Status("Stopped") },
+        };
+
+        /// <summary>A state of the parameter, with its small picture (the grid's picture column is as wide as the pictures).</summary>
+        static AGInterfaces.UI.DevSwitchPrmStatusInfo Status(string description) =>
+            new AGInterfaces.UI.DevSwitchPrmStatusInfo(description, 0, StatusesDefinedType.Defined) { smallImages = new System.Drawing.Image[] { new System.Drawing.Bitmap(16, 16) } };
+
+        static void ComputeTrip(Dictionary<Guid, DataArrays> dataArrays)
+        {
+            DataArrays arrays = dataArrays[Device];
+            var start = new DateTime(2026, 5, 4, 8, 0, 0, DateTimeKind.Utc);
+            arrays.computeInfo = new ComputeInfo { initInfo = new InitInfo { timeZoneInfo = TimeZoneInfo.Utc } };
+            arrays.udt = new[] { start, start.AddHours(1), start.AddHours(2) };
+            arrays.fileID = new[] { 1 << 24, (1 << 24) + 1, (1 << 24) + 2 };
+            arrays.tripPrmsGroupInfoArray = new DevPrmsGroupInfo[]
+            {
+                new DevPrmInfo { name = "Mileage", caption = "Mileage", returnType = ReturnType.Double, creationIndex = 0, row = ValueRow.DataRow, columnWidth = 80 }
+            };
+            arrays.trip = new Array[] { new[] { 12.5 } };
+            arrays.tabularPrmsGroupInfoArray = new DevPrmsGroupInfo[] { Engine };
+            var trip = new SharedTripInfo { startPos = 0, endPos = 2, startFileID = 1 << 24, endFileID = (1 << 24) + 2, timeSpan = new ReportTimeSpan(start, start.AddHours(2)) };
+            trip.rangeStages["engine"] = new StageArrays
+            {
+                stagesInfoArray = new[]
+                {
+                    new StatusStage { index = 1, Status = 1, startPos = 0, endPos = 1, startDateTime = start, endDateTime = start.AddHours(1) },
+                    new StatusStage { index = 2, Status = 0, startPos = 1, endPos = 2, startDateTime = start.AddHours(1), endDateTime = start.AddHours(2) },
+                },
+                stage = new Array[] { new[] { 1.0, 0.0 } },
+            };
+            arrays.tripsInfo = new[] { trip };
+        }
+
+        /// <summary>
+        /// A scheme with the trips selector (its device selector and device data handler linked as the shell links them) and the
+        /// stages viewer linked to it: the selector shows the trip the handler computes; the stage parameter picked in the tab's
+        /// tree, the stages grid shows that trip's stages of it, each with its number and its state.
+        /// </summary>
+        static StagesViewerControl StagesShown()
+        {
+            Tests.Hosting.ModuleHostingTests.MainWindow();
+            BaseConstructor.GetInstance<BaseConstructor>();
+            var settings = new AutoGRAPHShell.UI.Classes.GlobalSettings();
+            AutoGRAPHShell.CustomStoreModule Stored(Type type) =>
+                BaseConstructor.availableModules.Where(m => m.Type == type).Select(m => new AutoGRAPHShell.CustomStoreModule { ClassName = m.TypeFullName, ModuleName = m.ModuleName, ModuleGuid = Guid.NewGuid() }).Single();
+            var stagesStored = Stored(typeof(AutoGRAPHShell.UI.Modules.StagesViewer.StagesViewer));
+            stagesStored.NewSettings = new[] { new AutoGRAPHSettings(new ModIndSettings { listParamTabStages = new List<ParamTabStages> { new ParamTabStages { stagesName = "engine", caption = "Engine" } } }) };
+            Tests.Hosting.ModuleHostingTests.LoadScheme(settings, new AutoGRAPHShell.SchemeOpeningResult
+            {
+                SchemeStore = new AutoGRAPHShell.SchemeStore
+                {
+                    Modules = new[] { Stored(typeof(AutoGRAPHShell.UI.Modules.MainImageSelector.MainImageSelector)), Stored(typeof(AutoGRAPHShell.UI.Modules.TripsSelector.TripsSelector)), stagesStored },
+                },
+            });
+            Tests.Hosting.ModuleJobsHostingTests.State("AppSettings", settings); // the program's scheme (its panels paint their borders from it)
+            var trips = settings.installedModules.Single(m => m.Module is AutoGRAPHShell.UI.Modules.TripsSelector.TripsSelector);
+            var stages = settings.installedModules.Single(m => m.Module is AutoGRAPHShell.UI.Modules.StagesViewer.StagesViewer);
+
+            var source = new SourceInfo { GUID = Guid.NewGuid(), dataBaseGuid = Guid.NewGuid(), sourceType = SourceType.File, fileName = "trips.bin" };
+            var handler = new Mock<AGInterfaces.UI.IDeviceDataHandler>();
+            handler.As<AGInterfaces.IDeviceDataHandler>().Setup(h => h.GetSourcesInfo(It.IsAny<AGInterfaces.IAutoGRAPHShell>(), Device)).Returns(new[] { source });
+            handler.As<AGInterfaces.IDeviceDataHandler>().Setup(h => h.GetReportInfo(It.IsAny<AGInterfaces.IAutoGRAPHShell>(), source.dataBaseGuid, source.sourceType,
+                    It.IsAny<Dictionary<Guid, OnlineInfo>>(), It.IsAny<Dictionary<Guid, DataArrays>>(), It.IsAny<bool>(), It.IsAny<ReportTimeSpan>(), It.IsAny<ImagesSize>(),
+                    It.IsAny<ImagesSize>(), It.IsAny<TimeZoneInfo>(), It.IsAny<Guid[]>(), It.IsAny<Guid[]>(), It.IsAny<Guid[]>(), It.IsAny<System.Threading.CancellationToken>(),
+                    It.IsAny<ReportProgress>(), It.IsAny<bool>()))
+                .Returns(new InvocationFunc(call =>
+                {
+                    ComputeTrip((Dictionary<Guid, DataArrays>)call.Arguments[4]);
+                    return new Dictionary<Guid, OnlineInfo> { { Device, new OnlineInfo { sourceInfoArray = new[] { source } } } };
+                }));
+            handler.Setup(h => h.GetDevPrmsGroupInfoArray(It.IsAny<AGInterfaces.UI.IAutoGRAPHShell>(), Device, DevPrmsType.Stages, It.IsAny<ImagesSize>())).Returns(new DevPrmsGroupInfo[] { Engine });
+            var selector = new Mock<AGInterfaces.UI.IDeviceSelector>();
+            SourceInfo handed = source;
+            selector.Setup(s => s.GetCurrentGroupOrDevice(It.IsAny<AGInterfaces.UI.IAutoGRAPHShell>(), out handed)).Returns(Device);
+            var handlerModule = new AutoGRAPHShell.UI.Classes.InstalledModule("Handler", Guid.NewGuid(), handler.Object, trips.ModuleInfo, null, null, settings);
+            var selectorModule = new AutoGRAPHShell.UI.Classes.InstalledModule("Devices", Guid.NewGuid(), selector.Object, trips.ModuleInfo, null, null, settings)
+            {
+                LinkedModules = new[] { trips, handlerModule }
+            };
+            settings.installedModules.Add(handlerModule);
+            settings.installedModules.Add(selectorModule);
+            stages.LinkedModules = new[] { trips };
+
+            // the shell tells the selector the scheme is in and its selectors changed; the selector shows the trip and hands it to
+            // the viewers linked to it (its worker reports on the UI thread, as in the program)
+            var context = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            try
+            {
+                trips.Module.FireChanges(trips.ShellProvider, SettingsType.Scheme, ElementType.Module, null, Guid.Empty);
+                trips.Module.FireChanges(trips.ShellProvider, SettingsType.GroupElementIndependent, ElementType.Module, null, Guid.Empty);
+                var tripsPanel = Assert.IsType<AutoGRAPHShell.UI.Modules.TripsSelector.TripsSelectorPanel>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)trips.ShellProvider).GetMyPanels()));
+                var tripsSelector = (AGInterfaces.UI.ITripsSelector)trips.Module;
+                Assert.True(Tests.Hosting.ModuleJobsHostingTests.Pump(() => Tests.Hosting.ModuleJobsHostingTests.Field<GridControl>(tripsPanel, "gridControl").DisplayedRows.Length == 1
+                    && !tripsSelector.TripsSelectorIsBusy((AGInterfaces.UI.IAutoGRAPHShell)trips.ShellProvider)), "the trip is not shown");
+            }
+            finally
+            {
+                System.Threading.SynchronizationContext.SetSynchronizationContext(context);
+            }
+
+            // the stages viewer has built its tab, whose tree lists the device's stage parameter
+            var panel = Assert.IsType<StagesViewerPanel>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)stages.ShellProvider).GetMyPanels()));
+            var page = Assert.Single(Tests.Hosting.ModuleJobsHostingTests.Field<XtraTabControl>(panel, "tabElementStages").TabPages.Cast<XtraTabPage>());
+            var control = Assert.Single(page.Controls.OfType<StagesViewerControl>());
+            var tree = Tests.Hosting.ModuleJobsHostingTests.Field<DevExpress.XtraTreeList.TreeList>(control, "parameterTree");
+            tree.FocusedNode = Assert.IsType<DevExpress.XtraTreeList.Nodes.TreeListNode>(tree.FindNodeByFieldValue("name", "engine")); // picked in the tree
+
+            var grid = Tests.Hosting.ModuleJobsHostingTests.Field<GridControl>(control, "gridControl");
+            Assert.True(Tests.Hosting.ModuleJobsHostingTests.Pump(() => grid.DisplayedRows.Length == 2), "the stages are not shown");
+            return control;
+        }
+
+        [Fact]
+        public void StagesGridShowsTheStagesOfTheTripTheLinkedTripsSelectorHands()
+        {
+            var grid = Tests.Hosting.ModuleJobsHostingTests.Field<GridControl>(StagesShown(), "gridControl");
+            // each stage: its state's picture (painted), its number, its state
+            Assert.Equal(new[] { "|1|Running", "|2|Stopped" }, grid.DisplayedRows.Select(r => string.Join("|", r)));
+        }
+
+        /// <summary>
+        /// The stages grid's export to csv (the report of the grid, a file of the temp folder named by the time) and to a workbook
+        /// (written by a thread of its own to a new file of the temp folder): each holds the stages' text.
+        /// </summary>
+        [Fact]
+        public void ExportWritesTheStagesGridToCsvAndXlsx()
+        {
+            var control = StagesShown();
+            var before = Directory.GetFiles(Path.GetTempPath());
+            var written = new List<string>();
+            try
+            {
+                Tests.Hosting.ModuleJobsHostingTests.Invoke(control, "OnSecondExtensionClick", null, null); // csv
+                written.AddRange(Directory.GetFiles(Path.GetTempPath(), "*.repcsv").Except(before));
+                string text = File.ReadAllText(Assert.Single(written));
+                Assert.Contains("Running", text);
+                Assert.Contains("Stopped", text);
+
+                Tests.Hosting.ModuleJobsHostingTests.Invoke(control, "OnExportClick", null, null); // xlsx
+                string xlsx = null;
+                Assert.True(Tests.Hosting.ModuleJobsHostingTests.Pump(() => (xlsx = Directory.GetFiles(Path.GetTempPath(), "*.xlsx").Except(before).FirstOrDefault()) != null), "no workbook written");
+                written.Add(xlsx);
+                ClosedXML.Excel.XLWorkbook book = null;
+                Assert.True(Tests.Hosting.ModuleJobsHostingTests.Pump(() => { try { book = new ClosedXML.Excel.XLWorkbook(xlsx); return true; } catch (Exception) { return false; } }));
+                using (book)
+                {
+                    var values = book.Worksheets.First().CellsUsed().Select(c => c.GetString()).ToList();
+                    Assert.Contains("\"Running\"", values); // the exporter writes each stage's number and state quoted
+                    Assert.Contains("\"Stopped\"", values);
+                }
+            }
+            finally
+            {
+                written.ForEach(File.Delete);
+            }
         }
 
         private static System.Collections.Generic.IEnumerable<Control> Descendants(Control control)

@@ -71,25 +71,23 @@ namespace AutoGRAPHShell.UI.Modules.StagesViewer
 
             _shellProvider = shellProvider;
 
-            if (element == ElementType.watch)
+            // The elements window changed the tree: elements gone are dropped from the first view.
+            if (types.HasFlag(SettingsType.Structure))
             {
-                if (types.HasFlag(SettingsType.incomingMessageForModule))
-                {
-                    RefreshPanel(shellProvider);
-                }
+                RefreshPanel(shellProvider);
             }
 
-            if (element == ElementType.regular)
+            if (element == ElementType.Options)
             {
-                if (types.HasFlag(SettingsType.moduleCommon))
+                if (types.HasFlag(SettingsType.Common))
                 {
                     AssignShellToPanel();
                 }
             }
 
-            // A change of data sources, or of this module's own settings, forces the fixed columns
-            // to be recreated.
-            if ((types.HasFlag(SettingsType.sourcesInfo)) || ((element == ElementType.regular) && (types.HasFlag(SettingsType.module))))
+            // The shell's sources in place (Filter), or this module's own settings changed in the options window, force the
+            // fixed columns to be recreated.
+            if ((types == SettingsType.Filter) || ((element == ElementType.Options) && (types.HasFlag(SettingsType.Individual))))
             {
                 UpdateParameters(shellProvider, true);
             }
