@@ -66,6 +66,52 @@ namespace Tests.Shell
             }
         }
 
+        /// <summary>
+        /// A sensor added under the designer's sensors group shows the sensor wizard; the expression it is read from is
+        /// picked in its drop-down tree (closing it gives the sensor's description) and the sensor set off: after the
+        /// window's OK, and in the scheme saved and opened again, the sensor's settings read that expression, off, compared.
+        /// </summary>
+        [Fact]
+        public void SensorAddedInTheDesignerKeepsTheExpressionPickedInItsWizardAfterOKAndAfterTheSchemeIsSavedAndOpened()
+        {
+            InScheme((window, settings) =>
+            {
+                var added = LoadedWith(settings, "DeviceDataHandler");
+                var van = new AutoGRAPHShell.ElementNode("Van") { GUID = Guid.NewGuid(), Type = GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
+                Assert.True(((IAutoGRAPHShell)added.ShellProvider).SetElementNodes(ElementType.Device, new[] { van }));
+                Guid speedPart = Guid.Empty;
+                EditSheetAndOK(window, added, van.GUID, sheet =>
+                {
+                    var designer = Assert.IsType<DesignerPanel>(sheet);
+                    var tree = Field<DevExpress.XtraTreeList.TreeList>(designer, "paramTree");
+                    var designerParams = Field<System.Collections.Generic.List<DesignerParam>>(designer, "designerParams");
+                    speedPart = designerParams.GetCommonExpressionByChildType(CommonChildType.Speed).ParamGuid;
+                    tree.FocusedNode = tree.FindNodeByKeyID(designerParams.GetParamByType(ParamGroupType.Sensor).ParamGuid);
+                    Invoke(designer, "OnParamButtonPressed", null, new DevExpress.XtraEditors.Controls.ButtonPressedEventArgs(new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Plus)));
+                    var sensor = Assert.IsType<SensorUC>(Assert.Single(Field<DevExpress.XtraEditors.XtraScrollableControl>(designer, "scrollHost").Controls.OfType<BasicUC>()));
+                    Field<DevExpress.XtraEditors.ImageComboBoxEdit>(sensor, "imcbOnOff").EditValue = false;
+                    var sensorTree = Field<DevExpress.XtraTreeList.TreeList>(sensor, "paramTree");
+                    sensorTree.FocusedNode = sensorTree.FindNodeByKeyID(speedPart);
+                    sensor.ContainerEditParam.ShowPopup();
+                    sensor.ContainerEditParam.ClosePopup();
+                    Assert.StartsWith(designerParams.Single(p => p.ParamGuid == speedPart).ParamDescription, (string)sensor.ContainerEditParam.EditValue);
+                });
+                Kept(DeviceParameters(added, van.GUID));
+
+                var reopened = new AutoGRAPHShell.UI.Classes.GlobalSettings { CurrentScheme = settings.CurrentScheme, progressBar = window };
+                Tests.Hosting.ModuleHostingTests.LoadScheme(reopened, SavedAndLoaded(settings, added));
+                Kept(DeviceParameters(Assert.Single(reopened.installedModules, m => m.GUID == added.GUID), van.GUID));
+
+                void Kept(CalcPrmsSettings stored)
+                {
+                    var sensor = Assert.IsType<SensorSettings>(Assert.Single(stored.designerParamsList.OfType<DesignerParamExpression>(), p => p.ParamGroupType == ParamGroupType.Sensor).Settings);
+                    Assert.False(sensor.SensorOn);
+                    Assert.Equal(speedPart, sensor.ExpressionGuid);
+                    Assert.True(sensor.IsCompared);
+                }
+            });
+        }
+
         /// <summary>Focuses the designer's part of the common group and gives the wizard it shows.</summary>
         internal static BasicUC RunWizard(DesignerPanel panel, CommonChildType part)
         {

@@ -13,5 +13,16 @@ namespace AutoGRAPHShell.Modules.DeviceDataHandler
         public Operators Operator { get; set; }
 
         public List<BasicSettings> childList { get; set; } = new List<BasicSettings>();
+
+        /// <summary>The comparisons a part's value can be checked with, as its operator drop-down lists them.</summary>
+        public static List<AGInterfaces.LookUpEditItem> OperatorLookUpEditItems { get; } = new List<AGInterfaces.LookUpEditItem>
+        {
+            new AGInterfaces.LookUpEditItem { Value = AGInterfaces.Operator.Equal, Display = "=" },
+            new AGInterfaces.LookUpEditItem { Value = AGInterfaces.Operator.NEqual, Display = "<>" },
+            new AGInterfaces.LookUpEditItem { Value = AGInterfaces.Operator.Less, Display = "<" },
+            new AGInterfaces.LookUpEditItem { Value = AGInterfaces.Operator.LessEqual, Display = "<=" },
+            new AGInterfaces.LookUpEditItem { Value = AGInterfaces.Operator.More, Display = ">" },
+            new AGInterfaces.LookUpEditItem { Value = AGInterfaces.Operator.MoreEqual, Display = ">=" }
+        };
     }
 }

@@ -37,6 +37,18 @@ namespace AutoGRAPHShell.Modules.DeviceDataHandler
 
         public string OrdinateCaption { get; set; }
 
+        /// <summary>The title the wizards show the expression under: its caption.</summary>
+        public string ExpressionTitle => ParamDescription;
+
+        /// <summary>The tip the wizards show for the expression: its caption.</summary>
+        public string ExpressionDescription => ParamDescription;
+
+        /// <summary>The values the expression takes, each with its bounds (null: none to enter).</summary>
+        public ExpressionPrm[] prms { get; set; }
+
+        /// <summary>Whether a sensor built on the expression compares its value with a set one.</summary>
+        public bool ParamForComparsion { get; set; }
+
         public DesignerParamExpression()
         {
         }

@@ -16,6 +16,9 @@ namespace DevExpress.XtraEditors
 
         public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
 
+        /// <summary>The controller that shows the group's tips (kept; its tips come from its own events).</summary>
+        public DevExpress.Utils.ToolTipController ToolTipController { get; set; }
+
         /// <summary>False hides the caption (Text keeps its value).</summary>
         public bool ShowCaption
         {

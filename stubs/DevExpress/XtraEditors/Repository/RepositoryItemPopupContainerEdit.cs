@@ -14,6 +14,12 @@ namespace DevExpress.XtraEditors.Repository
 
         public virtual Size PopupFormSize { get; set; }
 
+        /// <summary>The key that closes the drop-down (kept; the stand-in's drop-down closes with its own keys).</summary>
+        public DevExpress.Utils.KeyShortcut CloseUpKey { get; set; }
+
+        /// <summary>Whether Enter validates the value (kept as given).</summary>
+        public bool ValidateOnEnterKey { get; set; }
+
         public void BeginUpdate()
         {
             updateLevel++;

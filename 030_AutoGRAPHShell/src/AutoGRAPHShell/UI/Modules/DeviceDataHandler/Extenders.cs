@@ -15,6 +15,14 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 {
     public static class Extenders
     {
+        /// <summary>
+        /// What a sensor can be read from: the designer's expressions that take no values.
+        /// </summary>
+        public static List<AutoGRAPHShell.Modules.DeviceDataHandler.DesignerParamExpression> GetSensorsDS(List<AutoGRAPHShell.Modules.DeviceDataHandler.DesignerParam> designerParams, AGInterfaces.UI.IAutoGRAPHShell shell, System.Guid currGuid)
+        {
+            return (designerParams ?? new List<AutoGRAPHShell.Modules.DeviceDataHandler.DesignerParam>()).OfType<AutoGRAPHShell.Modules.DeviceDataHandler.DesignerParamExpression>().Where(e => e.prms == null).ToList();
+        }
+
         public static void addImages(this UserLookAndFeel lookAndFeel, ImageCollection kindCollection, ImageCollection imageAlignmentCollection)
         {
             if (CommonSkins.GetSkin(lookAndFeel).Colors[CommonColors.Window].R >= 128 && CommonSkins.GetSkin(lookAndFeel).Colors[CommonColors.Window].G >= 128 && CommonSkins.GetSkin(lookAndFeel).Colors[CommonColors.Window].B >= 128)

@@ -54,12 +54,14 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
         }
 
         /// <summary>
-        /// The wizard of the expression's kind (the common group's parts each have their own); null for a kind without one.
+        /// The wizard of the expression's kind (a sensor's, and the common group's parts each have their own); null for a kind without one.
         /// The final parameters' wizard is not offered: it lists the handler's status images, which the running shell never
         /// makes (DesignerPanel.SmallImages stays null).
         /// </summary>
         private BasicUC CreateWizard(DesignerParamExpression expression)
         {
+            if (expression.ParamGroupType == ParamGroupType.Sensor)
+                return new SensorUC(Shell, ownGuid, designerParams, expression) { TypeOfOperator = OperatorType.FirstTerminal }; // shown alone: its expression's first part, as the wizards' container makes it
             switch (expression.ParamGroupType == ParamGroupType.Common ? expression.CommonChildType : CommonChildType.None)
             {
                 case CommonChildType.Speed:

@@ -90,7 +90,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
         #region Event
 
         #region Form load event
-        private void Param_Load(object sender, EventArgs e)
+        internal void Param_Load(object sender, EventArgs e)
         {
         }
         #endregion

@@ -47,27 +47,27 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
         public override BasicSettings GetSettings()
         {
             SensorSettings s = new SensorSettings();
-            s.Operator = (Operators)cmbOperators.EditValue;
+            s.Operator = (Operators)lookUpEditor.EditValue;
             try
             {
                 if (imcbOnOff.EditValue != null) s.SensorOn = (bool)imcbOnOff.EditValue;
             }
             catch { }
 
-                if (CurrSelectedparam != null)
+                if (CurrentParamExpression != null)
                 {
-                    s.IsBaseParam = CurrSelectedparam.paramType;
-                    if (CurrSelectedparam.paramType == ParamType.DeviceDynamicParam)
-                        s.BaseParamField = CurrSelectedparam.ParamField;
+                    s.IsBaseParam = CurrentParamExpression.paramType;
+                    if (CurrentParamExpression.paramType == ParamType.DeviceDynamicParam)
+                        s.BaseParamField = CurrentParamExpression.ParamField;
                     else
-                        s.ExpressionGuid = CurrSelectedparam.ParamGuid;
+                        s.ExpressionGuid = CurrentParamExpression.ParamGuid;
                 }
 
-            s.ValueOrReestrParam1 = param1text;
-            s.ValueOrReestrParam2 = param2text;
-            s.IsCompared = ifComparedWith;
-            s.CompareOperator = CompareOperator;
-            s.ValueOrReestrParamCompared = ParamComparedWithText;
+            s.ValueOrReestrParam1 = firstValueParam;
+            s.ValueOrReestrParam2 = secondValueParam;
+            s.IsCompared = useOperatorCompare;
+            s.CompareOperator = selectedOperator;
+            s.ValueOrReestrParamCompared = selectedReestrParam;
             return s;
         }
 
@@ -77,21 +77,21 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
             SensorSettings s = settings as SensorSettings;
                     if (s == null) return;
 
-                    cmbOperators.EditValue = settings.Operator;
+                    lookUpEditor.EditValue = settings.Operator;
 
                         imcbOnOff.EditValue = s.SensorOn;
 
                         DesignerParamExpression selectedParam = s.IsBaseParam == ParamType.DeviceDynamicParam ?
-                                            Extenders.GetSensorsDS(deviceMananger, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(e => e.ParamField == s.BaseParamField)
-                                            : Extenders.GetSensorsDS(deviceMananger, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(e => e.ParamGuid == s.ExpressionGuid);
+                                            Extenders.GetSensorsDS(designerParams, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(e => e.ParamField == s.BaseParamField)
+                                            : Extenders.GetSensorsDS(designerParams, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(e => e.ParamGuid == s.ExpressionGuid);
                         if (selectedParam != null)
-                            CurrSelectedparam = selectedParam;
-                        param1text = s.ValueOrReestrParam1;
-                        param2text = s.ValueOrReestrParam2;
-                        CompareOperator = s.CompareOperator;
-                        ParamComparedWithText = s.ValueOrReestrParamCompared;
-                        ifComparedWith = s.IsCompared;
-                        RefreshSelectedParam();
+                            CurrentParamExpression = selectedParam;
+                        firstValueParam = s.ValueOrReestrParam1;
+                        secondValueParam = s.ValueOrReestrParam2;
+                        selectedOperator = s.CompareOperator;
+                        selectedReestrParam = s.ValueOrReestrParamCompared;
+                        useOperatorCompare = s.IsCompared;
+                        RefreshCurrentParam();
         }
 
         private void ConsumptionMainSettings_Load(object sender, EventArgs e)
@@ -102,11 +102,11 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
                     new DevExpress.XtraEditors.Controls.ImageComboBoxItem(LabelTexts.str_Off, false, 1)
                 });
 
-                tlExprList.FocusedNodeChanged -= tlExprList_FocusedNodeChanged;
+                paramTree.FocusedNodeChanged -= Param_Load;
 
-                tlExprList.DataSource = Extenders.GetSensorsDS(deviceMananger, baseShellProvider, CurrGuid);
+                paramTree.DataSource = Extenders.GetSensorsDS(designerParams, baseShellProvider, CurrGuid);
 
-                tlExprList.FocusedNodeChanged += tlExprList_FocusedNodeChanged;
+                paramTree.FocusedNodeChanged += Param_Load;
 
         }
 

@@ -1,0 +1,15 @@
+namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards.DesignerExpressions
+{
+    /// <summary>
+    /// Captions of the designer wizards' expression editors (translated like the common fields: each holds its own name
+    /// until the language's text is loaded).
+    /// </summary>
+    public static class LabelTexts
+    {
+        [AGInterfaces.Translatable]
+        public static string str_On = "str_On";
+
+        [AGInterfaces.Translatable]
+        public static string str_Off = "str_Off";
+    }
+}
