@@ -161,13 +161,14 @@ namespace Tests.Shell
 
             // the shell tells the selector the scheme is in and its selectors changed; the selector shows the trip and hands it to
             // the viewers linked to it (its worker reports on the UI thread, as in the program)
+            var tripsPanel = Assert.IsType<AutoGRAPHShell.UI.Modules.TripsSelector.TripsSelectorPanel>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)trips.ShellProvider).GetMyPanels()));
+            Assert.NotEqual(IntPtr.Zero, tripsPanel.Handle); // shown
             var context = System.Threading.SynchronizationContext.Current;
-            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new ControlSynchronizationContext(tripsPanel));
             try
             {
                 trips.Module.FireChanges(trips.ShellProvider, SettingsType.Scheme, ElementType.Module, null, Guid.Empty);
                 trips.Module.FireChanges(trips.ShellProvider, SettingsType.GroupElementIndependent, ElementType.Module, null, Guid.Empty);
-                var tripsPanel = Assert.IsType<AutoGRAPHShell.UI.Modules.TripsSelector.TripsSelectorPanel>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)trips.ShellProvider).GetMyPanels()));
                 var tripsSelector = (AGInterfaces.UI.ITripsSelector)trips.Module;
                 Assert.True(Tests.Hosting.ModuleJobsHostingTests.Pump(() => Tests.Hosting.ModuleJobsHostingTests.Field<GridControl>(tripsPanel, "gridControl").DisplayedRows.Length == 1
                     && !tripsSelector.TripsSelectorIsBusy((AGInterfaces.UI.IAutoGRAPHShell)trips.ShellProvider)), "the trip is not shown");
