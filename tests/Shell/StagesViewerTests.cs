@@ -134,29 +134,8 @@ namespace Tests.Shell
             var trips = settings.installedModules.Single(m => m.Module is AutoGRAPHShell.UI.Modules.TripsSelector.TripsSelector);
             var stages = settings.installedModules.Single(m => m.Module is AutoGRAPHShell.UI.Modules.StagesViewer.StagesViewer);
 
-            var source = new SourceInfo { GUID = Guid.NewGuid(), dataBaseGuid = Guid.NewGuid(), sourceType = SourceType.File, fileName = "trips.bin" };
-            var handler = new Mock<AGInterfaces.UI.IDeviceDataHandler>();
-            handler.As<AGInterfaces.IDeviceDataHandler>().Setup(h => h.GetSourcesInfo(It.IsAny<AGInterfaces.IAutoGRAPHShell>(), Device)).Returns(new[] { source });
-            handler.As<AGInterfaces.IDeviceDataHandler>().Setup(h => h.GetReportInfo(It.IsAny<AGInterfaces.IAutoGRAPHShell>(), source.dataBaseGuid, source.sourceType,
-                    It.IsAny<Dictionary<Guid, OnlineInfo>>(), It.IsAny<Dictionary<Guid, DataArrays>>(), It.IsAny<bool>(), It.IsAny<ReportTimeSpan>(), It.IsAny<ImagesSize>(),
-                    It.IsAny<ImagesSize>(), It.IsAny<TimeZoneInfo>(), It.IsAny<Guid[]>(), It.IsAny<Guid[]>(), It.IsAny<Guid[]>(), It.IsAny<System.Threading.CancellationToken>(),
-                    It.IsAny<ReportProgress>(), It.IsAny<bool>()))
-                .Returns(new InvocationFunc(call =>
-                {
-                    ComputeTrip((Dictionary<Guid, DataArrays>)call.Arguments[4]);
-                    return new Dictionary<Guid, OnlineInfo> { { Device, new OnlineInfo { sourceInfoArray = new[] { source } } } };
-                }));
+            var handler = TripsSelectorTests.LinkDeviceSelectorAndHandler(trips, Device, ComputeTrip);
             handler.Setup(h => h.GetDevPrmsGroupInfoArray(It.IsAny<AGInterfaces.UI.IAutoGRAPHShell>(), Device, DevPrmsType.Stages, It.IsAny<ImagesSize>())).Returns(new DevPrmsGroupInfo[] { Engine });
-            var selector = new Mock<AGInterfaces.UI.IDeviceSelector>();
-            SourceInfo handed = source;
-            selector.Setup(s => s.GetCurrentGroupOrDevice(It.IsAny<AGInterfaces.UI.IAutoGRAPHShell>(), out handed)).Returns(Device);
-            var handlerModule = new AutoGRAPHShell.UI.Classes.InstalledModule("Handler", Guid.NewGuid(), handler.Object, trips.ModuleInfo, null, null, settings);
-            var selectorModule = new AutoGRAPHShell.UI.Classes.InstalledModule("Devices", Guid.NewGuid(), selector.Object, trips.ModuleInfo, null, null, settings)
-            {
-                LinkedModules = new[] { trips, handlerModule }
-            };
-            settings.installedModules.Add(handlerModule);
-            settings.installedModules.Add(selectorModule);
             stages.LinkedModules = new[] { trips };
 
             // the shell tells the selector the scheme is in and its selectors changed; the selector shows the trip and hands it to

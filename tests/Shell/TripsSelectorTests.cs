@@ -43,6 +43,39 @@ namespace Tests.Shell
         }
 
         /// <summary>
+        /// Links to the trips selector a device selector (on the device, with a source of data) and the device data handler
+        /// that selector links to, which computes the device's arrays with compute; gives the handler's mock.
+        /// </summary>
+        internal static Mock<AGInterfaces.UI.IDeviceDataHandler> LinkDeviceSelectorAndHandler(AutoGRAPHShell.InstalledModule trips, Guid device,
+            Action<Dictionary<Guid, DataArrays>> compute)
+        {
+            var source = new SourceInfo { GUID = Guid.NewGuid(), dataBaseGuid = Guid.NewGuid(), sourceType = SourceType.File, fileName = "trips.bin" };
+            var handler = new Mock<AGInterfaces.UI.IDeviceDataHandler>();
+            handler.As<AGInterfaces.IDeviceDataHandler>().Setup(h => h.GetSourcesInfo(It.IsAny<AGInterfaces.IAutoGRAPHShell>(), device)).Returns(new[] { source });
+            handler.As<AGInterfaces.IDeviceDataHandler>().Setup(h => h.GetReportInfo(It.IsAny<AGInterfaces.IAutoGRAPHShell>(), source.dataBaseGuid, source.sourceType,
+                    It.IsAny<Dictionary<Guid, OnlineInfo>>(), It.IsAny<Dictionary<Guid, DataArrays>>(), It.IsAny<bool>(), It.IsAny<ReportTimeSpan>(), It.IsAny<ImagesSize>(),
+                    It.IsAny<ImagesSize>(), It.IsAny<TimeZoneInfo>(), It.IsAny<Guid[]>(), It.IsAny<Guid[]>(), It.IsAny<Guid[]>(), It.IsAny<System.Threading.CancellationToken>(),
+                    It.IsAny<ReportProgress>(), It.IsAny<bool>()))
+                .Returns(new InvocationFunc(call =>
+                {
+                    compute((Dictionary<Guid, DataArrays>)call.Arguments[4]);
+                    return new Dictionary<Guid, OnlineInfo> { { device, new OnlineInfo { sourceInfoArray = new[] { source } } } };
+                }));
+            var selector = new Mock<AGInterfaces.UI.IDeviceSelector>();
+            SourceInfo handed = source;
+            selector.Setup(s => s.GetCurrentGroupOrDevice(It.IsAny<AGInterfaces.UI.IAutoGRAPHShell>(), out handed)).Returns(device);
+
+            var handlerModule = new AutoGRAPHShell.UI.Classes.InstalledModule("Handler", Guid.NewGuid(), handler.Object, trips.ModuleInfo, null, null, trips.Settings);
+            var selectorModule = new AutoGRAPHShell.UI.Classes.InstalledModule("Devices", Guid.NewGuid(), selector.Object, trips.ModuleInfo, null, null, trips.Settings)
+            {
+                LinkedModules = new[] { trips, handlerModule }
+            };
+            trips.Settings.installedModules.Add(handlerModule);
+            trips.Settings.installedModules.Add(selectorModule);
+            return handler;
+        }
+
+        /// <summary>
         /// A scheme with the trips selector, a device selector linked to it (on the device, with a source of data) and the device
         /// data handler that selector links to; the scheme is loaded and the selectors changed, as the shell tells the module.
         /// </summary>
@@ -52,30 +85,7 @@ namespace Tests.Shell
             BaseConstructor.GetInstance<BaseConstructor>();
             var info = BaseConstructor.availableModules.Single(m => m.Type == typeof(AutoGRAPHShell.UI.Modules.TripsSelector.TripsSelector));
             trips = Tests.Hosting.ModuleHostingTests.OpenSchemeWith(info, null);
-            var source = new SourceInfo { GUID = Guid.NewGuid(), dataBaseGuid = Guid.NewGuid(), sourceType = SourceType.File, fileName = "trips.bin" };
-
-            var handler = new Mock<AGInterfaces.UI.IDeviceDataHandler>();
-            handler.As<AGInterfaces.IDeviceDataHandler>().Setup(h => h.GetSourcesInfo(It.IsAny<AGInterfaces.IAutoGRAPHShell>(), Device)).Returns(new[] { source });
-            handler.As<AGInterfaces.IDeviceDataHandler>().Setup(h => h.GetReportInfo(It.IsAny<AGInterfaces.IAutoGRAPHShell>(), source.dataBaseGuid, source.sourceType,
-                    It.IsAny<Dictionary<Guid, OnlineInfo>>(), It.IsAny<Dictionary<Guid, DataArrays>>(), It.IsAny<bool>(), It.IsAny<ReportTimeSpan>(), It.IsAny<ImagesSize>(),
-                    It.IsAny<ImagesSize>(), It.IsAny<TimeZoneInfo>(), It.IsAny<Guid[]>(), It.IsAny<Guid[]>(), It.IsAny<Guid[]>(), It.IsAny<System.Threading.CancellationToken>(),
-                    It.IsAny<ReportProgress>(), It.IsAny<bool>()))
-                .Returns(new InvocationFunc(call =>
-                {
-                    ComputeTrips((Dictionary<Guid, DataArrays>)call.Arguments[4]);
-                    return new Dictionary<Guid, OnlineInfo> { { Device, new OnlineInfo { sourceInfoArray = new[] { source } } } };
-                }));
-            var selector = new Mock<AGInterfaces.UI.IDeviceSelector>();
-            SourceInfo handed = source;
-            selector.Setup(s => s.GetCurrentGroupOrDevice(It.IsAny<AGInterfaces.UI.IAutoGRAPHShell>(), out handed)).Returns(Device);
-
-            var handlerModule = new AutoGRAPHShell.UI.Classes.InstalledModule("Handler", Guid.NewGuid(), handler.Object, trips.ModuleInfo, null, null, trips.Settings);
-            var selectorModule = new AutoGRAPHShell.UI.Classes.InstalledModule("Devices", Guid.NewGuid(), selector.Object, trips.ModuleInfo, null, null, trips.Settings)
-            {
-                LinkedModules = new[] { trips, handlerModule }
-            };
-            trips.Settings.installedModules.Add(handlerModule);
-            trips.Settings.installedModules.Add(selectorModule);
+            LinkDeviceSelectorAndHandler(trips, Device, ComputeTrips);
 
             var panel = Assert.IsType<TripsSelectorPanel>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)trips.ShellProvider).GetMyPanels()));
             var module = (AGInterfaces.IAutoGRAPHModule)trips.Module;
