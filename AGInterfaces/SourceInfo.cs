@@ -23,6 +23,8 @@ namespace AGInterfaces
         public long length => fileLength;
         public int filesCount;
         public Guid[] areaGuidsArray;
+        /// <summary>The final values (last position, ...) of each device of the source as the map last took them, by device; null when none were taken.</summary>
+        public System.Collections.Generic.Dictionary<Guid, OnlineInfo> mapStatistics;
 
         /// <summary>
         /// A position found in the previous source still means the same place in the new one: both

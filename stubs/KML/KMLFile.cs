@@ -1,5 +1,5 @@
-// Stand-in for the maker's KML library: a KML document (geofence maps). It keeps the document it
-// was read from and writes it back; the objects of the document are listed in Items.
+// Stand-in for the maker's KML library: a KML document (geofence maps). The objects and styles of a document read are
+// listed in Items and Styles, and the document is written from them (as the program changed them).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,7 +11,6 @@ namespace KML
     public class KMLFile : KMLFolder
     {
         private static readonly XNamespace Kml = "http://www.opengis.net/kml/2.2";
-        private readonly XDocument source;
 
         public KMLFile(string name, KMLBaseObject[] items)
         {
@@ -43,12 +42,18 @@ namespace KML
 
         private KMLFile(XDocument document, int defaultPointRadius, string fallbackName)
         {
-            source = document;
             DefaultPointRadius = defaultPointRadius;
             ID = Guid.NewGuid();
-            var nameElement = document?.Descendants().FirstOrDefault(e => e.Name.LocalName == "Document")?
-                .Elements().FirstOrDefault(e => e.Name.LocalName == "name");
-            Name = nameElement?.Value ?? fallbackName;
+            var root = document?.Descendants().FirstOrDefault(e => e.Name.LocalName == "Document");
+            Name = root?.Elements().FirstOrDefault(e => e.Name.LocalName == "name")?.Value ?? fallbackName;
+            if (root == null)
+                return;
+            // The objects read their parts by plain names, as ToXElement writes them.
+            foreach (var element in root.DescendantsAndSelf())
+                element.Name = element.Name.LocalName;
+            foreach (var style in root.Elements("Style").Where(e => e.Attribute("id") != null))
+                Styles[(string)style.Attribute("id")] = new KMLStyle(style);
+            Items.AddRange(root.Elements().Where(e => e.Name == "Folder" || e.Name == "Placemark").Select(KMLBaseObject.Parse));
         }
 
         /// <summary>The style of the document with that id (as an object's styleUrl names it); null when it has none of it.</summary>
@@ -56,10 +61,8 @@ namespace KML
         {
             get
             {
-                if (string.IsNullOrEmpty(styleId) || source == null)
-                    return null;
-                var element = source.Descendants().FirstOrDefault(e => e.Name.LocalName == "Style" && (string)e.Attribute("id") == styleId);
-                return element == null ? null : new KMLStyle(element);
+                KMLStyle style;
+                return styleId != null && Styles.TryGetValue(styleId, out style) ? style : null;
             }
         }
 
@@ -88,12 +91,13 @@ namespace KML
             }
         }
 
-        /// <summary>The document: the one read, or a new one holding the name.</summary>
+        /// <summary>The document: its name, styles and objects as they are now.</summary>
         public XDocument ToXDocument()
         {
-            if (source != null)
-                return new XDocument(source);
-            return new XDocument(new XElement(Kml + "kml", new XElement(Kml + "Document", new XElement(Kml + "name", Name ?? string.Empty))));
+            var document = new XElement("Document", new XElement("name", Name ?? string.Empty), Styles.Values.Select(style => style.ToXElement()), Items.Select(item => item.ToXElement()));
+            foreach (var element in document.DescendantsAndSelf())
+                element.Name = Kml + element.Name.LocalName;
+            return new XDocument(new XElement(Kml + "kml", document));
         }
     }
 }

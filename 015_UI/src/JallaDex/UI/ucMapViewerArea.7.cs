@@ -570,9 +570,11 @@ namespace JallaDex.UI
 			ContextPopupMenu.Name = ResourceStringTable.GetString(15591);
 			ContextPopupMenu.Popup += new System.EventHandler(ContextPopupMenuPopup);
 			SaveImageDialog.DefaultExt = ResourceStringTable.GetString(15598);
-			SaveImageDialog.Filter = ResourceStringTable.GetString(15604);
+			// The filter is a hidden string, whose placeholder (no '|') the dialog refuses: the dialog has no filter.
+			// SaveImageDialog.Filter = ResourceStringTable.GetString(15604);
 			SaveDataDialog.DefaultExt = ResourceStringTable.GetString(15610);
-			SaveDataDialog.Filter = ResourceStringTable.GetString(13224);
+			// The filter is a hidden string, whose placeholder (no '|') the dialog refuses: the dialog has no filter.
+			// SaveDataDialog.Filter = ResourceStringTable.GetString(13224);
 			autoScrollTimer.Interval = 1500;
 			autoScrollTimer.Tick += new System.EventHandler(AutoScrollTimerTick);
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);

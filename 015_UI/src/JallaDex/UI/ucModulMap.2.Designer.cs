@@ -1388,7 +1388,8 @@ namespace JallaDex.UI
 			this.progressTimer.Interval = 1000;
 			this.progressTimer.Tick += new EventHandler(this.OnProgressTimerTick);
 			this.saveDialog.DefaultExt = ResourceStringTable.GetString(9521);
-			this.saveDialog.Filter = ResourceStringTable.GetString(9535);
+			// The filter is a hidden string, whose placeholder (no '|') the dialog refuses: the dialog has no filter.
+			// this.saveDialog.Filter = ResourceStringTable.GetString(9535);
 			this.infoFlyoutPanel.Controls.Add(this.infoFlyoutControl);
 			this.infoFlyoutPanel.Location = new Point(54, 125);
 			this.infoFlyoutPanel.Name = ResourceStringTable.GetString(9550);

@@ -305,8 +305,9 @@ namespace JallaDex.UI
             ShowPolygonSettings();
             ShowPolylineSettings();
             ShowPointSettings();
-            openFileDialog.Filter = this.strFilterDialog;
-            saveFileDialog.Filter = this.strFilterDialog;
+            // The filter is a hidden string, whose placeholder (no '|') the dialogs refuse: the dialogs have no filter.
+            // openFileDialog.Filter = this.strFilterDialog;
+            // saveFileDialog.Filter = this.strFilterDialog;
         }
 
         private void viewPolygons_FocusedRowChanged(object sender, FocusedRowChangedEventArgs e)
