@@ -49,6 +49,9 @@ namespace AutoGRAPHShell.Modules.DeviceDataHandler
         /// <summary>Whether a sensor built on the expression compares its value with a set one.</summary>
         public bool ParamForComparsion { get; set; }
 
+        /// <summary>What a drop-down list of expressions shows for this one: its description.</summary>
+        public string DisplayMember => ParamDescription;
+
         public DesignerParamExpression()
         {
         }

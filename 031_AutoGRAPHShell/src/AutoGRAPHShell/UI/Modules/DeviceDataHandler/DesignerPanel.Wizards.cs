@@ -34,6 +34,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
             DesignerParamExpression expression = param as DesignerParamExpression;
             BasicUC wizard = expression == null ? null : CreateWizard(expression);
             SetSettingsVisible(wizard != null);
+            ShowMainSettings(expression);
             if (param == null)
                 return;
             nameEdit.EditValue = param.ParamField;
@@ -62,6 +63,8 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
         {
             if (expression.ParamGroupType == ParamGroupType.Sensor)
                 return new SensorUC(Shell, ownGuid, designerParams, expression) { TypeOfOperator = OperatorType.FirstTerminal }; // shown alone: its expression's first part, as the wizards' container makes it
+            if (expression.ParamGroupType == ParamGroupType.Consumption)
+                return new ConsumptionUC(Shell, ownGuid, designerParams, expression) { TypeOfOperator = OperatorType.FirstTerminal };
             switch (expression.ParamGroupType == ParamGroupType.Common ? expression.CommonChildType : CommonChildType.None)
             {
                 case CommonChildType.Speed:

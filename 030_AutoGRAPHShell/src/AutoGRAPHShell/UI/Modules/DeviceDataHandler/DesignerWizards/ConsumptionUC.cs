@@ -40,7 +40,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
 
     private void ConsumptionUC_Load(object sender, EventArgs e)
     {
-      ContainerEditParam.DataSource = Extenders.GetCountersDS(allParams, (AGInterfaces.IAutoGRAPHShell)baseShellProvider, Digits);
+      paramTree.DataSource = Extenders.GetCountersDS(designerParams, (AGInterfaces.IAutoGRAPHShell)baseShellProvider, CurrGuid);
       OnSelectBaseParam += SelectBaseParam;
     }
 
@@ -49,8 +49,8 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
     /// </summary>
     private void SelectBaseParam()
     {
-      if (currParam != null)
-        panelMain.Visible = ((DesignerParam)currParam).paramType == ParamType.Consumption;
+      if (CurrentParamExpression != null)
+        panelMain.Visible = ((DesignerParam)CurrentParamExpression).paramType == ParamType.BaseParam;
     }
     #region Overriding
 
@@ -58,18 +58,18 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
     public override BasicSettings GetSettings()
     {
       ConsumptionSettings lRes = new ConsumptionSettings();
-      lRes.Operator = (Operators)cmbOperator.EditValue;
+      lRes.Operator = (Operators)lookUpEditor.EditValue;
 
-      if (currParam != null)
+      if (CurrentParamExpression != null)
       {
-        lRes.IsBaseParam = ((DesignerParam)currParam).paramType;
-        if (lRes.IsBaseParam == ParamType.Consumption)
-          lRes.BaseParamField = ((DesignerParam)currParam).ParamField;
+        lRes.IsBaseParam = ((DesignerParam)CurrentParamExpression).paramType;
+        if (lRes.IsBaseParam == ParamType.BaseParam)
+          lRes.BaseParamField = ((DesignerParam)CurrentParamExpression).ParamField;
         else
-          lRes.ExpressionGuid = ((DesignerParam)currParam).ParamGuid;
+          lRes.ExpressionGuid = ((DesignerParam)CurrentParamExpression).ParamGuid;
       }
-      lRes.ValueOrReestrParam1 = valueOrReestrParam1;
-      lRes.ValueOrReestrParam2 = valueOrReestrParam2;
+      lRes.ValueOrReestrParam1 = firstValueParam;
+      lRes.ValueOrReestrParam2 = secondValueParam;
       lRes.NumberOfImpulsesPerUnitVoRP = (ValueOrReestrParam)containerValueParam1.EditValue;
       lRes.CoefficientVoRP = (ValueOrReestrParam)containerValueParam2.EditValue;
       containerValueParam2.Refresh();
@@ -89,28 +89,28 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
       var lSettings = settings as ConsumptionSettings;
       if (lSettings == null) return;
 
-      cmbOperator.EditValue = settings.Operator;
-      var selectedParam = (lSettings.IsBaseParam == ParamType.Consumption)
-                          ? Extenders.GetCountersDS(allParams, (AGInterfaces.IAutoGRAPHShell)baseShellProvider, Digits)
+      lookUpEditor.EditValue = settings.Operator;
+      var selectedParam = (lSettings.IsBaseParam == ParamType.BaseParam)
+                          ? Extenders.GetCountersDS(designerParams, (AGInterfaces.IAutoGRAPHShell)baseShellProvider, CurrGuid)
                             .OfType<DesignerParamExpression>()
                             .FirstOrDefault(e => e.ParamField == lSettings.BaseParamField)
-                          : Extenders.GetCountersDS(allParams, (AGInterfaces.IAutoGRAPHShell)baseShellProvider, Digits)
+                          : Extenders.GetCountersDS(designerParams, (AGInterfaces.IAutoGRAPHShell)baseShellProvider, CurrGuid)
                             .OfType<DesignerParamExpression>()
                             .FirstOrDefault(e => e.ParamGuid == lSettings.ExpressionGuid);
       if (selectedParam!=null)
-        currParam = selectedParam;
+        CurrentParamExpression = selectedParam;
 
-      valueOrReestrParam1 = lSettings.ValueOrReestrParam1;
-      valueOrReestrParam2 = lSettings.ValueOrReestrParam2;
-      if (currParam != null)
-        panelMain.Visible = ((DesignerParam)currParam).paramType == ParamType.Consumption;
+      firstValueParam = lSettings.ValueOrReestrParam1;
+      secondValueParam = lSettings.ValueOrReestrParam2;
+      if (CurrentParamExpression != null)
+        panelMain.Visible = ((DesignerParam)CurrentParamExpression).paramType == ParamType.BaseParam;
 
       //Зановим контейнеры
       containerValueParam1.EditValue = lSettings.NumberOfImpulsesPerUnitVoRP;
       containerValueParam1.Refresh();
       containerValueParam2.EditValue = lSettings.CoefficientVoRP;
       containerValueParam2.Refresh();
-      UpdateView();
+      RefreshCurrentParam();
     }
     #endregion
     /// <summary>
