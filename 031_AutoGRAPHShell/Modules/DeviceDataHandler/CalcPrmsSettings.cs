@@ -9,7 +9,7 @@ namespace AutoGRAPHShell.Modules.DeviceDataHandler
     /// parameters, each group followed by the parameters it holds.
     /// </summary>
     [Serializable]
-    public class CalcPrmsSettings : IAutoGRAPHSettings
+    public class CalcPrmsSettings : IAutoGRAPHSettings, IInspectedObjectsSettings
     {
         public DeviceParametersGroup[] parameters { get; set; } = new DeviceParametersGroup[0];
 
@@ -28,6 +28,10 @@ namespace AutoGRAPHShell.Modules.DeviceDataHandler
         public int prmsTreeHeight { get; set; }
 
         public string[] Descriptions => null;
+
+        /// <summary>The objects inspected on the device: those its tech control part (a designer's common part) names.</summary>
+        InspectedObject[] IInspectedObjectsSettings.InspectedObjects =>
+            (designerParamsList?.GetCommonExpressionByChildType(CommonChildType.TechControl)?.Settings as TechControlSettings)?.InspectedObjects;
 
         /// <summary>The designer parameter focused when the designer was left.</summary>
         public Guid SelectedGuid { get; set; }

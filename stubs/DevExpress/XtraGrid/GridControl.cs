@@ -19,7 +19,7 @@ namespace DevExpress.XtraGrid
     /// </summary>
     public class GridControl : UserControl, ISupportInitialize, DevExpress.XtraEditors.Container.EditorContainer, DevExpress.XtraPrinting.IPrintable
     {
-        /// <summary>The detail levels (master-detail); the stand-in grid shows no detail rows.</summary>
+        /// <summary>The detail levels (master-detail): an expanded master row's detail view shows under the rows.</summary>
         public GridLevelTree LevelTree { get; } = new GridLevelTree();
 
         /// <summary>A key the grid's table takes (raised before the grid handles it).</summary>
@@ -111,8 +111,8 @@ namespace DevExpress.XtraGrid
 
         public DevExpress.Utils.ToolTipController ToolTipController { get; set; }
 
-        /// <summary>The view that has the focus: the main view (the stand-in shows no detail views).</summary>
-        public BaseView FocusedView => MainView;
+        /// <summary>The view that has the focus: a detail view that holds it, else the main view.</summary>
+        public BaseView FocusedView => (BaseView)(MainView as GridView)?.FocusedDetailView ?? MainView;
         /// <summary>The view at a point of the control: the grid shows one view.</summary>
         public BaseView GetViewAt(System.Drawing.Point point) => MainView;
 

@@ -115,5 +115,8 @@ namespace DevExpress.XtraEditors.Repository
             var field = type.GetField(member, BindingFlags.Public | BindingFlags.Instance);
             return field?.GetValue(row);
         }
+
+        /// <summary>Whether a text typed that no row shows is taken as the value.</summary>
+        public DevExpress.Utils.DefaultBoolean AcceptEditorTextAsNewValue { get; set; } = DevExpress.Utils.DefaultBoolean.Default;
     }
 }

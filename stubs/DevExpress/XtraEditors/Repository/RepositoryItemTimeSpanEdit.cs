@@ -12,5 +12,10 @@ namespace DevExpress.XtraEditors.Repository
         /// <summary>The least and greatest time span the editor takes.</summary>
         public TimeSpan MinValue { get; set; }
         public TimeSpan MaxValue { get; set; }
+
+        /// <summary>The greatest days, hours and minutes the editor's parts take.</summary>
+        public int MaxDays { get; set; }
+        public int MaxHours { get; set; }
+        public int MaxMinutes { get; set; }
     }
 }

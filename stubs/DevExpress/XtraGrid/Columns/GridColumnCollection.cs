@@ -25,5 +25,13 @@ namespace DevExpress.XtraGrid.Columns
         public GridColumn this[string fieldName] => this.FirstOrDefault(c => c.FieldName == fieldName);
 
         public GridColumn ColumnByFieldName(string fieldName) => this[fieldName];
+
+        /// <summary>Adds a shown column for the field and gives it.</summary>
+        public GridColumn AddField(string fieldName)
+        {
+            var column = new GridColumn { FieldName = fieldName, Caption = fieldName, Name = "col" + fieldName, Visible = true };
+            Add(column);
+            return column;
+        }
     }
 }

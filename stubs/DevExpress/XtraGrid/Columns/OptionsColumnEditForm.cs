@@ -6,5 +6,8 @@ namespace DevExpress.XtraGrid.Columns
     public class OptionsColumnEditForm
     {
         public DefaultBoolean Visible { get; set; } = DefaultBoolean.Default;
+
+        /// <summary>Whether the column starts a new row of the edit form.</summary>
+        public bool StartNewRow { get; set; }
     }
 }

@@ -13,7 +13,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     /// <summary>
     /// Rows of the bound list shown in columns; a row handle is the row's index in the list.
     /// </summary>
-    public class GridView : ColumnView
+    public partial class GridView : ColumnView
     {
         /// <summary>The first row shown at the top of the table.</summary>
         public int TopRowIndex

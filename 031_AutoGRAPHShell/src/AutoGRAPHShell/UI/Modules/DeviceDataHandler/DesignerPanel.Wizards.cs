@@ -77,6 +77,8 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
                     return new TableParamsUC(Shell, ownGuid, designerParams, expression);
                 case CommonChildType.DrivingQuality:
                     return new DrivingQualityUC(Shell, ownGuid, designerParams, expression, Synchronizer, pendingCount);
+                case CommonChildType.TechControl:
+                    return new TechControlUC(Shell, ownGuid, designerParams, expression, Synchronizer);
             }
             return null;
         }

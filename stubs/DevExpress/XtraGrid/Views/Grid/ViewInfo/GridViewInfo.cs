@@ -60,5 +60,8 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 
         /// <summary>The footer (the stand-in's table shows none).</summary>
         public GridFooterInfo FooterInfo { get; } = new GridFooterInfo();
+
+        /// <summary>The height of a data row of the table.</summary>
+        public int MinRowHeight => view.GridControl?.Table?.RowTemplate.Height ?? 20;
     }
 }
