@@ -82,17 +82,55 @@ namespace Tests.Shell
         }
 
         /// <summary>
-        /// A scheme with the device-data handler and a new device: the designer of the device's parameters is edited in the
+        /// A consumption counted from the device's own parameter (a counter): the wizard offers it, shows the counter's
+        /// impulses and coefficient once it is picked and, the consumption focused again, restores it by its field (the
+        /// device's parameters are offered anew each time); the consumption keeps the counter's field.
+        /// </summary>
+        [Fact]
+        public void ConsumptionCountedFromTheDevicesCounterKeepsTheCountersFieldAndShowsItAgain()
+        {
+            InDesignerOfANewDevice(designer =>
+            {
+                var tree = Field<DevExpress.XtraTreeList.TreeList>(designer, "paramTree");
+                var designerParams = Field<System.Collections.Generic.List<DesignerParam>>(designer, "designerParams");
+                tree.FocusedNode = tree.FindNodeByKeyID(designerParams.GetParamByType(ParamGroupType.Consumption).ParamGuid);
+                Invoke(designer, "OnParamButtonPressed", null, new DevExpress.XtraEditors.Controls.ButtonPressedEventArgs(new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Plus)));
+                Guid consumptionGuid = designerParams.Last().ParamGuid;
+                var consumption = Assert.IsType<ConsumptionUC>(Assert.Single(Field<DevExpress.XtraEditors.XtraScrollableControl>(designer, "scrollHost").Controls.OfType<BasicUC>()));
+                var counters = Field<DevExpress.XtraTreeList.TreeList>(consumption, "paramTree");
+                var counter = Assert.Single((System.Collections.Generic.List<DesignerParamExpression>)counters.DataSource, p => p.paramType == ParamType.BaseParam);
+                counters.FocusedNode = counters.FindNodeByKeyID(counter.ParamGuid);
+                consumption.ContainerEditParam.ShowPopup();
+                consumption.ContainerEditParam.ClosePopup();
+                Assert.True(consumption.panelMain.Visible);
+
+                tree.FocusedNode = tree.FindNodeByKeyID(designerParams.GetCommonExpressionByChildType(CommonChildType.Speed).ParamGuid);
+                tree.FocusedNode = tree.FindNodeByKeyID(consumptionGuid);
+                consumption = Assert.IsType<ConsumptionUC>(Assert.Single(Field<DevExpress.XtraEditors.XtraScrollableControl>(designer, "scrollHost").Controls.OfType<BasicUC>()));
+                Assert.Equal("Flowmeter", (string)consumption.ContainerEditParam.EditValue);
+                Assert.True(consumption.panelMain.Visible);
+            }, (stored, shell, device) =>
+            {
+                var consumption = Assert.IsType<ConsumptionSettings>(Assert.Single(stored.designerParamsList.OfType<DesignerParamExpression>(), p => p.ParamGroupType == ParamGroupType.Consumption).Settings);
+                Assert.Equal(ParamType.BaseParam, consumption.IsBaseParam);
+                Assert.Equal("Freq1", consumption.BaseParamField);
+            }, new DeviceParameter { name = "Freq1", caption = "Flowmeter" });
+        }
+
+        /// <summary>
+        /// A scheme with the device-data handler and a new device (with the parameters given): the designer of the device's parameters is edited in the
         /// elements window and OK pressed; what is kept is checked in the device's parameter settings then, and again in
         /// the scheme saved and opened again.
         /// </summary>
-        private static void InDesignerOfANewDevice(Action<DesignerPanel> edit, Action<CalcPrmsSettings, AGInterfaces.UI.IAutoGRAPHShell, Guid> kept)
+        private static void InDesignerOfANewDevice(Action<DesignerPanel> edit, Action<CalcPrmsSettings, AGInterfaces.UI.IAutoGRAPHShell, Guid> kept, params DeviceParameter[] parameters)
         {
             InScheme((window, settings) =>
             {
                 var added = LoadedWith(settings, "DeviceDataHandler");
                 var van = new AutoGRAPHShell.ElementNode("Van") { GUID = Guid.NewGuid(), Type = GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
                 Assert.True(((IAutoGRAPHShell)added.ShellProvider).SetElementNodes(ElementType.Device, new[] { van }));
+                var own = DeviceParameters(added, van.GUID);
+                own.parameters = own.parameters.Concat(parameters).ToArray();
                 EditSheetAndOK(window, added, van.GUID, sheet => edit(Assert.IsType<DesignerPanel>(sheet)));
                 kept(DeviceParameters(added, van.GUID), (AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider, van.GUID);
 
