@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using AGInterfaces;
+using AutoGRAPHShell.Modules.DeviceDataHandler;
 
 namespace AutoGRAPHShell.Classes
 {
@@ -17,5 +19,17 @@ namespace AutoGRAPHShell.Classes
             Logger = logger;
             LocalizationStorage = localizationStorage;
         }
+
+        /// <summary>
+        /// The members a distance is read from as the device data gives it: the distance run up to each record
+        /// (DataArrays.run), as a base parameter of the designer.
+        /// </summary>
+        public List<DesignerParam> DistancesBaseMembersList { get; } = new List<DesignerParam>
+        {
+            new DesignerParamExpression { ParamGroupType = ParamGroupType.Distance, paramType = ParamType.BaseParam, ParamField = nameof(DataArrays.run), ParamName = nameof(DataArrays.run), ParamDescription = nameof(DataArrays.run) }
+        };
+
+        /// <summary>The impulse counters an odometer's distance is counted from: the device data (DataArrays) holds none.</summary>
+        public List<DesignerParam> CountersBaseMembersList { get; } = new List<DesignerParam>();
     }
 }

@@ -19,7 +19,7 @@ namespace AutoGRAPHShell
             return elements != null && elements.ElementGuids.TryGetValue(guid, out GroupOrElementInfo info) ? info : null;
         }
 
-        /// <summary>The nodes right under the parent (the top ones for an empty guid), or all below it with includeSubGroups.</summary>
+        /// <summary>The nodes right under the parent, or all below it with includeSubGroups; for an empty guid the whole tree (the repository's look-ups read it so).</summary>
         public GroupOrElementInfo[] GetElementNodes(ElementType element, Guid parentGuid, bool includeSubGroups)
         {
             var elements = settings?.GetElements(element, false);
@@ -31,7 +31,7 @@ namespace AutoGRAPHShell
         private static bool IsBelow(GroupOrElementInfo node, Guid parentGuid, bool includeSubGroups)
         {
             if (parentGuid == Guid.Empty)
-                return includeSubGroups || node.Parent == null;
+                return true;
             for (var parent = node.Parent; parent != null; parent = includeSubGroups ? parent.Parent : null)
             {
                 if (parent.GUID == parentGuid)

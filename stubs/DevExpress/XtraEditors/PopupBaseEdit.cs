@@ -20,6 +20,9 @@ namespace DevExpress.XtraEditors
 
         public event EventHandler Popup;
 
+        /// <summary>Raised after the drop-down window has closed.</summary>
+        public event ClosedEventHandler Closed;
+
         protected Form PopupForm
         {
             get
@@ -28,6 +31,7 @@ namespace DevExpress.XtraEditors
                 {
                     popupForm = new Form { FormBorderStyle = FormBorderStyle.None, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual, Size = new Size(Math.Max(Width, 150), 160) };
                     popupForm.Deactivate += delegate { popupForm.Hide(); };
+                    popupForm.VisibleChanged += delegate { if (!popupForm.Visible) Closed?.Invoke(this, new ClosedEventArgs(PopupCloseMode.Normal)); };
                     FillPopup(popupForm);
                 }
                 return popupForm;

@@ -96,6 +96,12 @@ namespace DevExpress.XtraTreeList
             Invalidate();
         }
 
+        /// <summary>Every node, at every level, parents before their children.</summary>
+        public List<TreeListNode> GetNodeList()
+        {
+            return AllNodes(Nodes).ToList();
+        }
+
         /// <summary>The checked nodes, at every level.</summary>
         public List<TreeListNode> GetAllCheckedNodes()
         {

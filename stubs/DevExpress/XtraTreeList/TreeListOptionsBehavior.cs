@@ -15,6 +15,8 @@ namespace DevExpress.XtraTreeList
         public TreeListEditorShowMode EditorShowMode { get; set; }
         /// <summary>A node checked by a click checks or unchecks its children with it.</summary>
         public bool AllowRecursiveNodeChecking { get; set; }
+        /// <summary>A node's check box may show the third (indeterminate) state.</summary>
+        public bool AllowIndeterminateCheckState { get; set; }
         /// <summary>Nodes may be filtered (the FilterNode event and the find text).</summary>
         public bool EnableFiltering { get; set; }
     }

@@ -27,6 +27,19 @@ namespace DevExpress.XtraEditors.Repository
         public int DropDownRows { get; set; } = 7;
         public bool SuppressMouseEventOnOuterMouseClick { get; set; }
 
+        /// <summary>Takes the item's settings and its rows, with the members that show them and give the value.</summary>
+        public override void Assign(RepositoryItem item)
+        {
+            base.Assign(item);
+            if (!(item is RepositoryItemLookUpEdit source))
+                return;
+            DataSource = source.DataSource;
+            DisplayMember = source.DisplayMember;
+            ValueMember = source.ValueMember;
+            KeyMember = source.KeyMember;
+            NullText = source.NullText;
+        }
+
         /// <summary>Raised before the drop-down opens; a handler may cancel it.</summary>
         public event System.ComponentModel.CancelEventHandler QueryPopUp;
 

@@ -5,5 +5,8 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemLookUpEditBase : RepositoryItemPopupBaseAutoSearchEdit
     {
         public object DataSource { get; set; }
+
+        /// <summary>The index of the button that opens the drop-down (the stand-in opens it by the button's kind).</summary>
+        public int ActionButtonIndex { get; set; }
     }
 }

@@ -3,8 +3,29 @@ namespace DevExpress.XtraEditors.Repository
 {
     public class RepositoryItemTreeListLookUpEdit : RepositoryItemLookUpEdit
     {
-        /// <summary>The tree list shown in the drop-down.</summary>
-        public DevExpress.XtraTreeList.TreeList TreeList { get; set; } = new DevExpress.XtraTreeList.TreeList();
+        private DevExpress.XtraTreeList.TreeList treeList = new DevExpress.XtraTreeList.TreeList();
+
+        /// <summary>The tree list shown in the drop-down: it shows the item's rows (DataSource).</summary>
+        public DevExpress.XtraTreeList.TreeList TreeList
+        {
+            get
+            {
+                if (treeList != null && DataSource != null && !ReferenceEquals(treeList.DataSource, DataSource))
+                    treeList.DataSource = DataSource;
+                return treeList;
+            }
+            set { treeList = value; }
+        }
+
+        /// <summary>Takes the look-up's settings and how its tree links the rows (key and parent fields).</summary>
+        public override void Assign(RepositoryItem item)
+        {
+            base.Assign(item);
+            if (!(item is RepositoryItemTreeListLookUpEdit source) || source.treeList == null || treeList == null)
+                return;
+            treeList.KeyFieldName = source.treeList.KeyFieldName;
+            treeList.ParentFieldName = source.treeList.ParentFieldName;
+        }
 
         /// <summary>Whether typing completes the text from the list.</summary>
         public bool AutoComplete { get; set; } = true;

@@ -126,6 +126,8 @@ namespace AutoGRAPHShell.UI.Classes
                 fillTreeListLookUp(ElementType.DevicePrmConfig, _listDevPrm, _treeListLookUpDevicePrm);
             if (types is null || types.Contains(PropType.DeviceTask))
                 fillTreeListLookUp(ElementType.DeviceTaskConfig, _listDevTask, _treeListLookUpDeviceTask);
+            if (types is not null && types.Any(IsGeoFenceType))
+                fillTreeListLookUp(ElementType.GeoFence, _listGeoFences, AddGeoFencesLookUp());
         }
 
         private void InitializeComponents()
@@ -888,6 +890,12 @@ namespace AutoGRAPHShell.UI.Classes
 
                 case PropType.DayOfWeek:
                     riiName = RepositoryItemName.riiCboBoxEditDayOfWeek;
+                    break;
+
+                case PropType.GeoFence:
+                case PropType.GeoFencesGuid:
+                case PropType.GEO_LIST:
+                    riiName = RepositoryItemName.TreeListLookUp_DefaultRepos;
                     break;
 
                 default:

@@ -62,6 +62,9 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
         {
             if (expression.ParamGroupType == ParamGroupType.Sensor)
                 return new SensorUC(Shell, ownGuid, designerParams, expression) { TypeOfOperator = OperatorType.FirstTerminal }; // shown alone: its expression's first part, as the wizards' container makes it
+            BasicUC groupWizard = CreateGroupWizard(expression);
+            if (groupWizard != null)
+                return groupWizard;
             switch (expression.ParamGroupType == ParamGroupType.Common ? expression.CommonChildType : CommonChildType.None)
             {
                 case CommonChildType.Speed:

@@ -6,6 +6,7 @@ using System.Linq;
 using DevExpress.XtraEditors.Controls;
 using ButtonPressedEventArgs = DevExpress.XtraEditors.Controls.ButtonPressedEventArgs;
 using AGInterfaces;
+using AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards.DesignerExpressions;
 using CheckedListBoxItem = DevExpress.XtraEditors.Controls.CheckedListBoxItem;
 using CheckState = System.Windows.Forms.CheckState;
 using Control = System.Windows.Forms.Control;
@@ -120,7 +121,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
             {
                 // Ищем выбранный элемент.
                 var engine =
-                    Extenders.GetEngineMotohoursDS(qmy, baseShellProvider, CurrGuid)
+                    Extenders.GetEngineMotohoursDS(designerParams, baseShellProvider, CurrGuid)
                         .OfType<DesignerParamExpression>()
                         .FirstOrDefault(
                             v => v.ParamGuid == (Guid) lookUpMotohours.EditValue);
@@ -142,7 +143,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
             {
                 // Ищем выбранный элемент.
                 var rdp =
-                    Extenders.GetEngineRotationDS(qmy, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>()
+                    Extenders.GetEngineRotationDS(designerParams, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>()
                         .FirstOrDefault(
                             v => v.ParamGuid == (Guid) lookUpRotations.EditValue);
 
@@ -216,7 +217,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
             if (norms.MotohoursIsBaseParam == ParamType.BaseParam)
             {
                 var mh_sensors =
-                    Extenders.GetEngineMotohoursDS(qmy, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>()
+                    Extenders.GetEngineMotohoursDS(designerParams, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>()
                         .FirstOrDefault(v => v.ParamField == norms.MotohoursSensorBaseParam);
                 if (mh_sensors != null)
                     lookUpMotohours.EditValue = mh_sensors.ParamGuid;
@@ -224,7 +225,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
             else
             {
                 var mh_sensors =
-                    Extenders.GetEngineMotohoursDS(qmy, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>()
+                    Extenders.GetEngineMotohoursDS(designerParams, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>()
                         .FirstOrDefault(v => v.ParamGuid == norms.MotohoursSensorParamGuid);
                 if (mh_sensors != null)
                     lookUpMotohours.EditValue = mh_sensors.ParamGuid;
@@ -234,7 +235,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
             if (norms.RotationsIsBaseParam == ParamType.BaseParam)
             {
                 var rdSensors =
-                    Extenders.GetEngineRotationDS(qmy, baseShellProvider, CurrGuid)
+                    Extenders.GetEngineRotationDS(designerParams, baseShellProvider, CurrGuid)
                         .OfType<DesignerParamExpression>()
                         .FirstOrDefault(v => v.ParamField == norms.RotationsBaseParam);
                 if (rdSensors != null)
@@ -243,7 +244,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
             else
             {
                 var rdSensors =
-                    Extenders.GetEngineRotationDS(qmy, baseShellProvider, CurrGuid)
+                    Extenders.GetEngineRotationDS(designerParams, baseShellProvider, CurrGuid)
                         .OfType<DesignerParamExpression>()
                         .FirstOrDefault(v => v.ParamGuid == norms.RotationsParamGuid);
                 if (rdSensors != null)
@@ -322,7 +323,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
         {
             if (lookUpMotohours.EditValue != null)
             {
-                checkConsumptionOnParks.Enabled = Extenders.GetEngineMotohoursDS(qmy, baseShellProvider, CurrGuid).OfType
+                checkConsumptionOnParks.Enabled = Extenders.GetEngineMotohoursDS(designerParams, baseShellProvider, CurrGuid).OfType
                     <DesignerParamExpression>()
                     .FirstOrDefault(v => v.ParamGuid == (Guid) lookUpMotohours.EditValue) != null;
             }

@@ -22,7 +22,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
        public IdentificatorsUC( IAutoGRAPHShell _baseShellProvider, Guid _CurrGuid,  List<DesignerParam> ParamsList,  DesignerParamExpression _currParam): base(_baseShellProvider, _CurrGuid, ParamsList, _currParam)
         {
             InitializeComponent();
-            ContainerEditParam.DataSource =  Extenders.GetIdentifiersDS(ParamsList, baseShellProvider, CurrGuid);
+            paramTree.DataSource =  Extenders.GetIdentifiersDS(ParamsList, baseShellProvider, CurrGuid);
             SetRightPanelVisibility(false);
             SetBottomPanelVisibility(false);
         }
@@ -35,27 +35,27 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
         public override BasicSettings GetSettings()
         {
             var result = new IdentificatorsSettings();
-            if (this.basicParam!=null)
+            if (this.CurrentParamExpression!=null)
             {
-                result.IsBaseParam = basicParam.paramType;
-                if (basicParam.paramType == ParamType.Field)
-                    result.BaseParamField = basicParam.ParamField;
-                else { result.ExpressionGuid = basicParam.ParamGuid; }
+                result.IsBaseParam = CurrentParamExpression.paramType;
+                if (CurrentParamExpression.paramType == ParamType.Field)
+                    result.BaseParamField = CurrentParamExpression.ParamField;
+                else { result.ExpressionGuid = CurrentParamExpression.ParamGuid; }
             }
-            result.ValueOrReestrParam1 = ValueOrReestrParam1;
-            result.ValueOrReestrParam2 = ValueOrReestrParam2;
+            result.ValueOrReestrParam1 = firstValueParam;
+            result.ValueOrReestrParam2 = secondValueParam;
             return result;
         }
         public override void RestoreSettings(BasicSettings settings)
         {
             if (!(settings is IdentificatorsSettings restoreSettings)) return;
 
-            var foundParam = Extenders.GetIdentifiersDS(paramsList, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(param => param.ParamField == restoreSettings.BaseParamField);
+            var foundParam = Extenders.GetIdentifiersDS(designerParams, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault(param => restoreSettings.IsBaseParam == ParamType.Field ? param.ParamField == restoreSettings.BaseParamField : param.ParamGuid == restoreSettings.ExpressionGuid);
             if (foundParam != null)
-                basicParam = foundParam;
-            ValueOrReestrParam1 = settings.ValueOrReestrParam1;
-            ValueOrReestrParam2 = settings.ValueOrReestrParam2;
-            UpdateControls();
+                CurrentParamExpression = foundParam;
+            firstValueParam = restoreSettings.ValueOrReestrParam1;
+            secondValueParam = restoreSettings.ValueOrReestrParam2;
+            RefreshCurrentParam();
         }
 
         protected override void Dispose(bool disposing)

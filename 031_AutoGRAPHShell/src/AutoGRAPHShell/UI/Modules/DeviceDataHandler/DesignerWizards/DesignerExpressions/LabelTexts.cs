@@ -4,7 +4,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards.DesignerEx
     /// Captions of the designer wizards' expression editors (translated like the common fields: each holds its own name
     /// until the language's text is loaded).
     /// </summary>
-    public static class LabelTexts
+    public static partial class LabelTexts
     {
         [AGInterfaces.Translatable]
         public static string str_On = "str_On";
