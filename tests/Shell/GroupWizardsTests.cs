@@ -36,7 +36,10 @@ namespace Tests.Shell
             });
         }
 
-        /// <summary>An engine whose motohours are counted by a sensor added before it, its fuel by the motohours.</summary>
+        /// <summary>
+        /// An engine whose motohours are counted by a sensor added before it, its fuel by the motohours (the way shown by
+        /// its caption) at the norm its wizard starts with.
+        /// </summary>
         [Fact]
         public void EngineAddedInTheDesignerKeepsItsMotohoursSensorAndFuelCountingSetInItsWizard()
         {
@@ -47,13 +50,16 @@ namespace Tests.Shell
                 sensor = Field<System.Collections.Generic.List<DesignerParam>>(designer, "designerParams").GetExpressionListByType(ParamGroupType.Sensor).Single().ParamGuid;
                 var wizard = Assert.IsType<EnginesUC>(Added(designer, ParamGroupType.Engine));
                 Field<DevExpress.XtraEditors.LookUpEdit>(wizard, "lookUpMotohours").EditValue = sensor;
-                Field<DevExpress.XtraEditors.LookUpEdit>(wizard, "lookUpConsumptionType").EditValue = FuelConsumptionType.ByMotohours;
+                var counting = Field<DevExpress.XtraEditors.LookUpEdit>(wizard, "lookUpConsumptionType");
+                counting.EditValue = FuelConsumptionType.ByMotohours;
+                Assert.Equal(AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards.DesignerExpressions.LabelTexts.str_ByMotohours, counting.Text);
             }, stored =>
             {
                 var engine = Assert.IsType<EngineSettings>(Single(stored, ParamGroupType.Engine).Settings);
                 Assert.Equal(sensor, engine.MotohoursSensorParamGuid);
                 Assert.Equal(ParamType.Expression, engine.MotohoursIsBaseParam);
                 Assert.Equal(FuelConsumptionType.ByMotohours, engine.FuelConsumptionType);
+                Assert.Equal(1, Convert.ToInt32(engine.FuelByMHNormVoRP.value)); // the norm the wizard of a new engine starts with
             });
         }
 

@@ -55,7 +55,8 @@ namespace AutoGRAPHShell.Modules.DeviceDataHandler
 
         /// <summary>
         /// A new expression under the given group: its caption in the given language (the individual caption over the
-        /// default one), units and ordinate captions, the device parameter it stands for, and its field name.
+        /// default one), units and ordinate captions, the device parameter it stands for (its own field when it stands for
+        /// none: the name the wizards' look-ups show it by), and its field name.
         /// </summary>
         public DesignerParamExpression(Guid parentGuid, ParamGroupType groupType, string locale, string individualCaption, string defaultCaption,
             string unitsCaption, string ordinateCaption, string paramName, string paramField)
@@ -67,7 +68,7 @@ namespace AutoGRAPHShell.Modules.DeviceDataHandler
             Description = new MultiCaption(locale, defaultCaption, individualCaption).CreateStore();
             UnitsCaption = unitsCaption;
             OrdinateCaption = ordinateCaption;
-            ParamName = paramName;
+            ParamName = paramName ?? paramField;
             ParamField = paramField;
         }
 

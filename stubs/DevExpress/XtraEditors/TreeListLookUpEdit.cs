@@ -1,4 +1,5 @@
-// Stand-in for DevExpress (TreeListLookUpEdit): a look-up editor over the rows of Properties.DataSource.
+// Stand-in for DevExpress (TreeListLookUpEdit): a look-up editor over the rows of Properties.DataSource (a list of them,
+// or the tree itself where its nodes are checked).
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
@@ -28,6 +29,15 @@ namespace DevExpress.XtraEditors
             base.FillPopup(form);
             form.VisibleChanged += delegate
             {
+                var tree = Properties.TreeList;
+                if (form.Visible && tree != null && tree.OptionsView.ShowCheckBoxes && tree.Parent != form)
+                {
+                    // a tree whose nodes are checked drops down itself (the check boxes are on it)
+                    foreach (Control shown in form.Controls)
+                        shown.Visible = false;
+                    tree.Dock = DockStyle.Fill;
+                    form.Controls.Add(tree);
+                }
                 if (!form.Visible)
                     CloseUp?.Invoke(this, new CloseUpEventArgs(EditValue, true, PopupCloseMode.Normal));
             };

@@ -17,7 +17,7 @@ namespace DevExpress.XtraEditors.Repository
             set { treeList = value; }
         }
 
-        /// <summary>Takes the look-up's settings and how its tree links the rows (key and parent fields).</summary>
+        /// <summary>Takes the look-up's settings, how its tree links the rows (key and parent fields) and, for a tree without columns, the columns it shows.</summary>
         public override void Assign(RepositoryItem item)
         {
             base.Assign(item);
@@ -25,6 +25,9 @@ namespace DevExpress.XtraEditors.Repository
                 return;
             treeList.KeyFieldName = source.treeList.KeyFieldName;
             treeList.ParentFieldName = source.treeList.ParentFieldName;
+            if (treeList.Columns.Count == 0)
+                foreach (DevExpress.XtraTreeList.Columns.TreeListColumn column in source.treeList.Columns)
+                    treeList.Columns.Add(new DevExpress.XtraTreeList.Columns.TreeListColumn { FieldName = column.FieldName, Caption = column.Caption, Name = column.Name, Visible = column.Visible, VisibleIndex = column.VisibleIndex });
         }
 
         /// <summary>Whether typing completes the text from the list.</summary>

@@ -49,8 +49,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
             wizard.UCType = expression.ParamGroupType;
             wizard.Dock = DockStyle.Top;
             scrollHost.Controls.Add(wizard);
-            if (expression.Settings != null)
-                wizard.RestoreSettings(expression.Settings);
+            wizard.RestoreSettings(expression.Settings); // none yet: the wizard sets its defaults
         }
 
         /// <summary>

@@ -776,8 +776,8 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
             this.lookUpConsumptionType.Properties.Buttons.AddRange(new EditorButton[] {
             new EditorButton(ButtonPredefines.Combo)});
             this.lookUpConsumptionType.Properties.Columns.AddRange(new LookUpColumnInfo[] {
-            new LookUpColumnInfo("Text", "Text")});
-            this.lookUpConsumptionType.Properties.DisplayMember = "Text";
+            new LookUpColumnInfo("Display", "Display")});
+            this.lookUpConsumptionType.Properties.DisplayMember = "Display";
             this.lookUpConsumptionType.Properties.DropDownRows = 5;
             this.lookUpConsumptionType.Properties.NullText = "";
             this.lookUpConsumptionType.Properties.ShowFooter = false;
