@@ -50,8 +50,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
             wizard.UCType = expression.ParamGroupType;
             wizard.Dock = DockStyle.Top;
             scrollHost.Controls.Add(wizard);
-            if (expression.Settings != null)
-                wizard.RestoreSettings(expression.Settings);
+            wizard.RestoreSettings(expression.Settings); // none yet: the wizard sets its defaults
         }
 
         /// <summary>
@@ -65,6 +64,9 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
                 return new SensorUC(Shell, ownGuid, designerParams, expression) { TypeOfOperator = OperatorType.FirstTerminal }; // shown alone: its expression's first part, as the wizards' container makes it
             if (expression.ParamGroupType == ParamGroupType.Consumption)
                 return new ConsumptionUC(Shell, ownGuid, designerParams, expression) { TypeOfOperator = OperatorType.FirstTerminal };
+            BasicUC groupWizard = CreateGroupWizard(expression);
+            if (groupWizard != null)
+                return groupWizard;
             switch (expression.ParamGroupType == ParamGroupType.Common ? expression.CommonChildType : CommonChildType.None)
             {
                 case CommonChildType.Speed:
