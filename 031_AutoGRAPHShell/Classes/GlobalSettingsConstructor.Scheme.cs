@@ -56,8 +56,9 @@ namespace AutoGRAPHShell.Classes
             var added = AddMissingBuiltInModules(newGlobalSettings, exceptions);
 
             // The main image selector makes its images (which the element selectors' trees show) from its class settings,
-            // none before them, ahead of any module's panels, as the options window has it do when those settings change.
-            var imageSelector = newGlobalSettings.mainImageSelectorModule;
+            // none before them, ahead of any module's panels, as the options window has it do when those settings change;
+            // the device data handler then its status images (of the device images' sizes), which its designer's wizards list.
+            foreach (var imageSelector in new[] { newGlobalSettings.mainImageSelectorModule, newGlobalSettings.deviceDataHandlerModule })
             try
             {
                 imageSelector?.Module.FireChanges(imageSelector.ShellProvider as AGInterfaces.IAutoGRAPHShell, SettingsType.Common, ElementType.Options,

@@ -14,6 +14,18 @@ namespace AutoGRAPHShell.Modules.DeviceDataHandler
 
         public List<BasicSettings> childList { get; set; } = new List<BasicSettings>();
 
+        /// <summary>Where the part's value is read from: a device's parameter (by its field) or an expression (by its guid).</summary>
+        public ParamType IsBaseParam { get; set; }
+
+        public string BaseParamField { get; set; }
+
+        public Guid ExpressionGuid { get; set; }
+
+        /// <summary>The values the part's expression takes (its minimum and maximum).</summary>
+        public ValueOrReestrParam ValueOrReestrParam1 { get; set; }
+
+        public ValueOrReestrParam ValueOrReestrParam2 { get; set; }
+
         /// <summary>The comparisons a part's value can be checked with, as its operator drop-down lists them.</summary>
         public static List<AGInterfaces.LookUpEditItem> OperatorLookUpEditItems { get; } = new List<AGInterfaces.LookUpEditItem>
         {

@@ -8,6 +8,10 @@ namespace AutoGRAPHShell.Modules.DeviceDataHandler
         ChangesDetectionType_DI,
         ChangesDetectionType_FastSwitch,
         ChangeWay,
-        ChangeType
+        ChangeType,
+        /// <summary>A tank's raising or lowering: by the deviation from the values before it, from their moving average, or past their bounds.</summary>
+        WithDeviation,
+        WithMoving,
+        WithMaxMinvalues
     }
 }

@@ -46,6 +46,9 @@ namespace AutoGRAPHShell.Modules.DeviceDataHandler
         /// <summary>The values the expression takes, each with its bounds (null: none to enter).</summary>
         public ExpressionPrm[] prms { get; set; }
 
+        /// <summary>The groups of the device's parameter the expression stands for (sensors, flags, a tank truck's, ...).</summary>
+        public AGInterfaces.AGInfoGroupType GroupType { get; set; }
+
         /// <summary>Whether a sensor built on the expression compares its value with a set one.</summary>
         public bool ParamForComparsion { get; set; }
 

@@ -16,6 +16,10 @@ namespace AutoGRAPHShell.Modules.DeviceDataHandler
         /// <summary>A value that is obtained (read) rather than computed.</summary>
         Obtainable,
         /// <summary>A value of the current operation.</summary>
-        Operational
+        Operational,
+        /// <summary>A device's parameter a level is filtered by (kept by its field).</summary>
+        filtration = BaseParam,
+        /// <summary>An expression a level is filtered by (kept by its guid).</summary>
+        filtrationTuning = Expression
     }
 }

@@ -4,6 +4,8 @@ namespace AutoGRAPHShell.Modules.DeviceDataHandler
     public enum TolerantBackChangeType
     {
         None,
-        LastValue
+        LastValue,
+        /// <summary>A change back is tolerated when it is greater (raising) or less (lowering) than the set value.</summary>
+        Bigger
     }
 }

@@ -51,6 +51,12 @@ namespace DevExpress.XtraEditors
         /// <summary>A button of the editor was pressed (the stand-in shows only the drop-down button, which opens the list).</summary>
         public event ButtonPressedEventHandler ButtonClick;
 
+        /// <summary>A value is about to be set (EditValue); a handler may cancel it or change it.</summary>
+        public event ChangingEventHandler EditValueChanging;
+
+        /// <summary>A button of the editor was pressed, with the button (the stand-in draws none of the editor's own buttons).</summary>
+        public event ButtonPressedEventHandler ButtonPressed;
+
         /// <summary>Raised before the list drops down; a handler may fill the items or cancel the drop-down.</summary>
         public event System.ComponentModel.CancelEventHandler QueryPopUp;
 
@@ -68,6 +74,11 @@ namespace DevExpress.XtraEditors
             get => SelectedIndex >= 0 ? SelectedItem : Text;
             set
             {
+                var changing = new ChangingEventArgs(EditValue, value);
+                EditValueChanging?.Invoke(this, changing);
+                if (changing.Cancel)
+                    return;
+                value = changing.NewValue;
                 int index = value == null ? -1 : Items.IndexOf(value);
                 if (index >= 0)
                     SelectedIndex = index;

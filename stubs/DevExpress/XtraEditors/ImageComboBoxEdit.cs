@@ -28,6 +28,18 @@ namespace DevExpress.XtraEditors
 
         public new RepositoryItemImageComboBox Properties { get; } = new RepositoryItemImageComboBox();
 
+        /// <summary>A translucent colour (as a tint) is shown over the window's colour: a combo box paints no transparency.</summary>
+        public override System.Drawing.Color BackColor
+        {
+            get => base.BackColor;
+            set
+            {
+                System.Drawing.Color under = System.Drawing.SystemColors.Window;
+                base.BackColor = value.A == 255 || value.IsEmpty ? value : System.Drawing.Color.FromArgb(
+                    (value.R * value.A + under.R * (255 - value.A)) / 255, (value.G * value.A + under.G * (255 - value.A)) / 255, (value.B * value.A + under.B * (255 - value.A)) / 255);
+            }
+        }
+
         public new object EditValue
         {
             get => value;

@@ -12,6 +12,7 @@ namespace DevExpress.XtraEditors.Repository
         public bool AutoComplete { get; set; } = true;
         public int MaxLength { get; set; }
         public System.Drawing.Size PopupFormMinSize { get; set; }
+        public bool PopupSizeable { get; set; }
 
         /// <summary>Raised (with the editor as sender) when a key is typed in an editor made from this item.</summary>
         public event System.Windows.Forms.KeyPressEventHandler KeyPress;

@@ -41,6 +41,8 @@ namespace DevExpress.XtraEditors.Repository
 
         public Size PopupFormMinSize { get; set; }
         public bool PopupSizeable { get; set; } = true;
+        public bool CloseOnLostFocus { get; set; } = true;
+        public bool CloseOnOuterMouseClick { get; set; } = true;
         public bool ShowPopupShadow { get; set; } = true;
     }
 }

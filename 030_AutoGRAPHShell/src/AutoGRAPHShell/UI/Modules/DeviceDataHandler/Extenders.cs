@@ -13,7 +13,7 @@ using FastColoredTextBoxNS;
 
 namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 {
-    public static class Extenders
+    public static partial class Extenders
     {
         /// <summary>
         /// What a sensor can be read from: the designer's expressions that take no values.

@@ -31,6 +31,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
         {
             foreach (Control shown in scrollHost.Controls.Cast<Control>().ToList())
                 shown.Dispose();
+            ShowMainSettings(param as DesignerParamExpression);
             DesignerParamExpression expression = param as DesignerParamExpression;
             BasicUC wizard = expression == null ? null : CreateWizard(expression);
             SetSettingsVisible(wizard != null);
@@ -55,11 +56,12 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 
         /// <summary>
         /// The wizard of the expression's kind (a sensor's, and the common group's parts each have their own); null for a kind without one.
-        /// The final parameters' wizard is not offered: it lists the handler's status images, which the running shell never
-        /// makes (DesignerPanel.SmallImages stays null).
         /// </summary>
         private BasicUC CreateWizard(DesignerParamExpression expression)
         {
+            BasicUC levelWizard = CreateLevelWizard(expression);
+            if (levelWizard != null)
+                return levelWizard;
             if (expression.ParamGroupType == ParamGroupType.Sensor)
                 return new SensorUC(Shell, ownGuid, designerParams, expression) { TypeOfOperator = OperatorType.FirstTerminal }; // shown alone: its expression's first part, as the wizards' container makes it
             switch (expression.ParamGroupType == ParamGroupType.Common ? expression.CommonChildType : CommonChildType.None)
@@ -72,6 +74,8 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
                     return new WorkingTimeControlUC(Shell, ownGuid, designerParams, expression);
                 case CommonChildType.TableParams:
                     return new TableParamsUC(Shell, ownGuid, designerParams, expression);
+                case CommonChildType.FinalParams:
+                    return new FinalParamsUC(Shell, ownGuid, designerParams, expression);
                 case CommonChildType.DrivingQuality:
                     return new DrivingQualityUC(Shell, ownGuid, designerParams, expression, Synchronizer, pendingCount);
             }

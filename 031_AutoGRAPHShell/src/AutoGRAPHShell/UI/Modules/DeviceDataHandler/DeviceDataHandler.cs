@@ -649,7 +649,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 
         public override void FireChanges(IAutoGRAPHShell shellProvider, SettingsType types, ElementType element, PrevSettingsDelegates previousSettings, Guid senderGuid)
         {
-            bool flag = (element == ElementType.Module && types.HasFlag(SettingsType.ModComSettings)) || types.HasFlag(SettingsType.ModComProperties);
+            bool flag = (element == ElementType.Module && (types.HasFlag(SettingsType.ModComSettings) || types.HasFlag(SettingsType.Common))) || types.HasFlag(SettingsType.ModComProperties); // the shell names a change of the class settings Common (as GetSettingsObject maps it)
             if (flag)
             {
                 IAutoGRAPHSettings[] array = previousSettings.getMyPrevSettings(SettingsType.ModComSettings, ElementType.Module, Guid.Empty, InheritType.Default);

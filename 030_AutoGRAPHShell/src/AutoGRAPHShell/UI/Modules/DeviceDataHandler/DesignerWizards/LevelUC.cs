@@ -42,16 +42,16 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
             switch (UCType)
             {
                 case ParamGroupType.FuelLevel:
-                    containerEditParam.DataSource = Extenders.GetFuelLevelsDS(levels, baseShellProvider, sArchiveKey);
+                    paramTree.DataSource = Extenders.GetFuelLevelsDS(designerParams, baseShellProvider, CurrGuid);
                     break;
                 case ParamGroupType.Pressure:
-                    containerEditParam.DataSource = Extenders.GetPressureDS(levels, baseShellProvider, sArchiveKey);
+                    paramTree.DataSource = Extenders.GetPressureDS(designerParams, baseShellProvider, CurrGuid);
                     break;
-                case ParamGroupType.RotationSpeed:
-                    containerEditParam.DataSource = Extenders.GetRotationDS(levels, baseShellProvider, sArchiveKey);
+                case ParamGroupType.Rotation:
+                    paramTree.DataSource = Extenders.GetRotationDS(designerParams, baseShellProvider, CurrGuid);
                     break;
-                case ParamGroupType.Level1:
-                    containerEditParam.DataSource = Extenders.GetLevelsDS(levels, baseShellProvider, sArchiveKey);
+                case ParamGroupType.Level:
+                    paramTree.DataSource = Extenders.GetLevelsDS(designerParams, baseShellProvider, CurrGuid);
                     break;
             }
 
@@ -62,24 +62,24 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
         {
             var result = new LevelSettings
             {
-                Operator = (Operators)lcComboOperator.EditValue,
+                Operator = (Operators)lookUpEditor.EditValue,
                 paramGroupType = UCType
             };
 
-            if (dsDesignerParam != null)
+            if (CurrentParamExpression != null)
             {
-                result.IsBaseParam = dsDesignerParam.paramType;
+                result.IsBaseParam = CurrentParamExpression.paramType;
 
-                if (dsDesignerParam.paramType == ParamType.BaseParam)//Базовый параметр
-                    result.BaseParamField = dsDesignerParam.ParamField;
+                if (CurrentParamExpression.paramType == ParamType.BaseParam)//Базовый параметр
+                    result.BaseParamField = CurrentParamExpression.ParamField;
                 else
-                    result.ExpressionGuid = dsDesignerParam.ParamGuid;
+                    result.ExpressionGuid = CurrentParamExpression.ParamGuid;
             }
 
-            result.ValueOrReestrParam1 = (ValueOrReestrParam)settingsUC1.EditValue;
-            result.ValueOrReestrParam2 = (ValueOrReestrParam)settingsUC2.EditValue;
-            if (dsDesignerParam != null && dsDesignerParam.GroupType.HasFlag(AGInfoGroupType.Sensors))
-                result.levelType = dsDesignerParam.GroupType.HasFlag(AGInfoGroupType.Flags) ? LevelType.flaging : LevelType.interpolation;
+            result.ValueOrReestrParam1 = firstValueParam;
+            result.ValueOrReestrParam2 = secondValueParam;
+            if (CurrentParamExpression != null && CurrentParamExpression.GroupType.HasFlag(AGInfoGroupType.Sensors))
+                result.levelType = CurrentParamExpression.GroupType.HasFlag(AGInfoGroupType.Flags) ? LevelType.flaging : LevelType.interpolation;
             result.OffsetVoRP = (ValueOrReestrParam)popUpContainerOffset.EditValue;
             result.CoefficientVoRP = (ValueOrReestrParam)popUpContainerCoefficient.EditValue;
             result.Divisor =(decimal) (numSred.EditValue ?? 1m);
@@ -97,23 +97,23 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
             if (settings as LevelSettings == null)
                 return;
 
-            lcComboOperator.EditValue = settings.Operator;
+            lookUpEditor.EditValue = settings.Operator;
             UCType = (settings as LevelSettings).paramGroupType;
 
             List<DesignerParam> _DataSource = null;
             switch (UCType)
             {
                 case ParamGroupType.FuelLevel:
-                    _DataSource = Extenders.GetFuelLevelsDS(levels, baseShellProvider, sArchiveKey);
+                    _DataSource = Extenders.GetFuelLevelsDS(designerParams, baseShellProvider, CurrGuid);
                     break;
                 case ParamGroupType.Pressure:
-                    _DataSource = Extenders.GetPressureDS(levels, baseShellProvider, sArchiveKey);
+                    _DataSource = Extenders.GetPressureDS(designerParams, baseShellProvider, CurrGuid);
                     break;
-                case ParamGroupType.RotationSpeed:
-                    _DataSource = Extenders.GetRotationDS(levels, baseShellProvider, sArchiveKey);
+                case ParamGroupType.Rotation:
+                    _DataSource = Extenders.GetRotationDS(designerParams, baseShellProvider, CurrGuid);
                     break;
-                case ParamGroupType.Level1:
-                    _DataSource = Extenders.GetLevelsDS(levels, baseShellProvider, sArchiveKey);
+                case ParamGroupType.Level:
+                    _DataSource = Extenders.GetLevelsDS(designerParams, baseShellProvider, CurrGuid);
                     break;
                
             }
@@ -121,26 +121,26 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
             {
                 var dsDesignerParamExpression = settings.IsBaseParam == ParamType.BaseParam ? _DataSource.OfType<DesignerParamExpression>().FirstOrDefault(x => x.ParamField == settings.BaseParamField) : _DataSource.OfType<DesignerParamExpression>().FirstOrDefault(x => x.ParamGuid == settings.ExpressionGuid);
                 if (dsDesignerParamExpression != null)
-                    dsDesignerParam = dsDesignerParamExpression;
+                    CurrentParamExpression = dsDesignerParamExpression;
             }
-            settingsUC1.EditValue = settings.ValueOrReestrParam1;
-            settingsUC2.EditValue = settings.ValueOrReestrParam2;
+            firstValueParam = settings.ValueOrReestrParam1;
+            secondValueParam = settings.ValueOrReestrParam2;
             DevicePage_OnSelectBaseParam();
             popUpContainerOffset.EditValue = (settings as LevelSettings).OffsetVoRP;
             popUpContainerOffset.Refresh();
             popUpContainerCoefficient.EditValue = (settings as LevelSettings).CoefficientVoRP;
             popUpContainerCoefficient.Refresh();
             numSred.EditValue = (settings as LevelSettings).Divisor;
-            if (dsDesignerParam != null)
-                panelCorrection.Visible = labelLeftSign.Visible = dsDesignerParam.paramType == ParamType.BaseParam;
+            if (CurrentParamExpression != null)
+                panelCorrection.Visible = labelLeftSign.Visible = CurrentParamExpression.paramType == ParamType.BaseParam;
            
-            RefreshDS();
+            RefreshCurrentParam();
         }
 
         void DevicePage_OnSelectBaseParam()
         {
-            if (dsDesignerParam != null)
-                panelCorrection.Visible = labelLeftSign.Visible = dsDesignerParam.paramType == ParamType.BaseParam;
+            if (CurrentParamExpression != null)
+                panelCorrection.Visible = labelLeftSign.Visible = CurrentParamExpression.paramType == ParamType.BaseParam;
 
         }
         protected override void Dispose(bool disposing)

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using AGInterfaces;
 using AGInterfaces.UI;
 using AutoGRAPHShell.Modules.DeviceDataHandler;
+using AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards.DesignerExpressions;
 
 namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
 {
@@ -56,7 +57,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
 				userExpList.Add(LabelTexts.str_Litres + ". " + designerParamExpression.ExpressionTitle);
 			}
 			userExpListWOConsumptionStandart = userExpList.Where(ifConsumptionStantartGridValue).ToList();
-			gridControlParams.DataSource = Extenders.GetTankDS(ParamsList, baseShellProvider, currGuid);
+			paramTree.DataSource = Extenders.GetTankDS(ParamsList, baseShellProvider, CurrGuid);
 			ContainerEditParam.Properties.CloseOnLostFocus = true;
 			ContainerEditParam.Properties.CloseOnOuterMouseClick = true;
 			SetBottomPanelVisibility(false);
@@ -67,8 +68,8 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
 			lookUpEditTypelowering.Properties.DataSource = detectionTypeLookUpEditItems;
 			lookUpEditTypelowering.Properties.DropDownRows = detectionTypeLookUpEditItems.Length;
 			lookUpEditType_EditValueChanged(lookUpEditTypelowering, null);
-			lookUpEditDetectCriterionRaising.Properties.DataSource = Extenders.GetLevelsFiltrationDS(ParamsList, baseShellProvider, currGuid).OfType<DesignerParamExpression>();
-			lookUpEditDetectCriterionLowering.Properties.DataSource = Extenders.GetLevelsFiltrationDS(ParamsList, baseShellProvider, currGuid).OfType<DesignerParamExpression>();
+			lookUpEditDetectCriterionRaising.Properties.DataSource = Extenders.GetLevelsFiltrationDS(ParamsList, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>();
+			lookUpEditDetectCriterionLowering.Properties.DataSource = Extenders.GetLevelsFiltrationDS(ParamsList, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>();
 			lookUpEditDefaultTolerantBackChangeSignForRaising.Properties.DataSource = tolerantBackChangeSignForRaisingLookUpEditItems;
 			lookUpEditDefaultTolerantBackChangeSignForRaising.Properties.DropDownRows = tolerantBackChangeSignForRaisingLookUpEditItems.Length;
 			lookUpEditDefaultTolerantBackChangeSignForRaising.EditValue = TolerantBackChangeType.None;
@@ -83,7 +84,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
 			comboBoxEditAdditionalLimitLoweringRelTo.SelectedIndex = 0;
 			comboBoxEditAdditionalLimitLoweringOnPark.Properties.Items.AddRange(userExpListWOConsumptionStandart);
 			comboBoxEditAdditionalLimitLoweringOnPark.SelectedIndex = 0;
-			OnSelectBaseParam += SetDefaultDetectionTypes;
+			OnSelectBaseParam += () => SetDefaultDetectionTypes(this, EventArgs.Empty);
 		}
 
 		private void SetDefaultDetectionTypes(object sender, EventArgs e)
@@ -99,7 +100,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
 
 		private void SetDetectionTypeParamsVisiblity()
 		{
-			DesignerParamExpression currParam = this.currParam;
+			DesignerParamExpression currParam = this.CurrentParamExpression;
 			if (currParam == null)
 			{
 				return;
@@ -117,7 +118,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
 		public override BasicSettings GetSettings()
 		{
 			TankSettings instance = new TankSettings();
-			DesignerParamExpression currParam = this.currParam;
+			DesignerParamExpression currParam = this.CurrentParamExpression;
 			if (currParam != null)
 			{
 				instance.IsBaseParam = currParam.paramType;
@@ -130,12 +131,12 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
 					instance.ExpressionGuid = currParam.ParamGuid;
 				}
 			}
-			instance.ValueOrReestrParam1 = valueOrReestrParam1;
-			instance.ValueOrReestrParam2 = valueOrReestrParam2;
+			instance.ValueOrReestrParam1 = firstValueParam;
+			instance.ValueOrReestrParam2 = secondValueParam;
 			instance.TankVolumeVoRP = (ValueOrReestrParam)valueOrReestrPopupContainerForGridVoRPTankVolume.EditValue;
-			if (this.currParam != null)
+			if (this.CurrentParamExpression != null)
 			{
-				instance.IsAutocistern = this.currParam.GroupType.HasFlag(AGInfoGroupType.AAutocistern);
+				instance.IsAutocistern = this.CurrentParamExpression.GroupType.HasFlag(AGInfoGroupType.AAutocistern);
 			}
 			instance.PresentDataAsFuelUp = checkEditPresentDataAsFuelUp.Checked;
 			instance.TypeRaising = ((lookUpEditTypeRaising.EditValue is ChangesDetectionType) ? ((ChangesDetectionType)lookUpEditTypeRaising.EditValue) : ChangesDetectionType.WithDeviation);
@@ -148,7 +149,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
 			DesignerParamExpression designerParamExpression2 = null;
 			if (lookUpEditDetectCriterionRaising.EditValue != null)
 			{
-				designerParamExpression2 = Extenders.GetLevelsFiltrationDS(paramsList, baseShellProvider, currGuid).OfType<DesignerParamExpression>().FirstOrDefault((DesignerParamExpression x) => x.ParamGuid == (Guid)lookUpEditDetectCriterionRaising.EditValue);
+				designerParamExpression2 = Extenders.GetLevelsFiltrationDS(designerParams, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault((DesignerParamExpression x) => x.ParamGuid == (Guid)lookUpEditDetectCriterionRaising.EditValue);
 			}
 			if (designerParamExpression2 != null)
 			{
@@ -194,7 +195,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
 			DesignerParamExpression designerParamExpression6 = null;
 			if (lookUpEditDetectCriterionLowering.EditValue != null)
 			{
-				designerParamExpression6 = Extenders.GetLevelsFiltrationDS(paramsList, baseShellProvider, currGuid).OfType<DesignerParamExpression>().FirstOrDefault((DesignerParamExpression x) => x.ParamGuid == (Guid)lookUpEditDetectCriterionLowering.EditValue);
+				designerParamExpression6 = Extenders.GetLevelsFiltrationDS(designerParams, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>().FirstOrDefault((DesignerParamExpression x) => x.ParamGuid == (Guid)lookUpEditDetectCriterionLowering.EditValue);
 			}
 			if (designerParamExpression6 != null)
 			{
@@ -242,19 +243,19 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
 			{
 				return;
 			}
-			lookUpEditOperator.EditValue = settings.Operator;
-			IEnumerable<DesignerParamExpression> tankParams = Extenders.GetTankDS(paramsList, baseShellProvider, currGuid).OfType<DesignerParamExpression>();
+			lookUpEditor.EditValue = settings.Operator;
+			IEnumerable<DesignerParamExpression> tankParams = Extenders.GetTankDS(designerParams, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>();
 			DesignerParamExpression selectedParam = (tankSettings.IsBaseParam == ParamType.BaseParam)
 				? tankParams.FirstOrDefault((DesignerParamExpression x) => x.ParamField == tankSettings.BaseParamField)
 				: tankParams.FirstOrDefault((DesignerParamExpression x) => x.ParamGuid == tankSettings.ExpressionGuid);
 			if (selectedParam != null)
 			{
-				currParam = selectedParam;
+				CurrentParamExpression = selectedParam;
 			}
-			valueOrReestrParam1 = tankSettings.ValueOrReestrParam1;
-			valueOrReestrParam2 = tankSettings.ValueOrReestrParam2;
+			firstValueParam = tankSettings.ValueOrReestrParam1;
+			secondValueParam = tankSettings.ValueOrReestrParam2;
 			SetDetectionTypeParamsVisiblity();
-			this.UpdateParamText();
+			RefreshCurrentParam();
 			checkEditPresentDataAsFuelUp.Checked = tankSettings.PresentDataAsFuelUp;
 			checkEditPresentDataAsVolume.Checked = !tankSettings.PresentDataAsFuelUp;
 			valueOrReestrPopupContainerForGridVoRPTankVolume.EditValue = tankSettings.TankVolumeVoRP;
@@ -269,7 +270,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
 			checkEditHasToleranceBackChange.Checked = tankSettings.RasingContrast;
 			checkEditRaisingLimitDO.Checked = tankSettings.IsAdditionalLimitRaising;
 			checkEditRaisingLimitDO_CheckedChanged(checkEditRaisingLimitDO, null);
-			IEnumerable<DesignerParamExpression> raisingLevels = Extenders.GetLevelsFiltrationDS(paramsList, baseShellProvider, currGuid).OfType<DesignerParamExpression>();
+			IEnumerable<DesignerParamExpression> raisingLevels = Extenders.GetLevelsFiltrationDS(designerParams, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>();
 			DesignerParamExpression raisingLimitParam = (tankSettings.AdditionalLimitsExpRaisingIsBaseParam == ParamType.BaseParam)
 				? raisingLevels.FirstOrDefault((DesignerParamExpression x) => x.ParamField == tankSettings.AdditionalLimitsExpRaisingBaseParamField)
 				: raisingLevels.FirstOrDefault((DesignerParamExpression x) => x.ParamGuid == tankSettings.AdditionalLimitsExpRaisingExpressionGuid);
@@ -317,7 +318,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
 			checkEditHasToleranceBackChangeLowering.Checked = tankSettings.LoweringContrast;
 			checkEditLoweringLimitDO.Checked = tankSettings.IsAdditionalLimitLowering;
 			checkEditLoweringLimitDO_CheckedChanged(checkEditLoweringLimitDO, null);
-			IEnumerable<DesignerParamExpression> loweringLevels = Extenders.GetLevelsFiltrationDS(paramsList, baseShellProvider, currGuid).OfType<DesignerParamExpression>();
+			IEnumerable<DesignerParamExpression> loweringLevels = Extenders.GetLevelsFiltrationDS(designerParams, baseShellProvider, CurrGuid).OfType<DesignerParamExpression>();
 			DesignerParamExpression loweringLimitParam = (tankSettings.AdditionalLimitsExpLoweringIsBaseParam == ParamType.BaseParam)
 				? loweringLevels.FirstOrDefault((DesignerParamExpression x) => x.ParamField == tankSettings.AdditionalLimitsExpLoweringBaseParamField)
 				: loweringLevels.FirstOrDefault((DesignerParamExpression x) => x.ParamGuid == tankSettings.AdditionalLimitsExpLoweringExpressionGuid);

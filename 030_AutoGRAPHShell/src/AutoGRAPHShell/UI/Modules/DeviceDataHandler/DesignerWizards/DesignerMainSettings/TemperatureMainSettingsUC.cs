@@ -15,7 +15,7 @@ using DevExpress.XtraEditors.DXErrorProvider;
 
 namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards.DesignerMainSettings
 {
-    public class TemperatureMainSettingsUC : BasicMainSettingsUC
+    public partial class TemperatureMainSettingsUC : BasicMainSettingsUC
     {
         public TemperatureMainSettingsUC()
         {
@@ -79,8 +79,8 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards.DesignerMa
             this.offUpperLimitLabel = new DevExpress.XtraEditors.LabelControl();
             this.filtrationParamsLabel = new DevExpress.XtraEditors.LabelControl();
             this.valuesHeaderLabel = new DevExpress.XtraEditors.LabelControl();
-            this.minValueEdit = new AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards.DesignerMainSettings.ValueOrReestrPopupContainer();
-            this.maxValueEdit = new AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards.DesignerMainSettings.ValueOrReestrPopupContainer();
+            this.minValueEdit = new ValueOrReestrPopupContainer();
+            this.maxValueEdit = new ValueOrReestrPopupContainer();
             this.minValueLabel = new DevExpress.XtraEditors.LabelControl();
             this.maxValueLabel = new DevExpress.XtraEditors.LabelControl();
             this.valuesPanel = new DevExpress.XtraEditors.PanelControl();

@@ -11,5 +11,17 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards.DesignerEx
 
         [AGInterfaces.Translatable]
         public static string str_Off = "str_Off";
+
+        [AGInterfaces.Translatable]
+        public static string str_None = "str_None";
+
+        [AGInterfaces.Translatable]
+        public static string str_LitresPerHour = "str_LitresPerHour";
+
+        [AGInterfaces.Translatable]
+        public static string str_LitresPer100km = "str_LitresPer100km";
+
+        [AGInterfaces.Translatable]
+        public static string str_Litres = "str_Litres";
     }
 }

@@ -32,7 +32,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards.DesignerMa
         {
             InitializeComponent();
 
-            extEmbeddedFilters.Properties.DataSource = AutoGRAPHShell.Modules.DeviceDataHandler.Extenders.GetLevelsFiltrationDS(this.ParamsList, this.baseShellProvider, null);
+            extEmbeddedFilters.Properties.DataSource = Extenders.GetLevelsFiltrationDS(this.ParamsList, this.baseShellProvider, null);
             extEmbeddedFilters.Properties.DropDownRows = 12;
 
             extTuningMax.EditValue = OffUpperLimit;
@@ -84,7 +84,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards.DesignerMa
 				var checkItem = (CheckedListBoxItem)item;
 				if (checkItem.CheckState == CheckState.Checked)
 				{
-					var itemParam = AutoGRAPHShell.Modules.DeviceDataHandler.Extenders.GetLevelsFiltrationDS(this.ParamsList, this.baseShellProvider, null).OfType<DesignerParamExpression>().FirstOrDefault(par => par.ParamGuid == (Guid)checkItem.Value);
+					var itemParam = Extenders.GetLevelsFiltrationDS(this.ParamsList, this.baseShellProvider, null).OfType<DesignerParamExpression>().FirstOrDefault(par => par.ParamGuid == (Guid)checkItem.Value);
 					if (itemParam != null)
 					{
 						switch (itemParam.paramType)
@@ -147,14 +147,14 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards.DesignerMa
             string embeddedFilters = "";
             foreach (var item in settings1.FiltrationExpressionGuidList)
             {
-                var param = AutoGRAPHShell.Modules.DeviceDataHandler.Extenders.GetLevelsFiltrationDS(this.ParamsList, this.baseShellProvider, null).OfType<DesignerParamExpression>().FirstOrDefault(par => par.ParamGuid == item);
+                var param = Extenders.GetLevelsFiltrationDS(this.ParamsList, this.baseShellProvider, null).OfType<DesignerParamExpression>().FirstOrDefault(par => par.ParamGuid == item);
                 if (param != null)
                     embeddedFilters += param.ParamGuid + ";";
             }
             foreach (var item in settings1.FiltrationBaseParamFieldList)
             {
                 var param =
-                    AutoGRAPHShell.Modules.DeviceDataHandler.Extenders.GetLevelsFiltrationDS(this.ParamsList, this.baseShellProvider, null).OfType<DesignerParamExpression>().FirstOrDefault(par => par.ParamField == item);
+                    Extenders.GetLevelsFiltrationDS(this.ParamsList, this.baseShellProvider, null).OfType<DesignerParamExpression>().FirstOrDefault(par => par.ParamField == item);
                 if (param != null)
                     embeddedFilters += param.ParamGuid + ";";
             }
