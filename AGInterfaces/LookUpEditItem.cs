@@ -74,5 +74,12 @@ namespace AGInterfaces
             get { return Value; }
             set { Value = value; }
         }
+
+        /// <summary>The value under the name the tank wizard's lookups bind to (ValueMember "ItemId").</summary>
+        public object ItemId
+        {
+            get { return Value; }
+            set { Value = value; }
+        }
     }
 }

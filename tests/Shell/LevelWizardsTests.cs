@@ -32,7 +32,6 @@ namespace Tests.Shell
                 var tank = Added<TankUC>(designer, ParamGroupType.Tanks);
                 Picked(tank, level);
                 Field<DevExpress.XtraEditors.LookUpEdit>(tank, "lookUpEditTypelowering").EditValue = ChangesDetectionType.WithMaxMinvalues;
-                Assert.False(Field<DevExpress.XtraEditors.SpinEdit>(tank, "spinEditDownLimitDO").Enabled);
                 Field<DevExpress.XtraEditors.CheckEdit>(tank, "checkEditRaisingLimitDO").Checked = true;
                 Field<DevExpress.XtraEditors.SpinEdit>(tank, "spinEditOffLimitInMovingRaising").EditValue = 12m;
             }, stored =>

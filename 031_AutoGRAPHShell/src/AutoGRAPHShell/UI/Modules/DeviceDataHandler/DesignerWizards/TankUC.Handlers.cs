@@ -14,12 +14,16 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
             spinEditOnLimitInMovingRaising.Visible = (spinEditOnLimitOnParkRaising.Visible = checkEditRaisingLimitDO.Checked);
         }
 
-        /// <summary>A detection kind chosen (raisings' or lowerings'): a change detected past the bounds asks no least change.</summary>
+        /// <summary>
+        /// A detection kind chosen (raisings' or lowerings'): that side's least change (with its units), change back tolerance
+        /// and additional limit are shown; with none chosen they stay hidden, as the designer has them.
+        /// </summary>
         private void lookUpEditType_EditValueChanged(object sender, EventArgs e)
         {
-            bool raising = sender == lookUpEditTypeRaising;
-            bool byBounds = (raising ? lookUpEditTypeRaising : lookUpEditTypelowering).EditValue is ChangesDetectionType type && type == ChangesDetectionType.WithMaxMinvalues;
-            (raising ? spinEditRaisingLimitDO : spinEditDownLimitDO).Enabled = !byBounds;
+            if (sender == lookUpEditTypeRaising)
+                labelControl1.Visible = spinEditRaisingLimitDO.Visible = labelControl2.Visible = panelControl8.Visible = panelControl6.Visible = lookUpEditTypeRaising.EditValue is ChangesDetectionType;
+            else
+                labelControl29.Visible = spinEditDownLimitDO.Visible = labelControl28.Visible = panelControl9.Visible = panelControl10.Visible = lookUpEditTypelowering.EditValue is ChangesDetectionType;
         }
 
         /// <summary>The raisings' change back: its time is asked only while a sign is chosen for it.</summary>
