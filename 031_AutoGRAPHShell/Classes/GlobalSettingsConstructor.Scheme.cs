@@ -58,16 +58,16 @@ namespace AutoGRAPHShell.Classes
             // The main image selector makes its images (which the element selectors' trees show) from its class settings,
             // none before them, ahead of any module's panels, as the options window has it do when those settings change;
             // the device data handler then its status images (of the device images' sizes), which its designer's wizards list.
-            foreach (var imageSelector in new[] { newGlobalSettings.mainImageSelectorModule, newGlobalSettings.deviceDataHandlerModule })
+            foreach (var imageModule in new[] { newGlobalSettings.mainImageSelectorModule, newGlobalSettings.deviceDataHandlerModule })
             try
             {
-                imageSelector?.Module.FireChanges(imageSelector.ShellProvider as AGInterfaces.IAutoGRAPHShell, SettingsType.Common, ElementType.Options,
+                imageModule?.Module.FireChanges(imageModule.ShellProvider as AGInterfaces.IAutoGRAPHShell, SettingsType.Common, ElementType.Options,
                     new PrevSettingsDelegates((type, element, guid, inheritType) => null), Guid.Empty);
             }
             catch (Exception ex)
             {
-                GlobalSettings.LogFatal("FireChanges", ex, imageSelector);
-                AddException(exceptions, imageSelector, ex.Message);
+                GlobalSettings.LogFatal("FireChanges", ex, imageModule);
+                AddException(exceptions, imageModule, ex.Message);
             }
 
             foreach (var pair in loaded)
