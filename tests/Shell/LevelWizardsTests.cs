@@ -46,7 +46,7 @@ namespace Tests.Shell
 
         /// <summary>
         /// A fuel level added under its group shows the level wizard and the level's main settings page; the sensor it is read
-        /// from is picked, its divisor and the page's summing and noise reduction set: after OK and after save and open they are
+        /// from is picked, its divisor and the page's noise reduction set: after OK and after save and open they are
         /// the level's settings and main settings.
         /// </summary>
         [Fact]
