@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Linq;
+using System.Threading;
 using AGInterfaces;
 using AutoGRAPHShell.UI.Modules.DataViewer;
 using ModComSettings = AutoGRAPHShell.Modules.DataViewer.ModComSettings;
@@ -74,6 +75,9 @@ namespace Tests.Shell
             selector.Setup(s => s.GetDataArrays(It.IsAny<DataArrays>())).Returns<DataArrays>(HandTrip);
             var panel = Assert.IsType<DataViewerPanel>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider).GetMyPanels()));
             Assert.IsAssignableFrom<DevExpress.XtraBars.Docking.DockPanel>(panel.Parent);
+            Assert.NotEqual(IntPtr.Zero, panel.Handle); // shown
+            // the shell calls on the window's thread, to which the module's loads report, as in the program (one load at a time)
+            SynchronizationContext.SetSynchronizationContext(new ControlSynchronizationContext(panel));
 
             // the shell tells the module its sources are in place, then the selector hands over its trip
             added.Module.FireChanges(added.ShellProvider, SettingsType.Filter, ElementType.CommonSetts, null, Guid.Empty);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using AGInterfaces;
 using AutoGRAPHShell;
@@ -29,10 +30,14 @@ namespace Tests.Shell
             {
                 SchemeStore = new SchemeStore { Modules = new[] { new CustomStoreModule { ClassName = info.TypeFullName, ModuleName = "Player", ModuleGuid = Guid.NewGuid() } } },
             });
+            State("AppSettings", settings); // the program's scheme (its panels paint their borders from it)
             var player = settings.installedModules.Single(m => m.Name == "Player");
             var panel = Assert.IsType<AutoGRAPHShell.UI.Modules.ViewersPlayer.ViewersPlayerPanel>(
                 Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)player.ShellProvider).GetMyPanels()));
             Assert.Same(window, Assert.IsAssignableFrom<DevExpress.XtraBars.Docking.DockPanel>(panel.Parent).DockManager.Form);
+            Assert.NotEqual(IntPtr.Zero, panel.Handle); // shown
+            // the click comes on the window's thread, to which the player's worker reports each step and its end, as in the program
+            SynchronizationContext.SetSynchronizationContext(new ControlSynchronizationContext(panel));
 
             var start = new DateTime(2026, 1, 1, 10, 0, 0, DateTimeKind.Utc);
             Invoke(panel, "SetTripZones", new Dictionary<Guid, ReportTimeSpanAndZone>
@@ -44,21 +49,16 @@ namespace Tests.Shell
             var changed = panel.GetType().GetField("PositionChanged", BindingFlags.Instance | BindingFlags.NonPublic);
             var module = (Action<AGInterfaces.UI.IAutoGRAPHShell, TimeSpan, Guid, bool, bool, Tuple<Guid, ReportTimeSpanAndType>>)changed.GetValue(panel);
             changed.SetValue(panel, new Action<AGInterfaces.UI.IAutoGRAPHShell, TimeSpan, Guid, bool, bool, Tuple<Guid, ReportTimeSpanAndType>>(
-                (shell, position, guid, trips, playing, skipped) => { lock (told) told.Add(position); module(shell, position, guid, trips, playing, skipped); }));
-            object worker = Field<object>(panel, "playbackWorker");
-            Func<bool> busy = () => (bool)worker.GetType().GetProperty("IsBusy").GetValue(worker);
+                (shell, position, guid, trips, playing, skipped) => { told.Add(position); module(shell, position, guid, trips, playing, skipped); }));
+            var worker = Field<AGInterfaces.UI.BackgroundWorkerWithToken>(panel, "playbackWorker");
 
             Invoke(panel, "buttonPlay_Click", Field<DevExpress.XtraEditors.SimpleButton>(panel, "buttonPlay"), EventArgs.Empty); // its click
-            for (var wait = DateTime.Now.AddSeconds(5); told.Count < 3 && DateTime.Now < wait;)
-                Application.DoEvents();
+            Assert.True(Pump(() => told.Count >= 3));
             Invoke(panel, "StopPlayback");
-            for (var wait = DateTime.Now.AddSeconds(10); (busy() || Field<bool>(panel, "isPlaying")) && DateTime.Now < wait;)
-                Application.DoEvents(); // the worker's last step and its end are handled on this thread
+            Assert.True(Pump(() => !worker.IsBusy)); // the worker's last step and its end are handled on this thread
 
-            Assert.False(busy());
             Assert.False(Field<bool>(panel, "isPlaying"));
-            TimeSpan[] steps;
-            lock (told) steps = told.ToArray(); // a step told late (off this thread) doesn't move under the checks
+            TimeSpan[] steps = told.ToArray();
             Assert.True(steps.Length >= 3);
             Assert.True(steps[0] > TimeSpan.Zero && steps.Last() < TimeSpan.FromHours(1));
             Assert.Equal(steps.OrderBy(p => p), steps);
