@@ -45,24 +45,54 @@ namespace Tests.Shell
         }
 
         /// <summary>
+        /// A consumption counted by tank offers the device's tanks (the expressions added under the designer's tanks group) on
+        /// its first page: the one picked is the consumption's tank after OK and after save and open.
+        /// </summary>
+        [Fact]
+        public void ConsumptionByTankOffersTheDevicesTanksAndKeepsTheOnePicked()
+        {
+            Guid tank = Guid.Empty;
+            InDesigner(designer =>
+            {
+                Added<TankUC>(designer, ParamGroupType.Tanks);
+                tank = LastExpression(designer).ParamGuid;
+                Added<ConsumptionUC>(designer, ParamGroupType.Consumption);
+                var page = Assert.IsType<ConsumptionMainSettingsUC>(Assert.Single(Field<DevExpress.XtraEditors.PanelControl>(designer, "editPanel").Controls.Cast<System.Windows.Forms.Control>()));
+                Field<DevExpress.XtraEditors.CheckEdit>(page, "rbtnConsumptionByTank").Checked = true;
+                var tanks = Field<DevExpress.XtraEditors.LookUpEdit>(page, "lupTanks");
+                Assert.Equal(new[] { tank }, ((System.Collections.IEnumerable)tanks.Properties.DataSource).Cast<DesignerParamExpression>().Select(t => t.ParamGuid));
+                tanks.EditValue = tank;
+            }, stored =>
+            {
+                var main = Assert.IsType<ConsumptionMainSettings>(Assert.Single(stored.designerParamsList.OfType<DesignerParamExpression>(), p => p.ParamGroupType == ParamGroupType.Consumption).MainSettings);
+                Assert.Equal(ConsumptionType.ByTank, main.ConsumptionType);
+                Assert.Equal(tank, main.ParamOfConsumptionByTank);
+            });
+        }
+
+        /// <summary>
         /// A fuel level added under its group shows the level wizard and the level's main settings page; the sensor it is read
-        /// from is picked, its divisor and the page's noise reduction set: after OK and after save and open they are
-        /// the level's settings and main settings.
+        /// from is picked, its divisor and the page's noise reduction and filter (checked in its drop-down) set: shown again
+        /// after the focus left it, after OK and after save and open they are the level's settings and main settings.
         /// </summary>
         [Fact]
         public void FuelLevelAddedInTheDesignerKeepsItsSourceAndMainSettingsAfterOKAndAfterTheSchemeIsSavedAndOpened()
         {
-            Guid sensor = Guid.Empty;
+            Guid sensor = Guid.Empty, filter = Guid.Empty;
             InDesigner(designer =>
             {
                 Added<SensorUC>(designer, ParamGroupType.Sensor);
                 sensor = LastExpression(designer).ParamGuid;
+                Add(designer, ParamGroupType.FilterSettingsGroup);
+                filter = LastExpression(designer).ParamGuid;
                 var level = Added<LevelUC>(designer, ParamGroupType.FuelLevel);
                 Picked(level, sensor);
                 Field<DevExpress.XtraEditors.SpinEdit>(level, "numSred").EditValue = 4m;
                 var page = Assert.IsType<LevelMainSettingsUC>(Assert.Single(Field<DevExpress.XtraEditors.PanelControl>(designer, "editPanel").Controls.Cast<System.Windows.Forms.Control>()));
                 Field<DevExpress.XtraEditors.CheckEdit>(page, "chkReduceNoise").Checked = true;
                 Field<DevExpress.XtraEditors.SpinEdit>(page, "extNoiseReduceTime").EditValue = 7m;
+                CheckedFirstFilter(page, "extEmbeddedFilters");
+                ShownAgain(designer, sensor);
             }, stored =>
             {
                 var level = Assert.Single(stored.designerParamsList.OfType<DesignerParamExpression>(), p => p.ParamGroupType == ParamGroupType.FuelLevel);
@@ -72,26 +102,32 @@ namespace Tests.Shell
                 var main = Assert.IsType<LevelMainSettings>(level.MainSettings);
                 Assert.True(main.ReduceNoise);
                 Assert.Equal(7m, main.NoiseTolerance);
+                Assert.Equal(new[] { filter }, main.FiltrationExpressionGuidList);
             });
         }
 
         /// <summary>
         /// The final parameters' part of the common group shows its wizard, which lists the handler's status images (made when the
-        /// scheme opens), and a temperature's main settings page (the same images) keeps its diagram's limit: after OK and after
-        /// save and open both are the device's.
+        /// scheme opens), and a temperature's main settings page (the same images) keeps its diagram's limit and its filter: shown
+        /// again after the focus left it, after OK and after save and open both are the device's.
         /// </summary>
         [Fact]
         public void FinalParamsAndTemperaturePagesShowTheStatusImagesAndKeepTheirSettingsAfterOKAndAfterTheSchemeIsSavedAndOpened()
         {
+            Guid filter = Guid.Empty;
             InDesigner(designer =>
             {
                 Assert.NotNull(DesignerPanel.SmallImages);
                 var final = Assert.IsType<FinalParamsUC>(RunWizard(designer, CommonChildType.FinalParams));
                 Field<DevExpress.XtraEditors.CheckEdit>(final, "oldDataCheckEdit").Checked = true;
                 Field<DevExpress.XtraEditors.SpinEdit>(final, "oldDataLifetimeEdit").EditValue = 30m;
+                Add(designer, ParamGroupType.FilterSettingsGroup);
+                filter = LastExpression(designer).ParamGuid;
                 Add(designer, ParamGroupType.Temperature);
                 var page = Assert.IsType<TemperatureMainSettingsUC>(Assert.Single(Field<DevExpress.XtraEditors.PanelControl>(designer, "editPanel").Controls.Cast<System.Windows.Forms.Control>()));
                 Field<DevExpress.XtraEditors.SpinEdit>(page, "upperCriticalLimitEdit").EditValue = 90m;
+                CheckedFirstFilter(page, "filtrationParamsEdit");
+                ShownAgain(designer, filter);
             }, stored =>
             {
                 var final = Assert.IsType<FinalParamsSettings>(stored.designerParamsList.GetCommonExpressionByChildType(CommonChildType.FinalParams).Settings);
@@ -99,6 +135,7 @@ namespace Tests.Shell
                 Assert.Equal(30, final.OldDataTimeLimit);
                 var temperature = Assert.Single(stored.designerParamsList.OfType<DesignerParamExpression>(), p => p.ParamGroupType == ParamGroupType.Temperature);
                 Assert.Equal(90m, Assert.IsType<TemperatureMainSettings>(temperature.MainSettings).UpperCriticalLimit);
+                Assert.Equal(new[] { filter }, Assert.IsType<TemperatureMainSettings>(temperature.MainSettings).FiltrationExpressionGuidList);
             });
         }
 
@@ -136,6 +173,25 @@ namespace Tests.Shell
         private static DesignerParamExpression LastExpression(DesignerPanel designer)
         {
             return Field<System.Collections.Generic.List<DesignerParam>>(designer, "designerParams").OfType<DesignerParamExpression>().Last();
+        }
+
+        /// <summary>Checks the first filter in the page's drop-down, as a click in its list does.</summary>
+        private static void CheckedFirstFilter(BasicMainSettingsUC page, string combo)
+        {
+            var filters = Field<DevExpress.XtraEditors.CheckedComboBoxEdit>(page, combo);
+            filters.ShowPopup();
+            Tests.PhotoViewer.PhotoHost.Find<DevExpress.XtraEditors.CheckedListBoxControl>(((DevExpress.Utils.Win.IPopupControl)filters).PopupWindow).Single().SetItemChecked(0, true);
+            System.Windows.Forms.Application.DoEvents();
+            filters.ClosePopup();
+        }
+
+        /// <summary>Focuses another parameter and the one left again, so its page is shown again from what was kept.</summary>
+        private static void ShownAgain(DesignerPanel designer, Guid other)
+        {
+            var tree = Field<DevExpress.XtraTreeList.TreeList>(designer, "paramTree");
+            var left = tree.FocusedNode;
+            tree.FocusedNode = tree.FindNodeByKeyID(other);
+            tree.FocusedNode = left;
         }
 
         /// <summary>Picks the expression in the wizard's drop-down tree and closes it, as a click and the drop-down's close do.</summary>

@@ -1,7 +1,7 @@
-// Stand-in for DevExpress.XtraEditors.CheckedComboBoxEdit: lists the data source's values with check boxes in
-// its drop-down; the value is the checked values joined with the separator ("1, 3").
+// Stand-in for DevExpress.XtraEditors.CheckedComboBoxEdit: lists its items (Properties' items, else the data source's
+// values) with check boxes in its drop-down; the value is the checked values joined with the separator ("1, 3"). The
+// items' CheckState, the drop-down's checks and the value are one set of checks, as in the real editor.
 using System;
-using System.Collections;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils.Win;
@@ -47,6 +47,14 @@ namespace DevExpress.XtraEditors
             return EditValue;
         }
 
+        protected override void OnEditValueChanged()
+        {
+            var tokens = CheckedTokens();
+            foreach (var item in Properties.GetItems())
+                item.CheckState = tokens.Contains(Convert.ToString(item.Value)) ? CheckState.Checked : CheckState.Unchecked;
+            base.OnEditValueChanged();
+        }
+
         protected override void RefreshDisplay()
         {
             base.RefreshDisplay();
@@ -69,7 +77,7 @@ namespace DevExpress.XtraEditors
             {
                 if (list.Filling)
                     return;
-                var values = list.Items.Cast<object>().Where((item, i) => list.GetItemChecked(i)).Select(item => Convert.ToString(item));
+                var values = list.Items.Where((item, i) => list.GetItemChecked(i)).Select(item => Convert.ToString(item.Value));
                 EditValue = string.Join(Properties.SeparatorChar + " ", values);
             };
         }
@@ -79,13 +87,9 @@ namespace DevExpress.XtraEditors
             list.Filling = true;
             try
             {
-                var tokens = CheckedTokens();
                 list.Items.Clear();
-                var source = Properties.DataSource as IEnumerable;
-                if (source == null)
-                    return;
-                foreach (var item in source)
-                    list.Items.Add(item, tokens.Contains(Convert.ToString(item)));
+                foreach (var item in Properties.GetItems())
+                    list.Items.Add(item, item.CheckState);
                 list.Height = Math.Min(list.Items.Count, Properties.DropDownRows) * list.ItemHeight + 4;
             }
             finally

@@ -3,7 +3,14 @@ namespace DevExpress.XtraEditors.Repository
 {
     public class RepositoryItemCheckedComboBoxEdit : RepositoryItemPopupBase
     {
-        public object DataSource { get; set; }
+        private object dataSource;
+
+        /// <summary>The values listed; setting it makes the items again from it.</summary>
+        public object DataSource
+        {
+            get { return dataSource; }
+            set { dataSource = value; Items.Clear(); }
+        }
         public int DropDownRows { get; set; } = 7;
         public bool SelectAllItemVisible { get; set; } = true;
         /// <summary>How small the drop-down may get, and whether the user may size it.</summary>

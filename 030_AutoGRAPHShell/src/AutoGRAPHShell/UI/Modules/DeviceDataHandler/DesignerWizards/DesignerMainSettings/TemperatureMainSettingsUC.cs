@@ -678,14 +678,14 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards.DesignerMa
             {
                 var selItem = ParamsList.GetLevelsFiltrationDS(baseShellProvider, null).OfType<DesignerParamExpression>().FirstOrDefault(e => e.ParamGuid == filtrationGuid);
                 if (selItem != null)
-                    FiltrationExpressionsGuids += selItem.ParamGuid + ";";
+                    FiltrationExpressionsGuids += selItem.ParamGuid + ",";
             }
 
             foreach (var filtrationField in Settings.FiltrationBaseParamFieldList)
             {
                 var selItem = ParamsList.GetLevelsFiltrationDS(baseShellProvider, null).OfType<DesignerParamExpression>().FirstOrDefault(e => e.ParamField == filtrationField);
                 if (selItem != null)
-                    FiltrationExpressionsGuids += selItem.ParamGuid + ";";
+                    FiltrationExpressionsGuids += selItem.ParamGuid + ",";
             }
             filtrationParamsEdit.SetEditValue(FiltrationExpressionsGuids);
 

@@ -39,7 +39,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards.DesignerMa
     {
       InitializeComponent();
 
-      tankList = ParamsList.GetExpressionListByType(ParamGroupType.Tank);
+      tankList = ParamsList.GetExpressionListByType(ParamGroupType.Tanks);
 
       lupBaseParamField.Properties.DataSource = Extenders.GetCanConsumptionDS(ParamsList, _baseShellProvider, null);
       lupTanks.Properties.DataSource = tankList;

@@ -149,14 +149,14 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards.DesignerMa
             {
                 var param = Extenders.GetLevelsFiltrationDS(this.ParamsList, this.baseShellProvider, null).OfType<DesignerParamExpression>().FirstOrDefault(par => par.ParamGuid == item);
                 if (param != null)
-                    embeddedFilters += param.ParamGuid + ";";
+                    embeddedFilters += param.ParamGuid + ",";
             }
             foreach (var item in settings1.FiltrationBaseParamFieldList)
             {
                 var param =
                     Extenders.GetLevelsFiltrationDS(this.ParamsList, this.baseShellProvider, null).OfType<DesignerParamExpression>().FirstOrDefault(par => par.ParamField == item);
                 if (param != null)
-                    embeddedFilters += param.ParamGuid + ";";
+                    embeddedFilters += param.ParamGuid + ",";
             }
             this.extEmbeddedFilters.SetEditValue(embeddedFilters);
 
