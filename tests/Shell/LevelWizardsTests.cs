@@ -73,7 +73,8 @@ namespace Tests.Shell
         /// <summary>
         /// A fuel level added under its group shows the level wizard and the level's main settings page; the sensor it is read
         /// from is picked, its divisor and the page's noise reduction and filter (checked in its drop-down) set: shown again
-        /// after the focus left it, after OK and after save and open they are the level's settings and main settings.
+        /// after the focus left it (the page at its height, the wizard below it inside the sheet), after OK and after save
+        /// and open they are the level's settings and main settings.
         /// </summary>
         [Fact]
         public void FuelLevelAddedInTheDesignerKeepsItsSourceAndMainSettingsAfterOKAndAfterTheSchemeIsSavedAndOpened()
@@ -93,6 +94,10 @@ namespace Tests.Shell
                 Field<DevExpress.XtraEditors.SpinEdit>(page, "extNoiseReduceTime").EditValue = 7m;
                 CheckedFirstFilter(page, "extEmbeddedFilters");
                 ShownAgain(designer, sensor);
+                var head = Field<DevExpress.XtraEditors.PanelControl>(designer, "editPanel");
+                var wizard = Field<DevExpress.XtraEditors.XtraScrollableControl>(designer, "scrollHost");
+                Assert.Equal(new LevelMainSettingsUC().Height + 3, head.Height);
+                Assert.True(wizard.Top >= head.Bottom && wizard.Right <= wizard.Parent.ClientSize.Width);
             }, stored =>
             {
                 var level = Assert.Single(stored.designerParamsList.OfType<DesignerParamExpression>(), p => p.ParamGroupType == ParamGroupType.FuelLevel);

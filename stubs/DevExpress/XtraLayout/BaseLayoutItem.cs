@@ -25,8 +25,20 @@ namespace DevExpress.XtraLayout
         public bool ShowInCustomizationForm { get; set; } = true;
         public bool TextVisible { get; set; } = true;
         public Size TextSize { get; set; }
-        public Size MinSize { get; set; }
-        public Size MaxSize { get; set; }
+        private Size minSize, maxSize;
+
+        /// <summary>The least and greatest size; setting either arranges the layout again.</summary>
+        public Size MinSize
+        {
+            get => minSize;
+            set { minSize = value; Owner?.ArrangeItems(); }
+        }
+
+        public Size MaxSize
+        {
+            get => maxSize;
+            set { maxSize = value; Owner?.ArrangeItems(); }
+        }
         public SizeConstraintsType SizeConstraintsType { get; set; }
         public Padding Padding { get; set; } = new Padding(2);
         /// <summary>Space kept around the item outside its border.</summary>

@@ -19,7 +19,8 @@ namespace DevExpress.XtraLayout
     /// <summary>
     /// Plain layout control: each item of Root sits at its own Location/Size; an item's control is
     /// placed in the item's bounds right of its caption (drawn here, as are label items' texts).
-    /// Rows whose items are all hidden are closed up. New items added with AddItem go below the
+    /// Rows whose items are all hidden are closed up; an item held at one height (MinSize and MaxSize alike) takes it and
+    /// moves the items below; a layout wider than the control is narrowed to it (a taller one scrolls). New items added with AddItem go below the
     /// last one. The layout (bounds, texts, visibility, caption looks) is saved to and restored from
     /// XML; items holding a control are matched by the control's name.
     /// </summary>
@@ -46,6 +47,7 @@ namespace DevExpress.XtraLayout
         public LayoutControl()
         {
             HiddenItems.Owner = this;
+            AutoScroll = true;
             Root = new LayoutControlGroup { Name = "Root" };
         }
 
@@ -65,7 +67,7 @@ namespace DevExpress.XtraLayout
         {
             get
             {
-                var shown = ShownBounds().Values.ToList();
+                var shown = ShownBounds(false).Values.ToList();
                 return shown.Count == 0 ? Size.Empty : new Size(shown.Max(b => b.Right), shown.Max(b => b.Bottom));
             }
         }
@@ -428,7 +430,7 @@ namespace DevExpress.XtraLayout
         }
 
         /// <summary>Bounds of each shown item after rows whose items are all hidden are closed up.</summary>
-        private Dictionary<BaseLayoutItem, Rectangle> ShownBounds()
+        private Dictionary<BaseLayoutItem, Rectangle> ShownBounds(bool fitWidth = true)
         {
             var result = new Dictionary<BaseLayoutItem, Rectangle>();
             if (root == null)
@@ -447,7 +449,35 @@ namespace DevExpress.XtraLayout
                 int shift = hiddenRows.Where(r => r.Top < item.Location.Y).Sum(r => r.Height);
                 result[item] = new Rectangle(item.Location.X, item.Location.Y - shift, item.Width, item.Height);
             }
+            // An item held at one height (its least and greatest alike) takes it; the items below it move with it.
+            foreach (var item in result.Keys.ToList())
+            {
+                var r = result[item];
+                int delta = item.MinSize.Height - r.Height;
+                if (item.SizeConstraintsType != SizeConstraintsType.Custom || item.MinSize.Height <= 0 || item.MinSize.Height != item.MaxSize.Height || delta == 0)
+                    continue;
+                foreach (var below in result.Keys.Where(i => i != item && result[i].Top >= r.Bottom).ToList())
+                    result[below] = new Rectangle(result[below].X, result[below].Y + delta, result[below].Width, result[below].Height);
+                result[item] = new Rectangle(r.X, r.Y, r.Width, item.MinSize.Height);
+            }
+            // A layout wider than the control is narrowed to it, each item in proportion; what is taller scrolls.
+            int right = result.Count == 0 ? 0 : result.Values.Max(b => b.Right), width = ClientSize.Width;
+            if (result.Count > 0 && result.Values.Max(b => b.Bottom) > ClientSize.Height)
+                width -= SystemInformation.VerticalScrollBarWidth; // room for the scroll bar
+            if (fitWidth && width > 0 && right > width)
+                foreach (var item in result.Keys.ToList())
+                {
+                    var r = result[item];
+                    int left = r.Left * width / right;
+                    result[item] = new Rectangle(left, r.Top, r.Right * width / right - left, r.Height);
+                }
             return result;
+        }
+
+        protected override void OnClientSizeChanged(EventArgs e)
+        {
+            base.OnClientSizeChanged(e);
+            ArrangeItems();
         }
 
         /// <summary>A group of the layout is about to be folded or unfolded (its Expanded still tells the old state).</summary>
@@ -492,6 +522,7 @@ namespace DevExpress.XtraLayout
                 }
                 int textWidth = item.TextVisible && !(item is SimpleLabelItem) ? item.TextSize.Width + 5 : 0;
                 var p = item.Padding;
+                bounds.Offset(AutoScrollPosition);
                 control.Bounds = new Rectangle(bounds.X + p.Left + textWidth, bounds.Y + p.Top,
                     Math.Max(1, bounds.Width - p.Left - p.Right - textWidth), Math.Max(1, bounds.Height - p.Top - p.Bottom));
                 control.Visible = !(item is SimpleLabelItem);
