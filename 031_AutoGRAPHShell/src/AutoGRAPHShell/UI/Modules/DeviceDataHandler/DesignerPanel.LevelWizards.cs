@@ -53,11 +53,11 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
             editPanel.Visible = page != null;
             if (page == null)
                 return;
-            colorItem.MinSize = new System.Drawing.Size(colorItem.MinSize.Width, page.Height + 3); // the page's own height, before it fills the panel
-            colorItem.MaxSize = new System.Drawing.Size(colorItem.MaxSize.Width, page.Height + 3);
-            page.Dock = DockStyle.Fill;
+            page.Dock = DockStyle.Top; // its width the panel's, its height its own (the level page changes it)
             editPanel.Controls.Add(page);
             page.RestoreSettings(expression.MainSettings);
+            colorItem.MinSize = new System.Drawing.Size(colorItem.MinSize.Width, page.Height + 3);
+            colorItem.MaxSize = new System.Drawing.Size(colorItem.MaxSize.Width, page.Height + 3);
         }
     }
 }
