@@ -53,7 +53,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
             editPanel.Visible = page != null;
             if (page == null)
                 return;
-            page.Dock = DockStyle.Fill;
+            page.Dock = DockStyle.Top; // its width the panel's, its height its own (the level page changes it)
             editPanel.Controls.Add(page);
             page.RestoreSettings(expression.MainSettings);
             colorItem.MinSize = new System.Drawing.Size(colorItem.MinSize.Width, page.Height + 3);
