@@ -55,6 +55,9 @@ namespace AutoGRAPHShell.Modules.DeviceDataHandler
         /// <summary>What a drop-down list of expressions shows for this one: its description.</summary>
         public string DisplayMember => ParamDescription;
 
+        /// <summary>The same, under the name the level page's filter list shows.</summary>
+        public string ParamLabel => ParamDescription;
+
         public DesignerParamExpression()
         {
         }
