@@ -262,4 +262,52 @@ internal partial class ChatFileExport
     {
         AddObject(geoObject, name, style, true);
     }
+    // The viewer's context menu sets these on the edited shape (its state fills the editors with them).
+    /// <summary>The selected circles get the radius (metres).</summary>
+    internal void SetCircleRadius(int radius)
+    {
+        if (Engine != null && Engine.ApplyCircleRadius(Features2, radius, ContextId))
+            Features?.Invoke();
+    }
+
+    /// <summary>The selected lines get the width (Exterior).</summary>
+    internal void SetPolylineExterior(int exterior)
+    {
+        if (Engine != null && Engine.ApplyPolylineChange(Features2, exterior, ContextId))
+            Features?.Invoke();
+    }
+
+    /// <summary>The edited point, or the one vertex framed on the edited shape, moves to the place.</summary>
+    internal void MoveReferencePoint(GeoClasses.PointDouble place)
+    {
+        int index = Engine != null ? Engine.GetSingleItemIndex() : -1;
+        RouteSegment vertex = Engine?.activeSketch?.Segments.Length == 1 ? Engine.activeSketch.Segments[0] : null;
+        if (index == -1 || (vertex == null && !(Engine.SelectedGeoObject is KMLPoint)) || !Engine.MovePoint(vertex, place))
+            return;
+        Features2[index] = Overlay.Create(Engine.SelectedGeoObject, Engine.SelectedStyle, new SequenceNumber(ContextId));
+        Features?.Invoke();
+    }
+
+    /// <summary>The edited shape turns by the angle (degrees, clockwise on screen) about its middle as shown.</summary>
+    internal void RotateSelected(MapViewport viewport, double degrees)
+    {
+        int index = Engine != null ? Engine.GetSingleItemIndex() : -1;
+        KMLMultipointObject shape = index == -1 ? null : Engine.SelectedGeoObject as KMLMultipointObject;
+        if (shape == null || shape.Points.Count == 0)
+            return;
+        object layerData = viewport.GetLayerData();
+        List<KMLSinglePoint> all = shape.Points.Concat((shape as KMLPolygon)?.Holes?.SelectMany(hole => hole) ?? Enumerable.Empty<KMLSinglePoint>()).ToList();
+        GeoClasses.PointDouble[] screen = all.Select(point => { GeoClasses.PointDouble p = new GeoClasses.PointDouble(); viewport.DrawPoint(point.Lat, point.Lng, p, layerData); return p; }).ToArray();
+        double cx = screen.Average(p => p.Longitude), cy = screen.Average(p => p.Latitude);
+        double cos = Math.Cos(degrees * Math.PI / 180.0), sin = Math.Sin(degrees * Math.PI / 180.0);
+        for (int i = 0; i < all.Count; i++)
+        {
+            double dx = screen[i].Longitude - cx, dy = screen[i].Latitude - cy;
+            viewport.DrawRoutePoint(cx + dx * cos - dy * sin, cy + dx * sin + dy * cos, screen[i], layerData);
+            all[i].Lat = screen[i].Latitude;
+            all[i].Lng = screen[i].Longitude;
+        }
+        Features2[index] = Overlay.Create(Engine.SelectedGeoObject, Engine.SelectedStyle, new SequenceNumber(ContextId));
+        Features?.Invoke();
+    }
 }

@@ -302,7 +302,7 @@ namespace JallaDex.UI
 			tileSizeItem.EditWidth = 85;
 			tileSizeItem.Id = 31;
 			tileSizeItem.Name = ResourceStringTable.GetString(12714);
-			tileSizeItem.EditValueChanged += new System.EventHandler(TileSettingsChanged);
+			tileSizeItem.EditValueChanged += new System.EventHandler(CoordinateItem_EditValueChanged);
 			tileSizeSpin.AutoHeight = false;
 			tileSizeSpin.IsFloatValue = false;
 			tileSizeSpin.Mask.EditMask = ResourceStringTable.GetString(13859);
@@ -314,7 +314,7 @@ namespace JallaDex.UI
 			tileOffsetItem.EditValue = 0D;
 			tileOffsetItem.Id = 32;
 			tileOffsetItem.Name = ResourceStringTable.GetString(13059);
-			tileOffsetItem.EditValueChanged += new System.EventHandler(TileSettingsChanged);
+			tileOffsetItem.EditValueChanged += new System.EventHandler(CoordinateItem_EditValueChanged);
 			tileOffsetSpin.AutoHeight = false;
 			tileOffsetSpin.Mask.EditMask = ResourceStringTable.GetString(12786);
 			tileOffsetSpin.MaxValue = new decimal(new int[] { 59999999, 0, 0, 393216 });
@@ -327,7 +327,7 @@ namespace JallaDex.UI
 			lineWidthItem.EditValue = 0D;
 			lineWidthItem.Id = 34;
 			lineWidthItem.Name = ResourceStringTable.GetString(12731);
-			lineWidthItem.EditValueChanged += new System.EventHandler(TileSettingsChanged);
+			lineWidthItem.EditValueChanged += new System.EventHandler(CoordinateItem_EditValueChanged);
 			lineWidthSpin.AutoHeight = false;
 			lineWidthSpin.IsFloatValue = false;
 			lineWidthSpin.Mask.EditMask = ResourceStringTable.GetString(13859);
@@ -339,7 +339,7 @@ namespace JallaDex.UI
 			lineColorItem.EditValue = 0D;
 			lineColorItem.Id = 35;
 			lineColorItem.Name = ResourceStringTable.GetString(12770);
-			lineColorItem.EditValueChanged += new System.EventHandler(TileSettingsChanged);
+			lineColorItem.EditValueChanged += new System.EventHandler(CoordinateItem_EditValueChanged);
 			lineColorSpin.AutoHeight = false;
 			lineColorSpin.Mask.EditMask = ResourceStringTable.GetString(12786);
 			lineColorSpin.MaxValue = new decimal(new int[] { 59999999, 0, 0, 393216 });
@@ -357,7 +357,7 @@ namespace JallaDex.UI
 			zoomItem.EditWidth = 85;
 			zoomItem.Id = 37;
 			zoomItem.Name = ResourceStringTable.GetString(13155);
-			zoomItem.EditValueChanged += new System.EventHandler(ZoomItemChanged);
+			zoomItem.EditValueChanged += new System.EventHandler(ZoomItem_EditValueChanged);
 			zoomSpin.AutoHeight = false;
 			zoomSpin.IsFloatValue = false;
 			zoomSpin.Mask.EditMask = ResourceStringTable.GetString(13859);
@@ -389,7 +389,7 @@ namespace JallaDex.UI
 			mapTypeItem.EditWidth = 85;
 			mapTypeItem.Id = 42;
 			mapTypeItem.Name = ResourceStringTable.GetString(14174);
-			mapTypeItem.EditValueChanged += new System.EventHandler(MapTypeItemChanged);
+			mapTypeItem.EditValueChanged += new System.EventHandler(MapTypeItem_EditValueChanged);
 			mapTypeSpin.AutoHeight = false;
 			mapTypeSpin.IsFloatValue = false;
 			mapTypeSpin.Mask.EditMask = ResourceStringTable.GetString(13859);

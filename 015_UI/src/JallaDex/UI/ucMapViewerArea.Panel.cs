@@ -35,15 +35,19 @@ namespace JallaDex.UI
         /// <summary>Shows a text (a found address) as a hint over the middle of the map.</summary>
         internal void PrintTextInfoAtLayerMap(string text, string title) => ShowToolTip(null, text, title, Width / 2f, Height / 2f);
 
-        /// <summary>Prints the map picture as shown, fitted to the page.</summary>
-        internal void PrintMap()
+        /// <summary>Prints the map picture as shown, fitted to the page (or shows the page first).</summary>
+        internal void PrintMap(bool preview = false)
         {
             using (Bitmap picture = new Bitmap(System.Math.Max(1, Width), System.Math.Max(1, Height)))
             using (PrintDocument document = new PrintDocument())
             {
                 DrawToBitmap(picture, new Rectangle(0, 0, picture.Width, picture.Height));
                 document.PrintPage += (sender, e) => e.Graphics.DrawImage(picture, e.MarginBounds);
-                document.Print();
+                if (!preview)
+                    document.Print();
+                else
+                    using (System.Windows.Forms.PrintPreviewDialog dialog = new System.Windows.Forms.PrintPreviewDialog { Document = document })
+                        dialog.ShowDialog(this);
             }
         }
     }
