@@ -7,8 +7,9 @@ namespace AGInterfaces
     {
         Group,
         Element,
-        Device,
-        Parameter,
+        // The shell makes elements as Element; the element selector, the elements window and the modules read them as Device.
+        Device = Element,
+        Parameter = 3,
         GROUP,
         Standard,
         Individual,

@@ -51,16 +51,19 @@ namespace AutoGRAPHShell.UI.Classes
             return elements != null && elements.ElementGuids.TryGetValue(id, out info) ? info.SerialNo : null;
         }
 
+        /// <summary>The scheme's properties registry, as a module of the scheme reaches it.</summary>
+        private AGInterfaces.ModuleProviders.IPropertiesRegistryProvider SchemeRegistry => ((AGInterfaces.IAutoGRAPHShell)installedModules.First().ShellProvider).PropertiesRegistry;
+
         /// <summary>Fills the values of the element's registry properties as they were at dateTime.</summary>
         public void GetProps(ElementType element, Guid guid, bool inherited, RegistryProperty[] properties, DateTime dateTime)
         {
-            new ShellProvider().PropertiesRegistry.GetProps(element, guid, inherited, properties, dateTime);
+            SchemeRegistry.GetProps(element, guid, inherited, properties, dateTime);
         }
 
         /// <summary>Fills the element's registry properties with their value tables.</summary>
         public void GetPropsTable(ElementType element, Guid guid, bool inherited, RegistryProperty[] properties, bool withTables)
         {
-            new ShellProvider().PropertiesRegistry.GetPropsTable(element, guid, inherited, properties, withTables);
+            SchemeRegistry.GetPropsTable(element, guid, inherited, properties, withTables);
         }
 
         /// <summary>The numbers of the scheme's elements, by kind, as the log shows them.</summary>

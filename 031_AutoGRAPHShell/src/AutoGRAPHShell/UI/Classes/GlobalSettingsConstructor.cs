@@ -117,6 +117,8 @@ namespace AutoGRAPHShell.UI.Classes
         moduleControls = ((AGInterfaces.UI.IAutoGRAPHModule) iModule.Module).GetModuleControls((AGInterfaces.UI.IAutoGRAPHShell) iModule.ShellProvider, SettingsType.Common, ElementType.CommonSetts, GlobalSettings.moduleControlsFlags, (object) iModule.CommonSettings, (object) iModule.IndividualSettings, (object) null, (object) null);
         // a server module (the user manager) gives its panel as the server settings'
         moduleControls = moduleControls ?? ((AGInterfaces.UI.IAutoGRAPHModule) iModule.Module).GetModuleControls((AGInterfaces.UI.IAutoGRAPHShell) iModule.ShellProvider, SettingsType.Server, ElementType.CommonSetts, GlobalSettings.moduleControlsFlags, (object) iModule.CommonSettings, (object) iModule.IndividualSettings, (object) null, (object) null);
+        // the maps module gives its panel as the maps' settings
+        moduleControls = moduleControls ?? ((AGInterfaces.UI.IAutoGRAPHModule) iModule.Module).GetModuleControls((AGInterfaces.UI.IAutoGRAPHShell) iModule.ShellProvider, SettingsType.Maps, ElementType.CommonSetts, GlobalSettings.moduleControlsFlags, (object) iModule.CommonSettings, (object) iModule.IndividualSettings, (object) null, (object) null);
       }
       catch (Exception ex)
       {
