@@ -90,7 +90,7 @@ namespace JallaDex.UI
 			var positionTime = TimeZoneInfo.ConvertTimeFromUtc(Context.SelectedCar.Position.Timestamp, Context.SelectedCar.TimeZone);
 			// The route time and the position time may come in either order, so the earlier one
 			// always starts the span.
-			var period = routeTime > positionTime
+			period = routeTime > positionTime
 				? new ReportTimeSpan(positionTime, routeTime)
 				: new ReportTimeSpan(routeTime, positionTime);
 			// All request modules are asked for objects over the period before any read module

@@ -29,6 +29,17 @@ namespace JallaDex.UI
             }
         }
 
+        /// <summary>The span of the chosen vehicle's route the other modules were last asked for objects over.</summary>
+        private AGInterfaces.ReportTimeSpan period;
+
+        /// <summary>Run with the shell of a module asked for its objects: what it gathered for the span is drawn with the map.</summary>
+        private object dbz(AGInterfaces.IAutoGRAPHShell shell)
+        {
+            SetExtraMapObjects(shell.FuncRequestCollectionObjects(period) as object[]);
+            RedrawMap();
+            return null;
+        }
+
         /// <summary>The route is worked out the chosen way.</summary>
         private void cxg(object sender, ItemClickEventArgs e)
         {
