@@ -206,12 +206,13 @@ namespace JallaDex.UI
         /// <summary>The geofences' labels (segment lengths) follow the check item.</summary>
         private void ShowLabelsItemClick(object sender, ItemClickEventArgs e) => chpView.SetShowLabels(showLabelsItem.Checked);
 
-        /// <summary>The menu keeps the map place it was opened on.</summary>
+        /// <summary>The menu keeps the map place it was opened on (none while no map is shown).</summary>
         private void ContextPopupMenuPopup(object sender, EventArgs e)
         {
             Point at = PointToClient(MousePosition);
-            contextPoint = new PointDouble();
-            MapViewport.DrawRoutePoint(at.X, at.Y, contextPoint, MapViewport.GetLayerData());
+            contextPoint = MapViewport.HasPendingChanges() ? new PointDouble() : null;
+            if (contextPoint != null)
+                MapViewport.DrawRoutePoint(at.X, at.Y, contextPoint, MapViewport.GetLayerData());
         }
 
         /// <summary>The address item needs an address shown (the last hint), the details one a chosen vehicle.</summary>
