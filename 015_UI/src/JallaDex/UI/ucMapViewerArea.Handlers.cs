@@ -1,4 +1,5 @@
 using System;
+using AGInterfaces;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
