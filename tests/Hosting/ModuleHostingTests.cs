@@ -135,6 +135,7 @@ namespace Tests.Hosting
         [InlineData("AutoGRAPHUserManager.UI", "UserManagerPanel")] // asked as the server settings' (SettingsType.Server)
         [InlineData("AutoGRAPHTacho.UI", "MainPanel")]
         [InlineData("VeldaRel.UI", "ChatPanel")]
+        [InlineData("JallaDex.UI", "ucModulMap")]
         public void ModuleIsFoundAddedToASchemeAndItsPanelDocksInTheMainWindow(string assembly, string panel)
         {
             MainForm window = MainWindow();
