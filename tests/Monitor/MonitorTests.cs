@@ -274,7 +274,14 @@ namespace Tests.Monitor
         public void MessageOfARuleThatFiredGoesThroughTheMessageGate()
         {
             // the gate's address setting is not set here: the connector goes to this machine's gate, where the stand-in listens
-            using (var gate = new MessageGate.MessageGateServer(ValviVia.MessageGateConnector.DefaultAddress))
+            // (its fixed port: while another run's gate holds it, this one starts once it is free, waiting 60 s at most)
+            MessageGate.MessageGateServer Gate()
+            {
+                for (var until = DateTime.UtcNow.AddSeconds(60); ; System.Threading.Thread.Sleep(200))
+                    try { return new MessageGate.MessageGateServer(ValviVia.MessageGateConnector.DefaultAddress); }
+                    catch (SocketException) when (DateTime.UtcNow < until) { }
+            }
+            using (var gate = Gate())
             {
                 var restore = FirstWindowOfThisThread(new Form { ShowInTaskbar = false });
                 var truck = new AutoGRAPHShell.ElementStore { GUID = Guid.NewGuid(), Name = "Truck 1" };

@@ -24,6 +24,7 @@ namespace Tests.SelriMex
         [Fact]
         public void RoutesOfTheDatabaseAppearAsTheSchemesGeofencesAfterASync()
         {
+            using var alone = Alone();
             Database("insert into ccp_graph.route (id, name) values (1, 'North'), (2, 'South')",
                 "insert into ccp_graph.route_points (id, direction, rps_index, rsp_index, name, latitude, longitude, type, max_speed) values "
                 + "(1, 0, 1, 1, 'Depot', 55.70, 37.60, 0, 60), (1, 0, 1, 2, 'Square', 55.71, 37.61, 0, 60), (1, 0, 2, 1, 'Square', 55.71, 37.61, 1, 0), "
@@ -51,6 +52,7 @@ namespace Tests.SelriMex
         [Fact]
         public void WrongPasswordIsRefused()
         {
+            using var alone = Alone();
             Database("insert into ccp_graph.route (id, name) values (1, 'North')");
 
             SyncedWith("wrong", (shell, panel, messages) =>
@@ -59,6 +61,19 @@ namespace Tests.SelriMex
                 var root = shell.GetElementNodes(ElementType.GeoFence, Guid.Empty, true)[0];
                 Assert.True(root.Children == null || root.Children.Length == 0);
             });
+        }
+
+        /// <summary>
+        /// The database (one on this machine) to this test alone, until disposed: a test of another run going on at the same
+        /// time waits for it, 60 s at most (a lock of a session of its own, let go when the session ends).
+        /// </summary>
+        static IDisposable Alone()
+        {
+            var connection = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Database=moap;Username=moap;Password=moap;Pooling=false");
+            connection.Open();
+            using (var command = new NpgsqlCommand("select pg_advisory_lock(16)", connection) { CommandTimeout = 60 })
+                command.ExecuteNonQuery();
+            return connection;
         }
 
         /// <summary>The routes' tables emptied, then the statements given run (as the database's login).</summary>

@@ -224,12 +224,18 @@ namespace DevExpress.XtraGrid
                 return;
             var view = (GridView)MainView;
             int index = 0;
-            foreach (object item in list)
+            foreach (object item in Items(list))
             {
                 int row = index++;
                 table.Rows.Add(columns.Select(c => (object)view.DisplayTextOf(c, GetValue(item, c.FieldName), row)).ToArray());
             }
         }
+
+        /// <summary>
+        /// The list's items read by index, as the grid's data controller reads them: a list that a worker thread fills (telling
+        /// its changes once a chunk) may grow meanwhile, which an enumerator of it would refuse.
+        /// </summary>
+        internal static object[] Items(IList list) => Enumerable.Range(0, list.Count).Select(i => list[i]).ToArray();
 
         internal GridHitInfo CalcHitInfo(Point point)
         {

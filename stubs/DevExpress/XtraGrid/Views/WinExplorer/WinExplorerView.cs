@@ -126,11 +126,12 @@ namespace DevExpress.XtraGrid.Views.WinExplorer
             table.MultiSelect = false;
             table.Columns.Add(new DataGridViewImageColumn { ImageLayout = DataGridViewImageCellLayout.Zoom, AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill });
             table.RowTemplate.Height = size.Height + 8;
-            if (!(GridControl.DataSource is IList list))
+            if (!(GridControl.DataSource is IList bound))
                 return;
+            object[] list = GridControl.Items(bound);
             // Items that are no pictures show the text of the column set as their text.
             var text = ColumnSet.TextColumn;
-            if (text != null && list.Cast<object>().Any(item => !(item is Image)))
+            if (text != null && list.Any(item => !(item is Image)))
                 table.Columns.Add(new DataGridViewTextBoxColumn { AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill });
             foreach (var item in list)
                 table.Rows.Add(table.Columns.Count == 1 ? new object[] { item as Image } : new object[] { item as Image, GridControl.GetValue(item, text.FieldName) });
