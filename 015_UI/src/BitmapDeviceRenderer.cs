@@ -67,12 +67,11 @@ internal sealed class BitmapDeviceRenderer : IDisposable
             // frames reuse them.
             if (bitmap.Width != width || bitmap.Height != height)
                 Resize(bitmap.Width, bitmap.Height);
-            BitmapData bitmapData = bitmap.LockBits(bounds, ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
-            // Copies width*height ints in one run, which relies on the locked stride being exactly
-            // width*4 bytes.
-            Marshal.Copy(bitmapData.Scan0, pixels, 0, width * height);
-            SetDIBitsToDevice(handleRef, 0, 0, width, height, 0, 0, 0, height, ref pixels[0], ref bitmapInfo, 0U);
-            bitmap.UnlockBits(bitmapData);
+            // gdi32 is not under Mono (and GDI+ there locks no bitmap a Graphics still draws on): the
+            // device context is given back to the Graphics it came from, which draws the picture.
+            Graphics target = (Graphics)handleRef.Wrapper;
+            target.ReleaseHdc(handleRef.Handle);
+            target.DrawImageUnscaled(bitmap, 0, 0);
         }
     }
 

@@ -98,7 +98,7 @@ namespace JallaDex.UI
 			ccy.cza();
 			ccy.Invalidate();
 		}
-		private void OnShowMarkersClick(object e, ItemClickEventArgs args)
+		private void OnDrawRulerCheckedChanged(object e, ItemClickEventArgs args)
 		{
 			ccy.isSnapEnabled = (e as BarCheckItem).Checked;
 			ccy.cza();
@@ -152,7 +152,7 @@ namespace JallaDex.UI
 			ccy.cza();
 			ccy.Invalidate();
 		}
-		private void OnDrawRulerCheckedChanged(object e, ItemClickEventArgs args)
+		private void OnShowMarkersClick(object e, ItemClickEventArgs args)
 		{
 			bool isChecked = ((args.Item) as BarCheckItem).Checked;
 			ccy.frameSettings.hv = ccy.frameSettings.hw = isChecked;
