@@ -71,5 +71,53 @@ namespace Tests.Maps
                 File.Delete(file);
             }
         }
+    
+        /// <summary>
+        /// The geofence editor's KML export (the layer's document as the panel shows the scheme's geofences) writes the
+        /// document and the task header beside it and packs both into one archive.
+        /// </summary>
+        [Fact]
+        public void GeofenceExportPacksTheDocumentAndTheTaskHeaderIntoAnArchive()
+        {
+            Tests.Shell.ElementsWindowJobsTests.InScheme((window, settings) =>
+            {
+                var maps = Tests.Shell.ElementsWindowJobsTests.LoadedWith(settings, "MapModule", "GeoFenceSelector");
+                var shell = (AGInterfaces.IAutoGRAPHShell)maps.ShellProvider;
+                var style = new KML.KMLStyle { ID = "zone" };
+                var yard = new AutoGRAPHShell.ElementNode("Yard") { Parent = settings.GeoFences.Nodes.Single() };
+                var ring = new System.Collections.Generic.List<KML.KMLSinglePoint> { new KML.KMLSinglePoint(55.0, 37.0, 0), new KML.KMLSinglePoint(55.0, 37.1, 0), new KML.KMLSinglePoint(55.1, 37.1, 0) };
+                yard.SetKMLObject(new KML.KMLPolygon { ID = yard.GUID, Name = "Yard", StyleID = style.ID, Points = ring }, style, null, AGInterfaces.ElementType.RootSettings);
+                Assert.True(shell.SetElementNodes(AGInterfaces.ElementType.GeoFence, new[] { yard }));
+                maps.LinkedModules = new[] { settings.installedModules.Single(m => m.Module is AutoGRAPHShell.UI.Modules.ElementSelector.GeoFenceSelector) };
+                object panel = Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)maps.ShellProvider).GetMyPanels());
+                ((AGInterfaces.IAutoGRAPHModule)maps.Module).FireChanges(shell, AGInterfaces.SettingsType.Commands, AGInterfaces.ElementType.GeoFence, null, Guid.Empty);
+                object layer = Field<object>(Field<object>(panel, "mapViewer"), "chpView");
+
+                string folder = Path.Combine(Path.GetTempPath(), "geofence-export-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(folder);
+                try
+                {
+                    Assert.True((bool)Call(layer, "ExportKml", Path.Combine(folder, "zones.kml")));
+                    string archive = Assert.Single(Directory.GetFiles(folder), f => f != Path.Combine(folder, "zones.kml") && Ionic.Zip.ZipFile.IsZipFile(f));
+                    // the names are written in UTF-16, as the export asks
+                    using (var zip = Ionic.Zip.ZipFile.Read(archive, new Ionic.Zip.ReadOptions { Encoding = System.Text.Encoding.Unicode }))
+                    {
+                        Assert.Equal(2, zip.Count);
+                        var header = zip.Single(e => e.FileName != "zones.kml");
+                        var stream = new MemoryStream();
+                        header.Extract(stream);
+                        stream.Position = 0;
+                        Assert.NotNull(TaskInfo.TaskHeaderItem.DeSerialize(stream));
+                        var kml = new MemoryStream();
+                        zip["zones.kml"].Extract(kml);
+                        Assert.Contains("Yard", System.Text.Encoding.UTF8.GetString(kml.ToArray()));
+                    }
+                }
+                finally
+                {
+                    Directory.Delete(folder, true);
+                }
+            });
+        }
     }
 }
