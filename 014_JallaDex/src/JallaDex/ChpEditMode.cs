@@ -12,15 +12,15 @@ namespace JallaDex
   New=0,
     /// <summary> <para> редактирование записи базы данных </para></summary>
   Edit=1,
-  // members the map panel (015) uses
-  Chp,
-  Create,
-  Line,
-  NoEdit,
-  None,
-  Parameters,
-  ReadOnlyProps,
-  Select
+  // the names the map panel (015) uses: drawing a new object (ShapeEditMode) is New, selecting and editing (KmlFeatureEditor) is Edit
+  Chp = New,
+  Create = New,
+  Line = Edit,
+  NoEdit = Edit,
+  None = New,
+  Parameters = Edit,
+  ReadOnlyProps = New,
+  Select = Edit
  }
 
 }
