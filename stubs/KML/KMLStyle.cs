@@ -30,6 +30,8 @@ namespace KML
             FillColor = fillColor;
             LineColor = lineColor;
             LineWidth = lineWidth;
+            Fill = new KMLStylePolygon { Color = fillColor };
+            Line = new KMLStyleLine { Color = lineColor, Width = lineWidth };
         }
 
         /// <summary>A copy of the style (its line and fill parts are copied too).</summary>

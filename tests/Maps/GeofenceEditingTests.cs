@@ -1,6 +1,10 @@
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraTab;
 using JallaDex;
 using Tests.Hosting;
+using Tests.Shell;
 using Xunit;
 
 namespace Tests.Maps
@@ -9,26 +13,40 @@ namespace Tests.Maps
     public class GeofenceEditingTests
     {
         /// <summary>
-        /// The geofence editor's pages start the map layer's editors: the objects page draws a new geofence (the layer
-        /// takes the points a click places), the lines page selects and edits the drawn ones.
+        /// The map's edit button (the geofence selector linked) opens the geofence editor; its pages start the map layer's
+        /// editors: the objects page draws a new geofence (the layer takes the points clicks place), the lines page selects
+        /// and edits the drawn ones.
         /// </summary>
         [Fact]
-        public void EditorsPagesStartDrawingAndSelectingOnTheMapLayer()
+        public void EditorOpenedFromTheMapStartsDrawingAndSelectingOnItsPages()
         {
-            var added = ModuleHostingTests.OpenSchemeWith(ModuleJobsHostingTests.ModuleClass("JallaDex.UI"), null);
-            object map = added.Module.GetType().GetMethod("GetMapControl", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(added.Module, new object[] { added.ShellProvider });
-            object layer = ModuleJobsHostingTests.Field<object>(ModuleJobsHostingTests.Field<object>(map, "mapViewer"), "chpView");
+            ElementsWindowJobsTests.InScheme((window, settings) =>
+            {
+                var maps = ElementsWindowJobsTests.LoadedWith(settings, "MapModule", "GeoFenceSelector");
+                maps.LinkedModules = new[] { settings.installedModules.Single(m => m.Module is AutoGRAPHShell.UI.Modules.ElementSelector.GeoFenceSelector) };
+                var panel = ((AGInterfaces.UI.IAutoGRAPHShell)maps.ShellProvider).GetMyPanels().Single();
+                object layer = ModuleJobsHostingTests.Field<object>(ModuleJobsHostingTests.Field<object>(panel, "mapViewer"), "chpView");
+                var edit = ModuleJobsHostingTests.Field<DevExpress.XtraBars.BarCheckItem>(panel, "resetCheckItem");
+                edit.Checked = true;
+                ModuleJobsHostingTests.Invoke(panel, "OnResetClick", null, new DevExpress.XtraBars.ItemClickEventArgs(edit, null));
+                var editor = Application.OpenForms.OfType<JallaDex.UI.EditChpForm>().Single();
+                try
+                {
+                    var pages = ModuleJobsHostingTests.Field<XtraTabControl>(editor, "tabControl");
+                    pages.SelectedTabPage = ModuleJobsHostingTests.Field<XtraTabPage>(editor, "tabPageChp");
+                    Assert.Equal("ShapeEditMode", ModuleJobsHostingTests.Field<object>(layer, "Engine")?.GetType().Name);
+                    Assert.True((bool)layer.GetType().GetMethod("IsDrawing", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(layer, null));
 
-            ModuleJobsHostingTests.Invoke(layer, "SetEditMode", ChpEditMode.Chp);
-            object drawing = ModuleJobsHostingTests.Field<object>(layer, "Engine");
-            Assert.Equal("ShapeEditMode", drawing?.GetType().Name);
-            Assert.True((bool)layer.GetType().GetMethod("IsDrawing", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(layer, null));
-
-            ModuleJobsHostingTests.Invoke(layer, "SetEditMode", ChpEditMode.Line);
-            object editing = ModuleJobsHostingTests.Field<object>(layer, "Engine");
-            Assert.Equal("KmlFeatureEditor", editing?.GetType().Name);
-            Assert.Equal(ChpEditMode.Select, ModuleJobsHostingTests.Field<ChpEditMode>(editing, "editMode"));
+                    pages.SelectedTabPage = ModuleJobsHostingTests.Field<XtraTabPage>(editor, "tabPageLine");
+                    object editing = ModuleJobsHostingTests.Field<object>(layer, "Engine");
+                    Assert.Equal("KmlFeatureEditor", editing?.GetType().Name);
+                    Assert.Equal(ChpEditMode.Select, ModuleJobsHostingTests.Field<ChpEditMode>(editing, "editMode"));
+                }
+                finally
+                {
+                    editor.Close();
+                }
+            });
         }
     }
 }
