@@ -32,6 +32,7 @@ namespace KML
             LineWidth = lineWidth;
             Fill = new KMLStylePolygon { Color = fillColor };
             Line = new KMLStyleLine { Color = lineColor, Width = lineWidth };
+            ID = Guid.NewGuid().ToString();
         }
 
         /// <summary>A copy of the style (its line and fill parts are copied too).</summary>

@@ -14,17 +14,18 @@ namespace Tests.Maps
     {
         /// <summary>
         /// The map's edit button (the geofence selector linked) opens the geofence editor; its pages start the map layer's
-        /// editors: the objects page draws a new geofence (the layer takes the points clicks place), the lines page selects
-        /// and edits the drawn ones.
+        /// editors: on the objects page clicks draw a new geofence, kept in the scheme when Enter ends it; the lines page
+        /// selects and edits the drawn ones.
         /// </summary>
         [Fact]
-        public void EditorOpenedFromTheMapStartsDrawingAndSelectingOnItsPages()
+        public void GeofenceDrawnInTheEditorOpenedFromTheMapIsKeptInTheScheme()
         {
             ElementsWindowJobsTests.InScheme((window, settings) =>
             {
                 var maps = ElementsWindowJobsTests.LoadedWith(settings, "MapModule", "GeoFenceSelector");
                 maps.LinkedModules = new[] { settings.installedModules.Single(m => m.Module is AutoGRAPHShell.UI.Modules.ElementSelector.GeoFenceSelector) };
                 var panel = ((AGInterfaces.UI.IAutoGRAPHShell)maps.ShellProvider).GetMyPanels().Single();
+                ((AGInterfaces.IAutoGRAPHModule)maps.Module).FireChanges((AGInterfaces.IAutoGRAPHShell)maps.ShellProvider, AGInterfaces.SettingsType.Commands, AGInterfaces.ElementType.GeoFence, null, System.Guid.Empty);
                 object layer = ModuleJobsHostingTests.Field<object>(ModuleJobsHostingTests.Field<object>(panel, "mapViewer"), "chpView");
                 var edit = ModuleJobsHostingTests.Field<DevExpress.XtraBars.BarCheckItem>(panel, "resetCheckItem");
                 edit.Checked = true;
@@ -36,6 +37,17 @@ namespace Tests.Maps
                     pages.SelectedTabPage = ModuleJobsHostingTests.Field<XtraTabPage>(editor, "tabPageChp");
                     Assert.Equal("ShapeEditMode", ModuleJobsHostingTests.Field<object>(layer, "Engine")?.GetType().Name);
                     Assert.True((bool)layer.GetType().GetMethod("IsDrawing", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(layer, null));
+                    // a polygon: three clicks on the map, Enter ends it; it is kept among the scheme's geofences
+                    ModuleJobsHostingTests.Invoke(layer, "SetNewMode", ParamNewMode.Polygone, true);
+                    object view = ModuleJobsHostingTests.Field<object>(ModuleJobsHostingTests.Field<object>(panel, "mapViewer"), "MapViewport");
+                    foreach (var (x, y) in new[] { (100, 100), (200, 100), (150, 200) })
+                    {
+                        var click = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
+                        ModuleJobsHostingTests.Invoke(layer, "OnMouseDown", click, view);
+                        ModuleJobsHostingTests.Invoke(layer, "OnMouseUp", click, view);
+                    }
+                    ModuleJobsHostingTests.Invoke(editor, "EditChpForm_KeyDown", editor, new KeyEventArgs(Keys.Return));
+                    Assert.Single(settings.GeoFences.ElementGuids);
 
                     pages.SelectedTabPage = ModuleJobsHostingTests.Field<XtraTabPage>(editor, "tabPageLine");
                     object editing = ModuleJobsHostingTests.Field<object>(layer, "Engine");

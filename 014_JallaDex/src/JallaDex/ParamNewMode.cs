@@ -17,7 +17,7 @@ namespace JallaDex
   FolderParametrsInternetMaps,
   ParametrsInternetMaps,
   Points,
-  Polygon,
+  Polygon = Polygone,
   Step
  }
 
