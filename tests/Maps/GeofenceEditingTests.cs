@@ -1,0 +1,64 @@
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraTab;
+using JallaDex;
+using Tests.Hosting;
+using Tests.Shell;
+using Xunit;
+
+namespace Tests.Maps
+{
+    // Editing geofences on the map panel of the maps module as the shell loads it.
+    public class GeofenceEditingTests
+    {
+        /// <summary>
+        /// The map's edit button (the geofence selector linked) opens the geofence editor; its pages start the map layer's
+        /// editors: on the objects page clicks draw a new geofence, kept in the scheme when Enter ends it; the lines page
+        /// selects and edits the drawn ones.
+        /// </summary>
+        [Fact]
+        public void GeofenceDrawnInTheEditorOpenedFromTheMapIsKeptInTheScheme()
+        {
+            ElementsWindowJobsTests.InScheme((window, settings) =>
+            {
+                var maps = ElementsWindowJobsTests.LoadedWith(settings, "MapModule", "GeoFenceSelector");
+                maps.LinkedModules = new[] { settings.installedModules.Single(m => m.Module is AutoGRAPHShell.UI.Modules.ElementSelector.GeoFenceSelector) };
+                var panel = ((AGInterfaces.UI.IAutoGRAPHShell)maps.ShellProvider).GetMyPanels().Single();
+                ((AGInterfaces.IAutoGRAPHModule)maps.Module).FireChanges((AGInterfaces.IAutoGRAPHShell)maps.ShellProvider, AGInterfaces.SettingsType.Commands, AGInterfaces.ElementType.GeoFence, null, System.Guid.Empty);
+                object layer = ModuleJobsHostingTests.Field<object>(ModuleJobsHostingTests.Field<object>(panel, "mapViewer"), "chpView");
+                var edit = ModuleJobsHostingTests.Field<DevExpress.XtraBars.BarCheckItem>(panel, "resetCheckItem");
+                edit.Checked = true;
+                ModuleJobsHostingTests.Invoke(panel, "OnResetClick", null, new DevExpress.XtraBars.ItemClickEventArgs(edit, null));
+                var editor = Application.OpenForms.OfType<JallaDex.UI.EditChpForm>().Single();
+                try
+                {
+                    var pages = ModuleJobsHostingTests.Field<XtraTabControl>(editor, "tabControl");
+                    pages.SelectedTabPage = ModuleJobsHostingTests.Field<XtraTabPage>(editor, "tabPageChp");
+                    Assert.Equal("ShapeEditMode", ModuleJobsHostingTests.Field<object>(layer, "Engine")?.GetType().Name);
+                    Assert.True((bool)layer.GetType().GetMethod("IsDrawing", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(layer, null));
+                    // a polygon: three clicks on the map, Enter ends it; it is kept among the scheme's geofences
+                    ModuleJobsHostingTests.Invoke(layer, "SetNewMode", ParamNewMode.Polygone, true);
+                    object view = ModuleJobsHostingTests.Field<object>(ModuleJobsHostingTests.Field<object>(panel, "mapViewer"), "MapViewport");
+                    foreach (var (x, y) in new[] { (100, 100), (200, 100), (150, 200) })
+                    {
+                        var click = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
+                        ModuleJobsHostingTests.Invoke(layer, "OnMouseDown", click, view);
+                        ModuleJobsHostingTests.Invoke(layer, "OnMouseUp", click, view);
+                    }
+                    ModuleJobsHostingTests.Invoke(editor, "EditChpForm_KeyDown", editor, new KeyEventArgs(Keys.Return));
+                    Assert.Single(settings.GeoFences.ElementGuids);
+
+                    pages.SelectedTabPage = ModuleJobsHostingTests.Field<XtraTabPage>(editor, "tabPageLine");
+                    object editing = ModuleJobsHostingTests.Field<object>(layer, "Engine");
+                    Assert.Equal("KmlFeatureEditor", editing?.GetType().Name);
+                    Assert.Equal(ChpEditMode.Select, ModuleJobsHostingTests.Field<ChpEditMode>(editing, "editMode"));
+                }
+                finally
+                {
+                    editor.Close();
+                }
+            });
+        }
+    }
+}
