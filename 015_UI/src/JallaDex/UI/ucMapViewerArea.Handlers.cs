@@ -150,7 +150,7 @@ namespace JallaDex.UI
         }
 
         /// <summary>Editing the geofences ends.</summary>
-        private void CloseButtonClick(object sender, ItemClickEventArgs e) => chpView.SetEditMode(ChpEditMode.NoEdit);
+        private void CloseButtonClick(object sender, ItemClickEventArgs e) => chpView.SetEditMode(ChpEditMode.No);
 
         private void RotateLeftButtonClick(object sender, ItemClickEventArgs e) => chpView.RotateSelected(MapViewport, -90.0);
 
