@@ -7,6 +7,7 @@ using JallaDex.UI;
 using Tests.Hosting;
 using Xunit;
 using static Tests.Hosting.ModuleJobsHostingTests;
+using static Tests.Shell.ElementsWindowJobsTests;
 
 namespace Tests.Maps
 {
@@ -39,6 +40,29 @@ namespace Tests.Maps
             {
                 State("AppSettings", previous);
             }
+        }
+
+        /// <summary>
+        /// The elements window, opened on the devices' root group, shows the map module's own sheet for the group; the group
+        /// marked a task group there is so in the scheme after OK, where the map reads it.
+        /// </summary>
+        [Fact]
+        public void TaskGroupMarkedInADeviceGroupsMapSheetIsTheGroupsAfterOK()
+        {
+            InScheme((window, settings) =>
+            {
+                var added = LoadedWith(settings, "MapModule");
+                var group = settings.Devices.Nodes.Single();
+                EditSheetAndOK(window, added, group.GUID, sheet =>
+                {
+                    var check = Field<DevExpress.XtraEditors.CheckEdit>(Assert.IsType<ucDeviceSettings>(sheet), "checkEdit1");
+                    Assert.True(check.Enabled);
+                    check.Checked = true;
+                }, SettingsType.Individual);
+                var stored = ((IAutoGRAPHShell)added.ShellProvider).GetMySettings(SettingsType.Individual, ElementType.Mobitel, group.GUID, InheritType.DelegaterAndOwn);
+                Assert.True(Assert.IsType<setModuleMapsDevice>(Assert.Single(stored)).IsTaskGroup);
+                added.Module.Close(added.ShellProvider); // the map's list update the OK started ends with the scheme's module
+            });
         }
     }
 }

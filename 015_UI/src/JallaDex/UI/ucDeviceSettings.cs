@@ -25,7 +25,7 @@ namespace JallaDex.UI
 
         private void ucDeviceSettings_GetControlSettings(object sender, ControlSettingsEventArgs e)
         {
-            GroupOrElementInfo elementNodeInfo = ((IAutoGRAPHShell)e.ShellProvider).GetElementNodeInfo(ElementType.Group, e.Guid);
+            GroupOrElementInfo elementNodeInfo = ((IAutoGRAPHShell)e.ShellProvider).GetElementNodeInfo(ElementType.Device, e.Guid);
             setModuleMapsDevice settingsObject = e.SettingsObject as setModuleMapsDevice;
             setModuleMapsDevice device2 = settingsObject;
             // Editable only when the settings object is setModuleMapsDevice and the group node is
@@ -43,7 +43,7 @@ namespace JallaDex.UI
 
         private void ucDeviceSettings_SetControlSettings(object sender, ControlSettingsEventArgs e)
         {
-            GroupOrElementInfo elementNodeInfo = ((IAutoGRAPHShell)e.ShellProvider).GetElementNodeInfo(ElementType.Group, e.Guid);
+            GroupOrElementInfo elementNodeInfo = ((IAutoGRAPHShell)e.ShellProvider).GetElementNodeInfo(ElementType.Device, e.Guid);
             setModuleMapsDevice settingsObject = e.SettingsObject as setModuleMapsDevice;
             setModuleMapsDevice device2 = settingsObject;
             // Same test as on load, so a non-track-log group never has IsTaskGroup written.
