@@ -33,10 +33,6 @@ public class BackgroundWorkerWithToken : Component
    {
        if (Events[doWorkKey] is DoWorkEventHandler handler)
        {
-           // Each run gets a fresh source, so a cancel from an earlier run does not carry over. No
-           // source is made when DoWork has no handler.
-           _cancellationTokenSource?.Dispose();
-           _cancellationTokenSource = new CancellationTokenSource();
            handler(this, e);
        }
    }
@@ -138,6 +134,13 @@ public class BackgroundWorkerWithToken : Component
        // IsBusy stays true until the completion callback has run on the captured context, and
        // starting again before that throws.
        isRunning = true;
+       // Each run gets a fresh source, made before its thread starts, so a cancel from an earlier run does not carry
+       // over and a cancel made before DoWork begins is not lost. No source is made when DoWork has no handler.
+       if (Events[doWorkKey] is DoWorkEventHandler)
+       {
+           _cancellationTokenSource?.Dispose();
+           _cancellationTokenSource = new CancellationTokenSource();
+       }
        asyncOperation = AsyncOperationManager.CreateOperation(null);
        // DoWork runs on a thread-pool thread through the delegate's asynchronous invocation.
        threadStart.BeginInvoke(argument, null, null);

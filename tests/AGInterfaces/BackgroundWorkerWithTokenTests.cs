@@ -42,6 +42,20 @@ namespace Tests.Contract
             Assert.False(worker.IsBusy);
         }
 
+        /// <summary>A cancel made as soon as the run is asked for, before its thread has begun DoWork, is the run's (the trips
+        /// selector cancels its load so when a second change comes at once, and restarts it once cancelled).</summary>
+        [Fact]
+        public void CancelAsync_MadeBeforeDoWorkBegins_CancelsThatRun()
+        {
+            var worker = new BackgroundWorkerWithToken { WorkerSupportsCancellation = true };
+            worker.DoWork += (s, e) =>
+            {
+                Thread.Sleep(200); // the pool thread is late
+                e.Cancel = ((BackgroundWorkerWithToken)s).CancellationToken.WaitHandle.WaitOne(TimeSpan.FromSeconds(5));
+            };
+            Assert.True(RunToEnd(worker, worker.CancelAsync).Cancelled);
+        }
+
         [Fact]
         public void DoWorkResultAndErrorReachRunWorkerCompleted()
         {
