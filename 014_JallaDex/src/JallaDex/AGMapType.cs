@@ -37,7 +37,6 @@ namespace JallaDex
   Delete,
   ERROR,
   FMW,
-  INTERNET,
   Internet,
   InternetMap,
   InternetMapFile,
@@ -51,7 +50,6 @@ namespace JallaDex
   RASTER,
   Raster,
   RasterMap,
-  RemoteMap,
   SQLiteRasterMap,
   SQLiteVectorMap,
   TIF,
@@ -62,7 +60,10 @@ namespace JallaDex
   typeMapInternet,
   typeMapMaps3D,
   typeMapRaster,
-  typeMapVectorMaps
+  typeMapVectorMaps,
+  // an internet (tile) map as 015 sets and reads it: 014's internet map
+  INTERNET = AGInternetMap,
+  RemoteMap = AGInternetMap
  }
 
 }

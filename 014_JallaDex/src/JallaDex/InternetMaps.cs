@@ -184,9 +184,7 @@ namespace JallaDex
 		IAutoGRAPHSettings[] IAutoGRAPHModule.GetSettingsObject(IAutoGRAPHShell shellProvider, SettingsType types, ElementType element)
 		{
 			SettingsType settingsType = types;
-			// This split relies on the numeric order of SettingsType. Reordering that enum changes
-			// which branch handles a value.
-			if (settingsType <= SettingsType.Device)
+			if (settingsType == SettingsType.General || settingsType == SettingsType.Device)
 			{
 				if (settingsType == SettingsType.General)
 				{
@@ -215,16 +213,19 @@ namespace JallaDex
 			switch (settingsType)
 			{
 			case SettingsType.Common:
-				if (element == ElementType.Track)
+				if (element == ElementType.Options)
 				{
 					return new IAutoGRAPHSettings[]
 					{
 						new setModuleCommon()
 					};
 				}
+				// the shell asks the panel's (view) settings as the common ones of CommonSetts: they are the General ones
+				if (element == ElementType.CommonSetts)
+					return ((IAutoGRAPHModule)this).GetSettingsObject(shellProvider, SettingsType.General, element);
 				return null;
 			case SettingsType.Individual:
-				if (element == ElementType.Track)
+				if (element == ElementType.Options)
 				{
 					return new IAutoGRAPHSettings[]
 					{

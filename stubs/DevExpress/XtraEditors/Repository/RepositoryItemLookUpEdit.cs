@@ -40,6 +40,15 @@ namespace DevExpress.XtraEditors.Repository
             NullText = source.NullText;
         }
 
+        /// <summary>The look-up editor a bar edit item shows for the item: it takes the item's rows and members, again when they change.</summary>
+        public override System.Windows.Forms.Control CreateEditorControl()
+        {
+            var editor = new LookUpEdit();
+            editor.Properties.Assign(this);
+            PropertiesChanged += delegate { editor.Properties.Assign(this); };
+            return editor;
+        }
+
         /// <summary>Raised before the drop-down opens; a handler may cancel it.</summary>
         public event System.ComponentModel.CancelEventHandler QueryPopUp;
 
