@@ -52,6 +52,7 @@ namespace JallaDex
   RASTER,
   Raster,
   RasterMap,
+  RemoteMap,
   SQLiteRasterMap,
   SQLiteVectorMap,
   TIF,
@@ -62,9 +63,7 @@ namespace JallaDex
   typeMapInternet,
   typeMapMaps3D,
   typeMapRaster,
-  typeMapVectorMaps,
-  // an internet (tile) map as 015 reads it: 014's internet map
-  RemoteMap = AGInternetMap
+  typeMapVectorMaps
  }
 
 }

@@ -40,13 +40,12 @@ namespace DevExpress.XtraEditors.Repository
             NullText = source.NullText;
         }
 
-        /// <summary>The look-up editor a bar edit item shows for the item: it takes the item's rows and members, again when they change.</summary>
+        /// <summary>A look-up editor with the item's settings (a bar item hosts it, and hands it as the sender of the value's change).</summary>
         public override System.Windows.Forms.Control CreateEditorControl()
         {
-            var editor = new LookUpEdit();
-            editor.Properties.Assign(this);
-            PropertiesChanged += delegate { editor.Properties.Assign(this); };
-            return editor;
+            var edit = new LookUpEdit();
+            edit.Properties.Assign(this);
+            return edit;
         }
 
         /// <summary>Raised before the drop-down opens; a handler may cancel it.</summary>
