@@ -37,9 +37,8 @@ namespace JallaDex
   Delete,
   ERROR,
   FMW,
-  // an internet map open (the panel names 014's AGInternetMap so); the members after it keep their values
-  INTERNET = AGInternetMap,
-  Internet = FMW + 2,
+  INTERNET,
+  Internet,
   InternetMap,
   InternetMapFile,
   MTW,
