@@ -126,7 +126,7 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
     }
     // A device settings change matters only in grouping mode, where task-group flags decide what
     // is listed.
-    if (elementType == ElementType.Mobitel && elementsSetting.HasFlag((Enum) SettingsType.Mobitel) && this.vehicleGrouping)
+    if (elementType == ElementType.Device && elementsSetting.HasFlag((Enum) SettingsType.Individual) && this.vehicleGrouping)
     {
       bool flag = this.UpdateSource(e);
       this.UpdateCars(e, true, true, true, flag);
@@ -134,22 +134,22 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
       ucModulMap ucModulMap = this.GetMapControl(e);
       ucModulMap?.RedrawMapOverlay();
     }
-    if (elementType == ElementType.Delivery && elementsSetting.HasFlag((Enum) SettingsType.Delivery))
+    if (elementType == ElementType.Options && elementsSetting.HasFlag((Enum) SettingsType.Individual))
     {
-      IAutoGRAPHSettings[] mySettings = e.GetMySettings(SettingsType.Delivery, ElementType.Delivery, Guid.Empty, InheritType.DelegaterAndOwn);
+      IAutoGRAPHSettings[] mySettings = e.GetMySettings(SettingsType.Individual, ElementType.Options, Guid.Empty, InheritType.DelegaterAndOwn);
       setModuleIndividual moduleIndividual = mySettings == null || mySettings.Length == 0 ? (setModuleIndividual) null : mySettings[0] as setModuleIndividual;
       ucModulMap ucModulMap1 = this.GetMapControl(e);
       ucModulMap1?.ApplyModuleIndividual(moduleIndividual);
     }
     // Common settings are compared with their previous values so that loaded maps are reused and
     // the palette is repainted only on change.
-    if (elementType != ElementType.Delivery || !elementsSetting.HasFlag((Enum) SettingsType.Common))
+    if (elementType != ElementType.Options || !elementsSetting.HasFlag((Enum) SettingsType.Common))
       return;
     // The previous settings are read before the current ones, since ApplyMapLists reuses loaded
     // map objects from them.
-    IAutoGRAPHSettings[] infoArray = prevDelegates.getMyPrevSettings(SettingsType.Common, ElementType.Delivery, Guid.Empty, InheritType.DelegaterAndOwn);
+    IAutoGRAPHSettings[] infoArray = prevDelegates.getMyPrevSettings(SettingsType.Common, ElementType.Options, Guid.Empty, InheritType.DelegaterAndOwn);
     setModuleCommon previousCommon = infoArray == null || infoArray.Length == 0 ? (setModuleCommon) null : infoArray[0] as setModuleCommon;
-    infoArray = e.GetMySettings(SettingsType.Common, ElementType.Delivery, Guid.Empty, InheritType.DelegaterAndOwn);
+    infoArray = e.GetMySettings(SettingsType.Common, ElementType.Options, Guid.Empty, InheritType.DelegaterAndOwn);
     setModuleCommon moduleCommon = infoArray == null || infoArray.Length == 0 ? (setModuleCommon) null : infoArray[0] as setModuleCommon;
     this.ApplyMapLists(moduleCommon, previousCommon, e);
     ucModulMap ucModulMap2 = this.GetMapControl(e);
@@ -240,8 +240,8 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
         {
           (ModuleControl) mapControl
         };
-      case SettingsType.Delegate:
-        if (elementType != ElementType.Mobitel)
+      case SettingsType.Common when elementType == ElementType.Device: // the device's common map settings (setModuleMapsCommonDevice)
+        if (elementType != ElementType.Device)
           return (ModuleControl[]) null;
         return new ModuleControl[3]
         {
@@ -261,15 +261,15 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
             Text = this.captionHintStages
           }
         };
-      case SettingsType.Mobitel:
-        if (elementType == ElementType.Mobitel)
+      case SettingsType.Individual when elementType == ElementType.Device: // the module's own for a device group (setModuleMapsDevice)
+        if (elementType == ElementType.Device)
           return new ModuleControl[1]
           {
             (ModuleControl) new ucDeviceSettings()
           };
         return (ModuleControl[]) null;
       case SettingsType.Common:
-        if (elementType != ElementType.Delivery)
+        if (elementType != ElementType.Options)
           return (ModuleControl[]) null;
         return new ModuleControl[6]
         {
@@ -287,8 +287,8 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
             RoutingMaps = this.arrayInternetServiceMap
           }
         };
-      case SettingsType.Delivery:
-        if (elementType == ElementType.Delivery)
+      case SettingsType.Individual:
+        if (elementType == ElementType.Options)
           return new ModuleControl[6]
           {
             (ModuleControl) new ucModuleIndividualVehicle(),
@@ -1581,7 +1581,7 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
     GroupOrElementInfo[] children = elementNodeInfo.Children;
     if (children == null)
       return;
-    IAutoGRAPHSettings[] mySettings = e.GetMySettings(SettingsType.Mobitel, ElementType.Mobitel, deliveryGroupID, InheritType.DelegaterAndOwn);
+    IAutoGRAPHSettings[] mySettings = e.GetMySettings(SettingsType.Individual, ElementType.Mobitel, deliveryGroupID, InheritType.DelegaterAndOwn);
     setModuleMapsDevice deviceSettings = mySettings == null || mySettings.Length == 0 ? (setModuleMapsDevice) null : mySettings[0] as setModuleMapsDevice;
     // A task group counts only in grouping mode. It lists all of its devices, ignoring the
     // selection filter.

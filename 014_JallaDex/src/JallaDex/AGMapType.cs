@@ -37,8 +37,9 @@ namespace JallaDex
   Delete,
   ERROR,
   FMW,
-  INTERNET,
-  Internet,
+  // an internet map open (the panel names 014's AGInternetMap so); the members after it keep their values
+  INTERNET = AGInternetMap,
+  Internet = FMW + 2,
   InternetMap,
   InternetMapFile,
   MTW,

@@ -184,56 +184,41 @@ namespace JallaDex
 		IAutoGRAPHSettings[] IAutoGRAPHModule.GetSettingsObject(IAutoGRAPHShell shellProvider, SettingsType types, ElementType element)
 		{
 			SettingsType settingsType = types;
-			// This split relies on the numeric order of SettingsType. Reordering that enum changes
-			// which branch handles a value.
-			if (settingsType <= SettingsType.Device)
+			if (settingsType == SettingsType.General)
 			{
-				if (settingsType == SettingsType.General)
+				return new IAutoGRAPHSettings[]
 				{
-					return new IAutoGRAPHSettings[]
-					{
-						new setModulMap()
-					};
-				}
-				else
-				{
-					if (settingsType != SettingsType.Device)
-					{
-						// Returns null, not an empty array, when no settings apply.
-						return null;
-					}
-					if (element == ElementType.Device)
-					{
-						return new IAutoGRAPHSettings[]
-						{
-							new setModuleMapsCommonDevice()
-						};
-					}
-					return null;
-				}
+					new setModulMap()
+				};
 			}
+			// The windows ask for the class's settings (Common) and the module's (Individual): for the module itself
+			// (Options) and for a device (its common map settings and the module's own for it).
 			switch (settingsType)
 			{
 			case SettingsType.Common:
-				if (element == ElementType.Track)
+				if (element == ElementType.Options)
 				{
 					return new IAutoGRAPHSettings[]
 					{
 						new setModuleCommon()
 					};
 				}
+				if (element == ElementType.Device)
+				{
+					return new IAutoGRAPHSettings[]
+					{
+						new setModuleMapsCommonDevice()
+					};
+				}
 				return null;
 			case SettingsType.Individual:
-				if (element == ElementType.Track)
+				if (element == ElementType.Options)
 				{
 					return new IAutoGRAPHSettings[]
 					{
 						new setModuleIndividual()
 					};
 				}
-				return null;
-			// Calculation settings exist only for devices.
-			case SettingsType.Calculation:
 				if (element == ElementType.Device)
 				{
 					return new IAutoGRAPHSettings[]

@@ -25,12 +25,12 @@ namespace JallaDex.UI
 
         private void ucDeviceSettings_GetControlSettings(object sender, ControlSettingsEventArgs e)
         {
-            GroupOrElementInfo elementNodeInfo = ((IAutoGRAPHShell)e.ShellProvider).GetElementNodeInfo(ElementType.Group, e.Guid);
+            GroupOrElementInfo elementNodeInfo = ((IAutoGRAPHShell)e.ShellProvider).GetElementNodeInfo(ElementType.Device, e.Guid);
             setModuleMapsDevice settingsObject = e.SettingsObject as setModuleMapsDevice;
             setModuleMapsDevice device2 = settingsObject;
             // Editable only when the settings object is setModuleMapsDevice and the group node is
-            // a GPS track log; otherwise the box is disabled and keeps its last checked state.
-            if ((device2 != null) && (elementNodeInfo != null) && (elementNodeInfo.Type == GroupNodeType.GPSTrackLog))
+            // a group; otherwise the box is disabled and keeps its last checked state.
+            if ((device2 != null) && (elementNodeInfo != null) && (elementNodeInfo.Type == GroupNodeType.Group))
             {
                 this.checkEdit1.Enabled = true;
                 this.checkEdit1.Checked = device2.IsTaskGroup;
@@ -43,11 +43,11 @@ namespace JallaDex.UI
 
         private void ucDeviceSettings_SetControlSettings(object sender, ControlSettingsEventArgs e)
         {
-            GroupOrElementInfo elementNodeInfo = ((IAutoGRAPHShell)e.ShellProvider).GetElementNodeInfo(ElementType.Group, e.Guid);
+            GroupOrElementInfo elementNodeInfo = ((IAutoGRAPHShell)e.ShellProvider).GetElementNodeInfo(ElementType.Device, e.Guid);
             setModuleMapsDevice settingsObject = e.SettingsObject as setModuleMapsDevice;
             setModuleMapsDevice device2 = settingsObject;
             // Same test as on load, so a non-track-log group never has IsTaskGroup written.
-            if ((device2 != null) && (elementNodeInfo != null) && (elementNodeInfo.Type == GroupNodeType.GPSTrackLog))
+            if ((device2 != null) && (elementNodeInfo != null) && (elementNodeInfo.Type == GroupNodeType.Group))
             {
                 this.checkEdit1.Enabled = true;
                 device2.IsTaskGroup = this.checkEdit1.Checked;

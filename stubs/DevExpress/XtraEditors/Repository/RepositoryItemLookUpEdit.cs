@@ -40,6 +40,14 @@ namespace DevExpress.XtraEditors.Repository
             NullText = source.NullText;
         }
 
+        /// <summary>A look-up editor with the item's settings (a bar item hosts it, and hands it as the sender of the value's change).</summary>
+        public override System.Windows.Forms.Control CreateEditorControl()
+        {
+            var edit = new LookUpEdit();
+            edit.Properties.Assign(this);
+            return edit;
+        }
+
         /// <summary>Raised before the drop-down opens; a handler may cancel it.</summary>
         public event System.ComponentModel.CancelEventHandler QueryPopUp;
 
