@@ -45,7 +45,7 @@ namespace InternetMaps
             return Path.Combine(Folder ?? string.Empty, block.MapType.ToString(), block.Level.ToString(), block.X.ToString(), block.Y + ".png");
         }
 
-        /// <summary>Draws the tiles the folder holds into the picture; the others are handed back to be got.</summary>
+        /// <summary>Draws the tiles the folder holds into the picture; the others stay blank.</summary>
         public ResultDrawInternetMap DrawMap(Bitmap picture, int firstIndex, int lastIndex, SettingsInternetMaps settings)
         {
             ResultDrawInternetMap result = new ResultDrawInternetMap();
@@ -74,7 +74,7 @@ namespace InternetMaps
                             graphics.DrawImage(block.Image, at.X, at.Y, TileSize, TileSize);
                             result.readyMapBlocks.Add(block);
                         }
-                        else
+                        else if (!block.tileNotLoaded) // a tile the folder lacks stays blank: there is nowhere else to fetch it from
                             result.downloadMapBlocks.Add(block);
                     }
                 }

@@ -163,6 +163,9 @@ namespace Tests.Shell
             }
             finally
             {
+                // the scheme's modules are closed, as when the program closes the scheme (their workers and timers end)
+                foreach (var installed in settings.installedModules ?? Enumerable.Empty<AutoGRAPHShell.InstalledModule>())
+                    installed.Module.Close(installed.ShellProvider);
                 State("AppSettings", previous);
                 State("FullScreenWindow", previousFullScreen);
             }

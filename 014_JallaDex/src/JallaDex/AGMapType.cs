@@ -52,7 +52,6 @@ namespace JallaDex
   RASTER,
   Raster,
   RasterMap,
-  RemoteMap,
   SQLiteRasterMap,
   SQLiteVectorMap,
   TIF,
@@ -63,7 +62,9 @@ namespace JallaDex
   typeMapInternet,
   typeMapMaps3D,
   typeMapRaster,
-  typeMapVectorMaps
+  typeMapVectorMaps,
+  // an internet (tile) map as 015 reads it: 014's internet map
+  RemoteMap = AGInternetMap
  }
 
 }

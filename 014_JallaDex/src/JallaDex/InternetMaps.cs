@@ -210,6 +210,9 @@ namespace JallaDex
 						new setModuleMapsCommonDevice()
 					};
 				}
+				// the shell asks the panel's (view) settings as the common ones of CommonSetts: they are the General ones
+				if (element == ElementType.CommonSetts)
+					return ((IAutoGRAPHModule)this).GetSettingsObject(shellProvider, SettingsType.General, element);
 				return null;
 			case SettingsType.Individual:
 				if (element == ElementType.Options)

@@ -40,12 +40,13 @@ namespace DevExpress.XtraEditors.Repository
             NullText = source.NullText;
         }
 
-        /// <summary>A look-up editor with the item's settings (a bar item hosts it, and hands it as the sender of the value's change).</summary>
+        /// <summary>The look-up editor a bar edit item shows for the item: it takes the item's rows and members, again when they change.</summary>
         public override System.Windows.Forms.Control CreateEditorControl()
         {
-            var edit = new LookUpEdit();
-            edit.Properties.Assign(this);
-            return edit;
+            var editor = new LookUpEdit();
+            editor.Properties.Assign(this);
+            PropertiesChanged += delegate { editor.Properties.Assign(this); };
+            return editor;
         }
 
         /// <summary>Raised before the drop-down opens; a handler may cancel it.</summary>

@@ -4,7 +4,20 @@ namespace DevExpress.XtraEditors.Repository
     /// <summary>Settings shared by look-up editors: the rows they offer.</summary>
     public class RepositoryItemLookUpEditBase : RepositoryItemPopupBaseAutoSearchEdit
     {
-        public object DataSource { get; set; }
+        private object dataSource;
+
+        /// <summary>The rows; the editors made from the item read them again when they change.</summary>
+        public object DataSource
+        {
+            get { return dataSource; }
+            set
+            {
+                if (dataSource == value)
+                    return;
+                dataSource = value;
+                OnPropertiesChanged();
+            }
+        }
 
         /// <summary>The index of the button that opens the drop-down (the stand-in opens it by the button's kind).</summary>
         public int ActionButtonIndex { get; set; }
