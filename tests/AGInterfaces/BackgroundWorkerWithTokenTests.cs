@@ -8,8 +8,16 @@ namespace Tests.Contract
 {
     public class BackgroundWorkerWithTokenTests
     {
+        /// <summary>
+        /// The runs of these tests report to a context of their own: xunit's context of the test counts the runs begun under it
+        /// and, when one ends after the test, goes on with the next tests on the pool thread that ended it, away from the
+        /// thread that made the shared main window.
+        /// </summary>
+        private static void OwnContext() => SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
+
         private static RunWorkerCompletedEventArgs RunToEnd(BackgroundWorkerWithToken worker, Action afterStart = null)
         {
+            OwnContext();
             RunWorkerCompletedEventArgs completed = null;
             using (var done = new ManualResetEventSlim())
             {
@@ -73,6 +81,7 @@ namespace Tests.Contract
         [Fact]
         public void CallsTheWorkerDoesNotAllowThrow()
         {
+            OwnContext();
             var worker = new BackgroundWorkerWithToken();
             Assert.Throws<InvalidOperationException>(() => worker.CancelAsync());
             Assert.Throws<InvalidOperationException>(() => worker.ReportProgress(10));
