@@ -224,6 +224,8 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
             }
           }
         }
+        // the panel's maps are built from the class's map list as it starts (the first application: no previous settings)
+        this.ApplyMapLists(moduleCommon, null, e);
         mapControl.ApplyModuleCommon(moduleCommon, false);
         // The callbacks keep the mode and grouping choices of the panel that the module logic
         // reads.
