@@ -580,6 +580,16 @@ namespace JallaDex.UI
 		}
 		#endregion
 
+		// Written from its members' use (no file held it): the designer's controls, the list of running downloads, the
+		// status colours from the look and feel and their update when it changes.
+		public ucDownloadFileFromServer()
+		{
+			InitializeComponent();
+			mlistDownloadThread = new List<ProgressWorker>();
+			UpdateColors();
+			gridControl1.LookAndFeel.StyleChanged += LookAndFeel_StyleChanged;
+		}
+
 		/// <summary>
 		/// Процедура настройки базового адреса, режима и изображений состояний
 		/// </summary>
