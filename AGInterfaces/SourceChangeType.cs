@@ -46,7 +46,6 @@ namespace AGInterfaces
         SourceCurrent,
         SourceLast,
         SourceInterval,
-        Sort,
         PrmChanged,
         Selection,
         GeoFence,
@@ -136,6 +135,8 @@ namespace AGInterfaces
         PhysicalChange,
         PhysicalAreasChange,
         TripsSelection,
+        /// <summary>The trip picked in the trips selector (its panel raises it as TripsSelection): the map redraws its track.</summary>
+        Sort = TripsSelection,
         NodeVisibilityKeyOrParametersChanged,
         ModDevComSetting_IntervalPeriodUpdate,
         DeviceNameChanged,
