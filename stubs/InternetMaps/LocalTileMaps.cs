@@ -20,7 +20,8 @@ namespace InternetMaps
             Folder = folder;
         }
 
-        private static double WorldSize(int level) => TileSize * Math.Pow(2.0, level);
+        /// <summary>The world's side in pixels at a level: 256 at level 1, doubling with each level (as the tile layer counts its levels).</summary>
+        private static double WorldSize(int level) => TileSize * Math.Pow(2.0, level - 1);
 
         /// <summary>The world pixel of a point at a level (x east, y south).</summary>
         public static PointF ToWorld(double latitude, double longitude, int level)
@@ -49,7 +50,7 @@ namespace InternetMaps
         public ResultDrawInternetMap DrawMap(Bitmap picture, int firstIndex, int lastIndex, SettingsInternetMaps settings)
         {
             ResultDrawInternetMap result = new ResultDrawInternetMap();
-            int count = 1 << Math.Max(0, Math.Min(settings.Level, 30));
+            int count = 1 << Math.Max(0, Math.Min(settings.Level - 1, 30));
             int left = (int)Math.Floor(-settings.DeltaMouseX / (double)TileSize);
             int top = (int)Math.Floor(-settings.DeltaMouseY / (double)TileSize);
             int right = (int)Math.Floor((picture.Width - settings.DeltaMouseX - 1) / (double)TileSize);
@@ -152,7 +153,7 @@ namespace InternetMaps
         {
             if (!(degreesPerPixel > 0.0))
                 return 0;
-            return Math.Max(0, (int)Math.Round(Math.Log(360.0 / (TileSize * degreesPerPixel), 2.0)));
+            return Math.Max(0, (int)Math.Round(Math.Log(360.0 / (TileSize * degreesPerPixel), 2.0)) + 1);
         }
 
         /// <summary>The highest level at which the latitude span fits the height.</summary>

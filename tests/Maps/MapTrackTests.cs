@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using AGInterfaces;
 using DevExpress.XtraGrid;
 using Tests.Hosting;
@@ -9,7 +11,8 @@ using Xunit;
 
 namespace Tests.Maps
 {
-    // The map module linked to a trips selector, as the shell loads them: the map's track layer holds the trip the selector hands it.
+    // The map module linked to a trips selector, as the shell loads them: the map's track layer holds the trip the selector hands it,
+    // and the map moves to it.
     public class MapTrackTests
     {
         static readonly Guid Device = Guid.NewGuid();
@@ -27,13 +30,17 @@ namespace Tests.Maps
                 new DevPrmInfo { name = "Mileage", caption = "Mileage", returnType = ReturnType.Double, creationIndex = 0, row = ValueRow.DataRow, columnWidth = 80 }
             };
             arrays.trip = new Array[] { new[] { 7.5 } };
-            var points = arrays.udt.Select((udt, i) => new TrackPoint { udt = udt, coordinates = new Coordinates(55.0 + i * 0.01, 37.0 + i * 0.02, 0.0) }).ToArray();
+            var points = arrays.udt.Select((udt, i) => new TrackPoint { udt = udt, coordinates = new Coordinates(55.0 + i * 0.01, 37.0 + i * 0.02, 0.0), trackColor = System.Drawing.Color.Blue }).ToArray();
             arrays.tripsInfo = new[]
             {
                 new SharedTripInfo
                 {
                     startPos = 0, endPos = 2, startFileID = 1 << 24, endFileID = (1 << 24) + 2, timeSpan = new ReportTimeSpan(Start, Start.AddMinutes(20)),
-                    rangeInfo = new TripInfo { trackPoints = points, startPos = 0, endPos = 2, timeSpan = new ReportTimeSpan(Start, Start.AddMinutes(20)) }
+                    rangeInfo = new TripInfo
+                    {
+                        trackPoints = points, startPos = 0, endPos = 2, timeSpan = new ReportTimeSpan(Start, Start.AddMinutes(20)), defaultTrackColor = System.Drawing.Color.Blue,
+                        minCoords = points[0].coordinates, maxCoords = points[2].coordinates
+                    }
                 }
             };
         }
@@ -48,6 +55,10 @@ namespace Tests.Maps
                 TripsSelectorTests.LinkDeviceSelectorAndHandler(trips, Device, ComputeTrip);
                 var devices = settings.installedModules.Single(m => m.Module is AGInterfaces.UI.IDeviceSelector);
                 maps.LinkedModules = new[] { trips, devices };
+                var panel = Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)maps.ShellProvider).GetMyPanels());
+                var viewer = ModuleJobsHostingTests.Field<JallaDex.UI.ucMapViewerArea>(panel, "mapViewer");
+                for (int i = 0; i < 14; i++) // the view zoomed in with the mouse wheel, far from the trip
+                    ModuleJobsHostingTests.Invoke(viewer, "HandleMouseWheel", viewer, new MouseEventArgs(MouseButtons.None, 0, viewer.Width / 2, viewer.Height / 2, 120));
 
                 // the shell tells the selector the scheme is in and its selectors changed; it shows the trip and hands it to the
                 // viewers linked to it (its worker reports on the UI thread, as in the program)
@@ -69,12 +80,19 @@ namespace Tests.Maps
                 }
 
                 // the map's track layer holds the trip's points
-                var panel = Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)maps.ShellProvider).GetMyPanels());
-                var layer = ModuleJobsHostingTests.Field<object>(ModuleJobsHostingTests.Field<JallaDex.UI.ucMapViewerArea>(panel, "mapViewer"), "SelectionState");
+                var layer = ModuleJobsHostingTests.Field<object>(viewer, "SelectionState");
                 var track = Assert.Single(ModuleJobsHostingTests.Field<Array>(layer, "entries").Cast<object>());
                 var points = ModuleJobsHostingTests.Field<TrackPoint[]>(track, "TrackPoints");
                 Assert.Equal(new[] { 55.0, 55.01, 55.02 }, points.Select(p => Math.Round(p.coordinates.latitude, 2)));
                 Assert.Equal(Start.AddMinutes(20), points.Last().udt);
+
+                // and the map moved to the trip: its start lies in the view
+                var view = ModuleJobsHostingTests.Field<object>(viewer, "MapViewport");
+                var start = new GeoClasses.PointDouble();
+                var flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                view.GetType().GetMethod("DrawPoint", flags).Invoke(view, new[] { 55.0, 37.0, start, view.GetType().GetMethod("GetLayerData", flags).Invoke(view, null) });
+                Assert.InRange(start.Longitude, 0.0, viewer.Width);
+                Assert.InRange(start.Latitude, 0.0, viewer.Height);
             });
         }
     }
