@@ -56,6 +56,9 @@ internal partial class ChatFileExport
         return Engine != null && Engine.editMode == JallaDex.ChpEditMode.Create && Engine.GetItemCount() != 0;
     }
 
+    /// <summary>The selected polygons and lines checked (the editor's ValidateGeometry); null when nothing is edited.</summary>
+    internal ItemGroup CheckSelected() => Engine?.ValidateGeometry();
+
     /// <summary>Some object of the layer's document has the name.</summary>
     internal bool IsNameUsed(string name)
     {

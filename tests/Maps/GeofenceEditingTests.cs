@@ -47,7 +47,8 @@ namespace Tests.Maps
                         ModuleJobsHostingTests.Invoke(layer, "OnMouseUp", click, view);
                     }
                     ModuleJobsHostingTests.Invoke(editor, "EditChpForm_KeyDown", editor, new KeyEventArgs(Keys.Return));
-                    Assert.Single(settings.GeoFences.ElementGuids);
+                    var drawn = Assert.Single(ModuleJobsHostingTests.Field<KML.KMLFile>(layer, "kmlFile").Items);
+                    Assert.True(settings.GeoFences.ElementGuids.ContainsKey(drawn.ID)); // beside the root group
 
                     pages.SelectedTabPage = ModuleJobsHostingTests.Field<XtraTabPage>(editor, "tabPageLine");
                     object editing = ModuleJobsHostingTests.Field<object>(layer, "Engine");

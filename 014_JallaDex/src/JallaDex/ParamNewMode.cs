@@ -13,12 +13,14 @@ namespace JallaDex
     /// <summary> <para> точка</para></summary>
   Point,
   // members the map panel (015) uses
+  // the map-objects conversion: its tabs list the polygon, line and point kinds (FormObjectsMapConvertToGf), the
+  // vector map extracts those kinds (Polygon, Polyline, Points) and the editor takes the form's width for points (Step)
   AutoCreateParametr,
-  FolderParametrsInternetMaps,
-  ParametrsInternetMaps,
-  Points,
+  FolderParametrsInternetMaps = Polyline,
+  ParametrsInternetMaps = Polygone,
+  Points = AutoCreateParametr,
   Polygon = Polygone,
-  Step
+  Step = AutoCreateParametr
  }
 
 }

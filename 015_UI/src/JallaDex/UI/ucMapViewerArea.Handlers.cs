@@ -245,8 +245,21 @@ namespace JallaDex.UI
         /// <summary>The details of the map object the tile map told (UpdateCopyButton keeps them in the item).</summary>
         private void CopyDetailsButtonClick(object sender, ItemClickEventArgs e) => CopyText((CopyDetailsButton.Tag as ImportState)?.Label);
 
-        /// <summary>Help and About have hidden-string captions only: each shows what it can say plainly.</summary>
-        private void HelpButtonClick(object sender, ItemClickEventArgs e) => ShowMessage(helpButton.Caption, helpButton.Caption);
+        /// <summary>
+        /// The geofence menu's check (its state enables it when polygons or lines, what the check reads, are selected): the
+        /// errors found go to the check window (InfoTool; none closes it), a clean check is told under the item's caption.
+        /// </summary>
+        private void HelpButtonClick(object sender, ItemClickEventArgs e)
+        {
+            ItemGroup result = chpView.CheckSelected();
+            if (result == null)
+                return;
+            InfoTool?.Invoke(result.Items);
+            if (result.IsComplete)
+                ShowMessage(helpButton.Caption, helpButton.Caption);
+        }
+
+        /// <summary>About has a hidden-string caption only: it shows what it can say plainly.</summary>
 
         private void AboutButtonClick(object sender, ItemClickEventArgs e) => ShowMessage(GetType().Assembly.GetName().ToString(), aboutButton.Caption);
 
