@@ -61,5 +61,52 @@ namespace Tests.Maps
                 }
             });
         }
+
+        /// <summary>
+        /// The geofence menu's check (its state enables it once a polygon is drawn) lists what is wrong with the drawn
+        /// geofence in the check window: a polygon whose sides cross has a self-intersection.
+        /// </summary>
+        [Fact]
+        public void CheckOfACrossedPolygonListsItsIntersectionInTheCheckWindow()
+        {
+            ElementsWindowJobsTests.InScheme((window, settings) =>
+            {
+                var maps = ElementsWindowJobsTests.LoadedWith(settings, "MapModule", "GeoFenceSelector");
+                maps.LinkedModules = new[] { settings.installedModules.Single(m => m.Module is AutoGRAPHShell.UI.Modules.ElementSelector.GeoFenceSelector) };
+                var panel = ((AGInterfaces.UI.IAutoGRAPHShell)maps.ShellProvider).GetMyPanels().Single();
+                ((AGInterfaces.IAutoGRAPHModule)maps.Module).FireChanges((AGInterfaces.IAutoGRAPHShell)maps.ShellProvider, AGInterfaces.SettingsType.Commands, AGInterfaces.ElementType.GeoFence, null, System.Guid.Empty);
+                object viewer = ModuleJobsHostingTests.Field<object>(panel, "mapViewer");
+                object layer = ModuleJobsHostingTests.Field<object>(viewer, "chpView");
+                var edit = ModuleJobsHostingTests.Field<DevExpress.XtraBars.BarCheckItem>(panel, "resetCheckItem");
+                edit.Checked = true;
+                ModuleJobsHostingTests.Invoke(panel, "OnResetClick", null, new DevExpress.XtraBars.ItemClickEventArgs(edit, null));
+                var editor = Application.OpenForms.OfType<JallaDex.UI.EditChpForm>().Single();
+                try
+                {
+                    ModuleJobsHostingTests.Field<XtraTabControl>(editor, "tabControl").SelectedTabPage = ModuleJobsHostingTests.Field<XtraTabPage>(editor, "tabPageChp");
+                    ModuleJobsHostingTests.Invoke(layer, "SetNewMode", ParamNewMode.Polygone, true);
+                    object view = ModuleJobsHostingTests.Field<object>(viewer, "MapViewport");
+                    foreach (var (x, y) in new[] { (100, 100), (200, 200), (200, 100), (100, 200) })
+                    {
+                        var click = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
+                        ModuleJobsHostingTests.Invoke(layer, "OnMouseDown", click, view);
+                        ModuleJobsHostingTests.Invoke(layer, "OnMouseUp", click, view);
+                    }
+                    Assert.True(ModuleJobsHostingTests.Field<DevExpress.XtraBars.BarButtonItem>(viewer, "helpButton").Enabled);
+                    // errors found (else the item tells a clean check in a message box, which would wait here)
+                    Assert.NotNull(ModuleJobsHostingTests.Field<object>(layer.GetType().GetMethod("CheckSelected", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(layer, null), "Items"));
+                    ModuleJobsHostingTests.Invoke(viewer, "HelpButtonClick", null, null);
+                    var check = Application.OpenForms.Cast<Form>().Single(form => form.GetType().Name == "CheckGeoFenceForm");
+                    var errors = ModuleJobsHostingTests.Field<DevExpress.XtraEditors.ListBoxControl>(check, "errorList").Items.Cast<object>().ToArray();
+                    Assert.Equal("Intersection", ModuleJobsHostingTests.Field<object>(Assert.Single(errors), "ErrorFigure").ToString());
+                    check.Close();
+                }
+                finally
+                {
+                    ModuleJobsHostingTests.Invoke(editor, "EditChpForm_KeyDown", editor, new KeyEventArgs(Keys.Escape)); // the drawing taken back: nothing to ask about
+                    editor.Close();
+                }
+            });
+        }
     }
 }
