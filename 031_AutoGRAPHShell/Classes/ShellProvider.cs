@@ -30,17 +30,14 @@ namespace AutoGRAPHShell
             : this(iModule)
         {
             this.parent = parent;
-            setupMode = parent == null ? ElementType.RootSettings : parent.setupMode;
+            setupMode = parent == null ? default(ElementType) : parent.setupMode;
         }
 
         /// <summary>The module this provider belongs to.</summary>
         public InstalledModule iModule;
 
-        /// <summary>
-        /// Element type whose settings are being set up; outside the setup the scheme's own, RootSettings (the default
-        /// the shell's methods take, and the mode in which geofences the modules change reach the scheme).
-        /// </summary>
-        public ElementType setupMode = ElementType.RootSettings;
+        /// <summary>Element type whose settings are being set up, or the default outside the setup.</summary>
+        public ElementType setupMode;
 
         /// <summary>Provider this one was made from, or null.</summary>
         public ShellProvider parent;

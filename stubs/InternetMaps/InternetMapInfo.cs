@@ -10,7 +10,8 @@ namespace InternetMaps
         public string publicNameMapEngl;
         public string publicNameCompany;
         public string publicNameCompanyEngl;
-        public Image publicImageMap;
+        /// <summary>The kind's icon (blank here).</summary>
+        public Image publicImageMap = new Bitmap(16, 16);
         public string companySite;
         /// <summary>Whether the user may enter the map's licence key; publicApiKey holds it, strLicense the given one.</summary>
         public bool publicEnabledEditLicense;

@@ -1,6 +1,6 @@
-// Stand-in for DevExpress (SplitContainerControl): two panels side by side over a WinForms SplitContainer. The
-// splitter position is the width of the fixed panel (Panel1 unless FixedPanel says Panel2); Collapsed hides the
-// CollapsePanel.
+// Stand-in for DevExpress (SplitContainerControl): two panels side by side (Horizontal) or one above the other over a
+// WinForms SplitContainer. The splitter position is the width (height) of the fixed panel (Panel1 unless FixedPanel
+// says Panel2); Collapsed hides the CollapsePanel.
 using System.ComponentModel;
 using System.Windows.Forms;
 
@@ -24,7 +24,7 @@ namespace DevExpress.XtraEditors
             {
                 if (Control.MouseButtons != MouseButtons.Left)
                     return;
-                splitterPosition = fixedPanel == SplitFixedPanel.Panel2 ? split.Width - split.SplitterDistance - split.SplitterWidth : split.SplitterDistance;
+                splitterPosition = fixedPanel == SplitFixedPanel.Panel2 ? Extent - split.SplitterDistance - split.SplitterWidth : split.SplitterDistance;
                 SplitterMoved?.Invoke(this, System.EventArgs.Empty);
                 SplitterPositionChanged?.Invoke(this, System.EventArgs.Empty);
             };
@@ -39,7 +39,18 @@ namespace DevExpress.XtraEditors
         public SplitGroupPanel Panel1 { get; }
         public SplitGroupPanel Panel2 { get; }
         public SplitCollapsePanel CollapsePanel { get; set; } = SplitCollapsePanel.None;
-        public bool Horizontal { get; set; } = true;
+        public bool Horizontal
+        {
+            get { return split.Orientation == Orientation.Vertical; }
+            set
+            {
+                split.Orientation = value ? Orientation.Vertical : Orientation.Horizontal;
+                ApplyPosition();
+            }
+        }
+
+        /// <summary>The length the splitter divides: the width side by side, the height one above the other.</summary>
+        private int Extent => Horizontal ? split.Width : split.Height;
 
         public bool IsSplitterFixed
         {
@@ -98,7 +109,7 @@ namespace DevExpress.XtraEditors
 
         private void ApplyPosition()
         {
-            int width = split.Width;
+            int width = Extent;
             if (width <= split.SplitterWidth + 2)
                 return;
             int distance = fixedPanel == SplitFixedPanel.Panel2 ? width - splitterPosition - split.SplitterWidth : splitterPosition;

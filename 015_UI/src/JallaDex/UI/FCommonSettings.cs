@@ -241,7 +241,7 @@ namespace JallaDex.UI
 			this.saveButton.Size = new System.Drawing.Size(109, 23);
 			this.saveButton.TabIndex = 1;
 			this.saveButton.Text = "&Save";
-			this.saveButton.Click += new System.EventHandler(this.close_Click);
+			this.saveButton.Click += new System.EventHandler(this.saveAndClose_Click);
 			// 
 			// cancelButton
 			// 
@@ -251,7 +251,7 @@ namespace JallaDex.UI
 			this.cancelButton.Size = new System.Drawing.Size(109, 23);
 			this.cancelButton.TabIndex = 0;
 			this.cancelButton.Text = "Cancel";
-			this.cancelButton.Click += new System.EventHandler(this.saveAndClose_Click);
+			this.cancelButton.Click += new System.EventHandler(this.close_Click);
 			// 
 			// routingKeysPage
 			// 

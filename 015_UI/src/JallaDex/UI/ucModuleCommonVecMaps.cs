@@ -94,7 +94,8 @@ namespace JallaDex.UI
 			{
 			}
 
-			openFileDialog1.Filter = FilterOpenFileDialog;
+			// The filter is a hidden string, whose placeholder (no '|') the dialog refuses: the dialog has no filter.
+			// openFileDialog1.Filter = FilterOpenFileDialog;
 
 			gridMaps.DataSource = moduleSettings.LocalListMaps;
 			repositoryItemLookUpEditMapType.DataSource = mapTypes;

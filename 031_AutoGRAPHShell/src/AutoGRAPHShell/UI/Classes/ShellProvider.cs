@@ -338,7 +338,9 @@ namespace AutoGRAPHShell.UI.Classes
     public override void ApplyNodeChanges(Guid parentGuid, List<KMLBaseObject> kmlObjects, Dictionary<string, KMLStyle> kmlStyles)
     {
       base.ApplyNodeChanges(parentGuid, kmlObjects, kmlStyles);
-      if (setupMode != ElementType.RootSettings || parentGuid == Guid.Empty)
+      // The scheme's own provider (no setup of the elements window) has the default setup mode, ElementType's zero value,
+      // as the shell's current element type has outside a setup (RootSettings is a kind of its own here).
+      if (setupMode != default(ElementType) || parentGuid == Guid.Empty)
         return;
 
       var container = CreateFullCopyList(settings.GeoFences.Nodes);
