@@ -10,7 +10,8 @@ internal enum LevelValue
     Car,
     Track,
     Stage,
-    Stages,
     Statuses,
-    Photos
+    Photos,
+    /// <summary>The stages' hint sheet is made with this name and reads its template as Stage: the same member.</summary>
+    Stages = Stage
 }

@@ -64,5 +64,34 @@ namespace Tests.Maps
                 added.Module.Close(added.ShellProvider); // the map's list update the OK started ends with the scheme's module
             });
         }
+
+        /// <summary>
+        /// The elements window shows the map's three hint sheets for a device group (vehicle, track, stages); a template
+        /// typed on the stages' sheet is the group's common map settings after OK.
+        /// </summary>
+        [Fact]
+        public void StagesHintTypedInADeviceGroupsSheetIsTheGroupsAfterOK()
+        {
+            InScheme((window, settings) =>
+            {
+                var added = LoadedWith(settings, "MapModule");
+                var group = settings.Devices.Nodes.Single();
+                InElementsWindow(window, group.GUID, form =>
+                {
+                    var options = Field<DevExpress.XtraTreeList.TreeList>(form, "optionsTree");
+                    var option = Field<System.Collections.Generic.List<AutoGRAPHShell.OptionsTreeViewNode>>(form, "optionsNodes").First(n => n.iModule == added && n.Type == SettingsType.Common);
+                    options.FocusedNode = options.FindNodeByKeyID(option.ID);
+                    Invoke(form, "fillControlsWithoutErrorFlash");
+                    var tabs = Field<DevExpress.XtraTab.XtraTabControl>(form, "optionsTabs");
+                    tabs.SelectedTabPage = tabs.TabPages[2];
+                    Invoke(form, "fillControlsWithoutErrorFlash");
+                    var sheet = Assert.IsType<ucDeviceCommonSettingsHint>(Assert.Single(tabs.SelectedTabPage.Controls.Cast<Control>()));
+                    Field<DevExpress.XtraEditors.MemoEdit>(sheet, "memoEdit").Text = "%NAME%";
+                });
+                var stored = ((IAutoGRAPHShell)added.ShellProvider).GetMySettings(SettingsType.Common, ElementType.Device, group.GUID, InheritType.DelegaterAndOwn);
+                Assert.Equal("%NAME%", Assert.IsType<setModuleMapsCommonDevice>(Assert.Single(stored)).templatHintStages);
+                added.Module.Close(added.ShellProvider);
+            });
+        }
     }
 }
