@@ -40,7 +40,7 @@ namespace Tests.Maps
                     // a polygon: three clicks on the map, Enter ends it; it is kept among the scheme's geofences
                     ModuleJobsHostingTests.Invoke(layer, "SetNewMode", ParamNewMode.Polygone, true);
                     object view = ModuleJobsHostingTests.Field<object>(ModuleJobsHostingTests.Field<object>(panel, "mapViewer"), "MapViewport");
-                    foreach (var (x, y) in new[] { (100, 100), (200, 100), (150, 200) })
+                    foreach (var (x, y) in new[] { (20, 20), (100, 20), (60, 100) })
                     {
                         var click = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
                         ModuleJobsHostingTests.Invoke(layer, "OnMouseDown", click, view);
@@ -86,7 +86,7 @@ namespace Tests.Maps
                     ModuleJobsHostingTests.Field<XtraTabControl>(editor, "tabControl").SelectedTabPage = ModuleJobsHostingTests.Field<XtraTabPage>(editor, "tabPageChp");
                     ModuleJobsHostingTests.Invoke(layer, "SetNewMode", ParamNewMode.Polygone, true);
                     object view = ModuleJobsHostingTests.Field<object>(viewer, "MapViewport");
-                    foreach (var (x, y) in new[] { (100, 100), (200, 200), (200, 100), (100, 200) })
+                    foreach (var (x, y) in new[] { (20, 20), (100, 100), (100, 20), (20, 100) })
                     {
                         var click = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
                         ModuleJobsHostingTests.Invoke(layer, "OnMouseDown", click, view);
