@@ -115,8 +115,9 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
     Guid id)
   {
     base.FireChanges(e, elementsSetting, elementType, prevDelegates, id);
-    // A Commands change reloads everything: the source, cars, geofences and the overlay.
-    if (elementsSetting.HasFlag((Enum) SettingsType.Commands))
+    // A Commands change reloads everything: the source, cars, geofences and the overlay; so does the shell's activation
+    // fire (Filter) once the panel is made as the scheme opens.
+    if (elementsSetting.HasFlag((Enum) SettingsType.Commands) || elementsSetting == SettingsType.Filter)
     {
       bool flag1 = this.UpdateSource(e);
       this.UpdateCars(e, true, true, true, flag1);
@@ -335,6 +336,7 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
         this.UpdateCars(e, true, true, false, false);
         break;
       case SourceChangeType.SourceCurrent:
+      case SourceChangeType.LoadedGeofences: // the linked geofence selector's tree was (re)loaded
         // A current-position signal from another module rebuilds the geofences. The module's own
         // signal only moves the selection.
         bool flag1 = discreteID != e.Guid;
@@ -346,6 +348,8 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
         this.UpdateGeoFenceSelection(e);
         break;
       case SourceChangeType.SourceLast:
+      case SourceChangeType.LoadedDevices: // the linked device selector's current device or group
+      case SourceChangeType.CheckedDevice:
         SourceInfo previousSource = this.sourceInfo;
         someIndividual = this.IsSourceChanged(e);
         // previousSource is captured before IsSourceChanged so that a change between having and
@@ -353,6 +357,7 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
         this.UpdateCars(e, someIndividual, this.sourceInfo == null || previousSource == null, true, false);
         break;
       case SourceChangeType.SourceInterval:
+      case SourceChangeType.CheckedGeofence: // the geofence selector's current geofence or group moved
         someIndividual = this.UpdateGeoFenceSelection(e);
         // Geofences are rebuilt only when the selection could not be found.
         this.UpdateGeoFences(e, someIndividual, false, true);
@@ -364,12 +369,14 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
         this.UpdateCars(e, false, this.sourceInfo != null | someIndividual, false, someIndividual);
         break;
       case SourceChangeType.Selection:
+      case SourceChangeType.CheckedGroup: // the device selector's checks changed
         if (this.vehicleMode != ModeViewVehicle.Selected)
           break;
         someIndividual = this.UpdateSource(e);
         this.UpdateCars(e, true, true, true, someIndividual);
         break;
       case SourceChangeType.GeoFence:
+      case SourceChangeType.CheckedGeofenceGroup: // the geofence selector's checks changed
         if (this.geoFenceMode == ModeViewGeoFence.Discreet)
           this.UpdateGeoFences(e, true, false, true);
         break;

@@ -30,6 +30,7 @@ namespace AutoGRAPHShell.Classes
                 case ElementType.eDevice:
                 case ElementType.Point: // a device, as the notifications' rules name it
                 case ElementType.Unit:
+                case ElementType.Mobitel: // the map's name for the devices (vehicles)
                     return Devices;
                 case ElementType.GeoFence:
                 case ElementType.Geofence:

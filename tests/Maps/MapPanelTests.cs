@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests.Maps
 {
-    // The map module as the shell loads it: its panel docks in the main window and shows the scheme's geofences.
+    // The map module as the shell loads it: its panel docks in the main window, shows the scheme's geofences and lists its vehicles.
     public class MapPanelTests
     {
         [Fact]
@@ -18,7 +18,6 @@ namespace Tests.Maps
             ElementsWindowJobsTests.InScheme((window, settings) =>
             {
                 var maps = ElementsWindowJobsTests.LoadedWith(settings, "MapModule", "GeoFenceSelector");
-                var shell = (IAutoGRAPHShell)maps.ShellProvider;
                 var style = new KMLStyle { ID = "zone" };
                 var area = settings.GeoFences.Nodes.Single(); // the scheme's root group
                 var yard = new AutoGRAPHShell.ElementNode("Yard") { Parent = area };
@@ -27,13 +26,14 @@ namespace Tests.Maps
                 var hole = new List<KMLSinglePoint> { new KMLSinglePoint(55.04, 37.04, 0), new KMLSinglePoint(55.04, 37.06, 0), new KMLSinglePoint(55.06, 37.06, 0) };
                 yard.SetKMLObject(new KMLPolygon { ID = yard.GUID, Name = "Yard", StyleID = style.ID, Points = ring, Holes = new List<List<KMLSinglePoint>> { hole } }, style, null, ElementType.RootSettings);
                 depot.SetKMLObject(new KMLPoint(style, depot.GUID, "Depot", 55.2, 37.2) { Radius = 300 }, style, null, ElementType.RootSettings);
-                Assert.True(shell.SetElementNodes(ElementType.GeoFence, new[] { yard, depot }));
-                maps.LinkedModules = new[] { settings.installedModules.Single(m => m.Module is AutoGRAPHShell.UI.Modules.ElementSelector.GeoFenceSelector) };
+                var selector = settings.installedModules.Single(m => m.Module is AutoGRAPHShell.UI.Modules.ElementSelector.GeoFenceSelector);
+                maps.LinkedModules = new[] { selector };
+                // the scheme's geofences change (not by the map itself): the selector reloads its tree and hands the change on to the map linked to it
+                Assert.True(((IAutoGRAPHShell)selector.ShellProvider).SetElementNodes(ElementType.GeoFence, new[] { yard, depot }));
 
                 var panel = Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)maps.ShellProvider).GetMyPanels());
                 Assert.Equal("ucModulMap", panel.GetType().Name);
                 Assert.Same(window, Assert.IsAssignableFrom<DevExpress.XtraBars.Docking.DockPanel>(panel.Parent).DockManager.Form);
-                ((AGInterfaces.IAutoGRAPHModule)maps.Module).FireChanges(shell, SettingsType.Commands, ElementType.GeoFence, null, Guid.Empty);
 
                 // the viewer's geofence layer holds a drawn shape for each geofence
                 var viewer = ModuleJobsHostingTests.Field<JallaDex.UI.ucMapViewerArea>(panel, "mapViewer");
@@ -41,6 +41,27 @@ namespace Tests.Maps
                     .Select(shape => ModuleJobsHostingTests.Field<KMLGeoObject>(shape, "GeoObject")).ToList();
                 Assert.Equal(new[] { "Depot", "Yard" }, shapes.Select(s => s.Name).OrderBy(n => n));
                 Assert.Single(((KMLPolygon)shapes.Single(s => s.Name == "Yard")).Holes);
+            });
+        }
+
+        /// <summary>The device selector linked to the map loads its tree of the scheme's devices: the map's vehicles layer holds each device.</summary>
+        [Fact]
+        public void MapPanelListsTheDevicesItsSelectorLoads()
+        {
+            ElementsWindowJobsTests.InScheme((window, settings) =>
+            {
+                var maps = ElementsWindowJobsTests.LoadedWith(settings, "MapModule", "DeviceSelector");
+                var selector = settings.installedModules.Single(m => m.Module is AutoGRAPHShell.UI.Modules.ElementSelector.DeviceSelector);
+                maps.LinkedModules = new[] { selector };
+                var group = settings.Devices.Nodes.Single(); // the scheme's root group
+                var vans = new[] { "Van 1", "Van 2" }.Select(name => new AutoGRAPHShell.ElementNode(name) { GUID = Guid.NewGuid(), Type = GroupNodeType.Element, Parent = group }).ToArray();
+                // the scheme's devices change (as the elements window's OK gives them): the selector reloads its tree and tells the map
+                Assert.True(((IAutoGRAPHShell)selector.ShellProvider).SetElementNodes(ElementType.Device, vans));
+
+                var panel = Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)maps.ShellProvider).GetMyPanels());
+                var viewer = ModuleJobsHostingTests.Field<JallaDex.UI.ucMapViewerArea>(panel, "mapViewer");
+                var cars = ModuleJobsHostingTests.Field<Array>(ModuleJobsHostingTests.Field<object>(viewer, "Context"), "Cars").Cast<object>();
+                Assert.Equal(vans.Select(van => van.GUID).OrderBy(id => id), cars.Select(car => ModuleJobsHostingTests.Field<Guid>(car, "VehicleId")).OrderBy(id => id));
             });
         }
     }

@@ -24,7 +24,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector {
                     this.IsLoading = false;
                 } else
                     this.AutoGraphShell.DeviceSelector.InvalidSources((!isGroup) ? SourceChangeType.CheckedDevice : SourceChangeType.CheckedGroup, id);
-            } else if (this.ElementKind == ElementType.Geofence) {
+            } else if (this.ElementKind == ElementType.GeoFence) {
                 if (this.IsLoading) {
                     this.AutoGraphShell.GeofenceSelector.InvalidSources(SourceChangeType.LoadedGeofences, id);
                     this.IsLoading = false;
