@@ -44,17 +44,17 @@ namespace AutoGRAPHShell.UI
                 new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
 
             result.Columns.AddRange(new DevExpress.XtraEditors.Controls.LookUpColumnInfo[] {
-                new DevExpress.XtraEditors.Controls.LookUpColumnInfo(string.Empty, "DisplayName"){
-                    FieldName = "DisplayName"
+                new DevExpress.XtraEditors.Controls.LookUpColumnInfo(string.Empty, "moduleName"){
+                    FieldName = "moduleName"
                     },
                 new DevExpress.XtraEditors.Controls.LookUpColumnInfo(string.Empty, string.Empty){
-                    FieldName = "Value"
+                    FieldName = "_Module"
                     }});
 
             result.Name = "ll_" + e.Property.Name + "";
             result.NullText = string.Empty;
-            result.DisplayMember = "DisplayName";
-            result.ValueMember = "Value";
+            result.DisplayMember = "moduleName";
+            result.ValueMember = "iModule";
             result.SuppressMouseEventOnOuterMouseClick = false;
             result.PopupFormMinSize = new System.Drawing.Size(200, 10);
             result.PopupSizeable = false;

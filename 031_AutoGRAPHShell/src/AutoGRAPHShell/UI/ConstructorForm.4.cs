@@ -38,7 +38,7 @@ namespace AutoGRAPHShell.UI
 				for (int integer = 0; (integer < propertiesList.Length); integer++)
 				{
 					PropertyLinkInfo currentProperty = propertiesList[integer];
-					if (currentProperty.LinkedBy.Any((Type linkedByType) => (linkedByType == currentModule.GetType())))
+					if (currentProperty.LinkedBy.Any((Type linkedByType) => linkedByType.IsAssignableFrom(currentModule.ModuleInfo.Type)))
 					{
 						InstalledModule linkedModule = (InstalledModule)currentModule.LinkedModules[num++];
 						if (linkedModule != null && linkedModule.parentModule != null)

@@ -505,7 +505,7 @@ namespace AutoGRAPHShell.UI
             this.linkNameColumn.AppearanceHeader.Options.UseTextOptions = true;
             this.linkNameColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.linkNameColumn.Caption = "Type";
-            this.linkNameColumn.FieldName = "Type";
+            this.linkNameColumn.FieldName = "interfaceName";
             this.linkNameColumn.Name = "linkNameColumn";
             this.linkNameColumn.OptionsColumn.AllowEdit = false;
             this.linkNameColumn.OptionsColumn.AllowFocus = false;
@@ -520,7 +520,7 @@ namespace AutoGRAPHShell.UI
             this.interfaceColumn.AppearanceHeader.Options.UseTextOptions = true;
             this.interfaceColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.interfaceColumn.Caption = "Type";
-            this.interfaceColumn.FieldName = "Interface";
+            this.interfaceColumn.FieldName = "iModule";
             this.interfaceColumn.Name = "interfaceColumn";
             this.interfaceColumn.Visible = true;
             this.interfaceColumn.VisibleIndex = 1;
@@ -531,7 +531,7 @@ namespace AutoGRAPHShell.UI
             this.actionColumn.AppearanceHeader.Options.UseTextOptions = true;
             this.actionColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.actionColumn.Caption = "Format Type";
-            this.actionColumn.FieldName = "Category";
+            this.actionColumn.FieldName = "_Module";
             this.actionColumn.Name = "actionColumn";
             this.actionColumn.OptionsColumn.AllowEdit = false;
             this.actionColumn.OptionsColumn.AllowFocus = false;

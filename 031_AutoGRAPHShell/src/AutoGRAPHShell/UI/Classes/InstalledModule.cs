@@ -33,7 +33,10 @@ namespace AutoGRAPHShell.UI.Classes
                     moduleInfo,
                     parentModule,
                     securityStore,
-                    settings) { }
+                    settings)
+        {
+            LinkedModules = new AutoGRAPHShell.InstalledModule[PropertiesList.Count(property => property.LinkedBy.Any(type => type.IsAssignableFrom(moduleInfo.Type)))];
+        }
 
         public override AutoGRAPHShell.ShellProvider CreateShellProvider()
         {
