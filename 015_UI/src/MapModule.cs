@@ -244,8 +244,6 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
           (ModuleControl) mapControl
         };
       case SettingsType.Common when elementType == ElementType.Device: // the device's common map settings (setModuleMapsCommonDevice)
-        if (elementType != ElementType.Device)
-          return (ModuleControl[]) null;
         return new ModuleControl[3]
         {
           (ModuleControl) new ucDeviceCommonSettingsHint()
@@ -265,12 +263,10 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
           }
         };
       case SettingsType.Individual when elementType == ElementType.Device: // the module's own for a device group (setModuleMapsDevice)
-        if (elementType == ElementType.Device)
-          return new ModuleControl[1]
-          {
-            (ModuleControl) new ucDeviceSettings()
-          };
-        return (ModuleControl[]) null;
+        return new ModuleControl[1]
+        {
+          (ModuleControl) new ucDeviceSettings()
+        };
       case SettingsType.Common:
         if (elementType != ElementType.Options)
           return (ModuleControl[]) null;
