@@ -129,6 +129,54 @@ namespace Tests.Shell
             });
         }
 
+        [Fact]
+        public void MapAddedInTheConstructorIsLinkedToTheGeofenceSelectorByTheWizardsOK()
+        {
+            ElementsWindowJobsTests.InScheme((window, settings) =>
+            {
+                AutoGRAPHShell.Classes.GlobalSettingsConstructor.GetInstance<AutoGRAPHShell.Classes.GlobalSettingsConstructor>();
+                object previousConstructor = SetState("SettingsConstructor", new GlobalSettingsConstructor());
+                object previousOptions = SetState("ConstructorOptions", new ConstructorSettings());
+                var previousContext = System.Threading.SynchronizationContext.Current;
+                System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                // the wizard that opens after the add (modal) is answered OK as the user does, with what it offers checked
+                var answer = new Timer { Interval = 100 };
+                answer.Tick += (sender, e) =>
+                {
+                    var wizard = Application.OpenForms.OfType<ConstructorInstallationWizardForm>().FirstOrDefault();
+                    var ok = wizard != null && wizard.Visible ? Field<DevExpress.XtraEditors.SimpleButton>(wizard, "okBtn") : null;
+                    if (ok != null && ok.Enabled)
+                        ok.PerformClick();
+                    else
+                        wizard?.Close(); // an OK the user can't press
+                };
+                try
+                {
+                    ElementsWindowJobsTests.LoadedWith(settings, "GeoFenceSelector");
+                    var selector = settings.installedModules.Single(m => m.Module is AGInterfaces.UI.IGeoFenceSelector && m.parentModule == null);
+                    using (var form = new ConstructorForm())
+                    {
+                        form.Show();
+                        Application.DoEvents();
+                        // the map's class focused in the module tree and added
+                        var tree = Field<TreeList>(form, "moduleTreeList");
+                        tree.FocusedNode = tree.Nodes.Cast<TreeListNode>().SelectMany(g => g.Nodes.Cast<TreeListNode>()).Single(n => ((ModuleClassInfo)n.Tag).ModuleName == "Maps");
+                        answer.Start();
+                        Invoke(form, "OnApplyClick", null, EventArgs.Empty);
+                        Assert.True(Tests.Hosting.ModuleJobsHostingTests.Pump(() => settings.installedModules.Any(m => m.Module.GetType().Name == "MapModule" && m.LinkedModules.Contains(selector))));
+                        form.Close();
+                    }
+                }
+                finally
+                {
+                    answer.Dispose();
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(previousContext);
+                    SetState("SettingsConstructor", previousConstructor);
+                    SetState("ConstructorOptions", previousOptions);
+                }
+            });
+        }
+
         private static void Invoke(object owner, string method, params object[] args)
         {
             owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, args);

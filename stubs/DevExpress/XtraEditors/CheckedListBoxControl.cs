@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.XtraEditors.CheckedListBoxControl: a WinForms CheckedListBox whose ItemCheck is
-// raised after the item's state has changed.
+// raised after the item's state has changed (with no handle yet: at once, with the change counted as made).
 using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors
@@ -15,8 +15,12 @@ namespace DevExpress.XtraEditors
 
         public new event Controls.ItemCheckEventHandler ItemCheck;
 
-        /// <summary>How many items are checked.</summary>
-        public int CheckedItemsCount => CheckedItems.Count;
+        /// <summary>A change whose ItemCheck is raised at once (no handle yet), before the list takes it.</summary>
+        private System.Windows.Forms.ItemCheckEventArgs changing;
+
+        /// <summary>How many items are checked, with the change being raised counted as made.</summary>
+        public int CheckedItemsCount => CheckedItems.Count + (changing == null ? 0
+            : (changing.NewValue != CheckState.Unchecked ? 1 : 0) - (changing.CurrentValue != CheckState.Unchecked ? 1 : 0));
 
         public IStyleController StyleController { get; set; }
 
@@ -37,15 +41,21 @@ namespace DevExpress.XtraEditors
             if (Filling)
                 return;
             int index = ice.Index;
-            BeginInvokeOrRun(() => ItemCheck?.Invoke(this, new Controls.ItemCheckEventArgs(index, GetItemCheckState(index))));
-        }
-
-        private void BeginInvokeOrRun(System.Action action)
-        {
             if (IsHandleCreated)
-                BeginInvoke(action);
-            else
-                action();
+            {
+                BeginInvoke((System.Action)(() => ItemCheck?.Invoke(this, new Controls.ItemCheckEventArgs(index, GetItemCheckState(index)))));
+                return;
+            }
+            // with no handle the event is raised now, with the state the list is about to take
+            changing = ice;
+            try
+            {
+                ItemCheck?.Invoke(this, new Controls.ItemCheckEventArgs(index, ice.NewValue));
+            }
+            finally
+            {
+                changing = null;
+            }
         }
     }
 }
