@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using AGInterfaces;
 using KML;
 using Tests.Hosting;
@@ -62,6 +64,66 @@ namespace Tests.Maps
                 var viewer = ModuleJobsHostingTests.Field<JallaDex.UI.ucMapViewerArea>(panel, "mapViewer");
                 var cars = ModuleJobsHostingTests.Field<Array>(ModuleJobsHostingTests.Field<object>(viewer, "Context"), "Cars").Cast<object>();
                 Assert.Equal(vans.Select(van => van.GUID).OrderBy(id => id), cars.Select(car => ModuleJobsHostingTests.Field<Guid>(car, "VehicleId")).OrderBy(id => id));
+            });
+        }
+
+        /// <summary>
+        /// The device selector linked to the map is linked to the device data handler, which holds each device's last position
+        /// (as its online worker leaves it): after the selector's signal the map's vehicles stand there, and the map moved to them.
+        /// </summary>
+        [Fact]
+        public void MapPanelShowsTheVehiclesAtTheLastPositionsTheHandlerHolds()
+        {
+            ElementsWindowJobsTests.InScheme((window, settings) =>
+            {
+                var maps = ElementsWindowJobsTests.LoadedWith(settings, "MapModule", "DeviceSelector", "DeviceDataHandler");
+                var selector = settings.installedModules.Single(m => m.Module is AutoGRAPHShell.UI.Modules.ElementSelector.DeviceSelector);
+                var handler = settings.installedModules.Single(m => m.Module is AutoGRAPHShell.UI.Modules.DeviceDataHandler.DeviceDataHandler);
+                selector.LinkedModules = new[] { handler };
+                maps.LinkedModules = new[] { selector };
+                var panel = Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)maps.ShellProvider).GetMyPanels());
+                var viewer = ModuleJobsHostingTests.Field<JallaDex.UI.ucMapViewerArea>(panel, "mapViewer");
+                for (int i = 0; i < 14; i++) // the view zoomed in with the mouse wheel, far from the vehicles
+                    ModuleJobsHostingTests.Invoke(viewer, "HandleMouseWheel", viewer, new MouseEventArgs(MouseButtons.None, 0, viewer.Width / 2, viewer.Height / 2, 120));
+                // the map's option "fit the scale to the vehicles" is on
+                ((IAutoGRAPHShell)maps.ShellProvider).SetMySettings(new IAutoGRAPHSettings[] { new JallaDex.setModuleIndividual { EnableAdjustScaleVehicle = true } }, SettingsType.Individual, ElementType.Options, Guid.Empty);
+
+                var group = settings.Devices.Nodes.Single(); // the scheme's root group
+                var vans = new[] { "Van 1", "Van 2" }.Select(name => new AutoGRAPHShell.ElementNode(name) { GUID = Guid.NewGuid(), Type = GroupNodeType.Element, Parent = group }).ToArray();
+                var online = ModuleJobsHostingTests.Field<Dictionary<Guid, AutoGRAPHShell.Modules.DeviceDataHandler.HandlerOnlineInfo>>(handler.Module, "handlerOnlineInfoDict");
+                for (int i = 0; i < vans.Length; i++)
+                {
+                    var last = new FinalFields { Coords = new Coordinates(55.7 + i * 0.05, 37.6 + i * 0.1, 0), IsTrueCoords = true, LastUDT = new DateTime(2026, 5, 4, 8, i, 0, DateTimeKind.Utc) };
+                    online[vans[i].GUID] = new AutoGRAPHShell.Modules.DeviceDataHandler.HandlerOnlineInfo(vans[i].GUID, 0) { onlineInfoArray = new[] { new OnlineInfo { GUID = vans[i].GUID, finalFields = last } } };
+                }
+                // the scheme's devices change: the selector reloads its tree and tells the map; the handler's online worker makes a
+                // pass over the devices (it reports on the UI thread, as in the program)
+                var context = System.Threading.SynchronizationContext.Current;
+                System.Threading.SynchronizationContext.SetSynchronizationContext(new ControlSynchronizationContext(panel));
+                try
+                {
+                    Assert.True(((IAutoGRAPHShell)selector.ShellProvider).SetElementNodes(ElementType.Device, vans));
+                    Assert.True(ModuleJobsHostingTests.Pump(() => !ModuleJobsHostingTests.Field<AGInterfaces.UI.BackgroundWorkerWithToken>(handler.Module, "onlineWorker").IsBusy));
+                }
+                finally
+                {
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(context);
+                }
+
+                // the car layer holds each vehicle at its last position, and each lies in the view
+                var cars = ModuleJobsHostingTests.Field<Array>(ModuleJobsHostingTests.Field<object>(viewer, "Context"), "Cars").Cast<object>().ToDictionary(car => ModuleJobsHostingTests.Field<Guid>(car, "VehicleId"),
+                    car => ModuleJobsHostingTests.Field<GeoClasses.IntermediateCoordinates>(ModuleJobsHostingTests.Field<object>(car, "RouteData"), "Coordinates"));
+                var view = ModuleJobsHostingTests.Field<object>(viewer, "MapViewport");
+                var flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                for (int i = 0; i < vans.Length; i++)
+                {
+                    Assert.Equal(55.7 + i * 0.05, cars[vans[i].GUID].Latitude, 6);
+                    Assert.Equal(37.6 + i * 0.1, cars[vans[i].GUID].Longitude, 6);
+                    var pixel = new GeoClasses.PointDouble();
+                    view.GetType().GetMethod("DrawPoint", flags).Invoke(view, new[] { cars[vans[i].GUID].Latitude, cars[vans[i].GUID].Longitude, pixel, view.GetType().GetMethod("GetLayerData", flags).Invoke(view, null) });
+                    Assert.InRange(pixel.Longitude, 0.0, viewer.Width);
+                    Assert.InRange(pixel.Latitude, 0.0, viewer.Height);
+                }
             });
         }
     }
