@@ -4,7 +4,8 @@ using InternetMaps;
 
 // The tile layer's zoom step, which the view's zoom buttons and the mouse wheel call and no file holds, written as the
 // raster and vector layers have theirs: one level a step, the place under the anchor (the car, else the view's centre)
-// kept where it is.
+// kept where it is (the offset too, from which the view's next paint places the content, as the raster layer sets it);
+// the levels run from 1, as the layer counts them (at 0 its picture has no size and a drag moves nothing).
 internal partial class MapTileLoader
 {
     internal override bool IsCarInRange(double step, JallaDex.UI.CarInfoForMap car)
@@ -31,15 +32,15 @@ internal partial class MapTileLoader
         if (useZoomLevel)
             step *= ZoomLevel;
         int level = contentScale + Math.Sign(step);
-        if (level < 0 || level > 19 || level == contentScale)
+        if (level < 1 || level > 19 || level == contentScale)
             return false;
         PointDouble place = new PointDouble();
         DrawRoutePoint(x, y, place, GetLayerData());
         contentScale = level;
         PointDouble pixel = new PointDouble();
         DrawPoint(place.Latitude, place.Longitude, pixel, GetLayerData());
-        contentLeft += (int)Math.Round(x - pixel.Longitude);
-        contentTop += (int)Math.Round(y - pixel.Latitude);
+        offsetX = contentLeft += (int)Math.Round(x - pixel.Longitude);
+        offsetY = contentTop += (int)Math.Round(y - pixel.Latitude);
         return true;
     }
 }

@@ -44,6 +44,40 @@ namespace Tests.Maps
             });
         }
 
+        /// <summary>
+        /// The view centred on a geofence (as the panel centres one) and zoomed in by the panel's zoom item: the picture
+        /// drawn next holds the geofence in its middle (the place under the view's centre stays there).
+        /// </summary>
+        [Fact]
+        public void ZoomedPictureDrawsTheGeofenceWhereTheViewWasCentred()
+        {
+            ElementsWindowJobsTests.InScheme((window, settings) =>
+            {
+                var maps = ElementsWindowJobsTests.LoadedWith(settings, "MapModule", "GeoFenceSelector");
+                var style = new KMLStyle { ID = "zone" };
+                var yard = new AutoGRAPHShell.ElementNode("Yard") { Parent = settings.GeoFences.Nodes.Single() };
+                var ring = new List<KMLSinglePoint> { new KMLSinglePoint(55.0, 37.0, 0), new KMLSinglePoint(55.0, 37.1, 0), new KMLSinglePoint(55.1, 37.1, 0), new KMLSinglePoint(55.1, 37.0, 0) };
+                yard.SetKMLObject(new KMLPolygon { ID = yard.GUID, Name = "Yard", StyleID = style.ID, Points = ring }, style, null, ElementType.RootSettings);
+                var selector = settings.installedModules.Single(m => m.Module is AutoGRAPHShell.UI.Modules.ElementSelector.GeoFenceSelector);
+                maps.LinkedModules = new[] { selector };
+                Assert.True(((IAutoGRAPHShell)selector.ShellProvider).SetElementNodes(ElementType.GeoFence, new[] { yard }));
+                var panel = Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)maps.ShellProvider).GetMyPanels());
+                var viewer = ModuleJobsHostingTests.Field<JallaDex.UI.ucMapViewerArea>(panel, "mapViewer");
+                object view = ModuleJobsHostingTests.Field<object>(viewer, "MapViewport");
+                Action zoomIn = () => { ModuleJobsHostingTests.Invoke(panel, "OnZoomInPress", null, null); ModuleJobsHostingTests.Invoke(panel, "OnZoomInClick", null, null); viewer.Refresh(); };
+
+                for (int i = 0; i < 8; i++)
+                    zoomIn();
+                ModuleJobsHostingTests.Invoke(view, "SetCenter", 55.05, 37.05);
+                for (int i = 0; i < 3; i++)
+                    zoomIn();
+                Assert.True(ModuleJobsHostingTests.Pump(() => ModuleJobsHostingTests.Field<object>(viewer, "mapDrawer") == null && ModuleJobsHostingTests.Field<object>(viewer, "bufferBitmap") != null));
+                var picture = ModuleJobsHostingTests.Field<System.Drawing.Bitmap>(viewer, "bufferBitmap");
+                // the geofence's fill in the middle, the map's background in the corner
+                Assert.NotEqual(picture.GetPixel(picture.Width - 5, picture.Height - 5), picture.GetPixel(picture.Width / 2, picture.Height / 2));
+            });
+        }
+
         /// <summary>The device selector linked to the map loads its tree of the scheme's devices: the map's vehicles layer holds each device.</summary>
         [Fact]
         public void MapPanelListsTheDevicesItsSelectorLoads()

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.Utils.FlyoutPanel (a plain replacement over Windows Forms): a panel shown over its owner
-// control (with a beak pointing at it in DevExpress; here a plain panel).
+// control (with a beak pointing at it in DevExpress; here a plain panel), hidden until shown.
 using System.Windows.Forms;
 
 namespace DevExpress.Utils
@@ -8,6 +8,11 @@ namespace DevExpress.Utils
     {
         public FlyoutPanelBeakOptions OptionsBeakPanel { get; } = new FlyoutPanelBeakOptions();
         public Control OwnerControl { get; set; }
+
+        public FlyoutPanel()
+        {
+            Visible = false;
+        }
 
         public void BeginInit() { }
 
