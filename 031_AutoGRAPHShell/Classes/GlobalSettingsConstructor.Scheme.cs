@@ -264,17 +264,18 @@ namespace AutoGRAPHShell.Classes
         }
 
         /// <summary>
-        /// Gives the module the links the scheme stores for it: each to the module of the stored name that is of
-        /// the stored interface. True when it has any.
+        /// Gives the module the links the scheme stores for it: each link slot (as RelinkModules counts them) the module
+        /// of the stored name that is of the slot's interface, stored under that interface. True when it has any.
         /// </summary>
         private static bool LinkStoredModule(GlobalSettings globalSettings, AutoGRAPHShell.InstalledModule iModule, SchemeStoreModule schemeStoreModule)
         {
             var links = schemeStoreModule?.Links;
             if (links == null || links.Length == 0)
                 return false;
-            iModule.LinkedModules = links
-                .Select(link => link == null ? null : globalSettings.installedModules.FirstOrDefault(m => m.Name == link.ModuleName
-                    && (string.IsNullOrEmpty(link.ModuleInterface) || m.Module.GetType().GetInterfaces().Any(t => t.Name == link.ModuleInterface || t.FullName == link.ModuleInterface))))
+            iModule.LinkedModules = UI.Classes.InstalledModule.PropertiesList.Where(p => p.LinkedBy.Any(t => t.IsAssignableFrom(iModule.ModuleInfo.Type)))
+                .Select(slot => links.Where(link => link != null && (string.IsNullOrEmpty(link.ModuleInterface) || link.ModuleInterface == slot.Property.Name || link.ModuleInterface == slot.Property.FullName))
+                    .Select(link => globalSettings.installedModules.FirstOrDefault(m => m.Name == link.ModuleName && slot.Property.IsInstanceOfType(m.Module)))
+                    .FirstOrDefault(m => m != null))
                 .ToArray();
             return iModule.LinkedModules.Any(m => m != null);
         }

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using AutoGRAPHShell.Classes;
 using Xunit;
 
@@ -26,6 +28,38 @@ namespace Tests.Shell
             Assert.Same(image, settings.mainImageSelectorModule);
             Assert.Equal(new[] { added }, image.AutoLinkedModules);
             Assert.Equal(new[] { image, added }, settings.GetModulesIncludesAutoAdded());
+        }
+
+        /// <summary>The map linked to a geofence selector is still linked to it, in the same slot, once the shell has saved the scheme and opened it again.</summary>
+        [Fact]
+        public void MapStaysLinkedToItsGeofenceSelectorWhenTheSchemeIsSavedAndOpenedAgain()
+        {
+            ElementsWindowJobsTests.InScheme((window, settings) =>
+            {
+                var maps = ElementsWindowJobsTests.LoadedWith(settings, "MapModule", "GeoFenceSelector");
+                var slots = AutoGRAPHShell.UI.Classes.InstalledModule.PropertiesList.Where(p => p.LinkedBy.Any(t => t.IsAssignableFrom(maps.ModuleInfo.Type))).ToList();
+                int slot = slots.FindIndex(p => p.Property == typeof(AGInterfaces.UI.IGeoFenceSelector));
+                maps.LinkedModules[slot] = settings.installedModules.Single(m => m.Module is AutoGRAPHShell.UI.Modules.ElementSelector.GeoFenceSelector);
+
+                var appState = typeof(AutoGRAPHShell.UI.MainForm).Assembly.GetType("AppState");
+                Assert.True((bool)appState.GetMethod("SaveCurrentScheme", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static, null, Type.EmptyTypes, null).Invoke(null, null));
+                var storage = (AutoGRAPHShell.SchemeStorage.ISchemeStorage)appState.GetProperty("SchemeStorage").GetValue(null);
+                var opened = new AutoGRAPHShell.UI.Classes.GlobalSettings();
+                Tests.Hosting.ModuleHostingTests.LoadScheme(opened, storage.Load(settings.CurrentScheme.GUID));
+                storage.Remove(settings.CurrentScheme.GUID);
+                try
+                {
+                    var map = Assert.Single(opened.installedModules, m => m.ModuleInfo == maps.ModuleInfo);
+                    Assert.Equal(slots.Count, map.LinkedModules.Length);
+                    Assert.True(map.LinkedModules[slot]?.Module is AutoGRAPHShell.UI.Modules.ElementSelector.GeoFenceSelector);
+                    Assert.Contains(map.LinkedModules[slot], opened.installedModules);
+                }
+                finally
+                {
+                    foreach (var installed in opened.installedModules)
+                        installed.Module.Close(installed.ShellProvider);
+                }
+            });
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.Linq;
 using AGInterfaces;
 using InstalledModule = AutoGRAPHShell.InstalledModule;
 
@@ -16,6 +17,10 @@ namespace AutoGRAPHShell
         public SchemeStoreModule(InstalledModule module)
         {
             ModuleName = module.Name;
+            // the modules the user linked to this one, each under the interface of its link slot (the slots as RelinkModules counts them)
+            var slots = UI.Classes.InstalledModule.PropertiesList.Where(p => p.LinkedBy.Any(t => t.IsAssignableFrom(module.ModuleInfo.Type))).ToArray();
+            Links = module.LinkedModules?.Select((linked, i) => linked == null || i >= slots.Length ? null : new SchemeStoreLinkTo { ModuleInterface = slots[i].Property.Name, ModuleName = linked.Name })
+                .Where(link => link != null).ToArray();
         }
 
         public string ModuleName { get; set; }
