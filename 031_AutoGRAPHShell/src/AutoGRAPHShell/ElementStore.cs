@@ -14,7 +14,7 @@ namespace AutoGRAPHShell
             KmlStyle = kmlStyle;
         }
 
-        /// <summary>The KML object an old-format element was read from, until TransferKml takes its shapes.</summary>
+        /// <summary>The KML object (a geofence's shape) the element's file is written with or was read from (an old-format element's until TransferKml takes its shapes).</summary>
         [Polenter.Serialization.ExcludeFromSerialization]
         public KML.KMLBaseObject KmlObject { get; set; }
 

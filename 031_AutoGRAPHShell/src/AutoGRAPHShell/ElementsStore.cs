@@ -20,7 +20,9 @@ namespace AutoGRAPHShell
                 .Select(info => WithSettings(new GroupStore { GUID = info.GUID, Name = info.Name, ParentGUID = info.Parent?.GUID ?? Guid.Empty }, info as ElementNode))
                 .ToArray();
             Elements = list.Where(info => info.Type != GroupNodeType.Group)
-                .Select(info => WithSettings(new ElementStore { GUID = info.GUID, Name = info.Name, ParentGUID = info.Parent?.GUID ?? Guid.Empty }, info as ElementNode))
+                .Select(info => WithSettings(new ElementStore { GUID = info.GUID, Name = info.Name, ParentGUID = info.Parent?.GUID ?? Guid.Empty,
+                    // a geofence's shape and style, which its element file is written with (ElementsStoreSync reads them as KmlObject/KmlStyle)
+                    KmlObject = (info as ElementNode)?.GetKMLObjectWithOutStyle(ElementType.RootSettings), KmlStyle = (info as ElementNode)?.GetKMLStyle(null, ElementType.RootSettings) }, info as ElementNode))
                 .ToArray();
         }
 
