@@ -34,7 +34,10 @@ namespace Tests.Tacho
             owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, args);
 
         /// <summary>Runs the action while a timer answers each dialog that shows (with its text) by the given handler.</summary>
-        static List<string> Answering(Func<Form, bool> answer, Action action)
+        static List<string> Answering(Func<Form, bool> answer, Action action) => Answering(answer, seen => action());
+
+        /// <summary>As above; the action is handed the texts seen so far, so it can wait for them.</summary>
+        static List<string> Answering(Func<Form, bool> answer, Action<List<string>> action)
         {
             var seen = new List<string>();
             using (var timer = new Timer { Interval = 100 })
@@ -49,7 +52,7 @@ namespace Tests.Tacho
                     }
                 };
                 timer.Start();
-                action();
+                action(seen);
             }
             return seen;
         }
@@ -90,10 +93,11 @@ namespace Tests.Tacho
             List<string> shown;
             try
             {
-                shown = Answering(box => false, () =>
+                shown = Answering(box => false, seen =>
                 {
                     Call(panel, "DownloadFiles", new Dictionary<IServerLoader, List<ENode>> { { server.Object, new List<ENode> { device } } });
-                    for (int i = 0; i < 100 && Application.OpenForms.Cast<Form>().All(f => f.GetType().Name != "MessageBoxForm"); i++)
+                    // the message box is answered (closed) as soon as it shows: wait for its text
+                    for (int i = 0; i < 400 && seen.Count == 0; i++)
                     {
                         Application.DoEvents();
                         System.Threading.Thread.Sleep(50);
