@@ -1,6 +1,7 @@
 // Stand-in for DevExpress (TreeList): a plain WinForms control that paints its nodes as rows (with expand boxes,
-// node check boxes, a state image and one cell per visible column), lets the user expand, focus and check nodes, and
-// toggles bool cells of columns edited by a check editor. It raises the tree list events the code handles.
+// node check boxes, a state image and one cell per visible column), lets the user expand, focus and check nodes,
+// toggles bool cells of columns edited by a check editor and edits text cells in a text box opened over the cell
+// (ShowEditor; a click on the focused cell with EditorShowMode MouseDownFocused). It raises the tree list events the code handles.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -467,30 +468,127 @@ namespace DevExpress.XtraTreeList
             FocusedNode = node;
         }
 
-        /// <summary>The stand-in edits cells only through their check editors, so there is no text editor to open.</summary>
+        private DevExpress.XtraEditors.TextEdit activeEditor;
+        private TreeListNode editorNode;
+        private TreeListColumn editorColumn;
+        private ToolTip editorError;
+
+        /// <summary>
+        /// Opens a text box over the focused cell (its row shown) when the tree and the column may be edited and the cell holds
+        /// text (or nothing) and has no editor of another kind (ShowingEditor may refuse it). Enter or leaving the box posts
+        /// it, Escape closes it unsaved.
+        /// </summary>
         public void ShowEditor()
         {
+            TreeListNode node = focusedNode;
+            TreeListColumn column = focusedColumn;
+            if (activeEditor != null || node == null || column == null || !OptionsBehavior.Editable || !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly)
+                return;
+            var cellEdit = new GetCustomNodeCellEditEventArgs(node, column, column.ColumnEdit);
+            CustomNodeCellEdit?.Invoke(this, cellEdit);
+            object value = node.GetValue(column);
+            if (cellEdit.RepositoryItem != null && cellEdit.RepositoryItem.GetType() != typeof(RepositoryItemTextEdit) || value != null && !(value is string))
+                return;
+            MakeNodeVisible(node);
+            int index = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList().IndexOf(column);
+            List<Rectangle> cells = GetCellBounds(node);
+            if (index < 0 || index >= cells.Count)
+                return;
+            var cancel = new CancelEventArgs();
+            ShowingEditor?.Invoke(this, cancel);
+            if (cancel.Cancel)
+                return;
+            var editor = new DevExpress.XtraEditors.TextEdit { Bounds = cells[index], EditValue = value ?? string.Empty };
+            editor.MaskBox.PreviewKeyDown += (s, e) => e.IsInputKey |= e.KeyCode == Keys.Enter || e.KeyCode == Keys.Escape;
+            editor.KeyDown += (s, e) =>
+            {
+                if (e.KeyCode == Keys.Enter)
+                    PostActiveEditor(true);
+                else if (e.KeyCode == Keys.Escape)
+                    HideEditor();
+                else
+                    return;
+                e.Handled = e.SuppressKeyPress = true;
+            };
+            editor.Leave += (s, e) => { if (s == activeEditor && !IsDisposed) PostActiveEditor(true); };
+            activeEditor = editor;
+            editorNode = node;
+            editorColumn = column;
+            Controls.Add(editor);
+            editor.BringToFront();
+            editor.MaskBox.Focus();
+            editor.SelectAll();
+            ShownEditor?.Invoke(this, EventArgs.Empty);
         }
 
-        /// <summary>Closes the cell editor (none is open in the stand-in).</summary>
+        /// <summary>Posts the open cell editor's value and closes it; a value ValidatingEditor refuses keeps it open.</summary>
         public void CloseEditor()
         {
+            PostActiveEditor(true);
         }
 
-        /// <summary>Closes the cell editor without saving (none is open in the stand-in).</summary>
+        /// <summary>Closes the cell editor without saving.</summary>
         public void HideEditor()
         {
+            DevExpress.XtraEditors.TextEdit editor = activeEditor;
+            if (editor == null)
+                return;
+            activeEditor = null;
+            editorNode = null;
+            editorColumn = null;
+            bool hadFocus = editor.ContainsFocus;
+            editorError?.Dispose();
+            editorError = null;
+            Controls.Remove(editor);
+            editor.Dispose();
+            if (hadFocus)
+                Focus();
         }
 
-        /// <summary>Saves the open cell editor's value (the stand-in's check editors save at once).</summary>
+        /// <summary>Saves the open cell editor's value (it stays open); a value ValidatingEditor refuses is not saved.</summary>
         public void PostEditor()
         {
+            PostActiveEditor(false);
         }
 
-        /// <summary>The open cell editor: none in the stand-in (see ShowEditor).</summary>
-        public DevExpress.XtraEditors.BaseEdit ActiveEditor => null;
+        /// <summary>
+        /// A changed value is handed to ValidatingEditor: refused, the box stays open and shows the error text; taken, it goes
+        /// into the node (CellValueChanging, then CellValueChanged) and the box closes when asked.
+        /// </summary>
+        private void PostActiveEditor(bool close)
+        {
+            DevExpress.XtraEditors.TextEdit editor = activeEditor;
+            if (editor == null)
+                return;
+            TreeListNode node = editorNode;
+            TreeListColumn column = editorColumn;
+            object value = editor.EditValue;
+            bool changed = Convert.ToString(value) != node.GetDisplayText(column);
+            if (changed)
+            {
+                var args = new BaseContainerValidateEditorEventArgs(value);
+                ValidatingEditor?.Invoke(this, args);
+                if (!args.Valid)
+                {
+                    editor.ErrorText = args.ErrorText;
+                    (editorError ?? (editorError = new ToolTip())).Show(args.ErrorText ?? string.Empty, editor, 0, editor.Height);
+                    return;
+                }
+                value = args.Value;
+            }
+            if (close)
+                HideEditor();
+            if (!changed)
+                return;
+            CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(column, node, value));
+            node.SetValue(column, value);
+            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(column, node, value));
+        }
 
-        /// <summary>Raised after a cell editor was opened (none opens in the stand-in).</summary>
+        /// <summary>The open cell editor (a text box), or null.</summary>
+        public DevExpress.XtraEditors.BaseEdit ActiveEditor => activeEditor;
+
+        /// <summary>Raised after a cell editor was opened.</summary>
         public event EventHandler ShownEditor;
 
         /// <summary>Asks which select image a node shows.</summary>
@@ -614,8 +712,8 @@ namespace DevExpress.XtraTreeList
         public object StateImageList { get; set; }
         /// <summary>Images the nodes' ImageIndex/SelectImageIndex point into.</summary>
         public object SelectImageList { get; set; }
-        /// <summary>What the tree list is doing now (the stand-in edits no cells in place).</summary>
-        public TreeListState State => TreeListState.Regular;
+        /// <summary>What the tree list is doing now: editing while a cell's text box is open.</summary>
+        public TreeListState State => activeEditor != null ? TreeListState.Editing : TreeListState.Regular;
 
         /// <summary>Draws the nodes again.</summary>
         public void InvalidateNodes()
@@ -707,6 +805,8 @@ namespace DevExpress.XtraTreeList
             set
             {
                 if (focusedNode == value) return;
+                CloseEditor();
+                if (activeEditor != null) return; // a refused cell value keeps its row focused
                 if (value != null && BeforeFocusNode != null)
                 {
                     var before = new BeforeFocusNodeEventArgs(focusedNode, value);
@@ -1137,12 +1237,15 @@ namespace DevExpress.XtraTreeList
                 x += BoxSize + 4;
             }
             if (StateImageList is ImageCollection) x += 18;
-            FocusedNode = node;
             int top = e.Y - e.Y % RowHeight;
             Tuple<TreeListColumn, Rectangle> cell = ColumnBounds(top, x).FirstOrDefault(c => c.Item2.Left <= e.X && e.X < c.Item2.Right);
+            bool cellFocused = cell != null && node == focusedNode && cell.Item1 == focusedColumn;
+            FocusedNode = node;
             if (cell == null) return;
             FocusedColumn = cell.Item1;
             var checkEdit = cell.Item1.ColumnEdit as RepositoryItemCheckEdit;
+            if (checkEdit == null && cellFocused && OptionsBehavior.EditorShowMode == TreeListEditorShowMode.MouseDownFocused)
+                ShowEditor();
             if (checkEdit == null || !cell.Item1.OptionsColumn.AllowEdit || cell.Item1.OptionsColumn.ReadOnly) return;
             var cancel = new CancelEventArgs();
             ShowingEditor?.Invoke(this, cancel);
