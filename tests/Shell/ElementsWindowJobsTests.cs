@@ -134,6 +134,36 @@ namespace Tests.Shell
         }
 
         /// <summary>
+        /// The elements window, as the geofence selector's setup item opens it on the geofences: a geofence added in it has its
+        /// name cell opened; the name cleared and posted is refused (the node keeps its name, the editor stays open), a typed
+        /// name is taken, and after OK the scheme's geofence has it.
+        /// </summary>
+        [Fact]
+        public void EmptyGeofenceNameIsRefusedInTheElementsWindowAndATypedOneTaken()
+        {
+            InScheme((window, settings) =>
+            {
+                LoadedWith(settings, "GeoFenceSelector");
+                InElementsWindow(window, Guid.Empty, form =>
+                {
+                    var tree = Field<DevExpress.XtraTreeList.TreeList>(form, "elementTree");
+                    var name = Field<DevExpress.XtraTreeList.Columns.TreeListColumn>(form, "nameColumn");
+                    Field<DevExpress.XtraBars.BarItem>(form, "addElementItem").PerformClick();
+                    var editor = Assert.IsType<DevExpress.XtraEditors.TextEdit>(tree.ActiveEditor);
+                    object given = tree.FocusedNode.GetValue(name);
+                    editor.MaskBox.Text = "";
+                    tree.CloseEditor();
+                    Assert.Same(editor, tree.ActiveEditor);
+                    Assert.Equal(given, tree.FocusedNode.GetValue(name));
+                    editor.MaskBox.Text = "Yard";
+                    tree.CloseEditor();
+                    Assert.Null(tree.ActiveEditor);
+                }, AGInterfaces.ElementType.GeoFence);
+                Assert.Equal("Yard", Assert.Single(settings.GeoFences.Nodes, node => node.Type == AGInterfaces.GroupNodeType.Element).Name);
+            });
+        }
+
+        /// <summary>
         /// The satellite messaging module's sheet on the devices' root group (its own settings of the group): the gateway address
         /// typed in it and the window's OK are the group's settings in the scheme.
         /// </summary>
@@ -198,8 +228,8 @@ namespace Tests.Shell
             });
         }
 
-        /// <summary>Opens the elements window on the element (none: Guid.Empty) as the main window does, does the job in it and presses OK.</summary>
-        internal static void InElementsWindow(MainForm window, Guid element, Action<ElementsForm> job)
+        /// <summary>Opens the elements window of the kind on the element (none: Guid.Empty) as the main window does, does the job in it and presses OK.</summary>
+        internal static void InElementsWindow(MainForm window, Guid element, Action<ElementsForm> job, AGInterfaces.ElementType kind = AGInterfaces.ElementType.Device)
         {
             Exception failure = null;
             using (var timer = new Timer { Interval = 200 })
@@ -220,7 +250,7 @@ namespace Tests.Shell
                 };
                 timer.Start();
                 typeof(MainForm).GetMethod("ShowElementsForm", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(window, new object[] { window, AGInterfaces.ElementType.Device, element, null });
+                    .Invoke(window, new object[] { window, kind, element, null });
             }
             Assert.Null(failure);
         }

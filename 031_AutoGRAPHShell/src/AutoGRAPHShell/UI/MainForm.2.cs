@@ -176,6 +176,7 @@ namespace AutoGRAPHShell.UI
                     AppState.CustomSetupWindow = new OptionsForm();
                     break;
                 case ElementType.Device:
+                case ElementType.GeoFence:
                     AppState.CustomSetupWindow = new ElementsForm();
                     AppState.CustomSetupWindow.btn = ModifierKeys.HasFlag(Keys.Shift);
                     break;
