@@ -76,8 +76,8 @@ namespace Tests.Shell
             }
         }
 
-        [Fact]
-        public void MapIsLinkedToTheGeofenceSelectorThroughTheConstructorsLinkGrid()
+        /// <summary>A scheme as the shell loads it, with the constructor's settings; the window's awaits come back to its own thread, as in the program.</summary>
+        private static void InConstructorScheme(Action<AutoGRAPHShell.UI.Classes.GlobalSettings> job)
         {
             ElementsWindowJobsTests.InScheme((window, settings) =>
             {
@@ -85,40 +85,10 @@ namespace Tests.Shell
                 object previousConstructor = SetState("SettingsConstructor", new GlobalSettingsConstructor());
                 object previousOptions = SetState("ConstructorOptions", new ConstructorSettings());
                 var previousContext = System.Threading.SynchronizationContext.Current;
-                // the window's awaits come back to its own thread, as in the program
                 System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                 try
                 {
-                    // a scheme holding the map and a geofence selector, as the shell loads it: neither links the other yet
-                    var map = ElementsWindowJobsTests.LoadedWith(settings, "MapModule", "GeoFenceSelector");
-                    var selector = settings.installedModules.Single(m => m.Module is AGInterfaces.UI.IGeoFenceSelector && m.parentModule == null);
-                    Assert.DoesNotContain(selector, map.LinkedModules);
-                    using (var form = new ConstructorForm())
-                    {
-                        form.Show();
-                        Application.DoEvents();
-                        var modulesView = Field<GridView>(form, "installedModulesView");
-
-                        // the map's row focused in the installed modules: its link grid lists its link slots
-                        modulesView.FocusedRowHandle = Enumerable.Range(0, modulesView.DataRowCount).Single(i => modulesView.GetRow(i) == map);
-                        Application.DoEvents();
-                        var linksView = Field<GridView>(form, "linkedModulesView");
-                        var moduleColumn = Field<GridColumn>(form, "interfaceColumn");
-                        int row = Enumerable.Range(0, linksView.DataRowCount).Single(i => linksView.GetRowCellValue(i, Field<GridColumn>(form, "linkNameColumn")) as string == "IGeoFenceSelector");
-
-                        // the selector picked in the row's look-up editor, as the user picks it
-                        var editor = Field<System.Collections.Generic.Dictionary<Type, RepositoryItemLookUpEdit>>(form, "lookUpEditors")[typeof(AGInterfaces.UI.IGeoFenceSelector)];
-                        object picked = ((Array)editor.DataSource).Cast<object>()
-                            .Select(item => item.GetType().GetProperty(editor.ValueMember).GetValue(item))
-                            .Single(value => value == selector);
-                        linksView.FocusedRowHandle = row;
-                        linksView.SetRowCellValue(row, moduleColumn, picked);
-                        Invoke(form, "OnLinkCellValueChanged", linksView, new DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs(row, moduleColumn, picked));
-                        Assert.True(Tests.Hosting.ModuleJobsHostingTests.Pump(() => map.LinkedModules.Contains(selector)));
-                        form.Close();
-                    }
-                    Assert.Contains(selector, map.LinkedModules);
-                    Assert.Equal(new[] { map }, selector.GetLinkedModules(typeof(AGInterfaces.UI.IGeoFenceSelector)));
+                    job(settings);
                 }
                 finally
                 {
@@ -130,15 +100,48 @@ namespace Tests.Shell
         }
 
         [Fact]
+        public void MapIsLinkedToTheGeofenceSelectorThroughTheConstructorsLinkGrid()
+        {
+            InConstructorScheme(settings =>
+            {
+                // a scheme holding the map and a geofence selector, as the shell loads it: neither links the other yet
+                var map = ElementsWindowJobsTests.LoadedWith(settings, "MapModule", "GeoFenceSelector");
+                var selector = settings.installedModules.Single(m => m.Module is AGInterfaces.UI.IGeoFenceSelector && m.parentModule == null);
+                Assert.DoesNotContain(selector, map.LinkedModules);
+                using (var form = new ConstructorForm())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    var modulesView = Field<GridView>(form, "installedModulesView");
+
+                    // the map's row focused in the installed modules: its link grid lists its link slots
+                    modulesView.FocusedRowHandle = Enumerable.Range(0, modulesView.DataRowCount).Single(i => modulesView.GetRow(i) == map);
+                    Application.DoEvents();
+                    var linksView = Field<GridView>(form, "linkedModulesView");
+                    var moduleColumn = Field<GridColumn>(form, "interfaceColumn");
+                    int row = Enumerable.Range(0, linksView.DataRowCount).Single(i => linksView.GetRowCellValue(i, Field<GridColumn>(form, "linkNameColumn")) as string == "IGeoFenceSelector");
+
+                    // the selector picked in the row's look-up editor, as the user picks it
+                    var editor = Field<System.Collections.Generic.Dictionary<Type, RepositoryItemLookUpEdit>>(form, "lookUpEditors")[typeof(AGInterfaces.UI.IGeoFenceSelector)];
+                    object picked = ((Array)editor.DataSource).Cast<object>()
+                        .Select(item => item.GetType().GetProperty(editor.ValueMember).GetValue(item))
+                        .Single(value => value == selector);
+                    linksView.FocusedRowHandle = row;
+                    linksView.SetRowCellValue(row, moduleColumn, picked);
+                    Invoke(form, "OnLinkCellValueChanged", linksView, new DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs(row, moduleColumn, picked));
+                    Assert.True(Tests.Hosting.ModuleJobsHostingTests.Pump(() => map.LinkedModules.Contains(selector)));
+                    form.Close();
+                }
+                Assert.Contains(selector, map.LinkedModules);
+                Assert.Equal(new[] { map }, selector.GetLinkedModules(typeof(AGInterfaces.UI.IGeoFenceSelector)));
+            });
+        }
+
+        [Fact]
         public void MapAddedInTheConstructorIsLinkedToTheGeofenceSelectorByTheWizardsOK()
         {
-            ElementsWindowJobsTests.InScheme((window, settings) =>
+            InConstructorScheme(settings =>
             {
-                AutoGRAPHShell.Classes.GlobalSettingsConstructor.GetInstance<AutoGRAPHShell.Classes.GlobalSettingsConstructor>();
-                object previousConstructor = SetState("SettingsConstructor", new GlobalSettingsConstructor());
-                object previousOptions = SetState("ConstructorOptions", new ConstructorSettings());
-                var previousContext = System.Threading.SynchronizationContext.Current;
-                System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                 // the wizard that opens after the add (modal) is answered OK as the user does, with what it offers checked
                 var answer = new Timer { Interval = 100 };
                 answer.Tick += (sender, e) =>
@@ -170,9 +173,6 @@ namespace Tests.Shell
                 finally
                 {
                     answer.Dispose();
-                    System.Threading.SynchronizationContext.SetSynchronizationContext(previousContext);
-                    SetState("SettingsConstructor", previousConstructor);
-                    SetState("ConstructorOptions", previousOptions);
                 }
             });
         }
