@@ -10,7 +10,8 @@ namespace AGInterfaces
     {
         public string image;
         public bool turn;
-        public int opaque;
+        // percent, as the views draw it (opaque / 100 is the image's alpha); the elements window's main image sheet sets none
+        public int opaque = 100;
         public string parameter;
         public Operator oper;
         public double value;

@@ -62,9 +62,11 @@ namespace AutoGRAPHShell
             return GetElementNodeInfo(ElementType.Devices, guid)?.Identifier;
         }
 
+        /// <summary>The element's main image: the one handed to SetImageProps, else the one the main image selector's settings of the element or its groups choose (the elements window's main image sheet).</summary>
         public MainImageProps GetImageProps(ElementType element, Guid guid)
         {
-            return (GetElementNodeInfo(element, guid) as ElementNode)?.ImageProps;
+            return (GetElementNodeInfo(element, guid) as ElementNode)?.ImageProps
+                ?? (settings?.GetMySettings(SettingsType.Common, element, guid, InheritType.Forced, settings.mainImageSelectorModule)?.FirstOrDefault() as Modules.MainImageSelector.GrpElmComSettings)?.mainImage;
         }
         #endregion
 

@@ -144,8 +144,11 @@ namespace Tests.Maps
                     System.Threading.SynchronizationContext.SetSynchronizationContext(context);
                 }
 
-                // the car layer holds each vehicle at its last position, and each lies in the view
-                var cars = ModuleJobsHostingTests.Field<Array>(ModuleJobsHostingTests.Field<object>(viewer, "Context"), "Cars").Cast<object>().ToDictionary(car => ModuleJobsHostingTests.Field<Guid>(car, "VehicleId"),
+                // the car layer holds each vehicle at its last position with its icon (the device selector's view properties: one image,
+                // drawn opaque), and each lies in the view
+                var carList = ModuleJobsHostingTests.Field<Array>(ModuleJobsHostingTests.Field<object>(viewer, "Context"), "Cars").Cast<object>().ToList();
+                Assert.All(carList, car => Assert.Equal(100, Assert.IsType<AGInterfaces.UI.ImageProperties>(Assert.Single(ModuleJobsHostingTests.Field<Array>(car, "Images"))).opaque));
+                var cars = carList.ToDictionary(car => ModuleJobsHostingTests.Field<Guid>(car, "VehicleId"),
                     car => ModuleJobsHostingTests.Field<GeoClasses.IntermediateCoordinates>(ModuleJobsHostingTests.Field<object>(car, "RouteData"), "Coordinates"));
                 var view = ModuleJobsHostingTests.Field<object>(viewer, "MapViewport");
                 var flags = BindingFlags.NonPublic | BindingFlags.Instance;

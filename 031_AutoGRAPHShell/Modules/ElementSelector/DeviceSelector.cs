@@ -113,12 +113,13 @@ namespace AutoGRAPHShell.Modules.ElementSelector
         public ViewProperties getGroupOrDeviceProps(AGInterfaces.IAutoGRAPHShell shellProvider, Guid guid, OnlineInfo onlineInfo,
             Func<AGInterfaces.IAutoGRAPHShell, IAutoGRAPHSettings[], OnlineInfo, MainImageProps, List<AGInterfaces.ImageProperties>> getImagePropertiesList)
         {
+            // Nothing gives a device image settings (no sheet of the elements window makes them): a device without them has no
+            // background or foreground images and no cursor colour; one whose groups choose no main image has the images' blank
+            // one, as the selector's tree shows it.
             IAutoGRAPHSettings[] settings = shellProvider.GetMySettings(SettingsType.BackForeImagesSettings, ElementType.Device, guid, InheritType.Forced);
             if (settings == null || settings.Length < 2)
-                return null;
-            MainImageProps image = shellProvider.GetImageProps(ElementType.Device, guid);
-            if (image == null)
-                return null;
+                settings = new IAutoGRAPHSettings[] { new BackForeImagesSettings(), new CursorColouringSettings() };
+            MainImageProps image = shellProvider.GetImageProps(ElementType.Device, guid) ?? new MainImageProps(string.Empty);
             List<AGInterfaces.ImageProperties> imageProps = getImagePropertiesList(shellProvider, settings, onlineInfo, image);
             Color cursorColor = settings[1] is CursorColouringSettings colouring && colouring.cursorColoring != null
                 ? Color.FromArgb(colouring.cursorColoring.defaultColor) : Color.Empty;
