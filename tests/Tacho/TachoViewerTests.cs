@@ -21,7 +21,8 @@ namespace Tests.Tacho
 
         static MainPanel Panel()
         {
-            ModuleHostingTests.MainWindow();
+            // the main window's window made, as in the program: the progress popup's calls from the fetch's worker run on its thread
+            Assert.NotEqual(IntPtr.Zero, ModuleHostingTests.MainWindow().Handle);
             added = ModuleHostingTests.OpenSchemeWith(ModuleJobsHostingTests.ModuleClass("AutoGRAPHTacho.UI"), null);
             var panel = Assert.IsType<MainPanel>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider).GetMyPanels()));
             Assert.NotEqual(IntPtr.Zero, panel.Handle);
