@@ -272,7 +272,7 @@ namespace AutoGRAPHShell.Classes
             var links = schemeStoreModule?.Links;
             if (links == null || links.Length == 0)
                 return false;
-            iModule.LinkedModules = UI.Classes.InstalledModule.PropertiesList.Where(p => p.LinkedBy.Any(t => t.IsAssignableFrom(iModule.ModuleInfo.Type)))
+            iModule.LinkedModules = UI.Classes.InstalledModule.LinkSlots(iModule.ModuleInfo.Type)
                 .Select(slot => links.Where(link => link != null && (string.IsNullOrEmpty(link.ModuleInterface) || link.ModuleInterface == slot.Property.Name || link.ModuleInterface == slot.Property.FullName))
                     .Select(link => globalSettings.installedModules.FirstOrDefault(m => m.Name == link.ModuleName && slot.Property.IsInstanceOfType(m.Module)))
                     .FirstOrDefault(m => m != null))

@@ -18,7 +18,7 @@ namespace AutoGRAPHShell
         {
             ModuleName = module.Name;
             // the modules the user linked to this one, each under the interface of its link slot (the slots as RelinkModules counts them)
-            var slots = UI.Classes.InstalledModule.PropertiesList.Where(p => p.LinkedBy.Any(t => t.IsAssignableFrom(module.ModuleInfo.Type))).ToArray();
+            var slots = UI.Classes.InstalledModule.LinkSlots(module.ModuleInfo.Type);
             Links = module.LinkedModules?.Select((linked, i) => linked == null || i >= slots.Length ? null : new SchemeStoreLinkTo { ModuleInterface = slots[i].Property.Name, ModuleName = linked.Name })
                 .Where(link => link != null).ToArray();
         }

@@ -35,7 +35,7 @@ namespace AutoGRAPHShell.UI.Classes
                     securityStore,
                     settings)
         {
-            LinkedModules = new AutoGRAPHShell.InstalledModule[PropertiesList.Count(property => property.LinkedBy.Any(type => type.IsAssignableFrom(moduleInfo.Type)))];
+            LinkedModules = new AutoGRAPHShell.InstalledModule[LinkSlots(moduleInfo.Type).Length];
         }
 
         public override AutoGRAPHShell.ShellProvider CreateShellProvider()
@@ -167,6 +167,9 @@ namespace AutoGRAPHShell.UI.Classes
                     return OptionsSetupTimeProvider;
             }
         }
+
+        /// <summary>The links a module of the class takes, in the order of its link slots (PropertiesList's order).</summary>
+        public static PropertyLinkInfo[] LinkSlots(Type moduleType) => PropertiesList.Where(property => property.LinkedBy.Any(type => type.IsAssignableFrom(moduleType))).ToArray();
 
         public static PropertyLinkInfo[] PropertiesList = 
                     new PropertyLinkInfo[]
