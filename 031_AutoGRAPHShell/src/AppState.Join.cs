@@ -256,7 +256,7 @@ internal static partial class AppState
     {
         internal bool HasParentModule(AutoGRAPHShell.InstalledModule module)
         {
-            return module.parentModule != null;
+            return module != null && module.parentModule != null;
         }
 
         internal bool HasHost(ModuleCaption caption)

@@ -165,6 +165,29 @@ namespace Tests.Hosting
             Assert.False(dock.FloatForm.Visible);
         }
 
+        /// <summary>Closing the scheme closes each module, also one with an empty link slot (the charts' device selector): its panel goes.</summary>
+        [Fact]
+        public void SchemeCloseClosesAModuleWithAnEmptyLinkSlot()
+        {
+            MainWindow();
+            BaseConstructor.GetInstance<BaseConstructor>();
+            var added = OpenSchemeWith(Assert.Single(BaseConstructor.availableModules, m => m.Type.Assembly.GetName().Name == "AutoGRAPHCharts.UI"), null);
+            Assert.Contains(null, added.LinkedModules);
+            var panel = Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider).GetMyPanels());
+            var appSettings = typeof(MainForm).Assembly.GetType("AppState").GetField("AppSettings", BindingFlags.NonPublic | BindingFlags.Static);
+            object before = appSettings.GetValue(null);
+            appSettings.SetValue(null, added.Settings);
+            try
+            {
+                typeof(MainForm).Assembly.GetType("AppState").GetMethod("CloseAllInstalledModules", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            }
+            finally
+            {
+                appSettings.SetValue(null, before);
+            }
+            Assert.True(panel.IsDisposed);
+        }
+
         /// <summary>
         /// The options window (as the main window opens it) lists the module's class (Common) or own (Individual) settings the
         /// shell gave it, and the option's sheets open on them.

@@ -174,6 +174,10 @@ namespace Tests.Shell
             Application.DoEvents();
             Assert.Equal("Desk A", Desktop(window));
 
+            // a scheme opened again names its desktop by a caption read back from its file: the same desktop is current
+            typeof(CustomMainForm).GetProperty("CurrentDesktopName", Any).SetValue(window, new AGInterfaces.StoreMultiCaption(Layouts.First(l => l.Caption == "Desk B").LayoutCaption));
+            Assert.Equal("Desk B", Desktop(window));
+
             // the classic desktop: the scheme is shown again with it
             Click("autoSaveItem2");
             Assert.True((bool)typeof(CustomMainForm).GetProperty("ClassicDesktopIsOn", Any).GetValue(window));

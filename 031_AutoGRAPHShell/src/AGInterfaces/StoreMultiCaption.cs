@@ -79,6 +79,11 @@ namespace AGInterfaces
                    && (x.TranslateTable ?? new SortedDictionary<string, string>()).SequenceEqual(y.TranslateTable ?? new SortedDictionary<string, string>());
         }
 
+        /// <summary>Whether the other is a caption holding the same text (a caption read back from a file is another object).</summary>
+        public override bool Equals(object obj) => Equals(this, obj as StoreMultiCaption);
+
+        public override int GetHashCode() => GetHashCode(this);
+
         public int GetHashCode(StoreMultiCaption obj)
         {
             return obj == null ? 0 : (obj.IndividualCaption ?? string.Empty).GetHashCode() ^ obj.UseIndividualCaption.GetHashCode();
