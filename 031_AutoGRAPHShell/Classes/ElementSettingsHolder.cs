@@ -28,10 +28,10 @@ namespace AutoGRAPHShell.UI
         }
 
         /// <summary>
-        /// Gives every installed module of the scheme a slot of the kind for the element when it holds none: the
-        /// module's new settings with appendDefaultValues, else an empty slot the module's pages fill later. A module
-        /// whose new settings can't be made gets an empty slot; its name goes to appendInvalidNames and
-        /// "name: error" to validateResults (when given).
+        /// Gives every installed module of the scheme that holds none of the kind for the element the module's new
+        /// settings (what its sheets of the elements window edit); a module that makes none gets an empty slot with
+        /// appendDefaultValues only. A module whose new settings can't be made has its name in appendInvalidNames and
+        /// "name: error" in validateResults (when given).
         /// </summary>
         public void addMissingSettings(AutoGRAPHShell.Classes.GlobalSettings settings, SettingsType type, ElementType element, bool appendDefaultValues,
             ICollection<string> validateResults = null, ICollection<string> appendInvalidNames = null, Guid elementID = default(Guid))
@@ -43,20 +43,18 @@ namespace AutoGRAPHShell.UI
                 if (module?.ModuleInfo == null || Settings.ContainsKey(module.ModuleInfo))
                     continue;
                 IAutoGRAPHSettings[] moduleSettings = null;
-                if (appendDefaultValues)
+                try
                 {
-                    try
-                    {
-                        moduleSettings = module.Module.GetSettingsObject(module.CreateShellProvider(element) as IAutoGRAPHShell, type, element);
-                    }
-                    catch (Exception ex)
-                    {
-                        validateResults?.Add(module.Name + ": " + ex.Message);
-                    }
-                    if (moduleSettings == null)
-                        appendInvalidNames?.Add(module.Name);
+                    moduleSettings = module.Module.GetSettingsObject(module.CreateShellProvider(element) as IAutoGRAPHShell, type, element);
                 }
-                Settings[module.ModuleInfo] = moduleSettings;
+                catch (Exception ex)
+                {
+                    validateResults?.Add(module.Name + ": " + ex.Message);
+                }
+                if (moduleSettings == null)
+                    appendInvalidNames?.Add(module.Name);
+                if (moduleSettings != null || appendDefaultValues)
+                    Settings[module.ModuleInfo] = moduleSettings;
             }
         }
 

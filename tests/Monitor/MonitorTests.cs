@@ -245,6 +245,37 @@ namespace Tests.Monitor
         }
 
         /// <summary>
+        /// A device added in the elements window with its add item (opened on the devices as the main window opens it) shows
+        /// the notifications' rules sheet; a rule added there is, after OK, the new device's rule in the scheme.
+        /// </summary>
+        [Fact]
+        public void RuleAddedOnADeviceNewInTheElementsWindowIsTheDevicesAfterOK()
+        {
+            Shell.ElementsWindowJobsTests.InScheme((window, settings) =>
+            {
+                var added = Shell.ElementsWindowJobsTests.LoadedWith(settings, "MonitorModule");
+                Shell.ElementsWindowJobsTests.InElementsWindow(window, Guid.Empty, form =>
+                {
+                    Field<DevExpress.XtraBars.BarItem>(form, "addElementItem").PerformClick();
+                    Field<DevExpress.XtraTreeList.TreeList>(form, "elementTree").CloseEditor();
+                    var options = Field<DevExpress.XtraTreeList.TreeList>(form, "optionsTree");
+                    var option = options.FindNodeByKeyID(Field<List<AutoGRAPHShell.OptionsTreeViewNode>>(form, "optionsNodes").First(n => n.iModule == added).ID);
+                    Assert.True(option.Visible);
+                    options.FocusedNode = option;
+                    Hosting.ModuleJobsHostingTests.Invoke(form, "fillControlsWithoutErrorFlash");
+                    var sheet = Assert.IsType<ElmIndOptSheet>(Assert.Single(Field<DevExpress.XtraTab.XtraTabControl>(form, "optionsTabs").SelectedTabPage.Controls.Cast<Control>()));
+                    Field<DevExpress.XtraEditors.TextEdit>(sheet, "parameterEdit").Text = "Speed";
+                    Field<DevExpress.XtraEditors.TextEdit>(sheet, "value1Edit").Text = "60";
+                    Field<DevExpress.XtraEditors.ComboBoxEdit>(sheet, "conditionEdit").SelectedIndex = (int)RuleType.LessThan;
+                    Assert.True((bool)Call(sheet, "AddRule"));
+                });
+                var device = Assert.Single(settings.Devices.Nodes, node => node.Type == GroupNodeType.Element);
+                var read = ((IAutoGRAPHShell)added.ShellProvider).GetMySettings(SettingsType.ElementIndividual, ElementType.Device, device.GUID, InheritType.merge);
+                Assert.Equal("Speed", Assert.Single(Assert.IsType<ElmIndSettings>(Assert.Single(read)).Rules).Parameter);
+            });
+        }
+
+        /// <summary>
         /// A device pasted in the elements window (its settings handed over as the exchange item holds them) takes the
         /// copied device's rules under ids of their own.
         /// </summary>

@@ -468,8 +468,8 @@ namespace AutoGRAPHShell.UI
             });
             if (node.Type == GroupNodeType.Element)
             {
-                // Only units get per-unit settings slots for every module. These are filled
-                // without default values.
+                // Only units get per-unit settings: each module's new ones (what its device sheets
+                // edit), no empty slot for a module that makes none.
                 node.ElmComSettings.addMissingSettings((AutoGRAPHShell.Classes.GlobalSettings)AppState.AppSettings, SettingsType.CompiledElement, this.SelectedElementType,
                     appendDefaultValues: false, validateResults: null, appendInvalidNames: null, elementID: node.ID);
                 node.ElmIndSettings.addMissingSettings((AutoGRAPHShell.Classes.GlobalSettings)AppState.AppSettings, SettingsType.IndependentElement, this.SelectedElementType,
