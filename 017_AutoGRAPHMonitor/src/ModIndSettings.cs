@@ -217,6 +217,13 @@ namespace AutoGRAPHMonitor
             get; set;
         }
 
+        /// <summary>The appearance sheet's switches and alarm volume (0..255); written from the sheet, which binds them; nothing else reads them.</summary>
+        public bool DisableAllAlerts { get; set; }
+
+        public bool DisableAlertSounds { get; set; }
+
+        public int AlarmVolume { get; set; }
+
         [Obsolete]
         public bool RaiseIncompleted
         {

@@ -276,6 +276,37 @@ namespace Tests.Monitor
         }
 
         /// <summary>
+        /// The notifications' own sheet in the options window (shown as the main window shows it) shows the module's status
+        /// template; a template typed there and OK close the window and are the module's.
+        /// </summary>
+        [Fact]
+        public void TemplateTypedInTheNotificationsOptionsSheetIsTheModulesAfterOK()
+        {
+            Shell.ElementsWindowJobsTests.InScheme((window, settings) =>
+            {
+                var added = Shell.ElementsWindowJobsTests.LoadedWith(settings, "MonitorModule");
+                using (var form = new AutoGRAPHShell.UI.OptionsForm { OptionsStore = new AutoGRAPHShell.OptionsFormStore(), SelectedElementType = ElementType.Options })
+                {
+                    form.Show(); // the first option, the module's own, is focused and its sheets made
+                    var pages = Field<DevExpress.XtraTab.XtraTabControl>(form, "xtcPages");
+                    Assert.True(Hosting.ModuleJobsHostingTests.Pump(() => pages.TabPages.Count == 2));
+                    pages.SelectedTabPageIndex = 1; // the appearance sheet shown too
+                    pages.SelectedTabPageIndex = 0;
+                    Application.DoEvents();
+                    var memo = Field<DevExpress.XtraEditors.MemoEdit>(Assert.IsType<ModIndSheet>(Assert.Single(pages.TabPages[0].Controls.Cast<Control>())), "txtDescr");
+                    Assert.Equal(Assert.IsType<ModIndSettings>(Assert.Single(added.IndividualSettings)).TemplateStatus, memo.EditValue);
+                    form.ActiveControl = memo; // typed into, then OK clicked
+                    memo.EditValue = "Status {map.now.shortdate}";
+                    form.ActiveControl = Field<Control>(form, "btnOK");
+                    Hosting.ModuleJobsHostingTests.Invoke(form, "btnOK_Click", Field<object>(form, "btnOK"), EventArgs.Empty);
+                    Application.DoEvents();
+                    Assert.False(form.Visible);
+                }
+                Assert.Equal("Status {map.now.shortdate}", ((ModIndSettings)added.IndividualSettings[0]).TemplateStatus);
+            });
+        }
+
+        /// <summary>
         /// A device pasted in the elements window (its settings handed over as the exchange item holds them) takes the
         /// copied device's rules under ids of their own.
         /// </summary>

@@ -110,7 +110,7 @@ namespace AutoGRAPHMonitor.UI
             // 
             // txtDescr
             // 
-            this.txtDescr.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bs, "Commentaire", true));
+            this.txtDescr.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bs, "TemplateStatus", true));
             this.txtDescr.Location = new System.Drawing.Point(11, 49);
             this.txtDescr.Name = "txtDescr";
             this.txtDescr.Size = new System.Drawing.Size(584, 153);
@@ -119,7 +119,7 @@ namespace AutoGRAPHMonitor.UI
             // 
             // txtCom
             // 
-            this.txtCom.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bs, "CommentairePiece", true));
+            this.txtCom.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bs, "TemplateValue", true));
             this.txtCom.Location = new System.Drawing.Point(11, 222);
             this.txtCom.Name = "txtCom";
             this.txtCom.Size = new System.Drawing.Size(584, 170);
@@ -128,7 +128,7 @@ namespace AutoGRAPHMonitor.UI
             // 
             // txtPrescribed
             // 
-            this.txtPrescribed.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bs, "DescrPrescrit", true));
+            this.txtPrescribed.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bs, "TemplateGFIn", true));
             this.txtPrescribed.Location = new System.Drawing.Point(11, 33);
             this.txtPrescribed.Name = "txtPrescribed";
             this.txtPrescribed.Size = new System.Drawing.Size(584, 359);
@@ -138,7 +138,7 @@ namespace AutoGRAPHMonitor.UI
             // 
             // txtArt
             // 
-            this.txtArt.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bs, "DescriptionLocal", true));
+            this.txtArt.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bs, "TemplateGFOut", true));
             this.txtArt.Location = new System.Drawing.Point(11, 33);
             this.txtArt.Name = "txtArt";
             this.txtArt.Size = new System.Drawing.Size(584, 359);
