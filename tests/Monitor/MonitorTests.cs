@@ -245,6 +245,68 @@ namespace Tests.Monitor
         }
 
         /// <summary>
+        /// A device added in the elements window with its add item (opened on the devices as the main window opens it) shows
+        /// the notifications' rules sheet; a rule added there is, after OK, the new device's rule in the scheme.
+        /// </summary>
+        [Fact]
+        public void RuleAddedOnADeviceNewInTheElementsWindowIsTheDevicesAfterOK()
+        {
+            Shell.ElementsWindowJobsTests.InScheme((window, settings) =>
+            {
+                var added = Shell.ElementsWindowJobsTests.LoadedWith(settings, "MonitorModule");
+                Shell.ElementsWindowJobsTests.InElementsWindow(window, Guid.Empty, form =>
+                {
+                    Field<DevExpress.XtraBars.BarItem>(form, "addElementItem").PerformClick();
+                    Field<DevExpress.XtraTreeList.TreeList>(form, "elementTree").CloseEditor();
+                    var options = Field<DevExpress.XtraTreeList.TreeList>(form, "optionsTree");
+                    var option = options.FindNodeByKeyID(Field<List<AutoGRAPHShell.OptionsTreeViewNode>>(form, "optionsNodes").First(n => n.iModule == added).ID);
+                    Assert.True(option.Visible);
+                    options.FocusedNode = option;
+                    Hosting.ModuleJobsHostingTests.Invoke(form, "fillControlsWithoutErrorFlash");
+                    var sheet = Assert.IsType<ElmIndOptSheet>(Assert.Single(Field<DevExpress.XtraTab.XtraTabControl>(form, "optionsTabs").SelectedTabPage.Controls.Cast<Control>()));
+                    Field<DevExpress.XtraEditors.TextEdit>(sheet, "parameterEdit").Text = "Speed";
+                    Field<DevExpress.XtraEditors.TextEdit>(sheet, "value1Edit").Text = "60";
+                    Field<DevExpress.XtraEditors.ComboBoxEdit>(sheet, "conditionEdit").SelectedIndex = (int)RuleType.LessThan;
+                    Assert.True((bool)Call(sheet, "AddRule"));
+                });
+                var device = Assert.Single(settings.Devices.Nodes, node => node.Type == GroupNodeType.Element);
+                var read = ((IAutoGRAPHShell)added.ShellProvider).GetMySettings(SettingsType.ElementIndividual, ElementType.Device, device.GUID, InheritType.merge);
+                Assert.Equal("Speed", Assert.Single(Assert.IsType<ElmIndSettings>(Assert.Single(read)).Rules).Parameter);
+            });
+        }
+
+        /// <summary>
+        /// The notifications' own sheet in the options window (shown as the main window shows it) shows the module's status
+        /// template; a template typed there and OK close the window and are the module's.
+        /// </summary>
+        [Fact]
+        public void TemplateTypedInTheNotificationsOptionsSheetIsTheModulesAfterOK()
+        {
+            Shell.ElementsWindowJobsTests.InScheme((window, settings) =>
+            {
+                var added = Shell.ElementsWindowJobsTests.LoadedWith(settings, "MonitorModule");
+                using (var form = new AutoGRAPHShell.UI.OptionsForm { OptionsStore = new AutoGRAPHShell.OptionsFormStore(), SelectedElementType = ElementType.Options })
+                {
+                    form.Show(); // the first option, the module's own, is focused and its sheets made
+                    var pages = Field<DevExpress.XtraTab.XtraTabControl>(form, "xtcPages");
+                    Assert.True(Hosting.ModuleJobsHostingTests.Pump(() => pages.TabPages.Count == 2));
+                    pages.SelectedTabPageIndex = 1; // the appearance sheet shown too
+                    pages.SelectedTabPageIndex = 0;
+                    Application.DoEvents();
+                    var memo = Field<DevExpress.XtraEditors.MemoEdit>(Assert.IsType<ModIndSheet>(Assert.Single(pages.TabPages[0].Controls.Cast<Control>())), "txtDescr");
+                    Assert.Equal(Assert.IsType<ModIndSettings>(Assert.Single(added.IndividualSettings)).TemplateStatus, memo.EditValue);
+                    form.ActiveControl = memo; // typed into, then OK clicked
+                    memo.EditValue = "Status {map.now.shortdate}";
+                    form.ActiveControl = Field<Control>(form, "btnOK");
+                    Hosting.ModuleJobsHostingTests.Invoke(form, "btnOK_Click", Field<object>(form, "btnOK"), EventArgs.Empty);
+                    Application.DoEvents();
+                    Assert.False(form.Visible);
+                }
+                Assert.Equal("Status {map.now.shortdate}", ((ModIndSettings)added.IndividualSettings[0]).TemplateStatus);
+            });
+        }
+
+        /// <summary>
         /// A device pasted in the elements window (its settings handed over as the exchange item holds them) takes the
         /// copied device's rules under ids of their own.
         /// </summary>
