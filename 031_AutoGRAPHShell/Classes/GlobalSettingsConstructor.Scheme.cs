@@ -219,7 +219,7 @@ namespace AutoGRAPHShell.Classes
 
         /// <summary>
         /// Gives the scheme's groups and elements the module's settings the opened stores keep for them: the common ones
-        /// stored under its class's name, its own under its name.
+        /// stored under its class's name, its own under its name (and a device the serial number its selector's settings keep).
         /// </summary>
         private static void LoadNodeSettings(GlobalSettings globalSettings, SchemeOpeningResult opening, AutoGRAPHShell.InstalledModule iModule)
         {
@@ -237,6 +237,9 @@ namespace AutoGRAPHShell.Classes
                     {
                         TakeStored(node.ElmComSettings, iModule, element.ElmComSettings?.FirstOrDefault(s => s?.ClassName == iModule.ModuleInfo.TypeFullName)?.NewSettings);
                         TakeStored(node.ElmIndSettings, iModule, element.ElmIndSettings?.FirstOrDefault(s => s?.ModuleName == iModule.Name)?.NewSettings);
+                        // the device's serial number, which the shell's GetSerialNumber reads from the node, is the one its serial number selector's settings keep
+                        if (node.ElmComSettings.getSettings(iModule)?.FirstOrDefault() is Modules.SerialNumberSelector.DevComSettings serial)
+                            node.SerialNo = serial.serialNumber;
                     }
                 }
             }

@@ -164,6 +164,46 @@ namespace Tests.Shell
         }
 
         /// <summary>
+        /// The elements window, as the main window opens it on the devices: a number typed in a new device's serial number cell
+        /// (its spin editor) is kept after OK, the shell's save and opening the scheme again: the device reports it. A number the
+        /// window's check refuses (the device data base gives the user no rights on it) can't be edited: its cell opens no editor.
+        /// </summary>
+        [Fact]
+        public void SerialNumberTypedInADevicesCellIsKeptAfterOKSaveAndReopening()
+        {
+            InScheme((window, settings) =>
+            {
+                var data = LoadedWith(settings, "DeviceDataBase", "SerialNumberSelector");
+                typeof(AutoGRAPHShell.Modules.DeviceDataBase.DeviceDataBase).GetField("_securityInfoBySn", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .SetValue(data.Module, new SortedDictionary<int, AGInterfaces.ServerSecurityInfo> { [1001] = new AGInterfaces.ServerSecurityInfo { showSecurity = false } });
+                InElementsWindow(window, Guid.Empty, form =>
+                {
+                    var tree = Field<DevExpress.XtraTreeList.TreeList>(form, "elementTree");
+                    Field<DevExpress.XtraBars.BarItem>(form, "addElementItem").PerformClick();
+                    tree.CloseEditor(); // the new device's name, as given
+                    tree.FocusedColumn = Field<DevExpress.XtraTreeList.Columns.TreeListColumn>(form, "serialNoColumn");
+                    tree.ShowEditor();
+                    Assert.IsType<DevExpress.XtraEditors.SpinEdit>(tree.ActiveEditor).MaskBox.Text = "1001";
+                    tree.CloseEditor();
+                    tree.ShowEditor();
+                    Assert.Null(tree.ActiveEditor);
+                });
+                var van = Assert.Single(settings.Devices.Nodes, node => node.Type == AGInterfaces.GroupNodeType.Element);
+                Assert.True((bool)AppStateType.GetMethod("SaveCurrentScheme", BindingFlags.NonPublic | BindingFlags.Static, null, Type.EmptyTypes, null).Invoke(null, null));
+                var storage = (AutoGRAPHShell.SchemeStorage.ISchemeStorage)AppStateType.GetProperty("SchemeStorage").GetValue(null);
+                var opened = new AutoGRAPHShell.UI.Classes.GlobalSettings { CurrentScheme = settings.CurrentScheme, progressBar = window };
+                ModuleHostingTests.LoadScheme(opened, storage.Load(settings.CurrentScheme.GUID));
+                storage.Remove(settings.CurrentScheme.GUID);
+                int? reported = ((AGInterfaces.IAutoGRAPHShell)opened.installedModules.First().ShellProvider).GetSerialNumber(van.GUID);
+                foreach (var installed in opened.installedModules)
+                    installed.Module.Close(installed.ShellProvider);
+                Assert.Equal(1001, reported);
+            });
+        }
+
+        static readonly Type AppStateType = typeof(MainForm).Assembly.GetType("AppState", true);
+
+        /// <summary>
         /// The satellite messaging module's sheet on the devices' root group (its own settings of the group): the gateway address
         /// typed in it and the window's OK are the group's settings in the scheme.
         /// </summary>

@@ -1,7 +1,7 @@
 // Stand-in for DevExpress (TreeList): a plain WinForms control that paints its nodes as rows (with expand boxes,
 // node check boxes, a state image and one cell per visible column), lets the user expand, focus and check nodes,
-// toggles bool cells of columns edited by a check editor and edits text cells in a text box opened over the cell
-// (ShowEditor; a click on the focused cell with EditorShowMode MouseDownFocused). It raises the tree list events the code handles.
+// toggles bool cells of columns edited by a check editor and edits text cells in a text box opened over the cell, cells
+// with a spin editor in a spin box (ShowEditor; a click on the focused cell with EditorShowMode MouseDownFocused). It raises the tree list events the code handles.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -220,7 +220,7 @@ namespace DevExpress.XtraTreeList
             return column == null ? null : FieldValue(GetDataRecordByNode(node), column.FieldName);
         }
 
-        /// <summary>Writes a cell value back into the row's field when the field can be written.</summary>
+        /// <summary>Writes a cell value back into the row's field (as the field's type: a spin box's decimal into a whole number) when the field can be written.</summary>
         internal void SetRecordValue(TreeListNode node, TreeListColumn column, object value)
         {
             object record = GetDataRecordByNode(node);
@@ -228,7 +228,8 @@ namespace DevExpress.XtraTreeList
                 return;
             var property = TypeDescriptor.GetProperties(record)[column.FieldName];
             if (property != null && !property.IsReadOnly)
-                property.SetValue(record, value);
+                property.SetValue(record, value is IConvertible && !property.PropertyType.IsInstanceOfType(value)
+                    ? Convert.ChangeType(value, Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType) : value);
         }
 
         /// <summary>Makes the nodes again from the bound list, keeping focus, selection and expanded rows by key.</summary>
@@ -475,7 +476,8 @@ namespace DevExpress.XtraTreeList
 
         /// <summary>
         /// Opens a text box over the focused cell (its row shown) when the tree and the column may be edited and the cell holds
-        /// text (or nothing) and has no editor of another kind (ShowingEditor may refuse it). Enter or leaving the box posts
+        /// text (or nothing) and has no editor of another kind, a spin box where its editor is a spin editor not read-only
+        /// (ShowingEditor may refuse it). Enter or leaving the box posts
         /// it, Escape closes it unsaved.
         /// </summary>
         public void ShowEditor()
@@ -487,7 +489,8 @@ namespace DevExpress.XtraTreeList
             var cellEdit = new GetCustomNodeCellEditEventArgs(node, column, column.ColumnEdit);
             CustomNodeCellEdit?.Invoke(this, cellEdit);
             object value = node.GetValue(column);
-            if (cellEdit.RepositoryItem != null && cellEdit.RepositoryItem.GetType() != typeof(RepositoryItemTextEdit) || value != null && !(value is string))
+            var spin = cellEdit.RepositoryItem as RepositoryItemSpinEdit;
+            if (spin != null ? spin.ReadOnly : cellEdit.RepositoryItem != null && cellEdit.RepositoryItem.GetType() != typeof(RepositoryItemTextEdit) || value != null && !(value is string))
                 return;
             MakeNodeVisible(node);
             int index = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList().IndexOf(column);
@@ -498,7 +501,10 @@ namespace DevExpress.XtraTreeList
             ShowingEditor?.Invoke(this, cancel);
             if (cancel.Cancel)
                 return;
-            var editor = new DevExpress.XtraEditors.TextEdit { Bounds = cells[index], EditValue = value ?? string.Empty };
+            var editor = spin == null ? new DevExpress.XtraEditors.TextEdit() : new DevExpress.XtraEditors.SpinEdit();
+            editor.Properties.Assign(spin);
+            editor.Bounds = cells[index];
+            editor.EditValue = spin == null ? value ?? string.Empty : value;
             editor.MaskBox.PreviewKeyDown += (s, e) => e.IsInputKey |= e.KeyCode == Keys.Enter || e.KeyCode == Keys.Escape;
             editor.KeyDown += (s, e) =>
             {

@@ -612,7 +612,7 @@ namespace AutoGRAPHShell.UI {
             // 
             this.serialNoColumn.AppearanceHeader.Options.UseTextOptions = true;
             this.serialNoColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
-            this.serialNoColumn.FieldName = "Status";
+            this.serialNoColumn.FieldName = "SerialNo";
             this.serialNoColumn.MaxWidth = 68;
             this.serialNoColumn.MinWidth = 68;
             this.serialNoColumn.Name = "treeListColumnElementStatus";

@@ -12,5 +12,18 @@ namespace DevExpress.XtraEditors.Repository
         public decimal Increment { get; set; } = 1m;
         public DevExpress.Utils.FormatInfo DisplayFormat { get; } = new DevExpress.Utils.FormatInfo();
         public DevExpress.Utils.FormatInfo EditFormat { get; } = new DevExpress.Utils.FormatInfo();
+
+        /// <summary>Takes the item's settings, its bounds, step and length too.</summary>
+        public override void Assign(RepositoryItem item)
+        {
+            base.Assign(item);
+            if (!(item is RepositoryItemSpinEdit source))
+                return;
+            IsFloatValue = source.IsFloatValue;
+            MaxValue = source.MaxValue;
+            MinValue = source.MinValue;
+            Increment = source.Increment;
+            MaxLength = source.MaxLength;
+        }
     }
 }
