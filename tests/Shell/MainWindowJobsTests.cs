@@ -164,26 +164,34 @@ namespace Tests.Shell
             var timer = new Timer { Interval = 200 };
             try
             {
-                // once the window shows: the first sheet's right of the class (among the built-in modules' ones) made read only, then OK
+                // once the window shows: role "Dispatcher" added (its window answered), the first sheet's right of the class
+                // (among the built-in modules' ones) raised from none to read only by a double click on its level cell, then OK
                 timer.Tick += (sender, e) =>
                 {
                     var form = AppStateType.GetField("CustomSetupWindow", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).GetValue(null) as AdministrativeForm;
                     if (form == null || !form.Visible)
                         return;
                     timer.Stop();
+                    form.BeginInvoke((Action)(() =>
+                    {
+                        var add = Application.OpenForms.OfType<AddRoleForm>().Single();
+                        Field<DevExpress.XtraEditors.TextEdit>(add, "RoleNameEdit").Text = "Dispatcher";
+                        Field<DevExpress.XtraEditors.SimpleButton>(add, "btOk").PerformClick();
+                    }));
+                    Field<DevExpress.XtraBars.BarButtonItem>(form, "addSchemeItem").PerformClick();
                     var tree = Field<TreeList>(form, "treeList");
-                    TreeListNode node = tree.Nodes.Cast<TreeListNode>().First(n => n.Tag.GetType().GetProperty("Item1").GetValue(n.Tag) is AutoGRAPHShell.InstalledModule m && m.ModuleInfo == info);
-                    form.GetType().GetMethod("OnCellValueChanged", BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Invoke(form, new object[] { tree, new CellValueChangedEventArgs(tree.Columns[4], node, SecurityLevel.ReadOnly) });
+                    tree.FocusedNode = tree.Nodes.Cast<TreeListNode>().First(n => n.Tag.GetType().GetProperty("Item1").GetValue(n.Tag) is AutoGRAPHShell.InstalledModule m && m.ModuleInfo == info);
+                    tree.FocusedColumn = tree.Columns[4];
+                    typeof(Control).GetMethod("OnMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0) });
                     Field<DevExpress.XtraEditors.SimpleButton>(form, "applyButton").PerformClick();
                 };
                 timer.Start();
 
                 typeof(MainForm).GetMethod("OnSecureElementClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, new object[] { null, null });
 
-                // the class's sheets for the default role: the one changed read only, the others open (the scheme had no rights yet)
-                var level = Assert.Single(info.SecurityLevels, l => l.Value != SecurityLevel.ReadWrite);
-                Assert.Equal(("", "VehicleCardModComOptSheet", SecurityLevel.ReadOnly), (level.Key.role, level.Key.sheetName, level.Value));
+                // the class's sheets for the new role: the one changed read only, the others none (a new role starts without rights)
+                var level = Assert.Single(info.SecurityLevels, l => l.Key.role == "Dispatcher" && l.Value != SecurityLevel.Hidden);
+                Assert.Equal(("VehicleCardModComOptSheet", SecurityLevel.ReadOnly), (level.Key.sheetName, level.Value));
                 var schemeClass = Assert.Single(new SecurityStore(settings.installedModules).ClassesSettings, c => c.ClassName == info.TypeFullName);
                 Assert.Equal(SecurityLevel.ReadOnly, schemeClass.SecurityLevels[level.Key]);
             }

@@ -1274,6 +1274,30 @@ namespace DevExpress.XtraTreeList
             AfterCheckNode?.Invoke(this, new NodeEventArgs(node));
         }
 
+        /// <summary>
+        /// A double click on the focused cell (the first click focused it) whose editor is an image combo box puts in the
+        /// next of its items' values, as DevExpress's combo editors step on a double click (CycleOnDblClick, also without a
+        /// drop-down); ShowingEditor may refuse it. The value goes into the node with CellValueChanging/CellValueChanged.
+        /// </summary>
+        protected override void OnMouseDoubleClick(MouseEventArgs e)
+        {
+            base.OnMouseDoubleClick(e);
+            TreeListNode node = focusedNode;
+            TreeListColumn column = focusedColumn;
+            var combo = column?.ColumnEdit as RepositoryItemImageComboBox;
+            if (node == null || combo == null || combo.Items.Count == 0 || !OptionsBehavior.Editable || !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly)
+                return;
+            var cancel = new CancelEventArgs();
+            ShowingEditor?.Invoke(this, cancel);
+            if (cancel.Cancel)
+                return;
+            List<object> values = combo.Items.Select(item => item.Value).ToList();
+            object value = values[(values.FindIndex(v => Equals(v, node.GetValue(column))) + 1) % values.Count];
+            CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(column, node, value));
+            node.SetValue(column, value);
+            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(column, node, value));
+        }
+
         /// <summary>What a printed or exported tree shows, and what a copy takes.</summary>
         public TreeListOptionsPrint OptionsPrint { get; } = new TreeListOptionsPrint();
         public TreeListOptionsClipboard OptionsClipboard { get; } = new TreeListOptionsClipboard();
