@@ -123,6 +123,20 @@ namespace Tests.Shell
             });
         }
 
+        /// <summary>The groups under their plural names (030's) are the groups the wizards are made for: a parameter added under each gets its group's wizard.</summary>
+        [Fact]
+        public void ParameterAddedUnderAGroupOfPluralNameGetsTheGroupsWizard()
+        {
+            InDesignerOfNewDevice(designer =>
+            {
+                Assert.IsType<SensorUC>(Added(designer, ParamGroupType.Sensors));
+                Assert.IsType<DistanceUC>(Added(designer, ParamGroupType.Distances));
+                Assert.IsType<EnginesUC>(Added(designer, ParamGroupType.Engines));
+                Assert.IsType<GeoFencesUC>(Added(designer, ParamGroupType.GeoFences));
+                Assert.IsType<ConsumptionUC>(Added(designer, ParamGroupType.Consumptions));
+            }, stored => { });
+        }
+
         /// <summary>A new device's handler sheet (the designer) edited and OK'd in the elements window; its parameters checked then and after save and load.</summary>
         static void InDesignerOfNewDevice(Action<DesignerPanel> edit, Action<CalcPrmsSettings> kept)
         {
