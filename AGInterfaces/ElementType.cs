@@ -140,7 +140,6 @@ namespace AGInterfaces
         Batcher,
         PROVIDERS_ELEM,
         TimeSpan,
-        Tasks,
         Design,
         Aggregate,
         Calculator,
@@ -309,6 +308,9 @@ namespace AGInterfaces
         STEALTHPLUS = Argument,
         HSD = Graph,
         BLUETOOTH = Condition,
-        CALIBRATOR = Administrative
+        CALIBRATOR = Administrative,
+
+        // the tasks editor's (and the image and export lists') name for the tasks
+        Tasks = Task
     }
 }

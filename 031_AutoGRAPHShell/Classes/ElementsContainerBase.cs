@@ -43,7 +43,6 @@ namespace AutoGRAPHShell.Classes
                 case ElementType.Implement:
                     return Implements;
                 case ElementType.Task:
-                case ElementType.Tasks:
                     return Tasks;
                 default:
                     return orDevices ? Devices : null;

@@ -164,6 +164,32 @@ namespace Tests.Shell
         }
 
         /// <summary>
+        /// The elements window on the tasks, as the main window makes it for ShowElementsForm(Tasks): two tasks added in it are the
+        /// scheme's after OK, and the tasks editor's panel, made as on the scheme's reopening, lists them.
+        /// </summary>
+        [Fact]
+        public void TasksAddedInTheElementsWindowAreTheSchemesAndTheTasksPanelListsThem()
+        {
+            InScheme((window, settings) =>
+            {
+                var added = LoadedWith(settings, "AutoGRAPHTasksEditor1");
+                InElementsWindow(window, Guid.Empty, form =>
+                {
+                    for (int i = 0; i < 2; i++)
+                    {
+                        Field<DevExpress.XtraBars.BarItem>(form, "addElementItem").PerformClick();
+                        Field<DevExpress.XtraTreeList.TreeList>(form, "elementTree").CloseEditor();
+                    }
+                }, AGInterfaces.ElementType.Tasks);
+                var tasks = settings.Tasks.Nodes.Where(node => node.Type == AGInterfaces.GroupNodeType.Element).ToArray();
+                Assert.Equal(2, tasks.Length);
+                var panel = ((AGInterfaces.UI.IAutoGRAPHModule)added.Module).GetModuleControls((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider,
+                    AGInterfaces.SettingsType.Module, AGInterfaces.ElementType.Module, AGInterfaces.UI.ModuleControlsFlags.None, null, null, null, null).Single();
+                Assert.Subset(new HashSet<object>(Field<DevExpress.XtraEditors.ListBoxControl>(panel, "lbTasks").Items.Cast<object>()), new HashSet<object>(tasks));
+            });
+        }
+
+        /// <summary>
         /// The satellite messaging module's sheet on the devices' root group (its own settings of the group): the gateway address
         /// typed in it and the window's OK are the group's settings in the scheme.
         /// </summary>

@@ -177,6 +177,7 @@ namespace AutoGRAPHShell.UI
                     break;
                 case ElementType.Device:
                 case ElementType.GeoFence:
+                case ElementType.Tasks:
                     AppState.CustomSetupWindow = new ElementsForm();
                     AppState.CustomSetupWindow.btn = ModifierKeys.HasFlag(Keys.Shift);
                     break;
