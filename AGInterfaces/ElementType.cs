@@ -16,7 +16,6 @@ namespace AGInterfaces
         RootSettings,
         Mobitel,
         Implement,
-        Server,
         Common,
         Dev,
         Track,
@@ -310,7 +309,8 @@ namespace AGInterfaces
         BLUETOOTH = Condition,
         CALIBRATOR = Administrative,
 
-        // the tasks editor's (and the image and export lists') name for the tasks
+        // the dispatch sync's name for the geofences (its routes), and the tasks editor's (and the image and export lists') for the tasks
+        Server = GeoFence,
         Tasks = Task
     }
 }

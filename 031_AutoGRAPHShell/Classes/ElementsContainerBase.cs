@@ -36,7 +36,6 @@ namespace AutoGRAPHShell.Classes
                 case ElementType.Geofence:
                 case ElementType.Geofences:
                 case ElementType.ServiceGeoFence:
-                case ElementType.Server:
                     return GeoFences;
                 case ElementType.Driver:
                     return Drivers;

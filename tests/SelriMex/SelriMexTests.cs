@@ -48,6 +48,24 @@ namespace Tests.SelriMex
             });
         }
 
+        /// <summary>
+        /// The routes the sync writes into the scheme under its name for the geofences (its Server tree, as MOAPSynchronizer calls
+        /// SetElementNodes) reach the geofence selector's change notice: its tree lists them.
+        /// </summary>
+        [Fact]
+        public void GeofenceSelectorListsTheRoutesTheSyncWrites()
+        {
+            Tests.Shell.ElementsWindowJobsTests.InScheme((window, settings) =>
+            {
+                var selector = Tests.Shell.ElementsWindowJobsTests.LoadedWith(settings, "GeoFenceSelector");
+                var north = new AutoGRAPHShell.ElementNode("North") { Type = GroupNodeType.Group, Parent = settings.GeoFences.Nodes.Single() };
+                Assert.True(((IAutoGRAPHShell)selector.ShellProvider).SetElementNodes(ElementType.Server, new[] { north }));
+                var panel = Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)selector.ShellProvider).GetMyPanels());
+                var tree = Field<DevExpress.XtraTreeList.TreeList>(panel, "treeList");
+                Assert.Contains(north.GUID, ((List<AutoGRAPHShell.Modules.ElementSelector.ElementTreeListNode>)tree.DataSource).Select(node => node.GUID));
+            });
+        }
+
         /// <summary>A wrong password: the database refuses the sign-in, the panel shows its error and no geofence is made.</summary>
         [Fact]
         public void WrongPasswordIsRefused()
