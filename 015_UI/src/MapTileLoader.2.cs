@@ -255,6 +255,16 @@ internal partial class MapTileLoader : MapViewport
 		return (e as MapTileLoader.DrawInput).Settings.Level;
 	}
 	
+	/// <summary>The view drawn now is kept (offset, view size, map type and zoom), which IsViewUnchanged compares.</summary>
+	internal override void SaveContentPosition()
+	{
+		base.SaveContentPosition();
+		padding = ViewWidth;
+		margin = ViewHeight;
+		ActiveMapType = mapType;
+		defaultIndex = contentScale;
+	}
+
 	/// <summary>
 	/// The view counts as unchanged only if offset, view size, map type and zoom all match their
 	/// saved values.

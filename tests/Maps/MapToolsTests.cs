@@ -52,13 +52,17 @@ namespace Tests.Maps
             Assert.Equal(Call(tool, "TotalText"), caption);
         }
 
-        /// <summary>The export menu's save item writes the map picture as drawn (the dialog's answer given).</summary>
+        /// <summary>
+        /// The export menu's save item writes the map picture as drawn (the dialog's answer given), also after the repaint the
+        /// closing save dialog gives the view (the view unchanged: the drawn picture is shown again).
+        /// </summary>
         [Fact]
         public void ExportWritesTheMapPictureToAFile()
         {
             object viewer = Viewer(out object panel);
             ((Control)viewer).Refresh();
             Assert.True(Pump(() => Field<object>(viewer, "bufferBitmap") != null));
+            ((Control)viewer).Refresh();
             string file = Path.Combine(Path.GetTempPath(), "map-export-" + Guid.NewGuid().ToString("N") + ".png");
             try
             {
