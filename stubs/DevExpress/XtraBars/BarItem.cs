@@ -139,7 +139,8 @@ namespace DevExpress.XtraBars
         protected virtual void UpdateStripItem(ToolStripItem stripItem)
         {
             stripItem.Text = caption;
-            stripItem.Image = glyph ?? ImageFromManager();
+            stripItem.ToolTipText = Hint;
+            stripItem.Image = glyph ?? ImageOptions.Image ?? ImageFromManager();
             stripItem.Enabled = enabled;
             stripItem.Visible = IsShown;
             var menuItem = stripItem as ToolStripMenuItem;
