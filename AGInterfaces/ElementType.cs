@@ -16,7 +16,6 @@ namespace AGInterfaces
         RootSettings,
         Mobitel,
         Implement,
-        Server,
         Common,
         Dev,
         Track,
@@ -140,7 +139,6 @@ namespace AGInterfaces
         Batcher,
         PROVIDERS_ELEM,
         TimeSpan,
-        Tasks,
         Design,
         Aggregate,
         Calculator,
@@ -309,6 +307,10 @@ namespace AGInterfaces
         STEALTHPLUS = Argument,
         HSD = Graph,
         BLUETOOTH = Condition,
-        CALIBRATOR = Administrative
+        CALIBRATOR = Administrative,
+
+        // the dispatch sync's name for the geofences (its routes), and the tasks editor's (and the image and export lists') for the tasks
+        Server = GeoFence,
+        Tasks = Task
     }
 }

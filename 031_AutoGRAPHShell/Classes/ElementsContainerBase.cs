@@ -36,14 +36,12 @@ namespace AutoGRAPHShell.Classes
                 case ElementType.Geofence:
                 case ElementType.Geofences:
                 case ElementType.ServiceGeoFence:
-                case ElementType.Server:
                     return GeoFences;
                 case ElementType.Driver:
                     return Drivers;
                 case ElementType.Implement:
                     return Implements;
                 case ElementType.Task:
-                case ElementType.Tasks:
                     return Tasks;
                 default:
                     return orDevices ? Devices : null;
