@@ -11,6 +11,7 @@ namespace AGInterfaces
     /// ViewerElemtInfo, Graphics, ModuleSpecific, Form, SoftwareGlobal, ModInd, Special, Real, AutoGRAPH). The element window's sheets of an element's own settings are IndividualElementSettingsType (CompiledElement) for
     /// the class's and IndividualModuleSettingsType (IndependentElement) for the module's.
     /// An element's class settings changed (the serial number) are CommonElementSettings (ElementSettings, NameValuePairs).
+    /// The notice the shell sends every module once a scheme is made or opened is SchemeLoaded (Statistics).
     /// </summary>
     [System.Flags]
     public enum SettingsType : long
@@ -376,7 +377,7 @@ namespace AGInterfaces
         sourcesInfo = unchecked((long)0x8000000000000000UL) | ((long)304 << 54),
         SelectedDevices = unchecked((long)0x8000000000000000UL) | ((long)305 << 54),
         MainImageElements = unchecked((long)0x8000000000000000UL) | ((long)306 << 54),
-        Statistics = unchecked((long)0x8000000000000000UL) | ((long)307 << 54),
+        Statistics = SchemeLoaded,
         FrameMap = unchecked((long)0x8000000000000000UL) | ((long)308 << 54),
         GeoFenceTree = unchecked((long)0x8000000000000000UL) | ((long)309 << 54),
         GeoFenceObjects = unchecked((long)0x8000000000000000UL) | ((long)310 << 54),

@@ -77,7 +77,7 @@ namespace Tests.Shell
 
         /// <summary>
         /// A scheme with the trips selector, a device selector linked to it (on the device, with a source of data) and the device
-        /// data handler that selector links to; the scheme is loaded and the selectors changed, as the shell tells the module.
+        /// data handler that selector links to; the selectors changed, as the shell tells the module.
         /// </summary>
         static TripsSelectorPanel PanelShowingTrips(out AutoGRAPHShell.InstalledModule trips)
         {
@@ -89,11 +89,29 @@ namespace Tests.Shell
 
             var panel = Assert.IsType<TripsSelectorPanel>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)trips.ShellProvider).GetMyPanels()));
             var module = (AGInterfaces.IAutoGRAPHModule)trips.Module;
-            module.FireChanges(trips.ShellProvider, SettingsType.Scheme, ElementType.Module, null, Guid.Empty);
             module.FireChanges(trips.ShellProvider, SettingsType.GroupElementIndependent, ElementType.Module, null, Guid.Empty);
             var grid = Field<GridControl>(panel, "gridControl");
             Assert.True(Pump(() => grid.DisplayedRows.Length == 2), "the trips are not shown");
             return panel;
+        }
+
+        /// <summary>
+        /// Opening a scheme tells its modules it is loaded: tech control and the device data base note it, and the trips selector
+        /// computes from then on (a change of its selectors makes it ask the handler for the trips of its selector's device).
+        /// </summary>
+        [Fact]
+        public void OpenedSchemeIsLoadedForTechControlDataBaseAndTripsSelector()
+        {
+            Tests.Shell.ElementsWindowJobsTests.InScheme((window, settings) =>
+            {
+                var trips = Tests.Shell.ElementsWindowJobsTests.LoadedWith(settings, "TripsSelector", "TechControlModule", "DeviceDataBase");
+                Assert.True(Field<bool>(settings.installedModules.Single(m => m.Module is AutoGRAPHShell.Modules.TechControl.TechControlModule).Module, "_isSchemeLoaded"));
+                Assert.True(Field<bool>(settings.installedModules.Single(m => m.Module is AutoGRAPHShell.Modules.DeviceDataBase.DeviceDataBase).Module, "schemeLoaded"));
+
+                var handler = LinkDeviceSelectorAndHandler(trips, Device, ComputeTrips);
+                ((AGInterfaces.IAutoGRAPHModule)trips.Module).FireChanges(trips.ShellProvider, SettingsType.GroupElementIndependent, ElementType.Module, null, Guid.Empty);
+                Assert.True(Pump(() => handler.Invocations.Any(call => call.Method.Name == "GetReportInfo")), "the handler is not asked");
+            });
         }
 
         [Fact]

@@ -147,7 +147,7 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
 
     public override void FireChanges(AGInterfaces.IAutoGRAPHShell shellProvider, SettingsType types, ElementType element, PrevSettingsDelegates previousSettings, Guid senderGuid)
     {
-      if (element == ElementType.Module && types.HasFlag(SettingsType.Scheme))
+      if (element == ElementType.CommonSetts && types.HasFlag(SettingsType.SchemeLoaded))
       {
         this.schemeLoaded = true;
         this.recreateThread(shellProvider, true, false, false);
