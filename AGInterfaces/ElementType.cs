@@ -85,7 +85,6 @@ namespace AGInterfaces
         DispatchTask,
         DeviceSwitch_OnChangeState,
         CommonGroup,
-        Status,
         LimiterElementOfTXP,
         ModuleText,
         Square,
@@ -295,6 +294,8 @@ namespace AGInterfaces
         device = Device,
         // the device groups as the satellite messaging module names them
         GroupCollection = Device,
+        // the device selector's kind as its panel's commands menu and device items name it
+        Status = Device,
         // The property card's lists: its core names them Object/GeoFence/Driver/Implement/Task, its UI Devices/GeoFences/....
         Devices = Object,
         GeoFences = GeoFence,

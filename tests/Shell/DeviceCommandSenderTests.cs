@@ -40,6 +40,51 @@ namespace Tests.Shell
             });
         }
         /// <summary>
+        /// Right-clicking a device in the device selector opens its menu with the device's commands (those its command sender's
+        /// sheet keeps for it); choosing one shows the device's serial number and the command.
+        /// </summary>
+        [Fact]
+        public void CommandChosenInTheDeviceSelectorsMenuShowsTheSerialNumberAndTheCommand()
+        {
+            InScheme((window, settings) =>
+            {
+                var selector = LoadedWith(settings, "DeviceSelector", "DeviceCommandSender");
+                var shell = (AGInterfaces.IAutoGRAPHShell)selector.ShellProvider;
+                var van = new AutoGRAPHShell.ElementNode("Van") { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
+                Assert.True(shell.SetElementNodes(AGInterfaces.ElementType.Device, new[] { van }));
+                settings.SetSerialNo(4321, van.GUID, AGInterfaces.ElementType.Device);
+                var sender = settings.installedModules.Single(m => m.Module is AutoGRAPHShell.UI.Modules.DeviceCommandSender.DeviceCommandSender);
+                ((AGInterfaces.IAutoGRAPHShell)sender.ShellProvider).SetMySettings(new[] { new AutoGRAPHShell.Modules.DeviceCommandSender.Settings.DeviceCommandsSettings
+                {
+                    ContextBarItems = new[] { new AutoGRAPHShell.Modules.DeviceCommandSender.Settings.ContextBarButton { Caption = "Save", Commands = "$AGNSAVECONFIG=1234" } }
+                } }, AGInterfaces.SettingsType.Common, AGInterfaces.ElementType.Device, van.GUID);
+
+                var panel = Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)shell).GetMyPanels());
+                var tree = Field<DevExpress.XtraTreeList.TreeList>(panel, "treeList");
+                tree.FocusedNode = tree.NodesIterator.All.Single(n => ((AutoGRAPHShell.Modules.ElementSelector.ElementTreeListNode)tree.GetDataRecordByNode(n))?.GUID == van.GUID);
+                var menu = Field<DevExpress.XtraBars.PopupMenu>(panel, "ContextMenu");
+                menu.ShowPopup(tree.PointToScreen(System.Drawing.Point.Empty)); // as the right click opens it
+                var command = Field<DevExpress.XtraBars.BarItemLink[]>(panel, "ContextMenuLinks").Select(link => link.Item).OfType<DevExpress.XtraBars.BarButtonItem>().Single(item => item.Caption == "Save");
+                menu.HidePopup();
+                string shown = null;
+                using (var boxes = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    boxes.Tick += delegate
+                    {
+                        var box = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+                        if (box == null)
+                            return;
+                        shown = (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(box);
+                        box.Close();
+                    };
+                    boxes.Start();
+                    command.PerformClick();
+                }
+                Assert.Equal("4321" + Environment.NewLine + "$AGNSAVECONFIG=1234", shown);
+            });
+        }
+
+        /// <summary>
         /// The command wizard (the sheet's commands editor opens it) builds the navigator's command the way TaskInfo does, from
         /// the values typed in its parameters' controls; its OK is enabled once they are valid.
         /// </summary>

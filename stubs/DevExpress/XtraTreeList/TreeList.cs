@@ -1173,14 +1173,14 @@ namespace DevExpress.XtraTreeList
             return args.Value;
         }
 
-        /// <summary>The node and column shown at a point of the control.</summary>
+        /// <summary>The node and column shown at a point of the control (a point of a row outside its cells is the row).</summary>
         public TreeListHitInfo CalcHitInfo(Point point)
         {
             TreeListNode node = GetNodeAt(point);
             if (node == null)
                 return new TreeListHitInfo(HitInfoType.Empty, null, null);
             var cell = ColumnBounds(0, RowLeft(node)).FirstOrDefault(c => point.X >= c.Item2.Left && point.X < c.Item2.Right);
-            return cell == null ? new TreeListHitInfo(HitInfoType.None, node, null) : new TreeListHitInfo(HitInfoType.Cell, node, cell.Item1);
+            return cell == null ? new TreeListHitInfo(HitInfoType.Row, node, null) : new TreeListHitInfo(HitInfoType.Cell, node, cell.Item1);
         }
 
         /// <summary>A drag over the list: the node under the mouse; the dragged nodes go in it (none when no node is there).</summary>
