@@ -63,7 +63,8 @@ namespace AutoGRAPHShell.UI
 
                     foreach (var mod in installedModulesForForm)
                     {
-                        tmpClass = mod.Module.RecommendedClassName(property.Property);
+                        // the modules name their classes under the non-UI interface the link's UI interface extends (as CanLinkTo asks)
+                        tmpClass = mod.Module.RecommendedClassName(property.Property.GetInterface(property.Property.Name) ?? property.Property);
                         if (tmpClass != null)
                         {
                             break;
