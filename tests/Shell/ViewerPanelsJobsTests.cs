@@ -1,0 +1,101 @@
+using System;
+using System.Linq;
+using AGInterfaces;
+using Tests.Hosting;
+using Xunit;
+using static Tests.Hosting.ModuleJobsHostingTests;
+using BaseConstructor = AutoGRAPHShell.Classes.GlobalSettingsConstructor;
+
+namespace Tests.Shell
+{
+    /// <summary>Viewers in a scheme the shell opens: their view settings, the notices of their selectors, their cards.</summary>
+    public class ViewerPanelsJobsTests
+    {
+        /// <summary>The shell's constructor, its error reports kept instead of shown in a message box.</summary>
+        sealed class Constructor : AutoGRAPHShell.UI.Classes.GlobalSettingsConstructor
+        {
+            public string Errors = string.Empty;
+            protected override void HandleException(string str) { Errors += str + "\n"; }
+        }
+
+        /// <summary>
+        /// Opens, as the shell does, a scheme of the module classes (named as the classes; each after the first linked to the
+        /// first) with the devices named, its desktop holding the view settings given (of the first classes); gives the shell's error report.
+        /// </summary>
+        static string Open(AutoGRAPHShell.UI.Classes.GlobalSettings settings, string[] classes, string[] devices, params IAutoGRAPHSettings[] views)
+        {
+            BaseConstructor.GetInstance<BaseConstructor>();
+            var stored = classes.Select(name => BaseConstructor.availableModules.Single(m => m.Type.Name == name))
+                .Select(info => new AutoGRAPHShell.CustomStoreModule { ClassName = info.TypeFullName, ModuleName = info.Type.Name, ModuleGuid = Guid.NewGuid() }).ToArray();
+            var group = new AutoGRAPHShell.GroupStore { GUID = Guid.NewGuid(), Name = "Fleet" };
+            var constructor = new Constructor();
+            var appSettings = typeof(AutoGRAPHShell.UI.MainForm).Assembly.GetType("AppState").GetField("AppSettings", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            object before = appSettings.GetValue(null);
+            appSettings.SetValue(null, settings);
+            try
+            {
+                ModuleHostingTests.Loaded(constructor.LoadSchemeAsync(settings, new AutoGRAPHShell.SchemeOpeningResult
+                {
+                    SchemeStore = new AutoGRAPHShell.SchemeStore
+                    {
+                        Modules = stored,
+                        ModulesSettings = stored.Skip(1).Select(m => new AutoGRAPHShell.SchemeStoreModule { ModuleName = m.ModuleName, Links = new[] { new AutoGRAPHShell.SchemeStoreLinkTo { ModuleName = classes[0] } } }).ToArray(),
+                    },
+                    DevicesStore = new AutoGRAPHShell.ElementsStore { Groups = new[] { group }, Elements = devices.Select(n => new AutoGRAPHShell.ElementStore { GUID = Guid.NewGuid(), Name = n, ParentGUID = group.GUID }).ToArray() },
+                    DesktopViewStore = new AutoGRAPHShell.DesktopStore
+                    {
+                        Modules = views.Select((view, i) => new AutoGRAPHShell.CustomStoreModule
+                        {
+                            ModuleGuid = stored[i].ModuleGuid,
+                            NewSettings = new[] { new AutoGRAPHSettings(view) },
+                        }).ToArray(),
+                    },
+                }));
+            }
+            finally
+            {
+                appSettings.SetValue(null, before);
+            }
+            return constructor.Errors;
+        }
+
+        static AutoGRAPHShell.InstalledModule Module(AutoGRAPHShell.UI.Classes.GlobalSettings settings, string name) => settings.installedModules.Single(m => m.Name == name);
+
+        /// <summary>The errors the shell logs while the job runs (a failed call from one module into another among them).</summary>
+        static string Logged(Action job)
+        {
+            var memory = new NLog.Targets.MemoryTarget { Layout = "${message} ${exception}" };
+            var config = NLog.LogManager.Configuration ?? new NLog.Config.LoggingConfiguration();
+            var rule = new NLog.Config.LoggingRule("*", NLog.LogLevel.Error, memory);
+            config.LoggingRules.Add(rule);
+            NLog.LogManager.Configuration = config;
+            try
+            {
+                job();
+            }
+            finally
+            {
+                config.LoggingRules.Remove(rule);
+                NLog.LogManager.Configuration = config;
+            }
+            return string.Join("\n", memory.Logs);
+        }
+
+        /// <summary>
+        /// A scheme whose desktop keeps the values indicator's and the viewers player's view settings opens without an error
+        /// report, each module holding its stored settings.
+        /// </summary>
+        [Fact]
+        public void ValuesIndicatorAndViewersPlayerOpenWithTheirStoredViewSettings()
+        {
+            ElementsWindowJobsTests.InScheme((window, settings) =>
+            {
+                var indicator = new AutoGRAPHShell.Modules.ValuesIndicator.ViewSettings { EnableFavorites = true };
+                var player = new AutoGRAPHShell.Modules.ViewersPlayer.ViewSettings { speed = 600 };
+                Assert.Equal(string.Empty, Open(settings, new[] { "ValuesIndicator", "ViewersPlayer" }, new string[0], indicator, player));
+                Assert.Same(indicator, Assert.Single(Module(settings, "ValuesIndicator").ViewSettings));
+                Assert.Same(player, Assert.Single(Module(settings, "ViewersPlayer").ViewSettings));
+            });
+        }
+    }
+}
