@@ -62,9 +62,11 @@ namespace AGInterfaces
         {
         }
 
-        /// <summary>Copies every array of source to destination (the arrays themselves are shared, not cloned).</summary>
+        /// <summary>Copies every array of source to destination (the arrays themselves are shared, not cloned); no source (nothing computed yet) leaves destination as it is.</summary>
         public static void copy(DataArrays source, DataArrays destination)
         {
+            if (source == null)
+                return;
             destination.valArrays = source.valArrays;
             destination.computeInfo = source.computeInfo;
             destination.completedAreasByArea = source.completedAreasByArea;
@@ -89,6 +91,19 @@ namespace AGInterfaces
             destination.implement = source.implement;
             destination.fileID = source.fileID;
             destination.searchAddrTrip = source.searchAddrTrip;
+            destination.typeID = source.typeID;
+            destination.intermedArray = source.intermedArray;
+            destination.oddTripID = source.oddTripID;
+            destination.evenTripID = source.evenTripID;
+            destination.records = source.records;
+            destination.trackColor = source.trackColor;
+            destination.cursorColor = source.cursorColor;
+            destination.colorStartPos = source.colorStartPos;
+            destination.cursorImgs = source.cursorImgs;
+            destination.tripRanges = source.tripRanges;
+            destination.searchAddrTabular = source.searchAddrTabular;
+            destination.searchAddrFinal = source.searchAddrFinal;
+            destination.final = source.final;
         }
 
         /// <summary>

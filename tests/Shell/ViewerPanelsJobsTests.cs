@@ -97,5 +97,31 @@ namespace Tests.Shell
                 Assert.Same(player, Assert.Single(Module(settings, "ViewersPlayer").ViewSettings));
             });
         }
+
+        /// <summary>
+        /// In a scheme whose graphs and data viewers are linked to a device selector and a trips selector, the selectors'
+        /// notices made while the panels are made (the device selector's, before the graphs viewer's panel) and the data viewer's
+        /// asking the trips selector for its arrays before it computed any reach the viewers without an error.
+        /// </summary>
+        [Fact]
+        public void GraphsAndDataViewersHearTheirSelectorsBeforeTheyHaveData()
+        {
+            ElementsWindowJobsTests.InScheme((window, settings) =>
+            {
+                string logged = Logged(() =>
+                {
+                    Assert.Equal(string.Empty, Open(settings, new[] { "DeviceSelector", "GraphsViewer" }, new[] { "Van" }));
+                    var trips = new AutoGRAPHShell.UI.Classes.GlobalSettings();
+                    Open(trips, new[] { "TripsSelector", "DataViewer" }, new string[0]);
+                    var viewer = (AGInterfaces.UI.IAutoGRAPHShell)Module(trips, "DataViewer").ShellProvider;
+                    var arrays = new DataArrays();
+                    Assert.Null(((AGInterfaces.UI.ModuleProviders.IViewerProvider)viewer.Viewer).GetDataArrays(arrays));
+                    Assert.Null(arrays.udt);
+                    foreach (var installed in trips.installedModules)
+                        installed.Module.Close(installed.ShellProvider);
+                });
+                Assert.DoesNotContain("Cross-module call", logged);
+            });
+        }
     }
 }

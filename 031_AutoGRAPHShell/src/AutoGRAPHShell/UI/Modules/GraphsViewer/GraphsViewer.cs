@@ -19,7 +19,7 @@ namespace AutoGRAPHShell.UI.Modules.GraphsViewer
         public override void refresh(AGInterfaces.IAutoGRAPHShell shellProvider)
         {
             ModuleControl[] panels = ((AGInterfaces.UI.IAutoGRAPHShell)shellProvider).GetMyPanels();
-            if (panels[0] is GraphsViewerPanel panel)
+            if (panels?[0] is GraphsViewerPanel panel)
                 panel.Redraw(shellProvider);
         }
         System.Guid AGInterfaces.UI.IViewer.GetCurrentGroupOrDevice(AGInterfaces.UI.IAutoGRAPHShell shellProvider)
