@@ -159,7 +159,8 @@ namespace AGInterfaces
         GEOFENCES,
         Schema,
         ConfigurationSaved,
-        EmailAF,
+        /// <summary>The device chosen in the device selector (the selector raises it as CheckedDevice): the vehicle card reads its values again.</summary>
+        EmailAF = CheckedDevice,
         /// <summary>The group chosen in the device selector changed (the selector raises it as DevView).</summary>
         Group = DevView
     }

@@ -123,5 +123,29 @@ namespace Tests.Shell
                 Assert.DoesNotContain("Cross-module call", logged);
             });
         }
+
+        /// <summary>
+        /// The vehicle card in a scheme shows its card as a panel; a device chosen in the linked device selector is the card's
+        /// current device and the card shows the device's registry values.
+        /// </summary>
+        [Fact]
+        public void VehicleCardShowsTheCardOfTheDeviceChosenInTheSelector()
+        {
+            ElementsWindowJobsTests.InScheme((window, settings) =>
+            {
+                Assert.Equal(string.Empty, Open(settings, new[] { "DeviceSelector", "VehicleCardModule" }, new[] { "Van", "Truck" }));
+                var card = Module(settings, "VehicleCardModule");
+                var sheet = Assert.IsType<AutoGRAPHVehicleCard.UI.VehicleCardElmDevComOptCertSheet>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)card.ShellProvider).GetMyPanels()));
+                var truck = settings.Devices.Nodes.Single(n => n.Name == "Truck").GUID;
+                ((IAutoGRAPHShell)card.ShellProvider).PropertiesRegistry.SetProps(ElementType.Device, truck,
+                    new RegistryProperty("Interface.VehicleCard.ElmDevComOptCertSheet.txtMake") { value = "SCANIA" }, false, new DateTime());
+
+                var tree = Field<DevExpress.XtraTreeList.TreeList>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)Module(settings, "DeviceSelector").ShellProvider).GetMyPanels()), "treeList");
+                tree.FocusedNode = tree.FindNodeByKeyID(((System.Collections.Generic.List<AutoGRAPHShell.Modules.ElementSelector.ElementTreeListNode>)tree.DataSource).Single(n => n.GUID == truck).ID);
+
+                Assert.Equal(truck, ((AGInterfaces.UI.IViewer)card.Module).GetCurrentGroupOrDevice((AGInterfaces.UI.IAutoGRAPHShell)card.ShellProvider));
+                Assert.Equal("SCANIA", Field<DevExpress.XtraEditors.TextEdit>(sheet, "txtMake").EditValue);
+            });
+        }
     }
 }

@@ -119,6 +119,8 @@ namespace AutoGRAPHShell.UI.Classes
         moduleControls = moduleControls ?? ((AGInterfaces.UI.IAutoGRAPHModule) iModule.Module).GetModuleControls((AGInterfaces.UI.IAutoGRAPHShell) iModule.ShellProvider, SettingsType.Server, ElementType.CommonSetts, GlobalSettings.moduleControlsFlags, (object) iModule.CommonSettings, (object) iModule.IndividualSettings, (object) null, (object) null);
         // the maps module gives its panel as the maps' settings
         moduleControls = moduleControls ?? ((AGInterfaces.UI.IAutoGRAPHModule) iModule.Module).GetModuleControls((AGInterfaces.UI.IAutoGRAPHShell) iModule.ShellProvider, SettingsType.Maps, ElementType.CommonSetts, GlobalSettings.moduleControlsFlags, (object) iModule.CommonSettings, (object) iModule.IndividualSettings, (object) null, (object) null);
+        // the vehicle card gives its card as the running one's
+        moduleControls = moduleControls ?? ((AGInterfaces.UI.IAutoGRAPHModule) iModule.Module).GetModuleControls((AGInterfaces.UI.IAutoGRAPHShell) iModule.ShellProvider, SettingsType.Running, ElementType.CommonSetts, GlobalSettings.moduleControlsFlags, (object) iModule.CommonSettings, (object) iModule.IndividualSettings, (object) null, (object) null);
       }
       catch (Exception ex)
       {
