@@ -51,7 +51,6 @@ namespace AGInterfaces
         GeoFence,
         LiveData,
         ImplementTypesChanged,
-        DeviceDeleted,
         GeoFenceAdded,
         GeoFenceDeleted,
         CheckedSources,
@@ -146,6 +145,8 @@ namespace AGInterfaces
         DevView,
         LoadedDevices,
         CheckedDevice,
+        /// <summary>The device chosen in the device selector (the selector raises it as CheckedDevice): the property card reads its values again.</summary>
+        DeviceDeleted = CheckedDevice,
         CheckedGroup,
         LoadedGeofences,
         CheckedGeofence,

@@ -22,11 +22,16 @@ namespace Tests.Shell
         /// Opens, as the shell does, a scheme of the module classes (named as the classes; each after the first linked to the
         /// first) with the devices named, its desktop holding the view settings given (of the first classes); gives the shell's error report.
         /// </summary>
-        static string Open(AutoGRAPHShell.UI.Classes.GlobalSettings settings, string[] classes, string[] devices, params IAutoGRAPHSettings[] views)
+        static string Open(AutoGRAPHShell.UI.Classes.GlobalSettings settings, string[] classes, string[] devices, params IAutoGRAPHSettings[] views) =>
+            Open(settings, classes, devices, views, null);
+
+        /// <summary>As Open, the second module's own settings stored in the scheme.</summary>
+        static string Open(AutoGRAPHShell.UI.Classes.GlobalSettings settings, string[] classes, string[] devices, IAutoGRAPHSettings[] views, IAutoGRAPHSettings own)
         {
             BaseConstructor.GetInstance<BaseConstructor>();
             var stored = classes.Select(name => BaseConstructor.availableModules.Single(m => m.Type.Name == name))
-                .Select(info => new AutoGRAPHShell.CustomStoreModule { ClassName = info.TypeFullName, ModuleName = info.Type.Name, ModuleGuid = Guid.NewGuid() }).ToArray();
+                .Select((info, i) => new AutoGRAPHShell.CustomStoreModule { ClassName = info.TypeFullName, ModuleName = info.Type.Name, ModuleGuid = Guid.NewGuid(),
+                    NewSettings = i == 1 && own != null ? new[] { new AutoGRAPHSettings(own) } : null }).ToArray();
             var group = new AutoGRAPHShell.GroupStore { GUID = Guid.NewGuid(), Name = "Fleet" };
             var constructor = new Constructor();
             var appSettings = typeof(AutoGRAPHShell.UI.MainForm).Assembly.GetType("AppState").GetField("AppSettings", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
@@ -60,6 +65,13 @@ namespace Tests.Shell
         }
 
         static AutoGRAPHShell.InstalledModule Module(AutoGRAPHShell.UI.Classes.GlobalSettings settings, string name) => settings.installedModules.Single(m => m.Name == name);
+
+        /// <summary>Chooses the device in the device selector's tree, as a click on it does.</summary>
+        static void Choose(AutoGRAPHShell.UI.Classes.GlobalSettings settings, Guid device)
+        {
+            var tree = Field<DevExpress.XtraTreeList.TreeList>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)Module(settings, "DeviceSelector").ShellProvider).GetMyPanels()), "treeList");
+            tree.FocusedNode = tree.FindNodeByKeyID(((System.Collections.Generic.List<AutoGRAPHShell.Modules.ElementSelector.ElementTreeListNode>)tree.DataSource).Single(n => n.GUID == device).ID);
+        }
 
         /// <summary>The errors the shell logs while the job runs (a failed call from one module into another among them).</summary>
         static string Logged(Action job)
@@ -140,11 +152,35 @@ namespace Tests.Shell
                 ((IAutoGRAPHShell)card.ShellProvider).PropertiesRegistry.SetProps(ElementType.Device, truck,
                     new RegistryProperty("Interface.VehicleCard.ElmDevComOptCertSheet.txtMake") { value = "SCANIA" }, false, new DateTime());
 
-                var tree = Field<DevExpress.XtraTreeList.TreeList>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)Module(settings, "DeviceSelector").ShellProvider).GetMyPanels()), "treeList");
-                tree.FocusedNode = tree.FindNodeByKeyID(((System.Collections.Generic.List<AutoGRAPHShell.Modules.ElementSelector.ElementTreeListNode>)tree.DataSource).Single(n => n.GUID == truck).ID);
+                Choose(settings, truck);
 
                 Assert.Equal(truck, ((AGInterfaces.UI.IViewer)card.Module).GetCurrentGroupOrDevice((AGInterfaces.UI.IAutoGRAPHShell)card.ShellProvider));
                 Assert.Equal("SCANIA", Field<DevExpress.XtraEditors.TextEdit>(sheet, "txtMake").EditValue);
+            });
+        }
+
+        /// <summary>
+        /// The property card whose card shows the registry property "Make", linked to a device selector: a device chosen in
+        /// the selector's tree is the card's device and the card shows the device's value, another device chosen its own.
+        /// </summary>
+        [Fact]
+        public void PropertyCardShowsThePropertyOfTheDeviceChosenInTheSelector()
+        {
+            ElementsWindowJobsTests.InScheme((window, settings) =>
+            {
+                var design = new AutoGRAPHPropertyCard.PropertyControls { ApplyTo = ElementType.Devices, Controls = new[] { new AutoGRAPHPropertyCard.PropertyControlItem { name = "edMake", caption = "Make", propertyType = PropType.Text, propertyName = "Make" } } };
+                Assert.Equal(string.Empty, Open(settings, new[] { "DeviceSelector", "PropertyCard" }, new[] { "Van", "Truck" }, new IAutoGRAPHSettings[0], design));
+                var card = Assert.IsType<AutoGRAPHPropertyCard.UI.PropertyCardPanel>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)Module(settings, "PropertyCard").ShellProvider).GetMyPanels()));
+                var registry = ((IAutoGRAPHShell)Module(settings, "PropertyCard").ShellProvider).PropertiesRegistry;
+                var devices = new[] { "Van", "Truck" }.Select(name => settings.Devices.Nodes.Single(n => n.Name == name).GUID).ToArray();
+                registry.SetProps(ElementType.Device, devices[0], new RegistryProperty("Make") { value = "MAN" }, false, new DateTime());
+                registry.SetProps(ElementType.Device, devices[1], new RegistryProperty("Make") { value = "SCANIA" }, false, new DateTime());
+                var make = Assert.Single(Tests.PropertyCard.CardHost.Find<DevExpress.XtraEditors.BaseEdit>(card), e => (string)e.Tag == "Make");
+
+                Choose(settings, devices[1]);
+                Assert.Equal("SCANIA", make.Text);
+                Choose(settings, devices[0]);
+                Assert.Equal("MAN", make.Text);
             });
         }
     }
