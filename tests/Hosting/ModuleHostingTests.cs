@@ -131,7 +131,7 @@ namespace Tests.Hosting
         [InlineData("AutoGRAPHMsgManager.UI", "MsgManagementPanel")]
         [InlineData("AutoGRAPHRSSReader.UI", "RSSReaderPanel")]
         [InlineData("SelriMex.UI", "SynchronizerPanel")]
-        [InlineData("AutoGRAPHVehicleCard.UI", null)] // settings sheets only
+        [InlineData("AutoGRAPHVehicleCard.UI", "VehicleCardElmDevComOptCertSheet")] // its card, given as the running one's
         [InlineData("AutoGRAPHUserManager.UI", "UserManagerPanel")] // asked as the server settings' (SettingsType.Server)
         [InlineData("AutoGRAPHTacho.UI", "MainPanel")]
         [InlineData("VeldaRel.UI", "ChatPanel")]
