@@ -82,7 +82,10 @@ namespace Tests.Loader
         static T Panel<T>(AutoGRAPHShell.InstalledModule added) =>
             ((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider).GetMyPanels().OfType<T>().Single();
 
-        /// <summary>The panel shows the server it signed in to with the scheme's two devices that the server lists.</summary>
+        /// <summary>
+        /// The panel shows the server it signed in to with the scheme's two devices that the server lists: on screen, what lies
+        /// on top of the panel's middle holds the server's group.
+        /// </summary>
         [Fact]
         public void OnlinePanelListsTheServersTwoDevices()
         {
@@ -91,6 +94,15 @@ namespace Tests.Loader
             Assert.True(Pump(() => panel.CurrentServers.SelectMany(s => s.GetItems()).Count() == 2));
             var items = panel.CurrentServers.Single().GetItems();
             Assert.Equal(new[] { 1001, 1002 }, items.Select(i => i.Serial).OrderBy(s => s));
+            using (var host = new System.Windows.Forms.Form())
+            {
+                var shownIn = panel.Parent;
+                panel.Parent = host;
+                host.Show();
+                var top = panel.GetChildAtPoint(new System.Drawing.Point(panel.Width / 2, panel.Height / 2), System.Windows.Forms.GetChildAtPointSkip.Invisible);
+                panel.Parent = shownIn;
+                Assert.True(top != null && top.Contains(panel.CurrentServers.Single()));
+            }
         }
 
         /// <summary>

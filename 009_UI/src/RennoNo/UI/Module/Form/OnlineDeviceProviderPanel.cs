@@ -123,6 +123,8 @@ namespace RennoNo.UI.Module.Form
 			{
 				// The server panels live in the layout of the mode: a new mode starts without them (they are made again
 				// as the servers report).
+				serversScrollableControl.Visible = value == ModIndSettings.ViewMode.OneWindow;
+				serversTabControl.Visible = value == ModIndSettings.ViewMode.TabPagePerServer;
 				if (viewMode == value)
 				{
 					return;
