@@ -55,12 +55,14 @@ namespace Tests.Loader
             return explorer;
         }
 
-        /// <summary>Goes into the folder of the row whose property has the value (as a double click on it does) and waits for it to be loaded.</summary>
+        /// <summary>Goes into the folder of the row whose property has the value by a double click on its row and waits for it to be loaded.</summary>
         static IList Open(ExplorerForm explorer, string property, object value)
         {
             var grid = Field<DevExpress.XtraGrid.GridControl>(explorer, "gridControl");
             var folder = ((IList)grid.DataSource).Cast<object>().Single(item => Equals(Value(item, property), value));
-            Call(explorer, "NavigateToNode", folder);
+            var table = grid.Controls.OfType<DataGridView>().Single();
+            var cell = table.GetCellDisplayRectangle(0, ((IList)grid.DataSource).IndexOf(folder), false);
+            Call(table, "OnDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, cell.X + 2, cell.Y + 2, 0));
             Assert.True(ModuleJobsHostingTests.Pump(() => grid.DataSource == folder && Value(folder, "State").ToString() == "Loaded"));
             return (IList)folder;
         }

@@ -61,7 +61,7 @@ namespace DevExpress.XtraGrid
                 if (e.Button == MouseButtons.Right)
                     (MainView as GridView)?.RaisePopupMenuShowing(e.Location);
             };
-            table.DoubleClick += (s, e) => (MainView as GridView)?.RaiseDoubleClick(e);
+            table.DoubleClick += (s, e) => (MainView as GridView)?.RaiseDoubleClick(DevExpress.Utils.DXMouseEventArgs.GetMouseArgs(table, e));
             table.KeyDown += (s, e) => (MainView as GridView)?.RaiseKeyDown(e);
             table.KeyDown += (s, e) => ProcessGridKey?.Invoke(this, e);
             table.KeyPress += (s, e) =>
