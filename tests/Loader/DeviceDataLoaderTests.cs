@@ -52,7 +52,7 @@ namespace Tests.Loader
             Assert.NotEqual(IntPtr.Zero, Hosting.ModuleHostingTests.MainWindow().Handle); // the module's requests run on the main window's thread
             BaseConstructor.GetInstance<BaseConstructor>();
             var server = new ServerV5 { Name = "Stand-in", Address = new NetServerAddress("127.0.0.1", 2225) };
-            server.Users.Add(new User { Name = login, IsActive = true, UserCredentials = UserCredentialsCreator.CreateUserCredentials(false, login, password, false) });
+            server.Users.Add(new User { IsActive = true, UserCredentials = UserCredentialsCreator.CreateUserCredentials(false, login, password, false) });
             var settings = new AutoGRAPHShell.UI.Classes.GlobalSettings();
             var dataBase = BaseConstructor.availableModules.Single(m => m.Type == typeof(AutoGRAPHShell.UI.Modules.DeviceDataBase.DeviceDataBase));
             var images = BaseConstructor.availableModules.Single(m => m.Type == typeof(AutoGRAPHShell.UI.Modules.MainImageSelector.MainImageSelector));

@@ -3,7 +3,7 @@ namespace ServerProtocol.Structure
 {
     public interface IUser
     {
-        string Name { get; set; }
+        string Name { get; }
 
         bool IsActive { get; set; }
 

@@ -6,7 +6,8 @@ namespace ServerProtocol.Structure
     [Serializable]
     public class User : IUser
     {
-        public string Name { get; set; }
+        /// <summary>The user's name: the login of the credentials the user signs in with.</summary>
+        public string Name => UserCredentials?.Username;
 
         public bool IsActive { get; set; }
 
