@@ -134,6 +134,27 @@ namespace Tests.Shell
         }
 
         /// <summary>
+        /// The elements window's add button (a drop-down button, its arrow opens the add menu), pressed as the keyboard presses
+        /// it while the pointer rests away right of the window, adds a device in the root group, focused as the window opens.
+        /// </summary>
+        [Fact]
+        public void AddButtonPressedWithThePointerAwayAddsADevice()
+        {
+            InScheme((window, settings) =>
+            {
+                LoadedWith(settings, "TimeZoneSelector");
+                InElementsWindow(window, Guid.Empty, form =>
+                {
+                    var pointer = Cursor.Position;
+                    Cursor.Position = form.PointToScreen(new System.Drawing.Point(form.Width + 10, 0));
+                    Field<DevExpress.XtraEditors.DropDownButton>(form, "exportDropDown").PerformClick();
+                    Cursor.Position = pointer;
+                });
+                Assert.Equal(AGInterfaces.GroupNodeType.Element, Assert.Single(settings.Devices.Nodes, node => node.Parent != null).Type);
+            });
+        }
+
+        /// <summary>
         /// The elements window, as the geofence selector's setup item opens it on the geofences: a geofence added in it has its
         /// name cell opened; the name cleared and posted is refused (the node keeps its name, the editor stays open), a typed
         /// name is taken, and after OK the scheme's geofence has it.

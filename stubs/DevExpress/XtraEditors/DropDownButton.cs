@@ -18,20 +18,12 @@ namespace DevExpress.XtraEditors
         /// <summary>How the arrow part is shown.</summary>
         public DropDownArrowStyle DropDownArrowStyle { get; set; }
 
-        /// <summary>A click on the arrow opens the menu; a click elsewhere is the button's own click.</summary>
+        /// <summary>A mouse press on the arrow opens the menu (the button's click is not raised); any other click is the button's own click.</summary>
         protected override void OnMouseUp(MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left && e.X >= Width - ArrowWidth && ShowDropDown())
                 return;
             base.OnMouseUp(e);
-        }
-
-        protected override void OnClick(EventArgs e)
-        {
-            Point point = PointToClient(Control.MousePosition);
-            if (point.X >= Width - ArrowWidth && DropDownControl != null)
-                return;
-            base.OnClick(e);
         }
 
         /// <summary>Opens the menu below the button; false when there is none.</summary>
