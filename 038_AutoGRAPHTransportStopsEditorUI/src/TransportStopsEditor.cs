@@ -28,6 +28,17 @@ namespace AutoGRAPHTransportStopsEditor.UI
       else { return null; }
     }
 
+    /// <summary>
+    /// A zone or group chosen in the linked geofence selector: the zones of its group are loaded again where they are not
+    /// the ones loaded, and the panel shows them with the chosen one marked.
+    /// </summary>
+    public override void InvalidSources(AGInterfaces.IAutoGRAPHShell shellProvider, SourceChangeType changeType, Guid senderGuid)
+    {
+      base.InvalidSources(shellProvider, changeType, senderGuid);
+      if (changeType == SourceChangeType.CheckedGeofence || changeType == SourceChangeType.CheckedGeofenceGroup)
+        LoadInfoGeoFenceForMapView(shellProvider, TestRepetitionInformationGF(shellProvider));
+    }
+
     void AGInterfaces.UI.IAutoGRAPHModule.ServerLog(AGInterfaces.UI.IAutoGRAPHShell baseShellProvider, ServerLog type, HostSetting host, Guid GUID)
     {
     }

@@ -65,11 +65,12 @@ namespace Tests.DriverDisplay
             var panel = Panel<AutoGRAPHTransportStopsEditor.UI.ucMainForm>(added);
             var stops = Field<ListBoxControl>(panel, "lbStops");
 
-            module.LoadInfoGeoFenceForMapView(shell, true); // nothing chosen yet
+            // the selector hands on its choice as it does to each linked viewer
+            ((AGInterfaces.IViewer)module).InvalidSources(shell, SourceChangeType.CheckedGeofenceGroup, Guid.Empty); // nothing chosen yet
             Assert.Empty(stops.Items);
 
             selector.Setup(s => s.GetCurrentGroupOrGeoFence(It.IsAny<AGInterfaces.UI.IAutoGRAPHShell>())).Returns(zones[1].GUID);
-            module.LoadInfoGeoFenceForMapView(shell, true);
+            ((AGInterfaces.IViewer)module).InvalidSources(shell, SourceChangeType.CheckedGeofence, Guid.Empty);
 
             Assert.Equal(new[] { "Market", "Station" }, stops.Items.Cast<KMLBaseObject>().Select(z => z.Name));
             Assert.Equal("Station", ((KMLBaseObject)stops.SelectedItem).Name);
