@@ -56,6 +56,10 @@ internal partial class ServerConnection
         }
     }
 
+    /// <summary>The scheme's server as its modules are told of it: the server the sign-in speaks the newest protocol to.</summary>
+    public HostSetting HostSetting => new HostSetting { Host = _recentConnectionInfo.Host, Port = _recentConnectionInfo.Port == 0 ? 2231 : _recentConnectionInfo.Port,
+        Login = _recentConnectionInfo.Login, Password = _recentConnectionInfo.Password, Version = AGInterfaces.ServerVersion.DEFAULT };
+
     public string ConnectionUsername
     {
         get

@@ -1,7 +1,8 @@
 // Stand-in for the maker's DataLoader library: the client of the program's data server. The server
 // is not rebuilt here: devices and device files come from ServerProtocol's stand-in server (StandInServerSession);
 // users and the files of their folders from the same server (DataLoaderClient.StandIn.cs); other requests reach no
-// server. It keeps where it connects and who it logs in as, holds no messages and marks none read.
+// server; the messages left for users are kept by the same server (StandInUserMessages). It keeps where it connects and who
+// it logs in as.
 namespace DataLoader
 {
     public partial class DataLoaderClient : IDataLoader
@@ -27,13 +28,13 @@ namespace DataLoader
         public ServerVersion CurrentVersion => Version;
         public bool UseCompression { get; }
 
-        public ServerMessage[] GetUserMessages(string login)
-        {
-            return new ServerMessage[0];
-        }
+        public ServerMessage[] GetUserMessages(string login) => !AtServer ? new ServerMessage[0] : System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(
+            ServerProtocol.Universal.DataLoaders.StandInUserMessages.For(login), m => new ServerMessage { Id = m.Item1, Text = m.Item2, Important = m.Item3, Modal = m.Item4, Duration = m.Item5 }));
 
         public void MarkMessageRead(int messageId)
         {
+            if (AtServer)
+                ServerProtocol.Universal.DataLoaders.StandInUserMessages.MarkRead(messageId);
         }
 
         /// <summary>No server is reached: it holds no file.</summary>

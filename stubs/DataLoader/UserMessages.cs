@@ -1,6 +1,8 @@
 // Stand-in for the maker's DataLoader library: the messages a client leaves on the program's data server for its users.
-// The server is not rebuilt here: a send fails as every request of the client does, the server not reachable.
+// The server is ServerProtocol's stand-in (at its address setting), which keeps them (StandInUserMessages); any other
+// server is not reached: the send fails.
 using System.Threading.Tasks;
+using ServerProtocol.Universal.DataLoaders;
 
 namespace DataLoader
 {
@@ -10,7 +12,13 @@ namespace DataLoader
         public static Task SendUserMessageAsync(this IDataLoader loader, string[] logins, ServerMessage message)
         {
             var source = new TaskCompletionSource<bool>();
-            source.SetException(new DataLoaderException(ServerErrorCode.ConnectionError, "The server " + loader.Host + ":" + loader.Port + " is not reachable."));
+            if (StandInServer.IsAt(loader.Host) && !string.IsNullOrEmpty(loader.UserLogin))
+            {
+                StandInUserMessages.Leave(logins, message.Text, message.Important, message.Modal, message.Duration);
+                source.SetResult(true);
+            }
+            else
+                source.SetException(new DataLoaderException(ServerErrorCode.ConnectionError, "The server " + loader.Host + ":" + loader.Port + " is not reachable."));
             return source.Task;
         }
     }

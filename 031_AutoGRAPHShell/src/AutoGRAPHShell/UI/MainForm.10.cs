@@ -62,6 +62,9 @@ namespace AutoGRAPHShell.UI
                 downloadMenuItem.Visibility = VisibilityConverter.ToVisibility(isLoaderMissing);
                 autoUpdateMenuItem.Visibility = VisibilityConverter.ToVisibility(!isLoaderMissing);
                 checkMenuItem.Visibility = VisibilityConverter.ToVisibility(!isLoaderMissing);
+                // the scheme's server (signed in to on the start form) is told to the scheme's modules
+                if (!isLoaderMissing)
+                    (AppState.AppSettings.propertiesRegistryModule?.ShellProvider as AGInterfaces.UI.IAutoGRAPHShell)?.ServerLog(AGInterfaces.UI.ServerLog.APIConnect, dataLoaderBinder.HostSetting);
             }
             else
             {
