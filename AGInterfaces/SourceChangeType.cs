@@ -32,8 +32,6 @@ namespace AGInterfaces
         sourceRem,
         reportsRem,
         devsConnectionUp,
-        ReportsList,
-        ReportsWorking,
         Device,
         DeviceDatasets,
         Project,
@@ -161,6 +159,10 @@ namespace AGInterfaces
         ConfigurationSaved,
         EmailAF,
         /// <summary>The group chosen in the device selector changed (the selector raises it as DevView).</summary>
-        Group = DevView
+        Group = DevView,
+        /// <summary>The device selector's first choice after loading and a device chosen in it (the selector raises them as
+        /// LoadedDevices and CheckedDevice): the messaging panel reads the chosen device on them.</summary>
+        ReportsList = LoadedDevices,
+        ReportsWorking = CheckedDevice
     }
 }

@@ -31,6 +31,7 @@ namespace AutoGRAPHShell.Classes
                 case ElementType.Point: // a device, as the notifications' rules name it
                 case ElementType.Unit:
                 case ElementType.Mobitel: // the map's name for the devices (vehicles)
+                case ElementType.COM: // the messaging's name for the devices
                     return Devices;
                 case ElementType.GeoFence:
                 case ElementType.Geofence:

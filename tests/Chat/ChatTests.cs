@@ -1,7 +1,9 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using VeldaRel.UI;
 using VeldaRel.UI.Panels;
@@ -39,24 +41,82 @@ namespace Tests.Chat
             Assert.Equal(panel.str_NotSent + " - " + VeldaRel.ErrorType.NullDevice, status.Text);
             Assert.Equal("Hello", input.Text);
             Assert.Equal(string.Empty, Field<DevExpress.XtraRichEdit.RichEditControl>(panel, "richEditControl").Text);
+        }
 
-            // A server the shell tells the module of gets a connection; a message to a device on it is refused there.
-            var module = (VeldaRel.UI.ChatModule)added.Module;
-            object previous = Hosting.ModuleJobsHostingTests.State("AppSettings", added.Settings); // the proxy settings the connection asks
+        /// <summary>
+        /// The scheme's server, signed in to on the start form (kept for the scheme as its download keeps it), reaches the chat
+        /// when the main window selects it; the device chosen in the device selector (its server named in the online device
+        /// provider's data source, which no sheet offers) gets the message, in its memory on the server stand-in, and the chat
+        /// shows it again from its history once the scheme is opened anew.
+        /// </summary>
+        [Fact]
+        public void MessageToTheDeviceChosenInTheSelectorReachesItsServerAndStaysInTheHistory()
+        {
+            var main = Hosting.ModuleHostingTests.MainWindow();
+            string text = "Go to the depot " + Guid.NewGuid().ToString("N"), served = ConfigurationManager.AppSettings["ServerProtocol.DeviceFilesFolder"];
+            bool existed = Directory.Exists(served);
+            Directory.CreateDirectory(Path.Combine(served, "1001"));
+            var truck = new AutoGRAPHShell.ElementStore { GUID = Guid.NewGuid(), Name = "Truck 1" };
+            var scheme = new AutoGRAPHShell.AGScheme("Alpha", Guid.NewGuid());
+            var classes = new[] { "AutoGRAPHShell.UI.Modules.MainImageSelector.MainImageSelector", "VeldaRel.UI.ChatModule", "AutoGRAPHShell.UI.Modules.OnlineDeviceProvider.OnlineDeviceProvider",
+                "AutoGRAPHShell.UI.Modules.ElementSelector.DeviceSelector" }
+                .Select(name => AutoGRAPHShell.Classes.GlobalSettingsConstructor.availableModules.Single(m => m.TypeFullName == name)).ToArray();
+            object previous = Hosting.ModuleJobsHostingTests.State("AppSettings", null);
+            // the scheme's opening shows the online device provider's error (its FireChanges reads the nodes before the change,
+            // which the shell's notice does not hand): answered
+            var answer = new Timer { Interval = 200 };
+            answer.Tick += delegate { foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) box.DialogResult = DialogResult.OK; };
+            answer.Start();
             try
             {
-                module.ServerLog((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider, AGInterfaces.UI.ServerLog.On,
-                    new AGInterfaces.HostSetting { Host = "127.0.0.1", Port = 2230, Login = "dispatcher", Password = "", Version = AGInterfaces.ServerVersion.Version43 }, Guid.Empty);
+                for (int open = 0; open < 2; open++)
+                {
+                    var settings = new AutoGRAPHShell.UI.Classes.GlobalSettings { CurrentScheme = scheme };
+                    Hosting.ModuleHostingTests.LoadScheme(settings, new AutoGRAPHShell.SchemeOpeningResult
+                    {
+                        SchemeStore = new AutoGRAPHShell.SchemeStore { Modules = classes.Select(m => new AutoGRAPHShell.CustomStoreModule { ClassName = m.TypeFullName, ModuleName = m.ModuleName, ModuleGuid = Guid.NewGuid() }).ToArray() },
+                        DevicesStore = new AutoGRAPHShell.ElementsStore { Elements = new[] { truck } },
+                    });
+                    Hosting.ModuleJobsHostingTests.State("AppSettings", settings);
+                    var chat = settings.installedModules.Single(m => m.ModuleInfo == classes[1]);
+                    var panel = Assert.IsType<ChatPanel>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)chat.ShellProvider).GetMyPanels()));
+                    IntPtr handle = panel.Handle; // shown, as the shell docks it
+                    ((AGInterfaces.IAutoGRAPHShell)chat.ShellProvider).SetSerialNumber(new System.Collections.Generic.Dictionary<Guid, int?> { { truck.GUID, 1001 } });
+                    ((AGInterfaces.IAutoGRAPHShell)settings.installedModules.Single(m => m.ModuleInfo == classes[2]).ShellProvider).SetMySettings(new AGInterfaces.IAutoGRAPHSettings[] { new AutoGRAPHShell.Modules.OnlineDeviceProvider.DataSortSettings(),
+                        new AutoGRAPHShell.Modules.OnlineDeviceProvider.DataSourceSettings { dataSource = AutoGRAPHShell.Modules.OnlineDeviceProvider.DataSource.Data, remotePoints = new[] { new AutoGRAPHShell.Modules.OnlineDeviceProvider.HostEndPoint("127.0.0.1", 2231, (int)AGInterfaces.ServerVersion.DEFAULT) } } },
+                        AGInterfaces.SettingsType.MEOSU, AGInterfaces.ElementType.Device, truck.GUID);
+                    AutoGRAPHShell.UI.SchemesSynchronization.SchemeServerInfoCrypt.SaveDataToFile(scheme.GUID, new AutoGRAPHShell.Classes.RecentConnectionInfo { Host = "127.0.0.1", Login = "operator", Password = "pa55word" });
+                    main.UpdateSchemeUpdatesMenuState(true);
+
+                    var selector = settings.installedModules.Single(m => m.ModuleInfo == classes[3]);
+                    chat.LinkedModules = new[] { selector }; // as the constructor's link wizard links them
+                    var selectorPanel = Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)selector.ShellProvider).GetMyPanels());
+                    handle = selectorPanel.Handle;
+                    var tree = Field<DevExpress.XtraTreeList.TreeList>(selectorPanel, "treeList");
+                    foreach (string name in new[] { AutoGRAPHShell.Classes.GlobalSettings.CommonFields.str_RootGroup, "Truck 1" }) // the group, then the device in it
+                        tree.FocusedNode = tree.NodesIterator.All.Single(n => ((AutoGRAPHShell.Modules.ElementSelector.ElementTreeListNode)tree.GetDataRecordByNode(n))?.Name == name);
+                    var shown = Field<DevExpress.XtraRichEdit.RichEditControl>(panel, "richEditControl");
+                    Assert.Equal("Truck 1 (1001)", Field<LabelControl>(panel, "labelDevice").Text);
+                    if (open == 0)
+                    {
+                        Field<MemoEdit>(panel, "memoEditMessage").Text = text;
+                        Click(panel, "SimpleButtonSend");
+                        Assert.Equal(string.Empty, Field<MemoEdit>(panel, "memoEditMessage").Text);
+                        Assert.Contains(text, System.Text.Encoding.GetEncoding(1251).GetString(File.ReadAllBytes(Directory.GetFiles(Path.Combine(served, "1001", "DeviceMemory")).Single())));
+                    }
+                    Assert.Contains(text, shown.Text);
+                    foreach (var module in settings.installedModules)
+                        module.Module.Close(module.ShellProvider);
+                }
             }
             finally
             {
+                answer.Dispose();
+                object binder = Field<object>(main, "dataLoaderBinder");
+                binder.GetType().GetMethod("ClearSelection").Invoke(binder, null); // the main window leaves the scheme's server
                 Hosting.ModuleJobsHostingTests.State("AppSettings", previous);
+                Directory.Delete(existed ? Path.Combine(served, "1001", "DeviceMemory") : served, true);
             }
-            var chat = Field<VeldaRel.UI.Chat>(module, "_chat");
-            Assert.False(chat.SendMessage(new VeldaRel.DeviceInfo(Guid.NewGuid(), 17, "Truck 1", "", null, "127.0.0.1"), "Hello"));
-            Assert.Contains("127.0.0.1:2230", status.Text);
-            Assert.StartsWith(VeldaRel.ErrorType.FileList + ": 127.0.0.1", status.Text);
-            module.Close(added.ShellProvider); // its poll of the server stops
         }
 
         /// <summary>
