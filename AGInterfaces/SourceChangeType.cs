@@ -32,8 +32,6 @@ namespace AGInterfaces
         sourceRem,
         reportsRem,
         devsConnectionUp,
-        ReportsList,
-        ReportsWorking,
         Device,
         DeviceDatasets,
         Project,
@@ -163,6 +161,10 @@ namespace AGInterfaces
         /// <summary>The device chosen in the device selector (the selector raises it as CheckedDevice): the vehicle card reads its values again.</summary>
         EmailAF = CheckedDevice,
         /// <summary>The group chosen in the device selector changed (the selector raises it as DevView).</summary>
-        Group = DevView
+        Group = DevView,
+        /// <summary>The device selector's first choice after loading and a device chosen in it (the selector raises them as
+        /// LoadedDevices and CheckedDevice): the messaging panel reads the chosen device on them.</summary>
+        ReportsList = LoadedDevices,
+        ReportsWorking = CheckedDevice
     }
 }
