@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using AGInterfaces;
 using AutoGRAPHShell.Classes;
 
@@ -17,6 +18,7 @@ namespace AutoGRAPHShell
         private readonly IAutoGRAPHSettings[] prevIndividualSettings;
         private readonly GlobalSettings globalSettings;
         private readonly Dictionary<Elements, Dictionary<Guid, GroupOrElementInfo>> prevElementGuids = new Dictionary<Elements, Dictionary<Guid, GroupOrElementInfo>>();
+        private readonly Dictionary<Elements, ElementNode[]> prevElementNodes = new Dictionary<Elements, ElementNode[]>();
 
         public PrevSettingsDelegatesShell(InstalledModule module, IAutoGRAPHSettings[] prevCommonSettings, IAutoGRAPHSettings[] prevIndividualSettings, GlobalSettings globalSettings)
         {
@@ -25,6 +27,7 @@ namespace AutoGRAPHShell
             this.prevIndividualSettings = prevIndividualSettings;
             this.globalSettings = globalSettings;
             getMyPrevSettings = GetPrevSettings;
+            getPrevElementNodes = GetPrevElementNodes;
         }
 
         /// <summary>
@@ -44,6 +47,21 @@ namespace AutoGRAPHShell
             prevElementGuids[globalSettings.Drivers] = driverGuids;
             prevElementGuids[globalSettings.Implements] = implementGuids;
             prevElementGuids[globalSettings.Tasks] = taskGuids;
+            prevElementNodes[globalSettings.Devices] = devices;
+            prevElementNodes[globalSettings.GeoFences] = geoFences;
+            prevElementNodes[globalSettings.Drivers] = drivers;
+            prevElementNodes[globalSettings.Implements] = implements;
+            prevElementNodes[globalSettings.Tasks] = tasks;
+        }
+
+        /// <summary>The nodes of the kind right under the parent (all for an empty guid) as they were: those the element window replaced, else the scheme's.</summary>
+        private GroupOrElementInfo[] GetPrevElementNodes(ElementType element, Guid parentGuid)
+        {
+            Elements elements = globalSettings?.GetElements(element, false);
+            if (elements == null)
+                return new GroupOrElementInfo[0];
+            ElementNode[] nodes = prevElementNodes.TryGetValue(elements, out ElementNode[] previous) && previous != null ? previous : elements.Nodes;
+            return nodes.Where(node => parentGuid == Guid.Empty || node.Parent?.GUID == parentGuid).ToArray();
         }
 
         private IAutoGRAPHSettings[] GetPrevSettings(SettingsType type, ElementType element, Guid guid, InheritType inheritType)

@@ -62,8 +62,7 @@ namespace Tests.Chat
                 "AutoGRAPHShell.UI.Modules.ElementSelector.DeviceSelector" }
                 .Select(name => AutoGRAPHShell.Classes.GlobalSettingsConstructor.availableModules.Single(m => m.TypeFullName == name)).ToArray();
             object previous = Hosting.ModuleJobsHostingTests.State("AppSettings", null);
-            // the scheme's opening shows the online device provider's error (its FireChanges reads the nodes before the change,
-            // which the shell's notice does not hand): answered
+            // a message box the scheme's opening might show is answered, so that the test does not wait on it
             var answer = new Timer { Interval = 200 };
             answer.Tick += delegate { foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) box.DialogResult = DialogResult.OK; };
             answer.Start();

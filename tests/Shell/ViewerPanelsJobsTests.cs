@@ -95,7 +95,8 @@ namespace Tests.Shell
 
         /// <summary>
         /// A scheme whose desktop keeps the values indicator's and the viewers player's view settings opens without an error
-        /// report, each module holding its stored settings.
+        /// report, each module holding its stored settings (and the online device provider, which compares the scheme's devices
+        /// with those before the opening's notices).
         /// </summary>
         [Fact]
         public void ValuesIndicatorAndViewersPlayerOpenWithTheirStoredViewSettings()
@@ -104,7 +105,7 @@ namespace Tests.Shell
             {
                 var indicator = new AutoGRAPHShell.Modules.ValuesIndicator.ViewSettings { EnableFavorites = true };
                 var player = new AutoGRAPHShell.Modules.ViewersPlayer.ViewSettings { speed = 600 };
-                Assert.Equal(string.Empty, Open(settings, new[] { "ValuesIndicator", "ViewersPlayer" }, new string[0], indicator, player));
+                Assert.Equal(string.Empty, Open(settings, new[] { "ValuesIndicator", "ViewersPlayer", "OnlineDeviceProvider" }, new string[0], indicator, player));
                 Assert.Same(indicator, Assert.Single(Module(settings, "ValuesIndicator").ViewSettings));
                 Assert.Same(player, Assert.Single(Module(settings, "ViewersPlayer").ViewSettings));
             });
