@@ -5,9 +5,9 @@ namespace AGInterfaces
     /// Common is also what the shell asks a module's panels and their view settings with; the names the modules ask it under
     /// (Viewer, view, Panels, Panel, UIModule, moduleOptionsOpened, RootComponentSettings, SystemStartup, Variables, GroupContent, ModComChat, Personal, Program, RealTimeReport) are that one value.
     /// Common is also a module class's settings and sheets (the options window's class options; Module and, in the element
-    /// window, ElementType, Compiled and ElementArray, for a group's class settings GroupCommon, GrpComSettings and CommonGroupSettings, and in the rights window,
+    /// window, ElementType, Compiled, ElementArray and GROUP, for a group's class settings GroupCommon, GrpComSettings and CommonGroupSettings, and in the rights window,
     /// Option are its other names); Individual a module's own (OldOption, ModuleType,
-    /// Independent, ModuleIndependent, GroupArray, ModuleInd, RuntimeInd, Control, IndividualSettingsObject, ModIndOptSheet, device, ModIndOnly, modIndividualOptsEntered,
+    /// Independent, INDIVIDUAL, ModuleIndependent, GroupArray, ModuleInd, RuntimeInd, Control, IndividualSettingsObject, ModIndOptSheet, device, ModIndOnly, modIndividualOptsEntered,
     /// ViewerElemtInfo, Graphics, ModuleSpecific, Form, SoftwareGlobal, ModInd, Special, Real, AutoGRAPH). The element window's sheets of an element's own settings are IndividualElementSettingsType (CompiledElement) for
     /// the class's and IndividualModuleSettingsType (IndependentElement) for the module's.
     /// An element's class settings changed (the serial number) are CommonElementSettings (ElementSettings, NameValuePairs).
@@ -316,8 +316,8 @@ namespace AGInterfaces
         SerialNumber = unchecked((long)0x8000000000000000UL) | ((long)243 << 54),
         TimeZone = unchecked((long)0x8000000000000000UL) | ((long)244 << 54),
         RegistryProperties = unchecked((long)0x8000000000000000UL) | ((long)245 << 54),
-        GROUP = unchecked((long)0x8000000000000000UL) | ((long)246 << 54),
-        INDIVIDUAL = unchecked((long)0x8000000000000000UL) | ((long)247 << 54),
+        GROUP = Common,
+        INDIVIDUAL = Individual,
         GroupNodeComSettings = unchecked((long)0x8000000000000000UL) | ((long)248 << 54),
         GroupNodeIndSettings = unchecked((long)0x8000000000000000UL) | ((long)249 << 54),
         CommonGroupSettings = Common,

@@ -62,6 +62,9 @@ namespace AutoGRAPHShell
 
         public string Text { get; set; }
 
+        /// <summary>The text, under the name the element window's options tree shows it by (its name column).</summary>
+        public string Name => Text;
+
         public string Keywords { get; set; }
 
         public int ImageIndex { get; set; }
@@ -95,9 +98,10 @@ namespace AutoGRAPHShell
 
         /// <summary>
         /// Whether the focused group holds its own settings of the kind (true) or inherits them (false); null where
-        /// there is nothing to choose (the option has no settings of its own, or only the element's).
+        /// there is nothing to choose (the option has no settings of its own, or only the element's). The element window's
+        /// check column (Applied); a click on it gives the element settings of its own or takes them away.
         /// </summary>
-        public bool? Use { get; set; }
+        public bool? Applied { get; set; }
 
         /// <summary>True when the option has no group settings on the focused element's path, only the element's own settings.</summary>
         public bool hasElementSettingsOnly { get; private set; }
@@ -116,7 +120,7 @@ namespace AutoGRAPHShell
             SettingsOwnerNode = null;
             Settings = null;
             ElementSettings = null;
-            Use = null;
+            Applied = null;
             hasElementSettingsOnly = false;
             ElementSettingsGroupIndex = SettingsGroupIndex;
             if (element == null || iModule == null || Type == SettingsType.None)
@@ -148,7 +152,7 @@ namespace AutoGRAPHShell
             }
             else
             {
-                Use = SettingsOwnerNode == element;
+                Applied = SettingsOwnerNode == element;
             }
 
             if (ElementSettings != null && mayCreateElementSettingsGroupIfNeed)

@@ -52,7 +52,7 @@ namespace Tests.Shell
             Assert.NotSame(rootSettings, labels.Settings); // a copy, which the window compares with the group's
             Assert.Equal(rootSettings.Select(s => s.Descriptions), labels.Settings.Select(s => s.Descriptions));
             Assert.Same(root, labels.SettingsOwnerNode);
-            Assert.Equal(false, labels.Use);
+            Assert.Equal(false, labels.Applied);
             Assert.IsType<Settings>(Assert.Single(labels.ElementSettings));
             Assert.Equal(1, labels.SettingsArrayIndex);
 
@@ -61,7 +61,7 @@ namespace Tests.Shell
             labels.setSettings(nodes, fleet, false);
 
             Assert.Same(fleet, labels.SettingsOwnerNode);
-            Assert.Equal(true, labels.Use);
+            Assert.Equal(true, labels.Applied);
             Assert.Null(labels.ElementSettings);
         }
 
@@ -79,7 +79,7 @@ namespace Tests.Shell
 
             Assert.Null(option.Settings);
             Assert.True(option.hasElementSettingsOnly);
-            Assert.Null(option.Use);
+            Assert.Null(option.Applied);
             Assert.Same(truck, option.SettingsOwnerNode);
         }
     }

@@ -160,8 +160,11 @@ namespace Tests.Shell
         }
 
         /// <summary>
-        /// The property card whose card shows the registry property "Make", linked to a device selector: a device chosen in
-        /// the selector's tree is the card's device and the card shows the device's value, another device chosen its own.
+        /// The property card whose card shows the registry property "Make", linked to a device selector. Each device is given
+        /// its Make in the elements window, as its user does: the properties registry's option checked (a click on its
+        /// applied check: the device's own registry settings, not its group's), the property added in the registry's sheet,
+        /// OK. A device chosen in the selector's tree is the card's device and the card shows the device's value, another
+        /// device chosen its own.
         /// </summary>
         [Fact]
         public void PropertyCardShowsThePropertyOfTheDeviceChosenInTheSelector()
@@ -171,10 +174,21 @@ namespace Tests.Shell
                 var design = new AutoGRAPHPropertyCard.PropertyControls { ApplyTo = ElementType.Devices, Controls = new[] { new AutoGRAPHPropertyCard.PropertyControlItem { name = "edMake", caption = "Make", propertyType = PropType.Text, propertyName = "Make" } } };
                 Assert.Equal(string.Empty, Open(settings, new[] { "DeviceSelector", "PropertyCard" }, new[] { "Van", "Truck" }, new IAutoGRAPHSettings[0], design));
                 var card = Assert.IsType<AutoGRAPHPropertyCard.UI.PropertyCardPanel>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)Module(settings, "PropertyCard").ShellProvider).GetMyPanels()));
-                var registry = ((IAutoGRAPHShell)Module(settings, "PropertyCard").ShellProvider).PropertiesRegistry;
                 var devices = new[] { "Van", "Truck" }.Select(name => settings.Devices.Nodes.Single(n => n.Name == name).GUID).ToArray();
-                registry.SetProps(ElementType.Device, devices[0], new RegistryProperty("Make") { value = "MAN" }, false, new DateTime());
-                registry.SetProps(ElementType.Device, devices[1], new RegistryProperty("Make") { value = "SCANIA" }, false, new DateTime());
+                foreach (var (device, value) in new[] { (devices[0], "MAN"), (devices[1], "SCANIA") })
+                    ElementsWindowJobsTests.InElementsWindow(window, device, form =>
+                    {
+                        var options = Field<DevExpress.XtraTreeList.TreeList>(form, "optionsTree");
+                        var option = options.FindNodeByKeyID(Field<System.Collections.Generic.List<AutoGRAPHShell.OptionsTreeViewNode>>(form, "optionsNodes")
+                            .First(n => n.iModule?.Module is AutoGRAPHShell.UI.Modules.PropertiesRegistry.PropertiesRegistry).ID);
+                        options.FocusedNode = option;
+                        Invoke(form, "fillControlsWithoutErrorFlash");
+                        var check = options.ViewInfo.RowsInfo[option].Cells[1].Bounds;
+                        Invoke(options, "OnMouseDown", new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, check.X + 4, check.Y + 4, 0));
+                        Invoke(form, "fillControlsWithoutErrorFlash");
+                        var sheet = Assert.Single(Field<DevExpress.XtraTab.XtraTabControl>(form, "optionsTabs").SelectedTabPage.Controls.Cast<System.Windows.Forms.Control>());
+                        Field<System.ComponentModel.BindingList<RegistryProperty>>(sheet, "propertyList").Add(new RegistryProperty("Make") { value = value });
+                    });
                 var make = Assert.Single(Tests.PropertyCard.CardHost.Find<DevExpress.XtraEditors.BaseEdit>(card), e => (string)e.Tag == "Make");
 
                 Choose(settings, devices[1]);

@@ -220,16 +220,20 @@ namespace DevExpress.XtraTreeList
             return column == null ? null : FieldValue(GetDataRecordByNode(node), column.FieldName);
         }
 
-        /// <summary>Writes a cell value back into the row's field (as the field's type: a spin box's decimal into a whole number) when the field can be written.</summary>
-        internal void SetRecordValue(TreeListNode node, TreeListColumn column, object value)
+        /// <summary>Writes a cell value back into the row's field (a property or public field, as the field's type: a spin box's decimal into a whole number) when the field can be written; true when written.</summary>
+        internal bool SetRecordValue(TreeListNode node, TreeListColumn column, object value)
         {
             object record = GetDataRecordByNode(node);
             if (record == null || column == null || string.IsNullOrEmpty(column.FieldName))
-                return;
+                return false;
             var property = TypeDescriptor.GetProperties(record)[column.FieldName];
-            if (property != null && !property.IsReadOnly)
-                property.SetValue(record, value is IConvertible && !property.PropertyType.IsInstanceOfType(value)
-                    ? Convert.ChangeType(value, Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType) : value);
+            var field = property == null ? record.GetType().GetField(column.FieldName) : null;
+            Type type = property?.PropertyType ?? field?.FieldType;
+            if (type == null || property != null && property.IsReadOnly)
+                return false;
+            value = value is IConvertible && !type.IsInstanceOfType(value) ? Convert.ChangeType(value, Nullable.GetUnderlyingType(type) ?? type) : value;
+            if (property != null) property.SetValue(record, value); else field.SetValue(record, value);
+            return true;
         }
 
         /// <summary>Makes the nodes again from the bound list, keeping focus, selection and expanded rows by key.</summary>
@@ -476,7 +480,7 @@ namespace DevExpress.XtraTreeList
 
         /// <summary>
         /// Opens a text box over the focused cell (its row shown) when the tree and the column may be edited and the cell holds
-        /// text (or nothing) and has no editor of another kind, a spin box where its editor is a spin editor not read-only
+        /// text (or nothing) and has no editor of another kind than a text or button editor (the box without its buttons), a spin box where its editor is a spin editor not read-only
         /// (ShowingEditor may refuse it). Enter or leaving the box posts
         /// it, Escape closes it unsaved.
         /// </summary>
@@ -490,7 +494,7 @@ namespace DevExpress.XtraTreeList
             CustomNodeCellEdit?.Invoke(this, cellEdit);
             object value = node.GetValue(column);
             var spin = cellEdit.RepositoryItem as RepositoryItemSpinEdit;
-            if (spin != null ? spin.ReadOnly : cellEdit.RepositoryItem != null && cellEdit.RepositoryItem.GetType() != typeof(RepositoryItemTextEdit) || value != null && !(value is string))
+            if (spin != null ? spin.ReadOnly : cellEdit.RepositoryItem != null && cellEdit.RepositoryItem.GetType() != typeof(RepositoryItemTextEdit) && cellEdit.RepositoryItem.GetType() != typeof(RepositoryItemButtonEdit) || value != null && !(value is string))
                 return;
             MakeNodeVisible(node);
             int index = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList().IndexOf(column);
@@ -1074,7 +1078,7 @@ namespace DevExpress.XtraTreeList
                     continue;
                 if (cellEdit.RepositoryItem is RepositoryItemCheckEdit)
                 {
-                    if (node.Tag != null)
+                    if (node.Tag != null || GetDataRecordByNode(node) != null)
                         ControlPaint.DrawCheckBox(g, new Rectangle(bounds.Left + 2, top + 2, BoxSize, BoxSize),
                             (node.GetValue(column) is bool && (bool)node.GetValue(column) ? ButtonState.Checked : ButtonState.Normal) | ButtonState.Flat);
                     continue;

@@ -104,7 +104,7 @@ namespace AutoGRAPHShell.UI
 			}
 			OptionsTreeViewNode optionsNode = (OptionsTreeViewNode) ((TreeList) sender).GetDataRecordByNode(e.Node);
 			RepositoryItem editor;
-			if (optionsNode.Use.HasValue && !optionsNode.hasElementSettingsOnly)
+			if (optionsNode.Applied.HasValue && !optionsNode.hasElementSettingsOnly)
 			{
 				editor = checkEditItem;
 			}
@@ -284,7 +284,7 @@ namespace AutoGRAPHShell.UI
 			bool canCopy;
 			if (canEdit)
 			{
-				if (optionsNode.Use.HasValue && optionsNode.Use.Value)
+				if (optionsNode.Applied.HasValue && optionsNode.Applied.Value)
 				{
 					canCopy = true;
 				}

@@ -163,8 +163,10 @@ namespace DevExpress.XtraTreeList.Nodes
 
         public void SetValue(DevExpress.XtraTreeList.Columns.TreeListColumn column, object value)
         {
-            values[column.AbsoluteIndex] = value;
-            TreeList?.SetRecordValue(this, column, value);
+            if (TreeList?.SetRecordValue(this, column, value) == true)
+                values.Remove(column.AbsoluteIndex); // a bound row shows its record's field from now on
+            else
+                values[column.AbsoluteIndex] = value;
             TreeList?.Invalidate();
         }
 
