@@ -195,7 +195,9 @@ namespace AGInterfaces
         Calc = unchecked((long)0x8000000000000000UL) | ((long)122 << 54),
         Editor = unchecked((long)0x8000000000000000UL) | ((long)123 << 54),
         MCOST = unchecked((long)0x8000000000000000UL) | ((long)124 << 54),
-        MEOV = unchecked((long)0x8000000000000000UL) | ((long)125 << 54),
+        // the online device provider's view settings (its saved and cancelled sign-ins), made when the shell asks a module's
+        // view settings (Common) and read as the module's view (Tables, View)
+        MEOV = Common,
         MEOST = unchecked((long)0x8000000000000000UL) | ((long)126 << 54),
         MEOSU = unchecked((long)0x8000000000000000UL) | ((long)127 << 54),
         Data = unchecked((long)0x8000000000000000UL) | ((long)128 << 54),
@@ -345,7 +347,7 @@ namespace AGInterfaces
         Connection = unchecked((long)0x8000000000000000UL) | ((long)272 << 54),
         Validation = unchecked((long)0x8000000000000000UL) | ((long)273 << 54),
         Host = unchecked((long)0x8000000000000000UL) | ((long)274 << 54),
-        Tables = unchecked((long)0x8000000000000000UL) | ((long)275 << 54),
+        Tables = View,
         Providers = unchecked((long)0x8000000000000000UL) | ((long)276 << 54),
         Panel = Common,
         TimeSpanResolution = unchecked((long)0x8000000000000000UL) | ((long)278 << 54),

@@ -62,9 +62,10 @@ namespace Tests.Chat
                 "AutoGRAPHShell.UI.Modules.ElementSelector.DeviceSelector" }
                 .Select(name => AutoGRAPHShell.Classes.GlobalSettingsConstructor.availableModules.Single(m => m.TypeFullName == name)).ToArray();
             object previous = Hosting.ModuleJobsHostingTests.State("AppSettings", null);
-            // a message box the scheme's opening might show is answered, so that the test does not wait on it
+            // the online device provider asks for a sign-in to the device's server (its own, beside the scheme's): cancelled;
+            // a message box the opening might show is answered, so that the test does not wait on it
             var answer = new Timer { Interval = 200 };
-            answer.Tick += delegate { foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) box.DialogResult = DialogResult.OK; };
+            answer.Tick += delegate { foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" || f.GetType().Name == "OnlineDeviceProviderLogin").ToList()) box.DialogResult = box.GetType().Name == "MessageBoxForm" ? DialogResult.OK : DialogResult.Cancel; };
             answer.Start();
             try
             {
