@@ -233,12 +233,7 @@ namespace AGInterfaces
         DevGroup,
         GeoGroup,
         ModuleNode,
-        Program,
-        Argument,
-        Graph,
-        Condition,
         Administrative,
-        CalculationModule,
         LeftToRight,
         Bottom,
         RightToLeft,
@@ -301,13 +296,20 @@ namespace AGInterfaces
         Implements = Implement,
         ObjectTask = Task,
 
-        // The main window's six setup items name the windows ShowElementsForm opens under other names (in
-        // the same order: options, four element windows, roles and rights).
+        // ShowElementsForm's names of the element windows, in the elements window's order (the window names Implement CalculationModule)
+        Program = GeoFence,
+        Argument = Driver,
+        Graph = Implement,
+        Condition = Task,
+        CalculationModule = Implement,
+        // The main window's setup items name the windows ShowElementsForm opens under other names (in
+        // the same order: options, the five element windows, roles and rights; shortcuts Ctrl+O, D, G, R, I, T).
         NORMAL = Options,
-        STEALTH = Program,
-        STEALTHPLUS = Argument,
-        HSD = Graph,
-        BLUETOOTH = Condition,
+        STEALTH = Device,
+        STEALTHPLUS = Program,
+        HSD = Argument,
+        BLUETOOTH = Graph,
+        DEVICE = Condition,
         CALIBRATOR = Administrative,
 
         // the dispatch sync's name for the geofences (its routes), and the tasks editor's (and the image and export lists') for the tasks

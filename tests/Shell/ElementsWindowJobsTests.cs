@@ -315,8 +315,45 @@ namespace Tests.Shell
             });
         }
 
-        /// <summary>Opens the elements window of the kind on the element (none: Guid.Empty) as the main window does, does the job in it and presses OK.</summary>
-        internal static void InElementsWindow(MainForm window, Guid element, Action<ElementsForm> job, AGInterfaces.ElementType kind = AGInterfaces.ElementType.Device)
+        /// <summary>
+        /// Each elements window the main window's menu opens holds its own elements: one added in it (by its add item), OK,
+        /// the shell's save and opening the scheme again: the kind's container holds it, the others (the devices too) nothing.
+        /// </summary>
+        [Theory]
+        [InlineData("OnCreateElementTwoClick", "Devices")]
+        [InlineData("OnCreateElementThreeClick", "GeoFences")]
+        [InlineData("OnCreateElementFourClick", "Drivers")]
+        [InlineData("OnCreateElementFiveClick", "Implements")]
+        [InlineData("OnCreateElementSixClick", "Tasks")]
+        public void ElementAddedInTheMenusElementsWindowIsItsKindsAfterSaveAndReopening(string menuHandler, string container)
+        {
+            InScheme((window, settings) =>
+            {
+                LoadedWith(settings, "TimeZoneSelector");
+                InElementsWindow(window, Guid.Empty, form =>
+                {
+                    Field<DevExpress.XtraBars.BarItem>(form, "addElementItem").PerformClick();
+                    Field<DevExpress.XtraTreeList.TreeList>(form, "elementTree").CloseEditor();
+                }, menuHandler: menuHandler);
+                Assert.True((bool)AppStateType.GetMethod("SaveCurrentScheme", BindingFlags.NonPublic | BindingFlags.Static, null, Type.EmptyTypes, null).Invoke(null, null));
+                var storage = (AutoGRAPHShell.SchemeStorage.ISchemeStorage)AppStateType.GetProperty("SchemeStorage").GetValue(null);
+                var opened = new AutoGRAPHShell.UI.Classes.GlobalSettings { CurrentScheme = settings.CurrentScheme, progressBar = window };
+                ModuleHostingTests.LoadScheme(opened, storage.Load(settings.CurrentScheme.GUID));
+                storage.Remove(settings.CurrentScheme.GUID);
+                foreach (var installed in opened.installedModules)
+                    installed.Module.Close(installed.ShellProvider);
+                foreach (var kind in new[] { "Devices", "GeoFences", "Drivers", "Implements", "Tasks" })
+                    Assert.Equal(kind == container ? 1 : 0, ((AutoGRAPHShell.Classes.Elements)typeof(AutoGRAPHShell.Classes.ElementsContainerBase).GetProperty(kind).GetValue(opened))
+                        .Nodes.Count(node => node.Type == AGInterfaces.GroupNodeType.Element));
+            });
+        }
+
+        /// <summary>
+        /// Opens the elements window of the kind on the element (none: Guid.Empty) as the main window does (or through its menu
+        /// item's handler), does the job in it and presses OK.
+        /// </summary>
+        internal static void InElementsWindow(MainForm window, Guid element, Action<ElementsForm> job, AGInterfaces.ElementType kind = AGInterfaces.ElementType.Device,
+            string menuHandler = null)
         {
             Exception failure = null;
             using (var timer = new Timer { Interval = 200 })
@@ -336,8 +373,11 @@ namespace Tests.Shell
                     catch (Exception ex) { failure = ex; form.Close(); }
                 };
                 timer.Start();
-                typeof(MainForm).GetMethod("ShowElementsForm", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(window, new object[] { window, kind, element, null });
+                if (menuHandler != null)
+                    typeof(MainForm).GetMethod(menuHandler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, new object[] { null, null });
+                else
+                    typeof(MainForm).GetMethod("ShowElementsForm", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(window, new object[] { window, kind, element, null });
             }
             Assert.Null(failure);
         }

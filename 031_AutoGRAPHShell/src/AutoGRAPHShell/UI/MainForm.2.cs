@@ -176,8 +176,6 @@ namespace AutoGRAPHShell.UI
                     AppState.CustomSetupWindow = new OptionsForm();
                     break;
                 case ElementType.Device:
-                case ElementType.GeoFence:
-                case ElementType.Tasks:
                     AppState.CustomSetupWindow = new ElementsForm();
                     AppState.CustomSetupWindow.btn = ModifierKeys.HasFlag(Keys.Shift);
                     break;

@@ -66,7 +66,7 @@ namespace AutoGRAPHShell.UI
 
         private void OnCreateElementSixClick(object sender, ItemClickEventArgs e)
         {
-            ShowElementsForm(this, ElementType.Device, Guid.Empty, null);
+            ShowElementsForm(this, ElementType.DEVICE, Guid.Empty, null);
         }
 
         private void OnToggleConnectionClick(object sender, ItemClickEventArgs e)

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using AGInterfaces;
 using DryIoc;
 
@@ -31,16 +32,17 @@ namespace AutoGRAPHShell.UI.Classes
             return CurrentScheme != null && AppState.SchemeStorage.Exists(CurrentScheme.GUID);
         }
 
-        /// <summary>The element the settings form opens at: the group or device selected in the active module.</summary>
+        /// <summary>The element the devices window opens at: the group or device selected in the active module.</summary>
         internal Guid xln()
         {
             return GetCurrentSelectionGuid();
         }
 
-        /// <summary>The element the extended settings form opens at: the same selection.</summary>
+        /// <summary>The element the geofences window opens at: the group or geofence selected in the scheme's geofence selector.</summary>
         internal Guid ufu()
         {
-            return GetCurrentSelectionGuid();
+            var selector = GetModulesIncludesAutoAdded().FirstOrDefault(e => e.Module is AGInterfaces.IGeoFenceSelector);
+            return selector == null ? Guid.Empty : ((AGInterfaces.UI.IGeoFenceSelector)selector.Module).GetCurrentGroupOrGeoFence((AGInterfaces.UI.IAutoGRAPHShell)selector.ShellProvider);
         }
     }
 }
