@@ -234,12 +234,7 @@ namespace AGInterfaces
         GeoGroup,
         ModuleNode,
         Administrative,
-        LeftToRight,
-        Bottom,
-        RightToLeft,
         Indicator,
-        moduleOptions,
-        defaultOptions,
         Template,
         Any,
         TYPE_CONSUMPTION,
@@ -311,6 +306,13 @@ namespace AGInterfaces
         BLUETOOTH = Graph,
         DEVICE = Condition,
         CALIBRATOR = Administrative,
+        // The constructor window's shortcuts name the first three (Ctrl+O, D, G) otherwise again, and its ApplyElementSettings
+        // the devices' and geofences' windows a third way (moduleOptions opens at the current selection, as the devices' item)
+        LeftToRight = Options,
+        Bottom = Device,
+        RightToLeft = GeoFence,
+        moduleOptions = Device,
+        defaultOptions = GeoFence,
 
         // the dispatch sync's name for the geofences (its routes), and the tasks editor's (and the image and export lists') for the tasks
         Server = GeoFence,

@@ -348,12 +348,40 @@ namespace Tests.Shell
             });
         }
 
+        /// <summary>The constructor window's shortcuts Ctrl+D and Ctrl+G open the elements windows of the devices and of the geofences.</summary>
+        [Fact]
+        public void ConstructorsShortcutsOpenTheDevicesAndGeofencesWindows()
+        {
+            InScheme((window, settings) =>
+            {
+                var opened = new List<AGInterfaces.ElementType>();
+                object previousConstructor = State("SettingsConstructor", new AutoGRAPHShell.UI.Classes.GlobalSettingsConstructor()),
+                    previousOptions = State("ConstructorOptions", new AutoGRAPHShell.ConstructorSettings());
+                try
+                {
+                    using (var constructor = new ConstructorForm())
+                    {
+                        constructor.Show();
+                        foreach (var keys in new[] { Keys.Control | Keys.D, Keys.Control | Keys.G })
+                            InElementsWindow(window, Guid.Empty, form => opened.Add(form.SelectedElementType),
+                                open: () => Invoke(constructor, "OnShortcutKeyDown", constructor, new KeyEventArgs(keys)));
+                    }
+                }
+                finally
+                {
+                    State("SettingsConstructor", previousConstructor);
+                    State("ConstructorOptions", previousOptions);
+                }
+                Assert.Equal(new List<AGInterfaces.ElementType> { AGInterfaces.ElementType.Device, AGInterfaces.ElementType.GeoFence }, opened);
+            });
+        }
+
         /// <summary>
         /// Opens the elements window of the kind on the element (none: Guid.Empty) as the main window does (or through its menu
-        /// item's handler), does the job in it and presses OK.
+        /// item's handler, or as open opens it), does the job in it and presses OK.
         /// </summary>
         internal static void InElementsWindow(MainForm window, Guid element, Action<ElementsForm> job, AGInterfaces.ElementType kind = AGInterfaces.ElementType.Device,
-            string menuHandler = null)
+            string menuHandler = null, Action open = null)
         {
             Exception failure = null;
             using (var timer = new Timer { Interval = 200 })
@@ -373,7 +401,9 @@ namespace Tests.Shell
                     catch (Exception ex) { failure = ex; form.Close(); }
                 };
                 timer.Start();
-                if (menuHandler != null)
+                if (open != null)
+                    open();
+                else if (menuHandler != null)
                     typeof(MainForm).GetMethod(menuHandler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, new object[] { null, null });
                 else
                     typeof(MainForm).GetMethod("ShowElementsForm", BindingFlags.Instance | BindingFlags.NonPublic)

@@ -23,16 +23,12 @@ namespace AutoGRAPHShell.UI.Classes
         }
 
         /// <summary>
-        /// The group or device the default options are for: the one the scheme's first device
-        /// selector shows, whatever module is active; Guid.Empty when the scheme has no selector.
+        /// The group or geofence the geofences' window (defaultOptions) opens at: the one the scheme's geofence selector
+        /// shows, as for the main window's item; Guid.Empty when the scheme has no selector.
         /// </summary>
         internal Guid GetDefaultSelectionGuid()
         {
-            var selector = GetModulesIncludesAutoAdded().FirstOrDefault(e => e.Module is AGInterfaces.IDeviceSelector);
-            if (selector == null)
-                return Guid.Empty;
-            return ((AGInterfaces.UI.IDeviceSelector)selector.Module)
-                .GetCurrentGroupOrDevice((AGInterfaces.UI.IAutoGRAPHShell)selector.ShellProvider);
+            return ufu();
         }
 
         /// <summary>The modules of the scheme that another module can be linked to by the interface.</summary>
