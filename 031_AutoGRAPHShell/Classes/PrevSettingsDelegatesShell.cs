@@ -61,7 +61,7 @@ namespace AutoGRAPHShell
             if (elements == null)
                 return new GroupOrElementInfo[0];
             ElementNode[] nodes = prevElementNodes.TryGetValue(elements, out ElementNode[] previous) && previous != null ? previous : elements.Nodes;
-            return nodes.Where(node => parentGuid == Guid.Empty || node.Parent?.GUID == parentGuid).ToArray();
+            return nodes.Where(node => ShellProvider.IsBelow(node, parentGuid, false)).ToArray();
         }
 
         private IAutoGRAPHSettings[] GetPrevSettings(SettingsType type, ElementType element, Guid guid, InheritType inheritType)

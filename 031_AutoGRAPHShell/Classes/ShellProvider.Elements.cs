@@ -28,7 +28,7 @@ namespace AutoGRAPHShell
             return elements.Nodes.Where(node => IsBelow(node, parentGuid, includeSubGroups)).ToArray(); // an ElementNode[], as the windows read it
         }
 
-        private static bool IsBelow(GroupOrElementInfo node, Guid parentGuid, bool includeSubGroups)
+        internal static bool IsBelow(GroupOrElementInfo node, Guid parentGuid, bool includeSubGroups)
         {
             if (parentGuid == Guid.Empty)
                 return true;

@@ -174,16 +174,14 @@ namespace Tests.Hosting
             var added = OpenSchemeWith(Assert.Single(BaseConstructor.availableModules, m => m.Type.Assembly.GetName().Name == "AutoGRAPHCharts.UI"), null);
             Assert.Contains(null, added.LinkedModules);
             var panel = Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider).GetMyPanels());
-            var appSettings = typeof(MainForm).Assembly.GetType("AppState").GetField("AppSettings", BindingFlags.NonPublic | BindingFlags.Static);
-            object before = appSettings.GetValue(null);
-            appSettings.SetValue(null, added.Settings);
+            object before = ModuleJobsHostingTests.State("AppSettings", added.Settings);
             try
             {
                 typeof(MainForm).Assembly.GetType("AppState").GetMethod("CloseAllInstalledModules", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
             }
             finally
             {
-                appSettings.SetValue(null, before);
+                ModuleJobsHostingTests.State("AppSettings", before);
             }
             Assert.True(panel.IsDisposed);
         }

@@ -210,19 +210,25 @@ namespace Tests.Shell
                     Assert.Null(tree.ActiveEditor);
                 });
                 var van = Assert.Single(settings.Devices.Nodes, node => node.Type == AGInterfaces.GroupNodeType.Element);
-                Assert.True((bool)AppStateType.GetMethod("SaveCurrentScheme", BindingFlags.NonPublic | BindingFlags.Static, null, Type.EmptyTypes, null).Invoke(null, null));
-                var storage = (AutoGRAPHShell.SchemeStorage.ISchemeStorage)AppStateType.GetProperty("SchemeStorage").GetValue(null);
-                var opened = new AutoGRAPHShell.UI.Classes.GlobalSettings { CurrentScheme = settings.CurrentScheme, progressBar = window };
-                ModuleHostingTests.LoadScheme(opened, storage.Load(settings.CurrentScheme.GUID));
-                storage.Remove(settings.CurrentScheme.GUID);
-                int? reported = ((AGInterfaces.IAutoGRAPHShell)opened.installedModules.First().ShellProvider).GetSerialNumber(van.GUID);
-                foreach (var installed in opened.installedModules)
-                    installed.Module.Close(installed.ShellProvider);
-                Assert.Equal(1001, reported);
+                var opened = SavedAndOpened(window, settings);
+                Assert.Equal(1001, ((AGInterfaces.IAutoGRAPHShell)opened.installedModules.First().ShellProvider).GetSerialNumber(van.GUID));
             });
         }
 
         static readonly Type AppStateType = typeof(MainForm).Assembly.GetType("AppState", true);
+
+        /// <summary>The scheme saved as the shell saves it and opened again from the storage (its modules closed after).</summary>
+        static AutoGRAPHShell.UI.Classes.GlobalSettings SavedAndOpened(MainForm window, AutoGRAPHShell.UI.Classes.GlobalSettings settings)
+        {
+            Assert.True((bool)AppStateType.GetMethod("SaveCurrentScheme", BindingFlags.NonPublic | BindingFlags.Static, null, Type.EmptyTypes, null).Invoke(null, null));
+            var storage = (AutoGRAPHShell.SchemeStorage.ISchemeStorage)AppStateType.GetProperty("SchemeStorage").GetValue(null);
+            var opened = new AutoGRAPHShell.UI.Classes.GlobalSettings { CurrentScheme = settings.CurrentScheme, progressBar = window };
+            ModuleHostingTests.LoadScheme(opened, storage.Load(settings.CurrentScheme.GUID));
+            storage.Remove(settings.CurrentScheme.GUID);
+            foreach (var installed in opened.installedModules)
+                installed.Module.Close(installed.ShellProvider);
+            return opened;
+        }
 
         /// <summary>
         /// The elements window on the tasks, as the main window makes it for ShowElementsForm(Tasks): two tasks added in it are the
@@ -335,13 +341,7 @@ namespace Tests.Shell
                     Field<DevExpress.XtraBars.BarItem>(form, "addElementItem").PerformClick();
                     Field<DevExpress.XtraTreeList.TreeList>(form, "elementTree").CloseEditor();
                 }, menuHandler: menuHandler);
-                Assert.True((bool)AppStateType.GetMethod("SaveCurrentScheme", BindingFlags.NonPublic | BindingFlags.Static, null, Type.EmptyTypes, null).Invoke(null, null));
-                var storage = (AutoGRAPHShell.SchemeStorage.ISchemeStorage)AppStateType.GetProperty("SchemeStorage").GetValue(null);
-                var opened = new AutoGRAPHShell.UI.Classes.GlobalSettings { CurrentScheme = settings.CurrentScheme, progressBar = window };
-                ModuleHostingTests.LoadScheme(opened, storage.Load(settings.CurrentScheme.GUID));
-                storage.Remove(settings.CurrentScheme.GUID);
-                foreach (var installed in opened.installedModules)
-                    installed.Module.Close(installed.ShellProvider);
+                var opened = SavedAndOpened(window, settings);
                 foreach (var kind in new[] { "Devices", "GeoFences", "Drivers", "Implements", "Tasks" })
                     Assert.Equal(kind == container ? 1 : 0, ((AutoGRAPHShell.Classes.Elements)typeof(AutoGRAPHShell.Classes.ElementsContainerBase).GetProperty(kind).GetValue(opened))
                         .Nodes.Count(node => node.Type == AGInterfaces.GroupNodeType.Element));

@@ -34,9 +34,7 @@ namespace Tests.Shell
                     NewSettings = i == 1 && own != null ? new[] { new AutoGRAPHSettings(own) } : null }).ToArray();
             var group = new AutoGRAPHShell.GroupStore { GUID = Guid.NewGuid(), Name = "Fleet" };
             var constructor = new Constructor();
-            var appSettings = typeof(AutoGRAPHShell.UI.MainForm).Assembly.GetType("AppState").GetField("AppSettings", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
-            object before = appSettings.GetValue(null);
-            appSettings.SetValue(null, settings);
+            object before = State("AppSettings", settings);
             try
             {
                 ModuleHostingTests.Loaded(constructor.LoadSchemeAsync(settings, new AutoGRAPHShell.SchemeOpeningResult
@@ -59,7 +57,7 @@ namespace Tests.Shell
             }
             finally
             {
-                appSettings.SetValue(null, before);
+                State("AppSettings", before);
             }
             return constructor.Errors;
         }
