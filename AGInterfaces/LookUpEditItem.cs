@@ -75,6 +75,13 @@ namespace AGInterfaces
             set { Value = value; }
         }
 
+        /// <summary>The value under the name the data viewer's lookups bind to (ValueMember "Id", shown by "Name").</summary>
+        public object Id
+        {
+            get { return Value; }
+            set { Value = value; }
+        }
+
         /// <summary>The value under the name the tank wizard's lookups bind to (ValueMember "ItemId").</summary>
         public object ItemId
         {

@@ -8,7 +8,7 @@ namespace AGInterfaces
     /// window, ElementType, Compiled, ElementArray and GROUP, for a group's class settings GroupCommon, GrpComSettings and CommonGroupSettings, and in the rights window,
     /// Option are its other names); Individual a module's own (OldOption, ModuleType,
     /// Independent, INDIVIDUAL, ModuleIndependent, GroupArray, ModuleInd, RuntimeInd, Control, IndividualSettingsObject, ModIndOptSheet, device, ModIndOnly, modIndividualOptsEntered,
-    /// ViewerElemtInfo, Graphics, ModuleSpecific, Form, SoftwareGlobal, ModInd, Special, Real, AutoGRAPH). The element window's sheets of an element's own settings are IndividualElementSettingsType (CompiledElement) for
+    /// ViewerElemtInfo, Graphics, ModuleSpecific, Form, SoftwareGlobal, ModInd, Special, Real, AutoGRAPH, Devices). The element window's sheets of an element's own settings are IndividualElementSettingsType (CompiledElement) for
     /// the class's and IndividualModuleSettingsType (IndependentElement) for the module's.
     /// An element's class settings changed (the serial number) are CommonElementSettings (ElementSettings, NameValuePairs).
     /// The notice the shell sends every module once a scheme is made or opened is SchemeLoaded (Statistics).
@@ -217,7 +217,7 @@ namespace AGInterfaces
         SoftwareGlobal = Individual,
         RootComponentSettings = Common,
         AdditionalLoading = unchecked((long)0x8000000000000000UL) | ((long)144 << 54),
-        Devices = unchecked((long)0x8000000000000000UL) | ((long)145 << 54),
+        Devices = Individual,
         device = Individual,
         view = Common,
         compositionGroup = unchecked((long)0x8000000000000000UL) | ((long)148 << 54),

@@ -77,7 +77,7 @@ namespace AutoGRAPHShell.Classes
             bool group = node.Type == GroupNodeType.Group;
             if (IsIndividual(type))
                 return group ? node.GrpIndSettings : node.ElmIndSettings;
-            return group ? node.GrpComSettings : node.ElmComSettings;
+            return node.GrpComSettings; // a device's own class settings too, where the elements window's applied check gives them
         }
 
         private static bool IsIndividual(SettingsType type)

@@ -150,5 +150,25 @@ namespace Tests.Loader
             Assert.Equal(month, from);
             Assert.Equal(month.AddMonths(1).AddMilliseconds(-1), to);
         }
+
+        /// <summary>
+        /// The download form's download button reads the module's own loading settings (threads, block size) and makes the
+        /// loading tasks, whose ids take a hidden-string format: the download stops there (FormatException).
+        /// </summary>
+        [Fact]
+        public void DownloadReadsTheModulesLoadingSettingsAndStopsAtTheTaskIdsHiddenFormat()
+        {
+            var explorer = Explorer();
+            Open(explorer, "Name", "Stand-in");
+            Open(explorer, "Name", "operator");
+            Field<DevExpress.XtraGrid.Views.Grid.GridView>(explorer, "gridView").SelectAll();
+            Exception thrown = null;
+            Answering<RennoNo.UI.Module.Form.DownloadSettingsForm>(() => Call(explorer, "OnDownloadClick", null, null), form =>
+            {
+                thrown = Record.Exception(() => Field<DevExpress.XtraEditors.SimpleButton>(form, "bttnDownload").PerformClick());
+                form.Close();
+            });
+            Assert.IsType<FormatException>(thrown);
+        }
     }
 }

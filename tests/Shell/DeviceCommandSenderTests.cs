@@ -11,8 +11,9 @@ namespace Tests.Shell
     public class DeviceCommandSenderTests
     {
         /// <summary>
-        /// The elements window, as the main window opens it on a device, shows the command sender's sheet; a command added there
-        /// (its caption and command lines typed) and the window's OK make it the device's commands menu in the scheme.
+        /// The elements window, as the main window opens it on a device, shows the command sender's sheet; its applied check
+        /// clicked (the device's own settings), a command added there (its caption and command lines typed) and the window's OK
+        /// make it the device's commands menu in the scheme; another device has none.
         /// </summary>
         [Fact]
         public void CommandAddedInADevicesSheetIsInTheDevicesCommandsMenuAfterOK()
@@ -21,16 +22,18 @@ namespace Tests.Shell
             {
                 var added = LoadedWith(settings, "DeviceCommandSender");
                 var van = new AutoGRAPHShell.ElementNode("Van") { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
-                Assert.True(((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).SetElementNodes(AGInterfaces.ElementType.Device, new[] { van }));
+                var truck = new AutoGRAPHShell.ElementNode("Truck") { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Element, Parent = van.Parent };
+                Assert.True(((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).SetElementNodes(AGInterfaces.ElementType.Device, new[] { van, truck }));
                 EditSheetAndOK(window, added, van.GUID, sheet =>
                 {
                     Invoke(Assert.IsType<CommandsSettingsForm>(sheet), "btn_Add_Standard", sheet, EventArgs.Empty);
                     var command = Field<CommandSettingsControl>(sheet, "_cmdRender");
                     Field<DevExpress.XtraEditors.TextEdit>(command, "EdCaption").EditValue = "Save";
                     Field<CommandsEditorControl>(command, "CommandsEditorControl").Commands = "$AGNSAVECONFIG=1234♞";
-                });
+                }, own: true);
 
                 var module = (AutoGRAPHShell.UI.Modules.DeviceCommandSender.DeviceCommandSender)added.Module;
+                Assert.Null(module.GetBarItems(truck.GUID));
                 var menu = Assert.IsType<AGInterfaces.UI.AgContextBarMenu>(Assert.Single(module.GetBarItems(van.GUID)));
                 var button = Assert.IsType<AGInterfaces.UI.AgContextBarButton>(Assert.Single(menu.Items));
                 Assert.Equal("Save", button.Caption);

@@ -47,25 +47,30 @@ namespace Tests.Shell
         }
 
         /// <summary>
-        /// The elements window, as the main window opens it on a device, shows the time zone selector's sheet; a zone chosen in
-        /// it and the window's OK give the scheme's device that zone.
+        /// The elements window, as the main window opens it on a device, shows the time zone selector's sheet; its applied check
+        /// clicked (the device's own settings), the Tokyo row picked in its list (shown by its name) and the window's OK give
+        /// that device, and no other, the zone, also after the shell's save and opening the scheme again.
         /// </summary>
         [Fact]
-        public void TimeZoneChosenInADevicesSheetIsTheDevicesZoneInTheSchemeAfterOK()
+        public void TimeZonePickedForADeviceOfItsOwnIsThatDevicesOnlyAfterSaveAndReopening()
         {
-            var zone = AutoGRAPHShell.Modules.TimeZoneSelector.GrpDevComSettings.timeZones.First(z => z.Id != TimeZoneInfo.Local.Id);
+            var zone = AutoGRAPHShell.Modules.TimeZoneSelector.GrpDevComSettings.timeZones.Single(z => z.Id == "Asia/Tokyo");
             InScheme((window, settings) =>
             {
                 var added = LoadedWith(settings, "TimeZoneSelector");
-                // a device in the root group, which the scheme's load gave the module's group settings
                 var van = new AutoGRAPHShell.ElementNode("Van") { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
-                Assert.True(((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).SetElementNodes(AGInterfaces.ElementType.Device, new[] { van }));
+                var truck = new AutoGRAPHShell.ElementNode("Truck") { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Element, Parent = van.Parent };
+                Assert.True(((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).SetElementNodes(AGInterfaces.ElementType.Device, new[] { van, truck }));
                 EditSheetAndOK(window, added, van.GUID, sheet =>
                 {
                     Field<DevExpress.XtraEditors.CheckEdit>(Assert.IsType<AutoGRAPHShell.UI.Modules.TimeZoneSelector.TimeZoneSelectorGrpComOptSheet>(sheet), "useSystemTimeZoneCheckBox").Checked = false;
-                    Field<DevExpress.XtraEditors.LookUpEdit>(sheet, "timeZoneComboBox").EditValue = zone.Id;
-                });
-                Assert.Equal(zone.Id, settings.GetDeviceTimeZone(van.GUID).Id);
+                    var list = Field<DevExpress.XtraEditors.LookUpEdit>(sheet, "timeZoneComboBox");
+                    list.ItemIndex = AutoGRAPHShell.Modules.TimeZoneSelector.GrpDevComSettings.timeZones.IndexOf(zone); // as a click on its row
+                    Assert.Equal(zone.DisplayName, list.Text);
+                }, own: true);
+                var opened = SavedAndOpened(window, settings);
+                Assert.Equal(zone.Id, opened.GetDeviceTimeZone(van.GUID).Id);
+                Assert.Equal(TimeZoneInfo.Local.Id, opened.GetDeviceTimeZone(truck.GUID).Id);
             });
         }
 
@@ -306,10 +311,10 @@ namespace Tests.Shell
 
         /// <summary>
         /// Opens the elements window on the device as the main window does, focuses the module's class option as a click in the
-        /// options tree does, edits its sheet and presses OK.
+        /// options tree does (own: and clicks its applied check), edits its sheet and presses OK.
         /// </summary>
         internal static void EditSheetAndOK(MainForm window, AutoGRAPHShell.InstalledModule added, Guid device, Action<Control> edit,
-            AGInterfaces.SettingsType kind = AGInterfaces.SettingsType.ElementType)
+            AGInterfaces.SettingsType kind = AGInterfaces.SettingsType.ElementType, bool own = false)
         {
             InElementsWindow(window, device, form =>
             {
@@ -317,6 +322,12 @@ namespace Tests.Shell
                 var option = Field<List<AutoGRAPHShell.OptionsTreeViewNode>>(form, "optionsNodes").First(n => n.iModule == added && n.Type == kind);
                 options.FocusedNode = options.FindNodeByKeyID(option.ID);
                 Invoke(form, "fillControlsWithoutErrorFlash");
+                if (own) // a click on the option's applied check: the element's own settings
+                {
+                    var check = options.ViewInfo.RowsInfo[options.FocusedNode].Cells[1].Bounds;
+                    Invoke(options, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, check.X + 4, check.Y + 4, 0));
+                    Invoke(form, "fillControlsWithoutErrorFlash");
+                }
                 edit(Assert.Single(Field<DevExpress.XtraTab.XtraTabControl>(form, "optionsTabs").SelectedTabPage.Controls.Cast<Control>()));
             });
         }

@@ -58,7 +58,8 @@ namespace Tests.Shell
         {
             var settings = new GlobalSettings();
             var module = new RecordingModule();
-            AGInterfaces.IAutoGRAPHShell shell = Install(settings, module).ShellProvider;
+            var installed = Install(settings, module);
+            AGInterfaces.IAutoGRAPHShell shell = installed.ShellProvider;
 
             var group = new GroupOrElementInfo(GroupNodeType.Group, "Trucks", null);
             var truck = new GroupOrElementInfo(GroupNodeType.Element, "Truck 1", group) { SerialNo = 1234 };
@@ -72,8 +73,8 @@ namespace Tests.Shell
             Assert.Equal(new[] { truck.GUID, sub.GUID }, shell.GetElementNodes(ElementType.Devices, group.GUID, false).Select(n => n.GUID));
             Assert.Equal(3, shell.GetElementNodes(ElementType.Devices, group.GUID, true).Length);
             Assert.Equal(1234, shell.GetSerialNumber(truck.GUID));
-            // New nodes get each module's default settings, and the modules hear of the new structure.
-            Assert.NotNull(shell.GetMySettings(SettingsType.Common, ElementType.Devices, truck.GUID, InheritType.NoInheritance));
+            // New nodes get each module's default settings (an element its own sheets'), and the modules hear of the new structure.
+            Assert.NotNull(((AutoGRAPHShell.ElementNode)settings.Devices.ElementGuids[truck.GUID]).ElmComSettings.getSettings(installed));
             Assert.Contains(module.Changes, c => c.Item1 == SettingsType.Structure && c.Item2 == ElementType.Devices);
 
             Assert.True(shell.DeleteElementNodes(ElementType.Devices, new[] { sub.GUID }));

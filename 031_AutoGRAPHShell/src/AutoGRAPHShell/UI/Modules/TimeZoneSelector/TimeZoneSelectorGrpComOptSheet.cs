@@ -129,10 +129,10 @@ namespace AutoGRAPHShell.UI.Modules.TimeZoneSelector
    this.timeZoneComboBox.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
                                            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
    this.timeZoneComboBox.Properties.Columns.AddRange(new DevExpress.XtraEditors.Controls.LookUpColumnInfo[] { new LookUpColumnInfo("Id", "Time Zone") });
-   this.timeZoneComboBox.Properties.DisplayMember = "Id";
+   this.timeZoneComboBox.Properties.DisplayMember = "Name";
    this.timeZoneComboBox.Properties.NullText = "";
    this.timeZoneComboBox.Properties.SuppressMouseEventOnOuterMouseClick = false;
-   this.timeZoneComboBox.Properties.ValueMember = "Name";
+   this.timeZoneComboBox.Properties.ValueMember = "Id";
    this.timeZoneComboBox.Size = new System.Drawing.Size(260, 20);
    this.timeZoneComboBox.TabIndex = 2;
    // 
