@@ -94,7 +94,7 @@ namespace VeldaRel.UI.Panels
 			this.Name = "ChatPanel";
 			this.Size = new System.Drawing.Size(300, 360);
 			this.Text = "Messages";
-			this.panelButtons.ResumeLayout(false);
+			this.panelButtons.ResumeLayout(true);
 			this.ResumeLayout(false);
 		}
 

@@ -118,13 +118,20 @@ namespace DevExpress.XtraEditors
                 split.SplitterDistance = distance;
         }
 
+        /// <summary>The panels take their controls at their designed size: their layout waits for EndInit.</summary>
         public void BeginInit()
         {
+            Panel1.SuspendLayout();
+            Panel2.SuspendLayout();
         }
 
+        /// <summary>Sizes the panels as the container is sized, then lets them lay out (anchors keep their designed distances).</summary>
         public void EndInit()
         {
+            split.Size = ClientSize;
             ApplyPosition();
+            Panel1.ResumeLayout(false);
+            Panel2.ResumeLayout(false);
         }
     }
 }

@@ -17,8 +17,9 @@ using DevExpress.XtraLayout.Utils;
 namespace DevExpress.XtraLayout
 {
     /// <summary>
-    /// Plain layout control: each item of Root sits at its own Location/Size; an item's control is
-    /// placed in the item's bounds right of its caption (drawn here, as are label items' texts).
+    /// Plain layout control: each item of Root sits at its own Location/Size (a group's items relative to the group's
+    /// content, a tabbed group's of its selected page, whose header is clicked to choose it); an item's control is
+    /// placed in the item's bounds right of its caption, or below it when the caption stands on top (drawn here, as are label items' texts).
     /// Rows whose items are all hidden are closed up; an item held at one height (MinSize and MaxSize alike) takes it and
     /// moves the items below; a layout wider than the control is narrowed to it (a taller one scrolls). New items added with AddItem go below the
     /// last one. The layout (bounds, texts, visibility, caption looks) is saved to and restored from
@@ -216,7 +217,7 @@ namespace DevExpress.XtraLayout
         /// <summary>The innermost shown item at a point of the control.</summary>
         public HitInfo.BaseLayoutItemHitInfo CalcHitInfo(Point point)
         {
-            var hit = ShownBounds().Where(pair => pair.Value.Contains(point)).Select(pair => pair.Key).LastOrDefault();
+            var hit = ShownInClient().Where(pair => pair.Value.Contains(point)).Select(pair => pair.Key).LastOrDefault();
             if (hit == null)
                 return new HitInfo.BaseLayoutItemHitInfo(null, HitInfo.LayoutItemHitTest.None);
             var control = (hit as LayoutControlItem)?.Control;
@@ -227,10 +228,20 @@ namespace DevExpress.XtraLayout
         /// <summary>Height of the header strip a foldable group (ExpandButtonVisible) shows its caption in.</summary>
         private const int GroupHeaderHeight = 20;
 
+        /// <summary>The page headers of a tabbed group shown in bounds, left to right along its top.</summary>
+        private Rectangle[] TabHeaders(TabbedControlGroup tabs, Rectangle bounds)
+        {
+            var headers = new Rectangle[Math.Max(1, tabs.TabPages.Count)];
+            headers[0] = new Rectangle(bounds.X + 2, bounds.Y + 2, 0, 21);
+            for (int i = 0, x = bounds.X + 2; i < tabs.TabPages.Count; x = headers[i++].Right)
+                headers[i] = new Rectangle(x, bounds.Y + 2, TextRenderer.MeasureText(tabs.TabPages[i].Text ?? string.Empty, Font).Width + 12, 21);
+            return headers;
+        }
+
         /// <summary>The foldable group whose header strip holds the point, or null.</summary>
         private LayoutGroup GroupHeaderAt(Point point)
         {
-            return ShownBounds().Where(pair => pair.Key is LayoutGroup group && group.ExpandButtonVisible
+            return ShownInClient().Where(pair => pair.Key is LayoutGroup group && group.ExpandButtonVisible
                     && new Rectangle(pair.Value.X, pair.Value.Y, pair.Value.Width, GroupHeaderHeight).Contains(point))
                 .Select(pair => (LayoutGroup)pair.Key).LastOrDefault();
         }
@@ -238,6 +249,15 @@ namespace DevExpress.XtraLayout
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
+            foreach (var pair in e.Button == MouseButtons.Left ? ShownInClient() : new Dictionary<BaseLayoutItem, Rectangle>())
+            {
+                int tab = pair.Key is TabbedControlGroup tabs ? Array.FindIndex(TabHeaders(tabs, pair.Value), r => r.Contains(e.Location)) : -1;
+                if (tab >= 0)
+                {
+                    ((TabbedControlGroup)pair.Key).SelectedTabPageIndex = tab;
+                    return;
+                }
+            }
             var header = e.Button == MouseButtons.Left ? GroupHeaderAt(e.Location) : null;
             if (header != null)
             {
@@ -387,6 +407,9 @@ namespace DevExpress.XtraLayout
             if (item is LayoutControlGroup group)
                 foreach (var child in group.Items)
                     OnItemAdded(child);
+            if (item is TabbedControlGroup tabbed)
+                foreach (var page in tabbed.TabPages)
+                    OnItemAdded(page);
             ArrangeItems();
         }
 
@@ -395,6 +418,9 @@ namespace DevExpress.XtraLayout
             if (item is LayoutControlGroup group)
                 foreach (var child in group.Items)
                     OnItemDetached(child);
+            if (item is TabbedControlGroup tabbed)
+                foreach (var page in tabbed.TabPages)
+                    OnItemDetached(page);
             if (item is LayoutControlItem controlItem && controlItem.Control != null)
             {
                 controlItem.Control.MouseDown -= ForwardMouseDown;
@@ -429,26 +455,14 @@ namespace DevExpress.XtraLayout
             OnMouseDown(new MouseEventArgs(e.Button, e.Clicks, p.X, p.Y, e.Delta));
         }
 
-        /// <summary>Bounds of each shown item after rows whose items are all hidden are closed up.</summary>
+        /// <summary>Bounds of each shown item: a group's items stand relative to its content's corner (inside its border,
+        /// caption and padding), a tabbed group shows its selected page's; rows whose items are all hidden are closed up.</summary>
         private Dictionary<BaseLayoutItem, Rectangle> ShownBounds(bool fitWidth = true)
         {
             var result = new Dictionary<BaseLayoutItem, Rectangle>();
             if (root == null)
                 return result;
-            var items = AllItems().ToList();
-            var hiddenRows = items.GroupBy(i => i.Location.Y)
-                .Where(g => g.All(i => i.Visibility == LayoutVisibility.Never || i.Visibility == LayoutVisibility.OnlyInCustomization))
-                .Select(g => new { Top = g.Key, Height = g.Max(i => i.Height) })
-                .ToList();
-            foreach (var item in items)
-            {
-                if (item.Visibility == LayoutVisibility.Never || item.Visibility == LayoutVisibility.OnlyInCustomization)
-                    continue;
-                if (InFoldedGroup(item))
-                    continue;
-                int shift = hiddenRows.Where(r => r.Top < item.Location.Y).Sum(r => r.Height);
-                result[item] = new Rectangle(item.Location.X, item.Location.Y - shift, item.Width, item.Height);
-            }
+            PlaceItems(root.Items, Point.Empty, result);
             // An item held at one height (its least and greatest alike) takes it; the items below it move with it.
             foreach (var item in result.Keys.ToList())
             {
@@ -474,6 +488,36 @@ namespace DevExpress.XtraLayout
             return result;
         }
 
+        /// <summary>The shown items' bounds in client coordinates (moved as the layout is scrolled).</summary>
+        private Dictionary<BaseLayoutItem, Rectangle> ShownInClient() =>
+            ShownBounds().ToDictionary(pair => pair.Key, pair => new Rectangle(pair.Value.Location + (Size)AutoScrollPosition, pair.Value.Size));
+
+        /// <summary>Places a group's shown items at origin + their locations, closing up rows whose items are all hidden and
+        /// the room a group above gave up; returns how much shorter the items' extent got.</summary>
+        private static int PlaceItems(IEnumerable<BaseLayoutItem> group, Point origin, Dictionary<BaseLayoutItem, Rectangle> result)
+        {
+            var items = group.OrderBy(i => i.Location.Y).ToList();
+            if (items.Count == 0)
+                return 0;
+            var closed = items.GroupBy(i => i.Location.Y).Where(g => g.All(i => !i.Visible)).Select(g => new { Top = g.Key, Height = g.Max(i => i.Height) }).ToList();
+            var shrunk = new Dictionary<BaseLayoutItem, int>();
+            int bottom = 0;
+            foreach (var item in items.Where(i => i.Visible))
+            {
+                int shift = closed.Where(r => r.Top < item.Location.Y).Sum(r => r.Height) + shrunk.Where(p => p.Key.Location.Y + p.Key.Height <= item.Location.Y).Sum(p => p.Value);
+                var r = new Rectangle(origin.X + item.Location.X, origin.Y + item.Location.Y - shift, item.Width, item.Height);
+                var inner = item as LayoutControlGroup;
+                if (inner != null && inner.Expanded)
+                    r.Height -= shrunk[item] = PlaceItems(inner.Items, r.Location + (Size)inner.ContentOrigin, result);
+                var page = (item as TabbedControlGroup)?.SelectedTabPage;
+                if (page != null)
+                    PlaceItems(page.Items, r.Location + (Size)((TabbedControlGroup)item).ContentOrigin + (Size)page.Location, result);
+                result[item] = r;
+                bottom = Math.Max(bottom, r.Bottom - origin.Y);
+            }
+            return Math.Max(0, items.Max(i => i.Location.Y + i.Height) - bottom);
+        }
+
         protected override void OnClientSizeChanged(EventArgs e)
         {
             base.OnClientSizeChanged(e);
@@ -497,14 +541,6 @@ namespace DevExpress.XtraLayout
             GroupExpandChanged?.Invoke(this, new LayoutGroupEventArgs(group));
         }
 
-        private static bool InFoldedGroup(BaseLayoutItem item)
-        {
-            for (LayoutControlGroup group = item.Parent; group != null; group = group.Parent)
-                if (!group.Expanded)
-                    return true;
-            return false;
-        }
-
         internal void ArrangeItems()
         {
             if (updateCount > 0 || root == null)
@@ -521,10 +557,12 @@ namespace DevExpress.XtraLayout
                     continue;
                 }
                 int textWidth = item.TextVisible && !(item is SimpleLabelItem) ? item.TextSize.Width + 5 : 0;
+                int textHeight = item.TextLocation == Locations.Top && textWidth > 0 ? item.TextSize.Height + 3 : 0; // a caption above
+                textWidth = textHeight > 0 ? 0 : textWidth;
                 var p = item.Padding;
                 bounds.Offset(AutoScrollPosition);
-                control.Bounds = new Rectangle(bounds.X + p.Left + textWidth, bounds.Y + p.Top,
-                    Math.Max(1, bounds.Width - p.Left - p.Right - textWidth), Math.Max(1, bounds.Height - p.Top - p.Bottom));
+                control.Bounds = new Rectangle(bounds.X + p.Left + textWidth, bounds.Y + p.Top + textHeight,
+                    Math.Max(1, bounds.Width - p.Left - p.Right - textWidth), Math.Max(1, bounds.Height - p.Top - p.Bottom - textHeight));
                 control.Visible = !(item is SimpleLabelItem);
             }
             Invalidate();
@@ -534,7 +572,7 @@ namespace DevExpress.XtraLayout
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            foreach (var pair in ShownBounds())
+            foreach (var pair in ShownInClient())
             {
                 var item = pair.Key;
                 var bounds = pair.Value;
@@ -551,9 +589,28 @@ namespace DevExpress.XtraLayout
                     TextRenderer.DrawText(e.Graphics, (group.Expanded ? "\u25BE " : "\u25B8 ") + item.Text, font, header, color, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
                     e.Graphics.DrawLine(SystemPens.ControlDark, header.Left, header.Bottom - 1, header.Right, header.Bottom - 1);
                 }
+                else if (item is TabbedControlGroup tabs)
+                {
+                    var headers = TabHeaders(tabs, bounds);
+                    e.Graphics.DrawRectangle(SystemPens.ControlDark, bounds.X, headers[0].Bottom, bounds.Width - 1, bounds.Bottom - headers[0].Bottom - 1);
+                    for (int i = 0; i < headers.Length; i++)
+                    {
+                        e.Graphics.FillRectangle(i == tabs.SelectedTabPageIndex ? SystemBrushes.Window : SystemBrushes.Control, headers[i]);
+                        e.Graphics.DrawRectangle(SystemPens.ControlDark, headers[i]);
+                        TextRenderer.DrawText(e.Graphics, tabs.TabPages[i].Text, font, headers[i], color, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+                    }
+                }
+                else if (item is LayoutControlGroup frame && frame.GroupBordersVisible && frame.TextVisible)
+                {
+                    e.Graphics.DrawRectangle(SystemPens.ControlDark, bounds.X + 1, bounds.Y + 9, bounds.Width - 3, bounds.Height - 11);
+                    var size = TextRenderer.MeasureText(item.Text ?? string.Empty, font);
+                    e.Graphics.FillRectangle(SystemBrushes.Control, bounds.X + 6, bounds.Y, size.Width, 18);
+                    TextRenderer.DrawText(e.Graphics, item.Text, font, new Point(bounds.X + 6, bounds.Y + 2), color);
+                }
                 else if (item is LayoutControlItem && item.TextVisible && !string.IsNullOrEmpty(item.Text))
                 {
-                    var textBounds = new Rectangle(bounds.X + item.Padding.Left, bounds.Y, item.TextSize.Width, bounds.Height);
+                    var textBounds = ((LayoutControlItem)item).TextLocation == Locations.Top ? new Rectangle(bounds.X + item.Padding.Left, bounds.Y + item.Padding.Top, bounds.Width, item.TextSize.Height)
+                        : new Rectangle(bounds.X + item.Padding.Left, bounds.Y, item.TextSize.Width, bounds.Height);
                     TextRenderer.DrawText(e.Graphics, item.Text, font, textBounds, color, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
                 }
                 if (item.Selected)

@@ -95,8 +95,13 @@ namespace DevExpress.XtraLayout
             Owner?.EndUpdate();
         }
 
-        /// <summary>Height of the caption above the items (none without borders or text).</summary>
-        private int CaptionHeight => GroupBordersVisible && TextVisible ? 20 : 0;
+        /// <summary>Where the items stand inside the group (its border, caption and padding; the root's at its corner): an
+        /// item's location is relative to it, as the designer writes it. The same margin is kept right and below.</summary>
+        internal Point ContentOrigin => Owner != null && Owner.Root == this ? Point.Empty
+            : GroupBordersVisible ? new Point(3 + Padding.Left, (TextVisible ? 21 : 3) + Padding.Top) : new Point(Padding.Left, Padding.Top);
+
+        /// <summary>Height of the room the items have inside the group.</summary>
+        private int ContentHeight => Height - ContentOrigin.Y - ContentOrigin.X;
 
         /// <summary>Adds a control with a caption below the group's last item, as wide as the group.</summary>
         public LayoutControlItem AddItem(string text, System.Windows.Forms.Control control)
@@ -158,11 +163,11 @@ namespace DevExpress.XtraLayout
 
         private void AddBelow(BaseLayoutItem item, int height)
         {
-            int top = Items.Count == 0 ? Location.Y + CaptionHeight : Items.Max(i => i.Location.Y + i.Height);
-            item.Location = new Point(Location.X, top);
-            item.Size = new Size(Math.Max(Width, 100), height);
+            int top = Items.Count == 0 ? 0 : Items.Max(i => i.Location.Y + i.Height);
+            item.Location = new Point(0, top);
+            item.Size = new Size(Math.Max(Width - 2 * ContentOrigin.X, 100), height);
             Items.Add(item);
-            Grow(top + height - (Location.Y + Height));
+            Grow(top + height - ContentHeight);
         }
 
         /// <summary>Makes the group taller by delta and moves the items below it down (up to the root).</summary>
@@ -176,17 +181,8 @@ namespace DevExpress.XtraLayout
             if (parent == null)
                 return;
             foreach (var sibling in parent.Items.Where(i => i != this && i.Location.Y >= oldBottom).ToList())
-                Shift(sibling, delta);
-            parent.Grow(Location.Y + Height - (parent.Location.Y + parent.Height));
-        }
-
-        private static void Shift(BaseLayoutItem item, int delta)
-        {
-            item.Location = new Point(item.Location.X, item.Location.Y + delta);
-            var group = item as LayoutControlGroup;
-            if (group != null)
-                foreach (var child in group.Items)
-                    Shift(child, delta);
+                sibling.Location = new Point(sibling.Location.X, sibling.Location.Y + delta);
+            parent.Grow(Location.Y + Height - parent.ContentHeight);
         }
 
         /// <summary>In flow mode lays the items out left to right, wrapping at the group's width.</summary>
@@ -194,12 +190,12 @@ namespace DevExpress.XtraLayout
         {
             if (LayoutMode != LayoutMode.Flow)
                 return;
-            int x = Location.X, y = Location.Y + CaptionHeight, rowHeight = 0;
+            int x = 0, y = 0, rowHeight = 0;
             foreach (var item in Items)
             {
-                if (x > Location.X && x + item.Width > Location.X + Width)
+                if (x > 0 && x + item.Width > Width - 2 * ContentOrigin.X)
                 {
-                    x = Location.X;
+                    x = 0;
                     y += rowHeight;
                     rowHeight = 0;
                 }
@@ -207,7 +203,7 @@ namespace DevExpress.XtraLayout
                 x += item.Width;
                 rowHeight = Math.Max(rowHeight, item.Height);
             }
-            Grow(y + rowHeight - (Location.Y + Height));
+            Grow(y + rowHeight - ContentHeight);
         }
     }
 }

@@ -6,9 +6,28 @@ namespace DevExpress.XtraLayout
     /// <summary>Group of pages (each a layout group) of which one is shown.</summary>
     public class TabbedControlGroup : BaseLayoutItem
     {
-        public TabbedGroupsCollection TabPages { get; } = new TabbedGroupsCollection();
+        public TabbedControlGroup()
+        {
+            TabPages = new TabbedGroupsCollection(this);
+        }
 
-        public int SelectedTabPageIndex { get; set; }
+        public TabbedGroupsCollection TabPages { get; }
+
+        private int selectedTabPageIndex;
+
+        /// <summary>The page shown (its header is clicked to choose it): setting it lays the pages out again.</summary>
+        public int SelectedTabPageIndex
+        {
+            get { return selectedTabPageIndex; }
+            set
+            {
+                selectedTabPageIndex = value;
+                Owner?.ArrangeItems();
+            }
+        }
+
+        /// <summary>Where the selected page stands inside the group (below the page headers, inside the padding).</summary>
+        internal System.Drawing.Point ContentOrigin => new System.Drawing.Point(3 + Padding.Left, 25 + Padding.Top);
 
         private bool enabled = true;
 

@@ -7,13 +7,21 @@ namespace DevExpress.XtraLayout
     public class TabbedGroupsCollection : BaseItemCollection
     {
         private readonly List<LayoutControlGroup> pages = new List<LayoutControlGroup>();
+        private readonly TabbedControlGroup group;
+
+        internal TabbedGroupsCollection(TabbedControlGroup group)
+        {
+            this.group = group;
+        }
 
         public int Count => pages.Count;
         public LayoutControlGroup this[int index] => pages[index];
 
+        /// <summary>Adds a page; the owning layout control takes its items' controls.</summary>
         public void Add(LayoutControlGroup page)
         {
             pages.Add(page);
+            group.Owner?.OnItemAdded(page);
         }
 
         /// <summary>Adds the groups among the items as pages.</summary>
@@ -21,7 +29,7 @@ namespace DevExpress.XtraLayout
         {
             foreach (var item in items)
                 if (item is LayoutControlGroup page)
-                    pages.Add(page);
+                    Add(page);
         }
 
         public override IEnumerator<BaseLayoutItem> GetEnumerator()
