@@ -112,6 +112,32 @@ namespace Tests.Shell
             });
         }
 
+        /// <summary>
+        /// A click on the button the designer's sensors group row shows adds a sensor, "Sensors 1", and shows its wizard; a click on
+        /// the sensor row's delete button (its last) removes it.
+        /// </summary>
+        [Fact]
+        public void SensorsRowsButtonAddsASensorWithItsWizardAndItsDeleteButtonRemovesIt()
+        {
+            InScheme((window, settings) =>
+            {
+                var added = LoadedWith(settings, "DeviceDataHandler");
+                var van = new AutoGRAPHShell.ElementNode("Van") { GUID = Guid.NewGuid(), Type = GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
+                Assert.True(((IAutoGRAPHShell)added.ShellProvider).SetElementNodes(ElementType.Device, new[] { van }));
+                EditSheetAndOK(window, added, van.GUID, sheet =>
+                {
+                    var tree = Field<DevExpress.XtraTreeList.TreeList>(sheet, "paramTree");
+                    var sensors = tree.FindNodeByKeyID(Field<System.Collections.Generic.List<DesignerParam>>(sheet, "designerParams").GetParamByType(ParamGroupType.Sensor).ParamGuid);
+                    tree.MakeNodeVisible(sensors);
+                    ClickCell(tree, sensors, -tree.RowHeight / 2);
+                    Assert.Equal("Sensors 1", Assert.Single(Field<System.Collections.Generic.List<DesignerParam>>(sheet, "designerParams").OfType<DesignerParamExpression>(), p => p.ParamGroupType == ParamGroupType.Sensor).ParamDescription);
+                    Assert.IsType<SensorUC>(Assert.Single(Field<DevExpress.XtraEditors.XtraScrollableControl>(sheet, "scrollHost").Controls.OfType<BasicUC>()));
+                    ClickCell(tree, tree.FocusedNode, -tree.RowHeight / 2);
+                    Assert.DoesNotContain(Field<System.Collections.Generic.List<DesignerParam>>(sheet, "designerParams").OfType<DesignerParamExpression>(), p => p.ParamGroupType == ParamGroupType.Sensor);
+                });
+            });
+        }
+
         /// <summary>Focuses the designer's part of the common group and gives the wizard it shows.</summary>
         internal static BasicUC RunWizard(DesignerPanel panel, CommonChildType part)
         {

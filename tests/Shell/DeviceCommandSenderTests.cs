@@ -39,6 +39,27 @@ namespace Tests.Shell
                         .GetMySettings(AGInterfaces.SettingsType.Common, AGInterfaces.ElementType.Device, van.GUID).Single()).ContextBarItems)).Commands);
             });
         }
+        /// <summary>A command's name typed in the command sender's sheet is then drawn in the command's row of the sheet's list.</summary>
+        [Fact]
+        public void CommandsTypedNameIsDrawnInItsRowOfTheSheetsList()
+        {
+            InScheme((window, settings) =>
+            {
+                var added = LoadedWith(settings, "DeviceCommandSender");
+                var van = new AutoGRAPHShell.ElementNode("Van") { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
+                Assert.True(((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).SetElementNodes(AGInterfaces.ElementType.Device, new[] { van }));
+                EditSheetAndOK(window, added, van.GUID, sheet =>
+                {
+                    Invoke(sheet, "btn_Add_Standard", sheet, EventArgs.Empty);
+                    string drawn = null;
+                    Field<DevExpress.XtraTreeList.TreeList>(sheet, "_treeCommands").CustomDrawNodeCell += (sender, e) => drawn = e.CellText;
+                    Assert.True(Pump(() => drawn != null));
+                    Field<DevExpress.XtraEditors.TextEdit>(Field<CommandSettingsControl>(sheet, "_cmdRender"), "EdCaption").EditValue = "Save config";
+                    Assert.True(Pump(() => drawn == "Save config"));
+                });
+            });
+        }
+
         /// <summary>
         /// Right-clicking a device in the device selector opens its menu with the device's commands (those its command sender's
         /// sheet keeps for it); choosing one shows the device's serial number and the command.

@@ -185,6 +185,35 @@ namespace Tests.Shell
         }
 
         /// <summary>
+        /// The elements window on the devices: a new device's name cell stays open while the options' sheet loads (after its
+        /// delay), so the typed name is kept; opened again on that device, a click on its name cell opens its editor.
+        /// </summary>
+        [Fact]
+        public void NewDevicesTypedNameIsKeptAndAClickOnItsNameCellOpensItsEditor()
+        {
+            InScheme((window, settings) =>
+            {
+                LoadedWith(settings, "TimeZoneSelector");
+                InElementsWindow(window, Guid.Empty, form =>
+                {
+                    var tree = Field<DevExpress.XtraTreeList.TreeList>(form, "elementTree");
+                    Field<DevExpress.XtraBars.BarItem>(form, "addElementItem").PerformClick();
+                    Assert.True(Pump(() => Field<object>(form, "refreshTimer") == null));
+                    Assert.IsType<DevExpress.XtraEditors.TextEdit>(tree.ActiveEditor).MaskBox.Text = "Truck 7";
+                    tree.CloseEditor();
+                });
+                var truck = Assert.Single(settings.Devices.Nodes, node => node.Type == AGInterfaces.GroupNodeType.Element);
+                Assert.Equal("Truck 7", truck.Name);
+                InElementsWindow(window, truck.GUID, form =>
+                {
+                    var tree = Field<DevExpress.XtraTreeList.TreeList>(form, "elementTree");
+                    ClickCell(tree, tree.FocusedNode, 5);
+                    Assert.Equal("Truck 7", Assert.IsType<DevExpress.XtraEditors.TextEdit>(tree.ActiveEditor).MaskBox.Text);
+                });
+            });
+        }
+
+        /// <summary>
         /// The elements window, as the main window opens it on the devices: a number typed in a new device's serial number cell
         /// (its spin editor) is kept after OK, the shell's save and opening the scheme again: the device reports it. A number the
         /// window's check refuses (the device data base gives the user no rights on it) can't be edited: its cell opens no editor.
@@ -213,6 +242,13 @@ namespace Tests.Shell
                 var opened = SavedAndOpened(window, settings);
                 Assert.Equal(1001, ((AGInterfaces.IAutoGRAPHShell)opened.installedModules.First().ShellProvider).GetSerialNumber(van.GUID));
             });
+        }
+
+        /// <summary>A left click, as the tree's mouse handling takes it, in the node's first cell: x from its left (from its right when negative).</summary>
+        internal static void ClickCell(DevExpress.XtraTreeList.TreeList tree, DevExpress.XtraTreeList.Nodes.TreeListNode node, int x)
+        {
+            var cell = ((List<System.Drawing.Rectangle>)typeof(DevExpress.XtraTreeList.TreeList).GetMethod("GetCellBounds", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { node }))[0];
+            Invoke(tree, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x < 0 ? cell.Right + x : cell.Left + x, cell.Top + cell.Height / 2, 0));
         }
 
         static readonly Type AppStateType = typeof(MainForm).Assembly.GetType("AppState", true);

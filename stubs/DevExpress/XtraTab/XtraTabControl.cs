@@ -95,8 +95,20 @@ namespace DevExpress.XtraTab
 
         public void EndUpdate() => ResumeLayout();
 
+        // Mono's TabControl focuses itself on each page change, the program's own (a page added, selected by code) too, which
+        // took the focus from an open cell editor (and closed it); DevExpress's tab control doesn't: only a click takes it.
+        private static readonly System.Reflection.FieldInfo monoFocusing = typeof(Control).GetField("is_focusing", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+
+        protected override void OnDeselecting(TabControlCancelEventArgs e)
+        {
+            base.OnDeselecting(e);
+            if (!e.Cancel && MouseButtons == MouseButtons.None)
+                monoFocusing?.SetValue(this, true);
+        }
+
         protected override void OnSelecting(TabControlCancelEventArgs e)
         {
+            monoFocusing?.SetValue(this, false);
             base.OnSelecting(e);
             if (e.Cancel || SelectedPageChanging == null)
                 return;

@@ -1,7 +1,8 @@
 // Stand-in for DevExpress (TreeList): a plain WinForms control that paints its nodes as rows (with expand boxes,
 // node check boxes, a state image and one cell per visible column), lets the user expand, focus and check nodes,
 // toggles bool cells of columns edited by a check editor and edits text cells in a text box opened over the cell, cells
-// with a spin editor in a spin box (ShowEditor; a click on the focused cell with EditorShowMode MouseDownFocused). It raises the tree list events the code handles.
+// with a spin editor in a spin box, cells of a button editor in one with its buttons (ShowEditor; a click on the focused cell with
+// EditorShowMode MouseDownFocused; a click on a button the cell shows presses it). It raises the tree list events the code handles.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -480,21 +481,23 @@ namespace DevExpress.XtraTreeList
 
         /// <summary>
         /// Opens a text box over the focused cell (its row shown) when the tree and the column may be edited and the cell holds
-        /// text (or nothing) and has no editor of another kind than a text or button editor (the box without its buttons), a spin box where its editor is a spin editor not read-only
+        /// text (or nothing) and has no editor of another kind than a text or button editor (a button editor with its buttons, read-only in a
+        /// read-only column), a spin box where its editor is a spin editor not read-only
         /// (ShowingEditor may refuse it). Enter or leaving the box posts
         /// it, Escape closes it unsaved.
         /// </summary>
         public void ShowEditor()
         {
             TreeListNode node = focusedNode;
-            TreeListColumn column = focusedColumn;
-            if (activeEditor != null || node == null || column == null || !OptionsBehavior.Editable || !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly)
+            TreeListColumn column = FocusedColumn;
+            if (activeEditor != null || node == null || column == null || !OptionsBehavior.Editable || !column.OptionsColumn.AllowEdit)
                 return;
             var cellEdit = new GetCustomNodeCellEditEventArgs(node, column, column.ColumnEdit);
             CustomNodeCellEdit?.Invoke(this, cellEdit);
             object value = node.GetValue(column);
             var spin = cellEdit.RepositoryItem as RepositoryItemSpinEdit;
-            if (spin != null ? spin.ReadOnly : cellEdit.RepositoryItem != null && cellEdit.RepositoryItem.GetType() != typeof(RepositoryItemTextEdit) && cellEdit.RepositoryItem.GetType() != typeof(RepositoryItemButtonEdit) || value != null && !(value is string))
+            var buttonEdit = cellEdit.RepositoryItem?.GetType() == typeof(RepositoryItemButtonEdit) ? (RepositoryItemButtonEdit)cellEdit.RepositoryItem : null;
+            if (column.OptionsColumn.ReadOnly && buttonEdit == null || (spin != null ? spin.ReadOnly : cellEdit.RepositoryItem != null && cellEdit.RepositoryItem.GetType() != typeof(RepositoryItemTextEdit) && buttonEdit == null) || value != null && !(value is string))
                 return;
             MakeNodeVisible(node);
             int index = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList().IndexOf(column);
@@ -505,8 +508,9 @@ namespace DevExpress.XtraTreeList
             ShowingEditor?.Invoke(this, cancel);
             if (cancel.Cancel)
                 return;
-            var editor = spin == null ? new DevExpress.XtraEditors.TextEdit() : new DevExpress.XtraEditors.SpinEdit();
-            editor.Properties.Assign(spin);
+            var editor = spin != null ? new DevExpress.XtraEditors.SpinEdit() : buttonEdit != null ? new DevExpress.XtraEditors.ButtonEdit() : new DevExpress.XtraEditors.TextEdit();
+            editor.Properties.Assign(spin ?? (RepositoryItem)buttonEdit);
+            editor.Properties.ReadOnly |= column.OptionsColumn.ReadOnly;
             editor.Bounds = cells[index];
             editor.EditValue = spin == null ? value ?? string.Empty : value;
             editor.MaskBox.PreviewKeyDown += (s, e) => e.IsInputKey |= e.KeyCode == Keys.Enter || e.KeyCode == Keys.Escape;
@@ -730,9 +734,10 @@ namespace DevExpress.XtraTreeList
         {
             Invalidate();
         }
+        /// <summary>The focused column: the first visible one until another is focused.</summary>
         public TreeListColumn FocusedColumn
         {
-            get { return focusedColumn; }
+            get { return focusedColumn ?? Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).FirstOrDefault(); }
             set
             {
                 if (focusedColumn == value)
@@ -1074,6 +1079,14 @@ namespace DevExpress.XtraTreeList
                 if (args.Handled) continue;
                 var cellEdit = new GetCustomNodeCellEditEventArgs(node, column, column.ColumnEdit);
                 CustomNodeCellEdit?.Invoke(this, cellEdit);
+                List<Tuple<EditorButton, Rectangle>> cellButtons = CellButtons(cellEdit.RepositoryItem, node, column, bounds);
+                foreach (Tuple<EditorButton, Rectangle> button in cellButtons)
+                {
+                    ControlPaint.DrawButton(g, button.Item2, button.Item1.Enabled ? ButtonState.Normal : ButtonState.Inactive);
+                    TextRenderer.DrawText(g, button.Item1.Caption ?? (button.Item1.Kind == ButtonPredefines.Combo ? "v" : "..."), Font, button.Item2, ForeColor);
+                }
+                if (cellButtons.Count > 0)
+                    bounds.Width = cellButtons[0].Item2.Left - bounds.Left;
                 if (cellEdit.RepositoryItem is RepositoryItemProgressBar && DrawProgressCell(g, bounds, (RepositoryItemProgressBar)cellEdit.RepositoryItem, node.GetValue(column), args.CellText, appearance))
                     continue;
                 if (cellEdit.RepositoryItem is RepositoryItemCheckEdit)
@@ -1087,6 +1100,23 @@ namespace DevExpress.XtraTreeList
                     TextRenderer.DrawText(g, args.CellText, appearance.Font ?? Font, bounds, appearance.ForeColor.IsEmpty ? ForeColor : appearance.ForeColor,
                         TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
             }
+        }
+
+        /// <summary>
+        /// The buttons of a cell's button editor, each a row high and square, at the cell's right, where the column (or else the
+        /// tree) shows them: always, in the focused row, or (by default) in the focused cell.
+        /// </summary>
+        private List<Tuple<EditorButton, Rectangle>> CellButtons(RepositoryItem item, TreeListNode node, TreeListColumn column, Rectangle bounds)
+        {
+            var buttons = new List<Tuple<EditorButton, Rectangle>>();
+            ShowButtonModeEnum mode = column.ShowButtonMode != ShowButtonModeEnum.Default ? column.ShowButtonMode : ShowButtonMode;
+            if (item?.GetType() != typeof(RepositoryItemButtonEdit) || !(mode == ShowButtonModeEnum.ShowAlways
+                || node == focusedNode && (mode == ShowButtonModeEnum.ShowForFocusedRow || mode != ShowButtonModeEnum.ShowOnlyInEditor && column == FocusedColumn)))
+                return buttons;
+            int right = bounds.Right;
+            foreach (EditorButton button in ((RepositoryItemButtonEdit)item).Buttons.Cast<EditorButton>().Where(b => b.Visible).Reverse())
+                buttons.Insert(0, Tuple.Create(button, new Rectangle(right -= RowHeight, bounds.Top, RowHeight, bounds.Height)));
+            return buttons;
         }
 
         /// <summary>
@@ -1249,10 +1279,23 @@ namespace DevExpress.XtraTreeList
             if (StateImageList is ImageCollection) x += 18;
             int top = e.Y - e.Y % RowHeight;
             Tuple<TreeListColumn, Rectangle> cell = ColumnBounds(top, x).FirstOrDefault(c => c.Item2.Left <= e.X && e.X < c.Item2.Right);
-            bool cellFocused = cell != null && node == focusedNode && cell.Item1 == focusedColumn;
+            bool cellFocused = cell != null && node == focusedNode && cell.Item1 == FocusedColumn;
+            GetCustomNodeCellEditEventArgs cellEdit = cell == null ? null : new GetCustomNodeCellEditEventArgs(node, cell.Item1, cell.Item1.ColumnEdit);
+            if (cellEdit != null) CustomNodeCellEdit?.Invoke(this, cellEdit);
+            EditorButton pressed = cell == null ? null : CellButtons(cellEdit.RepositoryItem, node, cell.Item1, cell.Item2).FirstOrDefault(b => b.Item2.Contains(e.Location))?.Item1;
             FocusedNode = node;
             if (cell == null) return;
             FocusedColumn = cell.Item1;
+            if (pressed != null)
+            {
+                // a click on a shown button opens the cell's button editor and presses that button in it (ButtonPressed, ButtonClick)
+                int index = ((RepositoryItemButtonEdit)cellEdit.RepositoryItem).Buttons.IndexOf(pressed);
+                ShowEditor();
+                var buttonEditor = activeEditor as DevExpress.XtraEditors.ButtonEdit;
+                if (buttonEditor != null && index < buttonEditor.Properties.Buttons.Count)
+                    buttonEditor.PerformClick(buttonEditor.Properties.Buttons[index]);
+                return;
+            }
             var checkEdit = cell.Item1.ColumnEdit as RepositoryItemCheckEdit;
             if (checkEdit == null && cellFocused && OptionsBehavior.EditorShowMode == TreeListEditorShowMode.MouseDownFocused)
                 ShowEditor();
@@ -1293,7 +1336,7 @@ namespace DevExpress.XtraTreeList
         {
             base.OnMouseDoubleClick(e);
             TreeListNode node = focusedNode;
-            TreeListColumn column = focusedColumn;
+            TreeListColumn column = FocusedColumn;
             var combo = column?.ColumnEdit as RepositoryItemImageComboBox;
             if (node == null || combo == null || combo.Items.Count == 0 || !OptionsBehavior.Editable || !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly)
                 return;

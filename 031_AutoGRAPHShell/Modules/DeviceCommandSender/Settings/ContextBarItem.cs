@@ -10,7 +10,17 @@ namespace AutoGRAPHShell.Modules.DeviceCommandSender.Settings
 
         public Guid ParentId { get; set; }
 
-        public string Caption { get; set; }
+        private string caption;
+
+        public string Caption
+        {
+            get { return caption; }
+            set { caption = value; PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(DisplayName))); }
+        }
+
+        /// <summary>Raised when the caption (the name the sheet's list shows) changes.</summary>
+        [field: NonSerialized]
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
 
         public string Description { get; set; }
 

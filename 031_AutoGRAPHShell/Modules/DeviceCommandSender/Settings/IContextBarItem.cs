@@ -2,8 +2,8 @@ using System;
 
 namespace AutoGRAPHShell.Modules.DeviceCommandSender.Settings
 {
-    /// <summary>An item of a device's commands menu.</summary>
-    public interface IContextBarItem
+    /// <summary>An item of a device's commands menu; it tells of a change of its caption (the sheet's list shows it).</summary>
+    public interface IContextBarItem : System.ComponentModel.INotifyPropertyChanged
     {
         Guid Id { get; set; }
 

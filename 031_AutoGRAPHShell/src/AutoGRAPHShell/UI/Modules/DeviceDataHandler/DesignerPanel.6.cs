@@ -397,8 +397,9 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 		// buttonEditRepository
 		// 
 		this.buttonEditRepository.AutoHeight = false;
+		// the buttons' kinds are the ones OnParamButtonPressed reads: the group's add (Plus); an expression's move down (OK), move up (Up), delete
 		this.buttonEditRepository.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
-			new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Ellipsis)});
+			new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Plus)});
 		this.buttonEditRepository.Name = "nudRepositoryItemButtonEdit";
         this.buttonEditRepository.ButtonPressed += this.OnParamButtonPressed;
         this.buttonEditRepository.DoubleClick += this.ToggleFocusedNodeExpanded;
@@ -408,8 +409,8 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
         // 
         this.expressionRepository.AutoHeight = false;
         this.expressionRepository.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
-					new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.SpinDown),
-					new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.SpinUp),
+					new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.OK),
+					new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Up),
 					new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Delete)});
 		this.expressionRepository.Name = "configRepositoryItemButtonEdit";
         this.expressionRepository.ButtonClick += this.OnParamButtonPressed;
