@@ -59,6 +59,7 @@ namespace Tests.Hosting
             object previous = State("AppSettings", added.Settings);
             try
             {
+                var before = Field<DevExpress.XtraBars.Bar>(added, "ShellBar"); // made with the scheme, empty
                 var form = OptionsWindowOn(added, out AutoGRAPHUserPanel.UI.Form.UserPanelSettingsForm editor);
 
                 var create = (DevExpress.XtraBars.BarSubItem)Field<DevExpress.XtraBars.Bar>(editor, "barMain").ItemLinks.Cast<DevExpress.XtraBars.BarItemLink>().Single().Item;
@@ -72,6 +73,7 @@ namespace Tests.Hosting
                 var bar = Assert.Single(bars.Bars.Cast<DevExpress.XtraBars.Bar>(), b => b.Tag == added);
                 var button = Assert.Single(bar.ItemLinks.Cast<DevExpress.XtraBars.BarItemLink>()).Item;
                 Assert.Equal(editor.str_NewButton + " 1", button.Hint);
+                Assert.Null(before.GetBarControl()); // the bar made before left the main window
                 form.Dispose();
 
                 button.PerformClick();

@@ -122,7 +122,10 @@ namespace Tests.Shell
         }
 
         /// <summary>Clicks the item; each window it opens meanwhile is handed to <paramref name="answer"/> (which closes it).</summary>
-        static System.Collections.Generic.List<string> ClickAnswering(string item, Action<Form> answer)
+        static System.Collections.Generic.List<string> ClickAnswering(string item, Action<Form> answer) => Answering(() => Click(item), answer);
+
+        /// <summary>Does the step; each window it opens meanwhile is handed to <paramref name="answer"/> (which closes it).</summary>
+        static System.Collections.Generic.List<string> Answering(Action step, Action<Form> answer)
         {
             var seen = new System.Collections.Generic.List<string>();
             var before = Application.OpenForms.Cast<Form>().ToList();
@@ -139,7 +142,7 @@ namespace Tests.Shell
             timer.Start();
             try
             {
-                Click(item);
+                step();
             }
             finally
             {

@@ -85,17 +85,26 @@ namespace DevExpress.XtraBars
         /// <summary>The tool strip the bar is shown in; null until shown.</summary>
         Control DevExpress.XtraBars.Utils.IDockableObject.BarControl => strip;
 
+        /// <summary>The bar leaves its dock control (taken out of its manager's bars).</summary>
+        internal void Hide()
+        {
+            strip?.Dispose();
+            strip = null;
+        }
+
         /// <summary>Builds the tool strip inside the dock control (once).</summary>
         internal void Show(BarDockControl dock)
         {
             if (strip != null || dock == null)
                 return;
-            strip = new DevExpress.XtraBars.Controls.DockedBarControl { Dock = System.Windows.Forms.DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden, Text = Text, Visible = visible };
+            strip = new DevExpress.XtraBars.Controls.DockedBarControl { Bar = this, Dock = System.Windows.Forms.DockStyle.None, GripStyle = ToolStripGripStyle.Hidden, Text = Text, Visible = visible };
             ItemLinks.AddTo(strip.Items, false);
             dock.Controls.Add(strip);
             // Links added or removed later are shown too: the strip is filled again.
             LinksPersistInfo.CollectionChanged += delegate
             {
+                if (strip == null)
+                    return;
                 foreach (var old in strip.Items.Cast<ToolStripItem>().ToArray())
                     old.Dispose();
                 strip.Items.Clear();

@@ -1,5 +1,6 @@
 // Stand-in for DevExpress.XtraBars.BarManager: owns the bar items, shows its bars in its dock controls and
-// hooks pop-up menus to controls (SetPopupContextMenu: a right click opens the menu).
+// hooks pop-up menus to controls (SetPopupContextMenu: a right click opens the menu); a key pressed in its form
+// clicks the item it is the shortcut of.
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
@@ -7,7 +8,7 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraBars
 {
-    public class BarManager : Component, ISupportInitialize
+    public class BarManager : Component, ISupportInitialize, IMessageFilter
     {
         public bool CloseButtonAffectAllTabs { get; set; }
         /// <summary>The controller that shows the hints of the manager's items.</summary>
@@ -15,7 +16,7 @@ namespace DevExpress.XtraBars
         /// <summary>Menu display options (menus always show in full here).</summary>
         public bool ShowFullMenusAfterDelay { get; set; }
         public bool ShowShortcutInScreenTips { get; set; }
-        /// <summary>Raised before a shortcut clicks an item (shortcut keys are not processed by the stand-in).</summary>
+        /// <summary>Raised before a shortcut clicks an item; Cancel stops the click.</summary>
         public event ShortcutItemClickEventHandler ShortcutItemClick;
         private readonly Dictionary<Control, PopupMenu> popupMenus = new Dictionary<Control, PopupMenu>();
         private bool initializing;
@@ -59,7 +60,46 @@ namespace DevExpress.XtraBars
         public Bars Bars { get; }
         public BarDockControls DockControls { get; }
         public BarManagerCategoryCollection Categories { get; } = new BarManagerCategoryCollection();
-        public Control Form { get; set; }
+        private Control form;
+
+        /// <summary>The form whose keys reach the items' shortcuts.</summary>
+        public Control Form
+        {
+            get { return form; }
+            set
+            {
+                form = value;
+                Application.RemoveMessageFilter(this);
+                if (value != null)
+                    Application.AddMessageFilter(this);
+            }
+        }
+
+        /// <summary>A key pressed in the form (in any of its controls) clicks the enabled, shown item it is the shortcut of,
+        /// before the control gets the key; ShortcutItemClick may cancel the click, and the key then goes on.</summary>
+        bool IMessageFilter.PreFilterMessage(ref Message m)
+        {
+            const int WM_KEYDOWN = 0x100, WM_SYSKEYDOWN = 0x104;
+            var target = (m.Msg == WM_KEYDOWN || m.Msg == WM_SYSKEYDOWN) && form != null ? Control.FromChildHandle(m.HWnd) : null;
+            if (target == null || target != form && !form.Contains(target))
+                return false;
+            var keys = (Keys)(int)m.WParam | Control.ModifierKeys;
+            var item = Items.FirstOrDefault(i => i.ItemShortcut?.Key == keys && i.Enabled && i.IsShown);
+            if (item == null)
+                return false;
+            var args = new ShortcutItemClickEventArgs(item);
+            ShortcutItemClick?.Invoke(this, args);
+            if (!args.Cancel)
+                item.PerformClick();
+            return !args.Cancel;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            Application.RemoveMessageFilter(this);
+            base.Dispose(disposing);
+        }
+
         public object Images { get; set; }
         /// <summary>Images for large item glyphs (the bars here show the small ones).</summary>
         public object LargeImages { get; set; }

@@ -55,6 +55,13 @@ namespace DevExpress.XtraBars
                 yield return bar;
         }
 
+        /// <summary>A bar taken out of the manager leaves its dock control.</summary>
+        protected override void OnRemoveComplete(int index, object value)
+        {
+            base.OnRemoveComplete(index, value);
+            ((Bar)value).Hide();
+        }
+
         protected override void OnInsertComplete(int index, object value)
         {
             ((Bar)value).Manager = manager;

@@ -18,6 +18,15 @@ namespace DevExpress.XtraEditors
             base.OnLoad(e);
         }
 
+        /// <summary>The form's window takes input as the form is enabled (as in Windows Forms). Mono passes it on only for a
+        /// form no application loop shows: one disabled while its Load ran (inside the making of its window) stayed so.</summary>
+        protected override void OnEnabledChanged(System.EventArgs e)
+        {
+            base.OnEnabledChanged(e);
+            if (IsHandleCreated)
+                typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI")?.GetMethod("EnableWindow", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)?.Invoke(null, new object[] { Handle, Enabled });
+        }
+
         /// <summary>A size below the minimum size is the minimum size (as Windows Forms keeps it; Mono's form lets it through).</summary>
         protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
         {

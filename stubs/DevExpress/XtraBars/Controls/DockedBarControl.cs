@@ -5,5 +5,7 @@ namespace DevExpress.XtraBars.Controls
 {
     public class DockedBarControl : ToolStrip
     {
+        /// <summary>The bar shown (its row, column and offset place it in the dock control).</summary>
+        internal Bar Bar { get; set; }
     }
 }
