@@ -110,6 +110,17 @@ namespace Tests.Shell
         }
 
         /// <summary>
+        /// A scheme whose geofence selector is linked (to a trips selector) opens without an error report: the shell's opening
+        /// notice to a linked module (AddInfo | SelectedDevices | MainImageElements) is not the selector's ModuleImages.
+        /// </summary>
+        [Fact]
+        public void GeofenceSelectorWithALinkedModuleOpensWithoutAnError()
+        {
+            ElementsWindowJobsTests.InScheme((window, settings) =>
+                Assert.Equal(string.Empty, Open(settings, new[] { "TripsSelector", "GeoFenceSelector" }, new string[0])));
+        }
+
+        /// <summary>
         /// In a scheme whose graphs and data viewers are linked to a device selector and a trips selector, the selectors'
         /// notices made while the panels are made (the device selector's, before the graphs viewer's panel) and the data viewer's
         /// asking the trips selector for its arrays before it computed any reach the viewers without an error.
