@@ -59,9 +59,18 @@ namespace DevExpress.XtraBars
             strip.Show(screenPoint);
         }
 
+        /// <summary>Closes the menu, which lets the keyboard go: Mono's Close keeps the closed strip as the keyboard's capture
+        /// (only its Dismiss, what a click on an item or Escape runs, lets it go), and the next key in a modal window then
+        /// went to that strip, once disposed an ObjectDisposedException.</summary>
         public void HidePopup()
         {
-            strip?.Close();
+            if (strip == null)
+                return;
+            var dismiss = typeof(ToolStripDropDown).GetMethod("Dismiss", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(ToolStripDropDownCloseReason) }, null);
+            if (dismiss != null)
+                dismiss.Invoke(strip, new object[] { ToolStripDropDownCloseReason.CloseCalled });
+            else
+                strip.Close();
         }
 
         void ISupportInitialize.BeginInit() { }
