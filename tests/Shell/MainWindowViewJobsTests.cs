@@ -158,6 +158,21 @@ namespace Tests.Shell
             Field<DevExpress.XtraEditors.SimpleButton>(form, "okButton").PerformClick();
         });
 
+        /// <summary>File > save; a scheme not stored yet is named (as offered).</summary>
+        static void Save() => ClickAnswering("saveDesktopItem", form => Field<DevExpress.XtraEditors.SimpleButton>(form, "saveBtn").PerformClick());
+
+        /// <summary>The desktop list as the Desktops menu shows it (the look-up editor of its first sub-menu) handed to <paramref name="use"/>; the menu closes after.</summary>
+        static void InDesktopList(MainForm window, Action<DevExpress.XtraEditors.LookUpEdit> use)
+        {
+            var desktops = Tests.Start.StartupTests.Descendants(window).OfType<ToolStrip>().SelectMany(s => s.Items.OfType<ToolStripDropDownItem>())
+                .First(i => i.Text == Field<BarItem>(window, "desktopsMenuItem").Caption);
+            desktops.ShowDropDown();
+            var sub = desktops.DropDownItems.OfType<ToolStripDropDownItem>().First(i => i.Text == Field<BarItem>(window, "updatesMenuItem").Caption);
+            sub.ShowDropDown();
+            use(sub.DropDownItems.OfType<ToolStripControlHost>().Select(h => h.Control).OfType<DevExpress.XtraEditors.LookUpEdit>().Single());
+            desktops.HideDropDown();
+        }
+
         [Fact]
         public void DesktopsAreSavedAndSwitched()
         {
@@ -167,12 +182,32 @@ namespace Tests.Shell
             Assert.Contains(Layouts, l => l.Caption == "Desk A");
             Assert.Equal("Desk B", Desktop(window));
 
-            // the desktop chosen in the desktops list is shown
-            var lookup = Field<BarEditItem>(window, "desktopLookupItem");
-            Unchanged();
-            lookup.EditValue = Layouts.First(l => l.Caption == "Desk A");
+            // the desktop list (Desktops menu > its first sub-menu) of the saved scheme drops down its desktops, the current one
+            // selected and as many rows as its QueryPopUp handler sets; the desktop picked there is shown, and is the current one
+            // once the scheme is saved and opened again (File > the scheme's item)
+            Save();
+            InDesktopList(window, list =>
+            {
+                list.ShowPopup();
+                var rows = (ListBox)((Form)typeof(DevExpress.XtraEditors.PopupBaseEdit).GetProperty("PopupForm", Any).GetValue(list)).Controls[0];
+                Assert.Equal(Layouts.Count, rows.Items.Count);
+                Assert.Equal(Layouts.Count, list.Properties.DropDownRows);
+                Assert.Equal(Layouts.FindIndex(l => l.Caption == "Desk B"), rows.SelectedIndex);
+                rows.SelectedIndex = Layouts.FindIndex(l => l.Caption == "Desk A");
+                typeof(Control).GetMethod("OnClick", Any).Invoke(rows, new object[] { EventArgs.Empty });
+                Application.DoEvents();
+            });
+            Assert.Equal("Desk A", Desktop(window));
+            Save();
+            var scheme = ((UIGlobalSettings)State("AppSettings")).CurrentScheme;
+            Field<BarSubItem>(window, "helpMenuItem").ItemLinks.Select(l => l.Item).First(i => i.Tag == scheme).PerformClick();
             Application.DoEvents();
             Assert.Equal("Desk A", Desktop(window));
+
+            // Desktops > delete: the current desktop goes, another of the scheme's is shown
+            Click("deleteSchemeItem");
+            Assert.DoesNotContain(Layouts, l => l.Caption == "Desk A");
+            Assert.Contains(Layouts, l => l.Caption == Desktop(window));
 
             // a scheme opened again names its desktop by a caption read back from its file: the same desktop is current
             typeof(CustomMainForm).GetProperty("CurrentDesktopName", Any).SetValue(window, new AGInterfaces.StoreMultiCaption(Layouts.First(l => l.Caption == "Desk B").LayoutCaption));

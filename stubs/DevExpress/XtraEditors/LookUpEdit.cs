@@ -8,7 +8,7 @@ namespace DevExpress.XtraEditors
     /// <summary>
     /// Look-up editor. Rows come from Properties.DataSource (read again each time the list opens or the
     /// text is shown), shown by DisplayMember; the value is the row's ValueMember, or the row itself when
-    /// no value member is set. The drop-down is a list of the rows.
+    /// no value member is set. The drop-down is a list of the rows (DropDownRows high), the current one selected.
     /// </summary>
     public class LookUpEdit : PopupBaseEdit
     {
@@ -80,6 +80,8 @@ namespace DevExpress.XtraEditors
                 list.Items.Clear();
                 for (var row = Properties.GetDataSourceRow(0); row != null; row = Properties.GetDataSourceRow(list.Items.Count))
                     list.Items.Add(System.Convert.ToString(RepositoryItemLookUpEdit.GetMemberValue(row, Properties.DisplayMember)));
+                list.SelectedIndex = ItemIndex;
+                form.ClientSize = new System.Drawing.Size(form.ClientSize.Width, list.ItemHeight * System.Math.Max(1, System.Math.Min(list.Items.Count, Properties.DropDownRows)) + 4);
             };
             list.Click += delegate
             {

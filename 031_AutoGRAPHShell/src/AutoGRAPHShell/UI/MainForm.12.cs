@@ -66,7 +66,7 @@ namespace AutoGRAPHShell.UI
                         item = AppState.Layouts[1];
                     }
                     this.CurrentDesktopName = item.LayoutCaption;
-                    await AppState.ImportSchemeAsync(AppState.AppSettings.CurrentScheme.GUID, SchemeOpenMode.Update, null);
+                    await AppState.ImportSchemeAsync(AppState.AppSettings.CurrentScheme.GUID, SchemeOpenMode.Default, null);
                     Layout layoutC = AppState.Layouts.FirstOrDefault((Layout x) => x.LayoutCaption.IndividualCaption == layoutControl.LayoutCaption.IndividualCaption);
                     if (layoutC != null)
                     {

@@ -273,11 +273,11 @@ namespace AutoGRAPHShell.UI
         private async void OnDesktopLookupValueChanged(object sender, System.EventArgs e)
         {
             Layout layout = desktopLookupItem.EditValue as Layout;
-            if (layout == null || AppState.AppSettings.CurrentScheme == null || layout.LayoutCaption == CurrentDesktopName)
+            if (layout == null || AppState.AppSettings.CurrentScheme == null || layout.LayoutCaption == CaptionStore)
                 return;
             AppState.SaveDesktopLayout();
             CurrentDesktopName = layout.LayoutCaption;
-            await AppState.ImportSchemeAsync(AppState.AppSettings.CurrentScheme.GUID, SchemeOpenMode.Update, null);
+            await AppState.ImportSchemeAsync(AppState.AppSettings.CurrentScheme.GUID, SchemeOpenMode.Default, null);
         }
     }
 }

@@ -17,13 +17,14 @@ namespace DevExpress.XtraEditors.Repository
 
         public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
 
-        /// <summary>Takes the item's settings, a copy of each of its buttons and its button handlers (a clone's buttons are its own).</summary>
+        /// <summary>Takes the item's settings, a copy of each of its buttons (in place of its own) and its button handlers (a clone's buttons are its own).</summary>
         public override void Assign(RepositoryItem item)
         {
             base.Assign(item);
             if (!(item is RepositoryItemButtonEdit source))
                 return;
             TextEditStyle = source.TextEditStyle;
+            Buttons.Clear();
             foreach (EditorButton button in source.Buttons)
                 Buttons.Add(new EditorButton(button.Kind) { Caption = button.Caption, Enabled = button.Enabled, Visible = button.Visible, Image = button.Image, Tag = button.Tag, ToolTip = button.ToolTip });
             ButtonClick += source.ButtonClick;

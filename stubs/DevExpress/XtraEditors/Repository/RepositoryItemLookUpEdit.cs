@@ -27,7 +27,7 @@ namespace DevExpress.XtraEditors.Repository
         public int DropDownRows { get; set; } = 7;
         public bool SuppressMouseEventOnOuterMouseClick { get; set; }
 
-        /// <summary>Takes the item's settings and its rows, with the members that show them and give the value.</summary>
+        /// <summary>Takes the item's settings and its rows, with the members that show them and give the value, and its QueryPopUp handlers.</summary>
         public override void Assign(RepositoryItem item)
         {
             base.Assign(item);
@@ -38,6 +38,7 @@ namespace DevExpress.XtraEditors.Repository
             ValueMember = source.ValueMember;
             KeyMember = source.KeyMember;
             NullText = source.NullText;
+            QueryPopUp = source.QueryPopUp;
         }
 
         /// <summary>The look-up editor a bar edit item shows for the item: it takes the item's rows and members, again when they change.</summary>
