@@ -46,6 +46,39 @@ namespace Tests.Shell
             Assert.Equal(new[] { "SchemeRenameForm" }, seen);
         }
 
+        /// <summary>A click (X button events) on the main menu bar reaches the bar, once the window, disabled by its Load
+        /// (DisablePanels), is enabled again (EnablePanels) while an application loop shows it, as Main's Application.Run.</summary>
+        [Fact]
+        public void ClicksReachTheMainWindowsBarsAfterItsLoad()
+        {
+            MainForm window = MainWindow();
+            Control menu = Field<Bar>(window, "mainBar").GetBarControl();
+            bool reached = false, clicked = false;
+            menu.MouseDown += (s, e) => reached = true;
+            typeof(MainForm).GetMethod("DisablePanels", Any).Invoke(window, null);
+            var loop = new ApplicationContext(window);
+            var until = DateTime.Now.AddSeconds(5);
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                if (!clicked)
+                {
+                    typeof(MainForm).GetMethod("EnablePanels", Any).Invoke(window, null);
+                    PressButton(menu, menu.Width - 3, menu.Height / 2); // right of the captions
+                    clicked = true;
+                }
+                else if (reached || DateTime.Now > until)
+                    loop.ExitThread();
+            };
+            var sync = System.Threading.SynchronizationContext.Current;
+            timer.Start();
+            Application.Run(loop);
+            timer.Stop();
+            System.Threading.SynchronizationContext.SetSynchronizationContext(sync); // Application.Run takes its own away
+
+            Assert.True(reached);
+        }
+
         [StructLayout(LayoutKind.Sequential, Size = 192)]
         struct XKeyEvent
         {
@@ -62,6 +95,20 @@ namespace Tests.Shell
         [DllImport("libX11")] static extern int XCloseDisplay(IntPtr display);
         [DllImport("libX11")] static extern byte XKeysymToKeycode(IntPtr display, IntPtr keysym);
         [DllImport("libX11")] static extern int XSendEvent(IntPtr display, IntPtr window, bool propagate, IntPtr mask, ref XKeyEvent e);
+
+        /// <summary>Sends the control the X events of a left button pressed and let go at the point (an XButtonEvent's fields lie as the key event's, the button in keycode).</summary>
+        static void PressButton(Control control, int x, int y)
+        {
+            IntPtr display = XOpenDisplay(IntPtr.Zero);
+            var e = new XKeyEvent { window = control.Handle, x = x, y = y, keycode = 1, same_screen = 1 };
+            foreach (int type in new[] { 4, 5 }) // ButtonPress, ButtonRelease (Button1Mask while down)
+            {
+                e.type = type;
+                e.state = type == 5 ? 0x100u : 0u;
+                XSendEvent(display, control.Handle, false, IntPtr.Zero, ref e);
+            }
+            XCloseDisplay(display);
+        }
 
         /// <summary>Sends the window the keys' X events as the keyboard does: each pressed in turn (Control held for the next), then let go.</summary>
         static void Press(Control window, params int[] keysyms)
