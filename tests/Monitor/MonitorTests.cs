@@ -245,6 +245,31 @@ namespace Tests.Monitor
         }
 
         /// <summary>
+        /// The device's rules sheet in the elements window: the rule editors, +/-, the rules grid (high enough for its rows),
+        /// the schedule and the action editors lie one under another, and the sheet scrolls down to the action editor's end.
+        /// </summary>
+        [Fact]
+        public void DevicesRulesSheetShowsItsGridAndScrollsToEachEditor()
+        {
+            Shell.ElementsWindowJobsTests.InScheme((window, settings) =>
+            {
+                var added = Shell.ElementsWindowJobsTests.LoadedWith(settings, "MonitorModule");
+                var van = new AutoGRAPHShell.ElementNode("Van") { GUID = Guid.NewGuid(), Type = GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
+                Assert.True(((IAutoGRAPHShell)added.ShellProvider).SetElementNodes(ElementType.Device, new[] { van }));
+                Shell.ElementsWindowJobsTests.EditSheetAndOK(window, added, van.GUID, sheet =>
+                {
+                    var order = new[] { "parameterEdit", "conditionEdit", "value1Edit", "value2Edit", "severityEdit", "addButton", "removeButton", "rulesGrid", "scheduleEditor", "actionEditor" }
+                        .Select(name => Field<Control>(sheet, name)).ToList();
+                    for (int i = 1; i < order.Count; i++)
+                        Assert.True(order[i - 1].Bottom <= order[i].Top, order[i - 1].Name + " " + order[i - 1].Bounds + " over " + order[i].Name + " " + order[i].Bounds);
+                    Assert.True(order[7].Height >= 100, "rules grid " + order[7].Bounds);
+                    ((ScrollableControl)sheet).AutoScrollPosition = new System.Drawing.Point(0, 10000);
+                    Assert.Equal(sheet.ClientSize.Height, order[9].Bottom);
+                }, SettingsType.ModuleType);
+            });
+        }
+
+        /// <summary>
         /// A device added in the elements window with its add item (opened on the devices as the main window opens it) shows
         /// the notifications' rules sheet; a rule added there is, after OK, the new device's rule in the scheme.
         /// </summary>

@@ -80,6 +80,15 @@ namespace AutoGRAPHMonitor.UI
             SetControlSettings += OnSetControlSettings;
         }
 
+        /// <summary>
+        /// The sheet scrolls: its docked editors keep their heights and the rules grid between them at least 150 px.
+        /// </summary>
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            AutoScrollMinSize = new System.Drawing.Size(0, Controls.Cast<Control>().Where(c => c != rulesGrid).Sum(c => c.Height) + 150);
+            base.OnLayout(e);
+        }
+
         /// <summary>The rules the sheet holds.</summary>
         public IList<RuleSetting> Rules => rules;
 
