@@ -214,6 +214,27 @@ namespace Tests.UserPanel
             Assert.Equal("Tools", Assert.Single(saved.Items).Caption);
         }
 
+        /// <summary>
+        /// The action sheet of a button made in the toolbar editor shows each action type whole in its one-line group (the
+        /// columns worked out from the group's size), side by side; a click on "PowerShell script" picks it.
+        /// </summary>
+        [Fact]
+        public void EveryActionTypeShowsInItsGroupAndAClickPicksIt()
+        {
+            var editor = OpenEditor(new UIModule(), new ModIndSettings());
+            var create = Assert.IsAssignableFrom<BarSubItem>(Assert.Single(Field<Bar>(editor, "barMain").ItemLinks).Item);
+            create.ItemLinks.Select(l => l.Item).Single(i => i.Caption == editor.str_AddButtonCaption).PerformClick();
+            var types = Field<RadioGroup>(Field<ActionSettingsForm>(editor, "actionSettingsForm"), "rgActionTypes");
+            var choices = types.Controls[0].Controls.Cast<RadioButton>().ToList();
+
+            Assert.Equal(2, choices.Count);
+            Assert.All(choices, c => Assert.True(c.Top >= 0 && c.Top < types.Height && c.Height > c.Font.Height && c.Right <= types.Width
+                && c.Width > TextRenderer.MeasureText(c.Text, c.Font).Width + 16, c.Text + " " + c.Bounds + " in " + types.Size));
+            Assert.True(choices[0].Right <= choices[1].Left);
+            choices[1].PerformClick();
+            Assert.Equal("PowerShell", types.EditValue.ToString());
+        }
+
         [Fact]
         public void TestButtonRunsTheActionAndReportsTheOutcome()
         {

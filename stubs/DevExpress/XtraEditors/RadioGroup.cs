@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.XtraEditors.RadioGroup: one choice out of Properties.Items; the value is the chosen
-// item's Value and the text its Description.
+// item's Value and the text its Description; the items are laid out in columns (ArrangeItems).
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Repository;
 
@@ -8,12 +8,13 @@ namespace DevExpress.XtraEditors
     public class RadioGroup : BaseEdit
     {
         private bool refreshing;
-        private readonly FlowLayoutPanel panel = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoScroll = true };
+        private readonly Panel panel = new Panel();
 
         public RadioGroup()
         {
             Size = new System.Drawing.Size(100, 96);
             Host(panel);
+            panel.Layout += delegate { ArrangeItems(); };
             EditValueChanged += delegate { SelectedIndexChanged?.Invoke(this, System.EventArgs.Empty); };
         }
 
@@ -55,7 +56,7 @@ namespace DevExpress.XtraEditors
             for (int i = 0; i < Properties.Items.Count; i++)
             {
                 int index = i;
-                var button = new RadioButton { Text = Properties.Items[i].Description, AutoSize = true };
+                var button = new RadioButton { Text = Properties.Items[i].Description };
                 button.CheckedChanged += delegate
                 {
                     if (!refreshing && button.Checked)
@@ -64,6 +65,25 @@ namespace DevExpress.XtraEditors
                 panel.Controls.Add(button);
             }
             base.OnPropertiesChanged();
+        }
+
+        /// <summary>
+        /// Lays the items out in Properties.Columns columns; with Columns 0 in as many as the size asks: down a column as
+        /// far as the height holds an item (at least one), then across. The columns share the width, the rows the height;
+        /// an item is a line of text and a pixel high at least (Mono's RadioButton draws no text in less).
+        /// </summary>
+        private void ArrangeItems()
+        {
+            int count = panel.Controls.Count;
+            if (count == 0)
+                return;
+            var size = panel.ClientSize;
+            int itemHeight = Font.Height + 1;
+            int rows = Properties.Columns > 0 ? (count + Properties.Columns - 1) / Properties.Columns : System.Math.Max(1, System.Math.Min(count, size.Height / itemHeight));
+            int columns = (count + rows - 1) / rows;
+            for (int i = 0; i < count; i++)
+                panel.Controls[i].Bounds = new System.Drawing.Rectangle(i / rows * size.Width / columns, i % rows * size.Height / rows,
+                    size.Width / columns, System.Math.Max(itemHeight, size.Height / rows));
         }
 
         protected override void RefreshDisplay()
