@@ -106,6 +106,26 @@ namespace Tests.Loader
             Assert.Single(grid.DisplayedRows);
         }
 
+        /// <summary>A right click on the grid's row opens the explorer's context menu at the pointer.</summary>
+        [Fact]
+        public void GridsContextMenuOpensAtThePointer()
+        {
+            var explorer = Explorer();
+            var table = Field<DevExpress.XtraGrid.GridControl>(explorer, "gridControl").Controls.OfType<DataGridView>().Single();
+            var cell = table.GetCellDisplayRectangle(0, 0, false);
+            var point = new System.Drawing.Point(cell.X + 20, cell.Y + 5);
+            var menu = Field<DevExpress.XtraBars.PopupMenu>(explorer, "contextMenu");
+            Call(table, "OnMouseUp", new MouseEventArgs(MouseButtons.Right, 1, point.X, point.Y, 0));
+            try
+            {
+                Assert.Equal(table.PointToScreen(point), Field<ContextMenuStrip>(menu, "strip").Location);
+            }
+            finally
+            {
+                menu.HidePopup();
+            }
+        }
+
         /// <summary>The server's settings edited in the server form (the explorer's edit on the chosen server) are the server node's.</summary>
         [Fact]
         public void ServerEditedInTheServerFormKeepsItsNewNameAndAddressAndItsAccounts()

@@ -79,6 +79,19 @@ namespace Tests.Shell
             Assert.True(reached);
         }
 
+        /// <summary>The main menu's captions show no tooltip: Mono's ToolStrip shows the item's tooltip (GetToolTip) under the pointer
+        /// half a second after it entered the item, so over the first item of the drop-down just opened, which then took no click.</summary>
+        [Fact]
+        public void MainMenusCaptionsShowNoTooltipOverTheirDropDowns()
+        {
+            MainForm window = MainWindow();
+            var captions = ((ToolStrip)Field<Bar>(window, "mainBar").GetBarControl()).Items.OfType<ToolStripDropDownItem>().ToList();
+            var tooltip = typeof(ToolStripItem).GetMethod("GetToolTip", Any);
+
+            Assert.NotEmpty(captions);
+            Assert.All(captions, c => Assert.Equal("", tooltip.Invoke(c, null) ?? ""));
+        }
+
         [StructLayout(LayoutKind.Sequential, Size = 192)]
         struct XKeyEvent
         {

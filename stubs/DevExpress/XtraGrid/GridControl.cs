@@ -240,7 +240,7 @@ namespace DevExpress.XtraGrid
         internal GridHitInfo CalcHitInfo(Point point)
         {
             DataGridView.HitTestInfo hit = table.HitTest(point.X, point.Y);
-            var info = new GridHitInfo();
+            var info = new GridHitInfo { HitPoint = point };
             if (hit.RowIndex >= 0)
             {
                 info.RowHandle = hit.RowIndex;
