@@ -120,11 +120,12 @@ namespace Tests.Hosting
             }
         }
 
-        /// <summary>The options window (as the main window opens it) with the pages of the module's own settings (or of the kind given) shown.</summary>
-        internal static OptionsForm OptionsWindowOn<T>(AutoGRAPHShell.InstalledModule module, out T sheet, AGInterfaces.SettingsType type = AGInterfaces.SettingsType.Individual)
+        /// <summary>The options window (as the main window opens it) with the pages of the module's own settings (or of the kind given) shown (the window too if asked).</summary>
+        internal static OptionsForm OptionsWindowOn<T>(AutoGRAPHShell.InstalledModule module, out T sheet, AGInterfaces.SettingsType type = AGInterfaces.SettingsType.Individual, bool show = false)
         {
             var form = new OptionsForm { OptionsStore = new AutoGRAPHShell.OptionsFormStore(), SelectedElementType = AGInterfaces.ElementType.Options };
-            Invoke(form, "OptionsForm_Load", form, EventArgs.Empty);
+            if (show) form.Show(); // its Load makes the options tree
+            else Invoke(form, "OptionsForm_Load", form, EventArgs.Empty);
             var option = Field<List<AutoGRAPHShell.OptionsTreeViewNode>>(form, "treeViewNodes").First(n => n.iModule == module && n.Type == type);
             var tree = Field<DevExpress.XtraTreeList.TreeList>(form, "treeList");
             tree.FocusedNode = tree.FindNodeByKeyID(option.ID);

@@ -62,7 +62,7 @@ namespace DevExpress.XtraEditors
 
         public override string Text
         {
-            get { return Properties.Caption; }
+            get { return Properties.Caption ?? string.Empty; }
             set { Properties.Caption = value; }
         }
 
