@@ -151,6 +151,24 @@ namespace Tests.Loader
             Assert.Equal(month.AddMonths(1).AddMilliseconds(-1), to);
         }
 
+        /// <summary>The download form's device list shows each chosen device by its name and serial.</summary>
+        [Fact]
+        public void DownloadFormListsTheChosenDevicesByNameAndSerial()
+        {
+            var explorer = Explorer();
+            Open(explorer, "Name", "Stand-in");
+            var devices = Open(explorer, "Name", "operator").Cast<object>().Select(d => Value(d, "UniqueName")).ToArray();
+            Field<DevExpress.XtraGrid.Views.Grid.GridView>(explorer, "gridView").SelectAll();
+            object[] shown = null;
+            Answering<RennoNo.UI.Module.Form.DownloadSettingsForm>(() => Call(explorer, "OnDownloadClick", null, null), form =>
+            {
+                var list = Field<DevExpress.XtraEditors.ListBoxControl>(form, "lbcDevices");
+                shown = list.Items.Cast<object>().Select(list.GetItemText).ToArray();
+                form.Close();
+            });
+            Assert.Equal(devices, shown);
+        }
+
         /// <summary>
         /// The download form's download button reads the module's own loading settings (threads, block size) and makes the
         /// loading tasks, whose ids take a hidden-string format: the download stops there (FormatException).

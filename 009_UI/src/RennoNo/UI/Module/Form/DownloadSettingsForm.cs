@@ -577,7 +577,7 @@ namespace RennoNo.UI.Module.Form
             // lbcDevices
             // 
             this.lbcDevices.Cursor = Cursors.Default;
-            this.lbcDevices.DisplayMember = "czp.sVV";
+            this.lbcDevices.DisplayMember = "UniqueName";
             this.lbcDevices.Location = new Point(2, 18);
             this.lbcDevices.MaximumSize = new Size(215, 0);
             this.lbcDevices.MinimumSize = new Size(100, 0);
