@@ -3,7 +3,9 @@ namespace AGInterfaces
     /// <summary>
     /// Kind of settings asked for or changed. The first members are bit flags and combine with |; the others are single values kept apart from every combination of the flags (top bit set).
     /// A single value the code combines with | (the shell's notices at a scheme's opening, of a geofence change, of an elements window's save, the
-    /// element selector's) is the top bit with a bit of its own, no index, so that no combination of them holds another member.
+    /// element selector's) is the top bit with a bit of its own, no index, so that no combination of them holds another member; but the opening
+    /// notice's parts (AddInfo, SelectedDevices, MainImageElements) keep the indexes through which their readers hear it (the trips selector's
+    /// GroupElementIndependent, the data viewer's ModuleSettings, ...), SelectedDevices without the index bit that made it the geofence selector's ModuleImages.
     /// Common is also what the shell asks a module's panels and their view settings with; the names the modules ask it under
     /// (Viewer, view, Panels, Panel, UIModule, moduleOptionsOpened, RootComponentSettings, SystemStartup, Variables, GroupContent, ModComChat, Personal, Program, RealTimeReport) are that one value.
     /// Common is also a module class's settings and sheets (the options window's class options; Module and, in the element
@@ -96,7 +98,7 @@ namespace AGInterfaces
         Application = unchecked((long)0x8000000000000000UL) | ((long)21 << 54),
         ElementIndividual = unchecked((long)0x8000000000000000UL) | ((long)22 << 54),
         Options = unchecked((long)0x8000000000000000UL) | ((long)23 << 54),
-        AddInfo = unchecked((long)0x8000000000000000UL) | (1L << 0),
+        AddInfo = unchecked((long)0x8000000000000000UL) | ((long)24 << 54) | (1L << 0),
         Capabilities = unchecked((long)0x8000000000000000UL) | ((long)25 << 54),
         ModuleAccessLevel = unchecked((long)0x8000000000000000UL) | ((long)26 << 54),
         LinkedModules = unchecked((long)0x8000000000000000UL) | ((long)27 << 54),
@@ -379,8 +381,8 @@ namespace AGInterfaces
         watch = unchecked((long)0x8000000000000000UL) | ((long)302 << 54),
         incomingMessageForModule = unchecked((long)0x8000000000000000UL) | ((long)303 << 54),
         sourcesInfo = unchecked((long)0x8000000000000000UL) | ((long)304 << 54),
-        SelectedDevices = unchecked((long)0x8000000000000000UL) | (1L << 6),
-        MainImageElements = unchecked((long)0x8000000000000000UL) | (1L << 7),
+        SelectedDevices = unchecked((long)0x8000000000000000UL) | ((long)304 << 54) | (1L << 6),
+        MainImageElements = unchecked((long)0x8000000000000000UL) | ((long)306 << 54) | (1L << 7),
         Statistics = SchemeLoaded,
         FrameMap = unchecked((long)0x8000000000000000UL) | (1L << 10),
         GeoFenceTree = unchecked((long)0x8000000000000000UL) | (1L << 12),

@@ -220,7 +220,7 @@ namespace Tests.Shell
 
         /// <summary>
         /// The elements window, as the main window opens it on the devices: a number typed in a new device's serial number cell
-        /// (its spin editor) is kept after OK, the shell's save and opening the scheme again: the device reports it. A number the
+        /// (its spin editor; again once it holds one, letters refused) is kept after OK, the shell's save and opening the scheme again: the device reports it. A number the
         /// window's check refuses (the device data base gives the user no rights on it) can't be edited: its cell opens no editor.
         /// </summary>
         [Fact]
@@ -237,9 +237,13 @@ namespace Tests.Shell
                     Field<DevExpress.XtraBars.BarItem>(form, "addElementItem").PerformClick();
                     tree.CloseEditor(); // the new device's name, as given
                     tree.FocusedColumn = Field<DevExpress.XtraTreeList.Columns.TreeListColumn>(form, "serialNoColumn");
-                    tree.ShowEditor();
-                    Assert.IsType<DevExpress.XtraEditors.SpinEdit>(tree.ActiveEditor).MaskBox.Text = "1001";
-                    tree.CloseEditor();
+                    foreach (string typed in new[] { "43", "abc", "1001" }) // a cell holding a number opens its editor again; letters leave it
+                    {
+                        tree.ShowEditor();
+                        Assert.IsType<DevExpress.XtraEditors.SpinEdit>(tree.ActiveEditor).MaskBox.Text = typed;
+                        tree.CloseEditor();
+                        Assert.Equal(typed == "abc" ? "43" : typed, tree.FocusedNode.GetDisplayText(tree.FocusedColumn));
+                    }
                     tree.ShowEditor();
                     Assert.Null(tree.ActiveEditor);
                 });

@@ -110,14 +110,18 @@ namespace Tests.Shell
         }
 
         /// <summary>
-        /// A scheme whose geofence selector is linked (to a trips selector) opens without an error report: the shell's opening
-        /// notice to a linked module (AddInfo | SelectedDevices | MainImageElements) is not the selector's ModuleImages.
+        /// A scheme whose geofence selector and device selector are linked (to a trips selector) opens without an error report:
+        /// the shell's opening notice to a linked module (AddInfo | SelectedDevices | MainImageElements) is not the geofence
+        /// selector's ModuleImages; it is the trips selector's GroupElementIndependent: the trips selector follows the device selector.
         /// </summary>
         [Fact]
-        public void GeofenceSelectorWithALinkedModuleOpensWithoutAnError()
+        public void GeofenceSelectorWithALinkedModuleOpensWithoutAnErrorAndTheTripsSelectorFollowsTheDeviceSelector()
         {
             ElementsWindowJobsTests.InScheme((window, settings) =>
-                Assert.Equal(string.Empty, Open(settings, new[] { "TripsSelector", "GeoFenceSelector" }, new string[0])));
+            {
+                Assert.Equal(string.Empty, Open(settings, new[] { "TripsSelector", "DeviceSelector", "GeoFenceSelector" }, new[] { "Van" }));
+                Assert.Equal(Module(settings, "DeviceSelector").GUID, ((AutoGRAPHShell.UI.Modules.TripsSelector.TripsSelector)Module(settings, "TripsSelector").Module).mainSelectorModuleGuid());
+            });
         }
 
         /// <summary>

@@ -497,7 +497,7 @@ namespace DevExpress.XtraTreeList
             object value = node.GetValue(column);
             var spin = cellEdit.RepositoryItem as RepositoryItemSpinEdit;
             var buttonEdit = cellEdit.RepositoryItem?.GetType() == typeof(RepositoryItemButtonEdit) ? (RepositoryItemButtonEdit)cellEdit.RepositoryItem : null;
-            if (column.OptionsColumn.ReadOnly && buttonEdit == null || (spin != null ? spin.ReadOnly : cellEdit.RepositoryItem != null && cellEdit.RepositoryItem.GetType() != typeof(RepositoryItemTextEdit) && buttonEdit == null) || value != null && !(value is string))
+            if (column.OptionsColumn.ReadOnly && buttonEdit == null || (spin != null ? spin.ReadOnly : cellEdit.RepositoryItem != null && cellEdit.RepositoryItem.GetType() != typeof(RepositoryItemTextEdit) && buttonEdit == null || value != null && !(value is string)))
                 return;
             MakeNodeVisible(node);
             int index = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList().IndexOf(column);
