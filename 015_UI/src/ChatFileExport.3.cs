@@ -296,7 +296,7 @@ internal partial class ChatFileExport : ShellHost
 	/// Applies all style values in one pass to the single selected item; the alpha replaces the
 	/// fill colour's own alpha.
 	/// </summary>
-	internal void ApplyStyle(int alpha, Color fillColor, Color lineColor, float lineWidth, string name)
+	internal void ApplyStyle(int alpha, Color lineColor, Color fillColor, float lineWidth, string name)
 	{
 		int index = this.Engine == null ? -1 : this.Engine.GetSingleItemIndex();
 

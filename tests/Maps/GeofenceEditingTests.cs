@@ -14,7 +14,8 @@ namespace Tests.Maps
     {
         /// <summary>
         /// The map's edit button (the geofence selector linked) opens the geofence editor; its pages start the map layer's
-        /// editors: on the objects page clicks draw a new geofence, kept in the scheme when Enter ends it; the lines page
+        /// editors: on the objects page clicks draw a new geofence, kept in the scheme when Enter ends it and drawn in the editor's
+        /// line and fill colours; the lines page
         /// selects and edits the drawn ones.
         /// </summary>
         [Fact]
@@ -49,6 +50,9 @@ namespace Tests.Maps
                     ModuleJobsHostingTests.Invoke(editor, "EditChpForm_KeyDown", editor, new KeyEventArgs(Keys.Return));
                     var drawn = Assert.Single(ModuleJobsHostingTests.Field<KML.KMLFile>(layer, "kmlFile").Items);
                     Assert.True(settings.GeoFences.ElementGuids.ContainsKey(drawn.ID)); // beside the root group
+                    foreach (object shape in (System.Array)ModuleJobsHostingTests.Field<object>(layer, "Features2")) // drawn in the editor's line and fill colours
+                        Assert.Equal(new[] { ModuleJobsHostingTests.Field<DevExpress.XtraEditors.ColorEdit>(editor, "colorChpStroke").Color.ToArgb(), ModuleJobsHostingTests.Field<DevExpress.XtraEditors.ColorEdit>(editor, "colorChpFill").Color.ToArgb() & 0xFFFFFF },
+                            new[] { ModuleJobsHostingTests.Field<System.Drawing.Color>(shape, "LineColor").ToArgb(), ModuleJobsHostingTests.Field<System.Drawing.Color>(shape, "FillColor").ToArgb() & 0xFFFFFF });
 
                     pages.SelectedTabPage = ModuleJobsHostingTests.Field<XtraTabPage>(editor, "tabPageLine");
                     object editing = ModuleJobsHostingTests.Field<object>(layer, "Engine");
