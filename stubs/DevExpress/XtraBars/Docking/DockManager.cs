@@ -18,6 +18,7 @@ namespace DevExpress.XtraBars.Docking
     public class DockManager : Component, ISupportInitialize, DevExpress.Utils.Serializing.ISupportXtraSerializer
     {
         private readonly List<DockPanel> panels = new List<DockPanel>();
+        private readonly HashSet<DockPanel> laidOut = new HashSet<DockPanel>();
         private DockPanel activePanel;
         private int updateCount;
 
@@ -45,7 +46,7 @@ namespace DevExpress.XtraBars.Docking
 
         public DockManagerSerializationOptions SerializationOptions { get; } = new DockManagerSerializationOptions();
 
-        /// <summary>Names of the form's controls kept above the dock panels.</summary>
+        /// <summary>Full type names of the form's controls kept outside the dock panels (docked before them).</summary>
         public StringCollection TopZIndexControls { get; } = new StringCollection();
 
         public ReadOnlyPanelCollection Panels => new ReadOnlyPanelCollection(panels);
@@ -87,7 +88,7 @@ namespace DevExpress.XtraBars.Docking
             return panel;
         }
 
-        /// <summary>Docks the panel to the given side of the form.</summary>
+        /// <summary>Docks the panel to the given side of the form; a panel the restored layout placed keeps its place.</summary>
         public void AddPanel(DockingStyle dock, DockPanel panel)
         {
             if (!panels.Contains(panel))
@@ -96,6 +97,8 @@ namespace DevExpress.XtraBars.Docking
                 panel.DockManager = this;
                 RegisterDockPanel?.Invoke(this, new DockPanelEventArgs(panel));
             }
+            else if (laidOut.Contains(panel))
+                return;
             panel.ParentPanel = null;
             panel.DockTo(dock);
         }
@@ -104,6 +107,7 @@ namespace DevExpress.XtraBars.Docking
         {
             if (!panels.Remove(panel))
                 return;
+            laidOut.Remove(panel);
             if (activePanel == panel)
                 ActivePanel = null;
             panel.Undock();
@@ -143,18 +147,21 @@ namespace DevExpress.XtraBars.Docking
             return Form.RectangleToScreen(Form.ClientRectangle);
         }
 
-        /// <summary>Writes, one line each, the id, caption, side, visibility and size of every panel.</summary>
+        /// <summary>Writes, one line each, the id, caption, side, visibility, size and floating window's place and size of every panel.</summary>
         public void SaveLayoutToStream(Stream stream)
         {
             StringBuilder text = new StringBuilder();
             foreach (DockPanel panel in panels)
                 text.Append(panel.ID).Append('\t').Append(panel.Text).Append('\t').Append(panel.Dock).Append('\t')
-                    .Append(panel.Visibility).Append('\t').Append(panel.Width).Append('\t').Append(panel.Height).Append('\n');
+                    .Append(panel.Visibility).Append('\t').Append(panel.Width).Append('\t').Append(panel.Height).Append('\t')
+                    .Append((panel.FloatForm?.Location ?? panel.FloatLocation).X).Append('\t').Append((panel.FloatForm?.Location ?? panel.FloatLocation).Y).Append('\t')
+                    .Append((panel.FloatForm?.ClientSize ?? panel.FloatSize).Width).Append('\t').Append((panel.FloatForm?.ClientSize ?? panel.FloatSize).Height).Append('\n');
             byte[] bytes = Encoding.UTF8.GetBytes(text.ToString());
             stream.Write(bytes, 0, bytes.Length);
         }
 
-        /// <summary>Reads the lines SaveLayoutToStream writes and gives each known panel (by id) its side, visibility and size again.</summary>
+        /// <summary>Reads the lines SaveLayoutToStream writes and gives each panel (by id; one the manager lacks is made, for its module
+        /// to find) its side, visibility, size and floating window again.</summary>
         public void RestoreLayoutFromStream(Stream stream)
         {
             string text = new StreamReader(stream, Encoding.UTF8).ReadToEnd();
@@ -163,13 +170,19 @@ namespace DevExpress.XtraBars.Docking
                 string[] parts = line.Split('\t');
                 if (parts.Length < 6 || !Guid.TryParse(parts[0], out Guid id))
                     continue;
-                DockPanel panel = panels.FirstOrDefault(p => p.ID == id);
-                if (panel == null)
-                    continue;
-                if (Enum.TryParse(parts[2], out DockingStyle dock))
-                    panel.Dock = dock;
+                DockPanel panel = panels.FirstOrDefault(p => p.ID == id) ?? CreateDockPanel(DockingStyle.Float, true);
+                panel.ID = id;
+                if (parts.Length > 9 && int.TryParse(parts[6], out int x) && int.TryParse(parts[7], out int y) && int.TryParse(parts[8], out int w) && int.TryParse(parts[9], out int h))
+                {
+                    panel.FloatLocation = new Point(x, y);
+                    panel.FloatSize = new Size(w, h);
+                }
                 if (Enum.TryParse(parts[3], out DockVisibility visibility))
                     panel.Visibility = visibility;
+                laidOut.Remove(panel);
+                if (Enum.TryParse(parts[2], out DockingStyle dock))
+                    AddPanel(dock, panel);
+                laidOut.Add(panel);
                 if (int.TryParse(parts[4], out int width))
                     panel.Width = width;
                 if (int.TryParse(parts[5], out int height))

@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars.Docking.Helpers;
 
@@ -187,7 +188,8 @@ namespace DevExpress.XtraBars.Docking
             if (host != null && Parent != host)
             {
                 host.Controls.Add(this);
-                SendToBack();
+                // the controls of the types TopZIndexControls names (the bars' docks) stay outermost: the panel docks inside them
+                host.Controls.SetChildIndex(this, host.Controls.Cast<Control>().TakeWhile(c => c != this && !DockManager.TopZIndexControls.Contains(c.GetType().FullName)).Count());
             }
         }
 

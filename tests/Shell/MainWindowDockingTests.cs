@@ -1,0 +1,89 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using AutoGRAPHShell.UI;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Docking;
+using Xunit;
+using UIGlobalSettings = AutoGRAPHShell.UI.Classes.GlobalSettings;
+
+namespace Tests.Shell
+{
+    public partial class MainWindowViewJobsTests
+    {
+        /// <summary>The panels of a scheme's device selector in a main window of their own (the scheme is saved here), as Main builds it.</summary>
+        public class DockedAndFloatingPanels : IClassFixture<Cleanup>
+        {
+            /// <summary>The device selector's panel in the scheme open.</summary>
+            static DockPanel SelectorPanel() => ((UIGlobalSettings)State("AppSettings")).installedModules.OfType<AutoGRAPHShell.InstalledModule>()
+                .Where(m => m.Module is AutoGRAPHShell.UI.Modules.ElementSelector.DeviceSelector).Select(m => ((AGInterfaces.UI.IAutoGRAPHShell)m.ShellProvider).GetMyPanels()?[0].Parent as DockPanel).FirstOrDefault();
+
+            /// <summary>The scheme opened again (File > the scheme's item); the selector's panel once that is done.</summary>
+            static DockPanel Reopened(MainForm window)
+            {
+                var scheme = ((UIGlobalSettings)State("AppSettings")).CurrentScheme;
+                DockPanel before = SelectorPanel(), panel = before;
+                Field<BarSubItem>(window, "helpMenuItem").ItemLinks.Select(l => l.Item).First(i => i.Tag == scheme).PerformClick();
+                for (var until = DateTime.Now.AddSeconds(20); (panel == null || panel == before) && DateTime.Now < until; Application.DoEvents())
+                    panel = SelectorPanel();
+                Application.DoEvents();
+                Unchanged();
+                return panel;
+            }
+
+            /// <summary>The device selector's panel; a new scheme is first saved with a device selector among its modules and opened again.</summary>
+            static DockPanel DeviceSelectorPanel(MainForm window)
+            {
+                if (SelectorPanel() != null)
+                    return SelectorPanel();
+                Save();
+                var storage = (AutoGRAPHShell.SchemeStorage.ISchemeStorage)AppState.GetProperty("SchemeStorage", Any).GetValue(null);
+                var scheme = ((UIGlobalSettings)State("AppSettings")).CurrentScheme;
+                var stored = storage.Load(scheme.GUID);
+                var info = AutoGRAPHShell.Classes.GlobalSettingsConstructor.availableModules.Single(m => m.Type.Name == "DeviceSelector");
+                stored.SchemeStore.Modules = stored.SchemeStore.Modules.Append(new AutoGRAPHShell.CustomStoreModule { ClassName = info.TypeFullName, ModuleName = info.ModuleName, ModuleGuid = Guid.NewGuid() }).ToArray();
+                storage.Save(scheme.GUID, stored);
+                return Reopened(window);
+            }
+
+            /// <summary>
+            /// The device selector's panel docked left (where the shell docks it as a scheme made with one opens) lies inside the
+            /// bars (the menu across the whole window), also after File > save and opening the scheme again.
+            /// </summary>
+            [Fact]
+            public void PanelDockedLeftLiesInsideTheBars()
+            {
+                MainForm window = MainWindow();
+                DockPanel panel = DeviceSelectorPanel(window);
+                panel.Dock = DockingStyle.Left; // as the user's drag to the window's left side
+                for (int i = 0; i < 2; i++)
+                {
+                    Control menuDock = Field<Bar>(window, "mainBar").GetBarControl().Parent;
+                    window.PerformLayout();
+                    Assert.Equal(DockingStyle.Left, panel.Dock);
+                    Assert.Equal(new Rectangle(0, 0, window.ClientSize.Width, menuDock.Height), menuDock.Bounds);
+                    Assert.True(panel.Top >= menuDock.Bottom);
+                    Save();
+                    panel = Reopened(window);
+                }
+            }
+
+            /// <summary>The device selector's panel floated at a place stays floating there after File > save and opening the scheme again.</summary>
+            [Fact]
+            public void FloatingPanelStaysWhereItWas()
+            {
+                MainForm window = MainWindow();
+                DockPanel panel = DeviceSelectorPanel(window);
+                panel.Dock = DockingStyle.Float; // as the user's drag out of the window
+                panel.FloatForm.Location = new Point(300, 400);
+                Save();
+                panel = Reopened(window);
+
+                Assert.Equal(DockingStyle.Float, panel.Dock);
+                Assert.Equal(new Point(300, 400), panel.FloatForm.Location);
+                Assert.True(panel.FloatForm.Visible);
+            }
+        }
+    }
+}
