@@ -18,7 +18,7 @@ namespace DevExpress.XtraBars.Docking
     public class DockManager : Component, ISupportInitialize, DevExpress.Utils.Serializing.ISupportXtraSerializer
     {
         private readonly List<DockPanel> panels = new List<DockPanel>();
-        private readonly HashSet<DockPanel> laidOut = new HashSet<DockPanel>();
+        internal readonly HashSet<DockPanel> laidOut = new HashSet<DockPanel>();
         private DockPanel activePanel;
         private int updateCount;
 

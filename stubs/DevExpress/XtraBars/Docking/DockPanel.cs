@@ -131,9 +131,11 @@ namespace DevExpress.XtraBars.Docking
                 Visibility = value ? DockVisibility.Visible : DockVisibility.Hidden;
         }
 
-        /// <summary>Shows this panel as a tab of the given one (beside it, on the same side).</summary>
+        /// <summary>Shows this panel as a tab of the given one (beside it, on the same side); a panel the restored layout placed keeps its place.</summary>
         public void DockAsTab(DockPanel panel)
         {
+            if (DockManager?.laidOut.Contains(this) == true)
+                return;
             DockPanel owner = panel.ParentPanel ?? panel;
             if (!owner.tabs.Contains(this))
                 owner.tabs.Add(this);
