@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars.Docking.Helpers;
 
@@ -130,9 +131,11 @@ namespace DevExpress.XtraBars.Docking
                 Visibility = value ? DockVisibility.Visible : DockVisibility.Hidden;
         }
 
-        /// <summary>Shows this panel as a tab of the given one (beside it, on the same side).</summary>
+        /// <summary>Shows this panel as a tab of the given one (beside it, on the same side); a panel the restored layout placed keeps its place.</summary>
         public void DockAsTab(DockPanel panel)
         {
+            if (DockManager?.laidOut.Contains(this) == true)
+                return;
             DockPanel owner = panel.ParentPanel ?? panel;
             if (!owner.tabs.Contains(this))
                 owner.tabs.Add(this);
@@ -187,7 +190,8 @@ namespace DevExpress.XtraBars.Docking
             if (host != null && Parent != host)
             {
                 host.Controls.Add(this);
-                SendToBack();
+                // the controls of the types TopZIndexControls names (the bars' docks) stay outermost: the panel docks inside them
+                host.Controls.SetChildIndex(this, host.Controls.Cast<Control>().TakeWhile(c => c != this && !DockManager.TopZIndexControls.Contains(c.GetType().FullName)).Count());
             }
         }
 
