@@ -36,11 +36,32 @@ namespace Tests.Shell
             }
         }
 
+        /// <summary>The data loader's account window, which Mono scales to its font: its layout items are scaled with their
+        /// controls, so laying it out again (as the elements window does when it sets its items' widths) leaves every control
+        /// where it was, the Cancel button shows its whole text, and the password box stands right of its whole caption.</summary>
+        [Fact]
+        public void AccountWindowsLayoutKeepsItsScaleAndWholeCaptions()
+        {
+            using (var form = (Form)Activator.CreateInstance(typeof(RennoNo.UI.Module.Form.SetupUserForm))) // the parameterless constructor, kept for the translators
+            {
+                form.Show();
+                var layout = Field<DevExpress.XtraLayout.LayoutControl>(form, "lcMain");
+                var controls = new[] { "leSelectServer", "cmbUserName", "txbPassword", "btnApply", "btnOk", "btnCancel" }.Select(name => Field<Control>(form, name)).ToArray();
+                var shown = controls.Select(c => c.Bounds).ToArray();
+                var password = layout.GetItemByControl(controls[2]);
+                password.Width = password.Width;
+                Assert.Equal(shown, controls.Select(c => c.Bounds).ToArray());
+                int caption = TextRenderer.MeasureText(password.Text, layout.Font).Width;
+                Assert.InRange(controls[5].Width - controls[5].Padding.Horizontal, TextRenderer.MeasureText(controls[5].Text, controls[5].Font).Width, int.MaxValue);
+                Assert.InRange(controls[2].Left - Field<Control>(form, "cbxShowPassword").Left, caption, int.MaxValue); // the box below has no caption
+            }
+        }
+
         /// <summary>The notifications' options page shows one page of its tabbed group at a time, above the list.</summary>
         [Fact]
         public void NotificationsOptionsPageShowsOneTabAboveTheList()
         {
-            using (var form = new Form { ClientSize = new System.Drawing.Size(606, 632) })
+            using (var form = new Form { ClientSize = new System.Drawing.Size(606, 632), AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F), AutoScaleMode = AutoScaleMode.Font }) // scaled to its font as the program's windows are
             {
                 var sheet = new AutoGRAPHMonitor.UI.ModIndSheet { Dock = DockStyle.Fill };
                 form.Controls.Add(sheet);

@@ -5,9 +5,22 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraEditors
 {
-    /// <summary>Label; its appearance's alignment places the text.</summary>
+    /// <summary>Label; its appearance's alignment places the text. It takes its text's width (AutoSizeMode Default) unless it
+    /// stands in a layout control, which sizes it.</summary>
     public class LabelControl : Label
     {
+        public LabelControl()
+        {
+            AutoSize = true;
+        }
+
+        protected override void OnParentChanged(System.EventArgs e)
+        {
+            base.OnParentChanged(e);
+            if (autoSizeMode == LabelAutoSizeMode.Default)
+                AutoSize = !(Parent is DevExpress.XtraLayout.LayoutControl);
+        }
+
         public DefaultBoolean AllowGlyphSkinning { get; set; }
         /// <summary>Gap between the appearance's image and the text, in pixels.</summary>
         public int IndentBetweenImageAndText { get; set; }

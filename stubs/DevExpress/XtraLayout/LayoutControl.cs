@@ -19,7 +19,8 @@ namespace DevExpress.XtraLayout
     /// <summary>
     /// Plain layout control: each item of Root sits at its own Location/Size (a group's items relative to the group's
     /// content, a tabbed group's of its selected page, whose header is clicked to choose it); an item's control is
-    /// placed in the item's bounds right of its caption, or below it when the caption stands on top (drawn here, as are label items' texts).
+    /// placed in the item's bounds right of its caption (at least as wide as its text), or below it when the caption stands on top (drawn here, as are label items' texts).
+    /// Scaled with its form to the font (AutoScaleMode), it scales its items alike.
     /// Rows whose items are all hidden are closed up; an item held at one height (MinSize and MaxSize alike) takes it and
     /// moves the items below; a layout wider than the control is narrowed to it (a taller one scrolls). New items added with AddItem go below the
     /// last one. The layout (bounds, texts, visibility, caption looks) is saved to and restored from
@@ -524,6 +525,32 @@ namespace DevExpress.XtraLayout
             ArrangeItems();
         }
 
+        /// <summary>Scaled with its form to the font (AutoScaleMode): the items are scaled alike (each edge, so neighbours stay
+        /// touching), the controls scaled for their own contents, then laid out anew in the scaled items.</summary>
+        protected override bool ScaleChildren => false;
+
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            base.ScaleControl(factor, specified);
+            if (root == null)
+                return;
+            Func<int, float, int> scale = (v, f) => (int)Math.Round(v * f);
+            Func<Size, Size> size = s => new Size(scale(s.Width, factor.Width), scale(s.Height, factor.Height));
+            BeginUpdate();
+            foreach (var item in Descendants(new[] { root }.Concat(HiddenItems)))
+            {
+                var b = item.Bounds;
+                item.Location = new Point(scale(b.X, factor.Width), scale(b.Y, factor.Height));
+                item.Size = new Size(scale(b.Right, factor.Width) - item.X, scale(b.Bottom, factor.Height) - item.Y);
+                item.TextSize = size(item.TextSize);
+                item.MinSize = size(item.MinSize);
+                item.MaxSize = size(item.MaxSize);
+            }
+            foreach (var control in Controls.Cast<Control>().ToList())
+                control.Scale(factor);
+            EndUpdate();
+        }
+
         /// <summary>A group of the layout is about to be folded or unfolded (its Expanded still tells the old state).</summary>
         public event LayoutGroupEventHandler GroupExpandChanging;
 
@@ -556,7 +583,7 @@ namespace DevExpress.XtraLayout
                     control.Visible = false;
                     continue;
                 }
-                int textWidth = item.TextVisible && !(item is SimpleLabelItem) ? item.TextSize.Width + 5 : 0;
+                int textWidth = item.TextVisible && !(item is SimpleLabelItem) ? CaptionWidth(item) + 5 : 0;
                 int textHeight = item.TextLocation == Locations.Top && textWidth > 0 ? item.TextSize.Height + 3 : 0; // a caption above
                 textWidth = textHeight > 0 ? 0 : textWidth;
                 var p = item.Padding;
@@ -567,6 +594,14 @@ namespace DevExpress.XtraLayout
             }
             Invalidate();
             Changed?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>Width of an item's caption: its TextSize, or its text's width in the caption's font where that is more;
+        /// the items of a group whose captions were aligned (one TextSize) take the widest.</summary>
+        private int CaptionWidth(BaseLayoutItem item)
+        {
+            Func<BaseLayoutItem, int> own = i => Math.Max(i.TextSize.Width, TextRenderer.MeasureText(i.Text ?? string.Empty, i.AppearanceItemCaption.Font ?? Font).Width);
+            return item.Parent == null ? own(item) : item.Parent.Items.OfType<LayoutControlItem>().Where(i => i.TextVisible && i.TextSize.Width == item.TextSize.Width).Select(own).DefaultIfEmpty(own(item)).Max();
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -610,7 +645,7 @@ namespace DevExpress.XtraLayout
                 else if (item is LayoutControlItem && item.TextVisible && !string.IsNullOrEmpty(item.Text))
                 {
                     var textBounds = ((LayoutControlItem)item).TextLocation == Locations.Top ? new Rectangle(bounds.X + item.Padding.Left, bounds.Y + item.Padding.Top, bounds.Width, item.TextSize.Height)
-                        : new Rectangle(bounds.X + item.Padding.Left, bounds.Y, item.TextSize.Width, bounds.Height);
+                        : new Rectangle(bounds.X + item.Padding.Left, bounds.Y, CaptionWidth(item), bounds.Height);
                     TextRenderer.DrawText(e.Graphics, item.Text, font, textBounds, color, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
                 }
                 if (item.Selected)
