@@ -475,11 +475,11 @@ namespace DevExpress.XtraLayout
                     result[below] = new Rectangle(result[below].X, result[below].Y + delta, result[below].Width, result[below].Height);
                 result[item] = new Rectangle(r.X, r.Y, r.Width, item.MinSize.Height);
             }
-            // A layout wider than the control is narrowed to it, each item in proportion; what is taller scrolls.
+            // A layout wider or narrower than the control is fitted to its width, each item in proportion; what is taller scrolls.
             int right = result.Count == 0 ? 0 : result.Values.Max(b => b.Right), width = ClientSize.Width;
             if (result.Count > 0 && result.Values.Max(b => b.Bottom) > ClientSize.Height)
                 width -= SystemInformation.VerticalScrollBarWidth; // room for the scroll bar
-            if (fitWidth && width > 0 && right > width)
+            if (fitWidth && width > 0 && right > 0 && right != width)
                 foreach (var item in result.Keys.ToList())
                 {
                     var r = result[item];
