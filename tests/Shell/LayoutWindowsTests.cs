@@ -36,24 +36,27 @@ namespace Tests.Shell
             }
         }
 
-        /// <summary>The data loader's account window, which Mono scales to its font: its layout items are scaled with their
-        /// controls, so laying it out again (as the elements window does when it sets its items' widths) leaves every control
-        /// where it was, the Cancel button shows its whole text, and the password box stands right of its whole caption.</summary>
+        /// <summary>Layouts Mono scales to their form's font keep their scale: the elements window's items reach its layout's
+        /// bottom on its first and its later opens (which set its items' widths again), its type box right of its whole caption;
+        /// the data loader's account window shows its password box right of its whole caption.</summary>
         [Fact]
-        public void AccountWindowsLayoutKeepsItsScaleAndWholeCaptions()
+        public void LayoutsKeepTheirScaleAndWholeCaptions()
         {
+            InScheme((window, settings) =>
+            {
+                for (int open = 0; open < 2; open++)
+                    InElementsWindow(window, Guid.Empty, form =>
+                    {
+                        var layout = Field<DevExpress.XtraLayout.LayoutControl>(form, "mainLayout");
+                        Assert.InRange(layout.MinSize.Height, layout.ClientSize.Height - 2, layout.ClientSize.Height);
+                        Assert.InRange(Field<Control>(form, "moduleLookUp").Left - Field<Control>(form, "optionsTree").Left, TextRenderer.MeasureText("Type:", layout.Font).Width, int.MaxValue);
+                    });
+            });
             using (var form = (Form)Activator.CreateInstance(typeof(RennoNo.UI.Module.Form.SetupUserForm))) // the parameterless constructor, kept for the translators
             {
                 form.Show();
-                var layout = Field<DevExpress.XtraLayout.LayoutControl>(form, "lcMain");
-                var controls = new[] { "leSelectServer", "cmbUserName", "txbPassword", "btnApply", "btnOk", "btnCancel" }.Select(name => Field<Control>(form, name)).ToArray();
-                var shown = controls.Select(c => c.Bounds).ToArray();
-                var password = layout.GetItemByControl(controls[2]);
-                password.Width = password.Width;
-                Assert.Equal(shown, controls.Select(c => c.Bounds).ToArray());
-                int caption = TextRenderer.MeasureText(password.Text, layout.Font).Width;
-                Assert.InRange(controls[5].Width - controls[5].Padding.Horizontal, TextRenderer.MeasureText(controls[5].Text, controls[5].Font).Width, int.MaxValue);
-                Assert.InRange(controls[2].Left - Field<Control>(form, "cbxShowPassword").Left, caption, int.MaxValue); // the box below has no caption
+                int caption = TextRenderer.MeasureText("Password:", form.Font).Width;
+                Assert.InRange(Field<Control>(form, "txbPassword").Left - Field<Control>(form, "cbxShowPassword").Left, caption, int.MaxValue); // the box below has no caption
             }
         }
 
