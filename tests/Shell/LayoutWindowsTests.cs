@@ -36,11 +36,35 @@ namespace Tests.Shell
             }
         }
 
+        /// <summary>Layouts Mono scales to their form's font keep their scale: the elements window's items reach its layout's
+        /// bottom on its first and its later opens (which set its items' widths again), its type box right of its whole caption;
+        /// the data loader's account window shows its password box right of its whole caption.</summary>
+        [Fact]
+        public void LayoutsKeepTheirScaleAndWholeCaptions()
+        {
+            InScheme((window, settings) =>
+            {
+                for (int open = 0; open < 2; open++)
+                    InElementsWindow(window, Guid.Empty, form =>
+                    {
+                        var layout = Field<DevExpress.XtraLayout.LayoutControl>(form, "mainLayout");
+                        Assert.InRange(layout.MinSize.Height, layout.ClientSize.Height - 2, layout.ClientSize.Height);
+                        Assert.InRange(Field<Control>(form, "moduleLookUp").Left - Field<Control>(form, "optionsTree").Left, TextRenderer.MeasureText("Type:", layout.Font).Width, int.MaxValue);
+                    });
+            });
+            using (var form = (Form)Activator.CreateInstance(typeof(RennoNo.UI.Module.Form.SetupUserForm))) // the parameterless constructor, kept for the translators
+            {
+                form.Show();
+                int caption = TextRenderer.MeasureText("Password:", form.Font).Width;
+                Assert.InRange(Field<Control>(form, "txbPassword").Left - Field<Control>(form, "cbxShowPassword").Left, caption, int.MaxValue); // the box below has no caption
+            }
+        }
+
         /// <summary>The notifications' options page shows one page of its tabbed group at a time, above the list.</summary>
         [Fact]
         public void NotificationsOptionsPageShowsOneTabAboveTheList()
         {
-            using (var form = new Form { ClientSize = new System.Drawing.Size(606, 632) })
+            using (var form = new Form { ClientSize = new System.Drawing.Size(606, 632), AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F), AutoScaleMode = AutoScaleMode.Font }) // scaled to its font as the program's windows are
             {
                 var sheet = new AutoGRAPHMonitor.UI.ModIndSheet { Dock = DockStyle.Fill };
                 form.Controls.Add(sheet);
