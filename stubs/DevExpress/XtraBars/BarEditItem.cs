@@ -73,6 +73,8 @@ namespace DevExpress.XtraBars
                     PostEditor();
                 };
             }
+            // a drop-down menu that closes with the editor holding the focus gives it back to the bars' window
+            editor.VisibleChanged += delegate { if (!editor.Visible && editor.ContainsFocus) (Manager?.Form as DevExpress.XtraEditors.XtraForm)?.TakeFocus(); };
             return new ToolStripControlHost(editor) { AutoSize = !AutoFillWidth };
         }
 

@@ -31,7 +31,14 @@ namespace DevExpress.XtraEditors
                 {
                     popupForm = new Form { FormBorderStyle = FormBorderStyle.None, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual, Size = new Size(Math.Max(Width, 150), 160) };
                     popupForm.Deactivate += delegate { popupForm.Hide(); };
-                    popupForm.VisibleChanged += delegate { if (!popupForm.Visible) Closed?.Invoke(this, new ClosedEventArgs(PopupCloseMode.Normal)); };
+                    popupForm.VisibleChanged += delegate
+                    {
+                        if (popupForm.Visible)
+                            return;
+                        if (popupForm.ContainsFocus) // the focus the drop-down took goes back to the editor
+                            Focus();
+                        Closed?.Invoke(this, new ClosedEventArgs(PopupCloseMode.Normal));
+                    };
                     FillPopup(popupForm);
                 }
                 return popupForm;

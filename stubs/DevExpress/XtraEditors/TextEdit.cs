@@ -17,12 +17,20 @@ namespace DevExpress.XtraEditors
         public TextEdit()
         {
             Size = new System.Drawing.Size(100, 20);
+            SetStyle(ControlStyles.Selectable, false); // Tab, either way, passes the frame to reach the box inside
             TextBox.TextChanged += delegate
             {
                 if (!refreshing)
                     SetEditValueCore(ParseText(TextBox.Text));
             };
             Host(TextBox);
+        }
+
+        /// <summary>The focus the editor is given (Focus(), Select()) goes on to the box the text is typed in.</summary>
+        protected override void OnGotFocus(EventArgs e)
+        {
+            base.OnGotFocus(e);
+            TextBox.Focus();
         }
 
         protected sealed override RepositoryItem CreateRepositoryItem()

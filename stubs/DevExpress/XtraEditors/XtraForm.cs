@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors
 {
-    public class XtraForm : Form
+    public class XtraForm : Form, IMessageFilter
     {
         /// <summary>Appearance of the form; a back colour marked for use colours the form.</summary>
         public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
@@ -25,6 +25,36 @@ namespace DevExpress.XtraEditors
             base.OnEnabledChanged(e);
             if (IsHandleCreated)
                 typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI")?.GetMethod("EnableWindow", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)?.Invoke(null, new object[] { Handle, Enabled });
+            if (IsHandleCreated && Enabled)
+                BeginInvoke((MethodInvoker)TakeFocus); // after the dialog that disabled the form has gone
+        }
+
+        /// <summary>As Windows activates a window when it is clicked or when the dialog it waited on closes, the window's active control
+        /// (or the window) takes the keys again. Mono activates a window only through a window manager (_NET_ACTIVE_WINDOW), and its
+        /// focus stays on the closed dialog's window: none.</summary>
+        internal void TakeFocus()
+        {
+            if (Enabled && Visible && !ContainsFocus)
+                (ActiveControl ?? this).Focus();
+        }
+
+        bool IMessageFilter.PreFilterMessage(ref Message m)
+        {
+            if ((m.Msg == 0x201 || m.Msg == 0x204 || m.Msg == 0x207) && FromChildHandle(m.HWnd)?.TopLevelControl == this) // a button pressed
+                TakeFocus();
+            return false;
+        }
+
+        protected override void OnHandleCreated(System.EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            Application.AddMessageFilter(this);
+        }
+
+        protected override void OnHandleDestroyed(System.EventArgs e)
+        {
+            Application.RemoveMessageFilter(this);
+            base.OnHandleDestroyed(e);
         }
 
         /// <summary>A size below the minimum size is the minimum size (as Windows Forms keeps it; Mono's form lets it through).</summary>
