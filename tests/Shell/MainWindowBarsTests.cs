@@ -110,7 +110,7 @@ namespace Tests.Shell
             XCloseDisplay(display);
         }
 
-        /// <summary>Sends the window the keys' X events as the keyboard does: each pressed in turn (Control held for the next), then let go.</summary>
+        /// <summary>Sends the window the keys' X events as the keyboard does: each pressed in turn (the first, Control, held for the next), then let go.</summary>
         static void Press(Control window, params int[] keysyms)
         {
             IntPtr display = XOpenDisplay(IntPtr.Zero);
@@ -120,7 +120,7 @@ namespace Tests.Shell
                 {
                     e.type = type;
                     e.keycode = XKeysymToKeycode(display, (IntPtr)keysym);
-                    e.state = type == 2 && keysym != keysyms[0] || type == 3 && keysym == keysyms[0] ? 4u : 0u; // ControlMask while Control is down
+                    e.state = keysyms.Length > 1 && (type == 2 && keysym != keysyms[0] || type == 3 && keysym == keysyms[0]) ? 4u : 0u; // ControlMask while Control is down
                     XSendEvent(display, window.Handle, false, (IntPtr)(type == 2 ? 1 : 2), ref e);
                 }
             XCloseDisplay(display);

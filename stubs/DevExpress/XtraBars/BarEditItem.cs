@@ -74,7 +74,12 @@ namespace DevExpress.XtraBars
                 };
             }
             // a drop-down menu that closes with the editor holding the focus gives it back to the bars' window
-            editor.VisibleChanged += delegate { if (!editor.Visible && editor.ContainsFocus) (Manager?.Form as DevExpress.XtraEditors.XtraForm)?.TakeFocus(); };
+            var edit = editor;
+            edit.ParentChanged += delegate
+            {
+                if (edit.Parent != null)
+                    edit.Parent.VisibleChanged += delegate { if (edit.Parent != null && !edit.Parent.Visible && edit.ContainsFocus) (Manager?.Form as DevExpress.XtraEditors.XtraForm)?.TakeFocus(); };
+            };
             return new ToolStripControlHost(editor) { AutoSize = !AutoFillWidth };
         }
 
