@@ -29,13 +29,20 @@ namespace DevExpress.XtraEditors
                 BeginInvoke((MethodInvoker)TakeFocus); // after the dialog that disabled the form has gone
         }
 
-        /// <summary>As Windows activates a window when it is clicked or when the dialog it waited on closes, the window's active control
-        /// (or the window) takes the keys again. Mono activates a window only through a window manager (_NET_ACTIVE_WINDOW), and its
-        /// focus stays on the closed dialog's window: none.</summary>
+        /// <summary>As Windows activates a window when it is clicked or when a dialog it waited on, or a window shown over it,
+        /// closes, the window's active control (or the window) takes the keys again. Mono activates a window only through a window
+        /// manager (_NET_ACTIVE_WINDOW), and its focus stays on the closed window: none.</summary>
         internal void TakeFocus()
         {
             if (Enabled && Visible && !ContainsFocus)
                 (ActiveControl ?? this).Focus();
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            if (ContainsFocus && Owner is XtraForm owner) // the window it was shown over, as Windows activates it
+                owner.BeginInvoke((MethodInvoker)owner.TakeFocus);
         }
 
         bool IMessageFilter.PreFilterMessage(ref Message m)
