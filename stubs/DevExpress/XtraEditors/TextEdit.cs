@@ -17,13 +17,20 @@ namespace DevExpress.XtraEditors
         public TextEdit()
         {
             Size = new System.Drawing.Size(100, 20);
-            SetStyle(ControlStyles.Selectable, false); // Tab, either way, passes the frame to reach the box inside
+            base.TabStop = false; // Tab, either way, passes the frame to reach the box inside
             TextBox.TextChanged += delegate
             {
                 if (!refreshing)
                     SetEditValueCore(ParseText(TextBox.Text));
             };
             Host(TextBox);
+        }
+
+        /// <summary>Whether Tab stops at the editor: at its box.</summary>
+        public new bool TabStop
+        {
+            get { return TextBox.TabStop; }
+            set { TextBox.TabStop = value; }
         }
 
         /// <summary>The focus the editor is given (Focus(), Select()) goes on to the box the text is typed in.</summary>
