@@ -17,7 +17,6 @@ namespace DevExpress.XtraEditors
         public TextEdit()
         {
             Size = new System.Drawing.Size(100, 20);
-            base.TabStop = false; // Tab, either way, passes the frame to reach the box inside
             TextBox.TextChanged += delegate
             {
                 if (!refreshing)
@@ -26,18 +25,19 @@ namespace DevExpress.XtraEditors
             Host(TextBox);
         }
 
-        /// <summary>Whether Tab stops at the editor: at its box.</summary>
-        public new bool TabStop
-        {
-            get { return TextBox.TabStop; }
-            set { TextBox.TabStop = value; }
-        }
-
         /// <summary>The focus the editor is given (Focus(), Select()) goes on to the box the text is typed in.</summary>
         protected override void OnGotFocus(EventArgs e)
         {
             base.OnGotFocus(e);
             TextBox.Focus();
+        }
+
+        /// <summary>Shift+Tab in the box goes on past the editor (its frame would hand the focus back to the box).</summary>
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            if (keyData == (Keys.Shift | Keys.Tab) && TextBox.Focused && GetContainerControl() is Control container)
+                return container.SelectNextControl(this, false, true, true, true);
+            return base.ProcessDialogKey(keyData);
         }
 
         protected sealed override RepositoryItem CreateRepositoryItem()
