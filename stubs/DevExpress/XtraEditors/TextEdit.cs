@@ -25,6 +25,21 @@ namespace DevExpress.XtraEditors
             Host(TextBox);
         }
 
+        /// <summary>The focus the editor is given (Focus(), Select()) goes on to the box the text is typed in.</summary>
+        protected override void OnGotFocus(EventArgs e)
+        {
+            base.OnGotFocus(e);
+            TextBox.Focus();
+        }
+
+        /// <summary>Shift+Tab in the box goes on past the editor (its frame would hand the focus back to the box).</summary>
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            if (keyData == (Keys.Shift | Keys.Tab) && TextBox.Focused && GetContainerControl() is Control container)
+                return container.SelectNextControl(this, false, true, true, true);
+            return base.ProcessDialogKey(keyData);
+        }
+
         protected sealed override RepositoryItem CreateRepositoryItem()
         {
             return CreateProperties();
