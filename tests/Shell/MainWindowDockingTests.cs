@@ -69,6 +69,17 @@ namespace Tests.Shell
                 }
             }
 
+            /// <summary>A module's new floating panel is placed (the shell's GetFloatingPosition) below the bars, not over the menu.</summary>
+            [Fact]
+            public void NewFloatingPanelIsPlacedBelowTheBars()
+            {
+                MainForm window = MainWindow();
+                DockPanel panel = DeviceSelectorPanel(window);
+                Control menuDock = Field<Bar>(window, "mainBar").GetBarControl().Parent;
+                var place = (Point)typeof(MainForm).Assembly.GetType("DockingExtensions").GetMethod("GetFloatingPosition", Any).Invoke(null, new object[] { panel });
+                Assert.True(place.Y >= menuDock.RectangleToScreen(menuDock.ClientRectangle).Bottom);
+            }
+
             /// <summary>The device selector's panel floated at a place stays floating there after File > save and opening the scheme again.</summary>
             [Fact]
             public void FloatingPanelStaysWhereItWas()

@@ -140,11 +140,16 @@ namespace DevExpress.XtraBars.Docking
         }
 
         /// <summary>The part of the screen the form's panels may dock in.</summary>
+        /// <summary>The form's client area on screen inside the controls kept outside the panels (TopZIndexControls: the bars' docks).</summary>
         public Rectangle GetScreenDockingBounds()
         {
             if (Form == null)
                 return Rectangle.Empty;
-            return Form.RectangleToScreen(Form.ClientRectangle);
+            Rectangle r = Form.ClientRectangle;
+            foreach (Control c in Form.Controls.Cast<Control>().Where(c => c.Visible && TopZIndexControls.Contains(c.GetType().FullName)))
+                r = Rectangle.FromLTRB(c.Dock == DockStyle.Left ? Math.Max(r.Left, c.Right) : r.Left, c.Dock == DockStyle.Top ? Math.Max(r.Top, c.Bottom) : r.Top,
+                    c.Dock == DockStyle.Right ? Math.Min(r.Right, c.Left) : r.Right, c.Dock == DockStyle.Bottom ? Math.Min(r.Bottom, c.Top) : r.Bottom);
+            return Form.RectangleToScreen(r);
         }
 
         /// <summary>Writes, one line each, the id, caption, side, visibility, size and floating window's place and size of every panel.</summary>
