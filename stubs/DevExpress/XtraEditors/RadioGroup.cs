@@ -67,6 +67,9 @@ namespace DevExpress.XtraEditors
             base.OnPropertiesChanged();
         }
 
+        /// <summary>The least size a layout gives it: its width, and its rows of items (one with Columns 0) with its border.</summary>
+        public override System.Drawing.Size CalcBestSize() => new System.Drawing.Size(Width, (Properties.Columns > 0 ? (Properties.Items.Count + Properties.Columns - 1) / Properties.Columns : 1) * (Font.Height + 1) + Height - panel.ClientSize.Height);
+
         /// <summary>
         /// Lays the items out in Properties.Columns columns; with Columns 0 in as many as the size asks: down a column as
         /// far as the height holds an item (at least one), then across. The columns share the width, the rows the height;

@@ -22,7 +22,8 @@ namespace DevExpress.XtraLayout
     /// placed in the item's bounds right of its caption (at least as wide as its text), or below it when the caption stands on top (drawn here, as are label items' texts).
     /// Scaled with its form to the font (AutoScaleMode), it scales its items alike.
     /// Rows whose items are all hidden are closed up; an item held at one height (MinSize and MaxSize alike) takes it and
-    /// moves the items below; a layout wider than the control is narrowed to it (a taller one scrolls). New items added with AddItem go below the
+    /// moves the items below, an item holding an editor is at least the editor's best height; a layout wider than the control is narrowed to it, a taller one
+    /// gives up the height its items can spare (down to their least heights) and scrolls beyond that. New items added with AddItem go below the
     /// last one. The layout (bounds, texts, visibility, caption looks) is saved to and restored from
     /// XML; items holding a control are matched by the control's name.
     /// </summary>
@@ -464,17 +465,32 @@ namespace DevExpress.XtraLayout
             if (root == null)
                 return result;
             PlaceItems(root.Items, Point.Empty, result);
-            // An item held at one height (its least and greatest alike) takes it; the items below it move with it.
-            foreach (var item in result.Keys.ToList())
+            Action<BaseLayoutItem, int> resize = (item, height) => // the items below it move with it
             {
                 var r = result[item];
-                int delta = item.MinSize.Height - r.Height;
-                if (item.SizeConstraintsType != SizeConstraintsType.Custom || item.MinSize.Height <= 0 || item.MinSize.Height != item.MaxSize.Height || delta == 0)
-                    continue;
                 foreach (var below in result.Keys.Where(i => i != item && result[i].Top >= r.Bottom).ToList())
-                    result[below] = new Rectangle(result[below].X, result[below].Y + delta, result[below].Width, result[below].Height);
-                result[item] = new Rectangle(r.X, r.Y, r.Width, item.MinSize.Height);
+                    result[below] = new Rectangle(result[below].X, result[below].Y + height - r.Height, result[below].Width, result[below].Height);
+                result[item] = new Rectangle(r.X, r.Y, r.Width, height);
+            };
+            // An item held at one height (its least and greatest alike) takes it.
+            foreach (var item in result.Keys.ToList())
+                if (item.SizeConstraintsType == SizeConstraintsType.Custom && item.MinSize.Height > 0 && item.MinSize.Height == item.MaxSize.Height)
+                    resize(item, item.MinSize.Height);
+            // An item holding an editor is at least as high as the editor's best height (DevExpress's least size of its control) with its caption.
+            foreach (var item in result.Keys.OfType<LayoutControlItem>().Where(i => i.Control is BaseEdit).ToList())
+            {
+                int least = ((BaseEdit)item.Control).CalcBestSize().Height + item.Padding.Top + item.Padding.Bottom + (item.TextVisible && item.TextLocation == Locations.Top ? item.TextSize.Height + 3 : 0);
+                if (result[item].Height < least)
+                    resize(item, least);
             }
+            // A layout taller than the control takes the height its items can give up, each in proportion (an item of the root
+            // down to its least height, or to its control's MinimumSize, as DevExpress shrinks them); what is still taller scrolls.
+            Func<BaseLayoutItem, int> spare = i => i.Parent != root ? 0 : result[i].Height - ((i as LayoutControlItem)?.Control?.MinimumSize.Height > 0 ? ((LayoutControlItem)i).Control.MinimumSize.Height + i.Padding.Top + i.Padding.Bottom
+                : i.SizeConstraintsType == SizeConstraintsType.Custom && i.MinSize.Height > 0 && i.MinSize.Height != i.MaxSize.Height ? i.MinSize.Height : result[i].Height);
+            int excess = result.Count == 0 ? 0 : result.Values.Max(b => b.Bottom) - ClientSize.Height, spared = result.Keys.Sum(i => Math.Max(0, spare(i)));
+            if (fitWidth && excess > 0 && spared > 0)
+                foreach (var item in result.Keys.Where(i => spare(i) > 0).OrderBy(i => result[i].Top).ToList())
+                    resize(item, result[item].Height - Math.Min(spare(item), (excess * spare(item) + spared - 1) / spared));
             // A layout wider or narrower than the control is fitted to its width, each item in proportion; what is taller scrolls.
             int right = result.Count == 0 ? 0 : result.Values.Max(b => b.Right), width = ClientSize.Width;
             if (result.Count > 0 && result.Values.Max(b => b.Bottom) > ClientSize.Height)
