@@ -60,6 +60,29 @@ namespace Tests.Shell
             }
         }
 
+        /// <summary>The device-data handler's sheet (its designer) shows its parameter tree's two columns in the designer's proportion,
+        /// fitted to the tree's width (DevExpress's AutoWidth): a point just left of their shared edge is in the first column, one
+        /// just right of it in the second (the first was squeezed to 20 px beside the second's designed 80).</summary>
+        [Fact]
+        public void DesignersTreeFitsItsColumnsToItsWidthInProportion()
+        {
+            InScheme((window, settings) =>
+            {
+                var added = LoadedWith(settings, "DeviceDataHandler");
+                var van = new AutoGRAPHShell.ElementNode("Van") { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
+                Assert.True(((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).SetElementNodes(AGInterfaces.ElementType.Device, new[] { van }));
+                EditSheetAndOK(window, added, van.GUID, sheet =>
+                {
+                    var tree = Field<DevExpress.XtraTreeList.TreeList>(sheet, "paramTree");
+                    var first = Field<DevExpress.XtraTreeList.Columns.TreeListColumn>(sheet, "editColumn");
+                    var second = Field<DevExpress.XtraTreeList.Columns.TreeListColumn>(sheet, "descriptionColumn");
+                    int edge = (tree.ClientSize.Width - tree.Controls.OfType<ScrollBar>().Where(b => b.Visible).Sum(b => b.Width)) * first.Width / (first.Width + second.Width);
+                    Assert.Same(first, tree.CalcHitInfo(new System.Drawing.Point(edge - 3, tree.RowHeight / 2)).Column);
+                    Assert.Same(second, tree.CalcHitInfo(new System.Drawing.Point(edge + 3, tree.RowHeight / 2)).Column);
+                });
+            });
+        }
+
         /// <summary>The notifications' options page shows one page of its tabbed group at a time, above the list.</summary>
         [Fact]
         public void NotificationsOptionsPageShowsOneTabAboveTheList()
@@ -88,7 +111,9 @@ namespace Tests.Shell
             Apart(Field<Control>(panel, "panelButtons"), Field<Control>(panel, "simpleButtonSend"), Field<Control>(panel, "simpleButtonFile"), Field<Control>(panel, "simpleButtonHistory"));
         }
 
-        /// <summary>The command sender's device sheet keeps its commands' list and add/remove/up/down buttons inside their panel.</summary>
+        /// <summary>The command sender's device sheet keeps its commands' list and add/remove/up/down buttons inside their panel,
+        /// and its command editor's fields and button inside the visible part of its layout (taller than the sheet, its editor and
+        /// the space below give up height).</summary>
         [Fact]
         public void CommandSendersSheetKeepsItsButtonsInItsPanel()
         {
@@ -97,8 +122,14 @@ namespace Tests.Shell
                 var added = LoadedWith(settings, "DeviceCommandSender");
                 var van = new AutoGRAPHShell.ElementNode("Van") { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
                 Assert.True(((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).SetElementNodes(AGInterfaces.ElementType.Device, new[] { van }));
-                EditSheetAndOK(window, added, van.GUID, sheet => Apart(Field<DevExpress.XtraEditors.SplitContainerControl>(Assert.IsType<CommandsSettingsForm>(sheet), "splitContainerControl1").Panel1,
-                    new[] { "_treeCommands", "_btnAdd", "_btnRemove", "_btnUp", "_btnDown" }.Select(name => Field<Control>(sheet, name)).ToArray()));
+                EditSheetAndOK(window, added, van.GUID, sheet =>
+                {
+                    Apart(Field<DevExpress.XtraEditors.SplitContainerControl>(Assert.IsType<CommandsSettingsForm>(sheet), "splitContainerControl1").Panel1,
+                        new[] { "_treeCommands", "_btnAdd", "_btnRemove", "_btnUp", "_btnDown" }.Select(name => Field<Control>(sheet, name)).ToArray());
+                    var editor = Field<Control>(sheet, "_cmdRender");
+                    Apart(Field<Control>(editor, "layoutControl1"), new[] { "EdCaption", "EdDescription", "ChkBeginGroup", "CommandsEditorControl" }.Select(name => Field<Control>(editor, name)).ToArray());
+                    Apart(Field<Control>(editor, "layoutControl1"), Field<Control>(Field<Control>(editor, "CommandsEditorControl"), "actionButton"));
+                });
             });
         }
     }

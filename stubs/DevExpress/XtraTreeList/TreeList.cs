@@ -991,10 +991,15 @@ namespace DevExpress.XtraTreeList
             int width = ClientSize.Width - (scrollBar.Visible ? scrollBar.Width : 0) - left;
             int fixedWidth = visible.Skip(1).Sum(c => c.Width);
             var result = new List<Tuple<TreeListColumn, Rectangle>>();
-            int x = left;
+            int x = left, flexible = visible.Where(c => !c.OptionsColumn.FixedWidth).Sum(c => c.Width), fixedAll = visible.Sum(c => c.Width) - flexible, flexDone = 0, fixedDone = 0;
             for (int i = 0; i < visible.Count; i++)
             {
                 int w = i == 0 ? Math.Max(visible[i].MinWidth, width - fixedWidth) : visible[i].Width;
+                if (OptionsView.AutoWidth && flexible > 0) // the columns fitted to the tree's width in proportion (the first one holds the indent)
+                {
+                    if (visible[i].OptionsColumn.FixedWidth) fixedDone += visible[i].Width; else flexDone += visible[i].Width;
+                    w = Math.Max(0, fixedDone + (width + left - fixedAll) * flexDone / flexible - x);
+                }
                 result.Add(Tuple.Create(visible[i], new Rectangle(x, top, w, RowHeight)));
                 x += w;
             }
@@ -1115,7 +1120,8 @@ namespace DevExpress.XtraTreeList
                 return buttons;
             int right = bounds.Right;
             foreach (EditorButton button in ((RepositoryItemButtonEdit)item).Buttons.Cast<EditorButton>().Where(b => b.Visible).Reverse())
-                buttons.Insert(0, Tuple.Create(button, new Rectangle(right -= RowHeight, bounds.Top, RowHeight, bounds.Height)));
+                if ((right -= RowHeight) >= bounds.Left) // inside the cell: a button with no room in it is not shown
+                    buttons.Insert(0, Tuple.Create(button, new Rectangle(right, bounds.Top, RowHeight, bounds.Height)));
             return buttons;
         }
 
