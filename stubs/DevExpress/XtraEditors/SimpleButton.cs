@@ -25,6 +25,10 @@ namespace DevExpress.XtraEditors
 
         protected override bool ShowFocusCues => ShowFocusRectangle != DefaultBoolean.False && base.ShowFocusCues;
 
+        /// <summary>Kept, not handed to the text: DevExpress draws the text centred in the button's bounds (Mono's Button drew it
+        /// inside the padding and cut it, "Canc" for Cancel with 7 px a side).</summary>
+        public new Padding Padding { get; set; }
+
         public DefaultBoolean AllowGlyphSkinning { get; set; }
         public bool AutoWidthInLayoutControl { get; set; }
         public IStyleController StyleController { get; set; }
