@@ -23,9 +23,10 @@ namespace DevExpress.XtraEditors
         protected override void OnEnabledChanged(System.EventArgs e)
         {
             base.OnEnabledChanged(e);
-            if (IsHandleCreated)
-                typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI")?.GetMethod("EnableWindow", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)?.Invoke(null, new object[] { Handle, Enabled });
-            if (IsHandleCreated && Enabled)
+            if (!IsHandleCreated)
+                return;
+            typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI")?.GetMethod("EnableWindow", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)?.Invoke(null, new object[] { Handle, Enabled });
+            if (Enabled)
                 BeginInvoke((MethodInvoker)TakeFocus); // after the dialog that disabled the form has gone
         }
 

@@ -140,13 +140,16 @@ namespace DevExpress.XtraBars.Docking
         }
 
         /// <summary>The part of the screen the form's panels may dock in.</summary>
+        /// <summary>Whether the control is one of the types TopZIndexControls names (the bars' docks), kept outside the panels.</summary>
+        internal bool KeptOutside(Control control) => TopZIndexControls.Contains(control.GetType().FullName);
+
         /// <summary>The form's client area on screen inside the controls kept outside the panels (TopZIndexControls: the bars' docks).</summary>
         public Rectangle GetScreenDockingBounds()
         {
             if (Form == null)
                 return Rectangle.Empty;
             Rectangle r = Form.ClientRectangle;
-            foreach (Control c in Form.Controls.Cast<Control>().Where(c => c.Visible && TopZIndexControls.Contains(c.GetType().FullName)))
+            foreach (Control c in Form.Controls.Cast<Control>().Where(c => c.Visible && KeptOutside(c)))
                 r = Rectangle.FromLTRB(c.Dock == DockStyle.Left ? Math.Max(r.Left, c.Right) : r.Left, c.Dock == DockStyle.Top ? Math.Max(r.Top, c.Bottom) : r.Top,
                     c.Dock == DockStyle.Right ? Math.Min(r.Right, c.Left) : r.Right, c.Dock == DockStyle.Bottom ? Math.Min(r.Bottom, c.Top) : r.Bottom);
             return Form.RectangleToScreen(r);
@@ -157,10 +160,13 @@ namespace DevExpress.XtraBars.Docking
         {
             StringBuilder text = new StringBuilder();
             foreach (DockPanel panel in panels)
+            {
+                Point floatLocation = panel.FloatForm?.Location ?? panel.FloatLocation;
+                Size floatSize = panel.FloatForm?.ClientSize ?? panel.FloatSize;
                 text.Append(panel.ID).Append('\t').Append(panel.Text).Append('\t').Append(panel.Dock).Append('\t')
                     .Append(panel.Visibility).Append('\t').Append(panel.Width).Append('\t').Append(panel.Height).Append('\t')
-                    .Append((panel.FloatForm?.Location ?? panel.FloatLocation).X).Append('\t').Append((panel.FloatForm?.Location ?? panel.FloatLocation).Y).Append('\t')
-                    .Append((panel.FloatForm?.ClientSize ?? panel.FloatSize).Width).Append('\t').Append((panel.FloatForm?.ClientSize ?? panel.FloatSize).Height).Append('\n');
+                    .Append(floatLocation.X).Append('\t').Append(floatLocation.Y).Append('\t').Append(floatSize.Width).Append('\t').Append(floatSize.Height).Append('\n');
+            }
             byte[] bytes = Encoding.UTF8.GetBytes(text.ToString());
             stream.Write(bytes, 0, bytes.Length);
         }

@@ -191,7 +191,7 @@ namespace DevExpress.XtraBars.Docking
             {
                 host.Controls.Add(this);
                 // the controls of the types TopZIndexControls names (the bars' docks) stay outermost: the panel docks inside them
-                host.Controls.SetChildIndex(this, host.Controls.Cast<Control>().TakeWhile(c => c != this && !DockManager.TopZIndexControls.Contains(c.GetType().FullName)).Count());
+                host.Controls.SetChildIndex(this, host.Controls.Cast<Control>().TakeWhile(c => c != this && !DockManager.KeptOutside(c)).Count());
             }
         }
 
