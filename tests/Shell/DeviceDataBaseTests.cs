@@ -77,5 +77,34 @@ namespace Tests.Shell
                 }
             });
         }
+
+        /// <summary>
+        /// The access update a device provider asks for (through the data base's provider) shows the main menu's rights item
+        /// while a server's answer the provider keeps gives a role that supports security and shows it, and hides it when none does.
+        /// </summary>
+        [Fact]
+        public void AccessUpdateShowsTheRightsItemWhileAServersRoleShowsSecurity()
+        {
+            InScheme((window, settings) =>
+            {
+                var dataBase = LoadedWith(settings, "DeviceDataBase", "OnlineDeviceProvider");
+                var provider = settings.installedModules.Single(m => m.Module is AutoGRAPHShell.UI.Modules.OnlineDeviceProvider.OnlineDeviceProvider);
+                provider.LinkedModules = new[] { dataBase };
+                // what the provider's sign-in keeps of a server's answer (the stand-in can give no role: the provider reads it
+                // from a user attribute whose name is a hidden string)
+                var answers = Field<System.Collections.Generic.Dictionary<AutoGRAPHShell.Modules.OnlineDeviceProvider.HostEndPoint, AGInterfaces.ServerAuthenticateResult>>(provider.Module, "AuthResults");
+                var server = new AutoGRAPHShell.Modules.OnlineDeviceProvider.HostEndPoint("127.0.0.1", 2225, (int)AGInterfaces.ServerVersion.DEFAULT);
+                var item = Field<DevExpress.XtraBars.BarItem>(window, "administrativeItem");
+                Action update = () => ((AGInterfaces.UI.IAutoGRAPHShell)provider.ShellProvider).DevicesProvider.InvalidSources(AGInterfaces.SourceChangeType.DeviceAccess);
+
+                answers[server] = new AGInterfaces.ServerAuthenticateResult(false, new int[0], false) { RoleName = "admin", ShowSecurityTab = true };
+                update();
+                Assert.Equal(DevExpress.XtraBars.BarItemVisibility.Always, item.Visibility);
+
+                answers[server] = new AGInterfaces.ServerAuthenticateResult(false, new int[0], false);
+                update();
+                Assert.Equal(DevExpress.XtraBars.BarItemVisibility.Never, item.Visibility);
+            });
+        }
     }
 }

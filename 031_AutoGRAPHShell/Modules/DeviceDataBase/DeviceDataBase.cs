@@ -95,7 +95,8 @@ namespace AutoGRAPHShell.Modules.DeviceDataBase
         /// <summary>
         /// Takes the devices the user may see from the device lists of the data providers, and the
         /// rights of each role and device from the servers' answers; where several answers name the
-        /// same role or device, the first by CompareTo is kept.
+        /// same role or device, the first by CompareTo is kept. The main menu's rights item shows while a role supports
+        /// security and shows it.
         /// </summary>
         public void UpdateDeviceAccess(AGInterfaces.UI.IAutoGRAPHShell shellProvider)
         {
@@ -144,6 +145,9 @@ namespace AutoGRAPHShell.Modules.DeviceDataBase
                 _securityInfoBySn = snRestrictions;
             lock (_snSetLocker)
                 _serialNumbers = mySerialNumbers;
+
+            var roles = AppState.AppSettings.getRoles();
+            AppState.MainWindow.setAdministrativeItemVisibility(roles.Any(x => x.Value.isSecuritySupported && x.Value.showSecurity));
         }
 
         public SettingsValidateResult SettingsObjectValidate(AGInterfaces.IAutoGRAPHShell shellProvider, object settings, List<string> messages, Guid senderGuid)
