@@ -24,6 +24,9 @@ namespace AGInterfaces
         CoorsPrecisionChanged,
         Add,
         DeviceAccess,
+        /// <summary>The online device provider's servers were signed in to and their devices loaded (the provider raises it as
+        /// DeviceInformationUpgrade): the device data base reads the users' access and roles again.</summary>
+        DeviceInformationUpgrade = DeviceAccess,
         FilesListChanged,
         GlobalSources,
         PhysComputationChange,
@@ -118,7 +121,6 @@ namespace AGInterfaces
         Devices,
         Schemes,
         Diagnostics,
-        DeviceInformationUpgrade,
         ViewersGroupChanged,
         ViewersChanged,
         Trip,

@@ -79,7 +79,7 @@ namespace Tests.Shell
         }
 
         /// <summary>
-        /// The access update a device provider asks for (through the data base's provider) shows the main menu's rights item
+        /// The access update the online device provider asks for at the end of its sign-in shows the main menu's rights item
         /// while a server's answer the provider keeps gives a role that supports security and shows it, and hides it when none does.
         /// </summary>
         [Fact]
@@ -95,7 +95,8 @@ namespace Tests.Shell
                 var answers = Field<System.Collections.Generic.Dictionary<AutoGRAPHShell.Modules.OnlineDeviceProvider.HostEndPoint, AGInterfaces.ServerAuthenticateResult>>(provider.Module, "AuthResults");
                 var server = new AutoGRAPHShell.Modules.OnlineDeviceProvider.HostEndPoint("127.0.0.1", 2225, (int)AGInterfaces.ServerVersion.DEFAULT);
                 var item = Field<DevExpress.XtraBars.BarItem>(window, "administrativeItem");
-                Action update = () => ((AGInterfaces.UI.IAutoGRAPHShell)provider.ShellProvider).DevicesProvider.InvalidSources(AGInterfaces.SourceChangeType.DeviceAccess);
+                // the provider's sign-in ends by telling its linked modules of the change
+                Action update = () => provider.Module.GetType().GetMethod("InvalidateSources", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(provider.Module, null);
 
                 answers[server] = new AGInterfaces.ServerAuthenticateResult(false, new int[0], false) { RoleName = "admin", ShowSecurityTab = true };
                 update();
