@@ -189,6 +189,27 @@ namespace Tests.Loader
             Assert.Equal(devices, shown);
         }
 
+        /// <summary>The download form, opened at its stored size, keeps no width for a scroll bar that does not show (its layout is
+        /// taller than the control only by the device list's unused rows): its Cancel button ends at the layout's right edge.</summary>
+        [Fact]
+        public void DownloadFormKeepsNoWidthForAScrollBarNotShown()
+        {
+            var explorer = Explorer();
+            Open(explorer, "Name", "Stand-in");
+            Open(explorer, "Name", "operator");
+            Field<DevExpress.XtraGrid.Views.Grid.GridView>(explorer, "gridView").SelectAll();
+            Control cancel = null;
+            Answering<RennoNo.UI.Module.Form.DownloadSettingsForm>(() => Call(explorer, "OnDownloadClick", null, null), form =>
+            {
+                var layout = Field<DevExpress.XtraLayout.LayoutControl>(form, "layoutControl1");
+                cancel = Field<Control>(form, "simpleButton1");
+                Assert.False(layout.VerticalScroll.Visible);
+                Assert.InRange(layout.ClientSize.Width - cancel.Right, 0, 2); // the item's padding
+                form.Close();
+            });
+            Assert.NotNull(cancel);
+        }
+
         /// <summary>
         /// The download form's download button reads the module's own loading settings (threads, block size) and makes the
         /// loading tasks, whose ids take a hidden-string format: the download stops there (FormatException).

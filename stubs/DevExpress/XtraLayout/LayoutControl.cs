@@ -493,7 +493,7 @@ namespace DevExpress.XtraLayout
                     resize(item, result[item].Height - Math.Min(spare(item), (excess * spare(item) + spared - 1) / spared));
             // A layout wider or narrower than the control is fitted to its width, each item in proportion; what is taller scrolls.
             int right = result.Count == 0 ? 0 : result.Values.Max(b => b.Right), width = ClientSize.Width;
-            if (result.Count > 0 && result.Values.Max(b => b.Bottom) > ClientSize.Height)
+            if (ScrollBarShown(result.Keys))
                 width -= SystemInformation.VerticalScrollBarWidth; // room for the scroll bar
             if (fitWidth && width > 0 && right > 0 && right != width)
                 foreach (var item in result.Keys.ToList())
@@ -504,6 +504,11 @@ namespace DevExpress.XtraLayout
                 }
             return result;
         }
+
+        /// <summary>Whether the vertical scroll bar shows: with AutoScroll, when a shown item's control, as placed, reaches below the
+        /// client area (Windows Forms counts the controls: an item's padding, or height its control leaves unused, shows none).</summary>
+        private bool ScrollBarShown(IEnumerable<BaseLayoutItem> shown) =>
+            AutoScroll && shown.OfType<LayoutControlItem>().Any(i => i.Control != null && !(i is SimpleLabelItem) && i.Control.Bottom - AutoScrollPosition.Y > ClientSize.Height);
 
         /// <summary>The shown items' bounds in client coordinates (moved as the layout is scrolled).</summary>
         private Dictionary<BaseLayoutItem, Rectangle> ShownInClient() =>
@@ -589,6 +594,7 @@ namespace DevExpress.XtraLayout
             if (updateCount > 0 || root == null)
                 return;
             var shown = ShownBounds();
+            bool scrollBar = ScrollBarShown(shown.Keys);
             foreach (var item in AllItems().OfType<LayoutControlItem>())
             {
                 var control = item.Control;
@@ -607,6 +613,11 @@ namespace DevExpress.XtraLayout
                 control.Bounds = new Rectangle(bounds.X + p.Left + textWidth, bounds.Y + p.Top + textHeight,
                     Math.Max(1, bounds.Width - p.Left - p.Right - textWidth), Math.Max(1, bounds.Height - p.Top - p.Bottom - textHeight));
                 control.Visible = !(item is SimpleLabelItem);
+            }
+            if (ScrollBarShown(shown.Keys) != scrollBar) // the controls as placed show or hide the scroll bar: its width is kept or given back
+            {
+                ArrangeItems();
+                return;
             }
             Invalidate();
             Changed?.Invoke(this, EventArgs.Empty);
