@@ -189,10 +189,10 @@ namespace Tests.Loader
             Assert.Equal(devices, shown);
         }
 
-        /// <summary>The download form, opened at its stored size, keeps no width for a scroll bar that does not show (its layout is
-        /// taller than the control only by the device list's unused rows): its Cancel button ends at the layout's right edge.</summary>
+        /// <summary>The download form, opened at its stored size, is at least its minimum size scaled with its layout, so its Cancel
+        /// button shows its whole caption, and it keeps no width for a scroll bar that does not show: Cancel ends at the layout's right edge.</summary>
         [Fact]
-        public void DownloadFormKeepsNoWidthForAScrollBarNotShown()
+        public void DownloadFormShowsCancelWholeAndKeepsNoWidthForAScrollBarNotShown()
         {
             var explorer = Explorer();
             Open(explorer, "Name", "Stand-in");
@@ -205,6 +205,7 @@ namespace Tests.Loader
                 cancel = Field<Control>(form, "simpleButton1");
                 Assert.False(layout.VerticalScroll.Visible);
                 Assert.InRange(layout.ClientSize.Width - cancel.Right, 0, 2); // the item's padding
+                Assert.True(cancel.Width >= TextRenderer.MeasureText(cancel.Text, cancel.Font).Width, cancel.Width + " px for " + cancel.Text);
                 form.Close();
             });
             Assert.NotNull(cancel);

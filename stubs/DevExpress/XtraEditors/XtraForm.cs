@@ -65,6 +65,16 @@ namespace DevExpress.XtraEditors
             base.OnHandleDestroyed(e);
         }
 
+        /// <summary>Scaled to its font (AutoScaleMode), the form's minimum size is scaled too, its client part as the client area
+        /// (as Windows Forms scales it; Mono's form kept it, so a window opened at it cut the scaled layout's controls).</summary>
+        protected override void ScaleControl(System.Drawing.SizeF factor, BoundsSpecified specified)
+        {
+            var least = MinimumSize - (Size - ClientSize);
+            base.ScaleControl(factor, specified);
+            if (!MinimumSize.IsEmpty)
+                MinimumSize = new System.Drawing.Size((int)System.Math.Round(least.Width * factor.Width), (int)System.Math.Round(least.Height * factor.Height)) + (Size - ClientSize);
+        }
+
         /// <summary>A size below the minimum size is the minimum size (as Windows Forms keeps it; Mono's form lets it through).</summary>
         protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
         {
