@@ -60,6 +60,33 @@ namespace Tests.Shell
             }
         }
 
+        /// <summary>The elements window enlarged (as to its stored 1278×760) fills its layout's height as its width: its trees and its
+        /// sheet reach the bottom (no blank strip below them), its name box and its buttons keep their heights.</summary>
+        [Fact]
+        public void EnlargedElementsWindowFillsItsHeight()
+        {
+            InScheme((window, settings) => InElementsWindow(window, Guid.Empty, form =>
+            {
+                var layout = Field<DevExpress.XtraLayout.LayoutControl>(form, "mainLayout");
+                var kept = new[] { "pathEdit", "closeButton" };
+                var heights = kept.Select(name => Field<Control>(form, name).Height).ToList();
+                var size = form.Size;
+                form.Size = new System.Drawing.Size(1278, 760);
+                try
+                {
+                    Assert.Equal(layout.ClientSize.Height, Field<Control>(form, "detailsGroup").Bottom);
+                    Assert.Equal(layout.ClientSize.Height, Field<Control>(form, "optionsTree").Bottom);
+                    Assert.InRange(Field<Control>(form, "closeButton").Bottom, layout.ClientSize.Height - 4, layout.ClientSize.Height);
+                    Assert.True(Field<Control>(form, "elementTree").Bottom < Field<Control>(form, "closeButton").Top);
+                    Assert.Equal(heights, kept.Select(name => Field<Control>(form, name).Height));
+                }
+                finally
+                {
+                    form.Size = size; // the size the window stores at OK, which the next opens take
+                }
+            }));
+        }
+
         /// <summary>The device-data handler's sheet (its designer) shows its parameter tree's two columns in the designer's proportion,
         /// fitted to the tree's width (DevExpress's AutoWidth): a point just left of their shared edge is in the first column, one
         /// just right of it in the second (the first was squeezed to 20 px beside the second's designed 80).</summary>

@@ -23,7 +23,8 @@ namespace DevExpress.XtraLayout
     /// Scaled with its form to the font (AutoScaleMode), it scales its items alike.
     /// Rows whose items are all hidden are closed up; an item held at one height (MinSize and MaxSize alike) takes it and
     /// moves the items below, an item holding an editor is at least the editor's best height; a layout wider than the control is narrowed to it, a taller one
-    /// gives up the height its items can spare (down to their least heights) and scrolls beyond that. New items added with AddItem go below the
+    /// gives up the height its items can spare (down to their least heights) and scrolls beyond that, a shorter one gives the rest to the rows its
+    /// items can grow in (not its one-line editors, buttons and labels). New items added with AddItem go below the
     /// last one. The layout (bounds, texts, visibility, caption looks) is saved to and restored from
     /// XML; items holding a control are matched by the control's name.
     /// </summary>
@@ -476,8 +477,13 @@ namespace DevExpress.XtraLayout
             foreach (var item in result.Keys.ToList())
                 if (item.SizeConstraintsType == SizeConstraintsType.Custom && item.MinSize.Height > 0 && item.MinSize.Height == item.MaxSize.Height)
                     resize(item, item.MinSize.Height);
-            // An item holding an editor is at least as high as the editor's best height (DevExpress's least size of its control) with its caption.
-            foreach (var item in result.Keys.OfType<LayoutControlItem>().Where(i => i.Control is BaseEdit).ToList())
+            // An item can grow in height unless held at a greatest height or holding a one-line editor, a button or a label (as DevExpress
+            // keeps them); a group's caption and border and a splitter between rows keep their height.
+            Func<BaseLayoutItem, bool?> grows = i => i.SizeConstraintsType == SizeConstraintsType.Custom && i.MaxSize.Height > 0 || i is LayoutGroup || i is TabbedControlGroup
+                || (i is SplitterItem || i is SimpleSeparator) && i.Width > i.Height ? false : i is EmptySpaceItem ? true : i is LayoutControlItem ci ? ci.Control != null
+                && !(ci.Control is SimpleButton || ci.Control is LabelControl || ci.Control is ComboBoxEdit || ci.Control is BaseEdit && !(ci.Control is MemoEdit || ci.Control is PictureEdit)) : (bool?)null;
+            // An item holding an editor that keeps its height is at least as high as the editor's best height (DevExpress's least size of its control) with its caption.
+            foreach (var item in result.Keys.OfType<LayoutControlItem>().Where(i => i.Control is BaseEdit && grows(i) == false).ToList())
             {
                 int least = ((BaseEdit)item.Control).CalcBestSize().Height + item.Padding.Top + item.Padding.Bottom + (item.TextVisible && item.TextLocation == Locations.Top ? item.TextSize.Height + 3 : 0);
                 if (result[item].Height < least)
@@ -491,6 +497,16 @@ namespace DevExpress.XtraLayout
             if (fitWidth && excess > 0 && spared > 0)
                 foreach (var item in result.Keys.Where(i => spare(i) > 0).OrderBy(i => result[i].Top).ToList())
                     resize(item, result[item].Height - Math.Min(spare(item), (excess * spare(item) + spared - 1) / spared));
+            // A layout shorter than the control is fitted to its height as to its width: the rows in which an item can grow and none keeps
+            // its height (nor a group's caption or border, where nothing in the group lies) take the rest, each in proportion.
+            var edges = result.Values.SelectMany(b => new[] { b.Top, b.Bottom }).Distinct().OrderBy(y => y).ToList();
+            var rows = edges.Skip(1).Select((y, n) => new { Top = edges[n], Bottom = y, Over = result.Where(p => p.Value.Top <= edges[n] && p.Value.Bottom >= y).ToList() })
+                .Where(r => r.Over.Any(p => grows(p.Key) == true) && !r.Over.Any(p => grows(p.Key) == false && !r.Over.Any(o => o.Key != p.Key && p.Value.Contains(o.Value)))).ToList();
+            int more = result.Count == 0 ? 0 : ClientSize.Height - (HorizontalScroll.Visible ? SystemInformation.HorizontalScrollBarHeight : 0) - result.Values.Max(b => b.Bottom), growing = fitWidth && more > 0 ? rows.Sum(r => r.Bottom - r.Top) : 0;
+            Func<int, int> grown = y => y + more * rows.Where(r => r.Bottom <= y).Sum(r => r.Bottom - r.Top) / growing;
+            if (growing > 0)
+                foreach (var item in result.Keys.ToList())
+                    result[item] = Rectangle.FromLTRB(result[item].Left, grown(result[item].Top), result[item].Right, grown(result[item].Bottom));
             // A layout wider or narrower than the control is fitted to its width, each item in proportion; what is taller scrolls.
             int right = result.Count == 0 ? 0 : result.Values.Max(b => b.Right), width = ClientSize.Width;
             if (result.Count > 0 && result.Values.Max(b => b.Bottom) > ClientSize.Height)
@@ -539,6 +555,15 @@ namespace DevExpress.XtraLayout
         {
             base.OnClientSizeChanged(e);
             ArrangeItems();
+        }
+
+        /// <summary>A horizontal scroll bar shown or hidden (by a control beside the items, as an error icon) changes the height the items fill.</summary>
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            bool scrolled = HorizontalScroll.Visible;
+            base.OnLayout(levent);
+            if (HorizontalScroll.Visible != scrolled)
+                ArrangeItems();
         }
 
         /// <summary>Scaled with its form to the font (AutoScaleMode): the items are scaled alike (each edge, so neighbours stay
