@@ -301,6 +301,37 @@ namespace Tests.Monitor
         }
 
         /// <summary>
+        /// A new device's handler sheet (the designer) OK'd in the elements window leaves the designer's parameters outside
+        /// groups; a rule on one of them added in the device's rules sheet and OK: the monitoring reads the device's parameters
+        /// from the handler (each group is keyed by its caption) and binds the rule to its parameter.
+        /// </summary>
+        [Fact]
+        public void RuleOnADesignersParameterIsBoundWhenTheMonitoringReadsTheDevices()
+        {
+            Shell.ElementsWindowJobsTests.InScheme((window, settings) =>
+            {
+                var added = Shell.ElementsWindowJobsTests.LoadedWith(settings, "MonitorModule", "DeviceSelector", "DeviceDataHandler");
+                var handler = Assert.Single(settings.installedModules, m => m.Module is IDeviceDataHandler);
+                var van = new AutoGRAPHShell.ElementNode("Van") { GUID = Guid.NewGuid(), Type = GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
+                Assert.True(((IAutoGRAPHShell)added.ShellProvider).SetElementNodes(ElementType.Device, new[] { van }));
+                Shell.ElementsWindowJobsTests.EditSheetAndOK(window, handler, van.GUID, sheet => Assert.IsType<AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerPanel>(sheet));
+                Shell.ElementsWindowJobsTests.EditSheetAndOK(window, added, van.GUID, sheet =>
+                {
+                    Field<DevExpress.XtraEditors.TextEdit>(sheet, "parameterEdit").Text = "Speed";
+                    Field<DevExpress.XtraEditors.TextEdit>(sheet, "value1Edit").Text = "60";
+                    Field<DevExpress.XtraEditors.ComboBoxEdit>(sheet, "conditionEdit").SelectedIndex = (int)RuleType.LessThan;
+                    Assert.True((bool)Call(Assert.IsType<ElmIndOptSheet>(sheet), "AddRule"));
+                }, SettingsType.ModuleType);
+
+                var containers = new Dictionary<int, ItemContainer>();
+                ((AutoGRAPHMonitor.UI.MonitorModule)added.Module).controller_GetRules(containers);
+                var container = Assert.Single(containers.Values);
+                Assert.Equal(van.GUID, container.ElementID);
+                Assert.Equal("Speed", Assert.Single(container.RulesTabular.Values).Rule.Parameter);
+            });
+        }
+
+        /// <summary>
         /// The notifications' own sheet in the options window (shown as the main window shows it) shows the module's status
         /// template; a template typed there and OK close the window and are the module's.
         /// </summary>

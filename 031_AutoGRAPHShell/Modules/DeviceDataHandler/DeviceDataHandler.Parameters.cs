@@ -41,7 +41,8 @@ namespace AutoGRAPHShell.Modules.DeviceDataHandler
 
         /// <summary>
         /// The device's parameters of the kind (All: every one), each group of its computing settings followed by
-        /// the parameters it holds; groups left without parameters are dropped.
+        /// the parameters it holds; groups left without parameters are dropped. A parameter outside groups (no group
+        /// name: at the top, as the designer's) is handed on as itself.
         /// </summary>
         public virtual DevPrmsGroupInfo[] GetDevPrmsGroupInfoArray(IAutoGRAPHShell shellProvider, Guid guid, DevPrmsType type, ImagesSize imagesSize)
         {
@@ -66,20 +67,21 @@ namespace AutoGRAPHShell.Modules.DeviceDataHandler
                 }
                 else if (type == DevPrmsType.All || parameter.list == type)
                 {
-                    prms.Add(CreateDevPrmInfo(parameter));
+                    if (parameter.groupName == null)
+                        groups.Add(CreateDevPrmInfo(parameter));
+                    else
+                        prms.Add(CreateDevPrmInfo(parameter));
                 }
             }
-            if (prms.Count > 0)
+            if (group != null && prms.Count > 0)
             {
-                if (group == null)
-                    group = new DevPrmsGroupInfo();
                 group.devPrmInfoArray = prms.ToArray();
                 groups.Add(group);
             }
             return groups.ToArray();
         }
 
-        /// <summary>The same groups and parameters as tree list nodes: each group a node, its parameters its children.</summary>
+        /// <summary>The same groups and parameters as tree list nodes: each group a node, its parameters its children (one outside groups a node of its own).</summary>
         public virtual DevPrmTreeListNode[] GetDevPrmsGroupInfoTreeListNodes(IAutoGRAPHShell shellProvider, Guid guid, DevPrmsType type, ImagesSize imagesSize)
         {
             var nodes = new List<DevPrmTreeListNode>();
@@ -87,7 +89,7 @@ namespace AutoGRAPHShell.Modules.DeviceDataHandler
             foreach (DevPrmsGroupInfo group in GetDevPrmsGroupInfoArray(shellProvider, guid, type, imagesSize))
             {
                 int groupId = ++id;
-                nodes.Add(new DevPrmTreeListNode { ID = groupId, ParentID = 0, name = group.name, caption = group.caption, simpleName = group.name, simpleCaption = group.caption, IsGroup = true, Expanded = true });
+                nodes.Add(new DevPrmTreeListNode { ID = groupId, ParentID = 0, name = group.name, caption = group.caption, simpleName = group.name, simpleCaption = group.caption, IsGroup = !(group is DevPrmInfo), Expanded = true, grpOrPrmInfo = group as DevPrmInfo });
                 foreach (DevPrmInfo prm in group.devPrmInfoArray ?? new DevPrmInfo[0])
                     nodes.Add(new DevPrmTreeListNode { ID = ++id, ParentID = groupId, name = prm.name, caption = prm.caption, simpleName = prm.name, simpleCaption = prm.caption, grpOrPrmInfo = prm });
             }
