@@ -201,12 +201,12 @@ namespace Tests.Monitor
                 var shell = (AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider;
                 var sheet = Assert.IsType<ElmIndOptSheet>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHModule)added.Module).GetModuleControls(shell,
                     SettingsType.IndividualElementSettings, ElementType.Device, default(AGInterfaces.UI.ModuleControlsFlags), null, null, null, null)));
-                Field<DevExpress.XtraEditors.TextEdit>(sheet, "parameterEdit").Text = "Speed";
+                Field<DevExpress.XtraEditors.ComboBoxEdit>(sheet, "parameterEdit").Text = "Speed";
                 Field<DevExpress.XtraEditors.TextEdit>(sheet, "value1Edit").Text = "60";
 
                 Assert.False((bool)Call(sheet, "AddRule"));
                 Assert.Empty(sheet.Rules);
-                Assert.Equal("Speed", Field<DevExpress.XtraEditors.TextEdit>(sheet, "parameterEdit").Text);
+                Assert.Equal("Speed", Field<DevExpress.XtraEditors.ComboBoxEdit>(sheet, "parameterEdit").Text);
 
                 Field<DevExpress.XtraEditors.ComboBoxEdit>(sheet, "conditionEdit").SelectedIndex = (int)RuleType.LessThan;
                 Assert.True((bool)Call(sheet, "AddRule"));
@@ -233,7 +233,7 @@ namespace Tests.Monitor
                 Assert.True(((IAutoGRAPHShell)added.ShellProvider).SetElementNodes(ElementType.Device, new[] { van }));
                 Shell.ElementsWindowJobsTests.EditSheetAndOK(window, added, van.GUID, sheet =>
                 {
-                    Field<DevExpress.XtraEditors.TextEdit>(sheet, "parameterEdit").Text = "Speed";
+                    Field<DevExpress.XtraEditors.ComboBoxEdit>(sheet, "parameterEdit").Text = "Speed";
                     Field<DevExpress.XtraEditors.TextEdit>(sheet, "value1Edit").Text = "60";
                     Field<DevExpress.XtraEditors.ComboBoxEdit>(sheet, "conditionEdit").SelectedIndex = (int)RuleType.LessThan;
                     Assert.True((bool)Call(Assert.IsType<ElmIndOptSheet>(sheet), "AddRule"));
@@ -289,7 +289,7 @@ namespace Tests.Monitor
                     options.FocusedNode = option;
                     Hosting.ModuleJobsHostingTests.Invoke(form, "fillControlsWithoutErrorFlash");
                     var sheet = Assert.IsType<ElmIndOptSheet>(Assert.Single(Field<DevExpress.XtraTab.XtraTabControl>(form, "optionsTabs").SelectedTabPage.Controls.Cast<Control>()));
-                    Field<DevExpress.XtraEditors.TextEdit>(sheet, "parameterEdit").Text = "Speed";
+                    Field<DevExpress.XtraEditors.ComboBoxEdit>(sheet, "parameterEdit").Text = "Speed";
                     Field<DevExpress.XtraEditors.TextEdit>(sheet, "value1Edit").Text = "60";
                     Field<DevExpress.XtraEditors.ComboBoxEdit>(sheet, "conditionEdit").SelectedIndex = (int)RuleType.LessThan;
                     Assert.True((bool)Call(sheet, "AddRule"));
@@ -302,8 +302,8 @@ namespace Tests.Monitor
 
         /// <summary>
         /// A new device's handler sheet (the designer) OK'd in the elements window leaves the designer's parameters outside
-        /// groups; a rule on one of them added in the device's rules sheet and OK: the monitoring reads the device's parameters
-        /// from the handler (each group is keyed by its caption) and binds the rule to its parameter.
+        /// groups; the device's rules sheet offers them, a rule on one picked there is added and OK: the monitoring reads the
+        /// device's parameters from the handler (each group is keyed by its caption) and binds the rule to its parameter.
         /// </summary>
         [Fact]
         public void RuleOnADesignersParameterIsBoundWhenTheMonitoringReadsTheDevices()
@@ -317,7 +317,8 @@ namespace Tests.Monitor
                 Shell.ElementsWindowJobsTests.EditSheetAndOK(window, handler, van.GUID, sheet => Assert.IsType<AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerPanel>(sheet));
                 Shell.ElementsWindowJobsTests.EditSheetAndOK(window, added, van.GUID, sheet =>
                 {
-                    Field<DevExpress.XtraEditors.TextEdit>(sheet, "parameterEdit").Text = "Speed";
+                    var parameter = Field<DevExpress.XtraEditors.ComboBoxEdit>(sheet, "parameterEdit");
+                    parameter.SelectedIndex = parameter.Properties.Items.IndexOf("Speed");
                     Field<DevExpress.XtraEditors.TextEdit>(sheet, "value1Edit").Text = "60";
                     Field<DevExpress.XtraEditors.ComboBoxEdit>(sheet, "conditionEdit").SelectedIndex = (int)RuleType.LessThan;
                     Assert.True((bool)Call(Assert.IsType<ElmIndOptSheet>(sheet), "AddRule"));

@@ -17,8 +17,9 @@ namespace AutoGRAPHMonitor.UI
 {
     /// <summary>
     /// The element's sheet: the device's rules (parameter, condition, values, severity), each with its actions and
-    /// schedule. A rule is added from the editor above the list only when the editor's checks hold: a parameter, a
-    /// condition and a value (two for a range).
+    /// schedule; the parameter editor offers the device's parameters by the names the monitoring binds rules to. A rule
+    /// is added from the editor above the list only when the editor's checks hold: a parameter, a condition and a value
+    /// (two for a range).
     /// </summary>
     public class ElmIndOptSheet : ModuleControl
     {
@@ -40,7 +41,7 @@ namespace AutoGRAPHMonitor.UI
         private readonly BindingList<RuleSetting> rules = new BindingList<RuleSetting>();
         private readonly GridControl rulesGrid = new GridControl { Dock = DockStyle.Fill };
         private readonly GridView rulesView = new GridView();
-        private readonly TextEdit parameterEdit = new TextEdit { Name = "parameterEdit", Dock = DockStyle.Top };
+        private readonly ComboBoxEdit parameterEdit = new ComboBoxEdit { Name = "parameterEdit", Dock = DockStyle.Top };
         private readonly ComboBoxEdit conditionEdit = new ComboBoxEdit { Name = "conditionEdit", Dock = DockStyle.Top };
         private readonly TextEdit value1Edit = new TextEdit { Name = "value1Edit", Dock = DockStyle.Top };
         private readonly TextEdit value2Edit = new TextEdit { Name = "value2Edit", Dock = DockStyle.Top };
@@ -64,7 +65,7 @@ namespace AutoGRAPHMonitor.UI
             severityEdit.Properties.MinValue = 0;
             severityEdit.Properties.MaxValue = 2;
 
-            validator.SetValidationRule(parameterEdit, new TextEditPredicateRule(s => !string.IsNullOrWhiteSpace(s)));
+            validator.SetValidationRule(parameterEdit, new ConditionValidationRule { ConditionOperator = ConditionOperator.IsNotBlank });
             validator.SetValidationRule(conditionEdit, new ConditionValidationRule { ConditionOperator = ConditionOperator.IsNotBlank });
             validator.SetValidationRule(value1Edit, new TextEditPredicateRule(s => !string.IsNullOrWhiteSpace(s)));
 
@@ -156,6 +157,9 @@ namespace AutoGRAPHMonitor.UI
         {
             Shell = e.ShellProvider;
             actionEditor.Initialize(Shell, LookUpItems ?? new Dictionary<string, LookUpEditItem[]>());
+            var parameters = Shell.BuildTreeParameters(e.Guid);
+            parameterEdit.Properties.Items.Clear();
+            parameterEdit.Properties.Items.AddRange(parameters.ParmsTabular.Keys.Union(parameters.ParmsFinal.Keys).ToArray());
             rules.Clear();
             if (e.SettingsObject is ElmIndSettings settings && settings.Rules != null)
                 foreach (var rule in settings.Rules)
