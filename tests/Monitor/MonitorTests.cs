@@ -220,31 +220,6 @@ namespace Tests.Monitor
         }
 
         /// <summary>
-        /// A rule added in the device's rules sheet of the elements window (as the main window opens it on the device) is,
-        /// after OK, among the device's rules that the monitoring reads from the scheme.
-        /// </summary>
-        [Fact]
-        public void RuleAddedInTheElementsWindowIsTheDevicesRuleTheMonitoringReads()
-        {
-            Shell.ElementsWindowJobsTests.InScheme((window, settings) =>
-            {
-                var added = Shell.ElementsWindowJobsTests.LoadedWith(settings, "MonitorModule");
-                var van = new AutoGRAPHShell.ElementNode("Van") { GUID = Guid.NewGuid(), Type = GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
-                Assert.True(((IAutoGRAPHShell)added.ShellProvider).SetElementNodes(ElementType.Device, new[] { van }));
-                Shell.ElementsWindowJobsTests.EditSheetAndOK(window, added, van.GUID, sheet =>
-                {
-                    Field<DevExpress.XtraEditors.ComboBoxEdit>(sheet, "parameterEdit").Text = "Speed";
-                    Field<DevExpress.XtraEditors.TextEdit>(sheet, "value1Edit").Text = "60";
-                    Field<DevExpress.XtraEditors.ComboBoxEdit>(sheet, "conditionEdit").SelectedIndex = (int)RuleType.LessThan;
-                    Assert.True((bool)Call(Assert.IsType<ElmIndOptSheet>(sheet), "AddRule"));
-                }, SettingsType.ModuleType);
-                var read = ((IAutoGRAPHShell)added.ShellProvider).GetMySettings(SettingsType.ElementIndividual, ElementType.Device, van.GUID, InheritType.merge);
-                var rule = Assert.Single(Assert.IsType<ElmIndSettings>(Assert.Single(read)).Rules);
-                Assert.Equal(new object[] { "Speed", SwitchCondition.MoreVal, 60m }, new[] { rule.Parameter, rule.Condition, rule.Value1 });
-            });
-        }
-
-        /// <summary>
         /// The device's rules sheet in the elements window: the rule editors, +/-, the rules grid (high enough for its rows),
         /// the schedule and the action editors lie one under another, and the sheet scrolls down to the action editor's end.
         /// </summary>
@@ -328,7 +303,8 @@ namespace Tests.Monitor
                 ((AutoGRAPHMonitor.UI.MonitorModule)added.Module).controller_GetRules(containers);
                 var container = Assert.Single(containers.Values);
                 Assert.Equal(van.GUID, container.ElementID);
-                Assert.Equal("Speed", Assert.Single(container.RulesTabular.Values).Rule.Parameter);
+                var rule = Assert.Single(container.RulesTabular.Values).Rule;
+                Assert.Equal(new object[] { "Speed", SwitchCondition.MoreVal, 60d }, new[] { rule.Parameter, rule.Condition, rule.Value1 }); // the value as the parameter's number
             });
         }
 
