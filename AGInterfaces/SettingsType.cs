@@ -68,7 +68,8 @@ namespace AGInterfaces
         Tree = unchecked((long)0x8000000000000000UL) | ((long)337 << 54),
         ModCom = unchecked((long)0x8000000000000000UL) | ((long)335 << 54),
         PropertiesRegistry = 1L << 46,
-        Properties = 1L << 47,
+        /// <summary>A device's own module settings changed in the elements window (IndependentElement): the notifications read the devices' rules again.</summary>
+        Properties = IndependentElement,
         Startup = 1L << 48,
         ProxyUpdated = 1L << 49,
         WhatHasChanged = 1L << 50,

@@ -277,8 +277,8 @@ namespace Tests.Monitor
 
         /// <summary>
         /// A new device's handler sheet (the designer) OK'd in the elements window leaves the designer's parameters outside
-        /// groups; the device's rules sheet offers them, a rule on one picked there is added and OK: the monitoring reads the
-        /// device's parameters from the handler (each group is keyed by its caption) and binds the rule to its parameter.
+        /// groups; the device's rules sheet offers them, a rule on one picked there is added and OK: the module's monitoring
+        /// reads the devices again, the device's parameters from the handler (each group keyed by its caption), and binds the rule.
         /// </summary>
         [Fact]
         public void RuleOnADesignersParameterIsBoundWhenTheMonitoringReadsTheDevices()
@@ -299,9 +299,8 @@ namespace Tests.Monitor
                     Assert.True((bool)Call(Assert.IsType<ElmIndOptSheet>(sheet), "AddRule"));
                 }, SettingsType.ModuleType);
 
-                var containers = new Dictionary<int, ItemContainer>();
-                ((AutoGRAPHMonitor.UI.MonitorModule)added.Module).controller_GetRules(containers);
-                var container = Assert.Single(containers.Values);
+                // the OK tells the module of the device's changed rules: its monitoring reads the devices again
+                var container = Assert.Single(((AutoGRAPHMonitor.UI.MonitorModule)added.Module).controller.GetItemsSnapshot().Values);
                 Assert.Equal(van.GUID, container.ElementID);
                 var rule = Assert.Single(container.RulesTabular.Values).Rule;
                 Assert.Equal(new object[] { "Speed", SwitchCondition.MoreVal, 60d }, new[] { rule.Parameter, rule.Condition, rule.Value1 }); // the value as the parameter's number
