@@ -69,10 +69,11 @@ namespace DevExpress.XtraEditors
         /// (as Windows Forms scales it; Mono's form kept it, so a window opened at it cut the scaled layout's controls).</summary>
         protected override void ScaleControl(System.Drawing.SizeF factor, BoundsSpecified specified)
         {
-            var least = MinimumSize - (Size - ClientSize);
+            var frame = Size - ClientSize;
+            var least = MinimumSize - frame;
             base.ScaleControl(factor, specified);
             if (!MinimumSize.IsEmpty)
-                MinimumSize = new System.Drawing.Size((int)System.Math.Round(least.Width * factor.Width), (int)System.Math.Round(least.Height * factor.Height)) + (Size - ClientSize);
+                MinimumSize = new System.Drawing.Size((int)System.Math.Round(least.Width * factor.Width), (int)System.Math.Round(least.Height * factor.Height)) + frame;
         }
 
         /// <summary>A size below the minimum size is the minimum size (as Windows Forms keeps it; Mono's form lets it through).</summary>

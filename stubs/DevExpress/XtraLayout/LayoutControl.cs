@@ -499,17 +499,21 @@ namespace DevExpress.XtraLayout
                     resize(item, result[item].Height - Math.Min(spare(item), (excess * spare(item) + spared - 1) / spared));
             // A layout shorter than the control is fitted to its height as to its width: the rows in which an item can grow and none keeps
             // its height (nor a group's caption or border, where nothing in the group lies) take the rest, each in proportion.
-            var edges = result.Values.SelectMany(b => new[] { b.Top, b.Bottom }).Distinct().OrderBy(y => y).ToList();
-            var rows = edges.Skip(1).Select((y, n) => new { Top = edges[n], Bottom = y, Over = result.Where(p => p.Value.Top <= edges[n] && p.Value.Bottom >= y).ToList() })
-                .Where(r => r.Over.Any(p => grows(p.Key) == true) && !r.Over.Any(p => grows(p.Key) == false && !r.Over.Any(o => o.Key != p.Key && p.Value.Contains(o.Value)))).ToList();
-            int more = result.Count == 0 ? 0 : ClientSize.Height - (HorizontalScroll.Visible ? SystemInformation.HorizontalScrollBarHeight : 0) - result.Values.Max(b => b.Bottom), growing = fitWidth && more > 0 ? rows.Sum(r => r.Bottom - r.Top) : 0;
-            Func<int, int> grown = y => y + more * rows.Where(r => r.Bottom <= y).Sum(r => r.Bottom - r.Top) / growing;
-            if (growing > 0)
-                foreach (var item in result.Keys.ToList())
-                    result[item] = Rectangle.FromLTRB(result[item].Left, grown(result[item].Top), result[item].Right, grown(result[item].Bottom));
+            int more = result.Count == 0 ? 0 : ClientSize.Height - (HorizontalScroll.Visible ? SystemInformation.HorizontalScrollBarHeight : 0) - result.Values.Max(b => b.Bottom);
+            if (fitWidth && more > 0)
+            {
+                var edges = result.Values.SelectMany(b => new[] { b.Top, b.Bottom }).Distinct().OrderBy(y => y).ToList();
+                var rows = edges.Skip(1).Select((y, n) => new { Top = edges[n], Bottom = y, Over = result.Where(p => p.Value.Top <= edges[n] && p.Value.Bottom >= y).ToList() })
+                    .Where(r => r.Over.Any(p => grows(p.Key) == true) && !r.Over.Any(p => grows(p.Key) == false && !r.Over.Any(o => o.Key != p.Key && p.Value.Contains(o.Value)))).ToList();
+                int growing = rows.Sum(r => r.Bottom - r.Top);
+                Func<int, int> grown = y => y + more * rows.Where(r => r.Bottom <= y).Sum(r => r.Bottom - r.Top) / growing;
+                if (growing > 0)
+                    foreach (var item in result.Keys.ToList())
+                        result[item] = Rectangle.FromLTRB(result[item].Left, grown(result[item].Top), result[item].Right, grown(result[item].Bottom));
+            }
             // A layout wider or narrower than the control is fitted to its width, each item in proportion; what is taller scrolls.
             int right = result.Count == 0 ? 0 : result.Values.Max(b => b.Right), width = ClientSize.Width;
-            if (ScrollBarShown(result.Keys))
+            if (VerticalScroll.Visible)
                 width -= SystemInformation.VerticalScrollBarWidth; // room for the scroll bar
             if (fitWidth && width > 0 && right > 0 && right != width)
                 foreach (var item in result.Keys.ToList())
@@ -520,11 +524,6 @@ namespace DevExpress.XtraLayout
                 }
             return result;
         }
-
-        /// <summary>Whether the vertical scroll bar shows: with AutoScroll, when a shown item's control, as placed, reaches below the
-        /// client area (Windows Forms counts the controls: an item's padding, or height its control leaves unused, shows none).</summary>
-        private bool ScrollBarShown(IEnumerable<BaseLayoutItem> shown) =>
-            AutoScroll && shown.OfType<LayoutControlItem>().Any(i => i.Control != null && !(i is SimpleLabelItem) && i.Control.Bottom - AutoScrollPosition.Y > ClientSize.Height);
 
         /// <summary>The shown items' bounds in client coordinates (moved as the layout is scrolled).</summary>
         private Dictionary<BaseLayoutItem, Rectangle> ShownInClient() =>
@@ -562,12 +561,13 @@ namespace DevExpress.XtraLayout
             ArrangeItems();
         }
 
-        /// <summary>A horizontal scroll bar shown or hidden (by a control beside the items, as an error icon) changes the height the items fill.</summary>
+        /// <summary>A scroll bar shown or hidden (Windows Forms shows one when a control, as placed, reaches past the client area: a
+        /// control beside the items, as an error icon, or one below) changes the room the items fill: they are arranged again.</summary>
         protected override void OnLayout(LayoutEventArgs levent)
         {
-            bool scrolled = HorizontalScroll.Visible;
+            bool horizontal = HorizontalScroll.Visible, vertical = VerticalScroll.Visible;
             base.OnLayout(levent);
-            if (HorizontalScroll.Visible != scrolled)
+            if (HorizontalScroll.Visible != horizontal || VerticalScroll.Visible != vertical)
                 ArrangeItems();
         }
 
@@ -619,7 +619,6 @@ namespace DevExpress.XtraLayout
             if (updateCount > 0 || root == null)
                 return;
             var shown = ShownBounds();
-            bool scrollBar = ScrollBarShown(shown.Keys);
             foreach (var item in AllItems().OfType<LayoutControlItem>())
             {
                 var control = item.Control;
@@ -638,11 +637,6 @@ namespace DevExpress.XtraLayout
                 control.Bounds = new Rectangle(bounds.X + p.Left + textWidth, bounds.Y + p.Top + textHeight,
                     Math.Max(1, bounds.Width - p.Left - p.Right - textWidth), Math.Max(1, bounds.Height - p.Top - p.Bottom - textHeight));
                 control.Visible = !(item is SimpleLabelItem);
-            }
-            if (ScrollBarShown(shown.Keys) != scrollBar) // the controls as placed show or hide the scroll bar: its width is kept or given back
-            {
-                ArrangeItems();
-                return;
             }
             Invalidate();
             Changed?.Invoke(this, EventArgs.Empty);
