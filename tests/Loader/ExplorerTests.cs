@@ -175,16 +175,11 @@ namespace Tests.Loader
         [Fact]
         public void DownloadFormListsTheChosenDevicesByNameAndSerial()
         {
-            var explorer = Explorer();
-            Open(explorer, "Name", "Stand-in");
-            var devices = Open(explorer, "Name", "operator").Cast<object>().Select(d => Value(d, "UniqueName")).ToArray();
-            Field<DevExpress.XtraGrid.Views.Grid.GridView>(explorer, "gridView").SelectAll();
             object[] shown = null;
-            Answering<RennoNo.UI.Module.Form.DownloadSettingsForm>(() => Call(explorer, "OnDownloadClick", null, null), form =>
+            var devices = InDownloadForm(form =>
             {
                 var list = Field<DevExpress.XtraEditors.ListBoxControl>(form, "lbcDevices");
                 shown = list.Items.Cast<object>().Select(list.GetItemText).ToArray();
-                form.Close();
             });
             Assert.Equal(devices, shown);
         }
@@ -194,19 +189,14 @@ namespace Tests.Loader
         [Fact]
         public void DownloadFormShowsCancelWholeAndKeepsNoWidthForAScrollBarNotShown()
         {
-            var explorer = Explorer();
-            Open(explorer, "Name", "Stand-in");
-            Open(explorer, "Name", "operator");
-            Field<DevExpress.XtraGrid.Views.Grid.GridView>(explorer, "gridView").SelectAll();
             Control cancel = null;
-            Answering<RennoNo.UI.Module.Form.DownloadSettingsForm>(() => Call(explorer, "OnDownloadClick", null, null), form =>
+            InDownloadForm(form =>
             {
                 var layout = Field<DevExpress.XtraLayout.LayoutControl>(form, "layoutControl1");
                 cancel = Field<Control>(form, "simpleButton1");
                 Assert.False(layout.VerticalScroll.Visible);
                 Assert.InRange(layout.ClientSize.Width - cancel.Right, 0, 2); // the item's padding
                 Assert.True(cancel.Width >= TextRenderer.MeasureText(cancel.Text, cancel.Font).Width, cancel.Width + " px for " + cancel.Text);
-                form.Close();
             });
             Assert.NotNull(cancel);
         }
@@ -218,17 +208,25 @@ namespace Tests.Loader
         [Fact]
         public void DownloadReadsTheModulesLoadingSettingsAndStopsAtTheTaskIdsHiddenFormat()
         {
+            Exception thrown = null;
+            InDownloadForm(form => thrown = Record.Exception(() => Field<DevExpress.XtraEditors.SimpleButton>(form, "bttnDownload").PerformClick()));
+            Assert.IsType<FormatException>(thrown);
+        }
+
+        /// <summary>The download form as the explorer opens it on all the devices of the stand-in server's operator, handed to
+        /// the test and then closed; returns the devices' names.</summary>
+        object[] InDownloadForm(Action<RennoNo.UI.Module.Form.DownloadSettingsForm> test)
+        {
             var explorer = Explorer();
             Open(explorer, "Name", "Stand-in");
-            Open(explorer, "Name", "operator");
+            var devices = Open(explorer, "Name", "operator").Cast<object>().Select(d => Value(d, "UniqueName")).ToArray();
             Field<DevExpress.XtraGrid.Views.Grid.GridView>(explorer, "gridView").SelectAll();
-            Exception thrown = null;
             Answering<RennoNo.UI.Module.Form.DownloadSettingsForm>(() => Call(explorer, "OnDownloadClick", null, null), form =>
             {
-                thrown = Record.Exception(() => Field<DevExpress.XtraEditors.SimpleButton>(form, "bttnDownload").PerformClick());
+                test(form);
                 form.Close();
             });
-            Assert.IsType<FormatException>(thrown);
+            return devices;
         }
     }
 }
