@@ -184,6 +184,29 @@ namespace Tests.Loader
             Assert.Equal(devices, shown);
         }
 
+        /// <summary>A right click on one of the chosen devices keeps them all chosen: the context menu's download lists each.</summary>
+        [Fact]
+        public void RightClickKeepsTheChosenDevicesForTheMenusDownload()
+        {
+            object[] shown = null;
+            var devices = InDownloadForm(form =>
+            {
+                var list = Field<DevExpress.XtraEditors.ListBoxControl>(form, "lbcDevices");
+                shown = list.Items.Cast<object>().Select(list.GetItemText).ToArray();
+            }, explorer =>
+            {
+                var table = Field<DevExpress.XtraGrid.GridControl>(explorer, "gridControl").Controls.OfType<DataGridView>().Single();
+                var cell = table.GetCellDisplayRectangle(0, 1, false);
+                var press = new MouseEventArgs(MouseButtons.Right, 1, cell.X + 2, cell.Y + 2, 0);
+                Call(table, "OnMouseDown", press);
+                Call(table, "OnMouseUp", press);
+                var download = Field<DevExpress.XtraBars.BarItem>(explorer, "largeIconsItem");
+                Field<ContextMenuStrip>(Field<DevExpress.XtraBars.PopupMenu>(explorer, "contextMenu"), "strip").Items
+                    .Cast<ToolStripItem>().Single(item => item.Text == download.Caption).PerformClick();
+            });
+            Assert.Equal(devices, shown);
+        }
+
         /// <summary>The download form, opened at its stored size, is at least its minimum size scaled with its layout, so its Cancel
         /// button shows its whole caption, and it keeps no width for a scroll bar that does not show: Cancel ends at the layout's right edge.</summary>
         [Fact]
@@ -213,15 +236,15 @@ namespace Tests.Loader
             Assert.IsType<FormatException>(thrown);
         }
 
-        /// <summary>The download form as the explorer opens it on all the devices of the stand-in server's operator, handed to
-        /// the test and then closed; returns the devices' names.</summary>
-        object[] InDownloadForm(Action<RennoNo.UI.Module.Form.DownloadSettingsForm> test)
+        /// <summary>The download form as the explorer opens it (by its download, or by the given action) on all the devices of the
+        /// stand-in server's operator, handed to the test and then closed; returns the devices' names.</summary>
+        object[] InDownloadForm(Action<RennoNo.UI.Module.Form.DownloadSettingsForm> test, Action<ExplorerForm> download = null)
         {
             var explorer = Explorer();
             Open(explorer, "Name", "Stand-in");
             var devices = Open(explorer, "Name", "operator").Cast<object>().Select(d => Value(d, "UniqueName")).ToArray();
             Field<DevExpress.XtraGrid.Views.Grid.GridView>(explorer, "gridView").SelectAll();
-            Answering<RennoNo.UI.Module.Form.DownloadSettingsForm>(() => Call(explorer, "OnDownloadClick", null, null), form =>
+            Answering<RennoNo.UI.Module.Form.DownloadSettingsForm>(() => (download ?? (e => Call(e, "OnDownloadClick", null, null)))(explorer), form =>
             {
                 test(form);
                 form.Close();

@@ -46,7 +46,7 @@ namespace DevExpress.XtraGrid
 
         public GridControl()
         {
-            table = new DataGridView
+            table = new GridTable
             {
                 Dock = DockStyle.Fill,
                 ReadOnly = true,
@@ -301,6 +301,19 @@ namespace DevExpress.XtraGrid
         protected virtual BaseView CreateDefaultView()
         {
             return CreateView("GridView");
+        }
+
+        /// <summary>The table: a right button's press is told to the view only and leaves the current cell and the chosen rows as
+        /// they are (Mono's table chooses the row under any button).</summary>
+        private sealed class GridTable : DataGridView
+        {
+            protected override void OnMouseDown(MouseEventArgs e)
+            {
+                if (e.Button == MouseButtons.Right)
+                    ((Parent as GridControl)?.MainView as GridView)?.RaiseMouseDown(e);
+                else
+                    base.OnMouseDown(e);
+            }
         }
 
         public void BeginInit()
