@@ -107,5 +107,39 @@ namespace Tests.Shell
                 Assert.Equal(DevExpress.XtraBars.BarItemVisibility.Never, item.Visibility);
             });
         }
+
+        /// <summary>The rights window the main menu's rights item opens shows the device data base's name in the first cell of its row.</summary>
+        [Fact]
+        public void RightsWindowShowsTheModulesNameFirst()
+        {
+            InScheme((window, settings) =>
+            {
+                var dataBase = LoadedWith(settings, "DeviceDataBase");
+                string first = null;
+                using (var timer = new Timer { Interval = 200 })
+                {
+                    timer.Tick += delegate
+                    {
+                        var form = Application.OpenForms.OfType<AutoGRAPHShell.UI.AdministrativeForm>().FirstOrDefault(f => f.Visible);
+                        if (form == null)
+                            return;
+                        timer.Stop();
+                        try
+                        {
+                            var tree = Field<DevExpress.XtraTreeList.TreeList>(form, "treeList");
+                            var cell = tree.ViewInfo.RowsInfo[tree.Nodes[0]].Cells[0].Bounds;
+                            first = tree.Nodes[0].GetDisplayText(tree.CalcHitInfo(new System.Drawing.Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2)).Column);
+                        }
+                        finally
+                        {
+                            form.Close();
+                        }
+                    };
+                    timer.Start();
+                    Field<DevExpress.XtraBars.BarItem>(window, "administrativeItem").PerformClick();
+                }
+                Assert.Equal(dataBase.ModuleInfo.ModuleName, first);
+            });
+        }
     }
 }

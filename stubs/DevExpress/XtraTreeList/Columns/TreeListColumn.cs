@@ -1,11 +1,13 @@
 // Stand-in for DevExpress (TreeListColumn): a column of a tree list; node values are stored by column position.
 using System;
+using System.Linq;
 
 namespace DevExpress.XtraTreeList.Columns
 {
     public class TreeListColumn
     {
         private bool visible;
+        private int visibleIndex = -1;
 
         public string Caption { get; set; }
         /// <summary>Whether the column filters by values or by display text.</summary>
@@ -15,7 +17,12 @@ namespace DevExpress.XtraTreeList.Columns
         public string ToolTip { get; set; }
         public int MinWidth { get; set; } = 20;
         public int Width { get; set; } = 75;
-        public int VisibleIndex { get; set; } = -1;
+        /// <summary>Place among the shown columns; setting one shows the column, -1 hides it.</summary>
+        public int VisibleIndex
+        {
+            get { return visibleIndex; }
+            set { visibleIndex = value; Visible = value >= 0; }
+        }
         /// <summary>When the buttons of the column's cell editor show.</summary>
         public DevExpress.XtraTreeList.ShowButtonModeEnum ShowButtonMode { get; set; } = DevExpress.XtraTreeList.ShowButtonModeEnum.Default;
         public object Tag { get; set; }
@@ -52,6 +59,11 @@ namespace DevExpress.XtraTreeList.Columns
             get { return visible; }
             set
             {
+                // a column shown without a place goes after the shown ones; a hidden one has none
+                if (!value)
+                    visibleIndex = -1;
+                else if (visibleIndex < 0 && TreeList != null)
+                    visibleIndex = TreeList.Columns.Where(c => c.visible && c != this).Select(c => c.visibleIndex).DefaultIfEmpty(-1).Max() + 1;
                 visible = value;
                 TreeList?.Invalidate();
             }
