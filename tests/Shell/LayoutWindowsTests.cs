@@ -87,6 +87,32 @@ namespace Tests.Shell
             }));
         }
 
+        /// <summary>The user toolbar's sheet in the options window, a button created: its layout, taller than the sheet, shows its
+        /// vertical scroll bar and no horizontal one (the items narrowed beside it), so the action's Test button is reached by scrolling.</summary>
+        [Fact]
+        public void UserToolbarSheetScrollsToItsTestButton()
+        {
+            Hosting.ModuleHostingTests.MainWindow();
+            var added = Hosting.ModuleHostingTests.OpenSchemeWith(ModuleClass("AutoGRAPHUserPanel.UI"), new AutoGRAPHUserPanel.ModIndSettings());
+            object previous = State("AppSettings", added.Settings);
+            try
+            {
+                using (OptionsWindowOn(added, out AutoGRAPHUserPanel.UI.Form.UserPanelSettingsForm editor, show: true))
+                {
+                    var create = (DevExpress.XtraBars.BarSubItem)Field<DevExpress.XtraBars.Bar>(editor, "barMain").ItemLinks.Cast<DevExpress.XtraBars.BarItemLink>().Single().Item;
+                    create.ItemLinks.Cast<DevExpress.XtraBars.BarItemLink>().Single(l => l.Item.Caption == editor.str_AddButtonCaption).Item.PerformClick();
+                    var layout = Field<DevExpress.XtraLayout.LayoutControl>(editor, "layoutControlMain");
+                    var test = Field<Control>(Field<Control>(editor, "actionSettingsForm"), "simpleButtonTest");
+                    Assert.True(layout.VerticalScroll.Visible && !layout.HorizontalScroll.Visible, layout.ClientSize + " " + layout.DisplayRectangle);
+                    Assert.InRange(layout.RectangleToClient(test.RectangleToScreen(test.ClientRectangle)).Bottom - layout.AutoScrollPosition.Y, 1, layout.DisplayRectangle.Height);
+                }
+            }
+            finally
+            {
+                State("AppSettings", previous);
+            }
+        }
+
         /// <summary>The device-data handler's sheet (its designer) shows its parameter tree's two columns in the designer's proportion,
         /// fitted to the tree's width (DevExpress's AutoWidth): a point just left of their shared edge is in the first column, one
         /// just right of it in the second (the first was squeezed to 20 px beside the second's designed 80).</summary>

@@ -562,13 +562,25 @@ namespace DevExpress.XtraLayout
         }
 
         /// <summary>A scroll bar shown or hidden (Windows Forms shows one when a control, as placed, reaches past the client area: a
-        /// control beside the items, as an error icon, or one below) changes the room the items fill: they are arranged again.</summary>
+        /// control beside the items, as an error icon, or one below) changes the room the items fill: they are arranged again, and the
+        /// bars worked out once more for the controls as now placed (a horizontal bar shown for items not yet narrowed beside the vertical one goes).</summary>
         protected override void OnLayout(LayoutEventArgs levent)
         {
             bool horizontal = HorizontalScroll.Visible, vertical = VerticalScroll.Visible;
             base.OnLayout(levent);
             if (HorizontalScroll.Visible != horizontal || VerticalScroll.Visible != vertical)
+            {
                 ArrangeItems();
+                base.OnLayout(levent);
+            }
+        }
+
+        /// <summary>Mono works out the scroll bars only once the handle is made: the items arranged before it (a sheet made and sized
+        /// before its window shows) are laid out again then, so a layout taller than the control shows its bar.</summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            PerformLayout();
         }
 
         /// <summary>Scaled with its form to the font (AutoScaleMode): the items are scaled alike (each edge, so neighbours stay
