@@ -68,7 +68,7 @@ namespace Tests.Loader
         }
 
         /// <summary>Answers the dialog of the type the action opens (on the first idle moment it is shown) with the handler.</summary>
-        static void Answering<TForm>(Action action, Action<TForm> answer) where TForm : Form
+        internal static void Answering<TForm>(Action action, Action<TForm> answer) where TForm : Form
         {
             EventHandler idle = null;
             idle = (s, e) =>

@@ -116,28 +116,19 @@ namespace Tests.Shell
             {
                 var dataBase = LoadedWith(settings, "DeviceDataBase");
                 string first = null;
-                using (var timer = new Timer { Interval = 200 })
+                Loader.ExplorerTests.Answering<AutoGRAPHShell.UI.AdministrativeForm>(() => Field<DevExpress.XtraBars.BarItem>(window, "administrativeItem").PerformClick(), form =>
                 {
-                    timer.Tick += delegate
+                    try
                     {
-                        var form = Application.OpenForms.OfType<AutoGRAPHShell.UI.AdministrativeForm>().FirstOrDefault(f => f.Visible);
-                        if (form == null)
-                            return;
-                        timer.Stop();
-                        try
-                        {
-                            var tree = Field<DevExpress.XtraTreeList.TreeList>(form, "treeList");
-                            var cell = tree.ViewInfo.RowsInfo[tree.Nodes[0]].Cells[0].Bounds;
-                            first = tree.Nodes[0].GetDisplayText(tree.CalcHitInfo(new System.Drawing.Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2)).Column);
-                        }
-                        finally
-                        {
-                            form.Close();
-                        }
-                    };
-                    timer.Start();
-                    Field<DevExpress.XtraBars.BarItem>(window, "administrativeItem").PerformClick();
-                }
+                        var tree = Field<DevExpress.XtraTreeList.TreeList>(form, "treeList");
+                        var cell = tree.ViewInfo.RowsInfo[tree.Nodes[0]].Cells[0].Bounds;
+                        first = tree.Nodes[0].GetDisplayText(tree.CalcHitInfo(new System.Drawing.Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2)).Column);
+                    }
+                    finally
+                    {
+                        form.Close();
+                    }
+                });
                 Assert.Equal(dataBase.ModuleInfo.ModuleName, first);
             });
         }
