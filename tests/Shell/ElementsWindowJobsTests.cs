@@ -350,11 +350,11 @@ namespace Tests.Shell
         }
 
         /// <summary>
-        /// Opens the elements window on the device as the main window does, focuses the module's class option as a click in the
-        /// options tree does (own: and clicks its applied check), edits its sheet and presses OK.
+        /// Opens the elements window on the device (or element of another kind) as the main window does, focuses the module's class
+        /// option as a click in the options tree does (own: and clicks its applied check), edits its sheet and presses OK.
         /// </summary>
         internal static void EditSheetAndOK(MainForm window, AutoGRAPHShell.InstalledModule added, Guid device, Action<Control> edit,
-            AGInterfaces.SettingsType kind = AGInterfaces.SettingsType.ElementType, bool own = false)
+            AGInterfaces.SettingsType kind = AGInterfaces.SettingsType.ElementType, bool own = false, AGInterfaces.ElementType element = AGInterfaces.ElementType.Device)
         {
             InElementsWindow(window, device, form =>
             {
@@ -369,7 +369,7 @@ namespace Tests.Shell
                     Invoke(form, "fillControlsWithoutErrorFlash");
                 }
                 edit(Assert.Single(Field<DevExpress.XtraTab.XtraTabControl>(form, "optionsTabs").SelectedTabPage.Controls.Cast<Control>()));
-            });
+            }, element);
         }
 
         /// <summary>

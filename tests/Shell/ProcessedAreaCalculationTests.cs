@@ -1,8 +1,10 @@
 using System;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using AGInterfaces;
 using AutoGRAPHShell.UI.Modules.ProcessedAreaCalculation;
+using Tests.Hosting;
 using Xunit;
 
 namespace Tests.Shell
@@ -29,6 +31,34 @@ namespace Tests.Shell
                 sheet.SetSettings(null, edited, ElementType.Implement, Guid.Empty);
                 Assert.Equal(units, edited.Units);
             }
+        }
+
+        /// <summary>
+        /// The implements window on an implement of its own settings: a shape added with the sheet's add button, its title and
+        /// area sensitivity set through the grid's view, OK; the window opened again shows them in the shape's row.
+        /// </summary>
+        [Fact]
+        public void ShapesTitleAndSensitivitySetInTheGridAreShownAfterOKAndReopening()
+        {
+            ElementsWindowJobsTests.InScheme((window, settings) =>
+            {
+                var added = ElementsWindowJobsTests.LoadedWith(settings, "ProcessedAreaCalculationModule");
+                var plough = new AutoGRAPHShell.ElementNode("Plough") { GUID = Guid.NewGuid(), Type = GroupNodeType.Element, Parent = settings.Implements.Nodes.Single() };
+                Assert.True(((IAutoGRAPHShell)added.ShellProvider).SetElementNodes(ElementType.Implement, new[] { plough }));
+                ElementsWindowJobsTests.EditSheetAndOK(window, added, plough.GUID, sheet =>
+                {
+                    ModuleJobsHostingTests.Field<DevExpress.XtraEditors.SimpleButton>(Assert.IsType<ProcessedAreaCalculationGrpComOptSheet>(sheet), "btnAddShape").PerformClick();
+                    var view = ModuleJobsHostingTests.Field<DevExpress.XtraGrid.Views.Grid.GridView>(sheet, "shapesGridView");
+                    view.SetRowCellValue(0, view.Columns["Title"], "Field A");
+                    view.SetRowCellValue(0, view.Columns["AreaSensitivity"], 7.0);
+                }, own: true, element: ElementType.Implement);
+                string[][] shown = null;
+                ElementsWindowJobsTests.EditSheetAndOK(window, added, plough.GUID,
+                    sheet => shown = ModuleJobsHostingTests.Field<DevExpress.XtraGrid.GridControl>(sheet, "shapesGridControl").DisplayedRows, element: ElementType.Implement);
+                var row = Assert.Single(shown);
+                Assert.Equal("Field A", row[3]);
+                Assert.Equal("7", row[1]);
+            });
         }
 
         [Fact]

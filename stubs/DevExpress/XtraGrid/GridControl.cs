@@ -175,6 +175,13 @@ namespace DevExpress.XtraGrid
 
         private void OnDataListChanged(object sender, ListChangedEventArgs e) => RefreshDataSource();
 
+        /// <summary>The grid binds its list once it is made (as the real grid does when it loads): items put in before show.</summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            RefreshDataSource();
+        }
+
         /// <summary>Builds the shown rows again from the bound list.</summary>
         public void RefreshDataSource()
         {
