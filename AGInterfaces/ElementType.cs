@@ -83,7 +83,6 @@ namespace AGInterfaces
         RoleClass,
         DispatchTask,
         DeviceSwitch_OnChangeState,
-        CommonGroup,
         LimiterElementOfTXP,
         ModuleText,
         Square,
@@ -278,6 +277,8 @@ namespace AGInterfaces
         System = Module,
         // the notifications module's own settings are its indicator's
         indicator = Module,
+        // the element selectors' name for it (their class and own sheets and settings)
+        CommonGroup = Module,
         // a device as the shell's element trees and windows name it, and as modules name it
         device = Device,
         // the device groups as the satellite messaging module names them

@@ -32,6 +32,7 @@ namespace AutoGRAPHShell.Classes
                 case ElementType.Unit:
                 case ElementType.Mobitel: // the map's name for the devices (vehicles)
                 case ElementType.COM: // the messaging's name for the devices
+                case ElementType.Measurement: // the stages viewer's name for the devices whose parameters its tabs sheet lists
                     return Devices;
                 case ElementType.GeoFence:
                 case ElementType.Geofence:

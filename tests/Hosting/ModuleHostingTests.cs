@@ -198,11 +198,15 @@ namespace Tests.Hosting
         [InlineData("AutoGRAPHVehicleCard.UI", AGInterfaces.SettingsType.Common, "VehicleCardModComOptSheet")]
         [InlineData("VeldaRel.UI", AGInterfaces.SettingsType.Individual, "ChatModIndOptPathsSheet")]
         [InlineData("AutoGRAPHMonitor.UI", AGInterfaces.SettingsType.Individual, "ModIndSheet")]
+        [InlineData("AutoGRAPHShell.UI.Modules.ElementSelector.DeviceSelector", AGInterfaces.SettingsType.Common, "ElementSelectorModComOptFrmtSheet")]
+        [InlineData("AutoGRAPHShell.UI.Modules.StagesViewer.StagesViewer", AGInterfaces.SettingsType.Common, "StagesViewerModComOptSheet")]
+        [InlineData("AutoGRAPHShell.UI.Modules.StagesViewer.StagesViewer", AGInterfaces.SettingsType.Individual, "StagesViewerModIndOptTabsSheet")]
         public void ModulesSettingsSheetOpensInTheOptionsWindow(string assembly, AGInterfaces.SettingsType kind, string sheet)
         {
             MainWindow();
             BaseConstructor.GetInstance<BaseConstructor>();
-            var info = Assert.Single(BaseConstructor.availableModules, m => m.Type.Assembly.GetName().Name == assembly);
+            // a module of its own assembly, or the shell's built-in module by its class
+            var info = Assert.Single(BaseConstructor.availableModules, m => m.Type.Assembly.GetName().Name == assembly || m.TypeFullName == assembly);
             var added = OpenSchemeWith(info, null);
             Assembly shell = typeof(MainForm).Assembly;
             shell.GetType("AppState").GetField("AppSettings", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, added.Settings);

@@ -28,7 +28,7 @@ namespace AutoGRAPHShell.Modules.ElementSelector
         /// <summary>The common settings of the module (groups list, virtual trees) and a selector's individual view options.</summary>
         public virtual IAutoGRAPHSettings[] GetSettingsObject(AGInterfaces.IAutoGRAPHShell shellProvider, SettingsType type, ElementType element)
         {
-            if (type == SettingsType.ModDevComSettings || type == SettingsType.ModCommon || type == SettingsType.ModuleCommon || (type == SettingsType.Common && element == ElementType.Options))
+            if (type == SettingsType.ModDevComSettings || type == SettingsType.ModuleCommon || (type == SettingsType.ModCommon && element == ElementType.CommonGroup))
                 return new IAutoGRAPHSettings[] { new ModDevComSettings() };
             if (type == SettingsType.ModIndOptions || type == SettingsType.ModuleIndividual || type == SettingsType.ModInd || (type == SettingsType.Individual && element == ElementType.Options))
                 return new IAutoGRAPHSettings[] { new ModDevIndSettings() };
@@ -88,7 +88,7 @@ namespace AutoGRAPHShell.Modules.ElementSelector
         public virtual ModuleControl[] GetModuleControls(AGInterfaces.UI.IAutoGRAPHShell shellProvider, SettingsType type, ElementType element, ModuleControlsFlags flags,
             object modComSettingsObject, object modIndSettingsObject, object grpComSettingsObject, object elmComSettingsObject)
         {
-            if (type == SettingsType.GroupContent)
+            if (type == SettingsType.GroupContent && element == ElementType.CommonSetts)
             {
                 ElementSelectorPanel panel = new ElementSelectorPanel(ElementType.Device) { AutoGraphShell = shellProvider, OwnerModule = this as AGInterfaces.UI.IAutoGRAPHModule };
                 panel.ApplyIndicatorSettings(modIndSettingsObject != null ? ((IAutoGRAPHSettings[])modIndSettingsObject)[0] as ModIndSettings : null);

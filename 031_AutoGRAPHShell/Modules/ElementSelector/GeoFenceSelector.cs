@@ -25,7 +25,7 @@ namespace AutoGRAPHShell.Modules.ElementSelector
         /// <summary>The common settings of the module (virtual trees) and a selector's individual view options.</summary>
         public virtual IAutoGRAPHSettings[] GetSettingsObject(AGInterfaces.IAutoGRAPHShell shellProvider, SettingsType type, ElementType element)
         {
-            if (type == SettingsType.ModCommon || type == SettingsType.ModuleCommon || (type == SettingsType.Common && element == ElementType.Options))
+            if (type == SettingsType.ModuleCommon || (type == SettingsType.ModCommon && element == ElementType.CommonGroup))
                 return new IAutoGRAPHSettings[] { new ModComSettings() };
             if (type == SettingsType.ModIndOptions || type == SettingsType.ModuleIndividual || type == SettingsType.ModInd || (type == SettingsType.Individual && element == ElementType.Options))
                 return new IAutoGRAPHSettings[] { new ModIndSettings() };

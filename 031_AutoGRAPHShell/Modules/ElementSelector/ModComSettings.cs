@@ -12,6 +12,6 @@ namespace AutoGRAPHShell.Modules.ElementSelector
     {
         public List<VirtualTree> VirtualTrees { get; set; } = new List<VirtualTree>();
 
-        public string[] Descriptions => null;
+        public virtual string[] Descriptions => null;
     }
 }

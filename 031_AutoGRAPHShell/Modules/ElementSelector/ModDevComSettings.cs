@@ -25,6 +25,8 @@ namespace AutoGRAPHShell.Modules.ElementSelector
         /// <summary>Rows of the periodic import template list of the formats sheet (bound to its drop-down).</summary>
         public int FormatInPeriodModeItemsCount { get; set; } = 7;
 
+        public override string[] Descriptions => new[] { "Device selector|Data files|the formats of the data files received" };
+
         /// <summary>
         /// The status columns of the "fixed columns" preset of the device selector: none; the
         /// selector's own columns (number, serial number, receiving, message...) stay as they are.

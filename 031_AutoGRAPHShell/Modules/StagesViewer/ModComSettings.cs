@@ -26,6 +26,6 @@ namespace AutoGRAPHShell.Modules.StagesViewer
         public List<PresetItem> bandsPresetsList = new List<PresetItem>();
         public Dictionary<Guid, Dictionary<string, List<AGFixedBandInfo>>> bandsDictionary = new Dictionary<Guid, Dictionary<string, List<AGFixedBandInfo>>>();
 
-        public string[] Descriptions => null;
+        public string[] Descriptions => new[] { "Stages viewer|Colours|the colours of the stage lines" };
     }
 }

@@ -10,6 +10,6 @@ namespace AutoGRAPHShell.Modules.StagesViewer
     {
         public List<ParamTabStages> listParamTabStages { get; set; } = new List<ParamTabStages>();
 
-        public string[] Descriptions => null;
+        public string[] Descriptions => new[] { "Stages viewer|Stage tabs|the parameters whose stages the tabs show" };
     }
 }
