@@ -26,6 +26,11 @@ namespace AutoGRAPHShell.Modules.StagesViewer
         public List<PresetItem> bandsPresetsList = new List<PresetItem>();
         public Dictionary<Guid, Dictionary<string, List<AGFixedBandInfo>>> bandsDictionary = new Dictionary<Guid, Dictionary<string, List<AGFixedBandInfo>>>();
 
+        /// <summary>The colours sheet's other options, bound by name: measured data saved, how a colour parameter's values add up, decimals shown.</summary>
+        public bool SaveMeasurementData { get; set; }
+        public AddValueType ColorPrmType { get; set; }
+        public int MeasurementDigits { get; set; }
+
         public string[] Descriptions => new[] { "Stages viewer|Colours|the colours of the stage lines" };
     }
 }

@@ -6,7 +6,7 @@ namespace AutoGRAPHShell.Modules.StagesViewer
 {
     /// <summary>
     /// The shell's built-in viewer of a device's stages (the stretches where a parameter keeps one state): its settings
-    /// (common: line colours, the columns presets and bands kept per device; the module's: the stage tabs; the view's)
+    /// (common: line colours and the colours sheet's options, the columns presets and bands kept per device; the module's: the stage tabs; the view's)
     /// and the tabs rebuilt when the sources change. AutoGRAPHShell.UI.Modules.StagesViewer.StagesViewer adds the panel
     /// and its sheets.
     /// </summary>
