@@ -1,9 +1,11 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using AGInterfaces;
 using AutoGRAPHShell.UI.Modules.ProcessedAreaCalculation;
 using Xunit;
+using static Tests.Hosting.ModuleJobsHostingTests;
 
 namespace Tests.Shell
 {
@@ -28,6 +30,45 @@ namespace Tests.Shell
                 var edited = new GrpComSettings();
                 sheet.SetSettings(null, edited, ElementType.Implement, Guid.Empty);
                 Assert.Equal(units, edited.Units);
+            }
+        }
+
+        /// <summary>The shapes grid's Configuration cell shows its three buttons (up, down, remove); a click on the second moves the row
+        /// down, one on the third removes it, and the grid, rebuilt by the sheet's handler of the click, keeps its columns.</summary>
+        [Fact]
+        public void ShapeConfigurationCellsDownAndRemoveButtonsWorkAndTheGridStaysWhole()
+        {
+            var module = BuiltInModulesTests.AddToScheme(typeof(ProcessedAreaCalculationModule));
+            var sheet = Assert.Single(module.GetModuleControls(null, SettingsType.GroupCommon, ElementType.Implement,
+                global::AGInterfaces.UI.ModuleControlsFlags.None, null, null, null, null));
+            sheet.GetSettings(null, new GrpComSettings(), ElementType.Implement, Guid.NewGuid());
+            using (var form = new Form { Size = new Size(900, 600) })
+            {
+                form.Controls.Add(sheet);
+                form.Show();
+                for (int i = 0; i < 3; i++)
+                    Field<DevExpress.XtraEditors.SimpleButton>(sheet, "btnAddShape").PerformClick();
+                var added = new GrpComSettings();
+                sheet.SetSettings(null, added, ElementType.Implement, Guid.Empty);
+                for (int i = 0; i < 3; i++)
+                    added.Units[i].Name = "abc".Substring(i, 1);
+                var table = Field<DevExpress.XtraGrid.GridControl>(sheet, "shapesGridControl").Controls.OfType<DataGridView>().Single();
+                int columns = table.ColumnCount;
+                // the n-th of the cell's three square buttons at its right
+                Action<int, int> press = (row, button) =>
+                {
+                    Rectangle cell = table.GetCellDisplayRectangle(0, row, false);
+                    var click = new MouseEventArgs(MouseButtons.Left, 1, cell.Right - (3 - button) * cell.Height + cell.Height / 2, cell.Top + cell.Height / 2, 0);
+                    Invoke(table, "OnMouseDown", click);
+                    Invoke(table, "OnMouseClick", click);
+                    Invoke(table, "OnMouseUp", click);
+                };
+                press(0, 1);
+                press(2, 2);
+                var edited = new GrpComSettings();
+                sheet.SetSettings(null, edited, ElementType.Implement, Guid.Empty);
+                Assert.Equal(new[] { "b", "a" }, edited.Units.Select(u => u.Name));
+                Assert.Equal(columns, table.ColumnCount);
             }
         }
 

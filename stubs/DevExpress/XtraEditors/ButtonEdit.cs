@@ -92,7 +92,7 @@ namespace DevExpress.XtraEditors
                     Margin = Padding.Empty,
                     Enabled = editorButton.Enabled,
                     Image = editorButton.Image,
-                    Text = editorButton.Image == null ? (editorButton.Caption ?? (editorButton.Kind == ButtonPredefines.Combo ? "v" : "...")) : string.Empty
+                    Text = editorButton.Image == null ? editorButton.ShownText : string.Empty
                 };
                 button.Click += delegate { OnClickButton(captured); };
                 buttonsPanel.Controls.Add(button);

@@ -1,10 +1,12 @@
 // Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
@@ -71,16 +73,6 @@ namespace DevExpress.XtraGrid
             };
             table.CurrentCellChanged += (s, e) => (MainView as GridView)?.OnCurrentColumnIndexChanged(table.CurrentCell != null ? table.CurrentCell.ColumnIndex : -1);
             table.CurrentCellChanged += (s, e) => { if (!refreshing) (MainView as GridView)?.RaiseFocusedRowChanged(); };
-            table.CellContentClick += (s, e) =>
-            {
-                RepositoryItemButtonEdit buttons = ColumnEditAt(e.ColumnIndex) as RepositoryItemButtonEdit;
-                if (e.RowIndex >= 0 && buttons != null && buttons.Buttons.Count > 0)
-                {
-                    buttons.RaiseCustomDrawButton(this, buttons.Buttons[0]);
-                    if (buttons.Buttons[0].Enabled)
-                        buttons.RaiseButtonClick(this, buttons.Buttons[0]);
-                }
-            };
             table.CellDoubleClick += (s, e) =>
             {
                 if (e.RowIndex >= 0)
@@ -88,6 +80,7 @@ namespace DevExpress.XtraGrid
             };
             table.CellFormatting += (s, e) => (MainView as GridView)?.RaiseCustomDrawCell(e);
             table.CellPainting += (s, e) => (MainView as GridView)?.RaiseCustomDrawColumnHeader(e);
+            table.CellPainting += (s, e) => PaintCellButtons(e);
             table.Paint += (s, e) => PaintEx?.Invoke(this, new PaintExEventArgs(new DevExpress.Utils.Drawing.GraphicsCache(e.Graphics)));
             table.MouseDown += (s, e) => (MainView as GridView)?.RaiseMouseDown(e);
             table.MouseMove += (s, e) => (MainView as GridView)?.RaiseMouseMove(e);
@@ -146,6 +139,60 @@ namespace DevExpress.XtraGrid
         private RepositoryItem ColumnEditAt(int columnIndex)
         {
             return columnIndex >= 0 && columnIndex < table.Columns.Count ? table.Columns[columnIndex].Tag as RepositoryItem : null;
+        }
+
+        /// <summary>The button editor of a column shown with its buttons (FillRows), or null.</summary>
+        private RepositoryItemButtonEdit ButtonsAt(int columnIndex)
+        {
+            return columnIndex >= 0 && table.Columns[columnIndex] is DataGridViewButtonColumn ? (RepositoryItemButtonEdit)table.Columns[columnIndex].Tag : null;
+        }
+
+        /// <summary>The shown buttons of a button editor's cell, each a row high and square, at the cell's right (as the tree list shows them).</summary>
+        private static List<Tuple<EditorButton, Rectangle>> CellButtons(RepositoryItemButtonEdit item, Rectangle bounds)
+        {
+            var buttons = new List<Tuple<EditorButton, Rectangle>>();
+            int right = bounds.Right;
+            foreach (EditorButton button in item.Buttons.Cast<EditorButton>().Where(b => b.Visible).Reverse())
+                if ((right -= bounds.Height) >= bounds.Left) // inside the cell: a button with no room in it is not shown
+                    buttons.Insert(0, Tuple.Create(button, new Rectangle(right, bounds.Top, bounds.Height, bounds.Height)));
+            return buttons;
+        }
+
+        /// <summary>Draws a button editor's cell: its text, then its buttons.</summary>
+        private void PaintCellButtons(DataGridViewCellPaintingEventArgs e)
+        {
+            RepositoryItemButtonEdit item = e.RowIndex >= 0 ? ButtonsAt(e.ColumnIndex) : null;
+            if (item == null)
+                return;
+            bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
+            e.PaintBackground(e.ClipBounds, selected);
+            List<Tuple<EditorButton, Rectangle>> shown = CellButtons(item, e.CellBounds);
+            Rectangle text = e.CellBounds;
+            if (shown.Count > 0)
+                text.Width = shown[0].Item2.Left - text.Left;
+            TextRenderer.DrawText(e.Graphics, Convert.ToString(e.FormattedValue), e.CellStyle.Font, text, selected ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor,
+                TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
+            foreach (Tuple<EditorButton, Rectangle> button in shown)
+            {
+                item.RaiseCustomDrawButton(this, button.Item1);
+                ControlPaint.DrawButton(e.Graphics, button.Item2, button.Item1.Enabled ? ButtonState.Normal : ButtonState.Inactive);
+                TextRenderer.DrawText(e.Graphics, button.Item1.ShownText, e.CellStyle.Font, button.Item2, e.CellStyle.ForeColor);
+            }
+            e.Handled = true;
+        }
+
+        /// <summary>A click at a point of the table on a shown button of a cell presses that button (the click has focused its row).</summary>
+        private void PressCellButton(Point point)
+        {
+            DataGridView.HitTestInfo hit = table.HitTest(point.X, point.Y);
+            RepositoryItemButtonEdit item = hit.Type == DataGridViewHitTestType.Cell ? ButtonsAt(hit.ColumnIndex) : null;
+            EditorButton pressed = item == null ? null
+                : CellButtons(item, table.GetCellDisplayRectangle(hit.ColumnIndex, hit.RowIndex, false)).FirstOrDefault(b => b.Item2.Contains(point))?.Item1;
+            if (pressed == null)
+                return;
+            item.RaiseCustomDrawButton(this, pressed);
+            if (pressed.Enabled)
+                item.RaiseButtonClick(this, pressed);
         }
 
         public object DataSource
@@ -210,7 +257,7 @@ namespace DevExpress.XtraGrid
             table.Rows.Clear();
             foreach (GridColumn column in columns)
             {
-                // A column edited by buttons shows a button in each row; its click is the first button's click.
+                // A column edited by buttons shows the editor's buttons in each row (PaintCellButtons).
                 DataGridViewColumn shown = column.ColumnEdit is RepositoryItemButtonEdit
                     ? (DataGridViewColumn)new DataGridViewButtonColumn()
                     : new DataGridViewTextBoxColumn();
@@ -313,6 +360,14 @@ namespace DevExpress.XtraGrid
                     ((Parent as GridControl)?.MainView as GridView)?.RaiseMouseDown(e);
                 else
                     base.OnMouseDown(e);
+            }
+
+            /// <summary>A left click on a cell's button presses it once the table has done with the click, so a handler may rebuild the table.</summary>
+            protected override void OnMouseUp(MouseEventArgs e)
+            {
+                base.OnMouseUp(e);
+                if (e.Button == MouseButtons.Left)
+                    (Parent as GridControl)?.PressCellButton(e.Location);
             }
         }
 

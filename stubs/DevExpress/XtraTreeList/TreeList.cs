@@ -1088,7 +1088,7 @@ namespace DevExpress.XtraTreeList
                 foreach (Tuple<EditorButton, Rectangle> button in cellButtons)
                 {
                     ControlPaint.DrawButton(g, button.Item2, button.Item1.Enabled ? ButtonState.Normal : ButtonState.Inactive);
-                    TextRenderer.DrawText(g, button.Item1.Caption ?? (button.Item1.Kind == ButtonPredefines.Combo ? "v" : "..."), Font, button.Item2, ForeColor);
+                    TextRenderer.DrawText(g, button.Item1.ShownText, Font, button.Item2, ForeColor);
                 }
                 if (cellButtons.Count > 0)
                     bounds.Width = cellButtons[0].Item2.Left - bounds.Left;

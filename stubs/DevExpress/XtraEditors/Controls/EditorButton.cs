@@ -62,6 +62,29 @@ namespace DevExpress.XtraEditors.Controls
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public EditorButtonImageOptions ImageOptions { get; private set; } = new EditorButtonImageOptions();
 
+        /// <summary>What the stand-in shows on the button (with no image): its caption, else a sign of its kind.</summary>
+        internal string ShownText
+        {
+            get
+            {
+                if (!string.IsNullOrEmpty(Caption))
+                    return Caption;
+                switch (Kind)
+                {
+                    case ButtonPredefines.Combo: case ButtonPredefines.DropDown: case ButtonPredefines.Down: case ButtonPredefines.SpinDown: return "v";
+                    case ButtonPredefines.Up: case ButtonPredefines.SpinUp: return "^";
+                    case ButtonPredefines.Left: return "<";
+                    case ButtonPredefines.Right: return ">";
+                    case ButtonPredefines.Plus: return "+";
+                    case ButtonPredefines.Minus: return "-";
+                    case ButtonPredefines.Close: case ButtonPredefines.Delete: case ButtonPredefines.Clear: return "x";
+                    case ButtonPredefines.OK: return "OK";
+                    case ButtonPredefines.Ellipsis: return "...";
+                    default: return string.Empty;
+                }
+            }
+        }
+
         /// <summary>Position in the owning collection; -1 while not in one.</summary>
         public int Index { get; internal set; } = -1;
 
