@@ -177,6 +177,48 @@ namespace Tests.Shell
             });
         }
 
+        [Fact]
+        public void TypeCellsDeleteButtonRemovesAModuleWithAnEmptyLinkSlot()
+        {
+            InConstructorScheme(settings =>
+            {
+                // a geofence selector whose link slot is empty (as the shell loads it), its row's Type cell's third button (Delete)
+                // clicked through the table's own mouse handling, the question answered Yes
+                ElementsWindowJobsTests.LoadedWith(settings, "GeoFenceSelector");
+                var selector = settings.installedModules.Single(m => m.Module is AGInterfaces.UI.IGeoFenceSelector && m.parentModule == null);
+                Assert.Contains(null, selector.LinkedModules);
+                var answer = new Timer { Interval = 100 };
+                answer.Tick += (sender, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
+                        box.DialogResult = DialogResult.Yes;
+                };
+                try
+                {
+                    using (var form = new ConstructorForm())
+                    {
+                        form.Show();
+                        Application.DoEvents();
+                        var modulesView = Field<GridView>(form, "installedModulesView");
+                        var table = Field<DevExpress.XtraGrid.GridControl>(form, "groupsGridControl").Controls.OfType<DataGridView>().Single();
+                        modulesView.FocusedRowHandle = Enumerable.Range(0, modulesView.DataRowCount).Single(i => modulesView.GetRow(i) == selector);
+                        Application.DoEvents();
+                        System.Drawing.Rectangle cell = table.GetCellDisplayRectangle(Field<GridColumn>(form, "groupNameColumn").VisibleIndex, modulesView.FocusedRowHandle, false);
+                        var click = new MouseEventArgs(MouseButtons.Left, 1, cell.Right - cell.Height / 2, cell.Top + cell.Height / 2, 0);
+                        answer.Start();
+                        foreach (string step in new[] { "OnMouseDown", "OnMouseClick", "OnMouseUp" })
+                            Tests.Hosting.ModuleJobsHostingTests.Invoke(table, step, click);
+                        Assert.True(Tests.Hosting.ModuleJobsHostingTests.Pump(() => !settings.installedModules.Contains(selector)));
+                        form.Close();
+                    }
+                }
+                finally
+                {
+                    answer.Dispose();
+                }
+            });
+        }
+
         private static void Invoke(object owner, string method, params object[] args)
         {
             owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, args);

@@ -51,7 +51,7 @@ namespace AutoGRAPHShell.UI
                 {
                     if (module.LinkedModules != null)
                     {
-                        foreach (InstalledModule installedModule in module.LinkedModules.Where(module2 => module2.parentModule == null))
+                        foreach (InstalledModule installedModule in module.LinkedModules.Where(module2 => module2 != null && module2.parentModule == null))
                         {
                             installedModule.Module.Close(installedModule.ShellProvider);
                         }
