@@ -177,6 +177,44 @@ namespace Tests.Shell
             });
         }
 
+        [Fact]
+        public void NameTypedOverAModulesNameInTheInstalledModulesGridRenamesIt()
+        {
+            InConstructorScheme(settings =>
+            {
+                var map = ElementsWindowJobsTests.LoadedWith(settings, "MapModule");
+                using (var form = new ConstructorForm())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    var modulesView = Field<GridView>(form, "installedModulesView");
+                    var table = Field<DevExpress.XtraGrid.GridControl>(form, "groupsGridControl").Controls.OfType<DataGridView>().Single();
+                    int row = Enumerable.Range(0, modulesView.DataRowCount).Single(i => modulesView.GetRow(i) == map);
+                    int column = modulesView.VisibleColumns.IndexOf(Field<GridColumn>(form, "groupNameColumn"));
+
+                    // the map's name cell clicked twice, as the user does: the first click focuses it, the second opens its editor
+                    for (int click = 0; click < 2; click++)
+                    {
+                        table.FirstDisplayedScrollingRowIndex = row;
+                        var cell = table.GetCellDisplayRectangle(column, row, false);
+                        var press = new MouseEventArgs(MouseButtons.Left, 1, cell.X + 4, cell.Y + cell.Height / 2, 0);
+                        Invoke(table, "OnMouseDown", press);
+                        Invoke(table, "OnMouseUp", press);
+                        Invoke(table, "OnMouseClick", press);
+                        Application.DoEvents();
+                    }
+                    var editor = Assert.IsAssignableFrom<DevExpress.XtraEditors.TextEdit>(modulesView.ActiveEditor);
+
+                    // the new name typed and Enter pressed in the editor
+                    editor.MaskBox.Text = "Roads";
+                    Invoke(editor.MaskBox, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+                    Assert.True(Tests.Hosting.ModuleJobsHostingTests.Pump(() => map.Name == "Roads"));
+                    Assert.Null(modulesView.ActiveEditor);
+                    form.Close();
+                }
+            });
+        }
+
         private static void Invoke(object owner, string method, params object[] args)
         {
             owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, args);

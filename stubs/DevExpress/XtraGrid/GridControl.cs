@@ -49,7 +49,7 @@ namespace DevExpress.XtraGrid
             table = new GridTable
             {
                 Dock = DockStyle.Fill,
-                ReadOnly = true,
+                ReadOnly = true, // cells are edited in the view's own editors (GridView.ShowEditor)
                 AllowUserToAddRows = false,
                 AllowUserToDeleteRows = false,
                 RowHeadersVisible = false,
@@ -69,7 +69,7 @@ namespace DevExpress.XtraGrid
                 EditorKeyPress?.Invoke(this, e);
                 (MainView as GridView)?.RaiseKeyPress(e);
             };
-            table.CurrentCellChanged += (s, e) => (MainView as GridView)?.OnCurrentColumnIndexChanged(table.CurrentCell != null ? table.CurrentCell.ColumnIndex : -1);
+            table.CurrentCellChanged += (s, e) => { if (!refreshing) (MainView as GridView)?.OnCurrentColumnIndexChanged(table.CurrentCell != null ? table.CurrentCell.ColumnIndex : -1); };
             table.CurrentCellChanged += (s, e) => { if (!refreshing) (MainView as GridView)?.RaiseFocusedRowChanged(); };
             table.CellContentClick += (s, e) =>
             {
@@ -102,6 +102,7 @@ namespace DevExpress.XtraGrid
             };
             table.CellEndEdit += (s, e) => (MainView as GridView)?.RaiseRowUpdated(e.RowIndex);
             table.SelectionChanged += (s, e) => (MainView as GridView)?.RaiseSelectionChanged();
+            GridView.HookCellEditing(this, table);
             Controls.Add(table);
         }
 
@@ -132,14 +133,14 @@ namespace DevExpress.XtraGrid
         /// <summary>Whether only the detail views set up in advance are shown.</summary>
         public bool ShowOnlyPredefinedDetails { get; set; }
 
-        /// <summary>Index of the row holding the current cell; -1 when there is none.</summary>
+        /// <summary>Index of the row holding the current cell (in the focused column); -1 when there is none.</summary>
         internal int FocusedRowIndex
         {
             get => table.CurrentCell != null ? table.CurrentCell.RowIndex : -1;
             set
             {
                 if (value >= 0 && value < table.Rows.Count && table.Columns.Count > 0)
-                    table.CurrentCell = table.Rows[value].Cells[0];
+                    table.CurrentCell = table.Rows[value].Cells[Math.Max(0, Math.Min(table.Columns.Count - 1, (MainView as GridView)?.VisibleColumns.IndexOf(((GridView)MainView).FocusedColumn) ?? 0))];
             }
         }
 
@@ -188,7 +189,7 @@ namespace DevExpress.XtraGrid
                 explorer.ShowRows(table);
                 return;
             }
-            // The focused row stays where it was across the rebuild (FocusedRowChanged only when it moves).
+            // The focused cell stays where it was across the rebuild (FocusedRowChanged only when it moves).
             int focused = FocusedRowIndex;
             refreshing = true;
             try
@@ -200,6 +201,7 @@ namespace DevExpress.XtraGrid
             {
                 refreshing = false;
             }
+            (MainView as GridView)?.OnCurrentColumnIndexChanged(table.CurrentCell != null ? table.CurrentCell.ColumnIndex : -1);
             (MainView as GridView)?.RaiseFocusedRowChanged();
         }
 
@@ -314,6 +316,9 @@ namespace DevExpress.XtraGrid
                 else
                     base.OnMouseDown(e);
             }
+
+            /// <summary>A key a KeyDown handler took (one that opened a cell's editor) is not handled by the table again.</summary>
+            protected override bool ProcessDataGridViewKey(KeyEventArgs e) => e.Handled || base.ProcessDataGridViewKey(e);
         }
 
         public void BeginInit()

@@ -34,5 +34,17 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         private bool storeColorAsInteger;
+
+        /// <summary>Takes the item's settings and how it keeps and offers colours.</summary>
+        public override void Assign(RepositoryItem item)
+        {
+            base.Assign(item);
+            if (!(item is RepositoryItemColorEdit source))
+                return;
+            ShowSystemColors = source.ShowSystemColors;
+            ShowWebColors = source.ShowWebColors;
+            CustomColors = source.CustomColors;
+            StoreColorAsInteger = source.StoreColorAsInteger;
+        }
     }
 }

@@ -14,6 +14,16 @@ namespace DevExpress.XtraEditors.Repository
         public System.Drawing.Size PopupFormMinSize { get; set; }
         public bool PopupSizeable { get; set; }
 
+        /// <summary>Takes the item's settings and a copy of its items.</summary>
+        public override void Assign(RepositoryItem item)
+        {
+            base.Assign(item);
+            if (!(item is RepositoryItemComboBox source))
+                return;
+            Items.Clear();
+            Items.AddRange(new System.Collections.Generic.List<object>(source.Items));
+        }
+
         /// <summary>Raised (with the editor as sender) when a key is typed in an editor made from this item.</summary>
         public event System.Windows.Forms.KeyPressEventHandler KeyPress;
 

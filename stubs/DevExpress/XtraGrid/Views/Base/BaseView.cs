@@ -37,10 +37,9 @@ namespace DevExpress.XtraGrid.Views.Base
         {
         }
 
-        /// <summary>Ends the edit of the cell being edited, keeping its value.</summary>
-        public void CloseEditor()
+        /// <summary>Ends the edit of the cell being edited, keeping its value (a grid view posts its open editor).</summary>
+        public virtual void CloseEditor()
         {
-            GridControl?.Table.EndEdit();
         }
 
         private int updateLock;

@@ -46,12 +46,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridControl?.Invalidate();
         }
 
-        /// <summary>Shows the edited cell's current value again.</summary>
-        public void RefreshEditor(bool updateEditorValue)
-        {
-            GridControl?.Table?.RefreshEdit();
-        }
-
         /// <summary>The handle of the row bound to the object; -1 when no row is.</summary>
         public int FindRow(object row)
         {
@@ -107,8 +101,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>Focuses the last row shown (the grid shows every row).</summary>
         public void MoveLastVisible() => MoveLast();
 
-        /// <summary>A cell's editor is open.</summary>
-        public bool IsEditing => ActiveEditor != null;
         public DrawFocusRectStyle FocusRectStyle { get; set; } = DrawFocusRectStyle.CellFocus;
         /// <summary>How many of the first SortInfo columns group the rows, and the caption format of a group row.</summary>
         public int GroupCount { get; set; }
@@ -168,7 +160,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event MasterRowGetRelationNameEventHandler MasterRowGetRelationDisplayCaption;
         public event MasterRowGetLevelDefaultViewEventHandler MasterRowGetLevelDefaultView;
 
-        /// <summary>Raised while a cell's editor changes its value (the stand-in's table is read-only).</summary>
+        /// <summary>Raised while a cell's editor changes its value.</summary>
         public event CellValueChangedEventHandler CellValueChanging;
 
         /// <summary>Raised when an edit of a row's cells is finished.</summary>
@@ -213,15 +205,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         public bool HasColumnErrors => columnErrors.Count > 0;
-
-        /// <summary>The editor open in the focused cell, or null.</summary>
-        public DevExpress.XtraEditors.BaseEdit ActiveEditor => GridControl?.Table.EditingControl as DevExpress.XtraEditors.BaseEdit;
-
-        /// <summary>Raised after the editor of a cell was opened.</summary>
-        public event EventHandler ShownEditor;
-
-        /// <summary>Raised after the editor of a cell was closed.</summary>
-        public event EventHandler HiddenEditor;
 
         /// <summary>Deletes the selected rows (the last first, so the handles stay right).</summary>
         public void DeleteSelectedRows()
@@ -492,20 +475,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             return visibleIndex > 0 && visibleIndex - 1 < RowCount ? visibleIndex - 1 : -1;
         }
 
-        /// <summary>Ends the edit of the focused cell, dropping its new value.</summary>
-        public void HideEditor()
-        {
-            GridControl?.Table.CancelEdit();
-            GridControl?.Table.EndEdit();
-            HiddenEditor?.Invoke(this, EventArgs.Empty);
-        }
-
-        /// <summary>Keeps the value of the cell being edited.</summary>
-        public void PostEditor()
-        {
-            GridControl?.Table.CommitEdit(DataGridViewDataErrorContexts.Commit);
-        }
-
         /// <summary>Raised before the focus leaves a row; a handler that clears Allow keeps it there.</summary>
         public event RowAllowEventHandler BeforeLeaveRow;
 
@@ -513,7 +482,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event KeyPressEventHandler KeyPress;
         /// <summary>Raised for a row added through the new item row (the stand-in's table adds none).</summary>
         public event InitNewRowEventHandler InitNewRow;
-        /// <summary>Raised before an edited value is committed (the stand-in's table is read-only).</summary>
+        /// <summary>Raised before an edited value is posted; a handler clears Valid to refuse it.</summary>
         public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
 
         internal void RaiseKeyPress(KeyPressEventArgs e)
@@ -558,13 +527,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         /// <summary>Raised when the view shows the bound list again with another number of rows.</summary>
         public event EventHandler RowCountChanged;
-
-        /// <summary>Opens the editor of the focused cell.</summary>
-        public void ShowEditor()
-        {
-            GridControl?.Table.BeginEdit(true);
-            ShownEditor?.Invoke(this, EventArgs.Empty);
-        }
 
         /// <summary>The row under a point given in the grid control's client coordinates.</summary>
         public GridHitInfo CalcHitInfo(Point point)
