@@ -139,8 +139,9 @@ namespace DevExpress.XtraGrid
             get => table.CurrentCell != null ? table.CurrentCell.RowIndex : -1;
             set
             {
+                int column = MainView is GridView view ? view.VisibleColumns.IndexOf(view.FocusedColumn) : 0;
                 if (value >= 0 && value < table.Rows.Count && table.Columns.Count > 0)
-                    table.CurrentCell = table.Rows[value].Cells[Math.Max(0, Math.Min(table.Columns.Count - 1, (MainView as GridView)?.VisibleColumns.IndexOf(((GridView)MainView).FocusedColumn) ?? 0))];
+                    table.CurrentCell = table.Rows[value].Cells[Math.Max(0, Math.Min(table.Columns.Count - 1, column))];
             }
         }
 
@@ -317,8 +318,8 @@ namespace DevExpress.XtraGrid
                     base.OnMouseDown(e);
             }
 
-            /// <summary>A key a KeyDown handler took (one that opened a cell's editor) is not handled by the table again.</summary>
-            protected override bool ProcessDataGridViewKey(KeyEventArgs e) => e.Handled || base.ProcessDataGridViewKey(e);
+            /// <summary>A key that opened a cell's editor (F2, Enter) is not handled by the table again.</summary>
+            protected override bool ProcessDataGridViewKey(KeyEventArgs e) => ((Parent as GridControl)?.MainView as GridView)?.IsEditing == true || base.ProcessDataGridViewKey(e);
         }
 
         public void BeginInit()

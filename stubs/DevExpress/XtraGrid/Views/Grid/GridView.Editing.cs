@@ -41,9 +41,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             return args.RepositoryItem;
         }
 
-        /// <summary>Whether the view and the column let the cell be edited.</summary>
-        private bool CanEdit(GridColumn column) =>
-            column != null && OptionsBehavior.Editable && !OptionsBehavior.ReadOnly && column.OptionsColumn.AllowEdit && !column.OptionsColumn.ReadOnly;
+        /// <summary>Whether the view and the column let the cell be edited (a read-only field of the row is not).</summary>
+        private bool CanEdit(int rowHandle, GridColumn column) =>
+            column != null && OptionsBehavior.Editable && !OptionsBehavior.ReadOnly && column.OptionsColumn.AllowEdit && !column.OptionsColumn.ReadOnly
+            && !(GetRow(rowHandle) is object row && TypeDescriptor.GetProperties(row)[column.FieldName]?.IsReadOnly == true);
 
         /// <summary>
         /// Opens the editor of the focused cell where the view and the column allow editing and the cell's editor is of a kind
@@ -55,7 +56,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridColumn column = FocusedColumn;
             var table = GridControl?.Table;
             int index = VisibleColumns.IndexOf(column);
-            if (activeEditor != null || table == null || !IsDataRow(row) || index < 0 || index >= table.Columns.Count || !CanEdit(column))
+            if (activeEditor != null || table == null || !IsDataRow(row) || index < 0 || index >= table.Columns.Count || !CanEdit(row, column))
                 return;
             RepositoryItem item = CellEdit(row, column);
             if (item is RepositoryItemCheckEdit)
@@ -75,9 +76,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             // the editor's changes are told as the item's (its handlers see the editor as sender) and as the cell's
             EventHandler changed = (s, e) =>
             {
+                CellValueChanging?.Invoke(this, new DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs(row, column, EditorValue(s)));
                 item?.RaiseEditValueChanged(s);
                 (item as RepositoryItemColorEdit)?.RaiseColorChanged(s);
-                CellValueChanging?.Invoke(this, new DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs(row, column, EditorValue(s)));
             };
             if (editor is ComboBoxEdit comboEdit)
                 comboEdit.EditValueChanged += changed;
@@ -182,7 +183,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         /// <summary>
         /// A changed value is handed to ValidatingEditor and brought to the type of the row's field: refused, the editor stays
-        /// open and shows the error; taken, it goes into the row's field (CellValueChanged after) and the editor closes when asked.
+        /// open and shows the error; taken, it goes into the row's field (CellValueChanged, then the row's ValidateRow and RowUpdated)
+        /// and the editor closes when asked.
         /// </summary>
         private void PostActiveEditor(bool close)
         {
@@ -194,6 +196,13 @@ namespace DevExpress.XtraGrid.Views.Grid
             object old = GetRowCellValue(row, column);
             object value = EditorValue(editor);
             bool changed = !Equals(value, old) && !(old == null && Equals(value, string.Empty));
+            try
+            {
+                changed &= !Equals(FieldValue(row, column, value), old); // the same value in another type (a spin box's decimal) is no change
+            }
+            catch (Exception e) when (e is FormatException || e is InvalidCastException || e is NotSupportedException || e is OverflowException || e is ArgumentException)
+            {
+            }
             if (changed)
             {
                 var args = new BaseContainerValidateEditorEventArgs(value);
@@ -225,6 +234,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             SetRowCellValue(row, column, value);
             RefreshRow(row);
             CellValueChanged?.Invoke(this, new DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs(row, column, value));
+            RaiseRowUpdated(row);
         }
 
         /// <summary>The value brought to the type of the row's field the column shows (as it is where the row has no such field).</summary>
@@ -259,6 +269,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             SetRowCellValue(row, column, value);
             RefreshRow(row);
             CellValueChanged?.Invoke(this, new DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs(row, column, value));
+            RaiseRowUpdated(row);
         }
 
         /// <summary>The user's ways into a cell's editor on the grid's table: a click on the focused cell (any cell where the view
@@ -277,7 +288,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (view == null || e.Button != MouseButtons.Left || e.RowIndex < 0 || e.ColumnIndex < 0 || e.ColumnIndex >= view.VisibleColumns.Count)
                     return;
                 GridColumn column = view.VisibleColumns[e.ColumnIndex];
-                if (view.CanEdit(column) && view.CellEdit(e.RowIndex, column) is RepositoryItemCheckEdit check)
+                if (view.CanEdit(e.RowIndex, column) && view.CellEdit(e.RowIndex, column) is RepositoryItemCheckEdit check)
                     view.ToggleCheck(e.RowIndex, column, check);
                 else if (pressedFocused || view.OptionsBehavior.EditorShowMode == DevExpress.Utils.EditorShowMode.MouseDown || view.OptionsBehavior.EditorShowMode == DevExpress.Utils.EditorShowMode.Click)
                     view.ShowEditor();
