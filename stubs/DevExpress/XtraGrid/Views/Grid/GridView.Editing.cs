@@ -105,6 +105,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             editorRow = row;
             editorColumn = column;
             GridControl.Controls.Add(editor);
+            // the editor grows by its buttons (docked at its right), so its text keeps the cell's width
+            editor.PerformLayout();
+            editor.Width = bounds.Width + editor.Controls.Cast<Control>().Where(c => c.Dock == DockStyle.Right).Sum(c => c.Width);
             editor.BringToFront();
             keys.Focus();
             (editor as TextEdit)?.SelectAll();
