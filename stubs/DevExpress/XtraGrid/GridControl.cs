@@ -51,7 +51,7 @@ namespace DevExpress.XtraGrid
             table = new GridTable
             {
                 Dock = DockStyle.Fill,
-                ReadOnly = true,
+                ReadOnly = true, // cells are edited in the view's own editors (GridView.ShowEditor)
                 AllowUserToAddRows = false,
                 AllowUserToDeleteRows = false,
                 RowHeadersVisible = false,
@@ -71,7 +71,7 @@ namespace DevExpress.XtraGrid
                 EditorKeyPress?.Invoke(this, e);
                 (MainView as GridView)?.RaiseKeyPress(e);
             };
-            table.CurrentCellChanged += (s, e) => (MainView as GridView)?.OnCurrentColumnIndexChanged(table.CurrentCell != null ? table.CurrentCell.ColumnIndex : -1);
+            table.CurrentCellChanged += (s, e) => { if (!refreshing) (MainView as GridView)?.OnCurrentColumnIndexChanged(table.CurrentCell != null ? table.CurrentCell.ColumnIndex : -1); };
             table.CurrentCellChanged += (s, e) => { if (!refreshing) (MainView as GridView)?.RaiseFocusedRowChanged(); };
             table.CellDoubleClick += (s, e) =>
             {
@@ -95,6 +95,7 @@ namespace DevExpress.XtraGrid
             };
             table.CellEndEdit += (s, e) => (MainView as GridView)?.RaiseRowUpdated(e.RowIndex);
             table.SelectionChanged += (s, e) => (MainView as GridView)?.RaiseSelectionChanged();
+            GridView.HookCellEditing(this, table);
             Controls.Add(table);
         }
 
@@ -125,14 +126,15 @@ namespace DevExpress.XtraGrid
         /// <summary>Whether only the detail views set up in advance are shown.</summary>
         public bool ShowOnlyPredefinedDetails { get; set; }
 
-        /// <summary>Index of the row holding the current cell; -1 when there is none.</summary>
+        /// <summary>Index of the row holding the current cell (in the focused column); -1 when there is none.</summary>
         internal int FocusedRowIndex
         {
             get => table.CurrentCell != null ? table.CurrentCell.RowIndex : -1;
             set
             {
+                int column = MainView is GridView view ? view.VisibleColumns.IndexOf(view.FocusedColumn) : 0;
                 if (value >= 0 && value < table.Rows.Count && table.Columns.Count > 0)
-                    table.CurrentCell = table.Rows[value].Cells[0];
+                    table.CurrentCell = table.Rows[value].Cells[Math.Max(0, Math.Min(table.Columns.Count - 1, column))];
             }
         }
 
@@ -181,13 +183,19 @@ namespace DevExpress.XtraGrid
             e.Handled = true;
         }
 
+        /// <summary>The shown button of a cell at a point of the table, or null.</summary>
+        internal EditorButton CellButtonAt(Point point, out RepositoryItemButtonEdit item)
+        {
+            DataGridView.HitTestInfo hit = table.HitTest(point.X, point.Y);
+            item = hit.Type == DataGridViewHitTestType.Cell ? ButtonsAt(hit.ColumnIndex) : null;
+            return item == null ? null
+                : CellButtons(item, table.GetCellDisplayRectangle(hit.ColumnIndex, hit.RowIndex, false)).FirstOrDefault(b => b.Item2.Contains(point))?.Item1;
+        }
+
         /// <summary>A click at a point of the table on a shown button of a cell presses that button (the click has focused its row).</summary>
         private void PressCellButton(Point point)
         {
-            DataGridView.HitTestInfo hit = table.HitTest(point.X, point.Y);
-            RepositoryItemButtonEdit item = hit.Type == DataGridViewHitTestType.Cell ? ButtonsAt(hit.ColumnIndex) : null;
-            EditorButton pressed = item == null ? null
-                : CellButtons(item, table.GetCellDisplayRectangle(hit.ColumnIndex, hit.RowIndex, false)).FirstOrDefault(b => b.Item2.Contains(point))?.Item1;
+            EditorButton pressed = CellButtonAt(point, out RepositoryItemButtonEdit item);
             if (pressed == null)
                 return;
             item.RaiseCustomDrawButton(this, pressed);
@@ -242,7 +250,7 @@ namespace DevExpress.XtraGrid
                 explorer.ShowRows(table);
                 return;
             }
-            // The focused row stays where it was across the rebuild (FocusedRowChanged only when it moves).
+            // The focused cell stays where it was across the rebuild (FocusedRowChanged only when it moves).
             int focused = FocusedRowIndex;
             refreshing = true;
             try
@@ -254,6 +262,7 @@ namespace DevExpress.XtraGrid
             {
                 refreshing = false;
             }
+            (MainView as GridView)?.OnCurrentColumnIndexChanged(table.CurrentCell != null ? table.CurrentCell.ColumnIndex : -1);
             (MainView as GridView)?.RaiseFocusedRowChanged();
         }
 
@@ -376,6 +385,9 @@ namespace DevExpress.XtraGrid
                 if (e.Button == MouseButtons.Left)
                     (Parent as GridControl)?.PressCellButton(e.Location);
             }
+
+            /// <summary>A key that opened a cell's editor (F2, Enter) is not handled by the table again.</summary>
+            protected override bool ProcessDataGridViewKey(KeyEventArgs e) => ((Parent as GridControl)?.MainView as GridView)?.IsEditing == true || base.ProcessDataGridViewKey(e);
         }
 
         public void BeginInit()
