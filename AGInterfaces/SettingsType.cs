@@ -10,7 +10,7 @@ namespace AGInterfaces
     /// (Viewer, view, Panels, Panel, UIModule, moduleOptionsOpened, RootComponentSettings, SystemStartup, Variables, GroupContent, ModComChat, Personal, Program, RealTimeReport) are that one value.
     /// Common is also a module class's settings and sheets (the options window's class options; Module and, in the element
     /// window, ElementType, Compiled, ElementArray and GROUP, for a group's class settings GroupCommon, GrpComSettings and CommonGroupSettings, and in the rights window,
-    /// Option are its other names; the element selectors' ModCommon); Individual a module's own (OldOption, ModuleType,
+    /// Option are its other names; the element selectors' ModCommon, and GroupCommonOptions for a group's); Individual a module's own (OldOption, ModuleType,
     /// Independent, INDIVIDUAL, ModuleIndependent, GroupArray, ModuleInd, RuntimeInd, Control, IndividualSettingsObject, ModIndOptSheet, device, ModIndOnly, modIndividualOptsEntered,
     /// ViewerElemtInfo, Graphics, ModuleSpecific, Form, SoftwareGlobal, ModInd, Special, Real, AutoGRAPH, Devices). The element window's sheets of an element's own settings are IndividualElementSettingsType (CompiledElement) for
     /// the class's and IndividualModuleSettingsType (IndependentElement) for the module's.
@@ -211,7 +211,7 @@ namespace AGInterfaces
         VirtualTreesList = unchecked((long)0x8000000000000000UL) | ((long)131 << 54),
         ModDevCom = unchecked((long)0x8000000000000000UL) | ((long)132 << 54),
         ModDevInd = unchecked((long)0x8000000000000000UL) | ((long)133 << 54),
-        GroupCommonOptions = unchecked((long)0x8000000000000000UL) | ((long)134 << 54),
+        GroupCommonOptions = Common,
         ModCommon = Common,
         moduleCommon = unchecked((long)0x8000000000000000UL) | ((long)136 << 54),
         wsComSettings = unchecked((long)0x8000000000000000UL) | ((long)137 << 54),

@@ -319,6 +319,25 @@ namespace Tests.Shell
             });
         }
 
+        /// <summary>
+        /// The device selector's cursor colours option on the devices' root group shows its sheet; the blinking value typed in it and
+        /// the window's OK are the group's cursor colouring settings in the scheme.
+        /// </summary>
+        [Fact]
+        public void BlinkingValueTypedInADeviceGroupsCursorColoursSheetIsTheGroupsAfterOK()
+        {
+            InScheme((window, settings) =>
+            {
+                var added = LoadedWith(settings, "DeviceSelector");
+                var group = settings.Devices.Nodes.Single();
+                EditSheetAndOK(window, added, group.GUID, sheet => Field<DevExpress.XtraEditors.SpinEdit>(
+                    Assert.IsType<AutoGRAPHShell.UI.Modules.ElementSelector.ElementSelectorGrpComOptCursorColorsSheet>(sheet), "twoPropertiesLayoutControlItem_2").Text = "5",
+                    text: "Cursor colours");
+                var stored = settings.Devices.Nodes.Single(node => node.GUID == group.GUID).GrpComSettings.getSettings(added);
+                Assert.Equal(5, Assert.IsType<AutoGRAPHShell.Modules.ElementSelector.CursorColouringSettings>(stored[1]).blinking.value);
+            });
+        }
+
         /// <summary>Runs the test with the main window and a scheme's settings as the shell's (its progress in the window), then puts the shell's back.</summary>
         internal static void InScheme(Action<MainForm, AutoGRAPHShell.UI.Classes.GlobalSettings> test)
         {
@@ -351,15 +370,17 @@ namespace Tests.Shell
 
         /// <summary>
         /// Opens the elements window on the device (or element of another kind) as the main window does, focuses the module's class
-        /// option as a click in the options tree does (own: and clicks its applied check), edits its sheet and presses OK.
+        /// option (its first, or the one of the text given) as a click in the options tree does (own: and clicks its applied check),
+        /// edits its sheet and presses OK.
         /// </summary>
         internal static void EditSheetAndOK(MainForm window, AutoGRAPHShell.InstalledModule added, Guid device, Action<Control> edit,
-            AGInterfaces.SettingsType kind = AGInterfaces.SettingsType.ElementType, bool own = false, AGInterfaces.ElementType element = AGInterfaces.ElementType.Device)
+            AGInterfaces.SettingsType kind = AGInterfaces.SettingsType.ElementType, bool own = false, AGInterfaces.ElementType element = AGInterfaces.ElementType.Device,
+            string text = null)
         {
             InElementsWindow(window, device, form =>
             {
                 var options = Field<DevExpress.XtraTreeList.TreeList>(form, "optionsTree");
-                var option = Field<List<AutoGRAPHShell.OptionsTreeViewNode>>(form, "optionsNodes").First(n => n.iModule == added && n.Type == kind);
+                var option = Field<List<AutoGRAPHShell.OptionsTreeViewNode>>(form, "optionsNodes").First(n => n.iModule == added && n.Type == kind && (text == null || n.Text == text));
                 options.FocusedNode = options.FindNodeByKeyID(option.ID);
                 Invoke(form, "fillControlsWithoutErrorFlash");
                 if (own) // a click on the option's applied check: the element's own settings

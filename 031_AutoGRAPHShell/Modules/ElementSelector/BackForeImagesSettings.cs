@@ -13,6 +13,6 @@ namespace AutoGRAPHShell.Modules.ElementSelector
         public ElementImageProps[] backgroundImages;
         public ElementImageProps[] foregroundImages;
 
-        public string[] Descriptions => null;
+        public string[] Descriptions => new[] { "Element selector|Images|the images drawn under and over the element's image" };
     }
 }

@@ -10,8 +10,8 @@ namespace AutoGRAPHShell.Modules.ElementSelector
     public class CursorColouringSettings : IAutoGRAPHSettings
     {
         public ColoringSettings cursorColoring = new ColoringSettings();
-        public ConditionProps blinking;
+        public ConditionProps blinking = new ConditionProps();
 
-        public string[] Descriptions => null;
+        public string[] Descriptions => new[] { "Element selector|Cursor colours|the colour of the cursor and when it blinks" };
     }
 }

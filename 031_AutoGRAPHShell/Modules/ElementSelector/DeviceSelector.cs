@@ -30,8 +30,10 @@ namespace AutoGRAPHShell.Modules.ElementSelector
         {
             if (type == SettingsType.ModDevComSettings || type == SettingsType.ModuleCommon || (type == SettingsType.ModCommon && element == ElementType.CommonGroup))
                 return new IAutoGRAPHSettings[] { new ModDevComSettings() };
-            if (type == SettingsType.ModIndOptions || type == SettingsType.ModuleIndividual || type == SettingsType.ModInd || (type == SettingsType.Individual && element == ElementType.Options))
+            if (type == SettingsType.ModIndOptions || type == SettingsType.ModuleIndividual || (type == SettingsType.Individual && element == ElementType.Options))
                 return new IAutoGRAPHSettings[] { new ModDevIndSettings() };
+            if (type == SettingsType.GroupCommonOptions && element == ElementType.Device)
+                return new IAutoGRAPHSettings[] { new BackForeImagesSettings(), new CursorColouringSettings() };
             return null;
         }
 
@@ -113,9 +115,9 @@ namespace AutoGRAPHShell.Modules.ElementSelector
         public ViewProperties getGroupOrDeviceProps(AGInterfaces.IAutoGRAPHShell shellProvider, Guid guid, OnlineInfo onlineInfo,
             Func<AGInterfaces.IAutoGRAPHShell, IAutoGRAPHSettings[], OnlineInfo, MainImageProps, List<AGInterfaces.ImageProperties>> getImagePropertiesList)
         {
-            // Nothing gives a device image settings (no sheet of the elements window makes them): a device without them has no
-            // background or foreground images and no cursor colour; one whose groups choose no main image has the images' blank
-            // one, as the selector's tree shows it.
+            // A device whose groups hold none of the selector's group settings (images and cursor colours, edited in the elements
+            // window) has no background or foreground images and the default cursor colour; one whose groups choose no main image
+            // has the images' blank one, as the selector's tree shows it.
             IAutoGRAPHSettings[] settings = shellProvider.GetMySettings(SettingsType.BackForeImagesSettings, ElementType.Device, guid, InheritType.Forced);
             if (settings == null || settings.Length < 2)
                 settings = new IAutoGRAPHSettings[] { new BackForeImagesSettings(), new CursorColouringSettings() };

@@ -27,7 +27,7 @@ namespace AutoGRAPHShell.Modules.ElementSelector
         {
             if (type == SettingsType.ModuleCommon || (type == SettingsType.ModCommon && element == ElementType.CommonGroup))
                 return new IAutoGRAPHSettings[] { new ModComSettings() };
-            if (type == SettingsType.ModIndOptions || type == SettingsType.ModuleIndividual || type == SettingsType.ModInd || (type == SettingsType.Individual && element == ElementType.Options))
+            if (type == SettingsType.ModIndOptions || type == SettingsType.ModuleIndividual || (type == SettingsType.Individual && element == ElementType.Options))
                 return new IAutoGRAPHSettings[] { new ModIndSettings() };
             return null;
         }

@@ -16,7 +16,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
         {
             switch (type)
             {
-                case AGInterfaces.SettingsType.GroupContent:
+                case AGInterfaces.SettingsType.GroupContent when element == AGInterfaces.ElementType.CommonSetts:
                     ElementSelectorPanel panel = new ElementSelectorPanel(AGInterfaces.ElementType.GeoFence) { AutoGraphShell = baseShellProvider };
                     panel.ApplyIndicatorSettings((modIndSettingsObject != null) ? ((AGInterfaces.IAutoGRAPHSettings[])modIndSettingsObject)[0] as ModulesElementSelector.ModIndSettings : null);
                     return new ElementSelectorPanel[] { panel };
