@@ -62,7 +62,8 @@ namespace Tests.Shell
         }
 
         /// <summary>The shapes grid's Configuration cell shows its three buttons (up, down, remove); a click on the second moves the row
-        /// down, one on the third removes it, and the grid, rebuilt by the sheet's handler of the click, keeps its columns.</summary>
+        /// down, one on the third removes it, and the grid, rebuilt by the sheet's handler of the click, keeps its columns; up pressed
+        /// in the cell's open editor moves the row too.</summary>
         [Fact]
         public void ShapeConfigurationCellsDownAndRemoveButtonsWorkAndTheGridStaysWhole()
         {
@@ -79,7 +80,7 @@ namespace Tests.Shell
                 var added = new GrpComSettings();
                 sheet.SetSettings(null, added, ElementType.Implement, Guid.Empty);
                 for (int i = 0; i < 3; i++)
-                    added.Units[i].Name = "abc".Substring(i, 1);
+                    added.Units[i].ID = "abc".Substring(i, 1);
                 var table = Field<DevExpress.XtraGrid.GridControl>(sheet, "shapesGridControl").Controls.OfType<DataGridView>().Single();
                 int columns = table.ColumnCount;
                 // the n-th of the cell's three square buttons at its right
@@ -95,8 +96,16 @@ namespace Tests.Shell
                 press(2, 2);
                 var edited = new GrpComSettings();
                 sheet.SetSettings(null, edited, ElementType.Implement, Guid.Empty);
-                Assert.Equal(new[] { "b", "a" }, edited.Units.Select(u => u.Name));
+                Assert.Equal(new[] { "b", "a" }, edited.Units.Select(u => u.ID));
                 Assert.Equal(columns, table.ColumnCount);
+
+                // up pressed in the second row's open editor: the shapes swap, and the editor's value, unchanged, goes into no row
+                var view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(sheet, "shapesGridView");
+                view.FocusedRowHandle = 1;
+                view.ShowEditor();
+                view.ActiveEditor.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().First().PerformClick();
+                sheet.SetSettings(null, edited, ElementType.Implement, Guid.Empty);
+                Assert.Equal(new[] { "a", "b" }, edited.Units.Select(u => u.ID));
             }
         }
 

@@ -19,6 +19,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private Control activeEditor;
         private int editorRow;
         private GridColumn editorColumn;
+        private object editorValue; // the cell's value the editor shows: only a value the user changed is posted
         private ToolTip editorError;
 
         /// <summary>The editor open in the focused cell, or null (also for a combo box, which is no BaseEdit here).</summary>
@@ -103,11 +104,15 @@ namespace DevExpress.XtraGrid.Views.Grid
             editor.Leave += (s, e) => { if (s == activeEditor && !GridControl.IsDisposed) PostActiveEditor(true); };
             activeEditor = editor;
             editorRow = row;
+            editorValue = value;
             editorColumn = column;
             GridControl.Controls.Add(editor);
-            // the editor grows by its buttons (docked at its right), so its text keeps the cell's width
+            // an editor whose buttons (docked at its right) leave its text less than a row's height grows by them, so its text keeps
+            // the cell's width; in a wider cell they stay where the cell shows them
             editor.PerformLayout();
-            editor.Width = bounds.Width + editor.Controls.Cast<Control>().Where(c => c.Dock == DockStyle.Right).Sum(c => c.Width);
+            int buttons = editor.Controls.Cast<Control>().Where(c => c.Dock == DockStyle.Right).Sum(c => c.Width);
+            if (bounds.Width - buttons < bounds.Height)
+                editor.Width = bounds.Width + buttons;
             editor.BringToFront();
             keys.Focus();
             (editor as TextEdit)?.SelectAll();
@@ -181,7 +186,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void RefreshEditor(bool updateEditorValue)
         {
             if (updateEditorValue && activeEditor is BaseEdit edit)
-                edit.EditValue = GetRowCellValue(editorRow, editorColumn);
+                edit.EditValue = editorValue = GetRowCellValue(editorRow, editorColumn);
         }
 
         /// <summary>
@@ -196,7 +201,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 return;
             int row = editorRow;
             GridColumn column = editorColumn;
-            object old = GetRowCellValue(row, column);
+            object old = editorValue;
             object value = EditorValue(editor);
             bool changed = !Equals(value, old) && !(old == null && Equals(value, string.Empty));
             try
@@ -234,6 +239,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 HideEditor();
             if (!changed)
                 return;
+            editorValue = value;
             SetRowCellValue(row, column, value);
             RefreshRow(row);
             CellValueChanged?.Invoke(this, new DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs(row, column, value));
