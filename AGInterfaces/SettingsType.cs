@@ -12,7 +12,7 @@ namespace AGInterfaces
     /// window, ElementType, Compiled, ElementArray and GROUP, for a group's class settings GroupCommon, GrpComSettings and CommonGroupSettings, and in the rights window,
     /// Option are its other names; the element selectors' ModCommon, and GroupCommonOptions for a group's); Individual a module's own (OldOption, ModuleType,
     /// Independent, INDIVIDUAL, ModuleIndependent, GroupArray, ModuleInd, RuntimeInd, Control, IndividualSettingsObject, ModIndOptSheet, device, ModIndOnly, modIndividualOptsEntered,
-    /// ViewerElemtInfo, Graphics, ModuleSpecific, Form, SoftwareGlobal, ModInd, Special, Real, AutoGRAPH, Devices). The element window's sheets of an element's own settings are IndividualElementSettingsType (CompiledElement) for
+    /// ViewerElemtInfo, Graphics, ModuleSpecific, Form, SoftwareGlobal, ModInd, Special, Real, AutoGRAPH, Devices, the online device provider's MEOST). The element window's sheets of an element's own settings are IndividualElementSettingsType (CompiledElement) for
     /// the class's and IndividualModuleSettingsType (IndependentElement) for the module's.
     /// An element's class settings changed (the serial number) are CommonElementSettings (ElementSettings, NameValuePairs).
     /// The notice the shell sends every module once a scheme is made or opened is SchemeLoaded (Statistics).
@@ -203,7 +203,8 @@ namespace AGInterfaces
         // the online device provider's view settings (its saved and cancelled sign-ins), made when the shell asks a module's
         // view settings (Common) and read as the module's view (Tables, View)
         MEOV = Common,
-        MEOST = unchecked((long)0x8000000000000000UL) | ((long)126 << 54),
+        // the online device provider's own settings and sheets (its options' and a device's own)
+        MEOST = Individual,
         MEOSU = unchecked((long)0x8000000000000000UL) | ((long)127 << 54),
         Data = unchecked((long)0x8000000000000000UL) | ((long)128 << 54),
         Measurement = unchecked((long)0x8000000000000000UL) | (1L << 52),

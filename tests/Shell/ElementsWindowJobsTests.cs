@@ -338,6 +338,26 @@ namespace Tests.Shell
             });
         }
 
+        /// <summary>
+        /// The online device provider's own option on a device shows its device sheet; the password typed in it and the window's OK
+        /// are the device's own settings the provider reads (MEOST).
+        /// </summary>
+        [Fact]
+        public void PasswordTypedInADevicesOnlineProviderSheetIsTheDevicesAfterOK()
+        {
+            InScheme((window, settings) =>
+            {
+                var added = LoadedWith(settings, "OnlineDeviceProvider");
+                var van = new AutoGRAPHShell.ElementNode("Van") { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
+                Assert.True(((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).SetElementNodes(AGInterfaces.ElementType.Device, new[] { van }));
+                EditSheetAndOK(window, added, van.GUID, sheet => Field<DevExpress.XtraEditors.TextEdit>(
+                    Assert.IsType<AutoGRAPHShell.UI.Modules.OnlineDeviceProvider.OnlineDeviceProviderDevInd>(sheet), "textEdit_password").Text = "1234",
+                    AGInterfaces.SettingsType.ModuleType);
+                var read = ((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).GetMySettings(AGInterfaces.SettingsType.MEOST, AGInterfaces.ElementType.Device, van.GUID, AGInterfaces.InheritType.Inherit);
+                Assert.Equal("1234", Assert.IsType<AutoGRAPHShell.Modules.OnlineDeviceProvider.DevIndSettings>(Assert.Single(read)).password);
+            });
+        }
+
         /// <summary>Runs the test with the main window and a scheme's settings as the shell's (its progress in the window), then puts the shell's back.</summary>
         internal static void InScheme(Action<MainForm, AutoGRAPHShell.UI.Classes.GlobalSettings> test)
         {

@@ -12,7 +12,7 @@ namespace Tests.Shell
         public void ProviderOffersItsOptionsSheetAndKeepsRequestSettingsInRange()
         {
             var module = BuiltInModulesTests.AddToScheme(typeof(AutoGRAPHShell.UI.Modules.OnlineDeviceProvider.OnlineDeviceProvider));
-            var sheet = Assert.Single(module.GetModuleControls(null, SettingsType.MEOST, ElementType.Group,
+            var sheet = Assert.Single(module.GetModuleControls(null, SettingsType.MEOST, ElementType.Options,
                 global::AGInterfaces.UI.ModuleControlsFlags.None, null, null, null, null));
             Assert.IsType<AutoGRAPHShell.UI.Modules.OnlineDeviceProvider.OnlineDeviceProviderModIndOptSheet>(sheet);
 

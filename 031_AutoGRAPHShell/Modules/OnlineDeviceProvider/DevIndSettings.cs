@@ -12,6 +12,6 @@ namespace AutoGRAPHShell.Modules.OnlineDeviceProvider
     {
         public string password;
 
-        public string[] Descriptions => null;
+        public string[] Descriptions => new[] { "Online device provider|Device|the device's admin password" };
     }
 }

@@ -145,7 +145,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
                 };
 
             case SettingsType.MEOST:
-                if (element == ElementType.Group)
+                if (element == ElementType.Options)
                 {
                     return new IAutoGRAPHSettings[]
                     {
@@ -159,6 +159,9 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
                     };
                 }
 
+                break;
+
+            case SettingsType.IndependentElement: // a device's own settings, as the shell and the elements window ask them
                 if (element == ElementType.Device)
                 {
                     return new IAutoGRAPHSettings[]
@@ -229,7 +232,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
                         }
                     };
 
-                case ElementType.Group:
+                case ElementType.Options:
                     return new ModuleControl[]
                     {
                         new OnlineDeviceProviderModIndOptSheet
