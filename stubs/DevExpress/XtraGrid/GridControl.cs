@@ -93,7 +93,6 @@ namespace DevExpress.XtraGrid
                     (MainView as GridView)?.RaiseRowCellClick(e, e.RowIndex, e.ColumnIndex);
                 }
             };
-            table.CellEndEdit += (s, e) => (MainView as GridView)?.RaiseRowUpdated(e.RowIndex);
             table.SelectionChanged += (s, e) => (MainView as GridView)?.RaiseSelectionChanged();
             GridView.HookCellEditing(this, table);
             Controls.Add(table);
@@ -144,10 +143,7 @@ namespace DevExpress.XtraGrid
         }
 
         /// <summary>The button editor of a column shown with its buttons (FillRows), or null.</summary>
-        private RepositoryItemButtonEdit ButtonsAt(int columnIndex)
-        {
-            return columnIndex >= 0 && table.Columns[columnIndex] is DataGridViewButtonColumn ? (RepositoryItemButtonEdit)table.Columns[columnIndex].Tag : null;
-        }
+        private RepositoryItemButtonEdit ButtonsAt(int columnIndex) => ColumnEditAt(columnIndex) as RepositoryItemButtonEdit;
 
         /// <summary>The shown buttons of a button editor's cell, each a row high and square, at the cell's right (as the tree list shows them).</summary>
         private static List<Tuple<EditorButton, Rectangle>> CellButtons(RepositoryItemButtonEdit item, Rectangle bounds)
