@@ -13,5 +13,11 @@ namespace AutoGRAPHShell
 
         /// <summary>Set when the constructor takes the module out of the scheme.</summary>
         internal bool deleted;
+
+        /// <summary>The installed modules grid's name cell: the name. A name typed there is set by the grid's CellValueChanged handler, which compares it with this one.</summary>
+        public string TestFunction { get => Name; set { } }
+
+        /// <summary>The installed modules grid's kind cell: the module class's name.</summary>
+        public string Category => ModuleInfo.ModuleName;
     }
 }

@@ -12,6 +12,7 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using Xunit;
+using InstalledModule = AutoGRAPHShell.UI.Classes.InstalledModule;
 
 namespace Tests.Shell
 {
@@ -183,14 +184,15 @@ namespace Tests.Shell
             InConstructorScheme(settings =>
             {
                 // a geofence selector whose link slot is empty (as the shell loads it), its row's Type cell's third button (Delete)
-                // clicked through the table's own mouse handling, the question answered Yes
-                ElementsWindowJobsTests.LoadedWith(settings, "GeoFenceSelector");
+                // clicked through the table's own mouse handling, the question answered Yes; then the map's: one question each
+                var map = ElementsWindowJobsTests.LoadedWith(settings, "MapModule", "GeoFenceSelector");
                 var selector = settings.installedModules.Single(m => m.Module is AGInterfaces.UI.IGeoFenceSelector && m.parentModule == null);
                 Assert.Contains(null, selector.LinkedModules);
+                var boxes = new System.Collections.Generic.HashSet<Form>();
                 var answer = new Timer { Interval = 100 };
                 answer.Tick += (sender, e) =>
                 {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm" && boxes.Add(f)).ToList())
                         box.DialogResult = DialogResult.Yes;
                 };
                 try
@@ -201,14 +203,18 @@ namespace Tests.Shell
                         Application.DoEvents();
                         var modulesView = Field<GridView>(form, "installedModulesView");
                         var table = Field<DevExpress.XtraGrid.GridControl>(form, "groupsGridControl").Controls.OfType<DataGridView>().Single();
-                        modulesView.FocusedRowHandle = Enumerable.Range(0, modulesView.DataRowCount).Single(i => modulesView.GetRow(i) == selector);
-                        Application.DoEvents();
-                        System.Drawing.Rectangle cell = table.GetCellDisplayRectangle(Field<GridColumn>(form, "groupNameColumn").VisibleIndex, modulesView.FocusedRowHandle, false);
-                        var click = new MouseEventArgs(MouseButtons.Left, 1, cell.Right - cell.Height / 2, cell.Top + cell.Height / 2, 0);
                         answer.Start();
-                        foreach (string step in new[] { "OnMouseDown", "OnMouseClick", "OnMouseUp" })
-                            Tests.Hosting.ModuleJobsHostingTests.Invoke(table, step, click);
-                        Assert.True(Tests.Hosting.ModuleJobsHostingTests.Pump(() => !settings.installedModules.Contains(selector)));
+                        foreach (var module in new[] { selector, map })
+                        {
+                            modulesView.FocusedRowHandle = Enumerable.Range(0, modulesView.DataRowCount).Single(i => modulesView.GetRow(i) == module);
+                            Application.DoEvents();
+                            System.Drawing.Rectangle cell = table.GetCellDisplayRectangle(Field<GridColumn>(form, "groupNameColumn").VisibleIndex, modulesView.FocusedRowHandle, false);
+                            var click = new MouseEventArgs(MouseButtons.Left, 1, cell.Right - cell.Height / 2, cell.Top + cell.Height / 2, 0);
+                            foreach (string step in new[] { "OnMouseDown", "OnMouseClick", "OnMouseUp" })
+                                Tests.Hosting.ModuleJobsHostingTests.Invoke(table, step, click);
+                            Assert.True(Tests.Hosting.ModuleJobsHostingTests.Pump(() => !settings.installedModules.Contains(module)));
+                        }
+                        Assert.Equal(2, boxes.Count);
                         form.Close();
                     }
                 }
@@ -246,16 +252,73 @@ namespace Tests.Shell
                         Application.DoEvents();
                     }
                     var editor = Assert.IsAssignableFrom<DevExpress.XtraEditors.TextEdit>(modulesView.ActiveEditor);
+                    // the row shows the module's name and its class's; the editor opens on the name
+                    Assert.Equal(new[] { map.Name, ((InstalledModule)map).ModuleInfo.ModuleName }, new[] { 2, 4 }.Select(i => Convert.ToString(table.Rows[row].Cells[i].FormattedValue)));
+                    Assert.Equal(map.Name, editor.Text);
 
                     // the new name typed and Enter pressed in the editor
                     editor.MaskBox.Text = "Roads";
                     Invoke(editor.MaskBox, "OnKeyDown", new KeyEventArgs(Keys.Enter));
                     Assert.True(Tests.Hosting.ModuleJobsHostingTests.Pump(() => map.Name == "Roads"));
+                    Assert.Equal("Roads", table.Rows[row].Cells[2].FormattedValue);
                     Assert.Null(modulesView.ActiveEditor);
                     form.Close();
                 }
             });
         }
+
+        [Fact]
+        public void ShowTickedOffInThePanelsTabTakesThePanelOutOfFullScreen()
+        {
+            InConstructorScheme(settings =>
+            {
+                var map = (InstalledModule)ElementsWindowJobsTests.LoadedWith(settings, "MapModule");
+                MultiCaption caption = FirstPanel(map);
+                var panel = (AGInterfaces.UI.ModuleControl)caption.GetType().GetField("ContentControl").GetValue(caption);
+                using (var form = new ConstructorForm())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    var modulesView = Field<GridView>(form, "installedModulesView");
+                    modulesView.FocusedRowHandle = Enumerable.Range(0, modulesView.DataRowCount).Single(i => modulesView.GetRow(i) == map);
+                    Application.DoEvents();
+                    // the map's first panel's row shows its four cells; its Show cell clicked twice: ticked off, then on
+                    var table = Field<DevExpress.XtraGrid.GridControl>(form, "autoLinkGrid").Controls.OfType<DataGridView>().Single();
+                    Assert.Equal(new[] { "1", caption.Caption, "None", "True" }, table.Rows[1].Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.FormattedValue)));
+                    var cell = table.GetCellDisplayRectangle(3, 1, false);
+                    var click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + 4, cell.Y + cell.Height / 2, 0);
+                    var shown = new System.Collections.Generic.List<bool>();
+                    for (int i = 0; i < 2; i++)
+                    {
+                        foreach (string step in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                            Invoke(table, step, click);
+                        shown.Add(panel.ShowInFullScreen);
+                    }
+                    Assert.Equal(new[] { false, true }, shown);
+                    form.Close();
+                }
+            });
+        }
+
+        [Fact]
+        public void PanelsCaptionInTheConstructorIsFollowedByItsModulesName()
+        {
+            InConstructorScheme(settings =>
+            {
+                var map = (InstalledModule)ElementsWindowJobsTests.LoadedWith(settings, "MapModule");
+                MultiCaption caption = FirstPanel(map);
+                var dockPanel = (Control)caption.GetType().GetField("CaptionControl").GetValue(caption);
+                using (var form = new ConstructorForm())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Assert.Equal(caption.Caption + " - " + map.Name, dockPanel.Text);
+                    form.Close();
+                }
+            });
+        }
+
+        private static MultiCaption FirstPanel(InstalledModule module) => (MultiCaption)Field<Array>(module, "ModuleCaptions").GetValue(0);
 
         private static void Invoke(object owner, string method, params object[] args)
         {

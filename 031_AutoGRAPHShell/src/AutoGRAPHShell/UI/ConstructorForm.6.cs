@@ -396,7 +396,7 @@ namespace AutoGRAPHShell.UI
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Glyph, "", -1, false, true, false, editorButtonImageOptions3, new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject5, serializableAppearanceObject6, serializableAppearanceObject7, serializableAppearanceObject8, "", null, null, DevExpress.Utils.ToolTipAnchor.Default),
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Delete)});
             this.groupDeleteRepositoryItem.Name = "groupDeleteRepositoryItem";
-            this.groupDeleteRepositoryItem.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.ConstructorForm_ActualActionButtonPressed);
+            this.groupDeleteRepositoryItem.ButtonPressed += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.ConstructorForm_ActualActionButtonPressed);
             // 
             // groupEditColumn
             // 
@@ -600,7 +600,7 @@ namespace AutoGRAPHShell.UI
             this.moduleNameColumn2.AppearanceHeader.Options.UseTextOptions = true;
             this.moduleNameColumn2.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.moduleNameColumn2.Caption = "Module";
-            this.moduleNameColumn2.FieldName = "ModuleName";
+            this.moduleNameColumn2.FieldName = "panel";
             this.moduleNameColumn2.Name = "moduleNameColumn2";
             this.moduleNameColumn2.OptionsColumn.AllowEdit = false;
             this.moduleNameColumn2.OptionsColumn.AllowFocus = false;
@@ -616,7 +616,7 @@ namespace AutoGRAPHShell.UI
             this.captionColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.captionColumn.Caption = "Name";
             this.captionColumn.ColumnEdit = this.moduleBrowseRepositoryItem;
-            this.captionColumn.FieldName = "Caption";
+            this.captionColumn.FieldName = "caption";
             this.captionColumn.Name = "captionColumn";
             this.captionColumn.Visible = true;
             this.captionColumn.VisibleIndex = 1;
@@ -635,7 +635,7 @@ namespace AutoGRAPHShell.UI
             this.linkColumn.AppearanceHeader.Options.UseTextOptions = true;
             this.linkColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.linkColumn.Caption = "Color";
-            this.linkColumn.FieldName = "ForeColor";
+            this.linkColumn.FieldName = "showHideShortcut";
             this.linkColumn.Name = "linkColumn";
             this.linkColumn.OptionsColumn.AllowEdit = false;
             this.linkColumn.ToolTip = "Click to select a color";
@@ -648,7 +648,7 @@ namespace AutoGRAPHShell.UI
             this.autoLinkColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.autoLinkColumn.Caption = "Show";
             this.autoLinkColumn.ColumnEdit = this.enabledRepositoryItem;
-            this.autoLinkColumn.FieldName = "DisplayCondition";
+            this.autoLinkColumn.FieldName = "showInFullScreen";
             this.autoLinkColumn.Name = "autoLinkColumn";
             this.autoLinkColumn.ToolTip = "Check to show";
             this.autoLinkColumn.Visible = true;

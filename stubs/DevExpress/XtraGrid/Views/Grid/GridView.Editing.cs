@@ -241,8 +241,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                 return;
             editorValue = value;
             SetRowCellValue(row, column, value);
-            RefreshRow(row);
             CellValueChanged?.Invoke(this, new DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs(row, column, value));
+            RefreshRow(row); // shown as the handlers left it, as the library draws it after them
             RaiseRowUpdated(row);
         }
 
