@@ -338,6 +338,36 @@ namespace Tests.Monitor
             });
         }
 
+        /// <summary>The notifications' appearance sheet in the options window shows each severity's colour; a colour picked there is the module's after OK.</summary>
+        [Fact]
+        public void AppearanceSheetShowsEachSeveritysColourAndKeepsThePickedOne()
+        {
+            Shell.ElementsWindowJobsTests.InScheme((window, settings) =>
+            {
+                var added = Shell.ElementsWindowJobsTests.LoadedWith(settings, "MonitorModule");
+                using (var form = new AutoGRAPHShell.UI.OptionsForm { OptionsStore = new AutoGRAPHShell.OptionsFormStore(), SelectedElementType = ElementType.Options })
+                {
+                    form.Show(); // the module's own option is focused and its sheets made
+                    var pages = Field<DevExpress.XtraTab.XtraTabControl>(form, "xtcPages");
+                    Assert.True(Hosting.ModuleJobsHostingTests.Pump(() => pages.TabPages.Count == 2));
+                    pages.SelectedTabPageIndex = 1;
+                    var sheet = Assert.IsType<ModIndAppearance>(Assert.Single(pages.TabPages[1].Controls.Cast<Control>()));
+                    var grid = Field<DevExpress.XtraGrid.GridControl>(sheet, "GridControl1");
+                    Assert.True(Hosting.ModuleJobsHostingTests.Pump(() => grid.DisplayedRows.Length == 3));
+                    // each severity, its colour, its sound (none)
+                    Assert.Equal(new[] { "0|-10055479|", "1|-9395|", "2|-65536|" }, grid.DisplayedRows.Select(r => string.Join("|", r)));
+                    var view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(sheet, "GridView1");
+                    view.FocusedRowHandle = 1; // the second severity's colour cell: a colour picked in its editor
+                    view.FocusedColumn = Field<DevExpress.XtraGrid.Columns.GridColumn>(sheet, "IndIconColumn");
+                    view.ShowEditor();
+                    view.ActiveEditor.EditValue = System.Drawing.Color.Green.ToArgb();
+                    view.CloseEditor();
+                    Hosting.ModuleJobsHostingTests.Invoke(form, "btnOK_Click", Field<object>(form, "btnOK"), EventArgs.Empty);
+                }
+                Assert.Equal(System.Drawing.Color.Green.ToArgb(), ((ModIndSettings)added.IndividualSettings[0]).Behaviors[1].Background);
+            });
+        }
+
         /// <summary>
         /// A device pasted in the elements window (its settings handed over as the exchange item holds them) takes the
         /// copied device's rules under ids of their own.

@@ -89,6 +89,28 @@ namespace Tests.Shell
             Assert.Equal(new[] { "1|1|1|1|12.5", "1|1|2|1|50", "1|1|3|2|20.25" }, grid.DisplayedRows.Select(r => string.Join("|", r)));
         }
 
+        /// <summary>The panel's statistic grid lists each kind of the trip's entries, its files grid the trip's file.</summary>
+        [Fact]
+        public void StatisticAndFilesGridsShowTheKindsAndTheFileOfTheTripTheSelectorHandsIt()
+        {
+            var added = Opened(out var selector);
+            selector.Setup(s => s.GetDataArrays(It.IsAny<DataArrays>())).Returns<DataArrays>(HandTrip);
+            var panel = Assert.IsType<DataViewerPanel>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider).GetMyPanels()));
+            SynchronizationContext.SetSynchronizationContext(new ControlSynchronizationContext(panel));
+            added.Module.FireChanges(added.ShellProvider, SettingsType.Filter, ElementType.CommonSetts, null, Guid.Empty);
+            ((AGInterfaces.IViewer)added.Module).InvalidSources(added.ShellProvider, SourceChangeType.TripsSelection, Guid.Empty);
+
+            var statistic = Field<GridControl>(panel, "StatisticsGrid");
+            Assert.True(Pump(() => statistic.DisplayedRows.Length == 2));
+            // each kind: its caption and kind, its entries, the intermediate ones, shown
+            Assert.Equal(new[] { "1(1)|2|0|True", "2(2)|1|0|True" }, statistic.DisplayedRows.Select(r => string.Join("|", r)));
+            Field<DevExpress.XtraTab.XtraTabControl>(panel, "StatisticTabs").SelectedTabPageIndex = 1; // the files page
+            var files = Field<GridControl>(panel, "FilesGrid");
+            Assert.True(Pump(() => files.DisplayedRows.Length == 1));
+            // the file: its number, name, data base (none here), entries, first and last entry
+            Assert.Equal(new[] { "1|van.bin||3|1|3||" }, files.DisplayedRows.Select(r => string.Join("|", r)));
+        }
+
         [Fact]
         public void ColoursSheetInTheOptionsWindowShowsTheStoredColoursAndStoresTheEditedOne()
         {
@@ -101,6 +123,7 @@ namespace Tests.Shell
                 var colours = Field<GridControl>(sheet, "gridControlColors");
                 Assert.True(Pump(() => colours.DataSource != null)); // the sheet lists its colours as it shows
                 Assert.Equal(7, colours.DisplayedRows.Length);
+                Assert.Equal(sheet.colorItems.Select(c => c.Description), colours.DisplayedRows.Select(r => r[1])); // each colour's name
                 Assert.Equal(Color.Blue.ToArgb(), sheet.colorItems[(int)ModComSettings.ColorType.OkPattern].Color);
 
                 sheet.colorItems[(int)ModComSettings.ColorType.RegularPattern].Color = Color.Red.ToArgb(); // picked in its colour cell

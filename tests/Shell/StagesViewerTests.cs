@@ -33,6 +33,7 @@ namespace Tests.Shell
                 form.Show();
                 var grid = Descendants(sheet).OfType<GridControl>().Single();
                 Assert.Same(sheet.colorItems, grid.DataSource);
+                Assert.Equal(sheet.colorItems.Select(c => c.Description), grid.DisplayedRows.Select(r => r[1])); // each colour's name
                 Assert.Equal(new[] { 0x111111, 0x222222, 0x333333, 0x444444 }, sheet.colorItems.Select(c => c.Color));
 
                 sheet.colorItems[3].Color = 0x00FF00;

@@ -146,7 +146,7 @@ namespace AutoGRAPHMonitor.UI {
             // 
             this.IndSeverityColumn.Caption = "Severity";
             this.IndSeverityColumn.ColumnEdit = this.RepositoryItemImageComboBox1;
-            this.IndSeverityColumn.FieldName = "Severity";
+            this.IndSeverityColumn.FieldName = "ID";
             this.IndSeverityColumn.Name = "IndSeverityColumn";
             this.IndSeverityColumn.OptionsColumn.AllowEdit = false;
             this.IndSeverityColumn.OptionsColumn.FixedWidth = true;
@@ -166,7 +166,7 @@ namespace AutoGRAPHMonitor.UI {
             // 
             this.IndIconColumn.Caption = "Color";
             this.IndIconColumn.ColumnEdit = this.RepositoryItemColorEdit1;
-            this.IndIconColumn.FieldName = "IndIcon";
+            this.IndIconColumn.FieldName = "Background";
             this.IndIconColumn.Name = "IndIconColumn";
             this.IndIconColumn.OptionsColumn.FixedWidth = true;
             this.IndIconColumn.Visible = true;
@@ -209,7 +209,7 @@ namespace AutoGRAPHMonitor.UI {
             this.ColorAllCellsColumn.AppearanceHeader.TextOptions.Trimming = DevExpress.Utils.Trimming.None;
             this.ColorAllCellsColumn.Caption = "Color Cell";
             this.ColorAllCellsColumn.ColumnEdit = this.RepositoryItemCheckEdit1;
-            this.ColorAllCellsColumn.FieldName = "ColorAllCells";
+            this.ColorAllCellsColumn.FieldName = "BlinkTray";
             this.ColorAllCellsColumn.Name = "ColorAllCellsColumn";
             this.ColorAllCellsColumn.OptionsColumn.FixedWidth = true;
             this.ColorAllCellsColumn.Width = 70;
@@ -225,7 +225,7 @@ namespace AutoGRAPHMonitor.UI {
             this.IndFlashDurationColumn.AppearanceHeader.TextOptions.Trimming = DevExpress.Utils.Trimming.None;
             this.IndFlashDurationColumn.Caption = "Flash (sec.)";
             this.IndFlashDurationColumn.ColumnEdit = this.RepositoryItemSpinEdit1;
-            this.IndFlashDurationColumn.FieldName = "FlashDuration";
+            this.IndFlashDurationColumn.FieldName = "ShowDelay";
             this.IndFlashDurationColumn.Name = "IndFlashDurationColumn";
             this.IndFlashDurationColumn.OptionsColumn.FixedWidth = true;
             this.IndFlashDurationColumn.Width = 65;

@@ -94,7 +94,7 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
 			this.colColorCaption.AppearanceHeader.Options.UseTextOptions = true;
 			this.colColorCaption.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
 			this.colColorCaption.Caption = "Caption";
-			this.colColorCaption.FieldName = "Caption";
+			this.colColorCaption.FieldName = "Description";
 			this.colColorCaption.Name = "colColorCaption";
 			this.colColorCaption.OptionsColumn.AllowEdit = false;
 			this.colColorCaption.OptionsColumn.AllowSize = false;

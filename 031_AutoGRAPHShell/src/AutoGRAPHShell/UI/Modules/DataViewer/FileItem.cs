@@ -35,9 +35,12 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
             }
         }
 
-        public string FileName => fileName;
-        public string DataBaseCaption => dataBaseCaption;
-        public DateTime StartDt => startDt;
-        public DateTime EndDt => endDt;
+        // the files grid's columns: number, name, data base, entries, first and last entry
+        public int percentColumn => no;
+        public string resultValueColumn => fileName;
+        public string resultTextColumn => dataBaseCaption;
+        public int? FinishTimeDisplayColumn => end - start + 1;
+        public int? specimenNoColumn => start;
+        public int? partNoColumn => end;
     }
 }

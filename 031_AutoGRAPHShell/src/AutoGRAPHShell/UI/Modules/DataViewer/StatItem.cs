@@ -24,5 +24,13 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
             this.intermedCount = intermedCount;
             this.show = show;
         }
+
+        // the statistic grid's columns, in its order: the two groupings, the kind, its entries, its intermediate ones, shown
+        public string schemeNameColumn => group;
+        public string crosslinkingIndex => caption;
+        public string GroupColumn => description;
+        public int diagramNamedColumn => count;
+        public int stopValueColumn => intermedCount;
+        public bool gridColumn2 { get => show; set => show = value; }
     }
 }

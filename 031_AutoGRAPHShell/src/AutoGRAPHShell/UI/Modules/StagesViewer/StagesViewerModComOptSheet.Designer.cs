@@ -98,7 +98,7 @@ namespace AutoGRAPHShell.UI.Modules.StagesViewer
             this.gridColumnName.AppearanceHeader.Options.UseTextOptions = true;
             this.gridColumnName.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.gridColumnName.Caption = "Name";
-            this.gridColumnName.FieldName = "Name";
+            this.gridColumnName.FieldName = "Description";
             this.gridColumnName.Name = "gridColumnName";
             this.gridColumnName.OptionsColumn.AllowEdit = false;
             this.gridColumnName.OptionsColumn.AllowSize = false;
