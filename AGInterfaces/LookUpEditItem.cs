@@ -88,5 +88,47 @@ namespace AGInterfaces
             get { return Value; }
             set { Value = value; }
         }
+
+        /// <summary>The shown text under the name the options window's module filter and the data base's, online provider's and dashboard gauge's lookups bind to (DisplayMember "Text").</summary>
+        public string Text
+        {
+            get { return Display; }
+            set { Display = value; }
+        }
+
+        /// <summary>The shown text under the name the elements window's module filter binds to (DisplayMember "DisplayName").</summary>
+        public string DisplayName
+        {
+            get { return Display; }
+            set { Display = value; }
+        }
+
+        /// <summary>The shown text under the name the trips selector's start position list binds to (DisplayMember "Description").</summary>
+        public string Description
+        {
+            get { return Display; }
+            set { Display = value; }
+        }
+
+        /// <summary>The shown text under the name the trips selector panel's selector and grouping lists bind to (DisplayMember "Note").</summary>
+        public string Note
+        {
+            get { return Display; }
+            set { Display = value; }
+        }
+
+        /// <summary>The value under the name the trips selector panel's selector and grouping lists bind to (ValueMember "ID").</summary>
+        public object ID
+        {
+            get { return Value; }
+            set { Value = value; }
+        }
+
+        /// <summary>The shown text under the name the stages viewer's lookups bind to (DisplayMember "Caption").</summary>
+        public string Caption
+        {
+            get { return Display; }
+            set { Display = value; }
+        }
     }
 }

@@ -135,6 +135,16 @@ namespace Tests.Hosting
             return form;
         }
 
+        /// <summary>The rows a look-up's drop-down lists, opened as a click on its button opens it (and closed again).</summary>
+        internal static string[] Listed(DevExpress.XtraEditors.LookUpEdit edit)
+        {
+            edit.ShowPopup();
+            var popup = (Form)typeof(DevExpress.XtraEditors.PopupBaseEdit).GetProperty("PopupForm", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(edit);
+            string[] rows = popup.Controls.OfType<ListBox>().Single().Items.Cast<string>().ToArray();
+            edit.ClosePopup();
+            return rows;
+        }
+
         internal static void Invoke(object target, string name, params object[] args) =>
             target.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Instance).Single(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(target, args);
     }

@@ -358,6 +358,29 @@ namespace Tests.Shell
             });
         }
 
+        /// <summary>
+        /// The elements window's module filter lists the scheme's modules by name; the one picked (as a click on its row picks it)
+        /// leaves only its options in the options tree.
+        /// </summary>
+        [Fact]
+        public void ModulePickedInTheElementsWindowsFilterLeavesOnlyItsOptions()
+        {
+            InScheme((window, settings) =>
+            {
+                var added = LoadedWith(settings, "DeviceDataBase", "TimeZoneSelector");
+                InElementsWindow(window, Guid.Empty, form =>
+                {
+                    var filter = Field<DevExpress.XtraEditors.LookUpEdit>(form, "moduleLookUp");
+                    string[] listed = ModuleJobsHostingTests.Listed(filter);
+                    Assert.Contains("Time zone selector", listed);
+                    filter.ItemIndex = Array.IndexOf(listed, added.Caption);
+                    var options = Field<DevExpress.XtraTreeList.TreeList>(form, "optionsTree");
+                    var shown = Field<List<AutoGRAPHShell.OptionsTreeViewNode>>(form, "optionsNodes").Where(n => n.iModule != null && options.FindNodeByKeyID(n.ID).Visible);
+                    Assert.Equal(new[] { added.Name }, shown.Select(n => n.iModule.Name).Distinct());
+                });
+            });
+        }
+
         /// <summary>Runs the test with the main window and a scheme's settings as the shell's (its progress in the window), then puts the shell's back.</summary>
         internal static void InScheme(Action<MainForm, AutoGRAPHShell.UI.Classes.GlobalSettings> test)
         {

@@ -74,5 +74,32 @@ namespace Tests.Shell
                 SetState("AppSettings", previousSettings);
             }
         }
+
+        /// <summary>
+        /// The options window, as the main window opens it on a scheme with the stages viewer, lists in its module filter the modules'
+        /// names (after "all"), and in the viewer's colours sheet the kinds of added value.
+        /// </summary>
+        [Fact]
+        public void ModuleFilterAndTheColoursSheetsLookUpListTheirRowsTexts()
+        {
+            Tests.Hosting.ModuleHostingTests.MainWindow();
+            AutoGRAPHShell.Classes.GlobalSettingsConstructor.GetInstance<AutoGRAPHShell.Classes.GlobalSettingsConstructor>();
+            var info = Assert.Single(AutoGRAPHShell.Classes.GlobalSettingsConstructor.availableModules, m => m.Type == typeof(AutoGRAPHShell.UI.Modules.StagesViewer.StagesViewer));
+            var added = Tests.Hosting.ModuleHostingTests.OpenSchemeWith(info, null);
+            object previousSettings = SetState("AppSettings", added.Settings);
+            try
+            {
+                using (var form = Tests.Hosting.ModuleJobsHostingTests.OptionsWindowOn(added, out AutoGRAPHShell.UI.Modules.StagesViewer.StagesViewerModComOptSheet sheet, SettingsType.Common, show: true))
+                {
+                    Assert.Equal(new[] { GlobalSettings.CommonFields.str_All, added.Caption }, Tests.Hosting.ModuleJobsHostingTests.Listed(Field<DevExpress.XtraEditors.LookUpEdit>(form, "cbModules")));
+                    Assert.Equal(sheet.colorPrmTypeLookUpEditItems.Select(item => item.Display),
+                        Tests.Hosting.ModuleJobsHostingTests.Listed(Field<DevExpress.XtraEditors.LookUpEdit>(sheet, "lookUpColorPrmType")));
+                }
+            }
+            finally
+            {
+                SetState("AppSettings", previousSettings);
+            }
+        }
     }
 }

@@ -124,6 +124,27 @@ namespace Tests.Shell
             Assert.Contains("40.25", rows[1]);
         }
 
+        /// <summary>
+        /// With a second device selector linked, the panel's selector list (then shown) lists the selectors by name; the one picked
+        /// (as a click on its row picks it) is the one the panel follows.
+        /// </summary>
+        [Fact]
+        public void SelectorPickedInThePanelsListIsTheOneItFollows()
+        {
+            var panel = PanelShowingTrips(out AutoGRAPHShell.InstalledModule trips);
+            LinkDeviceSelectorAndHandler(trips, Device, ComputeTrips);
+            var vans = trips.Settings.installedModules.Last(m => m.Module is AGInterfaces.UI.IDeviceSelector);
+            vans.Name = "Vans";
+            ((AGInterfaces.IAutoGRAPHModule)trips.Module).FireChanges(trips.ShellProvider, SettingsType.GroupElementIndependent, ElementType.Module, null, Guid.Empty);
+
+            var item = Field<DevExpress.XtraBars.BarEditItem>(panel, "PresetBarItem");
+            Assert.Equal(DevExpress.XtraBars.BarItemVisibility.Always, item.Visibility);
+            var edit = (DevExpress.XtraEditors.LookUpEdit)typeof(DevExpress.XtraBars.BarEditItem).GetProperty("ActiveEditor", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(item);
+            Assert.Equal(new[] { "Devices", "Vans" }, Listed(edit));
+            edit.ItemIndex = 1;
+            Assert.Equal(vans.GUID, item.EditValue);
+        }
+
         /// <summary>The panel's export items write the trips grid: to a csv file, and to a workbook (a new file of the temp folder).</summary>
         [Fact]
         public void ExportWritesTheTripsGridToCsvAndXlsx()

@@ -450,7 +450,7 @@ namespace AutoGRAPHShell.UI {
             this.moduleLookUp.Properties.PopupFormMinSize = new System.Drawing.Size(20, 0);
             this.moduleLookUp.Properties.ShowFooter = false;
             this.moduleLookUp.Properties.ShowHeader = false;
-            this.moduleLookUp.Properties.ValueMember = "Name";
+            this.moduleLookUp.Properties.ValueMember = "Value";
             this.moduleLookUp.Size = new System.Drawing.Size(116, 20);
             this.moduleLookUp.StyleController = this.mainLayout;
             this.moduleLookUp.TabIndex = 3;
