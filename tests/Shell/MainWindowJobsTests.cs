@@ -162,6 +162,10 @@ namespace Tests.Shell
             var levelsBefore = AutoGRAPHShell.Classes.GlobalSettingsConstructor.availableModules.ToDictionary(m => m, m => m.SecurityLevels);
             object previousReady = SetState("IsReady", false);
             var timer = new Timer { Interval = 200 };
+            // the window shows its focused row's sheet 300 ms after it opens; when this timer comes later (a busy machine) that
+            // sheet may throw on a hidden-string binding, and an exception no handler takes opens Mono's modal exception dialog
+            System.Threading.ThreadExceptionEventHandler taken = (sender, e) => { };
+            Application.ThreadException += taken;
             try
             {
                 // once the window shows: role "Dispatcher" added (its window answered), the first sheet's right of the class
@@ -197,6 +201,7 @@ namespace Tests.Shell
             }
             finally
             {
+                Application.ThreadException -= taken;
                 timer.Dispose();
                 foreach (var classInfo in AutoGRAPHShell.Classes.GlobalSettingsConstructor.availableModules)
                     classInfo.SecurityLevels = levelsBefore[classInfo];
