@@ -184,7 +184,7 @@ namespace LorneDor.UI
             this.col_Enabled.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.col_Enabled.Caption = "Enabled";
             this.col_Enabled.ColumnEdit = this.repositoryItemCheckEdit;
-            this.col_Enabled.FieldName = "Enabled";
+            this.col_Enabled.FieldName = "IsActive";
             this.col_Enabled.Name = "col_Enabled";
             this.col_Enabled.Visible = true;
             this.col_Enabled.VisibleIndex = 0;
@@ -213,7 +213,7 @@ namespace LorneDor.UI
             // col_Period
             // 
             this.col_Period.Caption = "Period";
-            this.col_Period.FieldName = "Period";
+            this.col_Period.FieldName = "RepeatedRateStr";
             this.col_Period.Name = "col_Period";
             this.col_Period.OptionsColumn.AllowEdit = false;
             this.col_Period.OptionsColumn.ReadOnly = true;
@@ -226,7 +226,7 @@ namespace LorneDor.UI
             this.col_Description.AppearanceHeader.Options.UseTextOptions = true;
             this.col_Description.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.col_Description.Caption = "Description";
-            this.col_Description.FieldName = "Description";
+            this.col_Description.FieldName = "Times";
             this.col_Description.Name = "col_Description";
             this.col_Description.OptionsColumn.AllowEdit = false;
             this.col_Description.OptionsColumn.ReadOnly = true;
@@ -239,7 +239,7 @@ namespace LorneDor.UI
             this.col_NextStart.AppearanceHeader.Options.UseTextOptions = true;
             this.col_NextStart.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.col_NextStart.Caption = "Next start";
-            this.col_NextStart.FieldName = "NextStartTime";
+            this.col_NextStart.FieldName = "NextSheduledTimeStr";
             this.col_NextStart.Name = "col_NextStart";
             this.col_NextStart.OptionsColumn.AllowEdit = false;
             this.col_NextStart.OptionsColumn.ReadOnly = true;

@@ -145,5 +145,26 @@ namespace Tests.Loader
             }
             Assert.Equal(refused, shown);
         }
+
+        /// <summary>The downloads queue panel lists a task queued in its provider by the task's name.</summary>
+        [Fact]
+        public void DownloadsQueueShowsTheQueuedTasksName()
+        {
+            var queue = Panel<DownloadsQueueForm>(Opened("operator", "pw"));
+            using (var host = new System.Windows.Forms.Form())
+            {
+                var shownIn = queue.Parent;
+                queue.Parent = host;
+                host.Show();
+                // the module's own tasks can't be made here (their ids take a hidden-string format): a task as the queue reads it
+                var task = new Moq.Mock<RennoNo.UI.Module.Loading.LoadingTask.IFileLoadingTask>();
+                task.Setup(t => t.Name).Returns("Night loading");
+                queue.FileLoadingTaskProvider.Add(task.Object);
+                var grid = Field<DevExpress.XtraGrid.GridControl>(queue, "fileLoadingTaskGrid");
+                Assert.True(Pump(() => grid.DisplayedRows.Length == 1));
+                Assert.Equal("Night loading", grid.DisplayedRows[0][1]);
+                queue.Parent = shownIn;
+            }
+        }
     }
 }

@@ -263,6 +263,38 @@ namespace Tests.Reports
             }
         }
 
+        /// <summary>The scheduled tasks sheet (as the module gives it for the options window) shows a stored task's tick, period, times and next start.</summary>
+        [Fact]
+        public void ScheduledTasksSheetShowsTheTasksTickPeriodTimesAndNextStart()
+        {
+            var added = OpenReporter(out _, out _);
+            try
+            {
+                var sheet = ((AGInterfaces.UI.IAutoGRAPHModule)added.Module).GetModuleControls((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider,
+                    AGInterfaces.SettingsType.Common, AGInterfaces.ElementType.Options, default(AGInterfaces.UI.ModuleControlsFlags), null, null, null, null).OfType<SheduledTasksForm>().Single();
+                var settings = new ModComSettings { EnableSheduler = true };
+                settings.SheduledTasksList.TasksList.Add(new LorneDor.SheduleTask { IsActive = true, TaskName = "Night", SheduleDTType = SheduleDTTypes.Daily, RepeatRate = 2,
+                    SheduledTimes = new List<TimeSpan> { new TimeSpan(8, 0, 0), new TimeSpan(17, 30, 0) }, SReportsList = new List<LorneDor.SheduledReport>() });
+                using (var window = new System.Windows.Forms.Form())
+                {
+                    window.Controls.Add(sheet);
+                    sheet.GetSettings(added.ShellProvider, settings, AGInterfaces.ElementType.Options, Guid.Empty, null);
+                    window.Show();
+                    var grid = ModuleJobsHostingTests.Field<DevExpress.XtraGrid.GridControl>(sheet, "gc_Tasks");
+                    var row = grid.Controls.OfType<System.Windows.Forms.DataGridView>().Single().Rows[0];
+                    var task = (SheduleTask)((DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView).GetRow(0);
+                    Assert.Equal(new[] { "True", "Night", task.GetRepeatedRateStr(), "08:00; 17:30; ", task.NextSheduledTime.ToString() },
+                        row.Cells.Cast<System.Windows.Forms.DataGridViewCell>().Select(c => c.Value?.ToString()));
+                    Assert.Contains("2", task.GetRepeatedRateStr());
+                    Assert.NotNull(task.NextSheduledTime);
+                }
+            }
+            finally
+            {
+                ReportsList.reports.Clear();
+            }
+        }
+
         [Fact]
         public void ReportWithNoNameIsRefusedAndNoneIsAdded()
         {

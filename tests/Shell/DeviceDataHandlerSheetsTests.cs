@@ -87,6 +87,47 @@ namespace Tests.Shell
             }
         }
 
+        /// <summary>The parameters' preview (the parameters sheet's preview button) shows each parameter's caption and description.</summary>
+        [Fact]
+        public void PreviewShowsTheParametersCaptionAndDescription()
+        {
+            var calc = new CalcPrmsSettings { parameters = new DeviceParametersGroup[] { new DeviceParameter { name = "Speed", caption = "Speed km/h", description = new StoreMultiCaption("Speed over ground") } } };
+            using (var form = new DeviceDataHandlerPreviewForm())
+            {
+                foreach (var (field, value) in new (string, object)[] { ("calcSettings", calc), ("corrSettings", new CorrByPrmsSettings { alineTrack = new ConditionProps(), registerMovement = new ConditionProps() }), ("exceptionTexts", new Dictionary<string, string>()) })
+                    typeof(DeviceDataHandlerPreviewForm).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, value);
+                form.Show();
+                var shown = Field<DevExpress.XtraGrid.GridControl>(form, "parameterGridView").DisplayedRows.Single();
+                Assert.Equal(new[] { "Speed km/h", "Speed over ground" }, shown.Skip(1).Take(2));
+            }
+        }
+
+        /// <summary>
+        /// The implements' types sheet (the module's options) shows a stored type's image and keeps the image picked in its type
+        /// cell after the window's OK.
+        /// </summary>
+        [Fact]
+        public void TypesSheetShowsAndKeepsTheTypesImage()
+        {
+            var module = BuiltInModulesTests.AddToScheme(typeof(AutoGRAPHShell.UI.Modules.DeviceDataHandler.DeviceDataHandler));
+            var shell = new Mock<AGInterfaces.UI.IAutoGRAPHShell>();
+            var settings = new ModComSettings { implementTypes = new[] { new GFTypeDescription { id = 1, type = "Plough.png" } } };
+            var sheet = module.GetModuleControls(shell.Object, SettingsType.Common, ElementType.Module, default(AGInterfaces.UI.ModuleControlsFlags), null, null, null, null)
+                .OfType<DeviceDataHandlerModComOptTypesSheet>().Single(t => Field<ElementType>(t, "elementType") == ElementType.Device);
+            using (var window = new Form())
+            {
+                window.Controls.Add(sheet);
+                sheet.GetSettings(shell.Object, settings, ElementType.Module, Guid.Empty);
+                window.Show();
+                var view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(sheet, "gridView");
+                var column = Field<DevExpress.XtraGrid.Columns.GridColumn>(sheet, "typeColumn");
+                Assert.Equal("Plough.png", view.GetRowCellValue(0, column));
+                view.SetRowCellValue(0, column, "Harrow.png"); // as the cell's image combo posts the image picked
+                sheet.SetSettings(shell.Object, settings, ElementType.Module, Guid.Empty);
+            }
+            Assert.Equal("Harrow.png", Assert.Single(settings.implementTypes).type);
+        }
+
         [Fact]
         public void TaskContainerRebuildsNestedGroupsFromSettings()
         {

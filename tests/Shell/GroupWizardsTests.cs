@@ -123,6 +123,36 @@ namespace Tests.Shell
             });
         }
 
+        /// <summary>
+        /// The routes sheet (the handler's option of a device in the elements window, its tab clicked) lists the scheme's geofences
+        /// by name (its route's list shows them by the same column name).
+        /// </summary>
+        [Fact]
+        public void RoutesSheetListsTheGeofencesByName()
+        {
+            InScheme((window, settings) =>
+            {
+                var added = LoadedWith(settings, "DeviceDataHandler", "MainImageSelector");
+                IAutoGRAPHShell shell = (IAutoGRAPHShell)added.ShellProvider;
+                var van = new AutoGRAPHShell.ElementNode("Van") { GUID = Guid.NewGuid(), Type = GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
+                Assert.True(shell.SetElementNodes(ElementType.Device, new[] { van }));
+                var market = new AutoGRAPHShell.ElementNode("Market") { GUID = Guid.NewGuid(), Type = GroupNodeType.Element, Parent = shell.GetElementNodes(ElementType.GeoFence, Guid.Empty, true).Single() };
+                Assert.True(shell.SetElementNodes(ElementType.GeoFence, new[] { market }));
+                InElementsWindow(window, van.GUID, form =>
+                {
+                    var options = Field<DevExpress.XtraTreeList.TreeList>(form, "optionsTree");
+                    options.FocusedNode = options.FindNodeByKeyID(Field<System.Collections.Generic.List<AutoGRAPHShell.OptionsTreeViewNode>>(form, "optionsNodes")
+                        .First(n => n.iModule == added && n.Type == SettingsType.ElementType).ID);
+                    Invoke(form, "fillControlsWithoutErrorFlash");
+                    var tabs = Field<DevExpress.XtraTab.XtraTabControl>(form, "optionsTabs");
+                    tabs.SelectedTabPage = tabs.TabPages.Cast<DevExpress.XtraTab.XtraTabPage>().Single(p => Field<object>(p.Tag, "Module") is RoutesListControl); // its tab clicked
+                    var routes = tabs.SelectedTabPage.Controls.OfType<RoutesListControl>().Single();
+                    var all = Field<DevExpress.XtraTreeList.TreeList>(routes, "treeListFilter");
+                    Assert.Equal("Market", all.GetNodeList().Single(n => ((AutoGRAPHShell.Modules.ElementSelector.ElementTreeListNode)all.GetDataRecordByNode(n)).GUID == market.GUID).GetDisplayText(all.Columns[0]));
+                });
+            });
+        }
+
         /// <summary>The groups under their plural names (030's) are the groups the wizards are made for: a parameter added under each gets its group's wizard.</summary>
         [Fact]
         public void ParameterAddedUnderAGroupOfPluralNameGetsTheGroupsWizard()

@@ -12,6 +12,11 @@ namespace AutoGRAPHShell.Modules.DeviceDataHandler
 
         public string name => ((DeviceParametersGroup)prm)?.name;
 
+        /// <summary>The parameter's caption and description, as the preview's grid shows them.</summary>
+        public string view_name => prm?.caption;
+
+        public string description => prm?.description?.get(string.Empty, System.Globalization.CultureInfo.CurrentUICulture.Name);
+
         public DevPrmsOrderedType orderedType { get; set; }
 
         /// <summary>The errors found in the parameter, one a line.</summary>

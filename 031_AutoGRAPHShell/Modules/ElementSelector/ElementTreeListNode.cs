@@ -19,6 +19,8 @@ namespace AutoGRAPHShell.Modules.ElementSelector
         public Guid GUID { get; set; }
         public GroupNodeType Type { get; set; }
         public string Name { get; set; }
+        /// <summary>The name, as the routes list's geofence trees read it.</summary>
+        public string Element => Name;
         public string Number { get; set; }
         public int? SerialNo { get; set; }
         public string Identifier { get; set; }

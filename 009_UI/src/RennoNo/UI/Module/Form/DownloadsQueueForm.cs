@@ -269,7 +269,7 @@ namespace RennoNo.UI.Module.Form {
             // taskMessageColumn
             // 
             this.taskMessageColumn.Caption = "statusDescription";
-            this.taskMessageColumn.FieldName = "statusDescription";
+            this.taskMessageColumn.FieldName = "Name";
             this.taskMessageColumn.Name = "taskError";
             this.taskMessageColumn.OptionsColumn.AllowShowHide = false;
             this.taskMessageColumn.Visible = true;

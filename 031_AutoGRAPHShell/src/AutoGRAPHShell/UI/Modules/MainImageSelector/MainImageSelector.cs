@@ -190,6 +190,7 @@ namespace AutoGRAPHShell.UI.Modules.MainImageSelector {
             switch(e) {
                 case ElementType.Device:
                 case ElementType.Devices: return new ImageCollection[] { this.smallDeviceImages, this.mediumDeviceImages, this.largeDeviceImages };
+                case ElementType.Geofence: // the routes list's name for the geofences
                 case ElementType.GeoFences: return new ImageCollection[] { this.smallGeoFenceImages, this.mediumGeoFenceImages, this.largeGeoFenceImages };
                 case ElementType.Drivers: return new ImageCollection[] { this.smallDriverImages, this.mediumDriverImages, this.largeDriverImages };
                 case ElementType.Implements: return new ImageCollection[] { this.smallImplementImages, this.mediumImplementImages, this.largeImplementImages };
