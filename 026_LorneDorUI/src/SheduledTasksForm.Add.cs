@@ -12,7 +12,7 @@ namespace LorneDor.UI
             Shell.TranslateForm(form);
             form.ShowDialog();
 
-            gc_Tasks.DataSource = tasksList.TasksList.OfType<SheduleTask>().ToList();
+            gc_Tasks.DataSource = tasksList.TasksList.OfType<SheduleTask>();
         }
     }
 }

@@ -113,9 +113,10 @@ namespace LorneDor.UI
 
                 tasksList.CalculateAllSheduledTime();
 
-                // The grid is bound to a list of the UI tasks made from TasksList, so every change
-                // to TasksList is followed by assigning DataSource again to make the grid show it.
-                gc_Tasks.DataSource = tasksList.TasksList.OfType<SheduleTask>().ToList();
+                // The grid is bound to a lazy OfType sequence rather than the list itself, so
+                // every change to TasksList is followed by assigning DataSource again to make the
+                // grid show it.
+                gc_Tasks.DataSource = tasksList.TasksList.OfType<SheduleTask>();
             }
         }
 
@@ -163,7 +164,7 @@ namespace LorneDor.UI
                 Shell.TranslateForm(form);
                 form.ShowDialog();
 
-                gc_Tasks.DataSource = tasksList.TasksList.OfType<SheduleTask>().ToList();
+                gc_Tasks.DataSource = tasksList.TasksList.OfType<SheduleTask>();
             }
         }
 
@@ -183,7 +184,7 @@ namespace LorneDor.UI
 
             tasksList.TasksList.Remove(task);
 
-            gc_Tasks.DataSource = tasksList.TasksList.OfType<SheduleTask>().ToList();
+            gc_Tasks.DataSource = tasksList.TasksList.OfType<SheduleTask>();
         }
 
         private void chk_EnableSheduler_CheckedChanged(object sender, EventArgs e)
@@ -344,7 +345,7 @@ namespace LorneDor.UI
                     if (task == null) return;
                     tasksList.TasksList.Add(task);
                     tasksList.CalculateAllSheduledTime();
-                    gc_Tasks.DataSource = tasksList.TasksList.OfType<SheduleTask>().ToList();
+                    gc_Tasks.DataSource = tasksList.TasksList.OfType<SheduleTask>();
 
                 }
             }

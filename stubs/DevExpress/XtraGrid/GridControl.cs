@@ -214,8 +214,9 @@ namespace DevExpress.XtraGrid
             }
         }
 
-        /// <summary>The list the rows come from: the data source, or the list a list source (a DataTable: its DataView) gives.</summary>
-        internal IList DataList => dataSource as IList ?? (dataSource as IListSource)?.GetList();
+        /// <summary>The list the rows come from: the data source, the list a list source (a DataTable: its DataView) gives, or a
+        /// sequence's items as they are now.</summary>
+        internal IList DataList => dataSource as IList ?? (dataSource as IListSource)?.GetList() ?? (dataSource as IEnumerable)?.Cast<object>().ToList();
 
         /// <summary>The menus the grid's editors use (kept as a setting).</summary>
         public object MenuManager { get; set; }
