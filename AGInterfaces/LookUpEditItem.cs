@@ -130,5 +130,26 @@ namespace AGInterfaces
             get { return Display; }
             set { Display = value; }
         }
+
+        /// <summary>The shown text under the name the dispatch database's import period list binds to (DisplayMember "Time").</summary>
+        public string Time
+        {
+            get { return Display; }
+            set { Display = value; }
+        }
+
+        /// <summary>The shown text under the name the reports' page format list binds to (DisplayMember "Label").</summary>
+        public string Label
+        {
+            get { return Display; }
+            set { Display = value; }
+        }
+
+        /// <summary>The shown text under the name the device data handler's area image format list binds to (DisplayMember "Title").</summary>
+        public string Title
+        {
+            get { return Display; }
+            set { Display = value; }
+        }
     }
 }
