@@ -13,6 +13,9 @@ namespace AGInterfaces
         public string caption;
         public string simpleName;
         public string simpleCaption;
+        /// <summary>The caption and the name (the alias in braces) as the group list editor's columns read them.</summary>
+        public string Caption => caption;
+        public string Chanell => name;
         /// <summary>A group row: as set, else when the row stands for a group rather than a parameter.</summary>
         public bool IsGroup
         {

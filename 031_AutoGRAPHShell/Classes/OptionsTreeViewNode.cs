@@ -177,7 +177,7 @@ namespace AutoGRAPHShell
 
         /// <summary>
         /// Index of the settings object whose descriptions hold the settings group (an object without descriptions
-        /// holds one group; a group past them all falls to the last object); -1 when there are no settings or no group.
+        /// holds one group, one whose descriptions are empty none; a group past them all falls to the last object); -1 when there are no settings or no group.
         /// </summary>
         private static int GetSettingsArrayIndex(IAutoGRAPHSettings[] settings, int settingsGroupIndex)
         {
@@ -186,7 +186,7 @@ namespace AutoGRAPHShell
             int group = 0;
             for (int index = 0; index < settings.Length; index++)
             {
-                group += Math.Max(1, settings[index]?.Descriptions?.Length ?? 0);
+                group += settings[index]?.Descriptions?.Length ?? 1;
                 if (settingsGroupIndex < group)
                     return index;
             }

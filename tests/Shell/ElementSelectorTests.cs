@@ -12,33 +12,52 @@ namespace Tests.Shell
 {
     public class ElementSelectorTests
     {
+        /// <summary>
+        /// The device selector's data files sheet in the options window lists one source a source type, in their order; a format
+        /// picked in a row and its Show tick cleared are the selector's after Apply, and after the scheme is saved and opened again.
+        /// </summary>
         [Fact]
-        public void FormatsSheetShowsTheSourceTemplatesAndWritesThemBack()
+        public void FormatPickedOnTheDataFilesSheetIsKeptAfterApplyAndReopening()
         {
-            var shown = new ModDevComSettings();
-            shown.sourcesParams.Add("File", new SourceParams("{0} {1}", "{0} files", true));
-            shown.sourcesParams.Add("Server", new SourceParams("srv {0}", "srv {0} files", false));
-
-            using (var form = new Form())
-            using (var sheet = new ElementSelectorModComOptFrmtSheet())
+            ElementsWindowJobsTests.InScheme((window, settings) =>
             {
-                sheet.bs.DataSource = shown;
-                form.Controls.Add(sheet);
-                form.Show();
-                sheet.GetSettings(null, shown, ElementType.Device, Guid.Empty);
-                var grid = (GridControl)sheet.Controls.Find("gcSource", true).Single();
-                Assert.Equal(2, ((IList)grid.DataSource).Count);
+                var added = ElementsWindowJobsTests.LoadedWith(settings, "DeviceSelector");
+                using (var form = Hosting.ModuleJobsHostingTests.OptionsWindowOn(added, out ElementSelectorModComOptFrmtSheet sheet, SettingsType.Common, show: true))
+                {
+                    var view = (DevExpress.XtraGrid.Views.Grid.GridView)((GridControl)sheet.Controls.Find("gcSource", true).Single()).MainView;
+                    Assert.Equal(Enum.GetNames(typeof(SourceType)).Skip(1), Enumerable.Range(0, view.RowCount).Select(row => view.GetRowCellValue(row, view.Columns["Name"])));
+                    view.SetRowCellValue((int)SourceType.File - 1, view.Columns["FormatInFilesMode"], "S5xx");
+                    view.SetRowCellValue((int)SourceType.File - 1, view.Columns["Show"], false);
+                    Hosting.ModuleJobsHostingTests.Invoke(form, "btnOK_Click", Hosting.ModuleJobsHostingTests.Field<object>(form, "btnApply"), EventArgs.Empty);
+                }
+                var opened = ElementsWindowJobsTests.SavedAndOpened(window, settings).installedModules.Single(m => m.Module is AutoGRAPHShell.Modules.ElementSelector.DeviceSelector);
+                var file = ((ModDevComSettings)opened.CommonSettings[0]).sourcesParams.Values.ElementAt((int)SourceType.File - 1);
+                Assert.Equal("S5xx", file.formatInFilesMode);
+                Assert.False(file.show);
+            });
+        }
 
-                var edited = new ModDevComSettings();
-                edited.sourcesParams.Add("File", new SourceParams());
-                edited.sourcesParams.Add("Server", new SourceParams("x", "y", true));
-                sheet.SetSettings(null, edited, ElementType.Device, Guid.Empty);
-
-                Assert.Equal("{0} {1}", edited.sourcesParams["File"].formatInFilesMode);
-                Assert.Equal("{0} files", edited.sourcesParams["File"].formatInPeriodMode);
-                Assert.True(edited.sourcesParams["File"].show);
-                Assert.Equal("srv {0} files", edited.sourcesParams["Server"].formatInPeriodMode);
-                Assert.False(edited.sourcesParams["Server"].show);
+        /// <summary>
+        /// The groups list editor, as the selector's panel loads it, shows a grouping's name and the parameters' captions and
+        /// aliases; a name typed in the grouping's cell is its caption (the selector's menu item).
+        /// </summary>
+        [Fact]
+        public void GroupListEditorShowsTheGroupingsAndParametersAndKeepsATypedName()
+        {
+            using (var editor = new GroupListEditorControl())
+            {
+                var grouping = new GroupItem { caption = "By speed" };
+                Hosting.ModuleJobsHostingTests.Invoke(editor, "LoadParams", new System.Collections.Generic.List<GroupItem> { grouping },
+                    new[] { new DevPrmTreeListNode { ID = 1, name = "{speed}", caption = "Speed" } });
+                editor.Show();
+                var tree = Hosting.ModuleJobsHostingTests.Field<DevExpress.XtraTreeList.TreeList>(editor, "treeListRight");
+                Assert.Equal(new[] { "Speed", "{speed}" }, new[] { "treeListColumnRightCaption", "treeListColumnRightChanell" }
+                    .Select(column => tree.Nodes[0].GetDisplayText(Hosting.ModuleJobsHostingTests.Field<DevExpress.XtraTreeList.Columns.TreeListColumn>(editor, column))));
+                var view = Hosting.ModuleJobsHostingTests.Field<DevExpress.XtraGrid.Views.Grid.GridView>(editor, "gridViewLeft");
+                var name = Hosting.ModuleJobsHostingTests.Field<DevExpress.XtraGrid.Columns.GridColumn>(editor, "groupNameColumn");
+                Assert.Equal("By speed", view.GetRowCellDisplayText(0, name));
+                view.SetRowCellValue(0, name, "By road");
+                Assert.Equal("By road", grouping.caption);
             }
         }
 

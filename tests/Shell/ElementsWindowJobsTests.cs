@@ -263,7 +263,7 @@ namespace Tests.Shell
         static readonly Type AppStateType = typeof(MainForm).Assembly.GetType("AppState", true);
 
         /// <summary>The scheme saved as the shell saves it and opened again from the storage (its modules closed after).</summary>
-        static AutoGRAPHShell.UI.Classes.GlobalSettings SavedAndOpened(MainForm window, AutoGRAPHShell.UI.Classes.GlobalSettings settings)
+        internal static AutoGRAPHShell.UI.Classes.GlobalSettings SavedAndOpened(MainForm window, AutoGRAPHShell.UI.Classes.GlobalSettings settings)
         {
             Assert.True((bool)AppStateType.GetMethod("SaveCurrentScheme", BindingFlags.NonPublic | BindingFlags.Static, null, Type.EmptyTypes, null).Invoke(null, null));
             var storage = (AutoGRAPHShell.SchemeStorage.ISchemeStorage)AppStateType.GetProperty("SchemeStorage").GetValue(null);
@@ -335,6 +335,36 @@ namespace Tests.Shell
                     text: "Cursor colours");
                 var stored = settings.Devices.Nodes.Single(node => node.GUID == group.GUID).GrpComSettings.getSettings(added);
                 Assert.Equal(5, Assert.IsType<AutoGRAPHShell.Modules.ElementSelector.CursorColouringSettings>(stored[1]).blinking.value);
+            });
+        }
+
+        /// <summary>The device selector's class options on the devices' root group are the pages its sheets show: no images option.</summary>
+        [Fact]
+        public void DeviceSelectorsOptionsOnADeviceGroupAreOnlyThoseASheetShows()
+        {
+            InScheme((window, settings) =>
+            {
+                var added = LoadedWith(settings, "DeviceSelector");
+                InElementsWindow(window, settings.Devices.Nodes.Single().GUID, form => Assert.Equal(new[] { "Cursor colours" },
+                    Field<List<AutoGRAPHShell.OptionsTreeViewNode>>(form, "optionsNodes").Where(n => n.iModule == added && n.Type == AGInterfaces.SettingsType.ElementType).Select(n => n.Text)));
+            });
+        }
+
+        /// <summary>The online device provider's class option on the devices' root group shows none of its panels as sheets.</summary>
+        [Fact]
+        public void OnlineProvidersOptionOnADeviceGroupShowsNoPanel()
+        {
+            InScheme((window, settings) =>
+            {
+                var added = LoadedWith(settings, "OnlineDeviceProvider");
+                InElementsWindow(window, settings.Devices.Nodes.Single().GUID, form =>
+                {
+                    var options = Field<DevExpress.XtraTreeList.TreeList>(form, "optionsTree");
+                    options.FocusedNode = options.FindNodeByKeyID(Field<List<AutoGRAPHShell.OptionsTreeViewNode>>(form, "optionsNodes")
+                        .First(n => n.iModule == added && n.Type == AGInterfaces.SettingsType.ElementType).ID);
+                    Invoke(form, "fillControlsWithoutErrorFlash");
+                    Assert.Empty(Field<DevExpress.XtraTab.XtraTabControl>(form, "optionsTabs").TabPages);
+                });
             });
         }
 

@@ -13,6 +13,7 @@ namespace AutoGRAPHShell.Modules.ElementSelector
         public ElementImageProps[] backgroundImages;
         public ElementImageProps[] foregroundImages;
 
-        public string[] Descriptions => new[] { "Element selector|Images|the images drawn under and over the element's image" };
+        /// <summary>No page: the selector has no sheet that shows them (its images sheet can't load).</summary>
+        public string[] Descriptions => new string[0];
     }
 }

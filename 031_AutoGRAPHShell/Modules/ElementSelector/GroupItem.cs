@@ -14,6 +14,10 @@ namespace AutoGRAPHShell.Modules.ElementSelector
 
         public string caption { get; set; }
 
+        /// <summary>The caption, as the groups list editor's name column reads and writes it.</summary>
+        [Polenter.Serialization.ExcludeFromSerialization]
+        public string GroupName { get => caption; set => caption = value; }
+
         /// <summary>The grouping's caption in each language (edited in the groups list editor).</summary>
         public AGInterfaces.StoreMultiCaption description { get; set; }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace AutoGRAPHShell.Modules.ElementSelector
 {
@@ -10,7 +11,9 @@ namespace AutoGRAPHShell.Modules.ElementSelector
     [Serializable]
     public class ModDevComSettings : ModComSettings
     {
-        public Dictionary<string, SourceParams> sourcesParams = new Dictionary<string, SourceParams>();
+        // from None: the selector's panel reads a source's entry as (int)sourceType - 1 and formats its date and time, or its files count
+        public Dictionary<string, SourceParams> sourcesParams = Enum.GetValues(typeof(AGInterfaces.SourceType)).Cast<AGInterfaces.SourceType>()
+            .Where(type => type != AGInterfaces.SourceType.Undefined).ToDictionary(type => type.ToString(), type => new SourceParams("{0} {1}", "{0}", true));
 
         /// <summary>Groupings of the device tree offered in the selector's menu.</summary>
         public List<GroupItem> groupsList = new List<GroupItem>();

@@ -154,7 +154,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
             this.bgcNumber.AppearanceCell.Options.UseTextOptions = true;
             this.bgcNumber.AppearanceCell.TextOptions.Trimming = DevExpress.Utils.Trimming.None;
             this.bgcNumber.Caption = "%SN";
-            this.bgcNumber.FieldName = "Number";
+            this.bgcNumber.FieldName = "Serial";
             this.bgcNumber.Name = "bgcNumber";
             this.bgcNumber.OptionsColumn.AllowEdit = false;
             this.bgcNumber.OptionsColumn.FixedWidth = true;
@@ -211,7 +211,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
             this.bgcNPointers.AppearanceCell.Options.UseTextOptions = true;
             this.bgcNPointers.AppearanceCell.TextOptions.Trimming = DevExpress.Utils.Trimming.None;
             this.bgcNPointers.Caption = "Pointers";
-            this.bgcNPointers.FieldName = "NPointers";
+            this.bgcNPointers.FieldName = "ULast";
             this.bgcNPointers.Name = "bgcNPointers";
             this.bgcNPointers.OptionsColumn.AllowEdit = false;
             this.bgcNPointers.OptionsColumn.FixedWidth = true;

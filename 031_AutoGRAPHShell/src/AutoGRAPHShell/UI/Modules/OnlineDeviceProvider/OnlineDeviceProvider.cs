@@ -244,7 +244,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
 
                 break;
 
-            case SettingsType.MEOV:
+            case SettingsType.MEOV when element == ElementType.CommonSetts: // the panels only where the shell asks panels
                 return new ModuleControl[]
                 {
                     new OnlineDeviceProviderPanel(),

@@ -101,7 +101,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
             // colID
             // 
             this.colID.Caption = "ID";
-            this.colID.FieldName = "ID";
+            this.colID.FieldName = "Serial";
             this.colID.Name = "colID";
             this.colID.Visible = true;
             this.colID.VisibleIndex = 5;
@@ -110,7 +110,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
             // colDescription
             // 
             this.colDescription.Caption = "Device";
-            this.colDescription.FieldName = "Description";
+            this.colDescription.FieldName = "Name";
             this.colDescription.Name = "colDescription";
             this.colDescription.Visible = true;
             this.colDescription.VisibleIndex = 6;
@@ -123,7 +123,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
             this.colCount.AppearanceHeader.Options.UseTextOptions = true;
             this.colCount.AppearanceHeader.TextOptions.Trimming = DevExpress.Utils.Trimming.None;
             this.colCount.Caption = "Count";
-            this.colCount.FieldName = "Count";
+            this.colCount.FieldName = "RecvTotal";
             this.colCount.Name = "colCount";
             this.colCount.OptionsColumn.FixedWidth = true;
             this.colCount.Summary.AddRange(new DevExpress.XtraGrid.GridSummaryItem[] {

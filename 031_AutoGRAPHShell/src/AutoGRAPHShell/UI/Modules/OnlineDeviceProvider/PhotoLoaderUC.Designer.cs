@@ -314,7 +314,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
             // nameColumn
             // 
             this.nameColumn.ColumnEdit = this.checkEdit;
-            this.nameColumn.FieldName = "color";
+            this.nameColumn.FieldName = "Selected";
             this.nameColumn.Fixed = DevExpress.XtraGrid.Columns.FixedStyle.Left;
             this.nameColumn.MaxWidth = 35;
             this.nameColumn.MinWidth = 35;
@@ -340,7 +340,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
             this.sizeColumn.AppearanceHeader.Options.UseTextOptions = true;
             this.sizeColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.sizeColumn.Caption = "Firma";
-            this.sizeColumn.FieldName = "belongs";
+            this.sizeColumn.FieldName = "ShortFileName";
             this.sizeColumn.Name = "belongsGridColumn";
             this.sizeColumn.OptionsColumn.AllowEdit = false;
             this.sizeColumn.OptionsColumn.AllowFocus = false;
@@ -354,7 +354,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
             // groupColumn
             // 
             this.groupColumn.Caption = "Cihaz";
-            this.groupColumn.FieldName = "device";
+            this.groupColumn.FieldName = "DeviceName";
             this.groupColumn.Name = "deviceNameGridColumn";
             this.groupColumn.OptionsColumn.AllowEdit = false;
             this.groupColumn.OptionsColumn.AllowMove = false;
@@ -366,7 +366,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
             this.dateColumn.AppearanceHeader.Options.UseTextOptions = true;
             this.dateColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.dateColumn.Caption = "Yükleyen";
-            this.dateColumn.FieldName = "Yükleyen";
+            this.dateColumn.FieldName = "Status";
             this.dateColumn.Name = "gridColumn1";
             this.dateColumn.OptionsColumn.AllowEdit = false;
             this.dateColumn.OptionsColumn.AllowFocus = false;
@@ -384,7 +384,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
             this.pathColumn.Caption = "Yüklenen Tarih";
             this.pathColumn.DisplayFormat.FormatString = "dd.MM.yyyy HH:mm:ss";
             this.pathColumn.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
-            this.pathColumn.FieldName = "dateOfUpload";
+            this.pathColumn.FieldName = "DateTimeLocal";
             this.pathColumn.Name = "dateOfUploadGridColumn";
             this.pathColumn.OptionsColumn.AllowEdit = false;
             this.pathColumn.OptionsColumn.AllowFocus = false;
@@ -404,7 +404,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
             this.typeColumn.AppearanceHeader.Options.UseTextOptions = true;
             this.typeColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.typeColumn.Caption = "idGridColumn";
-            this.typeColumn.FieldName = "id";
+            this.typeColumn.FieldName = "DeviceNumber";
             this.typeColumn.Name = "idGridColumn";
             this.typeColumn.OptionsColumn.AllowEdit = false;
             this.typeColumn.OptionsColumn.AllowFocus = false;
@@ -426,7 +426,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
             this.selectedColumn.Caption = "Katılım ID";
             this.selectedColumn.DisplayFormat.FormatString = "Firmam";
             this.selectedColumn.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-            this.selectedColumn.FieldName = "uiid";
+            this.selectedColumn.FieldName = "FileSizeKB";
             this.selectedColumn.Name = "idGridColumn1";
             this.selectedColumn.OptionsColumn.AllowEdit = false;
             this.selectedColumn.OptionsColumn.AllowFocus = false;
