@@ -34,10 +34,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>Raised after the editor of a cell was closed.</summary>
         public event EventHandler HiddenEditor;
 
-        /// <summary>The repository item that edits the cell: the column's, or the one a CustomRowCellEdit handler gives.</summary>
+        /// <summary>The repository item that edits the cell: the column's (a check editor for a yes/no value where it has none), or
+        /// the one a CustomRowCellEdit handler gives.</summary>
         private RepositoryItem CellEdit(int rowHandle, GridColumn column)
         {
-            var args = new CustomRowCellEditEventArgs(rowHandle, column, GetRowCellValue(rowHandle, column), column.ColumnEdit);
+            object value = GetRowCellValue(rowHandle, column);
+            var args = new CustomRowCellEditEventArgs(rowHandle, column, value, column.ColumnEdit ?? (value is bool ? new RepositoryItemCheckEdit() : null));
             CustomRowCellEdit?.Invoke(this, args);
             return args.RepositoryItem;
         }
