@@ -2,7 +2,7 @@ namespace AutoGRAPHShell.Classes
 {
     /// <summary>
     /// One row of a caption's translation table in the caption editors: the two-letter language code and the
-    /// caption in that language (bound to grid columns "language" and "value").
+    /// caption in that language; the grid's language column and the language look-ups show it as Lang.
     /// </summary>
     public class LngItem
     {
@@ -19,6 +19,8 @@ namespace AutoGRAPHShell.Classes
         public string language { get; set; }
 
         public string value { get; set; }
+
+        public string Lang { get => language; set => language = value; }
 
         public override string ToString() => language;
     }

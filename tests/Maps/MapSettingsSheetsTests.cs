@@ -93,5 +93,54 @@ namespace Tests.Maps
                 added.Module.Close(added.ShellProvider);
             });
         }
+
+        /// <summary>
+        /// The options window's internet maps and routing keys pages show each map's name and each routing service's caption
+        /// and key; a key typed in either grid is kept after Apply (the map library's key; the routing keys' file).
+        /// </summary>
+        [Fact]
+        public void InternetMapsAndRoutingKeysShowTheirRowsAndKeepATypedKey()
+        {
+            var added = ModuleHostingTests.OpenSchemeWith(ModuleClass("JallaDex.UI"), null);
+            object previous = State("AppSettings", added.Settings);
+            string userData = AutoGRAPHShell.Classes.GlobalSettings.userDataFolder;
+            var bing = ((Array)Type.GetType("InternetMaps.OnLineMapInfoArray, InternetMaps").GetField("onLineMapInfo").GetValue(null)).GetValue(1);
+            AutoGRAPHShell.Classes.GlobalSettings.userDataFolder = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+            try
+            {
+                System.IO.File.WriteAllLines(System.IO.Path.Combine(AutoGRAPHShell.Classes.GlobalSettings.userDataFolder, "RoutingKeys.xml"), new[] { "[keys]", "Key_Google=G1" });
+                using (var form = OptionsWindowOn(added, out ucModuleCommonVecMaps _, SettingsType.Common))
+                {
+                    var pages = Field<DevExpress.XtraTab.XtraTabControl>(form, "xtcPages");
+                    var maps = (ucModuleCommonInternetMaps)Page(form, pages, typeof(ucModuleCommonInternetMaps));
+                    var view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(maps, "gridView");
+                    Assert.Equal("BingMap", view.GetRowCellDisplayText(1, Field<DevExpress.XtraGrid.Columns.GridColumn>(maps, "colAddedIco")));
+                    view.SetRowCellValue(1, Field<DevExpress.XtraGrid.Columns.GridColumn>(maps, "colTileAddress"), "K1"); // the Bing map's key
+                    var keys = (ucModuleCommonRoutingKeys)Page(form, pages, typeof(ucModuleCommonRoutingKeys));
+                    view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(keys, "gridView");
+                    Assert.Equal(Field<InternetServiceMapParam[]>(keys, "RoutingMaps")[0].Caption + " G1", view.GetRowCellDisplayText(0, Field<DevExpress.XtraGrid.Columns.GridColumn>(keys, "gridColumn1"))
+                        + " " + view.GetRowCellDisplayText(0, Field<DevExpress.XtraGrid.Columns.GridColumn>(keys, "gridColumn2")));
+                    view.SetRowCellValue(1, Field<DevExpress.XtraGrid.Columns.GridColumn>(keys, "gridColumn2"), "M2"); // the second service's key
+                    Invoke(form, "btnOK_Click", Field<object>(form, "btnApply"), EventArgs.Empty);
+                }
+                Assert.Equal("K1", Field<string>(bing, "publicApiKey")); // the map library's key, which its key file keeps
+                Assert.Contains("GoogleMeteo|M2", System.IO.File.ReadAllLines(System.IO.Path.Combine(AutoGRAPHShell.Classes.GlobalSettings.userDataFolder, "RoutingKeys.xml")));
+            }
+            finally
+            {
+                bing.GetType().GetField("publicApiKey").SetValue(bing, null);
+                System.IO.Directory.Delete(AutoGRAPHShell.Classes.GlobalSettings.userDataFolder, true);
+                AutoGRAPHShell.Classes.GlobalSettings.userDataFolder = userData;
+                State("AppSettings", previous);
+            }
+        }
+
+        /// <summary>The options window's page of the sheet type, chosen and made.</summary>
+        private static Control Page(Form form, DevExpress.XtraTab.XtraTabControl pages, Type sheet)
+        {
+            pages.SelectedTabPage = pages.TabPages.Cast<DevExpress.XtraTab.XtraTabPage>().Single(p => sheet.IsInstanceOfType(Field<object>(p.Tag, "Module")));
+            Invoke(form, "buildParameter");
+            return Assert.Single(pages.SelectedTabPage.Controls.Cast<Control>());
+        }
     }
 }

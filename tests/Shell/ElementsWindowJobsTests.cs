@@ -189,6 +189,29 @@ namespace Tests.Shell
             });
         }
 
+        /// <summary>The elements window on the geofences: an identifier typed in a new geofence's identifier cell shows there and is the geofence's.</summary>
+        [Fact]
+        public void GeofencesTypedIdentifierShowsAndIsKept()
+        {
+            InScheme((window, settings) =>
+            {
+                LoadedWith(settings, "GeoFenceSelector");
+                InElementsWindow(window, Guid.Empty, form =>
+                {
+                    var tree = Field<DevExpress.XtraTreeList.TreeList>(form, "elementTree");
+                    var identifier = Field<DevExpress.XtraTreeList.Columns.TreeListColumn>(form, "elementValueColumn");
+                    Field<DevExpress.XtraBars.BarItem>(form, "addElementItem").PerformClick();
+                    tree.CloseEditor();
+                    tree.FocusedColumn = identifier;
+                    tree.ShowEditor();
+                    Assert.IsAssignableFrom<DevExpress.XtraEditors.TextEdit>(tree.ActiveEditor).MaskBox.Text = "GF-7";
+                    tree.CloseEditor();
+                    Assert.Equal("GF-7", tree.GetRowCellDisplayText(tree.FocusedNode, identifier));
+                    Assert.Equal("GF-7", ((ElementTreeViewNode)tree.GetDataRecordByNode(tree.FocusedNode)).Identifier);
+                }, AGInterfaces.ElementType.GeoFence);
+            });
+        }
+
         /// <summary>
         /// The elements window on the devices: a new device's name cell stays open while the options' sheet loads (after its
         /// delay), so the typed name is kept; opened again on that device, a click on its name cell opens its editor.

@@ -89,11 +89,55 @@ namespace Tests.Shell
                     var devices = Field<AutoGRAPHShell.UI.PartialExportScheme.ElementsTreeList>(form, "tlElements");
                     Assert.Equal(2, devices.DataSource.Count);
                     Assert.Equal(1, devices.CheckedItemsCount); // the van: every element starts chosen
+                    var tree = Field<TreeList>(devices, "m_root");
+                    Assert.Equal(new[] { "Fleet", "Van" }, tree.NodesIterator.All.Select(n => tree.GetRowCellDisplayText(n, tree.Columns[0])).OrderBy(t => t).ToArray());
                 }
             }
             finally
             {
                 SetState("AppSettings", previous);
+            }
+        }
+
+        /// <summary>The desktop caption window (the main window's save desktop item) lists a caption's translations by language; a translation typed there is the caption's after OK.</summary>
+        [Fact]
+        public void DesktopCaptionWindowShowsTheTranslationsAndKeepsATypedOne()
+        {
+            object previousMain = SetState("MainWindow", null), previousFullScreen = SetState("FullScreenWindow", null);
+            var previousContainer = AutoGRAPHShell.Classes.GlobalSettings.Container;
+            MainWindow();
+            object previousOptions = SetState("ConstructorOptions", new ConstructorSettings()); // the window's size and view mode
+            var caption = new AGInterfaces.StoreMultiCaption("Desk") { TranslateTable = new System.Collections.Generic.SortedDictionary<string, string> { { "de", "Tisch" } } };
+            string shown = null;
+            var timer = new Timer { Interval = 200 };
+            try
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    var form = Application.OpenForms.OfType<DesktopEditCaptionForm>().SingleOrDefault();
+                    if (form == null || !form.Visible)
+                        return;
+                    timer.Stop();
+                    var view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(form, "translationsGridView");
+                    var language = Field<DevExpress.XtraGrid.Columns.GridColumn>(form, "valueGridColumn");
+                    var translation = Field<DevExpress.XtraGrid.Columns.GridColumn>(form, "languageGridColumn");
+                    shown = view.GetRowCellDisplayText(0, language) + " " + view.GetRowCellDisplayText(0, translation);
+                    view.SetRowCellValue(0, translation, "Tafel");
+                    Field<DevExpress.XtraEditors.SimpleButton>(form, "okButton").PerformClick();
+                };
+                timer.Start();
+                using (var form = new DesktopEditCaptionForm(caption))
+                    form.ShowDialog();
+                Assert.Equal("de Tisch", shown);
+                Assert.Equal("Tafel", caption.TranslateTable["de"]);
+            }
+            finally
+            {
+                timer.Dispose();
+                SetState("ConstructorOptions", previousOptions);
+                SetState("MainWindow", previousMain);
+                SetState("FullScreenWindow", previousFullScreen);
+                AutoGRAPHShell.Classes.GlobalSettings.Container = previousContainer;
             }
         }
 

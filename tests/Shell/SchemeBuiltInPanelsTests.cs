@@ -48,6 +48,7 @@ namespace Tests.Shell
             var shell = (AGInterfaces.UI.IAutoGRAPHShell)settings.deviceDataHandlerModule.ShellProvider;
             System.Windows.Forms.Form shown = null;
             int listed = 0;
+            string cells = null;
             var timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += delegate
             {
@@ -56,12 +57,20 @@ namespace Tests.Shell
                 timer.Stop();
                 var editor = Field(shown, "gepcGroupProperties");
                 listed = ((System.Collections.IEnumerable)Field(editor, "treeDeviceProperties")).Cast<object>().Count();
+                // the truck's type and value, as the tree shows them
+                var tree = (DevExpress.XtraTreeList.TreeList)Field(editor, "treeList");
+                var node = tree.NodesIterator.All.Single(n => tree.GetRowCellDisplayText(n, tree.Columns[0]) == "Truck 1");
+                cells = tree.GetRowCellDisplayText(node, (DevExpress.XtraTreeList.Columns.TreeListColumn)Field(editor, "ValueColumn"))
+                    + " " + tree.GetRowCellDisplayText(node, (DevExpress.XtraTreeList.Columns.TreeListColumn)Field(editor, "valueColumn"));
                 shown.Close();
             };
             timer.Start();
+            var truck = shell.GetElementNodes(ElementType.Device, Group, false)[0].GUID;
+            shell.PropertiesRegistry.SetProps(ElementType.Device, truck, new[] { new RegistryProperty("TANK") { type = PropType.String, value = "400 l" } }, false);
             ((AGInterfaces.UI.ModuleProviders.IPropertiesRegistryProvider)shell.PropertiesRegistry).ShowGroupPropertyEditor(ElementType.Device, Group, new RegistryProperty("TANK"), false, false);
             Assert.NotNull(shown);
             Assert.Equal(4, listed); // the scheme's root group, the group and its two devices
+            Assert.Equal("String 400 l", cells);
 
             // the table editor opens on a device's table property
             System.Windows.Forms.Form table = null;
@@ -74,7 +83,6 @@ namespace Tests.Shell
                 table.Close();
             };
             tableTimer.Start();
-            var truck = shell.GetElementNodes(ElementType.Device, Group, false)[0].GUID;
             shell.OpenPropertiesRegistryTableForm(truck, truck, new PropertyTable(PropType.Double), "TANK");
             Assert.NotNull(table);
         }

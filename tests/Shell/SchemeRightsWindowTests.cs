@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AGInterfaces;
@@ -53,7 +54,7 @@ namespace Tests.Shell
         /// Opens the rights window's element for the user and returns, once loaded, how far the panel lets them change
         /// rights on schemes (Allow: every scheme's right cells get rules; otherwise the cells stay empty).
         /// </summary>
-        private static RightStateAdvanced SchemeRightsState(IDataLoader loader)
+        private static RightStateAdvanced SchemeRightsState(IDataLoader loader, Action<object> look = null)
         {
             using (var form = new Form())
             using (var element = new SchemeUserRightsManagerElement(loader))
@@ -67,6 +68,7 @@ namespace Tests.Shell
                 while ((Field(panel, "SelectedUgoObjects") == null || status.Text != element.str_StatusReady) && clock.Elapsed < TimeSpan.FromSeconds(10))
                     Application.DoEvents();
                 Assert.NotNull(Field(panel, "SelectedUgoObjects"));
+                look?.Invoke(panel);
                 return (RightStateAdvanced)Field(panel, "RightState");
             }
         }
@@ -82,6 +84,33 @@ namespace Tests.Shell
 
             Assert.Equal(RightStateAdvanced.Allow, SchemeRightsState(operatorLoader));
             Assert.False(SchemeRightsState(SignIn(driver)).HasFlag(RightStateAdvanced.Allow));
+        }
+
+        [Fact]
+        public void RightsTreesShowTheObjectsAndSchemeSectionsUnderTheirOwners()
+        {
+            // a folder holding a user, and a scheme with a section, as the element hands them to the panel
+            var shell = typeof(SchemeUserRightsManagerElement).Assembly;
+            var create = shell.GetType("AutoGRAPHShell.UI.SchemeUserRightsManager.TreeUgoObjectAdvBase").GetMethod("CreateFrom");
+            var objects = (System.Collections.IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(create.ReturnType));
+            objects.Add(create.Invoke(null, new object[] { new UgoObjectAdv { Name = "Depot", Type = ObjectType.UgoObject, OwnerName = "" } }));
+            objects.Add(create.Invoke(null, new object[] { new UgoObjectAdv { Name = "driver", Type = ObjectType.User, OwnerName = "Depot" } }));
+            var structure = new ServerProtocol.Universal.Version5.SchemeItems.SchemeStructure { Id = Guid.NewGuid() };
+            structure.Sections.Add(new ServerProtocol.Universal.Version5.SchemeItems.SchemeSection(Guid.Empty, Guid.NewGuid(), "Maps",
+                ServerProtocol.Universal.Version5.SchemeItems.SectionType.Common, null));
+            var tree = Activator.CreateInstance(shell.GetType("TreelikeScheme"), "Fleet", structure);
+            var info = Activator.CreateInstance(shell.GetType("SchemeRevisionInfo"), "Fleet", new SchemeInfo(structure.Id, 1, RightType.Access, ""), tree);
+            var infos = (System.Collections.IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(info.GetType()));
+            infos.Add(info);
+            using (var panel = new UsersSchemesRightsPanel())
+            {
+                panel.GetType().GetMethod("gie", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(panel, new object[] { "Depot", new InheritedUserRight[0], infos, objects });
+                var users = (DevExpress.XtraTreeList.TreeList)Field(panel, "RightsTreeList");
+                var driver = users.NodesIterator.All.Single(n => users.GetRowCellDisplayText(n, (DevExpress.XtraTreeList.Columns.TreeListColumn)Field(panel, "NameColumn")) == "driver");
+                Assert.Equal(1, driver.Level);
+                var schemes = (DevExpress.XtraTreeList.TreeList)Field(panel, "secondaryTreeList");
+                Assert.Equal(new[] { 0, 1 }, schemes.NodesIterator.All.Select(n => n.Level).OrderBy(l => l).ToArray()); // the section under its scheme
+            }
         }
     }
 }

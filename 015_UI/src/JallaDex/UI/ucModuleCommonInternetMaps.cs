@@ -310,7 +310,7 @@ public partial class ucModuleCommonInternetMaps : ModuleControl
 		this.riceUseMap.Caption = "enabled";
 		this.riceUseMap.Name = "riceUseMap";
 		this.colAddedIco.Caption = "Added Ico";
-		this.colAddedIco.FieldName = "iconGroup";
+		this.colAddedIco.FieldName = "UnSerializationFileName";
 		this.colAddedIco.Name = "colAddedIco";
 		this.colAddedIco.OptionsColumn.AllowEdit = false;
 		this.colAddedIco.OptionsColumn.AllowMove = false;
@@ -322,14 +322,14 @@ public partial class ucModuleCommonInternetMaps : ModuleControl
 		this.colAddedIco.VisibleIndex = 1;
 		this.colAddedIco.Width = 210;
 		this.colDescription.Caption = "Description";
-		this.colDescription.FieldName = "Description";
+		this.colDescription.FieldName = "MasterName";
 		this.colDescription.Name = "colDescription";
 		this.colDescription.OptionsColumn.AllowEdit = false;
 		this.colDescription.OptionsColumn.AllowMove = false;
 		this.colDescription.OptionsFilter.AllowFilter = false;
 		this.colLink.Caption = "Link";
 		this.colLink.ColumnEdit = this.repHyperLink;
-		this.colLink.FieldName = "Link";
+		this.colLink.FieldName = "companySite";
 		this.colLink.Name = "colLink";
 		this.colLink.OptionsColumn.AllowMove = false;
 		this.colLink.OptionsColumn.AllowSize = false;
@@ -346,7 +346,7 @@ public partial class ucModuleCommonInternetMaps : ModuleControl
 		this.repHyperLink.TextEditStyle = TextEditStyles.Standard;
 		this.colTileAddress.Caption = "Tile address";
 		this.colTileAddress.ColumnEdit = this.repTxtAddress;
-		this.colTileAddress.FieldName = "TileAddress";
+		this.colTileAddress.FieldName = "strLicense";
 		this.colTileAddress.Name = "colTileAddress";
 		this.colTileAddress.OptionsColumn.AllowMove = false;
 		this.colTileAddress.OptionsFilter.AllowFilter = false;
@@ -372,7 +372,7 @@ public partial class ucModuleCommonInternetMaps : ModuleControl
 		this.repLkTypeOnLineMap.Name = "repLkTypeOnLineMap";
 		this.repLkTypeOnLineMap.NullText = "(none)";
 		this.colIndexIco.ColumnEdit = this.repIndexIco;
-		this.colIndexIco.FieldName = "indexIco";
+		this.colIndexIco.FieldName = "IndexImageMap";
 		this.colIndexIco.Name = "colIndexIco";
 		this.colIndexIco.OptionsColumn.AllowMove = false;
 		this.colIndexIco.OptionsFilter.AllowFilter = false;

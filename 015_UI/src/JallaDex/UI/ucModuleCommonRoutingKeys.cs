@@ -175,7 +175,7 @@ namespace JallaDex.UI
             gridView.OptionsView.ShowIndicator = false;
             gridView.CustomDrawCell += new RowCellCustomDrawEventHandler(OnCustomDrawCell);
             gridColumn1.Caption = @"Name";
-            gridColumn1.FieldName = "Name";
+            gridColumn1.FieldName = "Caption";
             gridColumn1.Name = "colName";
             gridColumn1.OptionsColumn.AllowEdit = false;
             gridColumn1.OptionsColumn.AllowMove = false;
@@ -186,7 +186,7 @@ namespace JallaDex.UI
             gridColumn1.VisibleIndex = 0;
             gridColumn1.Width = 210;
             gridColumn2.Caption = @"Keys";
-            gridColumn2.FieldName = @"Keys";
+            gridColumn2.FieldName = @"Key";
             gridColumn2.Name = "colKeys";
             gridColumn2.OptionsColumn.AllowMove = false;
             gridColumn2.OptionsFilter.AllowFilter = false;

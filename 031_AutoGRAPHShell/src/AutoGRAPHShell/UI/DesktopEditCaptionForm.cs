@@ -497,7 +497,7 @@ namespace AutoGRAPHShell.UI
             this.valueGridColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.valueGridColumn.Caption = "Language";
             this.valueGridColumn.ColumnEdit = this.languageLookUpEdit;
-            this.valueGridColumn.FieldName = "value";
+            this.valueGridColumn.FieldName = "Lang";
             this.valueGridColumn.Name = "gridColumn1";
             this.valueGridColumn.OptionsColumn.AllowSize = false;
             this.valueGridColumn.OptionsColumn.FixedWidth = true;
@@ -507,7 +507,7 @@ namespace AutoGRAPHShell.UI
             this.languageGridColumn.AppearanceHeader.Options.UseTextOptions = true;
             this.languageGridColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.languageGridColumn.Caption = "Language";
-            this.languageGridColumn.FieldName = "Lang";
+            this.languageGridColumn.FieldName = "value";
             this.languageGridColumn.Name = "gridColumnLang";
             this.languageGridColumn.Visible = true;
             this.languageGridColumn.VisibleIndex = 1;

@@ -76,7 +76,7 @@ namespace AutoGRAPHShell.UI.SchemeUserRightsManager
             RightsTreeList.Cursor = System.Windows.Forms.Cursors.Default;
             RightsTreeList.DataSource = null;
             RightsTreeList.Dock = System.Windows.Forms.DockStyle.Fill;
-            RightsTreeList.KeyFieldName = "ObjectId";
+            RightsTreeList.KeyFieldName = "Id";
             RightsTreeList.Location = new System.Drawing.Point(0, 0);
             RightsTreeList.Name = "groupRightsTree";
             RightsTreeList.OptionsCustomization.AllowBandMoving = false;
@@ -160,7 +160,7 @@ namespace AutoGRAPHShell.UI.SchemeUserRightsManager
             // 
             // NameColumn
             // 
-            NameColumn.FieldName = "Caption";
+            NameColumn.FieldName = "Name";
             NameColumn.Fixed = DevExpress.XtraTreeList.Columns.FixedStyle.Left;
             NameColumn.Name = "caption";
             NameColumn.OptionsColumn.AllowEdit = false;
@@ -300,7 +300,7 @@ namespace AutoGRAPHShell.UI.SchemeUserRightsManager
             secondaryTreeList.Cursor = System.Windows.Forms.Cursors.Default;
             secondaryTreeList.DataSource = null;
             secondaryTreeList.Dock = System.Windows.Forms.DockStyle.Fill;
-            secondaryTreeList.KeyFieldName = "ObjectId";
+            secondaryTreeList.KeyFieldName = "UniqId";
             secondaryTreeList.Location = new System.Drawing.Point(2, 20);
             secondaryTreeList.Name = "schemeRightsTree";
             secondaryTreeList.OptionsCustomization.AllowColumnMoving = false;
@@ -311,7 +311,7 @@ namespace AutoGRAPHShell.UI.SchemeUserRightsManager
             secondaryTreeList.OptionsView.FocusRectStyle = DevExpress.XtraTreeList.DrawFocusRectStyle.None;
             secondaryTreeList.OptionsView.ShowColumns = false;
             secondaryTreeList.OptionsView.ShowIndicator = false;
-            secondaryTreeList.ParentFieldName = "ParentId";
+            secondaryTreeList.ParentFieldName = "UniqParentId";
             secondaryTreeList.RowHeight = 22;
             secondaryTreeList.Size = new System.Drawing.Size(256, 225);
             secondaryTreeList.StateImageList = rightsImages;

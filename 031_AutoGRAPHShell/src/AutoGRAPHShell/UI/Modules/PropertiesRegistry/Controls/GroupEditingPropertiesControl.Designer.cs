@@ -180,7 +180,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
             this.ButtonColumn.AppearanceHeader.Options.UseTextOptions = true;
             this.ButtonColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.ButtonColumn.Caption = "ValueName";
-            this.ButtonColumn.FieldName = "ValueName";
+            this.ButtonColumn.FieldName = "Identifier";
             this.ButtonColumn.MinWidth = 100;
             this.ButtonColumn.Name = "nameColumn";
             this.ButtonColumn.OptionsColumn.AllowEdit = false;
@@ -198,7 +198,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
             this.ModeColumn.AppearanceHeader.Options.UseTextOptions = true;
             this.ModeColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.ModeColumn.Caption = "Value";
-            this.ModeColumn.FieldName = "Value";
+            this.ModeColumn.FieldName = "Number";
             this.ModeColumn.MinWidth = 100;
             this.ModeColumn.Name = "parameterValueColumn";
             this.ModeColumn.OptionsColumn.AllowEdit = false;
@@ -217,7 +217,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
             this.ActionColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.ActionColumn.Caption = "Ед. изм.";
             this.ActionColumn.ColumnEdit = this.spinEditor;
-            this.ActionColumn.FieldName = "UnitOfMeasure";
+            this.ActionColumn.FieldName = "SerialNo";
             this.ActionColumn.MaxWidth = 72;
             this.ActionColumn.MinWidth = 72;
             this.ActionColumn.Name = "unitOfMeasureColumn";
@@ -244,7 +244,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
             this.ValueColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.ValueColumn.Caption = "IsCalibration";
             this.ValueColumn.ColumnEdit = this.imageComboBoxMode;
-            this.ValueColumn.FieldName = "IsCalibration";
+            this.ValueColumn.FieldName = "Type";
             this.ValueColumn.MaxWidth = 52;
             this.ValueColumn.MinWidth = 52;
             this.ValueColumn.Name = "isCalibrationColumn";
@@ -261,7 +261,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
             this.valueColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.valueColumn.Caption = "IncludeInReport";
             this.valueColumn.ColumnEdit = this.DefaultButtonEditor;
-            this.valueColumn.FieldName = "IncludeInReport";
+            this.valueColumn.FieldName = "Value";
             this.valueColumn.MinWidth = 100;
             this.valueColumn.Name = "includeInReportColumn";
             this.valueColumn.OptionsColumn.AllowMove = false;
@@ -288,7 +288,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
             this.enabledColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.enabledColumn.Caption = "Дата";
             this.enabledColumn.ColumnEdit = this.endDateEditor;
-            this.enabledColumn.FieldName = "DateValue";
+            this.enabledColumn.FieldName = "DateFrom";
             this.enabledColumn.MinWidth = 100;
             this.enabledColumn.Name = "includeInProductInformationColumn";
             this.enabledColumn.OptionsColumn.AllowEdit = false;
@@ -320,7 +320,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
             this.visibleColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.visibleColumn.Caption = "Отчет";
             this.visibleColumn.ColumnEdit = this.endDateEditor;
-            this.visibleColumn.FieldName = "InReport";
+            this.visibleColumn.FieldName = "DateTo";
             this.visibleColumn.MinWidth = 100;
             this.visibleColumn.Name = "includeInRawOutputColumn";
             this.visibleColumn.OptionsColumn.AllowMove = false;
@@ -498,7 +498,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
             // GridMonitorColumn
             // 
             this.GridMonitorColumn.Caption = "ValueName";
-            this.GridMonitorColumn.FieldName = "ValueName";
+            this.GridMonitorColumn.FieldName = "Identifier";
             this.GridMonitorColumn.MinWidth = 100;
             this.GridMonitorColumn.Name = "gcValueColumn";
             this.GridMonitorColumn.OptionsColumn.AllowEdit = false;
@@ -510,7 +510,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
             // GridGeoFenceColumn
             // 
             this.GridGeoFenceColumn.Caption = "Ед. изм.";
-            this.GridGeoFenceColumn.FieldName = "UnitOfMeasure";
+            this.GridGeoFenceColumn.FieldName = "SerialNo";
             this.GridGeoFenceColumn.MaxWidth = 72;
             this.GridGeoFenceColumn.MinWidth = 72;
             this.GridGeoFenceColumn.Name = "gcSnColumn";
@@ -525,7 +525,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
             // GridValueColumn
             // 
             this.GridValueColumn.Caption = "IsCalibration";
-            this.GridValueColumn.FieldName = "IsCalibration";
+            this.GridValueColumn.FieldName = "Type";
             this.GridValueColumn.MaxWidth = 52;
             this.GridValueColumn.MinWidth = 52;
             this.GridValueColumn.Name = "gcUnitColumn";
@@ -539,7 +539,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
             // valueColumn2
             // 
             this.valueColumn2.Caption = "IncludeInReport";
-            this.valueColumn2.FieldName = "IncludeInReport";
+            this.valueColumn2.FieldName = "Value";
             this.valueColumn2.MinWidth = 100;
             this.valueColumn2.Name = "gcTypeColumn";
             this.valueColumn2.OptionsColumn.AllowMove = false;
@@ -552,7 +552,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
             // 
             this.dateFromColumn.Caption = "Дата";
             this.dateFromColumn.ColumnEdit = this.startDateEditor;
-            this.dateFromColumn.FieldName = "DateValue";
+            this.dateFromColumn.FieldName = "DateFrom";
             this.dateFromColumn.MinWidth = 100;
             this.dateFromColumn.Name = "gcDateValueColumn";
             this.dateFromColumn.OptionsColumn.AllowMove = false;
@@ -583,7 +583,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
             // 
             this.dateFromColumn2.Caption = "Отчет";
             this.dateFromColumn2.ColumnEdit = this.startDateEditor;
-            this.dateFromColumn2.FieldName = "InReport";
+            this.dateFromColumn2.FieldName = "DateTo";
             this.dateFromColumn2.MinWidth = 100;
             this.dateFromColumn2.Name = "gcInReportColumn";
             this.dateFromColumn2.OptionsColumn.AllowMove = false;
