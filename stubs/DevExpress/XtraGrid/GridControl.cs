@@ -276,6 +276,12 @@ namespace DevExpress.XtraGrid
                     : new DataGridViewTextBoxColumn();
                 shown.HeaderText = column.Caption;
                 shown.Width = Math.Max(shown.MinimumWidth, column.Width); // a narrower column (0 before it is laid out) shows at the least width
+                if ((MainView as GridView)?.OptionsView.ColumnAutoWidth == true && !column.OptionsColumn.FixedWidth)
+                {
+                    // the view fits its columns to its width: each one not of a fixed width takes a share as wide as it is
+                    shown.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+                    shown.FillWeight = Math.Min(Math.Max(1, column.Width), 1000);
+                }
                 shown.Tag = column.ColumnEdit;
                 table.Columns.Add(shown);
             }
