@@ -96,7 +96,10 @@ namespace Tests.Shell
             objects.Add(create.Invoke(null, new object[] { new UgoObjectAdv { Name = "Depot", Type = ObjectType.UgoObject, OwnerName = "" } }));
             objects.Add(create.Invoke(null, new object[] { new UgoObjectAdv { Name = "driver", Type = ObjectType.User, OwnerName = "Depot" } }));
             var structure = new ServerProtocol.Universal.Version5.SchemeItems.SchemeStructure { Id = Guid.NewGuid() };
-            structure.Sections.Add(new ServerProtocol.Universal.Version5.SchemeItems.SchemeSection(Guid.Empty, Guid.NewGuid(), "Maps",
+            Guid maps = Guid.NewGuid();
+            structure.Sections.Add(new ServerProtocol.Universal.Version5.SchemeItems.SchemeSection(Guid.Empty, maps, "Maps",
+                ServerProtocol.Universal.Version5.SchemeItems.SectionType.Common, null));
+            structure.Sections.Add(new ServerProtocol.Universal.Version5.SchemeItems.SchemeSection(maps, Guid.NewGuid(), "Layers",
                 ServerProtocol.Universal.Version5.SchemeItems.SectionType.Common, null));
             var tree = Activator.CreateInstance(shell.GetType("TreelikeScheme"), "Fleet", structure);
             var info = Activator.CreateInstance(shell.GetType("SchemeRevisionInfo"), "Fleet", new SchemeInfo(structure.Id, 1, RightType.Access, ""), tree);
@@ -109,7 +112,7 @@ namespace Tests.Shell
                 var driver = users.NodesIterator.All.Single(n => users.GetRowCellDisplayText(n, (DevExpress.XtraTreeList.Columns.TreeListColumn)Field(panel, "NameColumn")) == "driver");
                 Assert.Equal(1, driver.Level);
                 var schemes = (DevExpress.XtraTreeList.TreeList)Field(panel, "secondaryTreeList");
-                Assert.Equal(new[] { 0, 1 }, schemes.NodesIterator.All.Select(n => n.Level).OrderBy(l => l).ToArray()); // the section under its scheme
+                Assert.Equal(new[] { 0, 1, 2 }, schemes.NodesIterator.All.Select(n => n.Level).OrderBy(l => l).ToArray()); // a section under its scheme, one under it
             }
         }
     }

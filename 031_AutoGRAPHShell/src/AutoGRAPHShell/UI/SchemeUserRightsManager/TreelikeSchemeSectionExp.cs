@@ -20,7 +20,7 @@ namespace AutoGRAPHShell.UI.SchemeUserRightsManager
 		public override string UniqParentId =>
 			_section.ParentId == Guid.Empty
 				? $"{SchemeId}"
-				: $"{SchemeId}C{_section.ParentId}";
+				: $"{SchemeId}P{_section.ParentId}";
 
 		/// <inheritdoc cref="ITreelikeSection.SchemeId"/>
 		public System.Guid SchemeId => _section.SchemeId;
