@@ -215,8 +215,11 @@ namespace DevExpress.XtraGrid
         }
 
         /// <summary>The list the rows come from: the data source, the list a list source (a DataTable: its DataView) gives, or a
-        /// sequence's items as they are now.</summary>
-        internal IList DataList => dataSource as IList ?? (dataSource as IListSource)?.GetList() ?? (dataSource as IEnumerable)?.Cast<object>().ToList();
+        /// sequence's items as they were when the rows were last built.</summary>
+        internal IList DataList => dataSource as IList ?? (dataSource as IListSource)?.GetList() ?? sequenceItems;
+
+        /// <summary>A bound sequence's items, read once a rebuild of the rows (RefreshDataSource), not at each row read.</summary>
+        private IList sequenceItems;
 
         /// <summary>The menus the grid's editors use (kept as a setting).</summary>
         public object MenuManager { get; set; }
@@ -242,6 +245,7 @@ namespace DevExpress.XtraGrid
                 Invoke(new Action(RefreshDataSource));
                 return;
             }
+            sequenceItems = dataSource is IList || dataSource is IListSource ? null : (dataSource as IEnumerable)?.Cast<object>().ToList();
             if (MainView is DevExpress.XtraGrid.Views.WinExplorer.WinExplorerView explorer)
             {
                 explorer.ShowRows(table);
