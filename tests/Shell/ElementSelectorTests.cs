@@ -39,10 +39,10 @@ namespace Tests.Shell
 
         /// <summary>
         /// The groups list editor, as the selector's panel loads it, shows a grouping's name and the parameters' captions and
-        /// aliases; a name typed in the grouping's cell is its caption (the selector's menu item).
+        /// aliases.
         /// </summary>
         [Fact]
-        public void GroupListEditorShowsTheGroupingsAndParametersAndKeepsATypedName()
+        public void GroupListEditorShowsTheGroupingsAndParameters()
         {
             using (var editor = new GroupListEditorControl())
             {
@@ -56,9 +56,58 @@ namespace Tests.Shell
                 var view = Hosting.ModuleJobsHostingTests.Field<DevExpress.XtraGrid.Views.Grid.GridView>(editor, "gridViewLeft");
                 var name = Hosting.ModuleJobsHostingTests.Field<DevExpress.XtraGrid.Columns.GridColumn>(editor, "groupNameColumn");
                 Assert.Equal("By speed", view.GetRowCellDisplayText(0, name));
-                view.SetRowCellValue(0, name, "By road");
-                Assert.Equal("By road", grouping.caption);
             }
+        }
+
+        /// <summary>
+        /// A grouping renamed in the groups list editor (the selector panel's menu opens it) is the selector's, kept with the
+        /// scheme (the scheme marked changed) and listed in the menu after OK; after Cancel the name stays as it was.
+        /// </summary>
+        [Fact]
+        public void GroupingRenamedInTheEditorIsKeptAndListedOnOKOnly()
+        {
+            ElementsWindowJobsTests.InScheme((window, settings) =>
+            {
+                var added = ElementsWindowJobsTests.LoadedWith(settings, "DeviceSelector", "DeviceDataHandler");
+                var shell = (IAutoGRAPHShell)added.ShellProvider;
+                var common = (ModDevComSettings)shell.GetMySettings(SettingsType.ModDevCom, ElementType.Module, Guid.Empty, InheritType.Inherited)[0];
+                common.groupsList = new System.Collections.Generic.List<GroupItem> { new GroupItem { caption = "By speed" } };
+                shell.SetMySettings(new IAutoGRAPHSettings[] { common }, SettingsType.ModDevCom, ElementType.Module, Guid.Empty);
+                var panel = Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)shell).GetMyPanels());
+                // linked to the handler as the constructor links them; the root group (focused) has a parameter, so the editor opens
+                added.LinkedModules = new[] { settings.installedModules.Single(m => m.Module is AGInterfaces.IDeviceDataHandler) };
+                ((IAutoGRAPHShell)added.LinkedModules[0].ShellProvider).SetMySettings(new IAutoGRAPHSettings[] { new AutoGRAPHShell.Modules.DeviceDataHandler.CalcPrmsSettings { parameters = new[] { new AutoGRAPHShell.Modules.DeviceDataHandler.DeviceParameter { name = "Speed" } } } }, SettingsType.GroupOrElementSettings, ElementType.Device, settings.Devices.Nodes.Single().GUID);
+                foreach (bool ok in new[] { false, true })
+                {
+                    settings.CurrentScheme.WasModified = false;
+                    using (var answer = new Timer { Interval = 100 })
+                    {
+                        answer.Tick += delegate
+                        {
+                            var editor = Application.OpenForms.OfType<GroupListEditorControl>().FirstOrDefault(f => f.Visible);
+                            if (editor == null)
+                                return;
+                            answer.Stop();
+                            try
+                            {
+                                Hosting.ModuleJobsHostingTests.Field<DevExpress.XtraGrid.Views.Grid.GridView>(editor, "gridViewLeft").SetRowCellValue(0, Hosting.ModuleJobsHostingTests.Field<DevExpress.XtraGrid.Columns.GridColumn>(editor, "groupNameColumn"), "By road");
+                            }
+                            finally
+                            {
+                                Hosting.ModuleJobsHostingTests.Field<Button>(editor, ok ? "btnPastItem" : "btnCopyItem").PerformClick(); // OK : Cancel
+                            }
+                        };
+                        answer.Start();
+                        Hosting.ModuleJobsHostingTests.Field<DevExpress.XtraBars.BarItem>(panel, "MoveUpItem").PerformClick();
+                    }
+                    string name = ok ? "By road" : "By speed";
+                    Assert.Equal(ok, settings.CurrentScheme.WasModified); // so that it can be saved
+                    Assert.Equal(name, ((ModDevComSettings)shell.GetMySettings(SettingsType.ModDevCom, ElementType.Module, Guid.Empty, InheritType.Inherited)[0]).groupsList.Single().caption);
+                    Assert.Equal(name, Hosting.ModuleJobsHostingTests.Field<System.Collections.Generic.List<DevExpress.XtraBars.BarCheckItem>>(panel, "CheckItems").Single().Caption);
+                }
+                var opened = ElementsWindowJobsTests.SavedAndOpened(window, settings).installedModules.Single(m => m.Module is AutoGRAPHShell.Modules.ElementSelector.DeviceSelector);
+                Assert.Equal("By road", ((ModDevComSettings)opened.CommonSettings[0]).groupsList.Single().caption);
+            });
         }
 
         [Fact]

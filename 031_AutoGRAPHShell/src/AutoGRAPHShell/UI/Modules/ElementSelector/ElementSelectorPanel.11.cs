@@ -52,6 +52,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                 {
                     comSettings.groupsList = GroupItems;
                     shell.SetMySettings(settings, SettingsType.ModDevCom, ElementType.Module, default(Guid));
+                    AppState.RefreshSchemeState();
                 }
             }
             RebuildGroupItems(true);

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using AutoGRAPHShell.Extenders;
 using AutoGRAPHShell.Modules.ElementSelector;
 using AGInterfaces;
 
@@ -12,7 +13,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
         internal void LoadParams(List<GroupItem> groupItems, DevPrmTreeListNode[] nodes)
         {
             DialogAccepted = false;
-            GroupItems = groupItems != null ? new List<GroupItem>(groupItems) : new List<GroupItem>();
+            GroupItems = groupItems != null ? groupItems.CloneObject() : new List<GroupItem>();
             firstListNodes = nodes;
             bindingSource1.DataSource = GroupItems;
             treeListRight.DataSource = nodes?.ToList();
