@@ -1,4 +1,5 @@
-// Stand-in for the maker's GeoClasses library: the maps' INI file (sections of key=value lines), read once.
+// Stand-in for the maker's GeoClasses library: the maps' INI file (sections of key=value lines), read once;
+// a missing file reads as empty, every value its default (as an INI reader gives).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -13,7 +14,7 @@ namespace GeoClasses
         public MapsIniFile(string path)
         {
             Dictionary<string, string> section = null;
-            foreach (string raw in File.ReadAllLines(path))
+            foreach (string raw in File.Exists(path) ? File.ReadAllLines(path) : new string[0])
             {
                 string line = raw.Trim();
                 if (line.Length == 0 || line[0] == ';' || line[0] == '#')

@@ -106,9 +106,12 @@ namespace Tests.Maps
             string userData = AutoGRAPHShell.Classes.GlobalSettings.userDataFolder;
             var bing = ((Array)Type.GetType("InternetMaps.OnLineMapInfoArray, InternetMaps").GetField("onLineMapInfo").GetValue(null)).GetValue(1);
             AutoGRAPHShell.Classes.GlobalSettings.userDataFolder = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+            var timer = new Timer { Interval = 200 };
             try
             {
-                System.IO.File.WriteAllLines(System.IO.Path.Combine(AutoGRAPHShell.Classes.GlobalSettings.userDataFolder, "RoutingKeys.xml"), new[] { "[keys]", "Key_Google=G1" });
+                var boxes = new System.Collections.Generic.List<string>(); // no keys' file yet: no box at the first opening
+                timer.Tick += delegate { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList()) { boxes.Add(box.Text); box.DialogResult = DialogResult.OK; } };
+                timer.Start();
                 using (var form = OptionsWindowOn(added, out ucModuleCommonVecMaps _, SettingsType.Common))
                 {
                     var pages = Field<DevExpress.XtraTab.XtraTabControl>(form, "xtcPages");
@@ -117,17 +120,22 @@ namespace Tests.Maps
                     Assert.Equal("BingMap", view.GetRowCellDisplayText(1, Field<DevExpress.XtraGrid.Columns.GridColumn>(maps, "colAddedIco")));
                     view.SetRowCellValue(1, Field<DevExpress.XtraGrid.Columns.GridColumn>(maps, "colTileAddress"), "K1"); // the Bing map's key
                     var keys = (ucModuleCommonRoutingKeys)Page(form, pages, typeof(ucModuleCommonRoutingKeys));
-                    view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(keys, "gridView");
-                    Assert.Equal(Field<InternetServiceMapParam[]>(keys, "RoutingMaps")[0].Caption + " G1", view.GetRowCellDisplayText(0, Field<DevExpress.XtraGrid.Columns.GridColumn>(keys, "gridColumn1"))
-                        + " " + view.GetRowCellDisplayText(0, Field<DevExpress.XtraGrid.Columns.GridColumn>(keys, "gridColumn2")));
-                    view.SetRowCellValue(1, Field<DevExpress.XtraGrid.Columns.GridColumn>(keys, "gridColumn2"), "M2"); // the second service's key
+                    Field<DevExpress.XtraGrid.Views.Grid.GridView>(keys, "gridView").SetRowCellValue(1, Field<DevExpress.XtraGrid.Columns.GridColumn>(keys, "gridColumn2"), "M2"); // the second service's key
                     Invoke(form, "btnOK_Click", Field<object>(form, "btnApply"), EventArgs.Empty);
                 }
                 Assert.Equal("K1", Field<string>(bing, "publicApiKey")); // the map library's key, which its key file keeps
-                Assert.Contains("GoogleMeteo|M2", System.IO.File.ReadAllLines(System.IO.Path.Combine(AutoGRAPHShell.Classes.GlobalSettings.userDataFolder, "RoutingKeys.xml")));
+                using (var form = OptionsWindowOn(added, out ucModuleCommonVecMaps _, SettingsType.Common)) // reopened: the key read from the file
+                {
+                    var keys = (ucModuleCommonRoutingKeys)Page(form, Field<DevExpress.XtraTab.XtraTabControl>(form, "xtcPages"), typeof(ucModuleCommonRoutingKeys));
+                    var view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(keys, "gridView");
+                    Assert.Equal(Field<InternetServiceMapParam[]>(keys, "RoutingMaps")[1].Caption + " M2", view.GetRowCellDisplayText(1, Field<DevExpress.XtraGrid.Columns.GridColumn>(keys, "gridColumn1"))
+                        + " " + view.GetRowCellDisplayText(1, Field<DevExpress.XtraGrid.Columns.GridColumn>(keys, "gridColumn2")));
+                }
+                Assert.Empty(boxes);
             }
             finally
             {
+                timer.Dispose();
                 bing.GetType().GetField("publicApiKey").SetValue(bing, null);
                 System.IO.Directory.Delete(AutoGRAPHShell.Classes.GlobalSettings.userDataFolder, true);
                 AutoGRAPHShell.Classes.GlobalSettings.userDataFolder = userData;

@@ -104,13 +104,13 @@ namespace JallaDex
 			try
 			{
 				List<string> list = new List<string>();
-				list.Add("");
+				list.Add(INI_SECTION_KEYS);
 				for (int i = 0; i < array.Length; i++)
 				{
 					InternetServiceMapParam internetServiceMapParam = array[i];
-					// One line per entry, in the form type name, a bar, then the key, for example
-					// "GOOGLE|abc". An empty key gives "GOOGLE|".
-					list.Add(string.Format("{0}|{1}", internetServiceMapParam.mapType.ToString(), internetServiceMapParam.Key));
+					// One line per entry in the "keys" section, as ReadFromFile reads it: "Key_" plus the type
+					// name, "=", then the key, for example "Key_GOOGLE=abc". An empty key gives "Key_GOOGLE=".
+					list.Add(string.Format("Key_{0}={1}", internetServiceMapParam.mapType.ToString(), internetServiceMapParam.Key));
 				}
 				// Replaces any existing file at the path.
 				File.WriteAllLines(path, list);
