@@ -148,7 +148,9 @@ namespace Tests.Shell
                     tabs.SelectedTabPage = tabs.TabPages.Cast<DevExpress.XtraTab.XtraTabPage>().Single(p => Field<object>(p.Tag, "Module") is RoutesListControl); // its tab clicked
                     var routes = tabs.SelectedTabPage.Controls.OfType<RoutesListControl>().Single();
                     var all = Field<DevExpress.XtraTreeList.TreeList>(routes, "treeListFilter");
-                    Assert.Equal("Market", all.GetNodeList().Single(n => ((AutoGRAPHShell.Modules.ElementSelector.ElementTreeListNode)all.GetDataRecordByNode(n)).GUID == market.GUID).GetDisplayText(all.Columns[0]));
+                    string name = all.GetNodeList().Single(n => ((AutoGRAPHShell.Modules.ElementSelector.ElementTreeListNode)all.GetDataRecordByNode(n)).GUID == market.GUID).GetDisplayText(all.Columns[0]);
+                    tabs.SelectedTabPageIndex = 0; // the window keeps its last tab for the next one (OptionsStore): the next tests' sheet is the first
+                    Assert.Equal("Market", name);
                 });
             });
         }
