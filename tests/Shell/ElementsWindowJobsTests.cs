@@ -361,6 +361,37 @@ namespace Tests.Shell
             });
         }
 
+        /// <summary>
+        /// The cursor colours sheet shows a new-item row under its conditions: a parameter typed in it adds one condition, given its
+        /// own colour (the sheet's InitNewRow); the window's OK keeps it in the group's settings.
+        /// </summary>
+        [Fact]
+        public void ConditionTypedInTheCursorColoursNewItemRowIsTheGroupsAfterOK()
+        {
+            InScheme((window, settings) =>
+            {
+                var added = LoadedWith(settings, "DeviceSelector");
+                var group = settings.Devices.Nodes.Single();
+                EditSheetAndOK(window, added, group.GUID, sheet =>
+                {
+                    // the new-item row's parameter cell clicked, "s" typed there (its editor opens), "speed" finished, Enter
+                    var table = Field<DevExpress.XtraGrid.GridControl>(sheet, "coloring_GridControl").Controls.OfType<DataGridView>().Single();
+                    var cell = table.GetCellDisplayRectangle(1, Assert.Single(table.Rows.Cast<DataGridViewRow>()).Index, false);
+                    foreach (var step in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                        Invoke(table, step, new MouseEventArgs(MouseButtons.Left, 1, cell.X + 4, cell.Y + cell.Height / 2, 0));
+                    Invoke(table, "OnKeyPress", new KeyPressEventArgs('s'));
+                    var editor = table.Parent.Controls.OfType<DevExpress.XtraEditors.ComboBoxEdit>().Single();
+                    editor.Text = "speed";
+                    Invoke(editor, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+                    Assert.Equal(2, table.Rows.Count); // the condition and the new-item row
+                }, text: "Cursor colours");
+                var stored = settings.Devices.Nodes.Single(node => node.GUID == group.GUID).GrpComSettings.getSettings(added);
+                var condition = Assert.Single(Assert.IsType<AutoGRAPHShell.Modules.ElementSelector.CursorColouringSettings>(stored[1]).cursorColoring.fewColors);
+                Assert.Equal("speed", condition.parameter);
+                Assert.Equal(System.Drawing.Color.Red.ToArgb(), condition.color);
+            });
+        }
+
         /// <summary>The device selector's class options on the devices' root group are the pages its sheets show: no images option.</summary>
         [Fact]
         public void DeviceSelectorsOptionsOnADeviceGroupAreOnlyThoseASheetShows()

@@ -89,8 +89,8 @@ namespace DevExpress.XtraGrid
             {
                 if (e.RowIndex >= 0)
                 {
-                    (MainView as GridView)?.RaiseRowClick(e, e.RowIndex);
-                    (MainView as GridView)?.RaiseRowCellClick(e, e.RowIndex, e.ColumnIndex);
+                    (MainView as GridView)?.RaiseRowClick(e, RowHandle(e.RowIndex));
+                    (MainView as GridView)?.RaiseRowCellClick(e, RowHandle(e.RowIndex), e.ColumnIndex);
                 }
             };
             table.SelectionChanged += (s, e) => (MainView as GridView)?.RaiseSelectionChanged();
@@ -136,6 +136,17 @@ namespace DevExpress.XtraGrid
                     table.CurrentCell = table.Rows[value].Cells[Math.Max(0, Math.Min(table.Columns.Count - 1, column))];
             }
         }
+
+        /// <summary>The handle of the new-item row, as the library gives it.</summary>
+        internal const int NewItemRowHandle = int.MinValue + 1;
+
+        /// <summary>The table row of the new-item row the view asks for (OptionsView.NewItemRowPosition); -1 when none is shown.</summary>
+        internal int NewRowIndex { get; private set; } = -1;
+
+        /// <summary>The row handle of a table row, and the table row of a handle: a new-item row at the top puts the data rows one down.</summary>
+        internal int RowHandle(int index) => index < 0 ? index : index == NewRowIndex ? NewItemRowHandle : index - (NewRowIndex == 0 ? 1 : 0);
+
+        internal int TableIndex(int rowHandle) => rowHandle == NewItemRowHandle ? NewRowIndex : rowHandle < 0 ? rowHandle : rowHandle + (NewRowIndex == 0 ? 1 : 0);
 
         private RepositoryItem ColumnEditAt(int columnIndex)
         {
@@ -218,6 +229,16 @@ namespace DevExpress.XtraGrid
         /// sequence's items as they were when the rows were last built.</summary>
         internal IList DataList => dataSource as IList ?? (dataSource as IListSource)?.GetList() ?? sequenceItems;
 
+        /// <summary>The type of the bound list's items (a binding source's: those of the list it binds).</summary>
+        internal Type ItemType => ListBindingHelper.GetListItemType((DataList as BindingSource)?.List ?? DataList);
+
+        /// <summary>The type of a row's field, a property or a public field (as GetValue reads them); for no row (the new-item row), of the list's items.</summary>
+        internal Type FieldType(object row, string fieldName)
+        {
+            Type type = row?.GetType() ?? ItemType;
+            return (row != null ? TypeDescriptor.GetProperties(row) : TypeDescriptor.GetProperties(type))[fieldName]?.PropertyType ?? type.GetField(fieldName ?? "")?.FieldType;
+        }
+
         /// <summary>A bound sequence's items, read once a rebuild of the rows (RefreshDataSource), not at each row read.</summary>
         private IList sequenceItems;
 
@@ -272,6 +293,7 @@ namespace DevExpress.XtraGrid
             GridColumn[] columns = (MainView as GridView)?.Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToArray() ?? new GridColumn[0];
             table.Columns.Clear();
             table.Rows.Clear();
+            NewRowIndex = -1;
             foreach (GridColumn column in columns)
             {
                 // A column edited by buttons shows the editor's buttons in each row (PaintCellButtons).
@@ -299,6 +321,9 @@ namespace DevExpress.XtraGrid
                 int row = index++;
                 table.Rows.Add(columns.Select(c => (object)view.DisplayTextOf(c, GetValue(item, c.FieldName), row)).ToArray());
             }
+            // an empty row for a new item, where the view asks for one (GridView.PostActiveEditor adds the item)
+            if (view.OptionsView.NewItemRowPosition != NewItemRowPosition.None)
+                table.Rows.Insert(NewRowIndex = view.OptionsView.NewItemRowPosition == NewItemRowPosition.Top ? 0 : table.Rows.Count, 1);
         }
 
         /// <summary>
@@ -313,7 +338,7 @@ namespace DevExpress.XtraGrid
             var info = new GridHitInfo { HitPoint = point };
             if (hit.RowIndex >= 0)
             {
-                info.RowHandle = hit.RowIndex;
+                info.RowHandle = RowHandle(hit.RowIndex);
                 info.InRow = true;
                 info.InRowCell = hit.Type == DataGridViewHitTestType.Cell;
             }

@@ -107,16 +107,20 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Number of data rows: the items of the bound list.</summary>
         public int DataRowCount => GridControl?.DataList?.Count ?? 0;
 
-        /// <summary>Writes the value into the row's field the column shows and redraws the grid.</summary>
+        /// <summary>Writes the value into the row's field the column shows (a property or a public field) and redraws the grid.</summary>
         public void SetRowCellValue(int rowHandle, GridColumn column, object value)
         {
             object row = GetRow(rowHandle);
             if (row == null || column == null || string.IsNullOrEmpty(column.FieldName))
                 return;
             var property = System.ComponentModel.TypeDescriptor.GetProperties(row)[column.FieldName];
-            if (property == null || property.IsReadOnly)
+            var field = property == null ? row.GetType().GetField(column.FieldName) : null;
+            if (property == null ? field == null || field.IsInitOnly : property.IsReadOnly)
                 return;
-            property.SetValue(row, value);
+            if (property != null)
+                property.SetValue(row, value);
+            else
+                field.SetValue(row, value);
             GridControl?.Table?.Invalidate();
         }
 }

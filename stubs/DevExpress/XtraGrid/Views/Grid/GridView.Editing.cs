@@ -59,7 +59,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridColumn column = FocusedColumn;
             var table = GridControl?.Table;
             int index = VisibleColumns.IndexOf(column);
-            if (activeEditor != null || table == null || !IsDataRow(row) || index < 0 || index >= table.Columns.Count || !CanEdit(row, column))
+            if (activeEditor != null || table == null || !IsDataRow(row) && row != GridControl.NewItemRowHandle || index < 0 || index >= table.Columns.Count || !CanEdit(row, column))
                 return;
             RepositoryItem item = CellEdit(row, column);
             if (item is RepositoryItemCheckEdit)
@@ -88,7 +88,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             else
                 ((BaseEdit)editor).EditValueChanged += changed;
             MakeRowVisible(row);
-            System.Drawing.Rectangle bounds = table.GetCellDisplayRectangle(index, row, false);
+            System.Drawing.Rectangle bounds = table.GetCellDisplayRectangle(index, GridControl.TableIndex(row), false);
             bounds.Offset(table.Location);
             editor.Bounds = bounds;
             Control keys = (editor as TextEdit)?.MaskBox ?? editor;
@@ -241,6 +241,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                 HideEditor();
             if (!changed)
                 return;
+            if (row == GridControl.NewItemRowHandle)
+                row = editorRow = AddNewRow();
             editorValue = value;
             SetRowCellValue(row, column, value);
             CellValueChanged?.Invoke(this, new DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs(row, column, value));
@@ -248,11 +250,29 @@ namespace DevExpress.XtraGrid.Views.Grid
             RaiseRowUpdated(row);
         }
 
-        /// <summary>The value brought to the type of the row's field the column shows (as it is where the row has no such field).</summary>
+        /// <summary>
+        /// A value typed in the new-item row adds an item to the bound list (the list's AddNew, or a new item of its items' type) and
+        /// focuses its row; InitNewRow lets the view's handlers fill it before the typed value goes in.
+        /// </summary>
+        private int AddNewRow()
+        {
+            System.Collections.IList list = GridControl.DataList;
+            object item = list is IBindingList bindingList ? bindingList.AddNew() : Activator.CreateInstance(GridControl.ItemType);
+            if (!(list is IBindingList))
+                list.Add(item);
+            int row = list.IndexOf(item);
+            (list as ICancelAddNew)?.EndNew(row);
+            RefreshData();
+            FocusedRowHandle = row;
+            InitNewRow?.Invoke(this, new InitNewRowEventArgs(row));
+            return row;
+        }
+
+        /// <summary>The value brought to the type of the row's field the column shows, a property or a public field (as it is where the row
+        /// has no such field); the new-item row's is the field of the list's items.</summary>
         private object FieldValue(int rowHandle, GridColumn column, object value)
         {
-            object row = GetRow(rowHandle);
-            Type type = row == null ? null : TypeDescriptor.GetProperties(row)[column.FieldName]?.PropertyType;
+            Type type = GridControl.FieldType(GetRow(rowHandle), column.FieldName);
             if (type == null || value == null || type.IsInstanceOfType(value))
                 return value;
             type = Nullable.GetUnderlyingType(type) ?? type;
@@ -300,8 +320,9 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (view == null || pressedButton || e.Button != MouseButtons.Left || e.RowIndex < 0 || e.ColumnIndex < 0 || e.ColumnIndex >= view.VisibleColumns.Count)
                     return;
                 GridColumn column = view.VisibleColumns[e.ColumnIndex];
-                if (view.CanEdit(e.RowIndex, column) && view.CellEdit(e.RowIndex, column) is RepositoryItemCheckEdit check)
-                    view.ToggleCheck(e.RowIndex, column, check);
+                int row = grid.RowHandle(e.RowIndex);
+                if (row >= 0 && view.CanEdit(row, column) && view.CellEdit(row, column) is RepositoryItemCheckEdit check)
+                    view.ToggleCheck(row, column, check);
                 else if (pressedFocused || view.OptionsBehavior.EditorShowMode == DevExpress.Utils.EditorShowMode.MouseDown || view.OptionsBehavior.EditorShowMode == DevExpress.Utils.EditorShowMode.Click)
                     view.ShowEditor();
             };

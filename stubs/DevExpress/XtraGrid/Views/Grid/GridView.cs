@@ -110,12 +110,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>Handle (list index) of the focused row; -1 when no row is focused.</summary>
         public override int FocusedRowHandle
         {
-            get => GridControl != null ? GridControl.FocusedRowIndex : -1;
+            get => GridControl != null ? GridControl.RowHandle(GridControl.FocusedRowIndex) : -1;
             set
             {
                 if (GridControl == null)
                     return;
-                int current = GridControl.FocusedRowIndex;
+                int current = FocusedRowHandle;
                 if (value != current && current >= 0 && BeforeLeaveRow != null)
                 {
                     RowAllowEventArgs e = new RowAllowEventArgs(current, true);
@@ -123,7 +123,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     if (!e.Allow)
                         return;
                 }
-                GridControl.FocusedRowIndex = value;
+                GridControl.FocusedRowIndex = GridControl.TableIndex(value);
                 RaiseFocusedRowChanged(current);
             }
         }
@@ -247,11 +247,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             var table = GridControl?.Table;
             object row = GetRow(rowHandle);
-            if (table == null || row == null || rowHandle >= table.Rows.Count)
+            if (table == null || row == null || GridControl.TableIndex(rowHandle) >= table.Rows.Count)
                 return;
             GridColumn[] shown = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToArray();
             for (int i = 0; i < shown.Length && i < table.Columns.Count; i++)
-                table.Rows[rowHandle].Cells[i].Value = DisplayTextOf(shown[i], GridControl.GetValue(row, shown[i].FieldName), rowHandle);
+                table.Rows[GridControl.TableIndex(rowHandle)].Cells[i].Value = DisplayTextOf(shown[i], GridControl.GetValue(row, shown[i].FieldName), rowHandle);
         }
 
         /// <summary>The value of the cell of the row in the column.</summary>
@@ -441,7 +441,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             get
             {
                 var cell = GridControl?.Table.CurrentCell;
-                return cell == null ? null : GetRowCellValue(cell.RowIndex, cell.ColumnIndex);
+                return cell == null ? null : GetRowCellValue(GridControl.RowHandle(cell.RowIndex), cell.ColumnIndex);
             }
         }
 
@@ -480,7 +480,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public event KeyEventHandler KeyDown;
         public event KeyPressEventHandler KeyPress;
-        /// <summary>Raised for a row added through the new item row (the stand-in's table adds none).</summary>
+        /// <summary>Raised for an item a value typed in the new-item row has added (GridView.PostActiveEditor), before the value goes into it.</summary>
         public event InitNewRowEventHandler InitNewRow;
         /// <summary>Raised before an edited value is posted; a handler clears Valid to refuse it.</summary>
         public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
@@ -575,7 +575,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 scratch = System.Drawing.Graphics.FromImage(scratchSurface);
             // the cell's size as the column and row give it (a handler may paint into it)
             var bounds = new System.Drawing.Rectangle(0, 0, System.Math.Max(1, column?.Width ?? 75), RowHeight > 0 ? RowHeight : 20);
-            var args = new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs(e.RowIndex, column, scratch, bounds, text);
+            var args = new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs(GridControl.RowHandle(e.RowIndex), column, scratch, bounds, text);
             try
             {
                 CustomDrawCell(this, args);
@@ -607,6 +607,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public RowVisibleState IsRowVisible(int rowHandle)
         {
             var table = GridControl?.Table;
+            rowHandle = GridControl?.TableIndex(rowHandle) ?? rowHandle;
             if (table == null || rowHandle < 0 || rowHandle >= table.Rows.Count)
                 return RowVisibleState.Hidden;
             int first = table.FirstDisplayedScrollingRowIndex;
@@ -620,10 +621,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void MakeRowVisible(int rowHandle)
         {
             var table = GridControl?.Table;
-            if (table == null || rowHandle < 0 || rowHandle >= table.Rows.Count)
+            int index = GridControl?.TableIndex(rowHandle) ?? rowHandle;
+            if (table == null || index < 0 || index >= table.Rows.Count)
                 return;
             if (IsRowVisible(rowHandle) != RowVisibleState.Visible)
-                table.FirstDisplayedScrollingRowIndex = rowHandle;
+                table.FirstDisplayedScrollingRowIndex = index;
         }
 
         internal void RaiseDoubleClick(EventArgs e)
@@ -654,7 +656,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             DataGridView table = GridControl.Table;
             int[] selected = table.SelectedCells.Cast<DataGridViewCell>().Select(c => c.RowIndex)
                 .Concat(table.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index))
-                .Distinct().OrderBy(i => i).ToArray();
+                .Distinct().Select(GridControl.RowHandle).Where(IsDataRow).OrderBy(i => i).ToArray();
             // without multiple selection the focused row is the selected one
             if (selected.Length == 0 && !OptionsSelection.MultiSelect && FocusedRowHandle >= 0)
                 return new[] { FocusedRowHandle };
@@ -663,8 +665,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public override void SelectRow(int rowHandle)
         {
-            if (GridControl != null && rowHandle >= 0 && rowHandle < GridControl.Table.Rows.Count)
-                GridControl.Table.Rows[rowHandle].Selected = true;
+            if (GridControl != null && rowHandle >= 0 && GridControl.TableIndex(rowHandle) < GridControl.Table.Rows.Count)
+                GridControl.Table.Rows[GridControl.TableIndex(rowHandle)].Selected = true;
         }
 
         public override void ClearSelection()
@@ -746,7 +748,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         /// <summary>Group rows have negative handles (the stand-in shows none).</summary>
-        public bool IsGroupRow(int rowHandle) => rowHandle < 0 && rowHandle != int.MinValue;
+        public bool IsGroupRow(int rowHandle) => rowHandle < 0 && rowHandle != int.MinValue && rowHandle != GridControl.NewItemRowHandle;
 
         /// <summary>Whether the handle is a row of the bound list.</summary>
         public bool IsDataRow(int rowHandle) => rowHandle >= 0 && rowHandle < RowCount;

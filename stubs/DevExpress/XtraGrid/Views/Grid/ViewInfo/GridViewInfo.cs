@@ -37,9 +37,10 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
             DataGridView table = view.GridControl?.Table;
             var shown = view.Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList();
             int columnIndex = shown.IndexOf(column);
-            if (table == null || rowHandle < 0 || rowHandle >= table.Rows.Count || columnIndex < 0 || columnIndex >= table.Columns.Count)
+            int index = view.GridControl?.TableIndex(rowHandle) ?? -1;
+            if (table == null || index < 0 || index >= table.Rows.Count || columnIndex < 0 || columnIndex >= table.Columns.Count)
                 return null;
-            return new GridCellInfo(column, rowHandle, table.GetCellDisplayRectangle(columnIndex, rowHandle, false)) { RowInfo = new GridRowInfo(rowHandle, view.GetRow(rowHandle)) };
+            return new GridCellInfo(column, rowHandle, table.GetCellDisplayRectangle(columnIndex, index, false)) { RowInfo = new GridRowInfo(rowHandle, view.GetRow(rowHandle)) };
         }
 
         /// <summary>The rows the table shows now, with their bounds.</summary>
@@ -53,7 +54,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
                     return rows;
                 foreach (DataGridViewRow row in table.Rows)
                     if (row.Displayed)
-                        rows.Add(new GridRowInfo { RowHandle = row.Index, Bounds = table.GetRowDisplayRectangle(row.Index, false) });
+                        rows.Add(new GridRowInfo { RowHandle = view.GridControl.RowHandle(row.Index), Bounds = table.GetRowDisplayRectangle(row.Index, false) });
                 return rows;
             }
         }
