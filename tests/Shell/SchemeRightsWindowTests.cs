@@ -14,6 +14,7 @@ using ServerProtocol.Structure;
 using ServerProtocol.Structure.Version5;
 using ServerProtocol.Universal;
 using ServerProtocol.Universal.DataLoaders;
+using ServerProtocol.Universal.Version5.SchemeItems;
 using Xunit;
 using GlobalSettings = AutoGRAPHShell.Classes.GlobalSettings;
 
@@ -84,6 +85,54 @@ namespace Tests.Shell
 
             Assert.Equal(RightStateAdvanced.Allow, SchemeRightsState(operatorLoader));
             Assert.False(SchemeRightsState(SignIn(driver)).HasFlag(RightStateAdvanced.Allow));
+        }
+
+        [Fact]
+        public void SchemesTreeNamesTheSchemeAndItsSectionsAndKeepsARightSetInItsCell()
+        {
+            // a scheme uploaded with the sections the program's upload makes: the scheme store and the geofences (Conditions)
+            var loader = SignIn("rights-" + Guid.NewGuid().ToString("N"));
+            Guid schemeId = Guid.NewGuid();
+            var header = new System.IO.MemoryStream();
+            new Polenter.Serialization.SharpSerializer(GlobalSettings.serializerXmlSettings).Serialize(new SchemeStoreInfo { GUID = schemeId,
+                Caption = new StoreMultiCaption { UseIndividualCaption = true, IndividualCaption = schemeId.ToString("N") } }, header);
+            var transaction = loader.GetSchemeLoader().BeginTransaction(schemeId);
+            Assert.Equal(SchemeAccessResult.OK, transaction.AddScheme(System.Text.Encoding.UTF8.GetString(header.ToArray())));
+            transaction.AddItems(new List<SchemeItem> { new SchemeSection(Guid.Empty, Guid.NewGuid(), "", SectionType.SchemeStore, new byte[1]),
+                new SchemeSection(Guid.Empty, Guid.NewGuid(), "Zones", SectionType.Conditions, null) }, null).Wait();
+            Assert.Equal(SchemeAccessResult.OK, transaction.Commit());
+            Func<DevExpress.XtraTreeList.TreeList, DevExpress.XtraTreeList.Nodes.TreeListNode> scheme = tree => tree.NodesIterator.All.Single(n => tree.GetRowCellDisplayText(n, tree.Columns[0]) == schemeId.ToString("N"));
+            // the schemes tree once the signed-in user is picked (the panel follows the users tree's focus once it rests)
+            Func<object, DevExpress.XtraTreeList.TreeList> picked = panel =>
+            {
+                for (var clock = Stopwatch.StartNew(); Field(panel, "currentUgoObject") == null && clock.Elapsed < TimeSpan.FromSeconds(5);)
+                    Application.DoEvents();
+                return (DevExpress.XtraTreeList.TreeList)Field(panel, "secondaryTreeList");
+            };
+
+            SchemeRightsState(loader, panel =>
+            {
+                var names = (UsersSchemesRightsPanel)panel;
+                var tree = picked(panel);
+                Assert.Equal(new[] { names.str_SchemeFileName, names.str_TypePrefixGeofences + ": Zones" }.OrderBy(n => n),
+                    scheme(tree).Nodes.Select(n => tree.GetRowCellDisplayText(n, tree.Columns[0])).OrderBy(n => n));
+                // the scheme's read cell for the user: its editor's button pressed, then the rights saved
+                tree.FocusedNode = scheme(tree);
+                tree.FocusedColumn = tree.Columns[1];
+                tree.ShowEditor();
+                var editor = (DevExpress.XtraEditors.ButtonEdit)tree.ActiveEditor;
+                editor.PerformClick(editor.Properties.Buttons[0]);
+                Control element = tree;
+                while (!(element is SchemeUserRightsManagerElement))
+                    element = element.Parent;
+                element.GetType().GetMethod("SaveData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(element, null);
+            });
+            SchemeRightsState(loader, panel =>
+            {
+                var tree = picked(panel);
+                object rule = tree.GetRowCellValue(scheme(tree), tree.Columns[1]);
+                Assert.Equal(RightStateAdvanced.Allow, rule.GetType().GetMethod("GetRightState").Invoke(rule, null));
+            });
         }
 
         [Fact]

@@ -481,7 +481,7 @@ namespace DevExpress.XtraTreeList
 
         /// <summary>
         /// Opens a text box over the focused cell (its row shown) when the tree and the column may be edited and the cell holds
-        /// text (or nothing) and has no editor of another kind than a text or button editor (a button editor with its buttons, read-only in a
+        /// text (or nothing) and has no editor of another kind than a text or button editor (a button editor with its buttons, whatever the cell holds, read-only in a
         /// read-only column), a spin box where its editor is a spin editor not read-only
         /// (ShowingEditor may refuse it). Enter or leaving the box posts
         /// it, Escape closes it unsaved.
@@ -497,7 +497,7 @@ namespace DevExpress.XtraTreeList
             object value = node.GetValue(column);
             var spin = cellEdit.RepositoryItem as RepositoryItemSpinEdit;
             var buttonEdit = cellEdit.RepositoryItem?.GetType() == typeof(RepositoryItemButtonEdit) ? (RepositoryItemButtonEdit)cellEdit.RepositoryItem : null;
-            if (column.OptionsColumn.ReadOnly && buttonEdit == null || (spin != null ? spin.ReadOnly : cellEdit.RepositoryItem != null && cellEdit.RepositoryItem.GetType() != typeof(RepositoryItemTextEdit) && buttonEdit == null || value != null && !(value is string)))
+            if (column.OptionsColumn.ReadOnly && buttonEdit == null || (spin != null ? spin.ReadOnly : cellEdit.RepositoryItem != null && cellEdit.RepositoryItem.GetType() != typeof(RepositoryItemTextEdit) && buttonEdit == null || value != null && !(value is string) && buttonEdit == null))
                 return;
             MakeNodeVisible(node);
             int index = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList().IndexOf(column);
@@ -1207,16 +1207,22 @@ namespace DevExpress.XtraTreeList
             return GetDataRecordByNodeId(nodeId);
         }
 
-        /// <summary>The value of the node in the column; an unbound column's value comes from CustomUnboundColumnData.</summary>
+        /// <summary>The value of the node in the column (as the node gives it; an unbound column's from CustomUnboundColumnData).</summary>
         public object GetRowCellValue(TreeListNode node, TreeListColumn column)
         {
-            if (node == null || column == null)
-                return null;
+            return node == null || column == null ? null : node.GetValue(column);
+        }
+
+        /// <summary>True, with the value CustomUnboundColumnData gives, for an unbound column when the event is handled.</summary>
+        internal bool TryGetUnboundValue(TreeListNode node, TreeListColumn column, out object value)
+        {
+            value = null;
             if (column.UnboundType == DevExpress.XtraTreeList.Data.UnboundColumnType.Bound || CustomUnboundColumnData == null)
-                return node.GetValue(column);
+                return false;
             var args = new TreeListCustomColumnDataEventArgs(node, column, GetDataRecordByNodeId(node.Id), true, null);
             CustomUnboundColumnData(this, args);
-            return args.Value;
+            value = args.Value;
+            return true;
         }
 
         /// <summary>The node and column shown at a point of the control (a point of a row outside its cells is the row).</summary>

@@ -150,6 +150,8 @@ namespace DevExpress.XtraTreeList.Nodes
         public object GetValue(DevExpress.XtraTreeList.Columns.TreeListColumn column)
         {
             object value;
+            if (column != null && TreeList != null && TreeList.TryGetUnboundValue(this, column, out value))
+                return value;
             if (column != null && values.TryGetValue(column.AbsoluteIndex, out value))
                 return value;
             return TreeList?.GetRecordValue(this, column);

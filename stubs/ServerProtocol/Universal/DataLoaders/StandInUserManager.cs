@@ -10,7 +10,7 @@ namespace ServerProtocol.Universal.DataLoaders
 {
     internal class StandInUserManager : IUserManager
     {
-        private static readonly RightType[] GlobalRights = { RightType.UserManagement, RightType.SchemeWriter, RightType.SchemeAdmin };
+        private static readonly RightType[] GlobalRights = { RightType.UserManagement, RightType.SchemeWriter, RightType.SchemeAdmin, RightType.UseScheme };
 
         /// <summary>Rights set on objects, by object name (guarded by itself).</summary>
         private static readonly Dictionary<string, UserRight[]> SetRightsByName = new Dictionary<string, UserRight[]>();

@@ -25,6 +25,17 @@ namespace AutoGRAPHShell.UI.SchemeUserRightsManager
         public UsersSchemesRightsPanel()
         {
             InitializeComponent();
+            // the schemes tree's columns as 030's copy sets its own up (SetupColumns): the name under the first band, the
+            // read and write rights under the rights band, a button wide, their values (the rules) given by the data handler
+            readBand.Columns.Add(rightTypeColumn);
+            foreach (TreeListColumn column in new[] { rightStateColumn, readColumn })
+            {
+                writeBand.Columns.Add(column);
+                column.Width = column.MinWidth = column.MaxWidth = ButtonWidth;
+                column.UnboundType = DevExpress.XtraTreeList.Data.UnboundColumnType.Object;
+            }
+            rightStateColumn.Tag = RightType.SchemeReading;
+            readColumn.Tag = RightType.SchemeWriting;
             ReadOnlyColumns = new ReadOnlyCollection<TreeListColumn>(new TreeListColumn[0]);
             FocusedNodeTimer = new Timer(components) { Interval = 250 };
             FocusedNodeTimer.Tick += OnFocusTimerTick;

@@ -22,7 +22,6 @@ namespace ServerProtocol.Universal.Version5.SchemeItems
         VirtualDevicesSection,
         Drivers,
         Triggers,
-        Geofences,
         Schedulers,
         Conditions,
         Formulas,
@@ -78,10 +77,12 @@ namespace ServerProtocol.Universal.Version5.SchemeItems
         SchemeInfo = InformationCommon,
 
         // The scheme's element kinds under the names the scheme's file name generator stores them by
-        // (implements in .implements.agd files; tasks and geofences one file per element in their folders).
+        // (implements in .implements.agd files; tasks and geofences one file per element in their folders;
+        // the rights window names the geofences' section Geofences).
         Implements = Triggers,
         Tasks = Schedulers,
         GeoFences = Conditions,
+        Geofences = Conditions,
 
         // The five element sections (one file per element) under the names the scheme items storage
         // syncs them by: the scheme storage's tasks, geofences, devices, drivers and implements.
