@@ -152,7 +152,7 @@ namespace Tests.Hosting
             }
             var shown = Assert.Single(panels);
             Assert.Equal(panel, shown.GetType().Name);
-            var dock = Assert.IsAssignableFrom<DockPanel>(shown.Parent);
+            var dock = Assert.IsAssignableFrom<DockPanel>(shown.Parent.Parent);
             Assert.Same(window, dock.DockManager.Form);
             // it shows where the shell placed it (floating), and the main window's item for it hides and shows it
             Assert.True(dock.FloatForm.Visible);
@@ -281,7 +281,7 @@ namespace Tests.Hosting
             var finder = Loaded(constructor.installModuleAsync(settings, info, errors, null, null, null, null, null, null, null));
 
             Assert.Empty(errors);
-            var dock = Assert.IsAssignableFrom<DockPanel>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)finder.ShellProvider).GetMyPanels()).Parent);
+            var dock = Assert.IsAssignableFrom<DockPanel>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)finder.ShellProvider).GetMyPanels()).Parent.Parent);
             Assert.Equal("Finder", ((DevExpress.XtraBars.BarItem)((Tuple<AutoGRAPHShell.InstalledModule, object>)dock.Tag).Item2).Caption);
             // shown, the selector's panel (no caption of its own) gets its window
             Assert.NotEqual(IntPtr.Zero, Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)Assert.Single(finder.AutoLinkedModules).ShellProvider).GetMyPanels()).Handle);
@@ -295,7 +295,7 @@ namespace Tests.Hosting
             BaseConstructor.GetInstance<BaseConstructor>();
             var info = Assert.Single(BaseConstructor.availableModules, m => m.Type.Assembly.GetName().Name == "AutoGRAPHCharts.UI");
             var added = OpenSchemeWith(info, null);
-            var dock = (DockPanel)Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider).GetMyPanels()).Parent;
+            var dock = (DockPanel)Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider).GetMyPanels()).Parent.Parent;
             var appSettings = typeof(MainForm).Assembly.GetType("AppState").GetField("AppSettings", BindingFlags.NonPublic | BindingFlags.Static);
             object before = appSettings.GetValue(null);
             appSettings.SetValue(null, added.Settings);

@@ -108,7 +108,7 @@ namespace Tests.Hosting
 
                 var panel = (AutoGRAPHFieldsProcessing.UI.FieldsProcessingPanel)Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider).GetMyPanels());
                 Assert.False(Field<AutoGRAPHFieldsProcessing.ModIndSettings>(panel, "moduleSettings").SaveImages);
-                var dock = (DevExpress.XtraBars.Docking.DockPanel)panel.Parent;
+                var dock = (DevExpress.XtraBars.Docking.DockPanel)panel.Parent.Parent;
                 dock.Visibility = DevExpress.XtraBars.Docking.DockVisibility.Hidden;
                 var bars = Field<DevExpress.XtraBars.BarManager>(window, "barManager");
                 Assert.Single(bars.Bars.Cast<DevExpress.XtraBars.Bar>(), b => b.Tag == added).ItemLinks[0].Item.PerformClick();

@@ -35,7 +35,7 @@ namespace Tests.Maps
 
                 var panel = Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)maps.ShellProvider).GetMyPanels());
                 Assert.Equal("ucModulMap", panel.GetType().Name);
-                Assert.Same(window, Assert.IsAssignableFrom<DevExpress.XtraBars.Docking.DockPanel>(panel.Parent).DockManager.Form);
+                Assert.Same(window, Assert.IsAssignableFrom<DevExpress.XtraBars.Docking.DockPanel>(panel.Parent.Parent).DockManager.Form);
 
                 // the viewer's geofence layer holds a drawn shape for each geofence
                 var viewer = ModuleJobsHostingTests.Field<JallaDex.UI.ucMapViewerArea>(panel, "mapViewer");

@@ -78,7 +78,7 @@ namespace Tests.Monitor
                 new AutoGRAPHShell.ElementsStore { Elements = devices });
             Hosting.ModuleJobsHostingTests.State("AppSettings", added.Settings);
             var panel = Assert.IsType<MonitorPanel>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider).GetMyPanels()));
-            Assert.IsAssignableFrom<DevExpress.XtraBars.Docking.DockPanel>(panel.Parent);
+            Assert.IsAssignableFrom<DevExpress.XtraBars.Docking.DockPanel>(panel.Parent.Parent);
             Assert.NotEqual(IntPtr.Zero, panel.Handle); // as the main window shows it
             Call(panel, "onLoad", panel, EventArgs.Empty);
             Call(panel, "onStartClick", panel, null);

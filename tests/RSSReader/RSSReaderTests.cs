@@ -67,7 +67,7 @@ namespace Tests.RSSReader
             ((AutoGRAPHShell.UI.Classes.GlobalSettings)added.Settings).progressBar = window;
             var panel = Assert.IsType<RSSReaderPanel>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider).GetMyPanels()));
             object previous = State("AppSettings", added.Settings);
-            var dock = (DevExpress.XtraBars.Docking.DockPanel)panel.Parent;
+            var dock = (DevExpress.XtraBars.Docking.DockPanel)panel.Parent.Parent;
             try
             {
                 dock.Dock = DevExpress.XtraBars.Docking.DockingStyle.Float; // the user floats the panel: it shows

@@ -74,7 +74,7 @@ namespace Tests.Shell
             var added = Opened(out var selector);
             selector.Setup(s => s.GetDataArrays(It.IsAny<DataArrays>())).Returns<DataArrays>(HandTrip);
             var panel = Assert.IsType<DataViewerPanel>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider).GetMyPanels()));
-            Assert.IsAssignableFrom<DevExpress.XtraBars.Docking.DockPanel>(panel.Parent);
+            Assert.IsAssignableFrom<DevExpress.XtraBars.Docking.DockPanel>(panel.Parent.Parent);
             Assert.NotEqual(IntPtr.Zero, panel.Handle); // shown
             // the shell calls on the window's thread, to which the module's loads report, as in the program (one load at a time)
             SynchronizationContext.SetSynchronizationContext(new ControlSynchronizationContext(panel));

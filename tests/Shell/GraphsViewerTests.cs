@@ -24,7 +24,7 @@ namespace Tests.Shell
             var graphs = settings.installedModules.Single(m => m.Name == "Graphs");
             var panel = Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)graphs.ShellProvider).GetMyPanels());
             Assert.IsType<AutoGRAPHShell.UI.Modules.GraphsViewer.GraphsViewerPanel>(panel);
-            Assert.Same(window, Assert.IsAssignableFrom<DevExpress.XtraBars.Docking.DockPanel>(panel.Parent).DockManager.Form);
+            Assert.Same(window, Assert.IsAssignableFrom<DevExpress.XtraBars.Docking.DockPanel>(panel.Parent.Parent).DockManager.Form);
 
             // the sources changed: the viewer draws its page (black, with the grid lines in silver)
             ((AGInterfaces.IViewer)graphs.Module).InvalidSources(graphs.ShellProvider as AGInterfaces.IAutoGRAPHShell, AGInterfaces.SourceChangeType.SelectionChanged, Guid.Empty);

@@ -17,7 +17,7 @@ namespace Tests.Shell
         {
             /// <summary>The device selector's panel in the scheme open.</summary>
             static DockPanel SelectorPanel() => ((UIGlobalSettings)State("AppSettings")).installedModules.OfType<AutoGRAPHShell.InstalledModule>()
-                .Where(m => m.Module is AutoGRAPHShell.UI.Modules.ElementSelector.DeviceSelector).Select(m => ((AGInterfaces.UI.IAutoGRAPHShell)m.ShellProvider).GetMyPanels()?[0].Parent as DockPanel).FirstOrDefault();
+                .Where(m => m.Module is AutoGRAPHShell.UI.Modules.ElementSelector.DeviceSelector).Select(m => ((AGInterfaces.UI.IAutoGRAPHShell)m.ShellProvider).GetMyPanels()?[0].Parent?.Parent as DockPanel).FirstOrDefault();
 
             /// <summary>The scheme opened again (File > the scheme's item); the selector's panel once that is done.</summary>
             static DockPanel Reopened(MainForm window)
@@ -33,15 +33,16 @@ namespace Tests.Shell
             }
 
             /// <summary>The device selector's panel; a new scheme is first saved with a device selector among its modules and opened again.</summary>
-            static DockPanel DeviceSelectorPanel(MainForm window)
+            static DockPanel DeviceSelectorPanel(MainForm window) => SelectorPanel() ?? With(window, "DeviceSelector");
+
+            /// <summary>The scheme saved with the module among its modules and opened again; the selector's panel once that is done.</summary>
+            static DockPanel With(MainForm window, string module)
             {
-                if (SelectorPanel() != null)
-                    return SelectorPanel();
                 Save();
                 var storage = (AutoGRAPHShell.SchemeStorage.ISchemeStorage)AppState.GetProperty("SchemeStorage", Any).GetValue(null);
                 var scheme = ((UIGlobalSettings)State("AppSettings")).CurrentScheme;
                 var stored = storage.Load(scheme.GUID);
-                var info = AutoGRAPHShell.Classes.GlobalSettingsConstructor.availableModules.Single(m => m.Type.Name == "DeviceSelector");
+                var info = AutoGRAPHShell.Classes.GlobalSettingsConstructor.availableModules.Single(m => m.Type.Name == module);
                 stored.SchemeStore.Modules = stored.SchemeStore.Modules.Append(new AutoGRAPHShell.CustomStoreModule { ClassName = info.TypeFullName, ModuleName = info.ModuleName, ModuleGuid = Guid.NewGuid() }).ToArray();
                 storage.Save(scheme.GUID, stored);
                 return Reopened(window);
@@ -94,6 +95,38 @@ namespace Tests.Shell
                 Assert.Equal(DockingStyle.Float, panel.Dock);
                 Assert.Equal(new Point(300, 400), panel.FloatForm.Location);
                 Assert.True(panel.FloatForm.Visible);
+            }
+
+            /// <summary>The map's panel too, in a main window of its own.</summary>
+            public class WithTheMap : IClassFixture<Cleanup>
+            {
+                /// <summary>The map's content in the scheme open.</summary>
+                static AGInterfaces.UI.ModuleControl Map() => ((UIGlobalSettings)State("AppSettings")).installedModules.OfType<AutoGRAPHShell.InstalledModule>()
+                    .Where(m => m.Module.GetType().Name == "MapModule").Select(m => ((AGInterfaces.UI.IAutoGRAPHShell)m.ShellProvider).GetMyPanels()?[0]).FirstOrDefault();
+
+                /// <summary>
+                /// Full screen (the menu's full-screen item) shows the map whose Show is on (the constructor's panels tab) in a panel of
+                /// its own with its content; leaving it gives the map back to its main-window panel and leaves no window of it.
+                /// </summary>
+                [Fact]
+                public void FullScreenShowsTheMapMarkedToShowThere()
+                {
+                    MainForm window = MainWindow();
+                    DeviceSelectorPanel(window);
+                    With(window, "MapModule");
+                    var map = Map();
+                    Control panel = map.Parent.Parent;
+                    map.ShowInFullScreen = true; // as the panels tab sets it
+                    Click("snapToGridItem");
+                    var shown = map.Parent.Parent as DockPanel;
+                    Assert.Contains(shown, Field<DockManager>(State("FullScreenWindow"), "dockManager").Panels);
+                    Assert.True(map.Visible);
+                    Click("snapToGridItem");
+                    map.ShowInFullScreen = false;
+                    Assert.Same(panel, map.Parent.Parent);
+                    Assert.True(map.Visible);
+                    Assert.False(shown.FloatForm.Visible);
+                }
             }
         }
     }

@@ -44,7 +44,7 @@ namespace Tests.Shell
         {
             var settings = OpenScheme("MainImageSelector", "DeviceDataHandler", "PropertiesRegistry", "TechControlModule");
             var tech = Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)settings.techControlModule.ShellProvider).GetMyPanels());
-            Assert.IsAssignableFrom<DevExpress.XtraBars.Docking.DockPanel>(tech.Parent);
+            Assert.IsAssignableFrom<DevExpress.XtraBars.Docking.DockPanel>(tech.Parent.Parent);
             var shell = (AGInterfaces.UI.IAutoGRAPHShell)settings.deviceDataHandlerModule.ShellProvider;
             System.Windows.Forms.Form shown = null;
             int listed = 0;

@@ -57,7 +57,7 @@ namespace Tests.Shell
             var stages = Tests.Hosting.ModuleHostingTests.OpenSchemeWith(info, tabs);
 
             var panel = Assert.IsType<StagesViewerPanel>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)stages.ShellProvider).GetMyPanels()));
-            Assert.Same(window, Assert.IsAssignableFrom<DevExpress.XtraBars.Docking.DockPanel>(panel.Parent).DockManager.Form);
+            Assert.Same(window, Assert.IsAssignableFrom<DevExpress.XtraBars.Docking.DockPanel>(panel.Parent.Parent).DockManager.Form);
 
             ((AGInterfaces.IViewer)stages.Module).InvalidSources((AGInterfaces.IAutoGRAPHShell)stages.ShellProvider, AGInterfaces.SourceChangeType.SelectionChanged, Guid.Empty);
             var pages = Tests.Hosting.ModuleJobsHostingTests.Field<XtraTabControl>(panel, "tabElementStages").TabPages;

@@ -29,7 +29,7 @@ namespace Tests.Shell
                 BaseConstructor.availableModules.Single(m => m.Type == typeof(AutoGRAPHShell.UI.Modules.ValuesIndicator.ValuesIndicator)), null);
             var panel = Assert.IsType<AutoGRAPHShell.UI.Modules.ValuesIndicator.ValuesIndicatorPanel>(
                 Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider).GetMyPanels()));
-            Assert.Same(window, Assert.IsAssignableFrom<DevExpress.XtraBars.Docking.DockPanel>(panel.Parent).DockManager.Form);
+            Assert.Same(window, Assert.IsAssignableFrom<DevExpress.XtraBars.Docking.DockPanel>(panel.Parent.Parent).DockManager.Form);
 
             // the trips selector the scheme links to it, on a trip of the device
             var device = Guid.NewGuid();

@@ -34,7 +34,7 @@ namespace Tests.Shell
             var player = settings.installedModules.Single(m => m.Name == "Player");
             var panel = Assert.IsType<AutoGRAPHShell.UI.Modules.ViewersPlayer.ViewersPlayerPanel>(
                 Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)player.ShellProvider).GetMyPanels()));
-            Assert.Same(window, Assert.IsAssignableFrom<DevExpress.XtraBars.Docking.DockPanel>(panel.Parent).DockManager.Form);
+            Assert.Same(window, Assert.IsAssignableFrom<DevExpress.XtraBars.Docking.DockPanel>(panel.Parent.Parent).DockManager.Form);
             Assert.NotEqual(IntPtr.Zero, panel.Handle); // shown
             // the click comes on the window's thread, to which the player's worker reports each step and its end, as in the program
             SynchronizationContext.SetSynchronizationContext(new ControlSynchronizationContext(panel));

@@ -59,7 +59,7 @@ namespace Tests.Skywave
             var added = Hosting.ModuleHostingTests.OpenSchemeWith(ModuleClass("AutoGRAPHSkywave.UI"), null);
             object previous = State("AppSettings", added.Settings);
             var panel = Assert.IsType<SkywavePanel>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider).GetMyPanels()));
-            var dock = (DevExpress.XtraBars.Docking.DockPanel)panel.Parent;
+            var dock = (DevExpress.XtraBars.Docking.DockPanel)panel.Parent.Parent;
             try
             {
                 dock.Dock = DevExpress.XtraBars.Docking.DockingStyle.Float; // the user floats the panel: it shows

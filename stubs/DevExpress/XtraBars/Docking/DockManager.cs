@@ -193,6 +193,9 @@ namespace DevExpress.XtraBars.Docking
                 laidOut.Remove(panel);
                 if (Enum.TryParse(parts[2], out DockingStyle dock))
                     AddPanel(dock, panel);
+                // a floating window of a form not shown shows with the form
+                if (Form?.Visible == false)
+                    panel.FloatForm?.Hide();
                 laidOut.Add(panel);
                 if (int.TryParse(parts[4], out int width))
                     panel.Width = width;

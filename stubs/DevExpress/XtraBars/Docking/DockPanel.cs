@@ -34,6 +34,23 @@ namespace DevExpress.XtraBars.Docking
             DockLayout = new DockLayout(dock, this);
         }
 
+        /// <summary>A control added to the panel goes into its ControlContainer; the container itself stays the panel's own child.</summary>
+        protected override ControlCollection CreateControlsInstance() => new PanelControls(this);
+
+        private sealed class PanelControls : ControlCollection
+        {
+            public PanelControls(DockPanel owner) : base(owner) { }
+
+            public override void Add(Control value)
+            {
+                ControlContainer container = ((DockPanel)Owner).ControlContainer;
+                if (value is ControlContainer || container?.Parent != Owner)
+                    base.Add(value);
+                else
+                    container.Controls.Add(value);
+            }
+        }
+
         public Guid ID { get; set; } = Guid.NewGuid();
 
         public DockManager DockManager { get; internal set; }
@@ -162,12 +179,17 @@ namespace DevExpress.XtraBars.Docking
             {
                 if (floatForm == null)
                 {
-                    floatForm = new Form { Text = Text, FormBorderStyle = FormBorderStyle.SizableToolWindow, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual };
+                    floatForm = new FloatWindow { Text = Text, FormBorderStyle = FormBorderStyle.SizableToolWindow, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual };
                     if (!FloatSize.IsEmpty)
                         floatForm.ClientSize = FloatSize;
                     floatForm.Location = FloatLocation;
                     if (host is Form owner)
+                    {
                         floatForm.Owner = owner;
+                        // the floating window hides with its form and shows again above it
+                        owner.VisibleChanged -= OnOwnerVisibleChanged;
+                        owner.VisibleChanged += OnOwnerVisibleChanged;
+                    }
                     // closing the floating window hides the panel
                     floatForm.FormClosing += (s, e) => { if (e.CloseReason == CloseReason.UserClosing) { e.Cancel = true; Visibility = DockVisibility.Hidden; } };
                 }
@@ -193,6 +215,22 @@ namespace DevExpress.XtraBars.Docking
                 // the controls of the types TopZIndexControls names (the bars' docks) stay outermost: the panel docks inside them
                 host.Controls.SetChildIndex(this, host.Controls.Cast<Control>().TakeWhile(c => c != this && !DockManager.KeptOutside(c)).Count());
             }
+        }
+
+        private void OnOwnerVisibleChanged(object sender, EventArgs e)
+        {
+            Form form = floatForm;
+            if (form == null || visibility == DockVisibility.Hidden)
+                return;
+            form.Visible = ((Control)sender).Visible;
+            // made again once the form is up, so that it lies above the form's window (made after this at its first showing)
+            if (form.Visible)
+                form.BeginInvoke((Action)(() => { if (!form.IsDisposed) ((FloatWindow)form).Remake(); }));
+        }
+
+        private sealed class FloatWindow : Form
+        {
+            internal void Remake() => RecreateHandle();
         }
 
         internal void Undock()
