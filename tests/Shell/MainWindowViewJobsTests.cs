@@ -221,6 +221,28 @@ namespace Tests.Shell
             Assert.True((bool)typeof(CustomMainForm).GetProperty("ClassicDesktopIsOn", Any).GetValue(window));
         }
 
+        /// <summary>Desktops > save desktop on the current desktop, a translation added, the resave box's OK: the desktop stays current and keeps it.</summary>
+        [Fact]
+        public void CurrentDesktopSavedAgainKeepsItsNewTranslation()
+        {
+            MainForm window = MainWindow();
+            SaveDesktopAs("Desk T");
+            var seen = ClickAnswering("addSchemeItem", form =>
+            {
+                if (form is DesktopEditCaptionForm)
+                {
+                    Field<BindingSource>(form, "translationsBindingSource").Add(new AutoGRAPHShell.Classes.LngItem("DE", "Bureau"));
+                    Field<DevExpress.XtraEditors.SimpleButton>(form, "okButton").PerformClick();
+                }
+                else
+                    form.DialogResult = DialogResult.OK; // the resave box
+            });
+            Assert.Equal(new[] { "DesktopEditCaptionForm", "MessageBoxForm" }, seen);
+            var current = (AGInterfaces.StoreMultiCaption)typeof(CustomMainForm).GetProperty("CurrentDesktopName", Any).GetValue(window);
+            Assert.Equal("Desk T", current?.IndividualCaption);
+            Assert.Equal("Bureau", current.TranslateTable["DE"]);
+        }
+
         /// <summary>Tools > shell settings: the calculation threads set in the window are taken by the shell and kept in the program's config.</summary>
         [Fact]
         public void ShellSettingsAreTakenAndKept()

@@ -79,8 +79,8 @@ namespace AGInterfaces
                    && (x.TranslateTable ?? new SortedDictionary<string, string>()).SequenceEqual(y.TranslateTable ?? new SortedDictionary<string, string>());
         }
 
-        /// <summary>Whether the other is a caption holding the same text (a caption read back from a file is another object).</summary>
-        public override bool Equals(object obj) => Equals(this, obj as StoreMultiCaption);
+        /// <summary>Whether the other is a caption of the same text, whatever its translations (a caption read back from a file is another object).</summary>
+        public override bool Equals(object obj) => obj is StoreMultiCaption other && UseIndividualCaption == other.UseIndividualCaption && IndividualCaption == other.IndividualCaption;
 
         public override int GetHashCode() => GetHashCode(this);
 
