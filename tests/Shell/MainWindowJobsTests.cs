@@ -141,6 +141,64 @@ namespace Tests.Shell
             }
         }
 
+        /// <summary>In the desktop caption window the new-item row goes once every language has a translation and is back when one is deleted.</summary>
+        [Fact]
+        public void DesktopCaptionWindowShowsTheNewItemRowOnlyWhileALanguageIsLeft()
+        {
+            object previousMain = SetState("MainWindow", null), previousFullScreen = SetState("FullScreenWindow", null);
+            var previousContainer = AutoGRAPHShell.Classes.GlobalSettings.Container;
+            MainWindow();
+            object previousOptions = SetState("ConstructorOptions", new ConstructorSettings { EditCaptionViewMode = AutoGRAPHShell.Classes.FormViewMode.Full });
+            var caption = new AGInterfaces.StoreMultiCaption("Desk") { TranslateTable = new System.Collections.Generic.SortedDictionary<string, string> { { "de", "Tisch" }, { "fr", "Table" } } };
+            var shown = new System.Collections.Generic.List<string>();
+            var timer = new Timer { Interval = 200 };
+            try
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    var form = Application.OpenForms.OfType<DesktopEditCaptionForm>().SingleOrDefault();
+                    if (form == null || !form.Visible)
+                        return;
+                    timer.Stop();
+                    var table = Field<DevExpress.XtraGrid.GridControl>(form, "translationsGridControl").Controls.OfType<DataGridView>().Single();
+                    Action<int, int> click = (column, row) =>
+                    {
+                        var cell = table.GetCellDisplayRectangle(column, row, false);
+                        foreach (var step in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                            typeof(Control).GetMethod(step, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(table, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + 4, cell.Y + cell.Height / 2, 0) });
+                    };
+                    Func<string> rows = () => string.Join("|", table.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].FormattedValue + " " + r.Cells[1].FormattedValue));
+                    var keyDown = typeof(DataGridView).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
+                    // fr's row clicked, Delete: the new-item row under de; fr chosen in it, Enter: no new-item row; fr deleted again: back
+                    click(1, 1);
+                    keyDown.Invoke(table, new object[] { new KeyEventArgs(Keys.Delete) });
+                    shown.Add(rows());
+                    click(0, 1);
+                    typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(table, new object[] { new KeyPressEventArgs('f') });
+                    var editor = table.Parent.Controls.OfType<DevExpress.XtraEditors.LookUpEdit>().Single();
+                    editor.EditValue = "fr";
+                    typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { new KeyEventArgs(Keys.Enter) });
+                    shown.Add(rows());
+                    click(1, 1);
+                    keyDown.Invoke(table, new object[] { new KeyEventArgs(Keys.Delete) });
+                    shown.Add(rows());
+                    Field<DevExpress.XtraEditors.SimpleButton>(form, "cancelButton").PerformClick();
+                };
+                timer.Start();
+                using (var form = new DesktopEditCaptionForm(caption))
+                    form.ShowDialog();
+                Assert.Equal(new[] { "de Tisch| ", "de Tisch|fr ", "de Tisch| " }, shown);
+            }
+            finally
+            {
+                timer.Dispose();
+                SetState("ConstructorOptions", previousOptions);
+                SetState("MainWindow", previousMain);
+                SetState("FullScreenWindow", previousFullScreen);
+                AutoGRAPHShell.Classes.GlobalSettings.Container = previousContainer;
+            }
+        }
+
         [Fact]
         public void TranslatorWindowIsMadeWithTheIconsItsListNames()
         {

@@ -20,8 +20,24 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowColumnHeaders { get; set; } = true;
         public DevExpress.Utils.DefaultBoolean ShowVerticalLines { get; set; }
         public DevExpress.Utils.DefaultBoolean ShowHorizontalLines { get; set; }
-        /// <summary>Where the row for a new item is shown (none: no such row).</summary>
-        public NewItemRowPosition NewItemRowPosition { get; set; }
+        /// <summary>Where the row for a new item is shown (none: no such row); a change shows at once (the view's rows are built again).</summary>
+        public NewItemRowPosition NewItemRowPosition
+        {
+            get => newItemRowPosition;
+            set
+            {
+                if (newItemRowPosition == value)
+                    return;
+                newItemRowPosition = value;
+                if (View?.GridControl?.IsHandleCreated == true)
+                    View.GridControl.RefreshDataSource();
+            }
+        }
+
+        private NewItemRowPosition newItemRowPosition;
+
+        /// <summary>The view these options are of.</summary>
+        internal GridView View { get; set; }
     
         /// <summary>Whether the columns are stretched to fill the view's width.</summary>
         public bool ColumnAutoWidth { get; set; } = true;

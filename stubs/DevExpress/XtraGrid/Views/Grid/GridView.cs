@@ -84,7 +84,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         /// <summary>The view's customization options (a banded view's are BandedGridOptionsCustomization).</summary>
         protected virtual GridOptionsCustomization CreateOptionsCustomization() => new GridOptionsCustomization();
-        public GridOptionsView OptionsView { get; } = new GridOptionsView();
+        public GridOptionsView OptionsView => optionsView ?? (optionsView = new GridOptionsView { View = this });
+
+        private GridOptionsView optionsView;
         public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
         public GridOptionsNavigation OptionsNavigation { get; } = new GridOptionsNavigation();
         public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
