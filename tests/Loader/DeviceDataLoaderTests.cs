@@ -105,6 +105,16 @@ namespace Tests.Loader
             }
         }
 
+        /// <summary>The devices the server lists once the loader signed in reach the device data base: it grants them.</summary>
+        [Fact]
+        public void ServersDevicesAreGrantedByTheDeviceDataBase()
+        {
+            var added = Opened("operator", "pw");
+            var dataBase = (AGInterfaces.IDeviceDataBase)added.LinkedModules.Single().Module;
+            Assert.True(Pump(() => dataBase.CheckDeviceAccess(1001) && dataBase.CheckDeviceAccess(1002)));
+            Assert.False(dataBase.CheckDeviceAccess(1003));
+        }
+
         /// <summary>
         /// The panel's login opens the module's credentials dialog on the server; a user the server keeps, checked with a
         /// wrong password, is refused with the dialog's message for wrong credentials.

@@ -131,7 +131,7 @@ namespace RennoNo.UI.Module
             return Task.Run(() => UpdateAccessibleDeviceList(CancellationToken.None));
         }
 
-        /// <summary>Signs each kit in, lists the devices of its server, and shows them on the panel.</summary>
+        /// <summary>Signs each kit in, lists the devices of its server, shows them on the panel and tells the device data base (on the shell's thread).</summary>
         public void UpdateAccessibleDeviceList(CancellationToken token)
         {
             var kits = ServerKits;
@@ -163,6 +163,7 @@ namespace RennoNo.UI.Module
 
             ShowOnPanel(kits);
             ServerListChanged?.Invoke(this, EventArgs.Empty);
+            ShellProvider.InvokeMethod(new Action(() => ((AGInterfaces.UI.IAutoGRAPHShell)ShellProvider).DevicesProvider.InvalidSources(SourceChangeType.DeviceInformationUpgrade)));
         }
 
         /// <summary>Shows the kits' devices on the panel again.</summary>
