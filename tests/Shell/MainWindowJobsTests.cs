@@ -141,7 +141,8 @@ namespace Tests.Shell
             }
         }
 
-        /// <summary>In the desktop caption window the new-item row goes once every language has a translation and is back when one is deleted.</summary>
+        /// <summary>In the desktop caption window the new-item row goes once every language has a translation and is back when one is deleted
+        /// (by the Delete key or a row's x button).</summary>
         [Fact]
         public void DesktopCaptionWindowShowsTheNewItemRowOnlyWhileALanguageIsLeft()
         {
@@ -161,15 +162,17 @@ namespace Tests.Shell
                         return;
                     timer.Stop();
                     var table = Field<DevExpress.XtraGrid.GridControl>(form, "translationsGridControl").Controls.OfType<DataGridView>().Single();
-                    Action<int, int> click = (column, row) =>
+                    Action<int, int, int> clickAt = (column, row, x) =>
                     {
                         var cell = table.GetCellDisplayRectangle(column, row, false);
                         foreach (var step in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
-                            typeof(Control).GetMethod(step, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(table, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + 4, cell.Y + cell.Height / 2, 0) });
+                            typeof(Control).GetMethod(step, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(table, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + (x >= 0 ? x : cell.Width + x), cell.Y + cell.Height / 2, 0) });
                     };
+                    Action<int, int> click = (column, row) => clickAt(column, row, 4);
                     Func<string> rows = () => string.Join("|", table.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].FormattedValue + " " + r.Cells[1].FormattedValue));
                     var keyDown = typeof(DataGridView).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
-                    // fr's row clicked, Delete: the new-item row under de; fr chosen in it, Enter: no new-item row; fr deleted again: back
+                    // fr's row clicked, Delete: the new-item row under de; fr chosen in it, Enter: no new-item row; fr's x button (the first of
+                    // its language cell's two buttons, each a row high) clicked: fr removed, no editor left open, the new-item row back
                     click(1, 1);
                     keyDown.Invoke(table, new object[] { new KeyEventArgs(Keys.Delete) });
                     shown.Add(rows());
@@ -179,15 +182,14 @@ namespace Tests.Shell
                     editor.EditValue = "fr";
                     typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { new KeyEventArgs(Keys.Enter) });
                     shown.Add(rows());
-                    click(1, 1);
-                    keyDown.Invoke(table, new object[] { new KeyEventArgs(Keys.Delete) });
-                    shown.Add(rows());
+                    clickAt(0, 1, -table.GetCellDisplayRectangle(0, 1, false).Height * 3 / 2);
+                    shown.Add(rows() + " editors " + table.Parent.Controls.OfType<DevExpress.XtraEditors.BaseEdit>().Count());
                     Field<DevExpress.XtraEditors.SimpleButton>(form, "cancelButton").PerformClick();
                 };
                 timer.Start();
                 using (var form = new DesktopEditCaptionForm(caption))
                     form.ShowDialog();
-                Assert.Equal(new[] { "de Tisch| ", "de Tisch|fr ", "de Tisch| " }, shown);
+                Assert.Equal(new[] { "de Tisch| ", "de Tisch|fr ", "de Tisch|  editors 0" }, shown);
             }
             finally
             {

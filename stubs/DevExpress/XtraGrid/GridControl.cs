@@ -199,14 +199,23 @@ namespace DevExpress.XtraGrid
                 : CellButtons(item, table.GetCellDisplayRectangle(hit.ColumnIndex, hit.RowIndex, false)).FirstOrDefault(b => b.Item2.Contains(point))?.Item1;
         }
 
-        /// <summary>A click at a point of the table on a shown button of a cell presses that button (the click has focused its row).</summary>
+        /// <summary>A click at a point of the table on a shown button of a cell presses that button (the click has focused its cell): in the
+        /// cell's editor, opened for it (the button's events get the editor as sender), or, where the cell opens none, on the grid.</summary>
         private void PressCellButton(Point point)
         {
             EditorButton pressed = CellButtonAt(point, out RepositoryItemButtonEdit item);
             if (pressed == null)
                 return;
             item.RaiseCustomDrawButton(this, pressed);
-            if (pressed.Enabled)
+            if (!pressed.Enabled)
+                return;
+            var view = MainView as GridView;
+            bool editing = view?.IsEditing == true;
+            view?.ShowEditor();
+            int index = item.Buttons.IndexOf(pressed);
+            if (!editing && view?.ActiveEditor is DevExpress.XtraEditors.ButtonEdit editor && index < editor.Properties.Buttons.Count)
+                editor.PerformClick(editor.Properties.Buttons[index]);
+            else
                 item.RaiseButtonClick(this, pressed);
         }
 

@@ -312,7 +312,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 DataGridView.HitTestInfo hit = table.HitTest(e.X, e.Y);
                 pressedFocused = table.CurrentCell != null && hit.RowIndex == table.CurrentCell.RowIndex && hit.ColumnIndex == table.CurrentCell.ColumnIndex;
-                pressedButton = grid.CellButtonAt(e.Location, out _) != null; // a cell's button is pressed, no editor opened
+                pressedButton = grid.CellButtonAt(e.Location, out _) != null; // a cell's button is pressed: the press opens the editor (PressCellButton)
             };
             table.CellMouseClick += (s, e) =>
             {

@@ -676,12 +676,13 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridControl?.Table.ClearSelection();
         }
 
-        /// <summary>Removes the row's object from the bound list.</summary>
+        /// <summary>Removes the row's object from the bound list; an open editor is closed unsaved.</summary>
         public override void DeleteRow(int rowHandle)
         {
             IList list = GridControl?.DataList;
             if (list == null || rowHandle < 0 || rowHandle >= list.Count)
                 return;
+            HideEditor();
             list.RemoveAt(rowHandle);
             if (updateLevel == 0)
                 RefreshData();
