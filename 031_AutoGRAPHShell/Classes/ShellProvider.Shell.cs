@@ -68,10 +68,12 @@ namespace AutoGRAPHShell
             return settings?.GetMySettings(type, element, guid, inheritType, iModule);
         }
 
-        /// <summary>Stores settings of the module of the given kind for the element and tells the modules of the change.</summary>
+        /// <summary>Stores settings of the module of the given kind for the element (a change of the scheme) and tells the modules of the change.</summary>
         public void SetMySettings(IAutoGRAPHSettings[] newSettings, SettingsType type, ElementType element, Guid guid)
         {
             var previous = settings.SetMySettings(newSettings, type, element, guid, iModule);
+            if (settings.CurrentScheme != null)
+                settings.CurrentScheme.WasModified = true;
             var changed = new PrevSettingsDelegates((t, e, g, i) =>
                 t == type && e == element && g == guid ? previous : GetMySettings(t, e, g, i));
             NotifyModules(element, type, changed);

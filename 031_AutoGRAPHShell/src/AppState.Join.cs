@@ -139,7 +139,7 @@ internal static partial class AppState
     internal static IEnumerable<ISettingsEventRaiser> GetSettingsEventRaisers()
     {
         return AppSettings.installedModules.OfType<AutoGRAPHShell.InstalledModule>()
-            .Select(module => module.Module as ISettingsEventRaiser)
+            .Select(module => module.ShellProvider as ISettingsEventRaiser)
             .Where(raiser => raiser != null);
     }
 

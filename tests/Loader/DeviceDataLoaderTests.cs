@@ -146,6 +146,35 @@ namespace Tests.Loader
             Assert.Equal(refused, shown);
         }
 
+        /// <summary>
+        /// The panel's settings window (the explorer over the module's servers): a server renamed in it is the module's own
+        /// settings after OK, which a save of the scheme keeps, and the scheme is changed; after Cancel nothing is kept.
+        /// </summary>
+        [Fact]
+        public void ServerEditedInThePanelsSettingsWindowIsTheModulesOwnAfterOK()
+        {
+            var added = Opened("operator", "pw");
+            added.Settings.CurrentScheme = new AutoGRAPHShell.AGScheme("Loader", Guid.NewGuid());
+            var panel = Panel<OnlineDeviceProviderPanel>(added);
+            foreach (bool ok in new[] { false, true })
+            {
+                ExplorerTests.Answering<RennoNo.UI.Module.Form.Settings.DialogExplorerForm>(() => Field<DevExpress.XtraBars.BarButtonItem>(panel, "settingsButton").PerformClick(), dialog =>
+                {
+                    Assert.True(Pump(() => Field<DevExpress.XtraGrid.GridControl>(dialog.Explorer, "gridControl").DataSource != null));
+                    Field<DevExpress.XtraGrid.Views.Grid.GridView>(dialog.Explorer, "gridView").SelectRow(0);
+                    ExplorerTests.Answering<SetupServerForm>(() => Invoke(dialog.Explorer, "OnEditItem", null, null), form =>
+                    {
+                        Field<DevExpress.XtraEditors.TextEdit>(form, "tbx_Name").EditValue = "Renamed";
+                        Invoke(form, "btn_Ok_Click", form, EventArgs.Empty);
+                    });
+                    (ok ? dialog.AcceptButton : dialog.CancelButton).PerformClick();
+                });
+                var own = added.IndividualSettings.OfType<ModIndSettings>().Single();
+                Assert.Equal(ok ? "Renamed" : "Stand-in", own.ServersOnly.Single().Name);
+                Assert.Equal(ok, added.Settings.CurrentScheme.WasModified);
+            }
+        }
+
         /// <summary>The downloads queue panel lists a task queued in its provider by the task's name.</summary>
         [Fact]
         public void DownloadsQueueShowsTheQueuedTasksName()

@@ -8,6 +8,8 @@ namespace ServerProtocol.Structure
     [Serializable]
     public abstract class ServerWithUsers : Server, IServerWithUsers
     {
+        /// <summary>Left out of the serializer: a scheme keeps its servers, the data loader's password store their users (by address).</summary>
+        [Polenter.Serialization.ExcludeFromSerialization]
         public List<User> Users { get; set; } = new List<User>();
 
         public override object Clone()

@@ -1,4 +1,5 @@
-// Plain stand-in for the maker's ServerProtocol: the credentials UserCredentialsCreator makes.
+// Plain stand-in for the maker's ServerProtocol: the credentials UserCredentialsCreator makes (kept through the
+// serializer, as the data loader's password store keeps them).
 namespace ServerProtocol.Structure
 {
     internal class UserCredentials : IUserCredentials
@@ -10,11 +11,11 @@ namespace ServerProtocol.Structure
             Password = password;
         }
 
-        public bool WindowsAuthentication { get; }
+        public bool WindowsAuthentication { get; set; }
 
-        public string Login { get; }
+        public string Login { get; set; }
 
-        public string Password { get; }
+        public string Password { get; set; }
 
         public string Username => Login;
 

@@ -654,9 +654,11 @@ namespace RennoNo.UI.Module {
       try {
         baseShellProvider.TranslateForm(dialogExplorerForm);
         if (baseShellProvider.ShowDialog(dialogExplorerForm) == DialogResult.OK) {
-          // Passwords are saved only after OK and only when the server list itself changed.
+          // Passwords are saved only after OK and only when the server list itself changed; the servers are then the
+          // module's own settings, as the options window keeps them.
           if (isSettingsChanged()) {
             serverSettingsProvider.SavePwd();
+            baseShellProvider.SetMySettings(new IAutoGRAPHSettings[] { dialogExplorerForm.Settings }, SettingsType.AutoGRAPH, ElementType.AutoGRAPH, Guid.Empty);
           }
         }
       }

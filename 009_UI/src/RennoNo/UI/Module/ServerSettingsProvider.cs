@@ -467,12 +467,16 @@ namespace RennoNo.UI.Module
         /// <summary>
         /// Gets the SID to append to the pwd file name.
         /// </summary>
-        /// <returns> The SID of the current user, or <c>null</c> if it cannot be determined. </returns>
+        /// <returns> The SID of the current user (its account name where the account maps to no SID, as under Mono), or <c>null</c> if it cannot be determined. </returns>
         private static string GetDefaultUsername()
         {
             try
             {
                 return new NTAccount(System.Security.Principal.WindowsIdentity.GetCurrent().Name).Translate(typeof(System.Security.Principal.SecurityIdentifier)).ToString();
+            }
+            catch (IdentityNotMappedException)
+            {
+                return System.Security.Principal.WindowsIdentity.GetCurrent().Name;
             }
             catch (Exception)
             {
