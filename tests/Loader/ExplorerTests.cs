@@ -145,6 +145,33 @@ namespace Tests.Loader
             Assert.Equal(new object[] { "operator" }, ((IList)server).Cast<object>().Select(a => Value(a, "Name")));
         }
 
+        /// <summary>A server added in the explorer beside the one it lists (the explorer's add on its server list) is listed with it.</summary>
+        [Fact]
+        public void ServerAddedBesideAListedOneIsListedWithIt()
+        {
+            var explorer = Explorer();
+            var boxes = new System.Collections.Generic.List<string>();
+            EventHandler answerBoxes = (s, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList()) { boxes.Add(box.Text); box.DialogResult = DialogResult.OK; } };
+            Application.Idle += answerBoxes;
+            try
+            {
+                Answering<RennoNo.UI.Module.Form.SetupServerForm>(() => Call(explorer, "OnAddServer", null, null), form =>
+                {
+                    Field<DevExpress.XtraEditors.TextEdit>(form, "tbx_Name").EditValue = "Depot";
+                    Field<DevExpress.XtraEditors.TextEdit>(form, "tbx_NetHost").EditValue = "localhost";
+                    Call(form, "btn_Ok_Click", form, EventArgs.Empty);
+                });
+            }
+            finally
+            {
+                Application.Idle -= answerBoxes;
+            }
+
+            Assert.Empty(boxes);
+            var listed = ((IList)Field<DevExpress.XtraGrid.GridControl>(explorer, "gridControl").DataSource).Cast<object>().Select(s => Value(s, "Name"));
+            Assert.Equal(new object[] { "Depot", "Stand-in" }, listed.OrderBy(n => n));
+        }
+
         /// <summary>
         /// The download form the explorer opens for the devices chosen sets the period by its presets: the current month
         /// is its first day to its last moment (UTC, as the form's selector counts).

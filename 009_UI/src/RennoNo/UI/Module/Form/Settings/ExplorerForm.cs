@@ -314,8 +314,8 @@ namespace RennoNo.UI.Module.Form.Settings
         private IProxyDataLoaderCreator proxyDataLoaderCreator;
         private List<Server> servers;
         private LoadingSettingsForm loadingSettings;
-        private static readonly IComparer<string> nameComparer;
-        private static readonly IComparer<string> nameComparer2;
+        private static readonly IComparer<string> nameComparer = StringComparer.CurrentCultureIgnoreCase;
+        private static readonly IComparer<string> nameComparer2 = StringComparer.CurrentCultureIgnoreCase;
         private static readonly StringFormat textFormat;
         private Dictionary<int, ExplorerItemState> itemStateById;
         private bool disallowDownloadOldData;
