@@ -146,12 +146,66 @@ namespace Tests.Shell
         [Fact]
         public void DesktopCaptionWindowShowsTheNewItemRowOnlyWhileALanguageIsLeft()
         {
+            var shown = new System.Collections.Generic.List<string>();
+            WithCaptionWindow((form, table, clickAt, rows) =>
+            {
+                Action<int, int> click = (column, row) => clickAt(column, row, 4);
+                var keyDown = typeof(DataGridView).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
+                // fr's row clicked, Delete: the new-item row under de; fr chosen in it, Enter: no new-item row; fr's x button (the first of
+                // its language cell's two buttons, each a row high) clicked: fr removed, no editor left open, the new-item row back
+                click(1, 1);
+                keyDown.Invoke(table, new object[] { new KeyEventArgs(Keys.Delete) });
+                shown.Add(rows());
+                click(0, 1);
+                typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(table, new object[] { new KeyPressEventArgs('f') });
+                var editor = table.Parent.Controls.OfType<DevExpress.XtraEditors.LookUpEdit>().Single();
+                editor.EditValue = "fr";
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { new KeyEventArgs(Keys.Enter) });
+                shown.Add(rows());
+                clickAt(0, 1, -table.GetCellDisplayRectangle(0, 1, false).Height * 3 / 2);
+                shown.Add(rows() + " editors " + table.Parent.Controls.OfType<DevExpress.XtraEditors.BaseEdit>().Count());
+                Field<DevExpress.XtraEditors.SimpleButton>(form, "cancelButton").PerformClick();
+            });
+            Assert.Equal(new[] { "de Tisch| ", "de Tisch|fr ", "de Tisch|  editors 0" }, shown);
+        }
+
+        /// <summary>A language already used, picked in the reopened window's new-item row, is refused; the value cell clicked then leaves the
+        /// editor in its language cell, so the other used language picked next is refused too, a row's x button pressed meanwhile does
+        /// nothing, and OK keeps the two translations.</summary>
+        [Fact]
+        public void DesktopCaptionWindowRefusesEveryUsedLanguage()
+        {
+            var shown = new System.Collections.Generic.List<string>();
+            var caption = WithCaptionWindow((form, table, clickAt, rows) =>
+            {
+                clickAt(0, 2, 4);
+                typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(table, new object[] { new KeyPressEventArgs('d') });
+                var editor = table.Parent.Controls.OfType<DevExpress.XtraEditors.LookUpEdit>().Single();
+                editor.EditValue = "de";
+                clickAt(1, 2, 4);
+                var view = (DevExpress.XtraGrid.Views.Grid.GridView)Field<DevExpress.XtraGrid.GridControl>(form, "translationsGridControl").MainView;
+                shown.Add(view.FocusedColumn.FieldName + " " + editor.ErrorText);
+                editor.EditValue = "fr";
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { new KeyEventArgs(Keys.Enter) });
+                clickAt(0, 1, -table.GetCellDisplayRectangle(0, 1, false).Height * 3 / 2); // fr's x button: the press is refused too
+                shown.Add(rows() + " editing " + view.IsEditing);
+                view.HideEditor();
+                Field<DevExpress.XtraEditors.SimpleButton>(form, "okButton").PerformClick();
+            });
+            Assert.Equal(new[] { "Lang Duplicated language", "de Tisch|fr Table|  editing True" }, shown);
+            Assert.Equal("de=Tisch fr=Table", string.Join(" ", caption.TranslateTable.Select(t => t.Key + "=" + t.Value)));
+        }
+
+        /// <summary>Runs the steps in the desktop caption window (full view) opened as the main window opens it for a caption with de and fr
+        /// translations; the steps get the window, its table, a left click at a cell (x from its left, or from its right where negative) and
+        /// the table's rows as shown. Returns the caption.</summary>
+        private static AGInterfaces.StoreMultiCaption WithCaptionWindow(Action<DesktopEditCaptionForm, DataGridView, Action<int, int, int>, Func<string>> steps)
+        {
             object previousMain = SetState("MainWindow", null), previousFullScreen = SetState("FullScreenWindow", null);
             var previousContainer = AutoGRAPHShell.Classes.GlobalSettings.Container;
             MainWindow();
             object previousOptions = SetState("ConstructorOptions", new ConstructorSettings { EditCaptionViewMode = AutoGRAPHShell.Classes.FormViewMode.Full });
             var caption = new AGInterfaces.StoreMultiCaption("Desk") { TranslateTable = new System.Collections.Generic.SortedDictionary<string, string> { { "de", "Tisch" }, { "fr", "Table" } } };
-            var shown = new System.Collections.Generic.List<string>();
             var timer = new Timer { Interval = 200 };
             try
             {
@@ -168,28 +222,12 @@ namespace Tests.Shell
                         foreach (var step in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
                             typeof(Control).GetMethod(step, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(table, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + (x >= 0 ? x : cell.Width + x), cell.Y + cell.Height / 2, 0) });
                     };
-                    Action<int, int> click = (column, row) => clickAt(column, row, 4);
-                    Func<string> rows = () => string.Join("|", table.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].FormattedValue + " " + r.Cells[1].FormattedValue));
-                    var keyDown = typeof(DataGridView).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
-                    // fr's row clicked, Delete: the new-item row under de; fr chosen in it, Enter: no new-item row; fr's x button (the first of
-                    // its language cell's two buttons, each a row high) clicked: fr removed, no editor left open, the new-item row back
-                    click(1, 1);
-                    keyDown.Invoke(table, new object[] { new KeyEventArgs(Keys.Delete) });
-                    shown.Add(rows());
-                    click(0, 1);
-                    typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(table, new object[] { new KeyPressEventArgs('f') });
-                    var editor = table.Parent.Controls.OfType<DevExpress.XtraEditors.LookUpEdit>().Single();
-                    editor.EditValue = "fr";
-                    typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { new KeyEventArgs(Keys.Enter) });
-                    shown.Add(rows());
-                    clickAt(0, 1, -table.GetCellDisplayRectangle(0, 1, false).Height * 3 / 2);
-                    shown.Add(rows() + " editors " + table.Parent.Controls.OfType<DevExpress.XtraEditors.BaseEdit>().Count());
-                    Field<DevExpress.XtraEditors.SimpleButton>(form, "cancelButton").PerformClick();
+                    steps(form, table, clickAt, () => string.Join("|", table.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].FormattedValue + " " + r.Cells[1].FormattedValue)));
                 };
                 timer.Start();
                 using (var form = new DesktopEditCaptionForm(caption))
                     form.ShowDialog();
-                Assert.Equal(new[] { "de Tisch| ", "de Tisch|fr ", "de Tisch|  editors 0" }, shown);
+                return caption;
             }
             finally
             {

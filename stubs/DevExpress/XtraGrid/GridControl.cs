@@ -411,21 +411,38 @@ namespace DevExpress.XtraGrid
         /// they are (Mono's table chooses the row under any button).</summary>
         private sealed class GridTable : DataGridView
         {
+            private bool pressRefused; // a press on another cell while the open editor's value is refused: nothing is clicked
+
             protected override void OnMouseDown(MouseEventArgs e)
             {
+                var view = (Parent as GridControl)?.MainView as GridView;
+                HitTestInfo hit = HitTest(e.X, e.Y);
+                pressRefused = e.Button != MouseButtons.Right && view != null && hit.Type == DataGridViewHitTestType.Cell && !view.LeaveEditedCell(hit.ColumnIndex, hit.RowIndex);
                 if (e.Button == MouseButtons.Right)
-                    ((Parent as GridControl)?.MainView as GridView)?.RaiseMouseDown(e);
-                else
+                    view?.RaiseMouseDown(e);
+                else if (!pressRefused)
                     base.OnMouseDown(e);
+            }
+
+            protected override void OnCellMouseClick(DataGridViewCellMouseEventArgs e)
+            {
+                if (!pressRefused)
+                    base.OnCellMouseClick(e);
             }
 
             /// <summary>A left click on a cell's button presses it once the table has done with the click, so a handler may rebuild the table.</summary>
             protected override void OnMouseUp(MouseEventArgs e)
             {
                 base.OnMouseUp(e);
-                if (e.Button == MouseButtons.Left)
+                if (e.Button == MouseButtons.Left && !pressRefused)
                     (Parent as GridControl)?.PressCellButton(e.Location);
             }
+
+            /// <summary>While a cell's editor is open the current cell moves to another cell only once the editor's value is posted: a value
+            /// the view refuses keeps the focused cell, and the keyboard, in the edited cell.</summary>
+            protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick) =>
+                (!(Parent is GridControl grid) || grid.refreshing || !(grid.MainView is GridView view) || view.LeaveEditedCell(columnIndex, rowIndex))
+                && base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
 
             /// <summary>A key that opened a cell's editor (F2, Enter) is not handled by the table again.</summary>
             protected override bool ProcessDataGridViewKey(KeyEventArgs e) => ((Parent as GridControl)?.MainView as GridView)?.IsEditing == true || base.ProcessDataGridViewKey(e);

@@ -1,8 +1,9 @@
 // Stand-in for DevExpress (GridView's in-place editing part), as the tree list stand-in edits its cells: where the view
 // and the column allow editing, ShowEditor opens the cell's editor (its repository item's kind: text, spin, button,
-// combo box, look-up, colour, date) over the focused cell; Enter or leaving it posts the value into the row's field,
-// Escape closes it unsaved; a check cell toggles at a click. A click on the focused cell (any cell with EditorShowMode
-// MouseDown or Click), a double click, F2, Enter or a typed character open the editor.
+// combo box, look-up, colour, date) over the focused cell; Enter or leaving it posts the value into the row's field
+// (a value ValidatingEditor refuses keeps it open, in the focused cell), Escape closes it unsaved; a check cell toggles at
+// a click. A click on the focused cell (any cell with EditorShowMode MouseDown or Click), a double click, F2, Enter or a
+// typed character open the editor.
 using System;
 using System.ComponentModel;
 using System.Linq;
@@ -160,6 +161,16 @@ namespace DevExpress.XtraGrid.Views.Grid
             PostActiveEditor(true);
         }
 
+        /// <summary>Whether the current cell may move to a cell of the table: from the edited cell only once the open editor's value is
+        /// posted (it closes); a refused value keeps the editor open, and the keyboard in it.</summary>
+        internal bool LeaveEditedCell(int columnIndex, int rowIndex)
+        {
+            if (activeEditor == null || rowIndex < 0 || rowIndex == GridControl.TableIndex(editorRow) && columnIndex == VisibleColumns.IndexOf(editorColumn))
+                return true;
+            PostActiveEditor(true);
+            return activeEditor == null;
+        }
+
         /// <summary>Closes the cell's editor without saving.</summary>
         public void HideEditor()
         {
@@ -234,6 +245,9 @@ namespace DevExpress.XtraGrid.Views.Grid
                     if (editor is BaseEdit edit)
                         edit.ErrorText = args.ErrorText;
                     (editorError ?? (editorError = new ToolTip())).Show(args.ErrorText ?? string.Empty, editor, 0, editor.Height);
+                    Control keys = (editor as TextEdit)?.MaskBox ?? editor;
+                    if (keys.IsHandleCreated)
+                        keys.BeginInvoke((Action)(() => keys.Focus())); // the editor keeps the keyboard, wherever the focus went
                     return;
                 }
             }
@@ -241,9 +255,9 @@ namespace DevExpress.XtraGrid.Views.Grid
                 HideEditor();
             if (!changed)
                 return;
+            editorValue = value; // posted: the new row's focus (AddNewRow) does not post it again
             if (row == GridControl.NewItemRowHandle)
                 row = editorRow = AddNewRow();
-            editorValue = value;
             SetRowCellValue(row, column, value);
             CellValueChanged?.Invoke(this, new DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs(row, column, value));
             RefreshRow(row); // shown as the handlers left it, as the library draws it after them
