@@ -215,6 +215,45 @@ namespace Tests.Shell
             }
         }
 
+        /// <summary>
+        /// In the options window opened fresh, a row made through the stage tabs sheet's new-item row, then its Source cell (an image
+        /// combo box, the window's first list editor) clicked twice: the editor opens and stays, the current cell on that cell.
+        /// </summary>
+        [Fact]
+        public void StageTabsSheetKeepsTheFirstComboEditorOpenInTheCellClicked()
+        {
+            Tests.Hosting.ModuleHostingTests.MainWindow();
+            BaseConstructor.GetInstance<BaseConstructor>();
+            var stages = Tests.Hosting.ModuleHostingTests.OpenSchemeWith(BaseConstructor.availableModules.Single(m => m.Type == typeof(AutoGRAPHShell.UI.Modules.StagesViewer.StagesViewer)), null);
+            object previous = Tests.Hosting.ModuleJobsHostingTests.State("AppSettings", stages.Settings);
+            try
+            {
+                using (Tests.Hosting.ModuleJobsHostingTests.OptionsWindowOn(stages, out StagesViewerModIndOptTabsSheet sheet, show: true))
+                {
+                    var grid = Descendants(sheet).OfType<GridControl>().Single();
+                    var table = grid.Controls.OfType<DataGridView>().Single();
+                    Action<int, int> click = (column, row) =>
+                    {
+                        var cell = table.GetCellDisplayRectangle(column, row, false);
+                        foreach (var step in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                            typeof(Control).GetMethod(step, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(table, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + 4, cell.Y + cell.Height / 2, 0) });
+                    };
+                    click(0, 0); // the new-item row's name, typed, Enter
+                    typeof(Control).GetMethod("OnKeyPress", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(table, new object[] { new KeyPressEventArgs('P') });
+                    typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(grid.Controls.OfType<DevExpress.XtraEditors.TextEdit>().Single(), new object[] { new KeyEventArgs(Keys.Enter) });
+                    click(1, 0);
+                    click(1, 0);
+
+                    Assert.Single(grid.Controls.OfType<DevExpress.XtraEditors.ImageComboBoxEdit>());
+                    Assert.Equal(new System.Drawing.Point(1, 0), table.CurrentCellAddress);
+                }
+            }
+            finally
+            {
+                Tests.Hosting.ModuleJobsHostingTests.State("AppSettings", previous);
+            }
+        }
+
         private static System.Collections.Generic.IEnumerable<Control> Descendants(Control control)
         {
             foreach (Control child in control.Controls)

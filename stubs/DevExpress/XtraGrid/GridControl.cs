@@ -55,7 +55,10 @@ namespace DevExpress.XtraGrid
                 AllowUserToAddRows = false,
                 AllowUserToDeleteRows = false,
                 RowHeadersVisible = false,
-                AutoGenerateColumns = false
+                AutoGenerateColumns = false,
+                // filled by the grid and bound to nothing, the table keeps a binding context of its own: the form's first one (made when a
+                // list editor opens in a cell) would have Mono's table rebind, moving its current cell to the first and closing that editor
+                BindingContext = new BindingContext()
             };
             table.MouseUp += (s, e) => OnMouseUp(new MouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta));
             table.MouseUp += (s, e) =>
