@@ -196,6 +196,14 @@ namespace Tests.Shell
             Assert.Equal("de=Tisch fr=Table", string.Join(" ", caption.TranslateTable.Select(t => t.Key + "=" + t.Value)));
         }
 
+        /// <summary>A left click on a grid's table at a cell, x from the cell's left (or from its right where negative), as the table takes it.</summary>
+        internal static void ClickCell(DataGridView table, int column, int row, int x)
+        {
+            var cell = table.GetCellDisplayRectangle(column, row, false);
+            foreach (var step in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                typeof(Control).GetMethod(step, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(table, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + (x >= 0 ? x : cell.Width + x), cell.Y + cell.Height / 2, 0) });
+        }
+
         /// <summary>Runs the steps in the desktop caption window (full view) opened as the main window opens it for a caption with de and fr
         /// translations; the steps get the window, its table, a left click at a cell (x from its left, or from its right where negative) and
         /// the table's rows as shown. Returns the caption.</summary>
@@ -216,13 +224,7 @@ namespace Tests.Shell
                         return;
                     timer.Stop();
                     var table = Field<DevExpress.XtraGrid.GridControl>(form, "translationsGridControl").Controls.OfType<DataGridView>().Single();
-                    Action<int, int, int> clickAt = (column, row, x) =>
-                    {
-                        var cell = table.GetCellDisplayRectangle(column, row, false);
-                        foreach (var step in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
-                            typeof(Control).GetMethod(step, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(table, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + (x >= 0 ? x : cell.Width + x), cell.Y + cell.Height / 2, 0) });
-                    };
-                    steps(form, table, clickAt, () => string.Join("|", table.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].FormattedValue + " " + r.Cells[1].FormattedValue)));
+                    steps(form, table, (column, row, x) => ClickCell(table, column, row, x), () => string.Join("|", table.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].FormattedValue + " " + r.Cells[1].FormattedValue)));
                 };
                 timer.Start();
                 using (var form = new DesktopEditCaptionForm(caption))

@@ -232,12 +232,7 @@ namespace Tests.Shell
                 {
                     var grid = Descendants(sheet).OfType<GridControl>().Single();
                     var table = grid.Controls.OfType<DataGridView>().Single();
-                    Action<int, int> click = (column, row) =>
-                    {
-                        var cell = table.GetCellDisplayRectangle(column, row, false);
-                        foreach (var step in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
-                            typeof(Control).GetMethod(step, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(table, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + 4, cell.Y + cell.Height / 2, 0) });
-                    };
+                    Action<int, int> click = (column, row) => MainWindowJobsTests.ClickCell(table, column, row, 4);
                     click(0, 0); // the new-item row's name, typed, Enter
                     typeof(Control).GetMethod("OnKeyPress", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(table, new object[] { new KeyPressEventArgs('P') });
                     typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(grid.Controls.OfType<DevExpress.XtraEditors.TextEdit>().Single(), new object[] { new KeyEventArgs(Keys.Enter) });
