@@ -19,6 +19,11 @@ namespace AGInterfaces
 
         public PropType type;
 
+        /// <summary>An empty table, as the settings' serializer makes it before reading its entries.</summary>
+        public PropertyTable()
+        {
+        }
+
         public PropertyTable(PropType type)
         {
             this.type = type;

@@ -116,6 +116,51 @@ namespace Tests.Shell
         }
 
         /// <summary>
+        /// The properties registry's sheet on a device: an Integer property, 42 typed in its value cell's spin box, its table
+        /// button ("..."), an entry from a date on added in the table form (its columns are bound to no field: to its list) and
+        /// the form's OK, then the window's OK: the property's value table is kept with its entries, also after the shell's
+        /// save and opening the scheme again.
+        /// </summary>
+        [Fact]
+        public void RegistryPropertysValueTableIsKeptAfterOKSaveAndReopening()
+        {
+            InScheme((window, settings) =>
+            {
+                var added = LoadedWith(settings, "PropertiesRegistry", "MainImageSelector");
+                var van = new AutoGRAPHShell.ElementNode("Van") { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
+                Assert.True(((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).SetElementNodes(AGInterfaces.ElementType.Device, new[] { van }));
+                EditSheetAndOK(window, added, van.GUID, sheet =>
+                {
+                    Field<System.ComponentModel.BindingList<AGInterfaces.RegistryProperty>>(sheet, "propertyList")
+                        .Add(new AGInterfaces.RegistryProperty("Load") { ID = Guid.NewGuid(), type = AGInterfaces.PropType.Integer });
+                    var tree = Field<DevExpress.XtraTreeList.TreeList>(sheet, "treeListJointProperties");
+                    tree.FocusedNode = tree.Nodes[0];
+                    tree.FocusedColumn = Field<DevExpress.XtraTreeList.Columns.TreeListColumn>(sheet, "jointProperiesValueColumn");
+                    tree.ShowEditor();
+                    var spin = Assert.IsType<DevExpress.XtraEditors.SpinEdit>(tree.ActiveEditor);
+                    spin.MaskBox.Text = "42";
+                    using (var timer = new Timer { Interval = 200 })
+                    {
+                        timer.Tick += delegate
+                        {
+                            var form = Application.OpenForms.OfType<AutoGRAPHShell.UI.Modules.PropertiesRegistry.PropertiesRegistryTableForm>().FirstOrDefault(f => f.Visible);
+                            if (form == null)
+                                return;
+                            timer.Stop();
+                            Field<System.ComponentModel.BindingList<AGInterfaces.PropertyTableItem>>(form, "bindingList").Add(new AGInterfaces.PropertyTableItem { startDT = new DateTime(2024, 5, 1), value = 43m });
+                            Field<DevExpress.XtraEditors.SimpleButton>(form, "btnOk").PerformClick();
+                        };
+                        timer.Start();
+                        spin.PerformClick(spin.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().First(b => b.Kind == DevExpress.XtraEditors.Controls.ButtonPredefines.Ellipsis));
+                    }
+                });
+                var property = new AGInterfaces.RegistryProperty("Load");
+                ((AGInterfaces.IAutoGRAPHShell)SavedAndOpened(window, settings).propertiesRegistryModule.ShellProvider).PropertiesRegistry.GetPropsTable(AGInterfaces.ElementType.Device, van.GUID, true, property, true);
+                Assert.Equal(new object[] { 42m, 43m }, Assert.IsType<AGInterfaces.PropertyTable>(property.value).Entries.Select(e => e.value));
+            });
+        }
+
+        /// <summary>
         /// The elements window, as the main window opens it on the devices with none chosen, adds a group with its add-group
         /// item and a device in that group with its add-device item (the first node, the root group, focused as it opens); after
         /// OK both are in the scheme.

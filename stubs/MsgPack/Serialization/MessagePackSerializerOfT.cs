@@ -99,6 +99,14 @@ namespace MsgPack.Serialization
             return properties.Concat(fields).OrderBy(m => m.Name, StringComparer.Ordinal).ToList();
         }
 
+        /// <summary>The Add(item) of a generic collection that is no list (a set), or null.</summary>
+        private static MethodInfo CollectionAdd(Type type)
+        {
+            if (!typeof(IEnumerable).IsAssignableFrom(type) || !type.IsGenericType || type.GetGenericArguments().Length != 1)
+                return null;
+            return type.GetMethod("Add", new[] { type.GetGenericArguments()[0] });
+        }
+
         private static Type MemberType(MemberInfo member) => member is PropertyInfo p ? p.PropertyType : ((FieldInfo)member).FieldType;
 
         private static object GetMember(MemberInfo member, object target) => member is PropertyInfo p ? p.GetValue(target, null) : ((FieldInfo)member).GetValue(target);
@@ -160,8 +168,9 @@ namespace MsgPack.Serialization
                 }
                 return;
             }
-            if (value is IList list)
+            if (value is IList || CollectionAdd(type) != null)
             {
+                var list = ((IEnumerable)value).Cast<object>().ToList();
                 Type itemType = type.IsArray ? type.GetElementType() : type.IsGenericType ? type.GetGenericArguments()[0] : typeof(object);
                 WriteHeader(stream, list.Count, 0x90, 15, 0xdc, 0xdd);
                 foreach (object item in list)
@@ -358,6 +367,14 @@ namespace MsgPack.Serialization
                 foreach (object element in (List<object>)raw)
                     list.Add(Convert(element, itemType));
                 return list;
+            }
+            MethodInfo add = CollectionAdd(type);
+            if (add != null && raw is List<object> elements)
+            {
+                object collection = Create(type);
+                foreach (object element in elements)
+                    add.Invoke(collection, new[] { Convert(element, type.GetGenericArguments()[0]) });
+                return collection;
             }
             object result = Create(type);
             var members = Members(type);
