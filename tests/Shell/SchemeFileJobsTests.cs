@@ -81,5 +81,66 @@ namespace Tests.Shell
             Assert.Equal(ApproximationType.Spline, kept.approximation);
             Assert.Equal(new double?[] { 0, 100 }, kept.items.Select(i => i.inputVal));
         }
+
+        /// <summary>Steps typed in the taring form's new-item row, key by key (10 in its reference cell: OK is refused while its measured
+        /// cell is empty; then 100 there; then 20 and 200), are the tare table's after OK.</summary>
+        [Fact]
+        public void TaringFormsTypedStepsAreTheTareTables()
+        {
+            var (shell, device) = OpenScheme();
+            var table = new PropertyTable(PropType.TareTable);
+            table.addEntry(new PropertyTableItem { value = new TareTable() });
+            bool typed = false;
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += delegate
+            {
+                var taring = Application.OpenForms.OfType<PropertiesRegistryTaringForm>().FirstOrDefault(f => f.Visible);
+                var tableForm = Application.OpenForms.OfType<PropertiesRegistryTableForm>().FirstOrDefault(f => f.Visible);
+                if (taring != null && typed)
+                    taring.Close(); // OK refused: the step is not kept
+                else if (taring != null)
+                {
+                    typed = true;
+                    var grid = Field<DevExpress.XtraGrid.GridControl>(taring, "gridControl");
+                    var view = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
+                    var cells = grid.Controls.OfType<DataGridView>().Single();
+                    Action<int, int, string> type = (column, row, text) =>
+                    {
+                        // a click on the cell, then each key: into the cell's editor when it is open, else to the table (opening it)
+                        MainWindowJobsTests.ClickCell(cells, column, row, 4);
+                        foreach (char key in text)
+                            if (view.ActiveEditor is DevExpress.XtraEditors.TextEdit editor)
+                                editor.MaskBox.SelectedText = key.ToString();
+                            else
+                                Invoke(cells, "OnKeyPress", new KeyPressEventArgs(key));
+                        Invoke(view.ActiveEditor, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+                    };
+                    var ok = Field<DevExpress.XtraEditors.SimpleButton>(taring, "cancelButton"); // the OK button
+                    type(0, 0, "10"); // the new-item row's reference cell (the current cell: the click opens its editor)
+                    ok.PerformClick(); // refused: the step has no measured value yet
+                    type(1, 0, "100"); // the step's measured cell
+                    type(0, 1, "20"); // the new-item row again (the first key opens its editor)
+                    type(1, 1, "200");
+                    ok.PerformClick();
+                }
+                else if (tableForm != null && typed)
+                {
+                    timer.Stop();
+                    Field<DevExpress.XtraEditors.SimpleButton>(tableForm, "btnOk").PerformClick();
+                }
+            };
+            timer.Start();
+            try
+            {
+                Assert.True(shell.OpenPropertiesRegistryTableForm(device, device, table, "Tank"));
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+
+            var steps = Assert.IsType<TareTable>(Assert.Single(table.Entries).value).items;
+            Assert.Equal(new[] { "10/100", "20/200" }, steps.Select(i => i.outputVal + "/" + i.inputVal));
+        }
     }
 }

@@ -135,8 +135,9 @@ namespace DevExpress.XtraGrid
             set
             {
                 int column = MainView is GridView view ? view.VisibleColumns.IndexOf(view.FocusedColumn) : 0;
-                if (value >= 0 && value < table.Rows.Count && table.Columns.Count > 0)
-                    table.CurrentCell = table.Rows[value].Cells[Math.Max(0, Math.Min(table.Columns.Count - 1, column))];
+                DataGridViewCell cell = value >= 0 && value < table.Rows.Count && table.Columns.Count > 0 ? table.Rows[value].Cells[Math.Max(0, Math.Min(table.Columns.Count - 1, column))] : null;
+                if (cell != null && cell != table.CurrentCell) // the current cell is no move (Mono's table moves to it again, leaving the open editor)
+                    table.CurrentCell = cell;
             }
         }
 

@@ -254,6 +254,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridColumn[] shown = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToArray();
             for (int i = 0; i < shown.Length && i < table.Columns.Count; i++)
                 table.Rows[GridControl.TableIndex(rowHandle)].Cells[i].Value = DisplayTextOf(shown[i], GridControl.GetValue(row, shown[i].FieldName), rowHandle);
+            // a row whose object checks itself is asked for its error, as the library asks it when it draws the row
+            (row as DevExpress.XtraEditors.DXErrorProvider.IDXDataErrorInfo)?.GetError(new DevExpress.XtraEditors.DXErrorProvider.ErrorInfo());
         }
 
         /// <summary>The value of the cell of the row in the column.</summary>

@@ -590,7 +590,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
             this.nameColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.nameColumn.Caption = "Эталон";
             this.nameColumn.ColumnEdit = this.valueSpinEdit;
-            this.nameColumn.FieldName = "ReferenceValue";
+            this.nameColumn.FieldName = "outputVal";
             this.nameColumn.Name = "_gridColumnReference";
             this.nameColumn.SortMode = DevExpress.XtraGrid.ColumnSortMode.Value;
             this.nameColumn.Visible = true;
@@ -620,7 +620,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
             this.inputColumn.ColumnEdit = this.thresholdSpinEdit;
             this.inputColumn.DisplayFormat.FormatString = "F3";
             this.inputColumn.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-            this.inputColumn.FieldName = "MeasuredValue";
+            this.inputColumn.FieldName = "inputVal";
             this.inputColumn.Name = "_gridColumnMeasuredValue";
             this.inputColumn.SortMode = DevExpress.XtraGrid.ColumnSortMode.Value;
             this.inputColumn.Visible = true;
@@ -646,7 +646,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
             this.errorColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.errorColumn.Caption = "Ошибка";
             this.errorColumn.ColumnEdit = this.toleranceSpinEdit;
-            this.errorColumn.FieldName = "ApproximationError";
+            this.errorColumn.FieldName = "supplyVal";
             this.errorColumn.Name = "_gridColumnApproximationError";
             this.errorColumn.OptionsColumn.AllowSort = DevExpress.Utils.DefaultBoolean.False;
             this.errorColumn.Visible = true;
