@@ -354,8 +354,8 @@ namespace Tests.Monitor
                     var sheet = Assert.IsType<ModIndAppearance>(Assert.Single(pages.TabPages[1].Controls.Cast<Control>()));
                     var grid = Field<DevExpress.XtraGrid.GridControl>(sheet, "GridControl1");
                     Assert.True(Hosting.ModuleJobsHostingTests.Pump(() => grid.DisplayedRows.Length == 3));
-                    // each severity, its colour, its sound (none)
-                    Assert.Equal(new[] { "0|-10055479|", "1|-9395|", "2|-65536|" }, grid.DisplayedRows.Select(r => string.Join("|", r)));
+                    // each severity (its entry's text), its colour, its sound (none)
+                    Assert.Equal(new[] { "High|-10055479|", "Medium|-9395|", "Normal|-65536|" }, grid.DisplayedRows.Select(r => string.Join("|", r)));
                     var view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(sheet, "GridView1");
                     view.FocusedRowHandle = 1; // the second severity's colour cell: a colour picked in its editor
                     view.FocusedColumn = Field<DevExpress.XtraGrid.Columns.GridColumn>(sheet, "IndIconColumn");

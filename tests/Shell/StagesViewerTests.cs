@@ -222,7 +222,47 @@ namespace Tests.Shell
         [Fact]
         public void StageTabsSheetKeepsTheFirstComboEditorOpenInTheCellClicked()
         {
-            Tests.Hosting.ModuleHostingTests.MainWindow();
+            WithStageTabsRow((grid, table, click) =>
+            {
+                click(1, 0);
+                click(1, 0);
+
+                Assert.Single(grid.Controls.OfType<DevExpress.XtraEditors.ImageComboBoxEdit>());
+                Assert.Equal(new System.Drawing.Point(1, 0), table.CurrentCellAddress);
+            });
+        }
+
+        /// <summary>
+        /// The stage tabs sheet's Source cell (an image combo box of the main window's stage images, one image "flag.png" there) opened:
+        /// its list holds the entries (none image and flag); flag picked, Enter: the row keeps its value "flag.png", the cell shows "flag".
+        /// </summary>
+        [Fact]
+        public void StageTabsSourceCellListsTheStageImagesAndKeepsThePickedOne()
+        {
+            WithStageTabsRow((grid, table, click) =>
+            {
+                click(1, 0);
+                click(1, 0);
+                var combo = grid.Controls.OfType<DevExpress.XtraEditors.ImageComboBoxEdit>().Single();
+                Assert.Equal(new[] { "", "flag" }, combo.Items.Cast<object>().Select(i => i.ToString()));
+                combo.SelectedIndex = 1; // as a click on it in the open list
+                typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(combo, new object[] { new KeyEventArgs(Keys.Enter) });
+
+                var view = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
+                Assert.Equal("flag.png", view.GetRowCellValue(0, view.Columns["currentLanguage"]));
+                Assert.Equal("flag", table.Rows[0].Cells[1].Value);
+            }, "flag.png");
+        }
+
+        /// <summary>Runs the steps in the options window shown fresh on the stage tabs sheet, a row made through its new-item row ('P' typed
+        /// in its name, Enter), with the stage images given (added to the main window's, removed after); the steps get the sheet's grid, its
+        /// table and a click at a cell (column, row).</summary>
+        private static void WithStageTabsRow(Action<GridControl, DataGridView, Action<int, int>> steps, params string[] stageImages)
+        {
+            var images = Tests.Hosting.ModuleJobsHostingTests.Field<DevExpress.Utils.ImageCollection>(Tests.Hosting.ModuleHostingTests.MainWindow(), "images");
+            int count = images.Images.Count;
+            foreach (string name in stageImages)
+                images.AddImage(new System.Drawing.Bitmap(16, 16), name);
             BaseConstructor.GetInstance<BaseConstructor>();
             var stages = Tests.Hosting.ModuleHostingTests.OpenSchemeWith(BaseConstructor.availableModules.Single(m => m.Type == typeof(AutoGRAPHShell.UI.Modules.StagesViewer.StagesViewer)), null);
             object previous = Tests.Hosting.ModuleJobsHostingTests.State("AppSettings", stages.Settings);
@@ -236,16 +276,14 @@ namespace Tests.Shell
                     click(0, 0); // the new-item row's name, typed, Enter
                     typeof(Control).GetMethod("OnKeyPress", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(table, new object[] { new KeyPressEventArgs('P') });
                     typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(grid.Controls.OfType<DevExpress.XtraEditors.TextEdit>().Single(), new object[] { new KeyEventArgs(Keys.Enter) });
-                    click(1, 0);
-                    click(1, 0);
-
-                    Assert.Single(grid.Controls.OfType<DevExpress.XtraEditors.ImageComboBoxEdit>());
-                    Assert.Equal(new System.Drawing.Point(1, 0), table.CurrentCellAddress);
+                    steps(grid, table, click);
                 }
             }
             finally
             {
                 Tests.Hosting.ModuleJobsHostingTests.State("AppSettings", previous);
+                while (images.Images.Count > count)
+                    images.Images.RemoveAt(count);
             }
         }
 

@@ -69,7 +69,7 @@ namespace DevExpress.XtraEditors
                 DroppedDown = false;
         }
 
-        public object EditValue
+        public virtual object EditValue
         {
             get => SelectedIndex >= 0 ? SelectedItem : Text;
             set

@@ -40,7 +40,7 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        public new object EditValue
+        public override object EditValue
         {
             get => value;
             set

@@ -135,7 +135,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 : item is RepositoryItemButtonEdit ? (Control)new ButtonEdit()
                 : null;
             if (editor is ComboBoxEdit combo)
-                combo.Properties.Assign(item);
+                ((editor as ImageComboBoxEdit)?.Properties ?? combo.Properties).Assign(item); // an image combo box's own, which hold its entries
             else if (editor is BaseEdit edit && item != null)
             {
                 // a drop-down editor whose item has no buttons keeps its own drop-down button

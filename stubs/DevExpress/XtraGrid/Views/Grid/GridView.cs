@@ -285,7 +285,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         internal string DisplayTextOf(GridColumn column, object value, int listSourceRowIndex = -1)
         {
-            var e = new CustomColumnDisplayTextEventArgs(column, value, column.DisplayFormat.GetDisplayText(value)) { ListSourceRowIndex = listSourceRowIndex };
+            string text = (column.ColumnEdit as DevExpress.XtraEditors.Repository.RepositoryItemImageComboBox)?.Items.GetItem(value)?.Description; // an image combo box's entry shows its text
+            var e = new CustomColumnDisplayTextEventArgs(column, value, text ?? column.DisplayFormat.GetDisplayText(value)) { ListSourceRowIndex = listSourceRowIndex };
             CustomColumnDisplayText?.Invoke(this, e);
             return e.DisplayText;
         }
