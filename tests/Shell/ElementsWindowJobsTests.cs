@@ -116,6 +116,45 @@ namespace Tests.Shell
         }
 
         /// <summary>
+        /// The elements window on a device, its properties registry sheet: a property added through the copy/paste button's left part
+        /// (a string), its Type cell's editor opened: the image combo box of the types; DateTime picked in its list is the property's (the
+        /// sheet posts it), its Value cell then opens the date editor; "2024-05-01" typed, posted and OK: the device's property is that date.
+        /// </summary>
+        [Fact]
+        public void RegistryPropertysTypePickedAndDateTypedInADevicesSheetAreKeptAfterOK()
+        {
+            InScheme((window, settings) =>
+            {
+                var added = LoadedWith(settings, "PropertiesRegistry", "MainImageSelector");
+                var truck = new AutoGRAPHShell.ElementNode("Truck A") { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
+                Assert.True(((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).SetElementNodes(AGInterfaces.ElementType.Device, new[] { truck }));
+                string name = null;
+                EditSheetAndOK(window, added, truck.GUID, sheet =>
+                {
+                    var tree = Field<DevExpress.XtraTreeList.TreeList>(sheet, "treeListJointProperties");
+                    Field<DevExpress.XtraEditors.DropDownButton>(sheet, "dropDownButtonCopyPaste").PerformClick();
+                    tree.CloseEditor();
+                    var made = Assert.Single(Field<System.ComponentModel.BindingList<AGInterfaces.RegistryProperty>>(sheet, "propertyList"));
+                    tree.FocusedColumn = Field<DevExpress.XtraTreeList.Columns.TreeListColumn>(sheet, "jointPropertyType");
+                    tree.ShowEditor();
+                    var types = Assert.Single(tree.Controls.OfType<DevExpress.XtraEditors.ImageComboBoxEdit>());
+                    types.SelectedIndex = types.Items.IndexOf(types.Properties.Items.GetItem(AGInterfaces.PropType.DateTime)); // as a click on it in the open list
+                    Assert.Equal(AGInterfaces.PropType.DateTime, made.type); // posted by the sheet at the pick
+                    name = made.name;
+                    tree.CloseEditor();
+                    tree.FocusedColumn = Field<DevExpress.XtraTreeList.Columns.TreeListColumn>(sheet, "jointProperiesValueColumn");
+                    tree.ShowEditor();
+                    Assert.IsType<DevExpress.XtraEditors.DateEdit>(tree.ActiveEditor).MaskBox.Text = "2024-05-01";
+                    tree.CloseEditor();
+                });
+                var property = new AGInterfaces.RegistryProperty(name);
+                ((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).PropertiesRegistry.GetProps(AGInterfaces.ElementType.Device, truck.GUID, true, property);
+                Assert.Equal(AGInterfaces.PropType.DateTime, property.type);
+                Assert.Equal(new DateTime(2024, 5, 1), property.value);
+            });
+        }
+
+        /// <summary>
         /// The elements window, as the main window opens it on the devices with none chosen, adds a group with its add-group
         /// item and a device in that group with its add-device item (the first node, the root group, focused as it opens); after
         /// OK both are in the scheme.

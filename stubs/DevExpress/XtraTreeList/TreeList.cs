@@ -1,8 +1,8 @@
 // Stand-in for DevExpress (TreeList): a plain WinForms control that paints its nodes as rows (with expand boxes,
 // node check boxes, a state image and one cell per visible column), lets the user expand, focus and check nodes,
-// toggles bool cells of columns edited by a check editor and edits text cells in a text box opened over the cell, cells
-// with a spin editor in a spin box, cells of a button editor in one with its buttons (ShowEditor; a click on the focused cell with
-// EditorShowMode MouseDownFocused; a click on a button the cell shows presses it). It raises the tree list events the code handles.
+// toggles bool cells of columns edited by a check editor and edits a cell in the editor of its repository item's kind opened
+// over the cell, as a grid cell's (a text box for text; ShowEditor; a click on the focused cell with EditorShowMode
+// MouseDownFocused; a click on a button the cell shows presses it). It raises the tree list events the code handles.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -474,17 +474,17 @@ namespace DevExpress.XtraTreeList
             FocusedNode = node;
         }
 
-        private DevExpress.XtraEditors.TextEdit activeEditor;
+        private Control activeEditor;
         private TreeListNode editorNode;
         private TreeListColumn editorColumn;
         private ToolTip editorError;
 
         /// <summary>
-        /// Opens a text box over the focused cell (its row shown) when the tree and the column may be edited and the cell holds
-        /// text (or nothing) and has no editor of another kind than a text or button editor (a button editor with its buttons, whatever the cell holds, read-only in a
-        /// read-only column), a spin box where its editor is a spin editor not read-only
-        /// (ShowingEditor may refuse it). Enter or leaving the box posts
-        /// it, Escape closes it unsaved.
+        /// Opens the cell's editor over the focused cell (its row shown) when the tree and the column may be edited: the editor of its
+        /// repository item's kind, as a grid cell's (GridView.CreateCellEditor); a text box for a cell with none or a text editor only where
+        /// it holds text (or nothing), a spin box only where its spin editor is not read-only, in a read-only column only a button
+        /// editor, read-only (ShowingEditor may refuse it). Its changes are told as the item's (its handlers see the editor as sender).
+        /// Enter or leaving the editor posts it, Escape closes it unsaved.
         /// </summary>
         public void ShowEditor()
         {
@@ -495,9 +495,10 @@ namespace DevExpress.XtraTreeList
             var cellEdit = new GetCustomNodeCellEditEventArgs(node, column, column.ColumnEdit);
             CustomNodeCellEdit?.Invoke(this, cellEdit);
             object value = node.GetValue(column);
-            var spin = cellEdit.RepositoryItem as RepositoryItemSpinEdit;
-            var buttonEdit = cellEdit.RepositoryItem?.GetType() == typeof(RepositoryItemButtonEdit) ? (RepositoryItemButtonEdit)cellEdit.RepositoryItem : null;
-            if (column.OptionsColumn.ReadOnly && buttonEdit == null || (spin != null ? spin.ReadOnly : cellEdit.RepositoryItem != null && cellEdit.RepositoryItem.GetType() != typeof(RepositoryItemTextEdit) && buttonEdit == null || value != null && !(value is string) && buttonEdit == null))
+            RepositoryItem item = cellEdit.RepositoryItem;
+            var spin = item as RepositoryItemSpinEdit;
+            var buttonEdit = item?.GetType() == typeof(RepositoryItemButtonEdit) ? (RepositoryItemButtonEdit)item : null;
+            if (column.OptionsColumn.ReadOnly && buttonEdit == null || (spin != null ? spin.ReadOnly : (item == null || item.GetType() == typeof(RepositoryItemTextEdit)) && value != null && !(value is string)))
                 return;
             MakeNodeVisible(node);
             int index = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList().IndexOf(column);
@@ -508,12 +509,31 @@ namespace DevExpress.XtraTreeList
             ShowingEditor?.Invoke(this, cancel);
             if (cancel.Cancel)
                 return;
-            var editor = spin != null ? new DevExpress.XtraEditors.SpinEdit() : buttonEdit != null ? new DevExpress.XtraEditors.ButtonEdit() : new DevExpress.XtraEditors.TextEdit();
-            editor.Properties.Assign(spin ?? (RepositoryItem)buttonEdit);
-            editor.Properties.ReadOnly |= column.OptionsColumn.ReadOnly;
+            Control editor = DevExpress.XtraGrid.Views.Grid.GridView.CreateCellEditor(item);
+            if (editor == null)
+                return;
+            if (editor is DevExpress.XtraEditors.BaseEdit edit)
+            {
+                edit.Properties.ReadOnly |= column.OptionsColumn.ReadOnly;
+                edit.EditValue = spin == null ? value ?? string.Empty : value;
+                edit.EditValueChanged += (s, e) => item?.RaiseEditValueChanged(s);
+            }
+            else if (editor is DevExpress.XtraEditors.ComboBoxEdit combo)
+            {
+                combo.EditValue = value;
+                combo.EditValueChanged += (s, e) => item?.RaiseEditValueChanged(s);
+                int pressed = Environment.TickCount; // a press on it soon after the one that opened it, or after another, is a double click: it steps as on the cell
+                combo.MouseDown += (s, e) =>
+                {
+                    bool second = Environment.TickCount - pressed <= SystemInformation.DoubleClickTime;
+                    pressed = second ? 0 : Environment.TickCount;
+                    if (second)
+                        OnMouseDoubleClick(e);
+                };
+            }
             editor.Bounds = cells[index];
-            editor.EditValue = spin == null ? value ?? string.Empty : value;
-            editor.MaskBox.PreviewKeyDown += (s, e) => e.IsInputKey |= e.KeyCode == Keys.Enter || e.KeyCode == Keys.Escape;
+            Control keys = (editor as DevExpress.XtraEditors.TextEdit)?.MaskBox ?? editor;
+            keys.PreviewKeyDown += (s, e) => e.IsInputKey |= e.KeyCode == Keys.Enter || e.KeyCode == Keys.Escape;
             editor.KeyDown += (s, e) =>
             {
                 if (e.KeyCode == Keys.Enter)
@@ -530,8 +550,8 @@ namespace DevExpress.XtraTreeList
             editorColumn = column;
             Controls.Add(editor);
             editor.BringToFront();
-            editor.MaskBox.Focus();
-            editor.SelectAll();
+            keys.Focus();
+            (editor as DevExpress.XtraEditors.TextEdit)?.SelectAll();
             ShownEditor?.Invoke(this, EventArgs.Empty);
         }
 
@@ -544,7 +564,7 @@ namespace DevExpress.XtraTreeList
         /// <summary>Closes the cell editor without saving.</summary>
         public void HideEditor()
         {
-            DevExpress.XtraEditors.TextEdit editor = activeEditor;
+            Control editor = activeEditor;
             if (editor == null)
                 return;
             activeEditor = null;
@@ -571,12 +591,12 @@ namespace DevExpress.XtraTreeList
         /// </summary>
         private void PostActiveEditor(bool close)
         {
-            DevExpress.XtraEditors.TextEdit editor = activeEditor;
+            Control editor = activeEditor;
             if (editor == null)
                 return;
             TreeListNode node = editorNode;
             TreeListColumn column = editorColumn;
-            object value = editor.EditValue;
+            object value = DevExpress.XtraGrid.Views.Grid.GridView.EditorValue(editor);
             bool changed = Convert.ToString(value) != node.GetDisplayText(column);
             if (changed)
             {
@@ -584,7 +604,8 @@ namespace DevExpress.XtraTreeList
                 ValidatingEditor?.Invoke(this, args);
                 if (!args.Valid)
                 {
-                    editor.ErrorText = args.ErrorText;
+                    if (editor is DevExpress.XtraEditors.BaseEdit edit)
+                        edit.ErrorText = args.ErrorText;
                     (editorError ?? (editorError = new ToolTip())).Show(args.ErrorText ?? string.Empty, editor, 0, editor.Height);
                     return;
                 }
@@ -599,8 +620,8 @@ namespace DevExpress.XtraTreeList
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(column, node, value));
         }
 
-        /// <summary>The open cell editor (a text box), or null.</summary>
-        public DevExpress.XtraEditors.BaseEdit ActiveEditor => activeEditor;
+        /// <summary>The open cell editor, or null (also for a combo box, which is no BaseEdit here).</summary>
+        public DevExpress.XtraEditors.BaseEdit ActiveEditor => activeEditor as DevExpress.XtraEditors.BaseEdit;
 
         /// <summary>Raised after a cell editor was opened.</summary>
         public event EventHandler ShownEditor;
@@ -1115,11 +1136,11 @@ namespace DevExpress.XtraTreeList
         {
             var buttons = new List<Tuple<EditorButton, Rectangle>>();
             ShowButtonModeEnum mode = column.ShowButtonMode != ShowButtonModeEnum.Default ? column.ShowButtonMode : ShowButtonMode;
-            if (item?.GetType() != typeof(RepositoryItemButtonEdit) || !(mode == ShowButtonModeEnum.ShowAlways
+            if (!(item is RepositoryItemButtonEdit buttonItem) || !(mode == ShowButtonModeEnum.ShowAlways
                 || node == focusedNode && (mode == ShowButtonModeEnum.ShowForFocusedRow || mode != ShowButtonModeEnum.ShowOnlyInEditor && column == FocusedColumn)))
                 return buttons;
             int right = bounds.Right;
-            foreach (EditorButton button in ((RepositoryItemButtonEdit)item).Buttons.Cast<EditorButton>().Where(b => b.Visible).Reverse())
+            foreach (EditorButton button in buttonItem.Buttons.Cast<EditorButton>().Where(b => b.Visible).Reverse())
                 if ((right -= RowHeight) >= bounds.Left) // inside the cell: a button with no room in it is not shown
                     buttons.Insert(0, Tuple.Create(button, new Rectangle(right, bounds.Top, RowHeight, bounds.Height)));
             return buttons;
@@ -1340,9 +1361,10 @@ namespace DevExpress.XtraTreeList
         }
 
         /// <summary>
-        /// A double click on the focused cell (the first click focused it) whose editor is an image combo box puts in the
+        /// A double click on the focused cell (the first click focused it, or opened its editor) whose editor is an image combo box puts in the
         /// next of its items' values, as DevExpress's combo editors step on a double click (CycleOnDblClick, also without a
-        /// drop-down); ShowingEditor may refuse it. The value goes into the node with CellValueChanging/CellValueChanged.
+        /// drop-down); ShowingEditor may refuse it. The value goes into the node with CellValueChanging/CellValueChanged, and into the
+        /// cell's open editor.
         /// </summary>
         protected override void OnMouseDoubleClick(MouseEventArgs e)
         {
@@ -1361,6 +1383,8 @@ namespace DevExpress.XtraTreeList
             CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(column, node, value));
             node.SetValue(column, value);
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(column, node, value));
+            if (activeEditor is DevExpress.XtraEditors.ComboBoxEdit editor && editorNode == node && editorColumn == column)
+                editor.EditValue = value; // the editor a press opened shows the stepped value, which its leaving posts
         }
 
         /// <summary>What a printed or exported tree shows, and what a copy takes.</summary>

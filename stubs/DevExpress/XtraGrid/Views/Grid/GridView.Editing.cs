@@ -122,8 +122,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             ShownEditor?.Invoke(this, EventArgs.Empty);
         }
 
-        /// <summary>The editor of the item's kind with the item's settings; null for a kind the stand-in edits no cell with.</summary>
-        private static Control CreateCellEditor(RepositoryItem item)
+        /// <summary>The editor of the item's kind with the item's settings (a grid's or a tree list's cell); null for a kind the stand-in edits
+        /// no cell with.</summary>
+        internal static Control CreateCellEditor(RepositoryItem item)
         {
             Control editor = item == null || item.GetType() == typeof(RepositoryItemTextEdit) || item is RepositoryItemMemoEdit ? new TextEdit()
                 : item is RepositoryItemImageComboBox ? item.CreateEditorControl()
@@ -153,7 +154,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             return editor;
         }
 
-        private static object EditorValue(object editor) => editor is ComboBoxEdit combo ? combo.EditValue : ((BaseEdit)editor).EditValue;
+        internal static object EditorValue(object editor) => editor is ComboBoxEdit combo ? combo.EditValue : ((BaseEdit)editor).EditValue;
 
         /// <summary>Posts the open editor's value and closes it; a value ValidatingEditor refuses keeps it open.</summary>
         public override void CloseEditor()
