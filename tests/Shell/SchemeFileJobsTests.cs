@@ -39,6 +39,17 @@ namespace Tests.Shell
             return (shell, tanker.GUID);
         }
 
+        /// <summary>Opens the property's table form as the shell does, a timer answering it (and the forms it opens) meanwhile.</summary>
+        static void OpenTableForm(AGInterfaces.UI.IAutoGRAPHShell shell, Guid device, PropertyTable table, EventHandler tick)
+        {
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += tick;
+                timer.Start();
+                Assert.True(shell.OpenPropertiesRegistryTableForm(device, device, table, "Tank"));
+            }
+        }
+
         [Fact]
         public void TaringFormOpensOnTheTareTableAndKeepsItsEdit()
         {
@@ -48,8 +59,7 @@ namespace Tests.Shell
             table.addEntry(new PropertyTableItem { value = tare });
             var seen = new List<string>();
             int tableTicks = 0;
-            var timer = new Timer { Interval = 200 };
-            timer.Tick += delegate
+            OpenTableForm(shell, device, table, delegate
             {
                 // the property's table form opens the taring form as it shows: the approximation is changed there, then OK in both
                 var taring = Application.OpenForms.OfType<PropertiesRegistryTaringForm>().FirstOrDefault(f => f.Visible);
@@ -65,16 +75,7 @@ namespace Tests.Shell
                     seen.Add(tableForm.GetType().Name);
                     Field<DevExpress.XtraEditors.SimpleButton>(tableForm, "btnOk").PerformClick();
                 }
-            };
-            timer.Start();
-            try
-            {
-                Assert.True(shell.OpenPropertiesRegistryTableForm(device, device, table, "Tank"));
-            }
-            finally
-            {
-                timer.Dispose();
-            }
+            });
 
             Assert.Equal(new[] { "PropertiesRegistryTaringForm", "PropertiesRegistryTableForm" }, seen);
             var kept = Assert.IsType<TareTable>(Assert.Single(table.Entries).value);
@@ -91,8 +92,7 @@ namespace Tests.Shell
             var table = new PropertyTable(PropType.TareTable);
             table.addEntry(new PropertyTableItem { value = new TareTable() });
             bool typed = false;
-            var timer = new Timer { Interval = 200 };
-            timer.Tick += delegate
+            OpenTableForm(shell, device, table, delegate
             {
                 var taring = Application.OpenForms.OfType<PropertiesRegistryTaringForm>().FirstOrDefault(f => f.Visible);
                 var tableForm = Application.OpenForms.OfType<PropertiesRegistryTableForm>().FirstOrDefault(f => f.Visible);
@@ -125,19 +125,9 @@ namespace Tests.Shell
                 }
                 else if (tableForm != null && typed)
                 {
-                    timer.Stop();
                     Field<DevExpress.XtraEditors.SimpleButton>(tableForm, "btnOk").PerformClick();
                 }
-            };
-            timer.Start();
-            try
-            {
-                Assert.True(shell.OpenPropertiesRegistryTableForm(device, device, table, "Tank"));
-            }
-            finally
-            {
-                timer.Dispose();
-            }
+            });
 
             var steps = Assert.IsType<TareTable>(Assert.Single(table.Entries).value).items;
             Assert.Equal(new[] { "10/100", "20/200" }, steps.Select(i => i.outputVal + "/" + i.inputVal));
