@@ -246,7 +246,7 @@ namespace Tests.Shell
                 var combo = grid.Controls.OfType<DevExpress.XtraEditors.ImageComboBoxEdit>().Single();
                 Assert.Equal(new[] { "", "flag" }, combo.Items.Cast<object>().Select(i => i.ToString()));
                 combo.SelectedIndex = 1; // as a click on it in the open list
-                typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(combo, new object[] { new KeyEventArgs(Keys.Enter) });
+                Tests.Hosting.ModuleJobsHostingTests.Invoke(combo, "OnKeyDown", new KeyEventArgs(Keys.Enter));
 
                 var view = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
                 Assert.Equal("flag.png", view.GetRowCellValue(0, view.Columns["currentLanguage"]));
@@ -274,8 +274,8 @@ namespace Tests.Shell
                     var table = grid.Controls.OfType<DataGridView>().Single();
                     Action<int, int> click = (column, row) => MainWindowJobsTests.ClickCell(table, column, row, 4);
                     click(0, 0); // the new-item row's name, typed, Enter
-                    typeof(Control).GetMethod("OnKeyPress", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(table, new object[] { new KeyPressEventArgs('P') });
-                    typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(grid.Controls.OfType<DevExpress.XtraEditors.TextEdit>().Single(), new object[] { new KeyEventArgs(Keys.Enter) });
+                    Tests.Hosting.ModuleJobsHostingTests.Invoke(table, "OnKeyPress", new KeyPressEventArgs('P'));
+                    Tests.Hosting.ModuleJobsHostingTests.Invoke(grid.Controls.OfType<DevExpress.XtraEditors.TextEdit>().Single(), "OnKeyDown", new KeyEventArgs(Keys.Enter));
                     steps(grid, table, click);
                 }
             }
