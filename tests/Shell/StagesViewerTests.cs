@@ -234,7 +234,8 @@ namespace Tests.Shell
 
         /// <summary>
         /// The stage tabs sheet's Source cell (an image combo box of the main window's stage images, one image "flag.png" there) opened:
-        /// its list holds the entries (none image and flag); flag picked, Enter: the row keeps its value "flag.png", the cell shows "flag".
+        /// its list holds the entries (none image and flag); flag picked, Enter: the row keeps its value "flag.png", the cell shows "flag"; the
+        /// blank entry picked after: the row has no image, the cell shows the blank entry.
         /// </summary>
         [Fact]
         public void StageTabsSourceCellListsTheStageImagesAndKeepsThePickedOne()
@@ -251,6 +252,13 @@ namespace Tests.Shell
                 var view = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
                 Assert.Equal("flag.png", view.GetRowCellValue(0, view.Columns["currentLanguage"]));
                 Assert.Equal("flag", table.Rows[0].Cells[1].Value);
+
+                click(1, 0); // the blank entry (no image) picked with Up, Enter
+                combo = grid.Controls.OfType<DevExpress.XtraEditors.ImageComboBoxEdit>().Single();
+                Tests.Hosting.ModuleJobsHostingTests.Invoke(combo, "OnKeyDown", new KeyEventArgs(Keys.Up));
+                Tests.Hosting.ModuleJobsHostingTests.Invoke(combo, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+                Assert.True(string.IsNullOrEmpty((string)view.GetRowCellValue(0, view.Columns["currentLanguage"])));
+                Assert.Equal("", table.Rows[0].Cells[1].Value);
             }, "flag.png");
         }
 

@@ -32,9 +32,9 @@ namespace DevExpress.XtraEditors.Controls
         {
         }
 
-        /// <summary>An item with its text and a number for its value.</summary>
-        public ImageComboBoxItem(string description, int value)
-            : this(description, (object)value)
+        /// <summary>An item with its text and its image's index, standing for no value.</summary>
+        public ImageComboBoxItem(string description, int imageIndex)
+            : this(description, null, imageIndex)
         {
         }
 
