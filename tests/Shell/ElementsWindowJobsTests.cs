@@ -200,6 +200,50 @@ namespace Tests.Shell
         }
 
         /// <summary>
+        /// The same sheet: a property made DayOfWeek in its Type cell opens a checked combo box of the days in its Value cell;
+        /// Monday and Wednesday ticked in its drop-down are, after OK, Truck A's value as their combined FDayOfWeek flags.
+        /// </summary>
+        [Fact]
+        public void RegistryPropertysDaysOfWeekTickedInADevicesSheetAreKeptAfterOK()
+        {
+            InScheme((window, settings) =>
+            {
+                var added = LoadedWith(settings, "PropertiesRegistry", "MainImageSelector");
+                var truck = new AutoGRAPHShell.ElementNode("Truck A") { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
+                Assert.True(((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).SetElementNodes(AGInterfaces.ElementType.Device, new[] { truck }));
+                string name = null;
+                EditSheetAndOK(window, added, truck.GUID, sheet =>
+                {
+                    var tree = Field<DevExpress.XtraTreeList.TreeList>(sheet, "treeListJointProperties");
+                    Field<DevExpress.XtraEditors.DropDownButton>(sheet, "dropDownButtonCopyPaste").PerformClick();
+                    tree.CloseEditor();
+                    name = Assert.Single(Field<System.ComponentModel.BindingList<AGInterfaces.RegistryProperty>>(sheet, "propertyList")).name;
+                    tree.FocusedColumn = Field<DevExpress.XtraTreeList.Columns.TreeListColumn>(sheet, "jointPropertyType");
+                    tree.ShowEditor();
+                    var types = Assert.Single(tree.Controls.OfType<DevExpress.XtraEditors.ImageComboBoxEdit>());
+                    types.SelectedIndex = types.Items.IndexOf(types.Properties.Items.GetItem(AGInterfaces.PropType.DayOfWeek));
+                    tree.CloseEditor();
+                    tree.FocusedColumn = Field<DevExpress.XtraTreeList.Columns.TreeListColumn>(sheet, "jointProperiesValueColumn");
+                    tree.ShowEditor();
+                    var days = Assert.IsType<DevExpress.XtraEditors.CheckedComboBoxEdit>(tree.ActiveEditor);
+                    days.ShowPopup();
+                    var list = Tests.PhotoViewer.PhotoHost.Find<DevExpress.XtraEditors.CheckedListBoxControl>(((DevExpress.Utils.Win.IPopupControl)days).PopupWindow).Single();
+                    var items = list.Items.ToList();
+                    Assert.Equal(7, items.Count);
+                    list.SetItemChecked(items.FindIndex(i => Equals(i.Value, AGInterfaces.FDayOfWeek.Mon)), true);
+                    list.SetItemChecked(items.FindIndex(i => Equals(i.Value, AGInterfaces.FDayOfWeek.Wed)), true);
+                    Application.DoEvents();
+                    days.ClosePopup();
+                    tree.CloseEditor();
+                });
+                var property = new AGInterfaces.RegistryProperty(name);
+                ((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).PropertiesRegistry.GetProps(AGInterfaces.ElementType.Device, truck.GUID, true, property);
+                Assert.Equal(AGInterfaces.PropType.DayOfWeek, property.type);
+                Assert.Equal(AGInterfaces.FDayOfWeek.Mon | AGInterfaces.FDayOfWeek.Wed, property.value);
+            });
+        }
+
+        /// <summary>
         /// The elements window, as the main window opens it on the devices with none chosen, adds a group with its add-group
         /// item and a device in that group with its add-device item (the first node, the root group, focused as it opens); after
         /// OK both are in the scheme.

@@ -1,6 +1,7 @@
 // Stand-in for DevExpress.XtraEditors.CheckedComboBoxEdit: lists its items (Properties' items, else the data source's
-// values) with check boxes in its drop-down; the value is the checked values joined with the separator ("1, 3"). The
-// items' CheckState, the drop-down's checks and the value are one set of checks, as in the real editor.
+// values) with check boxes in its drop-down; the value is the checked values joined with the separator ("1, 3"), or, where
+// the items are the flags of one enumeration (SetFlags), their combined flags. The items' CheckState, the drop-down's
+// checks and the value are one set of checks, as in the real editor.
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -42,6 +43,14 @@ namespace DevExpress.XtraEditors
                 .ToArray();
         }
 
+        /// <summary>The flags enumeration whose values all the items are, else null.</summary>
+        private Type FlagsType()
+        {
+            var items = Properties.GetItems();
+            Type type = items.FirstOrDefault()?.Value?.GetType();
+            return type != null && type.IsEnum && type.IsDefined(typeof(FlagsAttribute), false) && items.All(item => item.Value?.GetType() == type) ? type : null;
+        }
+
         protected override object ParseText(string text)
         {
             return EditValue;
@@ -50,8 +59,10 @@ namespace DevExpress.XtraEditors
         protected override void OnEditValueChanged()
         {
             var tokens = CheckedTokens();
+            bool flags = FlagsType() != null;
+            long value = flags && (EditValue is Enum || EditValue is int) ? Convert.ToInt64(EditValue) : 0;
             foreach (var item in Properties.GetItems())
-                item.CheckState = tokens.Contains(Convert.ToString(item.Value)) ? CheckState.Checked : CheckState.Unchecked;
+                item.CheckState = (flags ? (value & Convert.ToInt64(item.Value)) != 0 : tokens.Contains(Convert.ToString(item.Value))) ? CheckState.Checked : CheckState.Unchecked;
             base.OnEditValueChanged();
         }
 
@@ -77,8 +88,10 @@ namespace DevExpress.XtraEditors
             {
                 if (list.Filling)
                     return;
-                var values = list.Items.Where((item, i) => list.GetItemChecked(i)).Select(item => Convert.ToString(item.Value));
-                EditValue = string.Join(Properties.SeparatorChar + " ", values);
+                var values = list.Items.Where((item, i) => list.GetItemChecked(i)).Select(item => item.Value);
+                Type flags = FlagsType();
+                EditValue = flags != null ? Enum.ToObject(flags, values.Sum(v => Convert.ToInt64(v)))
+                    : string.Join(Properties.SeparatorChar + " ", values.Select(v => Convert.ToString(v)));
             };
         }
 

@@ -48,6 +48,17 @@ namespace DevExpress.XtraEditors.Repository
 
         public bool ShowPopupCloseButton { get; set; } = true;
 
+        /// <summary>Takes the item's settings and its items (copies, whose checks are the editor's own).</summary>
+        public override void Assign(RepositoryItem item)
+        {
+            base.Assign(item);
+            if (!(item is RepositoryItemCheckedComboBoxEdit source))
+                return;
+            Items.Clear();
+            foreach (var listed in source.Items)
+                Items.Add(new DevExpress.XtraEditors.Controls.CheckedListBoxItem(listed.Value, listed.Description, listed.CheckState, listed.Enabled));
+        }
+
         /// <summary>The list's items: those set, else one per item of the data source (its value member as value, display member as text).</summary>
         public System.Collections.Generic.List<DevExpress.XtraEditors.Controls.CheckedListBoxItem> GetItems()
         {
