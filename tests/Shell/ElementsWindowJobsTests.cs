@@ -200,6 +200,45 @@ namespace Tests.Shell
         }
 
         /// <summary>
+        /// The same sheet, a property made a TimeSpan in its Type cell: its Value cell opens the time editor; "08:30:00" typed and posted:
+        /// the cell shows that time; OK: after the shell's save and opening the scheme again the device's property is that time of day (a
+        /// DateTime, as the registry's repository reads it).
+        /// </summary>
+        [Fact]
+        public void RegistryPropertysTimeTypedInADevicesSheetIsKeptAsATimeAfterSaveAndReopening()
+        {
+            InScheme((window, settings) =>
+            {
+                var added = LoadedWith(settings, "PropertiesRegistry", "MainImageSelector");
+                var truck = new AutoGRAPHShell.ElementNode("Truck A") { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
+                Assert.True(((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).SetElementNodes(AGInterfaces.ElementType.Device, new[] { truck }));
+                string name = null;
+                EditSheetAndOK(window, added, truck.GUID, sheet =>
+                {
+                    var tree = Field<DevExpress.XtraTreeList.TreeList>(sheet, "treeListJointProperties");
+                    Field<DevExpress.XtraEditors.DropDownButton>(sheet, "dropDownButtonCopyPaste").PerformClick();
+                    tree.CloseEditor();
+                    var made = Assert.Single(Field<System.ComponentModel.BindingList<AGInterfaces.RegistryProperty>>(sheet, "propertyList"));
+                    name = made.name;
+                    tree.FocusedColumn = Field<DevExpress.XtraTreeList.Columns.TreeListColumn>(sheet, "jointPropertyType");
+                    tree.ShowEditor();
+                    var types = Assert.Single(tree.Controls.OfType<DevExpress.XtraEditors.ImageComboBoxEdit>());
+                    types.SelectedIndex = types.Items.IndexOf(types.Properties.Items.GetItem(AGInterfaces.PropType.TimeSpan));
+                    tree.CloseEditor();
+                    tree.FocusedColumn = Field<DevExpress.XtraTreeList.Columns.TreeListColumn>(sheet, "jointProperiesValueColumn");
+                    tree.ShowEditor();
+                    Assert.IsType<DevExpress.XtraEditors.TimeEdit>(tree.ActiveEditor).MaskBox.Text = "08:30:00";
+                    tree.CloseEditor();
+                    Assert.Equal(new DateTime(1, 1, 1, 8, 30, 0).ToLongTimeString(), tree.GetRowCellDisplayText(tree.FocusedNode, tree.FocusedColumn));
+                });
+                var property = new AGInterfaces.RegistryProperty(name);
+                ((AGInterfaces.IAutoGRAPHShell)SavedAndOpened(window, settings).propertiesRegistryModule.ShellProvider).PropertiesRegistry.GetProps(AGInterfaces.ElementType.Device, truck.GUID, true, property);
+                Assert.Equal(AGInterfaces.PropType.TimeSpan, property.type);
+                Assert.Equal(new TimeSpan(8, 30, 0), Assert.IsType<DateTime>(property.value).TimeOfDay);
+            });
+        }
+
+        /// <summary>
         /// The elements window, as the main window opens it on the devices with none chosen, adds a group with its add-group
         /// item and a device in that group with its add-device item (the first node, the root group, focused as it opens); after
         /// OK both are in the scheme.

@@ -1180,7 +1180,12 @@ namespace DevExpress.XtraTreeList
 
         private string DisplayText(TreeListNode node, TreeListColumn column)
         {
-            var args = new CustomColumnDisplayTextEventArgs(node, column, node.GetValue(column), node.GetDisplayText(column));
+            var cellEdit = new GetCustomNodeCellEditEventArgs(node, column, column.ColumnEdit);
+            CustomNodeCellEdit?.Invoke(this, cellEdit);
+            object value = node.GetValue(column);
+            string text = cellEdit.RepositoryItem is RepositoryItemTimeEdit && value is DateTime time ? time.ToString("T", System.Globalization.CultureInfo.CurrentCulture) // a time cell shows the time of day, as its editor
+                : node.GetDisplayText(column);
+            var args = new CustomColumnDisplayTextEventArgs(node, column, value, text);
             CustomColumnDisplayText?.Invoke(this, args);
             return args.DisplayText;
         }

@@ -133,6 +133,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 : item is RepositoryItemSpinEdit ? new SpinEdit()
                 : item is RepositoryItemColorEdit ? new ColorEdit()
                 : item is RepositoryItemDateEdit ? new DateEdit()
+                : item is RepositoryItemTimeEdit ? new TimeEdit()
                 : item is RepositoryItemButtonEdit ? (Control)new ButtonEdit()
                 : null;
             if (editor is ComboBoxEdit combo)
