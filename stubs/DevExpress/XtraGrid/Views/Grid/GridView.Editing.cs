@@ -134,6 +134,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 : item is RepositoryItemColorEdit ? new ColorEdit()
                 : item is RepositoryItemDateEdit ? new DateEdit()
                 : item is RepositoryItemCheckedComboBoxEdit ? new CheckedComboBoxEdit()
+                : item is RepositoryItemTimeEdit ? new TimeEdit()
                 : item is RepositoryItemButtonEdit ? (Control)new ButtonEdit()
                 : null;
             if (editor is ComboBoxEdit combo)
