@@ -200,6 +200,47 @@ namespace Tests.Shell
         }
 
         /// <summary>
+        /// The elements window on Truck A, its properties registry sheet: a property added, Device picked in its Type cell's list; its
+        /// Value cell opens the tree list look-up over the devices, its list dropped down, Truck B picked: the cell shows its name; after OK the
+        /// property is Truck B's GUID.
+        /// </summary>
+        [Fact]
+        public void RegistryPropertysDevicePickedInADevicesSheetIsKeptAfterOK()
+        {
+            InScheme((window, settings) =>
+            {
+                var added = LoadedWith(settings, "PropertiesRegistry", "MainImageSelector");
+                var trucks = new[] { "Truck A", "Truck B" }.Select(truck => new AutoGRAPHShell.ElementNode(truck) { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() }).ToArray();
+                Assert.True(((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).SetElementNodes(AGInterfaces.ElementType.Device, trucks));
+                string name = null;
+                EditSheetAndOK(window, added, trucks[0].GUID, sheet =>
+                {
+                    var tree = Field<DevExpress.XtraTreeList.TreeList>(sheet, "treeListJointProperties");
+                    Field<DevExpress.XtraEditors.DropDownButton>(sheet, "dropDownButtonCopyPaste").PerformClick();
+                    tree.CloseEditor();
+                    name = Assert.Single(Field<System.ComponentModel.BindingList<AGInterfaces.RegistryProperty>>(sheet, "propertyList")).name;
+                    tree.FocusedColumn = Field<DevExpress.XtraTreeList.Columns.TreeListColumn>(sheet, "jointPropertyType");
+                    tree.ShowEditor();
+                    var types = Assert.Single(tree.Controls.OfType<DevExpress.XtraEditors.ImageComboBoxEdit>());
+                    types.SelectedIndex = types.Items.IndexOf(types.Properties.Items.GetItem(AGInterfaces.PropType.Device)); // as a click on it in the open list
+                    tree.CloseEditor();
+                    var value = Field<DevExpress.XtraTreeList.Columns.TreeListColumn>(sheet, "jointProperiesValueColumn");
+                    tree.FocusedColumn = value;
+                    tree.ShowEditor();
+                    var devices = Assert.IsType<DevExpress.XtraEditors.TreeListLookUpEdit>(tree.ActiveEditor);
+                    devices.ShowPopup(); // its v
+                    devices.ItemIndex = ((List<AutoGRAPHShell.Modules.ElementSelector.ElementTreeListNode>)devices.Properties.DataSource).FindIndex(node => node.Name == "Truck B"); // as a click on its row
+                    devices.ClosePopup();
+                    tree.CloseEditor();
+                    Assert.Equal("Truck B", tree.GetRowCellDisplayText(tree.FocusedNode, value));
+                });
+                var property = new AGInterfaces.RegistryProperty(name);
+                ((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).PropertiesRegistry.GetProps(AGInterfaces.ElementType.Device, trucks[0].GUID, true, property);
+                Assert.Equal(trucks[1].GUID, property.value);
+            });
+        }
+
+        /// <summary>
         /// The elements window, as the main window opens it on the devices with none chosen, adds a group with its add-group
         /// item and a device in that group with its add-device item (the first node, the root group, focused as it opens); after
         /// OK both are in the scheme.

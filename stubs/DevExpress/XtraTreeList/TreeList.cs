@@ -1100,11 +1100,11 @@ namespace DevExpress.XtraTreeList
                 Rectangle bounds = cell.Item2;
                 var appearance = new AppearanceObject { Font = Font, ForeColor = ForeColor, BackColor = BackColor };
                 NodeCellStyle?.Invoke(this, new GetCustomNodeCellStyleEventArgs(node, column, appearance));
-                var args = new CustomDrawNodeCellEventArgs(g, bounds, node, column, appearance, DisplayText(node, column));
-                CustomDrawNodeCell?.Invoke(this, args);
-                if (args.Handled) continue;
                 var cellEdit = new GetCustomNodeCellEditEventArgs(node, column, column.ColumnEdit);
                 CustomNodeCellEdit?.Invoke(this, cellEdit);
+                var args = new CustomDrawNodeCellEventArgs(g, bounds, node, column, appearance, DisplayText(node, column, cellEdit.RepositoryItem));
+                CustomDrawNodeCell?.Invoke(this, args);
+                if (args.Handled) continue;
                 List<Tuple<EditorButton, Rectangle>> cellButtons = CellButtons(cellEdit.RepositoryItem, node, column, bounds);
                 foreach (Tuple<EditorButton, Rectangle> button in cellButtons)
                 {
@@ -1175,14 +1175,26 @@ namespace DevExpress.XtraTreeList
         /// <summary>The cell's text as the list shows it.</summary>
         public string GetRowCellDisplayText(TreeListNode node, TreeListColumn column)
         {
-            return DisplayText(node, column);
+            var cellEdit = new GetCustomNodeCellEditEventArgs(node, column, column.ColumnEdit);
+            CustomNodeCellEdit?.Invoke(this, cellEdit);
+            return DisplayText(node, column, cellEdit.RepositoryItem);
         }
 
-        private string DisplayText(TreeListNode node, TreeListColumn column)
+        private string DisplayText(TreeListNode node, TreeListColumn column, RepositoryItem item)
         {
-            var args = new CustomColumnDisplayTextEventArgs(node, column, node.GetValue(column), node.GetDisplayText(column));
+            var args = new CustomColumnDisplayTextEventArgs(node, column, node.GetValue(column), LookUpText(item, node.GetValue(column)) ?? node.GetDisplayText(column));
             CustomColumnDisplayText?.Invoke(this, args);
             return args.DisplayText;
+        }
+
+        /// <summary>The text a look-up's cell shows for its value, as its editor shows it: its row's DisplayMember, then the item's
+        /// CustomDisplayText; null for another item.</summary>
+        private static string LookUpText(RepositoryItem item, object value)
+        {
+            if (!(item is RepositoryItemLookUpEdit lookUp))
+                return null;
+            object row = lookUp.GetDataSourceRow(lookUp.GetDataSourceRowIndex(lookUp.ValueMember, value));
+            return lookUp.RaiseCustomDisplayText(lookUp, value, Convert.ToString(row == null ? value : RepositoryItemLookUpEdit.GetMemberValue(row, lookUp.DisplayMember)));
         }
 
         /// <summary>The row of DataSource a node stands for (a node's Id is its row index in a bound list), or null.</summary>

@@ -129,6 +129,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             Control editor = item == null || item.GetType() == typeof(RepositoryItemTextEdit) || item is RepositoryItemMemoEdit ? new TextEdit()
                 : item is RepositoryItemImageComboBox ? item.CreateEditorControl()
                 : item is RepositoryItemComboBox ? new ComboBoxEdit()
+                : item is RepositoryItemTreeListLookUpEdit ? new TreeListLookUpEdit()
                 : item is RepositoryItemLookUpEdit ? new LookUpEdit()
                 : item is RepositoryItemSpinEdit ? new SpinEdit()
                 : item is RepositoryItemColorEdit ? new ColorEdit()
