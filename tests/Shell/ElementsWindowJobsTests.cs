@@ -161,42 +161,15 @@ namespace Tests.Shell
         }
 
         /// <summary>
-        /// The elements window on a device, its properties registry sheet: a property added through the copy/paste button's left part
-        /// (a string), its Type cell's editor opened: the image combo box of the types; DateTime picked in its list is the property's (the
+        /// The elements window on a device, its properties registry sheet: a property added, DateTime picked in its Type cell's list (the
         /// sheet posts it), its Value cell then opens the date editor; "2024-05-01" typed, posted and OK: the device's property is that date.
         /// </summary>
         [Fact]
         public void RegistryPropertysTypePickedAndDateTypedInADevicesSheetAreKeptAfterOK()
         {
-            InScheme((window, settings) =>
-            {
-                var added = LoadedWith(settings, "PropertiesRegistry", "MainImageSelector");
-                var truck = new AutoGRAPHShell.ElementNode("Truck A") { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
-                Assert.True(((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).SetElementNodes(AGInterfaces.ElementType.Device, new[] { truck }));
-                string name = null;
-                EditSheetAndOK(window, added, truck.GUID, sheet =>
-                {
-                    var tree = Field<DevExpress.XtraTreeList.TreeList>(sheet, "treeListJointProperties");
-                    Field<DevExpress.XtraEditors.DropDownButton>(sheet, "dropDownButtonCopyPaste").PerformClick();
-                    tree.CloseEditor();
-                    var made = Assert.Single(Field<System.ComponentModel.BindingList<AGInterfaces.RegistryProperty>>(sheet, "propertyList"));
-                    tree.FocusedColumn = Field<DevExpress.XtraTreeList.Columns.TreeListColumn>(sheet, "jointPropertyType");
-                    tree.ShowEditor();
-                    var types = Assert.Single(tree.Controls.OfType<DevExpress.XtraEditors.ImageComboBoxEdit>());
-                    types.SelectedIndex = types.Items.IndexOf(types.Properties.Items.GetItem(AGInterfaces.PropType.DateTime)); // as a click on it in the open list
-                    Assert.Equal(AGInterfaces.PropType.DateTime, made.type); // posted by the sheet at the pick
-                    name = made.name;
-                    tree.CloseEditor();
-                    tree.FocusedColumn = Field<DevExpress.XtraTreeList.Columns.TreeListColumn>(sheet, "jointProperiesValueColumn");
-                    tree.ShowEditor();
-                    Assert.IsType<DevExpress.XtraEditors.DateEdit>(tree.ActiveEditor).MaskBox.Text = "2024-05-01";
-                    tree.CloseEditor();
-                });
-                var property = new AGInterfaces.RegistryProperty(name);
-                ((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).PropertiesRegistry.GetProps(AGInterfaces.ElementType.Device, truck.GUID, true, property);
-                Assert.Equal(AGInterfaces.PropType.DateTime, property.type);
-                Assert.Equal(new DateTime(2024, 5, 1), property.value);
-            });
+            var property = RegistryValueEditedInTruckAsSheet(AGInterfaces.PropType.DateTime,
+                tree => Assert.IsType<DevExpress.XtraEditors.DateEdit>(tree.ActiveEditor).MaskBox.Text = "2024-05-01");
+            Assert.Equal(new DateTime(2024, 5, 1), property.value);
         }
 
         /// <summary>
@@ -206,41 +179,19 @@ namespace Tests.Shell
         [Fact]
         public void RegistryPropertysDaysOfWeekTickedInADevicesSheetAreKeptAfterOK()
         {
-            InScheme((window, settings) =>
+            var property = RegistryValueEditedInTruckAsSheet(AGInterfaces.PropType.DayOfWeek, tree =>
             {
-                var added = LoadedWith(settings, "PropertiesRegistry", "MainImageSelector");
-                var truck = new AutoGRAPHShell.ElementNode("Truck A") { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
-                Assert.True(((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).SetElementNodes(AGInterfaces.ElementType.Device, new[] { truck }));
-                string name = null;
-                EditSheetAndOK(window, added, truck.GUID, sheet =>
-                {
-                    var tree = Field<DevExpress.XtraTreeList.TreeList>(sheet, "treeListJointProperties");
-                    Field<DevExpress.XtraEditors.DropDownButton>(sheet, "dropDownButtonCopyPaste").PerformClick();
-                    tree.CloseEditor();
-                    name = Assert.Single(Field<System.ComponentModel.BindingList<AGInterfaces.RegistryProperty>>(sheet, "propertyList")).name;
-                    tree.FocusedColumn = Field<DevExpress.XtraTreeList.Columns.TreeListColumn>(sheet, "jointPropertyType");
-                    tree.ShowEditor();
-                    var types = Assert.Single(tree.Controls.OfType<DevExpress.XtraEditors.ImageComboBoxEdit>());
-                    types.SelectedIndex = types.Items.IndexOf(types.Properties.Items.GetItem(AGInterfaces.PropType.DayOfWeek));
-                    tree.CloseEditor();
-                    tree.FocusedColumn = Field<DevExpress.XtraTreeList.Columns.TreeListColumn>(sheet, "jointProperiesValueColumn");
-                    tree.ShowEditor();
-                    var days = Assert.IsType<DevExpress.XtraEditors.CheckedComboBoxEdit>(tree.ActiveEditor);
-                    days.ShowPopup();
-                    var list = Tests.PhotoViewer.PhotoHost.Find<DevExpress.XtraEditors.CheckedListBoxControl>(((DevExpress.Utils.Win.IPopupControl)days).PopupWindow).Single();
-                    var items = list.Items.ToList();
-                    Assert.Equal(7, items.Count);
-                    list.SetItemChecked(items.FindIndex(i => Equals(i.Value, AGInterfaces.FDayOfWeek.Mon)), true);
-                    list.SetItemChecked(items.FindIndex(i => Equals(i.Value, AGInterfaces.FDayOfWeek.Wed)), true);
-                    Application.DoEvents();
-                    days.ClosePopup();
-                    tree.CloseEditor();
-                });
-                var property = new AGInterfaces.RegistryProperty(name);
-                ((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).PropertiesRegistry.GetProps(AGInterfaces.ElementType.Device, truck.GUID, true, property);
-                Assert.Equal(AGInterfaces.PropType.DayOfWeek, property.type);
-                Assert.Equal(AGInterfaces.FDayOfWeek.Mon | AGInterfaces.FDayOfWeek.Wed, property.value);
+                var days = Assert.IsType<DevExpress.XtraEditors.CheckedComboBoxEdit>(tree.ActiveEditor);
+                days.ShowPopup();
+                var list = Tests.PhotoViewer.PhotoHost.Find<DevExpress.XtraEditors.CheckedListBoxControl>(((DevExpress.Utils.Win.IPopupControl)days).PopupWindow).Single();
+                var items = list.Items.ToList();
+                Assert.Equal(7, items.Count);
+                list.SetItemChecked(items.FindIndex(i => Equals(i.Value, AGInterfaces.FDayOfWeek.Mon)), true);
+                list.SetItemChecked(items.FindIndex(i => Equals(i.Value, AGInterfaces.FDayOfWeek.Wed)), true);
+                Application.DoEvents();
+                days.ClosePopup();
             });
+            Assert.Equal(AGInterfaces.FDayOfWeek.Mon | AGInterfaces.FDayOfWeek.Wed, property.value);
         }
 
         /// <summary>
@@ -251,35 +202,73 @@ namespace Tests.Shell
         [Fact]
         public void RegistryPropertysTimeTypedInADevicesSheetIsKeptAsATimeAfterSaveAndReopening()
         {
+            var property = RegistryValueEditedInTruckAsSheet(AGInterfaces.PropType.TimeSpan, tree =>
+            {
+                Assert.IsType<DevExpress.XtraEditors.TimeEdit>(tree.ActiveEditor).MaskBox.Text = "08:30:00";
+                tree.CloseEditor();
+                Assert.Equal(new DateTime(1, 1, 1, 8, 30, 0).ToLongTimeString(), tree.GetRowCellDisplayText(tree.FocusedNode, tree.FocusedColumn));
+            }, saveAndOpen: true);
+            Assert.Equal(new TimeSpan(8, 30, 0), Assert.IsType<DateTime>(property.value).TimeOfDay);
+        }
+
+        /// <summary>
+        /// The same sheet, Truck B beside Truck A: a property made Device in its Type cell; its Value cell opens the tree list look-up over
+        /// the devices, its list dropped down, Truck B picked: the cell shows its name; after OK the property is Truck B's GUID.
+        /// </summary>
+        [Fact]
+        public void RegistryPropertysDevicePickedInADevicesSheetIsKeptAfterOK()
+        {
+            var truckB = new AutoGRAPHShell.ElementNode("Truck B") { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Element };
+            var property = RegistryValueEditedInTruckAsSheet(AGInterfaces.PropType.Device, tree =>
+            {
+                var devices = Assert.IsType<DevExpress.XtraEditors.TreeListLookUpEdit>(tree.ActiveEditor);
+                devices.ShowPopup(); // its v
+                devices.ItemIndex = ((List<AutoGRAPHShell.Modules.ElementSelector.ElementTreeListNode>)devices.Properties.DataSource).FindIndex(node => node.Name == "Truck B"); // as a click on its row
+                devices.ClosePopup();
+                tree.CloseEditor();
+                Assert.Equal("Truck B", tree.GetRowCellDisplayText(tree.FocusedNode, tree.FocusedColumn));
+            }, beside: truckB);
+            Assert.Equal(truckB.GUID, property.value);
+        }
+
+        /// <summary>Truck A's properties registry sheet in the elements window (the devices given beside it in the scheme too): a property
+        /// added through the copy/paste button's left part, the type picked in its Type cell's list (the sheet posts it at the pick), its Value
+        /// cell's editor opened; after the steps and OK (and, where asked, the shell's save and opening the scheme again) the property as the
+        /// registry gives it to Truck A, of that type.</summary>
+        private static AGInterfaces.RegistryProperty RegistryValueEditedInTruckAsSheet(AGInterfaces.PropType type, Action<DevExpress.XtraTreeList.TreeList> steps,
+            bool saveAndOpen = false, AutoGRAPHShell.ElementNode beside = null)
+        {
+            AGInterfaces.RegistryProperty property = null;
             InScheme((window, settings) =>
             {
                 var added = LoadedWith(settings, "PropertiesRegistry", "MainImageSelector");
-                var truck = new AutoGRAPHShell.ElementNode("Truck A") { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
-                Assert.True(((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).SetElementNodes(AGInterfaces.ElementType.Device, new[] { truck }));
-                string name = null;
-                EditSheetAndOK(window, added, truck.GUID, sheet =>
+                var trucks = new[] { new AutoGRAPHShell.ElementNode("Truck A") { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Element }, beside }.Where(node => node != null).ToArray();
+                foreach (var truck in trucks)
+                    truck.Parent = settings.Devices.Nodes.Single();
+                Assert.True(((AGInterfaces.IAutoGRAPHShell)added.ShellProvider).SetElementNodes(AGInterfaces.ElementType.Device, trucks));
+                EditSheetAndOK(window, added, trucks[0].GUID, sheet =>
                 {
                     var tree = Field<DevExpress.XtraTreeList.TreeList>(sheet, "treeListJointProperties");
                     Field<DevExpress.XtraEditors.DropDownButton>(sheet, "dropDownButtonCopyPaste").PerformClick();
                     tree.CloseEditor();
                     var made = Assert.Single(Field<System.ComponentModel.BindingList<AGInterfaces.RegistryProperty>>(sheet, "propertyList"));
-                    name = made.name;
                     tree.FocusedColumn = Field<DevExpress.XtraTreeList.Columns.TreeListColumn>(sheet, "jointPropertyType");
                     tree.ShowEditor();
                     var types = Assert.Single(tree.Controls.OfType<DevExpress.XtraEditors.ImageComboBoxEdit>());
-                    types.SelectedIndex = types.Items.IndexOf(types.Properties.Items.GetItem(AGInterfaces.PropType.TimeSpan));
+                    types.SelectedIndex = types.Items.IndexOf(types.Properties.Items.GetItem(type)); // as a click on it in the open list
+                    Assert.Equal(type, made.type);
+                    property = new AGInterfaces.RegistryProperty(made.name);
                     tree.CloseEditor();
                     tree.FocusedColumn = Field<DevExpress.XtraTreeList.Columns.TreeListColumn>(sheet, "jointProperiesValueColumn");
                     tree.ShowEditor();
-                    Assert.IsType<DevExpress.XtraEditors.TimeEdit>(tree.ActiveEditor).MaskBox.Text = "08:30:00";
+                    steps(tree);
                     tree.CloseEditor();
-                    Assert.Equal(new DateTime(1, 1, 1, 8, 30, 0).ToLongTimeString(), tree.GetRowCellDisplayText(tree.FocusedNode, tree.FocusedColumn));
                 });
-                var property = new AGInterfaces.RegistryProperty(name);
-                ((AGInterfaces.IAutoGRAPHShell)SavedAndOpened(window, settings).propertiesRegistryModule.ShellProvider).PropertiesRegistry.GetProps(AGInterfaces.ElementType.Device, truck.GUID, true, property);
-                Assert.Equal(AGInterfaces.PropType.TimeSpan, property.type);
-                Assert.Equal(new TimeSpan(8, 30, 0), Assert.IsType<DateTime>(property.value).TimeOfDay);
+                var module = saveAndOpen ? SavedAndOpened(window, settings).propertiesRegistryModule : added;
+                ((AGInterfaces.IAutoGRAPHShell)module.ShellProvider).PropertiesRegistry.GetProps(AGInterfaces.ElementType.Device, trucks[0].GUID, true, property);
+                Assert.Equal(type, property.type);
             });
+            return property;
         }
 
         /// <summary>

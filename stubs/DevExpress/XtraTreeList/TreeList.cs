@@ -1100,11 +1100,11 @@ namespace DevExpress.XtraTreeList
                 Rectangle bounds = cell.Item2;
                 var appearance = new AppearanceObject { Font = Font, ForeColor = ForeColor, BackColor = BackColor };
                 NodeCellStyle?.Invoke(this, new GetCustomNodeCellStyleEventArgs(node, column, appearance));
-                var args = new CustomDrawNodeCellEventArgs(g, bounds, node, column, appearance, DisplayText(node, column));
-                CustomDrawNodeCell?.Invoke(this, args);
-                if (args.Handled) continue;
                 var cellEdit = new GetCustomNodeCellEditEventArgs(node, column, column.ColumnEdit);
                 CustomNodeCellEdit?.Invoke(this, cellEdit);
+                var args = new CustomDrawNodeCellEventArgs(g, bounds, node, column, appearance, DisplayText(node, column, cellEdit.RepositoryItem));
+                CustomDrawNodeCell?.Invoke(this, args);
+                if (args.Handled) continue;
                 List<Tuple<EditorButton, Rectangle>> cellButtons = CellButtons(cellEdit.RepositoryItem, node, column, bounds);
                 foreach (Tuple<EditorButton, Rectangle> button in cellButtons)
                 {
@@ -1175,19 +1175,29 @@ namespace DevExpress.XtraTreeList
         /// <summary>The cell's text as the list shows it.</summary>
         public string GetRowCellDisplayText(TreeListNode node, TreeListColumn column)
         {
-            return DisplayText(node, column);
-        }
-
-        private string DisplayText(TreeListNode node, TreeListColumn column)
-        {
             var cellEdit = new GetCustomNodeCellEditEventArgs(node, column, column.ColumnEdit);
             CustomNodeCellEdit?.Invoke(this, cellEdit);
+            return DisplayText(node, column, cellEdit.RepositoryItem);
+        }
+
+        private string DisplayText(TreeListNode node, TreeListColumn column, RepositoryItem item)
+        {
             object value = node.GetValue(column);
-            string text = cellEdit.RepositoryItem is RepositoryItemTimeEdit && value is DateTime time ? time.ToString("T", System.Globalization.CultureInfo.CurrentCulture) // a time cell shows the time of day, as its editor
-                : node.GetDisplayText(column);
+            string text = item is RepositoryItemTimeEdit && value is DateTime time ? time.ToString("T", System.Globalization.CultureInfo.CurrentCulture) // a time cell shows the time of day, as its editor
+                : LookUpText(item, value) ?? node.GetDisplayText(column);
             var args = new CustomColumnDisplayTextEventArgs(node, column, value, text);
             CustomColumnDisplayText?.Invoke(this, args);
             return args.DisplayText;
+        }
+
+        /// <summary>The text a look-up's cell shows for its value, as its editor shows it: its row's DisplayMember, then the item's
+        /// CustomDisplayText; null for another item.</summary>
+        private static string LookUpText(RepositoryItem item, object value)
+        {
+            if (!(item is RepositoryItemLookUpEdit lookUp))
+                return null;
+            object row = lookUp.GetDataSourceRow(lookUp.GetDataSourceRowIndex(lookUp.ValueMember, value));
+            return lookUp.RaiseCustomDisplayText(lookUp, value, Convert.ToString(row == null ? value : RepositoryItemLookUpEdit.GetMemberValue(row, lookUp.DisplayMember)));
         }
 
         /// <summary>The row of DataSource a node stands for (a node's Id is its row index in a bound list), or null.</summary>
