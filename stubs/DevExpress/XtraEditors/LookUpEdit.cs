@@ -53,10 +53,7 @@ namespace DevExpress.XtraEditors
 
         protected override string GetDisplayText()
         {
-            if (EditValue == null)
-                return Properties.NullText ?? string.Empty;
-            var row = GetSelectedDataRow();
-            return row == null ? EditValue.ToString() : System.Convert.ToString(RepositoryItemLookUpEdit.GetMemberValue(row, Properties.DisplayMember));
+            return EditValue == null ? Properties.NullText ?? string.Empty : Properties.RowDisplayText(EditValue);
         }
 
         protected override object ParseText(string text)

@@ -492,10 +492,8 @@ namespace DevExpress.XtraTreeList
             TreeListColumn column = FocusedColumn;
             if (activeEditor != null || node == null || column == null || !OptionsBehavior.Editable || !column.OptionsColumn.AllowEdit)
                 return;
-            var cellEdit = new GetCustomNodeCellEditEventArgs(node, column, column.ColumnEdit);
-            CustomNodeCellEdit?.Invoke(this, cellEdit);
+            RepositoryItem item = CellItem(node, column);
             object value = node.GetValue(column);
-            RepositoryItem item = cellEdit.RepositoryItem;
             var spin = item as RepositoryItemSpinEdit;
             var buttonEdit = item?.GetType() == typeof(RepositoryItemButtonEdit) ? (RepositoryItemButtonEdit)item : null;
             if (column.OptionsColumn.ReadOnly && buttonEdit == null || (spin != null ? spin.ReadOnly : (item == null || item.GetType() == typeof(RepositoryItemTextEdit)) && value != null && !(value is string)))
@@ -1100,12 +1098,11 @@ namespace DevExpress.XtraTreeList
                 Rectangle bounds = cell.Item2;
                 var appearance = new AppearanceObject { Font = Font, ForeColor = ForeColor, BackColor = BackColor };
                 NodeCellStyle?.Invoke(this, new GetCustomNodeCellStyleEventArgs(node, column, appearance));
-                var cellEdit = new GetCustomNodeCellEditEventArgs(node, column, column.ColumnEdit);
-                CustomNodeCellEdit?.Invoke(this, cellEdit);
-                var args = new CustomDrawNodeCellEventArgs(g, bounds, node, column, appearance, DisplayText(node, column, cellEdit.RepositoryItem));
+                RepositoryItem item = CellItem(node, column);
+                var args = new CustomDrawNodeCellEventArgs(g, bounds, node, column, appearance, DisplayText(node, column, item));
                 CustomDrawNodeCell?.Invoke(this, args);
                 if (args.Handled) continue;
-                List<Tuple<EditorButton, Rectangle>> cellButtons = CellButtons(cellEdit.RepositoryItem, node, column, bounds);
+                List<Tuple<EditorButton, Rectangle>> cellButtons = CellButtons(item, node, column, bounds);
                 foreach (Tuple<EditorButton, Rectangle> button in cellButtons)
                 {
                     ControlPaint.DrawButton(g, button.Item2, button.Item1.Enabled ? ButtonState.Normal : ButtonState.Inactive);
@@ -1113,9 +1110,9 @@ namespace DevExpress.XtraTreeList
                 }
                 if (cellButtons.Count > 0)
                     bounds.Width = cellButtons[0].Item2.Left - bounds.Left;
-                if (cellEdit.RepositoryItem is RepositoryItemProgressBar && DrawProgressCell(g, bounds, (RepositoryItemProgressBar)cellEdit.RepositoryItem, node.GetValue(column), args.CellText, appearance))
+                if (item is RepositoryItemProgressBar progress && DrawProgressCell(g, bounds, progress, node.GetValue(column), args.CellText, appearance))
                     continue;
-                if (cellEdit.RepositoryItem is RepositoryItemCheckEdit)
+                if (item is RepositoryItemCheckEdit)
                 {
                     if (node.Tag != null || GetDataRecordByNode(node) != null)
                         ControlPaint.DrawCheckBox(g, new Rectangle(bounds.Left + 2, top + 2, BoxSize, BoxSize),
@@ -1175,9 +1172,15 @@ namespace DevExpress.XtraTreeList
         /// <summary>The cell's text as the list shows it.</summary>
         public string GetRowCellDisplayText(TreeListNode node, TreeListColumn column)
         {
+            return DisplayText(node, column, CellItem(node, column));
+        }
+
+        /// <summary>The cell's editor item: its column's, or the one a CustomNodeCellEdit handler gives the cell.</summary>
+        private RepositoryItem CellItem(TreeListNode node, TreeListColumn column)
+        {
             var cellEdit = new GetCustomNodeCellEditEventArgs(node, column, column.ColumnEdit);
             CustomNodeCellEdit?.Invoke(this, cellEdit);
-            return DisplayText(node, column, cellEdit.RepositoryItem);
+            return cellEdit.RepositoryItem;
         }
 
         private string DisplayText(TreeListNode node, TreeListColumn column, RepositoryItem item)
@@ -1194,10 +1197,7 @@ namespace DevExpress.XtraTreeList
         /// CustomDisplayText; null for another item.</summary>
         private static string LookUpText(RepositoryItem item, object value)
         {
-            if (!(item is RepositoryItemLookUpEdit lookUp))
-                return null;
-            object row = lookUp.GetDataSourceRow(lookUp.GetDataSourceRowIndex(lookUp.ValueMember, value));
-            return lookUp.RaiseCustomDisplayText(lookUp, value, Convert.ToString(row == null ? value : RepositoryItemLookUpEdit.GetMemberValue(row, lookUp.DisplayMember)));
+            return item is RepositoryItemLookUpEdit lookUp ? lookUp.RaiseCustomDisplayText(lookUp, value, lookUp.RowDisplayText(value)) : null;
         }
 
         /// <summary>The row of DataSource a node stands for (a node's Id is its row index in a bound list), or null.</summary>
@@ -1328,16 +1328,15 @@ namespace DevExpress.XtraTreeList
             int top = e.Y - e.Y % RowHeight;
             Tuple<TreeListColumn, Rectangle> cell = ColumnBounds(top, x).FirstOrDefault(c => c.Item2.Left <= e.X && e.X < c.Item2.Right);
             bool cellFocused = cell != null && node == focusedNode && cell.Item1 == FocusedColumn;
-            GetCustomNodeCellEditEventArgs cellEdit = cell == null ? null : new GetCustomNodeCellEditEventArgs(node, cell.Item1, cell.Item1.ColumnEdit);
-            if (cellEdit != null) CustomNodeCellEdit?.Invoke(this, cellEdit);
-            EditorButton pressed = cell == null ? null : CellButtons(cellEdit.RepositoryItem, node, cell.Item1, cell.Item2).FirstOrDefault(b => b.Item2.Contains(e.Location))?.Item1;
+            RepositoryItem item = cell == null ? null : CellItem(node, cell.Item1);
+            EditorButton pressed = cell == null ? null : CellButtons(item, node, cell.Item1, cell.Item2).FirstOrDefault(b => b.Item2.Contains(e.Location))?.Item1;
             FocusedNode = node;
             if (cell == null) return;
             FocusedColumn = cell.Item1;
             if (pressed != null)
             {
                 // a click on a shown button opens the cell's button editor and presses that button in it (ButtonPressed, ButtonClick)
-                int index = ((RepositoryItemButtonEdit)cellEdit.RepositoryItem).Buttons.IndexOf(pressed);
+                int index = ((RepositoryItemButtonEdit)item).Buttons.IndexOf(pressed);
                 ShowEditor();
                 var buttonEditor = activeEditor as DevExpress.XtraEditors.ButtonEdit;
                 if (buttonEditor != null && index < buttonEditor.Properties.Buttons.Count)

@@ -119,6 +119,13 @@ namespace DevExpress.XtraEditors.Repository
             return null;
         }
 
+        /// <summary>The text shown for a value: its row's DisplayMember, the value itself where no row holds it.</summary>
+        internal string RowDisplayText(object value)
+        {
+            object row = GetDataSourceRow(GetDataSourceRowIndex(ValueMember, value));
+            return System.Convert.ToString(row == null ? value : GetMemberValue(row, DisplayMember));
+        }
+
         /// <summary>Value of the member in the row at index in the data source, or null.</summary>
         public object GetDataSourceValue(string fieldName, int index)
         {
