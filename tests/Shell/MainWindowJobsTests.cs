@@ -306,6 +306,7 @@ namespace Tests.Shell
             var levelsBefore = AutoGRAPHShell.Classes.GlobalSettingsConstructor.availableModules.ToDictionary(m => m, m => m.SecurityLevels);
             object previousReady = SetState("IsReady", false);
             var timer = new Timer { Interval = 200 };
+            var apply = new Timer { Interval = 100 };
             // the window shows its focused row's sheet 300 ms after it opens; when this timer comes later (a busy machine) that
             // sheet may throw on a hidden-string binding, and an exception no handler takes opens Mono's modal exception dialog
             System.Threading.ThreadExceptionEventHandler taken = (sender, e) => { };
@@ -313,7 +314,7 @@ namespace Tests.Shell
             try
             {
                 // once the window shows: role "Dispatcher" added (its window answered), the first sheet's right of the class
-                // (among the built-in modules' ones) raised from none to read only by a double click on its level cell, then OK
+                // (among the built-in modules' ones) raised from none to read only by a double click on its level cell, then OK once its sheet shows
                 timer.Tick += (sender, e) =>
                 {
                     var form = AppStateType.GetField("CustomSetupWindow", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).GetValue(null) as AdministrativeForm;
@@ -331,7 +332,16 @@ namespace Tests.Shell
                     tree.FocusedNode = tree.Nodes.Cast<TreeListNode>().First(n => n.Tag.GetType().GetProperty("Item1").GetValue(n.Tag) is AutoGRAPHShell.InstalledModule m && m.ModuleInfo == info);
                     tree.FocusedColumn = tree.Columns[4];
                     typeof(Control).GetMethod("OnMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0) });
-                    Field<DevExpress.XtraEditors.SimpleButton>(form, "applyButton").PerformClick();
+                    // OK once the focused cell's sheet shows in place of the one shown before (the window refuses to close on a sheet
+                    // whose binding failed, as the first row's does when it showed before this timer came)
+                    apply.Tick += delegate
+                    {
+                        if (Field<Control>(form, "progressPanel").Visible)
+                            return;
+                        apply.Stop();
+                        Field<DevExpress.XtraEditors.SimpleButton>(form, "applyButton").PerformClick();
+                    };
+                    apply.Start();
                 };
                 timer.Start();
 
@@ -347,6 +357,7 @@ namespace Tests.Shell
             {
                 Application.ThreadException -= taken;
                 timer.Dispose();
+                apply.Dispose();
                 foreach (var classInfo in AutoGRAPHShell.Classes.GlobalSettingsConstructor.availableModules)
                     classInfo.SecurityLevels = levelsBefore[classInfo];
                 SetState("IsReady", previousReady);
