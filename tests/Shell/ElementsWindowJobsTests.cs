@@ -116,6 +116,45 @@ namespace Tests.Shell
         }
 
         /// <summary>
+        /// Truck A's properties registry sheet with its applied check left unticked (the device takes the root group's registry): the
+        /// sheet cannot be edited and OK leaves the group's property; the window opened on Truck A again and the root group clicked, the
+        /// group's own sheet lists the property and OK keeps it: the registry still gives it to Truck A.
+        /// </summary>
+        [Fact]
+        public void RegistrySheetOfADeviceTakingTheGroupsIsReadOnlyAndOKKeepsTheGroupsProperties()
+        {
+            InScheme((window, settings) =>
+            {
+                var added = LoadedWith(settings, "PropertiesRegistry", "MainImageSelector");
+                var group = settings.Devices.Nodes.Single();
+                var truck = new AutoGRAPHShell.ElementNode("Truck A") { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Element, Parent = group };
+                var shell = (AGInterfaces.IAutoGRAPHShell)added.ShellProvider;
+                Assert.True(shell.SetElementNodes(AGInterfaces.ElementType.Device, new[] { truck }));
+                Func<Control, System.ComponentModel.BindingList<AGInterfaces.RegistryProperty>> properties = sheet => Field<System.ComponentModel.BindingList<AGInterfaces.RegistryProperty>>(
+                    Assert.IsType<AutoGRAPHShell.UI.Modules.PropertiesRegistry.PropertiesRegistryGrpComOptSheet>(sheet), "propertyList");
+                EditSheetAndOK(window, added, group.GUID, sheet => properties(sheet).Add(new AGInterfaces.RegistryProperty("Make") { value = "SCANIA" }));
+                EditSheetAndOK(window, added, truck.GUID, sheet =>
+                {
+                    Assert.False(sheet.Enabled);
+                    Assert.Empty(properties(sheet));
+                });
+                EditSheetAndOK(window, added, truck.GUID, sheet =>
+                {
+                    var form = (ElementsForm)sheet.FindForm();
+                    var elements = Field<DevExpress.XtraTreeList.TreeList>(form, "elementTree");
+                    elements.FocusedNode = elements.FindNodeByKeyID(group.GUID); // as a click on the root group
+                    Invoke(form, "fillControlsWithoutErrorFlash");
+                    var groupsSheet = Assert.Single(Field<DevExpress.XtraTab.XtraTabControl>(form, "optionsTabs").SelectedTabPage.Controls.Cast<Control>());
+                    Assert.True(groupsSheet.Enabled);
+                    Assert.Equal("SCANIA", Assert.Single(properties(groupsSheet)).value);
+                });
+                var property = new AGInterfaces.RegistryProperty("Make");
+                shell.PropertiesRegistry.GetProps(AGInterfaces.ElementType.Device, truck.GUID, true, property);
+                Assert.Equal("SCANIA", property.value);
+            });
+        }
+
+        /// <summary>
         /// The properties registry's sheet on a device: an Integer property, 42 typed in its value cell's spin box, its table
         /// button ("..."), an entry from a date on added in the table form (its columns are bound to no field: to its list) and
         /// the form's OK, then the window's OK: the property's value table is kept with its entries, also after the shell's
@@ -153,7 +192,7 @@ namespace Tests.Shell
                         timer.Start();
                         spin.PerformClick(spin.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().First(b => b.Kind == DevExpress.XtraEditors.Controls.ButtonPredefines.Ellipsis));
                     }
-                });
+                }, own: true);
                 var property = new AGInterfaces.RegistryProperty("Load");
                 ((AGInterfaces.IAutoGRAPHShell)SavedAndOpened(window, settings).propertiesRegistryModule.ShellProvider).PropertiesRegistry.GetPropsTable(AGInterfaces.ElementType.Device, van.GUID, true, property, true);
                 Assert.Equal(new object[] { 42m, 43m }, Assert.IsType<AGInterfaces.PropertyTable>(property.value).Entries.Select(e => e.value));
@@ -174,7 +213,8 @@ namespace Tests.Shell
 
         /// <summary>
         /// The same sheet: a property made DayOfWeek in its Type cell opens a checked combo box of the days in its Value cell;
-        /// Monday and Wednesday ticked in its drop-down are, after OK, Truck A's value as their combined FDayOfWeek flags.
+        /// Monday and Wednesday ticked in its drop-down show in the cell by their local names and are, after OK, Truck A's value as their
+        /// combined FDayOfWeek flags.
         /// </summary>
         [Fact]
         public void RegistryPropertysDaysOfWeekTickedInADevicesSheetAreKeptAfterOK()
@@ -190,6 +230,9 @@ namespace Tests.Shell
                 list.SetItemChecked(items.FindIndex(i => Equals(i.Value, AGInterfaces.FDayOfWeek.Wed)), true);
                 Application.DoEvents();
                 days.ClosePopup();
+                tree.CloseEditor();
+                Assert.Equal(string.Join(", ", items.Where(i => Equals(i.Value, AGInterfaces.FDayOfWeek.Mon) || Equals(i.Value, AGInterfaces.FDayOfWeek.Wed))
+                    .Select(i => i.Description)), tree.GetRowCellDisplayText(tree.FocusedNode, tree.FocusedColumn)); // the repository's DisplayDayOfWeek
             });
             Assert.Equal(AGInterfaces.FDayOfWeek.Mon | AGInterfaces.FDayOfWeek.Wed, property.value);
         }
@@ -231,7 +274,7 @@ namespace Tests.Shell
             Assert.Equal(truckB.GUID, property.value);
         }
 
-        /// <summary>Truck A's properties registry sheet in the elements window (the devices given beside it in the scheme too): a property
+        /// <summary>Truck A's properties registry sheet in the elements window, its applied check ticked (the devices given beside it in the scheme too): a property
         /// added through the copy/paste button's left part, the type picked in its Type cell's list (the sheet posts it at the pick), its Value
         /// cell's editor opened; after the steps and OK (and, where asked, the shell's save and opening the scheme again) the property as the
         /// registry gives it to Truck A, of that type.</summary>
@@ -263,7 +306,7 @@ namespace Tests.Shell
                     tree.ShowEditor();
                     steps(tree);
                     tree.CloseEditor();
-                });
+                }, own: true);
                 var module = saveAndOpen ? SavedAndOpened(window, settings).propertiesRegistryModule : added;
                 ((AGInterfaces.IAutoGRAPHShell)module.ShellProvider).PropertiesRegistry.GetProps(AGInterfaces.ElementType.Device, trucks[0].GUID, true, property);
                 Assert.Equal(type, property.type);

@@ -1187,17 +1187,12 @@ namespace DevExpress.XtraTreeList
         {
             object value = node.GetValue(column);
             string text = item is RepositoryItemTimeEdit && value is DateTime time ? time.ToString("T", System.Globalization.CultureInfo.CurrentCulture) // a time cell shows the time of day, as its editor
-                : LookUpText(item, value) ?? node.GetDisplayText(column);
+                : item is RepositoryItemLookUpEdit lookUp ? lookUp.RowDisplayText(value) : node.GetDisplayText(column);
+            if (item is RepositoryItemButtonEdit button) // the item's CustomDisplayText handlers, as its editor shows the value
+                text = button.RaiseCustomDisplayText(button, value, text);
             var args = new CustomColumnDisplayTextEventArgs(node, column, value, text);
             CustomColumnDisplayText?.Invoke(this, args);
             return args.DisplayText;
-        }
-
-        /// <summary>The text a look-up's cell shows for its value, as its editor shows it: its row's DisplayMember, then the item's
-        /// CustomDisplayText; null for another item.</summary>
-        private static string LookUpText(RepositoryItem item, object value)
-        {
-            return item is RepositoryItemLookUpEdit lookUp ? lookUp.RaiseCustomDisplayText(lookUp, value, lookUp.RowDisplayText(value)) : null;
         }
 
         /// <summary>The row of DataSource a node stands for (a node's Id is its row index in a bound list), or null.</summary>

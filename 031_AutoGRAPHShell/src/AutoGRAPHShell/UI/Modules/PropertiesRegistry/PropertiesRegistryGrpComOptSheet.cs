@@ -421,6 +421,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
 
             if (this.inheritedProperties[0].Settings == null)
             {
+                this.Enabled = false; // the element takes a group's registry, whose settings these are: shown, not edited nor written back
                 this._inheritedProperties = this.GetInheritedProperties();
             }
             else
