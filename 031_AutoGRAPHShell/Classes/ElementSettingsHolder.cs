@@ -72,13 +72,16 @@ namespace AutoGRAPHShell.UI
             Settings[module.ModuleInfo] = list.ToArray();
         }
 
-        /// <summary>Removes the settings object at index from the module's array.</summary>
+        /// <summary>Removes the settings object at index from the module's array; with the last one the module's settings go (the element takes its group's again).</summary>
         public SetSettingsResult removeSettings(InstalledModule module, int index)
         {
             IAutoGRAPHSettings[] settings = getSettings(module);
             if (settings == null || index < 0 || index >= settings.Length)
                 return SetSettingsResult.NothingChanged;
-            Settings[module.ModuleInfo] = settings.Where((s, i) => i != index).ToArray();
+            if (settings.Length == 1)
+                Settings.Remove(module.ModuleInfo);
+            else
+                Settings[module.ModuleInfo] = settings.Where((s, i) => i != index).ToArray();
             return SetSettingsResult.Changed;
         }
 

@@ -155,6 +155,40 @@ namespace Tests.Shell
         }
 
         /// <summary>
+        /// Truck A's properties registry check ticked (its own registry) and clicked again: unticked, the sheet is the root group's
+        /// again (greyed, the group's property inherited); after OK Truck A holds no registry of its own and takes the group's.
+        /// </summary>
+        [Fact]
+        public void RegistryCheckOfADeviceUntickedGivesItTheGroupsPropertiesAgain()
+        {
+            InScheme((window, settings) =>
+            {
+                var added = LoadedWith(settings, "PropertiesRegistry", "MainImageSelector");
+                var truck = new AutoGRAPHShell.ElementNode("Truck A") { GUID = Guid.NewGuid(), Type = AGInterfaces.GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
+                var shell = (AGInterfaces.IAutoGRAPHShell)added.ShellProvider;
+                Assert.True(shell.SetElementNodes(AGInterfaces.ElementType.Device, new[] { truck }));
+                EditSheetAndOK(window, added, truck.Parent.GUID, sheet => Field<System.ComponentModel.BindingList<AGInterfaces.RegistryProperty>>(sheet, "propertyList")
+                    .Add(new AGInterfaces.RegistryProperty("Make") { value = "SCANIA" }));
+                EditSheetAndOK(window, added, truck.GUID, sheet =>
+                {
+                    var form = (ElementsForm)sheet.FindForm();
+                    var options = Field<DevExpress.XtraTreeList.TreeList>(form, "optionsTree");
+                    var check = options.ViewInfo.RowsInfo[options.FocusedNode].Cells[1].Bounds;
+                    Invoke(options, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, check.X + 4, check.Y + 4, 0)); // unticked
+                    Invoke(form, "fillControlsWithoutErrorFlash");
+                    var groupsSheet = Assert.IsType<AutoGRAPHShell.UI.Modules.PropertiesRegistry.PropertiesRegistryGrpComOptSheet>(
+                        Assert.Single(Field<DevExpress.XtraTab.XtraTabControl>(form, "optionsTabs").SelectedTabPage.Controls.Cast<Control>()));
+                    Assert.False(groupsSheet.Enabled);
+                    Assert.Equal("SCANIA", Assert.Single(Field<System.ComponentModel.BindingList<AutoGRAPHShell.UI.Modules.PropertiesRegistry.InheritedRegistryProperty>>(groupsSheet, "_inheritedProperties")).value);
+                }, own: true);
+                Assert.Null(settings.Devices.Nodes.Single(node => node.GUID == truck.GUID).GrpComSettings.getSettings(added));
+                var property = new AGInterfaces.RegistryProperty("Make");
+                shell.PropertiesRegistry.GetProps(AGInterfaces.ElementType.Device, truck.GUID, true, property);
+                Assert.Equal("SCANIA", property.value);
+            });
+        }
+
+        /// <summary>
         /// The properties registry's sheet on a device: an Integer property, 42 typed in its value cell's spin box, its table
         /// button ("..."), an entry from a date on added in the table form (its columns are bound to no field: to its list) and
         /// the form's OK, then the window's OK: the property's value table is kept with its entries, also after the shell's
