@@ -289,6 +289,69 @@ namespace Tests.Shell
             Assert.Equal("DE", menu.Caption);
         }
 
+        /// <summary>Help > about: the window shows its picture (a blank placeholder) with its texts drawn on it, the program's version first.</summary>
+        [Fact]
+        public void AboutWindowShowsTheVersionOnItsPicture()
+        {
+            MainWindow();
+            var version = default(System.Collections.Generic.KeyValuePair<string, System.Drawing.Rectangle>);
+            var picture = System.Drawing.Rectangle.Empty;
+            Errors.Clear();
+            var seen = Answering(() => Field<BarItem>(main, "exportSchemeItem").PerformClick(), form =>
+            {
+                try { (version, picture) = (Field<System.Collections.Generic.Dictionary<string, System.Drawing.Rectangle>>(form, "_currentText").First(), new System.Drawing.Rectangle(System.Drawing.Point.Empty, form.BackgroundImage.Size)); }
+                finally { form.Close(); }
+            });
+
+            Assert.Equal(new[] { "About" }, seen);
+            // Mono has no layered windows (user32's SetWindowLong, as for the splash): the window's Load reports that alone
+            Assert.All(Errors, e => Assert.IsType<EntryPointNotFoundException>(e));
+            Assert.Contains(typeof(MainForm).Assembly.GetName().Version.ToString(), version.Key);
+            Assert.True(picture.Contains(version.Value), version.Value + " outside " + picture);
+        }
+
+        /// <summary>Help > remote support: the window lists the vendor's support contacts; a download whose host is not reached
+        /// (the remote support proxy set to a closed local port) ends in the window's own error message, its buttons usable again.</summary>
+        [Fact]
+        public void RemoteSupportWindowShowsTheContactsAndItsDownloadError()
+        {
+            MainWindow();
+            var settings = (UIGlobalSettings)State("AppSettings");
+            typeof(UIGlobalSettings).GetField("_settings", Any).SetValue(settings, new AGInterfaces.NetworkSetting { UseProxy = true, ProxyHost = "127.0.0.1",
+                ProxyPort = Tests.SocksPart.SocksTests.ClosedPort(), UseProxyFor = AGInterfaces.ProxyTarget.RemoteSupport });
+            typeof(UIGlobalSettings).GetField("cacheRefreshed", Any).SetValue(settings, true);
+            Form panel = null;
+            string[] contacts = null;
+            string box = null;
+            try
+            {
+                var seen = ClickAnswering("cascadeWindowsItem", form =>
+                {
+                    if (panel != null)
+                    {
+                        box = form.Text;
+                        form.Close();
+                        panel.Close();
+                        return;
+                    }
+                    panel = form;
+                    var view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(form, "gridView");
+                    contacts = Enumerable.Range(0, view.RowCount).Select(i => view.GetRowCellValue(i, Field<DevExpress.XtraGrid.Columns.GridColumn>(form, "gridColumnValue")) as string).ToArray();
+                    Field<DevExpress.XtraEditors.SimpleButton>(form, "simpleButtonTvDownload").PerformClick();
+                });
+
+                Assert.Equal(new[] { "RemoteSupportPanel", "MessageBoxForm" }, seen);
+                Assert.Contains("tel:+70000000000", contacts);
+                Assert.Contains("https://www.vendor.example", contacts);
+                Assert.Equal(Field<string>(panel, "StrDownloadingError"), box);
+                Assert.True(Field<DevExpress.XtraEditors.SimpleButton>(panel, "simpleButtonTvDownload").Enabled);
+            }
+            finally
+            {
+                typeof(UIGlobalSettings).GetField("cacheRefreshed", Any).SetValue(settings, false);
+            }
+        }
+
         [Fact]
         public void ViewTogglesAndFullScreen()
         {

@@ -33,7 +33,7 @@ namespace Tests.SocksPart
 
         internal static int StartEcho() => Serve(s => { var b = new byte[64]; s.Write(b, 0, s.Read(b, 0, b.Length)); });
 
-        static int ClosedPort()
+        internal static int ClosedPort()
         {
             var l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();

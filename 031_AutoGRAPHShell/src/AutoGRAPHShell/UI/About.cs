@@ -132,6 +132,7 @@ namespace AutoGRAPHShell.UI
 					}
 				}
 		    }
+			BackgroundImage = _mainImage;
 		}
 
 		/// <summary>

@@ -77,7 +77,7 @@ namespace AutoGRAPHShell.UI {
 
                 _activeLabels = IsNoImageState1 ? _textLabels : IsNoImageState2 ? _textLabels3 : _textLabels2;
                 var pt = point;
-                var sf = StringFormat.GenericDefault;
+                var sf = new StringFormat(StringFormat.GenericDefault);
                 sf.Alignment |= StringAlignment.Far;
                 lock (_activeLabels) {
                     foreach (var pair in _activeLabels.ToArray()) {
