@@ -20,8 +20,7 @@ namespace AGInterfaces
         Node,
         Root,
         ObjectiveLegacy,
-        Object,
-        Directory,
+        Directory = 15,
         Leaf,
         List,
         Division,
@@ -78,6 +77,8 @@ namespace AGInterfaces
         // a group as the satellite messaging module names it
         AGGroup = Group,
         /// <summary>An element under its group (the stops editor's name for it).</summary>
-        Item = Element
+        Item = Element,
+        // an element as the element selector's panel names it (its icon, footer count and search)
+        Object = Element
     }
 }

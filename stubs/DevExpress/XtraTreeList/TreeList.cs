@@ -1025,10 +1025,14 @@ namespace DevExpress.XtraTreeList
             return result;
         }
 
+        /// <summary>The rows show a select image (before the state image): one GetSelectImage picks or CustomDrawNodeImages draws.</summary>
+        private bool SelectImageShown => SelectImageList is ImageCollection && (GetSelectImage != null || CustomDrawNodeImages != null);
+
         private int RowLeft(TreeListNode node)
         {
             int left = (OptionsView.ShowRoot ? node.Level + 1 : node.Level) * LevelIndent;
             if (OptionsView.ShowCheckBoxes) left += BoxSize + 4;
+            if (SelectImageShown) left += 18;
             if (StateImageList is ImageCollection) left += 18;
             return left;
         }
@@ -1075,23 +1079,31 @@ namespace DevExpress.XtraTreeList
                 x += BoxSize + 4;
             }
             var selectImages = SelectImageList as ImageCollection;
-            if (selectImages != null && GetSelectImage != null)
+            var images = StateImageList as ImageCollection;
+            var imagesArgs = new CustomDrawNodeImagesEventArgs(g, node, new Rectangle(x, top, (SelectImageShown ? 18 : 0) + (images != null ? 18 : 0), RowHeight));
+            if (SelectImageShown)
             {
                 var selectArgs = new GetSelectImageEventArgs(node, node == FocusedNode);
-                GetSelectImage(this, selectArgs);
-                if (selectArgs.NodeImageIndex >= 0 && selectArgs.NodeImageIndex < selectImages.Images.Count)
-                    g.DrawImage(selectImages.Images[selectArgs.NodeImageIndex], x + 1, top + 1, 16, 16);
+                GetSelectImage?.Invoke(this, selectArgs);
+                imagesArgs.SelectImageIndex = selectArgs.NodeImageIndex;
+                imagesArgs.SelectImageLocation = new Point(x + 1, top + 1);
                 x += 18;
             }
-            var images = StateImageList as ImageCollection;
             if (images != null)
             {
                 var args = new GetStateImageEventArgs(node);
                 GetStateImage?.Invoke(this, args);
-                if (args.NodeImageIndex >= 0 && args.NodeImageIndex < images.Images.Count)
-                    g.DrawImage(images.Images[args.NodeImageIndex], x + 1, top + 1, 16, 16);
+                imagesArgs.StateImageIndex = args.NodeImageIndex;
+                imagesArgs.StateImageLocation = new Point(x + 1, top + 1);
                 x += 18;
             }
+            // a handler of CustomDrawNodeImages may draw the node's images itself (Handled); else they are drawn from their indexes
+            if (SelectImageShown || images != null)
+                CustomDrawNodeImages?.Invoke(this, imagesArgs);
+            if (SelectImageShown && !imagesArgs.Handled && imagesArgs.SelectImageIndex >= 0 && imagesArgs.SelectImageIndex < selectImages.Images.Count)
+                g.DrawImage(selectImages.Images[imagesArgs.SelectImageIndex], imagesArgs.SelectImageLocation.X, top + 1, 16, 16);
+            if (images != null && !imagesArgs.Handled && imagesArgs.StateImageIndex >= 0 && imagesArgs.StateImageIndex < images.Images.Count)
+                g.DrawImage(images.Images[imagesArgs.StateImageIndex], imagesArgs.StateImageLocation.X, top + 1, 16, 16);
             foreach (Tuple<TreeListColumn, Rectangle> cell in ColumnBounds(top, x))
             {
                 TreeListColumn column = cell.Item1;
@@ -1319,6 +1331,7 @@ namespace DevExpress.XtraTreeList
                 }
                 x += BoxSize + 4;
             }
+            if (SelectImageShown) x += 18;
             if (StateImageList is ImageCollection) x += 18;
             int top = e.Y - e.Y % RowHeight;
             Tuple<TreeListColumn, Rectangle> cell = ColumnBounds(top, x).FirstOrDefault(c => c.Item2.Left <= e.X && e.X < c.Item2.Right);

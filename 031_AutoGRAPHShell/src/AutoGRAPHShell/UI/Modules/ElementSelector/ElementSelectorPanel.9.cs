@@ -135,7 +135,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                 {
                     case GroupNodeType.Group:
                     {
-                        var image3 = selectImageList.Images["..."];
+                        var image3 = selectImageList.Images["unknown.png"];
 
                         lock (image3)
                         {

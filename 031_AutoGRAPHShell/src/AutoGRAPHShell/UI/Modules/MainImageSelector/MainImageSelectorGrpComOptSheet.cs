@@ -32,7 +32,7 @@ namespace AutoGRAPHShell.UI.Modules.MainImageSelector
         private PopupGalleryEdit popupGalleryEdit;
         private DevExpress.XtraBars.BarManager barManager = new DevExpress.XtraBars.BarManager();
         internal ElementType ElementKind;
-        GroupNodeType groupType = GroupNodeType.M;
+        GroupNodeType groupType = GroupNodeType.Element;
         internal IAutoGRAPHShell AutoGraphShell;
         internal ImageCollection PrimaryImages;
         internal ImageCollection SecondaryImages;
@@ -53,7 +53,7 @@ namespace AutoGRAPHShell.UI.Modules.MainImageSelector
             var rowStyle = tableLayoutPanel.RowStyles[1];
             var height = popupGalleryEdit.Height + popupGalleryEdit.Margin.Vertical;
             rowStyle.Height = height;
-            if (ElementKind != ElementType.Group)
+            if (ElementKind != ElementType.Device)
                 checkEdit.Visible = false;
             checkEdit.Margin = new Padding(checkEdit.Margin.Left, (popupGalleryEdit.Height - checkEdit.Height) / 2,
                                            checkEdit.Margin.Right, checkEdit.Margin.Bottom);
@@ -63,19 +63,19 @@ namespace AutoGRAPHShell.UI.Modules.MainImageSelector
         {
             switch (ElementKind)
             {
-                case ElementType.Device:
+                case ElementType.GeoFence:
                     SetImageCollection(SecondaryImages);
                     break;
-                case ElementType.Sensor:
+                case ElementType.Driver:
                     SetImageCollection(TertiaryImages);
                     break;
-                case ElementType.Group:
+                case ElementType.Device:
                     SetImageCollection(PrimaryImages);
                     break;
-                case ElementType.Element:
+                case ElementType.Implement:
                     SetImageCollection(QuaternaryImages);
                     break;
-                case ElementType.Gauge:
+                case ElementType.Task:
                     SetImageCollection(QuinaryImages);
                     break;
             }
@@ -198,7 +198,7 @@ namespace AutoGRAPHShell.UI.Modules.MainImageSelector
             graph.Clear(Color.Transparent);
             switch (groupType)
             {
-                case GroupNodeType.Y:
+                case GroupNodeType.Group:
 
                     {
                         var elementItem = popupGalleryEdit.Properties.Gallery.Groups.FirstOrDefault()?.Items[0];
@@ -216,7 +216,7 @@ namespace AutoGRAPHShell.UI.Modules.MainImageSelector
 
                     switch (groupType)
                     {
-                        case GroupNodeType.Y:
+                        case GroupNodeType.Group:
                             _imageAttributes.SetColorMatrix(colorEdit.Color.getColorMatrix());
                             graph.DrawImage(value,
                                             new System.Drawing.Rectangle((int) (3.0f * ratio2),
@@ -226,7 +226,7 @@ namespace AutoGRAPHShell.UI.Modules.MainImageSelector
                                             0, value.Width, value.Height, GraphicsUnit.Pixel, _imageAttributes);
                             break;
 
-                        case GroupNodeType.M:
+                        case GroupNodeType.Element:
                             _imageAttributes.SetColorMatrix(colorEdit.Color.getColorMatrix());
                             graph.DrawImage(value, new System.Drawing.Rectangle(0, 0, aImg.Width, aImg.Height), 0, 0, value.Width, value.Height, GraphicsUnit.Pixel, _imageAttributes);
                             break;
