@@ -41,9 +41,7 @@ namespace AGInterfaces
         LEAVE,
         NODE_GROUP,
         NODE_DEVICE,
-        M,
-        Y,
-        OscillogramSource,
+        OscillogramSource = 38,
         Technicalparameter,
         SrcStatusNode,
         device,
@@ -79,6 +77,9 @@ namespace AGInterfaces
         /// <summary>An element under its group (the stops editor's name for it).</summary>
         Item = Element,
         // an element as the element selector's panel names it (its icon, footer count and search)
-        Object = Element
+        Object = Element,
+        // a group and an element as the main image sheet names them (its preview)
+        Y = Group,
+        M = Element
     }
 }

@@ -32,7 +32,7 @@ namespace AutoGRAPHShell.UI.Modules.MainImageSelector
         private PopupGalleryEdit popupGalleryEdit;
         private DevExpress.XtraBars.BarManager barManager = new DevExpress.XtraBars.BarManager();
         internal ElementType ElementKind;
-        GroupNodeType groupType = GroupNodeType.Element;
+        GroupNodeType groupType = GroupNodeType.M;
         internal IAutoGRAPHShell AutoGraphShell;
         internal ImageCollection PrimaryImages;
         internal ImageCollection SecondaryImages;
@@ -198,7 +198,7 @@ namespace AutoGRAPHShell.UI.Modules.MainImageSelector
             graph.Clear(Color.Transparent);
             switch (groupType)
             {
-                case GroupNodeType.Group:
+                case GroupNodeType.Y:
 
                     {
                         var elementItem = popupGalleryEdit.Properties.Gallery.Groups.FirstOrDefault()?.Items[0];
@@ -216,7 +216,7 @@ namespace AutoGRAPHShell.UI.Modules.MainImageSelector
 
                     switch (groupType)
                     {
-                        case GroupNodeType.Group:
+                        case GroupNodeType.Y:
                             _imageAttributes.SetColorMatrix(colorEdit.Color.getColorMatrix());
                             graph.DrawImage(value,
                                             new System.Drawing.Rectangle((int) (3.0f * ratio2),
@@ -226,7 +226,7 @@ namespace AutoGRAPHShell.UI.Modules.MainImageSelector
                                             0, value.Width, value.Height, GraphicsUnit.Pixel, _imageAttributes);
                             break;
 
-                        case GroupNodeType.Element:
+                        case GroupNodeType.M:
                             _imageAttributes.SetColorMatrix(colorEdit.Color.getColorMatrix());
                             graph.DrawImage(value, new System.Drawing.Rectangle(0, 0, aImg.Width, aImg.Height), 0, 0, value.Width, value.Height, GraphicsUnit.Pixel, _imageAttributes);
                             break;
