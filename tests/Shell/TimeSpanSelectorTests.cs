@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using AGInterfaces;
 using AutoGRAPHShell.Classes;
@@ -32,7 +33,7 @@ namespace Tests.Shell
             var shell = installed.ShellProvider as global::AGInterfaces.UI.IAutoGRAPHShell;
             Assert.Equal(ReportTimeSpan.Empty, module.GetTimeSpan(shell));
 
-            var view = Assert.IsType<ViewSettings>(Assert.Single(module.GetSettingsObject(shell, SettingsType.View, ElementType.Common)));
+            var view = Assert.IsType<ViewSettings>(Assert.Single(module.GetSettingsObject(shell, SettingsType.Common, ElementType.CommonSetts)));
             var panel = Assert.Single(module.GetModuleControls(shell, SettingsType.Common, ElementType.Common,
                 global::AGInterfaces.UI.ModuleControlsFlags.None, null, null, null, null));
             try
@@ -67,6 +68,38 @@ namespace Tests.Shell
             {
                 module.Close(null);
             }
+        }
+
+        /// <summary>
+        /// The selector added to a new scheme in the constructor: its panel starts with its view settings' period (today's, to the
+        /// end of the day), which the module gives; a custom period typed in its date boxes is kept on the desktop saved with the
+        /// scheme, and the scheme opened again gives it to the panel and the module.
+        /// </summary>
+        [Fact]
+        public void PanelStartsWithItsSettingsPeriodAndACustomOneIsKeptWhenTheSchemeIsSavedAndOpened()
+        {
+            ElementsWindowJobsTests.InScheme((window, settings) =>
+            {
+                GlobalSettingsConstructor.GetInstance<GlobalSettingsConstructor>();
+                var info = Assert.Single(GlobalSettingsConstructor.availableModules, m => m.Type == typeof(AutoGRAPHShell.UI.Modules.TimeSpanSelector.TimeSpanSelector));
+                var installed = Tests.Hosting.ModuleHostingTests.Loaded(new AutoGRAPHShell.UI.Classes.GlobalSettingsConstructor().installModuleAsync(settings, info,
+                    new Dictionary<AutoGRAPHShell.InstalledModule, string>(), null, null, null, null, null, null, null));
+                var shell = (global::AGInterfaces.UI.IAutoGRAPHShell)installed.ShellProvider;
+                Assert.Equal(DateTime.Today.AddDays(1), ((global::AGInterfaces.UI.ITimeSpanSelector)installed.Module).GetTimeSpan(shell).endDateTime);
+
+                var custom = new ReportTimeSpan(new DateTime(2024, 3, 1), new DateTime(2024, 3, 8, 18, 30, 0));
+                var panel = Assert.Single(shell.GetMyPanels());
+                foreach (var box in new[] { "startDateEditor", "startTimeEditor" })
+                    Tests.Hosting.ModuleJobsHostingTests.Field<BaseEdit>(panel, box).EditValue = custom.startDateTime;
+                foreach (var box in new[] { "endDateEditor", "endTimeEditor" })
+                    Tests.Hosting.ModuleJobsHostingTests.Field<BaseEdit>(panel, box).EditValue = custom.endDateTime;
+                object persisting = Tests.Hosting.ModuleJobsHostingTests.State("IsDesktopPersistenceEnabled", true);
+                typeof(AutoGRAPHShell.UI.MainForm).Assembly.GetType("AppState").GetMethod("SaveDesktopLayout", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+                Tests.Hosting.ModuleJobsHostingTests.State("IsDesktopPersistenceEnabled", persisting);
+
+                var opened = Assert.Single(ElementsWindowJobsTests.SavedAndOpened(window, settings).installedModules, m => m.GUID == installed.GUID);
+                Assert.Equal(custom, ((global::AGInterfaces.UI.ITimeSpanSelector)opened.Module).GetTimeSpan((global::AGInterfaces.UI.IAutoGRAPHShell)opened.ShellProvider));
+            });
         }
 
         private static IEnumerable<Control> AllControls(Control parent)

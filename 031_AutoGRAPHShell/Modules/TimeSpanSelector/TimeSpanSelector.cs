@@ -20,10 +20,10 @@ namespace AutoGRAPHShell.Modules.TimeSpanSelector
         {
         }
 
-        /// <summary>The common view gets a new ViewSettings; the module has no other settings.</summary>
+        /// <summary>The view settings the shell asks for its panels (Common, CommonSetts) are a new ViewSettings; the module has no other settings.</summary>
         public IAutoGRAPHSettings[] GetSettingsObject(AGInterfaces.IAutoGRAPHShell shellProvider, SettingsType type, ElementType element)
         {
-            if (type == SettingsType.View && element == ElementType.Common)
+            if (type == SettingsType.Common && element == ElementType.CommonSetts)
                 return new IAutoGRAPHSettings[] { new ViewSettings() };
             return null;
         }
@@ -34,7 +34,7 @@ namespace AutoGRAPHShell.Modules.TimeSpanSelector
 
         public SettingsValidateResult SettingsObjectValidate(AGInterfaces.IAutoGRAPHShell shellProvider, object settings, List<string> messages, Guid senderGuid)
         {
-            return null;
+            return new SettingsValidateResult(false, settings);
         }
 
         public void ImportSettings(ElementType element, string source, Dictionary<string, string> values, object first, object second,
