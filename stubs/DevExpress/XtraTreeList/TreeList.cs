@@ -1331,8 +1331,7 @@ namespace DevExpress.XtraTreeList
                 }
                 x += BoxSize + 4;
             }
-            if (SelectImageShown) x += 18;
-            if (StateImageList is ImageCollection) x += 18;
+            x = RowLeft(node); // past the row's images, where its cells start
             int top = e.Y - e.Y % RowHeight;
             Tuple<TreeListColumn, Rectangle> cell = ColumnBounds(top, x).FirstOrDefault(c => c.Item2.Left <= e.X && e.X < c.Item2.Right);
             bool cellFocused = cell != null && node == focusedNode && cell.Item1 == FocusedColumn;
