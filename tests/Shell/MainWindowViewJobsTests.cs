@@ -352,6 +352,19 @@ namespace Tests.Shell
             }
         }
 
+        /// <summary>Help > updates: the window (shown modally; its source, set beside the program, on this machine) closed as the
+        /// window manager closes it gives the main window back, and opens again from the menu.</summary>
+        [Fact]
+        public void UpdatesWindowClosedByTheWindowManagerEnablesTheMainWindow()
+        {
+            MainWindow();
+            for (int i = 0; i < 2; i++)
+            {
+                Assert.Equal(new[] { "UpdaterForm" }, ClickAnswering("openFileItem", form => form.Close()));
+                Assert.True(main.Enabled);
+            }
+        }
+
         [Fact]
         public void ViewTogglesAndFullScreen()
         {

@@ -324,7 +324,8 @@ namespace AutoGRAPHShell.UI
         private void HideUpdaterOnClose(object sender, CancelEventArgs e)
         {
             updaterForm.Hide();
-            e.Cancel = true;
+            // shown by ShowDialog, the close goes on: it only hides the dialog, and the windows ShowDialog disabled are enabled again when it is closed
+            e.Cancel = !updaterForm.Modal;
         }
 
         private void SetLayoutDropDownRows(object sender, CancelEventArgs e)
