@@ -243,21 +243,43 @@ namespace Tests.Shell
             Assert.Equal("Bureau", current.TranslateTable["DE"]);
         }
 
-        /// <summary>Tools > shell settings: the calculation threads set in the window are taken by the shell and kept in the program's config.</summary>
+        /// <summary>Tools > shell settings: the window opens at its designed size with OK and Cancel below its layout; the log level,
+        /// the statistics check and the calculation threads set in it and OK'd are taken by the shell and kept in the program's config
+        /// under the names the shell and the window read them by; Cancel keeps them.</summary>
         [Fact]
         public void ShellSettingsAreTakenAndKept()
         {
             MainWindow();
+            System.Drawing.Rectangle client = default, layout = default, ok = default, cancel = default;
             var seen = ClickAnswering("configureDeviceItem", form =>
             {
+                client = form.ClientRectangle;
+                layout = Field<Control>(form, "_layoutControl").Bounds;
+                ok = Field<Control>(form, "_cmdOk").Bounds;
+                cancel = Field<Control>(form, "_cmdCancel").Bounds;
+                Field<DevExpress.XtraEditors.ComboBoxEdit>(form, "_cbeLogLevel").EditValue = Field<string>(form, "str_LogLevelWarn");
+                Field<DevExpress.XtraEditors.CheckEdit>(form, "_ceCollectPluginsStatisticInfo").Checked = true;
                 Field<DevExpress.XtraEditors.SpinEdit>(form, "_sprThreadsCount").EditValue = 1m;
                 Field<DevExpress.XtraEditors.SimpleButton>(form, "_cmdOk").PerformClick();
             });
 
             Assert.Equal(new[] { "ShellSettingsForm" }, seen);
+            Assert.True(client.Width >= 617 && client.Height >= 444, "client " + client);
+            Assert.True(client.Contains(ok) && client.Contains(cancel) && !layout.IntersectsWith(ok) && !layout.IntersectsWith(cancel), "layout " + layout + ", OK " + ok + ", Cancel " + cancel);
             Assert.Equal(1, ((AutoGRAPHShell.UI.Classes.GlobalSettings)State("AppSettings")).CalculationThreadsCount);
-            var config = System.Configuration.ConfigurationManager.OpenExeConfiguration(Assembly.GetEntryAssembly().Location);
-            Assert.Equal("1", config.AppSettings.Settings["ThreadsCount"].Value);
+            var path = Assembly.GetEntryAssembly().Location;
+            Func<string, string> saved = name => System.Configuration.ConfigurationManager.OpenExeConfiguration(path).AppSettings.Settings[name]?.Value;
+            Func<int, string> hidden = id => (string)Call(Shell.GetType("StringDecoder", true), "DecodeString", "", id);
+            Assert.Equal("Warn", saved((string)typeof(UIGlobalSettings).GetField("LogLevelKey", Any).GetValue(null)));
+            Assert.Equal("True", saved(hidden(60792)));
+            Assert.Equal("1", saved(hidden(60850)));
+
+            ClickAnswering("configureDeviceItem", form =>
+            {
+                Field<DevExpress.XtraEditors.CheckEdit>(form, "_ceCollectPluginsStatisticInfo").Checked = false;
+                Field<DevExpress.XtraEditors.SimpleButton>(form, "_cmdCancel").PerformClick();
+            });
+            Assert.Equal("True", saved(hidden(60792)));
         }
 
         /// <summary>The language menu lists the language packs; choosing one makes it the interface language and asks to restart.</summary>

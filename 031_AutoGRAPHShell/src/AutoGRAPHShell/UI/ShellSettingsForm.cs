@@ -135,7 +135,6 @@ namespace AutoGRAPHShell.UI
             }
             this._sprThreadsCount.Properties.MaxValue = Environment.ProcessorCount;
             this.UpdateOleRegistrationState();
-            this.AdjustClientHeight();
         }
 
         private void UpdateOleRegistrationState()
@@ -240,12 +239,12 @@ namespace AutoGRAPHShell.UI
                         {
                             configuration.AppSettings.Settings.Remove("AutoGRAPHTemplateStorageFolderPath_OnClientComputer");
                         }
-                        logSetting = configuration.AppSettings.Settings["LogLevel"];
+                        logSetting = configuration.AppSettings.Settings[Classes.GlobalSettings.LogLevelKey];
                         if (GlobalSettings.ApplicationLogLevel != logLevel)
                         {
                             if (logSetting == null)
                             {
-                                configuration.AppSettings.Settings.Add("LogLevel", logLevel.ToString());
+                                configuration.AppSettings.Settings.Add(Classes.GlobalSettings.LogLevelKey, logLevel.ToString());
                             }
                             else
                             {
@@ -254,33 +253,33 @@ namespace AutoGRAPHShell.UI
                         }
                         else if (logSetting != null)
                         {
-                            configuration.AppSettings.Settings.Remove("LogLevel");
+                            configuration.AppSettings.Settings.Remove(Classes.GlobalSettings.LogLevelKey);
                         }
                     }
                     if (optionsChanged)
                     {
-                        KeyValueConfigurationElement optionSetting = configuration.AppSettings.Settings["CollectPluginsStatisticInfo"];
+                        KeyValueConfigurationElement optionSetting = configuration.AppSettings.Settings[StringDecoder.DecodeString("", 60792)];
                         if (optionSetting == null)
                         {
-                            configuration.AppSettings.Settings.Add("CollectPluginsStatisticInfo", this._ceCollectPluginsStatisticInfo.Checked.ToString());
+                            configuration.AppSettings.Settings.Add(StringDecoder.DecodeString("", 60792), this._ceCollectPluginsStatisticInfo.Checked.ToString());
                         }
                         else
                         {
                             optionSetting.Value = this._ceCollectPluginsStatisticInfo.Checked.ToString();
                         }
-                        optionSetting = configuration.AppSettings.Settings["DontUseSystemFolders"];
+                        optionSetting = configuration.AppSettings.Settings[StringDecoder.DecodeString("", 59854)];
                         if (optionSetting == null)
                         {
-                            configuration.AppSettings.Settings.Add("DontUseSystemFolders", this._ceDontUseSystemFolders.Checked.ToString());
+                            configuration.AppSettings.Settings.Add(StringDecoder.DecodeString("", 59854), this._ceDontUseSystemFolders.Checked.ToString());
                         }
                         else
                         {
                             optionSetting.Value = this._ceDontUseSystemFolders.Checked.ToString();
                         }
-                        optionSetting = configuration.AppSettings.Settings["ThreadsCount"];
+                        optionSetting = configuration.AppSettings.Settings[StringDecoder.DecodeString("", 60850)];
                         if (optionSetting == null)
                         {
-                            configuration.AppSettings.Settings.Add("ThreadsCount", this._sprThreadsCount.EditValue.ToString());
+                            configuration.AppSettings.Settings.Add(StringDecoder.DecodeString("", 60850), this._sprThreadsCount.EditValue.ToString());
                         }
                         else
                         {
@@ -722,7 +721,7 @@ namespace AutoGRAPHShell.UI
             base.AutoScaleDimensions = new SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;
             this.AutoSize = true;
-            this.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+            this.AutoSizeMode = AutoSizeMode.GrowOnly;
             this.CancelButton = this._cmdCancel;
             base.ClientSize = new Size(617, 444);
             base.Controls.Add(this._cmdCancel);

@@ -389,7 +389,7 @@ namespace AutoGRAPHShell.UI.Classes
 
         internal static void LoadKmlImportOptions()
         {
-            AppState.AppSettings.CalculationThreadsCount = int.TryParse(ConfigurationManager.AppSettings["threadsCount"], out int result)
+            AppState.AppSettings.CalculationThreadsCount = int.TryParse(ConfigurationManager.AppSettings[StringDecoder.DecodeString("", 60850)], out int result)
                 ? result
                 : 1;
             KMLImportOption = new KMLImportOptions();
