@@ -181,5 +181,42 @@ namespace Tests.Shell
                 }
             });
         }
+
+        /// <summary>
+        /// The device selector's panel gives its rows its icons' height (24 px by default): a device's picked icon is drawn
+        /// inside its own row, and a click on the next device's row picks that device.
+        /// </summary>
+        [Fact]
+        public void DeviceSelectorsPanelDrawsEachIconInsideItsOwnRow()
+        {
+            ElementsWindowJobsTests.InScheme((window, settings) =>
+            {
+                var added = ElementsWindowJobsTests.LoadedWith(settings, "MainImageSelector", "DeviceSelector");
+                MainImageSelectorTests.IconsIn(added);
+                var selector = settings.installedModules.Single(m => m.Module is AutoGRAPHShell.UI.Modules.ElementSelector.DeviceSelector);
+                var tree = Hosting.ModuleJobsHostingTests.Field<DevExpress.XtraTreeList.TreeList>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)selector.ShellProvider).GetMyPanels()), "treeList");
+                var truck = new AutoGRAPHShell.ElementNode("Truck A") { GUID = Guid.NewGuid(), Type = GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
+                var van = new AutoGRAPHShell.ElementNode("Van B") { GUID = Guid.NewGuid(), Type = GroupNodeType.Element, Parent = truck.Parent };
+                Assert.True(((IAutoGRAPHShell)added.ShellProvider).SetElementNodes(ElementType.Device, new[] { truck, van }));
+                ElementsWindowJobsTests.EditSheetAndOK(window, added, truck.GUID, sheet =>
+                {
+                    Hosting.ModuleJobsHostingTests.Field<DevExpress.XtraEditors.PopupGalleryEdit>(sheet, "popupGalleryEdit").Properties.Gallery.GetAllItems().Single(item => (string)item.Value == "truck_red.png").Checked = true;
+                    Hosting.ModuleJobsHostingTests.Field<DevExpress.XtraEditors.ColorEdit>(sheet, "colorEdit").EditValue = System.Drawing.Color.Red.ToArgb();
+                }, own: true);
+
+                var row = tree.GetVisibleIndexByNode(tree.NodesIterator.All.Single(n => ((ElementTreeListNode)tree.GetDataRecordByNode(n))?.Name == "Truck A"));
+                var vanNode = tree.NodesIterator.All.Single(n => ((ElementTreeListNode)tree.GetDataRecordByNode(n))?.Name == "Van B");
+                using (var shot = new System.Drawing.Bitmap(tree.Width, tree.Height))
+                {
+                    Hosting.ModuleJobsHostingTests.Invoke(tree, "OnPaint", new PaintEventArgs(System.Drawing.Graphics.FromImage(shot), tree.ClientRectangle));
+                    var red = Enumerable.Range(0, shot.Height).Where(y => Enumerable.Range(0, shot.Width).Any(x => shot.GetPixel(x, y).ToArgb() == System.Drawing.Color.Red.ToArgb())).ToList();
+                    Assert.InRange(red.Min(), row * tree.RowHeight, (row + 1) * tree.RowHeight - 1);
+                    Assert.InRange(red.Max(), row * tree.RowHeight, (row + 1) * tree.RowHeight - 1);
+                }
+                Hosting.ModuleJobsHostingTests.Invoke(window, "EnablePanels"); // as after a scheme's loading
+                Hosting.ModuleJobsHostingTests.Invoke(tree, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, tree.Width / 2, tree.GetVisibleIndexByNode(vanNode) * tree.RowHeight + tree.RowHeight / 2, 0));
+                Assert.Same(vanNode, tree.FocusedNode);
+            });
+        }
     }
 }

@@ -20,12 +20,12 @@ namespace DevExpress.XtraTreeList
     public class TreeList : Control, ISupportInitialize, DevExpress.XtraEditors.Container.EditorContainer, DevExpress.XtraPrinting.IPrintable
     {
         private const int DefaultRowHeight = 18;
-        private int rowHeight = DefaultRowHeight;
+        private int rowHeight;
 
-        /// <summary>Height of a row in pixels; 0 or less: the default.</summary>
+        /// <summary>Height of a row in pixels; 0 or less: the default, or as high as the select and state images with their margin.</summary>
         public int RowHeight
         {
-            get { return rowHeight > 0 ? rowHeight : DefaultRowHeight; }
+            get { return rowHeight > 0 ? rowHeight : Math.Max(DefaultRowHeight, Math.Max(SelectImageSize.Height, ((StateImageList as ImageCollection)?.ImageSize.Height ?? 0) + 2)); }
             set { rowHeight = value; Invalidate(); }
         }
         private const int LevelIndent = 16;
@@ -1028,11 +1028,14 @@ namespace DevExpress.XtraTreeList
         /// <summary>The rows show a select image (before the state image): one GetSelectImage picks or CustomDrawNodeImages draws.</summary>
         private bool SelectImageShown => SelectImageList is ImageCollection && (GetSelectImage != null || CustomDrawNodeImages != null);
 
+        /// <summary>The select image's room in a row: its images' size with a pixel's margin around.</summary>
+        private Size SelectImageSize => SelectImageShown ? ((ImageCollection)SelectImageList).ImageSize + new Size(2, 2) : Size.Empty;
+
         private int RowLeft(TreeListNode node)
         {
             int left = (OptionsView.ShowRoot ? node.Level + 1 : node.Level) * LevelIndent;
             if (OptionsView.ShowCheckBoxes) left += BoxSize + 4;
-            if (SelectImageShown) left += 18;
+            left += SelectImageSize.Width;
             if (StateImageList is ImageCollection) left += 18;
             return left;
         }
@@ -1080,14 +1083,14 @@ namespace DevExpress.XtraTreeList
             }
             var selectImages = SelectImageList as ImageCollection;
             var images = StateImageList as ImageCollection;
-            var imagesArgs = new CustomDrawNodeImagesEventArgs(g, node, new Rectangle(x, top, (SelectImageShown ? 18 : 0) + (images != null ? 18 : 0), RowHeight));
+            var imagesArgs = new CustomDrawNodeImagesEventArgs(g, node, new Rectangle(x, top, SelectImageSize.Width + (images != null ? 18 : 0), RowHeight));
             if (SelectImageShown)
             {
                 var selectArgs = new GetSelectImageEventArgs(node, node == FocusedNode);
                 GetSelectImage?.Invoke(this, selectArgs);
                 imagesArgs.SelectImageIndex = selectArgs.NodeImageIndex;
                 imagesArgs.SelectImageLocation = new Point(x + 1, top + 1);
-                x += 18;
+                x += SelectImageSize.Width;
             }
             if (images != null)
             {
