@@ -8,7 +8,7 @@ namespace AutoGRAPHShell
     /// the shell provider it talks to the shell through. AutoGRAPHShell.UI.Classes.InstalledModule
     /// adds its windows and bar. Its caption is the module's name unless the user gave it another.
     /// </summary>
-    public partial class InstalledModule : MultiCaption
+    public partial class InstalledModule : MultiCaption, IComparable<InstalledModule>
     {
         public InstalledModule(string name,
                                Guid guid,
@@ -86,6 +86,9 @@ namespace AutoGRAPHShell
         }
 
         public override string DefaultCaption => Name;
+
+        /// <summary>Modules are ordered by their Guid: the main window keeps each module's docked panel ids by the module while the classic desktop is on.</summary>
+        public int CompareTo(InstalledModule other) => other == null ? 1 : GUID.CompareTo(other.GUID);
 
         public override string ToString()
         {

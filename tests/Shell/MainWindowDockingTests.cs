@@ -127,6 +127,52 @@ namespace Tests.Shell
                     Assert.True(map.Visible);
                     Assert.False(shown.FloatForm.Visible);
                 }
+
+                /// <summary>The device selector's content in the scheme open.</summary>
+                static Control Selector() => ((UIGlobalSettings)State("AppSettings")).installedModules.OfType<AutoGRAPHShell.InstalledModule>()
+                    .Where(m => m.Module is AutoGRAPHShell.UI.Modules.ElementSelector.DeviceSelector).Select(m => ((AGInterfaces.UI.IAutoGRAPHShell)m.ShellProvider).GetMyPanels()?[0]).FirstOrDefault();
+
+                /// <summary>Desktops > classic desktop clicked (the scheme is opened again); the selector's content once that is done.</summary>
+                static Control Toggled()
+                {
+                    Control before = Selector(), now = before;
+                    Click("autoSaveItem2");
+                    for (var until = DateTime.Now.AddSeconds(20); (now == null || now == before) && DateTime.Now < until; Application.DoEvents())
+                        now = Selector();
+                    Application.DoEvents();
+                    Assert.Empty(Errors);
+                    return now;
+                }
+
+                /// <summary>
+                /// Desktops > classic desktop ticked shows the classic desktop filling the main window, the device selector in its groups
+                /// list and the map in its map panel; unticked, the selector is back in its docked panel, and File > save gives no error.
+                /// </summary>
+                [Fact]
+                public void ClassicDesktopShowsTheModulesInItsPlaces()
+                {
+                    MainForm window = MainWindow();
+                    DockPanel docked = DeviceSelectorPanel(window);
+                    if (Map() == null)
+                        With(window, "MapModule");
+                    Save();
+
+                    Control selector = Toggled();
+                    var classic = Field<ClassicControl>(window, "ClassicControlHost");
+                    Assert.Same(window, classic?.Parent);
+                    Assert.Equal(DockStyle.Fill, classic.Dock);
+                    Assert.Same(Field<Control>(classic, "groupsListContentPanel"), selector.Parent);
+                    Assert.Same(Field<Control>(Field<Control>(classic, "MapControl"), "mPanel"), Map().Parent);
+                    Save();
+                    Assert.Empty(Errors);
+
+                    selector = Toggled();
+                    Assert.Null(Field<ClassicControl>(window, "ClassicControlHost"));
+                    Assert.Contains(selector.Parent.Parent as DockPanel, Field<DockManager>(window, "dockManager").Panels);
+                    Assert.Equal(docked.Dock, ((DockPanel)selector.Parent.Parent).Dock);
+                    Save();
+                    Assert.Empty(Errors);
+                }
             }
         }
     }

@@ -160,9 +160,9 @@ namespace AutoGRAPHShell.UI.Classes
       if (AppState.MainWindow.classicControl != null)
       {
         if (modControlsIds != null)
-          AppState.MainWindow.storeModuleForId.Add(iModuleCur, modControlsIds);
+          AppState.MainWindow.storeModuleForId[iModuleCur] = modControlsIds;
         if (fsModControlsIds != null)
-          AppState.MainWindow.storeModuleForFSId.Add(iModuleCur, fsModControlsIds);
+          AppState.MainWindow.storeModuleForFSId[iModuleCur] = fsModControlsIds;
       }
       for (int index = 0; index < moduleControls.Length; ++index)
       {
