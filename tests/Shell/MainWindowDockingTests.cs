@@ -163,6 +163,8 @@ namespace Tests.Shell
                     Assert.Equal(DockStyle.Fill, classic.Dock);
                     Assert.Same(Field<Control>(classic, "groupsListContentPanel"), selector.Parent);
                     Assert.Same(Field<Control>(Field<Control>(classic, "MapControl"), "mPanel"), Map().Parent);
+                    // the desktop's map part (the scheme stored no classic layout: its sizes 0) is as high as the map's panel needs
+                    Assert.True(Field<Control>(classic, "layoutControl2").Height >= Field<Control>(classic, "mapTopPanel").MinimumSize.Height);
                     Save();
                     Assert.Empty(Errors);
 

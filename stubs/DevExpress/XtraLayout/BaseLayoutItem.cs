@@ -1,6 +1,9 @@
 // Stand-in for DevExpress (a plain replacement over Windows Forms): only what the code calls.
+using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using DevExpress.Utils;
 using DevExpress.XtraLayout.Utils;
 
@@ -102,13 +105,83 @@ namespace DevExpress.XtraLayout
         public int Width
         {
             get => size.Width;
-            set => Size = new Size(value, size.Height);
+            set => MoveEdge(true, value);
         }
 
         public int Height
         {
             get => size.Height;
-            set => Size = new Size(size.Width, value);
+            set => MoveEdge(false, value);
+        }
+
+        /// <summary>Least width or height DevExpress leaves an item when a neighbour is resized: its control's MinimumSize with
+        /// the item's padding, and not under LeastLength.</summary>
+        private const int LeastLength = 20;
+
+        private static int Least(BaseLayoutItem item, bool horizontal)
+        {
+            var least = ((item as LayoutControlItem)?.Control?.MinimumSize ?? Size.Empty) + new Size(item.Padding.Left + item.Padding.Right, item.Padding.Top + item.Padding.Bottom);
+            return Math.Max(LeastLength, horizontal ? least.Width : least.Height);
+        }
+
+        /// <summary>As DevExpress keeps a group tiled: a shown item made wider (higher) moves its right (bottom) edge, the shown items
+        /// of its group ending there alike (hidden ones too), and those starting there give up the room (a splitter moves whole, the edge after it
+        /// with it); none gets below its least size. An item hidden or with nothing beyond that edge is only resized; one with only hidden
+        /// items beyond keeps its size (their room is its).</summary>
+        private void MoveEdge(bool horizontal, int length)
+        {
+            var shown = Visible && Parent != null ? Parent.Items.Where(i => i.Visible).ToList() : new List<BaseLayoutItem>();
+            int edge = Lead(this, horizontal) + Length(this, horizontal), delta = length - Length(this, horizontal);
+            if (!shown.Any(i => Lead(i, horizontal) == edge))
+            {
+                if (shown.Count == 0 || !Parent.Items.Any(i => !i.Visible && Lead(i, horizontal) == edge)) // the hidden items' room beyond stays its
+                    Size = horizontal ? new Size(length, size.Height) : new Size(size.Width, length);
+                return;
+            }
+            delta = Math.Sign(delta) * Math.Min(Math.Abs(delta), Room(shown, edge, horizontal, delta > 0));
+            if (delta == 0)
+                return;
+            Owner?.BeginUpdate();
+            Shift(Parent.Items.ToList(), edge, horizontal, delta); // the hidden items too, to stand where they are shown again
+            Owner?.EndUpdate();
+        }
+
+        private static int Lead(BaseLayoutItem item, bool horizontal) => horizontal ? item.X : item.Y;
+
+        private static int Length(BaseLayoutItem item, bool horizontal) => horizontal ? item.size.Width : item.size.Height;
+
+        private static bool Thin(BaseLayoutItem item, bool horizontal) => item is SplitterItem && Length(item, horizontal) < Length(item, !horizontal);
+
+        /// <summary>How far the edge can move forward (the items starting there shrinking) or back (those ending there).</summary>
+        private static int Room(List<BaseLayoutItem> shown, int edge, bool horizontal, bool forward)
+        {
+            int room = int.MaxValue;
+            foreach (var item in shown)
+                if (forward && Lead(item, horizontal) == edge)
+                    room = Math.Min(room, Thin(item, horizontal) ? Room(shown, edge + Length(item, horizontal), horizontal, true) : Length(item, horizontal) - Least(item, horizontal));
+                else if (!forward && Lead(item, horizontal) + Length(item, horizontal) == edge && !Thin(item, horizontal))
+                    room = Math.Min(room, Length(item, horizontal) - Least(item, horizontal));
+            return Math.Max(0, room == int.MaxValue ? 0 : room);
+        }
+
+        private static void Shift(List<BaseLayoutItem> shown, int edge, bool horizontal, int delta)
+        {
+            var moved = new List<int>();
+            foreach (var item in shown.ToList())
+            {
+                int lead = Lead(item, horizontal), length = Length(item, horizontal);
+                if (lead != edge && (lead + length != edge || Thin(item, horizontal)))
+                    continue;
+                shown.Remove(item);
+                if (Thin(item, horizontal))
+                    moved.Add(lead + length);
+                else
+                    item.size = horizontal ? new Size(Math.Max(0, length + (lead == edge ? -delta : delta)), item.size.Height) : new Size(item.size.Width, Math.Max(0, length + (lead == edge ? -delta : delta)));
+                if (lead == edge)
+                    item.location = horizontal ? new Point(lead + delta, item.location.Y) : new Point(item.location.X, lead + delta);
+            }
+            foreach (int next in moved)
+                Shift(shown, next, horizontal, delta);
         }
 
         public Rectangle Bounds => new Rectangle(location, size);

@@ -21,7 +21,7 @@ namespace DevExpress.XtraLayout
     /// content, a tabbed group's of its selected page, whose header is clicked to choose it); an item's control is
     /// placed in the item's bounds right of its caption (at least as wide as its text), or below it when the caption stands on top (drawn here, as are label items' texts).
     /// Scaled with its form to the font (AutoScaleMode), it scales its items alike.
-    /// Rows whose items are all hidden are closed up; an item held at one height (MinSize and MaxSize alike) takes it and
+    /// Rows whose items are all hidden are closed up, and a shown item takes the room of the hidden items beside it; a splitter is dragged to move the edge it stands on; an item held at one height (MinSize and MaxSize alike) takes it and
     /// moves the items below, an item holding an editor is at least the editor's best height; a layout wider than the control is narrowed to it, a taller one
     /// gives up the height its items can spare (down to their least heights) and scrolls beyond that, a shorter one gives the rest to the rows its
     /// items can grow in (not its one-line editors, buttons and labels). New items added with AddItem go below the
@@ -249,9 +249,52 @@ namespace DevExpress.XtraLayout
                 .Select(pair => (LayoutGroup)pair.Key).LastOrDefault();
         }
 
+        /// <summary>The splitter the user drags (pressed on it) and where the drag began.</summary>
+        private SplitterItem dragged;
+        private Point dragFrom;
+
+        private SplitterItem SplitterAt(Point point) =>
+            ShownInClient().Where(pair => pair.Key is SplitterItem && pair.Value.Contains(point)).Select(pair => (SplitterItem)pair.Key).FirstOrDefault();
+
+        private static bool Across(BaseLayoutItem splitter) => splitter.Width < splitter.Height; // between items side by side
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            var splitter = dragged ?? SplitterAt(e.Location);
+            Cursor = splitter == null ? Cursors.Default : Across(splitter) ? Cursors.VSplit : Cursors.HSplit;
+        }
+
+        /// <summary>A splitter dragged and let go moves the edge it stands on: the item before it takes the distance (the
+        /// layout's own units), the items after it give it up.</summary>
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            var splitter = dragged;
+            dragged = null;
+            if (splitter == null || splitter.Parent == null)
+                return;
+            var shown = ShownBounds();
+            bool across = Across(splitter);
+            int moved = across ? e.X - dragFrom.X : e.Y - dragFrom.Y;
+            var before = splitter.Parent.Items.FirstOrDefault(i => i.Visible && i != splitter && shown.ContainsKey(i)
+                && (across ? i.X + i.Width == splitter.X : i.Y + i.Height == splitter.Y));
+            if (before == null || moved == 0)
+                return;
+            if (across)
+                before.Width += moved * before.Width / Math.Max(1, shown[before].Width);
+            else
+                before.Height += moved * before.Height / Math.Max(1, shown[before].Height);
+        }
+
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
+            if (e.Button == MouseButtons.Left && (dragged = SplitterAt(e.Location)) != null)
+            {
+                dragFrom = e.Location;
+                return;
+            }
             foreach (var pair in e.Button == MouseButtons.Left ? ShownInClient() : new Dictionary<BaseLayoutItem, Rectangle>())
             {
                 int tab = pair.Key is TabbedControlGroup tabs ? Array.FindIndex(TabHeaders(tabs, pair.Value), r => r.Contains(e.Location)) : -1;
@@ -529,20 +572,33 @@ namespace DevExpress.XtraLayout
         private Dictionary<BaseLayoutItem, Rectangle> ShownInClient() =>
             ShownBounds().ToDictionary(pair => pair.Key, pair => new Rectangle(pair.Value.Location + (Size)AutoScrollPosition, pair.Value.Size));
 
-        /// <summary>Places a group's shown items at origin + their locations, closing up rows whose items are all hidden and
+        /// <summary>Places a group's shown items at origin + their locations, closing up rows whose items are all hidden (and no shown item spans) and
         /// the room a group above gave up; returns how much shorter the items' extent got.</summary>
         private static int PlaceItems(IEnumerable<BaseLayoutItem> group, Point origin, Dictionary<BaseLayoutItem, Rectangle> result)
         {
             var items = group.OrderBy(i => i.Location.Y).ToList();
             if (items.Count == 0)
                 return 0;
-            var closed = items.GroupBy(i => i.Location.Y).Where(g => g.All(i => !i.Visible)).Select(g => new { Top = g.Key, Height = g.Max(i => i.Height) }).ToList();
+            var closed = items.GroupBy(i => i.Location.Y).Where(g => g.All(i => !i.Visible) && !items.Any(i => i.Visible && i.Location.Y < g.Key && g.Key < i.Location.Y + i.Height)).Select(g => new { Top = g.Key, Height = g.Max(i => i.Height) }).ToList();
             var shrunk = new Dictionary<BaseLayoutItem, int>();
             int bottom = 0;
             foreach (var item in items.Where(i => i.Visible))
             {
                 int shift = closed.Where(r => r.Top < item.Location.Y).Sum(r => r.Height) + shrunk.Where(p => p.Key.Location.Y + p.Key.Height <= item.Location.Y).Sum(p => p.Value);
                 var r = new Rectangle(origin.X + item.Location.X, origin.Y + item.Location.Y - shift, item.Width, item.Height);
+                // the room of hidden items beside it (up to the next shown item; leftwards only where none is shown) is the item's, as in DevExpress
+                Func<BaseLayoutItem, bool> beside = i => i != item && i.Location.Y < item.Location.Y + item.Height && item.Location.Y < i.Location.Y + i.Height;
+                var right = items.Where(i => beside(i) && i.Location.X >= item.Location.X + item.Width).ToList();
+                int end = right.Where(i => i.Visible).Select(i => i.Location.X).DefaultIfEmpty(int.MaxValue).Min();
+                if (right.Any(i => !i.Visible && i.Location.X < end))
+                    r.Width = Math.Min(end, right.Where(i => !i.Visible && i.Location.X < end).Max(i => i.Location.X + i.Width)) - item.Location.X;
+                var left = items.Where(i => beside(i) && i.Location.X + i.Width <= item.Location.X).ToList();
+                if (left.Count > 0 && left.All(i => !i.Visible))
+                {
+                    int start = left.Min(i => i.Location.X);
+                    r.X -= item.Location.X - start;
+                    r.Width += item.Location.X - start;
+                }
                 var inner = item as LayoutControlGroup;
                 if (inner != null && inner.Expanded)
                     r.Height -= shrunk[item] = PlaceItems(inner.Items, r.Location + (Size)inner.ContentOrigin, result);
