@@ -154,40 +154,11 @@ namespace Tests.Shell
 
         /// <summary>
         /// The device selector's panel draws a device with the icon and colour picked for it on its main image sheet of the
-        /// elements window.
+        /// elements window, its rows as high as its icons (24 px by default): the icon inside its own row, and a click on the
+        /// next device's row picks that device.
         /// </summary>
         [Fact]
-        public void DeviceSelectorsPanelDrawsADeviceWithItsPickedIcon()
-        {
-            ElementsWindowJobsTests.InScheme((window, settings) =>
-            {
-                var added = ElementsWindowJobsTests.LoadedWith(settings, "MainImageSelector", "DeviceSelector");
-                MainImageSelectorTests.IconsIn(added);
-                var selector = settings.installedModules.Single(m => m.Module is AutoGRAPHShell.UI.Modules.ElementSelector.DeviceSelector);
-                var tree = Hosting.ModuleJobsHostingTests.Field<DevExpress.XtraTreeList.TreeList>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)selector.ShellProvider).GetMyPanels()), "treeList");
-                var truck = new AutoGRAPHShell.ElementNode("Truck A") { GUID = Guid.NewGuid(), Type = GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
-                Assert.True(((IAutoGRAPHShell)added.ShellProvider).SetElementNodes(ElementType.Device, new[] { truck }));
-                ElementsWindowJobsTests.EditSheetAndOK(window, added, truck.GUID, sheet =>
-                {
-                    Hosting.ModuleJobsHostingTests.Field<DevExpress.XtraEditors.PopupGalleryEdit>(sheet, "popupGalleryEdit").Properties.Gallery.GetAllItems().Single(item => (string)item.Value == "truck_red.png").Checked = true;
-                    Hosting.ModuleJobsHostingTests.Field<DevExpress.XtraEditors.ColorEdit>(sheet, "colorEdit").EditValue = System.Drawing.Color.Red.ToArgb();
-                }, own: true);
-
-                var row = tree.GetVisibleIndexByNode(tree.NodesIterator.All.Single(n => ((ElementTreeListNode)tree.GetDataRecordByNode(n))?.Name == "Truck A"));
-                using (var shot = new System.Drawing.Bitmap(tree.Width, tree.Height))
-                {
-                    Hosting.ModuleJobsHostingTests.Invoke(tree, "OnPaint", new PaintEventArgs(System.Drawing.Graphics.FromImage(shot), tree.ClientRectangle));
-                    Assert.Contains(System.Drawing.Color.Red.ToArgb(), Enumerable.Range(0, shot.Width).Select(x => shot.GetPixel(x, row * tree.RowHeight + tree.RowHeight / 2).ToArgb()));
-                }
-            });
-        }
-
-        /// <summary>
-        /// The device selector's panel gives its rows its icons' height (24 px by default): a device's picked icon is drawn
-        /// inside its own row, and a click on the next device's row picks that device.
-        /// </summary>
-        [Fact]
-        public void DeviceSelectorsPanelDrawsEachIconInsideItsOwnRow()
+        public void DeviceSelectorsPanelDrawsADeviceWithItsPickedIconInsideItsOwnRow()
         {
             ElementsWindowJobsTests.InScheme((window, settings) =>
             {
