@@ -164,24 +164,26 @@ namespace DevExpress.XtraLayout
             return Math.Max(0, room == int.MaxValue ? 0 : room);
         }
 
-        private static void Shift(List<BaseLayoutItem> shown, int edge, bool horizontal, int delta)
+        /// <summary>Moves the edge by delta for the items (shown and hidden) not yet moved, and the edge after each splitter standing on it.</summary>
+        private static void Shift(List<BaseLayoutItem> items, int edge, bool horizontal, int delta)
         {
             var moved = new List<int>();
-            foreach (var item in shown.ToList())
+            foreach (var item in items.ToList())
             {
                 int lead = Lead(item, horizontal), length = Length(item, horizontal);
                 if (lead != edge && (lead + length != edge || Thin(item, horizontal)))
                     continue;
-                shown.Remove(item);
+                items.Remove(item);
+                int newLength = Math.Max(0, length + (lead == edge ? -delta : delta));
                 if (Thin(item, horizontal))
                     moved.Add(lead + length);
                 else
-                    item.size = horizontal ? new Size(Math.Max(0, length + (lead == edge ? -delta : delta)), item.size.Height) : new Size(item.size.Width, Math.Max(0, length + (lead == edge ? -delta : delta)));
+                    item.size = horizontal ? new Size(newLength, item.size.Height) : new Size(item.size.Width, newLength);
                 if (lead == edge)
                     item.location = horizontal ? new Point(lead + delta, item.location.Y) : new Point(item.location.X, lead + delta);
             }
             foreach (int next in moved)
-                Shift(shown, next, horizontal, delta);
+                Shift(items, next, horizontal, delta);
         }
 
         public Rectangle Bounds => new Rectangle(location, size);
