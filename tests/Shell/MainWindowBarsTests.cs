@@ -12,7 +12,8 @@ namespace Tests.Shell
     public partial class MainWindowViewJobsTests
     {
         /// <summary>The main menu has the first row of the top dock to itself, the tool bar and the modules' bars lie in the next,
-        /// side by side, and the dock is as high as its rows: no bar lies over the menu's captions.</summary>
+        /// side by side, and the dock is as high as its rows: no bar lies over the menu's captions. Each bar tells the row it lies in (the next one:
+        /// the scheme stores it, and a main window made anew shows its tool bar there).</summary>
         [Fact]
         public void MainWindowsBarsLieInRowsOfTheirOwn()
         {
@@ -24,6 +25,7 @@ namespace Tests.Shell
 
             Assert.True(bars.Count > 1); // the tool bar and the bars of the scheme's modules
             Assert.All(bars, b => Assert.Equal(menu.Bottom, b.Top));
+            Assert.All(Field<BarManager>(window, "barManager").Bars.Cast<Bar>().Where(b => bars.Contains(b.GetBarControl())), b => Assert.Equal(1, b.DockRow));
             Assert.All(bars.Skip(1), b => Assert.True(b.Left >= bars[bars.IndexOf(b) - 1].Right));
             Assert.Equal(menu.Height + bars.Max(b => b.Height), menu.Parent.Height);
         }

@@ -133,10 +133,13 @@ namespace Tests.Shell
                     .Where(m => m.Module is AutoGRAPHShell.UI.Modules.ElementSelector.DeviceSelector).Select(m => ((AGInterfaces.UI.IAutoGRAPHShell)m.ShellProvider).GetMyPanels()?[0]).FirstOrDefault();
 
                 /// <summary>Desktops > classic desktop clicked (the scheme is opened again); the selector's content once that is done.</summary>
-                static Control Toggled()
+                static Control Toggled() => Opened(() => Click("autoSaveItem2"));
+
+                /// <summary>The step done, that opens the scheme again; the selector's content once that is done.</summary>
+                static Control Opened(Action step)
                 {
                     Control before = Selector(), now = before;
-                    Click("autoSaveItem2");
+                    step();
                     for (var until = DateTime.Now.AddSeconds(20); (now == null || now == before) && DateTime.Now < until; Application.DoEvents())
                         now = Selector();
                     Application.DoEvents();
@@ -167,6 +170,17 @@ namespace Tests.Shell
                     Assert.True(Field<Control>(classic, "layoutControl2").Height >= Field<Control>(classic, "mapTopPanel").MinimumSize.Height);
                     Save();
                     Assert.Empty(Errors);
+
+                    // the groups list made wider than the hidden left panel beside it, saved and the scheme opened again (File > its item): the
+                    // groups list and the map part come back where they were
+                    Field<DevExpress.XtraLayout.LayoutControlItem>(classic, "compareControlItem").Width += 100;
+                    Func<Rectangle[]> places = () => new[] { Field<Control>(classic, "groupListPanel").Bounds, Field<Control>(classic, "layoutControl2").Bounds };
+                    var saved = places();
+                    Save();
+                    var scheme = ((UIGlobalSettings)State("AppSettings")).CurrentScheme;
+                    Opened(() => Field<BarSubItem>(window, "helpMenuItem").ItemLinks.Select(l => l.Item).First(i => i.Tag == scheme).PerformClick());
+                    classic = Field<ClassicControl>(window, "ClassicControlHost");
+                    Assert.Equal(saved, places());
 
                     selector = Toggled();
                     Assert.Null(Field<ClassicControl>(window, "ClassicControlHost"));

@@ -126,16 +126,18 @@ namespace DevExpress.XtraLayout
 
         /// <summary>As DevExpress keeps a group tiled: a shown item made wider (higher) moves its right (bottom) edge, the shown items
         /// of its group ending there alike (hidden ones too), and those starting there give up the room (a splitter moves whole, the edge after it
-        /// with it); none gets below its least size. An item hidden or with nothing beyond that edge is only resized; one with only hidden
-        /// items beyond keeps its size (their room is its).</summary>
+        /// with it); none gets below its least size. An item with nothing beyond that edge is only resized, a hidden one only where it then reaches
+        /// over no other item of its group (the shown layout stays whole); one with only hidden items beyond keeps its size (their room is its).</summary>
         private void MoveEdge(bool horizontal, int length)
         {
             var shown = Visible && Parent != null ? Parent.Items.Where(i => i.Visible).ToList() : new List<BaseLayoutItem>();
             int edge = Lead(this, horizontal) + Length(this, horizontal), delta = length - Length(this, horizontal);
             if (!shown.Any(i => Lead(i, horizontal) == edge))
             {
-                if (shown.Count == 0 || !Parent.Items.Any(i => !i.Visible && Lead(i, horizontal) == edge)) // the hidden items' room beyond stays its
-                    Size = horizontal ? new Size(length, size.Height) : new Size(size.Width, length);
+                var resized = new Rectangle(location, horizontal ? new Size(length, size.Height) : new Size(size.Width, length));
+                if (shown.Count == 0 ? Parent == null || !Parent.Items.Any(i => i != this && i.Bounds.IntersectsWith(resized))
+                    : !Parent.Items.Any(i => !i.Visible && Lead(i, horizontal) == edge)) // the hidden items' room beyond stays its
+                    Size = resized.Size;
                 return;
             }
             delta = Math.Sign(delta) * Math.Min(Math.Abs(delta), Room(shown, edge, horizontal, delta > 0));
