@@ -245,12 +245,14 @@ namespace Tests.Shell
 
         /// <summary>Tools > shell settings: the window opens at its designed size with OK and Cancel below its layout; the log level,
         /// the statistics check and the calculation threads set in it and OK'd are taken by the shell and kept in the program's config
-        /// under the names the shell and the window read them by; Cancel keeps them.</summary>
+        /// under the names the shell and the window read them by (an emptied threads box keeps its number); Cancel keeps them; a
+        /// number typed above the box's maximum shows as the maximum once the focus leaves the box.</summary>
         [Fact]
         public void ShellSettingsAreTakenAndKept()
         {
             MainWindow();
             System.Drawing.Rectangle client = default, layout = default, ok = default, cancel = default;
+            object kept = null;
             var seen = ClickAnswering("configureDeviceItem", form =>
             {
                 client = form.ClientRectangle;
@@ -259,11 +261,16 @@ namespace Tests.Shell
                 cancel = Field<Control>(form, "_cmdCancel").Bounds;
                 Field<DevExpress.XtraEditors.ComboBoxEdit>(form, "_cbeLogLevel").EditValue = Field<string>(form, "str_LogLevelWarn");
                 Field<DevExpress.XtraEditors.CheckEdit>(form, "_ceCollectPluginsStatisticInfo").Checked = true;
-                Field<DevExpress.XtraEditors.SpinEdit>(form, "_sprThreadsCount").EditValue = 1m;
-                Field<DevExpress.XtraEditors.SimpleButton>(form, "_cmdOk").PerformClick();
+                var threads = Field<DevExpress.XtraEditors.SpinEdit>(form, "_sprThreadsCount");
+                threads.EditValue = 1m;
+                threads.Focus();
+                threads.MaskBox.Text = ""; // emptied (Ctrl+A, Delete): the box keeps its number (with none OK threw and the window stayed open)
+                kept = threads.EditValue;
+                Field<DevExpress.XtraEditors.SimpleButton>(form, kept == null ? "_cmdCancel" : "_cmdOk").PerformClick();
             });
 
             Assert.Equal(new[] { "ShellSettingsForm" }, seen);
+            Assert.Equal(1m, kept);
             Assert.True(client.Width >= 617 && client.Height >= 444, "client " + client);
             Assert.True(client.Contains(ok) && client.Contains(cancel) && !layout.IntersectsWith(ok) && !layout.IntersectsWith(cancel), "layout " + layout + ", OK " + ok + ", Cancel " + cancel);
             Assert.Equal(1, ((AutoGRAPHShell.UI.Classes.GlobalSettings)State("AppSettings")).CalculationThreadsCount);
@@ -274,11 +281,18 @@ namespace Tests.Shell
             Assert.Equal("True", saved(hidden(60792)));
             Assert.Equal("1", saved(hidden(60850)));
 
+            string shown = null;
             ClickAnswering("configureDeviceItem", form =>
             {
                 Field<DevExpress.XtraEditors.CheckEdit>(form, "_ceCollectPluginsStatisticInfo").Checked = false;
+                var threads = Field<DevExpress.XtraEditors.SpinEdit>(form, "_sprThreadsCount");
+                threads.Focus();
+                threads.MaskBox.Text = "1000"; // above the maximum (the processor count), then the focus leaves
+                Field<DevExpress.XtraEditors.SimpleButton>(form, "_cmdCancel").Focus();
+                shown = threads.MaskBox.Text;
                 Field<DevExpress.XtraEditors.SimpleButton>(form, "_cmdCancel").PerformClick();
             });
+            Assert.Equal(Environment.ProcessorCount.ToString(), shown);
             Assert.Equal("True", saved(hidden(60792)));
         }
 

@@ -10,6 +10,12 @@ namespace DevExpress.XtraEditors
     /// whole numbers unless IsFloatValue; Up/Down keys step the value by Increment.</summary>
     public class SpinEdit : ButtonEdit
     {
+        /// <summary>The box shows the number the editor holds once the focus leaves it (typed text may be out of range).</summary>
+        public SpinEdit()
+        {
+            TextBox.LostFocus += delegate { RefreshDisplay(); };
+        }
+
         protected override RepositoryItemTextEdit CreateProperties()
         {
             return new RepositoryItemSpinEdit();
@@ -61,9 +67,10 @@ namespace DevExpress.XtraEditors
             return number;
         }
 
+        /// <summary>An emptied box gives null only where AllowNullInput allows it, else keeps its number.</summary>
         protected override object ParseText(string text)
         {
-            return string.IsNullOrEmpty(text) ? null : NormalizeValue(text) ?? EditValue;
+            return string.IsNullOrEmpty(text) && Properties.AllowNullInput == DevExpress.Utils.DefaultBoolean.True ? null : NormalizeValue(text) ?? EditValue;
         }
 
         protected override void OnKeyDown(KeyEventArgs e)

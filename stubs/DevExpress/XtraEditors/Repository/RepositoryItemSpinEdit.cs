@@ -13,7 +13,7 @@ namespace DevExpress.XtraEditors.Repository
         public DevExpress.Utils.FormatInfo DisplayFormat { get; } = new DevExpress.Utils.FormatInfo();
         public DevExpress.Utils.FormatInfo EditFormat { get; } = new DevExpress.Utils.FormatInfo();
 
-        /// <summary>Takes the item's settings, its bounds, step and length too.</summary>
+        /// <summary>Takes the item's settings, its bounds, step, length and whether it takes null too.</summary>
         public override void Assign(RepositoryItem item)
         {
             base.Assign(item);
@@ -24,6 +24,7 @@ namespace DevExpress.XtraEditors.Repository
             MinValue = source.MinValue;
             Increment = source.Increment;
             MaxLength = source.MaxLength;
+            AllowNullInput = source.AllowNullInput;
         }
     }
 }
