@@ -372,6 +372,36 @@ namespace Tests.Shell
         }
 
         /// <summary>
+        /// The elements window on the devices lists the rows under a group as its name column sorts them: groups first, then by
+        /// name. Devices named Truck C, A and B, then a group, added in it are listed group, Truck A, B, C; so again when opened anew.
+        /// </summary>
+        [Fact]
+        public void DevicesAddedAreListedGroupsFirstThenByNameAlsoWhenOpenedAgain()
+        {
+            InScheme((window, settings) =>
+            {
+                LoadedWith(settings, "TimeZoneSelector");
+                var expected = new[] { "group", "Truck A", "Truck B", "Truck C" };
+                Func<DevExpress.XtraTreeList.TreeList, string[]> listed = tree => tree.Nodes[0].Nodes.Select(n => (ElementTreeViewNode)tree.GetDataRecordByNode(n))
+                    .Select(n => n.Type == AGInterfaces.GroupNodeType.Group ? "group" : n.Name).ToArray();
+                InElementsWindow(window, Guid.Empty, form =>
+                {
+                    var tree = Field<DevExpress.XtraTreeList.TreeList>(form, "elementTree");
+                    foreach (string name in new[] { "Truck C", "Truck A", "Truck B" })
+                    {
+                        Field<DevExpress.XtraBars.BarItem>(form, "addElementItem").PerformClick();
+                        Assert.IsType<DevExpress.XtraEditors.TextEdit>(tree.ActiveEditor).MaskBox.Text = name;
+                        tree.CloseEditor();
+                    }
+                    Field<DevExpress.XtraBars.BarItem>(form, "addGroupItem").PerformClick();
+                    tree.CloseEditor();
+                    Assert.Equal(expected, listed(tree));
+                });
+                InElementsWindow(window, Guid.Empty, form => Assert.Equal(expected, listed(Field<DevExpress.XtraTreeList.TreeList>(form, "elementTree"))));
+            });
+        }
+
+        /// <summary>
         /// The elements window's add button (a drop-down button, its arrow opens the add menu), pressed as the keyboard presses
         /// it while the pointer rests away right of the window, adds a device in the root group, focused as the window opens.
         /// </summary>

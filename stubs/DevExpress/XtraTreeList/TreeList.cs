@@ -2,7 +2,8 @@
 // node check boxes, a state image and one cell per visible column), lets the user expand, focus and check nodes,
 // toggles bool cells of columns edited by a check editor and edits a cell in the editor of its repository item's kind opened
 // over the cell, as a grid cell's (a text box for text; ShowEditor; a click on the focused cell with EditorShowMode
-// MouseDownFocused; a click on a button the cell shows presses it). It raises the tree list events the code handles.
+// MouseDownFocused; a click on a button the cell shows presses it). It sorts the nodes under each parent by its sorted columns
+// and raises the tree list events the code handles.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -186,7 +187,7 @@ namespace DevExpress.XtraTreeList
         {
             var list = dataSource as System.Collections.IList;
             if (e.ListChangedType == ListChangedType.ItemChanged)
-                Invalidate();
+                SortNodes();
             else if (e.ListChangedType == ListChangedType.ItemAdded && list != null && e.NewIndex == list.Count - 1)
                 AppendBoundNode(e.NewIndex);
             else
@@ -201,7 +202,7 @@ namespace DevExpress.XtraTreeList
             TreeListNode parent = parentKey != null && !parentKey.Equals(FieldValue(list[index], KeyFieldName)) ? FindNodeByKeyID(parentKey) : null;
             var node = new TreeListNode(this, parent, index);
             (parent != null ? parent.Nodes : Nodes).AddNode(node);
-            Invalidate();
+            SortNodes();
         }
 
         private static object FieldValue(object record, string fieldName)
@@ -292,6 +293,7 @@ namespace DevExpress.XtraTreeList
                         focusedNode = node;
                 }
             }
+            SortNodes();
             // as the tree list does, bound rows keep a focused row: the first one when the focused row is gone
             if (focusedNode == null && Nodes.FirstNode != null)
                 FocusedNode = Nodes.FirstNode;
@@ -409,15 +411,57 @@ namespace DevExpress.XtraTreeList
                 Invalidate();
         }
 
-        /// <summary>Sorting is done once at EndSort (the stand-in keeps the rows in list order).</summary>
+        private int sortCount;
+
+        /// <summary>Sorting is done once at EndSort.</summary>
         public void BeginSort()
         {
+            sortCount++;
             BeginUpdate();
         }
 
         public void EndSort()
         {
+            if (sortCount > 0 && --sortCount == 0)
+                SortNodes();
             EndUpdate();
+        }
+
+        /// <summary>
+        /// Sorts the nodes under each parent by the columns with a sort order, in their SortIndex order (rows equal in them keep
+        /// their order), unless sorting or an unbound load waits: a Custom column as CompareNodeValues and CustomColumnSort
+        /// handlers say, another by its values (or its display texts); descending turns each result round.
+        /// </summary>
+        private void SortNodes()
+        {
+            TreeListColumn[] columns = Columns.Where(c => c.SortOrder != SortOrder.None).OrderBy(c => c.SortIndex).ToArray();
+            var comparer = Comparer<TreeListNode>.Create((a, b) => columns.Select(c => CompareNodes(a, b, c)).FirstOrDefault(r => r != 0));
+            if (columns.Length > 0 && sortCount == 0 && unboundLoad == 0)
+                foreach (TreeListNodes nodes in new[] { Nodes }.Concat(AllNodes(Nodes).Select(n => n.Nodes)).ToList())
+                {
+                    List<TreeListNode> sorted = nodes.OrderBy(n => n, comparer).ToList();
+                    if (sorted.SequenceEqual(nodes))
+                        continue;
+                    nodes.ClearNodes();
+                    sorted.ForEach(nodes.AddNode);
+                }
+            Invalidate();
+        }
+
+        private int CompareNodes(TreeListNode node1, TreeListNode node2, TreeListColumn column)
+        {
+            object value1 = node1.GetValue(column), value2 = node2.GetValue(column);
+            int result = column.SortMode != DevExpress.XtraGrid.ColumnSortMode.DisplayText && value1 is IComparable && value1.GetType() == value2?.GetType()
+                ? System.Collections.Comparer.Default.Compare(value1, value2) : string.Compare(node1.GetDisplayText(column), node2.GetDisplayText(column), StringComparison.CurrentCulture);
+            if (column.SortMode == DevExpress.XtraGrid.ColumnSortMode.Custom)
+            {
+                var args = new CompareNodeValuesEventArgs(node1, node2, column, column.SortOrder, result);
+                CompareNodeValues?.Invoke(this, args);
+                var custom = new CustomColumnSortEventArgs(column, node1, node2, value1, value2) { Result = args.Result };
+                CustomColumnSort?.Invoke(this, custom);
+                result = custom.Result;
+            }
+            return column.SortOrder == SortOrder.Descending ? -result : result;
         }
 
         /// <summary>Expands the node's parents and scrolls so that its row shows.</summary>
@@ -616,6 +660,7 @@ namespace DevExpress.XtraTreeList
             CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(column, node, value));
             node.SetValue(column, value);
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(column, node, value));
+            SortNodes();
         }
 
         /// <summary>The open cell editor, or null (also for a combo box, which is no BaseEdit here).</summary>
@@ -703,7 +748,7 @@ namespace DevExpress.XtraTreeList
             (sourceNode.ParentNode != null ? sourceNode.ParentNode.Nodes : Nodes).RemoveNode(sourceNode);
             (destinationNode != null ? destinationNode.Nodes : Nodes).AddNode(sourceNode);
             sourceNode.ParentNode = destinationNode;
-            Invalidate();
+            SortNodes();
             return true;
         }
 
@@ -872,7 +917,7 @@ namespace DevExpress.XtraTreeList
         public void EndUnboundLoad()
         {
             if (unboundLoad > 0) unboundLoad--;
-            Invalidate();
+            SortNodes();
         }
 
         /// <summary>Adds a node with the given cell values (an array in column order) under the parent (null for a root node).</summary>
@@ -891,7 +936,7 @@ namespace DevExpress.XtraTreeList
             if (values != null)
                 for (int i = 0; i < values.Length; i++) node.SetValue(i, values[i]);
             (parentNode != null ? parentNode.Nodes : Nodes).AddNode(node);
-            Invalidate();
+            SortNodes();
             return node;
         }
 
@@ -948,7 +993,7 @@ namespace DevExpress.XtraTreeList
             var parentField = record == null || string.IsNullOrEmpty(ParentFieldName) ? null : TypeDescriptor.GetProperties(record)[ParentFieldName];
             if (parentField != null && !parentField.IsReadOnly && destinationNode != null)
                 parentField.SetValue(record, FieldValue(GetDataRecordByNodeId(destinationNode.Id), KeyFieldName));
-            Invalidate();
+            SortNodes();
             return true;
         }
 
