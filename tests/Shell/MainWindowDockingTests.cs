@@ -146,7 +146,8 @@ namespace Tests.Shell
 
                 /// <summary>
                 /// Desktops > classic desktop ticked shows the classic desktop filling the main window, the device selector in its groups
-                /// list and the map in its map panel; unticked, the selector is back in its docked panel, and File > save gives no error.
+                /// list and the map in its map panel (beside the indicators put at the left, a splitter dragged as far as the mouse went);
+                /// unticked, the selector is back in its docked panel, and File > save gives no error.
                 /// </summary>
                 [Fact]
                 public void ClassicDesktopShowsTheModulesInItsPlaces()
@@ -165,6 +166,19 @@ namespace Tests.Shell
                     Assert.Same(Field<Control>(Field<Control>(classic, "MapControl"), "mPanel"), Map().Parent);
                     // the desktop's map part (the scheme stored no classic layout: its sizes 0) is as high as the map's panel needs
                     Assert.True(Field<Control>(classic, "layoutControl2").Height >= Field<Control>(classic, "mapTopPanel").MinimumSize.Height);
+                    // the indicators shown at the left (the map bar's buttons): the map fills the height beside them, no scroll bar
+                    var mapPart = Field<Control>(classic, "MapControl");
+                    Field<BarItem>(mapPart, "showIndicatorsButton").PerformClick();
+                    Field<BarItem>(mapPart, "leftCheckItem").PerformClick();
+                    var mapLayout = Field<ScrollableControl>(mapPart, "mapLayoutControl");
+                    Assert.Equal(new[] { mapLayout.ClientSize.Height, mapLayout.ClientSize.Height }, new[] { Map().Parent.Height, Field<Control>(mapPart, "leftIndicatorPanel").Height });
+                    Assert.False(mapLayout.VerticalScroll.Visible);
+                    // the splitter between the groups list and the selectors dragged 150 px: its edge ends where the mouse was let go
+                    var groups = Field<Control>(classic, "groupListPanel");
+                    int right = groups.Right;
+                    foreach (var (name, x) in new[] { ("OnMouseDown", right + 3), ("OnMouseMove", right + 153), ("OnMouseUp", right + 153) })
+                        typeof(Control).GetMethod(name, Any).Invoke(groups.Parent, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, groups.Height / 2, 0) });
+                    Assert.InRange(groups.Right, right + 149, right + 151);
                     Save();
                     Assert.Empty(Errors);
 

@@ -265,8 +265,8 @@ namespace DevExpress.XtraLayout
             Cursor = splitter == null ? Cursors.Default : Across(splitter) ? Cursors.VSplit : Cursors.HSplit;
         }
 
-        /// <summary>A splitter dragged and let go moves the edge it stands on: the item before it takes the distance (the
-        /// layout's own units), the items after it give it up.</summary>
+        /// <summary>A splitter dragged and let go moves the edge it stands on: the item before it takes the distance (turned into the
+        /// layout's own units as the item is fitted to the control, with the room of hidden items it takes), the items after it give it up.</summary>
         protected override void OnMouseUp(MouseEventArgs e)
         {
             base.OnMouseUp(e);
@@ -281,10 +281,11 @@ namespace DevExpress.XtraLayout
                 && (across ? i.X + i.Width == splitter.X : i.Y + i.Height == splitter.Y));
             if (before == null || moved == 0)
                 return;
+            var layout = ShownBounds(false); // the item as placed before the layout is fitted to the control: its length in the layout's units
             if (across)
-                before.Width += moved * before.Width / Math.Max(1, shown[before].Width);
+                before.Width += (int)Math.Round((double)moved * layout[before].Width / Math.Max(1, shown[before].Width));
             else
-                before.Height += moved * before.Height / Math.Max(1, shown[before].Height);
+                before.Height += (int)Math.Round((double)moved * layout[before].Height / Math.Max(1, shown[before].Height));
         }
 
         protected override void OnMouseDown(MouseEventArgs e)
@@ -509,11 +510,11 @@ namespace DevExpress.XtraLayout
             if (root == null)
                 return result;
             PlaceItems(root.Items, Point.Empty, result);
-            Action<BaseLayoutItem, int> resize = (item, height) => // the items below it move with it
+            Action<BaseLayoutItem, int> resize = (item, height) => // the items below it move with it, those beside it ending there or reaching past it take the change alike
             {
                 var r = result[item];
-                foreach (var below in result.Keys.Where(i => i != item && result[i].Top >= r.Bottom).ToList())
-                    result[below] = new Rectangle(result[below].X, result[below].Y + height - r.Height, result[below].Width, result[below].Height);
+                foreach (var below in result.Keys.Where(i => i != item && result[i].Bottom >= r.Bottom).ToList())
+                    result[below] = new Rectangle(result[below].X, result[below].Y + (result[below].Top >= r.Bottom ? height - r.Height : 0), result[below].Width, result[below].Height + (result[below].Top >= r.Bottom ? 0 : height - r.Height));
                 result[item] = new Rectangle(r.X, r.Y, r.Width, height);
             };
             // An item held at one height (its least and greatest alike) takes it.
@@ -599,6 +600,12 @@ namespace DevExpress.XtraLayout
                     r.X -= item.Location.X - start;
                     r.Width += item.Location.X - start;
                 }
+                // so is the room of hidden items below it up to the next shown item (those of rows closed up aside)
+                var below = items.Where(i => i.Location.X < item.Location.X + item.Width && item.Location.X < i.Location.X + i.Width && i.Location.Y >= item.Location.Y + item.Height).ToList();
+                int last = below.Where(i => i.Visible).Select(i => i.Location.Y).DefaultIfEmpty(int.MaxValue).Min();
+                var under = below.Where(i => !i.Visible && i.Location.Y < last && !closed.Any(c => c.Top == i.Location.Y)).ToList();
+                if (under.Count > 0)
+                    r.Height = Math.Min(last, under.Max(i => i.Location.Y + i.Height)) - item.Location.Y;
                 var inner = item as LayoutControlGroup;
                 if (inner != null && inner.Expanded)
                     r.Height -= shrunk[item] = PlaceItems(inner.Items, r.Location + (Size)inner.ContentOrigin, result);
