@@ -169,13 +169,14 @@ namespace Tests.Shell
                     Assert.Same(Field<Control>(Field<Control>(classic, "MapControl"), "mPanel"), Map().Parent);
                     // the desktop's map part (the scheme stored no classic layout: its sizes 0) is as high as the map's panel needs
                     Assert.True(Field<Control>(classic, "layoutControl2").Height >= Field<Control>(classic, "mapTopPanel").MinimumSize.Height);
-                    // the indicators shown at the left (the map bar's buttons): the map fills the height beside them, no scroll bar
+                    // the indicators shown at the left (the map bar's buttons): the map fills the room beside them, no scroll bar
                     var mapPart = Field<Control>(classic, "MapControl");
                     Field<BarItem>(mapPart, "showIndicatorsButton").PerformClick();
                     Field<BarItem>(mapPart, "leftCheckItem").PerformClick();
                     var mapLayout = Field<ScrollableControl>(mapPart, "mapLayoutControl");
                     Assert.Equal(new[] { mapLayout.ClientSize.Height, mapLayout.ClientSize.Height }, new[] { Map().Parent.Height, Field<Control>(mapPart, "leftIndicatorPanel").Height });
                     Assert.False(mapLayout.VerticalScroll.Visible);
+                    Assert.InRange(Map().Parent.Left - Field<Control>(mapPart, "leftIndicatorPanel").Right, 0, 20); // no room left between them
                     // the splitter between the groups list and the selectors dragged 150 px: its edge ends where the mouse was let go
                     var groups = Field<Control>(classic, "groupListPanel");
                     int right = groups.Right;

@@ -126,18 +126,16 @@ namespace DevExpress.XtraLayout
 
         /// <summary>As DevExpress keeps a group tiled: a shown item made wider (higher) moves its right (bottom) edge, the shown items
         /// of its group ending there alike (hidden ones too), and those starting there give up the room (a splitter moves whole, the edge after it
-        /// with it); none gets below its least size. An item with nothing beyond that edge is only resized, a hidden one only where it then reaches
-        /// over no other item of its group (the shown layout stays whole); one with only hidden items beyond keeps its size (their room is its).</summary>
+        /// with it); none gets below its least size. An item with nothing beyond that edge is only resized; one with only hidden items
+        /// beyond keeps its size (their room is its), and so does a hidden one with any item of its group beyond (the layout stays tiled).</summary>
         private void MoveEdge(bool horizontal, int length)
         {
             var shown = Visible && Parent != null ? Parent.Items.Where(i => i.Visible).ToList() : new List<BaseLayoutItem>();
             int edge = Lead(this, horizontal) + Length(this, horizontal), delta = length - Length(this, horizontal);
             if (!shown.Any(i => Lead(i, horizontal) == edge))
             {
-                var resized = new Rectangle(location, horizontal ? new Size(length, size.Height) : new Size(size.Width, length));
-                if (shown.Count == 0 ? Parent == null || !Parent.Items.Any(i => i != this && i.Bounds.IntersectsWith(resized))
-                    : !Parent.Items.Any(i => !i.Visible && Lead(i, horizontal) == edge)) // the hidden items' room beyond stays its
-                    Size = resized.Size;
+                if (Parent == null || !Parent.Items.Any(i => i != this && (!Visible || !i.Visible) && Lead(i, horizontal) == edge)) // the room beyond stays its, a hidden one's its neighbours'
+                    Size = horizontal ? new Size(length, size.Height) : new Size(size.Width, length);
                 return;
             }
             delta = Math.Sign(delta) * Math.Min(Math.Abs(delta), Room(shown, edge, horizontal, delta > 0));
