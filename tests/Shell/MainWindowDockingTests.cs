@@ -149,7 +149,8 @@ namespace Tests.Shell
 
                 /// <summary>
                 /// Desktops > classic desktop ticked shows the classic desktop filling the main window, the device selector in its groups
-                /// list and the map in its map panel (beside the indicators put at the left, a splitter dragged as far as the mouse went);
+                /// list and the map in its map panel (beside the indicators put at the left, a splitter dragged as far as the mouse went, the
+                /// selectors beside the groups list moved to the left);
                 /// unticked, the selector is back in its docked panel, and File > save gives no error.
                 /// </summary>
                 [Fact]
@@ -183,6 +184,11 @@ namespace Tests.Shell
                     foreach (var (name, x) in new[] { ("OnMouseDown", right + 3), ("OnMouseMove", right + 153), ("OnMouseUp", right + 153) })
                         typeof(Control).GetMethod(name, Any).Invoke(groups.Parent, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, groups.Height / 2, 0) });
                     Assert.InRange(groups.Right, right + 149, right + 151);
+                    // the groups list moved to the left (its bar's button): the selectors take the room it left, beside it
+                    Field<BarItem>(classic, "leftChangeBarButtonItem").PerformClick();
+                    Func<string, Control> placed = name => Field<DevExpress.XtraLayout.LayoutControlItem>(classic, name).Control;
+                    Assert.InRange(placed("timeSpanSelectorControlItem").Left - placed("leftPanelControlItem").Right, 0, 20);
+                    Field<BarItem>(classic, "centrChangeBarButtonItem").PerformClick();
                     Save();
                     Assert.Empty(Errors);
 

@@ -587,14 +587,15 @@ namespace DevExpress.XtraLayout
             {
                 int shift = closed.Where(r => r.Top < item.Location.Y).Sum(r => r.Height) + shrunk.Where(p => p.Key.Location.Y + p.Key.Height <= item.Location.Y).Sum(p => p.Value);
                 var r = new Rectangle(origin.X + item.Location.X, origin.Y + item.Location.Y - shift, item.Width, item.Height);
-                // the room of hidden items beside it (up to the next shown item; leftwards only where none is shown) is the item's, as in DevExpress
-                Func<BaseLayoutItem, bool> beside = i => i != item && i.Location.Y < item.Location.Y + item.Height && item.Location.Y < i.Location.Y + i.Height;
-                var right = items.Where(i => beside(i) && i.Location.X >= item.Location.X + item.Width).ToList();
-                int end = right.Where(i => i.Visible).Select(i => i.Location.X).DefaultIfEmpty(int.MaxValue).Min();
-                if (right.Any(i => !i.Visible && i.Location.X < end))
-                    r.Width = Math.Min(end, right.Where(i => !i.Visible && i.Location.X < end).Max(i => i.Location.X + i.Width)) - item.Location.X;
-                var left = items.Where(i => beside(i) && i.Location.X + i.Width <= item.Location.X).ToList();
-                if (left.Count > 0 && left.All(i => !i.Visible))
+                // the room of hidden items beside it (up to the next shown item; leftwards those that no shown item before them takes) is the item's, as in DevExpress
+                Func<BaseLayoutItem, BaseLayoutItem, bool> beside = (a, i) => i != a && i.Location.Y < a.Location.Y + a.Height && a.Location.Y < i.Location.Y + i.Height;
+                Func<BaseLayoutItem, int> end = a => items.Where(i => beside(a, i) && i.Visible && i.Location.X >= a.Location.X + a.Width).Select(i => i.Location.X).DefaultIfEmpty(int.MaxValue).Min();
+                var right = items.Where(i => beside(item, i) && !i.Visible && i.Location.X >= item.Location.X + item.Width && i.Location.X < end(item)).ToList();
+                if (right.Count > 0)
+                    r.Width = Math.Min(end(item), right.Max(i => i.Location.X + i.Width)) - item.Location.X;
+                var left = items.Where(i => beside(item, i) && !i.Visible && i.Location.X + i.Width <= item.Location.X && i.Location.X >= items.Where(s => beside(item, s) && s.Visible && s.Location.X + s.Width <= item.Location.X).Select(s => s.Location.X + s.Width).DefaultIfEmpty(0).Max()
+                    && !items.Any(s => s.Visible && beside(s, i) && s.Location.X + s.Width <= i.Location.X && i.Location.X < end(s))).ToList();
+                if (left.Count > 0)
                 {
                     int start = left.Min(i => i.Location.X);
                     r.X -= item.Location.X - start;
