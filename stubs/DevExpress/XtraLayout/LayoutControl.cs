@@ -593,7 +593,8 @@ namespace DevExpress.XtraLayout
                 var right = items.Where(i => beside(item, i) && !i.Visible && i.Location.X >= item.Location.X + item.Width && i.Location.X < end(item)).ToList();
                 if (right.Count > 0)
                     r.Width = Math.Min(end(item), right.Max(i => i.Location.X + i.Width)) - item.Location.X;
-                var left = items.Where(i => beside(item, i) && !i.Visible && i.Location.X + i.Width <= item.Location.X && i.Location.X >= items.Where(s => beside(item, s) && s.Visible && s.Location.X + s.Width <= item.Location.X).Select(s => s.Location.X + s.Width).DefaultIfEmpty(0).Max()
+                int after = items.Where(s => beside(item, s) && s.Visible && s.Location.X + s.Width <= item.Location.X).Select(s => s.Location.X + s.Width).DefaultIfEmpty(0).Max();
+                var left = items.Where(i => beside(item, i) && !i.Visible && i.Location.X >= after && i.Location.X + i.Width <= item.Location.X
                     && !items.Any(s => s.Visible && beside(s, i) && s.Location.X + s.Width <= i.Location.X && i.Location.X < end(s))).ToList();
                 if (left.Count > 0)
                 {
