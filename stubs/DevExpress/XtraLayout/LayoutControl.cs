@@ -513,8 +513,11 @@ namespace DevExpress.XtraLayout
             Action<BaseLayoutItem, int> resize = (item, height) => // the items below it move with it, those beside it ending there or reaching past it take the change alike
             {
                 var r = result[item];
-                foreach (var below in result.Keys.Where(i => i != item && result[i].Bottom >= r.Bottom).ToList())
-                    result[below] = new Rectangle(result[below].X, result[below].Y + (result[below].Top >= r.Bottom ? height - r.Height : 0), result[below].Width, result[below].Height + (result[below].Top >= r.Bottom ? 0 : height - r.Height));
+                foreach (var other in result.Keys.Where(i => i != item && result[i].Bottom >= r.Bottom).ToList())
+                {
+                    var o = result[other];
+                    result[other] = o.Top >= r.Bottom ? new Rectangle(o.X, o.Y + height - r.Height, o.Width, o.Height) : new Rectangle(o.X, o.Y, o.Width, o.Height + height - r.Height);
+                }
                 result[item] = new Rectangle(r.X, r.Y, r.Width, height);
             };
             // An item held at one height (its least and greatest alike) takes it.
@@ -590,9 +593,10 @@ namespace DevExpress.XtraLayout
                 // the room of hidden items beside it (up to the next shown item; leftwards those that no shown item before them takes) is the item's, as in DevExpress
                 Func<BaseLayoutItem, BaseLayoutItem, bool> beside = (a, i) => i != a && i.Location.Y < a.Location.Y + a.Height && a.Location.Y < i.Location.Y + i.Height;
                 Func<BaseLayoutItem, int> end = a => items.Where(i => beside(a, i) && i.Visible && i.Location.X >= a.Location.X + a.Width).Select(i => i.Location.X).DefaultIfEmpty(int.MaxValue).Min();
-                var right = items.Where(i => beside(item, i) && !i.Visible && i.Location.X >= item.Location.X + item.Width && i.Location.X < end(item)).ToList();
+                int stop = end(item);
+                var right = items.Where(i => beside(item, i) && !i.Visible && i.Location.X >= item.Location.X + item.Width && i.Location.X < stop).ToList();
                 if (right.Count > 0)
-                    r.Width = Math.Min(end(item), right.Max(i => i.Location.X + i.Width)) - item.Location.X;
+                    r.Width = Math.Min(stop, right.Max(i => i.Location.X + i.Width)) - item.Location.X;
                 int after = items.Where(s => beside(item, s) && s.Visible && s.Location.X + s.Width <= item.Location.X).Select(s => s.Location.X + s.Width).DefaultIfEmpty(0).Max();
                 var left = items.Where(i => beside(item, i) && !i.Visible && i.Location.X >= after && i.Location.X + i.Width <= item.Location.X
                     && !items.Any(s => s.Visible && beside(s, i) && s.Location.X + s.Width <= i.Location.X && i.Location.X < end(s))).ToList();
