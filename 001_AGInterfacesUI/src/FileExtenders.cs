@@ -44,8 +44,14 @@ public static class FileExtenders
         fs.BeginWrite(buff, 0, buff.Length, asyncResult =>
         {
             var stream = (FileStream)asyncResult.AsyncState;
-            fs.EndWrite(asyncResult);
-            stream.Close();
+            try
+            {
+                fs.EndWrite(asyncResult);
+            }
+            finally
+            {
+                stream.Close();
+            }
             afterWriteHandler?.Invoke(new FileInfo(fileName));
         }, fs);
     }
