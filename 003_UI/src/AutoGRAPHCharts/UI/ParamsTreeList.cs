@@ -578,8 +578,9 @@ namespace AutoGRAPHCharts.UI
 						var bounds = e.Bounds;
 						// The line is centred vertically: its top is offset by half of (row height
 						// - thickness).
+						using (Pen linePen = new Pen(_item.PrimaryColor, _item.lineThickness))
 						e.Graphics.DrawLine(
-							new Pen(_item.PrimaryColor, _item.lineThickness),
+							linePen,
 							bounds.Left, bounds.Top + ((e.Bounds.Height - _item.lineThickness) / 2),
 							bounds.Right, bounds.Top + ((e.Bounds.Height - _item.lineThickness) / 2));
 						break;
@@ -624,10 +625,11 @@ namespace AutoGRAPHCharts.UI
 							// Each slice is inset by 3 pixels at the top and is Height - 7 pixels
 							// tall. For example, a 20-pixel row gives 13-pixel swatches.
 							var rect = new Rectangle(e.Bounds.Left + currentX, e.Bounds.Top + headOfWidthToIgnore, singleRectangleWidth, e.Bounds.Height - headOfWidthToIgnore * 2 - 1);
-							System.Drawing.Brush brush = !UseGradient ? new SolidBrush(currentColor.darker(0.8, 160)) : (Brush)new LinearGradientBrush(rect.Location, new Point(rect.Location.X, rect.Location.Y + rect.Height), currentColor, currentColor.darker(0.5));
-							e.Graphics.FillRectangle(brush, rect);
+							using (System.Drawing.Brush brush = !UseGradient ? new SolidBrush(currentColor.darker(0.8, 160)) : (Brush)new LinearGradientBrush(rect.Location, new Point(rect.Location.X, rect.Location.Y + rect.Height), currentColor, currentColor.darker(0.5)))
+								e.Graphics.FillRectangle(brush, rect);
 
-							e.Graphics.DrawRectangle(new Pen(currentColor.darker(0.7)), rect);
+							using (Pen borderPen = new Pen(currentColor.darker(0.7)))
+								e.Graphics.DrawRectangle(borderPen, rect);
 							currentX += singleRectangleWidth;
 							currentColorIndex++;
 						}
