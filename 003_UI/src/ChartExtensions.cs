@@ -99,7 +99,7 @@ static class ChartExtensions
 
     internal static bool IsWithinScaleRange( this SeriesPoint point , SeriesPointCollection points , ScaleType scaleType , DateTime dateTimeArgument , double numericalArgument )
     {
-        if ( point.IsEmpty )
+        if ( point == null || point.IsEmpty )
             return false;
 
         int index = points.IndexOf( point );
@@ -158,6 +158,9 @@ static class ChartExtensions
     /// </summary>
     private static SeriesPoint FindPointByArgument( this SeriesPointCollection points , DateTime argument )
     {
+        if ( points.Count == 0 )
+            return null;
+
         int low = 0;
         int high = points.Count - 1;
 
@@ -184,6 +187,9 @@ static class ChartExtensions
 
     private static SeriesPoint FindPointByArgument( this SeriesPointCollection points , Double argument )
     {
+        if ( points.Count == 0 )
+            return null;
+
         int low = 0;
         int high = points.Count - 1;
 
@@ -213,6 +219,9 @@ static class ChartExtensions
     /// </summary>
     internal static SeriesPoint FindNearestPointByDate( this SeriesPointCollection points , DateTime date )
     {
+        if ( points.Count == 0 )
+            return null;
+
         int low = 0;
         int high = points.Count - 1;
 
