@@ -37,7 +37,7 @@ internal sealed class ChartSkinColors
         // ForegroundColor with its inverse.
         BaseForeColor = ForegroundColor;
         if (!chartBackColor.IsEmpty) ForegroundColor = chartBackColor.getInverted();
-        IsDarkBackground = colorSkinBackground.getInverted() == Color.Black;
+        IsDarkBackground = colorSkinBackground.GetBrightness() < 0.5f;
         // Highlight and selection colours blend the skin colour with DeepSkyBlue using MixRatio
         // 40.
         HighlightColor            = skinColorHighlightText.mixedColor( Color.DeepSkyBlue, MixRatio );
