@@ -113,11 +113,8 @@ internal sealed class SeriesMarkerLayer
         {
             startPt = points[startIndex];
             value = startPt.Values[0];
-            if (++startIndex > endIndex)
-                break;
-
             lastPt = startPt;
-            point = points[startIndex];
+            point = ++startIndex <= endIndex ? points[startIndex] : startPt;
             while (startIndex <= endIndex)
             {
                 if (point.Values[0] != value)
@@ -179,6 +176,9 @@ internal sealed class SeriesMarkerLayer
         int x1 = pointToDiagramX(diag, point1, id, axisY, pane);
 
         int x2 = ChartExtensions.ConvertToControlCoordinates(diag, point2, (double)id, axisY, pane).Point.X;
+        // A conversion reported as int.MinValue gives no band.
+        if (x2 == int.MinValue)
+            return null;
 
         int newPointX = getNewPointX(x1, x2);
         if (newPointX == -1)
