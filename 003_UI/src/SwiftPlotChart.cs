@@ -793,6 +793,7 @@ internal partial class SwiftPlotChart
 	{
 		chartControl.BeginInit();
 		chartControl.CrosshairOptions.ShowCrosshairLabels = true;
+		bool firstSetup = diagram.Margins.All != 0;
 		// The margin checks act as a first-time setup guard: after margins are set to zero, later
 		// calls skip these blocks.
 		if (diagram.Margins.All != 0)
@@ -820,7 +821,7 @@ internal partial class SwiftPlotChart
 			axisX.MinorCount = 3;
 			chartControl.CrosshairOptions.GroupHeaderPattern = ResourceLookup.GetString(7132);
 		}
-		if (diagram.Margins.All != 0)
+		if (firstSetup)
 		{
 			axisX.GridLines.Visible = true;
 			axisX.Label.Font = diagram.AxisY.Label.Font = labelFont;
@@ -977,6 +978,7 @@ internal partial class SwiftPlotChart
 				text.AppendLine(line);
 			}
 		}
+		graphics.Dispose();
 		if (seriesManager.HasHoverInfo())
 		{
 			string hoverText = coordinates.ArgumentScaleType == ScaleType.DateTime ? FormatHoverFooter(coordinates.DateTimeArgument) : FormatHoverFooter(coordinates.NumericalArgument);
@@ -1076,7 +1078,7 @@ internal partial class SwiftPlotChart
 
 	private void OnChartMouseClick(object sender, MouseEventArgs e)
 	{
-		if (chartControl == null)
+		if (chartControl == null || diagram == null)
 		{
 			return;
 		}
