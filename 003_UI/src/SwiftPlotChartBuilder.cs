@@ -453,11 +453,11 @@ internal partial class SwiftPlotChartBuilder : ChartBuilderBase
         SeriesPoint[] points = new SeriesPoint[abscissValues.Length];
         for (int i = 0; i < abscissValues.Length; i++)
         {
-            // A break point reuses the previous abscissa and has no value; if the very first
-            // abscissa equals the threshold, index i - 1 is -1 and the access throws.
+            // A break point reuses the previous abscissa and has no value; a break at the very
+            // first position keeps its own abscissa.
             points[i] = EqualityComparer<TOrdinate>.Default.Equals(abscissValues[i], discreteThreshold)
                 // если значение абсциссы равно пороговому
-                ? new SeriesPoint(abscissValues[i - 1])
+                ? new SeriesPoint(abscissValues[i == 0 ? i : i - 1])
                 // иначе записать на координатную плоскость абсциссу и поставить в соответствие ей ординату
                 : new SeriesPoint(abscissValues[i], ordinateValues[i]);
         }
@@ -1022,8 +1022,8 @@ internal partial class SwiftPlotChartBuilder : ChartBuilderBase
         foreach (DisplaySettingsStripe stripe in stream.ChartInfo.stripes
                      .Where(stripe => stripe.ValueFrom.HasValue || stripe.ValueTo.HasValue))
         {
-            double from = stripe.ValueFrom.HasValue ? stripe.ValueFrom.Value : (double)axis.WholeRange.MinValue;
-            double to = stripe.ValueTo.HasValue ? stripe.ValueTo.Value : (double)axis.WholeRange.MaxValue;
+            double from = stripe.ValueFrom.HasValue ? stripe.ValueFrom.Value : ToStripeBound(axis.WholeRange.MinValue);
+            double to = stripe.ValueTo.HasValue ? stripe.ValueTo.Value : ToStripeBound(axis.WholeRange.MaxValue);
             // Bounds are sorted so that the strip and its lines run from low to high.
             if (to < from)
             {
@@ -1077,6 +1077,16 @@ internal partial class SwiftPlotChartBuilder : ChartBuilderBase
 
             axis.Strips.Add(strip);
         }
+    }
+
+    /// <summary>
+    /// Переводит границу диапазона оси в число; даты переводятся в секунды от минимальной даты.
+    /// </summary>
+    /// <param name="limit">Граница диапазона оси.</param>
+    /// <returns>Числовое значение границы.</returns>
+    private static double ToStripeBound(object limit)
+    {
+        return limit is DateTime ? ((DateTime)limit - DateTime.MinValue).TotalSeconds : (double)limit;
     }
 
     /// <summary>
@@ -1359,15 +1369,15 @@ internal partial class SwiftPlotChartBuilder : ChartBuilderBase
 
             Point point;
             // On numeric axes the value is clamped to the whole range, so the marker stays inside
-            // the pane; the clamp truncates the bound to an integer.
+            // the pane.
             if (axisY.Tag == null)
             {
                 double ttt = val;
 
                 if (ttt > axisY.WholeRange.MaxValueInternal)
-                    ttt = (int)axisY.WholeRange.MaxValueInternal;
+                    ttt = axisY.WholeRange.MaxValueInternal;
                 else if (ttt < axisY.WholeRange.MinValueInternal)
-                    ttt = (int)axisY.WholeRange.MinValueInternal;
+                    ttt = axisY.WholeRange.MinValueInternal;
 
                 point = series.ActualArgumentScaleType == ScaleType.DateTime
                     ? ChartExtensions.ConvertToControlCoordinates(diagram, p.DateTimeArgument, ttt, axisY, pane).Point
