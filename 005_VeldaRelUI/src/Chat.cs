@@ -154,9 +154,9 @@ namespace VeldaRel.UI
 			{
 				if(SynchronizingObject != null && SynchronizingObject.InvokeRequired)
 				{
-					SynchronizingObject.Invoke(ErrorEvent, new object[] { this, new ErrorEventArgs(type, message) });
+					SynchronizingObject.Invoke(handler, new object[] { this, new ErrorEventArgs(type, message) });
 				}
-				else ErrorEvent(this, new ErrorEventArgs(type, message));
+				else handler(this, new ErrorEventArgs(type, message));
 				break;
 			}
 		}
@@ -168,9 +168,9 @@ namespace VeldaRel.UI
 			{
 				if(SynchronizingObject != null && SynchronizingObject.InvokeRequired)
 				{
-					SynchronizingObject.Invoke(MessageAddingEvent, new object[] { this, new MessageEventArgs(id, dateTime, user, text, outgoing) });
+					SynchronizingObject.Invoke(handler, new object[] { this, new MessageEventArgs(id, dateTime, user, text, outgoing) });
 				}
-				else MessageAddingEvent(this, new MessageEventArgs(id, dateTime, user, text, outgoing));
+				else handler(this, new MessageEventArgs(id, dateTime, user, text, outgoing));
 				break;
 			}
 		}
@@ -182,9 +182,9 @@ namespace VeldaRel.UI
 			{
 				if(SynchronizingObject != null && SynchronizingObject.InvokeRequired)
 				{
-					SynchronizingObject.Invoke(FileAddingEvent, new object[] { this, new FileEventArgs(dateTime, user, file, outgoing) });
+					SynchronizingObject.Invoke(handler, new object[] { this, new FileEventArgs(dateTime, user, file, outgoing) });
 				}
-				else FileAddingEvent(this, new FileEventArgs(dateTime, user, file, outgoing));
+				else handler(this, new FileEventArgs(dateTime, user, file, outgoing));
 				break;
 			}
 		}
@@ -196,9 +196,9 @@ namespace VeldaRel.UI
 			{
 				if(SynchronizingObject != null && SynchronizingObject.InvokeRequired)
 				{
-					SynchronizingObject.Invoke(MessageReadedEvent, new object[] { this, new ReadedMessageEventArgs(id, dateTime) });
+					SynchronizingObject.Invoke(handler, new object[] { this, new ReadedMessageEventArgs(id, dateTime) });
 				}
-				else MessageReadedEvent(this, new ReadedMessageEventArgs(id, dateTime));
+				else handler(this, new ReadedMessageEventArgs(id, dateTime));
 				break;
 			}
 		}
@@ -291,17 +291,25 @@ namespace VeldaRel.UI
 		{
 			// The timer is created idle and then fired once right away. Each later run is
 			// scheduled by CheckMessage itself.
-			_serviceTimer = new Timer(CheckMessage, null, Timeout.Infinite, Timeout.Infinite);
-			_serviceTimer.Change(0, Timeout.Infinite);
+			lock(_timerLock)
+			{
+				StopAllThreads = false;
+				_serviceTimer = new Timer(CheckMessage, null, Timeout.Infinite, Timeout.Infinite);
+				_serviceTimer.Change(0, Timeout.Infinite);
+			}
 		}
 		public void				Stop()
 		{
-			if(_serviceTimer != null)
+			lock(_timerLock)
 			{
-				_serviceTimer.Dispose();
-				// The timer is disposed before the flag is set. A callback that is already running
-				// sees the flag and does not call Change on the disposed timer.
-				StopAllThreads = true;
+				if(_serviceTimer != null)
+				{
+					// The flag is set and the timer disposed under the lock that CheckMessage holds
+					// while re-arming, so a running callback never calls Change on the disposed timer.
+					StopAllThreads = true;
+					_serviceTimer.Dispose();
+					_serviceTimer = null;
+				}
 			}
 		}
 		static	bool			IsNotSentItem(string fileName)								{ return fileName.EndsWith(_gss_NotSentMessageExtension); }
@@ -377,9 +385,8 @@ namespace VeldaRel.UI
 			// The chat format is a "Terminals" header line, the text on one line, then a lone ';'
 			// line. The lines are joined with ';' and then every ';' is replaced by a space, so a
 			// ';' typed by the user never ends the body. For example, ["hi","a;b"] gives "hi a b".
-			// Aggregate throws on an empty sequence, so a message made only of newlines fails
-			// here.
-			var message = string.Concat("Terminals", Environment.NewLine, buffer.Aggregate((a, b) => a + ";" + b).Replace(';', ' '), Environment.NewLine, ";", Environment.NewLine);
+			// An empty sequence gives an empty text line.
+			var message = string.Concat("Terminals", Environment.NewLine, string.Join(";", buffer).Replace(';', ' '), Environment.NewLine, ";", Environment.NewLine);
 			// Code page 1251 is used for the chat format, and ProcessChatMessages reads it back
 			// with the same code page.
 			return Encoding.GetEncoding(1251).GetBytes(message);
@@ -641,10 +648,13 @@ namespace VeldaRel.UI
 				Shell.InvokeMethod(new Action(() => ((IViewerProvider)Shell.Viewer).NewMessage()));
 				break;
 			}
-			if(StopAllThreads) return;
-			// The timer is one-shot and is re-armed only after a pass finishes, so polls never
-			// overlap. CheckInterval is in seconds, so a setting of 30 gives 30000 ms.
-			_serviceTimer.Change(CheckInterval(), Timeout.Infinite);
+			lock(_timerLock)
+			{
+				if(StopAllThreads) return;
+				// The timer is one-shot and is re-armed only after a pass finishes, so polls never
+				// overlap. CheckInterval is in seconds, so a setting of 30 gives 30000 ms.
+				_serviceTimer.Change(CheckInterval(), Timeout.Infinite);
+			}
 		}
 
 		bool LoaderCheckNewMessagesV3(DateTime dateCheck, IDataLoader loader, MessageFileType type, Dictionary<int, List<DataLoader.ResponseFileItem>> files)
@@ -820,7 +830,7 @@ namespace VeldaRel.UI
 			var matches = MessageBodyMatchingRegexp.Matches(messages + Environment.NewLine);
 			// If the regex finds nothing, the text is split on ';' as a fallback.
 			IEnumerable<string> texts = matches.Count != 0
-				? matches.Cast<System.Text.RegularExpressions.Match>().Select(m => m.Groups[1].Value)
+				? matches.Cast<System.Text.RegularExpressions.Match>().Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value)
 				: messages.Split(';');
 			// All messages from one file share a single receive time, because the chat format
 			// carries no timestamps of its own.
@@ -987,7 +997,7 @@ namespace VeldaRel.UI
 
 		public void				Dispose()
 		{
-			_serviceTimer?.Dispose();
+			Stop();
 			COMBrowserSound?.Dispose();
 		}
 
@@ -999,6 +1009,7 @@ namespace VeldaRel.UI
 		DeviceInfo										LoaderDevice;
 		Timer											_serviceTimer;
 		bool											StopAllThreads;
+		readonly object									_timerLock				= new object();
 		ModIndSettings									Settings				= new ModIndSettings();
 		readonly ConcurrentDictionary<string, DataLoader.IDataLoader>
 														Loaders					= new ConcurrentDictionary<string, DataLoader.IDataLoader>();
@@ -1012,7 +1023,7 @@ namespace VeldaRel.UI
 		/// 160 characters with no ';' that is not the literal "Terminals" header written by
 		/// GetByteChatMessage.
 		/// </summary>
-		static	readonly Regex							MessageBodyMatchingRegexp	= new Regex(@"(?:^(?![^:]+?\:\>)([\+\-\[\(]{0,1}\d[\d\,\+\- \<\>\[\]\(\)]{0,42}[\d\>\)\]])[ ].+$)|(?:^(?!Terminals$)([^;\r\n]{1,160})[\r\n]+([ ]*)$)", RegexOptions.None);
+		static	readonly Regex							MessageBodyMatchingRegexp	= new Regex(@"(?:^(?![^:]+?\:\>)([\+\-\[\(]{0,1}\d[\d\,\+\- \<\>\[\]\(\)]{0,42}[\d\>\)\]])[ ].+$)|(?:^(?!Terminals\r?$)([^;\r\n]{1,160})[\r\n]+([ ]*)$)", RegexOptions.Multiline);
 		/// <summary>
 		/// Sent chat items are matched by their file name. IsChatSentItem uses this to keep such
 		/// items even when they carry the not-sent extension.

@@ -43,6 +43,23 @@ namespace Tests.Chat
             Assert.Equal(string.Empty, Field<DevExpress.XtraRichEdit.RichEditControl>(panel, "richEditControl").Text);
         }
 
+        /// <summary>A plain-format chat file from a device (header, text, terminator lines) gives its text alone as the message.</summary>
+        [Fact]
+        public void ReceivedChatFileShowsItsTextAsTheMessage()
+        {
+            Hosting.ModuleHostingTests.MainWindow();
+            var added = Hosting.ModuleHostingTests.OpenSchemeWith(Hosting.ModuleJobsHostingTests.ModuleClass("VeldaRel.UI"), null);
+            var panel = Assert.IsType<ChatPanel>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider).GetMyPanels()));
+            var chat = Field<VeldaRel.UI.Chat>(panel, "chat");
+            var received = new System.Collections.Generic.List<string>();
+            chat.MessageAdding += (sender, e) => received.Add(e.Message);
+
+            byte[] file = System.Text.Encoding.GetEncoding(1251).GetBytes("Terminals\r\nAt the depot\r\n;\r\n");
+            typeof(VeldaRel.UI.Chat).GetMethod("ProcessChatMessages", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(chat, new object[] { file, "Driver" });
+
+            Assert.Equal(new[] { "At the depot" }, received);
+        }
+
         /// <summary>
         /// The scheme's server, signed in to on the start form (kept for the scheme as its download keeps it), reaches the chat
         /// when the main window selects it; the device chosen in the device selector (its server named in the online device
