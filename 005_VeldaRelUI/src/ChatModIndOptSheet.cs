@@ -73,14 +73,17 @@ namespace VeldaRel.UI
 			checkIntervalAutoCompleteComboBox.Properties.DataSource = CheckIntervalComboBoxItems;
 			checkPeriodAutoCompleteComboBox.Properties.DataSource = CheckPeriodComboBoxItems;
 			checkIntervalAutoCompleteComboBox.Properties.DropDownRows = CheckIntervalComboBoxItems.Length;
-			// The editor starts at 5 seconds here, and then 1 for history below.
-			checkIntervalAutoCompleteComboBox.EditValue =
-				checkIntervalAutoCompleteComboBox.Properties.GetDataSourceValue(
-				checkIntervalAutoCompleteComboBox.Properties.ValueMember, 5 );
+			// The editor starts at 5 seconds here, and then 1 for history below, unless the stored
+			// settings were bound before Load.
+			if ( checkIntervalAutoCompleteComboBox.EditValue == null )
+				checkIntervalAutoCompleteComboBox.EditValue =
+					checkIntervalAutoCompleteComboBox.Properties.GetDataSourceValue(
+					checkIntervalAutoCompleteComboBox.Properties.ValueMember, 0 );
 			checkPeriodAutoCompleteComboBox.Properties.DropDownRows = CheckPeriodComboBoxItems.Length;
-			checkPeriodAutoCompleteComboBox.EditValue =
-				checkPeriodAutoCompleteComboBox.Properties.GetDataSourceValue(
-				checkPeriodAutoCompleteComboBox.Properties.ValueMember, 1 );
+			if ( checkPeriodAutoCompleteComboBox.EditValue == null )
+				checkPeriodAutoCompleteComboBox.EditValue =
+					checkPeriodAutoCompleteComboBox.Properties.GetDataSourceValue(
+					checkPeriodAutoCompleteComboBox.Properties.ValueMember, 1 );
 		}
 
 		#endregion

@@ -181,5 +181,33 @@ namespace Tests.Chat
             }
             Directory.Delete(folder, true);
         }
+
+        /// <summary>The check interval and history period the user saved show in the options sheet and are kept when it is applied again.</summary>
+        [Fact]
+        public void SavedCheckIntervalAndPeriodShowInTheOptionsSheetAndAreKeptOnApply()
+        {
+            var window = Hosting.ModuleHostingTests.MainWindow();
+            var added = Hosting.ModuleHostingTests.OpenSchemeWith(Hosting.ModuleJobsHostingTests.ModuleClass("VeldaRel.UI"), new VeldaRel.ModIndSettings { CheckInterval = 60, CheckPeriod = 4 });
+            ((AutoGRAPHShell.UI.Classes.GlobalSettings)added.Settings).progressBar = window;
+            object previous = Hosting.ModuleJobsHostingTests.State("AppSettings", added.Settings);
+            try
+            {
+                using (var form = Hosting.ModuleJobsHostingTests.OptionsWindowOn(added, out ChatModIndOptPathsSheet _))
+                {
+                    form.Show();
+                    var pages = Field<DevExpress.XtraTab.XtraTabControl>(form, "xtcPages");
+                    pages.SelectedTabPage = pages.TabPages.Cast<DevExpress.XtraTab.XtraTabPage>().Single(p => Field<object>(p.Tag, "Module") is ChatModIndOptSheet);
+                    var sheet = pages.SelectedTabPage.Controls.OfType<ChatModIndOptSheet>().Single();
+                    Assert.Equal(60, Field<LookUpEdit>(sheet, "checkIntervalAutoCompleteComboBox").EditValue);
+                    Hosting.ModuleJobsHostingTests.Invoke(form, "btnOK_Click", Field<object>(form, "btnApply"), EventArgs.Empty); // the Apply button
+                }
+                var stored = Assert.IsType<VeldaRel.ModIndSettings>(((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider).GetMySettings(AGInterfaces.SettingsType.Individual, AGInterfaces.ElementType.Module)[0]);
+                Assert.Equal(new[] { 60, 4 }, new[] { stored.CheckInterval, stored.CheckPeriod });
+            }
+            finally
+            {
+                Hosting.ModuleJobsHostingTests.State("AppSettings", previous);
+            }
+        }
     }
 }
