@@ -5,8 +5,8 @@ namespace VeldaRel.UI {
 		public UserMap() {
 			Id(x => x.Id).GeneratedBy.GuidComb();
 			Map(x => x.Login);
-			// Server is mapped with Map, not References.
-			Map(x => x.Server);
+			// Server is mapped with References, not Map.
+			References(x => x.Server);
 			HasMany(x => x.Chats);
 		}
 	}
