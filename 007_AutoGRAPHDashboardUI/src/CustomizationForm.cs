@@ -126,7 +126,8 @@ namespace AutoGRAPHDashboard.UI
             #endregion
             #region Sync the gauge
             // Label items have no gauge, so only the caption row is shown for them and m_Gauge
-            // keeps its previous value.
+            // is cleared.
+            m_Gauge = null;
             this.m_Label = value as SimpleLabelItem;
             if (this.m_Label != null)
             {
@@ -786,7 +787,7 @@ namespace AutoGRAPHDashboard.UI
         private void SetDigitCount(object sender, EventArgs e)
         {
             DigitalGauge digitalGauge = this.m_SourceOfElement as DigitalGauge;
-            if (digitalGauge == null)
+            if (digitalGauge == null || this.m_Gauge == null)
             {
                 return;
             }
@@ -800,7 +801,7 @@ namespace AutoGRAPHDashboard.UI
         private void SetDisplayMode(object sender, EventArgs e)
         {
             DigitalGauge digitalGauge = this.m_SourceOfElement as DigitalGauge;
-            if (digitalGauge == null)
+            if (digitalGauge == null || this.m_Gauge == null)
             {
                 return;
             }
@@ -868,6 +869,8 @@ namespace AutoGRAPHDashboard.UI
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && this.m_Layout != null && this.m_Layout.Control != null)
+                this.m_Layout.Control.SizeChanged -= this.BoundToSize;
             if (disposing && (components != null))
             {
                 components.Dispose();
