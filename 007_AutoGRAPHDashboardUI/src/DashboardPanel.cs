@@ -478,6 +478,8 @@ namespace AutoGRAPHDashboard.UI
                 return;
             var defRnd = new SharpSerializer(SerializerXmlSettings);
             var mds = defRnd.Deserialize(openFileDialog1.FileName) as ModIndSettings;
+            if (mds == null)
+                return;
 
             ApplySettings(mds);
             UpdateGaugeScales();
@@ -615,6 +617,8 @@ namespace AutoGRAPHDashboard.UI
                 {
                     foreach (var g in modIndSettings.GaugeSettingsList)
                     {
+                        try
+                        {
                         var gc = new GaugeControl();
                         using (var layoutStream = new MemoryStream(Convert.FromBase64String(g.LayoutString)))
                         using (var layoutGz = new GZipStream(layoutStream, CompressionMode.Decompress))
@@ -658,6 +662,10 @@ namespace AutoGRAPHDashboard.UI
                         System.Drawing.Size size = new System.Drawing.Size(0, 0);
                         item.MaxSize = size;
                         item.MinSize = size;
+                        }
+                        catch (Exception)
+                        {
+                        }
                     }
                 }
                 else AddDefGaugeControl();
