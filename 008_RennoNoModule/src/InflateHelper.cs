@@ -380,7 +380,16 @@ internal sealed class InflateHelper
 
 		internal void ReadRaw(byte[] buffer, int offset, int count)
 		{
-			int read = stream.Read(buffer, offset, count);
+			int read = 0;
+			while (read < count)
+			{
+				int n = stream.Read(buffer, offset + read, count - read);
+				if (n <= 0)
+				{
+					throw new EndOfStreamException();
+				}
+				read += n;
+			}
 			// position counts bits, so bytes read are multiplied by 8.
 			position += read << 3;
 		}
