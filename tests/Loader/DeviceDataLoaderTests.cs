@@ -205,5 +205,13 @@ namespace Tests.Loader
                 queue.Parent = shownIn;
             }
         }
+
+        /// <summary>A monthly loading on day 10 and on the last day: after the 15th it runs on that month's last day.</summary>
+        [Fact]
+        public void MonthlyLoadingOnTheLastDayRunsAtTheEndOfTheCurrentMonth()
+        {
+            var period = new MonthlyPeriodSetting { MonthDays = new uint[] { 10 }, LastDay = true, Time = TimeSpan.FromHours(3) };
+            Assert.Equal(new DateTime(2024, 1, 31, 3, 0, 0), period.CalcNextRunDateTime(new DateTime(2024, 1, 15, 8, 0, 0)));
+        }
     }
 }

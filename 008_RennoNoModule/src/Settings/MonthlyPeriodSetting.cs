@@ -65,8 +65,7 @@ namespace RennoNo.Module.Settings
                     return monthDay.Add(Time);
                 }
 
-                if (LastDay && prevDay == DateTime.DaysInMonth(monthBorder.Year, monthBorder.Month)
-                    || prevDay == 0)
+                if (LastDay && prevDay < daysInMonth)
                 {
                     DateTime dayOfMonth = monthBorder.AddDays(daysInMonth - 1);
                     return dayOfMonth.Add(Time);
