@@ -22,7 +22,7 @@ internal class BreadCrumbItem : BreadCrumbNode
 		this.Tag = directory;
 		directory.PropertyChanged += new PropertyChangedEventHandler(this.OnDirectoryPropertyChanged);
 		this.Value = directory.UniqueName;
-		this.Caption = directory.UniqueName;
+		this.Caption = directory.Name;
 		// Children are filled in only when the node is expanded.
 		this.PopulateOnDemand = true;
 	}

@@ -106,6 +106,17 @@ namespace Tests.Loader
             Assert.Single(grid.DisplayedRows);
         }
 
+        /// <summary>The path bar shows an opened device by its name, as it does once the device is renamed, not by its unique name.</summary>
+        [Fact]
+        public void PathBarShowsTheOpenedDeviceByItsName()
+        {
+            var explorer = Explorer();
+            Open(explorer, "Name", "Stand-in");
+            Open(explorer, "Name", "operator");
+            var device = Open(explorer, "SerialNumber", 1001);
+            Assert.Equal(Value(device, "Name"), Field<DevExpress.XtraEditors.BreadCrumbEdit>(explorer, "breadCrumb").SelectedNode.Caption);
+        }
+
         /// <summary>A right click on the grid's row opens the explorer's context menu at the pointer.</summary>
         [Fact]
         public void GridsContextMenuOpensAtThePointer()
