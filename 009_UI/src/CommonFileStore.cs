@@ -40,7 +40,7 @@ internal class CommonFileStore : ICommonFileProvider, ICommonFileSaver
         string filename = Path.GetFileName(file.Name);
         string filePath = Path.Combine(commonDecivesFilesDirectory, filename);
 
-        DirectoryInfo di = Directory.CreateDirectory(commonDecivesFilesDirectory);
+        DirectoryInfo di = commonDecivesFilesDirectory.Length == 0 ? null : Directory.CreateDirectory(commonDecivesFilesDirectory);
         // Without a compressor, files are written uncompressed even when compression is requested.
         if (!CompressFiles || fileCompressor is null)
             File.WriteAllBytes(filePath, file.Content);
