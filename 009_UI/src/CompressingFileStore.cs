@@ -88,7 +88,7 @@ internal class CompressingFileStore : ICommonFileProvider, ICommonFileSaver
 
     public bool Exists(int tripId, ICommonFile file)
     {
-        string path = Path.Combine(this.FolderPath, tripId.ToString("00"));
+        string path = Path.Combine(this.FolderPath, tripId.ToString("00000"));
         string name = Path.GetFileName(file.Name);
         return File.Exists(Path.Combine(path, name));
     }
