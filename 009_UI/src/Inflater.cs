@@ -482,12 +482,22 @@ internal sealed class Inflater
 
         /// <summary>
         /// Reads directly from the stream, so it must follow AlignToByte with no bits buffered. A
-        /// short read is not retried.
+        /// short read is retried until count bytes have arrived.
         /// </summary>
         internal void ReadBytes(byte[] data, int offset, int count)
         {
-            int read = this.stream.Read(data, offset, count);
-            this.position += read << 3;
+            while (count > 0)
+            {
+                int read = this.stream.Read(data, offset, count);
+                if (read <= 0)
+                {
+                    throw new EndOfStreamException();
+                }
+
+                this.position += read << 3;
+                offset += read;
+                count -= read;
+            }
         }
     }
 
