@@ -67,8 +67,9 @@ internal class PeriodicDeviceListUpdater : IDisposable
         {
             return;
         }
-        // A new token source is created for each run and the previous one is not disposed; Dispose
-        // cancels only the latest.
+        // A new token source is created for each run and the previous, finished one is disposed;
+        // Dispose cancels and disposes the latest.
+        _cancellationTokenSource?.Dispose();
         _cancellationTokenSource = new CancellationTokenSource();
         _updateTask = Task.Factory.StartNew(UpdateDeviceList, _cancellationTokenSource.Token);
     }
@@ -87,6 +88,7 @@ internal class PeriodicDeviceListUpdater : IDisposable
         if (disposing)
         {
             _cancellationTokenSource?.Cancel();
+            _cancellationTokenSource?.Dispose();
             _updateTimer.Dispose();
         }
         _disposed = true;
@@ -94,11 +96,16 @@ internal class PeriodicDeviceListUpdater : IDisposable
 
     private void UpdateDeviceList()
     {
-        // If this call throws, _updateTask is never reset to null and every later tick returns
-        // early, so no further updates start.
-        _serverDeviceProvider.UpdateAccessibleDeviceList(_cancellationTokenSource.Token);
-        // Cleared from the worker thread; a tick on the UI thread may still see the old value and
-        // skip one interval.
-        _updateTask = null;
+        // _updateTask is reset to null even if this call throws, so later ticks can start updates.
+        try
+        {
+            _serverDeviceProvider.UpdateAccessibleDeviceList(_cancellationTokenSource.Token);
+        }
+        finally
+        {
+            // Cleared from the worker thread; a tick on the UI thread may still see the old value and
+            // skip one interval.
+            _updateTask = null;
+        }
     }
 }
