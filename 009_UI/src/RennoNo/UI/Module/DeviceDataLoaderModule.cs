@@ -421,7 +421,7 @@ namespace RennoNo.UI.Module {
     private void Settings_SettingsChanged(ModIndSettings settings, ModIndSettings oldSettings) {
       SubscribeOnUserManagementEvent(baseShellProvider, settings);
       localFileProvider.CompressCompletedFiles = settings.CompressCompletedFiles;
-      binaryResorter.SkipCompression = settings.CompressCompletedFiles;
+      binaryResorter.SkipCompression = !settings.CompressCompletedFiles;
       commonFileStore.CompressFiles = settings.CompressCompletedFiles;
       logFileStore.CompressFiles = settings.CompressCompletedFiles;
       fileLoadingTaskProvider.RequestAttempts = settings.RequestAttempts;
@@ -624,7 +624,9 @@ namespace RennoNo.UI.Module {
 
       task = e.Snapshot.RestoreTask(_serverDeviceProvider, localFileProvider, fileSaver, directoryLocker, settings.DisallowDownloadOldData, settings.AgeOfOldData);
 
-      fileLoadingTaskProvider.Add(task);
+      if (task != null) {
+        fileLoadingTaskProvider.Add(task);
+      }
     }
 
     /// <summary>
