@@ -370,10 +370,12 @@ namespace RennoNo.UI.Module.Form
                     return;
                 }
 
-                _bindingListOfItem = new BindingList<PDeviceItem>(items.ToList());
+                var bindingListOfItem = new BindingList<PDeviceItem>(items.ToList());
                 // Serial must be unique: a duplicate makes ToDictionary throw, and the outer catch
                 // ends the call before the grid is rebound.
-                _dictionaryOfItem = _bindingListOfItem.ToDictionary(e => e.Serial);
+                var dictionaryOfItem = bindingListOfItem.ToDictionary(e => e.Serial);
+                _bindingListOfItem = bindingListOfItem;
+                _dictionaryOfItem = dictionaryOfItem;
                 // Each item gets this control as its SynchronizeInvoke.
                 foreach (var item in _bindingListOfItem)
                     item.SynchronizeInvoke = this;
@@ -671,6 +673,8 @@ namespace RennoNo.UI.Module.Form
         {
             if (disposing && (components != null))
                 components.Dispose();
+            if (disposing)
+                _progressBrush.Dispose();
             base.Dispose(disposing);
         }
 #endregion
