@@ -164,14 +164,14 @@ namespace RennoNo.UI.Module.Form
 		
 		/// <summary>
 		/// Shares one splitter position across both tabs. A stored value of -1 is replaced with the
-		/// first tab's current position; the tabs themselves still receive the position that was
-		/// passed in.
+		/// first tab's current position, and the tabs then receive that position.
 		/// </summary>
 		private void SetSplitterPosition (int position)
 		{
 			if ( splitterPosition == - 1 )
 			{
 				splitterPosition = tabs [0].SplitterPosition ;
+				position = splitterPosition ;
 			}
 			foreach ( var tab in tabs )
 			{
