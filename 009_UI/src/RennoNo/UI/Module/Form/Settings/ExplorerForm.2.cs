@@ -31,13 +31,13 @@ namespace RennoNo.UI.Module.Form.Settings
             Bitmap okServer = (Bitmap) tick.Clone();
             // The overlay is drawn unscaled at the top-left onto a copy, so the plain server
             // bitmap stays unmarked.
-            Graphics.FromImage(okServer).DrawImageUnscaled(ok, Point.Empty);
+            using (Graphics g = Graphics.FromImage(okServer)) g.DrawImageUnscaled(ok, Point.Empty);
             Bitmap okUser = (Bitmap) tickUser.Clone();
-            Graphics.FromImage(okUser).DrawImageUnscaled(ok, Point.Empty);
+            using (Graphics g = Graphics.FromImage(okUser)) g.DrawImageUnscaled(ok, Point.Empty);
             Bitmap badServer = (Bitmap) tick.Clone();
-            Graphics.FromImage(badServer).DrawImageUnscaled(cross, Point.Empty);
+            using (Graphics g = Graphics.FromImage(badServer)) g.DrawImageUnscaled(cross, Point.Empty);
             Bitmap badUser = (Bitmap) tickUser.Clone();
-            Graphics.FromImage(badUser).DrawImageUnscaled(cross, Point.Empty);
+            using (Graphics g = Graphics.FromImage(badUser)) g.DrawImageUnscaled(cross, Point.Empty);
             // The add order fixes the indexes. Base, ok and bad come in that order for server,
             // then for user, after any images already in the collection.
             il.AddImage(tick);
