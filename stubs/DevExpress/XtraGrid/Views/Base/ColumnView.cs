@@ -62,6 +62,9 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>The handle of the row of the bound list's index (rows are shown in the list's order).</summary>
         public virtual int GetRowHandle(int listSourceRowIndex) => listSourceRowIndex;
 
+        /// <summary>The bound list's index of the row (rows are shown in the list's order).</summary>
+        public int GetDataSourceRowIndex(int rowHandle) => rowHandle;
+
         /// <summary>Shows the bound list's rows again.</summary>
         public void RefreshData() => GridControl?.RefreshDataSource();
 

@@ -462,12 +462,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             return new DevExpress.XtraGrid.Views.Grid.ViewInfo.GridViewInfo(this);
         }
 
-        /// <summary>The stand-in shows the bound list in order: a row handle is the list index.</summary>
-        public int GetDataSourceRowIndex(int rowHandle)
-        {
-            return rowHandle;
-        }
-
         /// <summary>The visible index after the given one, or -1 after the last row.</summary>
         public int GetNextVisibleRow(int visibleIndex)
         {

@@ -141,9 +141,9 @@ namespace RennoNo.UI.Module.Form.Settings
                 // The first selected index is saved before removal so focus can come back near
                 // where the selection was.
                 var maxIndex = ints[0];
-                // Data indexes are turned into row handles and removed from the highest down, so
+                // Row handles are turned into data indexes and removed from the highest down, so
                 // earlier removals never shift the positions still waiting to be removed.
-                foreach (var index in ints.Select(dataIndex => ActiveColumnView.GetRowHandle(dataIndex)).OrderByDescending(handle => handle).ToArray())
+                foreach (var index in ints.Select(handle => ActiveColumnView.GetDataSourceRowIndex(handle)).OrderByDescending(dataIndex => dataIndex).ToArray())
                     DirectoryDataSource.RemoveAt(index);
                 breadCrumb.ResetNavigationHistory();
                 OnItemsRemoved();
@@ -255,6 +255,7 @@ namespace RennoNo.UI.Module.Form.Settings
             form.ShowDialog();
 
             var task = form.LoadingTask;
+            form.Dispose();
             // LoadingTask is null when the dialog was closed without creating a task.
             if(task != null)
             {
