@@ -425,7 +425,7 @@ namespace RennoNo.UI.Module.Form.Settings
             // 
             this.newFolderItem.Caption = "Liên kết dữ liệu đã chọn";
             this.newFolderItem.Id = 9;
-            this.newFolderItem.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.D | System.Windows.Forms.Keys.Control));
+            this.newFolderItem.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.L | System.Windows.Forms.Keys.Control));
             this.newFolderItem.Name = "customBarButtonItem6";
             this.newFolderItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnLoadFilesClick);
             // 
