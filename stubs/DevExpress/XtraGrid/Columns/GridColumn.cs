@@ -8,8 +8,8 @@ namespace DevExpress.XtraGrid.Columns
     /// <summary>A column of a grid view: the field of the bound rows it shows, its caption and place.</summary>
     public class GridColumn
     {
-        /// <summary>The column's filter (null: the stand-in's columns are not filtered).</summary>
-        public object FilterInfo { get; set; }
+        /// <summary>The column's filter (empty: the stand-in's columns are not filtered).</summary>
+        public ColumnFilterInfo FilterInfo { get; set; } = new ColumnFilterInfo();
 
         /// <summary>The picture of the header, from the view's Images.</summary>
         public int ImageIndex { get; set; } = -1;

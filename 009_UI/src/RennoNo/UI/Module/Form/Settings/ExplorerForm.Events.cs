@@ -129,7 +129,7 @@ namespace RennoNo.UI.Module.Form.Settings
             var item = FindMenuItem(e.Menu, FilteredColumnsMenuItem);
             if (item != null)
                 item.Visible =
-                    gridView.Columns.Any(column => column.FilterInfo != null);
+                    gridView.Columns.Any(column => !string.IsNullOrEmpty(column.FilterInfo.FilterString));
 
             var visible = gridView.OptionsCustomization
                 .AllowQuickHideColumns;
@@ -245,7 +245,7 @@ namespace RennoNo.UI.Module.Form.Settings
 
             // Drawing the cell by hand replaces the grid's own painting, so the focus rectangle
             // has to be drawn here for the focused cell.
-            if (gridView.FocusRectStyle == DrawFocusRectStyle.RowFocus
+            if (gridView.FocusRectStyle == DrawFocusRectStyle.CellFocus
                 && gridView.FocusedRowHandle == e.RowHandle
                 && gridView.FocusedColumn == e.Column)
                 e.Cache.Paint.DrawFocusRectangle(e.Cache.Graphics, background,
