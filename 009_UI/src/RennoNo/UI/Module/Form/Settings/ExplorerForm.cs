@@ -519,9 +519,9 @@ namespace RennoNo.UI.Module.Form.Settings
             // The SVG collections are cleared first, so repeated calls do not stack duplicate keys
             // or entries.
             this.svgImages.Clear();
-            this.svgImages.Add("device", Resources.StatusRed);
-            this.svgImages.Add("tick", Resources.StatusGreen);
-            this.svgImages.Add("file", Resources.StatusGrey);
+            this.svgImages.Add(StatusRedIconName, Resources.StatusRed);
+            this.svgImages.Add(StatusGreenIconName, Resources.StatusGreen);
+            this.svgImages.Add(StatusGreyIconName, Resources.StatusGrey);
 
             // These images are added by position, not by key, so code reading them by index
             // depends on this order.
