@@ -65,9 +65,14 @@ namespace RennoNo.UI.Module.Form
         protected virtual void BaseEdit_IsEmpty_Validating(object sender, CancelEventArgs e)
         {
             var control = sender as BaseEdit;
-            // Skips non-BaseEdit senders and filled or disabled editors, so only an empty enabled
-            // editor gets the error and keeps focus.
-            if (control == null || !control.Enabled || !ValidateIsEmpty(control)) return;
+            // Skips non-BaseEdit senders and clears the empty-field error on filled or disabled
+            // editors, so only an empty enabled editor gets the error and keeps focus.
+            if (control == null) return;
+            if (!control.Enabled || !ValidateIsEmpty(control))
+            {
+                if (DxErrorProvider.GetError(control) == str_CantBeEmpty) DxErrorProvider.SetError(control, string.Empty);
+                return;
+            }
 
             DxErrorProvider.SetError(control, str_CantBeEmpty, ErrorType.Critical);
             // Cancelling the Validating event keeps focus on the empty editor and makes
