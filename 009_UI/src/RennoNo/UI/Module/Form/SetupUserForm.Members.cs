@@ -19,7 +19,7 @@ namespace RennoNo.UI.Module.Form
         /// </summary>
         public static Tuple<ServerWithUsers, IUserCredentials> EditUserCredentials(IAutoGRAPHShell shellProvider, IProxyDataLoaderCreator dataLoaderCreator, IEnumerable<ServerWithUsers> servers)
         {
-            var setupUserForm = new SetupUserForm(dataLoaderCreator, AddButtonType.Ok) { ShellProvider = shellProvider };
+            using var setupUserForm = new SetupUserForm(dataLoaderCreator, AddButtonType.Ok) { ShellProvider = shellProvider };
             setupUserForm.InitControl(servers.ToList());
             shellProvider.TranslateForm(setupUserForm);
             setupUserForm.lciIsActiveUser.Visibility = LayoutVisibility.Never;

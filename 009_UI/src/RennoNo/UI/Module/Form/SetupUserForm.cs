@@ -155,22 +155,23 @@ namespace RennoNo.UI.Module.Form
         /// </summary>
         public static IUserCredentials EditUserCredentials(IAutoGRAPHShell shellProvider, IProxyDataLoaderCreator dataLoaderCreator, ServerWithUsers server, IUserCredentials oldUserCredentials, bool authError)
         {
-            var setupUserForm = new SetupUserForm(dataLoaderCreator, AddButtonType.Ok)
+            using (var setupUserForm = new SetupUserForm(dataLoaderCreator, AddButtonType.Ok)
                                     {
                                         ShellProvider = shellProvider,
                                         _authError = authError
-                                    };
+                                    })
+            {
+                setupUserForm.InitControl(new List<ServerWithUsers> { server });
+                shellProvider.TranslateForm(setupUserForm);
+                setupUserForm.LoadRecord(oldUserCredentials);
+                setupUserForm.AllowWinAuth = server.SupportedAuthenticationTypes.HasFlag(AuthenticationType.WinAuthentication);
+                setupUserForm.lciIsActiveUser.Visibility = LayoutVisibility.Never;
 
-            setupUserForm.InitControl(new List<ServerWithUsers> { server });
-            shellProvider.TranslateForm(setupUserForm);
-            setupUserForm.LoadRecord(oldUserCredentials);
-            setupUserForm.AllowWinAuth = server.SupportedAuthenticationTypes.HasFlag(AuthenticationType.WinAuthentication);
-            setupUserForm.lciIsActiveUser.Visibility = LayoutVisibility.Never;
+                if (shellProvider.ShowDialog(setupUserForm) != DialogResult.OK)
+                    return null;
 
-            if (shellProvider.ShowDialog(setupUserForm) != DialogResult.OK)
-                return null;
-
-            return setupUserForm.UserCredentials;
+                return setupUserForm.UserCredentials;
+            }
         }
         public static User CreateCorrectUser(IAutoGRAPHShell shellProvider, IProxyDataLoaderCreator dataLoaderCreator, IServerWithUsers server, IUser oldUser = null, bool authError = false, Control parent = null)
         {
