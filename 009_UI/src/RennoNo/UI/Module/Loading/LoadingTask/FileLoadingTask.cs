@@ -220,14 +220,17 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
                         // yields null here.
                         fileOnServer = DataLoader.GetFiles(RequestType.BinFiles, FileType,
                             new[] { deviceRequest }, ResetEvent).ToList().FirstOrDefault()?.FirstOrDefault();
-                        Handle(fileOnServer);
-                        savedFilesCount++;
+                        if (fileOnServer != null)
+                        {
+                            Handle(fileOnServer);
+                            savedFilesCount++;
+                        }
                     }
 
                 // Released before raising events so a pause or cancel issued from an event handler
                 // does not block on this thread.
                 pauseLocker.Release();
-                if (fileOnServer.BinaryData != null)
+                if (fileOnServer?.BinaryData != null)
                 {
                     OnFileLoaded(new FileLoadedEventArgs(DataLoader.Host,
                         new FileLoadedInfo(fileOnServer, LogFileType)));
