@@ -198,9 +198,8 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
       get { return this.requestAttempts; }
       set
       {
-        // HasFlag is true only when all three bits are set in Status. Any single state alone
-        // passes the check.
-        if (this.Status.HasFlag(FileLoadingTaskStatus.Ready | FileLoadingTaskStatus.Running | FileLoadingTaskStatus.Paused))
+        // Attempts cannot change while the task is Running or Paused.
+        if ((this.Status & (FileLoadingTaskStatus.Running | FileLoadingTaskStatus.Paused)) != 0)
         {
           throw new InvalidOperationException(StringLookup.cud(27779) + Status);
         }
