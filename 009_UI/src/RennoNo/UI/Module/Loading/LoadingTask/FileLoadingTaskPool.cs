@@ -191,6 +191,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
         /// </summary>
         protected virtual void TaskOnLoadingCompleted(object sender, EventArgs e)
         {
+            bool completed = false;
             lock (_locker)
             {
                 using (IFileLoadingTask task = (IFileLoadingTask)sender)
@@ -210,11 +211,12 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
                 {
                     Logger2.ThreadPin(false, $"{GetType().Name}: Пул задач был полностью выполнен.");
                     Status = FileLoadingTaskStatus.Completed;
+                    completed = true;
                 }
             }
             // OnLoadingCompleted is raised after the lock is released, so pool subscribers do not
             // run while _locker is held.
-            if (Status == FileLoadingTaskStatus.Completed)
+            if (completed)
             {
                 OnLoadingCompleted();
             }
