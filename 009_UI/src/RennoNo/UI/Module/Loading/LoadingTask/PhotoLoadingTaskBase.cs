@@ -64,7 +64,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
         protected readonly Dictionary<int, object> Lockers = new Dictionary<int, object>();
 
         /// <summary> Были ошибки</summary>
-        private readonly bool _wasError;
+        private bool _wasError;
 
         /// <summary>
         ///     Конструктор
@@ -432,6 +432,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
             TaskFailedLogMessageEventArgs args = new TaskFailedLogMessageEventArgs(this.PhotoLoader.DataLoader.Host, LogFileType.Photo, exception?.Message, exception, this._successDownloadCount);
             this.OnLogMessageAppeared(args);
             this.OnAutoGraphLogMessageAppeared(args);
+            this._wasError = true;
             this.Status = FileLoadingTaskStatus.Failed;
         }
 

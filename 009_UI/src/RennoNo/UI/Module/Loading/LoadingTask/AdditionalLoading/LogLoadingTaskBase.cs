@@ -24,7 +24,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask.AdditionalLoading {
         private Task _task;
         private int _count;
         private string _name;
-        private readonly bool _wasError;
+        private bool _wasError;
 
         protected ManualResetEventSlim ResetEvent = new ManualResetEventSlim(false);
         protected abstract Dictionary<int, List<CommonFile>> Prepare();
@@ -93,6 +93,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask.AdditionalLoading {
                     var message = new TaskFailedLogMessageEventArgs(FileManager.DataLoader.Host, LogFileType.Log, text?.Message, text, _count);
                     OnAutoGraphLogMessageAppeared(message);
                     OnLogMessageAppeared(message);
+                    _wasError = true;
                     Status = FileLoadingTaskStatus.Failed;
                 }
             },
@@ -103,6 +104,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask.AdditionalLoading {
                 Exception text = t.Exception?.InnerException;
                 var message = new TaskFailedLogMessageEventArgs(FileManager.DataLoader.Host, LogFileType.Log, text?.Message, text, _count);
                 OnAutoGraphLogMessageAppeared(message);
+                _wasError = true;
                 Status = FileLoadingTaskStatus.Failed;
                 OnLogMessageAppeared(message);
             },

@@ -34,7 +34,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask.AdditionalLoading
 
         private string _name;
 
-        private readonly bool _wasError;
+        private bool _wasError;
 
         #region //--------------- protected ---------------//
 
@@ -158,6 +158,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask.AdditionalLoading
             var faultTask = loadingTask
                 .ContinueWith(task =>
                 {
+                    _wasError = true;
                     Status = FileLoadingTaskStatus.Failed;
 
                     var inner = task.Exception?.InnerException;
