@@ -137,9 +137,11 @@ namespace RennoNo.UI.Module
             }
             if (disposing)
             {
-                // Only the timer is released; the subscriptions to the loader and provider events
-                // stay attached to this instance.
+                // The timer is released and the subscriptions to the loader and provider events
+                // are detached from this instance.
                 _devicePositionsLoaderTimer.Dispose();
+                _lastDataLoader.StateChanged -= OnStateChanged;
+                _serverDeviceProvider.ServerListChanged -= OnServerListChanged;
             }
             Disposed = true;
         }
