@@ -129,7 +129,9 @@ namespace RennoNo.UI.Module
 
             var decrypted = Decrypt(encrypted);
 
-            Clear();
+            RwLock.EnterWriteLock();
+            _serversWithUsers.Clear();
+            RwLock.ExitWriteLock();
 
             var dictionary = BytesToDictionary(decrypted);
 
@@ -178,12 +180,17 @@ namespace RennoNo.UI.Module
 
             RwLock.EnterWriteLock();
 
-            foreach (var server in serversList)
+            try
             {
-                Add(server);
+                foreach (var server in serversList)
+                {
+                    Add(server);
+                }
             }
-
-            RwLock.ExitWriteLock();
+            finally
+            {
+                RwLock.ExitWriteLock();
+            }
 
             _autoGRAPHShell.Logger.LogInfo("Server storage settings were loaded from DPAPI secure location");
         }
