@@ -72,7 +72,7 @@ internal class RequestQueue : ICredentialsRequester, IDisposable {
             // Drains the permits that match the dropped items. Holding the lock keeps Add from
             // enqueuing in between, so the counts stay equal.
             while (_waitForReq.CurrentCount > 0) {
-                _waitForReq.Wait();
+                _waitForReq.Wait(0);
             }
         }
     }
@@ -104,7 +104,11 @@ internal class RequestQueue : ICredentialsRequester, IDisposable {
 
                 if (reqTuple == null) continue;
 
-                ProcessRequest(reqTuple.Item1, reqTuple.Item2);
+                try {
+                    ProcessRequest(reqTuple.Item1, reqTuple.Item2);
+                } catch (Exception ex) {
+                    Shell.Logger.LogDebug($"Request failed: {ex}");
+                }
                 // Reset so a later pass with an empty queue does not run the same request twice.
                 reqTuple = null;
             }
