@@ -95,9 +95,10 @@ internal class SynchronizedFileLoadingTaskProvider : IFileLoadingTaskProvider
         if (mSynchronizingObject.InvokeRequired)
         {
             // Binding controls must see ListChanged on their own thread; the call is queued rather
-            // than blocking, so the list may already have changed again by the time subscribers
-            // run.
-            mSynchronizingObject.BeginInvoke(new Action(() => FileLoadingTaskProvider_ListChanged(sender, e)), null);
+            // than blocking (the list raises it under its lock), so the list may already have
+            // changed again by the time subscribers run: they are told to read it anew, as the
+            // change's indexes may be stale by then.
+            mSynchronizingObject.BeginInvoke(new Action(() => OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1))), null);
             return;
         }
 
