@@ -62,7 +62,7 @@ internal class WindowsFileCompressor : IFileCompressor {
                ref compressionWriteValue,
                2,
                IntPtr.Zero,
-               2,
+               0,
                ref bytesReturned,
                IntPtr.Zero) == false) {
             // Failure is reported as the Win32 error code, not thrown; 0 means success.
