@@ -38,7 +38,7 @@ namespace AutoGRAPHFieldsProcessing
 
             GroupOrElementInfo groupOrElementInfo = shellProvider.GetElementNodeInfo(ElementType.device, guid);
 
-            this.DeviceName = groupOrElementInfo.Name;
+            this.DeviceName = groupOrElementInfo != null ? groupOrElementInfo.Name : string.Empty;
 
             // A missing serial number from the shell is stored as zero.
             int num = (shellProvider.GetSerialNumber(guid) ?? default(int));
