@@ -49,11 +49,10 @@ namespace AutoGRAPHFieldsProcessing
 
             this.Units = GetImplementUnits(shell, implementId);
 
-            // Left and right both start at zero, so the span always includes the implement's own
-            // centre line. Example: one unit with offset 2 and width 2 covers 1 to 3, yet Width
-            // comes out 3, not 2.
-            double left = 0.0;
-            double right = 0.0;
+            // Left and right are taken from the units alone, so the span covers only the units.
+            // Example: one unit with offset 2 and width 2 covers 1 to 3, and Width comes out 2.
+            double left = double.MaxValue;
+            double right = double.MinValue;
             Unit[] units = this.Units;
             // Units must not be null here. GetImplementUnits returns an empty array when no module
             // is found, and then Width is 0.
@@ -72,7 +71,7 @@ namespace AutoGRAPHFieldsProcessing
                 }
             }
 
-            this.Width = right - left;
+            this.Width = units.Length == 0 ? 0.0 : right - left;
         }
 
         private static Unit[] GetImplementUnits(IAutoGRAPHShell shell, Guid implementId)
