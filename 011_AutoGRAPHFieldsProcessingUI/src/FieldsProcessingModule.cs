@@ -32,7 +32,8 @@ namespace AutoGRAPHFieldsProcessing.UI
                if (modIndSettingsObject != null)
                   modIndSettings = (ModIndSettings)((IAutoGRAPHSettings[])modIndSettingsObject)[0];
 
-               return new ModuleControl[] { new FieldsProcessingPanel((AGInterfaces.IAutoGRAPHShell)baseShellProvider, modIndSettings) };
+               fieldsProcessingPanel = new FieldsProcessingPanel((AGInterfaces.IAutoGRAPHShell)baseShellProvider, modIndSettings);
+               return new ModuleControl[] { fieldsProcessingPanel };
             }
 
             case SettingsType.ModIndOptSheet:
@@ -91,8 +92,8 @@ namespace AutoGRAPHFieldsProcessing.UI
 
       void barItem_ItemClick(object sender, AGBarEventArgs e)
       {
-         // Panel 0 is shown only once a settings change has stored the panel reference; before
-         // that, clicking the button does nothing.
+         // Panel 0 is shown only once the panel reference has been stored; before that, clicking
+         // the button does nothing.
          if (fieldsProcessingPanel != null)
             e.ShellProvider.SetPanelVisibility(0, true);
       }
