@@ -26,6 +26,7 @@ namespace AutoGRAPHFieldsProcessing.UI
         ///     - не изменяйте содержимое данного метода в редакторе кода.</summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             this.repositoryItemMemoEdit1 = new DevExpress.XtraEditors.Repository.RepositoryItemMemoEdit();
             this.lcProcess = new DevExpress.XtraEditors.SimpleButton();
             this.slot = new DevExpress.XtraLayout.LayoutControl();
@@ -57,7 +58,7 @@ namespace AutoGRAPHFieldsProcessing.UI
             this.buttonControlItem = new DevExpress.XtraLayout.LayoutControlItem();
             this.cancelButtonControlItem = new DevExpress.XtraLayout.LayoutControlItem();
             this.barStaticItem1 = new DevExpress.XtraBars.BarStaticItem();
-            this.barManager1 = new DevExpress.XtraBars.BarManager();
+            this.barManager1 = new DevExpress.XtraBars.BarManager(this.components);
             this.barToolbar = new DevExpress.XtraBars.Bar();
             this.bbiProcessing = new DevExpress.XtraBars.BarButtonItem();
             this.PeriodFrom = new DevExpress.XtraBars.BarEditItem();
@@ -83,8 +84,9 @@ namespace AutoGRAPHFieldsProcessing.UI
             this.bbiSaveImage = new DevExpress.XtraBars.BarButtonItem();
             this.bbiSavePDF = new DevExpress.XtraBars.BarButtonItem();
             this.beiShowImage = new DevExpress.XtraBars.BarButtonItem();
-            this.popupMenu1 = new DevExpress.XtraBars.PopupMenu();
+            this.popupMenu1 = new DevExpress.XtraBars.PopupMenu(this.components);
             this.outOfMemoryErrorBackgroundWorker = new AGInterfaces.UI.BackgroundWorkerWithToken();
+            this.components.Add(this.outOfMemoryErrorBackgroundWorker);
             ((System.ComponentModel.ISupportInitialize)(this.bs)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemMemoEdit1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.slot)).BeginInit();
