@@ -340,6 +340,8 @@ namespace AutoGRAPHFieldsProcessing.UI
 
         private void lcProcess_Click(object sender, EventArgs e)
         {
+            if (outOfMemoryErrorBackgroundWorker.IsBusy) return;
+
             if (!this.CheckParameters()) return;
 
             // Temporary files must be deleted before the list is cleared, because
@@ -525,8 +527,11 @@ namespace AutoGRAPHFieldsProcessing.UI
             {
                 // Each row receives the current translated metre unit before it is shown.
                 row.StrM = StrM;
-                _pFields.Add(row);
-                gcReport.RefreshDataSource();
+                Invoke(new Action(() =>
+                {
+                    _pFields.Add(row);
+                    gcReport.RefreshDataSource();
+                }));
 
                 // A rendering failure for one field is swallowed, so the remaining fields are
                 // still calculated and listed.
@@ -654,6 +659,7 @@ namespace AutoGRAPHFieldsProcessing.UI
 
             // The image is sent to every loaded map module, not just the first one.
             var mapModules = shellProvider.GetModulesGuidArray(module => module is ISignalModuleMap);
+            var lastOpenedName = _ImageFileLastOpenedName;
 
             foreach (Guid mapModule in mapModules)
             {
@@ -664,10 +670,10 @@ namespace AutoGRAPHFieldsProcessing.UI
 
                          // The previous image is removed before the new one is added, so each map
                          // shows only one field image.
-                         if (!string.IsNullOrWhiteSpace(_ImageFileLastOpenedName))
+                         if (!string.IsNullOrWhiteSpace(lastOpenedName))
                              objectMap.DeleteLocalMap(
                                 (AGInterfaces.UI.IAutoGRAPHShell) shell,
-                                Path.Combine(_ProgramDataDirectory, _ImageFileLastOpenedName + ".xml"));
+                                Path.Combine(_ProgramDataDirectory, lastOpenedName + ".xml"));
 
                          objectMap.AddAndShowLocalMap(
                              (AGInterfaces.UI.IAutoGRAPHShell) shell,
@@ -691,6 +697,9 @@ namespace AutoGRAPHFieldsProcessing.UI
 
             foreach (Guid mapModule in mapModules)
                 shellProvider.ExecuteByAnotherProvider(RemoveLastOpenedImage, mapModule);
+
+            // The name is reset after every map has removed the image, so a second call does not try to delete it again.
+            _ImageFileLastOpenedName = null;
         }
 
         private object RemoveLastOpenedImage(AGInterfaces.IAutoGRAPHShell shell)
@@ -705,8 +714,6 @@ namespace AutoGRAPHFieldsProcessing.UI
                 (AGInterfaces.UI.IAutoGRAPHShell) shell,
                 Path.Combine(_ProgramDataDirectory, _ImageFileLastOpenedName + ".xml"));
 
-            // The name is reset, so a second call does not try to delete the same map again.
-            _ImageFileLastOpenedName = null;
             return null;
         }
 
@@ -740,6 +747,11 @@ namespace AutoGRAPHFieldsProcessing.UI
             catch (Exception)
             {
                 // ignored
+            }
+            finally
+            {
+                link.Dispose();
+                printingSystem.Dispose();
             }
         }
 
