@@ -47,7 +47,9 @@ namespace AutoGRAPHFieldsProcessing.UI
 			FieldsProcessing fieldsProcessing = new FieldsProcessing(shellProvider);
 			// The image is kept in a field so Repaint can copy regions of it later without asking
 			// the engine to redraw.
+			Bitmap previous = image;
 			image = fieldsProcessing.DrawTrackPreview(GetPreviewPoints(), unitList, Width, Height, unitIndex, penMask);
+			if (previous != null && !ReferenceEquals(previous, image)) previous.Dispose();
 			if (image != null)
 			{
 				using (Graphics graphics = CreateGraphics())
@@ -90,6 +92,11 @@ namespace AutoGRAPHFieldsProcessing.UI
 			if (disposing && components != null)
 			{
 				components.Dispose();
+			}
+			if (disposing)
+			{
+				image?.Dispose();
+				image = null;
 			}
 			base.Dispose(disposing);
 		}
