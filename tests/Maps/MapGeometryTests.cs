@@ -30,6 +30,16 @@ namespace Tests.Maps
         }
 
         [Fact]
+        public void PointWestwardAcrossTheDateLineWrapsToTheEasternSide()
+        {
+            // 10 km west of longitude -179.99 on the equator lies near 179.92.
+            double lat = 0, lng = 0;
+            Mathematics.GetNewGeoPoint(0, -179.99, 10000, 270, ref lat, ref lng);
+
+            Assert.InRange(lng, 179.9, 180.0);
+        }
+
+        [Fact]
         public void RingTestTellsInsideOutsideAndEdgeOnGeofenceAndShapeVertices()
         {
             // An outer square with a hole: a point in the hole is inside the outer ring and inside

@@ -40,7 +40,7 @@ namespace JallaDex
                 lat2 = Lat2 * (Math.PI / 180.0);
                 lon1 = Lon1 * (Math.PI / 180.0);
                 lon2 = Lon2 * (Math.PI / 180.0);
-                num1 = Math.Acos(Math.Sin(lat1) * Math.Sin(lat2) + Math.Cos(lat1) * Math.Cos(lat2) * Math.Cos(lon2 - lon1));
+                num1 = Math.Acos(Math.Max(-1.0, Math.Min(1.0, Math.Sin(lat1) * Math.Sin(lat2) + Math.Cos(lat1) * Math.Cos(lat2) * Math.Cos(lon2 - lon1))));
                 return EarthRadius * num1;
             }
             else
@@ -153,7 +153,7 @@ namespace JallaDex
             if (Math.Abs(cosLat2) < Tolerance)
                 lon2 = lon1;
             else
-                lon2 = (lon1 + Math.Asin(Math.Sin(course) * Math.Sin(angle) / cosLat2) + Math.PI) % (2.0 * Math.PI) - Math.PI;
+                lon2 = ((lon1 + Math.Asin(Math.Sin(course) * Math.Sin(angle) / cosLat2) + Math.PI) % (2.0 * Math.PI) + 2.0 * Math.PI) % (2.0 * Math.PI) - Math.PI;
             Lat2 = lat2 * (180.0 / Math.PI);
             Lon2 = lon2 * (180.0 / Math.PI);
         }
@@ -174,7 +174,7 @@ namespace JallaDex
             if (Math.Abs(cosLat2) < Tolerance)
                 lon2 = lon1;
             else
-                lon2 = (lon1 + Math.Asin(Math.Sin(course) * Math.Sin(angle) / cosLat2) + Math.PI) % (2.0 * Math.PI) - Math.PI;
+                lon2 = ((lon1 + Math.Asin(Math.Sin(course) * Math.Sin(angle) / cosLat2) + Math.PI) % (2.0 * Math.PI) + 2.0 * Math.PI) % (2.0 * Math.PI) - Math.PI;
             point.Latitude = lat2 * (180.0 / Math.PI);
             point.Longitude = lon2 * (180.0 / Math.PI);
         }
@@ -213,7 +213,7 @@ namespace JallaDex
             if (denominator < Epsilon)
                 lon2 = lon1;
             else
-                lon2 = (lon1 - Math.Asin(Math.Sqrt(numerator / denominator)) + Math.PI) % (2.0 * Math.PI) - Math.PI;
+                lon2 = ((lon1 - Math.Asin(Math.Sqrt(numerator / denominator)) + Math.PI) % (2.0 * Math.PI) + 2.0 * Math.PI) % (2.0 * Math.PI) - Math.PI;
             axesEllipse.Longitude = lon2 * (180.0 / Math.PI);
         }
 
@@ -636,15 +636,18 @@ namespace JallaDex
                     int border = penWidth + 8;
                     int width = (int)((maxLng - minLng) * scale * cosLat + border);
                     int height = (int)((maxLat - minLat) * scale + border);
+                    Bitmap bitmap = null;
+                    Graphics graphics = null;
+                    Pen pen = null;
                     try
                     {
-                        Bitmap bitmap = new Bitmap(width, height, PixelFormat.Format16bppRgb555);
-                        Graphics graphics = Graphics.FromImage(bitmap);
+                        bitmap = new Bitmap(width, height, PixelFormat.Format16bppRgb555);
+                        graphics = Graphics.FromImage(bitmap);
                         graphics.Clear(Color.White);
                         int margin = border >> 1;
                         int x1 = (int)((listPoint[0].Lng - minLng) * scale * cosLat + margin);
                         int y1 = (int)((maxLat - listPoint[0].Lat) * scale + margin);
-                        Pen pen = new Pen(Color.Black, penWidth);
+                        pen = new Pen(Color.Black, penWidth);
                         pen.StartCap = pen.EndCap = LineCap.Round;
                         state.Percent = 0;
                         state.LastPercent = -1;
@@ -684,7 +687,6 @@ namespace JallaDex
                                 innerProgress = new AGInterfaces.ReportProgress(new ProgressReporter() { State = state, Offset = 66.666664f }.ReportPercent);
                             internalPoints = TraceInnerContours(bitmap, settings, tolerance, columns, innerProgress, cancellationPending);
                         }
-                        bitmap.Dispose();
                     }
                     catch (Exception ex)
                     {
@@ -692,6 +694,15 @@ namespace JallaDex
                         error = eErrorConstructionPolygon.ErrorException;
                         externalPoints = null;
                         internalPoints = null;
+                    }
+                    finally
+                    {
+                        if (graphics != null)
+                            graphics.Dispose();
+                        if (pen != null)
+                            pen.Dispose();
+                        if (bitmap != null)
+                            bitmap.Dispose();
                     }
                 }
             }
