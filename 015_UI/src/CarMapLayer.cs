@@ -177,6 +177,8 @@ internal partial class CarMapLayer : ShellHost
         SymbolRenderer Renderer = new SymbolRenderer((Graphics)null, _Scale, _View.ViewWidth, _View.ViewHeight);
         bool ShowAll = DisplayMode != 2;
         DrawContext Context = new DrawContext(null, null, Renderer, ArrowSize);
+        // Only geometry fields are read here, so the drawing objects are released at once.
+        ReleaseContext(Context);
         PointDouble Location = new PointDouble();
         // Inverted and Anchor must match the drawing code, or the hit areas drift from what is on
         // screen.
@@ -333,6 +335,8 @@ internal partial class CarMapLayer : ShellHost
 
         if (Active != null)
             DrawCar(Active, Context, View, LayerContext, Width, Height, null);
+
+        ReleaseContext(Context);
     }
 
     /// <summary>
@@ -481,7 +485,10 @@ internal partial class CarMapLayer : ShellHost
         {
             // Периодически проверяем отмену
             if (i % 10 == 0 && _Worker != null && _Worker.PollCancellation())
+            {
+                ReleaseContext(Context);
                 return;
+            }
 
             CarInfoForMap Car = _Cars[i];
             TripSegment Route = Car.RouteData;
@@ -506,6 +513,19 @@ internal partial class CarMapLayer : ShellHost
         // The active car is drawn last so it lands on top, and only it receives the worker.
         if (Active != null)
             DrawCar(Active, Context, _View, _Context, _Width, _Height, _Worker);
+
+        ReleaseContext(Context);
+    }
+
+    private static void ReleaseContext(DrawContext _Context)
+    {
+        _Context.LabelFont.Dispose();
+        _Context.WhiteBrush.Dispose();
+        _Context.RedBrush.Dispose();
+        _Context.ImageAttrs.Dispose();
+        _Context.GreenPen.Dispose();
+        _Context.GreenFill.Dispose();
+        _Context.BlackPen.Dispose();
     }
 
     /// <summary>
@@ -737,7 +757,7 @@ internal partial class CarMapLayer : ShellHost
             {
                 // The canvas is shared by every car, so the transform is saved and restored;
                 // without this, later cars would be drawn rotated.
-                Matrix SavedTransform = Canvas.Transform.Clone();
+                Matrix SavedTransform = Canvas.Transform;
 
                 // Поворачиваем изображение по курсу машины
                 Canvas.TranslateTransform(X, Y);
@@ -764,6 +784,7 @@ internal partial class CarMapLayer : ShellHost
                     Canvas.DrawImage(Picture.image, Corners, Source, GraphicsUnit.Pixel, Attributes);
 
                 Canvas.Transform = SavedTransform;
+                SavedTransform.Dispose();
             }
             else
             {
