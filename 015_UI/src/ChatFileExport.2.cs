@@ -218,7 +218,9 @@ internal partial class ChatFileExport : ShellHost
                             Engine.IsPointValid(point);
                             Overlay overlay = Overlay.Create(Engine.SelectedGeoObject, Engine.SelectedStyle, new SequenceNumber(ContextId));
                             overlay.Origin = point;
-                            Features2[Engine.GetSingleItemIndex()] = overlay;
+                            int createIndex = Engine.GetSingleItemIndex();
+                            if (createIndex != -1)
+                                Features2[createIndex] = overlay;
                             if (AreaHatch != null)
                                 AreaHatch.Invoke(Engine.ComputeMeasure(Engine.SelectedGeoObject, Shell));
                             if (BusyChanged2 != null)
