@@ -35,7 +35,7 @@ internal partial class ChatFileExport : ShellHost
                 {
                     // When the segment is selected the scan covers every entry of ObjectIds;
                     // otherwise it starts at the last index and checks only the final id.
-                    for (int k = (segment.IsSelected ? 0 : (e.ObjectIds.Length - 1)); k < e.ObjectIds.Length; k++)
+                    for (int k = (segment.IsSelected ? 0 : Math.Max(0, e.ObjectIds.Length - 1)); k < e.ObjectIds.Length; k++)
                     {
                         if (id == e.ObjectIds[k])
                         {
