@@ -383,7 +383,7 @@ internal partial class ChatFileExport : ShellHost
 			{
 				Engine.drawingContext = FindFeatureAt(e.X, e.Y, viewport, layerData);
 
-				if (active != null)
+				if (active != null && index != -1)
 				{
 					Features2[index] = Overlay.Create(Engine.SelectedGeoObject, Engine.SelectedStyle, new SequenceNumber(ContextId));
 					handled = true;
