@@ -98,7 +98,7 @@ internal sealed class AddressGeocodeTask
     {
         GeocodeArgs work = (GeocodeArgs) e.Argument;
 
-        LabelGroup myResultFind = Geocode(Shell, work.Mode, work.Path, work.City);
+        LabelGroup myResultFind = Geocode(Shell, work.Mode, work.City, work.Path);
 
         // LabelGroup carries the outcome in reused fields: groupName holds the error text and
         // isEnabled the error flag.
