@@ -163,5 +163,45 @@ namespace Tests.Maps
                 }
             });
         }
+
+        /// <summary>
+        /// A vehicle whose online trip has begun with no track point yet stands on the map at its last position, with no
+        /// chosen point on its trip.
+        /// </summary>
+        [Fact]
+        public void MapPanelShowsAVehicleWhoseOnlineTripHasNoPointYet()
+        {
+            ElementsWindowJobsTests.InScheme((window, settings) =>
+            {
+                var maps = ElementsWindowJobsTests.LoadedWith(settings, "MapModule", "DeviceSelector", "DeviceDataHandler");
+                var selector = settings.installedModules.Single(m => m.Module is AutoGRAPHShell.UI.Modules.ElementSelector.DeviceSelector);
+                var handler = settings.installedModules.Single(m => m.Module is AutoGRAPHShell.UI.Modules.DeviceDataHandler.DeviceDataHandler);
+                selector.LinkedModules = new[] { handler };
+                maps.LinkedModules = new[] { selector };
+                var panel = Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)maps.ShellProvider).GetMyPanels());
+                var van = new AutoGRAPHShell.ElementNode("Van") { GUID = Guid.NewGuid(), Type = GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
+                var last = new FinalFields { Coords = new Coordinates(55.7, 37.6, 0), IsTrueCoords = true, LastUDT = new DateTime(2026, 5, 4, 8, 0, 0, DateTimeKind.Utc),
+                    OnlineTripInfo = new TripInfo { trackPoints = new TrackPoint[0] } };
+                var online = ModuleJobsHostingTests.Field<Dictionary<Guid, AutoGRAPHShell.Modules.DeviceDataHandler.HandlerOnlineInfo>>(handler.Module, "handlerOnlineInfoDict");
+                online[van.GUID] = new AutoGRAPHShell.Modules.DeviceDataHandler.HandlerOnlineInfo(van.GUID, 0) { onlineInfoArray = new[] { new OnlineInfo { GUID = van.GUID, finalFields = last } } };
+                var context = System.Threading.SynchronizationContext.Current;
+                System.Threading.SynchronizationContext.SetSynchronizationContext(new ControlSynchronizationContext(panel));
+                try
+                {
+                    Assert.True(((IAutoGRAPHShell)selector.ShellProvider).SetElementNodes(ElementType.Device, new[] { van }));
+                    Assert.True(ModuleJobsHostingTests.Pump(() => !ModuleJobsHostingTests.Field<AGInterfaces.UI.BackgroundWorkerWithToken>(handler.Module, "onlineWorker").IsBusy));
+                }
+                finally
+                {
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(context);
+                }
+
+                var viewer = ModuleJobsHostingTests.Field<JallaDex.UI.ucMapViewerArea>(panel, "mapViewer");
+                var car = Assert.Single(ModuleJobsHostingTests.Field<Array>(ModuleJobsHostingTests.Field<object>(viewer, "Context"), "Cars").Cast<object>());
+                Assert.Equal(van.GUID, ModuleJobsHostingTests.Field<Guid>(car, "VehicleId"));
+                Assert.Equal(55.7, ModuleJobsHostingTests.Field<GeoClasses.IntermediateCoordinates>(ModuleJobsHostingTests.Field<object>(car, "RouteData"), "Coordinates").Latitude, 6);
+                Assert.Null(ModuleJobsHostingTests.Field<object>(car, "Position"));
+            });
+        }
     }
 }

@@ -170,7 +170,7 @@ namespace JallaDex.UI
                 Position = new MapPosition(coords.latitude, coords.longitude, trackPoint.Timestamp, trackPoint.Color, trackPoint.Run) { Index = trackPoint.Index };
                 return;
             }
-            if (RouteData == null || RouteData.Trip == null || RouteData.Trip.trackPoints == null)
+            if (RouteData == null || RouteData.Trip == null || RouteData.Trip.trackPoints == null || RouteData.Trip.trackPoints.Length == 0)
             {
                 Position = null;
                 return;
