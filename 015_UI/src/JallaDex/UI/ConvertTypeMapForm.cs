@@ -360,9 +360,9 @@ namespace JallaDex.UI
 		{
 			// nameFile is set only when the chosen map had one of the two recognised extensions,
 			// so for other files nothing is saved but the form still closes.
-			if (!string.IsNullOrEmpty(this.nameFile))
+			if (!string.IsNullOrEmpty(this.nameFile) && !this.SaveMapTypes(this.nameFile))
 			{
-				this.SaveMapTypes(this.nameFile);
+				return;
 			}
 			base.Close();
 		}
@@ -459,6 +459,7 @@ namespace JallaDex.UI
 			form.Bounds = GraphicsExtenders.getCorrectedBounds(form.Bounds, BoundsSpecified.Location, Screen.GetBounds(this));
 			form.FormClosed += new FormClosedEventHandler(this.GridDataBaseForm_FormClosed);
 			form.ShowDialog(this);
+			form.Dispose();
 		}
 
 		/// <summary>
@@ -498,12 +499,13 @@ namespace JallaDex.UI
 					// file is left unchanged.
 					File.WriteAllLines(path, lines, Encoding.GetEncoding(1251));
 				}
+				return true;
 			}
-			catch
+			catch (Exception ex)
 			{
+				((IAutoGRAPHShell)this.AppShell).Logger.LogError(ex.Message);
 			}
-			// The result is false whether or not the write succeeded, and any exception is
-			// swallowed.
+			// The result is false when the write failed; the error is logged.
 			return false;
 		}
 
