@@ -16,6 +16,12 @@ namespace JallaDex.UI
 			beBlackWhiteFile.Enabled = true;
 			btnConvertBlackWhite.Enabled = true;
 			progressPanelBlackWhite.Visible = false;
+
+			if (e.Error != null)
+			{
+				lbLogBlackWhite.Items.Add(e.Error.Message);
+				shell.Logger.LogError(e.Error.Message);
+			}
 		}
 	}
 }

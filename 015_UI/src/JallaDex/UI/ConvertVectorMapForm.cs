@@ -241,6 +241,12 @@ namespace JallaDex.UI
 			UpdateKeyEnabled();
 
 			progressPanel.Visible = false;
+
+			if (e.Error != null)
+			{
+				lbLog.Items.Add(e.Error.Message);
+				shell.Logger.LogError(e.Error.Message);
+			}
 		}
 
 		private void OnConvertDoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
@@ -843,6 +849,7 @@ namespace JallaDex.UI
 					f.FormClosed += new FormClosedEventHandler(OnTypeMapFormClosed);
 
 					f.ShowDialog(this);
+					f.Dispose();
 				}
 			}
 		}
@@ -996,33 +1003,43 @@ namespace JallaDex.UI
             {
                 // An open failure leaves stFile null; the else branch then reports failure without
                 // an exception.
-                stFile = new FileStream(args.InputPath, FileMode.Open);
+                stFile = new FileStream(args.InputPath, FileMode.Open, FileAccess.Read);
             }
             catch { stFile = null; }
 
-            // The file is decrypted into a separate stream, which is what gets parsed.
-            var stStream = (stFile != null) ? VectorMapControl.DecryptStream(stFile) : null;
+            try
+            {
+                // The file is decrypted into a separate stream, which is what gets parsed.
+                var stStream = (stFile != null) ? VectorMapControl.DecryptStream(stFile) : null;
 
-            if ((stStream != null) && (AddressGeocodeTask.LoadCsvStream(stStream, Path.GetFileName(args.InputPath), args.OutputPath, args.Culture) == true))
-            {
-                worker.ReportProgress(0, new ProgressMessage(statusConverAB1));
+                try
+                {
+                    if ((stStream != null) && (AddressGeocodeTask.LoadCsvStream(stStream, Path.GetFileName(args.InputPath), args.OutputPath, args.Culture) == true))
+                    {
+                        worker.ReportProgress(0, new ProgressMessage(statusConverAB1));
+                    }
+                    else
+                    {
+                        worker.ReportProgress(0, new ProgressMessage(statusConverAB2));
+                    }
+                }
+                finally
+                {
+                    // The decrypted stream is closed before the file stream it was built from.
+                    if (stStream != null)
+                    {
+                        stStream.Close();
+                        stStream = null;
+                    }
+                }
             }
-            else
+            finally
             {
-                worker.ReportProgress(0, new ProgressMessage(statusConverAB2));
-            }
-
-            // The decrypted stream is closed before the file stream it was built from.
-            if (stStream != null)
-            {
-                stStream.Close();
-                stStream = null;
-            }
-
-            if (stFile != null)
-            {
-                stFile.Close();
-                stFile = null;
+                if (stFile != null)
+                {
+                    stFile.Close();
+                    stFile = null;
+                }
             }
 		}
 
