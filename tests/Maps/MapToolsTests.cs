@@ -123,5 +123,34 @@ namespace Tests.Maps
                 }
             });
         }
+
+        /// <summary>
+        /// The map download window reads the server's folder page: each map file listed there comes with its name, address,
+        /// size and date.
+        /// </summary>
+        [Fact]
+        public void DownloadWindowListsTheMapsOfTheServersFolderPage()
+        {
+            string page = Path.Combine(Path.GetTempPath(), "maps-" + Guid.NewGuid().ToString("N") + ".html");
+            File.WriteAllText(page, "<table><tr><th>Name</th><th>Date</th><th>Size</th></tr>"
+                + "<tr><td><a href=\"/maps/Moscow.map\">Moscow.map</a> 17/Dec/2026 07:43 <ago>2 days</ago></td><td>-</td><td>123456</td></tr></table>");
+            try
+            {
+                using (var form = new JallaDex.UI.DownloadMapForm())
+                {
+                    string url = new Uri(page).AbsoluteUri;
+                    var map = Assert.Single((JallaDex.UI.ServerFileItem[])Call(form, "GetHTMLDocument", url));
+                    Assert.Equal("Moscow.map", map.Name);
+                    Assert.Equal(url + "/Moscow.map", map.Url);
+                    Assert.Equal(123456, map.Length);
+                    Assert.Equal(new DateTime(2026, 12, 17, 7, 43, 0), map.DT);
+                    Assert.False(map.IsDirectory);
+                }
+            }
+            finally
+            {
+                File.Delete(page);
+            }
+        }
     }
 }

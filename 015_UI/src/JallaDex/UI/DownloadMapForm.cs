@@ -174,9 +174,9 @@ namespace JallaDex.UI
 				System.Text.RegularExpressions.Match match = objRexExpEx.Match(objLines[i]);
 				if (match.Success)
 				{
-					// Group 1 is only the opening quote of the href, so the date and size patterns
-					// below are matched against that captured text.
-					string strSubLine = match.Groups[1].Value;
+					// The date and size patterns below are matched against the row text from the
+					// link onward.
+					string strSubLine = objLines[i].Substring(match.Index);
 					Regex objWorkingRegExp = new Regex(this.m_cstrDirRegExp, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Singleline);
 					System.Text.RegularExpressions.Match subMatch = objWorkingRegExp.Match(strSubLine);
 					if (subMatch.Success)
@@ -188,8 +188,8 @@ namespace JallaDex.UI
 							DT = DateTime.Parse(subMatch.Groups[1].Value, currentCulture, DateTimeStyles.AssumeLocal),
 							Length = 0,
 							IsDirectory = true,
-							Url = strUrl + "/" + Path.GetFileName(match.Groups[3].Value),
-							Name = match.Groups[3].Value
+							Url = strUrl + "/" + Path.GetFileName(match.Groups[2].Value),
+							Name = match.Groups[2].Value
 						});
 						continue;
 					}
@@ -202,7 +202,7 @@ namespace JallaDex.UI
 							DT = DateTime.Parse(subMatch.Groups[1].Value, currentCulture, DateTimeStyles.AssumeLocal),
 							Length = System.Int32.Parse(subMatch.Groups[2].Value),
 							Url = strUrl + "/" + Path.GetFileName(match.Groups[2].Value),
-							Name = match.Groups[3].Value
+							Name = match.Groups[2].Value
 						});
 					}
 				}
