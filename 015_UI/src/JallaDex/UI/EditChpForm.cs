@@ -711,6 +711,8 @@ namespace JallaDex.UI
 			spinValue = form.SpinValue;
 			savedLevelIndex = form.SavedLevelIndex;
 			int[] indices = form.SelectedMapIndices;
+			ParamNewMode newMode = form.NewMode;
+			form.Dispose();
 			// No map indices are treated as a cancelled conversion.
 			if (indices == null)
 			{
@@ -718,8 +720,8 @@ namespace JallaDex.UI
 			}
 			// In Step mode the dialog's spin value is used as the context id. Otherwise the
 			// controller's current id is used.
-			int contextId = form.NewMode == ParamNewMode.Step ? form.SpinValue : MapController.ContextId;
-			KMLGeoObjectKMLStyle[] layers = InfoProvider.Invoke().Convert(form.NewMode, indices, contextId, form.SavedLevelIndex);
+			int contextId = newMode == ParamNewMode.Step ? spinValue : MapController.ContextId;
+			KMLGeoObjectKMLStyle[] layers = InfoProvider.Invoke().Convert(newMode, indices, contextId, savedLevelIndex);
 			if (layers != null && layers.Length != 0)
 			{
 				MapController.ApplyObjectStyles(layers, true);
