@@ -29,6 +29,7 @@ namespace JallaDex.UI
                     // not notified.
                     objList[selected.Priority] = Overlay.Create(selected.Original, selected.OriginalStyle, null);
                 }
+                selectedItems.Clear();
                 return true;
             }
             //--------------------------------
