@@ -419,6 +419,8 @@ using JallaDex.UI;
 
             // Photos are drawn last so they sit above the track and the markers.
             DrawPhotos(photos, worker, context);
+            dashedPen.Dispose();
+            solidPen.Dispose();
             return true;
         }
     }
