@@ -117,6 +117,7 @@ namespace JallaDex.UI
 
             this.gGeoFenceStyle.FillRectangle(Brushes.Red, cCharacterLocation, vCharacterLocation, stheGeofenceNameSize.Width, stheGeofenceNameSize.Height);
             this.gGeoFenceStyle.DrawString(strExample, oFontName, Brushes.White, cCharacterLocation, vCharacterLocation);
+            oFontName.Dispose();
 
             // Invalidate is needed because drawing into the Graphics alone does not repaint the
             // picture control.
