@@ -1305,7 +1305,8 @@ namespace JallaDex.UI
                 return new MapDrawContext()
                 {
                     Map = map,
-                    Settings = sMap
+                    Settings = sMap,
+                    DisplaySettings = sMap
                 };
             }
 
