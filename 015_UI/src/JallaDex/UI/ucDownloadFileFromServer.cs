@@ -601,16 +601,20 @@ namespace JallaDex.UI
 			// The resource images may be shared, so each one is copied under a lock. The control
 			// then owns its own bitmaps.
 			lock (image)
-				mWaitImage = new Bitmap(image);
+				if (mWaitImage == null)
+					mWaitImage = new Bitmap(image);
 			image = JallaDex.UI.Properties.Resources.BitmapIcon10;
 			lock (image)
-				mInProcessImage = new Bitmap(image);
+				if (mInProcessImage == null)
+					mInProcessImage = new Bitmap(image);
 			image = JallaDex.UI.Properties.Resources.BitmapIcon38;
 			lock (image)
-				mOkImage = new Bitmap(image);
+				if (mOkImage == null)
+					mOkImage = new Bitmap(image);
 			image = JallaDex.UI.Properties.Resources.BitmapIcon23;
 			lock (image)
-				mRedImage = new Bitmap(image);
+				if (mRedImage == null)
+					mRedImage = new Bitmap(image);
 		}
 
 		/// <summary>
@@ -661,8 +665,19 @@ namespace JallaDex.UI
 
 		protected override void Dispose(bool disposing)
 		{
-			if (disposing && components != null)
-				components.Dispose();
+			if (disposing)
+			{
+				if (components != null)
+					components.Dispose();
+				if (mWaitImage != null)
+					mWaitImage.Dispose();
+				if (mInProcessImage != null)
+					mInProcessImage.Dispose();
+				if (mOkImage != null)
+					mOkImage.Dispose();
+				if (mRedImage != null)
+					mRedImage.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 
