@@ -220,7 +220,7 @@ namespace JallaDex.UI
             }
         }
         /// <summary>
-        /// Write failures are swallowed; no file and no error are produced.
+        /// Write failures are passed on to the caller.
         /// </summary>
         internal void SaveImage(string fileName)
         {
@@ -230,7 +230,7 @@ namespace JallaDex.UI
                 {
                     bufferBitmap.Save(fileName, Png);
                 }
-                catch { }
+                catch { throw; }
             }
         }
         /// <summary>
