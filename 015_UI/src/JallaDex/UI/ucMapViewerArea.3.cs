@@ -116,7 +116,10 @@ namespace JallaDex.UI
       }
 
       if (bitmap == null)
+      {
+        graphics.Dispose();
         return null;
+      }
 
       graphics.SmoothingMode = SmoothingMode.AntiAlias;
       graphics.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
@@ -143,7 +146,10 @@ namespace JallaDex.UI
       // When an auto-scaling border is given, the frame is being fitted to content, so the
       // position marker is not drawn.
       if (autoScalingBorder != null)
+      {
+        graphics.Dispose();
         return bitmap;
+      }
 
       pointPixels = new PointDouble();
       drawingMap.DrawPoint(bottomLeftLongitude, topRightLatitude, pointPixels, drawnMap);
@@ -172,6 +178,8 @@ namespace JallaDex.UI
         graphics.DrawImage(overlayImage, carRectangle, 0, 0, markerSize, markerSize, GraphicsUnit.Pixel, imageAttributes);
       }
 
+      imageAttributes.Dispose();
+      graphics.Dispose();
       return bitmap;
     }
 
@@ -519,7 +527,8 @@ namespace JallaDex.UI
           // starts.
           if (this.bufferBitmap != null && this.isImageCached && flag2)
           {
-            this.CreateGraphics().DrawImage(this.bufferBitmap, rectangle, rectangle, GraphicsUnit.Pixel);
+            using (Graphics controlGraphics = this.CreateGraphics())
+              controlGraphics.DrawImage(this.bufferBitmap, rectangle, rectangle, GraphicsUnit.Pixel);
             return;
           }
 
@@ -543,7 +552,8 @@ namespace JallaDex.UI
       }
 
       // With no pending view changes, the area is just cleared to the background colour.
-      this.CreateGraphics().Clear(this.backgroundColor);
+      using (Graphics controlGraphics = this.CreateGraphics())
+        controlGraphics.Clear(this.backgroundColor);
     }
   }
 }
