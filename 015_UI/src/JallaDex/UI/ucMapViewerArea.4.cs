@@ -22,8 +22,10 @@ namespace JallaDex.UI
             graphics.SmoothingMode = SmoothingMode.AntiAlias;
             graphics.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
             this.Context.DrawCars(graphics, this.mapScale, this.activeViewport, this.cachedState);
+            graphics.Dispose();
             Graphics screen = this.CreateGraphics();
             this.canvasPainter.DrawBitmap(new HandleRef(screen, screen.GetHdc()), this.overlayBitmap);
+            screen.Dispose();
         }
 
         private void StartMapRender(bool reuseBuffer, bool partialUpdate)
@@ -103,9 +105,11 @@ namespace JallaDex.UI
                             graphics.SmoothingMode = SmoothingMode.AntiAlias;
                             graphics.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
                             this.Context.DrawCars(graphics, this.mapScale, state.Source, state.Tag);
+                            graphics.Dispose();
                         }
                         Graphics screen = this.CreateGraphics();
                         this.canvasPainter.DrawBitmap(new HandleRef(screen, screen.GetHdc()), image);
+                        screen.Dispose();
                     }
                 }
                 this.TryRefresh(false);
@@ -141,6 +145,7 @@ namespace JallaDex.UI
                 // PaintMapToScreen redraw the cars on a clean map without rendering it again.
                 Graphics graphics3 = Graphics.FromImage(this.mapBuffer);
                 graphics3.DrawImage(this.bufferBitmap, 0, 0);
+                graphics3.Dispose();
                 graphics3 = Graphics.FromImage(this.bufferBitmap);
                 graphics3.SmoothingMode = SmoothingMode.AntiAlias;
                 graphics3.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
@@ -149,9 +154,11 @@ namespace JallaDex.UI
                 this.cachedState = tag;
                 this.activeViewport = source;
                 this.Context.DrawCars(graphics3, this.mapScale, this.activeViewport, this.cachedState);
+                graphics3.Dispose();
             }
             Graphics screenGraphics = this.CreateGraphics();
             this.canvasPainter.DrawBitmap(new HandleRef(screenGraphics, screenGraphics.GetHdc()), this.bufferBitmap);
+            screenGraphics.Dispose();
             if (!state.IsHighlighted)
             {
                 // Only a full render restarts the stopwatch. A highlighted render leaves the
@@ -204,6 +211,7 @@ namespace JallaDex.UI
                     int offset = state.Offset;
                     RenderMapLayer(parameters, offset, this.baseBitmap, source, tag, worker);
                 }
+                graphics.Dispose();
                 // A cancelled render returns the partly drawn base bitmap itself and marks it
                 // stale, so the next render draws it again rather than reusing it.
                 if (worker.PollCancellation())
@@ -250,6 +258,10 @@ namespace JallaDex.UI
                 this.DrawScaleBar(graphics, worker, state, font, brush, pen);
             }
             this.DrawMapTitle(graphics, null, state, font, brush);
+            graphics.Dispose();
+            pen.Dispose();
+            font.Dispose();
+            brush.Dispose();
             return result;
         }
 
