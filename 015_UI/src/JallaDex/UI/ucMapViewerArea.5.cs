@@ -146,13 +146,14 @@ namespace JallaDex.UI
             SizeF size = g.MeasureString(s, fontReserved);
             // The transform is saved so the rotation below affects only the labels and is restored
             // afterwards.
-            Matrix matrix = g.Transform.Clone();
+            Matrix matrix = g.Transform;
             g.TranslateTransform(originX, originY);
             g.RotateTransform((float)(angle + bearing - 90.0));
             g.DrawString(global::ResourceStringTable.GetString(10847), fontReserved, textReservedColor, 2f, 2f);
             // Right-aligns the distance label to the end of the bar along the rotated axis.
             g.DrawString(s, fontReserved, textReservedColor, (float)(dy - (double)size.Width), 2f);
             g.Transform = matrix;
+            matrix.Dispose();
         }
 
         /// <summary>
