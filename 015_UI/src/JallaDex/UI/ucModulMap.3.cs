@@ -249,6 +249,10 @@ namespace JallaDex.UI
 					{
 						settings.Description = ex.Message;
 					}
+					finally
+					{
+						bitmap.Dispose();
+					}
 				}
 			}
 
