@@ -125,7 +125,9 @@ namespace JallaDex.UI
             {
               string str1 = mapSettings.LocalListMaps[i].AbsFileName;
               string str2 = this.arrayAGMapType[(int)mapSettings.LocalListMaps[i].typeMapFile];
-              string posibilityToReduceText = InterfaceFunctions.MinimizingPath(str1, this.barManager.Form.CreateGraphics(), this.fileNameEditItem.Font, this.fileNameEditItem.Width - 10);
+              string posibilityToReduceText;
+              using (var graphics = this.barManager.Form.CreateGraphics())
+                posibilityToReduceText = InterfaceFunctions.MinimizingPath(str1, graphics, this.fileNameEditItem.Font, this.fileNameEditItem.Width - 10);
 
               MapFileEntry _mapFile = new MapFileEntry(str1, i, posibilityToReduceText, mapSettings.LocalListMaps, str2, mapSettings.LocalListMaps[i].MasterName);
               this.mapFiles.Add(_mapFile);
@@ -157,7 +159,9 @@ namespace JallaDex.UI
               string str1 = mapSettings.OnLineListMap[i].AbsFileName;
               string str2 = this.arrayAGMapType[(int)mapSettings.OnLineListMap[i].typeMapFile];
               string fileToFindPhysicalSizing = mapSettings.OnLineListMap[i].UnSerializationFileName;
-              string posibilityToReduceText = InterfaceFunctions.MinimizingPath(fileToFindPhysicalSizing, this.barManager.Form.CreateGraphics(), this.fileNameEditItem.Font, this.fileNameEditItem.Width - 10);
+              string posibilityToReduceText;
+              using (var graphics = this.barManager.Form.CreateGraphics())
+                posibilityToReduceText = InterfaceFunctions.MinimizingPath(fileToFindPhysicalSizing, graphics, this.fileNameEditItem.Font, this.fileNameEditItem.Width - 10);
               mapFiles.Add(new MapFileEntry(str1, i, posibilityToReduceText, mapSettings.OnLineListMap, str2, mapSettings.OnLineListMap[i].MasterName));
             }
           }
