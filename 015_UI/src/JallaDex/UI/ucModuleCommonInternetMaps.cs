@@ -84,10 +84,10 @@ public partial class ucModuleCommonInternetMaps : ModuleControl
 			if (notFound)
 			{
 				imageCollection.AddImage(mapInfo.imageMap);
-				// The new index equals the count before Add, so item value, image index and
-				// position agree. With 3 items, the new provider gets 3.
+				// The new index equals the count before Add, so item value and position agree; the
+				// image index is that of the image just added. With 3 items, the new provider gets 3.
 				int num4 = items.Count;
-				items.Add(new ImageComboBoxItem(mapInfo.MasterName, (object) num4, num4));
+				items.Add(new ImageComboBoxItem(mapInfo.MasterName, (object) num4, imageCollection.Images.Count - 1));
 				mapInfo.IndexImageMap = num4;
 			}
 		}
