@@ -143,6 +143,29 @@ namespace Tests.Maps
             }
         }
 
+        /// <summary>
+        /// The internet maps' cache page notes that a folder inside the user data folder is kept relative to it.
+        /// </summary>
+        [Fact]
+        public void CacheFolderInsideTheUserDataFolderShowsTheRelativeNote()
+        {
+            var added = ModuleHostingTests.OpenSchemeWith(ModuleClass("JallaDex.UI"), null);
+            object previous = State("AppSettings", added.Settings);
+            try
+            {
+                using (var form = OptionsWindowOn(added, out ucModuleCommonVecMaps _, SettingsType.Common, show: true))
+                {
+                    var cache = (ucModuleCommonInternetMapsCache)Page(form, Field<DevExpress.XtraTab.XtraTabControl>(form, "xtcPages"), typeof(ucModuleCommonInternetMapsCache));
+                    Field<DevExpress.XtraEditors.ButtonEdit>(cache, "cacheFolderEdit").Text = System.IO.Path.Combine(AutoGRAPHShell.Classes.GlobalSettings.userDataFolder, "Tiles");
+                    Assert.True(Field<DevExpress.XtraEditors.LabelControl>(cache, "relativeToLabel").Visible);
+                }
+            }
+            finally
+            {
+                State("AppSettings", previous);
+            }
+        }
+
         /// <summary>The options window's page of the sheet type, chosen and made.</summary>
         private static Control Page(Form form, DevExpress.XtraTab.XtraTabControl pages, Type sheet)
         {

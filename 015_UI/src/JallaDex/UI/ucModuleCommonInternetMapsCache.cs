@@ -76,8 +76,8 @@ namespace JallaDex.UI
 			{
 				string relative = sp.GetRelativeFileName (sp.UserDataFolder, cacheFolderEdit.Text, true);
 				// A relative path that starts with ".." climbs out of the user data folder. The
-				// note is shown only in that case.
-				relativeToLabel.Visible = (relative != null && relative.StartsWith (".."));
+				// note is shown only for paths stored relative inside that folder.
+				relativeToLabel.Visible = (relative != null && !Path.IsPathRooted (relative) && !relative.StartsWith (".."));
 			}
 		}
 
