@@ -249,6 +249,7 @@ namespace JallaDex.UI
 				convertTypeMapForm.Bounds = convertTypeMapForm.Bounds.getCorrectedBounds(BoundsSpecified.Location, Screen.GetBounds(this));
 				convertTypeMapForm.FormClosed += convertTypeMapFormNew_FormClosed;
 				convertTypeMapForm.ShowDialog(this);
+				convertTypeMapForm.Dispose();
 			}
 		}
 
