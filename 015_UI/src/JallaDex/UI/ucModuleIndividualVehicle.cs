@@ -165,6 +165,7 @@ namespace JallaDex.UI
 
         void ColorBallonTrackVehide()
         {
+            foreach (Image oldImage in this.imageImage1.Images) oldImage.Dispose();
             this.imageImage1.Clear();
 
             this.grImages.SetScale(1f);
@@ -191,12 +192,14 @@ namespace JallaDex.UI
                 this.grImages.ActiveRenderer.Invoke(0d, iSize / 2, iSize / 2, Color.Red);
 
                 this.imageImage1.AddImage(bmp);
+                g.Dispose();
             }
         }
 
 
         void ColorBallonTsainVehide()
         {
+            foreach (Image oldImage in this.imageImage.Images) oldImage.Dispose();
             this.imageImage.Clear();
 
             this.grImages.SetScale(1f);
@@ -221,6 +224,7 @@ namespace JallaDex.UI
                 this.grImages.QuaternaryRenderer.Invoke(0d, iSize / 2, iSize / 2, cee_ColorTrain.Color);
 
                 this.imageImage.AddImage(bmp);
+                g.Dispose();
             }
             // The cursor previews use the current colour and are rebuilt on every colour change.
             // The refresh makes the closed combo show the new images.
