@@ -167,7 +167,7 @@ internal partial class MapTileLoader : MapViewport
 		InternetMaps.IInternetMaps mapService = batch.MapService;
 		InternetMaps.MapBlocks[] blocks = batch.Blocks;
 		ProgressWorker worker = sender as ProgressWorker;
-		api.Clear();
+		System.Collections.Generic.List<InternetMaps.MapBlocks> results = new System.Collections.Generic.List<InternetMaps.MapBlocks>();
 		int num = 0;
 		while (num < blocks.Length)
 		{
@@ -178,7 +178,7 @@ internal partial class MapTileLoader : MapViewport
 			InternetMaps.MapBlocks mapBlocks = blocks[num];
 			if (mapService.WriteCashe(mapBlocks))
 			{
-				api.Add(mapBlocks);
+				results.Add(mapBlocks);
 			}
 			else
 			{
@@ -189,7 +189,7 @@ internal partial class MapTileLoader : MapViewport
 
 			num++;
 		}
-		batch.Results = this.api;
+		batch.Results = results;
 		e.Result = batch;
 	}
 	
