@@ -140,6 +140,8 @@ internal partial class MapTileLoader : MapViewport
 	private void OnTileLoadCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
 	{
 		MainWorker = null;
+		if (e.Error != null)
+			return;
 		System.Collections.Generic.List<InternetMaps.MapBlocks> list = (e.Result as MapTileLoader.TileBatch).Results;
 		for (int i = 0; i < list.Count; i++)
 		{

@@ -206,7 +206,7 @@ internal partial class MapTileLoader : MapViewport
         }
 
         SelectionWorker = null;
-        SelectionContext context = e.Result as SelectionContext;
+        SelectionContext context = e.Error == null ? e.Result as SelectionContext : null;
         if (context == null) {
             if (MapResultHandler != null) MapResultHandler(null);
             return;

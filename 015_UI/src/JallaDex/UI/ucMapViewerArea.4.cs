@@ -84,6 +84,10 @@ namespace JallaDex.UI
         private void OnRenderCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             this.mapDrawer = null;
+            if (e.Error != null)
+            {
+                return;
+            }
             ProgressWorker worker = sender as ProgressWorker;
             RenderState state = e.Result as RenderState;
             // The payload is committed before cancellation is checked, so even a cancelled render
