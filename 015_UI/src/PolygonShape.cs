@@ -257,12 +257,14 @@ internal partial class PolygonShape : Overlay
             // The fill is a region with each visible hole excluded, so the holes stay unpainted
             // instead of being covered by the fill.
             Region region = new Region(path);
+            path.Dispose();
             if (this.holes != null)
             {
               for (int h = 0; h < this.holes.Length; h++)
               {
                 if (h % 10 == 0 && worker != null && worker.PollCancellation())
                 {
+                  region.Dispose();
                   return result;
                 }
                 viewport.DrawPoint(this.holeExtents[h].MinLatitude, this.holeExtents[h].MinLongitude, minPoint, context);
@@ -283,6 +285,7 @@ internal partial class PolygonShape : Overlay
                     {
                       if (j % 10 == 0 && worker != null && worker.PollCancellation())
                       {
+                        region.Dispose();
                         return result;
                       }
                       viewport.DrawIntermediatePoint(coordinates[j], minPoint, context);
@@ -294,6 +297,7 @@ internal partial class PolygonShape : Overlay
                       path = new GraphicsPath();
                       path.AddPolygon(holeOutline);
                       region.Exclude(path);
+                      path.Dispose();
                     }
                   }
                   else
@@ -307,6 +311,7 @@ internal partial class PolygonShape : Overlay
                 }
               }
               graphics.FillRegion(brush, region);
+              region.Dispose();
               for (int h = 0; h < holeOutlines.Length; h++)
               {
                 if (h % 10 == 0 && worker != null && worker.PollCancellation())
@@ -341,6 +346,7 @@ internal partial class PolygonShape : Overlay
             else
             {
               graphics.FillRegion(brush, region);
+              region.Dispose();
             }
             if (this.IsSimplified)
             {
@@ -467,14 +473,14 @@ internal partial class PolygonShape : Overlay
               {
                 return result;
               }
-              if (holeOutlines != null)
+              if (outline.Length > 2 && holeOutlines != null)
               {
                 for (int h = 0; h < holeOutlines.Length; h++)
                 {
                   // holeSegmentLengths[h] may be null for a hole with a single point.
                   // holeSegmentLengths itself exists only when HasContext was set at construction,
                   // which this branch requires.
-                  if (this.DrawSegments(graphics, holeOutlines[h], this.holeSegmentLengths[h], resources, clipLeft, clipTop, clipRight, clipBottom, worker, false))
+                  if (holeDrawn[h] && this.DrawSegments(graphics, holeOutlines[h], this.holeSegmentLengths[h], resources, clipLeft, clipTop, clipRight, clipBottom, worker, false))
                   {
                     return result;
                   }
