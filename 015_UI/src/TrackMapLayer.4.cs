@@ -38,7 +38,7 @@ internal sealed partial class TrackMapLayer : ShellHost {
 		var showDuration = state.IsFocused;
 		var isLocked     = state.IsLocked;
 		var opacity      = state.Opacity;
-		var font         = new Font( ResourceStringTable.GetString(23002), 8f);
+		using ( var font = new Font( ResourceStringTable.GetString(23002), 8f))
 
 		for ( var i = 0; i < statusInfos.Length; i++)
 		{
