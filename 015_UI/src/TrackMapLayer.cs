@@ -279,6 +279,7 @@ internal sealed partial class TrackMapLayer : ShellHost
         // the same smoothing settings as the constructor, and any cached content is invalidated.
         if (buffer.Width != viewport.ViewWidth || buffer.Height != viewport.ViewHeight)
         {
+            canvas.Dispose();
             buffer.Dispose();
             buffer = new Bitmap(viewport.ViewWidth, viewport.ViewHeight);
             drawBounds = new Rectangle(0, 0, viewport.ViewWidth, viewport.ViewHeight);
@@ -498,6 +499,7 @@ internal sealed partial class TrackMapLayer : ShellHost
         attributes.SetColorMatrix(matrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
         Rectangle bounds = new Rectangle(0, 0, width, height);
         graphics.DrawImage(image, bounds, 0, 0, bounds.Width, bounds.Height, GraphicsUnit.Pixel, attributes);
+        target.Dispose();
         image.Dispose();
         return null;
     }
