@@ -65,9 +65,9 @@ namespace DBHandler.UI
             var routes = @"select * from CCP_GRAPH.ROUTE route
                             where route.ID = nvl(:id, route.ID)";
 
-            // A null routeID is sent as 0, so nvl keeps it and only a route with ID 0 matches, not
-            // every route. ToDictionary throws on a duplicate ID.
-            return conn.Query<DBRoute>(routes, new { id=routeID ?? 0}).ToDictionary(i => i.ID);
+            // A null routeID is sent as null, so nvl falls back to route.ID and every route
+            // matches. ToDictionary throws on a duplicate ID.
+            return conn.Query<DBRoute>(routes, new { id=routeID }).ToDictionary(i => i.ID);
         }
 
         internal Dictionary<int, DBArea> GetAreasDictionary()
@@ -263,8 +263,8 @@ namespace DBHandler.UI
 
                 foreach(var i in badItemDurty)
                 {
-                    logger.Warn($"{i.Key.StartDate:yyyy-MM-dd HH-hh-ss} * {i.Key.EndDate:yyyy-MM-dd HH-hh-ss}, retro: " +
-                        $"{(i.Value.End_Date == null ? "not_not_not_not_not_" : i.Value.End_Date.Value.ToString("yyyy-MM-dd HH-hh-ss"))}," +
+                    logger.Warn($"{i.Key.StartDate:yyyy-MM-dd HH-mm-ss} * {i.Key.EndDate:yyyy-MM-dd HH-mm-ss}, retro: " +
+                        $"{(i.Value.End_Date == null ? "not_not_not_not_not_" : i.Value.End_Date.Value.ToString("yyyy-MM-dd HH-mm-ss"))}," +
                         $"zone_name: {i.Key.AreaID}, gfenc: {i.Key.GFID}, first_loc: {i.Key.FirstLocation}, last_loc: {i.Key.LastLocation}," +
                         $"havebeenvisit_av: {vehicleID}, havebeenvisit_gf: {driverName}");
 
