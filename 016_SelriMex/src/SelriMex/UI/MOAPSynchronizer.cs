@@ -1100,9 +1100,9 @@ namespace SelriMex.UI
                         if (vehicle1 == null || !vehicle.routeTable.Equals(vehicle1.routeTable))
                             proptables.Add(new RegistryProperty("RTAssignmentTable") { type = PropType.Table, value = vehicle.routeTable.items.Any() ? vehicle.routeTable : null });
                         if (vehicle1 == null || !vehicle.graphicTable.Equals(vehicle1.graphicTable))
-                            proptables.Add(new RegistryProperty("WorkSchedule") { type = PropType.String, value = vehicle.graphicTable.items.Any() ? vehicle.graphicTable : null });
+                            proptables.Add(new RegistryProperty("WorkSchedule") { type = PropType.Table, value = vehicle.graphicTable.items.Any() ? vehicle.graphicTable : null });
                         if (vehicle1 == null || !vehicle.shiftTable.Equals(vehicle1.shiftTable))
-                            proptables.Add(new RegistryProperty("WorkShifts") { type = PropType.String, value = vehicle.shiftTable.items.Any() ? vehicle.shiftTable : null });
+                            proptables.Add(new RegistryProperty("WorkShifts") { type = PropType.Table, value = vehicle.shiftTable.items.Any() ? vehicle.shiftTable : null });
                         if (proptables.Any())
                             childrenPropTables.Add(childForAdd.GUID, proptables.ToArray());
 
