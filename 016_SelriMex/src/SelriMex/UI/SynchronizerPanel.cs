@@ -148,7 +148,7 @@ public class SynchronizerPanel : AGInterfaces.UI.ModuleControl
 		if (!flag)
 		{
 			var view = (DevExpress.XtraGrid.Views.Base.ColumnView)sender;
-			var row = view.GetRow(e.ListSourceRow) as SyncMessage;
+			var row = syncMessages[e.ListSourceRow] as SyncMessage;
 
 			// Only lines tinted exactly Color.Yellow are hidden while the toggle is off; every
 			// other colour stays visible.
