@@ -86,7 +86,7 @@ namespace AutoGRAPHMonitor
                 return value < s.onStatusesInfo.Length ? s.onStatusesInfo[value] : null;
             }
 
-            if (s.offStatusInfo == null)
+            if (s.offStatusInfo == null || s.offStatusInfo.Length == 0)
                 return null;
 
             return s.offStatusInfo[0];
