@@ -17,10 +17,10 @@ namespace AutoGRAPHMonitor
 
             // Apart from string, every branch throws on text that does not parse.
             if (t == typeof(decimal))
-                return decimal.Parse(value.Replace(".", ","), System.Globalization.CultureInfo.InvariantCulture);
+                return decimal.Parse(value.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
 
             if (t == typeof(double))
-                return double.Parse(value.Replace(".", ","), System.Globalization.CultureInfo.InvariantCulture);
+                return double.Parse(value.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
 
             if (t == typeof(short))
                 return short.Parse(value);
