@@ -30,7 +30,7 @@ namespace AutoGRAPHMonitor {
                         arr.crds[arr.crds.Length - 1],
                     }, arr.tabularPrmsGroupInfoArray, arr.tabular);
                     tabularParms = newSwitchInfoParams.flatParams.
-                        GetSnapshot(oi.final, comparerParams.Helpers, (arr.udt.Length - 1));
+                        GetSnapshot(arr.tabular, comparerParams.Helpers, (arr.udt.Length - 1));
                 }
                 return new GetSwitchIndexesResult(new[] { new SwitchPointInfo(0, oi.finalFields.LastUDT, null, val, oi.finalFields.Coords, comparerParams.Helpers.GetAddress(oi.finalFields.Coords), prms, prms, prms, tabularParms, SwitchPointType.Up, null) }, comparerParams, null);
             }
