@@ -305,7 +305,8 @@ namespace AutoGRAPHMonitor.UI
         // Rules whose parameter exists in neither set are skipped silently.
         if (parm == null)
           continue;
-        if (rule.Action != null && !rule.Action.ActionValidated)
+        // The flag is stored with the rule, the recipient arrays are not: a stored rule is validated again.
+        if (rule.Action != null && (!rule.Action.ActionValidated || rule.Action.Mails == null))
           rule.Action.ValidateActions();
         RuleContainer ruleContainer = new RuleContainer(rule, shellProvider, parm, settings.Behaviors)
         {
