@@ -106,7 +106,7 @@ namespace AutoGRAPHMonitor
             var left = Convert.ChangeType(s, typeof(double));
             var right = Convert.ChangeType(a.Rule.Value1, typeof(double));
             return (double)left == (double)right
-                && (t == null || (double)a.Rule.Value1 != (double)t);
+                && (t == null || (double)right != (double)Convert.ChangeType(t, typeof(double)));
         }
 
         static bool EqualDecimal(object s, object t, ComparerParams a)
@@ -114,7 +114,7 @@ namespace AutoGRAPHMonitor
             var left = Convert.ChangeType(s, typeof(decimal));
             var right = Convert.ChangeType(a.Rule.Value1, typeof(decimal));
             return (decimal)left == (decimal)right
-                && (t == null || (decimal)a.Rule.Value1 != (decimal)t);
+                && (t == null || (decimal)right != (decimal)Convert.ChangeType(t, typeof(decimal)));
         }
 
         /// <summary>
@@ -264,7 +264,7 @@ namespace AutoGRAPHMonitor
             var left = Convert.ChangeType(s, typeof(bool));
             var right = Convert.ChangeType(a.Rule.Value1, typeof(bool));
             return (bool)left && !(bool)right
-                && (t == null || ((bool)right && !(bool)Convert.ChangeType(t, typeof(bool))));
+                && (t == null || !(bool)Convert.ChangeType(t, typeof(bool)));
         }
 
         static bool LessThanShort(object s, object t, ComparerParams a)
@@ -336,7 +336,7 @@ namespace AutoGRAPHMonitor
             var left = Convert.ChangeType(s, typeof(bool));
             var right = Convert.ChangeType(a.Rule.Value1, typeof(bool));
             return !(bool)left && (bool)right
-                && (t == null || (!(bool)right && (bool)Convert.ChangeType(t, typeof(bool))));
+                && (t == null || (bool)Convert.ChangeType(t, typeof(bool)));
         }
 
         static bool MoreThanShort(object s, object t, ComparerParams a)

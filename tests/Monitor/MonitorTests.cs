@@ -430,5 +430,36 @@ namespace Tests.Monitor
                 }
             }
         }
+
+        /// <summary>
+        /// Rules on a door sensor: one fires when it rises above false (switched on), the other when it falls below true
+        /// (switched off); each fires at the record where the sensor switched, shown in the panel's grid.
+        /// </summary>
+        [Fact]
+        public void RulesOnALogicalSensorFireWhenItSwitches()
+        {
+            var van = new AutoGRAPHShell.ElementStore { GUID = Guid.NewGuid(), Name = "Van 2" };
+            var restore = FirstWindowOfThisThread(new Form { ShowInTaskbar = false });
+            var (added, panel, controller, previous) = Started(new ModIndSettings { FinalCheckPeriod = TimeSpan.FromMinutes(2), StepBack = TimeSpan.FromMinutes(15) }, van);
+            try
+            {
+                var opened = new RuleSetting { ID = Guid.NewGuid(), Parameter = "Door", Condition = SwitchCondition.MoreVal, Value1 = false, IsDesktop = true,
+                    Action = new RuleAction { IsJournal = true, MessageTemplate = "Door open" } };
+                var closed = new RuleSetting { ID = Guid.NewGuid(), Parameter = "Door", Condition = SwitchCondition.LessVal, Value1 = true, IsDesktop = true,
+                    Action = new RuleAction { IsJournal = true, MessageTemplate = "Door closed" } };
+                var openedAt = Hand(added, controller, Container(added, van.GUID, 202, opened, Parameter("Door", ReturnType.Boolean, 0)), new[] { false, false, true, true });
+                var closedAt = Hand(added, controller, Container(added, van.GUID, 202, closed, Parameter("Door", ReturnType.Boolean, 0)), new[] { true, true, false, false });
+
+                var shown = Field<UC_EventGrid>(panel, "eventGrid").Items.OfType<JournalItem>().ToList();
+                Assert.Equal(openedAt[2], Assert.Single(shown, i => i.RuleID == opened.ID).EventDTUTC);
+                Assert.Equal(closedAt[2], Assert.Single(shown, i => i.RuleID == closed.ID).EventDTUTC);
+            }
+            finally
+            {
+                Call(panel, "onStopClick", panel, null);
+                Hosting.ModuleJobsHostingTests.State("AppSettings", previous);
+                restore();
+            }
+        }
     }
 }
