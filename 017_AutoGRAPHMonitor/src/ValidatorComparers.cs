@@ -184,7 +184,7 @@ namespace AutoGRAPHMonitor
 
         /// <summary>
         /// Returns null for an unknown condition or a type with no entry, so callers must check for
-        /// null before invoking. LessThanEqual has no case here and always yields null.
+        /// null before invoking.
         /// </summary>
         public static ComparerDelegate GetComparer(this RuleType condition, Type type)
         {
@@ -193,6 +193,7 @@ namespace AutoGRAPHMonitor
                 case RuleType.Equal: return Comparers[RuleType.Equal].TryGetValue(type, out var equalComparer) ? equalComparer : null;
                 case RuleType.NotEqual: return Comparers[RuleType.NotEqual].TryGetValue(type, out var notEqualComparer) ? notEqualComparer : null;
                 case RuleType.LessThan: return Comparers[RuleType.LessThan].TryGetValue(type, out var lessComparer) ? lessComparer : null;
+                case RuleType.LessThanEqual: return Comparers[RuleType.LessThanEqual].TryGetValue(type, out var lessEqualComparer) ? lessEqualComparer : null;
                 case RuleType.MoreThan: return Comparers[RuleType.MoreThan].TryGetValue(type, out var moreComparer) ? moreComparer : null;
                 case RuleType.List: return Comparers[RuleType.List].TryGetValue(type, out var listComparer) ? listComparer : null;
                 case RuleType.NotList: return Comparers[RuleType.NotList].TryGetValue(type, out var notListComparer) ? notListComparer : null;
