@@ -382,6 +382,9 @@ create index IX_Events_DT on Events (DT asc);
                 catch (Exception exception) {
                     ipluginhost.Logger.LogWarn("AutoGRAPHMonitor - failed to INSERT, XXX", exception.InnerException?.Message ?? exception.Message);
                 }
+                finally {
+                    command.Dispose();
+                }
             }
             // The Stop marker is written only after the null sentinel, so every item queued before
             // Stop() is inserted before it. WriteEvent has no try/catch, so a failure here ends
