@@ -17,6 +17,7 @@ using IAutoGRAPHShell = AGInterfaces.IAutoGRAPHShell;
     {
         internal IAutoGRAPHShell ShellProvider;
         private AudioPlayerCache WindowHandler;
+        private readonly object WindowHandlerLock = new object();
 
         public ModIndAppearance()
         {
@@ -109,9 +110,12 @@ using IAutoGRAPHShell = AGInterfaces.IAutoGRAPHShell;
             {
                 // Players are disposed before and after playback so that each preview starts from
                 // an empty cache.
-                this.WindowHandler.DisposeAll();
-                this.WindowHandler.PlayAndWait(Behavior.SoundFile);
-                this.WindowHandler.DisposeAll();
+                lock (this.WindowHandlerLock)
+                {
+                    this.WindowHandler.DisposeAll();
+                    this.WindowHandler.PlayAndWait(Behavior.SoundFile);
+                    this.WindowHandler.DisposeAll();
+                }
             }
         }
     }
