@@ -141,17 +141,21 @@ namespace AutoGRAPHMonitor.UI
             // для всех обработчиков отправляю остановку цикла
             _events.Stop();
 
+            // The workers are not joined here, as one may be waiting on this (UI) thread to show a
+            // rule's notice: the address lookup they may still use is released once they have ended.
+            var workers = _ts.ToArray();
+            var disAga2Obj = _disAga2Obj;
+            _disAga2Obj = null;
+            new Thread(() => { foreach (var t in workers) t?.Join(); disAga2Obj?.Dispose(); }) { IsBackground = true }.Start();
+
             for (var i = 0; i < _ts.Length; i++)
             {
-                // The thread references are only dropped. The threads are not joined and may still
-                // be finishing a check.
                 _ts[i] = null;
             }
 
+            // The subscriber ends at its next wait, so a later Start cannot run a second one.
+            _tSubscriber?.Join();
             _tSubscriber = null;
-
-            _disAga2Obj?.Dispose();
-            _disAga2Obj = null;
             Thread.Sleep(0);
         }
 
@@ -172,9 +176,6 @@ namespace AutoGRAPHMonitor.UI
             }
 
             if (_rWaitCycle != null) _rWaitCycle.Set();
-
-            // The reset lets a later Start run the subscriber again.
-            _rWaitItems.Reset();
         }
 
         public override string GetAddress(Coordinates c)
