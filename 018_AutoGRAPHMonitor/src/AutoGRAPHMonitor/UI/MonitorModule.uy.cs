@@ -12,6 +12,7 @@ using AGInterfaces.UI;
 using ValviVia;
 using TKCommon;
 using System.Diagnostics;
+using System.Globalization;
 using System.Text.RegularExpressions;
 
 using IAutoGRAPHShell = AGInterfaces.IAutoGRAPHShell;
@@ -187,10 +188,18 @@ namespace AutoGRAPHMonitor.UI
     }
 
     /// <summary>
-    /// Ordinal culture-invariant string comparison against the "dd.MM.yy" text stored in
-    /// minHistoryName. Names that sort before it are treated as old history and trigger no recheck.
+    /// Date comparison against the "dd.MM.yy" text stored in minHistoryName, falling back to a
+    /// culture-invariant string comparison when either text is not such a date. Names dated before
+    /// it are treated as old history and trigger no recheck.
     /// </summary>
-    private bool IsRecentHistory(string name) => string.Compare(name, minHistoryName, StringComparison.InvariantCulture) >= 0;
+    private bool IsRecentHistory(string name)
+    {
+      DateTime date, min;
+      if (DateTime.TryParseExact(name, "dd.MM.yy", CultureInfo.InvariantCulture, DateTimeStyles.None, out date)
+        && DateTime.TryParseExact(minHistoryName, "dd.MM.yy", CultureInfo.InvariantCulture, DateTimeStyles.None, out min))
+        return date >= min;
+      return string.Compare(name, minHistoryName, StringComparison.InvariantCulture) >= 0;
+    }
 
     public HashSet<int> controller_GetRules(
       Dictionary<int, ItemContainer> targetContainers,
@@ -402,7 +411,7 @@ namespace AutoGRAPHMonitor.UI
         notifyQueue.Enqueue(new NotifyItem(ChannelType.Whatsapp, rule.Rule.Action.Whatsapps, message));
       if (!string.IsNullOrEmpty(rule.Behavior.SoundFile))
         audioPlayers.GetPlayer(rule.Behavior.SoundFile);
-      foreach (MonitorPanel panel in this.panels)
+      foreach (MonitorPanel panel in ((AGInterfaces.UI.IAutoGRAPHShell) shellProvider).GetMyPanels()?.OfType<MonitorPanel>()?.ToArray<MonitorPanel>() ?? Array.Empty<MonitorPanel>())
         panel.AddItem(journalItem, rule, message);
       if (rule.Rule.Action.IsFile && !string.IsNullOrEmpty(rule.Rule.Action.FileName))
         RunRuleFile(rule, message);
