@@ -125,6 +125,8 @@ namespace AutoGRAPHMonitor.UI
             // Two-element arrays hold the previous and current sample, so the final values can go
             // through the same switch detection as tabular data. When the current position is
             // Coordinates.Empty, the last known position is reused.
+            var tabularCrds = arr.crds;
+            var tabularUdt  = arr.udt;
             arr.crds    = new[] { itemContainer.LastCoords,     oi.finalFields.Coords == Coordinates.Empty ? itemContainer.LastCoords : oi.finalFields.Coords };
             arr.udt     = new[] { itemContainer.LastUDT,        oi.finalFields.LastUDT };
 
@@ -160,8 +162,11 @@ namespace AutoGRAPHMonitor.UI
 
             // Updated only after every rule has been checked, so all rules in this call compare
             // against the same previous time and position.
+            arr.crds    = tabularCrds;
+            arr.udt     = tabularUdt;
             itemContainer.LastUDT       = oi.finalFields.LastUDT;
-            itemContainer.LastCoords    = oi.finalFields.Coords;
+            if (oi.finalFields.Coords != Coordinates.Empty)
+                itemContainer.LastCoords    = oi.finalFields.Coords;
             return cnt;
         }
 
@@ -319,7 +324,7 @@ namespace AutoGRAPHMonitor.UI
             // Moves past all samples that share the timestamp at startPoint, so a point already
             // handled in the previous batch is not evaluated again. With udt = [10, 20, 20, 30]
             // and last time 20, startPoint goes from 1 to 3.
-            if (startPoint > 0)
+            if (startPoint > 0 && arr.udt[startPoint] == dtLast)
             {
                 for (var i = startPoint; i < arr.udt.Length; i++)
                 {
