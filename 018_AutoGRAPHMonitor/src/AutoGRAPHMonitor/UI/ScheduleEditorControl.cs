@@ -96,6 +96,8 @@ namespace AutoGRAPHMonitor.UI
         graphics.FillRectangle(mainBrush, currentLeft + 1, bounds.Top + 1, cellWidth - 1, bounds.Height - 2); // Без левой границы, чтобы на следующий день рисовать со смещением
         currentLeft += cellWidth;
       }
+
+      OnBrush.Dispose();
     }
 
     private int CalculateHourColumnIndex(int rowHandle, Point cursorLocation)
@@ -107,9 +109,8 @@ namespace AutoGRAPHMonitor.UI
       // drawn hour; a column narrower than 26 pixels gives zero width and divides by zero.
       var cellWidth = (ci.Column.VisibleWidth - 2) / HoursInDay;
 
-      // A cursor in the leftover right strip yields 24 or more, which falls outside the drawn
-      // hours.
-      return pos / cellWidth;
+      // A cursor in the leftover right strip maps to the last drawn hour.
+      return Math.Min(pos / cellWidth, HoursInDay - 1);
     }
 
     private void OnScheduleCellClicked(object sender, RowCellClickEventArgs e)
