@@ -260,8 +260,8 @@ internal static class ImageExtensions
 
 				                                var props = img_props;
 				                                return new ElementImage(props.image, img_props.hue, 
-				                                                             props.RenderTintedImage(ia, bmp_small_imgs.Images[props.image], bmp_small_img, svg_small_imgs_size),
-				                                                             props.RenderTintedImage(ia, svg_small_imgs.Images[props.image], svg_small_img, bmp_small_imgs_size));
+				                                                             props.RenderTintedImage(ia, bmp_small_imgs.Images[props.image], bmp_small_img, bmp_small_imgs_size),
+				                                                             props.RenderTintedImage(ia, svg_small_imgs.Images[props.image], svg_small_img, svg_small_imgs_size));
 
 			                                });
 		}
