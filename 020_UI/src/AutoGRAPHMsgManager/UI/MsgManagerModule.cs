@@ -90,6 +90,10 @@ namespace AutoGRAPHMsgManager.UI
                     }
                     return;
                 }
+                if (serverLog == AGInterfaces.UI.ServerLog.UnSubscribe)
+                {
+                    return;
+                }
             }
 
             // Reaching here means the host has no loader yet. A null loader adds nothing and does
