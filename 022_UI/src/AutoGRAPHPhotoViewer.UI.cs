@@ -76,16 +76,15 @@ internal sealed class PhotoViewerModule : AutoGRAPHPhotoViewer.PhotoViewer, AGIn
     void AGInterfaces.UI.IViewer.SetZeroEntry(AGInterfaces.UI.IAutoGRAPHShell AGShell, Int32 groupID, DateTime udt, PositionType positionType, bool goToZero, bool isLive, AGInterfaces.ReportTimeSpanAndType reportType)
     {
         var panels = AGShell.GetMyPanels();
-        // Unlike InvalidSources, there is no null check here. A null array from GetMyPanels
-        // throws.
-        if (panels[0] is AutoGRAPHPhotoViewer.UI.PhotoViewerPanel)
+        // As in InvalidSources, a null array from GetMyPanels is ignored.
+        if ((panels != null) && (panels[0] is AutoGRAPHPhotoViewer.UI.PhotoViewerPanel))
             ((AutoGRAPHPhotoViewer.UI.PhotoViewerPanel)panels[0]).SetReferenceTime(udt);
     }
 
     void AGInterfaces.UI.IViewer.SetCurrentEntry(AGInterfaces.UI.IAutoGRAPHShell AGShell, Int32 groupID, DateTime udt, PositionType positionType, bool goToZero, bool isLive, AGInterfaces.ReportTimeSpanAndType reportType)
     {
         var panels = AGShell.GetMyPanels();
-        if (panels[0] is AutoGRAPHPhotoViewer.UI.PhotoViewerPanel)
+        if ((panels != null) && (panels[0] is AutoGRAPHPhotoViewer.UI.PhotoViewerPanel))
             ((AutoGRAPHPhotoViewer.UI.PhotoViewerPanel)panels[0]).SetReferenceTime(udt);
     }
 
