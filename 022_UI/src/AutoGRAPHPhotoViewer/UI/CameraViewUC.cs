@@ -126,6 +126,8 @@ namespace AutoGRAPHPhotoViewer.UI
 
             if (picture != null)
             {
+                if (image != null)
+                    image.Dispose();
                 image = (Image)picture.Clone();
 
                 if (rotationAngle != 0)
