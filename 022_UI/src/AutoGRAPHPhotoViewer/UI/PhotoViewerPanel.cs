@@ -576,9 +576,9 @@ namespace AutoGRAPHPhotoViewer.UI
                         if (month == 1)
                             break;
 
-                        // Moves to the last second of the previous month. AddDays(-Day) lands on
-                        // the last day of the prior month, whatever its length.
-                        current = current.AddDays(-current.Day).AddHours(-current.Hour).AddMinutes(-current.Minute).AddSeconds(-current.Second - 1);
+                        // Moves to the last second of the previous month. AddDays(-Day + 1) lands on
+                        // the first of this month, so one second earlier is the prior month's last day.
+                        current = current.AddDays(-current.Day + 1).AddHours(-current.Hour).AddMinutes(-current.Minute).AddSeconds(-current.Second - 1);
                     }
                     while (time - current < maxAge);
                 }
@@ -587,9 +587,9 @@ namespace AutoGRAPHPhotoViewer.UI
                 if (year == 2012)
                     return null;
 
-                // Moves to the last second of the previous year. AddMonths(-Month) then
-                // AddDays(-Day) gives 31 December of the prior year.
-                current = current.AddMonths(-current.Month).AddDays(-current.Day).AddHours(-current.Hour).AddMinutes(-current.Minute).AddSeconds(-current.Second - 1);
+                // Moves to the last second of the previous year. AddMonths(-Month + 1) then
+                // AddDays(-Day + 1) gives 1 January, so one second earlier is 31 December of the prior year.
+                current = current.AddMonths(-current.Month + 1).AddDays(-current.Day + 1).AddHours(-current.Hour).AddMinutes(-current.Minute).AddSeconds(-current.Second - 1);
             }
             while (time - current < maxAge);
 
