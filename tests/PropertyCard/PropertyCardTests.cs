@@ -159,6 +159,27 @@ namespace Tests.PropertyCard
         }
 
         [Fact]
+        public void ClearedColourIsSavedAsNoValue()
+        {
+            var card = new PropertyControls { ApplyTo = ElementType.Devices, Controls = new[] { CardHost.Item("Plate", PropType.String, "PLATE"), CardHost.Item("Colour", PropType.Color, "COLOUR") } };
+            using (var host = new CardHost(card))
+            {
+                host.Values["PLATE"] = "AB123";
+                host.Values["COLOUR"] = Color.Red.ToArgb();
+                var panel = host.Open<PropertyCardPanel>(SettingsType.ModuleInd, ElementType.Devices);
+                panel.GetSettings(host.Shell.Object, null, ElementType.Devices, host.DeviceId);
+
+                CardHost.Editor<ColorPickEdit>(panel, "COLOUR").EditValue = null;
+                panel.SetSettings(host.Shell.Object, host.Card, ElementType.Devices, host.DeviceId);
+
+                var saved = Assert.Single(host.Saved);
+                Assert.Equal(new[] { "PLATE", "COLOUR" }, saved.Select(p => p.name));
+                Assert.Equal("AB123", saved[0].value);
+                Assert.Null(saved[1].value);
+            }
+        }
+
+        [Fact]
         public void ValueTableShowsItsCurrentEntryAndIsNotTypedOver()
         {
             using (var host = new CardHost(DeviceCard()))

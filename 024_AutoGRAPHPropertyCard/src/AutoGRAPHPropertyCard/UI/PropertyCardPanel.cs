@@ -454,7 +454,7 @@ namespace AutoGRAPHPropertyCard.UI
                     return null;
 
                 case ColorPickEdit _:
-                    if (!ctrl.EditValue.Equals(0))
+                    if (ctrl.EditValue != null && !ctrl.EditValue.Equals(0))
                         return ctrl.EditValue;
                     return null;
 
@@ -645,7 +645,7 @@ namespace AutoGRAPHPropertyCard.UI
                 return;
             }
 
-            progressBar.EditValue = (int)((double)e.Location.X / progressBar.Width * (progressBar.Properties.Maximum - progressBar.Properties.Minimum));
+            progressBar.EditValue = progressBar.Properties.Minimum + (int)((double)e.Location.X / progressBar.Width * (progressBar.Properties.Maximum - progressBar.Properties.Minimum));
         }
 
         private void ProgressBarControl_MouseMove(object sender, MouseEventArgs e)
@@ -661,7 +661,7 @@ namespace AutoGRAPHPropertyCard.UI
                 return;
             }
 
-            bar.EditValue = (int)((double)e.Location.X / bar.Width * (bar.Properties.Maximum - bar.Properties.Minimum));
+            bar.EditValue = bar.Properties.Minimum + (int)((double)e.Location.X / bar.Width * (bar.Properties.Maximum - bar.Properties.Minimum));
         }
 
         private void PictureEditTV_MouseDoubleClick(object sender, MouseEventArgs e)
@@ -834,7 +834,7 @@ namespace AutoGRAPHPropertyCard.UI
             if (MouseOverEdit.Properties.ReadOnly)
             {
                 UnlockEditItem.PerformClick();
-                e.Handled = IsLoading = true;
+                e.Handled = true;
             }
         }
 
@@ -868,7 +868,7 @@ namespace AutoGRAPHPropertyCard.UI
                 {
                     foreach (var param in onlineInfo.finalParams)
                     {
-                        values.Add("%PARAM:" + param.Key.Replace("%", "").Replace(" ", "") + "%", param.Value != null ? param.Value.ToString() : "");
+                        values["%PARAM:" + param.Key.Replace("%", "").Replace(" ", "") + "%"] = param.Value != null ? param.Value.ToString() : "";
                     }
                 }
 
@@ -1049,7 +1049,7 @@ namespace AutoGRAPHPropertyCard.UI
                 supportedExtensions.Add(c.FilenameExtension);
                 supportedFormats.Add(c.FormatDescription + "|" + c.FilenameExtension);
             }
-            openFileDialog.Filter = String.Join("|", supportedFormats) + "|" + StrAllFiles + "|" + String.Join(";", supportedExtensions);
+            openFileDialog.Filter = String.Join("|", supportedFormats) + "|" + StrAllFiles + "|" + String.Join(";", supportedExtensions) + "|" + String.Join(";", supportedExtensions);
 
             if (openFileDialog.ShowDialog() != DialogResult.OK)
             {
@@ -1146,13 +1146,15 @@ namespace AutoGRAPHPropertyCard.UI
         {
             try
             {
-                var bitmap = new System.Drawing.Bitmap(Width, Height);
-                DrawToBitmap(bitmap, new Rectangle(Point.Empty, Size));
+                using (var bitmap = new System.Drawing.Bitmap(Width, Height))
+                {
+                    DrawToBitmap(bitmap, new Rectangle(Point.Empty, Size));
 
-                var path = Path.Combine(Path.GetTempPath(), $"{DateTime.Now.ToString("yyyy_MM_dd_HH_mm_ss_fff")}.png");
-                bitmap.Save(path, System.Drawing.Imaging.ImageFormat.Png);
+                    var path = Path.Combine(Path.GetTempPath(), $"{DateTime.Now.ToString("yyyy_MM_dd_HH_mm_ss_fff")}.png");
+                    bitmap.Save(path, System.Drawing.Imaging.ImageFormat.Png);
 
-                Process.Start(path);
+                    Process.Start(path);
+                }
             }
             catch (Exception ex)
             {
