@@ -231,6 +231,21 @@ namespace Tests.PropertyCard
         }
 
         [Fact]
+        public void CardDesignerLoadsAnEditorWithoutAPropertyNameInPink()
+        {
+            var card = new PropertyControls { Controls = new[] { CardHost.Item("Plate", PropType.Text, "PLATE"), CardHost.Item("Note", PropType.Text, null) } };
+            using (var host = new CardHost(card))
+            {
+                var designer = host.Open<UCProps>(SettingsType.ModuleInd, ElementType.OverallView);
+                designer.GetSettings(host.Shell.Object, card, ElementType.OverallView, Guid.Empty);
+
+                var editors = CardHost.Find<BaseEdit>(designer).ToList();
+                Assert.Equal(new[] { "PLATE", null }, editors.Select(e => (string)e.Tag));
+                Assert.Equal(Color.Pink, editors[1].BackColor);
+            }
+        }
+
+        [Fact]
         public void CardIsOfferedOnlyForTheListItAppliesTo()
         {
             using (var host = new CardHost(new PropertyControls { ApplyTo = ElementType.GeoFences }))

@@ -191,7 +191,8 @@ namespace AutoGRAPHPropertyCard.UI
             control.Name = item.name;
             control.Tag = item.propertyName;
             // Ids and names are tracked upper-cased, so uniqueness checks ignore case.
-            ids.Add(item.propertyName.ToUpper());
+            if (!string.IsNullOrEmpty(item.propertyName))
+                ids.Add(item.propertyName.ToUpper());
             if (!names.Contains(item.name.ToUpper()))
                 names.Add(item.name.ToUpper());
             // An editor with no bound property name is shown in pink as a visual marker. Only
@@ -763,22 +764,26 @@ namespace AutoGRAPHPropertyCard.UI
                     if (group == null) return;
 
                     layoutControl1.BeginUpdate();
+                    try
+                    {
+                        // Both the control name and the property id are made unique before AddControl,
+                        // so a paste never duplicates an existing binding. AddControl adds the same
+                        // keys again, which a HashSet ignores.
+                        while (names.Contains(property.name.ToUpper()))
+                            property.name = property.name + DateTime.Now.Millisecond;
+                        while (ids.Contains(property.propertyName.ToUpper()))
+                            property.propertyName = property.propertyName + DateTime.Now.Millisecond;
 
-                    // Both the control name and the property id are made unique before AddControl,
-                    // so a paste never duplicates an existing binding. AddControl adds the same
-                    // keys again, which a HashSet ignores.
-                    while (names.Contains(property.name.ToUpper()))
-                        property.name = property.name + DateTime.Now.Millisecond;
-                    while (ids.Contains(property.propertyName.ToUpper()))
-                        property.propertyName = property.propertyName + DateTime.Now.Millisecond;
 
+                        ids.Add(property.propertyName.ToUpper());
+                        names.Add(property.name.ToUpper());
 
-                    ids.Add(property.propertyName.ToUpper());
-                    names.Add(property.name.ToUpper());
-
-                    AddControl(group, property);
-                    
-                    layoutControl1.EndUpdate();
+                        AddControl(group, property);
+                    }
+                    finally
+                    {
+                        layoutControl1.EndUpdate();
+                    }
                 }
                 finally
                 {
