@@ -34,7 +34,7 @@ namespace LorneDor
             {
                 using MemoryStream memoryStream = new MemoryStream();
                 Styles.Save(memoryStream);
-                return memoryStream.GetBuffer();
+                return memoryStream.ToArray();
             }
             set
             {
@@ -97,7 +97,7 @@ namespace LorneDor
         {
             // Replaces the whole fill with a solid fill of the given colour. Any other fill type
             // on this style is lost.
-            GetStyleByName(Styles, "SubSub1Back").Fill = new SolidFill(color);
+            GetStyleByName(Styles, "SubBack").Fill = new SolidFill(color);
         }
     }
 }
