@@ -440,7 +440,7 @@ namespace LorneDor
                     // 3, rows 0–2 are trip 0, rows 3–5 trip 1.
                     if (def == DevPrmsType.DynamicTripReport)
                     {
-                        subGroupBand.Condition = "TotalCount() % MaxShare == 0";
+                        subGroupBand.Condition = "TotalCount() / MaxShare";
                         subGroupBand.OutlineExpression = "\"" + str_TripInfo + " N: \" + TotalCount() / MaxShare";
                     }
                     else
@@ -477,10 +477,10 @@ namespace LorneDor
                         {
                             if (!string.IsNullOrEmpty(filterSt))
                             {
-                                filterSt += "(";
+                                filterSt += " || ";
                             }
 
-                            filterSt = filterSt + "[NEW RECORD." + str + "] == true ||";
+                            filterSt = filterSt + "[NEW RECORD." + str + "] == true";
                         }
 
                         if (!string.IsNullOrEmpty(filterSt))
@@ -488,7 +488,7 @@ namespace LorneDor
                             // The expression also passes rows when the running total for the guid
                             // is still zero, so a device's first row is never dropped by the
                             // checked-column test.
-                            filterSt = "Total(0, [NEW RECORD.guid]) == 0" + " || (" + filterSt + "(0)))";
+                            filterSt = "(Total(0, [NEW RECORD.guid]) == 0" + " || (" + filterSt + ")) && ";
                         }
                     }
                 }
@@ -682,8 +682,10 @@ namespace LorneDor
 
                 #endregion
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                baseShellProvider.Logger.LogError(ex.Message + Environment.NewLine + ex.StackTrace);
+                throw;
             }
         }
 
