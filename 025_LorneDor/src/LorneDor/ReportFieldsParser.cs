@@ -314,10 +314,10 @@ namespace LorneDor
                 {
                     // Each match is the whole bracketed text, with both brackets included. For
                     // example, "[T.F]" splits into "[T" and "F]". The lookup keys and the prefix
-                    // check have to match these bracketed parts. The lazy quantifier stops at the
+                    // check have to match these bracketed parts. Each match stops at the
                     // first closing bracket, so a line with several references yields several
                     // matches.
-                    var regex = new Regex("(?=\\[).(\\w|\\W|\\d)*?(?=\\])]");
+                    var regex = new Regex("\\[[^\\]]*]");
                     string recentlyReadString;
                     // The file is read line by line, so a reference broken across two lines is not
                     // matched.
