@@ -114,9 +114,9 @@ namespace LorneDor
                 using (FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read))
                 using (XmlReader reader = XmlReader.Create(stream))
                 {
-                    // Only the top-level elements are walked: every element other than
+                    // The root and its children are walked: every child other than
                     // Report.ScriptText is skipped together with its subtree, so the name is never
-                    // taken from a nested element.
+                    // taken from a deeper element.
                     while (reader.Read())
                     {
                         if (reader.NodeType == XmlNodeType.Element)
@@ -128,7 +128,7 @@ namespace LorneDor
                                     return reader.Value;
                                 }
                             }
-                            else
+                            else if (reader.Depth > 0)
                             {
                                 reader.Skip();
                             }
@@ -338,7 +338,7 @@ namespace LorneDor
             }
             catch (Exception)
             {
-
+                throw;
             }
         }
 
