@@ -97,7 +97,7 @@ namespace LorneDor.UI
                     chkFixedTripSplitter.Checked = true;
                     chkDynTripSplitter.Enabled = nsFixedTripSplitter.Enabled = true;
                     chkDynTripSplitter.Checked = true;
-                    nsFixedTripSplitter.EditValue = fixedTripSplitterIndex;
+                    nsFixedTripSplitter.EditValue = (decimal)fixedTripSplitterIndex;
                 }
 
                 int fixedLoadMaps = reportItem.AdditionalReportSettings.FixedLoadMaps;
@@ -159,13 +159,12 @@ namespace LorneDor.UI
                 if (reportItem.ReportName != ReportName)
                 {
                     // The duplicate check runs only when the name changed. The rename is applied
-                    // here, before the options are saved.
+                    // after the options are saved.
                     if (ReportsList.IsReportAlreadyExists(ReportName, reportItem))
                     {
                         XtraMessageBox.Show(str_ReportAlreadyExists);
                         return;
                     }
-                    ReportsList.UpdateReports(reportItem, ReportName);
                 }
 
                 bool optimization = chkOptimization.Checked;
@@ -241,6 +240,11 @@ namespace LorneDor.UI
                     reportItem.AdditionalReportSettings.Optimization = optimization;
                     reportItem.AdditionalReportSettings.FixedTripSplitterIndex = fixedTripSplitterIndex;
                     reportItem.AdditionalReportSettings.FixedLoadMaps = fixedLoadMaps;
+                }
+
+                if (reportItem.ReportName != ReportName)
+                {
+                    ReportsList.UpdateReports(reportItem, ReportName);
                 }
             }
 
