@@ -151,6 +151,8 @@ namespace LorneDor.UI
                 okButton.Click += (e, s) =>
                 {
                     // fill filter
+                    if (reportCheckedList == null)
+                        return;
                     reportCheckedList.Clear();
                     // Indeterminate items are not counted, only CheckState.Checked.
                     for (int i = 0; i < checkedListBoxControl.CheckedListBox.Items.Count; i++)
