@@ -85,6 +85,8 @@ namespace LorneDor.UI
                 case "CheckedListBoxControl":
                     if (eventInfo.Name == "ItemCheck")
                         return (dialogControl as CheckedListBoxControl).ItemCheckEvent;
+                    if (eventInfo.Name == "SelectedIndexChanged")
+                        return (dialogControl as ListBoxBaseControl).SelectedIndexChangedEvent;
                     break;
                 // SelectedIndexChanged is read through ListBoxBaseControl, the base type that
                 // declares it.
