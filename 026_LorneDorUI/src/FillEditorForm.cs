@@ -179,6 +179,12 @@ internal class FillEditorForm : BaseDialogForm
       }
       imageList.Images.Add(image, Color.Transparent);
     }
+    this.pageControl.Images = imageList;
+    this.pageSolid.ImageIndex = 0;
+    this.pageLinearGradient.ImageIndex = 1;
+    this.pagePathGradient.ImageIndex = 2;
+    this.pageHatch.ImageIndex = 3;
+    this.pageGlass.ImageIndex = 4;
     // A transparent solid fill is what the preview shows as a checkerboard.
     this.Solid.Color = Color.Transparent;
   }

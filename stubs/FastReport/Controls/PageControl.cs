@@ -11,6 +11,9 @@ namespace FastReport.Controls
 
         public int SelectorWidth { get; set; } = 120;
 
+        /// <summary>The pictures the selector shows beside the pages' names.</summary>
+        public ImageList Images { get; set; }
+
         public event EventHandler PageSelected;
 
         public PageControlPage[] Pages => Controls.OfType<PageControlPage>().ToArray();
