@@ -327,7 +327,7 @@ namespace LorneDor.UI
             }
             catch (Exception ex)
             {
-
+                ((AGInterfaces.IAutoGRAPHShell)autoGraphShell).Logger.LogError(ex.Message, ex);
             }
             try
             {
@@ -369,7 +369,8 @@ namespace LorneDor.UI
 
             if (e.Button.Kind == DevExpress.XtraEditors.Controls.ButtonPredefines.Glyph)        //Edit
             {
-                FastReport.Report report = new FastReport.Report();
+                using (FastReport.Report report = new FastReport.Report())
+                {
                 string operativeReportID = this.treeListLookUpEdit1.EditValue as string;
 
                 if (!string.IsNullOrEmpty(operativeReportID))
@@ -380,8 +381,13 @@ namespace LorneDor.UI
                     if (null == item || item.IsGroup) return;
                     if (item.reportType != ReportType.Report) { return; }
 
-                    if (null != FastReportsXMLDESIGN_DataSetLoad(report, operativeReportID))
+                    Exception loadEx = FastReportsXMLDESIGN_DataSetLoad(report, operativeReportID);
+                    if (null != loadEx)
+                    {
+                        ((AGInterfaces.IAutoGRAPHShell)autoGraphShell).Logger.LogError(loadEx.Message, loadEx);
+                        XtraMessageBox.Show(str_FailedToLoadTemplate);
                         return;
+                    }
                     // The designer gets the current period so previews inside it use the same
                     // dates as the panel.
                     report.SetParameterValue("isDesignerMode", true);
@@ -396,6 +402,7 @@ namespace LorneDor.UI
                     // then rebuilt from the possibly edited template.
                     if (this.ReportTemplateWasChanged != null) ReportTemplateWasChanged(this, item.ReportID);
                     FillReport();
+                }
                 }
             }
             if (e.Button.Kind == DevExpress.XtraEditors.Controls.ButtonPredefines.Delete)      //Clear

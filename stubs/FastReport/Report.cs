@@ -9,7 +9,7 @@ using System.Xml.Linq;
 
 namespace FastReport
 {
-    public class Report : Base
+    public class Report : Base, IDisposable
     {
         /// <summary>The designer editing this report, or null when none is open (none is, in the stand-in).</summary>
         public Design.Designer Designer { get; set; }
@@ -36,6 +36,9 @@ namespace FastReport
 
         /// <summary>What the last preparation produced; null before one.</summary>
         public Preview.PreparedPages PreparedPages { get; private set; }
+
+        /// <summary>Lets go of what the last preparation produced.</summary>
+        public void Dispose() => PreparedPages = null;
 
         public bool HasDialogs => Pages.OfType<Dialog.DialogPage>().Any();
 
