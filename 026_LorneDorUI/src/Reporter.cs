@@ -315,6 +315,13 @@ namespace LorneDor.UI
                             }
                             (controls[1] as OperativeReportPanel)?.SetBarSettings(modSet);
                         }
+                        if (timer != null)
+                        {
+                            timer.Stop();
+                            timer.Elapsed -= TemplateValidation;
+                            timer.Dispose();
+                            timer = null;
+                        }
                         if (modSet.EnableSheduler)
                         {
                             // The scheduler is rebuilt from settings on every module settings
