@@ -274,10 +274,16 @@ namespace LorneDor.UI
                                 // The page's load event runs after Prepare so the dialog controls
                                 // are filled before they move to the panel.
                                 ReportDocument.InvokeEvent(currentPage.LoadEvent, new object[2]);
-                                environmentSettings.ReportSettings.ShowProgress = true;
 
                             }
-                            catch {};
+                            catch (Exception ex)
+                            {
+                                shell.Logger.LogDebug("Report preparation failed: " + ex);
+                            }
+                            finally
+                            {
+                                environmentSettings.ReportSettings.ShowProgress = true;
+                            }
 
 
                             foreach (DialogControl control in currentPage.Controls)
