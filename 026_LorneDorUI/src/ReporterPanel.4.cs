@@ -331,6 +331,8 @@ namespace LorneDor.UI {
             if (focusedNode != null)
             {
                 var focusedReportInfo = GetFocusedReportItem();
+                if (focusedReportInfo == null)
+                    return;
                 if (focusedReportInfo.IsGroup)
                 {
                     AddNewGroup addNewGroup = new AddNewGroup(focusedReportInfo);
