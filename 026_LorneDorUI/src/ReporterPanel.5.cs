@@ -40,9 +40,11 @@ namespace LorneDor.UI
             if (!f.IsOK)
                 return;
 
-            // The dialog may have changed focus, so the item is re-read from the focused node
-            // rather than taken from selectedNode.
+            // The dialog may have changed focus, so the item is re-read from the focused node,
+            // falling back to selectedNode when no node is focused.
             ReportItem selectedItem = this.GetFocusedReportItem();
+            if (selectedItem == null)
+                selectedItem = ReportsList.GetItemByID((string)selectedNode.GetValue(dateColumn));
             if (selectedItem == null)
             {
                 return;
