@@ -143,7 +143,7 @@ namespace LorneDor.UI
                         if (PrevSheduledTime != null)
                         {
                             foreach (TimeSpan t in SheduledTimes)
-                                if (PrevSheduledTime.Value.TimeOfDay <= t)
+                                if (PrevSheduledTime.Value.TimeOfDay < t)
                                 {
                                     NextSheduledTime = currT.Date + t;
                                     return true;
@@ -199,7 +199,7 @@ namespace LorneDor.UI
                         // for an int is taken modulo 32, so i = 31 reads the top bit.
                         for (int i = 0; i < 32; ++i)
                             dDays[i] = ((RepeatRate >> i) & 1) == 1;
-                        if (dDays[curD])
+                        if (dDays[curD] || (curD == daysInMonth - 1 && dDays[31]))
                             foreach (TimeSpan t in SheduledTimes)
                                 if (currT.Add(AddTime).TimeOfDay <= t)
                                 {
@@ -218,9 +218,9 @@ namespace LorneDor.UI
                             }
                         // Bit 31 of RepeatRate means "last day of the month". If today is not
                         // already the last day, this schedules the first time of day on the
-                        // month's final date. Note that curD is zero-based, so curD never equals
-                        // daysInMonth.
-                        if (curD != daysInMonth && dDays[31])
+                        // month's final date. curD is zero-based, so the last day is
+                        // daysInMonth - 1; its own times were checked above.
+                        if (curD != daysInMonth - 1 && dDays[31])
                         {
                             NextSheduledTime = new DateTime(currT.Year, currT.Month, daysInMonth) + SheduledTimes[0];
                             return true;
@@ -435,6 +435,8 @@ namespace LorneDor.UI
                     for (i = 0; i < files.Length; ++i)
                     {
                         file = files[i];
+                        if (string.Equals(Path.GetFileName(file), "Report.zip", StringComparison.OrdinalIgnoreCase))
+                            continue;
                         // The empty path puts every file at the root of the archive, with no
                         // folder structure.
                         zip.AddFile(file, "");
@@ -447,10 +449,11 @@ namespace LorneDor.UI
             foreach (string adr in e)
                 try
                 {
-                    var message = new MailMessage(MailOwnSettings ? MailAddress : "reports@mail.example", adr, str_SheduledReports,
+                    using (var message = new MailMessage(MailOwnSettings ? MailAddress : "reports@mail.example", adr, str_SheduledReports,
                         Directory.GetFiles(CurrExportDirectory).Any() ?
                         str_SheduledReportsByTask + " - " + TaskName :
-                        str_ErrorInTask + " - " + TaskName + " - " + str_FailedToGenerateReports);
+                        str_ErrorInTask + " - " + TaskName + " - " + str_FailedToGenerateReports))
+                    {
                     message.Headers.Add("AutoGRAPHSchemeFileName", baseShellProvider.SchemeFileName);
                     message.Headers.Add("AutoGRAPHContactType", "LorneDor");
                     message.Headers.Add("AutoGRAPHSchemeGuid", baseShellProvider.SchemeGuid.ToString());
@@ -469,6 +472,7 @@ namespace LorneDor.UI
                         }
                     }
                     SMTPClient.Send(message);
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -476,6 +480,7 @@ namespace LorneDor.UI
                     WriteErrorLog(str_SendMailError + " - " + adr, ex);
                     continue;
                 }
+            SMTPClient.Dispose();
         }
         internal static void WriteErrorLog(string e, Exception E)
         {
