@@ -233,7 +233,7 @@ namespace LorneDor.UI
                         {
                             if (Directory.Exists(task.CurrExportDirectory))
                             {
-                                System.Diagnostics.Process.Start("explorer.exe", "\"" + task.CurrExportDirectory);
+                                System.Diagnostics.Process.Start("explorer.exe", "\"" + task.CurrExportDirectory + "\"");
                             }
                         }
 
