@@ -468,8 +468,8 @@ namespace LorneDor.UI
             // The cast is not checked, so a settings object of another type throws on the next
             // line.
             var s = e.SettingsObject as ModComSettings;
-            spPw.EditValue = s.PageWidth;
-            spPh.EditValue = s.PageHeight;
+            spPw.EditValue = (decimal) s.PageWidth;
+            spPh.EditValue = (decimal) s.PageHeight;
         }
 
         private void UCDyncSettings_SetControlSettings(object sender, ControlSettingsEventArgs e)
