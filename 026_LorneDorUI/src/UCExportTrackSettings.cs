@@ -76,12 +76,12 @@ namespace LorneDor.UI
             set
             {
                 mapFileName.EditValue = value.MapFileName;
-                trackPicHeight.EditValue = value.TrackPictureHeight;
-                statusPicWidth.EditValue = value.StatusPictureWidth;
+                trackPicHeight.EditValue = (decimal)value.TrackPictureHeight;
+                statusPicWidth.EditValue = (decimal)value.StatusPictureWidth;
                 showDirectionTrack.Checked = value.ShowDirectionTrack;
-                statusPicHeight.EditValue = value.StatusPictureHeight;
+                statusPicHeight.EditValue = (decimal)value.StatusPictureHeight;
                 showGeoFences.Checked = value.DrawGeoFences;
-                trackPicWidth.EditValue = value.TrackPictureWidth;
+                trackPicWidth.EditValue = (decimal)value.TrackPictureWidth;
                 // A negative stored level falls back to index 14, so levelBox must hold at least
                 // 15 items before this setter runs, or the selection is invalid.
                 levelBox.SelectedIndex = value.StatusLevelNum >= 0 ? value.StatusLevelNum : 14;
