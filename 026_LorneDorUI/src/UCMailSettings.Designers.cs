@@ -56,10 +56,10 @@ namespace LorneDor.UI
         }
         public int MailPort
         {
-            // An empty port field reads as 25; other text goes through int.Parse, so "587" gives
-            // 587.
+            // An empty or non-numeric port field reads as 25; a number is used as is, so "587"
+            // gives 587.
             get => string.IsNullOrEmpty(textEdit3.Text) ? 25 : 
-                int.Parse(textEdit3.Text);
+                int.TryParse(textEdit3.Text, out var port) ? port : 25;
             set => textEdit3.Text = value.ToString();
         }
         public string MailAddress
