@@ -16,14 +16,15 @@ namespace AutoGRAPHRSSReader.UI
         {
             lookUpEditCheckInterval.Properties.DataSource = CheckIntervalComboBoxItems;
             lookUpEditCheckInterval.Properties.DropDownRows = CheckIntervalComboBoxItems.Length;
-            // Preselects the item at index 1 (7200) as the default interval.
-            lookUpEditCheckInterval.EditValue = lookUpEditCheckInterval.Properties.GetDataSourceValue(
+            // Preselects the item at index 1 (7200) as the default interval, unless the stored
+            // interval was read in before Load.
+            if (lookUpEditCheckInterval.EditValue == null)
+                lookUpEditCheckInterval.EditValue = lookUpEditCheckInterval.Properties.GetDataSourceValue(
                 lookUpEditCheckInterval.Properties.ValueMember, 1);
         }
         
         /// <summary>
-        /// Settings of another type are ignored. CheckInterval is not read back here, so the lookup
-        /// keeps the default set in Load.
+        /// Settings of another type are ignored. CheckInterval is read back into the lookup.
         /// </summary>
         private void RSSReaderModIndOptSheet_GetControlSettings(object sender, ControlSettingsEventArgs e)
         {
@@ -32,6 +33,7 @@ namespace AutoGRAPHRSSReader.UI
                 return; 
             textEditUrl.Text = modIndSettings.Url;
             checkEditExactTime.Checked = modIndSettings.ExactTime;
+            lookUpEditCheckInterval.EditValue = modIndSettings.CheckInterval;
         }
 
         private void RSSReaderModIndOptSheet_SetControlSettings(object sender, ControlSettingsEventArgs e)

@@ -55,6 +55,31 @@ namespace Tests.RSSReader
             });
         }
 
+        /// <summary>The check interval the user saved shows in the options sheet and is kept when the sheet is applied again.</summary>
+        [Fact]
+        public void SavedCheckIntervalShowsInTheOptionsSheetAndIsKeptOnApply()
+        {
+            var window = Hosting.ModuleHostingTests.MainWindow();
+            var added = Hosting.ModuleHostingTests.OpenSchemeWith(ModuleClass("AutoGRAPHRSSReader.UI"), new AutoGRAPHRSSReader.ModIndSettings { CheckInterval = 10800 });
+            ((AutoGRAPHShell.UI.Classes.GlobalSettings)added.Settings).progressBar = window;
+            object previous = State("AppSettings", added.Settings);
+            try
+            {
+                using (var form = OptionsWindowOn(added, out RSSReaderModIndOptSheet sheet))
+                {
+                    form.Show();
+                    Assert.Equal(10800, Field<DevExpress.XtraEditors.LookUpEdit>(sheet, "lookUpEditCheckInterval").EditValue);
+                    Invoke(form, "btnOK_Click", Field<object>(form, "btnApply"), EventArgs.Empty); // the Apply button
+                }
+                var stored = ((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider).GetMySettings(AGInterfaces.SettingsType.Individual, AGInterfaces.ElementType.Module);
+                Assert.Equal(10800, Assert.IsType<AutoGRAPHRSSReader.ModIndSettings>(stored[0]).CheckInterval);
+            }
+            finally
+            {
+                State("AppSettings", previous);
+            }
+        }
+
         static string Item(string title, DateTime published) =>
             "<item><title>" + title + "</title><link>http://127.0.0.1/" + title.Length + "</link><description>" + title + "</description><pubDate>"
             + published.ToString("r") + "</pubDate></item>";
