@@ -28,9 +28,10 @@ namespace AutoGRAPHRSSReader.UI
             this._wbControl = new DevExpress.XtraLayout.LayoutControlItem();
             this._rssContentItem = new DevExpress.XtraLayout.LayoutControlItem();
             this._splitter1 = new DevExpress.XtraLayout.SplitterItem();
-            this._alert = new DevExpress.XtraBars.Alerter.AlertControl();
+            this.components = new System.ComponentModel.Container();
+            this._alert = new DevExpress.XtraBars.Alerter.AlertControl(this.components);
             this._extraBar = new DevExpress.XtraBars.Bar();
-            this._barManager = new DevExpress.XtraBars.BarManager();
+            this._barManager = new DevExpress.XtraBars.BarManager(this.components);
             this._statusBar = new DevExpress.XtraBars.Bar();
 
             this._barStaticItemError = new DevExpress.XtraBars.BarStaticItem();
