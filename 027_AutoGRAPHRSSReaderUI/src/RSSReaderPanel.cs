@@ -131,7 +131,7 @@ namespace AutoGRAPHRSSReader.UI
         private void RssContentDataGridView_FocusedRowChanged(object sender, DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventArgs e)
         {
             if (!_items.Any()) return;
-            RssItem item = _items[this._rssContentDataGridViewObj.GetSelectedRows()[0]];
+            RssItem item = this._rssContentDataGridViewObj.GetRow(this._rssContentDataGridViewObj.GetSelectedRows()[0]) as RssItem;
             if (item == null) return;
 
             string goToFullStr = null;
@@ -143,8 +143,8 @@ namespace AutoGRAPHRSSReader.UI
         private void OpenSelectedLinkInBrowser()
         {
             if (!_items.Any()) return;
-            var item = _items[this._rssContentDataGridViewObj.GetSelectedRows()[0]];
-            if (item.Link != null)
+            var item = this._rssContentDataGridViewObj.GetRow(this._rssContentDataGridViewObj.GetSelectedRows()[0]) as RssItem;
+            if (item != null && item.Link != null)
                 if (!item.Link.StartsWith("https://www.feedsource.example") && IsWebLink(item.Link))
                     Process.Start(item.Link);
         }
@@ -209,8 +209,8 @@ namespace AutoGRAPHRSSReader.UI
             }
             SetError();
             if (feed == null) return null;
-            string title = feed.Title.Text;
-            string description = feed.Description.Text;
+            string title = feed.Title != null && feed.Title.Text != null ? feed.Title.Text : string.Empty;
+            string description = feed.Description != null && feed.Description.Text != null ? feed.Description.Text : string.Empty;
             SetFeedTitleDescription(title.Trim(), description.Trim());
 
             return feed.Items.Select(SyndicationItemHandler).OrderByDescending(item => item.PubDate).ToList();

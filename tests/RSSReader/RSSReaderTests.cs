@@ -80,6 +80,29 @@ namespace Tests.RSSReader
             }
         }
 
+        /// <summary>An Atom feed without a subtitle (it is optional there) is read and listed.</summary>
+        [Fact]
+        public void AtomFeedWithoutSubtitleIsListed()
+        {
+            string feed = Path.Combine(Path.GetTempPath(), "feed-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(feed, "<feed xmlns=\"http://www.w3.org/2005/Atom\"><title>Fleet news</title><id>urn:fleet</id><updated>2026-01-10T08:00:00Z</updated>"
+                + "<entry><title>Depot closed</title><id>urn:fleet:1</id><updated>2026-01-10T08:00:00Z</updated></entry></feed>");
+            try
+            {
+                ReaderOn(null, panel =>
+                {
+                    panel.RefreshNews(feed);
+                    var view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(panel, "_rssContentDataGridViewObj");
+                    Assert.True(Pump(() => view.RowCount == 1));
+                    Assert.Equal("Fleet news", Field<DevExpress.XtraBars.BarStaticItem>(panel, "_bb_StatusText").Caption);
+                });
+            }
+            finally
+            {
+                File.Delete(feed);
+            }
+        }
+
         static string Item(string title, DateTime published) =>
             "<item><title>" + title + "</title><link>http://127.0.0.1/" + title.Length + "</link><description>" + title + "</description><pubDate>"
             + published.ToString("r") + "</pubDate></item>";
