@@ -25,9 +25,9 @@ namespace AutoGRAPHRSSReader.UI
             if (item.Summary != null) Description = item.Summary.Text;
             SyndicationLink link = item.Links.FirstOrDefault();
             if (link != null) Link = link.Uri.ToString();
-            // PublishDate is a DateTimeOffset; DateTime drops the offset, so the feed's clock time
-            // is compared with local time.
-            PubDate = item.PublishDate.DateTime;
+            // PublishDate is a DateTimeOffset; it is converted to local time before comparing
+            // with local time.
+            PubDate = item.PublishDate.LocalDateTime;
             ApproximatePubDate = GetApproximatePubDate(PubDate);
         }
 
@@ -43,9 +43,8 @@ namespace AutoGRAPHRSSReader.UI
             // Months are counted from the field difference even when years is 0 or 1.
             int months = years * 12 + dtNow.Month - dt.Month;
             if (months >= 2) return months + " " + _forTranslate.MonthsAgo;
-            // Every month is treated as 30 days; with months at 1 and one day apart this gives 31
-            // days, reported as 4 weeks.
-            int days = months * 30 + dtNow.Day - dt.Day;
+            // Days are counted between the calendar dates, so month lengths are respected.
+            int days = (int)(dtNow.Date - dt.Date).TotalDays;
             int weeks = days / 7;
             if (weeks >= 2) return weeks + " " + _forTranslate.WeeksAgo;
             if (days >= 2) return days + " " + _forTranslate.DaysAgo;
