@@ -92,8 +92,9 @@ namespace AutoGRAPHScheduleControl.UI
         /// </summary>
         protected virtual void drawRule(System.Drawing.Graphics g, SCRuleSimple rule, int offsX, int top, bool isHL, bool isSelected)
         {
-            // A new Pen is built per hovered card and is not disposed here.
-            g.DrawRectangle(isSelected ? penBorderSelected : (isHL ? new Pen(penBorder[rule.State].Color, 2) : penBorder[rule.State]), offsX, top, RULE_SIZE.Width, RULE_SIZE.Height);
+            // A new Pen is built per card and disposed after the border is drawn.
+            using (var hlPen = new Pen(penBorder[rule.State].Color, 2))
+                g.DrawRectangle(isSelected ? penBorderSelected : (isHL ? hlPen : penBorder[rule.State]), offsX, top, RULE_SIZE.Width, RULE_SIZE.Height);
 
             int px;
             int dy;
@@ -197,13 +198,14 @@ namespace AutoGRAPHScheduleControl.UI
                     g.DrawRectangle(penBar, offs, r.Top, barWidth, batchStatusHeight);
 
                     // Marks for first and last rules shade the left or right strip of the bar. The
-                    // brushes created here are not disposed.
+                    // brushes created here are disposed after use.
                     if (batch.Rules.Any(x => x.RuleType == SCRuleType.First))
                     {
                         var brush = new SolidBrush(penBar.Color.ShadeWithAlpha(0.7, 0.5));
 
                         g.DrawLine(penBar, offs + RULE_STATUS_WIDTH + 1, r.Top + 1, offs + RULE_STATUS_WIDTH + 1, r.Top + batchStatusHeight - 1);
                         g.FillRectangle(brush, offs + 1, r.Top + 1, RULE_STATUS_WIDTH, batchStatusHeight - 1);
+                        brush.Dispose();
                     }
 
                     if (batch.Rules.Any(x => x.RuleType == SCRuleType.Last))
@@ -212,6 +214,7 @@ namespace AutoGRAPHScheduleControl.UI
 
                         g.DrawLine(penBar, offs + barWidth - RULE_STATUS_WIDTH, r.Top + 1, offs + barWidth - RULE_STATUS_WIDTH, r.Top + batchStatusHeight - 1);
                         g.FillRectangle(brush, offs + barWidth - RULE_STATUS_WIDTH + 1, r.Top + 1, RULE_STATUS_WIDTH - 1, batchStatusHeight - 1);
+                        brush.Dispose();
                     }
                 }
             }
