@@ -259,6 +259,17 @@ namespace Tests.ScheduleControl
         }
 
         [Fact]
+        public void RuleWithBothDatesMatchesOnlyTripsOverlappingIt()
+        {
+            var rule = ScheduleHost.Rule(Depot, ScheduleHost.L(12, 0), ScheduleHost.L(13, 0));
+            DateTime U(int h, int m) => ScheduleHost.L(h, m).ToUniversalTime();
+
+            Assert.True(rule.IsInRange(Depot, U(12, 30), U(14, 0)));
+            Assert.False(rule.IsInRange(Depot, U(8, 10), U(9, 5)));
+            Assert.False(rule.IsInRange(Depot, U(14, 0), U(15, 0)));
+        }
+
+        [Fact]
         public void BatchStateAndDueTimeFollowItsRules()
         {
             var early = ScheduleHost.Rule(Depot, ScheduleHost.L(8, 0), null);

@@ -184,8 +184,8 @@ namespace AutoGRAPHScheduleControl.UI
             #endregion
 
             // Both dates set: the tests accept a start or end inside the segment, or a rule
-            // spanning it. The last two tests also accept any rule starting after the segment ends
-            // or ending after it begins, so only a rule wholly before the segment is rejected.
+            // spanning it. The last two tests reject a rule starting after the segment ends
+            // or ending before it begins.
             if (UtcStartDate != null && UtcEndDate != null)
             {
                 if (SegBeginUTC <= UtcStartDate && UtcStartDate <= SegEndUTC)
@@ -195,9 +195,9 @@ namespace AutoGRAPHScheduleControl.UI
                 if (UtcStartDate <= SegBeginUTC && SegEndUTC <= UtcEndDate)
                     return true;
                 if (SegEndUTC < UtcStartDate)
-                    return true;
-                if (SegBeginUTC < UtcEndDate)
-                    return true;
+                    return false;
+                if (UtcEndDate < SegBeginUTC)
+                    return false;
                 return false;
             }
             else if (UtcStartDate != null && UtcEndDate == null)
@@ -300,7 +300,7 @@ namespace AutoGRAPHScheduleControl.UI
             var dt = now.Date;
             if (dt < MinDate.Date)
                 return MinDate;
-            else if (dt > MaxDate)
+            else if (now > MaxDate)
                 return MaxDate;
             else
                 return now;
@@ -316,7 +316,7 @@ namespace AutoGRAPHScheduleControl.UI
             var dt = now.Date;
             if (dt < MinDate.Date)
                 return MinDate;
-            else if (dt > MaxDate)
+            else if (now > MaxDate)
                 return MaxDate;
             else
                 return now.AddHours (1);
