@@ -270,6 +270,28 @@ namespace Tests.ScheduleControl
         }
 
         [Fact]
+        public void UntimedRuleKeepsItsTripWhenAOneDateRuleTakesTheSameTrip()
+        {
+            using (var host = new ScheduleHost())
+            {
+                var device = Guid.NewGuid();
+                host.TripsByDevice[device] = ScheduleHost.Trip(At(7, 50, Guid.Empty), At(8, 10, Depot), At(9, 5, Guid.Empty));
+                var oneDate = ScheduleHost.Rule(Depot, ScheduleHost.L(8, 0), null);
+                var untimed = ScheduleHost.Rule(Depot, null, null);
+                var container = new SCContainer { IDDevice = device };
+                container.Rules.AddRange(new SCRuleBase[] { oneDate, new SCRuleBatch { Rules = new List<SCRuleSimple> { untimed } } });
+                host.Open<MainPanel>(SettingsType.Variables, ElementType.Module);
+                host.Load(new SCFile { StartDate = ScheduleHost.L(0, 0), EndDate = ScheduleHost.L(20, 0), Containers = new List<SCContainer> { container } });
+
+                host.Check();
+
+                var rules = host.Panel.file.Containers.Single().Rules;
+                Assert.Equal(RuleState.OK, rules.OfType<SCRuleSimple>().Single(x => x.ID == oneDate.ID).State);
+                Assert.Equal(RuleState.OK, rules.OfType<SCRuleBatch>().Single().Rules.Single(x => x.ID == untimed.ID).State);
+            }
+        }
+
+        [Fact]
         public void BatchStateAndDueTimeFollowItsRules()
         {
             var early = ScheduleHost.Rule(Depot, ScheduleHost.L(8, 0), null);

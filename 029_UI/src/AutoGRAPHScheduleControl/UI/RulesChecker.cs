@@ -143,9 +143,9 @@ namespace AutoGRAPHScheduleControl.UI
             }
 
             freePozitives = new List<DateRange>(pozitives);
-            // This filter also yields rules with neither date, so those are cleared and matched
-            // again here against the refreshed interval list.
-            foreach (var ruleObject in ruleObjs.Where(s => s.SD == null || s.ED == null))
+            // This filter yields only rules with exactly one date; rules with neither date keep
+            // the result of the previous pass.
+            foreach (var ruleObject in ruleObjs.Where(s => (s.SD == null) != (s.ED == null)))
             {
                 ruleObject.ClearState();
                 // A rule whose one known date lies after the end of sampling is left unfailed and
