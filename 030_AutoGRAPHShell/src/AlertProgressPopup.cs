@@ -35,6 +35,17 @@ class AlertProgressPopup : AGInterfaces.IAsyncProgressPopup {
 	}
 	// Call in AlertControl.FormLoad event.
 	void Ac_FormLoad(object sender, EventArgs e) {
+		// On form load, keep the popup form and add the progress bar and cancel button; later calls
+		// come from the button click.
+		if (afc == null) {
+			afc = ((AlertFormLoadEventArgs)e).AlertForm;
+			pbc = new ProgressBarControl { Dock = System.Windows.Forms.DockStyle.Bottom, ToolTip = ai?.Tag as string };
+			sb = new SimpleButton { Dock = System.Windows.Forms.DockStyle.Bottom, Text = "Cancel" };
+			sb.Click += Ac_FormLoad;
+			afc.Controls.Add(pbc);
+			afc.Controls.Add(sb);
+			return;
+		}
 		// Does nothing while the button is disabled; a handler returning false vetoes the close
 		// and the cancel flag.
 		bool status = sb.Enabled;
@@ -158,7 +169,8 @@ class AlertProgressPopup : AGInterfaces.IAsyncProgressPopup {
 		// Reset per Show so a cancel from an earlier popup does not carry over.
 		cancelReq = false;
 		// Show() can be called from a worker thread, so...
-		AppStartup.MainWindow.Invoke(new Action<AlertInfo>(f => ac.Show(AppStartup.MainWindow, f)), new object[] { new AlertInfo(text, caption) { Tag = tooltip } });
+		ai = new AlertInfo(text, caption) { Tag = tooltip };
+		AppStartup.MainWindow.Invoke(new Action<AlertInfo>(f => ac.Show(AppStartup.MainWindow, f)), new object[] { ai });
 		return true;
 	}
 	// Clear the current popup...
