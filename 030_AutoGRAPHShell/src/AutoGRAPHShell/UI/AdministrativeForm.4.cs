@@ -187,7 +187,7 @@ namespace AutoGRAPHShell.UI
             // stay within their length.
             Int32 _level = (Int32)(SecurityLevel)_levelValue;
 
-            Int32 _focusedColumnIndex = (_treeList.FocusedColumn != null) ? (_treeList.FocusedColumn.AbsoluteIndex - 2) / 3 : -1;
+            Int32 _focusedColumnIndex = (_treeList.FocusedColumn != null && _treeList.FocusedColumn.AbsoluteIndex >= 2) ? (_treeList.FocusedColumn.AbsoluteIndex - 2) / 3 : -1;
             // The focused pen marks only the group under the focused column in the focused row.
             Pen _columnPen = (e.Node.Focused && _columnIndex == _focusedColumnIndex) ? FocusedRowPens[_level] : NormalRowPens[_level];
 

@@ -185,7 +185,7 @@ namespace AutoGRAPHShell.UI
       // The level picks the pen and fill colour, so it must stay within 0..2, the range the three
       // BorderPens entries set in ApplySkinColors cover.
       int level = (int)(SecurityLevel)levelValue;
-      int focusedGroup = list.FocusedColumn != null ?
+      int focusedGroup = list.FocusedColumn != null && list.FocusedColumn.AbsoluteIndex >= 2 ?
         ((list.FocusedColumn.AbsoluteIndex - 2) / 3) : -1;
 
       // The focused row's cells in the focused column's group get the solid border pen, and every
