@@ -162,6 +162,7 @@ namespace AutoGRAPHShell.UI {
                 captionEdit.TextChanged += new EventHandler(OnCaptionTextChanged);
                 AppStartup.ApplySchemeChanges();
             }
+            ceC.Dispose();
         }
         #endregion
 

@@ -233,6 +233,7 @@ namespace AutoGRAPHShell.UI
                 captionEdit.TextChanged += OnCaptionTextChanged;
                 AppState.RefreshSchemeState();
             }
+            eecf.Dispose();
         }
 
         private void OnSchemeLookUpOpening(object e, CancelEventArgs f)
