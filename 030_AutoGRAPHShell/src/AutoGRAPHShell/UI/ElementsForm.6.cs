@@ -124,14 +124,14 @@ namespace AutoGRAPHShell.UI
 
                                     // A negative index means the node holds one settings array as
                                     // a whole, so current and stored stay null and the equality
-                                    // check compares null with null.
+                                    // check compares the whole arrays instead.
                                     if (currentOptionsNode.SettingsArrayIndex >= 0)
                                     {
                                         current = settings[currentOptionsNode.SettingsArrayIndex];
                                         if (storedSettings != null) stored = storedSettings[currentOptionsNode.SettingsArrayIndex];
                                     }
 
-                                    if (hasEnabledControl && !InstalledModuleExtenders.settingsEquals(current, stored))
+                                    if (hasEnabledControl && !(currentOptionsNode.SettingsArrayIndex < 0 ? InstalledModuleExtenders.settingsEquals(settings, storedSettings) : InstalledModuleExtenders.settingsEquals(current, stored)))
                                     {
                                         if (!reset)
                                         {
@@ -198,7 +198,7 @@ namespace AutoGRAPHShell.UI
                                     if (storedSettings != null) stored = storedSettings[currentOptionsNode.SettingsArrayIndex];
                                 }
 
-                                if (hasEnabledControl && !InstalledModuleExtenders.settingsEquals(current, stored))
+                                if (hasEnabledControl && !(currentOptionsNode.SettingsArrayIndex < 0 ? InstalledModuleExtenders.settingsEquals(settings, storedSettings) : InstalledModuleExtenders.settingsEquals(current, stored)))
                                 {
                                     if (currentOptionsNode.SettingsArrayIndex < 0) indSettings[module] = currentOptionsNode.Settings.CloneObject();
                                     else if (currentOptionsNode.Settings != null)

@@ -135,12 +135,10 @@ namespace AutoGRAPHShell.UI
                                                 if (savedSettings != null)
                                                     dstSettings = savedSettings[this.CurrentOptionsNode.SettingsArrayIndex];
                                             }
-                                            // With SettingsArrayIndex below zero,
-                                            // srcSettingsForConvert stays null, so settingsEquals
-                                            // is called on null. That only works if it is an
-                                            // extension method that accepts null.
+                                            // With SettingsArrayIndex below zero the node holds
+                                            // the whole array, so the whole arrays are compared.
                                             if (isAddTabFocus)
-                                                if (!srcSettingsForConvert.settingsEquals(dstSettings))
+                                                if (!(this.CurrentOptionsNode.SettingsArrayIndex < 0 ? currentSettings.settingsEquals(savedSettings) : srcSettingsForConvert.settingsEquals(dstSettings)))
                                                 {
                                                     if (!isNeedFixModifiedClassesForAll) 
                                                     {
@@ -219,7 +217,7 @@ namespace AutoGRAPHShell.UI
                                                 dstSettings = savedSettings[this.CurrentOptionsNode.SettingsArrayIndex];
                                         }
                                         if (isAddTabFocus)
-                                            if (!srcSettingsForConvert.settingsEquals(dstSettings))
+                                            if (!(this.CurrentOptionsNode.SettingsArrayIndex < 0 ? currentSettings.settingsEquals(savedSettings) : srcSettingsForConvert.settingsEquals(dstSettings)))
                                             {
                                                 if (this.CurrentOptionsNode.SettingsArrayIndex < 0)
                                                     tmpDicWithModules[module.ModuleInfo] = this.CurrentOptionsNode.Settings.CloneObject();
