@@ -55,6 +55,13 @@ namespace AutoGRAPHShell.UI
                 BarItem item = links[0].Item;
                 // detach the item event handlers and remove the item from the Items collection
                 item.ItemClick -= OnAgBarButtonClick;
+                if (item.Tag is AGD.AGBarItem agItem)
+                {
+                    agItem.CaptionChanged -= UpdateBarItemHint;
+                    agItem.ImageOptionsChanged -= OnImageOptionsChanged;
+                    agItem.VisibleChanged -= OnVisibleChanged;
+                    agItem.EnabledChanged -= OnEnabledChanged;
+                }
                 // Every handler attached in CreateBarItems is detached here, so no orphaned item
                 // keeps calling back into this form.
                 barManager.Items.Remove(item);

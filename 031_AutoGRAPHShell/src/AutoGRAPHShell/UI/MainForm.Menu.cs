@@ -225,6 +225,12 @@ namespace AutoGRAPHShell.UI {
             while (linksInfo.Count > 0) {
                 BarItem barItem = linksInfo[0].Item;
                 barItem.ItemClick -= OnAGBarButtonClick;
+                if (barItem.Tag is AGBarItem aGBarItem) {
+                    aGBarItem.CaptionChanged -= OnBarItemCaptionChanged;
+                    aGBarItem.VisibleChanged -= OnBarItemVisibilityChanged;
+                    aGBarItem.ImageOptionsChanged -= OnBarItemImageOptionsChanged;
+                    aGBarItem.EnabledChanged -= OnBarItemEnabledChanged;
+                }
                 barManager.Items.Remove(barItem);
                 if (barItem is DevExpress.XtraBars.BarCheckItem) {
                     ((DevExpress.XtraBars.BarCheckItem)barItem).CheckedChanged -= OnCheckItemClick;
