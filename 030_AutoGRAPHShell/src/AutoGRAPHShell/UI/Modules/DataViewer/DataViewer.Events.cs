@@ -197,15 +197,14 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
 						args_tsSourceInfoArray = dbInfo.Item1;
 						args_dsSourceInfoArray = dbInfo.Item2;
 
-						// Report bounds count as equal when the new ones are less than 10 seconds
-						// later; an earlier bound gives a negative difference and also passes, so
-						// only forward shifts of 10 s or more force a restart.
+						// Report bounds count as equal when the new ones differ by less than 10
+						// seconds in either direction; shifts of 10 s or more force a restart.
 						sameSettings = this.args_sourceModuleInfo.type == prms.sourceModuleInfo.type &&
 							this.args_sourceModuleInfo.guid == prms.sourceModuleInfo.guid &&
 							this.args_dsDeviceGuid == prms.dsDeviceGuid &&
 							this.args_entriesLimit == prms.entriesLimit &&
-							(prms.reportTimeSpan.startDateTime - this.args_reportTimeSpan.startDateTime).TotalSeconds < 10 &&
-							(prms.reportTimeSpan.endDateTime - this.args_reportTimeSpan.endDateTime).TotalSeconds < 10;
+							Math.Abs((prms.reportTimeSpan.startDateTime - this.args_reportTimeSpan.startDateTime).TotalSeconds) < 10 &&
+							Math.Abs((prms.reportTimeSpan.endDateTime - this.args_reportTimeSpan.endDateTime).TotalSeconds) < 10;
 					}
 					else if (prms.sourceModuleInfo.type == SourceModuleInfo.Type.TripsSelector)
 					{
@@ -297,8 +296,8 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
 						this.settingsRepVal_sourceModuleInfo.guid != prms.sourceModuleInfo.guid ||
 						this.settingsRepVal_dsDeviceGuid != prms.dsDeviceGuid ||
 						this.settingsRepVal_entriesLimit != prms.entriesLimit ||
-						(prms.reportTimeSpan.startDateTime - this.settingsRepVal_reportTimeSpan.startDateTime).TotalSeconds >= 10 ||
-						(prms.reportTimeSpan.endDateTime - this.settingsRepVal_reportTimeSpan.endDateTime).TotalSeconds >= 10)
+						Math.Abs((prms.reportTimeSpan.startDateTime - this.settingsRepVal_reportTimeSpan.startDateTime).TotalSeconds) >= 10 ||
+						Math.Abs((prms.reportTimeSpan.endDateTime - this.settingsRepVal_reportTimeSpan.endDateTime).TotalSeconds) >= 10)
 					{
 						prms.viewSettingsChanged = true;
 					}

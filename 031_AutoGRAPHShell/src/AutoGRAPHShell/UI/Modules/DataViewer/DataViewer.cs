@@ -181,14 +181,13 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
                                 { flag = false; break; }
                                 if (currDsDeviceGuid != prms.dsDeviceGuid || currEntriesLimit != prms.entriesLimit)
                                 { flag = false; break; }
-                                // Both limits may drift by under 10 seconds and still count as the
-                                // same request. The difference is signed, so an earlier new start
-                                // also passes this test.
+                                // Both limits may drift by under 10 seconds, either way, and still
+                                // count as the same request.
                                 TimeSpan tspStart = prms.reportTimeSpan.startDateTime - currReportTimeSpan.startDateTime;
-                                if (tspStart.TotalSeconds < 10)
+                                if (Math.Abs(tspStart.TotalSeconds) < 10)
                                 {
                                     TimeSpan tspEnd = prms.reportTimeSpan.endDateTime - currReportTimeSpan.endDateTime;
-                                    if (tspEnd.TotalSeconds < 10)
+                                    if (Math.Abs(tspEnd.TotalSeconds) < 10)
                                     {
                                         int l = scPlus.Length;
                                         if (scPlus.Length != triple.Item1.Length || scRorator.Length != triple.Item2.Length)
@@ -275,10 +274,10 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
                             // The 10-second tolerance works as in RecreateThread. For example,
                             // moving both ends by 5 seconds keeps viewSettingsChanged false.
                             TimeSpan tspStart = prms.reportTimeSpan.startDateTime - currTSPrevReportTimeSpan.startDateTime;
-                            if (tspStart.TotalSeconds < 10)
+                            if (Math.Abs(tspStart.TotalSeconds) < 10)
                             {
                                 TimeSpan tspEnd = prms.reportTimeSpan.endDateTime - currTSPrevReportTimeSpan.endDateTime;
-                                if (tspEnd.TotalSeconds < 10)
+                                if (Math.Abs(tspEnd.TotalSeconds) < 10)
                                     break;
                             }
                             prms.viewSettingsChanged = true; break;
