@@ -77,6 +77,8 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
         {
             this.ApplyWizardSettings(this.paramTree.FocusedNode);
             var selectedNode = this.GetParamByNode(this.paramTree.FocusedNode);
+            if (!(selectedNode is DesignerParamExpression))
+                return;
             var dictOfPram = (selectedNode as DesignerParamExpression)
                 .GetParameterKind(this.designerParams, (AGInterfaces.IAutoGRAPHShell) this.Shell,
                     new List<BasicSettings>());
@@ -186,6 +188,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
             constructorForm.TranslateForm();
             constructorForm.multiCaption = dmc;
             constructorForm.ShowDialog(this);
+            constructorForm.Dispose();
             // Nothing is stored when the dialog was closed without changes.
             if (!constructorForm.modified)
                 return;
@@ -223,6 +226,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
             constructorForm.TranslateForm();
             constructorForm.multiCaption = dmc;
             constructorForm.ShowDialog(this);
+            constructorForm.Dispose();
             if (!constructorForm.modified)
                 return;
             selectedNode.Ordinate = dmc.CreateStore();
@@ -260,6 +264,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
             constructorForm.TranslateForm();
             constructorForm.multiCaption = dmc;
             constructorForm.ShowDialog(this);
+            constructorForm.Dispose();
             if (!constructorForm.modified)
                 return;
             selectedNode.Description = dmc.CreateStore();

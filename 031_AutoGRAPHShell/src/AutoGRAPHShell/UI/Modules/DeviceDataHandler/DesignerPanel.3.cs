@@ -78,6 +78,8 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
         private void ShowParameterKinds(object sender, EventArgs e)
         {
             SaveNodeSettings(paramTree.FocusedNode);
+            if (!(GetParamFromNode(paramTree.FocusedNode) is DesignerParamExpression))
+                return;
             var designerParamsList = (GetParamFromNode(paramTree.FocusedNode) as DesignerParamExpression).GetParameterKind(designerParams,
                 (AGInterfaces.IAutoGRAPHShell)Shell, new List<BasicSettings>());
             var arg = string.Empty;
@@ -204,6 +206,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
             // Only a confirmed change is stored. Cancelling the dialog leaves the stored captions
             // untouched.
             var modified = constructorEditCaptionForm.modified;
+            constructorEditCaptionForm.Dispose();
             if (!modified)
             {
                 return;
@@ -267,6 +270,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
             constructorEditCaptionForm.multiCaption = deviceMultiCaption;
             constructorEditCaptionForm.ShowDialog(this);
             var modified = constructorEditCaptionForm.modified;
+            constructorEditCaptionForm.Dispose();
             if (!modified)
             {
                 return;
@@ -310,6 +314,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
             constructorEditCaptionForm.multiCaption = deviceMultiCaption;
             constructorEditCaptionForm.ShowDialog(this);
             var modified = constructorEditCaptionForm.modified;
+            constructorEditCaptionForm.Dispose();
             if (!modified)
             {
                 return;
