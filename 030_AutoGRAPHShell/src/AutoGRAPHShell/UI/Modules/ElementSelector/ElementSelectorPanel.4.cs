@@ -94,9 +94,14 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 					if (currentNodes != null)
 					{
 						bool unchanged = true;
-						// Only the shared prefix is compared. A list that only grew or shrank at
-						// its end still counts as unchanged.
+						// The shared prefix is compared, and a list that grew or shrank at its end
+						// counts as changed.
 						int count = Math.Min(currentNodes.Count, newNodes.Count);
+						if (currentNodes.Count(n => n.Type != GroupNodeType.Source) != newNodes.Count(n => n.Type != GroupNodeType.Source))
+						{
+							unchanged = false;
+							count = 0;
+						}
 						for (int index = 0; index < count; index++)
 						{
 							ElementTreeListNode newNode = newNodes[index];

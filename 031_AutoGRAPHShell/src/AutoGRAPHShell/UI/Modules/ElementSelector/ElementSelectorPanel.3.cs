@@ -97,8 +97,14 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                         int count = Math.Min(alwaysOneSel.Count, treeListData.Count);
                         // Only leading non-data-source rows are compared; once the new list
                         // reaches a DataSource row the rest is assumed to match, so a change
-                        // confined to data sources still counts as equal.
+                        // confined to data sources still counts as equal. A list that grew or
+                        // shrank counts as changed.
                         bool dataEqual = true;
+                        if (alwaysOneSel.Count(n => n.Type != GroupNodeType.DataSource) != treeListData.Count(n => n.Type != GroupNodeType.DataSource))
+                        {
+                            dataEqual = false;
+                            count = 0;
+                        }
                         for (int i = 0; i < count; i++)
                         {
                             ElementTreeListNode nPrevNew = treeListData[i];
