@@ -88,7 +88,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
                             photoInfoExt.Selected = false;
                             photoInfoExt.SetProgressUI(ToolProgressBarStateEnum.Disabled);
                         }
-                        photoGrid.RefreshDataSource();
+                        Invoke(new Action(() => photoGrid.RefreshDataSource()));
 
                         cdEvent.Signal();
                     });
@@ -149,9 +149,8 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
                     // that case.
                     foreach (var d2Data in d2.Result)
                     {
-                        // Matches by unit id only, so when a unit has several rows every result
-                        // lands on the first of them.
-                        var p = e.FirstOrDefault(e2 => e2.DeviceUnitRegisterId == d2Data.DeviceUnitNumberId);
+                        // Matches by unit id and file name, so each result lands on its own row.
+                        var p = e.FirstOrDefault(e2 => e2.DeviceUnitRegisterId == d2Data.DeviceUnitNumberId && e2.FileName == d2Data.FileName);
 
                         switch (d2Data.Status)
                         {
@@ -278,6 +277,15 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
                         break;
 
                     continue;
+                }
+            }
+
+            if (retry == 0)
+            {
+                f.Status = PhotoStatuses.Error;
+                if (f.RowHandle > -1)
+                {
+                    ExecUpdateRowAction(f.RowHandle);
                 }
             }
         }
