@@ -205,7 +205,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
             }
 
             // проверка на наличие строки в списке
-            if (this.modifiedIds.Contains(data.ID) == false)
+            if (IsReadOnlyProperty(data) && this.modifiedIds.Contains(data.ID) == false)
             {
                 this.modifiedIds.Add(data.ID);
             }

@@ -189,7 +189,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
             treeList.EndUpdate();
           }
           // Изменить свойство
-          if(!changedGroupIds.Contains(prop.ID))
+          if(IsNonEditableType(prop) && !changedGroupIds.Contains(prop.ID))
             changedGroupIds.Add(prop.ID);
           break;
         }
