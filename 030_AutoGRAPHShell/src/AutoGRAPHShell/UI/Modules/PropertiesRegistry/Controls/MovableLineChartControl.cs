@@ -81,7 +81,8 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
 
                 // The diagram is already grabbed by mouse. We also don't want the user 
                 // to loose the focus in the chart, so we don't want to allow any action in the diagram
-                ((XYDiagram2D)XYDiagram).ScrollingOptions.UseMouse = !value;
+                if (XYDiagram != null)
+                    ((XYDiagram2D)XYDiagram).ScrollingOptions.UseMouse = !value;
             }
         }
         #endregion
