@@ -77,6 +77,16 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
             }
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                this.shadeBrush.Dispose();
+                this.borderPen.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         private void EndSelection()
         {
             this.isSelecting = false;
@@ -126,7 +136,10 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
                 {
                     this.ClearXSelection();
                 }
-                this.EndSelection();
+                else
+                {
+                    this.EndSelection();
+                }
             }
         }
 

@@ -215,11 +215,11 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
         return;
 
       // A click without a drag leaves start equal to end; unless AllowEmptySelection is set it is
-      // cleared, and listeners are still notified once through FinishSelection.
+      // cleared, and listeners are notified once, through ClearXSelection or FinishSelection.
       if (!AllowEmptySelection && SelectionStart != null && SelectionStart.Equals(SelectionEnd))
         ClearXSelection();
-
-      FinishSelection();
+      else
+        FinishSelection();
     }
 
     private void OnChartCustomPaint(object sender, CustomPaintEventArgs args)
@@ -290,6 +290,16 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
 
       if (end >= visibleMin)
         args.Graphics.DrawLine(boundaryPen, endPoint.X, topLeft.Y, endPoint.X, bottomRight.Y);
+    }
+
+    protected override void Dispose(bool disposing)
+    {
+      if (disposing)
+      {
+        shadingBrush.Dispose();
+        boundaryPen.Dispose();
+      }
+      base.Dispose(disposing);
     }
 
     private void FinishSelection()
