@@ -45,6 +45,19 @@ namespace Tests.Shell
         }
 
         [Fact]
+        public void TimeZoneSheetKeepsAStoredOwnZoneChoiceWhenApplied()
+        {
+            var module = AddToScheme(typeof(AutoGRAPHShell.UI.Modules.TimeZoneSelector.TimeZoneSelector));
+            var sheet = Assert.Single(module.GetModuleControls(null, SettingsType.GroupCommon, ElementType.device,
+                global::AGInterfaces.UI.ModuleControlsFlags.None, null, null, null, null));
+            var zone = GrpDevComSettings.timeZones.First(z => z.Id != TimeZoneInfo.Local.Id);
+            sheet.GetSettings(null, new GrpDevComSettings { useSystemTimeZone = false, timeZoneId = zone.Id }, ElementType.device, Guid.Empty);
+            var edited = new GrpDevComSettings { useSystemTimeZone = true };
+            sheet.SetSettings(null, edited, ElementType.device, Guid.Empty);
+            Assert.False(edited.useSystemTimeZone);
+        }
+
+        [Fact]
         public void SerialNumberSelectorGivesEachDeviceItsSettings()
         {
             var module = AddToScheme(typeof(AutoGRAPHShell.UI.Modules.SerialNumberSelector.SerialNumberSelector));

@@ -78,6 +78,8 @@ namespace AutoGRAPHShell.UI.Modules.TimeZoneSelector
 
                 grpDevComSettingsObject.daylightSavingTime = grpComSettingsValue.daylightSavingTime;
             }
+
+            this.useComputerSettingsCheckBox.Checked = grpComSettingsValue.useSystemTimeZone;
         }
 
         /// <summary>Handles Event: Refreshes the time zone data and the related controls</summary>

@@ -46,6 +46,7 @@ namespace AutoGRAPHShell.UI.Modules.TimeZoneSelector
   private void TimeZoneSelectorGrpComOptSheet_GetControlSettings(object sender, ControlSettingsEventArgs e)
   {
    if (!(e.SettingsObject is GrpDevComSettings s)) return;
+   useSystemTimeZoneCheckBox.Checked = s.useSystemTimeZone;
    if (s.useSystemTimeZone) return;
 
    settings.useSystemTimeZone = s.useSystemTimeZone;
