@@ -60,10 +60,16 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
 				for(int i = 0; i < 12; i++)
 					monthCompareToValues[i] = new LookUpEditItem(i + 1, System.Globalization.DateTimeFormatInfo.CurrentInfo.GetAbbreviatedMonthName(i + 1));
 
-				// The day-of-month and month-of-year editors share one month array, so both offer
-				// the same twelve items.
-				this.repositoryDayOfMonthMultiContainsColumnItems.DataSource = this.repositoryMonthOfYearMultiContainsColumnItems.DataSource = monthCompareToValues;
-				this.repositoryDayOfMonthMultiContainsColumnItems.DropDownRows = this.repositoryMonthOfYearMultiContainsColumnItems.DropDownRows = monthCompareToValues.Length;
+				LookUpEditItem[] dayOfMonthCompareToValues = new LookUpEditItem[31];
+				for(int i = 0; i < 31; i++)
+					dayOfMonthCompareToValues[i] = new LookUpEditItem(i + 1, (i + 1).ToString());
+
+				// The day-of-month editor offers days 1 to 31; the month-of-year editor offers
+				// the twelve months.
+				this.repositoryDayOfMonthMultiContainsColumnItems.DataSource = dayOfMonthCompareToValues;
+				this.repositoryMonthOfYearMultiContainsColumnItems.DataSource = monthCompareToValues;
+				this.repositoryDayOfMonthMultiContainsColumnItems.DropDownRows = dayOfMonthCompareToValues.Length;
+				this.repositoryMonthOfYearMultiContainsColumnItems.DropDownRows = monthCompareToValues.Length;
 
 				int firstDayOfWeek = (int)System.Globalization.DateTimeFormatInfo.CurrentInfo.FirstDayOfWeek;
 
@@ -281,6 +287,8 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
 					// cancelling leaves the stored value untouched.
 					if(editCaptionConstructorForm.modified)
 						customTripSharer.description = multiCaption.CreateStore();
+
+					editCaptionConstructorForm.Dispose();
 					break;
 			}
 		}

@@ -198,6 +198,8 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
 				//сохранение изменений после закрытия
 				customTripSharer.description = store.CreateStore();
 			}
+
+			f_EditTripSharerDescrs.Dispose();
 		}
 
 		/// <summary>
