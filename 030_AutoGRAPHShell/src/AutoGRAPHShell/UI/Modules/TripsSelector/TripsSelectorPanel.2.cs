@@ -65,6 +65,8 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
                             // of the same size, so the collection's shared image is never altered.
                             ia_.SetColorMatrix(ColorExtenders.getColorMatrix(Color.FromArgb(info.ImageProps.hue)));
                             gr_.DrawImage(imageBmp_, new Rectangle(0, 0, imageBmp_.Width, imageBmp_.Height), 0, 0, imageBmp_.Width, imageBmp_.Height, GraphicsUnit.Pixel, ia_);
+                            ia_.Dispose();
+                            gr_.Dispose();
                             ImageList.AddImage(bmp_);
                         }
                     }
@@ -147,13 +149,13 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
                                     tripFound = true;
                             }
 
-                            // The time range still fits only if RangeStart lies after the trip's
-                            // start and not after its end, or, for a zero-length range, if that
+                            // The time range still fits only if RangeStart lies within the trip,
+                            // its start and end included, and, for a zero-length range, if that
                             // instant is the trip's start. Otherwise the trip is not reported as
                             // found and rangeMismatch stays true.
                             if (tripFound
                                 && (RangeStart > trip.timeSpan.endDateTime
-                                    || RangeStart <= trip.timeSpan.startDateTime
+                                    || RangeStart < trip.timeSpan.startDateTime
                                     || (RangeStart == RangeEnd && RangeEnd != trip.timeSpan.startDateTime)))
                                 tripFound = false;
                             else

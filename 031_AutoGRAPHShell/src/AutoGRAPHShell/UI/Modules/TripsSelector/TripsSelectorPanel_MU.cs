@@ -122,6 +122,8 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
                     var imageAttributes = new ImageAttributes();
                     imageAttributes.SetColorMatrix(ColorExtenders.getColorMatrix(Color.FromArgb(IE.ImageProps.hue)));
                     gs.DrawImage(min, new Rectangle(0, 0, min.Width, min.Height), 0, 0, min.Width, min.Height, GraphicsUnit.Pixel, imageAttributes);
+                    imageAttributes.Dispose();
+                    gs.Dispose();
                     ImageList.AddImage(image);
                     // Index of the image just added, valid while ImageList is not cleared.
                     IE.ImageIndex = ImageList.Images.Count - 1;
@@ -200,10 +202,10 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
                                     TripFound = true;
                             }
                             // A found trip still counts as not found when RangeStart lies outside
-                            // (start, end], or when the range is a single point not at the trip
+                            // [start, end], or when the range is a single point not at the trip
                             // start.
                             if (TripFound && (RangeStart > Trip.timeSpan.endDateTime
-                                              || RangeStart <= Trip.timeSpan.startDateTime
+                                              || RangeStart < Trip.timeSpan.startDateTime
                                               || (RangeStart == RangeEnd && RangeEnd != Trip.timeSpan.startDateTime)))
                                 TripFound = false;
                             else
