@@ -88,6 +88,7 @@ namespace AutoGRAPHShell.UI.SchemeUserRightsManager
                 };
                 column.OptionsColumn.AllowSort = false;
                 column.OptionsFilter.AllowFilter = false;
+                this.primaryTreeList.Columns.Add(column);
                 this.rightsBand2.Columns.Add(column);
             }
         }

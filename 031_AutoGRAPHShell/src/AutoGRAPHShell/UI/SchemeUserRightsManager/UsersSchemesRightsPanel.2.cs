@@ -272,6 +272,7 @@ namespace AutoGRAPHShell.UI.SchemeUserRightsManager
           };
         unboundColumn.OptionsColumn.AllowSort = false;
         unboundColumn.OptionsFilter.AllowFilter = false;
+        RightsTreeList.Columns.Add(unboundColumn);
         forbiddenBand.Columns.Add(unboundColumn);
       }
     }
