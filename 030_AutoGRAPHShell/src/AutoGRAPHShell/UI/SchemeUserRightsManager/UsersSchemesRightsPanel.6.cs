@@ -124,7 +124,10 @@ namespace AutoGRAPHShell.UI.SchemeUserRightsManager
 		{
 			// Every column reaching this point has a Tag, and its cell value is cast to
 			// IRightEntry; another value type throws.
-			var rightsInfo = ((IRightEntry)tree.GetRowCellValue(node, column)).GetAllRightsInfo().ToList();
+			var cellValue = (IRightEntry)tree.GetRowCellValue(node, column);
+			if (cellValue == null)
+				return new List<RightStateEntry>();
+			var rightsInfo = cellValue.GetAllRightsInfo().ToList();
 
 			RemoveUnassignedEntries(rightsInfo);
 			RemoveTrailingUnassignedEntries(rightsInfo);

@@ -200,7 +200,10 @@ namespace AutoGRAPHShell.UI.SchemeUserRightsManager
 
         private List<RightTreeItem> GetRowRightItems(TreeList parent, TreeListNode node, TreeListColumn column)
         {
-            List<RightTreeItem> valueToDistinct = ((IRightItem)parent.GetRowCellValue(node, column)).GetRightItems().ToList();
+            var cellValue = (IRightItem)parent.GetRowCellValue(node, column);
+            if (cellValue == null)
+                return new List<RightTreeItem>();
+            List<RightTreeItem> valueToDistinct = cellValue.GetRightItems().ToList();
             RemoveUnassignedRights(valueToDistinct);
             RemoveEmptyEntries(valueToDistinct);
             for (int i = valueToDistinct.Count - 1; i >= 0; i--)
