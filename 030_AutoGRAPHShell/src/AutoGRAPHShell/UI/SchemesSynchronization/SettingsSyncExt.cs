@@ -39,6 +39,11 @@ namespace AutoGRAPHShell.UI.SchemesSynchronization
         {
         }
 
+        private static AutoGRAPHSettings ItemAt(AutoGRAPHSettings[] array, int index)
+        {
+            return array != null && index < array.Length ? array[index] : null;
+        }
+
         /// <summary>
         /// Only when both server and local exist are the settings deserialized and merged item by
         /// item; every other combination copies one content or clears it and returns without
@@ -88,14 +93,14 @@ namespace AutoGRAPHShell.UI.SchemesSynchronization
                     {
                         // The first non-null candidate, checked local, then server, then
                         // synchronization, decides whether the slot supports a three-way merge.
-                        var settings = LocalSettings.NewSettings?[index] ??
-                                       ServersSettings.NewSettings?[index] ?? SyncSettings?.NewSettings?[index];
+                        var settings = ItemAt(LocalSettings.NewSettings, index) ??
+                                       ItemAt(ServersSettings.NewSettings, index) ?? ItemAt(SyncSettings?.NewSettings, index);
                         var mergeSettings = settings?.Settings as IMergeSettings;
                         if (mergeSettings != null)
                             NewSettings[index] = new AutoGRAPHSettings
                             {
-                                Settings = mergeSettings.Merge(ServersSettings.NewSettings?[index]?.Settings,
-                                    SyncSettings?.NewSettings?[index]?.Settings, LocalSettings.NewSettings?[index]?.Settings)
+                                Settings = mergeSettings.Merge(ItemAt(ServersSettings.NewSettings, index)?.Settings,
+                                    ItemAt(SyncSettings?.NewSettings, index)?.Settings, ItemAt(LocalSettings.NewSettings, index)?.Settings)
                             };
                         else
                         {
