@@ -140,6 +140,8 @@ internal partial class MapTileLoader : MapViewport
 	private void OnTileLoadCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
 	{
 		MainWorker = null;
+		if (e.Error != null)
+			return;
 		System.Collections.Generic.List<InternetMaps.MapBlocks> list = (e.Result as MapTileLoader.TileBatch).Results;
 		for (int i = 0; i < list.Count; i++)
 		{
@@ -167,7 +169,7 @@ internal partial class MapTileLoader : MapViewport
 		InternetMaps.IInternetMaps mapService = batch.MapService;
 		InternetMaps.MapBlocks[] blocks = batch.Blocks;
 		ProgressWorker worker = sender as ProgressWorker;
-		api.Clear();
+		System.Collections.Generic.List<InternetMaps.MapBlocks> results = new System.Collections.Generic.List<InternetMaps.MapBlocks>();
 		int num = 0;
 		while (num < blocks.Length)
 		{
@@ -178,7 +180,7 @@ internal partial class MapTileLoader : MapViewport
 			InternetMaps.MapBlocks mapBlocks = blocks[num];
 			if (mapService.WriteCashe(mapBlocks))
 			{
-				api.Add(mapBlocks);
+				results.Add(mapBlocks);
 			}
 			else
 			{
@@ -189,7 +191,7 @@ internal partial class MapTileLoader : MapViewport
 
 			num++;
 		}
-		batch.Results = this.api;
+		batch.Results = results;
 		e.Result = batch;
 	}
 	

@@ -43,6 +43,23 @@ namespace Tests.Chat
             Assert.Equal(string.Empty, Field<DevExpress.XtraRichEdit.RichEditControl>(panel, "richEditControl").Text);
         }
 
+        /// <summary>A plain-format chat file from a device (header, text, terminator lines) gives its text alone as the message.</summary>
+        [Fact]
+        public void ReceivedChatFileShowsItsTextAsTheMessage()
+        {
+            Hosting.ModuleHostingTests.MainWindow();
+            var added = Hosting.ModuleHostingTests.OpenSchemeWith(Hosting.ModuleJobsHostingTests.ModuleClass("VeldaRel.UI"), null);
+            var panel = Assert.IsType<ChatPanel>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider).GetMyPanels()));
+            var chat = Field<VeldaRel.UI.Chat>(panel, "chat");
+            var received = new System.Collections.Generic.List<string>();
+            chat.MessageAdding += (sender, e) => received.Add(e.Message);
+
+            byte[] file = System.Text.Encoding.GetEncoding(1251).GetBytes("Terminals\r\nAt the depot\r\n;\r\n");
+            typeof(VeldaRel.UI.Chat).GetMethod("ProcessChatMessages", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(chat, new object[] { file, "Driver" });
+
+            Assert.Equal(new[] { "At the depot" }, received);
+        }
+
         /// <summary>
         /// The scheme's server, signed in to on the start form (kept for the scheme as its download keeps it), reaches the chat
         /// when the main window selects it; the device chosen in the device selector (its server named in the online device
@@ -163,6 +180,34 @@ namespace Tests.Chat
                 }
             }
             Directory.Delete(folder, true);
+        }
+
+        /// <summary>The check interval and history period the user saved show in the options sheet and are kept when it is applied again.</summary>
+        [Fact]
+        public void SavedCheckIntervalAndPeriodShowInTheOptionsSheetAndAreKeptOnApply()
+        {
+            var window = Hosting.ModuleHostingTests.MainWindow();
+            var added = Hosting.ModuleHostingTests.OpenSchemeWith(Hosting.ModuleJobsHostingTests.ModuleClass("VeldaRel.UI"), new VeldaRel.ModIndSettings { CheckInterval = 60, CheckPeriod = 4 });
+            ((AutoGRAPHShell.UI.Classes.GlobalSettings)added.Settings).progressBar = window;
+            object previous = Hosting.ModuleJobsHostingTests.State("AppSettings", added.Settings);
+            try
+            {
+                using (var form = Hosting.ModuleJobsHostingTests.OptionsWindowOn(added, out ChatModIndOptPathsSheet _))
+                {
+                    form.Show();
+                    var pages = Field<DevExpress.XtraTab.XtraTabControl>(form, "xtcPages");
+                    pages.SelectedTabPage = pages.TabPages.Cast<DevExpress.XtraTab.XtraTabPage>().Single(p => Field<object>(p.Tag, "Module") is ChatModIndOptSheet);
+                    var sheet = pages.SelectedTabPage.Controls.OfType<ChatModIndOptSheet>().Single();
+                    Assert.Equal(60, Field<LookUpEdit>(sheet, "checkIntervalAutoCompleteComboBox").EditValue);
+                    Hosting.ModuleJobsHostingTests.Invoke(form, "btnOK_Click", Field<object>(form, "btnApply"), EventArgs.Empty); // the Apply button
+                }
+                var stored = Assert.IsType<VeldaRel.ModIndSettings>(((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider).GetMySettings(AGInterfaces.SettingsType.Individual, AGInterfaces.ElementType.Module)[0]);
+                Assert.Equal(new[] { 60, 4 }, new[] { stored.CheckInterval, stored.CheckPeriod });
+            }
+            finally
+            {
+                Hosting.ModuleJobsHostingTests.State("AppSettings", previous);
+            }
         }
     }
 }
