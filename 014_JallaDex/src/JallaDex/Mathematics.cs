@@ -51,6 +51,9 @@ namespace JallaDex
         /// The sign of the cross product puts the point left or right of the directed line;
         /// collinear points are then split by position along the segment.
         /// </summary>
+        /// <summary>The longitude (radians) brought into -π..π, from either side of the date line.</summary>
+        private static double WrapLongitude(double lon) => ((lon + Math.PI) % (2.0 * Math.PI) + 2.0 * Math.PI) % (2.0 * Math.PI) - Math.PI;
+
         private static PointSegmentPosition ClassifyPoint(Double x1, Double y1, Double x2, Double y2, Double x, Double y)
         {
             Double ax = x2 - x1;
@@ -153,7 +156,7 @@ namespace JallaDex
             if (Math.Abs(cosLat2) < Tolerance)
                 lon2 = lon1;
             else
-                lon2 = ((lon1 + Math.Asin(Math.Sin(course) * Math.Sin(angle) / cosLat2) + Math.PI) % (2.0 * Math.PI) + 2.0 * Math.PI) % (2.0 * Math.PI) - Math.PI;
+                lon2 = WrapLongitude(lon1 + Math.Asin(Math.Sin(course) * Math.Sin(angle) / cosLat2));
             Lat2 = lat2 * (180.0 / Math.PI);
             Lon2 = lon2 * (180.0 / Math.PI);
         }
@@ -174,7 +177,7 @@ namespace JallaDex
             if (Math.Abs(cosLat2) < Tolerance)
                 lon2 = lon1;
             else
-                lon2 = ((lon1 + Math.Asin(Math.Sin(course) * Math.Sin(angle) / cosLat2) + Math.PI) % (2.0 * Math.PI) + 2.0 * Math.PI) % (2.0 * Math.PI) - Math.PI;
+                lon2 = WrapLongitude(lon1 + Math.Asin(Math.Sin(course) * Math.Sin(angle) / cosLat2));
             point.Latitude = lat2 * (180.0 / Math.PI);
             point.Longitude = lon2 * (180.0 / Math.PI);
         }
@@ -213,7 +216,7 @@ namespace JallaDex
             if (denominator < Epsilon)
                 lon2 = lon1;
             else
-                lon2 = ((lon1 - Math.Asin(Math.Sqrt(numerator / denominator)) + Math.PI) % (2.0 * Math.PI) + 2.0 * Math.PI) % (2.0 * Math.PI) - Math.PI;
+                lon2 = WrapLongitude(lon1 - Math.Asin(Math.Sqrt(numerator / denominator)));
             axesEllipse.Longitude = lon2 * (180.0 / Math.PI);
         }
 
