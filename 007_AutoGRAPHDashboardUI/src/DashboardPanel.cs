@@ -663,8 +663,9 @@ namespace AutoGRAPHDashboard.UI
                         item.MaxSize = size;
                         item.MinSize = size;
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            ((AGInterfaces.IAutoGRAPHShell)m_Shell).Logger.LogError(ex.Message, ex);
                         }
                     }
                 }
