@@ -81,7 +81,7 @@ namespace AutoGRAPHShell.UI.StartForm
 			}
 			else
 			{
-				base.VerticalScroll.Value += delta;
+				base.VerticalScroll.Value = Math.Min(base.VerticalScroll.Value + delta, base.VerticalScroll.Maximum);
 			}
 		}
 
