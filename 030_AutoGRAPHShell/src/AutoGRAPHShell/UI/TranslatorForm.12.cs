@@ -19,9 +19,27 @@ namespace AutoGRAPHShell.UI
     public partial class TranslatorForm : DevExpress.XtraEditors.XtraForm
     {
         //---------------------------------------------------------------------
+        private static Bitmap CopyBitmap(Stream stream)
+        {
+            using (Bitmap decoded = new Bitmap(stream))
+            {
+                return new Bitmap(decoded);
+            }
+        }
+        //---------------------------------------------------------------------
+        private static void DisposeImage(Image image)
+        {
+            if (image != null)
+            {
+                image.Dispose();
+            }
+        }
+        //---------------------------------------------------------------------
         void LoadImagePair(XmlAttribute source, XmlAttribute target)
         {
+            Image previousLogo = logoPreview.Image;
             logoPreview.Image = null;
+            DisposeImage(previousLogo);
             // The source picture is shown first; a stored translation below replaces it, and
             // either failing to decode leaves the earlier state, so the preview may stay empty.
             logoPreview.Tag = null;
@@ -31,7 +49,7 @@ namespace AutoGRAPHShell.UI
                 // Image and Tag null rather than failing the whole load.
                 using (MemoryStream stream = new MemoryStream(Convert.FromBase64String(source.Value)))
                 {
-                    Bitmap bitmap = new Bitmap(stream);
+                    Bitmap bitmap = CopyBitmap(stream);
                     logoPreview.Image = bitmap;
                     // Tag keeps the Base64 text itself so a later save can write it back without
                     // re-encoding the bitmap.
@@ -50,13 +68,17 @@ namespace AutoGRAPHShell.UI
                     {
                         Bitmap translatedBitmap = new Bitmap(
                             new MemoryStream(Convert.FromBase64String(translated.Value)));
+                        Image sourceLogo = logoPreview.Image;
                         logoPreview.Image = translatedBitmap;
+                        DisposeImage(sourceLogo);
                         logoPreview.Tag = translated.Value;
                     }
                     catch { }
                 }
             }
+            Image previousBanner = bannerPreview.Image;
             bannerPreview.Image = null;
+            DisposeImage(previousBanner);
             // Only the target side feeds SaveImageAttribute; clearing Tag here stops a picture
             // from the previous element being written to this one.
             bannerPreview.Tag = null;
@@ -86,19 +108,25 @@ namespace AutoGRAPHShell.UI
         //---------------------------------------------------------------------
         void LoadIconPair(XmlAttribute source, XmlAttribute target)
         {
+            Image previousIcon = iconPreview.Image;
             iconPreview.Image = null;
+            DisposeImage(previousIcon);
             this.iconPreview.Tag = null;
             try
             {
                 using (MemoryStream stream = new MemoryStream(Convert.FromBase64String(source.Value)))
                 {
-                    Bitmap bitmap = new Bitmap(stream);
+                    Bitmap bitmap = CopyBitmap(stream);
                     // Pictures larger than 16 by 16 in either dimension are not shown; a 16x16
                     // image passes, a 16x17 one leaves the preview empty.
                     if (bitmap.Width <= 16 && bitmap.Height <= 16)
                     {
                         iconPreview.Image = bitmap;
                         this.iconPreview.Tag = source.Value;
+                    }
+                    else
+                    {
+                        bitmap.Dispose();
                     }
                 }
             }
@@ -116,14 +144,22 @@ namespace AutoGRAPHShell.UI
                         // keeps the source icon in view.
                         if (translatedBitmap.Width <= 16 && translatedBitmap.Height <= 16)
                         {
+                            Image sourceIcon = iconPreview.Image;
                             iconPreview.Image = translatedBitmap;
+                            DisposeImage(sourceIcon);
                             this.iconPreview.Tag = translated.Value;
+                        }
+                        else
+                        {
+                            translatedBitmap.Dispose();
                         }
                     }
                     catch { }
                 }
             }
+            Image previousImage = imagePreview.Image;
             imagePreview.Image = null;
+            DisposeImage(previousImage);
             // Cleared before decoding so an oversized or broken target leaves no Tag, and
             // SaveIconAttribute then writes nothing.
             this.imagePreview.Tag = null;
@@ -137,6 +173,10 @@ namespace AutoGRAPHShell.UI
                     {
                         imagePreview.Image = targetBitmap;
                         this.imagePreview.Tag = target.Value;
+                    }
+                    else
+                    {
+                        targetBitmap.Dispose();
                     }
                 }
                 catch { }

@@ -282,16 +282,18 @@ namespace AutoGRAPHShell.UI
 		}
 		void BindImage(XmlAttribute e, XmlAttribute f)
 		{
+			primaryImageBox.Image?.Dispose();
 			primaryImageBox.Image = null;
 			primaryImageBox.Tag = null;
+			logoPreview.Image?.Dispose();
 			logoPreview.Image = null;
 			logoPreview.Tag = null;
 			try
 			{
 				using (var memoryStream = new MemoryStream(Convert.FromBase64String(e.Value)))
 				{
-					var bitmap = new Bitmap(memoryStream);
-					primaryImageBox.Image = bitmap;
+					using (var bitmap = new Bitmap(memoryStream))
+						primaryImageBox.Image = new Bitmap(bitmap);
 					primaryImageBox.Tag = e.Value;
 				}
 			}
@@ -307,6 +309,7 @@ namespace AutoGRAPHShell.UI
 					{
 						var bitmap2 = new Bitmap(new MemoryStream(Convert.FromBase64String(xmlAttribute.Value)));
 						primaryImageBox.Tag = xmlAttribute.Value;
+						primaryImageBox.Image?.Dispose();
 						primaryImageBox.Image = bitmap2;
 					}
 					catch
