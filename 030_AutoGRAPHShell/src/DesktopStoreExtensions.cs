@@ -169,7 +169,7 @@ public static MemoryStream SaveDockLayout (DockManager dockManager,TabbedView ta
 	// stream is complete.
 	dockManager . Form . SuspendLayout ();
 	result=new MemoryStream ();
-	using (GZipStream zipStream=new GZipStream (result,CompressionMode . Compress)) {
+	using (GZipStream zipStream=new GZipStream (result,CompressionMode . Compress,true)) {
 		using (MemoryStream buffer=new MemoryStream ()) {
 			// Layout header format: one version byte (0), then for each of the two layouts an
 			// 8-byte length (BitConverter of a long, in machine byte order) followed by that many
@@ -191,6 +191,7 @@ public static MemoryStream SaveDockLayout (DockManager dockManager,TabbedView ta
 		}
 	}
 	dockManager.Form.ResumeLayout();
+	result.Position=0;
 	return result;
 }
 }

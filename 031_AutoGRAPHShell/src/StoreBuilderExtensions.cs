@@ -164,9 +164,8 @@ internal static class StoreBuilderExtensions
         // Layout is suspended only while writing; an exception inside the using block leaves it
         // suspended, since ResumeLayout is not in a finally.
         form.SuspendLayout();
-        // Disposing the GZipStream flushes the compressed trailer and, by default, also closes the
-        // underlying stream s, so the caller gets back a stream that is already closed.
-        using (var s1 = new GZipStream(s, CompressionMode.Compress))
+        // Disposing the GZipStream flushes the compressed trailer; s is left open for the caller.
+        using (var s1 = new GZipStream(s, CompressionMode.Compress, true))
         using (var ms = new MemoryStream()) 
         {
             s1.WriteByte(0);
@@ -184,6 +183,7 @@ internal static class StoreBuilderExtensions
         }
 
         form.ResumeLayout();
+        s.Position = 0;
         return s;
     }
 
