@@ -55,8 +55,12 @@ class UserRightList : IList<UserRight>
     public UserRight this[int index]
     {
         get => _list[index];
-        // Replacing an entry through the indexer leaves IsModified unchanged.
-        set => _list[index] = value;
+        // Replacing an entry through the indexer sets IsModified.
+        set
+        {
+            _list[index] = value;
+            IsModified = true;
+        }
     }
     /// <inheritdoc />
     public int Count => _list.Count;

@@ -7,8 +7,8 @@ using ServerProtocol.Universal;
 
 
 /// <summary>
-/// IList wrapper that sets IsDirty on every Add, Insert, Remove, RemoveAt and Clear, until
-/// ResetDirty.
+/// IList wrapper that sets IsDirty on every Add, Insert, Remove, RemoveAt, Clear and indexer
+/// set, until ResetDirty.
 /// </summary>
 class UserRightList : IList<UserRight>
 {
@@ -43,7 +43,7 @@ class UserRightList : IList<UserRight>
 	public UserRight this[int index]
 	{
 		get { return _rights[index]; }
-		set { _rights[index] = value; }
+		set { _rights[index] = value; IsDirty = true; }
 	}
 
 	public int Count
