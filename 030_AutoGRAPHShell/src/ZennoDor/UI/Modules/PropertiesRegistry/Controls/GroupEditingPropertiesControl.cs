@@ -55,9 +55,9 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
                 if (setStrProps.ContainsKey(id))
                     continue;
 
-                // Only rows marked IsSystemProperty are collected, so an ID whose rows are all
-                // non-system is saved with an empty array and ends up with a null value.
-                var devicePropsTable = tableDeviceProperties.Where(el => el.ID == id && el.IsSystemProperty).Select(prop => prop.ToPropertyTableItem()).ToArray();
+                // All rows with the edited ID are collected, so the property is saved with its
+                // full set of rows.
+                var devicePropsTable = tableDeviceProperties.Where(el => el.ID == id).Select(prop => prop.ToPropertyTableItem()).ToArray();
                 setStrProps[id] = devicePropsTable;
             }
 
@@ -142,8 +142,8 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
 
             var currentProp = (TableDeviceProperty)e.Row;
 
-            // Any row that is found in the table by ID and UniqueID must have a start date.
-            if (!currentProp.DateFrom.HasValue && tableDeviceProperties.FirstOrDefault(el => el.ID == currentProp.ID && el.UniqueID == currentProp.UniqueID) != null)
+            // A row must have a start date when another row with the same ID exists in the table.
+            if (!currentProp.DateFrom.HasValue && tableDeviceProperties.FirstOrDefault(el => el.ID == currentProp.ID && el.UniqueID != currentProp.UniqueID) != null)
             {
                 (s as GridView).SetColumnError(DateFromGridColumn, StrFieldRequired);
                 e.Valid = false;
@@ -179,7 +179,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
 
             TableDeviceProperty focussed = (TableDeviceProperty)View.GetFocusedRow();
 
-            var getProps = tableDeviceProperties.Where(f => f.name == focussed.name);  // Получение свойств для валидации
+            var getProps = tableDeviceProperties.Where(f => f.name == focussed.name && !ReferenceEquals(f, focussed));  // Получение свойств для валидации
 
             DateTime? from;  // Промежуток нового свойства (передаваемый через e)
             DateTime? to;

@@ -249,9 +249,9 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
                 return;
             }
             TableDeviceProperty row = (TableDeviceProperty)e.Row;
-            // A row of a known device must have a start date before the value is checked; only one
-            // column error is set per validation.
-            if (row.DateFrom == null && tableProperties.FirstOrDefault(p => p.ID == row.ID) != null)
+            // A row must have a start date when another row of the same device is in the table; only
+            // one column error is set per validation.
+            if (row.DateFrom == null && tableProperties.FirstOrDefault(p => p.ID == row.ID && !ReferenceEquals(p, row)) != null)
             {
                 (sender as GridView).SetColumnError(dateFromColumn, StrFieldRequired);
                 e.Valid = false;
