@@ -167,7 +167,7 @@ internal class AsyncProgressPopup : AGInterfaces.IAsyncProgressPopup
         // nothing before then.
         this.alertInfo = e.AlertForm.Info;
         e.Buttons.PinButton.Visible = false;
-        if (((AGInterfaces.IAsyncProgressPopup)this).ButtonVisible)
+        if (!string.IsNullOrEmpty(this.alertInfo.Tag as string))
         {
             // The button caption is the buttonText passed to Show and carried in the Tag.
             this.cancelButton = new SimpleButton { Text = this.alertInfo.Tag as string };

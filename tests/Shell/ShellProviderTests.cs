@@ -122,5 +122,25 @@ namespace Tests.Shell
             Assert.Equal(outside, shell.GetRelativeFileName(folder, outside, true));
             Assert.Equal(inside, shell.GetAbsoluteFileName(folder, Path.Combine("maps", "a.kml"), true));
         }
+
+        /// <summary>A module's progress notice shown with a button text offers that button; pressing it asks the work to stop.</summary>
+        [Fact]
+        public void ProgressNoticeShownWithAButtonTextLetsTheUserCancel()
+        {
+            _ = Tests.Hosting.ModuleHostingTests.MainWindow().Handle; // the notice is shown through the main window
+            AGInterfaces.IAsyncProgressPopup popup = new AutoGRAPHShell.UI.Classes.ShellProvider().CreateAsyncPopup();
+            Assert.True(popup.Show("Downloading", "file.bin", "Cancel"));
+            var alert = System.Windows.Forms.Application.OpenForms.OfType<DevExpress.XtraBars.Alerter.AlertForm>().Last();
+            try
+            {
+                alert.Controls.OfType<DevExpress.XtraEditors.SimpleButton>().Single(b => b.Text == "Cancel").PerformClick();
+                Assert.True(popup.CancelRequested);
+            }
+            finally
+            {
+                if (!alert.IsDisposed)
+                    alert.Close();
+            }
+        }
     }
 }
