@@ -119,11 +119,11 @@ namespace AutoGRAPHShell.UI
             {
                 HeaderLabel.Visible = true;
                 FooterPanel.Visible = false;
-                FooterPanel.Controls.Clear();
+                ClearFooterPanel();
                 return;
             }
 
-            FooterPanel.Controls.Clear();
+            ClearFooterPanel();
             ModuleControl moduleControl = task.moduleControl;
 
             try
@@ -153,6 +153,20 @@ namespace AutoGRAPHShell.UI
 
             FooterPanel.Visible = true;
             HeaderLabel.Visible = false;
+        }
+
+        private void ClearFooterPanel()
+        {
+            // The module controls are kept by their tasks; only the error views are made anew each time.
+            for (int i = FooterPanel.Controls.Count - 1; i >= 0; i--)
+            {
+                if (!(FooterPanel.Controls[i] is ModuleControl))
+                {
+                    FooterPanel.Controls[i].Dispose();
+                }
+            }
+
+            FooterPanel.Controls.Clear();
         }
 
 

@@ -102,11 +102,11 @@ namespace AutoGRAPHShell.UI
       {
         this.loadingLabel.Visible = true;
         this.bottomPanel.Visible = false;
-        this.bottomPanel.Controls.Clear();
+        this.ClearBottomPanel();
         return;
       }
 
-      this.bottomPanel.Controls.Clear();
+      this.ClearBottomPanel();
       ModuleControl control = entry.Module;
       try
       {
@@ -131,6 +131,20 @@ namespace AutoGRAPHShell.UI
 
       this.bottomPanel.Visible = true;
       this.loadingLabel.Visible = false;
+    }
+
+    private void ClearBottomPanel()
+    {
+      for(int i = this.bottomPanel.Controls.Count - 1; i >= 0; i--)
+      {
+        ExceptionControl old = this.bottomPanel.Controls[i] as ExceptionControl;
+        if(old != null)
+        {
+          old.Dispose();
+        }
+      }
+
+      this.bottomPanel.Controls.Clear();
     }
 
     private void ShowException(string title, string text)
