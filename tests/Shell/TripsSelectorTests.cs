@@ -114,6 +114,29 @@ namespace Tests.Shell
             });
         }
 
+        /// <summary>
+        /// The trips selector hands on the groups and geofences picked in the geofence selector linked to it (the areas its trips
+        /// are split by).
+        /// </summary>
+        [Fact]
+        public void GeofencesPickedInTheLinkedGeofenceSelectorAreHandedOn()
+        {
+            Tests.Hosting.ModuleHostingTests.MainWindow();
+            BaseConstructor.GetInstance<BaseConstructor>();
+            var info = BaseConstructor.availableModules.Single(m => m.Type == typeof(AutoGRAPHShell.UI.Modules.TripsSelector.TripsSelector));
+            var trips = Tests.Hosting.ModuleHostingTests.OpenSchemeWith(info, null);
+            Guid group = Guid.NewGuid(), area = Guid.NewGuid();
+            var geofences = new Mock<AGInterfaces.UI.IGeoFenceSelector>();
+            geofences.Setup(g => g.GetSelectedGroupsOrGeoFences(It.IsAny<AGInterfaces.UI.IAutoGRAPHShell>(), false)).Returns(new[] { group, area });
+            trips.Settings.installedModules.Add(new AutoGRAPHShell.UI.Classes.InstalledModule("Geofences", Guid.NewGuid(), geofences.Object, trips.ModuleInfo, null, null, trips.Settings)
+            {
+                LinkedModules = new[] { trips }
+            });
+
+            Guid[] handed = ((AGInterfaces.UI.ITripsSelector)trips.Module).GetSelectedGeoFences((AGInterfaces.UI.IAutoGRAPHShell)trips.ShellProvider);
+            Assert.Equal(new[] { group, area }.OrderBy(g => g), handed);
+        }
+
         [Fact]
         public void PanelShowsTheTripsOfTheDeviceItsLinkedSelectorHandsIt()
         {

@@ -68,10 +68,11 @@ namespace AutoGRAPHShell.UI.Classes.ModuleProviders {
             return Shell.InCrossWorking(() => {
                 List<Guid> devs = new List<Guid>();
                 foreach(InstalledModule im in InstalledModule.GetLinkedModules(typeof(ITripsSelector)).Where(m1 => m1.parentModule == null)) {
-                    // The selector module's own GUID is collected here, not the geofences it has
-                    // selected.
-                    if(im.Module is IGeoFenceSelector igfs) {
-                        devs.Add(im.GUID);
+                    if(im.Module is AGInterfaces.UI.IGeoFenceSelector igfs) {
+                        IEnumerable<Guid> geoFences = igfs.GetSelectedGroupsOrGeoFences(im.CreateShellProvider(Shell), false);
+                        if(geoFences != null) {
+                            devs.AddRange(geoFences);
+                        }
                     }
                 }
                 if(!devs.Any()) {

@@ -97,7 +97,7 @@ namespace AutoGRAPHShell.UI.Classes.ModuleProviders
                 (
                     () =>
                     {
-                        Guid guid = Guid.Empty;
+                        SortedSet<Guid> sortedSet = new SortedSet<Guid>();
                         IEnumerable<InstalledModule> linkedModules = InstalledModule.GetLinkedModules(typeof(ITripsSelector));
 
                         foreach (InstalledModule installedModule in linkedModules.Where(e => e.parentModule == null))
@@ -112,12 +112,13 @@ namespace AutoGRAPHShell.UI.Classes.ModuleProviders
                                 {
                                     foreach (Guid guid1 in guids0)
                                     {
+                                        sortedSet.Add(guid1);
                                     }
                                 }
                             }
                         }
 
-                        return guid == Guid.Empty ? null : new[] { guid };
+                        return !sortedSet.Any() ? null : sortedSet.ToArray<Guid>();
                     },
                     typeof(ITripsSelector)
                 );
