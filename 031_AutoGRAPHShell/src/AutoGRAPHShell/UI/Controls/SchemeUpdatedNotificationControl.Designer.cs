@@ -291,6 +291,7 @@ namespace AutoGRAPHShell.UI.Controls
             // radioGroup
             // 
             this.radioGroup.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] {
+            this.syncSchemesItem,
             this.syncClassesItem,
             this.otherClassesItem});
             this.radioGroup.Location = new System.Drawing.Point(0, 23);
