@@ -111,6 +111,39 @@ namespace Tests.Shell
             Assert.Equal(new[] { "1|van.bin||3|1|3||" }, files.DisplayedRows.Select(r => string.Join("|", r)));
         }
 
+        /// <summary>
+        /// Ctrl+Enter on a file of the files grid focuses the file's last entry, also where the next file's entries start at
+        /// place 0.
+        /// </summary>
+        [Fact]
+        public void CtrlEnterOnAFileFocusesItsLastEntryNotTheNextFilesFirst()
+        {
+            var added = Opened(out var selector);
+            selector.Setup(s => s.GetDataArrays(It.IsAny<DataArrays>())).Returns<DataArrays>(arrays =>
+            {
+                OnlineInfo online = HandTrip(arrays);
+                // the trip's last entry is the first of a second file, at place 0
+                arrays.fileID = new[] { (1 << 24) | 1, (1 << 24) | 2, 2 << 24 };
+                arrays.loadersInfo = new[]
+                {
+                    new LoaderInfo { fileName = "van.bin", offset = 0, length = 2, startDt = Start, endDt = Start.AddSeconds(10) },
+                    new LoaderInfo { fileName = "van2.bin", offset = 0, length = 1, startDt = Start.AddSeconds(20), endDt = Start.AddSeconds(20) }
+                };
+                return online;
+            });
+            var panel = Assert.IsType<DataViewerPanel>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider).GetMyPanels()));
+            SynchronizationContext.SetSynchronizationContext(new ControlSynchronizationContext(panel));
+            added.Module.FireChanges(added.ShellProvider, SettingsType.Filter, ElementType.CommonSetts, null, Guid.Empty);
+            ((AGInterfaces.IViewer)added.Module).InvalidSources(added.ShellProvider, SourceChangeType.TripsSelection, Guid.Empty);
+            Field<DevExpress.XtraTab.XtraTabControl>(panel, "StatisticTabs").SelectedTabPageIndex = 1; // the files page
+            var files = Field<GridControl>(panel, "FilesGrid");
+            Assert.True(Pump(() => files.DisplayedRows.Length == 2));
+
+            ((DevExpress.XtraGrid.Views.Grid.GridView)files.FocusedView).FocusedRowHandle = 0; // the first file
+            Invoke(panel, "OnGridKeyDown", files, new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Return | System.Windows.Forms.Keys.Control));
+            Assert.Equal(1, Field<DevExpress.XtraGrid.Views.BandedGrid.BandedGridView>(panel, "bandedView").FocusedRowHandle); // its second entry
+        }
+
         [Fact]
         public void ColoursSheetInTheOptionsWindowShowsTheStoredColoursAndStoresTheEditedOne()
         {

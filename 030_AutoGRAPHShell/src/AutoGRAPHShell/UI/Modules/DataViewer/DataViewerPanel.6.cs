@@ -287,9 +287,9 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
             if (fileItem != null)
             {
                 // The file number is placed in bits 24 and up, so no << 24 is the lowest key of
-                // that file. For the end position, the search uses the next file's lowest key, (no
-                // + 1) << 24.
-                int index = FindInsertIndex(this.ColumnIndexes, (int[])this.MainGrid.DataSource, ((position == PositionType.End) ? fileItem.no + 1 : fileItem.no) << 24, position);
+                // that file. For the end position, the search uses the key just below the next
+                // file's lowest key, ((no + 1) << 24) - 1.
+                int index = FindInsertIndex(this.ColumnIndexes, (int[])this.MainGrid.DataSource, (position == PositionType.End) ? ((fileItem.no + 1) << 24) - 1 : fileItem.no << 24, position);
                 if (index >= 0)
                 {
                     this.bandedView.FocusedRowHandle = index;

@@ -285,9 +285,9 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
             if (fileItem != null)
             {
                 // The file number sits above bit 24 of the key. For file no = 3, First searches
-                // from 3 << 24 = 50331648. Last searches up to 4 << 24 = 67108864, the start of
-                // the next file's range.
-                int num = BinarySearchKey(EntryKeys, (int[])EntriesGrid2.DataSource, ((position == PositionType.Last) ? (fileItem.no + 1) : fileItem.no) << 24, position);
+                // from 3 << 24 = 50331648. Last searches up to (4 << 24) - 1 = 67108863, just
+                // below the start of the next file's range.
+                int num = BinarySearchKey(EntryKeys, (int[])EntriesGrid2.DataSource, (position == PositionType.Last) ? ((fileItem.no + 1) << 24) - 1 : fileItem.no << 24, position);
                 // Focus moves only when a row was found. Selection and scrolling still run with
                 // the returned value.
                 if (num >= 0)
