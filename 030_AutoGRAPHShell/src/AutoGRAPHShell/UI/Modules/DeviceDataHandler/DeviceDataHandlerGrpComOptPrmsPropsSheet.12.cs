@@ -38,7 +38,9 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 			TranslateExtendersUi.TranslateForm(form);
 			form.multiCaption = caption;
 			form.ShowDialog(this);
-			if (form.modified)
+			bool modified = form.modified;
+			form.Dispose();
+			if (modified)
 			{
 				group.description = caption.CreateStore();
 				ParamTree.FocusedNode.SetValue(captionColumn, group.caption);

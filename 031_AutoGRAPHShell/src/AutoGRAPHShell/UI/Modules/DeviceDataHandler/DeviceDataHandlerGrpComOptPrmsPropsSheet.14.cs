@@ -158,8 +158,10 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
       TranslateExtendersUi.TranslateForm(editCaptionForm);
       editCaptionForm.multiCaption = deviceMultiCaption;
       editCaptionForm.ShowDialog(this);
+      bool modified = editCaptionForm.modified;
+      editCaptionForm.Dispose();
       // Only a changed caption is stored back into the group and shown in the tree.
-      if (!editCaptionForm.modified)
+      if (!modified)
         return;
       tag.description = deviceMultiCaption.CreateStore();
       ParamTree.FocusedNode.SetValue(captionColumn, tag.caption);
