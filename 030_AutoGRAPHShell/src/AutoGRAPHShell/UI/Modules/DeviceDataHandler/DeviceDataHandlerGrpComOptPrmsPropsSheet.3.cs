@@ -96,7 +96,10 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 			var prmIDsDictionary = ((IAutoGRAPHShell)e.ShellProvider).PropertiesRegistry.GetPropTypes(ElementType.PrmCmp, e.Guid, true);
 
 			if (prmIDsDictionary != null)
+			{
+				editGCRowType.Properties.Items.Clear();
 				editGCRowType.Properties.Items.AddRange(prmIDsDictionary.Where(prmIDsOfApplicablePrmsList).Select(prmIDsDictionaryKeyValuePairToPrmIDString).OrderBy(x => x).ToArray());
+			}
 
 			savedTabName = cps.selParameterName;
 			hintText = cps.selParameterList;

@@ -256,12 +256,13 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 
             // Only Real-typed parameters of this element are offered as names, sorted by
             // ordinal-free default string order; e.g. registry entries {b: Real, a: Real, c:
-            // Integer} add "a", "b". AddRange appends, so the combo box is not cleared here and
-            // repeated calls add the names again.
+            // Integer} add "a", "b". The combo box is cleared before AddRange, so repeated calls
+            // do not add the names again.
             Dictionary<string, PropType> propTypes = ((IAutoGRAPHShell)e.ShellProvider).PropertiesRegistry.GetPropTypes(ElementType.Parameter, e.Guid, true);
             // A null registry result leaves the name list as it was.
             if (propTypes != null)
             {
+                this.ParameterNameComboBox.Properties.Items.Clear();
                 this.ParameterNameComboBox.Properties.Items.AddRange((from p in propTypes
                                                                       where p.Value == PropType.Real
                                                                       select p.Key into key
