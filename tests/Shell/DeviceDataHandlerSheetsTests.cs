@@ -128,6 +128,36 @@ namespace Tests.Shell
             Assert.Equal("Harrow.png", Assert.Single(settings.implementTypes).type);
         }
 
+        /// <summary>
+        /// On the parameters sheet a parameter of a kind that no kind box filters, hidden by a search, shows again once the search
+        /// is cleared.
+        /// </summary>
+        [Fact]
+        public void ParametersSheetShowsAParameterAgainOnceTheSearchIsCleared()
+        {
+            using (var sheet = new DeviceDataHandlerGrpComOptPrmsPropsSheet())
+            {
+                var synchronizer = (AutoGRAPHShell.UI.Modules.DeviceDataHandler.DeviceDataHandlerSynchronizer)Activator.CreateInstance(typeof(AutoGRAPHShell.UI.Modules.DeviceDataHandler.DeviceDataHandlerSynchronizer),
+                    BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { null }, null);
+                synchronizer.grpsAndPrms.Add(new DeviceParameter { name = "speed", caption = "Speed", list = DevPrmsType.Analog });
+                synchronizer.grpsAndPrms.Add(new DeviceParameter { name = "fuel", caption = "Fuel", list = DevPrmsType.Analog });
+                typeof(DeviceDataHandlerGrpComOptPrmsPropsSheet).GetField("Synchronizer", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(sheet, synchronizer);
+                Invoke(sheet, "PopulateParameterTree");
+                var tree = Field<DevExpress.XtraTreeList.TreeList>(sheet, "ParamTree");
+                var search = Field<ButtonEdit>(sheet, "SearchEdit");
+
+                search.Text = "oil"; // typed in the search box: no parameter is named so
+                Assert.Equal(new[] { false, false }, tree.Nodes.Select(n => n.Visible));
+                search.Text = "";
+                Assert.Equal(new[] { true, true }, tree.Nodes.Select(n => n.Visible));
+            }
+        }
+
+        private static void Invoke(object target, string name)
+        {
+            target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, null);
+        }
+
         [Fact]
         public void TaskContainerRebuildsNestedGroupsFromSettings()
         {

@@ -81,11 +81,12 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler {
          ParamTree.BeginUpdate();
          string[] searchWords = SearchEdit.Text.Trim().Replace('Ё', 'Е').Replace('ё', 'е').Split(searchSeparators, StringSplitOptions.RemoveEmptyEntries);
          DevExpress.XtraTreeList.Nodes.TreeListNode selectedNode = null;
-         foreach (DevExpress.XtraTreeList.Nodes.TreeListNode node in ParamTree.Nodes.Concat(ParamTree.Nodes.SelectMany(n => n.Nodes)).Where(n => n.Visible)) {
+         foreach (DevExpress.XtraTreeList.Nodes.TreeListNode node in ParamTree.Nodes.Concat(ParamTree.Nodes.SelectMany(n => n.Nodes)).Where(n => n.Tag is DeviceParameter)) {
             switch (((DeviceParameter)node.Tag).list) {
                case DevPrmsType.CHI_FLAGS: node.Visible = ConstantCheck.Checked; break;
                case DevPrmsType.POV_VALUE: node.Visible = ArrayCheck.Checked; break;
                case DevPrmsType.PRM_VALUE: node.Visible = ScalarCheck.Checked; break;
+               default: node.Visible = true; break;
             }
             if (node.Visible) {
                node.Visible = ((DeviceParametersGroup)node.Tag).caption.ComplexTextSearching(searchWords) || ((DeviceParametersGroup)node.Tag).name.ComplexTextSearching(searchWords);

@@ -88,6 +88,9 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 					case DevPrmsType.General:
 						node.Visible = this.complexTypeCheck.Checked;
 						break;
+					default:
+						node.Visible = true;
+						break;
 				}
 				if (node.Visible)
 				{
