@@ -42,7 +42,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector {
             List<ElementTreeListNode> nodes = this.treeList.DataSource as List<ElementTreeListNode>;
             if (nodes != null) {
                 ElementTreeListNode elementTreeListNode = (from r in nodes
-                                                           where r.SourceType == sourceType && r.GetProperties().Any((KeyValuePair<string, object> p) => p.Value.Equals(recordId))
+                                                           where r.SourceType == sourceType && r.GetProperties().Any((KeyValuePair<string, object> p) => p.Value != null && p.Value.Equals(recordId))
                                                            select r).FirstOrDefault<ElementTreeListNode>();
                 if (elementTreeListNode != null) {
                     TreeListNode treeListNode = this.treeList.FindNodeByKeyID(elementTreeListNode.ID);
