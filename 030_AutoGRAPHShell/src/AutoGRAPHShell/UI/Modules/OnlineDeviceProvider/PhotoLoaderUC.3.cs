@@ -290,7 +290,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
             }
         }
 
-        private void CancelLoading(object sender, ItemClickEventArgs e)
+        private async void CancelLoading(object sender, ItemClickEventArgs e)
         {
             // Photo requests are released before the cancel signal is set, and the one second
             // pause gives running loops time to see it before the screen is unlocked.
@@ -298,7 +298,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
             AppendLogMessage(str_OperationWasCanceled);
             CancelSignal.Set();
 
-            Thread.Sleep(1000);
+            await Task.Delay(1000);
             LockedState = false;
         }
     }

@@ -179,7 +179,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
             }
         }
 
-        private void OnCancelClick(object sender, ItemClickEventArgs e)
+        private async void OnCancelClick(object sender, ItemClickEventArgs e)
         {
             this.FinishPendingRequests();
             this.AppendLog(this.str_OperationWasCanceled);
@@ -187,7 +187,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
             this.ReloadGate.Set();
             // Pauses for one second before isLoading is cleared, so callbacks still in flight see
             // that loading has not ended yet.
-            Thread.Sleep(1000);
+            await Task.Delay(1000);
             isLoading = false;
         }
     }
