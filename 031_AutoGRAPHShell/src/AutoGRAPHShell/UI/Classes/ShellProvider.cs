@@ -546,6 +546,7 @@ namespace AutoGRAPHShell.UI.Classes
       TranslateExtendersUi.TranslateForm(@object);
       var result = @object.ShowDialog();
       defaultSettings.propertyTableFormSize = @object.Size;
+      @object.Dispose();
       if (result == DialogResult.OK)
         return true;
       return false;

@@ -497,6 +497,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
                 TreeListPropertiesRegistry.RefreshNode(TreeListPropertiesRegistry.FocusedNode);
             }
             viewSettings.propertyTableFormSize = tableForm.Size;
+            tableForm.Dispose();
         }
 
         private void directoryInsertButton_Click(RegistryProperty directory)

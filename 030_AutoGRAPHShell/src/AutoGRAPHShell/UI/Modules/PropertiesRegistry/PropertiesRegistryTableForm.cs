@@ -292,6 +292,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
             taringForm.ShowDialog(this);
             viewSettings.taringFormSize = taringForm.WindowState != FormWindowState.Maximized ? taringForm.Size : taringForm.RestoreBounds.Size;
             viewSettings.TaringFormState = taringForm.WindowState;
+            taringForm.Dispose();
         }
 
         private void PropertiesRegistryTableForm_Shown(object sender, EventArgs e)

@@ -918,6 +918,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
             }
 
             targetSettings.propertyTableFormSize = propertyTableForm.Size;
+            propertyTableForm.Dispose();
         }
 
         private void OpenFile(RegistryProperty prop)

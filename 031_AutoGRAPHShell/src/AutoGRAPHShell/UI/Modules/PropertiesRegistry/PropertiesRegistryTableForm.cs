@@ -247,6 +247,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
 				? taringForm.Size
 				: taringForm.RestoreBounds.Size;
 			viewSettings.TaringFormState = taringForm.WindowState;
+			taringForm.Dispose();
 		}
 
 		private void tableRegForm_Load(object sender, EventArgs e)

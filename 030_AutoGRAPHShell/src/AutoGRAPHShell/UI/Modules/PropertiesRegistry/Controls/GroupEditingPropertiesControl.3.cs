@@ -120,7 +120,10 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
                 frm.Size = ViewSettings.propertyTableFormSize;
             AutoGRAPHShell.UI.Extenders.TranslateExtendersUi.TranslateForm(frm);
             if (frm.ShowDialog(this) == DialogResult.Cancel)
+            {
+                frm.Dispose();
                 return false;
+            }
 
             if (tpd.Type == AGInterfaces.PropType.UNDEFINED)
                 tpd.Type = type;
@@ -144,6 +147,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
             else
                 tpd.Value = table;
             ViewSettings.propertyTableFormSize = frm.Size;
+            frm.Dispose();
             return true;
         }
         #endregion
@@ -235,6 +239,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
             afrm.ShowDialog(this);
             viewSettings.taringFormSize = (afrm.WindowState != FormWindowState.Maximized ? afrm.Size : afrm.RestoreBounds.Size);
             viewSettings.TaringFormState = afrm.WindowState;
+            afrm.Dispose();
         }
         #endregion
 

@@ -145,7 +145,11 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
             propertiesRegistryTableForm.TranslateForm();
 
             // Cancel returns before any field is changed, so the type and value stay as they were.
-            if (propertiesRegistryTableForm.ShowDialog(this) == DialogResult.Cancel) return false;
+            if (propertiesRegistryTableForm.ShowDialog(this) == DialogResult.Cancel)
+            {
+                propertiesRegistryTableForm.Dispose();
+                return false;
+            }
 
             if (propertyInfo.Type == (PropType) (-1))
                 propertyInfo.Type = newType;
@@ -176,6 +180,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
             // The size is saved only after a confirmed edit; a cancelled dialog keeps the previous
             // size.
             ViewSettings.propertyTableFormSize = propertiesRegistryTableForm.Size;
+            propertiesRegistryTableForm.Dispose();
             return true;
         }
 
@@ -311,6 +316,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
             // full-screen size.
             settings.taringFormSize = form.WindowState == FormWindowState.Maximized ? form.RestoreBounds.Size : form.Size;
             settings.TaringFormState = form.WindowState;
+            form.Dispose();
         }
     }
 }
