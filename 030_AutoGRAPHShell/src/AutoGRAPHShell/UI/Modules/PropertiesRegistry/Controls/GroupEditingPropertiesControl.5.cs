@@ -139,7 +139,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
                 // Any device with more than one row, or a single row bounded by a start or end
                 // time, counts as a table value. Only one unbounded row can be shown as a plain
                 // value in the tree.
-                if (values != null && (values.Length > 1 || values.Length == 1 && (values[0].startDT != null || values[0].endDT != null)))
+                if (values != null && (values.Length > 1 || values.Length == 1 && (values[0]?.startDT != null || values[0]?.endDT != null)))
                 {
                     // Null rows are dropped before the SortedSet is built. If every row was null,
                     // value is left as loaded from the registry, but the device is still treated

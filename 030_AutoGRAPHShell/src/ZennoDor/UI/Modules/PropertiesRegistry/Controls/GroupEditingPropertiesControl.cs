@@ -77,7 +77,7 @@ namespace ZennoDor.UI.Modules.PropertiesRegistry.Controls
 
                 // More than one row, or a single row with either date set, is saved as a
                 // time-bounded table. Otherwise the single plain value is saved.
-                if (data is { } && (data.Length > 1 || data.Length == 1 && (data[0].startDT is { } || data[0].endDT is { })))
+                if (data is { } && (data.Length > 1 || data.Length == 1 && (data[0]?.startDT is { } || data[0]?.endDT is { })))
                 {
                     // Null rows are dropped before the SortedSet is built. If every row is null,
                     // the value read by GetPropsTable is kept, but the entry is still saved.

@@ -174,8 +174,8 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
                 // carrying a start or end time; only a single row with no range is treated as a
                 // plain value.
                 if (kvp.Value != null && kvp.Value.Length > 1 ||
-                    kvp.Value?.Length == 1 && (kvp.Value[0].startDT != null ||
-                    kvp.Value[0].endDT != null))
+                    kvp.Value?.Length == 1 && (kvp.Value[0]?.startDT != null ||
+                    kvp.Value[0]?.endDT != null))
                 {
                     // Null rows are dropped before building the table; if every row is null, the
                     // value stays as GetPropsTable left it and the device is still listed.

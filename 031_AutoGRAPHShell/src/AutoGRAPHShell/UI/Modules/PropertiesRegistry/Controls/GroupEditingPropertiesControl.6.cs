@@ -187,7 +187,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
                 // with a start or end date; a single undated entry is saved as a plain value. For
                 // example, two entries go to the table, while one entry with both dates null goes
                 // to the plain value.
-                if ((OneItemTable != null) && ((OneItemTable.Length > 1) || ((OneItemTable.Length == 1) && ((OneItemTable[0].startDT != null) || (OneItemTable[0].endDT != null)))))
+                if ((OneItemTable != null) && ((OneItemTable.Length > 1) || ((OneItemTable.Length == 1) && ((OneItemTable[0]?.startDT != null) || (OneItemTable[0]?.endDT != null)))))
                 {
                     // Only entries with both a start and an end date are kept in the table; an
                     // entry with one date missing is not saved.
