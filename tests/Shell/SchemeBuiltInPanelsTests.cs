@@ -87,6 +87,52 @@ namespace Tests.Shell
             Assert.NotNull(table);
         }
 
+        /// <summary>
+        /// The group property editor's table tab: a truck's plain value is one undated row there; its value edited, the row passes
+        /// the row check (no other row of the truck needs a start date); given a start date and no end, OK saves it as the
+        /// truck's dated table.
+        /// </summary>
+        [Fact]
+        public void GroupEditorsTableTabTakesAPlainValueAndSavesItsOpenEndedEntry()
+        {
+            var settings = OpenScheme("MainImageSelector", "DeviceDataHandler", "PropertiesRegistry", "TechControlModule");
+            var shell = (AGInterfaces.UI.IAutoGRAPHShell)settings.deviceDataHandlerModule.ShellProvider;
+            var truck = shell.GetElementNodes(ElementType.Device, Group, false)[0].GUID;
+            shell.PropertiesRegistry.SetProps(ElementType.Device, truck, new[] { new RegistryProperty("TANK") { type = PropType.String, value = "400 l" } }, false);
+            bool? rowTaken = null;
+            var from = new DateTime(2026, 5, 1);
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += delegate
+            {
+                var shown = System.Windows.Forms.Application.OpenForms.OfType<AutoGRAPHShell.UI.Modules.PropertiesRegistry.GroupEditingPropertiesForm>().FirstOrDefault();
+                if (shown == null) return;
+                timer.Stop();
+                var editor = Field(shown, "gepcGroupProperties");
+                ((DevExpress.XtraTab.XtraTabControl)Field(editor, "tabControl")).SelectedTabPage = (DevExpress.XtraTab.XtraTabPage)Field(editor, "gridTabPage");
+                var view = (DevExpress.XtraGrid.Views.Grid.GridView)Field(editor, "gridView");
+                var rows = ((System.Collections.IEnumerable)Field(editor, "tableProperties")).Cast<AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls.TableDeviceProperty>().ToList();
+                var row = rows.Single(r => r.ID == truck);
+                view.FocusedRowHandle = rows.IndexOf(row);
+                view.FocusedColumn = (DevExpress.XtraGrid.Columns.GridColumn)Field(editor, "valueColumn2");
+                view.ShowEditor();
+                Assert.IsAssignableFrom<DevExpress.XtraEditors.TextEdit>(view.ActiveEditor).MaskBox.Text = "500 l";
+                view.PostEditor();
+                rowTaken = !view.HasColumnErrors;
+                row.DateFrom = from; // the start date picked, no end
+                ((System.Windows.Forms.Button)Field(shown, "butOk")).PerformClick();
+                if (shown.Visible) shown.Close();
+            };
+            timer.Start();
+            ((AGInterfaces.UI.ModuleProviders.IPropertiesRegistryProvider)shell.PropertiesRegistry).ShowGroupPropertyEditor(ElementType.Device, Group, new RegistryProperty("TANK"), false, false);
+            Assert.True(rowTaken);
+            var saved = new RegistryProperty("TANK");
+            shell.PropertiesRegistry.GetPropsTable(ElementType.Device, truck, true, saved, true); // with its table
+            var entry = Assert.Single(Assert.IsType<PropertyTable>(saved.value).Entries);
+            Assert.Equal("500 l", entry.value);
+            Assert.NotNull(entry.startDT);
+            Assert.Null(entry.endDT);
+        }
+
         static object Field(object owner, string name) => owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
     }
 }

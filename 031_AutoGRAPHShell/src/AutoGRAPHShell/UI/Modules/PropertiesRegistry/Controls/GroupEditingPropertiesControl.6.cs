@@ -189,12 +189,11 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
                 // to the plain value.
                 if ((OneItemTable != null) && ((OneItemTable.Length > 1) || ((OneItemTable.Length == 1) && ((OneItemTable[0]?.startDT != null) || (OneItemTable[0]?.endDT != null)))))
                 {
-                    // Only entries with both a start and an end date are kept in the table; an
-                    // entry with one date missing is not saved.
-                    var intervalsItem = item.Value.Where(p => (p.startDT != null) && (p.endDT != null)).ToArray();
+                    // Every entry is kept in the table, open-ended ones with no start or no end date
+                    // too; only null rows are dropped.
+                    var intervalsItem = item.Value.Where(p => p != null).ToArray();
 
-                    // When no entry has both dates, the value read by GetPropsTable is left as it
-                    // is.
+                    // When every entry is null, the value read by GetPropsTable is left as it is.
                     if (intervalsItem.Any())
                         property.value = new PropertyTable(property.type) { items = new SortedSet<PropertyTableItem>(intervalsItem) };
                     TableProps[item.Key] = new RegistryProperty[] { property };
