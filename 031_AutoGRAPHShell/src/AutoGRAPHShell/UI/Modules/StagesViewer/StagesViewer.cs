@@ -96,10 +96,12 @@ namespace AutoGRAPHShell.UI.Modules.StagesViewer
         public override void Close(AGInterfaces.IAutoGRAPHShell shellProvider)
         {
             base.Close(shellProvider);
-            // Unlike the other handlers, this one checks neither the panel list for null nor that
+            // Like the other handlers, this one checks the panel list for null but not that
             // it is non-empty.
             var shell = (AGInterfaces.UI.IAutoGRAPHShell)shellProvider;
             var tabs = shell.GetMyPanels();
+            if (tabs == null)
+                return;
             var panel = tabs[0] as StagesViewerPanel;
             if (panel != null)
             {
