@@ -216,6 +216,31 @@ namespace Tests.Shell
         }
 
         /// <summary>
+        /// The workbook export failing (the temp folder's workbook names of the next seconds are taken by folders): the user is told,
+        /// in a message box, with the failure's message.
+        /// </summary>
+        [Fact]
+        public void FailedWorkbookExportIsShownToTheUser()
+        {
+            var control = StagesShown();
+            var taken = Enumerable.Range(0, 30).Select(s => Path.Combine(Path.GetTempPath(), DateTime.Now.AddSeconds(s).ToString("yyyy_MM_dd__HH-mm-ss") + ".xlsx")).ToList();
+            taken.ForEach(d => Directory.CreateDirectory(d));
+            try
+            {
+                Tests.Hosting.ModuleJobsHostingTests.Invoke(control, "OnExportClick", null, null); // xlsx
+                Form box = null;
+                Assert.True(Tests.Hosting.ModuleJobsHostingTests.Pump(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm")) != null), "no message");
+                Assert.Contains(Path.GetTempPath().TrimEnd('/'), (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(box)); // the workbook's path the failure names
+                box.BeginInvoke((Action)box.Close);
+                Assert.True(Tests.Hosting.ModuleJobsHostingTests.Pump(() => !box.Visible));
+            }
+            finally
+            {
+                taken.ForEach(d => Directory.Delete(d));
+            }
+        }
+
+        /// <summary>
         /// In the options window opened fresh, a row made through the stage tabs sheet's new-item row, then its Source cell (an image
         /// combo box, the window's first list editor) clicked twice: the editor opens and stays, the current cell on that cell.
         /// </summary>

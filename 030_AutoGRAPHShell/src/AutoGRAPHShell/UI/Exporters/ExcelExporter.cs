@@ -519,7 +519,9 @@ namespace AutoGRAPHShell.UI.Exporters
 				var roomForTheShellToOpen = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.System), @"rundll32.exe");
 				roomForTheShellToOpen = roomForTheShellToOpen + @" shell32.dll,OpenAs_RunDLL " + tempFile;
 
-				Process.Start(@"Explorer", roomForTheShellToOpen);
+				// Where no program can be asked to open it, the written file stays as it is: the
+				// export itself did not fail.
+				try { Process.Start(@"Explorer", roomForTheShellToOpen); } catch (Exception) { }
 			}
 		}
 	}

@@ -608,7 +608,9 @@ namespace AutoGRAPHShell.UI.Exporters
             {
                 string arguments = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.System), @"shell32.dll");
                 arguments = arguments + ",OpenAs_RunDLL " + path;
-                Process.Start("rundll32.exe", arguments);
+                // Where no program can be asked to open it, the written file stays as it is: the
+                // export itself did not fail.
+                try { Process.Start("rundll32.exe", arguments); } catch (Exception) { }
             }
         }
         #endregion

@@ -157,8 +157,7 @@ namespace AutoGRAPHShell.UI.Modules.StagesViewer
         /// </summary>
         private void ExportToExcel()
         {
-            // Any failure during export is swallowed, so a failed Excel export leaves the viewer
-            // running and gives the user no message.
+            // A failure during export is shown to the user in a message box.
             try
             {
                 // The object from Shell.CreateAga2Obj lives only for this export; the using block
@@ -166,8 +165,9 @@ namespace AutoGRAPHShell.UI.Modules.StagesViewer
                 using (var aga2Obj = Shell.CreateAga2Obj(false))
                     ExcelExporter.ToExcel(stageData, bandedGridView, GetExportCellText, GroupStagesChecked, aga2Obj);
             }
-            catch (Exception)
+            catch (Exception ex) when (!(ex is System.Threading.ThreadAbortException))
             {
+                MessageBox.Show(this, ex.Message, "Excel", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

@@ -106,7 +106,8 @@ namespace AutoGRAPHShell.UI.Modules.StagesViewer {
 				} finally {
 					if (aga2Obj != null) aga2Obj.Dispose();
 				}
-			} catch (Exception) {
+			} catch (Exception ex) when (!(ex is System.Threading.ThreadAbortException)) {
+				MessageBox.Show(this, ex.Message, "Excel", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 
