@@ -252,8 +252,9 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
                 using (var aga2Obj = ((AGInterfaces.IAutoGRAPHShell)Shell).CreateAga2Obj(false))
                     ExcelExporter.ToExcel(sharerArrays, sharers, bandedGridView, FormatCellText, aga2Obj);
             }
-            catch (Exception ex)
+            catch (Exception ex) when (!(ex is System.Threading.ThreadAbortException))
             {
+                XtraMessageBox.Show(ex.Message);
             }
         }
 

@@ -148,7 +148,7 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
 
 		/// <summary>
 		/// The object from CreateAga2Obj is disposed as soon as the export returns; any exception
-		/// thrown during export is swallowed, so a failed export shows nothing.
+		/// thrown during export is shown to the user in a message box.
 		/// </summary>
 		private void ExportToExcel()
 		{
@@ -158,7 +158,7 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
 					ExcelExporter.ToExcel(RowArrays, Sharers, (BandedGridView) bandedGridView,
 						GetDisplayText, transactionKey);
 			}
-			catch (Exception) { }
+			catch (Exception ex) when (!(ex is System.Threading.ThreadAbortException)) { XtraMessageBox.Show(ex.Message); }
 		}
 	}
 }
