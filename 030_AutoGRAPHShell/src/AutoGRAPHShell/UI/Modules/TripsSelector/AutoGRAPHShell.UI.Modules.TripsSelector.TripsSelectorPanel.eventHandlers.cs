@@ -523,6 +523,8 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
         return;
       }
 
+      // The row's trip is at its data source index (a grouped grid shows rows in another order).
+      rowHandle = gridView.GetDataSourceRowIndex(rowHandle);
       if ((this.sharedTrips == null) || (this.sharedTrips[rowHandle] == null))
       {
         return;

@@ -47,6 +47,8 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
             bool focusedRowIsADataRow = gridView.IsDataRow(focusedRowHandle);
             if (!focusedRowIsADataRow)
                 return;
+            // The row's trip is at its data source index (a grouped grid shows rows in another order).
+            focusedRowHandle = gridView.GetDataSourceRowIndex(focusedRowHandle);
             if (sharedTrips == null)
                 return;
             if (positionType == PositionType.COLUMN_START)

@@ -194,7 +194,7 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
 			{
 				var handle = bandedGridView.FocusedRowHandle;
 				if (!bandedGridView.IsDataRow(handle)) { return null; }
-				var i = new SharedTripInfo(sharedTrips[handle]);
+				var i = new SharedTripInfo(sharedTrips[bandedGridView.GetDataSourceRowIndex(handle)]);
 				// Track polygons from the focused tree row are copied onto the new SharedTripInfo
 				// only while the visible state is on.
 				if (IsVisibleState && i.rangeInfo != null && treeList.GetFocusedRow() is ImplementInfo sdt)
@@ -209,7 +209,7 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
 			StageArrays stage = null;
 			// A null or blank hash, or an unknown one, yields null.
 			if (!string.IsNullOrWhiteSpace(hash))
-				sharedTrips[handle].rangeStages.TryGetValue(hash, out stage);
+				sharedTrips[bandedGridView.GetDataSourceRowIndex(handle)].rangeStages.TryGetValue(hash, out stage);
 			return stage;
 		}
 		/// <summary>

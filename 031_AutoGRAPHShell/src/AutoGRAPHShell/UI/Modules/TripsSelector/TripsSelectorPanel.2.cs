@@ -305,8 +305,8 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
             // returned.
             if (!bandedGridView.IsDataRow(rowHandle))
                return null;
-            // For data rows, the row handle is used directly as the index into sharedTrips.
-            SharedTripInfo trip = new SharedTripInfo(sharedTrips[rowHandle]);
+            // For data rows, the row handle is mapped to its data source index into sharedTrips.
+            SharedTripInfo trip = new SharedTripInfo(sharedTrips[bandedGridView.GetDataSourceRowIndex(rowHandle)]);
             // When the tree is shown, the polygons of the focused implement replace those of the
             // range.
             if (IsTreeVisible && trip.rangeInfo != null)

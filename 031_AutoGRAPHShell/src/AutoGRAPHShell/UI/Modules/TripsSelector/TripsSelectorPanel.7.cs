@@ -267,6 +267,8 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
             int rowHandle = view.FocusedRowHandle;
             if (!view.IsDataRow(rowHandle))
                 return;
+            // The row's trip is at its data source index (a grouped grid shows rows in another order).
+            rowHandle = view.GetDataSourceRowIndex(rowHandle);
             if (sharedTrips == null || sharedTrips[rowHandle] == null)
                 return;
             if (string.IsNullOrEmpty(sharedTrips[rowHandle].areaMapFileName))

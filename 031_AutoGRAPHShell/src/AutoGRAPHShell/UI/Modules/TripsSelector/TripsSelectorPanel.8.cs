@@ -21,6 +21,8 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
             GridView view = (GridView)gridControl.FocusedView;
             int rowHandle = view.FocusedRowHandle;
             if (!view.IsDataRow(rowHandle)) return;
+            // The row's trip is at its data source index (a grouped grid shows rows in another order).
+            rowHandle = view.GetDataSourceRowIndex(rowHandle);
 
             if (sharedTrips == null) return;
 

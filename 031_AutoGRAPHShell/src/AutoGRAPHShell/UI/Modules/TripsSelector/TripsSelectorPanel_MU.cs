@@ -23,7 +23,7 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
                 return null;
             StageArrays sa = null;
             if (!String.IsNullOrWhiteSpace(rangeName))
-                sharedTrips[focusedRowHandle].rangeStages.TryGetValue(rangeName, out sa);
+                sharedTrips[bandedGridView.GetDataSourceRowIndex(focusedRowHandle)].rangeStages.TryGetValue(rangeName, out sa);
             return sa;
         }
 
