@@ -32,5 +32,26 @@ namespace Tests.Shell
             Assert.Equal(150, circle.Radius);
             Assert.Equal(55, Assert.IsType<KMLPoint>(node.geoCache.GetKMLObject("kml")).Lat);
         }
+
+        /// <summary>An outside program sets a trash point's radius through the OLE automation: the geofence then has it.</summary>
+        [Fact]
+        public void AutomationSetsATrashPointsRadius()
+        {
+            ElementsWindowJobsTests.InScheme((window, settings) =>
+            {
+                _ = window.Handle; // the automation changes the scheme through the main window
+                ElementsWindowJobsTests.LoadedWith(settings, "OLEServer");
+                var style = new KMLStyle { ID = "s1" };
+                var root = new ElementNode("Stops") { GUID = Guid.NewGuid(), Type = GroupNodeType.Group };
+                var stop = new ElementNode("Stop") { GUID = Guid.NewGuid(), Type = GroupNodeType.Element, Parent = root };
+                stop.SetKMLObject(new KMLPoint(style, stop.GUID, "Stop", 55, 37) { Radius = 150 }, style, null, ElementType.RootSettings);
+                settings.GeoFences.Set(new[] { root, stop });
+                var automation = new AutoGRAPHShell.UI.OleServer.AutoGRAPHAutomation();
+                GC.SuppressFinalize(automation); // its finalizer ends the COM server's Windows message loop, which Mono has not
+
+                Assert.True(automation.SetTrashPointRadius(stop.GUID.ToString(), 300));
+                Assert.Equal(300, automation.GetTrashPointRadius(stop.GUID.ToString()));
+            });
+        }
     }
 }

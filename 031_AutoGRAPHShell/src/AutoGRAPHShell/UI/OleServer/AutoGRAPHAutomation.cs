@@ -123,7 +123,7 @@ namespace AutoGRAPHShell.UI.OleServer
             _shellProvider = Module == null ? null : Module.ShellProvider;
 
             // The group list is built once here. GroupsNum rebuilds it each time it is read.
-            _deviceNodes = CreateDeviceNodes();
+            _deviceNodes = _shellProvider == null ? new OneLevelGroupOrElement[0] : CreateDeviceNodes();
 
             // The shell events are mapped onto COM events: layout changes raise OnChangeCarsLists
             // and OnReceiveOnlineData, exit raises OnCloseServer, and element changes raise
@@ -189,6 +189,9 @@ namespace AutoGRAPHShell.UI.OleServer
 
             foreach (var group in _deviceNodes)
             {
+                if (@group.Elements == null)
+                    continue;
+
                 foreach (var element in @group.Elements)
                 {
                     // A vehicle with no serial number compares as 0, so a device value of 0
@@ -880,7 +883,7 @@ namespace AutoGRAPHShell.UI.OleServer
             // OnEndComputing.
             _getComputingResultTask = task.ContinueWith(computing =>
             {
-                var res = computing.Result;
+                var res = computing.Status == TaskStatus.RanToCompletion ? computing.Result : null;
 
                 // A null result, for example from bad arguments, clears the trip list. _dataArrays
                 // and _tripsInfo are only replaced when data came back.
@@ -1834,8 +1837,10 @@ namespace AutoGRAPHShell.UI.OleServer
                 {
                     if (point.Radius != Radius)
                     {
+                        point.Radius = Radius;
                         _shellProvider.InvokeMethod(new Action(() =>
                         {
+                            sourceNode.geoCache = new GeoCache(point);
                             var newNode = new ElementNode(node, ElementType.GeoFences, AppState.AppSettings) {GUID = node.GUID};
 
                             _shellProvider.SetElementNodes(ElementType.GeoFences, new[] {newNode});
