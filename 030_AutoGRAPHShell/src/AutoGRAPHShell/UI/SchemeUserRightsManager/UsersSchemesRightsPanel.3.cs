@@ -120,7 +120,7 @@ namespace AutoGRAPHShell.UI.SchemeUserRightsManager
             if (this.Disposing || this.IsDisposed)
             { return; }
 
-            this.CurrentScheme = (ITreelikeSchemeExp)this.rightsTreeList.GetRow(
+            this.CurrentScheme = this.rightsTreeList.FocusedNode == null ? null : (ITreelikeSchemeExp)this.rightsTreeList.GetRow(
                 this.rightsTreeList.FocusedNode.Id);
         }
 
@@ -131,7 +131,7 @@ namespace AutoGRAPHShell.UI.SchemeUserRightsManager
             if (this.Disposing || this.IsDisposed)
             { return; }
 
-            this.CurrentUgoObject = (TreeUgoObjectAdvBase)this.primaryTreeList.GetRow(
+            this.CurrentUgoObject = this.primaryTreeList.FocusedNode == null ? null : (TreeUgoObjectAdvBase)this.primaryTreeList.GetRow(
                 this.primaryTreeList.FocusedNode.Id);
         }
 

@@ -311,7 +311,7 @@ namespace AutoGRAPHShell.UI.SchemeUserRightsManager
         return;
       }
 
-      CurrentScheme =
+      CurrentScheme = secondaryTreeList.FocusedNode is null ? null :
         (ITreelikeSchemeExp)secondaryTreeList.
           GetRow(secondaryTreeList.FocusedNode.Id);
     }

@@ -31,7 +31,9 @@ namespace AutoGRAPHShell.UI.SchemeUserRightsManager
 
             // The focused node is read when the timer ticks, so the current object follows focus
             // only after the delay.
-            CurrentUgoObject = (TreeUgoObjectAdvBase)RightsTreeList.GetRow(RightsTreeList.FocusedNode.Id);
+            var focusedNode = RightsTreeList.FocusedNode;
+
+            CurrentUgoObject = focusedNode is null ? null : (TreeUgoObjectAdvBase)RightsTreeList.GetRow(focusedNode.Id);
         }
 
         private void OnPopupMenuShowing([NotNull] object sender, [NotNull] PopupMenuShowingEventArgs e)
