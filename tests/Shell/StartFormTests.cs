@@ -82,6 +82,26 @@ namespace Tests.Shell
         }
 
         [Fact]
+        public void WheelDownOverASchemeAtTheBottomOfTheServerListKeepsItAtTheBottom()
+        {
+            using (var form = new Form { Width = 200, Height = 200 })
+            {
+                var list = new AutoGRAPHShell.UI.StartForm.CustomXtraScrollableControl { Dock = DockStyle.Fill };
+                var scheme = new Panel { Height = 1000, Dock = DockStyle.Top };
+                list.Controls.Add(scheme);
+                form.Controls.Add(list);
+                list.EnableScrollOnMouseWheel();
+                form.Show();
+                list.VerticalScroll.Value = list.VerticalScroll.Maximum - 10;
+
+                typeof(Control).GetMethod("OnMouseWheel", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(scheme, new object[] { new MouseEventArgs(MouseButtons.None, 0, 10, 10, -120) });
+
+                Assert.Equal(list.VerticalScroll.Maximum, list.VerticalScroll.Value);
+            }
+        }
+
+        [Fact]
         public void DamagedRecentFileGivesAnEmptyStorageThatSavesAgain()
         {
             string file = Path.Combine(folder, "recent.xml");

@@ -88,7 +88,7 @@ namespace AutoGRAPHShell.UI.StartForm
             }
             else
             {
-                VerticalScroll.Value += delta;
+                VerticalScroll.Value = Math.Min(VerticalScroll.Value + delta, VerticalScroll.Maximum);
             }
         }
     }
