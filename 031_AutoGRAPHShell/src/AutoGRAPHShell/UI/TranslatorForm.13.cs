@@ -29,6 +29,7 @@ namespace AutoGRAPHShell.UI
     /// </summary>
     private void LoadImages(XmlAttribute iconAttribute, XmlAttribute previewAttribute)
     {
+      iconPictureBox.Image?.Dispose();
       iconPictureBox.Image = null;
       iconPictureBox.Tag = null;
       try
@@ -36,10 +37,10 @@ namespace AutoGRAPHShell.UI
         MemoryStream memoryStream = new MemoryStream(System.Convert.FromBase64String(iconAttribute.Value));
         try
         {
-          Bitmap bitmap = new Bitmap(memoryStream);
+          using (Bitmap bitmap = new Bitmap(memoryStream))
           if (bitmap.Width <= 16 && bitmap.Height <= 16)
           {
-            iconPictureBox.Image = bitmap;
+            iconPictureBox.Image = new Bitmap(bitmap);
             // Tag keeps the original Base64 text so saving writes it back exactly as read, without
             // re-encoding the bitmap.
             iconPictureBox.Tag = iconAttribute.Value;
@@ -66,15 +67,19 @@ namespace AutoGRAPHShell.UI
             Bitmap bitmap = new Bitmap(new MemoryStream(System.Convert.FromBase64String(selectSingleNode.Value)));
             if (bitmap.Width <= 16 && bitmap.Height <= 16)
             {
+              iconPictureBox.Image?.Dispose();
               iconPictureBox.Image = bitmap;
               iconPictureBox.Tag = selectSingleNode.Value;
             }
+            else
+              bitmap.Dispose();
           }
           catch
           {
           }
         }
       }
+      iconPreview.Image?.Dispose();
       iconPreview.Image = null;
       iconPreview.Tag = null;
       // With no preview attribute, iconPreview stays cleared, so SavePreviewAttribute writes
@@ -89,6 +94,8 @@ namespace AutoGRAPHShell.UI
           iconPreview.Image = bitmap;
           iconPreview.Tag = previewAttribute.Value;
         }
+        else
+          bitmap.Dispose();
       }
       catch
       {
