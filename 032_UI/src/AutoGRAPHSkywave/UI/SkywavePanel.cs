@@ -14,6 +14,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Security;
 using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -135,7 +136,7 @@ namespace AutoGRAPHSkywave.UI
             {
                 var srp = new XmlSerializer(typeof(StatusReport)).Deserialize(new StringReader(x)) as StatusReport;
                 var fms = srp.ForwardMessage[0];
-                return $"RCODE : {fms.Status.Code}, MSG : {fms.Status.Description}";
+                return "";
             }
             catch
             {
@@ -154,16 +155,20 @@ namespace AutoGRAPHSkywave.UI
         /// </summary>
         void UpdateLogFile(Task<Tuple<GroupMessageContext, string>> t)
         {
-            // t.Result throws an AggregateException if sendMessage threw. In that case btnSend
-            // stays disabled.
-            var Result = GetResult(t.Result.Item2);
+            // A faulted send re-enables btnSend and shows the error instead of reading t.Result.
             Invoke(new Action(() => btnSend.Enabled = true));
+            if (t.IsFaulted)
+            {
+                XtraMessageBox.Show(t.Exception.GetBaseException().Message);
+                return;
+            }
+            var Result = GetResult(t.Result.Item2);
 
             if (!string.IsNullOrEmpty(Result))
             {
-                // The message type is read from the combo at completion time, not at send time. A
-                // selection changed during the send is logged instead.
-                var failedTypeId = (Guid)Invoke(new Func<Guid>(() => (Guid)this.cmbTypeMessage.EditValue));
+                // The message type is taken from the send context, so a selection changed during
+                // the send does not affect the log.
+                var failedTypeId = (Guid)t.Result.Item1.Message.ID;
                 AddMessageLog(new LogItem
                 {
                     DeviceID = element.GUID,
@@ -185,7 +190,7 @@ namespace AutoGRAPHSkywave.UI
                 // An empty ForwardMessage makes fms null. The resulting NullReferenceException is
                 // caught below and shown as an update error, and nothing is logged.
                 var fms = srp.ForwardMessage.FirstOrDefault();
-                var messageTypeId = (Guid)Invoke(new Func<Guid>(() => (Guid)this.cmbTypeMessage.EditValue));
+                var messageTypeId = (Guid)t.Result.Item1.Message.ID;
                 AddMessageLog(new LogItem
                 {
                     DeviceID = element.GUID,
@@ -206,6 +211,11 @@ namespace AutoGRAPHSkywave.UI
         /// </summary>
         void AddMessageLog(LogItem item)
         {
+            if (InvokeRequired)
+            {
+                Invoke(new Action(() => AddMessageLog(item)));
+                return;
+            }
             (ldsLogs.DataSource as List<LogItem>).Add(item);
 
             logGridView.RefreshDataSource();
@@ -244,7 +254,7 @@ namespace AutoGRAPHSkywave.UI
             
             sb.AppendLine("<sendSettings>");
             sb.AppendLine("<url>" + args.Settings.GatewayUrl + "</url>");
-            sb.AppendFormat("<StationID>{0}</StationID><StationPassword>{1}</StationPassword>" + Environment.NewLine, args.Settings.StationID, args.Settings.StationPassword);
+            sb.AppendFormat("<StationID>{0}</StationID><StationPassword>{1}</StationPassword>" + Environment.NewLine, args.Settings.StationID, SecurityElement.Escape(args.Settings.StationPassword));
 
             // Category 0 maps to ship and 1 to aircraft. Any other value is sent as mar_epirb.
             var m0 = args.Message.Category == 0 ? "ship" : (args.Message.Category == 1 ? "aircraft" : "mar_epirb");
@@ -253,23 +263,24 @@ namespace AutoGRAPHSkywave.UI
             var t = args.Message.Priority == 0 ? "distress" : (args.Message.Priority == 2 ? "safety" : "urgent");
             var extra = "";
             // A zero value omits the attribute, so 0 in a spin box means the gateway default. For
-            // example, MessageID 5 with other fields at 0 gives "MessageID=5 ".
-            if (args.LastIndex != 0) extra += $"MessageID={args.LastIndex} ";
-            if (args.RetryCount != 0) extra += $"Frequency={args.RetryCount} ";
-            if (args.PendingCount != 0) extra += $"DELAY={args.PendingCount} ";
+            // example, MessageID 5 with other fields at 0 gives "MessageID="5" ".
+            if (args.LastIndex != 0) extra += $"MessageID=\"{args.LastIndex}\" ";
+            if (args.RetryCount != 0) extra += $"Frequency=\"{args.RetryCount}\" ";
+            if (args.PendingCount != 0) extra += $"DELAY=\"{args.PendingCount}\" ";
 
-            sb.AppendFormat("<sendSetting>m0=\"{0}\" t=\"{1}\" {2}" + Environment.NewLine, m0, t, extra);
+            sb.AppendFormat("<sendSetting m0=\"{0}\" t=\"{1}\" {2}" + Environment.NewLine, m0, t, extra);
             
-            sb.AppendFormat("m1=\"{0}\"" + Environment.NewLine, args.Position);
+            sb.AppendFormat("m1=\"{0}\">" + Environment.NewLine, args.Position);
             // The m5 element is written only for category 0 and for unknown categories.
             if (args.Message.Category != 1 && args.Message.Category != 2) sb.AppendFormat("<m5>{0}</m5>" + Environment.NewLine, args.Message.AlertCode);
 
-            sb.AppendFormat("<m6c>{0}</m6c>" + Environment.NewLine, args.Message.Content, args.Message.InfoType);
-            sb.AppendLine("<m6t>1</m6t>");
+            sb.AppendFormat("<m6c>{0}</m6c>" + Environment.NewLine, SecurityElement.Escape(args.Message.Content), args.Message.InfoType);
+            sb.AppendFormat("<m6t>{0}</m6t>" + Environment.NewLine, args.Message.InfoType);
             
             // Delivery report requested.
             if (args.IsEnabled) sb.AppendLine("<m7>3</m7>>");
             sb.AppendLine("</sendSetting>");
+            sb.AppendLine("</sendSettings>");
             
             return new Tuple<GroupMessageContext, string>(args, SendProtocol(StationID, sb.ToString()));
         }
