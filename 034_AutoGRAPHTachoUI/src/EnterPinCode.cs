@@ -30,7 +30,7 @@ namespace AutoGRAPHTacho.UI
 		/// Focus goes to the PIN box on load because the card fields above it are read-only and
 		/// skipped by Tab.
 		/// </summary>
-		private void EnterPinCode_Load(object sender, EventArgs e) => txPIN.Focus();
+		private void EnterPinCode_Load(object sender, EventArgs e) => ActiveControl = txPIN;
 
 		/// <summary>The PIN entered.</summary>
 		public string Value => txPIN.Text;
