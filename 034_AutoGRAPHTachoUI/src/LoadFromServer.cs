@@ -175,11 +175,12 @@ namespace AutoGRAPHTacho.UI
                     var currENode = FindNode(fileKVP.Key);
                     // Only processing files with the MainPanel.es extension are kept; a missing
                     // Items list becomes an empty array so later Any/Where calls never see null.
-                    currENode.Files = fileKVP.Value.Items?.Where(fileItem => string.Compare(Path.GetExtension(fileItem.FileName), MainPanel.es, true) == 0).ToArray() ?? new ResponseFileItem[0];
+                    var processingFiles = fileKVP.Value.Items?.Where(fileItem => string.Compare(Path.GetExtension(fileItem.FileName), MainPanel.es, true) == 0).ToArray() ?? new ResponseFileItem[0];
+                    currENode.Files = (currENode.Files ?? new ResponseFileItem[0]).Where(fileItem => fileItem.Source != FileSource.Processing).Concat(processingFiles).ToArray();
                     // LastUnsentCommand is the newest processing file's Modified time in local
                     // time, or null when there are none; a non-null value disables the request
                     // checkbox and draws the pending-request icon.
-                    currENode.LastUnsentCommand = currENode.Files.Any() ? currENode.Files.OrderByDescending(fileItem => fileItem.Modified).First().Modified.ToLocalTime() : (DateTime?)null;
+                    currENode.LastUnsentCommand = processingFiles.Any() ? processingFiles.OrderByDescending(fileItem => fileItem.Modified).First().Modified.ToLocalTime() : (DateTime?)null;
                     currENode.viaLoader = serverLoader;
                 }
             }));
@@ -222,14 +223,15 @@ namespace AutoGRAPHTacho.UI
                 foreach (var fileKVP in nextTask.Result)
                 {
                     var currENode = FindNode(fileKVP.Key);
-                    currENode.Files = fileKVP.Value.Items?.Where(fileItem => string.Compare(Path.GetExtension(fileItem.FileName), MainPanel.et, true) == 0).ToArray() ?? new ResponseFileItem[0];
+                    var scriptFiles = fileKVP.Value.Items?.Where(fileItem => string.Compare(Path.GetExtension(fileItem.FileName), MainPanel.et, true) == 0).ToArray() ?? new ResponseFileItem[0];
                     // Keeps the 30 files with the greatest names and shows them in ascending name
                     // order; with 45 files, the 15 lowest-sorting names are dropped.
-                    currENode.Files = currENode.Files.OrderByDescending(fileItem => fileItem.FileName).Take(30).OrderBy(fileItem => fileItem.FileName).ToArray();
+                    scriptFiles = scriptFiles.OrderByDescending(fileItem => fileItem.FileName).Take(30).OrderBy(fileItem => fileItem.FileName).ToArray();
+                    currENode.Files = (currENode.Files ?? new ResponseFileItem[0]).Where(fileItem => fileItem.Source != FileSource.Scripts).Concat(scriptFiles).ToArray();
                     // A node counts as Ready only when it has at least one script file; a reply
                     // with no matching files marks it Error, and only Ready nodes can be ticked
                     // for download.
-                    currENode.State = currENode.Files.Any() ? NodeState.Ready : NodeState.Error;
+                    currENode.State = scriptFiles.Any() ? NodeState.Ready : NodeState.Error;
                     // The last server to answer for a serial wins, so with several servers a node
                     // is grouped under whichever reply arrived last.
                     currENode.viaLoader = serverLoader;
@@ -464,7 +466,7 @@ namespace AutoGRAPHTacho.UI
             {
                 // The hint uses the node name as its title and is placed at the cursor position in
                 // screen coordinates.
-                toolTipController.ShowHint(hint, nodeData.Name, this.PointToScreen(e.Location));
+                toolTipController.ShowHint(hint, nodeData.Name, tree.PointToScreen(e.Location));
             }
             else
             {
@@ -489,7 +491,10 @@ namespace AutoGRAPHTacho.UI
             WaitHandle[] handles = pendingEvents.ToArray();
             // Returns only after every script and processing request has set its event, failed
             // ones included.
-            WaitHandle.WaitAll(handles);
+            if (handles.Length > 0)
+                WaitHandle.WaitAll(handles);
+            foreach (var handle in handles)
+                handle.Dispose();
             Invoke(new Action(RefreshTree));
         }
         private void RefreshTree()

@@ -115,6 +115,23 @@ namespace Tests.Tacho
         }
 
         [Fact]
+        public void ServerFilesDialogWithNoServerItCanAskIsUsable()
+        {
+            var panel = Panel();
+            var server = new Mock<IServerLoader>(); // a server of an older version: no files can be asked of it
+            server.Setup(s => s.GetServerInfo()).Returns(new HostSetting { Host = "127.0.0.1", Port = 2230, Login = "driver", Version = AGInterfaces.ServerVersion.V17 });
+            var device = new ENode(new GroupOrElementInfo { GUID = Guid.NewGuid(), Name = "Truck", Type = GroupNodeType.Device }, 1001);
+
+            using (var dialog = new LoadFromServer(added.ShellProvider))
+            {
+                Call(dialog, "Init", new[] { device }, new[] { server.Object });
+                dialog.Show(); // its load asks the servers for the files
+
+                Assert.True(ModuleJobsHostingTests.Pump(() => dialog.tree.Enabled));
+            }
+        }
+
+        [Fact]
         public void NoCardReaderIsFoundAndThePanelSaysSo()
         {
             var panel = Panel();
