@@ -54,7 +54,7 @@ namespace AutoGRAPHTacho.UI {
 				Rectangle currentRect = new Rectangle( drawRect.Left+pos, drawRect.Top, unitWidth, drawRect.Height );
 				
 				// Draw colored rectangle
-				var brushGradient = new System.Drawing.Drawing2D.LinearGradientBrush(new Point(pos, drawRect.Top), new Point(pos, drawRect.Bottom), fd[(int)item].Color, fd[(int)item].Color2);
+				using( var brushGradient = new System.Drawing.Drawing2D.LinearGradientBrush(new Point(pos, drawRect.Top), new Point(pos, drawRect.Bottom), fd[(int)item].Color, fd[(int)item].Color2) )
 				e.Graphics.FillRectangle(brushGradient, currentRect);
 
 				pos += unitWidth;
@@ -135,7 +135,7 @@ namespace AutoGRAPHTacho.UI {
 			if( labelValue.Hour != 0 || labelValue.Minute != 0 )
 				item.Text = labelValue.ToString("HH:mm");
 			else
-				item.Text = labelValue.ToString("HH:mm:ss");
+				item.Text = labelValue.ToString("yyyy-MM-dd");
 		}
 
 		private void ganttChart_HotTrack(object sender, DevExpress.XtraCharts.HotTrackEventArgs e) {
