@@ -321,12 +321,19 @@ namespace AutoGRAPHTacho.UI
 
         /// <summary>
         /// Runs on a pool thread; Invoke blocks it until the UI update is done. If loading threw,
-        /// task.Result rethrows as an AggregateException inside the UI delegate.
+        /// the error is logged and the progress is still hidden.
         /// </summary>
         private void LoadCompleted(Task<DriverCardDDDFiles> task)
         {
             base.Invoke(new Action(delegate
             {
+                if (task.IsFaulted)
+                {
+                    autoGRAPH.Logger.LogWarn("Could not load files: " + task.Exception.GetBaseException().Message, Array.Empty<object>());
+                    HideMessage();
+                    return;
+                }
+
                 filesGrid.DataSource = task.Result;
 
                 // Expands only the first grouping level so drivers show without opening every

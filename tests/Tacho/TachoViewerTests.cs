@@ -80,6 +80,21 @@ namespace Tests.Tacho
         }
 
         [Fact]
+        public void FilesThatCanNotBeReadStillEndTheProgress()
+        {
+            var panel = Panel();
+            var progress = Field<DevExpress.XtraBars.BarEditItem>(panel, "marqueeEditItem");
+            progress.Visibility = DevExpress.XtraBars.BarItemVisibility.Always; // as while the files are read
+            var loaded = Field<System.Threading.ManualResetEvent>(panel, "driverEvent");
+            loaded.Reset();
+
+            Call(panel, "LoadCompleted", Task.FromException<DriverCardDDDFiles>(new IOException("The data folder can't be read")));
+
+            Assert.Equal(DevExpress.XtraBars.BarItemVisibility.Never, progress.Visibility);
+            Assert.True(loaded.WaitOne(0));
+        }
+
+        [Fact]
         public void FileFetchedFromTheDataServerShowsTheRefusedConnection()
         {
             var panel = Panel();
