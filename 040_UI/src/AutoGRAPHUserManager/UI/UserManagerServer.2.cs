@@ -151,7 +151,7 @@ namespace AutoGRAPHUserManager.UI
         ResponseUser responseUser = new ResponseUser();
         // The domain is appended only when it is filled and differs from the default, so logins in
         // the default domain stay bare.
-        responseUser.Login = string.IsNullOrEmpty(domainEdit.Text) || domainEdit.Text == "@autograph.gr" ? loginEdit.Text : loginEdit.Text + "@" + domainEdit.Text;
+        responseUser.Login = string.IsNullOrEmpty(domainEdit.Text) || domainEdit.Text == "autograph.gr" ? loginEdit.Text : loginEdit.Text + "@" + domainEdit.Text;
         if (customRightsCheck.Checked)
         {
           responseUser.Rights |= UserRights.Partner;
