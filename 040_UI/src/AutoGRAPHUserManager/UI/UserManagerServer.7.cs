@@ -42,7 +42,7 @@ namespace AutoGRAPHUserManager.UI
                     // Folders are matched by name under the current parent, so one folder node is
                     // shared by all files with the same path prefix; e.g. paths a/b and a/c share
                     // one "a" node.
-                    dirItem = items.FirstOrDefault(i => i.Name == t && i.ParentID == dir.ID);
+                    dirItem = items.FirstOrDefault(i => i.Name == t && i.ParentID == dir.ID && i.Type == 1);
                     if (dirItem == null)
                         items.Add(dirItem = new UserFileItem() { ID = Guid.NewGuid(), ParentID = dir.ID, Name = t, Type = 1 });
                     dir = dirItem;
