@@ -387,7 +387,15 @@ namespace AutoGRAPHUserManager.UI
                     return;
                 }
                 // Nothing is written when the download faulted, because of the early return above.
-                FileExtenders.WriteAsync(task.Result, SavePath, (Action<FileInfo>)null, true);
+                // The write is done here, so its failures are shown.
+                try
+                {
+                    FileExtenders.Write(task.Result, SavePath, true);
+                }
+                catch (Exception ex)
+                {
+                    Owner.shellProvider.ShowPopup(Owner.StrInvalidResponse, ex.Message, false);
+                }
             }
         }
 

@@ -50,9 +50,9 @@ namespace AutoGRAPHUserManager.UI
                         if (!Directory.Exists(directory))
                             Directory.CreateDirectory(directory);
 
-                        // The write is started and not awaited, so its failures are not caught
-                        // below and the popup may close before the files are on disk.
-                        FileExtenders.WriteAsync(item.Data, path, (Action<FileInfo>)null, true);
+                        // The write is done here, so its failures are caught below and the popup
+                        // closes only after the files are on disk.
+                        FileExtenders.Write(item.Data, path, true);
                     }
                 }
                 catch (Exception ex)
