@@ -42,9 +42,12 @@ namespace AutoGRAPHUserPanel.Settings
 				{
 					using (MemoryStream stream = new MemoryStream(Convert.FromBase64String(value)))
 					{
-						// The bitmap is read while the stream is open; the stream is disposed
-						// after construction.
-						Image = new Bitmap(stream);
+						// The bitmap is read while the stream is open and copied, so the stream
+						// can be disposed after construction.
+						using (Bitmap source = new Bitmap(stream))
+						{
+							Image = new Bitmap(source);
+						}
 					}
 				}
 				else
