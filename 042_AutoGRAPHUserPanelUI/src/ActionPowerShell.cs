@@ -94,9 +94,10 @@ namespace AutoGRAPHUserPanel.UI
             var runspace = RunspaceFactory.CreateRunspace();
             runspace.Open();
 
-            // A local, so Stop and StopAsync never reach an asynchronous run; only the synchronous
-            // pipeline is stored in the field.
+            // Kept in a local for the handler and also stored in the field, so Stop and StopAsync
+            // reach an asynchronous run.
             var pipeline = runspace.CreatePipeline();
+            this.pipeline = pipeline;
             pipeline.Commands.AddScript(Script);
 
             // Runs on the pipeline's thread, not the caller's; every step after this fires once
