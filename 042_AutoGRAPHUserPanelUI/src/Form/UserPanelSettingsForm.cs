@@ -918,19 +918,25 @@ namespace AutoGRAPHUserPanel.UI.Form
 
 			if (openImageDialog.ShowDialog() != DialogResult.OK)
 			{
+				openImageDialog.Dispose();
 				return;
 			}
 
 			var filename = openImageDialog.FileName;
+			openImageDialog.Dispose();
 
 			// Executables are handled by extracting their icons and letting the user pick one. The
 			// picked image is not loaded as an image file.
 			if (isExecutableFile(filename))
 			{
 				// Если есть исполняемые файлы, значит будем извлекать иконку из них и выбирать её
-				var icons = ApplicationIconExtractor.ExtractFrom(filename);
+				var icons = ApplicationIconExtractor.ExtractFrom(filename).ToArray();
 				// Each extracted icon is converted to a bitmap for the selector.
 				var imagesFromIcons = icons.Select(icon => icon.ToBitmap()).ToArray();
+				foreach (var icon in icons)
+				{
+					(icon as IDisposable)?.Dispose();
+				}
 				
 				if (!imagesFromIcons.Any())
 				{
@@ -943,13 +949,22 @@ namespace AutoGRAPHUserPanel.UI.Form
 				// The selector dialog is translated through the shell before it is shown.
 				ApplicationShell.TranslateForm(iconSelector);
 
-				if (iconSelector.ShowDialog() != DialogResult.OK)
+				var selectorResult = iconSelector.ShowDialog();
+				var selectedImage = selectorResult == DialogResult.OK ? iconSelector.SelectedImage : null;
+				iconSelector.Dispose();
+
+				foreach (var bitmap in imagesFromIcons.Where(bitmap => bitmap != selectedImage))
+				{
+					bitmap.Dispose();
+				}
+
+				if (selectorResult != DialogResult.OK)
 				{
 					// Выбор был отменён
 					return;
 				}
 
-				Image = iconSelector.SelectedImage;
+				Image = selectedImage;
 				
 				return;
 			}
