@@ -48,8 +48,10 @@ namespace AutoGRAPHUserPanel.UI
 
         private void btnApply_Click(object sender, EventArgs e)
         {
-            // Takes only the first selected row; with no selection the index lookup throws.
-            SelectedImage = (Image)winExplorerView1.GetRow(winExplorerView1.GetSelectedRows()[0]);
+            // Takes only the first selected row; with no selection nothing happens.
+            var selectedRows = winExplorerView1.GetSelectedRows();
+            if (selectedRows.Length == 0) return;
+            SelectedImage = (Image)winExplorerView1.GetRow(selectedRows[0]);
             DialogResult = DialogResult.OK;
             Close();
         }

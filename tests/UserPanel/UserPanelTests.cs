@@ -321,6 +321,21 @@ namespace Tests.UserPanel
         }
 
         [Fact]
+        public void ImageSelectorApplyWithNoImageDoesNothing()
+        {
+            using (var selector = new ImageSelector(new List<Image>(), new Size(32, 32)))
+            {
+                selector.Show();
+                Application.DoEvents();
+
+                Field<SimpleButton>(selector, "btnApply").PerformClick();
+
+                Assert.Null(selector.SelectedImage);
+                Assert.Equal(DialogResult.None, selector.DialogResult);
+            }
+        }
+
+        [Fact]
         public void ImageTravelsAsBase64()
         {
             var item = new ButtonItemSettings { Image = new Bitmap(5, 7) };
