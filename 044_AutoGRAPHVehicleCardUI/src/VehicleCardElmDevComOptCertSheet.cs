@@ -154,10 +154,12 @@ namespace AutoGRAPHVehicleCard.UI
 			if (!LastControl.Properties.ReadOnly)
 				return;
 
-			// Only the first keypress in a read-only field resets it. The mousedown flag then
-			// swallows that key and every later key, because nothing clears it.
+			// Only the first keypress in a read-only field resets it. The mousedown flag
+			// swallows that key and any key raised while the reset runs.
+			mousedown = true;
 			bbReset.PerformClick();
-			e.Handled = mousedown = true;
+			e.Handled = true;
+			mousedown = false;
 		}
 
 		void VehicleCardElmDevComOptCertSheet_ValueChanged(object sender, EventArgs e)
@@ -200,6 +202,8 @@ namespace AutoGRAPHVehicleCard.UI
 
 		void bbReset_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
+			if (LastControl == null)
+				return;
 			ValueControl = LastControl;
 			LastControl.Properties.ReadOnly = false;
 			btn_SaveChanges.Enabled = false;

@@ -183,6 +183,23 @@ namespace Tests.VehicleCard
         }
 
         [Fact]
+        public void KeysTypedAfterAnInheritedFieldIsMadeOwnReachTheField()
+        {
+            using (var host = new CardHost())
+            {
+                host.Values[CardHost.Prefix + "txtVIN"] = Tuple.Create<object, bool>("YV1", true);
+                var sheet = host.Open<VehicleCardElmDevComOptCertSheet>(SettingsType.Module, ElementType.Device, new ElmDevComSettings(), new IAutoGRAPHSettings[] { new ModComSettings() });
+                var vin = CardHost.Field<ButtonEdit>(sheet, "txtVIN");
+                var onKeyPress = typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic);
+                onKeyPress.Invoke(vin, new object[] { new KeyPressEventArgs('y') }); // the first key makes the field own
+
+                var key = new KeyPressEventArgs('v');
+                onKeyPress.Invoke(vin, new object[] { key });
+                Assert.False(key.Handled);
+            }
+        }
+
+        [Fact]
         public void RunningCertificateSheetIsLockedAndReloadsForTheSelectedDevice()
         {
             using (var host = new CardHost())
