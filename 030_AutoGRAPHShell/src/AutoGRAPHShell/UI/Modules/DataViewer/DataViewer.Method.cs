@@ -51,6 +51,11 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
 			{
 				return;
 			}
+			if (e.Error != null)
+			{
+				SetCursor((IAutoGRAPHShell)this.baseShellProvider, Cursors.Default);
+				return;
+			}
 
 
 			//  Prepare the variables.

@@ -394,6 +394,11 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
         {
             // This happens only while closing, when the panel is being released.
             if (e.Cancelled) return;
+            if (e.Error != null)
+            {
+                SetCursor((IAutoGRAPHShell)baseShellProvider, Cursors.Default);
+                return;
+            }
             HandlerThreadPrms prms = (HandlerThreadPrms)e.Result;
             IAutoGRAPHShell shellProvider = prms.shellProvider;
             // An abort was requested during the run, so the result is stale and a new load with
