@@ -80,6 +80,21 @@ namespace Tests.Tacho
         }
 
         [Fact]
+        public void FilesThatCanNotBeReadStillEndTheProgress()
+        {
+            var panel = Panel();
+            var progress = Field<DevExpress.XtraBars.BarEditItem>(panel, "marqueeEditItem");
+            progress.Visibility = DevExpress.XtraBars.BarItemVisibility.Always; // as while the files are read
+            var loaded = Field<System.Threading.ManualResetEvent>(panel, "driverEvent");
+            loaded.Reset();
+
+            Call(panel, "LoadCompleted", Task.FromException<DriverCardDDDFiles>(new IOException("The data folder can't be read")));
+
+            Assert.Equal(DevExpress.XtraBars.BarItemVisibility.Never, progress.Visibility);
+            Assert.True(loaded.WaitOne(0));
+        }
+
+        [Fact]
         public void FileFetchedFromTheDataServerShowsTheRefusedConnection()
         {
             var panel = Panel();
@@ -112,6 +127,23 @@ namespace Tests.Tacho
             }
 
             Assert.Contains("The server 127.0.0.1:2230 refused the connection.", shown);
+        }
+
+        [Fact]
+        public void ServerFilesDialogWithNoServerItCanAskIsUsable()
+        {
+            var panel = Panel();
+            var server = new Mock<IServerLoader>(); // a server of an older version: no files can be asked of it
+            server.Setup(s => s.GetServerInfo()).Returns(new HostSetting { Host = "127.0.0.1", Port = 2230, Login = "driver", Version = AGInterfaces.ServerVersion.V17 });
+            var device = new ENode(new GroupOrElementInfo { GUID = Guid.NewGuid(), Name = "Truck", Type = GroupNodeType.Device }, 1001);
+
+            using (var dialog = new LoadFromServer(added.ShellProvider))
+            {
+                Call(dialog, "Init", new[] { device }, new[] { server.Object });
+                dialog.Show(); // its load asks the servers for the files
+
+                Assert.True(ModuleJobsHostingTests.Pump(() => dialog.tree.Enabled));
+            }
         }
 
         [Fact]

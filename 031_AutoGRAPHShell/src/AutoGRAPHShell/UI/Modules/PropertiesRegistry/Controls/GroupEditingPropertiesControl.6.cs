@@ -187,14 +187,13 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
                 // with a start or end date; a single undated entry is saved as a plain value. For
                 // example, two entries go to the table, while one entry with both dates null goes
                 // to the plain value.
-                if ((OneItemTable != null) && ((OneItemTable.Length > 1) || ((OneItemTable.Length == 1) && ((OneItemTable[0].startDT != null) || (OneItemTable[0].endDT != null)))))
+                if ((OneItemTable != null) && ((OneItemTable.Length > 1) || ((OneItemTable.Length == 1) && ((OneItemTable[0]?.startDT != null) || (OneItemTable[0]?.endDT != null)))))
                 {
-                    // Only entries with both a start and an end date are kept in the table; an
-                    // entry with one date missing is not saved.
-                    var intervalsItem = item.Value.Where(p => (p.startDT != null) && (p.endDT != null)).ToArray();
+                    // Every entry is kept in the table, open-ended ones with no start or no end date
+                    // too; only null rows are dropped.
+                    var intervalsItem = item.Value.Where(p => p != null).ToArray();
 
-                    // When no entry has both dates, the value read by GetPropsTable is left as it
-                    // is.
+                    // When every entry is null, the value read by GetPropsTable is left as it is.
                     if (intervalsItem.Any())
                         property.value = new PropertyTable(property.type) { items = new SortedSet<PropertyTableItem>(intervalsItem) };
                     TableProps[item.Key] = new RegistryProperty[] { property };
@@ -249,9 +248,9 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
                 return;
             }
             TableDeviceProperty row = (TableDeviceProperty)e.Row;
-            // A row of a known device must have a start date before the value is checked; only one
-            // column error is set per validation.
-            if (row.DateFrom == null && tableProperties.FirstOrDefault(p => p.ID == row.ID) != null)
+            // A row must have a start date when another row of the same device is in the table; only
+            // one column error is set per validation.
+            if (row.DateFrom == null && tableProperties.FirstOrDefault(p => p.ID == row.ID && !ReferenceEquals(p, row)) != null)
             {
                 (sender as GridView).SetColumnError(dateFromColumn, StrFieldRequired);
                 e.Valid = false;
