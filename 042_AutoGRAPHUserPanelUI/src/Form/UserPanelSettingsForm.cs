@@ -930,12 +930,12 @@ namespace AutoGRAPHUserPanel.UI.Form
 			if (isExecutableFile(filename))
 			{
 				// Если есть исполняемые файлы, значит будем извлекать иконку из них и выбирать её
-				var icons = ApplicationIconExtractor.ExtractFrom(filename).ToArray();
+				var icons = ApplicationIconExtractor.ExtractFrom(filename);
 				// Each extracted icon is converted to a bitmap for the selector.
 				var imagesFromIcons = icons.Select(icon => icon.ToBitmap()).ToArray();
 				foreach (var icon in icons)
 				{
-					(icon as IDisposable)?.Dispose();
+					icon.Dispose();
 				}
 				
 				if (!imagesFromIcons.Any())
