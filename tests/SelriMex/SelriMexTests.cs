@@ -14,7 +14,7 @@ namespace Tests.SelriMex
 {
     /// <summary>
     /// The dispatch database sync in the running shell: the connection applied in the options window starts a sync of the
-    /// database's routes (PostgreSQL on this machine, made by 016_SelriMex/db/make-db.sh) into the scheme's geofences.
+    /// database's routes (PostgreSQL on this machine, made by SelriMex.UI/db/make-db.sh) into the scheme's geofences.
     /// </summary>
     public class SelriMexTests
     {
