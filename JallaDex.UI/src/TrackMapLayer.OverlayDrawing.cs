@@ -393,7 +393,7 @@ internal sealed partial class TrackMapLayer : ShellHost {
 	}
 
 	private partial class DrawContext {
-#if false // the same members as TrackMapLayer.5.cs's part of DrawContext, which is built
+#if false // the same members as TrackMapLayer.NestedTypes.cs's part of DrawContext, which is built
 		internal SymbolRenderer Context;
 
 		/// <summary>
