@@ -1,6 +1,0 @@
-namespace AutoGRAPHFieldsProcessing.UI
-{
-    public partial class FieldsProcessing
-    {
-    }
-}
