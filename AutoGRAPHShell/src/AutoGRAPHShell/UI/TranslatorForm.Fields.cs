@@ -1,4 +1,4 @@
-// The fields of TranslatorForm that its InitializeComponent (TranslatorForm.16.cs) creates: the first commit's
+// The fields of TranslatorForm that its InitializeComponent (TranslatorForm.InitializeComponent.cs) creates: the first commit's
 // 031 copy holds no declarations of them, so they are declared here with the types InitializeComponent gives.
 namespace AutoGRAPHShell.UI
 {
