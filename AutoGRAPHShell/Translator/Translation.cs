@@ -1,5 +1,5 @@
 // Strongly typed access to the texts of scheme import and export (Translation.resx beside this file): strings are
-// their own names, except the file filter, which is the other copy's (030 MainForm.11) literal filter.
+// their own names, except the file filter, which is the other copy's (030 MainForm.FullScreenAndExport) literal filter.
 namespace AutoGRAPHShell.Translator
 {
     using System.Globalization;

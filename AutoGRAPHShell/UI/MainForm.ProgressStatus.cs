@@ -4,7 +4,7 @@ using AGInterfaces;
 namespace AutoGRAPHShell.UI
 {
     /// <summary>
-    /// The online hint and visibility of the progress status: MainForm.3 holds SetOnlineHint and
+    /// The online hint and visibility of the progress status: MainForm.PanelsAndStatus holds SetOnlineHint and
     /// SetOnlineVisibility, and these are the interface members that call them (as its other members do).
     /// </summary>
     public partial class MainForm

@@ -57,7 +57,7 @@ namespace AutoGRAPHShell.UI
         private BarButtonItem schemeRecoveryItem, schemeImportItem, schemeSyncItem, schemeSyncDownloadItem;
 
         /// <summary>
-        /// Makes the file menu's recovery, import and synchronisation items and hands them to MainForm.13, which wires
+        /// Makes the file menu's recovery, import and synchronisation items and hands them to MainForm.SchemeFileCommands, which wires
         /// them. Its other init_ methods get none: discardChangesItem already runs restoreCurrentScheme, and
         /// exportScheme(false) runs the scheme update check the update menu's items (CheckSchemeUpdatesAsync) already run.
         /// </summary>

@@ -7,7 +7,8 @@ using ServerProtocol.Universal;
 namespace AutoGRAPHShell.UI
 {
     /// <summary>
-    /// Members the scheme-update and desktop parts of MainForm (MainForm.8 - MainForm.14) call and no
+    /// Members the scheme-update and desktop parts of MainForm (MainForm.Dialogs, FullScreenAndExport,
+    /// SchemeSynchronization, Alerts, SchemeOpening, SchemeFileCommands and SyncHelpers) call and no
     /// copy holds.
     /// </summary>
     public partial class MainForm
