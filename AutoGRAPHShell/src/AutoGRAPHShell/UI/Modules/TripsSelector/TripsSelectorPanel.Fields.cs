@@ -1,6 +1,6 @@
 namespace AutoGRAPHShell.UI.Modules.TripsSelector
 {
-    // The panel's controls that its InitializeComponent (TripsSelectorPanel.13.cs) makes and neither copy declares.
+    // The panel's controls that its InitializeComponent (TripsSelectorPanel.Designer.cs) makes and neither copy declares.
     public partial class TripsSelectorPanel
     {
         private global::DevExpress.XtraBars.Bar bar1;
