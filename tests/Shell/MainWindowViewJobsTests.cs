@@ -62,7 +62,7 @@ namespace Tests.Shell
 
         static T Field<T>(object target, string name) => (T)target.GetType().GetField(name, Any).GetValue(target);
 
-        /// <summary>Main's steps up to Application.Run (030 AppStartup.2.cs), then a new scheme opened as the start form opens it.</summary>
+        /// <summary>Main's steps up to Application.Run (030 AppStartup.Main.cs), then a new scheme opened as the start form opens it.</summary>
         static MainForm MainWindow()
         {
             if (main != null)

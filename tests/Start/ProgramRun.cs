@@ -10,7 +10,7 @@ using AutoGRAPHShell.UI;
 namespace Tests.Start
 {
     /// <summary>
-    /// Runs the program's own Main (030_AutoGRAPHShell/src/AppStartup.2.cs) as its process would, in an application domain
+    /// Runs the program's own Main (030_AutoGRAPHShell/src/AppStartup.Main.cs) as its process would, in an application domain
     /// of its own: the shell's folder as its base, the configuration the program expects (with its data, user and log
     /// folders set to a temporary folder). A driver (a static method of this assembly, given the main window) is called
     /// from the program's message loop every 100 ms once the main window shows, until it returns true; then the windows are
