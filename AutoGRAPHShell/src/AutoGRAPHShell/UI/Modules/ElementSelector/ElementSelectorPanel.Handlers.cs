@@ -10,7 +10,7 @@ using DevExpress.XtraTreeList;
 
 namespace AutoGRAPHShell.UI.Modules.ElementSelector
 {
-    // Members the panel's designer part (ElementSelectorPanel.15.cs) names and the other parts don't hold.
+    // Members the panel's designer part (ElementSelectorPanel.Controls.cs) names and the other parts don't hold.
     public partial class ElementSelectorPanel
     {
         private BarButtonItem OpenFolderItem;
