@@ -10,7 +10,7 @@ using AutoGRAPHShell.UI.Modules.TripsSelector;
 namespace AutoGRAPHShell.UI.Modules.StagesViewer
 {
     // Written: the columns editor's handlers for a new (or replaced) preset and for saving the grid's bands, which the pieces
-    // hook and neither copy holds (StagesViewerControl.9 hooked the first as OnNewPreset, .11 unhooks it as CreatePreset).
+    // hook and neither copy holds (StagesViewerControl.ColumnsEditor hooked the first as OnNewPreset, .BandEditing unhooks it as CreatePreset).
     public partial class StagesViewerControl
     {
         /// <summary>
