@@ -255,7 +255,7 @@ namespace AutoGRAPHShell.UI
             }
         }
 
-#if false // this RunAsync repeats ConstructorForm.10.cs's, which is the copy built (it runs the work as a scheme change)
+#if false // this RunAsync repeats ConstructorForm.ModuleRemoval.cs's, which is the copy built (it runs the work as a scheme change)
         /// <summary>
         /// The work runs on a pool thread. Only AGSLPException is logged and shown here; any other
         /// exception reaches the awaited task. In every case the finally block restores the
