@@ -13,7 +13,7 @@ namespace AutoGRAPHShell.UI.SyncServer
 {
     /// <summary>
     /// The members the form's pieces call that were not among them: each runs the helper classes of
-    /// SyncWithServer.5/.6 (DelegateCache, SyncResultClosure, ProgressUpdateContext, ...) that hold the work.
+    /// SyncWithServer.Contexts/.AsyncTasks (DelegateCache, SyncResultClosure, ProgressUpdateContext, ...) that hold the work.
     /// </summary>
     public partial class SyncWithServer
     {
