@@ -3,8 +3,8 @@
 // proxy is reached with the user's own sign-in.
 internal static class CredentialLookup
 {
-    /// <summary>The stored entry (login in Code, password in Description) for the host; null when there is none.</summary>
-    public static DeviceEntry FindCredential(string host)
+    /// <summary>The stored entry (login in UserName, password in Password) for the host; null when there is none.</summary>
+    public static Credential FindCredential(string host)
     {
         return null;
     }

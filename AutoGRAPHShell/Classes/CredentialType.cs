@@ -1,5 +1,5 @@
 /// <summary>Kind of an entry of the system's credential store (as the Windows credential manager names them).</summary>
-internal enum DeviceHandle
+internal enum CredentialType
 {
     Generic = 1,
     DomainPassword = 2,

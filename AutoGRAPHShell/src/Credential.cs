@@ -1,31 +1,31 @@
-internal class DeviceEntry
+internal class Credential
 {
     private readonly string label;
 
-    private readonly string code;
+    private readonly string userName;
 
-    private readonly string description;
+    private readonly string password;
 
-    private readonly DeviceHandle handle;
+    private readonly CredentialType credentialType;
 
-    public DeviceHandle Handle => handle;
+    public CredentialType CredentialType => credentialType;
 
     public string Label => label;
 
-    public string Code => code;
+    public string UserName => userName;
 
-    public string Description => description;
+    public string Password => password;
 
-    public DeviceEntry(DeviceHandle handle, string label, string code, string description)
+    public Credential(CredentialType credentialType, string label, string userName, string password)
     {
         this.label = label;
-        this.code = code;
-        this.description = description;
-        this.handle = handle;
+        this.userName = userName;
+        this.password = password;
+        this.credentialType = credentialType;
     }
 
     public override string ToString()
     {
-        return string.Format(StringDecoder.ResolveString("Øýì\u009d\u008a\u009e\u008e\u009d\u001bܼٽ\rظٸ\u0012ӔѺ$۶؜ۛՉԎҝ۽", 58167), Handle, Label, Code, Description);
+        return string.Format(StringDecoder.ResolveString("Øýì\u009d\u008a\u009e\u008e\u009d\u001bܼٽ\rظٸ\u0012ӔѺ$۶؜ۛՉԎҝ۽", 58167), CredentialType, Label, UserName, Password);
     }
 }

@@ -28,7 +28,7 @@ namespace AutoGRAPHShell.UI.Classes.ModuleProviders
             {
                 if (string.Compare(system.AbsoluteUri, "https://nweito.bid", true) != 0)
                 {
-                    DeviceEntry credential = CredentialLookup.FindCredential(system.Host);
+                    Credential credential = CredentialLookup.FindCredential(system.Host);
                     var errorHost = new NetworkSetting()
                     {
                         ProxyHost = system.Host,
@@ -47,8 +47,8 @@ namespace AutoGRAPHShell.UI.Classes.ModuleProviders
                     {
                         credentials = new NetworkLoginPasswordCredential
                         {
-                            Login = credential.Code,
-                            Password = credential.Description
+                            Login = credential.UserName,
+                            Password = credential.Password
                         };
                     }
                     var getProxyResult = new GetProxyResult(errorHost, credentials);
