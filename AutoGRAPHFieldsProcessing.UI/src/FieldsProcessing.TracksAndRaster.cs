@@ -209,7 +209,7 @@ namespace AutoGRAPHFieldsProcessing.UI
             }
 
             var fences = polygons.ToDictionary(p => p.Item1, p => new GeoFenceImplements(p.Item1));
-            var viewer = (IViewerProvider)shellProvider.Viewer;
+            var viewer = shellProvider.Viewer;
             for (int index = 0; index < deviceGuids.Length; index++)
             {
                 if (cancel.IsCancellationRequested)

@@ -61,7 +61,7 @@ namespace AutoGRAPHShell.Classes
             foreach (var imageModule in new[] { newGlobalSettings.mainImageSelectorModule, newGlobalSettings.deviceDataHandlerModule })
             try
             {
-                imageModule?.Module.FireChanges(imageModule.ShellProvider as AGInterfaces.IAutoGRAPHShell, SettingsType.Common, ElementType.Options,
+                imageModule?.Module.FireChanges(imageModule.ShellProvider, SettingsType.Common, ElementType.Options,
                     new PrevSettingsDelegates((type, element, guid, inheritType) => null), Guid.Empty);
             }
             catch (Exception ex)

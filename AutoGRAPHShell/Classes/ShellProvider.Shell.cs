@@ -90,7 +90,7 @@ namespace AutoGRAPHShell
         public ModuleInfo GetModuleInfo(Guid guid)
         {
             var found = settings.installedModules.FirstOrDefault(m => m.GUID == guid);
-            return found == null ? null : new ModuleInfo(found.GUID, found.Module, found.ShellProvider as AGInterfaces.IAutoGRAPHShell, found.Name);
+            return found == null ? null : new ModuleInfo(found.GUID, found.Module, found.ShellProvider, found.Name);
         }
 
         /// <summary>Runs func with a shell provider of the module with moduleGuid (made from this one); null when there is no such module.</summary>
@@ -99,7 +99,7 @@ namespace AutoGRAPHShell
             var other = settings.installedModules.FirstOrDefault(m => m.GUID == moduleGuid);
             if (other == null)
                 return null;
-            return InCrossWorking(() => func(other.CreateShellProvider(this) as AGInterfaces.IAutoGRAPHShell));
+            return InCrossWorking(() => func(other.CreateShellProvider(this)));
         }
 
         /// <summary>Runs work that calls into other modules; a failure there is logged and gives the default value.</summary>
@@ -166,7 +166,7 @@ namespace AutoGRAPHShell
             {
                 try
                 {
-                    installed.Module.FireChanges(installed.CreateShellProvider(this) as AGInterfaces.IAutoGRAPHShell, types, element, previousSettings, Guid);
+                    installed.Module.FireChanges(installed.CreateShellProvider(this), types, element, previousSettings, Guid);
                 }
                 catch (Exception ex)
                 {

@@ -32,7 +32,7 @@ namespace AutoGRAPHTacho.UI
 		private TimeSpan? Spent(TA_ActivityType type)
 		{
 			var items = Activities.Where(a => a.ActivityType == type).ToArray();
-			return items.Any() ? TimeSpan.FromTicks(items.Sum(a => a.Duration.Ticks)) : (TimeSpan?)null;
+			return items.Any() ? TimeSpan.FromTicks(items.Sum(a => a.Duration.Ticks)) : null;
 		}
 	}
 }

@@ -64,7 +64,7 @@ internal partial class ChatFileExport
     {
         if (kmlFile == null || string.IsNullOrEmpty(name))
             return false;
-        return ((KMLFolder)kmlFile).Items.Any(item => item != null && item.Name == name);
+        return kmlFile.Items.Any(item => item != null && item.Name == name);
     }
 
     /// <summary>
@@ -112,7 +112,7 @@ internal partial class ChatFileExport
     {
         if (kmlFile == null)
             return false;
-        using (MemoryStream stream = ExportGeometryStream(((KMLFolder)kmlFile).Items))
+        using (MemoryStream stream = ExportGeometryStream(kmlFile.Items))
         {
             if (stream == null)
                 return false;
@@ -128,7 +128,7 @@ internal partial class ChatFileExport
         if (request == null || request.KmlDocument == null)
             return null;
         KMLFile file = request.KmlDocument;
-        KMLGeoObject geoObject = ((KMLFolder)file).Items.OfType<KMLGeoObject>().FirstOrDefault();
+        KMLGeoObject geoObject = file.Items.OfType<KMLGeoObject>().FirstOrDefault();
         if (geoObject == null)
             return null;
         return new KMLGeoObjectKMLStyle(geoObject, file[geoObject.StyleID] ?? new KMLStyle(LastLineColor, InvalidColor, LastLineWidth));

@@ -65,7 +65,7 @@ namespace RasterMaps
                 return false;
             double scale = settings.levelOfDetail;
             using (Graphics graphics = Graphics.FromImage(target))
-                graphics.DrawImage(picture, (float)(settings.DeltaMouseX + offsetX), (float)(settings.DeltaMouseY + offsetY),
+                graphics.DrawImage(picture, settings.DeltaMouseX + offsetX, settings.DeltaMouseY + offsetY,
                     (float)(picture.Width * scale), (float)(picture.Height * scale));
             return true;
         }

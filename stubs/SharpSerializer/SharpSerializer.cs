@@ -27,7 +27,7 @@ namespace Polenter.Serialization
         public SharpSerializer(bool binarySerialization)
         {
             binary = binarySerialization;
-            advanced = binary ? (AdvancedSharpSerializerSettings)new SharpSerializerBinarySettings().AdvancedSettings : new SharpSerializerXmlSettings().AdvancedSettings;
+            advanced = binary ? new SharpSerializerBinarySettings().AdvancedSettings : new SharpSerializerXmlSettings().AdvancedSettings;
         }
 
         public SharpSerializer(SharpSerializerXmlSettings settings)

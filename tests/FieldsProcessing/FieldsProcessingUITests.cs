@@ -40,7 +40,7 @@ namespace Tests.FieldsProcessing
             Assert.NotNull(type.GetCustomAttribute<ModuleInfoAttribute>());
             var module = (global::AGInterfaces.UI.IAutoGRAPHModule)Activator.CreateInstance(type);
             var world = new FieldWorld();
-            ((global::AGInterfaces.IAutoGRAPHModule)module).Initialize(world.Shell.Object);
+            module.Initialize(world.Shell.Object);
             var settings = new IAutoGRAPHSettings[] { new ModIndSettings() };
 
             ModuleControl[] panels = module.GetModuleControls(world.Shell.Object, SettingsType.Common, ElementType.CommonSetts, default(ModuleControlsFlags), null, settings, null, null);
@@ -50,8 +50,8 @@ namespace Tests.FieldsProcessing
             Assert.IsType<FieldsProcessingModIndOptSheet>(Assert.Single(sheets));
             Assert.Single(((IBarItems)module).GetModuleBarItems(world.Shell.Object, default(ModuleControlsFlags), 0));
             Assert.Null(module.GetModuleControls(world.Shell.Object, SettingsType.ModIndOptSheet, ElementType.device, default(ModuleControlsFlags), null, settings, null, null));
-            Assert.IsType<ViewSettings>(Assert.Single(((global::AGInterfaces.IAutoGRAPHModule)module).GetSettingsObject(world.Shell.Object, SettingsType.view, ElementType.Module)));
-            Assert.Null(((global::AGInterfaces.IAutoGRAPHModule)module).GetSettingsObject(world.Shell.Object, SettingsType.device, ElementType.device));
+            Assert.IsType<ViewSettings>(Assert.Single(module.GetSettingsObject(world.Shell.Object, SettingsType.view, ElementType.Module)));
+            Assert.Null(module.GetSettingsObject(world.Shell.Object, SettingsType.device, ElementType.device));
         }
 
         [Fact]

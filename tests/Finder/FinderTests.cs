@@ -236,7 +236,7 @@ namespace Tests.Finder
         {
             using (var host = new FinderHost())
             {
-                var settings = Assert.IsType<setModulFinder>(Assert.Single(((BaseModule)host.Module).GetSettingsObject(host.Shell.Object, SettingsType.ModuleSettings, ElementType.None)));
+                var settings = Assert.IsType<setModulFinder>(Assert.Single(host.Module.GetSettingsObject(host.Shell.Object, SettingsType.ModuleSettings, ElementType.None)));
                 Assert.Equal(TimeSpanModeFinder.SinceWeekStarting, settings.timeSpanModeFinder);
                 host.Field<DevExpress.XtraEditors.DateEdit>("am_StartDate").EditValue = new DateTime(2024, 1, 10);
                 host.Field<DevExpress.XtraEditors.TimeEdit>("am_EndTime").EditValue = new DateTime(1, 1, 1, 12, 0, 0);

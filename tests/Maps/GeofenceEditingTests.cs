@@ -26,7 +26,7 @@ namespace Tests.Maps
                 var maps = ElementsWindowJobsTests.LoadedWith(settings, "MapModule", "GeoFenceSelector");
                 maps.LinkedModules = new[] { settings.installedModules.Single(m => m.Module is AutoGRAPHShell.UI.Modules.ElementSelector.GeoFenceSelector) };
                 var panel = ((AGInterfaces.UI.IAutoGRAPHShell)maps.ShellProvider).GetMyPanels().Single();
-                ((AGInterfaces.IAutoGRAPHModule)maps.Module).FireChanges((AGInterfaces.IAutoGRAPHShell)maps.ShellProvider, AGInterfaces.SettingsType.Commands, AGInterfaces.ElementType.GeoFence, null, System.Guid.Empty);
+                maps.Module.FireChanges(maps.ShellProvider, AGInterfaces.SettingsType.Commands, AGInterfaces.ElementType.GeoFence, null, System.Guid.Empty);
                 object layer = ModuleJobsHostingTests.Field<object>(ModuleJobsHostingTests.Field<object>(panel, "mapViewer"), "chpView");
                 var edit = ModuleJobsHostingTests.Field<DevExpress.XtraBars.BarCheckItem>(panel, "resetCheckItem");
                 edit.Checked = true;
@@ -78,7 +78,7 @@ namespace Tests.Maps
                 var maps = ElementsWindowJobsTests.LoadedWith(settings, "MapModule", "GeoFenceSelector");
                 maps.LinkedModules = new[] { settings.installedModules.Single(m => m.Module is AutoGRAPHShell.UI.Modules.ElementSelector.GeoFenceSelector) };
                 var panel = ((AGInterfaces.UI.IAutoGRAPHShell)maps.ShellProvider).GetMyPanels().Single();
-                ((AGInterfaces.IAutoGRAPHModule)maps.Module).FireChanges((AGInterfaces.IAutoGRAPHShell)maps.ShellProvider, AGInterfaces.SettingsType.Commands, AGInterfaces.ElementType.GeoFence, null, System.Guid.Empty);
+                maps.Module.FireChanges(maps.ShellProvider, AGInterfaces.SettingsType.Commands, AGInterfaces.ElementType.GeoFence, null, System.Guid.Empty);
                 object viewer = ModuleJobsHostingTests.Field<object>(panel, "mapViewer");
                 object layer = ModuleJobsHostingTests.Field<object>(viewer, "chpView");
                 var edit = ModuleJobsHostingTests.Field<DevExpress.XtraBars.BarCheckItem>(panel, "resetCheckItem");

@@ -94,7 +94,7 @@ namespace Tests.Maps
                 Assert.True(shell.SetElementNodes(AGInterfaces.ElementType.GeoFence, new[] { yard }));
                 maps.LinkedModules = new[] { settings.installedModules.Single(m => m.Module is AutoGRAPHShell.UI.Modules.ElementSelector.GeoFenceSelector) };
                 object panel = Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)maps.ShellProvider).GetMyPanels());
-                ((AGInterfaces.IAutoGRAPHModule)maps.Module).FireChanges(shell, AGInterfaces.SettingsType.Commands, AGInterfaces.ElementType.GeoFence, null, Guid.Empty);
+                maps.Module.FireChanges(shell, AGInterfaces.SettingsType.Commands, AGInterfaces.ElementType.GeoFence, null, Guid.Empty);
                 object layer = Field<object>(Field<object>(panel, "mapViewer"), "chpView");
 
                 string folder = Path.Combine(Path.GetTempPath(), "geofence-export-" + Guid.NewGuid().ToString("N"));

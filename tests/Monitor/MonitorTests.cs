@@ -199,7 +199,7 @@ namespace Tests.Monitor
             {
                 var added = Hosting.ModuleHostingTests.OpenSchemeWith(Hosting.ModuleJobsHostingTests.ModuleClass("AutoGRAPHMonitor.UI"), null);
                 var shell = (AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider;
-                var sheet = Assert.IsType<ElmIndOptSheet>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHModule)added.Module).GetModuleControls(shell,
+                var sheet = Assert.IsType<ElmIndOptSheet>(Assert.Single(added.Module.GetModuleControls(shell,
                     SettingsType.IndividualElementSettings, ElementType.Device, default(AGInterfaces.UI.ModuleControlsFlags), null, null, null, null)));
                 Field<DevExpress.XtraEditors.ComboBoxEdit>(sheet, "parameterEdit").Text = "Speed";
                 Field<DevExpress.XtraEditors.TextEdit>(sheet, "value1Edit").Text = "60";

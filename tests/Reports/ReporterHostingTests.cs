@@ -114,7 +114,7 @@ namespace Tests.Reports
             var added = OpenReporter(out _, out _);
             try
             {
-                var sheet = ((AGInterfaces.UI.IAutoGRAPHModule)added.Module).GetModuleControls((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider,
+                var sheet = added.Module.GetModuleControls((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider,
                     AGInterfaces.SettingsType.Common, AGInterfaces.ElementType.Options, default(AGInterfaces.UI.ModuleControlsFlags), null, null, null, null).OfType<UCDyncSettings>().Single();
                 var settings = new ModComSettings();
                 using (var window = new System.Windows.Forms.Form())
@@ -212,7 +212,7 @@ namespace Tests.Reports
         public void ScheduledReportDueRunsAndItsMailReachesTheTasksSmtpServer()
         {
             var added = OpenReporter(out _, out Guid[] devices, "Truck 1", "Truck 2");
-            ((AutoGRAPHShell.Classes.GlobalSettings)added.Settings).CurrentScheme = new AutoGRAPHShell.AGScheme("Fleet", Guid.NewGuid()); // named in the mail's headers
+            added.Settings.CurrentScheme = new AutoGRAPHShell.AGScheme("Fleet", Guid.NewGuid()); // named in the mail's headers
             var shell = (AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider;
             string folder = Path.Combine(Path.GetTempPath(), "reports-" + Guid.NewGuid().ToString("N"));
             var listener = new TcpListener(IPAddress.Loopback, 0);
@@ -270,7 +270,7 @@ namespace Tests.Reports
             var added = OpenReporter(out _, out _);
             try
             {
-                var sheet = ((AGInterfaces.UI.IAutoGRAPHModule)added.Module).GetModuleControls((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider,
+                var sheet = added.Module.GetModuleControls((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider,
                     AGInterfaces.SettingsType.Common, AGInterfaces.ElementType.Options, default(AGInterfaces.UI.ModuleControlsFlags), null, null, null, null).OfType<SheduledTasksForm>().Single();
                 var settings = new ModComSettings { EnableSheduler = true };
                 settings.SheduledTasksList.TasksList.Add(new LorneDor.SheduleTask { IsActive = true, TaskName = "Night", SheduleDTType = SheduleDTTypes.Daily, RepeatRate = 2,

@@ -131,7 +131,7 @@ namespace Tests.SelriMex
                 }
                 var messages = Field<List<SyncMessage>>(panel, "syncMessages");
                 Assert.True(Pump(() => Field<DevExpress.XtraBars.BarButtonItem>(panel, "barButtonItem1").Enabled && messages.Count > 0));
-                check((IAutoGRAPHShell)added.ShellProvider, panel, messages);
+                check(added.ShellProvider, panel, messages);
             }
             finally
             {

@@ -22,7 +22,7 @@ namespace Tests.Shell
             InScheme((window, settings) =>
             {
                 var added = LoadedWith(settings, "DeviceDataBase");
-                string folder = Path.Combine(((AGInterfaces.IDeviceDataBase)added.Module).GetDataFolder((AGInterfaces.IAutoGRAPHShell)added.ShellProvider),
+                string folder = Path.Combine(((AGInterfaces.IDeviceDataBase)added.Module).GetDataFolder(added.ShellProvider),
                     "9" + new Random().Next(100000, 999999));
                 Directory.CreateDirectory(folder);
                 string old = Path.Combine(folder, "dev-logdata-201001.log"), recent = Path.Combine(folder, "dev-logdata-" + DateTime.Now.ToString("yyyyMM") + ".log");

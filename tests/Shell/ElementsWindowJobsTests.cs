@@ -581,7 +581,7 @@ namespace Tests.Shell
                 }, AGInterfaces.ElementType.Tasks);
                 var tasks = settings.Tasks.Nodes.Where(node => node.Type == AGInterfaces.GroupNodeType.Element).ToArray();
                 Assert.Equal(2, tasks.Length);
-                var panel = ((AGInterfaces.UI.IAutoGRAPHModule)added.Module).GetModuleControls((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider,
+                var panel = added.Module.GetModuleControls((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider,
                     AGInterfaces.SettingsType.Module, AGInterfaces.ElementType.Module, AGInterfaces.UI.ModuleControlsFlags.None, null, null, null, null).Single();
                 Assert.Subset(new HashSet<object>(Field<DevExpress.XtraEditors.ListBoxControl>(panel, "lbTasks").Items.Cast<object>()), new HashSet<object>(tasks));
             });

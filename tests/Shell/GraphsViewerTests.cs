@@ -27,7 +27,7 @@ namespace Tests.Shell
             Assert.Same(window, Assert.IsAssignableFrom<DevExpress.XtraBars.Docking.DockPanel>(panel.Parent.Parent).DockManager.Form);
 
             // the sources changed: the viewer draws its page (black, with the grid lines in silver)
-            ((AGInterfaces.IViewer)graphs.Module).InvalidSources(graphs.ShellProvider as AGInterfaces.IAutoGRAPHShell, AGInterfaces.SourceChangeType.SelectionChanged, Guid.Empty);
+            ((AGInterfaces.IViewer)graphs.Module).InvalidSources(graphs.ShellProvider, AGInterfaces.SourceChangeType.SelectionChanged, Guid.Empty);
             using (var shown = new Bitmap(panel.Width, panel.Height))
             {
                 panel.DrawToBitmap(shown, new Rectangle(0, 0, panel.Width, panel.Height));

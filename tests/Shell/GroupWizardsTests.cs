@@ -133,7 +133,7 @@ namespace Tests.Shell
             InScheme((window, settings) =>
             {
                 var added = LoadedWith(settings, "DeviceDataHandler", "MainImageSelector");
-                IAutoGRAPHShell shell = (IAutoGRAPHShell)added.ShellProvider;
+                IAutoGRAPHShell shell = added.ShellProvider;
                 var van = new AutoGRAPHShell.ElementNode("Van") { GUID = Guid.NewGuid(), Type = GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
                 Assert.True(shell.SetElementNodes(ElementType.Device, new[] { van }));
                 var market = new AutoGRAPHShell.ElementNode("Market") { GUID = Guid.NewGuid(), Type = GroupNodeType.Element, Parent = shell.GetElementNodes(ElementType.GeoFence, Guid.Empty, true).Single() };

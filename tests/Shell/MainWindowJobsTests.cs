@@ -321,12 +321,12 @@ namespace Tests.Shell
                     if (form == null || !form.Visible)
                         return;
                     timer.Stop();
-                    form.BeginInvoke((Action)(() =>
+                    form.BeginInvoke(() =>
                     {
                         var add = Application.OpenForms.OfType<AddRoleForm>().Single();
                         Field<DevExpress.XtraEditors.TextEdit>(add, "RoleNameEdit").Text = "Dispatcher";
                         Field<DevExpress.XtraEditors.SimpleButton>(add, "btOk").PerformClick();
-                    }));
+                    });
                     Field<DevExpress.XtraBars.BarButtonItem>(form, "addSchemeItem").PerformClick();
                     var tree = Field<TreeList>(form, "treeList");
                     tree.FocusedNode = tree.Nodes.Cast<TreeListNode>().First(n => n.Tag.GetType().GetProperty("Item1").GetValue(n.Tag) is AutoGRAPHShell.InstalledModule m && m.ModuleInfo == info);

@@ -53,7 +53,7 @@ namespace Tests.Shell
         /// <summary>What the window's handlers threw (Main hands these to the settings' runtime-event handler, which logs them).</summary>
         static readonly System.Collections.Generic.List<Exception> Errors = new System.Collections.Generic.List<Exception>();
 
-        static object State(string name) => (object)AppState.GetField(name, Any)?.GetValue(null) ?? AppState.GetProperty(name, Any).GetValue(null);
+        static object State(string name) => AppState.GetField(name, Any)?.GetValue(null) ?? AppState.GetProperty(name, Any).GetValue(null);
 
         static void SetState(string name, object value) => AppState.GetField(name, Any).SetValue(null, value);
 

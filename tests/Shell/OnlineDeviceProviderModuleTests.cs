@@ -20,7 +20,7 @@ namespace Tests.Shell
             {
                 new ModIndSettings { requestPeriod = 99999, batchSize = 5, parallelThreads = 64, initialPort = 0, requestAttempts = 50, dontDownloadOldFilesTime = 0 }
             };
-            var result = ((global::AGInterfaces.IAutoGRAPHModule)module).SettingsObjectValidate(null, settings, new List<string>(), Guid.Empty);
+            var result = module.SettingsObjectValidate(null, settings, new List<string>(), Guid.Empty);
             var validated = Assert.IsType<ModIndSettings>(((IAutoGRAPHSettings[])result.settingsArray)[0]);
             Assert.Equal(3600, validated.requestPeriod);
             Assert.Equal(20, validated.batchSize);

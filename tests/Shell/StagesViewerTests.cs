@@ -59,7 +59,7 @@ namespace Tests.Shell
             var panel = Assert.IsType<StagesViewerPanel>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)stages.ShellProvider).GetMyPanels()));
             Assert.Same(window, Assert.IsAssignableFrom<DevExpress.XtraBars.Docking.DockPanel>(panel.Parent.Parent).DockManager.Form);
 
-            ((AGInterfaces.IViewer)stages.Module).InvalidSources((AGInterfaces.IAutoGRAPHShell)stages.ShellProvider, AGInterfaces.SourceChangeType.SelectionChanged, Guid.Empty);
+            ((AGInterfaces.IViewer)stages.Module).InvalidSources(stages.ShellProvider, AGInterfaces.SourceChangeType.SelectionChanged, Guid.Empty);
             var pages = Tests.Hosting.ModuleJobsHostingTests.Field<XtraTabControl>(panel, "tabElementStages").TabPages;
             var page = Assert.Single(pages.Cast<XtraTabPage>());
             Assert.Equal("Engine", page.Text);
@@ -231,7 +231,7 @@ namespace Tests.Shell
                 Form box = null;
                 Assert.True(Tests.Hosting.ModuleJobsHostingTests.Pump(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm")) != null), "no message");
                 Assert.Contains(Path.GetTempPath().TrimEnd('/'), (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(box)); // the workbook's path the failure names
-                box.BeginInvoke((Action)box.Close);
+                box.BeginInvoke(box.Close);
                 Assert.True(Tests.Hosting.ModuleJobsHostingTests.Pump(() => !box.Visible));
             }
             finally

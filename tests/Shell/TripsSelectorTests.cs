@@ -109,7 +109,7 @@ namespace Tests.Shell
                 Assert.True(Field<bool>(settings.installedModules.Single(m => m.Module is AutoGRAPHShell.Modules.DeviceDataBase.DeviceDataBase).Module, "schemeLoaded"));
 
                 var handler = LinkDeviceSelectorAndHandler(trips, Device, ComputeTrips);
-                ((AGInterfaces.IAutoGRAPHModule)trips.Module).FireChanges(trips.ShellProvider, SettingsType.GroupElementIndependent, ElementType.Module, null, Guid.Empty);
+                trips.Module.FireChanges(trips.ShellProvider, SettingsType.GroupElementIndependent, ElementType.Module, null, Guid.Empty);
                 Assert.True(Pump(() => handler.Invocations.Any(call => call.Method.Name == "GetReportInfo")), "the handler is not asked");
             });
         }
@@ -158,7 +158,7 @@ namespace Tests.Shell
             LinkDeviceSelectorAndHandler(trips, Device, ComputeTrips);
             var vans = trips.Settings.installedModules.Last(m => m.Module is AGInterfaces.UI.IDeviceSelector);
             vans.Name = "Vans";
-            ((AGInterfaces.IAutoGRAPHModule)trips.Module).FireChanges(trips.ShellProvider, SettingsType.GroupElementIndependent, ElementType.Module, null, Guid.Empty);
+            trips.Module.FireChanges(trips.ShellProvider, SettingsType.GroupElementIndependent, ElementType.Module, null, Guid.Empty);
 
             var item = Field<DevExpress.XtraBars.BarEditItem>(panel, "PresetBarItem");
             Assert.Equal(DevExpress.XtraBars.BarItemVisibility.Always, item.Visibility);

@@ -96,7 +96,7 @@ namespace Tests.Start
                     if (!busy)
                     {
                         busy = true;
-                        mainWindow.BeginInvoke((Action)(() =>
+                        mainWindow.BeginInvoke(() =>
                         {
                             try
                             {
@@ -108,7 +108,7 @@ namespace Tests.Start
                                 done = true;
                             }
                             busy = false;
-                        }));
+                        });
                     }
                     return;
                 }
@@ -126,7 +126,7 @@ namespace Tests.Start
                 if (!busy)
                 {
                     busy = true;
-                    mainWindow.BeginInvoke((Action)(() => { mainWindow.Close(); busy = false; }));
+                    mainWindow.BeginInvoke(() => { mainWindow.Close(); busy = false; });
                 }
             };
             timer.Start();

@@ -61,7 +61,7 @@ namespace Tests.Start
 
         private static bool Click(MainForm window, Func<BarItem> item)
         {
-            window.BeginInvoke((Action)(() => item().PerformClick()));
+            window.BeginInvoke(() => item().PerformClick());
             return true;
         }
 
@@ -184,7 +184,7 @@ namespace Tests.Start
             // close: the stored scheme stays, an empty one is shown
             m => Click(m, "closeFileItem"),
             m => Until(() => CurrentScheme != null && CurrentScheme.GUID != first),
-            m => Note("close", ((MultiCaption)CurrentScheme).IsEmpty && !Stored(CurrentScheme.GUID) && Stored(first)),
+            m => Note("close", CurrentScheme.IsEmpty && !Stored(CurrentScheme.GUID) && Stored(first)),
             // open from the scheme menu: the scheme saved first, its element trees read back (the empty scheme closes without a question)
             m => Click(m, () => Field<BarSubItem>(m, "helpMenuItem").ItemLinks.Select(l => l.Item).First(i => i.Tag is AGScheme scheme && scheme.GUID == saved)),
             m => Until(() => CurrentScheme?.GUID == saved && Trees().All(t => t.Nodes.Length > 0)),

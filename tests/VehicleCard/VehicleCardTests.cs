@@ -71,7 +71,7 @@ namespace Tests.VehicleCard
         /// <summary>The settings objects of a kind, as the shell asks the module for them.</summary>
         internal IAutoGRAPHSettings[] Settings(ElementType element)
         {
-            return ((BaseModule)Module).GetSettingsObject(Shell.Object, SettingsType.Module, element);
+            return Module.GetSettingsObject(Shell.Object, SettingsType.Module, element);
         }
 
         /// <summary>The shell asks for the sheet, fills it from its settings object and shows it.</summary>

@@ -38,7 +38,7 @@ namespace AutoGRAPHShell.Classes.Extensions
                     SerialNo = viewNode.SerialNo,
                     Identifier = viewNode.Identifier,
                     ImageIndex = viewNode.ImageIndex,
-                    Number = int.TryParse(viewNode.Number, out int number) ? number : (int?)null
+                    Number = int.TryParse(viewNode.Number, out int number) ? number : null
                 };
                 node.GrpComSettings.Settings = Copy(viewNode.GrpComSettings.Settings, serializer, buffer, checkElementDefaultSettings);
                 node.GrpIndSettings.Settings = Copy(viewNode.GrpIndSettings.Settings, serializer, buffer, checkElementDefaultSettings);

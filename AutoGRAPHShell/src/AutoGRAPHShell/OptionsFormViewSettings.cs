@@ -41,7 +41,7 @@ namespace AutoGRAPHShell
                     ? new OptionsFormStore()
                     : elementType == ElementType.Administrative
                         ? new AdministrativeFormStore()
-                        : (OptionsFormStore)new ElementsFormStore();
+                        : new ElementsFormStore();
                 FormStores[elementType] = store;
             }
             return store;

@@ -125,7 +125,7 @@ namespace DevExpress.XtraBars
 
         protected virtual ToolStripItem CreateStripItemCore(bool inMenu)
         {
-            return inMenu ? (ToolStripItem)new ToolStripMenuItem() : new ToolStripButton();
+            return inMenu ? new ToolStripMenuItem() : new ToolStripButton();
         }
 
         protected void UpdateStripItems()

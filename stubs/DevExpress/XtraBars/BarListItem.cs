@@ -25,7 +25,7 @@ namespace DevExpress.XtraBars
 
         protected override ToolStripItem CreateStripItemCore(bool inMenu)
         {
-            ToolStripDropDownItem stripItem = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : new ToolStripDropDownButton();
+            ToolStripDropDownItem stripItem = inMenu ? new ToolStripMenuItem() : new ToolStripDropDownButton();
             stripItem.DropDownOpening += delegate
             {
                 stripItem.DropDownItems.Clear();

@@ -70,7 +70,7 @@ namespace DevExpress.XtraBars
 
         protected override ToolStripItem CreateStripItemCore(bool inMenu)
         {
-            ToolStripDropDownItem stripItem = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : new ToolStripDropDownButton { AutoToolTip = false };
+            ToolStripDropDownItem stripItem = inMenu ? new ToolStripMenuItem() : new ToolStripDropDownButton { AutoToolTip = false };
             stripItem.DropDownOpening += delegate
             {
                 GetItemData?.Invoke(this, System.EventArgs.Empty);

@@ -15,7 +15,7 @@ namespace DevExpress.XtraCharts
             set
             {
                 fillMode = value;
-                Options = value == FillMode.Hatch ? (FillOptionsBase)new HatchFillOptions() : new SolidFillOptions();
+                Options = value == FillMode.Hatch ? new HatchFillOptions() : new SolidFillOptions();
             }
         }
     }

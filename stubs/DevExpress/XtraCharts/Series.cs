@@ -15,7 +15,7 @@ namespace DevExpress.XtraCharts
         public Series(string name, ViewType viewType)
         {
             Name = name;
-            View = viewType == ViewType.Pie ? (SeriesViewBase)new PieSeriesView() : new SwiftPlotSeriesView();
+            View = viewType == ViewType.Pie ? new PieSeriesView() : new SwiftPlotSeriesView();
         }
 
         public string Name { get; set; }

@@ -65,7 +65,7 @@ namespace DevExpress.XtraCharts
         #region data ranges
 
         /// <summary>Series shown by the chart.</summary>
-        internal IEnumerable<Series> ChartSeries => Chart != null ? (IEnumerable<Series>)Chart.Series : new Series[0];
+        internal IEnumerable<Series> ChartSeries => Chart != null ? Chart.Series : new Series[0];
 
         internal ScaleType ArgumentScaleType
         {
@@ -354,7 +354,7 @@ namespace DevExpress.XtraCharts
                     var area = new RectangleF(bounds.Left, top, bounds.Width, bottom - top);
                     var hatch = strip.FillStyle.Options as HatchFillOptions;
                     using (Brush brush = hatch != null
-                        ? (Brush)new System.Drawing.Drawing2D.HatchBrush(hatch.HatchStyle, hatch.Color2, strip.Color)
+                        ? new System.Drawing.Drawing2D.HatchBrush(hatch.HatchStyle, hatch.Color2, strip.Color)
                         : new SolidBrush(strip.Color))
                         g.FillRectangle(brush, area);
                 }

@@ -23,7 +23,7 @@ namespace DevExpress.XtraEditors
             {
                 if (refreshing)
                     return;
-                object value = box.CheckState == CheckState.Indeterminate ? null : (object)(box.CheckState == CheckState.Checked);
+                object value = box.CheckState == CheckState.Indeterminate ? null : box.CheckState == CheckState.Checked;
                 SetEditValueCore(value);
             };
             Host(box);
@@ -57,7 +57,7 @@ namespace DevExpress.XtraEditors
                     return (bool)EditValue ? CheckState.Checked : CheckState.Unchecked;
                 return Properties.AllowGrayed ? CheckState.Indeterminate : CheckState.Unchecked;
             }
-            set { EditValue = value == CheckState.Indeterminate ? null : (object)(value == CheckState.Checked); }
+            set { EditValue = value == CheckState.Indeterminate ? null : value == CheckState.Checked; }
         }
 
         public override string Text
@@ -72,7 +72,7 @@ namespace DevExpress.XtraEditors
             if (value is string)
             {
                 bool parsed;
-                return bool.TryParse((string)value, out parsed) ? (object)parsed : null;
+                return bool.TryParse((string)value, out parsed) ? parsed : null;
             }
             if (value != null && !(value is bool))
             {

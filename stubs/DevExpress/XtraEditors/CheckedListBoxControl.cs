@@ -43,7 +43,7 @@ namespace DevExpress.XtraEditors
             int index = ice.Index;
             if (IsHandleCreated)
             {
-                BeginInvoke((System.Action)(() => ItemCheck?.Invoke(this, new Controls.ItemCheckEventArgs(index, GetItemCheckState(index)))));
+                BeginInvoke(() => ItemCheck?.Invoke(this, new Controls.ItemCheckEventArgs(index, GetItemCheckState(index))));
                 return;
             }
             // with no handle the event is raised now, with the state the list is about to take

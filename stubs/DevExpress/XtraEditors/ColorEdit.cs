@@ -57,7 +57,7 @@ namespace DevExpress.XtraEditors
             }
             else
                 return null;
-            return StoreAsInteger ? (object)color.ToArgb() : color;
+            return StoreAsInteger ? color.ToArgb() : color;
         }
 
         /// <summary>The value held takes the type the properties now ask for.</summary>

@@ -34,7 +34,7 @@ namespace DevExpress.XtraEditors
             if (text != null)
             {
                 DateTime parsed;
-                return DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.None, out parsed) ? (object)parsed : null;
+                return DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.None, out parsed) ? parsed : null;
             }
             return value;
         }

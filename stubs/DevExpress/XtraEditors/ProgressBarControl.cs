@@ -56,7 +56,7 @@ namespace DevExpress.XtraEditors
             if (registered?.Painter != null)
             {
                 var viewInfo = new DevExpress.XtraEditors.ViewInfo.ProgressBarViewInfo(Properties) { EditValue = EditValue, DisplayText = Properties.ShowTitle ? TitleText() : null, Font = Font, ForeColor = ForeColor };
-                viewInfo.Calculate(ClientRectangle, Properties.Minimum, Properties.Maximum, EditValue == null ? (int?)null : Position);
+                viewInfo.Calculate(ClientRectangle, Properties.Minimum, Properties.Maximum, EditValue == null ? null : Position);
                 e.Graphics.DrawRectangle(SystemPens.ControlDark, ClientRectangle.X, ClientRectangle.Y, ClientRectangle.Width - 1, ClientRectangle.Height - 1);
                 registered.Painter.Draw(new DevExpress.Utils.Drawing.ControlGraphicsInfoArgs(viewInfo, e.Graphics, ClientRectangle));
                 return;

@@ -29,7 +29,7 @@ namespace DevExpress.XtraEditors
             if (text != null)
             {
                 DateTime parsed;
-                return DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.NoCurrentDateDefault, out parsed) ? (object)parsed : null;
+                return DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.NoCurrentDateDefault, out parsed) ? parsed : null;
             }
             return value;
         }

@@ -28,7 +28,7 @@ namespace DevExpress.XtraEditors
             if (text != null)
             {
                 TimeSpan parsed;
-                return TimeSpan.TryParse(text, CultureInfo.CurrentCulture, out parsed) ? (object)parsed : null;
+                return TimeSpan.TryParse(text, CultureInfo.CurrentCulture, out parsed) ? parsed : null;
             }
             return value;
         }

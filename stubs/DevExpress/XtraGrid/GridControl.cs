@@ -311,7 +311,7 @@ namespace DevExpress.XtraGrid
             {
                 // A column edited by buttons shows the editor's buttons in each row (PaintCellButtons).
                 DataGridViewColumn shown = column.ColumnEdit is RepositoryItemButtonEdit
-                    ? (DataGridViewColumn)new DataGridViewButtonColumn()
+                    ? new DataGridViewButtonColumn()
                     : new DataGridViewTextBoxColumn();
                 shown.HeaderText = column.Caption;
                 shown.Width = Math.Max(shown.MinimumWidth, column.Width); // a narrower column (0 before it is laid out) shows at the least width

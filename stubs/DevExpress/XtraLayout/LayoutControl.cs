@@ -528,7 +528,7 @@ namespace DevExpress.XtraLayout
             // keeps them); a group's caption and border and a splitter between rows keep their height.
             Func<BaseLayoutItem, bool?> grows = i => i.SizeConstraintsType == SizeConstraintsType.Custom && i.MaxSize.Height > 0 || i is LayoutGroup || i is TabbedControlGroup
                 || (i is SplitterItem || i is SimpleSeparator) && i.Width > i.Height ? false : i is EmptySpaceItem ? true : i is LayoutControlItem ci ? ci.Control != null
-                && !(ci.Control is SimpleButton || ci.Control is LabelControl || ci.Control is ComboBoxEdit || ci.Control is BaseEdit && !(ci.Control is MemoEdit || ci.Control is PictureEdit)) : (bool?)null;
+                && !(ci.Control is SimpleButton || ci.Control is LabelControl || ci.Control is ComboBoxEdit || ci.Control is BaseEdit && !(ci.Control is MemoEdit || ci.Control is PictureEdit)) : null;
             // An item holding an editor that keeps its height is at least as high as the editor's best height (DevExpress's least size of its control) with its caption.
             foreach (var item in result.Keys.OfType<LayoutControlItem>().Where(i => i.Control is BaseEdit && grows(i) == false).ToList())
             {

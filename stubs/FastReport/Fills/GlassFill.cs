@@ -13,7 +13,7 @@ namespace FastReport
         public override Brush CreateBrush(RectangleF rect)
         {
             var light = Color.FromArgb(Color.A, Lighten(Color.R), Lighten(Color.G), Lighten(Color.B));
-            return Hatch ? new HatchBrush(HatchStyle.DarkUpwardDiagonal, Color, light) : (Brush)new SolidBrush(light);
+            return Hatch ? new HatchBrush(HatchStyle.DarkUpwardDiagonal, Color, light) : new SolidBrush(light);
         }
 
         private int Lighten(int c) => (int)(c + (255 - c) * Blend);

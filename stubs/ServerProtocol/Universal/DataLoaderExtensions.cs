@@ -16,7 +16,7 @@ namespace ServerProtocol.Universal
         /// <summary>The signed-in user's devices, in batches; stops when the event is set.</summary>
         public static IEnumerable<Device[]> GetDevices(this IDataLoader dataLoader, ManualResetEventSlim cancel)
         {
-            foreach (var batch in dataLoader.GetDevices((string)null))
+            foreach (var batch in dataLoader.GetDevices(null))
             {
                 cancel.ThrowCancelIfSet();
                 yield return batch;

@@ -40,7 +40,7 @@ namespace AutoGRAPHFinder.UI
 			// The whole previous week, its first day taken from the shell's language as in
 			// Mode_Today (Sunday when the language is unknown).
 			DayOfWeek firstDayOfWeek = DayOfWeek.Sunday;
-			CultureInfo info = GetCultureInfoFromTwoLetterLang(((AGInterfaces.IAutoGRAPHShell)shell).TwoLetterLang);
+			CultureInfo info = GetCultureInfoFromTwoLetterLang(shell.TwoLetterLang);
 			if (info != null)
 			firstDayOfWeek = info.DateTimeFormat.FirstDayOfWeek;
 

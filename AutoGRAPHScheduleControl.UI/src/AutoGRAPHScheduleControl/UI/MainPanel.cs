@@ -218,7 +218,7 @@ namespace AutoGRAPHScheduleControl.UI
 
         void SetPainter(int index)
         {
-            RulePainterBase next = index == 1 ? new RulePainterCompact() : index == 2 ? (RulePainterBase)new RulePainterNarrow() : new RulePainterStandard();
+            RulePainterBase next = index == 1 ? new RulePainterCompact() : index == 2 ? new RulePainterNarrow() : new RulePainterStandard();
             next.timeFormat = painter.timeFormat;
             painter = next;
             FillRows();

@@ -19,7 +19,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
         {
             if (!(e.SettingsObject is ElmGFComSettings settings))
                 return;
-            IAutoGRAPHSettings[] modSettings = ((IAutoGRAPHShell)e.ShellProvider).GetMySettings(SettingsType.ModComSettings, ElementType.Module, Guid.Empty, InheritType.Closest);
+            IAutoGRAPHSettings[] modSettings = e.ShellProvider.GetMySettings(SettingsType.ModComSettings, ElementType.Module, Guid.Empty, InheritType.Closest);
             SetTypes(modSettings?.OfType<ModComSettings>().FirstOrDefault()?.types);
             SelectedType = settings.type;
         }

@@ -313,7 +313,7 @@ namespace AutoGRAPHShell.UI
             if (context == null || context.Module == null || module == null)
                 return default(SecurityLevel);
             ElementType elementType = page.FindForm() is CustomSetupForm form ? form.SelectedElementType : global::AppState.CurrentElementType;
-            return module.GetMinimumSecurityLevel(roles, elementType, settingsType, ((Control)context.Module).Name);
+            return module.GetMinimumSecurityLevel(roles, elementType, settingsType, context.Module.Name);
         }
 
         /// <summary>The lowest level the roles have for the module's settings page of the kind and element type.</summary>

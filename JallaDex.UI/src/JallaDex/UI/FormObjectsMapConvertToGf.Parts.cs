@@ -10,8 +10,8 @@ namespace JallaDex.UI
 		private void TabControlSelectedPageChanged(object sender, DevExpress.XtraTab.TabPageChangedEventArgs e)
 		{
 			bool enabled = tabControl.SelectedTabPage == tabPageAuto;
-			((Control)spinEditLevel).Enabled = enabled;
-			((Control)labelLevel).Enabled = enabled;
+			spinEditLevel.Enabled = enabled;
+			labelLevel.Enabled = enabled;
 		}
 	}
 }

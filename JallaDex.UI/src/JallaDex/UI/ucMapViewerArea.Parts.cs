@@ -188,8 +188,8 @@ namespace JallaDex.UI
                 ModuleFilters.TimeSpanModuleFilter = ModuleFilters.Instance.IsTimeSpanSelectorModule;
             ReportData report = new ReportData { TimeSpan = span };
             report.ApplyAction = report.ApplyTimeSpan;
-            foreach (Guid module in ((AGInterfaces.IAutoGRAPHShell)Shell).GetModulesGuidArray(ModuleFilters.TimeSpanModuleFilter))
-                ((AGInterfaces.IAutoGRAPHShell)Shell).ExecuteByAnotherProvider(report.ApplyAction, module);
+            foreach (Guid module in Shell.GetModulesGuidArray(ModuleFilters.TimeSpanModuleFilter))
+                Shell.ExecuteByAnotherProvider(report.ApplyAction, module);
         }
 
         /// <summary>Another map came into the view: the kept pictures go and the map is drawn again.</summary>

@@ -225,7 +225,7 @@ namespace DevExpress.XtraBars.Docking
             form.Visible = ((Control)sender).Visible;
             // made again once the form is up, so that it lies above the form's window (made after this at its first showing)
             if (form.Visible)
-                form.BeginInvoke((Action)(() => { if (!form.IsDisposed) ((FloatWindow)form).Remake(); }));
+                form.BeginInvoke(() => { if (!form.IsDisposed) ((FloatWindow)form).Remake(); });
         }
 
         private sealed class FloatWindow : Form

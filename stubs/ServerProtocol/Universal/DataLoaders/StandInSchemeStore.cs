@@ -173,7 +173,7 @@ namespace ServerProtocol.Universal.DataLoaders
         {
             SchemeItem copy = item is SchemeSection section
                 ? new SchemeSection { Name = section.Name }
-                : (SchemeItem)new SchemeFile();
+                : new SchemeFile();
             copy.Id = item.Id;
             copy.ParentId = item.ParentId;
             copy.SectionType = item.SectionType;

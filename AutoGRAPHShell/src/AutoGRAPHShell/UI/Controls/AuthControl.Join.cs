@@ -13,7 +13,7 @@ namespace AutoGRAPHShell.UI.Controls
 		{
 			if (this.InvokeRequired)
 			{
-				this.Invoke((Action)(() => this.OnError(message)));
+				this.Invoke(() => this.OnError(message));
 				return;
 			}
 
@@ -38,7 +38,7 @@ namespace AutoGRAPHShell.UI.Controls
 		{
 			if (this.InvokeRequired)
 			{
-				this.Invoke((Action)(() => this.AddRecentLogin(login)));
+				this.Invoke(() => this.AddRecentLogin(login));
 				return;
 			}
 

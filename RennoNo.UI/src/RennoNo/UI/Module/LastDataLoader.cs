@@ -95,7 +95,7 @@ namespace RennoNo.UI.Module
             }
             var settings = Settings;
             var kits = serverDeviceProvider.ServerKits;
-            Func<Device, bool> filter = serialNumbers == null ? (Func<Device, bool>)null : d => serialNumbers.Contains(d.SerialNumber);
+            Func<Device, bool> filter = serialNumbers == null ? null : d => serialNumbers.Contains(d.SerialNumber);
             var created = parallelTaskCreator.CreateLoadingTasks(kits, FileTypes,
                     (type, loader, devices) => new FileLoadingToEndTask(type, loader, devices.ToList(), settings.DisallowDownloadOldData,
                         settings.AgeOfOldData, fileProvider, loadedFileHandler, directoryLocker), filter)

@@ -15,7 +15,7 @@ namespace AutoGRAPHShell.UI.Classes.ModuleProviders
                 .WhereNotNull()
                 .SelectMany(e => e)
                 .ToArray(),
-                (Type)null);
+                null);
         }
 
         public AgContextBarItem[] GetBarItems(IList<Guid> elementIds)
@@ -24,7 +24,7 @@ namespace AutoGRAPHShell.UI.Classes.ModuleProviders
                 .WhereNotNull()
                 .SelectMany(e => e)
                 .ToArray(),
-                (Type)null);
+                null);
         }
     }
 }

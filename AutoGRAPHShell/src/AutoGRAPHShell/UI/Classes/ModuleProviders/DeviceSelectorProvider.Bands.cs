@@ -10,13 +10,13 @@ namespace AutoGRAPHShell.UI.Classes.ModuleProviders
     /// <summary>The bands of a grid of the parameter groups, as the device data handler the selector links to lays them out; null without one.</summary>
     public AGBandInfo[] GetDevPrmBands(DevPrmsGroupInfo[] devPrmsGroupInfoArray, float columnsWidth)
     {
-      return this.Shell.InCrossWorking<AGBandInfo[]>((Func<AGBandInfo[]>) (() =>
+      return this.Shell.InCrossWorking<AGBandInfo[]>(() =>
       {
-        InstalledModule moduleWhichLinkTo = ((AutoGRAPHShell.Classes.ModuleProviders.ModuleProvider) this).InstalledModule.GetModuleWhichLinkTo(typeof (AGInterfaces.IDeviceDataHandler));
+        InstalledModule moduleWhichLinkTo = this.InstalledModule.GetModuleWhichLinkTo(typeof (AGInterfaces.IDeviceDataHandler));
         return moduleWhichLinkTo != null
-          ? ((AGInterfaces.IDeviceDataHandler) moduleWhichLinkTo.Module).GetDevPrmBands((AGInterfaces.IAutoGRAPHShell) moduleWhichLinkTo.CreateShellProvider(this.Shell), devPrmsGroupInfoArray, columnsWidth)
-          : (AGBandInfo[]) null;
-      }), typeof (AGInterfaces.UI.IDeviceSelector));
+          ? ((AGInterfaces.IDeviceDataHandler) moduleWhichLinkTo.Module).GetDevPrmBands(moduleWhichLinkTo.CreateShellProvider(this.Shell), devPrmsGroupInfoArray, columnsWidth)
+          : null;
+      }, typeof (AGInterfaces.UI.IDeviceSelector));
     }
   }
 }

@@ -10,13 +10,13 @@ namespace AutoGRAPHShell.UI.Classes.ModuleProviders
     /// <summary>The device's parameter groups, as the device data handler the selector links to gives them.</summary>
     public DevPrmsGroupInfo[] GetDevPrmsGroupInfoArray(Guid guid, DevPrmsType type, ImagesSize imagesSize)
     {
-      return this.Shell.InCrossWorking<DevPrmsGroupInfo[]>((Func<DevPrmsGroupInfo[]>) (() =>
+      return this.Shell.InCrossWorking<DevPrmsGroupInfo[]>(() =>
       {
-        InstalledModule moduleWhichLinkTo = ((AutoGRAPHShell.Classes.ModuleProviders.ModuleProvider) this).InstalledModule.GetModuleWhichLinkTo(typeof (AGInterfaces.IDeviceDataHandler));
+        InstalledModule moduleWhichLinkTo = this.InstalledModule.GetModuleWhichLinkTo(typeof (AGInterfaces.IDeviceDataHandler));
         return moduleWhichLinkTo?.Module is AGInterfaces.UI.IDeviceDataHandler handler
           ? handler.GetDevPrmsGroupInfoArray((AGInterfaces.UI.IAutoGRAPHShell) moduleWhichLinkTo.CreateShellProvider(this.Shell), guid, type, imagesSize)
-          : (DevPrmsGroupInfo[]) null;
-      }), typeof (AGInterfaces.UI.IDeviceSelector));
+          : null;
+      }, typeof (AGInterfaces.UI.IDeviceSelector));
     }
   }
 }

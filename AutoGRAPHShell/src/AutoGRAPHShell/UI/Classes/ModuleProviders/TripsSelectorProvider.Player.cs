@@ -31,7 +31,7 @@ namespace AutoGRAPHShell.UI.Classes.ModuleProviders
                 InstalledModule handler = selector.GetModuleWhichLinkTo(typeof(IDeviceDataHandler));
                 SourceInfo[] known = handler == null
                     ? new SourceInfo[0]
-                    : ((IDeviceDataHandler)handler.Module).GetSourcesInfo((AGInterfaces.IAutoGRAPHShell)handler.CreateShellProvider(Shell), guid) ?? new SourceInfo[0];
+                    : ((IDeviceDataHandler)handler.Module).GetSourcesInfo(handler.CreateShellProvider(Shell), guid) ?? new SourceInfo[0];
                 SourceInfo[] asked = (sourcesInfo ?? new SourceInfo[0]).Where(e => e != null).ToArray();
                 SourceInfo[] found = asked.Length == 0
                     ? known
@@ -47,7 +47,7 @@ namespace AutoGRAPHShell.UI.Classes.ModuleProviders
             {
                 InstalledModule im = GetLinkedDeviceSelector(selectorGuid);
                 if (im != null)
-                    return ((AGInterfaces.UI.IDeviceSelector)im.Module).GetStageArray((AGInterfaces.UI.IAutoGRAPHShell)im.CreateShellProvider(Shell), startPos, endPos, arrays, findUsingValues);
+                    return ((AGInterfaces.UI.IDeviceSelector)im.Module).GetStageArray(im.CreateShellProvider(Shell), startPos, endPos, arrays, findUsingValues);
                 return null;
             }, typeof(ITripsSelector));
         }
@@ -58,7 +58,7 @@ namespace AutoGRAPHShell.UI.Classes.ModuleProviders
             {
                 InstalledModule im = GetLinkedDeviceSelector(selectorGuid);
                 if (im != null)
-                    ((AGInterfaces.UI.IDeviceSelector)im.Module).SetDevPrmsRoutes((AGInterfaces.UI.IAutoGRAPHShell)im.CreateShellProvider(Shell), guid, routesSettings);
+                    ((AGInterfaces.UI.IDeviceSelector)im.Module).SetDevPrmsRoutes(im.CreateShellProvider(Shell), guid, routesSettings);
             }, typeof(ITripsSelector));
         }
 
@@ -72,11 +72,11 @@ namespace AutoGRAPHShell.UI.Classes.ModuleProviders
                 {
                     if (!(im.Module is IViewer))
                         continue;
-                    ((AGInterfaces.UI.IViewer)im.Module).SetCurrentEntry((AGInterfaces.UI.IAutoGRAPHShell)im.CreateShellProvider(Shell), fileID, udt, type, false, false, null);
+                    ((AGInterfaces.UI.IViewer)im.Module).SetCurrentEntry(im.CreateShellProvider(Shell), fileID, udt, type, false, false, null);
                     InstalledModule player = im.GetModuleWhichLinkTo(typeof(IViewersPlayer));
                     if (player is null || res.Contains(player.GUID))
                         continue;
-                    ((AGInterfaces.UI.IViewersPlayer)player.Module).SetCurrentEntry((AGInterfaces.UI.IAutoGRAPHShell)player.CreateShellProvider(Shell), udt, InstalledModule.GUID);
+                    ((AGInterfaces.UI.IViewersPlayer)player.Module).SetCurrentEntry(player.CreateShellProvider(Shell), udt, InstalledModule.GUID);
                     res.Add(player.GUID);
                 }
             }, typeof(ITripsSelector));
@@ -95,7 +95,7 @@ namespace AutoGRAPHShell.UI.Classes.ModuleProviders
                         comps.Add(im);
                 }
                 foreach (InstalledModule im in comps)
-                    ((AGInterfaces.UI.IViewersPlayer)im.Module).Play((AGInterfaces.UI.IAutoGRAPHShell)im.CreateShellProvider(Shell), bySettingStartPlaying);
+                    ((AGInterfaces.UI.IViewersPlayer)im.Module).Play(im.CreateShellProvider(Shell), bySettingStartPlaying);
             }, typeof(ITripsSelector));
         }
     }

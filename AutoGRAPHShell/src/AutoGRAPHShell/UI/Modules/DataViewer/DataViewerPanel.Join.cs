@@ -45,7 +45,7 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
             var view = sender as GridView;
             if (view == null || args.Column == null || !(view.GetRow(args.RowHandle) is int entry))
                 return null;
-            IDataViewerFormatters formatters = ((AGInterfaces.IAutoGRAPHShell)Shell).GetFormatters();
+            IDataViewerFormatters formatters = Shell.GetFormatters();
             string text = null;
             if (args.Column.Tag is DevPrmInfo prm)
             {

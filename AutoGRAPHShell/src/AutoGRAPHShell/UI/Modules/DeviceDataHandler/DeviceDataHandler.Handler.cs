@@ -28,14 +28,14 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
         /// <summary>The tasks (elements of the task kind) the device can be given.</summary>
         public GroupOrElementInfo[] GetDevPrmsTaskInfoArray(AGInterfaces.UI.IAutoGRAPHShell shellProvider, Guid guid)
         {
-            GroupOrElementInfo[] nodes = ((AGInterfaces.IAutoGRAPHShell)shellProvider).GetElementNodes(ElementType.DeviceSwitch_OnChangeState, Guid.Empty, true);
+            GroupOrElementInfo[] nodes = shellProvider.GetElementNodes(ElementType.DeviceSwitch_OnChangeState, Guid.Empty, true);
             return nodes == null ? new GroupOrElementInfo[0] : nodes.Where(n => n.Type != GroupNodeType.Group).ToArray();
         }
 
         /// <summary>The geofence types of the module's settings, "any type" first.</summary>
         public LookUpEditItem[] GetGFTypeDescriptions(AGInterfaces.UI.IAutoGRAPHShell shellProvider)
         {
-            IAutoGRAPHSettings[] settings = ((AGInterfaces.IAutoGRAPHShell)shellProvider).GetMySettings(SettingsType.ModComSettings, ElementType.Module, Guid.Empty, InheritType.Default);
+            IAutoGRAPHSettings[] settings = shellProvider.GetMySettings(SettingsType.ModComSettings, ElementType.Module, Guid.Empty, InheritType.Default);
             ModComSettings modComSettings = settings != null && settings.Length > 0 ? settings[0] as ModComSettings : null;
             return getGFTypeDescriptions(modComSettings?.types);
         }

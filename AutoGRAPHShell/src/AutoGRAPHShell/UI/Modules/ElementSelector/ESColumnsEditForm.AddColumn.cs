@@ -14,7 +14,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
         private void resetBarButtonItem_ItemClick(object sender, ItemClickEventArgs e)
         {
             ESAddNewColumn dlg = new ESAddNewColumn(imageCollection, false, string.Empty);
-            ((AGInterfaces.UI.IAutoGRAPHShell)autoGraphShell).TranslateForm(dlg);
+            autoGraphShell.TranslateForm(dlg);
             dlg.ShowDialog();
             if (!dlg.IsOK)
                 return;

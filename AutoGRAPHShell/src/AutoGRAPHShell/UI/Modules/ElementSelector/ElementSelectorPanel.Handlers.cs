@@ -21,7 +21,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
         /// <summary>Shows the current virtual tree (none: the real tree) in the trees box.</summary>
         internal void RefreshCurrentVirtualTreeComboBox()
         {
-            LookUpItem.EditValue = VirtualTrees != null && VirtualTrees.Exists(t => t.Guid == CurrentGuid) ? (object)CurrentGuid : null;
+            LookUpItem.EditValue = VirtualTrees != null && VirtualTrees.Exists(t => t.Guid == CurrentGuid) ? CurrentGuid : null;
         }
 
         /// <summary>The Configure item opens the columns editor, as the columns item does.</summary>

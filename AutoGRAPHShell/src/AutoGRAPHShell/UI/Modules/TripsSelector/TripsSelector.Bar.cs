@@ -21,12 +21,12 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
       this.backgroundWorker.ProgressChanged += this.backgroundWorker_ProgressChanged;
       this.backgroundWorker.RunWorkerCompleted += this.backgroundWorker_RunWorkerCompleted;
       // The bar items are made with the module: the panel's view settings set the quick report's format on them.
-      this.playbackCheck = new AGBarCheck("Export", (Image)null, true, 1);
-      this.secondaryCheck = new AGBarCheck("Xlsx", (Image)null, false, 1);
-      this.tertiaryCheck = new AGBarCheck("Pdf", (Image)null, false, 1);
-      this.optionsMenu = new AGBarMenu("Quick report format", (Image)null, new AGBarItem[] { this.playbackCheck, this.secondaryCheck, this.tertiaryCheck }, true, false, false);
-      this.refreshButton = new AGBarButton("Quick report", (Image)null, true, false, true);
-      this.cancelButton = new AGBarButton("Html", (Image)null, true, false, false);
+      this.playbackCheck = new AGBarCheck("Export", null, true, 1);
+      this.secondaryCheck = new AGBarCheck("Xlsx", null, false, 1);
+      this.tertiaryCheck = new AGBarCheck("Pdf", null, false, 1);
+      this.optionsMenu = new AGBarMenu("Quick report format", null, new AGBarItem[] { this.playbackCheck, this.secondaryCheck, this.tertiaryCheck }, true, false, false);
+      this.refreshButton = new AGBarButton("Quick report", null, true, false, true);
+      this.cancelButton = new AGBarButton("Html", null, true, false, false);
       this.optionsMenu.Popup += this.OptionsMenu_Popup;
       this.refreshButton.ItemClick += this.OptionsMenu_Popup;
       this.cancelButton.ItemClick += this.OptionsMenu_Popup;

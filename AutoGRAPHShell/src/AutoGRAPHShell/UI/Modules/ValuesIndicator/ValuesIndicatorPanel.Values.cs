@@ -103,7 +103,7 @@ namespace AutoGRAPHShell.UI.Modules.ValuesIndicator
             }
             ModuleInfo dataBase = sourceInfo != null ? shell.GetModuleInfo(sourceInfo.dataBaseGuid) : null;
             nodes[this.valueNodeCount].SetValue(dataBase != null ? dataBase.Caption : null, null);
-            nodes[this.valueNodeCount + 1].SetValue(sourceInfo != null ? (object)sourceInfo.sourceType : null, null);
+            nodes[this.valueNodeCount + 1].SetValue(sourceInfo != null ? sourceInfo.sourceType : null, null);
             nodes[this.valueNodeCount + 2].SetValue(sourceInfo != null ? sourceInfo.fileName : null, null);
         }
 

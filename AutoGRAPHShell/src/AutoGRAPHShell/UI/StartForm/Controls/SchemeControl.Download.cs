@@ -19,7 +19,7 @@ namespace AutoGRAPHShell.UI.StartForm.Controls
 		/// </summary>
 		private void MergeDownloadSchemeItems(object sender, DoWorkEventArgs e)
 		{
-			var sync = new SchemesSynchronizer(SchemeInfo, (GlobalSettings)AppState.AppSettings, GlobalSettings.Container.Resolve<ISchemeItemsStorage>());
+			var sync = new SchemesSynchronizer(SchemeInfo, AppState.AppSettings, GlobalSettings.Container.Resolve<ISchemeItemsStorage>());
 			SchemeAccessResult result = sync.Synchronize(m_SchemeLoader, false, ReportProgress, resetEvent: m_CancellationToken);
 			e.Result = result == SchemeAccessResult.OK ? string.Empty : result.ToString();
 		}

@@ -99,7 +99,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
         private static double? ToBound(object value)
         {
             double bound;
-            return double.TryParse(Convert.ToString(value, System.Globalization.CultureInfo.CurrentCulture), out bound) ? bound : (double?)null;
+            return double.TryParse(Convert.ToString(value, System.Globalization.CultureInfo.CurrentCulture), out bound) ? bound : null;
         }
     }
 }
