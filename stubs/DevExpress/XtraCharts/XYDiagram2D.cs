@@ -359,7 +359,7 @@ namespace DevExpress.XtraCharts
                         g.FillRectangle(brush, area);
                 }
                 bool far = axis.Alignment == AxisAlignment.Far && axis != PrimaryAxisY;
-                int x = far ? bounds.Right + farIndex++ * 48 : bounds.Left;
+                int x = far ? bounds.Right + farIndex++ * AxisSpace : bounds.Left;
                 Color color = axis.Color.IsEmpty ? lineColor : axis.Color;
                 using (var pen = new Pen(color))
                 using (var gridPen = new Pen(axis.GridLines.Color.IsEmpty ? Color.FromArgb(60, color) : axis.GridLines.Color))

@@ -121,13 +121,13 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
         // The export menu: Excel (the workbook) and the device data file; the printable formats, in Extension's order.
         private void OnPrimaryItemClick(object sender, ItemClickEventArgs e) => StartOverflowCheck();
         private void OnSecondaryItemClick(object sender, ItemClickEventArgs e) => ExportViewerData();
-        private void OnExtension0Click(object sender, ItemClickEventArgs e) => ExportPrintableEntries((Extension)0);
-        private void OnExtension1Click(object sender, ItemClickEventArgs e) => ExportPrintableEntries((Extension)1);
-        private void OnExtension2Click(object sender, ItemClickEventArgs e) => ExportPrintableEntries((Extension)2);
-        private void OnExtension3Click(object sender, ItemClickEventArgs e) => ExportPrintableEntries((Extension)3);
-        private void OnExtension4Click(object sender, ItemClickEventArgs e) => ExportPrintableEntries((Extension)4);
-        private void OnExtension5Click(object sender, ItemClickEventArgs e) => ExportPrintableEntries((Extension)5);
-        private void OnExtension6Click(object sender, ItemClickEventArgs e) => ExportPrintableEntries((Extension)6);
-        private void OnExtension7Click(object sender, ItemClickEventArgs e) => ExportPrintableEntries((Extension)7);
+        private void OnExtension0Click(object sender, ItemClickEventArgs e) => ExportPrintableEntries(Extension.excel);
+        private void OnExtension1Click(object sender, ItemClickEventArgs e) => ExportPrintableEntries(Extension.csv);
+        private void OnExtension2Click(object sender, ItemClickEventArgs e) => ExportPrintableEntries(Extension.html);
+        private void OnExtension3Click(object sender, ItemClickEventArgs e) => ExportPrintableEntries(Extension.mht);
+        private void OnExtension4Click(object sender, ItemClickEventArgs e) => ExportPrintableEntries(Extension.pdf);
+        private void OnExtension5Click(object sender, ItemClickEventArgs e) => ExportPrintableEntries(Extension.png);
+        private void OnExtension6Click(object sender, ItemClickEventArgs e) => ExportPrintableEntries(Extension.rtf);
+        private void OnExtension7Click(object sender, ItemClickEventArgs e) => ExportPrintableEntries(Extension.preview);
     }
 }
