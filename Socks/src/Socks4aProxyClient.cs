@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using Socks;
 
-internal sealed class Socks4aProxyClient : f
+internal sealed class Socks4aProxyClient : Socks4ProxyClient
 {
 	public Socks4aProxyClient()
 	{
@@ -54,7 +54,7 @@ internal sealed class Socks4aProxyClient : f
 		}
 
         var ip = new byte[] { 0, 0, 0, 1 };
-        var port = bs(destinationPort);
+        var port = GetPortBytes(destinationPort);
         var playload = Encoding.ASCII.GetBytes(username);
         var host = Encoding.ASCII.GetBytes(destinationHost);
 
@@ -70,7 +70,7 @@ internal sealed class Socks4aProxyClient : f
         requestData[9 + playload.Length + host.Length] = 0;
 
         stream.Write(requestData, 0, requestData.Length);
-        bs(stream);
+        WaitForReply(stream);
 
         var responseData = new byte[8];
         stream.Read(responseData, 0, 8);
@@ -78,7 +78,7 @@ internal sealed class Socks4aProxyClient : f
         var complete = responseData[1] == 90;
         if (!complete)
         {
-            bs(responseData, destinationHost, destinationPort);
+            RaiseReplyError(responseData, destinationHost, destinationPort);
         }
     }
 }

@@ -12,7 +12,7 @@ namespace Socks
 			switch (type)
 			{
 				case ProxyType.Socks4:
-					return new f(proxyHost, proxyPort, credential);
+					return new Socks4ProxyClient(proxyHost, proxyPort, credential);
 				case ProxyType.Socks4A:
 					return new Socks4aProxyClient(proxyHost, proxyPort, credential);
 				case ProxyType.Http:

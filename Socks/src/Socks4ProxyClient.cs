@@ -9,7 +9,7 @@ using Socks;
 /// SOCKS4 proxy client: CONNECT requests carry the destination's IPv4 address, which the client
 /// resolves itself. Socks4aProxyClient builds on it and lets the proxy resolve the host name.
 /// </summary>
-internal class f : ProxyClientBase
+internal class Socks4ProxyClient : ProxyClientBase
 {
 	private const int DefaultProxyPort = 1080;
 
@@ -17,32 +17,32 @@ internal class f : ProxyClientBase
 
 	private const byte ReplyGranted = 90;
 
-	public f()
+	public Socks4ProxyClient()
 	{
 	}
 
-	public f(TcpClient tcpClient)
+	public Socks4ProxyClient(TcpClient tcpClient)
 	{
 		Client = tcpClient;
 	}
 
-	public f(string proxyHost)
+	public Socks4ProxyClient(string proxyHost)
 		: this(proxyHost, DefaultProxyPort)
 	{
 	}
 
-	public f(string proxyHost, int proxyPort)
+	public Socks4ProxyClient(string proxyHost, int proxyPort)
 	{
 		ProxyHost = proxyHost;
 		ProxyPort = proxyPort;
 	}
 
-	public f(string proxyHost, ProxyCredential credential)
+	public Socks4ProxyClient(string proxyHost, ProxyCredential credential)
 		: this(proxyHost, DefaultProxyPort, credential)
 	{
 	}
 
-	public f(string proxyHost, int proxyPort, ProxyCredential credential)
+	public Socks4ProxyClient(string proxyHost, int proxyPort, ProxyCredential credential)
 		: this(proxyHost, proxyPort)
 	{
 		Credential = credential;
@@ -128,27 +128,27 @@ internal class f : ProxyClientBase
 		byte[] requestData = new byte[9 + userId.Length];
 		requestData[0] = 4;
 		requestData[1] = command;
-		bs(destinationPort).CopyTo(requestData, 2);
+		GetPortBytes(destinationPort).CopyTo(requestData, 2);
 		ip.CopyTo(requestData, 4);
 		userId.CopyTo(requestData, 8);
 		requestData[8 + userId.Length] = 0;
 
 		stream.Write(requestData, 0, requestData.Length);
-		bs(stream);
+		WaitForReply(stream);
 
 		byte[] responseData = new byte[8];
 		stream.Read(responseData, 0, 8);
 
 		if (responseData[1] != ReplyGranted)
 		{
-			bs(responseData, destinationHost, destinationPort);
+			RaiseReplyError(responseData, destinationHost, destinationPort);
 		}
 	}
 
 	/// <summary>
 	/// The port in network byte order, as the request carries it.
 	/// </summary>
-	internal byte[] bs(int port)
+	internal byte[] GetPortBytes(int port)
 	{
 		return new byte[] { (byte)(port >> 8), (byte)port };
 	}
@@ -156,7 +156,7 @@ internal class f : ProxyClientBase
 	/// <summary>
 	/// Waits until the proxy server has answered, at most ConnectTimeout.
 	/// </summary>
-	internal void bs(NetworkStream stream)
+	internal void WaitForReply(NetworkStream stream)
 	{
 		int waited = 0;
 		while (!stream.DataAvailable)
@@ -174,7 +174,7 @@ internal class f : ProxyClientBase
 	/// <summary>
 	/// Raises the error the proxy server's reply code stands for.
 	/// </summary>
-	internal void bs(byte[] response, string destinationHost, int destinationPort)
+	internal void RaiseReplyError(byte[] response, string destinationHost, int destinationPort)
 	{
 		string reason;
 		switch (response[1])
