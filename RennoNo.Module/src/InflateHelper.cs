@@ -17,7 +17,7 @@ internal sealed class InflateHelper
 	public sealed class Inflater
 	{
 		private BitReader reader;
-		private p decoder;
+		private CodeTable decoder;
 		private bool lastBlock;
 		private int storedRemaining;
 		private bool finished;
@@ -92,15 +92,15 @@ internal sealed class InflateHelper
 			else if (blockType == 2)
 			{
 				storedRemaining = 0;
-				decoder = j.cy;
+				decoder = InflateTables.FixedTrees;
 				blockEnded = false;
 			}
 			else if (blockType == 10)
 			{
-				n[] literalCodes, distanceCodes;
+				CodeEntry[] literalCodes, distanceCodes;
 				ReadDynamicCodes(reader, out literalCodes, out distanceCodes);
 				storedRemaining = 0;
-				decoder = j.de(literalCodes, distanceCodes);
+				decoder = InflateTables.BuildTrees(literalCodes, distanceCodes);
 				blockEnded = false;
 			}
 			return true;
@@ -131,7 +131,7 @@ internal sealed class InflateHelper
 				}
 				while (count > 0)
 				{
-					int symbol = DecodeSymbol(reader, decoder.dw);
+					int symbol = DecodeSymbol(reader, decoder.Literals);
 					blockEnded = symbol == 256;
 					if (blockEnded)
 					{
@@ -146,7 +146,7 @@ internal sealed class InflateHelper
 					else if (symbol <= 285)
 					{
 						int length = DecodeLength(reader, symbol);
-						distance = DecodeDistance(reader, decoder.dx);
+						distance = DecodeDistance(reader, decoder.Distances);
 						// A back-reference must point inside both the window and the bytes
 						// produced so far; otherwise the data is rejected.
 						if (distance <= 0 || distance > window.windowSize || distance > window.totalBytesWritten)
@@ -205,19 +205,19 @@ internal sealed class InflateHelper
 			while (Read(buffer, 0, 1024) > 0);
 		}
 
-		private static int DecodeSymbol(BitReader reader, o node)
+		private static int DecodeSymbol(BitReader reader, HuffmanTable node)
 		{
-			while (node != null && !node.ds)
+			while (node != null && !node.IsLeaf)
 			{
-				node = reader.ReadBits(1) > 0 ? node.dv : node.du;
+				node = reader.ReadBits(1) > 0 ? node.One : node.Zero;
 			}
-			return node.dt;
+			return node.Symbol;
 		}
 
 		private static int DecodeLength(BitReader reader, int symbol)
 		{
 			int baseLength, extraBits;
-			j.de(symbol, out baseLength, out extraBits);
+			InflateTables.GetLengthBase(symbol, out baseLength, out extraBits);
 			if (extraBits > 0)
 			{
 				return baseLength + reader.ReadBits(extraBits);
@@ -225,11 +225,11 @@ internal sealed class InflateHelper
 			return baseLength;
 		}
 
-		private static int DecodeDistance(BitReader reader, o tree)
+		private static int DecodeDistance(BitReader reader, HuffmanTable tree)
 		{
 			int symbol = DecodeSymbol(reader, tree);
-			int baseDistance = j.dc[symbol];
-			int extraBits = j.dd[symbol];
+			int baseDistance = InflateTables.DistanceBase[symbol];
+			int extraBits = InflateTables.DistanceExtraBits[symbol];
 			if (extraBits <= 0)
 			{
 				return baseDistance;
@@ -238,38 +238,38 @@ internal sealed class InflateHelper
 			return baseDistance + extra;
 		}
 
-		private void ReadDynamicCodes(BitReader reader, out n[] literalCodes, out n[] distanceCodes)
+		private void ReadDynamicCodes(BitReader reader, out CodeEntry[] literalCodes, out CodeEntry[] distanceCodes)
 		{
 			// Header counts are biased: 5 bits give 257 to 288 literal codes, 5 bits give 1 to 32
 			// distance codes, 4 bits give 4 to 19 code-length codes.
 			int literalCount = reader.ReadBits(5) + 257;
 			int distanceCount = reader.ReadBits(5) + 1;
 			int codeLengthCount = reader.ReadBits(4) + 4;
-			int[] order = j.cz;
+			int[] order = InflateTables.CodeLengthOrder;
 			int[] codeLengthLengths = new int[19];
 			for (int i = 0; i < codeLengthCount; i++)
 			{
-				// Code-length lengths arrive in the permuted order from j.cz; entries beyond
+				// Code-length lengths arrive in the permuted order from InflateTables.CodeLengthOrder; entries beyond
 				// codeLengthCount remain zero.
 				codeLengthLengths[order[i]] = reader.ReadBits(3);
 			}
-			o codeLengthTree = j.ff(j.de(codeLengthLengths));
+			HuffmanTable codeLengthTree = InflateTables.BuildTree(InflateTables.CreateCodes(codeLengthLengths));
 			int[] lengths = ReadCodeLengths(reader, codeLengthTree, literalCount + distanceCount);
-			literalCodes = new n[literalCount];
+			literalCodes = new CodeEntry[literalCount];
 			for (int i = 0; i < literalCount; i++)
 			{
-				literalCodes[i].dr = lengths[i];
+				literalCodes[i].Value = lengths[i];
 			}
-			j.de(literalCodes);
-			distanceCodes = new n[distanceCount];
+			InflateTables.AssignCodes(literalCodes);
+			distanceCodes = new CodeEntry[distanceCount];
 			for (int i = 0; i < distanceCount; i++)
 			{
-				distanceCodes[i].dr = lengths[i + literalCount];
+				distanceCodes[i].Value = lengths[i + literalCount];
 			}
-			j.de(distanceCodes);
+			InflateTables.AssignCodes(distanceCodes);
 		}
 
-		private static int[] ReadCodeLengths(BitReader reader, o tree, int count)
+		private static int[] ReadCodeLengths(BitReader reader, HuffmanTable tree, int count)
 		{
 			int[] lengths = new int[count];
 			for (int i = 0; i < count; i++)
