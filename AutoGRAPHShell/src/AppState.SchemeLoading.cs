@@ -59,7 +59,7 @@ internal static partial class AppState
             }
             catch (WrappedException ex)
             {
-                GlobalSettings.LogFatal(iis.UNABLE_LOAD_SCHEME, ex, null);
+                GlobalSettings.LogFatal(SchemeLoadMessages.UNABLE_LOAD_SCHEME, ex, null);
 
                 schemeId = Guid.Empty;
                 isDefaultMode = false;
