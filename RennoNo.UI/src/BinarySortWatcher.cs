@@ -195,7 +195,7 @@ internal partial class BinarySortWatcher : IDisposable {
                         message = SnapshotNotUnsortedMessage;
                     }
 
-                    Logger2.jf("Detected new binaries at device " + string.Format("({0})While writing pack of binaries, full re-sort is necessary at the end", serial) + ", sort needed: " + type);
+                    DebugLog.Write("Detected new binaries at device " + string.Format("({0})While writing pack of binaries, full re-sort is necessary at the end", serial) + ", sort needed: " + type);
 
                     // Names and sizes in the last directory may match while the data directory has
                     // changed. The total byte counts of the snapshot and the data directory are
@@ -265,13 +265,13 @@ internal partial class BinarySortWatcher : IDisposable {
     }
 
     private void TimerElapsedEvent(object sender, System.Timers.ElapsedEventArgs e) {
-        Logger2.jf("[ ]sortTimer_Elapsed");
+        DebugLog.Write("[ ]sortTimer_Elapsed");
         OnProcessSortTask();
     }
 
     private void OnProcessCreateTask() {
         const string logMessagemsg = "TASK Creating...";
-        Logger2.jf(logMessagemsg);
+        DebugLog.Write(logMessagemsg);
 
         if (Shell == null) {
             lock (knownSerials) {
@@ -412,7 +412,7 @@ internal partial class BinarySortWatcher : IDisposable {
         // finishing on stale input.
         cancellationEvent.Set();
         AddCurrentSortType(serialNumber, sortType, message);
-        Logger2.jf("[ ]" + string.Format("watcher_FileChange(args.ChangeType={0}, args.FullPath={1})", e.ChangeType, e.FullPath));
+        DebugLog.Write("[ ]" + string.Format("watcher_FileChange(args.ChangeType={0}, args.FullPath={1})", e.ChangeType, e.FullPath));
         ExecTimerLogic();
     }
 
@@ -424,7 +424,7 @@ internal partial class BinarySortWatcher : IDisposable {
             return;
         }
 
-        Logger2.jf(true, "Onprocess " + string.Format("[{0}]Sorting command was received. {1}", serial, type));
+        DebugLog.Write(true, "Onprocess " + string.Format("[{0}]Sorting command was received. {1}", serial, type));
 
         if (string.IsNullOrWhiteSpace(message) == false) {
             if (Shell != null) Shell.Logger.LogInfo("Detect change [ID{0}-{1}] for reason: {2}", serial, type == SortType.Last ? "Last" : "Full", message);
@@ -443,7 +443,7 @@ internal partial class BinarySortWatcher : IDisposable {
     }
 
     private void OnProcessSortTask() {
-        Logger2.jf("Onprocess sorting started.");
+        DebugLog.Write("Onprocess sorting started.");
 
         // Waits up to five minutes for a pass already in progress. On timeout it returns and
         // leaves all pending sort types in place.
@@ -452,7 +452,7 @@ internal partial class BinarySortWatcher : IDisposable {
         }
 
         try {
-            Logger2.jf("Onprocess sort lock entered");
+            DebugLog.Write("Onprocess sort lock entered");
             Shell.Logger.LogInfo("Onprocess sorting started");
             // Cleared before the pass, so only events that arrive during this pass can cancel it.
             cancellationEvent.Reset();
@@ -494,7 +494,7 @@ internal partial class BinarySortWatcher : IDisposable {
     }
 
     private void PerformSort(int serial, SortType type) {
-        Logger2.jf(string.Format("[{0}] Onprocess device sorting start (sort type: {1}).", serial, type));
+        DebugLog.Write(string.Format("[{0}] Onprocess device sorting start (sort type: {1}).", serial, type));
 
         if (type == SortType.None) {
             return;

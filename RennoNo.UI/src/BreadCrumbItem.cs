@@ -45,7 +45,7 @@ internal class BreadCrumbItem : BreadCrumbNode
 		}
 		catch (Exception ex)
 		{
-			Logger2.jf(ex.ToString());
+			DebugLog.Write(ex.ToString());
 		}
 
 		try

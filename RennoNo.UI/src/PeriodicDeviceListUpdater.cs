@@ -60,7 +60,7 @@ internal class PeriodicDeviceListUpdater : IDisposable
 
     private void OnTimerTick(object sender, EventArgs e)
     {
-        Logger2.jf(DoNotLogParametersCheck, StringLookup.cud(32695));
+        DebugLog.Write(DoNotLogParametersCheck, StringLookup.cud(32695));
         // Skips this tick while a previous update is still running, so only one update runs at a
         // time.
         if (_updateTask != null)

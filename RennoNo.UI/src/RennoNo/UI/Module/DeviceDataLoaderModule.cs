@@ -885,7 +885,7 @@ namespace RennoNo.UI.Module {
           deviceSerialNumbers.Count.ToString(), @"; fileredDeviceSerialNumbers.Count: ",
           curDeviceSerialNumbers.Count.ToString(), StringLookup.cud(30358));
 
-        Logger2.jf(isDebugMode, string.Format(Logger2.iy, infoDebugMessgae));
+        DebugLog.Write(isDebugMode, string.Format(DebugLog.DebugMessageFormat, infoDebugMessgae));
       }
       #endregion
 
@@ -941,7 +941,7 @@ namespace RennoNo.UI.Module {
           continue;
         }
         catch (Exception e) {
-          Logger2.jf(string.Format(Logger2.iy, StringLookup.cud(30360) + e));
+          DebugLog.Write(string.Format(DebugLog.DebugMessageFormat, StringLookup.cud(30360) + e));
           isHaveServerSupported = true;
         }
       }

@@ -19,7 +19,7 @@ namespace RennoNo.UI.Module
 
         public void Error(Exception exception)
         {
-            Logger2.jf(prefix + exception.Message);
+            DebugLog.Write(prefix + exception.Message);
             onError?.Invoke(exception);
         }
     }

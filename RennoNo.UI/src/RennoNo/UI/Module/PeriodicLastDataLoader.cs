@@ -79,7 +79,7 @@ namespace RennoNo.UI.Module
 
         public void ForceStart()
         {
-            Logger2.jf(DoNotLogParametersCheck, StringLookup.cud(32753));
+            DebugLog.Write(DoNotLogParametersCheck, StringLookup.cud(32753));
             // Prevents queuing a second task for all devices when one is already waiting or
             // running; both timer ticks and restarts go through this check.
             if (_lastDataLoader.IsTaskForAllDevicesInQueue)
@@ -93,13 +93,13 @@ namespace RennoNo.UI.Module
 
         public void Cancel()
         {
-            Logger2.jf(DoNotLogParametersCheck, StringLookup.cud(32735));
+            DebugLog.Write(DoNotLogParametersCheck, StringLookup.cud(32735));
             _lastDataLoader.Cancel();
         }
 
         public Task CancelAsync()
         {
-            Logger2.jf(DoNotLogParametersCheck, StringLookup.cud(32561));
+            DebugLog.Write(DoNotLogParametersCheck, StringLookup.cud(32561));
             // Cancel may block, so it runs on the thread pool; the returned task lets callers wait
             // for it.
             return Task.Factory.StartNew(Cancel);
@@ -114,7 +114,7 @@ namespace RennoNo.UI.Module
 
         private void OnTimerElapsed(object sender, EventArgs e)
         {
-            Logger2.jf(DoNotLogParametersCheck, StringLookup.cud(32540));
+            DebugLog.Write(DoNotLogParametersCheck, StringLookup.cud(32540));
             ForceStart();
         }
 

@@ -61,13 +61,13 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
 
         protected override void ResumePausedTask()
         {
-            Logger2.WriteDebugOrFail(false, GetType().Name + " Resuming Task");
+            DebugLog.WriteDebugOrFail(false, GetType().Name + " Resuming Task");
             pauseLocker.Release();
         }
 
         protected override void CancelRunningOrPausedTask()
         {
-            Logger2.WriteDebugOrFail(false, GetType().Name + " CancelRunningOrPausedTask");
+            DebugLog.WriteDebugOrFail(false, GetType().Name + " CancelRunningOrPausedTask");
             // Setting the event first wakes retry waits and makes the next cancellation check
             // throw.
             ResetEvent.Set();
@@ -97,7 +97,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
 
         protected override void PauseRunningTask()
         {
-            Logger2.WriteDebugOrFail(false, GetType().Name + " PauseRunningTask");
+            DebugLog.WriteDebugOrFail(false, GetType().Name + " PauseRunningTask");
             pauseLocker.Wait();
         }
 
@@ -189,7 +189,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
             BinaryFile fileOnServer = null;
             foreach (var file in files)
             {
-                Logger2.WriteDebugOrFail(false, GetType().Name + " file received on thread");
+                DebugLog.WriteDebugOrFail(false, GetType().Name + " file received on thread");
                 fileOnServer = file;
 
                 if (file.BinaryData == null)
@@ -254,7 +254,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
 
         protected virtual void UnlockDeviceDirectories()
         {
-            Logger2.WriteDebugOrFail(false, GetType().Name + " UnlockDeviceDirectories in FileLoadingTask");
+            DebugLog.WriteDebugOrFail(false, GetType().Name + " UnlockDeviceDirectories in FileLoadingTask");
             // Releases every lock taken by LockDeviceDirectories, then clears the map so a second
             // call does nothing.
             foreach (KeyValuePair<int, object> kvp in Lockers)

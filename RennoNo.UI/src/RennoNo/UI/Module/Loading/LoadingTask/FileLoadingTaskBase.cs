@@ -38,7 +38,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
 
     protected void StartOrResume(bool ignoreCancelled)
     {
-      Logger2.jf(true, this.GetType().Name + StringLookup.cud(27898));
+      DebugLog.Write(true, this.GetType().Name + StringLookup.cud(27898));
 
       this.ThrowIfDisposed();
 
@@ -81,7 +81,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
         return;
       }
 
-      Logger2.jf(true, this.GetType().Name + StringLookup.cud(27853));
+      DebugLog.Write(true, this.GetType().Name + StringLookup.cud(27853));
 
       if (this.Cancelled)
       {
@@ -110,7 +110,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
 
     public void Pause()
     {
-      Logger2.jf(true, this.GetType().Name + StringLookup.cud(27861));
+      DebugLog.Write(true, this.GetType().Name + StringLookup.cud(27861));
 
       this.ThrowIfDisposed();
 
@@ -133,7 +133,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
 
     public Task CancelAsync()
     {
-      Logger2.jf(true, this.GetType().Name + StringLookup.cud(27868));
+      DebugLog.Write(true, this.GetType().Name + StringLookup.cud(27868));
 
       // Cancel runs on a pool thread. The returned Task completes after Cancel, including its
       // subclass call, has finished.
@@ -142,7 +142,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
 
     public Task PauseAsync()
     {
-      Logger2.jf(true, this.GetType().Name + StringLookup.cud(27681));
+      DebugLog.Write(true, this.GetType().Name + StringLookup.cud(27681));
 
       return Task.Factory.StartNew(this.Pause);
     }

@@ -78,7 +78,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
         /// </summary>
         protected override void StartReadyToRunTask()
         {
-            Logger2.ThreadPin(false, $"{GetType().Name}: начали процесс запуска задач на выполнение и перезапуска в случае ошибки.");
+            DebugLog.ThreadPin(false, $"{GetType().Name}: начали процесс запуска задач на выполнение и перезапуска в случае ошибки.");
             Status = FileLoadingTaskStatus.Running;
             lock (_locker)
             {
@@ -91,7 +91,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
         /// </summary>
         protected override void ResumePausedTask()
         {
-            Logger2.ThreadPin(false, $"{GetType().Name}: начали процесс возобновления задач.");
+            DebugLog.ThreadPin(false, $"{GetType().Name}: начали процесс возобновления задач.");
             lock (_locker)
             {
                 foreach (IFileLoadingTask task in RunningTasks)
@@ -106,7 +106,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
         /// </summary>
         protected override void CancelRunningOrPausedTask()
         {
-            Logger2.ThreadPin(false, $"{GetType().Name}: начали процесс остановки задач.");
+            DebugLog.ThreadPin(false, $"{GetType().Name}: начали процесс остановки задач.");
             Task[] tasks;
             lock (_locker)
             {
@@ -131,7 +131,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
         /// </summary>
         protected override void CancelReadyTask()
         {
-            Logger2.ThreadPin(false, $"{GetType().Name}: отменили пул задач, все задачи помечены к удалению.");
+            DebugLog.ThreadPin(false, $"{GetType().Name}: отменили пул задач, все задачи помечены к удалению.");
             lock (_locker)
             {
                 foreach (IFileLoadingTask task in QueueTasks.Union(RunningTasks))
@@ -150,7 +150,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
         /// </summary>
         protected override void PauseRunningTask()
         {
-            Logger2.ThreadPin(false, $"{GetType().Name}: начали процесс приостановки потока пула задач.");
+            DebugLog.ThreadPin(false, $"{GetType().Name}: начали процесс приостановки потока пула задач.");
             lock (_locker)
             {
                 Task.WaitAll(RunningTasks.Select(e => e.PauseAsync()).ToArray());
@@ -171,14 +171,14 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
                     IFileLoadingTask task = QueueTasks.First();
                     RunningTasks.Add(task);
                     QueueTasks.Remove(task);
-                    Logger2.ThreadPin(false, $"{GetType().Name}: запуск задачи на загрузку данных с устрйоства.");
+                    DebugLog.ThreadPin(false, $"{GetType().Name}: запуск задачи на загрузку данных с устрйоства.");
                     // Each started task takes the pool's RequestAttempts value at start time.
                     task.RequestAttempts = RequestAttempts;
                     task.StartOrResume();
                     return true;
                 }
             }
-            Logger2.ThreadPin(false, $"{GetType().Name}: процесс запуска задач на выполнение и перезапуска в случае ошибки окончен.");
+            DebugLog.ThreadPin(false, $"{GetType().Name}: процесс запуска задач на выполнение и перезапуска в случае ошибки окончен.");
             return false;
         }
         private void TaskOnBillingStateReceived(object sender, BillingStateEventArgs e) => OnBillingStateReceived(e);
@@ -209,7 +209,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
                 }
                 else if (!RunningTasks.Any())
                 {
-                    Logger2.ThreadPin(false, $"{GetType().Name}: Пул задач был полностью выполнен.");
+                    DebugLog.ThreadPin(false, $"{GetType().Name}: Пул задач был полностью выполнен.");
                     Status = FileLoadingTaskStatus.Completed;
                     completed = true;
                 }

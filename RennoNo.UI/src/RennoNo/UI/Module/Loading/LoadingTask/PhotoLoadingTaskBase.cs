@@ -174,7 +174,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
             Task target = null;
             target = Task.Factory.StartNew(() => this.MainAction());
 
-            Logger2.jf(GetType().Name + @" is starting");
+            DebugLog.Write(GetType().Name + @" is starting");
 
             // The cancel event is reset after the task is scheduled, so a MainAction that starts
             // very quickly may check it before the reset.
@@ -197,7 +197,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
         /// </summary>
         protected override void ResumePausedTask()
         {
-            Logger2.jf(true, this.GetType().Name + @" is resuming");
+            DebugLog.Write(true, this.GetType().Name + @" is resuming");
             this._semaphoreSlim.Release();
         }
 
@@ -214,7 +214,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
         /// </summary>
         protected override void PauseRunningTask()
         {
-            Logger2.jf(true, this.GetType().Name + @" is pausing");
+            DebugLog.Write(true, this.GetType().Name + @" is pausing");
             this._semaphoreSlim.Wait();
         }
 
@@ -244,7 +244,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
         /// </summary>
         protected void UnlockDeviceDirectories()
         {
-            Logger2.jf(GetType().Name + @" is unlocking directories");
+            DebugLog.Write(GetType().Name + @" is unlocking directories");
 
             foreach (var locker in this.Lockers)
             {
@@ -282,7 +282,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
 
             foreach (var photoInfo in photoInfos)
             {
-                Logger2.jf(this.GetType().Name + @" is processing already loaded photo file");
+                DebugLog.Write(this.GetType().Name + @" is processing already loaded photo file");
                 this.Handle(photoInfo);
                 // This counts every handled photo, including those whose Data is null, while the
                 // file-loaded events below fire only when Data is present.

@@ -67,7 +67,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask
 
 		protected override void LockDeviceDirectories()
 		{
-			Logger2.TraceMethodCall(false, string.Format(Logger2.MethodCallFormat,
+			DebugLog.TraceMethodCall(false, string.Format(DebugLog.MethodCallFormat,
 				GetType().Name + "." + nameof(LockDeviceDirectories)));
 
 			int count = requests.Select(r => r.SerialNumber).Distinct().Count();

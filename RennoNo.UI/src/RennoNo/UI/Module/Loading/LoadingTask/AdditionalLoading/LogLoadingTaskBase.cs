@@ -63,7 +63,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask.AdditionalLoading {
         #endregion
 
         protected override void StartReadyToRunTask() {
-            Logger2.jf(GetType().Name + StringLookup.cud(22526));
+            DebugLog.Write(GetType().Name + StringLookup.cud(22526));
             ResetEvent.Reset();
 
             var task = Task.Factory.StartNew(() => {
@@ -124,7 +124,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask.AdditionalLoading {
         }
 
         protected override void ResumePausedTask() {
-            Logger2.jf(true, $"Задача {GetType().Name} возобновляется.");
+            DebugLog.Write(true, $"Задача {GetType().Name} возобновляется.");
             _sem.Release();
         }
 
@@ -133,7 +133,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask.AdditionalLoading {
         }
 
         protected override void PauseRunningTask() {
-            Logger2.jf(true, $"Задача {GetType().Name} приостанавливается.");
+            DebugLog.Write(true, $"Задача {GetType().Name} приостанавливается.");
             _sem.Wait();
         }
 
@@ -179,7 +179,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask.AdditionalLoading {
             ResetEvent.ThrowCancelIfSet();
 
             foreach (var file in e) {
-                Logger2.jf(GetType().Name + StringLookup.cud(22282));
+                DebugLog.Write(GetType().Name + StringLookup.cud(22282));
                 Handle(file.Device, file.File);
                 _count++;
                 _sem.Release();

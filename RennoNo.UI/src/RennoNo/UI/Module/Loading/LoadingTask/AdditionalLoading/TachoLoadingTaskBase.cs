@@ -91,7 +91,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask.AdditionalLoading
         {
             ResetEvent.Reset();
 
-            Logger2.jf($"{GetType().Name} started");
+            DebugLog.Write($"{GetType().Name} started");
 
             var loadingTask = Task.Factory.StartNew(() =>
             {
@@ -193,14 +193,14 @@ namespace RennoNo.UI.Module.Loading.LoadingTask.AdditionalLoading
 
         protected override void ResumePausedTask()
         {
-            Logger2.jf(true, $"{GetType().Name}.ResumePausedTask");
+            DebugLog.Write(true, $"{GetType().Name}.ResumePausedTask");
 
             _semaphoreSlim.Release();
         }
 
         protected override void CancelRunningOrPausedTask()
         {
-            Logger2.jf(true, $"{GetType().Name}.CancelRunningOrPausedTask");
+            DebugLog.Write(true, $"{GetType().Name}.CancelRunningOrPausedTask");
 
             ResetEvent.Set();
 
@@ -235,7 +235,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask.AdditionalLoading
 
         protected override void PauseRunningTask()
         {
-            Logger2.jf(true, $"{GetType().Name}.PauseRunningTask");
+            DebugLog.Write(true, $"{GetType().Name}.PauseRunningTask");
 
             _semaphoreSlim.Wait();
         }
@@ -308,7 +308,7 @@ namespace RennoNo.UI.Module.Loading.LoadingTask.AdditionalLoading
 
             foreach (var commonFile in commonFiles)
             {
-                Logger2.jf(GetType().Name + StringLookup.cud(22075));
+                DebugLog.Write(GetType().Name + StringLookup.cud(22075));
 
                 Handle(commonFile);
 
