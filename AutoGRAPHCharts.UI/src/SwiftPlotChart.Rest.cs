@@ -200,7 +200,7 @@ internal partial class SwiftPlotChart
 	private void SelectDateTime(DateTime time)
 	{
 		DateTime localTime = ChartTimeZone != null ? TimeZoneInfo.ConvertTimeFromUtc(time, ChartTimeZone) : time;
-		ConstantLineHelper2.AddLabeledLine(diagram, time, localTime.ToString(argumentFormat), labelFont);
+		LabeledLineHelper.AddLabeledLine(diagram, time, localTime.ToString(argumentFormat), labelFont);
 		DateTime min = (DateTime)diagram.AxisX.VisualRange.MinValue;
 		DateTime max = (DateTime)diagram.AxisX.VisualRange.MaxValue;
 		if (min <= time && time <= max)
@@ -222,7 +222,7 @@ internal partial class SwiftPlotChart
 	{
 		double value = ToNumeric(time);
 		DateTime localTime = ChartTimeZone != null ? TimeZoneInfo.ConvertTimeFromUtc(time, ChartTimeZone) : time;
-		ConstantLineHelper2.AddLabeledLine(diagram, value, localTime.ToString(argumentFormat), labelFont);
+		LabeledLineHelper.AddLabeledLine(diagram, value, localTime.ToString(argumentFormat), labelFont);
 		double min = (double)diagram.AxisX.VisualRange.MinValue;
 		double max = (double)diagram.AxisX.VisualRange.MaxValue;
 		if (min <= value && value <= max)

@@ -408,7 +408,7 @@ internal partial class SwiftPlotChart
 			return;
 		}
 		ChartSkinColors colors = new ChartSkinColors(chartControl.LookAndFeel, chartControl.BackColor);
-		ConstantLineHelper2.ApplyColorMix(diagram, colors);
+		LabeledLineHelper.ApplyColorMix(diagram, colors);
 		ApplySkinColors(colors);
 	}
 
@@ -1101,7 +1101,7 @@ internal partial class SwiftPlotChart
 			}
 			// The label shows local time, but the line and the callbacks use the UTC argument.
 			DateTime localTime = TimeZoneInfo.ConvertTimeFromUtc(coordinates.DateTimeArgument, ChartTimeZone);
-			ConstantLineHelper2.AddLabeledLine(diagram, coordinates.DateTimeArgument, localTime.ToString(argumentFormat), labelFont);
+			LabeledLineHelper.AddLabeledLine(diagram, coordinates.DateTimeArgument, localTime.ToString(argumentFormat), labelFont);
 			firstPositionChanged(coordinates.DateTimeArgument, PositionType.End);
 			anchorTime = coordinates.DateTimeArgument;
 			return;
@@ -1124,7 +1124,7 @@ internal partial class SwiftPlotChart
 			return;
 		}
 		DateTime localPointTime = TimeZoneInfo.ConvertTimeFromUtc(time, ChartTimeZone);
-		ConstantLineHelper2.AddLabeledLine(diagram, coordinates.NumericalArgument, localPointTime.ToString(argumentFormat), labelFont);
+		LabeledLineHelper.AddLabeledLine(diagram, coordinates.NumericalArgument, localPointTime.ToString(argumentFormat), labelFont);
 		firstPositionChanged(time, PositionType.End);
 		anchorTime = time;
 	}

@@ -6,7 +6,7 @@ using System.Drawing;
 /// Keeps at most one marker line on the X axis: every call looks it up by the same name and creates
 /// it only when absent.
 /// </summary>
-internal static class ConstantLineHelper2
+internal static class LabeledLineHelper
 {
     internal static void ApplyColorMix(SwiftPlotDiagram diagram, ChartSkinColors colors)
     {
