@@ -8,7 +8,7 @@ namespace Socks
 	{
 		public override TcpClient CreateConnection(string destinationHost, int destinationPort)
 		{
-			Client = av(destinationHost, destinationPort);
+			Client = ConnectDirect(destinationHost, destinationPort);
 
 			return Client;
 		}
@@ -25,7 +25,7 @@ namespace Socks
 		/// <summary>
 		/// Opens a TCP connection straight to the destination, waiting at most ConnectTimeout.
 		/// </summary>
-		private TcpClient av(string destinationHost, int destinationPort)
+		private TcpClient ConnectDirect(string destinationHost, int destinationPort)
 		{
 			TcpClient tcpClient = new TcpClient();
 			IAsyncResult ar = tcpClient.BeginConnect(destinationHost, destinationPort, null, null);

@@ -11,7 +11,7 @@ namespace Socks
 
 		public override IProxyConnection Connect(string destinationHost, int destinationPort)
 		{
-            IProxyConnection result = new TcpProxyConnection(av(destinationHost, destinationPort));
+            IProxyConnection result = new TcpProxyConnection(ConnectDirect(destinationHost, destinationPort));
 
             return result;
 		}
