@@ -9,24 +9,24 @@ namespace Socks
 	public class ProxyCredential
 	{
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private bool ay;
+        private bool winAuth;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private string az;
+        private string login;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private string ba;
+        private string password;
 
         public bool WinAuth
         {
             get
             {
-                return this.ay;
+                return this.winAuth;
             }
 
             set
             {
-                this.ay = value;
+                this.winAuth = value;
             }
         }
 
@@ -34,12 +34,12 @@ namespace Socks
         {
             get
             {
-                return this.az;
+                return this.login;
             }
 
             set
             {
-                this.az = value;
+                this.login = value;
             }
         }
 
@@ -47,12 +47,12 @@ namespace Socks
         {
             get
             {
-                return this.ba;
+                return this.password;
             }
 
             set
             {
-                this.ba = value;
+                this.password = value;
             }
         }
 
