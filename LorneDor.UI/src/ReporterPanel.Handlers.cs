@@ -96,7 +96,7 @@ namespace LorneDor.UI
         }
 
         /// <summary>Loads the template for the designer (its old dataset names brought up to date) and points its connections.</summary>
-        private static void qm(Report report, string templateName, string shellFolder)
+        private static void LoadTemplate(Report report, string templateName, string shellFolder)
         {
             var lines = File.ReadAllLines(templateName);
             report.LoadFromString(ReportHelpers.FixOldDataSets(lines, out _));

@@ -263,8 +263,8 @@ namespace LorneDor.UI {
                 case ReportType.Template:
                 case ReportType.UserTemplate:
                     ReportDocument.FileName = reportItem.TemplateName;
-                    qm(ReportDocument, reportItem.TemplateName, ((AGInterfaces.IAutoGRAPHShell)shell).ShellFolder);
-                    // Parameters are set after the template is loaded through qm, so the period
+                    LoadTemplate(ReportDocument, reportItem.TemplateName, ((AGInterfaces.IAutoGRAPHShell)shell).ShellFolder);
+                    // Parameters are set after the template is loaded through LoadTemplate, so the period
                     // and paths given here are the ones the designer sees.
                     ReportDocument.ConvertNulls = false;
                     ReportDocument.SetParameterValue(ResourceStringTable.GetString(31351), userTemplatesPath);
