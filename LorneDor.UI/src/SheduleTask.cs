@@ -367,7 +367,7 @@ namespace LorneDor.UI
                 Directory.CreateDirectory(CurrExportDirectory);
                 foreach (SheduledReport r in SReportsListUI)
                     if (r.IsCorrect())
-                        r.ue(this);
+                        r.MakeAndExport(this);
                 if (EmailList != null)
                     if (EmailList.Any())
                         SendReports(EmailList);

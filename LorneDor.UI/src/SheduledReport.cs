@@ -63,7 +63,7 @@ namespace LorneDor.UI
         }
 
         /// <summary>Makes the report for the task's run and exports it into the task's export folder; a failure is logged and kept in ErrorMessage.</summary>
-        public void ue(SheduleTask task)
+        public void MakeAndExport(SheduleTask task)
         {
             ReportItem item = ReportsList.GetItemByID(ReportID);
             if (item == null)
