@@ -29,7 +29,7 @@ namespace AutoGRAPHTasksEditor.UI
                             // here, and a first panel that is not a ucMainForm leaves ctlMain null
                             // and skips the reload.
                             var ctlMain = moduleControls[0] as ucMainForm;
-                            ctlMain?.bw(shellProvider);
+                            ctlMain?.LoadTasks(shellProvider);
                         }
                     }
                     break;
@@ -44,7 +44,7 @@ namespace AutoGRAPHTasksEditor.UI
         {
             if (type != SettingsType.Module) return null;
             var panel = new ucMainForm();
-            panel.bw(shellProvider);
+            panel.LoadTasks(shellProvider);
             return new ModuleControl[] { panel };
         }
 

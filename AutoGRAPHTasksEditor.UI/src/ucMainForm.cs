@@ -6,7 +6,7 @@ using DevExpress.XtraEditors;
 namespace AutoGRAPHTasksEditor.UI
 {
     /// <summary>
-    /// The tasks editor's panel: the scheme's tasks (the driver display's tasks), read again from the configuration by bw.
+    /// The tasks editor's panel: the scheme's tasks (the driver display's tasks), read again from the configuration by LoadTasks.
     /// </summary>
     public class ucMainForm : ModuleControl
     {
@@ -18,7 +18,7 @@ namespace AutoGRAPHTasksEditor.UI
         }
 
         /// <summary>Loads the configuration's tasks (all of them, groups and tasks, in tree order) into the list.</summary>
-        public void bw(AGInterfaces.IAutoGRAPHShell shellProvider)
+        public void LoadTasks(AGInterfaces.IAutoGRAPHShell shellProvider)
         {
             var tasks = shellProvider.GetElementNodes(ElementType.Tasks, default, true);
             lbTasks.BeginUpdate();
