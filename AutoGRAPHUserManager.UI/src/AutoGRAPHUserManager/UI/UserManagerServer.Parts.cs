@@ -140,7 +140,7 @@ namespace AutoGRAPHUserManager.UI
         private sealed partial class FocusNodeState
         {
             /// <summary>The focused user's account has come: it is shown on the UI thread.</summary>
-            internal void qo(Task<IEnumerable<ResponseUser>> task)
+            internal void OnUserLoaded(Task<IEnumerable<ResponseUser>> task)
             {
                 var lookup = new UserLookup { UsersTask = task, LoginName = "", Context = this };
                 try

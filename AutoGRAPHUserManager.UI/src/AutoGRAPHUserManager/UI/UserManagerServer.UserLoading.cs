@@ -198,7 +198,7 @@ namespace AutoGRAPHUserManager.UI
 			// The login matching this resource string is not fetched from the server.
 			if (state.User.Login != StringResources.GetString(12183))
 			{
-				dataLoader.GetUserAsync(new string[] { state.User.Login }).ContinueWith(state.qo);
+				dataLoader.GetUserAsync(new string[] { state.User.Login }).ContinueWith(state.OnUserLoaded);
 			}
 		}
 
