@@ -75,15 +75,15 @@ internal partial class MapViewport : ICloneable {
     /// <summary>
     /// Старое положение мыши по X.
     /// </summary>
-    private int ix;
+    private int lastMouseX;
     /// <summary>
     /// Старое положение мыши по Y.
     /// </summary>
-    private int iy;
+    private int lastMouseY;
     /// <summary>
     /// Нажата ли кнопка мыши.
     /// </summary>
-    private bool iw = false;
+    private bool isDragging = false;
     #endregion
 
     /// <summary>
@@ -160,13 +160,13 @@ internal partial class MapViewport : ICloneable {
 
         switch (b) {
             case MouseButtons.Left:
-                ix = e.X;
-                iy = e.Y;
+                lastMouseX = e.X;
+                lastMouseY = e.Y;
                 // offsetX/offsetY accumulate the drag; RecenterContent later clamps them into
                 // contentLeft/contentTop.
                 offsetX = contentLeft;
                 offsetY = contentTop;
-                iw = true;
+                isDragging = true;
                 break;
         }
     }
@@ -176,7 +176,7 @@ internal partial class MapViewport : ICloneable {
     /// <param name="Sender">Отправитель события.</param>
     /// <param name="e">Контекст отправителя события.</param>
     internal virtual void OnMouseUp(object Sender, MouseEventArgs e) {
-        iw = false;
+        isDragging = false;
     }
     /// <summary>
     /// Виртуальный метод обработки события движения мыши над картой (перемещение курсора).
@@ -187,13 +187,13 @@ internal partial class MapViewport : ICloneable {
         // Pans only while the left button is held: each move adds the delta since the previous
         // event to offsetX/offsetY, then stores the new position so the next delta is relative to
         // it. Returns true when the view moved and needs a redraw, false otherwise.
-        if (iw) {
-            if (e.X - ix != 0)
-                offsetX += e.X - ix;
-            if (e.Y - iy != 0)
-                offsetY += e.Y - iy;
-            ix = e.X;
-            iy = e.Y;
+        if (isDragging) {
+            if (e.X - lastMouseX != 0)
+                offsetX += e.X - lastMouseX;
+            if (e.Y - lastMouseY != 0)
+                offsetY += e.Y - lastMouseY;
+            lastMouseX = e.X;
+            lastMouseY = e.Y;
             return true;
         }
         else
@@ -357,7 +357,7 @@ internal partial class MapViewport : ICloneable {
     /// <summary>
     /// Ends any drag in progress, so later moves stop panning until the next left-button press.
     /// </summary>
-    internal virtual bool EndDrag() { iw = false; return true; }
+    internal virtual bool EndDrag() { isDragging = false; return true; }
     internal virtual bool CanDrag() { return false; }
     internal virtual bool CanEditLabel(object gx, double scaleX, double scaleY, int maxX, double longitude) => false;
     #endregion
