@@ -13,7 +13,7 @@ namespace AutoGRAPHDashboard.UI
 {
     /// <summary>
     /// UI-side module that reuses the base dashboard module and adds the viewer and shell-module
-    /// contracts; every refresh goes through the single panel held in fe.
+    /// contracts; every refresh goes through the single panel held in the panel field.
     /// </summary>
     public class DashboardModule : global::AutoGRAPHDashboard.DashboardModule, AGInterfaces.UI.IViewer, AGInterfaces.UI.IAutoGRAPHModule
     {
@@ -33,7 +33,7 @@ namespace AutoGRAPHDashboard.UI
         {
             // The base handler runs first, before the panel is touched.
             base.InvalidSources(shellProvider, changeType, senderGuid);
-            if (fe != null)
+            if (panel != null)
             {
                 // Device and project changes alter the panel's configuration, so it is
                 // reconfigured before reloading; dataset-level, full and markup changes need only
@@ -44,15 +44,15 @@ namespace AutoGRAPHDashboard.UI
                     case SourceChangeType.DeviceDatasets:
                     case SourceChangeType.Project:
                         {
-                            fe.SetConfiguration();
-                            fe.Reload(null);
+                            panel.SetConfiguration();
+                            panel.Reload(null);
                         }
                         break;
                     case SourceChangeType.Datasets:
                     case SourceChangeType.All:
                     case SourceChangeType.MarkupsLoaded:
                         {
-                            fe.Reload(null);
+                            panel.Reload(null);
                         }
                         break;
                 }
@@ -66,10 +66,10 @@ namespace AutoGRAPHDashboard.UI
             if ((types.HasFlag(SettingsType.Structure)) || (types.HasFlag(SettingsType.Device)))
             {
                 // Only device structures and layout affect the display
-                if (fe != null)
+                if (panel != null)
                 {
-                    fe.SetConfiguration();
-                    fe.Reload(null);
+                    panel.SetConfiguration();
+                    panel.Reload(null);
                 }
             }
         }
@@ -79,17 +79,17 @@ namespace AutoGRAPHDashboard.UI
         /// Set only when the shell asks for root component controls; stays null until then, so
         /// every handler checks it before touching the panel.
         /// </summary>
-        private DashboardPanel fe;
+        private DashboardPanel panel;
         public ModuleControl[] GetModuleControls(AGInterfaces.UI.IAutoGRAPHShell baseShellProvider, SettingsType type, ElementType element, ModuleControlsFlags flags, object modComSettingsObject, object modIndSettingsObject, object grpComSettingsObject, object elmComSettingsObject)
         {
             if (type == SettingsType.RootComponentSettings)
             {
-                // A new panel replaces the one in fe on each such request, so later reloads and
+                // A new panel replaces the one in the panel field on each such request, so later reloads and
                 // reconfigurations reach only the most recently created panel.
-                ModuleControl[] table = { fe = new DashboardPanel((AGInterfaces.IAutoGRAPHShell)baseShellProvider) };
+                ModuleControl[] table = { panel = new DashboardPanel((AGInterfaces.IAutoGRAPHShell)baseShellProvider) };
                 return table;
             }
-            // Any other settings type contributes no controls, and fe keeps its current value.
+            // Any other settings type contributes no controls, and the panel field keeps its current value.
             return null;
         }
 
@@ -100,9 +100,9 @@ namespace AutoGRAPHDashboard.UI
         /// </summary>
         void AGInterfaces.UI.IViewer.SetCurrentEntry(AGInterfaces.UI.IAutoGRAPHShell shellProvider, int index, DateTime time_Stamp, PositionType posType, bool search, bool gabs, ReportTimeSpanAndType timeSpanAndType)
         {
-            if (fe != null)
+            if (panel != null)
             {
-                fe.Reload(null);
+                panel.Reload(null);
             }
         }
 
