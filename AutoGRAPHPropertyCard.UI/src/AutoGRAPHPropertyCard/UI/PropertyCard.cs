@@ -43,7 +43,7 @@ namespace AutoGRAPHPropertyCard.UI
             {
                 // The overall view gets the settings control, not a card.
                 if (element == ElementType.OverallView)
-                    return new UCProps[1] { new UCProps { ch = baseShellProvider } };
+                    return new UCProps[1] { new UCProps { shellProvider = baseShellProvider } };
 
                 if (element == ElementType.Devices)
                 {

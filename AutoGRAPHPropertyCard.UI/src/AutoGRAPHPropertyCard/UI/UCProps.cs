@@ -23,7 +23,7 @@ namespace AutoGRAPHPropertyCard.UI
 {
     public class UCProps : ModuleControl
     {
-        internal AGInterfaces.UI.IAutoGRAPHShell ch;
+        internal AGInterfaces.UI.IAutoGRAPHShell shellProvider;
         private object _Tag;
         internal HashSet<string> ids;
         private HashSet<string> names;
@@ -162,7 +162,7 @@ namespace AutoGRAPHPropertyCard.UI
                 }
                 catch (Exception e)
                 {
-                    ch.Logger.LogError("Ошибка при загрузке сохранённого лейаута", e.Message);
+                    shellProvider.Logger.LogError("Ошибка при загрузке сохранённого лейаута", e.Message);
                 }
             }
             layoutControl1.EndUpdate();
@@ -361,8 +361,8 @@ namespace AutoGRAPHPropertyCard.UI
         private void layoutControl1_ShowCustomization(object sender, EventArgs e)
         {
             var lay = (LayoutControl)sender;
-            if (ch != null)
-                ch.TranslateForm((CustomizationForm)lay.CustomizationForm);
+            if (shellProvider != null)
+                shellProvider.TranslateForm((CustomizationForm)lay.CustomizationForm);
             barSubItem1.Visibility = barButtonItem1.Visibility = BarItemVisibility.Always;
             barButtonItem7.Visibility = BarItemVisibility.Never;
         }
@@ -666,7 +666,7 @@ namespace AutoGRAPHPropertyCard.UI
             }
             catch (Exception exception)
             {
-                ch.Logger.LogError("Ошибка при отображение контекстного меню", exception);
+                shellProvider.Logger.LogError("Ошибка при отображение контекстного меню", exception);
             }
         }
 
@@ -792,7 +792,7 @@ namespace AutoGRAPHPropertyCard.UI
             }
             catch (Exception exception)
             {
-                ch.Logger.LogError("Ошибка при вставке из буфера обмена", exception);
+                shellProvider.Logger.LogError("Ошибка при вставке из буфера обмена", exception);
             }
         }
 
@@ -841,7 +841,7 @@ namespace AutoGRAPHPropertyCard.UI
             }
             catch (Exception exception)
             {
-                ch.Logger.LogError("Ошибка при удалении выбранных ячеек из лейаута", exception.Message);
+                shellProvider.Logger.LogError("Ошибка при удалении выбранных ячеек из лейаута", exception.Message);
             }
         }
 
