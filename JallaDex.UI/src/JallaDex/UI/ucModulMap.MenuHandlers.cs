@@ -206,13 +206,13 @@ namespace JallaDex.UI
 		// Показать подписи
 		private void InvokeLabelToggle(object sender, ItemClickEventArgs e)
 		{
-			// Subscribers get the checked state first, then the cap callback runs; either may be
+			// Subscribers get the checked state first, then the MapOpened callback runs; either may be
 			// unset.
 			if (this.OnLabelToggle != null)
 				this.OnLabelToggle(this.labelToggleItem.Checked);
 
-			if (this.cap != null)
-				this.cap();
+			if (this.MapOpened != null)
+				this.MapOpened();
 		}
 
 		// Установить прозрачность

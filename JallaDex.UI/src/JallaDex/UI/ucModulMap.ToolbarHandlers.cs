@@ -25,84 +25,84 @@ namespace JallaDex.UI
 				return;
 			BarCheckItem item = args.Item as BarCheckItem;
 			int tag = (int)item.Tag;
-			for (int i = 0; i < byy.Length; i++)
+			for (int i = 0; i < MapTypeItems.Length; i++)
 			{
-				// byy is offset by one from the tag, so entry tag + 1 is checked and every other
+				// MapTypeItems is offset by one from the tag, so entry tag + 1 is checked and every other
 				// entry, including entry 0, is cleared.
 				if (i == tag + 1)
 				{
-					byy[i].Checked = true;
+					MapTypeItems[i].Checked = true;
 				}
 				else
 				{
-					byy[i].Checked = false;
+					MapTypeItems[i].Checked = false;
 				}
 			}
 			// Check states are updated even when the viewport rejects a map type change.
-			if (!ccy.MapViewport.dwi)
+			if (!mapViewer.MapViewport.dwi)
 				return;
-			if (ccy.MapViewport.__nf581dfef8831c1633ffe6f53(tag))
+			if (mapViewer.MapViewport.__nf581dfef8831c1633ffe6f53(tag))
 			{
-				ccy.Invalidate();
+				mapViewer.Invalidate();
 			}
 		}
 		private void OnZoomOutClick(object e, ItemClickEventArgs args)
 		{
-			ccg.Enabled = false;
+			progressTimer.Enabled = false;
 		}
 		private void OnZoomOutPress(object e, ItemClickEventArgs args)
 		{
-			ccy.cyt(-1d);
+			mapViewer.cyt(-1d);
 			// The first tick waits for the system keyboard repeat delay: KeyboardDelay runs 0 to
 			// 3, giving 250 ms at 0 and 1000 ms at 3.
-			ccg.Interval = SystemParameters.KeyboardDelay * 250 + 250;
-			ccg.Enabled = true;
+			progressTimer.Interval = SystemParameters.KeyboardDelay * 250 + 250;
+			progressTimer.Enabled = true;
 		}
 		private void OnProgressTimerTick(object e, EventArgs args)
 		{
 			// Once the bar control loses mouse capture the button is no longer held, so the timer
 			// stops itself even if no release event arrived.
-			if (!((caz.GetBarControl()).Capture))
+			if (!((bottomBar.GetBarControl()).Capture))
 			{
-				ccg.Enabled = false;
+				progressTimer.Enabled = false;
 				return;
 			}
-			ccy.cyt(-1d);
+			mapViewer.cyt(-1d);
 			// Later ticks follow the system repeat rate: KeyboardSpeed runs 0 to 31, giving 400 ms
 			// at 0 and 28 ms at 31.
-			ccg.Interval = 400 - SystemParameters.KeyboardSpeed * 12;
+			progressTimer.Interval = 400 - SystemParameters.KeyboardSpeed * 12;
 		}
 		private void OnZoomInClick(object e, ItemClickEventArgs args)
 		{
-			ccf.Enabled = false;
+			refreshTimer.Enabled = false;
 		}
 		private void OnZoomInPress(object e, ItemClickEventArgs args)
 		{
-			ccy.cyt(1d);
-			ccf.Interval = SystemParameters.KeyboardDelay * 250 + 250;
-			ccf.Enabled = true;
+			mapViewer.cyt(1d);
+			refreshTimer.Interval = SystemParameters.KeyboardDelay * 250 + 250;
+			refreshTimer.Enabled = true;
 		}
 		private void OnRefreshTimerTick(object e, EventArgs args)
 		{
-			if (!((caz.GetBarControl()).Capture))
+			if (!((bottomBar.GetBarControl()).Capture))
 			{
-				ccf.Enabled = false;
+				refreshTimer.Enabled = false;
 				return;
 			}
-			ccy.cyt(1d);
-			ccf.Interval = 400 - SystemParameters.KeyboardSpeed * 12;
+			mapViewer.cyt(1d);
+			refreshTimer.Interval = 400 - SystemParameters.KeyboardSpeed * 12;
 		}
 		private void OnSetGridCheckedChanged(object e, ItemClickEventArgs args)
 		{
-			ccy.IsReadOnly = (e as BarCheckItem).Checked;
-			ccy.cza();
-			ccy.Invalidate();
+			mapViewer.IsReadOnly = (e as BarCheckItem).Checked;
+			mapViewer.cza();
+			mapViewer.Invalidate();
 		}
 		private void OnDrawRulerCheckedChanged(object e, ItemClickEventArgs args)
 		{
-			ccy.isSnapEnabled = (e as BarCheckItem).Checked;
-			ccy.cza();
-			ccy.Invalidate();
+			mapViewer.isSnapEnabled = (e as BarCheckItem).Checked;
+			mapViewer.cza();
+			mapViewer.Invalidate();
 		}
 		private void OnPrintClick(object e, ItemClickEventArgs args)
 		{
@@ -110,20 +110,20 @@ namespace JallaDex.UI
 		}
 		private void OnInfoMapClick(object e, ItemClickEventArgs args)
 		{
-			cch.Visible = cci.Checked;
+			infoBar.Visible = infoMapCheck.Checked;
 		}
 		private void OnShowDirectionCheckedChanged(object e, ItemClickEventArgs args)
 		{
-			ccy.SelectionState.bdl = (e as BarCheckItem).Checked;
-			ccy.SelectionState.__nbd7333b06d436e7cae2560e0();
-			ccy.cza();
-			ccy.Invalidate();
+			mapViewer.SelectionState.bdl = (e as BarCheckItem).Checked;
+			mapViewer.SelectionState.__nbd7333b06d436e7cae2560e0();
+			mapViewer.cza();
+			mapViewer.Invalidate();
 		}
 		private void OnHideTrackCheckedChanged(object e, ItemClickEventArgs args)
 		{
-			ccy.SelectionState.hv = !(e as BarCheckItem).Checked;
-			ccy.cza();
-			ccy.Invalidate();
+			mapViewer.SelectionState.hv = !(e as BarCheckItem).Checked;
+			mapViewer.cza();
+			mapViewer.Invalidate();
 		}
 		private void MyCustomMenuItemClick(object e, ItemClickEventArgs args)
 		{
@@ -132,66 +132,66 @@ namespace JallaDex.UI
 			bool isChecked = item.Checked;
 			if (isChecked)
 			{
-				if (!ccd.Checked)
+				if (!drawTrackStatusCheck.Checked)
 				{
-					// PerformClick runs ccd's own handler, so showing any item also turns on its
+					// PerformClick runs drawTrackStatusCheck's own handler, so showing any item also turns on its
 					// parent option.
-					ccd.PerformClick();
+					drawTrackStatusCheck.PerformClick();
 				}
 			}
 			info.check = item.Checked;
-			ccy.SelectionState.bed(info.name, info.check);
-			ccy.SelectionState.bed();
-			ccy.cza();
-			ccy.Invalidate();
+			mapViewer.SelectionState.bed(info.name, info.check);
+			mapViewer.SelectionState.bed();
+			mapViewer.cza();
+			mapViewer.Invalidate();
 		}
 		private void OnShowTrackPointCheckedChanged(object e, ItemClickEventArgs args)
 		{
-			ccy.SelectionState.bdo = ((args.Item) as BarCheckItem).Checked;
-			ccy.SelectionState.__nbd7333b06d436e7cae2560e0();
-			ccy.cza();
-			ccy.Invalidate();
+			mapViewer.SelectionState.bdo = ((args.Item) as BarCheckItem).Checked;
+			mapViewer.SelectionState.__nbd7333b06d436e7cae2560e0();
+			mapViewer.cza();
+			mapViewer.Invalidate();
 		}
 		private void OnShowMarkersClick(object e, ItemClickEventArgs args)
 		{
 			bool isChecked = ((args.Item) as BarCheckItem).Checked;
-			ccy.frameSettings.hv = ccy.frameSettings.hw = isChecked;
+			mapViewer.frameSettings.hv = mapViewer.frameSettings.hw = isChecked;
 			if (isChecked)
 			{
-				cda.Caption = ccy.frameSettings.TotalText();
-				cda.Visibility = BarItemVisibility.Always;
-				if (!ccy.frameSettings.IsSelectable())
+				infoStatus.Caption = mapViewer.frameSettings.TotalText();
+				infoStatus.Visibility = BarItemVisibility.Always;
+				if (!mapViewer.frameSettings.IsSelectable())
 					return;
 			}
 			else
 			{
-				cda.Visibility = BarItemVisibility.Never;
-				if (!ccy.frameSettings.HasChanges())
+				infoStatus.Visibility = BarItemVisibility.Never;
+				if (!mapViewer.frameSettings.HasChanges())
 					return;
 			}
-			ccy.cza();
-			ccy.Invalidate();
+			mapViewer.cza();
+			mapViewer.Invalidate();
 		}
 		private void OnGeofenceMenuPopup(object e, EventArgs args)
 		{
-			cfj.Enabled = cdy.Enabled = ccy.IsGsViewerPresent();
+			showHistoryItem.Enabled = drawPolygonItem.Enabled = mapViewer.IsGsViewerPresent();
 		}
 		private void OnResetClick(object e, ItemClickEventArgs args)
 		{
 			System.Drawing.Point beakPoint;
 			int x, y;
-			bool isEditing = cdb.Checked;
+			bool isEditing = resetCheckItem.Checked;
 			if(!isEditing) {
-				bym.Close();
-			} else if(!ccy.IsGsViewerPresent()) {
+				chpEditForm.Close();
+			} else if(!mapViewer.IsGsViewerPresent()) {
 				// Uncheck so the button does not show editing when no editor opens.
-				cdb.Checked = false;
+				resetCheckItem.Checked = false;
 				SetMapCheck(false);
 				DevExpress.XtraEditors.XtraMessageBox.Show(strNoConnectGeoFenceSelector);
 			} else {
 				SetMapCheck(true);
-				if (ccy.ContainsSegment(ccy.chpView)) {
-					cfm.Text = strGeofenceEditingUnavailable;
+				if (mapViewer.ContainsSegment(mapViewer.chpView)) {
+					infoLabel.Text = strGeofenceEditingUnavailable;
 					if (!(args.Link == null)) {
 						Rectangle bounds = args.Link.ScreenBounds;
 						y = bounds.Y + bounds.Height;
@@ -201,48 +201,48 @@ namespace JallaDex.UI
 						beakPoint = new System.Drawing.Point(x, y);
 					}
 					else beakPoint = System.Windows.Forms.Cursor.Position;
-					cfk.ShowBeakForm(beakPoint);
+					infoFlyoutPanel.ShowBeakForm(beakPoint);
 				}
 				bool needsRedraw = false;
 				// Read the mode before it is reset to 0 below, so the editor gets the mode the
 				// user had.
-				ModeViewGeoFence mode = ccy.chpView.FenceViewMode;
-				if (!(ccy.chpView.FenceViewMode == 0))
+				ModeViewGeoFence mode = mapViewer.chpView.FenceViewMode;
+				if (!(mapViewer.chpView.FenceViewMode == 0))
 				{
 					RaiseGeoFenceChanged(0, true);
-					cah[0].Checked = true;
+					GeoFenceItems[0].Checked = true;
 				}
-				if (!ccy.chpView.hv)
+				if (!mapViewer.chpView.hv)
 				{
 					needsRedraw = true;
-					cbz.Checked = ccy.chpView.hv = true;
+					routeCheckItem.Checked = mapViewer.chpView.hv = true;
 				}
-				cbz.Enabled = false;
-				cdx.Enabled = false;
-				for (int i = 0; i < cah.Length; i++)
+				routeCheckItem.Enabled = false;
+				geofenceSubItem.Enabled = false;
+				for (int i = 0; i < GeoFenceItems.Length; i++)
 				{
-					cah[i].Enabled = false;
+					GeoFenceItems[i].Enabled = false;
 				}
-				ccy.chpView.hw = true;
-				bym = new EditChpForm();
-				ccy.Shell.TranslateForm(bym);
-				bym.FormClosing += new FormClosingEventHandler(HandleEditFormClosing);
-				bym.ModeView = mode;
-				bym.MapController = ccy.chpView;
-				bym.ProjectData = ccy.SelectionState;
-				bym.InfoProvider = new ItemFactory(GetMapControl);
-				ccy.SetTitleAddressValue();
-				bym.ModeNames = ccy.drawNameNullText;
-				bym.ApplyStartPosition();
+				mapViewer.chpView.hw = true;
+				chpEditForm = new EditChpForm();
+				mapViewer.Shell.TranslateForm(chpEditForm);
+				chpEditForm.FormClosing += new FormClosingEventHandler(HandleEditFormClosing);
+				chpEditForm.ModeView = mode;
+				chpEditForm.MapController = mapViewer.chpView;
+				chpEditForm.ProjectData = mapViewer.SelectionState;
+				chpEditForm.InfoProvider = new ItemFactory(GetMapControl);
+				mapViewer.SetTitleAddressValue();
+				chpEditForm.ModeNames = mapViewer.drawNameNullText;
+				chpEditForm.ApplyStartPosition();
 				// Keep the editor within the screen that shows this control.
-				bym.Bounds = GraphicsExtenders.getCorrectedBounds(bym.Bounds, BoundsSpecified.Location, Screen.GetBounds(this));
-				bym.Show(this);
-				if (ccy.chpView.IsSelectable())
+				chpEditForm.Bounds = GraphicsExtenders.getCorrectedBounds(chpEditForm.Bounds, BoundsSpecified.Location, Screen.GetBounds(this));
+				chpEditForm.Show(this);
+				if (mapViewer.chpView.IsSelectable())
 					needsRedraw = true;
 				if (needsRedraw)
 				{
-					ccy.cza();
-					ccy.Invalidate();
+					mapViewer.cza();
+					mapViewer.Invalidate();
 				}
 			}
 		}
