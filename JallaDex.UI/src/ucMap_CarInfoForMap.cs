@@ -16,8 +16,7 @@ internal sealed class TrackPointInfo
     internal double Distance;
     internal double Bearing;
 
-    // The layers and the panel read the fields under other names: their plain ones and the short
-    // ones (bhg to bhm).
+    // The layers and the panel read the fields under other names: their plain ones.
     internal Coordinates Coordinates => Position;
     internal double Altitude => Position.altitude;
     internal Color Color => MarkerColor;
@@ -26,13 +25,6 @@ internal sealed class TrackPointInfo
     internal double Heading => Bearing;
     internal double Run => Distance;
     internal DateTime Time => Timestamp;
-    internal int bhg => Index;
-    internal Coordinates bhh => Position;
-    internal double bhi => Bearing;
-    internal DateTime bhj => Timestamp;
-    internal Color bhk => MarkerColor;
-    internal double bhl => Speed;
-    internal double bhm => Distance;
 
     /// <summary>
     /// The track layer hands the point's heading, speed, run and cursor image in this order

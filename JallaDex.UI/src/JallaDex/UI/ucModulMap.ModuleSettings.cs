@@ -113,8 +113,8 @@ namespace JallaDex.UI
 				TrackPointInfo dtl = mapViewer.SelectionState.bed(datetime);
 				if (dtl != null)
 				{
-					AGInterfaces.Coordinates c = dtl.bhh;
-					mapViewer.Context.mz(c.latitude, c.longitude, dtl.bhj, dtl.bhk, dtl.bhm);
+					AGInterfaces.Coordinates c = dtl.Position;
+					mapViewer.Context.mz(c.latitude, c.longitude, dtl.Timestamp, dtl.MarkerColor, dtl.Distance);
 					mapViewer.cza();
 					mapViewer.Invalidate();
 				}
@@ -142,9 +142,9 @@ namespace JallaDex.UI
 			// unchanged.
 			mapViewer.SelectionState.bed(datetime, default(AGInterfaces.PositionType));
 
-			AGInterfaces.Coordinates coordinates = point.bhh;
+			AGInterfaces.Coordinates coordinates = point.Position;
 			mapViewer.Context.mz(coordinates.latitude, coordinates.longitude,
-				point.bhi, point.bhj, datetime, point.bhl, point.bhm, point.bhk, point.bhg);
+				point.Bearing, point.Timestamp, datetime, point.Speed, point.Distance, point.MarkerColor, point.Index);
 
 			bool isUpdateDue = mapViewer.IsUpdateDue(false);
 			bool isMapOpened = OpenSelectedMapFile();
