@@ -209,7 +209,7 @@ internal sealed partial class TrackMapLayer : ShellHost
                         continue;
                     }
 
-                    TripInfo tripInfo = carInfoForMap.RouteData.dkf;
+                    TripInfo tripInfo = carInfoForMap.RouteData.Trip;
                     entries[index] = new CarTrackView(carInfoForMap, tripInfo.trackPoints, tripInfo.circles, tripInfo.photoPoints, AreaPolygon.From(tripInfo.trackPolygonsForArea, tripInfo.defaultTrackColor), tripInfo.defaultTrackColor, tripInfo.lines);
                     statusesPerTrack[index] = tripInfo.trackStatuses;
                 }

@@ -40,9 +40,6 @@ internal partial class TripSegment
     internal IntermediateCoordinates Coordinates;
     /// <summary>The position under the name the map layers read it by.</summary>
     internal IntermediateCoordinates Position => Coordinates;
-    // The panel and the layers read two fields by short generated names (in the fields' order).
-    internal DateTime dkc => StartTime;
-    internal TripInfo dkf => Trip;
     internal DateTime StartTime;
     internal DateTime EndTime;
     internal TimeSpan Duration;

@@ -86,7 +86,7 @@ namespace JallaDex.UI
 
 			// Both instants are converted from UTC into the car's own time zone, so the reported
 			// period is in local time.
-			var routeTime = TimeZoneInfo.ConvertTimeFromUtc(Context.SelectedCar.RouteData.dkc, Context.SelectedCar.TimeZone);
+			var routeTime = TimeZoneInfo.ConvertTimeFromUtc(Context.SelectedCar.RouteData.StartTime, Context.SelectedCar.TimeZone);
 			var positionTime = TimeZoneInfo.ConvertTimeFromUtc(Context.SelectedCar.Position.Timestamp, Context.SelectedCar.TimeZone);
 			// The route time and the position time may come in either order, so the earlier one
 			// always starts the span.

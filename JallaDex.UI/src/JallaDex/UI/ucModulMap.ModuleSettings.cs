@@ -162,7 +162,7 @@ namespace JallaDex.UI
 			// otherwise only a refresh runs and the flag ln is cleared.
 			if (isMapOpened || t || !isActiveRoute || !action || isUpdateDue)
 			{
-				AGInterfaces.TripInfo tripInfo = mapViewer.Context.mb.RouteData.dkf;
+				AGInterfaces.TripInfo tripInfo = mapViewer.Context.mb.RouteData.Trip;
 				GeoClasses.PointDouble temp = GetCenterPoint();
 				bool check = TryMoveCoordinates(coordinates, tripInfo, temp.Longitude,
 													temp.Latitude, !showIndexMultyCenter);
