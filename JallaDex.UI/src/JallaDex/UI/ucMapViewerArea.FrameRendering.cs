@@ -73,7 +73,7 @@ namespace JallaDex.UI
           out mapBackgroundColor, isDrawStatuses);
         if (drawnMap != null)
         {
-          drawingMap = csv;
+          drawingMap = rasterLayer;
           if (e.arrayExternalVectorMap != null)
             RenderMapLayer(e.arrayExternalVectorMap,
               e.aExternalVectorMap, bitmap, drawingMap, drawnMap, null);
@@ -395,10 +395,10 @@ namespace JallaDex.UI
 
     internal ExternalMapOptions GetExternalMapOptions()
     {
-      if (this.css != null)
+      if (this.generalInfoMap != null)
         return new ExternalMapOptions()
         {
-            FileName = this.css.AbsFileName
+            FileName = this.generalInfoMap.AbsFileName
         };
       return null;
     }

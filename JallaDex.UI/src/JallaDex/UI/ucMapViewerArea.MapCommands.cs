@@ -37,7 +37,7 @@ namespace JallaDex.UI
                 bool needAddressMap = true;
                 IntermediateCoordinates godCoords = track.Coordinates;
                 // True when the current non-tile map already covers the track; then a first
-                // candidate must be more detailed than css to be taken.
+                // candidate must be more detailed than generalInfoMap to be taken.
                 bool currentMapContains = !MapViewport.IsTileLayer && MapViewport.CanRemoveIntermediate(godCoords);
                 bool haveVectorMaps = availableMapTypes.Contains(AGMapType.typeMapVectorMaps);
                 bool haveInternetMap = availableMapTypes.Contains(AGMapType.typeMapInternet) && !MapViewport.IsTileLayer;
@@ -72,7 +72,7 @@ namespace JallaDex.UI
                             break;
                         case AGMapType.typeMapRaster:
                             arrayMap = moduleModuleMapInfo.arrayRasterMaps[GodObject_map.IndexArrayHandle].objectMap;
-                            if (!haveRasterMaps || !csv.IsInsideCardBorderIntermediate(arrayMap, GodObject_map.IndexBorderMap == 2, godCoords))
+                            if (!haveRasterMaps || !rasterLayer.IsInsideCardBorderIntermediate(arrayMap, GodObject_map.IndexBorderMap == 2, godCoords))
                                 continue;
                             break;
                         // Address maps never become choosenModule; only the most detailed one that
@@ -106,7 +106,7 @@ namespace JallaDex.UI
                             choosenArrayMap = arrayMap;
                         }
                     }
-                    else if (!currentMapContains || css == null || css.LevelOfDetail < GodObject_map.LevelOfDetail)
+                    else if (!currentMapContains || generalInfoMap == null || generalInfoMap.LevelOfDetail < GodObject_map.LevelOfDetail)
                     {
                         choosenModule = moduleCommon;
                         choosenGODMapObject = GodObject_map;
@@ -127,7 +127,7 @@ namespace JallaDex.UI
                             ZoomTool(GodObject_choosenExternalMap);
                         }
                     }
-                    else if ((!currentMapContains || css == null || css.LevelOfDetail < GodObject_choosenExternalMap.LevelOfDetail) && ZoomTool != null)
+                    else if ((!currentMapContains || generalInfoMap == null || generalInfoMap.LevelOfDetail < GodObject_choosenExternalMap.LevelOfDetail) && ZoomTool != null)
                     {
                         ZoomTool(GodObject_choosenExternalMap);
                     }

@@ -5,10 +5,7 @@ namespace JallaDex.UI
     // Members the panel and the viewer's own parts call and no file holds, written from their calls.
     public partial class ucMapViewerArea
     {
-        // The viewer's parts and the panel name some fields otherwise (short generated names among them).
-        private ClassWithGeneralInformationMap css => generalInfoMap;
-        private RasterMapLayer csv => rasterLayer;
-        private bool crv { get => IsInteractive; set => IsInteractive = value; }
+        // The viewer's parts and the panel name some fields otherwise.
         internal RasterMapLayer RasterMapLayer => rasterLayer;
         internal RasterMapLayer RasterLayer => rasterLayer;
 

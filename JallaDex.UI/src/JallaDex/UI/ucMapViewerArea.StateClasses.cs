@@ -11,7 +11,7 @@ namespace JallaDex.UI
 	{
 		private void ResetFlagAndRefresh()
 		{
-			crv = false;
+			IsInteractive = false;
 			this.Invalidate();
 		}
 		private void UpdateAndRefresh()
