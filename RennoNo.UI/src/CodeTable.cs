@@ -1,9 +1,9 @@
 /// <summary>
-/// The decoding trees of a Huffman block: literals/lengths (cvm) and distances (cvn).
+/// The decoding trees of a Huffman block: literals/lengths (Literals) and distances (Distances).
 /// </summary>
 internal sealed class CodeTable
 {
-    public HuffmanTable cvm;
+    public HuffmanTable Literals;
 
-    public HuffmanTable cvn;
+    public HuffmanTable Distances;
 }

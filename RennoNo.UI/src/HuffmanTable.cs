@@ -1,14 +1,14 @@
 /// <summary>
-/// A node of a Huffman decoding tree: a leaf (cvi) holds its symbol (cvj); an inner node leads on a 0 bit to cvk and
-/// on a 1 bit to cvl.
+/// A node of a Huffman decoding tree: a leaf (IsLeaf) holds its Symbol; an inner node leads on a 0 bit to Zero and
+/// on a 1 bit to One.
 /// </summary>
 internal sealed class HuffmanTable
 {
-    public bool cvi;
+    public bool IsLeaf;
 
-    public int cvj;
+    public int Symbol;
 
-    public HuffmanTable cvk;
+    public HuffmanTable Zero;
 
-    public HuffmanTable cvl;
+    public HuffmanTable One;
 }

@@ -134,14 +134,14 @@ internal sealed class Inflater
             else if (this.blockType == 5)
             {
                 this.storedLength = 0;
-                this.codeTable = InflateTables.cup;
+                this.codeTable = InflateTables.FixedTrees;
                 this.endOfBlock = false;
             }
             else if (this.blockType == 6)
             {
                 this.ReadDynamicTables(this.reader, out CodeEntry[] literals, out CodeEntry[] distances);
                 this.storedLength = 0;
-                this.codeTable = InflateTables.cuv(literals, distances);
+                this.codeTable = InflateTables.BuildTrees(literals, distances);
                 this.endOfBlock = false;
             }
 
@@ -179,7 +179,7 @@ internal sealed class Inflater
 
                 while (count > 0)
                 {
-                    int symbol = DecodeSymbol(this.reader, this.codeTable.cvm);
+                    int symbol = DecodeSymbol(this.reader, this.codeTable.Literals);
                     // Symbol 256 ends the block. Symbols 257 to 285 are length codes, each
                     // followed by a distance code.
                     this.endOfBlock = symbol == 256;
@@ -197,7 +197,7 @@ internal sealed class Inflater
                     else if (symbol <= 285)
                     {
                         int length = DecodeLength(this.reader, symbol);
-                        this.distance = DecodeDistance(this.reader, this.codeTable.cvn);
+                        this.distance = DecodeDistance(this.reader, this.codeTable.Distances);
                         // The distance must be at least 1, and it cannot reach past the window
                         // capacity or past the bytes produced so far.
                         if (this.distance <= 0 || this.distance > this.window.capacity || this.distance > this.window.totalBytes)
@@ -266,14 +266,14 @@ internal sealed class Inflater
         }
 
         /// <summary>
-        /// Walks the tree one bit at a time, with a 1 bit choosing cvl and a 0 bit choosing cvk.
+        /// Walks the tree one bit at a time, with a 1 bit choosing One and a 0 bit choosing Zero.
         /// Reaching null means the bit pattern has no code.
         /// </summary>
         private static int DecodeSymbol(BitReader reader, HuffmanTable node)
         {
-            while (node != null && !node.cvi)
+            while (node != null && !node.IsLeaf)
             {
-                node = reader.ReadBits(1) > 0 ? node.cvl : node.cvk;
+                node = reader.ReadBits(1) > 0 ? node.One : node.Zero;
             }
 
             if (node == null)
@@ -281,12 +281,12 @@ internal sealed class Inflater
                 throw new InvalidDataException("Invalid Huffman code in compressed data.");
             }
 
-            return node.cvj;
+            return node.Symbol;
         }
 
         private static int DecodeLength(BitReader reader, int symbol)
         {
-            InflateTables.cuv(symbol, out int baseLength, out int extraBits);
+            InflateTables.GetLengthBase(symbol, out int baseLength, out int extraBits);
             if (extraBits > 0)
             {
                 return baseLength + reader.ReadBits(extraBits);
@@ -299,13 +299,13 @@ internal sealed class Inflater
         {
             int code = DecodeSymbol(reader, table);
             // A code outside either table throws instead of indexing past the array.
-            if (code < 0 || code >= InflateTables.cut.Length || code >= InflateTables.cuu.Length)
+            if (code < 0 || code >= InflateTables.DistanceBase.Length || code >= InflateTables.DistanceExtraBits.Length)
             {
                 throw new InvalidDataException("Invalid distance code in compressed data.");
             }
 
-            int baseDistance = InflateTables.cut[code];
-            int extraBits = InflateTables.cuu[code];
+            int baseDistance = InflateTables.DistanceBase[code];
+            int extraBits = InflateTables.DistanceExtraBits[code];
             if (extraBits <= 0)
             {
                 return baseDistance;
@@ -323,16 +323,16 @@ internal sealed class Inflater
             int literalCount = reader.ReadBits(5) + 257;
             int distanceCount = reader.ReadBits(5) + 1;
             int codeLengthCount = reader.ReadBits(4) + 4;
-            int[] order = InflateTables.cuq;
+            int[] order = InflateTables.CodeLengthOrder;
             int[] codeLengthLengths = new int[19];
-            // Code-length lengths arrive in the permuted order given by cuq. Entries that are not
+            // Code-length lengths arrive in the permuted order given by CodeLengthOrder. Entries that are not
             // sent stay 0.
             for (int i = 0; i < codeLengthCount; i++)
             {
                 codeLengthLengths[order[i]] = reader.ReadBits(3);
             }
 
-            HuffmanTable codeLengthTree = InflateTables.ddv(InflateTables.cuv(codeLengthLengths));
+            HuffmanTable codeLengthTree = InflateTables.BuildTree(InflateTables.CreateCodes(codeLengthLengths));
             // Literal and distance lengths are read as one run, so repeats may cross from the
             // literal part into the distance part.
             int[] lengths = ReadCodeLengths(reader, codeLengthTree, literalCount + distanceCount);
@@ -342,14 +342,14 @@ internal sealed class Inflater
                 literals[i].Value = lengths[i];
             }
 
-            InflateTables.cuv(literals);
+            InflateTables.AssignCodes(literals);
             distances = new CodeEntry[distanceCount];
             for (int i = 0; i < distanceCount; i++)
             {
                 distances[i].Value = lengths[i + literalCount];
             }
 
-            InflateTables.cuv(distances);
+            InflateTables.AssignCodes(distances);
         }
 
         private static int[] ReadCodeLengths(BitReader reader, HuffmanTable tree, int count)
