@@ -46,12 +46,12 @@ namespace AutoGRAPHShell.UI
 
         private void OnCreateElementTwoClick(object sender, ItemClickEventArgs e)
         {
-            ShowElementsForm(this, ElementType.STEALTH, AppState.AppSettings.xln(), null);
+            ShowElementsForm(this, ElementType.STEALTH, AppState.AppSettings.GetSelectedDeviceOrGroup(), null);
         }
 
         private void OnCreateElementThreeClick(object sender, ItemClickEventArgs e)
         {
-            ShowElementsForm(this, ElementType.STEALTHPLUS, AppState.AppSettings.ufu(), null);
+            ShowElementsForm(this, ElementType.STEALTHPLUS, AppState.AppSettings.GetSelectedGeoFenceOrGroup(), null);
         }
 
         private void OnCreateElementFourClick(object sender, ItemClickEventArgs e)

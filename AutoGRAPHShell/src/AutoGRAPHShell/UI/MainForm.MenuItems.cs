@@ -222,7 +222,7 @@ namespace AutoGRAPHShell.UI
     internal void UpdateSchemeCommandStates()
     {
       deviceMenuItem.Enabled = !AppState.AppSettings.CurrentScheme.WasModified;
-      removeDeviceItem.Enabled = !AppState.AppSettings.CurrentScheme.WasModified || AppState.AppSettings.xlo();
+      removeDeviceItem.Enabled = !AppState.AppSettings.CurrentScheme.WasModified || AppState.AppSettings.IsCurrentSchemeStored();
     }
 
     private void UpdateSaveState()

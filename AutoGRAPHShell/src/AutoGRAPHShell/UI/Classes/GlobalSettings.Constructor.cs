@@ -28,7 +28,7 @@ namespace AutoGRAPHShell.UI.Classes
         /// </summary>
         internal Guid GetDefaultSelectionGuid()
         {
-            return ufu();
+            return GetSelectedGeoFenceOrGroup();
         }
 
         /// <summary>The modules of the scheme that another module can be linked to by the interface.</summary>

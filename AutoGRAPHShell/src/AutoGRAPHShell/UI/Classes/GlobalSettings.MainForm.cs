@@ -27,19 +27,19 @@ namespace AutoGRAPHShell.UI.Classes
         }
 
         /// <summary>Whether the current scheme is in the scheme storage (a scheme never saved is not).</summary>
-        internal bool xlo()
+        internal bool IsCurrentSchemeStored()
         {
             return CurrentScheme != null && AppState.SchemeStorage.Exists(CurrentScheme.GUID);
         }
 
         /// <summary>The element the devices window opens at: the group or device selected in the active module.</summary>
-        internal Guid xln()
+        internal Guid GetSelectedDeviceOrGroup()
         {
             return GetCurrentSelectionGuid();
         }
 
         /// <summary>The element the geofences window opens at: the group or geofence selected in the scheme's geofence selector.</summary>
-        internal Guid ufu()
+        internal Guid GetSelectedGeoFenceOrGroup()
         {
             var selector = GetModulesIncludesAutoAdded().FirstOrDefault(e => e.Module is AGInterfaces.IGeoFenceSelector);
             return selector == null ? Guid.Empty : ((AGInterfaces.UI.IGeoFenceSelector)selector.Module).GetCurrentGroupOrGeoFence((AGInterfaces.UI.IAutoGRAPHShell)selector.ShellProvider);
