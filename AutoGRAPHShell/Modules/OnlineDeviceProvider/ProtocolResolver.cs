@@ -30,12 +30,6 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
             }
         }
 
-        /// <summary>The same mapping, under the name the photo and route requests call.</summary>
-        public static DataLoader.ServerVersion mhe(ServerVersion version)
-        {
-            return ToLoaderVersion(version);
-        }
-
         /// <summary>The same mapping, under the name the photo loader calls.</summary>
         public static DataLoader.ServerVersion ToProtocol(ServerVersion version)
         {

@@ -32,7 +32,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
             {
                 return;
             }
-            dataLoader = ((AGInterfaces.UI.IAutoGRAPHShell)autoGraphShell).ProxyProvider.AttachProxy(DataLoaderFactory.Create(ProtocolResolver.mhe(hostSetting.Version), hostSetting.Host, hostSetting.Port, hostSetting.Login, hostSetting.Password, false), ProxyTarget.Server);
+            dataLoader = ((AGInterfaces.UI.IAutoGRAPHShell)autoGraphShell).ProxyProvider.AttachProxy(DataLoaderFactory.Create(ProtocolResolver.ToLoaderVersion(hostSetting.Version), hostSetting.Host, hostSetting.Port, hostSetting.Login, hostSetting.Password, false), ProxyTarget.Server);
             if (dataLoader != null)
             {
                 dataLoader.PhotoMakeAsync(num2.Value, CameraNum, CameraType);

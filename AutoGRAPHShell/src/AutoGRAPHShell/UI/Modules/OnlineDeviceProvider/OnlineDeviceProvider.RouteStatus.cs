@@ -21,7 +21,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
             int? serial = autoGraphShell.GetSerialNumber(deviceGuid);
             if (hostSetting == null || !serial.HasValue)
                 return;
-            IDataLoader dataLoader = ((AGInterfaces.UI.IAutoGRAPHShell)autoGraphShell).ProxyProvider.AttachProxy(DataLoaderFactory.Create(ProtocolResolver.mhe(hostSetting.Version), hostSetting.Host, hostSetting.Port, hostSetting.Login, hostSetting.Password, false), ProxyTarget.Server);
+            IDataLoader dataLoader = ((AGInterfaces.UI.IAutoGRAPHShell)autoGraphShell).ProxyProvider.AttachProxy(DataLoaderFactory.Create(ProtocolResolver.ToLoaderVersion(hostSetting.Version), hostSetting.Host, hostSetting.Port, hostSetting.Login, hostSetting.Password, false), ProxyTarget.Server);
             dataLoader?.SetRouteStatusAsync(serial.Value, Status);
         }
     }
