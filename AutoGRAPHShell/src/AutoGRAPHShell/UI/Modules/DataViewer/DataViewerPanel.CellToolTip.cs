@@ -109,7 +109,7 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
                 {
                     if (rowHandlePrev >= 0)
                     {
-                        object ignoredPrevValue = sgv(prm, rowHandlePrev);
+                        object ignoredPrevValue = GetEntryValue(prm, rowHandlePrev);
                         string allCurrentValues = format.ToCustomString(ignoredPrevValue, prm.format);
 
                         if (!String.IsNullOrWhiteSpace(allCurrentValues))
@@ -128,7 +128,7 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
                     }
                     if (rowHandleNext > 0 && rowHandleNext < updateTypes.Length)
                     {
-                        object ignoredNextValue = sgv(prm, rowHandleNext);
+                        object ignoredNextValue = GetEntryValue(prm, rowHandleNext);
                         string allCurrentValues = format.ToCustomString(ignoredNextValue, prm.format);
 
                         if (!String.IsNullOrWhiteSpace(allCurrentValues))
@@ -164,7 +164,7 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
                 if (devPrm == null) return;
                 try
                 {
-                    object wow = sgv(prm, currentRow);
+                    object wow = GetEntryValue(prm, currentRow);
                     string value = format.ToCustomString(wow, prm.format);
                     if (!String.IsNullOrWhiteSpace(value))
                     {

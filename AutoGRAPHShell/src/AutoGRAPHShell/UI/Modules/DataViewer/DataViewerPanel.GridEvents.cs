@@ -168,7 +168,7 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
             // The focused row is a boxed int. When nothing is focused, filtering starts from row
             // 0.
             int num = (int)((focusedRow != null) ? focusedRow : 0);
-            ApplyRowFilter(true, sdk.Checked, PositionType.First, num, EntryKeys, (FileItem[])FilesGrid.DataSource, EntryKeys, (FileItem[])FilesGrid.DataSource, 0, int.MaxValue, new ReportTimeSpan(DateTime.MinValue, DateTime.MaxValue), -1, default(DateTime));
+            ApplyRowFilter(true, HideIntermediateEntriesItem.Checked, PositionType.First, num, EntryKeys, (FileItem[])FilesGrid.DataSource, EntryKeys, (FileItem[])FilesGrid.DataSource, 0, int.MaxValue, new ReportTimeSpan(DateTime.MinValue, DateTime.MaxValue), -1, default(DateTime));
         }
 
         private void ApplyVisibilityChange(object sender, ItemClickEventArgs e)
@@ -251,14 +251,14 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
             StatisticsGrid.RefreshDataSource();
             object obj2 = bandedView.GetFocusedRow();
             int num3 = (int)((obj2 != null) ? obj2 : 0);
-            ApplyRowFilter(true, sdk.Checked, PositionType.First, num3, EntryKeys, (FileItem[])FilesGrid.DataSource, EntryKeys, (FileItem[])FilesGrid.DataSource, 0, int.MaxValue, new ReportTimeSpan(DateTime.MinValue, DateTime.MaxValue), -1, default(DateTime));
+            ApplyRowFilter(true, HideIntermediateEntriesItem.Checked, PositionType.First, num3, EntryKeys, (FileItem[])FilesGrid.DataSource, EntryKeys, (FileItem[])FilesGrid.DataSource, 0, int.MaxValue, new ReportTimeSpan(DateTime.MinValue, DateTime.MaxValue), -1, default(DateTime));
         }
 
         private void RefreshFromFocusedRow(object sender, ItemClickEventArgs e)
         {
             object focusedRow = bandedView.GetFocusedRow();
             int num = (int)((focusedRow != null) ? focusedRow : 0);
-            ApplyRowFilter(true, sdk.Checked, PositionType.First, num, EntryKeys, (FileItem[])FilesGrid.DataSource, EntryKeys, (FileItem[])FilesGrid.DataSource, 0, int.MaxValue, new ReportTimeSpan(DateTime.MinValue, DateTime.MaxValue), -1, default(DateTime));
+            ApplyRowFilter(true, HideIntermediateEntriesItem.Checked, PositionType.First, num, EntryKeys, (FileItem[])FilesGrid.DataSource, EntryKeys, (FileItem[])FilesGrid.DataSource, 0, int.MaxValue, new ReportTimeSpan(DateTime.MinValue, DateTime.MaxValue), -1, default(DateTime));
         }
 
         private void DrawRowCellLines(object sender, RowCellCustomDrawEventArgs e)

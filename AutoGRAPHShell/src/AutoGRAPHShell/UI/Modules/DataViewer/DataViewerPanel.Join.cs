@@ -26,11 +26,10 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
         /// <summary>The designer makes the hide-intermediate-entries check item as FocusedRowItem; the other pieces read it under these names.</summary>
         private BarCheckItem FocusedRowItem { get => HideIntermediateEntriesItem; set => HideIntermediateEntriesItem = value; }
         private BarCheckItem HideIntermedEntriesItem => HideIntermediateEntriesItem;
-        private BarCheckItem sdk => HideIntermediateEntriesItem;
         private BarCheckItem xbFilterRexord => HideIntermediateEntriesItem;
 
         /// <summary>The value of the parameter in the entry (the parameter's array of the tabular values).</summary>
-        private object sgv(DevPrmInfo prm, int entry)
+        private object GetEntryValue(DevPrmInfo prm, int entry)
         {
             return Arrays[prm.creationIndex].GetValue(entry);
         }
@@ -40,7 +39,7 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
         /// row's entry, formatted by the parameter's format; for the index columns the entry's trip, file, place in the
         /// file and kind. The cell shows this text.
         /// </summary>
-        private string sfd(object sender, RowCellCustomDrawEventArgs args, Array[] arrays, DevPrmInfo statusPrm, bool[] enabled, Size imageSize, IDisposable resources)
+        private string SetCellDisplayText(object sender, RowCellCustomDrawEventArgs args, Array[] arrays, DevPrmInfo statusPrm, bool[] enabled, Size imageSize, IDisposable resources)
         {
             var view = sender as GridView;
             if (view == null || args.Column == null || !(view.GetRow(args.RowHandle) is int entry))
@@ -89,11 +88,6 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
         {
             SeparatorPen?.Dispose();
             SeparatorPen = new Pen(SystemColors.ControlDark);
-        }
-
-        private void sfb(UserLookAndFeel lookAndFeel, AGInterfaces.IAutoGRAPHShell shell)
-        {
-            ApplyLookAndFeel(lookAndFeel, shell);
         }
 
         /// <summary>The statistic panel keeps the width it was given as the panel is resized.</summary>

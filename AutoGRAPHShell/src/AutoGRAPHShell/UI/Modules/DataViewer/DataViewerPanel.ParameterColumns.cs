@@ -297,18 +297,18 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
 		}
 		/// <summary> Отрисовка ячеек таблицы выбранного устройства. </summary>
 		private void OnAltCellCustomDraw(object sender, RowCellCustomDrawEventArgs args) {
-			sfd(sender, args, SelectedDeviceGroupArrays, SelectedDeviceParamInfo, SelectedFlags, PreviousSize, DrawingResources);
+			SetCellDisplayText(sender, args, SelectedDeviceGroupArrays, SelectedDeviceParamInfo, SelectedFlags, PreviousSize, DrawingResources);
 		}
 		/// <summary> Обработчик смены оформления интерфейса. </summary>
 		private void OnLookAndFeelChanged(object sender, EventArgs args) {
-			sfb((UserLookAndFeel)sender, Shell);
+			ApplyLookAndFeel((UserLookAndFeel)sender, Shell);
 		}
 
 		#region Методы
 
 		/// <summary> Отрисовывает текст ячейки основной таблицы. </summary>
 		private string RenderCellText(object sender, RowCellCustomDrawEventArgs args, IDisposable resources) {
-			return sfd(sender, args, Arrays, CurrentParam, ParamEnabled, MinimumSize, resources);
+			return SetCellDisplayText(sender, args, Arrays, CurrentParam, ParamEnabled, MinimumSize, resources);
 		}
 		/// <summary> Читает значение параметра и определяет, установлен ли его флаг. </summary>
 		private bool ReadCellFlag(DevPrmInfo prm, Array values, int[] flags, int index, out object value) {
