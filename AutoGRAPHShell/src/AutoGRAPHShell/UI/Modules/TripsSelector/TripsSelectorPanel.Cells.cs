@@ -139,7 +139,7 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
         }
 
         /// <summary>A preset of the grid's bands under the guid (a new one captioned caption, or the one it replaces).</summary>
-        private PresetItem jrs(Guid presetGuid, StoreMultiCaption caption)
+        private PresetItem NewPreset(Guid presetGuid, StoreMultiCaption caption)
         {
             PresetItem preset = PresetsList.FirstOrDefault(p => p.guidIdentifier == presetGuid);
             if (preset == null)
@@ -153,16 +153,16 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
         }
 
         /// <summary>The device's grid takes the bands of the preset.</summary>
-        private void jrv(Guid presetGuid)
+        private void LoadPreset(Guid presetGuid)
         {
             if (!GroupBandCache.TryGetValue(presetGuid, out List<AGFixedBandInfo> bands))
                 return;
-            jsh(deviceGuid, GlobalSettingsExtenders.CloneObject(bands), ApplyPresets.Apply);
+            StoreBands(deviceGuid, GlobalSettingsExtenders.CloneObject(bands), ApplyPresets.Apply);
             RefreshColumns();
         }
 
         /// <summary>The bands are kept for the device, or for its group (for every device of it without bands of its own).</summary>
-        private void jsh(Guid device, List<AGFixedBandInfo> bands, ApplyPresets applyPresets)
+        private void StoreBands(Guid device, List<AGFixedBandInfo> bands, ApplyPresets applyPresets)
         {
             Guid owner = device;
             if (applyPresets == ApplyPresets.ApplyToGroup || applyPresets == ApplyPresets.ApplyToGroupAndToAllParams)

@@ -62,9 +62,9 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
         columnsEditForm.OnSave += SavePresets;
         columnsEditForm.OnHighlight += HighlightColumn;
         columnsEditForm.OnChangeColumn += RefreshColumns;
-        columnsEditForm.OnNewPreset += jrs;
+        columnsEditForm.OnNewPreset += NewPreset;
         columnsEditForm.OnRenamePreset += RenamePreset;
-        columnsEditForm.OnLoadPreset += jrv;
+        columnsEditForm.OnLoadPreset += LoadPreset;
         columnsEditForm.OnDeletePreset += DeletePreset;
 
         if (!(columnsEditForm.Tag is bool))
@@ -157,9 +157,9 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
       columnsEditForm.OnSave -= SavePresets;
       columnsEditForm.OnHighlight -= HighlightColumn;
       columnsEditForm.OnChangeColumn -= RefreshColumns;
-      columnsEditForm.OnNewPreset -= jrs;
+      columnsEditForm.OnNewPreset -= NewPreset;
       columnsEditForm.OnRenamePreset -= RenamePreset;
-      columnsEditForm.OnLoadPreset -= jrv;
+      columnsEditForm.OnLoadPreset -= LoadPreset;
       columnsEditForm.OnDeletePreset -= DeletePreset;
     }
 
@@ -216,7 +216,7 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
       }
 
 
-      jsh(deviceGuid, c, apPresets);
+      StoreBands(deviceGuid, c, apPresets);
     }
 
     private AGFixedBandInfo CreateBandInfo(GridBand gridBand)
