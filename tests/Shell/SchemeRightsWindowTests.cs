@@ -156,7 +156,7 @@ namespace Tests.Shell
             infos.Add(info);
             using (var panel = new UsersSchemesRightsPanel())
             {
-                panel.GetType().GetMethod("gie", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(panel, new object[] { "Depot", new InheritedUserRight[0], infos, objects });
+                panel.GetType().GetMethod("UpdateRightsData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(panel, new object[] { "Depot", new InheritedUserRight[0], infos, objects });
                 var users = (DevExpress.XtraTreeList.TreeList)Field(panel, "RightsTreeList");
                 var driver = users.NodesIterator.All.Single(n => users.GetRowCellDisplayText(n, (DevExpress.XtraTreeList.Columns.TreeListColumn)Field(panel, "NameColumn")) == "driver");
                 Assert.Equal(1, driver.Level);

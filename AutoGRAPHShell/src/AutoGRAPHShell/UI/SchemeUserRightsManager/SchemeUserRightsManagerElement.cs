@@ -496,7 +496,7 @@ namespace AutoGRAPHShell.UI.SchemeUserRightsManager
                     return;
                 }
 
-                this._usersSchemesPanel.gie(loader.Username, globalRights, this._schemeInfos, this._ugoObjects);
+                this._usersSchemesPanel.UpdateRightsData(loader.Username, globalRights, this._schemeInfos, this._ugoObjects);
             }
             catch (Exception ex)
             {

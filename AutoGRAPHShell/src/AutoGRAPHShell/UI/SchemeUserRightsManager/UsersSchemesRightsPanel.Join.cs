@@ -49,11 +49,11 @@ namespace AutoGRAPHShell.UI.SchemeUserRightsManager
         /// Shows the loaded data: the objects of the user structure (the signed-in user's own is the root object,
         /// whose own rights cannot be changed here), the rights the user holds, and the schemes with their sections.
         /// </summary>
-        internal void gie(string userName, InheritedUserRight[] rights, List<SchemeRevisionInfo> schemeInfos, List<TreeUgoObjectAdvBase> ugoObjects)
+        internal void UpdateRightsData(string userName, InheritedUserRight[] rights, List<SchemeRevisionInfo> schemeInfos, List<TreeUgoObjectAdvBase> ugoObjects)
         {
             if (InvokeRequired)
             {
-                Invoke(new Action(() => gie(userName, rights, schemeInfos, ugoObjects)));
+                Invoke(new Action(() => UpdateRightsData(userName, rights, schemeInfos, ugoObjects)));
                 return;
             }
 
