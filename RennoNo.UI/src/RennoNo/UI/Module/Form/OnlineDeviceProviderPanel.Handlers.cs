@@ -6,14 +6,13 @@ namespace RennoNo.UI.Module.Form
 	public partial class OnlineDeviceProviderPanel
 	{
 		/// <summary>
-		/// A file of a device is being received: the device's row shows the bytes received so far of it
-		/// (the handler's name is the one the panel hooks).
+		/// A file of a device is being received: the device's row shows the bytes received so far of it.
 		/// </summary>
-		private void bhb(object sender, ServerProtocol.FileLoadingProgressEventArgs args)
+		private void OnFileLoadingProgress(object sender, ServerProtocol.FileLoadingProgressEventArgs args)
 		{
 			if (base.InvokeRequired)
 			{
-				base.BeginInvoke(new Action(() => bhb(sender, args)));
+				base.BeginInvoke(new Action(() => OnFileLoadingProgress(sender, args)));
 				return;
 			}
 			IOnlineDeviceProviderServer server = this[args.Host];
@@ -30,7 +29,7 @@ namespace RennoNo.UI.Module.Form
 		/// Takes the shared splitter and column layout from the view settings (what OnSetControlSettings stores there);
 		/// server panels made later are laid out by it.
 		/// </summary>
-		private void bgn(object sender, AGInterfaces.UI.ControlSettingsEventArgs args)
+		private void OnGetControlSettings(object sender, AGInterfaces.UI.ControlSettingsEventArgs args)
 		{
 			RennoNo.Module.Settings.ServerFormSettings serverFormSettings = AGInterfaces.Extenders.Helpers.To<RennoNo.Module.Settings.ViewSettings>(args.SettingsObject).ServerFormSettings;
 			splitterPosition = serverFormSettings.SplitterPosition;

@@ -87,7 +87,7 @@ namespace RennoNo.UI.Module.Form
 			{
 				try
 				{
-					return bgh(host);
+					return FindServer(host);
 				}
 				catch
 				{
@@ -251,7 +251,7 @@ namespace RennoNo.UI.Module.Form
 			loadingNotifier.FileLoaded += new EventHandler<FileLoadedEventArgs>(OnFileLoaded);
 			loadingNotifier.BillingStateReceived += new EventHandler<ServerProtocol.BillingStateEventArgs>(OnBillingStateReceived);
 			loadingNotifier.LogMessageAppeared += new EventHandler<MainLogMessageEventArgsBase>(OnLogMessageAppeared);
-			loadingNotifier.FileLoadingProgress += new EventHandler<ServerProtocol.FileLoadingProgressEventArgs>(bhb);
+			loadingNotifier.FileLoadingProgress += new EventHandler<ServerProtocol.FileLoadingProgressEventArgs>(OnFileLoadingProgress);
 			deviceProvider.ServerListChanged += new EventHandler(OnServerListChanged);
 		}
 
@@ -292,7 +292,7 @@ namespace RennoNo.UI.Module.Form
 			if (base.InvokeRequired)
 				return (OnlineDeviceProviderServer)base.Invoke(new Func<OnlineDeviceProviderServer>(() => CreateOrGetServerPanel(host)));
 
-			OnlineDeviceProviderServer serverPanel = bgh(host);
+			OnlineDeviceProviderServer serverPanel = FindServer(host);
 			if (serverPanel == null)
 				serverPanel = CreateServerPanel(host);
 
@@ -380,7 +380,7 @@ namespace RennoNo.UI.Module.Form
 			}
 			try
 			{
-				OnlineDeviceProviderServer serverPanel = bgh(host);
+				OnlineDeviceProviderServer serverPanel = FindServer(host);
 				if (serverPanel == null)
 					return;
 
@@ -989,7 +989,7 @@ namespace RennoNo.UI.Module.Form
 			base.Size = new System.Drawing.Size(612, 373);
 			this.Text = StringLookup.cud(24040);
 			base.SetControlSettings += new AGInterfaces.UI.ControlSettingsEventHandler(OnSetControlSettings);
-			base.GetControlSettings += new AGInterfaces.UI.ControlSettingsEventHandler(bgn);
+			base.GetControlSettings += new AGInterfaces.UI.ControlSettingsEventHandler(OnGetControlSettings);
 			this.Load += new System.EventHandler(PanelLoad);
 			this.VisibleChanged += new System.EventHandler(PanelVisibleChanged);
 			this.Resize += new System.EventHandler(PanelResize);
