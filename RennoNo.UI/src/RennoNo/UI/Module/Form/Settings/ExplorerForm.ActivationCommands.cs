@@ -351,8 +351,8 @@ namespace RennoNo.UI.Module.Form.Settings
             if (disposing) {
                 DetachEventHandlers();
 
-                if (cap != null) {
-                    cap.Dispose();
+                if (components != null) {
+                    components.Dispose();
                 }
             }
 

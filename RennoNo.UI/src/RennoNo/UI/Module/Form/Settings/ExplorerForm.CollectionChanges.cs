@@ -340,7 +340,7 @@ namespace RennoNo.UI.Module.Form.Settings
                 disallowDownloadOldData = item.DisallowDownloadOldData;
                 // The old-data age and the disallow flag are both taken from the same settings
                 // object.
-                can = item.AgeOfOldData;
+                ageOfOldData = item.AgeOfOldData;
             }
         }
 

@@ -20,28 +20,18 @@ namespace RennoNo.UI.Module.Form.Settings
     /// </summary>
     public sealed partial class ExplorerForm
     {
-        /// <summary>The old-data age under the name the settings load writes it.</summary>
-        private int can
-        {
-            get => ageOfOldData;
-            set => ageOfOldData = value;
-        }
-
-        /// <summary>The designer's components, under the name Dispose frees them.</summary>
-        private IContainer cap => components;
-
         /// <summary>The selected items (the rows of the selected handles).</summary>
         private IEnumerable<INamedItem> AllItems =>
             SelectedRowHandles.Select(handle => ActiveColumnView.GetRow(handle)).OfType<INamedItem>().ToList();
 
         /// <summary>Keeps the index of the image added under the key.</summary>
-        private void ciu(string key, int index)
+        private void RegisterImageIndex(string key, int index)
         {
             indexByKey[key] = index;
         }
 
         /// <summary>A scheme element with a serial number as the serial number and what the explorer shows of it.</summary>
-        private static Tuple<int, ExplorerItemState> civ(GroupOrElementInfo node)
+        private static Tuple<int, ExplorerItemState> ToExplorerItem(GroupOrElementInfo node)
         {
             if (node.SerialNo == null)
                 return null;
@@ -49,7 +39,7 @@ namespace RennoNo.UI.Module.Form.Settings
         }
 
         /// <summary>Makes the breadcrumb's top node, the server list, and goes to it.</summary>
-        private void cfp()
+        private void ShowServerList()
         {
             breadCrumb.Properties.Nodes.Clear();
             var root = CreateNode(explorerItems);
@@ -58,7 +48,7 @@ namespace RennoNo.UI.Module.Form.Settings
             breadCrumb.ResetNavigationHistory();
         }
 
-        private void ciw()
+        private void ProcessDirectory()
         {
             ProcessNode(DirectoryDataSource);
         }

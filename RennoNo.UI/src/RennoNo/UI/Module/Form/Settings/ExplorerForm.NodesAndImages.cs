@@ -56,32 +56,32 @@ namespace RennoNo.UI.Module.Form.Settings
             Size sz = il.ImageSize;
 
             il.AddImage(new Icon(Resources.ExplorerServers, sz).ToBitmap(), nameof(Resources.ExplorerServers));
-            ciu(nameof(Resources.ExplorerServers), index++);
+            RegisterImageIndex(nameof(Resources.ExplorerServers), index++);
             il.AddImage(new Icon(Resources.ExplorerServer, sz).ToBitmap(), nameof(Resources.ExplorerServer));
-            ciu(nameof(Resources.ExplorerServer), index++);
+            RegisterImageIndex(nameof(Resources.ExplorerServer), index++);
             il.AddImage(new Icon(Resources.ExplorerUser, sz).ToBitmap(), nameof(Resources.ExplorerUser));
-            ciu(nameof(Resources.ExplorerUser), index++);
+            RegisterImageIndex(nameof(Resources.ExplorerUser), index++);
             il.AddImage(new Icon(Resources.ExplorerDevice, sz).ToBitmap(), nameof(Resources.ExplorerDevice));
-            ciu(nameof(Resources.ExplorerDevice), index++);
+            RegisterImageIndex(nameof(Resources.ExplorerDevice), index++);
             il.AddImage(new Icon(Resources.ExplorerFolder, sz).ToBitmap(), nameof(Resources.ExplorerFolder));
-            ciu(nameof(Resources.ExplorerFolder), index++);
+            RegisterImageIndex(nameof(Resources.ExplorerFolder), index++);
             il.AddImage(new Icon(Resources.ExplorerFile, sz).ToBitmap(), nameof(Resources.ExplorerFile));
-            ciu(nameof(Resources.ExplorerFile), index++);
+            RegisterImageIndex(nameof(Resources.ExplorerFile), index++);
             il.AddImage(new Icon(Resources.ExplorerTick, sz).ToBitmap(), nameof(Resources.ExplorerTick));
-            ciu(nameof(Resources.ExplorerTick), index++);
+            RegisterImageIndex(nameof(Resources.ExplorerTick), index++);
             il.AddImage(new Icon(Resources.ExplorerWarning, sz).ToBitmap(), nameof(Resources.ExplorerWarning));
-            ciu(nameof(Resources.ExplorerWarning), index++);
+            RegisterImageIndex(nameof(Resources.ExplorerWarning), index++);
 
             // The SVGs are rendered once with the current skin's normal-state palette. A later
             // skin change does not recolor them.
             ISvgPaletteProvider palette = SvgPaletteHelper.GetSvgPalette(layoutControl.LookAndFeel, ObjectState.Normal);
 
             il.AddImage(new SvgBitmap(Resources.StatusRed).Render(palette), nameof(Resources.StatusRed));
-            ciu(nameof(Resources.StatusRed), index++);
+            RegisterImageIndex(nameof(Resources.StatusRed), index++);
             il.AddImage(new SvgBitmap(Resources.StatusGreen).Render(palette), nameof(Resources.StatusGreen));
-            ciu(nameof(Resources.StatusGreen), index++);
+            RegisterImageIndex(nameof(Resources.StatusGreen), index++);
             il.AddImage(new SvgBitmap(Resources.StatusGrey).Render(palette), nameof(Resources.StatusGrey));
-            ciu(nameof(Resources.StatusGrey), index++);
+            RegisterImageIndex(nameof(Resources.StatusGrey), index++);
         }
 
         private void FillStatusItems()
@@ -138,7 +138,7 @@ namespace RennoNo.UI.Module.Form.Settings
             GroupOrElementInfo[] nodes = autoGraphShell?.GetElementNodes(ElementType.Server, default(Guid), true);
 
             IEnumerable<Tuple<int, ExplorerItemState>> servers = nodes?.Where(SelectionFilters.FilterPredicates.cko)
-                .Select(civ)
+                .Select(ToExplorerItem)
                 .Where(SelectionFilters.FilterPredicates.cko);
 
             // This is null when there is no shell or the shell returned no nodes.
@@ -173,7 +173,7 @@ namespace RennoNo.UI.Module.Form.Settings
             // data are not available.
             if (!DesignMode)
             {
-                cfp();
+                ShowServerList();
                 FillStatusItems();
             }
 
@@ -194,7 +194,7 @@ namespace RennoNo.UI.Module.Form.Settings
             {
                 // BeginInvoke does not wait. The refresh is queued on the UI thread and this call
                 // returns at once.
-                BeginInvoke(new Action(ciw));
+                BeginInvoke(new Action(ProcessDirectory));
                 return;
             }
 
