@@ -20,7 +20,7 @@ namespace Tests.Maps
             object viewer = Field<object>(panel, "mapViewer");
             // a tile map (its cache folder holds no tiles: blank) shown in the view, as the panel shows a chosen map
             Call(Field<object>(viewer, "MapPainter"), "aqo", Path.GetTempPath());
-            Call(viewer, "cyp", Enum.Parse(typeof(JallaDex.Mathematics).Assembly.GetType("JallaDex.AGMapType"), "AGInternetMap"),
+            Call(viewer, "ShowMap", Enum.Parse(typeof(JallaDex.Mathematics).Assembly.GetType("JallaDex.AGMapType"), "AGInternetMap"),
                 Enum.Parse(Type.GetType("InternetMaps.InternetMapType, InternetMaps"), "RoadMap"), null);
             return viewer;
         }

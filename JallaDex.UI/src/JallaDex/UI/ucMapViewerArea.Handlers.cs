@@ -172,7 +172,7 @@ namespace JallaDex.UI
         }
 
         /// <summary>The kept pictures go and the map is drawn anew.</summary>
-        private void ResetButtonClick(object sender, ItemClickEventArgs e) => czb();
+        private void ResetButtonClick(object sender, ItemClickEventArgs e) => ReloadMap();
 
         private void BackColorItemChanged(object sender, EventArgs e)
         {

@@ -8,9 +8,9 @@ namespace JallaDex.UI
     public partial class ucMapViewerArea
     {
         /// <summary>Another map or other layers came into the view: the map is drawn again.</summary>
-        internal void UpdateDrawableLayersMap() => czb();
+        internal void UpdateDrawableLayersMap() => ReloadMap();
         internal void UpdateLayers() => RedrawMap();
-        internal void UpdateView() => czb();
+        internal void UpdateView() => ReloadMap();
 
         /// <summary>No car is chosen any more.</summary>
         internal void ClearSelection() => Context.SelectedCar = null;

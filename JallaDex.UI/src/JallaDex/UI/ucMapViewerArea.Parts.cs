@@ -18,8 +18,6 @@ namespace JallaDex.UI
             isImageCached = false;
         }
 
-        internal void cza() => RebuildMap();
-
         /// <summary>A layer took the mouse or a key: the map is drawn again with what it changed.</summary>
         private void ApplyLayerAction()
         {
@@ -78,7 +76,7 @@ namespace JallaDex.UI
 
         private void ZoomInButtonClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            cyt(1d);
+            Zoom(1d);
         }
 
         /// <summary>Writes the map picture as shown to the file the user picks.</summary>
@@ -112,7 +110,7 @@ namespace JallaDex.UI
         }
 
         /// <summary>The shell the viewer and its layers work for.</summary>
-        internal void cyq(IAutoGRAPHShell shell)
+        internal void SetShell(IAutoGRAPHShell shell)
         {
             Shell = shell;
             MapViewport.Shell = shell;
@@ -127,7 +125,7 @@ namespace JallaDex.UI
         /// Shows a map of the kind in the view: the layer of its kind (vector, raster or internet
         /// tiles) takes the map and the view's size and becomes the view; no kind leaves an empty view.
         /// </summary>
-        internal void cyp(AGMapType type, object map, ClassWithGeneralInformationMap info)
+        internal void ShowMap(AGMapType type, object map, ClassWithGeneralInformationMap info)
         {
             MapViewport layer;
             switch (type)
@@ -162,22 +160,19 @@ namespace JallaDex.UI
         }
 
         /// <summary>Exporting the map is possible: a map is shown.</summary>
-        internal bool cyu() => MapViewport.HasPendingChanges();
+        internal bool CanExportMap() => MapViewport.HasPendingChanges();
 
         /// <summary>Exporting the map's objects is possible: the view holds a map with objects of its own.</summary>
-        internal bool cyv() => MapViewport.HasStyles();
-
-        /// <summary>The kept pictures are dropped, so the next paint draws the map and the cars anew.</summary>
-        internal void cyw() => MarkDirtyAndRender();
+        internal bool CanExportObjects() => MapViewport.HasStyles();
 
         /// <summary>The report settings asked last are forgotten, so the next report is asked again.</summary>
-        internal void cyx() => InteractionState.ResetTimeZone();
+        internal void ResetReportSettings() => InteractionState.ResetTimeZone();
 
         /// <summary>
         /// The report panels get the report's time span when it differs from the one handed last
         /// (the time span selector modules of the shell take it).
         /// </summary>
-        internal void cyy(AGInterfaces.ReportTimeSpanType type, AGInterfaces.ReportTimeSpan span, TimeZoneInfo zone, TrackPointInfo point)
+        internal void SendReportTimeSpan(AGInterfaces.ReportTimeSpanType type, AGInterfaces.ReportTimeSpan span, TimeZoneInfo zone, TrackPointInfo point)
         {
             if (InteractionState.IsReportSettingChanged(type, span, zone, point))
                 return;
@@ -190,7 +185,7 @@ namespace JallaDex.UI
         }
 
         /// <summary>Another map came into the view: the kept pictures go and the map is drawn again.</summary>
-        internal void czb()
+        internal void ReloadMap()
         {
             DisposeBitmaps();
             RebuildMap();
@@ -202,13 +197,11 @@ namespace JallaDex.UI
             DevExpress.XtraEditors.XtraMessageBox.Show(this, message, caption);
         }
 
-        private void cyz(string message, string caption) => ShowMessage(message, caption);
-
         /// <summary>
         /// Zooms one step in (positive) or out (negative) about the chosen car when it is in view,
         /// about the view's centre otherwise, and draws the map again when the scale changed.
         /// </summary>
-        internal void cyt(double step)
+        internal void Zoom(double step)
         {
             if (MapViewport.IsCarInRange(step, Context.SelectedCar))
             {

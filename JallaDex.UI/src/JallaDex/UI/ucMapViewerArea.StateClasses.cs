@@ -16,12 +16,12 @@ namespace JallaDex.UI
 		}
 		private void UpdateAndRefresh()
 		{
-			cza();
+			RebuildMap();
 			this.Invalidate();
 		}
 		private void UpdateAndRefreshView()
 		{
-			cza();
+			RebuildMap();
 			this.Invalidate();
 		}
 		private void ReportRouteMessage(string message)
@@ -30,7 +30,7 @@ namespace JallaDex.UI
 			bool panelVisible = Shell.GetPanelVisibility(0, false);
 			if (panelVisible)
 			{
-				cyz(message, titleRoute);
+				ShowMessage(message, titleRoute);
 			}
 			LogError(string.Format(ResourceStringTable.GetString(15360), titleRoute, message));
 		}

@@ -52,15 +52,15 @@ namespace JallaDex.UI
 			switch (error)
 			{
 				case eErrorConstructionPolygon.ErrorWidthPen:
-				cyz(titleErrorWidthPen, titleErrorConstructionPolygon);
+				ShowMessage(titleErrorWidthPen, titleErrorConstructionPolygon);
 				break;
 
 				case eErrorConstructionPolygon.ErrorPointOfLine:
-				cyz(titleErrorPointsLine, titleErrorConstructionPolygon);
+				ShowMessage(titleErrorPointsLine, titleErrorConstructionPolygon);
 				break;
 
 				case eErrorConstructionPolygon.Other:
-				cyz(message, titleErrorConstructionPolygon);
+				ShowMessage(message, titleErrorConstructionPolygon);
 				break;
 			}
 		}
@@ -134,7 +134,7 @@ namespace JallaDex.UI
 			}
 			else
 			{
-				cyz(text, titleMapSelectObject);
+				ShowMessage(text, titleMapSelectObject);
 			}
 		}
 
@@ -155,7 +155,7 @@ namespace JallaDex.UI
 			}
 			AutoSelectPending = false;
 			LogError(message);
-			cyz(message, titleErrorAutoSelectMaps);
+			ShowMessage(message, titleErrorAutoSelectMaps);
 		}
 		#endregion
 		protected override void Dispose(Boolean disposing)

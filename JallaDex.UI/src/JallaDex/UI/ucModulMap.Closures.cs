@@ -15,7 +15,7 @@ namespace JallaDex.UI
 
             internal void OnRefreshTick(object sender, EventArgs e)
             {
-                Owner.mapViewer.cza();
+                Owner.mapViewer.RebuildMap();
                 Owner.mapViewer.Invalidate();
             }
         }

@@ -118,14 +118,14 @@ namespace JallaDex.UI
 			if (fileNameEditItem.EditValue as string == mapInfo.AbsFileName)
 			{
 				ShowMapOfType(mapInfo.typeMapFile, mapInfo, moduleCommon);
-				mapViewer.czb();
+				mapViewer.ReloadMap();
 				mapViewer.Invalidate();
 				mapViewer.OverviewMap.ddg(barCheckItems);
 				return;
 			}
 			if (mapViewer.HasExtraMapObjects() && IsMapAlreadyLoaded(mapInfo))
 			{
-				mapViewer.czb();
+				mapViewer.ReloadMap();
 				mapViewer.Invalidate();
 			}
 		}
@@ -203,7 +203,7 @@ namespace JallaDex.UI
 					// off.
 					mapViewer.MapViewport.ih = setModuleCommon.LocalListMaps[setModuleCommon.arrayVectorMaps[num].Index].IndexBorderMap == 2;
 					ClassWithGeneralInformationMap moduleCommonPrm = setModuleCommon.LocalListMaps[setModuleCommon.arrayVectorMaps[num].Index];
-					mapViewer.cyp(AGMapType.SQLiteVectorMap, setModuleCommon.arrayVectorMaps[num].objectMap, moduleCommonPrm);
+					mapViewer.ShowMap(AGMapType.SQLiteVectorMap, setModuleCommon.arrayVectorMaps[num].objectMap, moduleCommonPrm);
 					UpdateLoadTimeForMap(moduleCommonPrm);
 					return moduleCommonPrm;
 				}
@@ -214,7 +214,7 @@ namespace JallaDex.UI
 				{
 					mapViewer.MapViewport.ih = setModuleCommon.LocalListMaps[setModuleCommon.arrayRasterMaps[num2].Index].IndexBorderMap == 2;
 					ClassWithGeneralInformationMap moduleCommonPrm2 = setModuleCommon.LocalListMaps[setModuleCommon.arrayRasterMaps[num2].Index];
-					mapViewer.cyp(AGMapType.SQLiteRasterMap, setModuleCommon.arrayRasterMaps[num2].objectMap, moduleCommonPrm2);
+					mapViewer.ShowMap(AGMapType.SQLiteRasterMap, setModuleCommon.arrayRasterMaps[num2].objectMap, moduleCommonPrm2);
 					UpdateLoadTimeForMap(moduleCommonPrm2);
 					return moduleCommonPrm2;
 				}
@@ -224,7 +224,7 @@ namespace JallaDex.UI
 				if (absFileNameMap == setModuleCommon.arrayInternetMaps[num3].AbsFileName.ToLower() && setModuleCommon.OnLineListMap[setModuleCommon.arrayInternetMaps[num3].Index].bUseMap)
 				{
 					ClassWithGeneralInformationMap classWithGeneralInformationMap = setModuleCommon.OnLineListMap[setModuleCommon.arrayInternetMaps[num3].Index];
-					mapViewer.cyp(AGMapType.RemoteMap, setModuleCommon.arrayInternetMaps[num3].objectMap, classWithGeneralInformationMap);
+					mapViewer.ShowMap(AGMapType.RemoteMap, setModuleCommon.arrayInternetMaps[num3].objectMap, classWithGeneralInformationMap);
 					UpdateLoadTimeForMap(classWithGeneralInformationMap);
 					return classWithGeneralInformationMap;
 				}
@@ -276,7 +276,7 @@ namespace JallaDex.UI
 				if (setModuleCommon.arrayVectorMaps.Count > index)
 				{
 					mapViewer.MapViewport.ih = mapInfo.IndexBorderMap == 2;
-					mapViewer.cyp(typeMap, setModuleCommon.arrayVectorMaps[index].objectMap, mapInfo);
+					mapViewer.ShowMap(typeMap, setModuleCommon.arrayVectorMaps[index].objectMap, mapInfo);
 					UpdateLoadTimeForMap(mapInfo);
 					return;
 				}
@@ -284,7 +284,7 @@ namespace JallaDex.UI
 			case AGMapType.RemoteMap:
 				if (setModuleCommon.arrayInternetMaps.Count > index)
 				{
-					mapViewer.cyp(typeMap, setModuleCommon.arrayInternetMaps[index].objectMap, mapInfo);
+					mapViewer.ShowMap(typeMap, setModuleCommon.arrayInternetMaps[index].objectMap, mapInfo);
 					UpdateLoadTimeForMap(mapInfo);
 					return;
 				}
@@ -293,18 +293,18 @@ namespace JallaDex.UI
 				if (setModuleCommon.arrayRasterMaps.Count > index)
 				{
 					mapViewer.MapViewport.ih = mapInfo.IndexBorderMap == 2;
-					mapViewer.cyp(typeMap, setModuleCommon.arrayRasterMaps[index].objectMap, mapInfo);
+					mapViewer.ShowMap(typeMap, setModuleCommon.arrayRasterMaps[index].objectMap, mapInfo);
 					UpdateLoadTimeForMap(mapInfo);
 					return;
 				}
 				break;
 			// Other types go to the viewer with no map object and no map info.
 			default:
-				mapViewer.cyp(typeMap, null, null);
+				mapViewer.ShowMap(typeMap, null, null);
 				UpdateLoadTimeCaption(null, typeMap);
 				return;
 			}
-			mapViewer.cyp(AGMapType.None, null, null);
+			mapViewer.ShowMap(AGMapType.None, null, null);
 			UpdateLoadTimeCaption(null, typeMap);
 		}
 

@@ -21,8 +21,8 @@ namespace JallaDex.UI
 		{
 			// Export is allowed only while no background export is running; backgroundWorker is
 			// cleared in OnExportCompleted, which re-enables the item.
-			this.exportMenu.Enabled = this.mapViewer.cyu();
-			this.exportSubItem.Enabled = (this.backgroundWorker == null) ? this.mapViewer.cyv() : false;
+			this.exportMenu.Enabled = this.mapViewer.CanExportMap();
+			this.exportSubItem.Enabled = (this.backgroundWorker == null) ? this.mapViewer.CanExportObjects() : false;
 
 			// The CSV export stays enabled if at least one of the two map modules (vector or
 			// internet) is accessible; it is disabled only when both report NoAccess.
@@ -157,10 +157,10 @@ namespace JallaDex.UI
 			closure.RefreshTimer.Tick += new EventHandler(closure.OnRefreshTick);
 			closure.RefreshTimer.Enabled = true;
 
-			// The context flag is set before cza() and Invalidate() so the redraw already sees the
+			// The context flag is set before RebuildMap() and Invalidate() so the redraw already sees the
 			// refresh mode.
 			this.mapViewer.Context.lx = true;
-			this.mapViewer.cza();
+			this.mapViewer.RebuildMap();
 			this.mapViewer.Invalidate();
 		}
 
@@ -175,7 +175,7 @@ namespace JallaDex.UI
 
 			timer.Enabled = false;
 			this.mapViewer.Context.lx = false;
-			this.mapViewer.cza();
+			this.mapViewer.RebuildMap();
 			this.mapViewer.Invalidate();
 		}
 
@@ -199,7 +199,7 @@ namespace JallaDex.UI
 		private void ToggleRtOption(object sender, ItemClickEventArgs e)
 		{
 			this.mapViewer.chpView.rt = this.chpEnabledCheck.Checked;
-			this.mapViewer.cza();
+			this.mapViewer.RebuildMap();
 			this.mapViewer.Invalidate();
 		}
 
@@ -291,7 +291,7 @@ namespace JallaDex.UI
 		private void ToggleCmwOption(object sender, ItemClickEventArgs e)
 		{
 			this.SetCaptionButtonState(this.cmwOptionItem.Checked);
-			this.mapViewer.cza();
+			this.mapViewer.RebuildMap();
 			this.mapViewer.Invalidate();
 		}
 
@@ -304,7 +304,7 @@ namespace JallaDex.UI
 
 			this.mapViewer.SelectionState.bdq = this.bdqItem.Checked;
 			this.mapViewer.SelectionState.__nbd7333b06d436e7cae2560e0();
-			this.mapViewer.cza();
+			this.mapViewer.RebuildMap();
 			this.mapViewer.Invalidate();
 		}
 
@@ -315,7 +315,7 @@ namespace JallaDex.UI
 
 			this.mapViewer.SelectionState.bdr = this.bdrItem.Checked;
 			this.mapViewer.SelectionState.__nbd7333b06d436e7cae2560e0();
-			this.mapViewer.cza();
+			this.mapViewer.RebuildMap();
 			this.mapViewer.Invalidate();
 		}
 

@@ -27,7 +27,7 @@ namespace JallaDex.UI
 
 			mapViewer.SelectionState.bds = autoCenterItem.Checked;
 			mapViewer.SelectionState.__nbd7333b06d436e7cae2560e0();
-			mapViewer.cza();
+			mapViewer.RebuildMap();
 			mapViewer.Invalidate();
 		}
 
@@ -40,7 +40,7 @@ namespace JallaDex.UI
 			if (mapViewer.SelectionState.bdu == transparency) return;
 
 			mapViewer.SelectionState.bdu = transparency;
-			mapViewer.cza();
+			mapViewer.RebuildMap();
 			mapViewer.Invalidate();
 		}
 
@@ -115,7 +115,7 @@ namespace JallaDex.UI
 				{
 					AGInterfaces.Coordinates c = dtl.Position;
 					mapViewer.Context.mz(c.latitude, c.longitude, dtl.Timestamp, dtl.MarkerColor, dtl.Distance);
-					mapViewer.cza();
+					mapViewer.RebuildMap();
 					mapViewer.Invalidate();
 				}
 			}
@@ -131,9 +131,9 @@ namespace JallaDex.UI
 			if (di == null) return;
 			if (mapViewer.Context.lk != DrawModeCar.All) return;
 
-			// For an inactive route, cyx runs before the point is looked up for the time.
+			// For an inactive route, ResetReportSettings runs before the point is looked up for the time.
 			if (!isActiveRoute)
-				mapViewer.cyx();
+				mapViewer.ResetReportSettings();
 
 			TrackPointInfo point = mapViewer.SelectionState.bed(datetime);
 			if (point == null) return;
@@ -152,7 +152,7 @@ namespace JallaDex.UI
 			// the next render.
 			if (isMapOpened)
 				mapViewer.DisposeBitmaps();
-			bool t = mapViewer.cyu();
+			bool t = mapViewer.CanExportMap();
 			// In multitrack mode with doNotCenterMultitrackMode set, the view is neither
 			// recentered on the point nor kept to fixed bounds.
 			bool showIndexMultyCenter = doNotCenterMultitrackMode && mapViewer.SelectionState.bee();
@@ -169,7 +169,7 @@ namespace JallaDex.UI
 				bool cc = true;
 				if (action == true)
 				{
-					mapViewer.cza();
+					mapViewer.RebuildMap();
 					cc = mapViewer.TryRefresh(!this.isFixedBounds || showIndexMultyCenter);
 					if (isActiveRoute)
 						mapViewer.Context.ln = false;
@@ -189,14 +189,14 @@ namespace JallaDex.UI
 				// any trigger of the outer branch holds.
 				if (check || !action || !isActiveRoute || isMapOpened || !cc || isUpdateDue)
 				{
-					mapViewer.cyw();
-					mapViewer.cza();
+					mapViewer.MarkDirtyAndRender();
+					mapViewer.RebuildMap();
 					mapViewer.Invalidate();
 				}
 			}
 			else
 			{
-				mapViewer.cza();
+				mapViewer.RebuildMap();
 				mapViewer.TryRefresh(!this.isFixedBounds || showIndexMultyCenter);
 				mapViewer.Context.ln = false;
 			}
@@ -206,7 +206,7 @@ namespace JallaDex.UI
 			if (_RTSAT == null) return;
 
 			if (mapViewer.Shell.GetPanelVisibility(0, false))
-				mapViewer.cyy(_RTSAT.type, _RTSAT.span, _RTSAT.zone, point);
+				mapViewer.SendReportTimeSpan(_RTSAT.type, _RTSAT.span, _RTSAT.zone, point);
 		}
 
 		internal void RedrawMapOverlay()
@@ -303,11 +303,11 @@ namespace JallaDex.UI
 				}
 				else
 				{
-					// With no map lists loaded, pending viewport changes are reset by cyp and the
+					// With no map lists loaded, pending viewport changes are reset by ShowMap and the
 					// file selection is cleared.
 					if (this.mapViewer.MapViewport.HasPendingChanges())
 					{
-						this.mapViewer.cyp((AGMapType)2, null, null);
+						this.mapViewer.ShowMap((AGMapType)2, null, null);
 						UpdateLoadTimeForMap(null);
 						result = true;
 					}
@@ -315,10 +315,10 @@ namespace JallaDex.UI
 					this.fileNameEditItem.EditValue = null;
 				}
 
-				// czb and Invalidate run once at the end, whatever branch asked for the redraw.
+				// ReloadMap and Invalidate run once at the end, whatever branch asked for the redraw.
 				if (result)
 				{
-					mapViewer.czb();
+					mapViewer.ReloadMap();
 					mapViewer.Invalidate();
 				}
 			}
@@ -376,7 +376,7 @@ namespace JallaDex.UI
 			mapViewer.chpView.rm = msi.chpSizeFontName;
 			System.Drawing.Color oldBackgroundFont = System.Drawing.Color.FromArgb(msi.backgroundColorInt);
 			// With no pending viewport changes only the color is set. Otherwise a changed color
-			// needs czb, while an unchanged one needs only cza.
+			// needs ReloadMap, while an unchanged one needs only RebuildMap.
 			if (!mapViewer.MapViewport.HasPendingChanges())
 			{
 				mapViewer.SetBackColor(oldBackgroundFont);
@@ -384,11 +384,11 @@ namespace JallaDex.UI
 			else if (mapViewer.backgroundColor != oldBackgroundFont)
 			{
 				mapViewer.SetBackColor(oldBackgroundFont);
-				mapViewer.czb();
+				mapViewer.ReloadMap();
 			}
 			else
 			{
-				mapViewer.cza();
+				mapViewer.RebuildMap();
 			}
 			mapViewer.Invalidate();
 		}
@@ -399,7 +399,7 @@ namespace JallaDex.UI
 
 		internal void InitializeShell(IAutoGRAPHShell Shell)
 		{
-			mapViewer.cyq(Shell);
+			mapViewer.SetShell(Shell);
 
 			addressSource.Shell = Shell;
 

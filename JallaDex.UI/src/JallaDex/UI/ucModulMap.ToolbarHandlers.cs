@@ -52,7 +52,7 @@ namespace JallaDex.UI
 		}
 		private void OnZoomOutPress(object e, ItemClickEventArgs args)
 		{
-			mapViewer.cyt(-1d);
+			mapViewer.Zoom(-1d);
 			// The first tick waits for the system keyboard repeat delay: KeyboardDelay runs 0 to
 			// 3, giving 250 ms at 0 and 1000 ms at 3.
 			progressTimer.Interval = SystemParameters.KeyboardDelay * 250 + 250;
@@ -67,7 +67,7 @@ namespace JallaDex.UI
 				progressTimer.Enabled = false;
 				return;
 			}
-			mapViewer.cyt(-1d);
+			mapViewer.Zoom(-1d);
 			// Later ticks follow the system repeat rate: KeyboardSpeed runs 0 to 31, giving 400 ms
 			// at 0 and 28 ms at 31.
 			progressTimer.Interval = 400 - SystemParameters.KeyboardSpeed * 12;
@@ -78,7 +78,7 @@ namespace JallaDex.UI
 		}
 		private void OnZoomInPress(object e, ItemClickEventArgs args)
 		{
-			mapViewer.cyt(1d);
+			mapViewer.Zoom(1d);
 			refreshTimer.Interval = SystemParameters.KeyboardDelay * 250 + 250;
 			refreshTimer.Enabled = true;
 		}
@@ -89,19 +89,19 @@ namespace JallaDex.UI
 				refreshTimer.Enabled = false;
 				return;
 			}
-			mapViewer.cyt(1d);
+			mapViewer.Zoom(1d);
 			refreshTimer.Interval = 400 - SystemParameters.KeyboardSpeed * 12;
 		}
 		private void OnSetGridCheckedChanged(object e, ItemClickEventArgs args)
 		{
 			mapViewer.IsReadOnly = (e as BarCheckItem).Checked;
-			mapViewer.cza();
+			mapViewer.RebuildMap();
 			mapViewer.Invalidate();
 		}
 		private void OnDrawRulerCheckedChanged(object e, ItemClickEventArgs args)
 		{
 			mapViewer.isSnapEnabled = (e as BarCheckItem).Checked;
-			mapViewer.cza();
+			mapViewer.RebuildMap();
 			mapViewer.Invalidate();
 		}
 		private void OnPrintClick(object e, ItemClickEventArgs args)
@@ -116,13 +116,13 @@ namespace JallaDex.UI
 		{
 			mapViewer.SelectionState.bdl = (e as BarCheckItem).Checked;
 			mapViewer.SelectionState.__nbd7333b06d436e7cae2560e0();
-			mapViewer.cza();
+			mapViewer.RebuildMap();
 			mapViewer.Invalidate();
 		}
 		private void OnHideTrackCheckedChanged(object e, ItemClickEventArgs args)
 		{
 			mapViewer.SelectionState.hv = !(e as BarCheckItem).Checked;
-			mapViewer.cza();
+			mapViewer.RebuildMap();
 			mapViewer.Invalidate();
 		}
 		private void MyCustomMenuItemClick(object e, ItemClickEventArgs args)
@@ -142,14 +142,14 @@ namespace JallaDex.UI
 			info.check = item.Checked;
 			mapViewer.SelectionState.bed(info.name, info.check);
 			mapViewer.SelectionState.bed();
-			mapViewer.cza();
+			mapViewer.RebuildMap();
 			mapViewer.Invalidate();
 		}
 		private void OnShowTrackPointCheckedChanged(object e, ItemClickEventArgs args)
 		{
 			mapViewer.SelectionState.bdo = ((args.Item) as BarCheckItem).Checked;
 			mapViewer.SelectionState.__nbd7333b06d436e7cae2560e0();
-			mapViewer.cza();
+			mapViewer.RebuildMap();
 			mapViewer.Invalidate();
 		}
 		private void OnShowMarkersClick(object e, ItemClickEventArgs args)
@@ -169,7 +169,7 @@ namespace JallaDex.UI
 				if (!mapViewer.frameSettings.HasChanges())
 					return;
 			}
-			mapViewer.cza();
+			mapViewer.RebuildMap();
 			mapViewer.Invalidate();
 		}
 		private void OnGeofenceMenuPopup(object e, EventArgs args)
@@ -241,7 +241,7 @@ namespace JallaDex.UI
 					needsRedraw = true;
 				if (needsRedraw)
 				{
-					mapViewer.cza();
+					mapViewer.RebuildMap();
 					mapViewer.Invalidate();
 				}
 			}
