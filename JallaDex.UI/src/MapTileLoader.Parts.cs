@@ -7,7 +7,6 @@ internal partial class MapTileLoader
 
     /// <summary>The map types chosen for the automatic layers (the panel's online types).</summary>
     internal bool SetAutoLayers(int[] types) => SetMapTypes(types);
-    internal bool aqt(int[] types) => SetMapTypes(types);
 
     /// <summary>The switches for the additional layers and the traffic layer (saved with the layer).</summary>
     internal bool FilterActive => IsGridVisible;
@@ -16,14 +15,11 @@ internal partial class MapTileLoader
     internal int GetRasterSourceIndex() => GetLoadMode();
     internal int GetRefreshInterval() => GetInterval();
 
-    /// <summary>The panel's reload switches follow the layer's map types.</summary>
-    internal void aqv(JallaDex.UI.ucModulMap panel) => SetReloadTileState(panel);
-
     /// <summary>
     /// The tiles come from the cache folder: a folder other than the one in use gives the layer a
     /// tile source reading it (true: the map is drawn anew).
     /// </summary>
-    internal bool aqo(string folder)
+    internal bool SetCacheFolder(string folder)
     {
         if (MapService is LocalTileMaps local && local.Folder == folder)
             return false;

@@ -19,7 +19,7 @@ namespace Tests.Maps
             panel = Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)added.ShellProvider).GetMyPanels());
             object viewer = Field<object>(panel, "mapViewer");
             // a tile map (its cache folder holds no tiles: blank) shown in the view, as the panel shows a chosen map
-            Call(Field<object>(viewer, "MapPainter"), "aqo", Path.GetTempPath());
+            Call(Field<object>(viewer, "MapPainter"), "SetCacheFolder", Path.GetTempPath());
             Call(viewer, "ShowMap", Enum.Parse(typeof(JallaDex.Mathematics).Assembly.GetType("JallaDex.AGMapType"), "AGInternetMap"),
                 Enum.Parse(Type.GetType("InternetMaps.InternetMapType, InternetMaps"), "RoadMap"), null);
             return viewer;

@@ -24,7 +24,7 @@ namespace JallaDex.UI
             foreach (int slot in slots)
             {
                 BarCheckItem item = new BarCheckItem { Caption = ((RouteMode)slot).ToString(), Tag = slot, Checked = slot == current };
-                item.ItemClick += cxg;
+                item.ItemClick += OnRouteModeClick;
                 BarManagerMain.Items.Add(item);
                 ObjectMenu.LinksPersistInfo.Add(new LinkPersistInfo(item));
             }
@@ -34,7 +34,7 @@ namespace JallaDex.UI
         private AGInterfaces.ReportTimeSpan period;
 
         /// <summary>Run with the shell of a module asked for its objects: what it gathered for the span is drawn with the map.</summary>
-        private object dbz(AGInterfaces.IAutoGRAPHShell shell)
+        private object LoadModuleObjects(AGInterfaces.IAutoGRAPHShell shell)
         {
             SetExtraMapObjects(shell.FuncRequestCollectionObjects(period) as object[]);
             RedrawMap();
@@ -42,7 +42,7 @@ namespace JallaDex.UI
         }
 
         /// <summary>The route is worked out the chosen way.</summary>
-        private void cxg(object sender, ItemClickEventArgs e)
+        private void OnRouteModeClick(object sender, ItemClickEventArgs e)
         {
             if (mapSettings.SetRouteMode((RouteMode)(int)e.Item.Tag, MapViewport))
                 RedrawMap();

@@ -42,7 +42,7 @@ namespace JallaDex.UI
 			while (ObjectMenu.LinksPersistInfo.Count > 0)
 			{
 				var item = ObjectMenu.LinksPersistInfo[0].Item;
-				item.ItemClick -= cxg;
+				item.ItemClick -= OnRouteModeClick;
 				BarManagerMain.Items.Remove(item);
 			}
 		}
@@ -104,7 +104,7 @@ namespace JallaDex.UI
 			var readModules = Shell.GetModulesGuidArray(z => z.GuidFunc_MapReadCollectionObjects());
 			for (var i = 0; i < readModules.Length; i++)
 			{
-				Shell.ExecuteByAnotherProvider(dbz, readModules[i]);
+				Shell.ExecuteByAnotherProvider(LoadModuleObjects, readModules[i]);
 			}
 		}
 

@@ -348,7 +348,7 @@ namespace JallaDex.UI
 			layout.FirstControl.Parent = mapForm;
 			layout.FirstControl.Location = Point.Empty;
 			layout.FirstControl.Dock = DockStyle.Fill;
-			mapForm.FormClosing += layout.cqk;
+			mapForm.FormClosing += layout.RestoreOnClose;
 			mapForm.KeyPreview = true;
 			mapForm.Show();
 			layout.ThirdControl.Hide();

@@ -94,9 +94,6 @@ namespace JallaDex.UI
             mapViewer.RedrawMap();
         }
 
-        /// <summary>Prints the map as shown.</summary>
-        private void clf() => mapViewer.PrintMap();
-
         /// <summary>The drawing options of a map file, looked up on the UI thread.</summary>
         private class DrawOptionsLoader
         {
@@ -166,7 +163,7 @@ namespace JallaDex.UI
             internal Point Location;
             internal DockStyle Dock;
 
-            internal void cqk(object sender, FormClosingEventArgs e)
+            internal void RestoreOnClose(object sender, FormClosingEventArgs e)
             {
                 FirstControl.Parent = SecondControl;
                 FirstControl.Location = Location;

@@ -252,8 +252,8 @@ namespace JallaDex.UI
 						((IAutoGRAPHShell)this.mapViewer.Shell).UserDataFolder, pathCacheMap, true);
 				}
 
-				// Any change by aqo to the cache path means the map needs a full redraw.
-				if (this.mapViewer.MapPainter.aqo(pathCacheMap))
+				// Any change by SetCacheFolder to the cache path means the map needs a full redraw.
+				if (this.mapViewer.MapPainter.SetCacheFolder(pathCacheMap))
 				{
 					result = true;
 				}
@@ -294,10 +294,10 @@ namespace JallaDex.UI
 						result = true;
 					}
 
-					// Tile layers showing the listed vehicles are handed this control through aqv.
-					if (this.mapViewer.MapPainter.aqt(carIdList.ToArray()) && this.mapViewer.MapViewport.IsTileLayer)
+					// Tile layers showing the listed vehicles are handed this control through SetReloadTileState.
+					if (this.mapViewer.MapPainter.SetMapTypes(carIdList.ToArray()) && this.mapViewer.MapViewport.IsTileLayer)
 					{
-						this.mapViewer.MapPainter.aqv(this);
+						this.mapViewer.MapPainter.SetReloadTileState(this);
 						result = true;
 					}
 				}

@@ -106,7 +106,7 @@ namespace JallaDex.UI
 		}
 		private void OnPrintClick(object e, ItemClickEventArgs args)
 		{
-			clf();
+			mapViewer.PrintMap();
 		}
 		private void OnInfoMapClick(object e, ItemClickEventArgs args)
 		{
