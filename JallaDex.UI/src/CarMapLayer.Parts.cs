@@ -31,7 +31,7 @@ internal partial class CarMapLayer
     internal ModeViewVehicle ModeViewVehicle { get => ViewMode; set => ViewMode = value; }
     internal bool ShowVehicleCaption { get => ShowNames; set => ShowNames = value; }
 
-    internal void mz(double _Latitude, double _Longitude, DateTime _Time, Color _Color, double _Run)
+    internal void MoveSelectedCar(double _Latitude, double _Longitude, DateTime _Time, Color _Color, double _Run)
     {
         SetTrail(_Latitude, _Longitude, _Time, _Color, _Run);
     }
@@ -40,7 +40,7 @@ internal partial class CarMapLayer
     /// The chosen car's marker moved to a track point: its place, time, colour and run, and the
     /// cursor image the point gives the car.
     /// </summary>
-    internal void mz(double _Latitude, double _Longitude, double _Azimuth, DateTime _PointTime, DateTime _Time, double _Speed, double _Run, Color _Color, int _Image)
+    internal void MoveSelectedCar(double _Latitude, double _Longitude, double _Azimuth, DateTime _PointTime, DateTime _Time, double _Speed, double _Run, Color _Color, int _Image)
     {
         SetTrail(_Latitude, _Longitude, _Time, _Color, _Run);
         SelectedCar.SetColors(_Color, _Image);

@@ -68,7 +68,6 @@ internal class RouteSegmentSet
         // False for null as well as for zero or several segments.
         return Segments != null && Segments.Length == 1;
     }
-    internal bool dmc() => HasSingleSegment();
 
     // Variables
 

@@ -35,13 +35,8 @@ internal sealed partial class TrackMapLayer
         => SetTrackData(car, points, circles, photos, AreaPolygon.From(areas, color), color, lines, statuses, source, cars);
     internal void SetVisibility(List<VisibilityInfo> visibility) => ApplyVisibility(visibility);
     internal void ApplyTrack() => ResetTrackData();
-    internal void bed() => ResetTrackData();
-    internal void bed(string statusName, bool selected) => UpdateStatusSelection(statusName, selected);
-    internal TrackPointInfo bed(DateTime time) => GetPointAt(time);
-    internal void bed(DateTime time, PositionType position) => UpdateCarPosition(time, position);
     internal void SetTimePosition(DateTime time, PositionType position) => UpdateCarPosition(time, position);
     internal TrackPointInfo FindPoint(DateTime time) => GetPointAt(time);
-    internal bool bee() => HasSeveralEntries();
     internal bool HasSelection() => HasSeveralEntries();
 
     /// <summary>The main track's point at the index (as a track point snapshot); null past its ends.</summary>

@@ -341,9 +341,9 @@ namespace JallaDex.UI
             state.IsExpanded = selectedItems.Count > 0 && !noPolylines;
             state.IsHidden = activeSketch != null;
             state.IsRotating = !allPoints && activeSketch == null && selectedItems.Count > 0;
-            // The activeSketch null check must come before dmc() so the call is never made on
+            // The activeSketch null check must come before HasSingleSegment() so the call is never made on
             // null.
-            state.IsActive = selectedItems.Count == 1 && allPolylines && activeSketch != null && activeSketch.dmc();
+            state.IsActive = selectedItems.Count == 1 && allPolylines && activeSketch != null && activeSketch.HasSingleSegment();
             state.IsMoving = !allPoints && selectedItems.Count > 0;
             state.IsPinned = selectedItems.Count > 0;
             state.IsFrozen = !allPoints && selectedItems.Count > 0;

@@ -18,8 +18,6 @@ namespace JallaDex.UI
 
         internal bool SetScaleItems(BarCheckItem[] items) => UpdateZoomMenuChecks(items);
 
-        internal bool ddg(BarCheckItem[] items) => UpdateZoomMenuChecks(items);
-
         /// <summary>The map's points of interest are drawn (the map's labels switch).</summary>
         internal bool ShowPoi { get => IsLabelVisible; set => IsLabelVisible = value; }
 

@@ -120,7 +120,7 @@ namespace JallaDex.UI
 				ShowMapOfType(mapInfo.typeMapFile, mapInfo, moduleCommon);
 				mapViewer.ReloadMap();
 				mapViewer.Invalidate();
-				mapViewer.OverviewMap.ddg(barCheckItems);
+				mapViewer.OverviewMap.UpdateZoomMenuChecks(barCheckItems);
 				return;
 			}
 			if (mapViewer.HasExtraMapObjects() && IsMapAlreadyLoaded(mapInfo))

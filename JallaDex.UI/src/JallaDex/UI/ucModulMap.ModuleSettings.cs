@@ -110,11 +110,11 @@ namespace JallaDex.UI
 			// The marker follows the track only in DrawModeCar.All.
 			if (mapViewer.Context.lk == DrawModeCar.All)
 			{
-				TrackPointInfo dtl = mapViewer.SelectionState.bed(datetime);
+				TrackPointInfo dtl = mapViewer.SelectionState.GetPointAt(datetime);
 				if (dtl != null)
 				{
 					AGInterfaces.Coordinates c = dtl.Position;
-					mapViewer.Context.mz(c.latitude, c.longitude, dtl.Timestamp, dtl.MarkerColor, dtl.Distance);
+					mapViewer.Context.MoveSelectedCar(c.latitude, c.longitude, dtl.Timestamp, dtl.MarkerColor, dtl.Distance);
 					mapViewer.RebuildMap();
 					mapViewer.Invalidate();
 				}
@@ -135,15 +135,15 @@ namespace JallaDex.UI
 			if (!isActiveRoute)
 				mapViewer.ResetReportSettings();
 
-			TrackPointInfo point = mapViewer.SelectionState.bed(datetime);
+			TrackPointInfo point = mapViewer.SelectionState.GetPointAt(datetime);
 			if (point == null) return;
 
 			// The point is looked up first so that a time with no track point leaves the selection
 			// unchanged.
-			mapViewer.SelectionState.bed(datetime, default(AGInterfaces.PositionType));
+			mapViewer.SelectionState.UpdateCarPosition(datetime, default(AGInterfaces.PositionType));
 
 			AGInterfaces.Coordinates coordinates = point.Position;
-			mapViewer.Context.mz(coordinates.latitude, coordinates.longitude,
+			mapViewer.Context.MoveSelectedCar(coordinates.latitude, coordinates.longitude,
 				point.Bearing, point.Timestamp, datetime, point.Speed, point.Distance, point.MarkerColor, point.Index);
 
 			bool isUpdateDue = mapViewer.IsUpdateDue(false);
@@ -155,7 +155,7 @@ namespace JallaDex.UI
 			bool t = mapViewer.CanExportMap();
 			// In multitrack mode with doNotCenterMultitrackMode set, the view is neither
 			// recentered on the point nor kept to fixed bounds.
-			bool showIndexMultyCenter = doNotCenterMultitrackMode && mapViewer.SelectionState.bee();
+			bool showIndexMultyCenter = doNotCenterMultitrackMode && mapViewer.SelectionState.HasSeveralEntries();
 
 			// A full recenter and redraw runs when the map file was just reopened, the view
 			// changed, the route is inactive, no action was asked for or an update is due;
@@ -324,7 +324,7 @@ namespace JallaDex.UI
 			}
 
 			// Runs even for null settings, so isInitialized is always set.
-			mapViewer.OverviewMap.ddg(barCheckItems);
+			mapViewer.OverviewMap.UpdateZoomMenuChecks(barCheckItems);
 
 			isInitialized = true;
 		}

@@ -140,8 +140,8 @@ namespace JallaDex.UI
 				}
 			}
 			info.check = item.Checked;
-			mapViewer.SelectionState.bed(info.name, info.check);
-			mapViewer.SelectionState.bed();
+			mapViewer.SelectionState.UpdateStatusSelection(info.name, info.check);
+			mapViewer.SelectionState.ResetTrackData();
 			mapViewer.RebuildMap();
 			mapViewer.Invalidate();
 		}
