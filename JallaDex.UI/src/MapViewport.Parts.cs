@@ -10,7 +10,6 @@ using JallaDex.UI;
 internal partial class MapViewport
 {
     internal bool ih { get => IsMapReady; set => IsMapReady = value; }
-    internal bool dwi => IsTileLayer;
 
     internal PointDouble GetBoundsCenter(double latBottom, double latTop, double height, double lngLeft, double lngRight, double width)
         => ProjectPoint(latBottom, latTop, height, lngLeft, lngRight, width);

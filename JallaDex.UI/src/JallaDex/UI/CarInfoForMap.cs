@@ -23,8 +23,6 @@ namespace JallaDex.UI
         internal string Alias;
         internal bool IsActive;
         internal Guid VehicleId;
-        /// <summary>The vehicle under the short generated name the viewer selects it by.</summary>
-        internal Guid pw => VehicleId;
         internal Guid DeviceId;
         internal Guid SessionId;
         internal int Index;

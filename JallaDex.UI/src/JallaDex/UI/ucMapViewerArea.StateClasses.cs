@@ -36,7 +36,7 @@ namespace JallaDex.UI
 		}
 		private object SelectCurrentDevice(AGInterfaces.IAutoGRAPHShell shell)
 		{
-			((AGInterfaces.UI.IDeviceSelector)shell.module).SetCurrentGroupOrDevice((AGInterfaces.UI.IAutoGRAPHShell)shell, Context.SelectedCar.pw, AGInterfaces.SourceType.User);
+			((AGInterfaces.UI.IDeviceSelector)shell.module).SetCurrentGroupOrDevice((AGInterfaces.UI.IAutoGRAPHShell)shell, Context.SelectedCar.VehicleId, AGInterfaces.SourceType.User);
 			// Returning null gives this method the same shape as ApplyAction.
 			return null;
 		}

@@ -39,7 +39,7 @@ namespace JallaDex.UI
 				}
 			}
 			// Check states are updated even when the viewport rejects a map type change.
-			if (!mapViewer.MapViewport.dwi)
+			if (!mapViewer.MapViewport.IsTileLayer)
 				return;
 			if (mapViewer.MapViewport.__nf581dfef8831c1633ffe6f53(tag))
 			{
