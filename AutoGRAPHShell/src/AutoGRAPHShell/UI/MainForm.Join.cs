@@ -21,8 +21,6 @@ namespace AutoGRAPHShell.UI
         /// <summary>The OLE server's worker.</summary>
         internal BackgroundWorkerWithToken backgroundWorker => worker;
 
-        internal BackgroundWorkerWithToken bkg => worker;
-
         internal PanelsSettings panelSettings => panelsSettings;
 
         internal PanelsSettings ViewOptions => panelsSettings;

@@ -50,7 +50,7 @@ namespace AutoGRAPHShell.UI.Modules.OLEServer
             _element = g;
             if (!GlobalSettings.IsOleDisabled)
             {
-                if (!AppState.MainWindow.bkg.IsBusy) AppState.MainWindow.bkg.RunWorkerAsync();
+                if (!AppState.MainWindow.backgroundWorker.IsBusy) AppState.MainWindow.backgroundWorker.RunWorkerAsync();
             }
             ((AGInterfaces.UI.IAutoGRAPHShell)e).OleServer.OnChangeCarsLists();
         }
