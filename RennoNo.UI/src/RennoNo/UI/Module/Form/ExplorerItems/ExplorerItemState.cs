@@ -8,18 +8,18 @@ namespace RennoNo.UI.Module.Form.ExplorerItems
     {
         public ExplorerItemState(string name, string groupName, string regNumber)
         {
-            czm = name;
-            czn = groupName;
-            czo = regNumber;
+            Name = name;
+            GroupName = groupName;
+            RegNumber = regNumber;
         }
 
         /// <summary>The device's name in the scheme.</summary>
-        public string czm { get; }
+        public string Name { get; }
 
         /// <summary>The path of the device's group.</summary>
-        public string czn { get; }
+        public string GroupName { get; }
 
         /// <summary>The device's registration number.</summary>
-        public string czo { get; }
+        public string RegNumber { get; }
     }
 }

@@ -212,9 +212,9 @@ namespace RennoNo.UI.Module.Form.Settings
                 return;
             }
 
-            list.Name = state.czm;
-            list.GroupName = state.czn;
-            list.RegNumber = state.czo;
+            list.Name = state.Name;
+            list.GroupName = state.GroupName;
+            list.RegNumber = state.RegNumber;
         }
 
         private ExplorerItemState FindNode(int id)
