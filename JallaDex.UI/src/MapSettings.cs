@@ -22,7 +22,7 @@ internal class MapSettings : ShellHost
     internal ModeValueHandler RouteStatusChanged;
     internal StatusHandler TextRequested;
     /// <summary>The width the route is drawn with.</summary>
-    internal float axd = 4f;
+    internal float RouteWidth = 4f;
 
     private readonly List<PointDouble> points = new List<PointDouble>();
     private RoutingPointDouble[] route;
@@ -34,12 +34,12 @@ internal class MapSettings : ShellHost
         MenuBarManager = manager;
     }
 
-    internal SettingsRouteLayer GetSettings() => new SettingsRouteLayer { widthRouteGeoFence = axd };
+    internal SettingsRouteLayer GetSettings() => new SettingsRouteLayer { widthRouteGeoFence = RouteWidth };
 
     internal override void SetSelection(object selection)
     {
         if (selection is SettingsRouteLayer settings && settings.widthRouteGeoFence > 0f)
-            axd = settings.widthRouteGeoFence;
+            RouteWidth = settings.widthRouteGeoFence;
     }
 
     /// <summary>The route is worked out again on the next map (the points are kept).</summary>
@@ -114,7 +114,7 @@ internal class MapSettings : ShellHost
     {
         if (!IsVisible || points.Count == 0)
             return null;
-        return new Snapshot { Viewport = viewport, LayerData = source, Points = points.ToArray(), Route = route, Width = axd };
+        return new Snapshot { Viewport = viewport, LayerData = source, Points = points.ToArray(), Route = route, Width = RouteWidth };
     }
 
     internal override void DrawOverlay(Graphics graphics, object target, Color color, ProgressWorker worker)

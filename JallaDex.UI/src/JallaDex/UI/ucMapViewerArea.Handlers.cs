@@ -80,7 +80,7 @@ namespace JallaDex.UI
         /// <summary>The route's width (SetEditValues fills it with the route layer's).</summary>
         private void AxdItemChanged(object sender, EventArgs e)
         {
-            mapSettings.axd = Convert.ToSingle(axdItem.EditValue);
+            mapSettings.RouteWidth = Convert.ToSingle(axdItem.EditValue);
             RedrawMap();
         }
 
