@@ -121,7 +121,7 @@ namespace AutoGRAPHShell.UI
             SetSchemeUpdatesEnabled(false);
 
             if (interactive)
-                ShowPopup(str_SchemeUpdatesTitle, str_SchemeUpdatesChecking, PopupType.Info, css);
+                ShowPopup(str_SchemeUpdatesTitle, str_SchemeUpdatesChecking, PopupType.Info, schemeUpdatesPopupTag);
 
             try
             {
@@ -142,10 +142,10 @@ namespace AutoGRAPHShell.UI
 
                 if (interactive)
                 {
-                    CloseAlertsByTag(css);
+                    CloseAlertsByTag(schemeUpdatesPopupTag);
 
                     if (!isChecked)
-                        ShowPopup(str_SchemeUpdatesTitle, str_SchemeUpdatesNotFound, PopupType.Info, css);
+                        ShowPopup(str_SchemeUpdatesTitle, str_SchemeUpdatesNotFound, PopupType.Info, schemeUpdatesPopupTag);
                 }
             }
             catch (Exception exception)
@@ -153,7 +153,7 @@ namespace AutoGRAPHShell.UI
                 GlobalSettings.LogError("Failed to check scheme updates: " + exception.Message, exception);
 
                 if (interactive)
-                    ShowPopup(str_SchemeUpdatesTitle, str_SchemeUpdatesFailed, PopupType.Error, css);
+                    ShowPopup(str_SchemeUpdatesTitle, str_SchemeUpdatesFailed, PopupType.Error, schemeUpdatesPopupTag);
             }
             finally
             {

@@ -14,7 +14,7 @@ namespace AutoGRAPHShell.UI
     public partial class MainForm
     {
         /// <summary>Tag of the pop-ups of the scheme update check, so they can be closed together.</summary>
-        private readonly object css = new object();
+        private readonly object schemeUpdatesPopupTag = new object();
 
         /// <summary>
         /// Window title of a saved scheme: caption, time of the change, application title (the other
