@@ -161,9 +161,9 @@ namespace AutoGRAPHShell.UI
 	}
 	public static class CopyPaste<T>
 	{
-		private const string bsb = "Can't copy, clipboard or serialization error";
-		private const string bsc = "Can't paste (clipboard contain incorrect data)";
-		private const string bsd = "Clipboard contain no data";
+		private const string CopyFailedMessage = "Can't copy, clipboard or serialization error";
+		private const string PasteFailedMessage = "Can't paste (clipboard contain incorrect data)";
+		private const string ClipboardEmptyMessage = "Clipboard contain no data";
 
 		public static void Copy(T obj, string dataFormatName)
 		{
