@@ -22,9 +22,9 @@ internal partial class ChatFileExport
     internal SettingsChpLayer GetSettings() => GetSelection() as SettingsChpLayer;
 
     /// <summary>Lines are drawn whole however short their segments (no drawing shortcut).</summary>
-    internal bool rp;
+    internal bool DisableOptimalDrawing;
     /// <summary>The size of the font the geofence names are written in.</summary>
-    internal int rm = 8;
+    internal int NameFontSize = 8;
 
     /// <summary>The context menu the layer shows on a right click, on its host control.</summary>
     internal void AttachMenu(PopupMenu menu, System.Windows.Forms.Control host, BarManager manager)

@@ -193,10 +193,10 @@ namespace JallaDex.UI
         /// <summary>The size of the font the geofence names are written in.</summary>
         private void FontSettingsButtonClick(object sender, ItemClickEventArgs e)
         {
-            using (FontDialog dialog = new FontDialog { Font = new Font(Font.FontFamily, chpView.rm) })
+            using (FontDialog dialog = new FontDialog { Font = new Font(Font.FontFamily, chpView.NameFontSize) })
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    chpView.rm = (int)Math.Round(dialog.Font.Size);
+                    chpView.NameFontSize = (int)Math.Round(dialog.Font.Size);
                     RedrawMap();
                 }
         }

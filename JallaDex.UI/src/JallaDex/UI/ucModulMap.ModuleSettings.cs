@@ -372,8 +372,8 @@ namespace JallaDex.UI
 			mapViewer.SelectionState.__nbd7333b06d436e7cae2560e0();
 			mapViewer.chpView.sb = msi.geoFenceNameStatus;				// признак отображения названий геозон
 			mapViewer.chpView.rs = msi.IsChpTextTopMost;
-			mapViewer.chpView.rp = msi.IsDisableOptimalDrawingGfLine;
-			mapViewer.chpView.rm = msi.chpSizeFontName;
+			mapViewer.chpView.DisableOptimalDrawing = msi.IsDisableOptimalDrawingGfLine;
+			mapViewer.chpView.NameFontSize = msi.chpSizeFontName;
 			System.Drawing.Color oldBackgroundFont = System.Drawing.Color.FromArgb(msi.backgroundColorInt);
 			// With no pending viewport changes only the color is set. Otherwise a changed color
 			// needs ReloadMap, while an unchanged one needs only RebuildMap.
