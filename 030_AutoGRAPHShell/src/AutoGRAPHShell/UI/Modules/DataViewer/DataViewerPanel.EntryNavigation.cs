@@ -120,7 +120,7 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
 
             int[] selectedRows = bandedView.GetSelectedRows();
             bool singleSelection = selectedRows != null && selectedRows.Length == 1;
-            sdk.Enabled = singleSelection && !(ndx < 0);
+            HideIntermediateEntriesItem.Enabled = singleSelection && !(ndx < 0);
             CancelButton.Enabled = singleSelection && !(ndx < 1);
             ExportButton2.Enabled = selectedRows != null && selectedRows.Length != 0;
             CloseButton.Enabled = DeviceRecords != null && DeviceRecords.Length != 0;
