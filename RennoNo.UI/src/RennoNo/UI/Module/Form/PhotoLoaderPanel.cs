@@ -70,8 +70,8 @@ namespace RennoNo.UI.Module.Form
 		/// </summary>
 		private void PhotoLoaderPanel_Load (object sender , System.EventArgs e)
 		{
-			truckPhotoTab = CreateTab (SortDirection.TruckPhoto , false) ;
-			otherPhotoTab = CreateTab (SortDirection.OtherPhoto , otherTabFlag) ;
+			truckPhotoTab = CreateTab (PhotoLoaderKind.TruckPhoto , false) ;
+			otherPhotoTab = CreateTab (PhotoLoaderKind.OtherPhoto , otherTabFlag) ;
 			truckPhotoPage.Controls.Add (truckPhotoTab) ;
 			otherPhotoPage.Controls.Add (otherPhotoTab) ;
 			// Stores both tabs so that every later layout call treats them as one set.

@@ -26,7 +26,7 @@ namespace RennoNo.UI.Module.Form
 		public event EventHandler<ColumnPositionChangedEventArgs> ColumnPositionChanged;
 		public event EventHandler<ColumnWidthChangedEventsArgs> ColumnWidthChanged;
 
-		public PhotoLoaderTab(SortDirection kind, bool showAllDevices)
+		public PhotoLoaderTab(PhotoLoaderKind kind, bool showAllDevices)
 		{
 			Kind = kind;
 			ShowAllDevices = showAllDevices;
@@ -42,7 +42,7 @@ namespace RennoNo.UI.Module.Form
 			Controls.Add(split);
 		}
 
-		public SortDirection Kind { get; }
+		public PhotoLoaderKind Kind { get; }
 
 		/// <summary>Whether devices with no photo of the tab's kind are listed too.</summary>
 		public bool ShowAllDevices { get; }
@@ -85,7 +85,7 @@ namespace RennoNo.UI.Module.Form
 	public partial class PhotoLoaderPanel
 	{
 		/// <summary>A tab of the kind, handed the panel's shell and device provider, its layout changes shared.</summary>
-		private PhotoLoaderTab CreateTab(SortDirection kind, bool showAllDevices)
+		private PhotoLoaderTab CreateTab(PhotoLoaderKind kind, bool showAllDevices)
 		{
 			var tab = new PhotoLoaderTab(kind, showAllDevices) { Shell = shell, DeviceProvider = deviceProvider };
 			tab.SplitterPositionChanged += Tab_SplitterPositionChanged;
