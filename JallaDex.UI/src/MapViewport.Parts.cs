@@ -13,16 +13,9 @@ internal partial class MapViewport
 
     internal PointDouble GetBoundsCenter(double latBottom, double latTop, double height, double lngLeft, double lngRight, double width)
         => ProjectPoint(latBottom, latTop, height, lngLeft, lngRight, width);
-    internal PointDouble __nac5c66000f6320356e107519(double latBottom, double latTop, double height, double lngLeft, double lngRight, double width)
-        => ProjectPoint(latBottom, latTop, height, lngLeft, lngRight, width);
     internal bool SetCenter(double latitude, double longitude) => CanMoveTo(latitude, longitude);
-    internal bool __n994cd444ab4e4fb9fbddbc30(double latitude, double longitude) => CanMoveTo(latitude, longitude);
     internal bool EnsureVisible(double latitude, double longitude) => IsNearPoint(latitude, longitude);
     internal bool EnsureVisible(IntermediateCoordinates point) => IsNearRoutePoint(point);
-    internal bool __na25cef635aa463e29eca1825(double latitude, double longitude) => IsPointInRange(latitude, longitude);
-    internal void __na6e6d93557fd8f8dac766a7b() => RecenterContent();
-    internal MapProjection __n1f3fc9ca5ea8221fcac930e2(object layerData) => GetProjection(layerData);
-    internal bool __nf581dfef8831c1633ffe6f53(int mapType) => CanLoadLayers(mapType);
     internal bool HasGeofenceCategory => HasStyles();
     internal KMLGeoObjectKMLStyle[] Convert(ParamNewMode mode, int[] elements, int color, int width) => CreateStyles(mode, elements, color, width);
 

@@ -49,7 +49,7 @@ internal sealed partial class TrackMapLayer
     }
 
     /// <summary>A switch changed: the track picture is drawn again.</summary>
-    internal void __nbd7333b06d436e7cae2560e0()
+    internal void InvalidateTrackPicture()
     {
         isBitmapStale = true;
         isDirty = false;

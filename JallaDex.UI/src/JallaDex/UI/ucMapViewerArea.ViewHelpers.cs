@@ -114,7 +114,7 @@ namespace JallaDex.UI
 			var center = new PointDouble();
 			viewport.DrawRoutePoint(0d, 0d, center, state);
 			var zoom = viewport.GetZoomFactorFor(state);
-			var projection = viewport.__n1f3fc9ca5ea8221fcac930e2(state);
+			var projection = viewport.GetProjection(state);
 			for (var i = 0; i < items.Length; i++)
 			{
 				VectorMapControl.DrawMapImage(bitmap, index, items[i], center.Latitude, center.Longitude,

@@ -142,7 +142,7 @@ namespace JallaDex.UI
 		{
 			// A move happens only when allowed and either the bounds are fixed or the point falls
 			// outside the current viewport check.
-			bool needMove = (isFixedBounds || !mapViewer.MapViewport.__na25cef635aa463e29eca1825(coordinates.latitude, coordinates.longitude)) & allowMove;
+			bool needMove = (isFixedBounds || !mapViewer.MapViewport.IsPointInRange(coordinates.latitude, coordinates.longitude)) & allowMove;
 			if (!needMove)
 			{
 				return false;
@@ -152,7 +152,7 @@ namespace JallaDex.UI
 			// coordinates plus the margins instead of the single point.
 			if (trip != null && !isFixedBounds)
 			{
-				center = mapViewer.MapViewport.__nac5c66000f6320356e107519(trip.minCoords.latitude, trip.maxCoords.latitude, latitudeMargin, trip.minCoords.longitude, trip.maxCoords.longitude, longitudeMargin);
+				center = mapViewer.MapViewport.ProjectPoint(trip.minCoords.latitude, trip.maxCoords.latitude, latitudeMargin, trip.minCoords.longitude, trip.maxCoords.longitude, longitudeMargin);
 			}
 			if (center != null)
 			{
@@ -161,8 +161,8 @@ namespace JallaDex.UI
 				coordinates.latitude = center.Latitude;
 				coordinates.longitude = center.Longitude;
 			}
-			mapViewer.MapViewport.__n994cd444ab4e4fb9fbddbc30(coordinates.latitude, coordinates.longitude);
-			mapViewer.MapViewport.__na6e6d93557fd8f8dac766a7b();
+			mapViewer.MapViewport.CanMoveTo(coordinates.latitude, coordinates.longitude);
+			mapViewer.MapViewport.RecenterContent();
 			return true;
 		}
 

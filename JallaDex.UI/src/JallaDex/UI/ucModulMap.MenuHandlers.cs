@@ -303,7 +303,7 @@ namespace JallaDex.UI
 				return;
 
 			this.mapViewer.SelectionState.bdq = this.bdqItem.Checked;
-			this.mapViewer.SelectionState.__nbd7333b06d436e7cae2560e0();
+			this.mapViewer.SelectionState.InvalidateTrackPicture();
 			this.mapViewer.RebuildMap();
 			this.mapViewer.Invalidate();
 		}
@@ -314,7 +314,7 @@ namespace JallaDex.UI
 				return;
 
 			this.mapViewer.SelectionState.bdr = this.bdrItem.Checked;
-			this.mapViewer.SelectionState.__nbd7333b06d436e7cae2560e0();
+			this.mapViewer.SelectionState.InvalidateTrackPicture();
 			this.mapViewer.RebuildMap();
 			this.mapViewer.Invalidate();
 		}

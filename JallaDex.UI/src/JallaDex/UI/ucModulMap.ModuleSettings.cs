@@ -26,7 +26,7 @@ namespace JallaDex.UI
 			if (mapViewer.SelectionState.bds == autoCenterItem.Checked) return;
 
 			mapViewer.SelectionState.bds = autoCenterItem.Checked;
-			mapViewer.SelectionState.__nbd7333b06d436e7cae2560e0();
+			mapViewer.SelectionState.InvalidateTrackPicture();
 			mapViewer.RebuildMap();
 			mapViewer.Invalidate();
 		}
@@ -369,7 +369,7 @@ namespace JallaDex.UI
 			mapViewer.SelectionState.bdh = msi.enableDuration;
 			mapViewer.SelectionState.bdi = msi.displayDurationIndexOneLine;
 			mapViewer.SelectionState.bdj = msi.levelBackgroundTransparence;
-			mapViewer.SelectionState.__nbd7333b06d436e7cae2560e0();
+			mapViewer.SelectionState.InvalidateTrackPicture();
 			mapViewer.chpView.sb = msi.geoFenceNameStatus;				// признак отображения названий геозон
 			mapViewer.chpView.rs = msi.IsChpTextTopMost;
 			mapViewer.chpView.DisableOptimalDrawing = msi.IsDisableOptimalDrawingGfLine;

@@ -9,7 +9,7 @@ namespace JallaDex.UI
         private void OnDrawTrackStatusClick(object sender, ItemClickEventArgs e)
         {
             mapViewer.SelectionState.IncludeHidden = drawTrackStatusCheck.Checked;
-            mapViewer.SelectionState.__nbd7333b06d436e7cae2560e0();
+            mapViewer.SelectionState.InvalidateTrackPicture();
             mapViewer.RebuildMap();
             mapViewer.Invalidate();
         }
@@ -18,7 +18,7 @@ namespace JallaDex.UI
         private void OnShowTooltipsClick(object sender, ItemClickEventArgs e)
         {
             mapViewer.SelectionState.UseCustomOpacity = showTooltipsItem.Checked;
-            mapViewer.SelectionState.__nbd7333b06d436e7cae2560e0();
+            mapViewer.SelectionState.InvalidateTrackPicture();
             mapViewer.RebuildMap();
             mapViewer.Invalidate();
         }

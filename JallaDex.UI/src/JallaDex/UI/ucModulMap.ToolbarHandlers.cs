@@ -41,7 +41,7 @@ namespace JallaDex.UI
 			// Check states are updated even when the viewport rejects a map type change.
 			if (!mapViewer.MapViewport.IsTileLayer)
 				return;
-			if (mapViewer.MapViewport.__nf581dfef8831c1633ffe6f53(tag))
+			if (mapViewer.MapViewport.CanLoadLayers(tag))
 			{
 				mapViewer.Invalidate();
 			}
@@ -115,7 +115,7 @@ namespace JallaDex.UI
 		private void OnShowDirectionCheckedChanged(object e, ItemClickEventArgs args)
 		{
 			mapViewer.SelectionState.bdl = (e as BarCheckItem).Checked;
-			mapViewer.SelectionState.__nbd7333b06d436e7cae2560e0();
+			mapViewer.SelectionState.InvalidateTrackPicture();
 			mapViewer.RebuildMap();
 			mapViewer.Invalidate();
 		}
@@ -148,7 +148,7 @@ namespace JallaDex.UI
 		private void OnShowTrackPointCheckedChanged(object e, ItemClickEventArgs args)
 		{
 			mapViewer.SelectionState.bdo = ((args.Item) as BarCheckItem).Checked;
-			mapViewer.SelectionState.__nbd7333b06d436e7cae2560e0();
+			mapViewer.SelectionState.InvalidateTrackPicture();
 			mapViewer.RebuildMap();
 			mapViewer.Invalidate();
 		}
