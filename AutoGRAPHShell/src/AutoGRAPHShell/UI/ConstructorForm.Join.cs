@@ -291,7 +291,7 @@ namespace AutoGRAPHShell.UI
         /// The main window's first notification (the scheme was not switched): the scheme list shows
         /// the current scheme again, without opening it.
         /// </summary>
-        internal void __n9454a3b503171c0aef82f6a7()
+        internal void ShowCurrentScheme()
         {
             schemeLookUp.EditValueChanged -= OnSchemeEditValueChanged;
             schemeLookUp.EditValue = globalSettings.CurrentScheme;
@@ -299,11 +299,11 @@ namespace AutoGRAPHShell.UI
         }
 
         /// <summary>The main window's second notification (another scheme is open): the scheme's controls show it.</summary>
-        internal void __nfab1b845b43430d5b3727e2c()
+        internal void ShowOpenedScheme()
         {
             isDirty = true;
             schemeLookUp.Properties.DataSource = globalSettings.includedSchemes;
-            __n9454a3b503171c0aef82f6a7();
+            ShowCurrentScheme();
 
             captionEdit.TextChanged -= OnCaptionTextChanged;
             captionEdit.Text = globalSettings.CurrentScheme.Caption;
@@ -318,7 +318,7 @@ namespace AutoGRAPHShell.UI
         /// The main window's third notification (the scheme's modules changed): each module class's
         /// image tells again whether the scheme has a module of the class.
         /// </summary>
-        internal void __nddb2ee5d167e3970d20fedf3()
+        internal void RefreshModuleImages()
         {
             foreach (TreeListNode groupNode in moduleTreeList.Nodes)
             {

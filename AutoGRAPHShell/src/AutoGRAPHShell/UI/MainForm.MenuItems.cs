@@ -194,11 +194,11 @@ namespace AutoGRAPHShell.UI
     #endregion
 
     #region Massive menu click handlers
-    internal void ForwardToConnectedToolFirst() => AppState.ActiveConstructorForm?.__n9454a3b503171c0aef82f6a7();
+    internal void ForwardToConnectedToolFirst() => AppState.ActiveConstructorForm?.ShowCurrentScheme();
 
-    internal void ForwardToConnectedToolSecond() => AppState.ActiveConstructorForm?.__nfab1b845b43430d5b3727e2c();
+    internal void ForwardToConnectedToolSecond() => AppState.ActiveConstructorForm?.ShowOpenedScheme();
 
-    internal void ForwardToConnectedToolThird() => AppState.ActiveConstructorForm?.__nddb2ee5d167e3970d20fedf3();
+    internal void ForwardToConnectedToolThird() => AppState.ActiveConstructorForm?.RefreshModuleImages();
 
     internal void ForwardToConnectedToolFourth() => AppState.ActiveConstructorForm?.MarkSchemeLookUpReady();
     #endregion
