@@ -4,11 +4,6 @@ using InternetMaps;
 
 internal partial class MapTileLoader
 {
-    // The loader's parts name two of its fields otherwise: the chosen map types and the blocks
-    // written to the tile folder in the last pass.
-    private InternetMapType[] app { get => AvailableMapTypes; set => AvailableMapTypes = value; }
-    private List<MapBlocks> api => LoadedBlocks;
-
     /// <summary>
     /// The timers the loader runs: the refresh of the map (the traffic layer's reload, every
     /// minute until set otherwise), the progress of a tile download and the hand-over of the

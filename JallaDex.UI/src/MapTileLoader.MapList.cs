@@ -340,7 +340,7 @@ internal partial class MapTileLoader : MapViewport {
             MapInfoHandler = MapInfoHandler,
             IsGridVisible = false,
             IsScaleVisible = false,
-            app = app,
+            AvailableMapTypes = AvailableMapTypes,
             MapTypes = MapTypes,
             mapType = mapType,
             MapService = MapService

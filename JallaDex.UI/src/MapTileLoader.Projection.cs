@@ -246,15 +246,15 @@ internal partial class MapTileLoader : MapViewport
 	{
 		if (e != null && e.Length != 0)
 		{
-			app = new InternetMapType[e.Length];
+			AvailableMapTypes = new InternetMapType[e.Length];
 			for (int i = 0; i < e.Length; i++)
 			{
-				app[i] = (InternetMapType)e[i];
+				AvailableMapTypes[i] = (InternetMapType)e[i];
 			}
 		}
 		else
 		{
-			app = null;
+			AvailableMapTypes = null;
 		}
 		// Returns true only when the effective MapTypes changed.
 		return UpdateSelectedMapTypes();
@@ -262,7 +262,7 @@ internal partial class MapTileLoader : MapViewport
 
 	private bool UpdateSelectedMapTypes()
 	{
-		if (app == null)
+		if (AvailableMapTypes == null)
 		{
 			if (MapTypes == null)
 			{
@@ -274,9 +274,9 @@ internal partial class MapTileLoader : MapViewport
 		List<InternetMapType> selected = new List<InternetMapType>();
 		// Keeps only the configured types related to the current mapType, in their configured
 		// order.
-		for (int i = 0; i < app.Length; i++)
+		for (int i = 0; i < AvailableMapTypes.Length; i++)
 		{
-			InternetMapType type = app[i];
+			InternetMapType type = AvailableMapTypes[i];
 			if (OnLineMapInfoArray.IsParentAndChild(mapType, type))
 			{
 				selected.Add(type);
