@@ -18,9 +18,6 @@ internal class	ShellHost
 	internal LevelValue	ClipBounds;
 	internal bool	IsVisible = true;
 	internal bool	IsActive;
-	// The panel's parts set the two under short generated names.
-	internal bool	hv { get => IsVisible; set => IsVisible = value; }
-	internal bool	hw { get => IsActive; set => IsActive = value; }
 
     public	ShellHost()
     {

@@ -121,7 +121,7 @@ namespace JallaDex.UI
 		}
 		private void OnHideTrackCheckedChanged(object e, ItemClickEventArgs args)
 		{
-			mapViewer.SelectionState.hv = !(e as BarCheckItem).Checked;
+			mapViewer.SelectionState.IsVisible = !(e as BarCheckItem).Checked;
 			mapViewer.RebuildMap();
 			mapViewer.Invalidate();
 		}
@@ -155,7 +155,7 @@ namespace JallaDex.UI
 		private void OnShowMarkersClick(object e, ItemClickEventArgs args)
 		{
 			bool isChecked = ((args.Item) as BarCheckItem).Checked;
-			mapViewer.frameSettings.hv = mapViewer.frameSettings.hw = isChecked;
+			mapViewer.frameSettings.IsVisible = mapViewer.frameSettings.IsActive = isChecked;
 			if (isChecked)
 			{
 				infoStatus.Caption = mapViewer.frameSettings.TotalText();
@@ -212,10 +212,10 @@ namespace JallaDex.UI
 					RaiseGeoFenceChanged(0, true);
 					GeoFenceItems[0].Checked = true;
 				}
-				if (!mapViewer.chpView.hv)
+				if (!mapViewer.chpView.IsVisible)
 				{
 					needsRedraw = true;
-					routeCheckItem.Checked = mapViewer.chpView.hv = true;
+					routeCheckItem.Checked = mapViewer.chpView.IsVisible = true;
 				}
 				routeCheckItem.Enabled = false;
 				geofenceSubItem.Enabled = false;
@@ -223,7 +223,7 @@ namespace JallaDex.UI
 				{
 					GeoFenceItems[i].Enabled = false;
 				}
-				mapViewer.chpView.hw = true;
+				mapViewer.chpView.IsActive = true;
 				chpEditForm = new EditChpForm();
 				mapViewer.Shell.TranslateForm(chpEditForm);
 				chpEditForm.FormClosing += new FormClosingEventHandler(HandleEditFormClosing);
