@@ -13,7 +13,6 @@ internal partial class ChatFileExport
 {
     // The panel and the viewer set and read the layer's switches under other names (short
     // generated ones among them).
-    internal GeoFenceNameStatus sb { get => NameStatus; set => NameStatus = value; }
     internal bool rt { get => ShowOutline; set => ShowOutline = value; }
     internal bool rs { get => IsHighlighted; set => IsHighlighted = value; }
     internal bool Visible { get => IsVisible; set => IsVisible = value; }

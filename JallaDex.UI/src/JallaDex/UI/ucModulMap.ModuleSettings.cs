@@ -370,7 +370,7 @@ namespace JallaDex.UI
 			mapViewer.SelectionState.bdi = msi.displayDurationIndexOneLine;
 			mapViewer.SelectionState.bdj = msi.levelBackgroundTransparence;
 			mapViewer.SelectionState.InvalidateTrackPicture();
-			mapViewer.chpView.sb = msi.geoFenceNameStatus;				// признак отображения названий геозон
+			mapViewer.chpView.NameStatus = msi.geoFenceNameStatus;				// признак отображения названий геозон
 			mapViewer.chpView.rs = msi.IsChpTextTopMost;
 			mapViewer.chpView.DisableOptimalDrawing = msi.IsDisableOptimalDrawingGfLine;
 			mapViewer.chpView.NameFontSize = msi.chpSizeFontName;
