@@ -307,7 +307,7 @@ namespace JallaDex.UI
 					// file selection is cleared.
 					if (this.mapViewer.MapViewport.HasPendingChanges())
 					{
-						this.mapViewer.ShowMap((AGMapType)2, null, null);
+						this.mapViewer.ShowMap(AGMapType.NoOpenMap, null, null);
 						UpdateLoadTimeForMap(null);
 						result = true;
 					}
