@@ -19,18 +19,18 @@ namespace AutoGRAPHShell.UI.Classes
 
 		public static byte[] Encrypt(this byte[] data)
 		{
-			byte[] array;
+			byte[] dataHash;
 			using (MemoryStream memoryStream = new MemoryStream())
 			{
 				using (Aes aes = Aes.Create())
 				{
 					using (CryptoStream cryptoStream = new CryptoStream(memoryStream, aes.CreateEncryptor(EventKeyArray, EventIVArray), CryptoStreamMode.Write))
 					{
-						byte[] bytes = BitConverter.GetBytes(data.Length);
-						cryptoStream.Write(bytes, 0, 4);
+						byte[] lengthBytes = BitConverter.GetBytes(data.Length);
+						cryptoStream.Write(lengthBytes, 0, 4);
 						cryptoStream.Write(data, 0, data.Length);
-						array = SHA1.Create().ComputeHash(data);
-						cryptoStream.Write(array, 0, array.Length);
+						dataHash = SHA1.Create().ComputeHash(data);
+						cryptoStream.Write(dataHash, 0, dataHash.Length);
 						cryptoStream.FlushFinalBlock();
 						return memoryStream.ToArray();
 					}
@@ -48,20 +48,20 @@ namespace AutoGRAPHShell.UI.Classes
 					{
 						byte[] array = new byte[4];
 						cryptoStream.Read(array, 0, array.Length);
-						int num = BitConverter.ToInt32(array, 0);
-						if (num <= 0)
+						int dataLength = BitConverter.ToInt32(array, 0);
+						if (dataLength <= 0)
 						{
 							throw new InvalidDataException(StringDecoder.DecodeString("", 60641));
 						}
-						if (num > 10000000)
+						if (dataLength > 10000000)
 						{
 							throw new InvalidDataException(StringDecoder.DecodeString("", 60641));
 						}
-						array = new byte[num];
+						array = new byte[dataLength];
 						cryptoStream.Read(array, 0, array.Length);
-						byte[] array2 = new byte[20];
-						cryptoStream.Read(array2, 0, array2.Length);
-						if (!SHA1.Create().ComputeHash(array).SequenceEqual(array2))
+						byte[] storedHash = new byte[20];
+						cryptoStream.Read(storedHash, 0, storedHash.Length);
+						if (!SHA1.Create().ComputeHash(array).SequenceEqual(storedHash))
 						{
 							throw new InvalidDataException(StringDecoder.DecodeString("", 59136));
 						}
