@@ -59,10 +59,10 @@ namespace AutoGRAPHFieldsProcessing
 
             // Only implement settings are imported. Each property whose key has the looked-up
             // prefix becomes one unit.
-            List<AGInterfaces.Unit> list = new List<AGInterfaces.Unit>();
-            foreach (KeyValuePair<string, string> current in propertyList)
+            List<AGInterfaces.Unit> importedUnits = new List<AGInterfaces.Unit>();
+            foreach (KeyValuePair<string, string> propertyEntry in propertyList)
             {
-                if (!current.Key.StartsWith(StringResources.Lookup(28215)))
+                if (!propertyEntry.Key.StartsWith(StringResources.Lookup(28215)))
                 {
                     continue;
                 }
@@ -70,16 +70,16 @@ namespace AutoGRAPHFieldsProcessing
                 // The value is split on semicolons into name, width, offset and sensor. Fewer than
                 // four fields throws IndexOutOfRangeException. Width and offset are parsed with
                 // the current culture, so a bad number throws FormatException.
-                string[] array3 = current.Value.Split(new char[]
+                string[] unitFields = propertyEntry.Value.Split(new char[]
                 {
                     ';'
                 });
-                list.Add(new AGInterfaces.Unit
+                importedUnits.Add(new AGInterfaces.Unit
                 {
-                    Name = array3[0],
-                    Width = double.Parse(array3[1]),
-                    Offset = double.Parse(array3[2]),
-                    Sensor = array3[3]
+                    Name = unitFields[0],
+                    Width = double.Parse(unitFields[1]),
+                    Offset = double.Parse(unitFields[2]),
+                    Sensor = unitFields[3]
                 });
             }
 
@@ -92,7 +92,7 @@ namespace AutoGRAPHFieldsProcessing
                     new GrpComSettings()
                 };
             }
-            ((GrpComSettings)((IAutoGRAPHSettings[])groupsSettings)[0]).Units = list.ToArray();
+            ((GrpComSettings)((IAutoGRAPHSettings[])groupsSettings)[0]).Units = importedUnits.ToArray();
         }
 
         public virtual void Close(IAutoGRAPHShell shellProvider)
