@@ -79,12 +79,12 @@ namespace AutoGRAPHShell.UI.Extenders
                 width = Bounds.Width;
                 height = (int)Math.Round((double)(Bounds.Width * image.Height) / (double)image.Width, MidpointRounding.AwayFromZero);
             }
-            int top2 = Bounds.Top + (Bounds.Height - height) / 2;
-            Rectangle area2;
-            if (alignment == HorzAlignment.Near) area2 = new Rectangle(Bounds.Left, top2, width, height);
-            else if (alignment == HorzAlignment.Far) area2 = new Rectangle(Bounds.Right - width - 2, top2, width, height);
-            else area2 = new Rectangle(Bounds.Left + (Bounds.Width - width - 2) / 2, top2, width, height);
-            g.DrawImage(image, area2);
+            int scaledTop = Bounds.Top + (Bounds.Height - height) / 2;
+            Rectangle scaledArea;
+            if (alignment == HorzAlignment.Near) scaledArea = new Rectangle(Bounds.Left, scaledTop, width, height);
+            else if (alignment == HorzAlignment.Far) scaledArea = new Rectangle(Bounds.Right - width - 2, scaledTop, width, height);
+            else scaledArea = new Rectangle(Bounds.Left + (Bounds.Width - width - 2) / 2, scaledTop, width, height);
+            g.DrawImage(image, scaledArea);
         }
 
         /// <summary>    
@@ -117,29 +117,29 @@ namespace AutoGRAPHShell.UI.Extenders
             if (bmp.Width > width || bmp.Height > height)
             {
                 Bitmap img = new Bitmap(width, height);
-                int num, num2;
+                int scaledWidth, scaledHeight;
                 if (bmp.Width * height >= width * bmp.Height)
                 {
-                    num2 = (int)Math.Round((double)(width * bmp.Height) / (double)bmp.Width, MidpointRounding.AwayFromZero);
-                    num = width;
+                    scaledHeight = (int)Math.Round((double)(width * bmp.Height) / (double)bmp.Width, MidpointRounding.AwayFromZero);
+                    scaledWidth = width;
                 }
                 else
                 {
-                    num = (int)Math.Round((double)(height * bmp.Width) / (double)bmp.Height, MidpointRounding.AwayFromZero);
-                    num2 = height;
+                    scaledWidth = (int)Math.Round((double)(height * bmp.Width) / (double)bmp.Height, MidpointRounding.AwayFromZero);
+                    scaledHeight = height;
                 }
                 Graphics graphics = Graphics.FromImage(img);
                 graphics.PixelOffsetMode = PixelOffsetMode.Half;
                 graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
-                graphics.DrawImage(bmp, (width - num) / 2, (height - num2) / 2, num, num2);
+                graphics.DrawImage(bmp, (width - scaledWidth) / 2, (height - scaledHeight) / 2, scaledWidth, scaledHeight);
                 bmp = img;
             }
             else if (bmp.Width < width || bmp.Height < height)
             {
-                Bitmap img2 = new Bitmap(width, height);
-                Graphics graphics2 = Graphics.FromImage(img2);
-                graphics2.DrawImageUnscaledAndClipped(bmp, new Rectangle((width - bmp.Width) / 2, (height - bmp.Height) / 2, bmp.Width, bmp.Height));
-                bmp = img2;
+                Bitmap paddedImage = new Bitmap(width, height);
+                Graphics paddedGraphics = Graphics.FromImage(paddedImage);
+                paddedGraphics.DrawImageUnscaledAndClipped(bmp, new Rectangle((width - bmp.Width) / 2, (height - bmp.Height) / 2, bmp.Width, bmp.Height));
+                bmp = paddedImage;
             }
             return bmp;
         }
@@ -169,12 +169,12 @@ namespace AutoGRAPHShell.UI.Extenders
             }
             Bitmap bitmap = new Bitmap(image);
             Bitmap result = new Bitmap(width, height);
-            int num = factor * factor;
+            int pixelsPerBlock = factor * factor;
             for (int x = 0, col = 0; x < width; x++, col += factor)
             {
                 for (int y = 0, row = 0; y < height; y++, row += factor)
                 {
-                    result.SetPixel(x, y, GetAverageColor(bitmap, col, row, factor, num));
+                    result.SetPixel(x, y, GetAverageColor(bitmap, col, row, factor, pixelsPerBlock));
                 }
             }
             return result;
@@ -191,26 +191,26 @@ namespace AutoGRAPHShell.UI.Extenders
         /// <returns>Полученный цвет</returns>
         private static Color GetAverageColor(this Bitmap e, int col, int row, int size, int num)
         {
-            int num2 = 0;
-            int num3 = 0;
-            int num4 = 0;
-            int num5 = 0;
+            int red = 0;
+            int green = 0;
+            int blue = 0;
+            int alpha = 0;
             for (int i = col; i < col + size; i++)
             {
                 for (int j = row; j < row + size; j++)
                 {
                     Color pixel = e.GetPixel(i, j);
-                    num2 += pixel.R;
-                    num3 += pixel.G;
-                    num4 += pixel.B;
-                    num5 += pixel.A;
+                    red += pixel.R;
+                    green += pixel.G;
+                    blue += pixel.B;
+                    alpha += pixel.A;
                 }
             }
-            num5 /= num;
-            num2 /= num;
-            num3 /= num;
-            num4 /= num;
-            return Color.FromArgb(num5, num2, num3, num4);
+            alpha /= num;
+            red /= num;
+            green /= num;
+            blue /= num;
+            return Color.FromArgb(alpha, red, green, blue);
         }
 
         /// <summary>
