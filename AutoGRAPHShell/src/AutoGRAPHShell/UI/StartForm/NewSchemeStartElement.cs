@@ -49,27 +49,27 @@ namespace AutoGRAPHShell.UI.StartForm
         {
             add
             {
-                EventHandler eventHandler = evt_SchemeOpening;
-                EventHandler eventHandler2;
+                EventHandler currentHandlers = evt_SchemeOpening;
+                EventHandler previousHandlers;
                 do
                 {
-                    eventHandler2 = eventHandler;
-                    EventHandler value2 = (EventHandler)Delegate.Combine(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange(ref evt_SchemeOpening, value2, eventHandler2);
+                    previousHandlers = currentHandlers;
+                    EventHandler combinedHandlers = (EventHandler)Delegate.Combine(previousHandlers, value);
+                    currentHandlers = Interlocked.CompareExchange(ref evt_SchemeOpening, combinedHandlers, previousHandlers);
                 }
-                while (eventHandler != eventHandler2);
+                while (currentHandlers != previousHandlers);
             }
             remove
             {
-                EventHandler eventHandler = evt_SchemeOpening;
-                EventHandler eventHandler2;
+                EventHandler currentHandlers = evt_SchemeOpening;
+                EventHandler previousHandlers;
                 do
                 {
-                    eventHandler2 = eventHandler;
-                    EventHandler value2 = (EventHandler)Delegate.Remove(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange(ref evt_SchemeOpening, value2, eventHandler2);
+                    previousHandlers = currentHandlers;
+                    EventHandler remainingHandlers = (EventHandler)Delegate.Remove(previousHandlers, value);
+                    currentHandlers = Interlocked.CompareExchange(ref evt_SchemeOpening, remainingHandlers, previousHandlers);
                 }
-                while (eventHandler != eventHandler2);
+                while (currentHandlers != previousHandlers);
             }
         }
 
@@ -107,22 +107,22 @@ namespace AutoGRAPHShell.UI.StartForm
 
         private void ValidateSchemeName()
         {
-            bool flag = true;
+            bool nameValid = true;
             errorProvider.ClearErrors();
             if (!string.IsNullOrWhiteSpace(NewSchemeName))
             {
                 if (includedSchemes.Any((AGScheme e) => e.Name.Equals(NewSchemeName, StringComparison.CurrentCulture)))
                 {
-                    flag = false;
+                    nameValid = false;
                     errorProvider.SetError(teNewScheme, str_SchemeSameName, ErrorType.Warning);
                 }
             }
             else
             {
-                flag = false;
+                nameValid = false;
                 errorProvider.SetError(teNewScheme, str_CantBeEmpty, ErrorType.Critical);
             }
-            btNext.Enabled = flag;
+            btNext.Enabled = nameValid;
         }
 
         private void btNext_Click(object sender, EventArgs e)
