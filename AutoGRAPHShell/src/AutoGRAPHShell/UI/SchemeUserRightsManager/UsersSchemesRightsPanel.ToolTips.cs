@@ -92,13 +92,13 @@ namespace AutoGRAPHShell.UI.SchemeUserRightsManager
 
         public void UpdateStyle()
         {
-            Skin skin = CommonSkins.GetSkin(base.LookAndFeel);
-            this.FocusedForeColor = skin.Colors[CommonColors.DisabledText];
+            Skin commonSkin = CommonSkins.GetSkin(base.LookAndFeel);
+            this.FocusedForeColor = commonSkin.Colors[CommonColors.DisabledText];
 
             this.captionFont?.Dispose();
             this.captionFont = new Font(RightsTreeList.Appearance.Row.Font, FontStyle.Strikeout);
-            Skin skin2 = GridSkins.GetSkin(base.LookAndFeel);
-            this.GridLineColor = skin2.Colors["DisabledCell"];
+            Skin gridSkin = GridSkins.GetSkin(base.LookAndFeel);
+            this.GridLineColor = gridSkin.Colors["DisabledCell"];
         }
 
         private void ShowTreeListToolTip(object sender, ToolTipControllerShowEventArgs e)
@@ -147,28 +147,28 @@ namespace AutoGRAPHShell.UI.SchemeUserRightsManager
                 ttip.Items.Add(new ToolTipSeparatorItem());
             }
 
-            foreach (RightTreeItem item2 in toShow)
+            foreach (RightTreeItem rightItem in toShow)
             {
-                RightStateAdvanced state = item2.State == ServerProtocol.Universal.RightState.Allow ? RightStateAdvanced.ExplicitAllow : RightStateAdvanced.ExplicitDeny;
-                Image imgRights = imageCollection_Rights.GetImage(GetImageIndex(item2.Right, state), SvgPalettes.Normal, default(Size?));
+                RightStateAdvanced state = rightItem.State == ServerProtocol.Universal.RightState.Allow ? RightStateAdvanced.ExplicitAllow : RightStateAdvanced.ExplicitDeny;
+                Image imgRights = imageCollection_Rights.GetImage(GetImageIndex(rightItem.Right, state), SvgPalettes.Normal, default(Size?));
 
-                Image imgScheme = GetRightSourceImage(item2);
+                Image imgScheme = GetRightSourceImage(rightItem);
 
                 Image sectionTypeImage;
-                if (item2.TreeObject != null)
+                if (rightItem.TreeObject != null)
                 {
-                    sectionTypeImage = imageCollection_Ugo.GetImage(getUgoSectionImageIndex(item2.TreeObject), SvgPalettes.Normal, default(Size?));
+                    sectionTypeImage = imageCollection_Ugo.GetImage(getUgoSectionImageIndex(rightItem.TreeObject), SvgPalettes.Normal, default(Size?));
                 }
                 else
                 {
                     sectionTypeImage = null;
                 }
 
-                DisposableToolTipItem item = new DisposableToolTipItem();
-                item.Image = ComposeRightImage(imgRights, imgScheme, sectionTypeImage);
-                item.Text = item2.TreeObject?.Name ?? this.str_AnotherOrganization;
-                item.ImageToTextDistance = 2;
-                ttip.Items.Add(item);
+                DisposableToolTipItem toolTipItem = new DisposableToolTipItem();
+                toolTipItem.Image = ComposeRightImage(imgRights, imgScheme, sectionTypeImage);
+                toolTipItem.Text = rightItem.TreeObject?.Name ?? this.str_AnotherOrganization;
+                toolTipItem.ImageToTextDistance = 2;
+                ttip.Items.Add(toolTipItem);
             }
 
             e.SuperTip = ttip;
