@@ -52,12 +52,12 @@ namespace AutoGRAPHShell.UI
 
 		private string GenerateUniqueName(TreeListNode e, GroupNodeType f)
 		{
-			int num = 1;
-			string text = GetNodeTypeLabel(f);
+			int suffixNumber = 1;
+			string baseName = GetNodeTypeLabel(f);
 			string name;
 			while (true)
 			{
-				name = text + global::StringDecoder.DecodeString("", 62804) + num;
+				name = baseName + global::StringDecoder.DecodeString("", 62804) + suffixNumber;
 				bool exists = false;
 				foreach (TreeListNode node in e.Nodes)
 				{
@@ -71,10 +71,10 @@ namespace AutoGRAPHShell.UI
 				{
 					break;
 				}
-				num++;
-				if (num >= 1000)
+				suffixNumber++;
+				if (suffixNumber >= 1000)
 				{
-					return text;
+					return baseName;
 				}
 			}
 			return name;
@@ -106,10 +106,10 @@ namespace AutoGRAPHShell.UI
 		{
 			ServerSecurityInfo info;
 			SortedDictionary<string, ServerSecurityInfo> result = new SortedDictionary<string, ServerSecurityInfo>();
-			InstalledModule[] array = global::AppState.AppSettings.installedModules.Where(delegate(InstalledModule x)
+			InstalledModule[] dataBaseModules = global::AppState.AppSettings.installedModules.Where(delegate(InstalledModule x)
 			{
-				IBaseServerDataExchangerModule obj = x.Module as IBaseServerDataExchangerModule;
-				return obj != null && obj.HasDeviceDataBase;
+				IBaseServerDataExchangerModule exchangerModule = x.Module as IBaseServerDataExchangerModule;
+				return exchangerModule != null && exchangerModule.HasDeviceDataBase;
 			}).Cast<InstalledModule>().ToArray();
 			if (e == null)
 			{
@@ -118,11 +118,11 @@ namespace AutoGRAPHShell.UI
 			GroupNodeType type = e.Type;
 			if (type == GroupNodeType.Node)
 			{
-				CollectSecurityInfoRecursive(e, ref result, array);
+				CollectSecurityInfoRecursive(e, ref result, dataBaseModules);
 			}
 			else if (type == GroupNodeType.Element)
 			{
-				info = administration.GetServerSecurityInfo(e.SerialNo, array);
+				info = administration.GetServerSecurityInfo(e.SerialNo, dataBaseModules);
 				if (info != null)
 				{
 					result.Add(info.roleName, info);
@@ -139,26 +139,26 @@ namespace AutoGRAPHShell.UI
 				AddDefaultSecurityInfo(ref f);
 				return;
 			}
-			foreach (ElementTreeViewNode current in children)
+			foreach (ElementTreeViewNode childNode in children)
 			{
-				GroupNodeType type = current.Type;
+				GroupNodeType type = childNode.Type;
 				if (type == GroupNodeType.Node)
 				{
-					CollectSecurityInfoRecursive(current, ref f, g);
+					CollectSecurityInfoRecursive(childNode, ref f, g);
 					continue;
 				}
 				if (type != GroupNodeType.Element)
 				{
 					continue;
 				}
-				ServerSecurityInfo serverSecurityInfo = administration.GetServerSecurityInfo(current.SerialNo, g);
+				ServerSecurityInfo serverSecurityInfo = administration.GetServerSecurityInfo(childNode.SerialNo, g);
 				if (serverSecurityInfo == null)
 				{
 					continue;
 				}
-				if (f.TryGetValue(serverSecurityInfo.roleName, out var value))
+				if (f.TryGetValue(serverSecurityInfo.roleName, out var existingInfo))
 				{
-					if (value.CompareTo(serverSecurityInfo) > 0)
+					if (existingInfo.CompareTo(serverSecurityInfo) > 0)
 					{
 						f[serverSecurityInfo.roleName] = serverSecurityInfo;
 					}
@@ -179,40 +179,40 @@ namespace AutoGRAPHShell.UI
 
 		private void LoadDeviceAccessInfo(object sender, ItemClickEventArgs e)
 		{
-			Dictionary<string, Dictionary<int, string>> val = new Dictionary<string, Dictionary<int, string>>();
-			using (List<InstalledModule>.Enumerator enumerator = global::AppState.AppSettings.installedModules.GetEnumerator())
+			Dictionary<string, Dictionary<int, string>> devicesByHost = new Dictionary<string, Dictionary<int, string>>();
+			using (List<InstalledModule>.Enumerator moduleEnumerator = global::AppState.AppSettings.installedModules.GetEnumerator())
 			{
-				while (enumerator.MoveNext())
+				while (moduleEnumerator.MoveNext())
 				{
-					InstalledModule current = enumerator.Current;
-					IDeviceProvider deviceProvider = current.Module as IDeviceProvider;
+					InstalledModule installedModule = moduleEnumerator.Current;
+					IDeviceProvider deviceProvider = installedModule.Module as IDeviceProvider;
 					if (deviceProvider == null)
 					{
 						continue;
 					}
-					IDeviceAccessInfo deviceAccessInfo = deviceProvider.GetDevAccessInfo(current.CreateShellProvider(ElementType.Device));
+					IDeviceAccessInfo deviceAccessInfo = deviceProvider.GetDevAccessInfo(installedModule.CreateShellProvider(ElementType.Device));
 					if (deviceAccessInfo == null)
 					{
 						continue;
 					}
-					foreach (KeyValuePair<AutoGRAPHShell.Modules.OnlineDeviceProvider.HostEndPoint, HashSet<int>> item in deviceAccessInfo.GetDeviceList())
+					foreach (KeyValuePair<AutoGRAPHShell.Modules.OnlineDeviceProvider.HostEndPoint, HashSet<int>> hostDevices in deviceAccessInfo.GetDeviceList())
 					{
-						Dictionary<int, string> val2 = new Dictionary<int, string>();
-						foreach (int item2 in item.Value)
+						Dictionary<int, string> deviceNames = new Dictionary<int, string>();
+						foreach (int serialNo in hostDevices.Value)
 						{
-							TreeListNode val3 = elementTree.FindNodeByFieldValue(serialNoColumn.FieldName, item2);
-							if (val3 != null)
+							TreeListNode deviceNode = elementTree.FindNodeByFieldValue(serialNoColumn.FieldName, serialNo);
+							if (deviceNode != null)
 							{
-								string displayText = val3.GetDisplayText(nameColumn);
-								string displayText2 = val3.GetDisplayText(addressColumn);
-								val2[item2] = displayText + (string.IsNullOrWhiteSpace(displayText2) ? null : global::StringDecoder.DecodeString("", 57657) + displayText2);
+								string deviceName = deviceNode.GetDisplayText(nameColumn);
+								string deviceAddress = deviceNode.GetDisplayText(addressColumn);
+								deviceNames[serialNo] = deviceName + (string.IsNullOrWhiteSpace(deviceAddress) ? null : global::StringDecoder.DecodeString("", 57657) + deviceAddress);
 							}
 							else
 							{
-								val2[item2] = null;
+								deviceNames[serialNo] = null;
 							}
 						}
-						val[item.Key.ToString()] = val2;
+						devicesByHost[hostDevices.Key.ToString()] = deviceNames;
 					}
 				}
 			}
@@ -221,13 +221,13 @@ namespace AutoGRAPHShell.UI
 			{
 				focusedNode = focusedNode.ParentNode;
 			}
-			ShowAccessibleImportDialog(val, focusedNode);
+			ShowAccessibleImportDialog(devicesByHost, focusedNode);
 		}
 
 		private void OnImportFileClick(object sender, ItemClickEventArgs e)
 		{
-			bool arg = ApplySettings(false, false);
-			if (!arg)
+			bool settingsApplied = ApplySettings(false, false);
+			if (!settingsApplied)
 			{
 				return;
 			}
