@@ -39,9 +39,9 @@ namespace AutoGRAPHShell.UI
 				return;
 			}
 			languageNameLabel.Text = string.Empty;
-			foreach (AttributeBinding binding2 in translatableAttributes)
+			foreach (AttributeBinding binding in translatableAttributes)
 			{
-				binding2.Group.Visible = false;
+				binding.Group.Visible = false;
 			}
 		}
 		void OnTreeSelectionChanged(object e, EventArgs f)
@@ -57,41 +57,41 @@ namespace AutoGRAPHShell.UI
 			}
 			try
 			{
-				byte[] array = File.ReadAllBytes(imageOpenDialog.FileName);
-				var bitmap = new Bitmap(new MemoryStream(array));
+				byte[] imageBytes = File.ReadAllBytes(imageOpenDialog.FileName);
+				var bitmap = new Bitmap(new MemoryStream(imageBytes));
 				if (bitmap.Width <= 16 && bitmap.Height <= 16)
 				{
 					iconPreview.Image = bitmap;
-					iconPreview.Tag = Convert.ToBase64String(array);
+					iconPreview.Tag = Convert.ToBase64String(imageBytes);
 					SaveNodeToDocument(elementTree.SelectedNode);
 				}
 				else
 				{
-					int num;
-					int num2;
+					int iconWidth;
+					int iconHeight;
 					if (bitmap.Width * 16 < 16 * bitmap.Height)
 					{
-						num = (int) Math.Round(16.0 * bitmap.Width / bitmap.Height, MidpointRounding.AwayFromZero);
-						num2 = 16;
+						iconWidth = (int) Math.Round(16.0 * bitmap.Width / bitmap.Height, MidpointRounding.AwayFromZero);
+						iconHeight = 16;
 					}
 					else
 					{
-						num = 16;
-						num2 = (int) Math.Round(16.0 * bitmap.Height / bitmap.Width, MidpointRounding.AwayFromZero);
+						iconWidth = 16;
+						iconHeight = (int) Math.Round(16.0 * bitmap.Height / bitmap.Width, MidpointRounding.AwayFromZero);
 					}
-					var bitmap2 = new Bitmap(num, num2);
-					Graphics graphics = Graphics.FromImage(bitmap2);
+					var reducedBitmap = new Bitmap(iconWidth, iconHeight);
+					Graphics graphics = Graphics.FromImage(reducedBitmap);
 					graphics.PixelOffsetMode = PixelOffsetMode.Half;
 					graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
-					graphics.DrawImage(bitmap, 0, 0, num, num2);
+					graphics.DrawImage(bitmap, 0, 0, iconWidth, iconHeight);
 					using (var memoryStream = new MemoryStream())
 					{
-						bitmap2.Save(memoryStream, ImageFormat.Png);
-						iconPreview.Image = bitmap2;
+						reducedBitmap.Save(memoryStream, ImageFormat.Png);
+						iconPreview.Image = reducedBitmap;
 						iconPreview.Tag = Convert.ToBase64String(memoryStream.ToArray());
 					}
 					SaveNodeToDocument(elementTree.SelectedNode);
-					XtraMessageBox.Show($"{str_ImageSizeReducedWarning}{num}x{num2}", Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					XtraMessageBox.Show($"{str_ImageSizeReducedWarning}{iconWidth}x{iconHeight}", Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				}
 			}
 			catch
@@ -130,8 +130,8 @@ namespace AutoGRAPHShell.UI
 		}
 		void LoadLanguageDocument()
 		{
-			bool @checked = HasOriginalLangCheck.Checked;
-			if (@checked)
+			bool originalLanguageChecked = HasOriginalLangCheck.Checked;
+			if (originalLanguageChecked)
 			{
 				if (languageCombo.SelectedIndex > 0)
 				{
@@ -161,8 +161,8 @@ namespace AutoGRAPHShell.UI
 						}
 						else
 						{
-							string path2 = $"UserReports.{languageCode.ToLower()}.xml";
-							path = ((currentLanguage.ModuleName == "UserReports") ? Path.Combine(GlobalSettings.intLanguagesFolder, path2) : Path.Combine(GlobalSettings.intLanguagesFolder + currentLanguage.ModuleName, path2));
+							string reportFileName = $"UserReports.{languageCode.ToLower()}.xml";
+							path = ((currentLanguage.ModuleName == "UserReports") ? Path.Combine(GlobalSettings.intLanguagesFolder, reportFileName) : Path.Combine(GlobalSettings.intLanguagesFolder + currentLanguage.ModuleName, reportFileName));
 						}
 						languageDocument = new XmlDocument();
 						languageDocument.XmlResolver = null;
@@ -231,13 +231,13 @@ namespace AutoGRAPHShell.UI
 		}
 		void BindRightToLeft(XmlAttribute e, XmlAttribute f)
 		{
-			int num = -1;
-			int num2;
+			int sourceRightToLeft = -1;
+			int targetRightToLeft;
 			if (e != null)
 			{
 				try
 				{
-					num = (int) Enum.Parse(typeof(RightToLeft), e.Value, true);
+					sourceRightToLeft = (int) Enum.Parse(typeof(RightToLeft), e.Value, true);
 				}
 				catch
 				{
@@ -250,27 +250,27 @@ namespace AutoGRAPHShell.UI
 				{
 					try
 					{
-						num = (int) Enum.Parse(typeof(RightToLeft), xmlAttribute.Value, true);
+						sourceRightToLeft = (int) Enum.Parse(typeof(RightToLeft), xmlAttribute.Value, true);
 					}
 					catch
 					{
 					}
 				}
 			}
-			fontSizeBox.Text = ((num >= 0) ? fontCombo.Items[num].ToString() : string.Empty);
-			num2 = -1;
+			fontSizeBox.Text = ((sourceRightToLeft >= 0) ? fontCombo.Items[sourceRightToLeft].ToString() : string.Empty);
+			targetRightToLeft = -1;
 			if (f != null)
 			{
 				try
 				{
-					num2 = (int) Enum.Parse(typeof(RightToLeft), f.Value, true);
+					targetRightToLeft = (int) Enum.Parse(typeof(RightToLeft), f.Value, true);
 				}
 				catch
 				{
 				}
 			}
 			fontCombo.SelectedIndexChanged -= OnTreeSelectionChanged;
-			fontCombo.SelectedIndex = num2;
+			fontCombo.SelectedIndex = targetRightToLeft;
 			fontCombo.SelectedIndexChanged += OnTreeSelectionChanged;
 		}
 		void SaveRightToLeft(string e, XmlElement f)
@@ -307,10 +307,10 @@ namespace AutoGRAPHShell.UI
 				{
 					try
 					{
-						var bitmap2 = new Bitmap(new MemoryStream(Convert.FromBase64String(xmlAttribute.Value)));
+						var translatedImage = new Bitmap(new MemoryStream(Convert.FromBase64String(xmlAttribute.Value)));
 						primaryImageBox.Tag = xmlAttribute.Value;
 						primaryImageBox.Image?.Dispose();
-						primaryImageBox.Image = bitmap2;
+						primaryImageBox.Image = translatedImage;
 					}
 					catch
 					{
@@ -321,8 +321,8 @@ namespace AutoGRAPHShell.UI
 			{
 				try
 				{
-					var bitmap3 = new Bitmap(new MemoryStream(Convert.FromBase64String(f.Value)));
-					logoPreview.Image = bitmap3;
+					var targetImage = new Bitmap(new MemoryStream(Convert.FromBase64String(f.Value)));
+					logoPreview.Image = targetImage;
 					logoPreview.Tag = f.Value;
 				}
 				catch
