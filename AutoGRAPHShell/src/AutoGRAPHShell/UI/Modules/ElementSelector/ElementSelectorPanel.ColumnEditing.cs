@@ -49,8 +49,8 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 			TreeListColumn treeListColumn = NameColumn;
 			if (treeListColumn != null)
 			{
-				string text = NameColumn.Tag as string;
-				if (((text != null) ? ((string)NameColumn.Tag) : string.Empty) == "#lastAddNew#")
+				string tagText = NameColumn.Tag as string;
+				if (((tagText != null) ? ((string)NameColumn.Tag) : string.Empty) == "#lastAddNew#")
 				{
 					ESEditAlignColumn esEditAlignColumn = new ESEditAlignColumn();
 					AutoGraphShell.TranslateForm(esEditAlignColumn);
@@ -68,23 +68,23 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 				AGStatusColumnInfo columnInfo = (AGStatusColumnInfo)NameColumn.Tag;
 				bool isAlias = !string.IsNullOrEmpty(columnInfo.alias);
 				DevPrmsGroupInfo[] devPrmsGroupInfoArray = ((AGInterfaces.UI.ModuleProviders.IDeviceSelectorProvider)AutoGraphShell.DeviceSelector).GetDevPrmsGroupInfoArray(elementGuid, DevPrmsType.StatusTableAll, ImagesSize.ImageSize12);
-				string text2 = isAlias ? columnInfo.alias : columnInfo.name;
+				string parameterName = isAlias ? columnInfo.alias : columnInfo.name;
 				if (!isAlias)
 				{
-					if (text2.StartsWith("@"))
+					if (parameterName.StartsWith("@"))
 					{
-						text2 = text2.Remove(0, 1);
+						parameterName = parameterName.Remove(0, 1);
 					}
-					if (text2.IndexOf("@2") != -1)
+					if (parameterName.IndexOf("@2") != -1)
 					{
-						text2 = text2.Remove(text2.IndexOf("@2"));
+						parameterName = parameterName.Remove(parameterName.IndexOf("@2"));
 					}
 				}
 				DevPrmsGroupInfo prmInfo;
-				DevPrmInfo devPrmInfo = isAlias ? DevPrmsGroupInfo.getPrmInfoByAlias(string.Empty, text2, AddValueType.None, devPrmsGroupInfoArray, out prmInfo) : DevPrmsGroupInfo.getPrmInfoByName(string.Empty, text2, AddValueType.None, devPrmsGroupInfoArray, out prmInfo);
+				DevPrmInfo devPrmInfo = isAlias ? DevPrmsGroupInfo.getPrmInfoByAlias(string.Empty, parameterName, AddValueType.None, devPrmsGroupInfoArray, out prmInfo) : DevPrmsGroupInfo.getPrmInfoByName(string.Empty, parameterName, AddValueType.None, devPrmsGroupInfoArray, out prmInfo);
 				if (devPrmInfo == null)
 				{
-					devPrmInfo = (isAlias ? DevPrmsGroupInfo.getPrmInfoByAlias(string.Empty, text2, AddValueType.Calculated, devPrmsGroupInfoArray, out prmInfo) : DevPrmsGroupInfo.getPrmInfoByName(string.Empty, text2, AddValueType.Calculated, devPrmsGroupInfoArray, out prmInfo));
+					devPrmInfo = (isAlias ? DevPrmsGroupInfo.getPrmInfoByAlias(string.Empty, parameterName, AddValueType.Calculated, devPrmsGroupInfoArray, out prmInfo) : DevPrmsGroupInfo.getPrmInfoByName(string.Empty, parameterName, AddValueType.Calculated, devPrmsGroupInfoArray, out prmInfo));
 				}
 				DevPrmInfo selectedDevPrmInfo = devPrmInfo;
 				ESAddNewColumn esAddNewColumn = new ESAddNewColumn(columnInfo.alias, columnInfo.name, columnInfo.description, GetColumnCaption(NameColumn, selectedDevPrmInfo, false), GetColumnCaption(NameColumn, selectedDevPrmInfo, true), ElementImages, columnInfo.ByImage, columnInfo.Image);
@@ -95,34 +95,34 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 				{
 					return;
 				}
-				text2 = esAddNewColumn.columnText;
+				parameterName = esAddNewColumn.columnText;
 				if (!esAddNewColumn.byAlias)
 				{
-					if (text2.StartsWith("@"))
+					if (parameterName.StartsWith("@"))
 					{
-						text2 = text2.Remove(0, 1);
+						parameterName = parameterName.Remove(0, 1);
 					}
-					if (text2.IndexOf("@2") != -1)
+					if (parameterName.IndexOf("@2") != -1)
 					{
-						text2 = text2.Remove(text2.IndexOf("@2"));
+						parameterName = parameterName.Remove(parameterName.IndexOf("@2"));
 					}
 				}
-				DevPrmsGroupInfo[] devPrmsGroupInfoArray2 = ((AGInterfaces.UI.ModuleProviders.IDeviceSelectorProvider)AutoGraphShell.DeviceSelector).GetDevPrmsGroupInfoArray(elementGuid, DevPrmsType.StatusTableAll, ImagesSize.ImageSize12);
-				DevPrmsGroupInfo prmInfo2;
-				DevPrmInfo devPrmInfo2 = esAddNewColumn.byAlias ? DevPrmsGroupInfo.getPrmInfoByAlias(string.Empty, text2, AddValueType.None, devPrmsGroupInfoArray2, out prmInfo2) : DevPrmsGroupInfo.getPrmInfoByName(string.Empty, text2, AddValueType.None, devPrmsGroupInfoArray2, out prmInfo2);
-				if (devPrmInfo2 == null)
+				DevPrmsGroupInfo[] newDevPrmsGroupInfoArray = ((AGInterfaces.UI.ModuleProviders.IDeviceSelectorProvider)AutoGraphShell.DeviceSelector).GetDevPrmsGroupInfoArray(elementGuid, DevPrmsType.StatusTableAll, ImagesSize.ImageSize12);
+				DevPrmsGroupInfo newPrmGroupInfo;
+				DevPrmInfo newDevPrmInfo = esAddNewColumn.byAlias ? DevPrmsGroupInfo.getPrmInfoByAlias(string.Empty, parameterName, AddValueType.None, newDevPrmsGroupInfoArray, out newPrmGroupInfo) : DevPrmsGroupInfo.getPrmInfoByName(string.Empty, parameterName, AddValueType.None, newDevPrmsGroupInfoArray, out newPrmGroupInfo);
+				if (newDevPrmInfo == null)
 				{
-					devPrmInfo2 = (esAddNewColumn.byAlias ? DevPrmsGroupInfo.getPrmInfoByAlias(string.Empty, text2, AddValueType.Calculated, devPrmsGroupInfoArray2, out prmInfo2) : DevPrmsGroupInfo.getPrmInfoByName(string.Empty, text2, AddValueType.Calculated, devPrmsGroupInfoArray2, out prmInfo2));
+					newDevPrmInfo = (esAddNewColumn.byAlias ? DevPrmsGroupInfo.getPrmInfoByAlias(string.Empty, parameterName, AddValueType.Calculated, newDevPrmsGroupInfoArray, out newPrmGroupInfo) : DevPrmsGroupInfo.getPrmInfoByName(string.Empty, parameterName, AddValueType.Calculated, newDevPrmsGroupInfoArray, out newPrmGroupInfo));
 				}
-				selectedDevPrmInfo = devPrmInfo2;
+				selectedDevPrmInfo = newDevPrmInfo;
 				AGStatusColumnInfo agstatusColumnInfo = new AGStatusColumnInfo();
-				agstatusColumnInfo.alias = (esAddNewColumn.byAlias ? text2 : null);
-				agstatusColumnInfo.name = (esAddNewColumn.byAlias ? null : text2);
+				agstatusColumnInfo.alias = (esAddNewColumn.byAlias ? parameterName : null);
+				agstatusColumnInfo.name = (esAddNewColumn.byAlias ? null : parameterName);
 				agstatusColumnInfo.prmInfo = selectedDevPrmInfo;
 				agstatusColumnInfo.ByImage = esAddNewColumn.ByImage;
 				agstatusColumnInfo.Image = esAddNewColumn.Image;
 				agstatusColumnInfo.description = ((!esAddNewColumn.MultiCaption.IsEmpty()) ? esAddNewColumn.MultiCaption : null);
-				TreeListColumn treeListColumn2 = NameColumn;
+				TreeListColumn editedColumn = NameColumn;
 				string caption;
 				if (agstatusColumnInfo.description == null || !agstatusColumnInfo.description.UseIndividualCaption)
 				{
@@ -132,7 +132,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 				{
 					caption = agstatusColumnInfo.caption;
 				}
-				treeListColumn2.Caption = caption;
+				editedColumn.Caption = caption;
 				if (agstatusColumnInfo.ByImage)
 				{
 					NameColumn.ImageIndex = ElementImages.Images.Keys.IndexOf(agstatusColumnInfo.Image);
@@ -181,8 +181,8 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 		{
 			foreach (TreeListColumn treeListColumn in this.treeList.Columns)
 			{
-				string text = treeListColumn.Tag as string;
-				if (((text != null) ? ((string)treeListColumn.Tag) : string.Empty) != "#lastAddNew#")
+				string tagText = treeListColumn.Tag as string;
+				if (((tagText != null) ? ((string)treeListColumn.Tag) : string.Empty) != "#lastAddNew#")
 				{
 					return true;
 				}
@@ -242,20 +242,20 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 				return;
 			}
 			this.MoveDownItem.Visibility = (this.SelectAllItem.Visibility = BarItemVisibility.Always);
-			IEnumerable<SourceInfo> obj1 = ((IDeviceSelectorProvider)AutoGraphShell.DeviceSelector).GetSourcesInfo(elementGuid).Where(filter.MatchesFormatAndType);
-			Func<SourceInfo, DateTime> obj2 = (SourceInfo sourceInfo) => sourceInfo.dateTime;
-			SourceInfo[] obj3 = obj1.OrderBy(obj2).ToArray<SourceInfo>();
-			SourceInfo current = obj3.FirstOrDefault(filter.MatchesSource);
-			if (current == null)
+			IEnumerable<SourceInfo> matchingSources = ((IDeviceSelectorProvider)AutoGraphShell.DeviceSelector).GetSourcesInfo(elementGuid).Where(filter.MatchesFormatAndType);
+			Func<SourceInfo, DateTime> byDateTime = (SourceInfo sourceInfo) => sourceInfo.dateTime;
+			SourceInfo[] sortedSources = matchingSources.OrderBy(byDateTime).ToArray<SourceInfo>();
+			SourceInfo currentSource = sortedSources.FirstOrDefault(filter.MatchesSource);
+			if (currentSource == null)
 			{
 				this.MoveDownItem.Enabled = false;
 				return;
 			}
-			int num = Array.IndexOf<SourceInfo>(obj3, current);
-			this.MoveDownItem.Enabled = (num != -1 && num < obj3.Length - 1);
+			int currentIndex = Array.IndexOf<SourceInfo>(sortedSources, currentSource);
+			this.MoveDownItem.Enabled = (currentIndex != -1 && currentIndex < sortedSources.Length - 1);
 			if (this.MoveDownItem.Enabled)
 			{
-				this.SecondSource = obj3[num + 1];
+				this.SecondSource = sortedSources[currentIndex + 1];
 			}
 		}
 
@@ -312,13 +312,13 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 			{
 				return;
 			}
-			using (IEnumerator<BarItemLink> enumerator = Enumerable.Reverse(this.ContextMenuLinks).GetEnumerator())
+			using (IEnumerator<BarItemLink> linkEnumerator = Enumerable.Reverse(this.ContextMenuLinks).GetEnumerator())
 			{
-				while (enumerator.MoveNext())
+				while (linkEnumerator.MoveNext())
 				{
-					BarItemLink item = enumerator.Current;
-					this.ContextMenu.ItemLinks.Remove(item);
-					this.barManager.Items.Remove(item.Item);
+					BarItemLink link = linkEnumerator.Current;
+					this.ContextMenu.ItemLinks.Remove(link);
+					this.barManager.Items.Remove(link.Item);
 				}
 			}
 			this.ContextMenuLinks = null;
