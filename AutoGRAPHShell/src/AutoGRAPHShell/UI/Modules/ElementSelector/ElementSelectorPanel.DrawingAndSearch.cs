@@ -16,7 +16,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
     {
         private void OnCustomDrawFooterCell(object sender, CustomDrawFooterCellEventArgs e)
         {
-            var index = string.Empty;
+            var footerText = string.Empty;
 
             if (SelectedIndex < 0)
             {
@@ -30,7 +30,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 
                 if (elementTreeListNode.Type == GroupNodeType.Group)
                 {
-                    var numArray = new int[3];
+                    var countsByType = new int[3];
 
                     var checkedCount = 0;
 
@@ -38,7 +38,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                     {
                         elementTreeListNode = (ElementTreeListNode) treeList.GetDataRecordByNode(childNode);
 
-                        numArray[(int) elementTreeListNode.Type]++;
+                        countsByType[(int) elementTreeListNode.Type]++;
 
                         if (elementTreeListNode.Type != GroupNodeType.Object) continue;
 
@@ -47,13 +47,13 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                         checkedCount++;
                     }
 
-                    if (numArray[0] > 0) index = string.Format("{0}: {1}", str_Groups, numArray[0]);
+                    if (countsByType[0] > 0) footerText = string.Format("{0}: {1}", str_Groups, countsByType[0]);
 
-                    if (numArray[1] > 0)
+                    if (countsByType[1] > 0)
                     {
-                        if (!string.IsNullOrWhiteSpace(index)) index += ", ";
+                        if (!string.IsNullOrWhiteSpace(footerText)) footerText += ", ";
 
-                        index += $"{(ElementKind == ElementType.GeoFence ? str_GeoFences : str_MonitoringObjects)} {checkedCount} {str_of} {numArray[1]}";
+                        footerText += $"{(ElementKind == ElementType.GeoFence ? str_GeoFences : str_MonitoringObjects)} {checkedCount} {str_of} {countsByType[1]}";
                     }
                 }
                 else
@@ -67,14 +67,14 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                                     (ElementTreeListNode) treeList.GetDataRecordByNode(focusedNode.ParentNode);
 
                             if (!numberColumn.Visible && !string.IsNullOrWhiteSpace(elementTreeListNode.Number))
-                                index = string.Format("{0}: {1}", numberColumn.Caption,
+                                footerText = string.Format("{0}: {1}", numberColumn.Caption,
                                     elementTreeListNode.Number);
 
                             if (!serialNoColumn.Visible && elementTreeListNode.SerialNo != null)
                             {
-                                if (!string.IsNullOrWhiteSpace(index)) index += ", ";
+                                if (!string.IsNullOrWhiteSpace(footerText)) footerText += ", ";
 
-                                index += string.Format("{0} - {1}",
+                                footerText += string.Format("{0} - {1}",
                                     serialNoColumn.Caption, elementTreeListNode.SerialNo);
                             }
 
@@ -83,7 +83,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                         case ElementType.Device:
 
                             if (!ElementColumn.Visible && !string.IsNullOrWhiteSpace(elementTreeListNode.Identifier))
-                                index = string.Format("{0}: {1}", ElementColumn.Caption, elementTreeListNode.Identifier);
+                                footerText = string.Format("{0}: {1}", ElementColumn.Caption, elementTreeListNode.Identifier);
 
                             break;
                     }
@@ -91,22 +91,22 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
             }
             else
             {
-                index = string.Format("{0}: {1}", str_Found, SelectedIndex);
+                footerText = string.Format("{0}: {1}", str_Found, SelectedIndex);
 
-                TreeListNode focusedNode2 = ((TreeList) sender).FocusedNode;
+                TreeListNode focusedNode = ((TreeList) sender).FocusedNode;
 
-                if (focusedNode2 == null) return;
+                if (focusedNode == null) return;
 
-                ElementTreeListNode elementTreeListNode2 =
-                    (ElementTreeListNode) ((TreeList) sender).GetDataRecordByNode(focusedNode2);
+                ElementTreeListNode elementTreeListNode =
+                    (ElementTreeListNode) ((TreeList) sender).GetDataRecordByNode(focusedNode);
 
-                if (elementTreeListNode2 == null) return;
+                if (elementTreeListNode == null) return;
 
-                if (elementTreeListNode2.foundIndex > 0)
-                    index += $", {str_curr} {elementTreeListNode2.foundIndex}";
+                if (elementTreeListNode.foundIndex > 0)
+                    footerText += $", {str_curr} {elementTreeListNode.foundIndex}";
             }
 
-            e.Text = index;
+            e.Text = footerText;
         }
 
         private void OnCustomDrawNodeImages(object sender, CustomDrawNodeImagesEventArgs e)
@@ -130,23 +130,23 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                             ? null
                             : selectImageList.Images[0];
 
-                var image2 = image;
+                var drawnImage = image;
                 switch (traceListNode.Type)
                 {
                     case GroupNodeType.Group:
                     {
-                        var image3 = selectImageList.Images["unknown.png"];
+                        var unknownImage = selectImageList.Images["unknown.png"];
 
-                        lock (image3)
+                        lock (unknownImage)
                         {
-                            e.Graphics.DrawImage(image3, e.SelectImageLocation);
+                            e.Graphics.DrawImage(unknownImage, e.SelectImageLocation);
                         }
 
-                        if (image2 == null) break;
+                        if (drawnImage == null) break;
 
-                        lock (image2)
+                        lock (drawnImage)
                         {
-                            var width = image2.Width / 32f;
+                            var scaleUnit = drawnImage.Width / 32f;
 
                             TintAttributes.SetColorMatrix(ColorExtenders.getColorMatrix(traceListNode.hue));
 
@@ -154,37 +154,37 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 
                             var point = e.SelectImageLocation;
 
-                            var num = (int) (point.X + 3f * width);
+                            var innerLeft = (int) (point.X + 3f * scaleUnit);
 
                             point = e.SelectImageLocation;
 
-                            var num2 = (int) (point.Y + 5f * width);
+                            var innerTop = (int) (point.Y + 5f * scaleUnit);
 
-                            var width2 = image2.Width - 6f * width;
+                            var innerWidth = drawnImage.Width - 6f * scaleUnit;
 
-                            var height = image2.Height - 6f * width;
+                            var innerHeight = drawnImage.Height - 6f * scaleUnit;
 
-                            graphics.DrawImage(image2, new Rectangle(num, num2, (int) width2, (int) height), 0, 0,
-                                image2.Width, image2.Height, GraphicsUnit.Pixel, TintAttributes);
+                            graphics.DrawImage(drawnImage, new Rectangle(innerLeft, innerTop, (int) innerWidth, (int) innerHeight), 0, 0,
+                                drawnImage.Width, drawnImage.Height, GraphicsUnit.Pixel, TintAttributes);
                         }
 
                         break;
                     }
                     case GroupNodeType.Object:
                     {
-                        if (image2 == null) break;
+                        if (drawnImage == null) break;
 
-                        lock (image2)
+                        lock (drawnImage)
                         {
                             TintAttributes.SetColorMatrix(ColorExtenders.getColorMatrix(traceListNode.hue));
 
-                            var drawImage = e.Graphics;
+                            var graphics = e.Graphics;
 
                             var point = e.SelectImageLocation;
 
-                            var drawRectangle = new Rectangle(point.X, point.Y, image2.Width, image2.Height);
+                            var drawRectangle = new Rectangle(point.X, point.Y, drawnImage.Width, drawnImage.Height);
 
-                            drawImage.DrawImage(image2, drawRectangle, 0, 0, image2.Width, image2.Height,
+                            graphics.DrawImage(drawnImage, drawRectangle, 0, 0, drawnImage.Width, drawnImage.Height,
                                 GraphicsUnit.Pixel, TintAttributes);
                         }
 
@@ -301,7 +301,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 
         private int ApplyFilterToNode(TreeList tree, TreeListNode node, string searchText, ref int foundCounter)
         {
-            var num = 0;
+            var foundCount = 0;
 
             var elementTreeListNode = (ElementTreeListNode) tree.GetDataRecordByNode(node);
 
@@ -311,7 +311,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                 {
                     if (NodeMatchesFilter(tree, node, searchText))
                     {
-                        num++;
+                        foundCount++;
 
                         elementTreeListNode.foundIndex = ++foundCounter;
                     }
@@ -332,7 +332,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                         PanelItems.Add(new ElementKey(elementTreeListNode));
                     }
 
-                    num += subNodesFound;
+                    foundCount += subNodesFound;
 
                     break;
                 }
@@ -340,7 +340,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                 {
                     if (NodeMatchesFilter(tree, node, searchText))
                     {
-                        num++;
+                        foundCount++;
 
                         elementTreeListNode.foundIndex = ++foundCounter;
 
@@ -362,9 +362,9 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                     return 0;
             }
 
-            node.Visible = num > 0;
+            node.Visible = foundCount > 0;
 
-            return num;
+            return foundCount;
         }
 
         private static bool NodeMatchesFilter(TreeList tree, TreeListNode node, string searchText)
