@@ -27,16 +27,16 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
 
             AppearanceObject appearance = this.gridView.Appearance.GetIndicatorAppearance();
 
-            SizeF p = f.Graphics.MeasureString(this.chartBindingList.Count.ToString(), appearance.Font);
-            int i = (int)p.Width + 19;
+            SizeF countTextSize = f.Graphics.MeasureString(this.chartBindingList.Count.ToString(), appearance.Font);
+            int indicatorWidth = (int)countTextSize.Width + 19;
 
-            if (gridView.IndicatorWidth != i)
+            if (gridView.IndicatorWidth != indicatorWidth)
             {
-                gridView.IndicatorWidth = i;
+                gridView.IndicatorWidth = indicatorWidth;
 
-                int r = gridView.FocusedRowHandle;
+                int focusedRow = gridView.FocusedRowHandle;
                 gridView.RefreshData();
-                gridView.FocusedRowHandle = r;
+                gridView.FocusedRowHandle = focusedRow;
             }
 
             f.Info.DisplayText = (f.RowHandle + 1).ToString();
@@ -47,11 +47,11 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
             switch (f.Button.Kind)
             {
                 case ButtonPredefines.Delete: // удаление строк таблицы
-                    int i = gridView.FocusedRowHandle;
+                    int rowHandle = gridView.FocusedRowHandle;
 
-                    gridView.DeleteRow(i);
+                    gridView.DeleteRow(rowHandle);
 
-                    if (i >= gridView.DataRowCount)
+                    if (rowHandle >= gridView.DataRowCount)
                         gridView.FocusedRowHandle = gridView.DataRowCount - 1;
 
                     gridView.SelectRow(gridView.FocusedRowHandle);
@@ -110,11 +110,11 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
             if (isLoadingData)
                 return;
 
-            PropertiesRegistryTaringForm.ColumnMatcher g = new PropertiesRegistryTaringForm.ColumnMatcher();
+            PropertiesRegistryTaringForm.ColumnMatcher columnMatcher = new PropertiesRegistryTaringForm.ColumnMatcher();
 
-            g.property = f.PropertyDescriptor;
+            columnMatcher.property = f.PropertyDescriptor;
 
-            if (f.ListChangedType != ListChangedType.ItemChanged || (g.property != null && gridView.Columns.Any(g.MatchesColumn)))
+            if (f.ListChangedType != ListChangedType.ItemChanged || (columnMatcher.property != null && gridView.Columns.Any(columnMatcher.MatchesColumn)))
             {
                 autoTaringCheck.Checked = false;
 
@@ -160,14 +160,14 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
 
         private void CopyTableToClipboard()  // ¬ыделение в таблице строк преобразует в текст и копирует в буфер обмена, в т.ч. при совместном использовании с Excel, данные будут колонками
         {
-            int[] a = this.GetSelectedRowHandles();
+            int[] selectedRows = this.GetSelectedRowHandles();
 
-            if (a.Length == 0)
+            if (selectedRows.Length == 0)
                 return;
 
             StringBuilder stringBuilder = new StringBuilder();
 
-            foreach (int index in a)
+            foreach (int index in selectedRows)
             {
                 TareTableItem tareTableItem = this.chartBindingList[index];
 
@@ -201,52 +201,52 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
         {
             gridView.ClearSelection();
 
-            string text = Clipboard.GetText();
+            string clipboardText = Clipboard.GetText();
             
-            List<PropertiesRegistryTaringForm.ChartTareTableItem> list1 = new List<PropertiesRegistryTaringForm.ChartTareTableItem>();
+            List<PropertiesRegistryTaringForm.ChartTareTableItem> pastedItems = new List<PropertiesRegistryTaringForm.ChartTareTableItem>();
 
-            string[] strArray1 = text.Split(new string[1] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+            string[] clipboardLines = clipboardText.Split(new string[1] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
 
-            int colHdle = this.gridView.Columns.Count;
+            int columnCount = this.gridView.Columns.Count;
 
             // Line by line
-            for (int index1 = 0; index1 < strArray1.Length; ++index1)
+            for (int lineIndex = 0; lineIndex < clipboardLines.Length; ++lineIndex)
             {
                 PropertiesRegistryTaringForm.ChartTareTableItem tareTableItem = new PropertiesRegistryTaringForm.ChartTareTableItem();
 
-                string[] strArray2 = strArray1[index1].Split(new char[1] { '\t' });
+                string[] lineCells = clipboardLines[lineIndex].Split(new char[1] { '\t' });
 
-                colHdle = Math.Min(strArray2.Length, colHdle);
+                columnCount = Math.Min(lineCells.Length, columnCount);
 
                 chartBindingList.Add(tareTableItem);
 
-                list1.Add(tareTableItem);
+                pastedItems.Add(tareTableItem);
 
                 // Column by column
-                for (int index2 = 0; index2 < colHdle; ++index2)
+                for (int columnIndex = 0; columnIndex < columnCount; ++columnIndex)
                 {
-                    if (!(double.TryParse(strArray2[index2].Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator).Replace(",", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator), out double result)))
+                    if (!(double.TryParse(lineCells[columnIndex].Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator).Replace(",", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator), out double cellValue)))
                         continue;
 
-                    switch (index2)
+                    switch (columnIndex)
                     {
                         case 0:
-                            tareTableItem.outputVal = result;
+                            tareTableItem.outputVal = cellValue;
                             break;
                         case 1:
-                            tareTableItem.inputVal = result;
+                            tareTableItem.inputVal = cellValue;
                             break;
                         case 2:
-                            tareTableItem.supplyVal = new double?(result);
+                            tareTableItem.supplyVal = new double?(cellValue);
                             break;
                     }
                 }
             }
 
-            if (list1.Count > 0)
-                gridView.FocusedRowHandle = gridView.FindRow(list1[0]);
+            if (pastedItems.Count > 0)
+                gridView.FocusedRowHandle = gridView.FindRow(pastedItems[0]);
 
-            foreach (PropertiesRegistryTaringForm.ChartTareTableItem item in list1)
+            foreach (PropertiesRegistryTaringForm.ChartTareTableItem item in pastedItems)
                 gridView.SelectRow(gridView.GetRowHandle(chartBindingList.IndexOf(item)));
         }
 
@@ -274,7 +274,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
 
             Bitmap bitmap = new Bitmap(chartPictureBox.Width, chartPictureBox.Height);
 
-            double? nullable = null;
+            double? focusedAdc = null;
 
             if (dependsOnSupplyCheck.Checked)
             {
@@ -288,26 +288,26 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
 
                         if (supplyVal.HasValue)
                         {
-                            double? nullable1 = focusedItem.supplyVal;
+                            double? focusedSupply = focusedItem.supplyVal;
 
-                            if (nullable1.Value != 0.0)
+                            if (focusedSupply.Value != 0.0)
                             {
-                                double? nullable2 = focusedItem.inputVal;
+                                double? focusedInput = focusedItem.inputVal;
 
-                                double num = nullable2.Value;
+                                double inputValue = focusedInput.Value;
 
-                                nullable1 = focusedItem.supplyVal;
+                                focusedSupply = focusedItem.supplyVal;
 
-                                nullable = new double?(num / nullable1.Value);
+                                focusedAdc = new double?(inputValue / focusedSupply.Value);
                             }
                         }
                     }
                 }
             }
             else
-                nullable = focusedItem != null ? focusedItem.inputVal : new double?();
+                focusedAdc = focusedItem != null ? focusedItem.inputVal : new double?();
 
-            RenderChartImage(bitmap, dependsOnSupplyCheck.Checked, (ApproximationType)approximationLookUp.EditValue, this.chartBindingList, this.Font, this.foregroundPen, this.fillBrush, this.backgroundBrush, this.inputColumn.Caption, this.nameColumn.Caption, nullable, focusedItem == null ? new double?() : focusedItem.inputVal, focusedItem == null ? new double?() : focusedItem.outputVal, this.dashedPen);
+            RenderChartImage(bitmap, dependsOnSupplyCheck.Checked, (ApproximationType)approximationLookUp.EditValue, this.chartBindingList, this.Font, this.foregroundPen, this.fillBrush, this.backgroundBrush, this.inputColumn.Caption, this.nameColumn.Caption, focusedAdc, focusedItem == null ? new double?() : focusedItem.inputVal, focusedItem == null ? new double?() : focusedItem.outputVal, this.dashedPen);
 
             this.chartPictureBox.Image = bitmap;
         }
