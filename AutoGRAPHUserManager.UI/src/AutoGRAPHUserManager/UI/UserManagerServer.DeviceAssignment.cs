@@ -34,8 +34,8 @@ namespace AutoGRAPHUserManager.UI
             }
             else if (nameColumn2 == e.Column && userTree.GetDataRecordByNode(e.Node) is UserItem userItem)
             {
-                Dictionary<string, DataLoader.ResponseUser> dictionary = usersByLogin;
-                if (dictionary.ContainsKey(userItem.Login) && dictionary[userItem.Login].Rights.HasFlag(DataLoader.UserRights.RestrictDevice))
+                Dictionary<string, DataLoader.ResponseUser> knownUsers = usersByLogin;
+                if (knownUsers.ContainsKey(userItem.Login) && knownUsers[userItem.Login].Rights.HasFlag(DataLoader.UserRights.RestrictDevice))
                 {
                     e.Appearance.ForeColor = Color.FromArgb(64, Color.Gray);
                 }
@@ -56,10 +56,10 @@ namespace AutoGRAPHUserManager.UI
             UserItem userItem = userTree.GetDataRecordByNode(e.Node) as UserItem;
             if (userItem != null)
             {
-                Dictionary<string, DataLoader.ResponseUser> dictionary = usersByLogin;
-                if (dictionary.ContainsKey(userItem.Login))
+                Dictionary<string, DataLoader.ResponseUser> knownUsers = usersByLogin;
+                if (knownUsers.ContainsKey(userItem.Login))
                 {
-                    e.Value = ((dictionary[userItem.Login].Serials != null && dictionary[userItem.Login].Serials.Length != 0) ? dictionary[userItem.Login].Serials.Length.ToString() : "");
+                    e.Value = ((knownUsers[userItem.Login].Serials != null && knownUsers[userItem.Login].Serials.Length != 0) ? knownUsers[userItem.Login].Serials.Length.ToString() : "");
                 }
             }
         }
@@ -94,23 +94,23 @@ namespace AutoGRAPHUserManager.UI
             {
                 return;
             }
-            DeviceItem[] value = (DeviceItem[])availableDeviceGrid.DataSource;
+            DeviceItem[] availableDevices = (DeviceItem[])availableDeviceGrid.DataSource;
             // The available grid gets an empty array rather than null, because the move handlers
             // return early when either grid has no data source.
             availableDeviceGrid.DataSource = new DeviceItem[0];
-            for (Int32 num = value.Length - 1; num >= 0; num--)
+            for (Int32 deviceIndex = availableDevices.Length - 1; deviceIndex >= 0; deviceIndex--)
             {
-                value[num].State = true;
+                availableDevices[deviceIndex].State = true;
             }
-            DeviceItem[] array = ((IEnumerable<DeviceItem>)value).Concat((IEnumerable<DeviceItem>)(DeviceItem[])assignedGrid.DataSource).OrderBy((DeviceItem s) => s.GroupIdx).ToArray();
+            DeviceItem[] mergedDevices = ((IEnumerable<DeviceItem>)availableDevices).Concat((IEnumerable<DeviceItem>)(DeviceItem[])assignedGrid.DataSource).OrderBy((DeviceItem s) => s.GroupIdx).ToArray();
             // The data source is set to null first so the grid rebinds to the new array.
             assignedGrid.DataSource = null;
-            assignedGrid.DataSource = array;
+            assignedGrid.DataSource = mergedDevices;
             // Every device in the merged list is flagged as changed, not only the ones that moved.
-            DeviceItem[] array2 = array;
-            for (Int32 i = 0; i < array2.Length; i++)
+            DeviceItem[] flaggedDevices = mergedDevices;
+            for (Int32 i = 0; i < flaggedDevices.Length; i++)
             {
-                array2[i].StateChanged = true;
+                flaggedDevices[i].StateChanged = true;
             }
             UpdateButtonStates();
             addButton.Enabled = true;
@@ -126,14 +126,14 @@ namespace AutoGRAPHUserManager.UI
             {
                 return;
             }
-            DeviceItem[] array = ((IEnumerable<DeviceItem>)(DeviceItem[])availableDeviceGrid.DataSource).Concat((IEnumerable<DeviceItem>)(DeviceItem[])assignedGrid.DataSource).OrderBy((DeviceItem s) => s.GroupIdx).ToArray();
-            DeviceItem[] array2 = array;
-            for (Int32 i = 0; i < array2.Length; i++)
+            DeviceItem[] mergedDevices = ((IEnumerable<DeviceItem>)(DeviceItem[])availableDeviceGrid.DataSource).Concat((IEnumerable<DeviceItem>)(DeviceItem[])assignedGrid.DataSource).OrderBy((DeviceItem s) => s.GroupIdx).ToArray();
+            DeviceItem[] flaggedDevices = mergedDevices;
+            for (Int32 i = 0; i < flaggedDevices.Length; i++)
             {
-                array2[i].StateChanged = true;
+                flaggedDevices[i].StateChanged = true;
             }
             availableDeviceGrid.DataSource = null;
-            availableDeviceGrid.DataSource = array;
+            availableDeviceGrid.DataSource = mergedDevices;
             assignedGrid.DataSource = new DeviceItem[0];
             UpdateButtonStates();
             addButton.Enabled = true;
@@ -150,8 +150,8 @@ namespace AutoGRAPHUserManager.UI
             {
                 return;
             }
-            DeviceItem[] array = availableDeviceGrid.DataSource as DeviceItem[];
-            DeviceItem[] array2 = assignedGrid.DataSource as DeviceItem[];
+            DeviceItem[] availableDevices = availableDeviceGrid.DataSource as DeviceItem[];
+            DeviceItem[] assignedDevices = assignedGrid.DataSource as DeviceItem[];
             // Both scroll positions are saved here and restored after rebinding, so the lists do
             // not jump back to the top.
             Int32 availableTopRow = availableView.TopRowIndex;
@@ -162,20 +162,20 @@ namespace AutoGRAPHUserManager.UI
             // Sets both State and StateChanged to true on each moved device.
             foreach (DeviceItem deviceItem in selectedDevices)
             {
-                DeviceItem obj = deviceItem;
+                DeviceItem movedDevice = deviceItem;
                 Boolean stateChanged = (deviceItem.StateChanged = true);
-                obj.State = stateChanged;
+                movedDevice.State = stateChanged;
             }
-            if (array != null)
+            if (availableDevices != null)
             {
                 // Membership uses Contains on the same DeviceItem instances, so only the exact
                 // objects taken from the grid are removed.
-                availableDeviceGrid.DataSource = ((IEnumerable<DeviceItem>)array).Where((DeviceItem d) => !selectedDevices.Contains(d)).ToArray();
+                availableDeviceGrid.DataSource = ((IEnumerable<DeviceItem>)availableDevices).Where((DeviceItem d) => !selectedDevices.Contains(d)).ToArray();
                 availableView.TopRowIndex = availableTopRow;
             }
-            if (array2 != null)
+            if (assignedDevices != null)
             {
-                assignedGrid.DataSource = ((IEnumerable<DeviceItem>)array2).Concat((IEnumerable<DeviceItem>)selectedDevices).ToArray();
+                assignedGrid.DataSource = ((IEnumerable<DeviceItem>)assignedDevices).Concat((IEnumerable<DeviceItem>)selectedDevices).ToArray();
                 assignedView.TopRowIndex = assignedTopRow;
             }
             UpdateButtonStates();
@@ -192,8 +192,8 @@ namespace AutoGRAPHUserManager.UI
             {
                 return;
             }
-            DeviceItem[] array = availableDeviceGrid.DataSource as DeviceItem[];
-            DeviceItem[] array2 = assignedGrid.DataSource as DeviceItem[];
+            DeviceItem[] availableDevices = availableDeviceGrid.DataSource as DeviceItem[];
+            DeviceItem[] assignedDevices = assignedGrid.DataSource as DeviceItem[];
             DeviceItem[] selectedDevices = ((IEnumerable<Int32>)assignedView.GetSelectedRows()).Select((Int32 s) => (DeviceItem)assignedView.GetRow(s)).ToArray();
             for (Int32 i = 0; i < selectedDevices.Length; i++)
             {
@@ -201,13 +201,13 @@ namespace AutoGRAPHUserManager.UI
             }
             assignedGrid.DataSource = null;
             availableDeviceGrid.DataSource = null;
-            if (array != null)
+            if (availableDevices != null)
             {
-                availableDeviceGrid.DataSource = ((IEnumerable<DeviceItem>)array).Concat((IEnumerable<DeviceItem>)selectedDevices).ToArray();
+                availableDeviceGrid.DataSource = ((IEnumerable<DeviceItem>)availableDevices).Concat((IEnumerable<DeviceItem>)selectedDevices).ToArray();
             }
-            if (array2 != null)
+            if (assignedDevices != null)
             {
-                assignedGrid.DataSource = ((IEnumerable<DeviceItem>)array2).Where((DeviceItem d) => !selectedDevices.Contains(d)).ToArray();
+                assignedGrid.DataSource = ((IEnumerable<DeviceItem>)assignedDevices).Where((DeviceItem d) => !selectedDevices.Contains(d)).ToArray();
             }
             // The last positions are requested only for the devices just moved.
             // OnLastPositionsLoaded runs as a task continuation, which may not be on the UI
