@@ -190,13 +190,13 @@ namespace JallaDex.UI
       double topRightLatitudeCurrentDrawFrame, double bottomLeftLongitudeCurrentDrawFrame,
       double bottomLeftLatitudeCurrentDrawFrame, double objectToPixels, CancellationPending cancellationPending)
     {
-      object aGMapTypeIndefinite;
+      object objectMap;
 
-      aGMapTypeIndefinite = e.objectMap;
+      objectMap = e.objectMap;
 
       if (e.agMapType == AGMapType.VectorMap)
       {
-        VectorMapControl.RunMapMatching(aGMapTypeIndefinite,
+        VectorMapControl.RunMapMatching(objectMap,
           locationObjects,
           topRightLongitudeCurrentDrawFrame,
           topRightLatitudeCurrentDrawFrame,
@@ -215,13 +215,13 @@ namespace JallaDex.UI
       double bottomLeftLatitudeCurrentDrawFrame, double objectToPixels, 
       List<ReportStreetsMap> baseReportStreetMap, CancellationPending cancellationPending)
     {
-      object aGMapTypeIndefinite;
+      object objectMap;
 
-      aGMapTypeIndefinite = e.objectMap;
+      objectMap = e.objectMap;
 
       if (e.agMapType == AGMapType.VectorMap)
       {
-        VectorMapControl.ReportStreetsOnTrack(aGMapTypeIndefinite,
+        VectorMapControl.ReportStreetsOnTrack(objectMap,
           locationObjects,
           topRightLongitudeCurrentDrawFrame,
           topRightLatitudeCurrentDrawFrame,
@@ -238,13 +238,13 @@ namespace JallaDex.UI
     /// </summary>
     internal VectorMapStreets GetVectorMapStreets(DrawFrameMapOptions e)
     {
-      object aGMapTypeIndefinite;
+      object objectMap;
 
-      aGMapTypeIndefinite = e.objectMap;
+      objectMap = e.objectMap;
 
       if (e.agMapType == AGMapType.VectorMap)
       {
-        return VectorMapControl.CreateVectorMapStreets(aGMapTypeIndefinite);
+        return VectorMapControl.CreateVectorMapStreets(objectMap);
       }
 
       return null;
@@ -257,13 +257,13 @@ namespace JallaDex.UI
         double longitudeFinish, double latitudeFinish, SettingsRouteVectorMap settingsRoute,
         CancellationPending cancellationPending)
     {
-      object aGMapTypeIndefinite;
+      object objectMap;
 
-      aGMapTypeIndefinite = e.objectMap;
+      objectMap = e.objectMap;
 
       if (e.agMapType == AGMapType.VectorMap)
       {
-        return VectorMapControl.GetRoutingPoints(aGMapTypeIndefinite,
+        return VectorMapControl.GetRoutingPoints(objectMap,
           longitudeStart, latitudeStart, longitudeFinish, latitudeFinish, settingsRoute, cancellationPending);
       }
 
@@ -294,15 +294,15 @@ namespace JallaDex.UI
     /// </summary>
     internal bool ContainsSegment(ShellHost layer)
     {
-      int num2 = Array.IndexOf(this.mapLayers, layer);
+      int layerIndex = Array.IndexOf(this.mapLayers, layer);
 
-      if (num2 == -1)
+      if (layerIndex == -1)
         return false;
 
       // The index is incremented before the loop, so the given layer itself is not tested.
-      for (num2++; num2 < this.mapLayers.Length; num2++)
+      for (layerIndex++; layerIndex < this.mapLayers.Length; layerIndex++)
       {
-        if (this.mapLayers[num2].IsActive)
+        if (this.mapLayers[layerIndex].IsActive)
           return true;
       }
       return false;
@@ -430,9 +430,9 @@ namespace JallaDex.UI
 
     internal bool ProcessRefreshTimer()
     {
-      bool mrepaintCarRectangle = this.Context.HasSelection;
+      bool hasSelection = this.Context.HasSelection;
 
-      if (mrepaintCarRectangle)
+      if (hasSelection)
       {
         // Selection is consumed once. The timer is left disabled with its interval reset, and true
         // tells the caller to repaint.
@@ -472,7 +472,7 @@ namespace JallaDex.UI
 
     private void PaintMap(Rectangle rectangle)
     {
-      bool flag1, flag2, flag3;
+      bool viewNotGrown, canReuseCache, viewUnchanged;
 
       // Localised unit and caption texts are pushed to the overlays only after a frame change, not
       // on every paint.
@@ -496,13 +496,13 @@ namespace JallaDex.UI
 
       if (this.MapViewport.HasPendingChanges())
       {
-        flag1 = true;
+        viewNotGrown = true;
 
         // If the control grew beyond the previous view size, the cached image does not cover the
         // new area and cannot be reused.
         if (this.MapViewport.ViewWidth < this.Width || this.MapViewport.ViewHeight < this.Height)
         {
-          flag1 = false;
+          viewNotGrown = false;
         }
 
         this.MapViewport.ViewWidth = this.Width;
@@ -513,19 +513,19 @@ namespace JallaDex.UI
           this.MapViewport.RecenterContent();
           this.MapViewport.ResetRoute();
 
-          flag2 = false;
-          flag3 = this.MapViewport.IsViewUnchanged();
+          canReuseCache = false;
+          viewUnchanged = this.MapViewport.IsViewUnchanged();
 
           // The cache is reusable only if the view is unchanged, reuse is enabled, and the control
           // did not grow.
-          if (flag3 && this.isEnabled && flag1)
+          if (viewUnchanged && this.isEnabled && viewNotGrown)
           {
-            flag2 = true;
+            canReuseCache = true;
           }
 
           // Fast path: only the invalidated rectangle is copied from the buffer, and no new render
           // starts.
-          if (this.bufferBitmap != null && this.isImageCached && flag2)
+          if (this.bufferBitmap != null && this.isImageCached && canReuseCache)
           {
             using (Graphics controlGraphics = this.CreateGraphics())
               controlGraphics.DrawImage(this.bufferBitmap, rectangle, rectangle, GraphicsUnit.Pixel);
@@ -534,13 +534,13 @@ namespace JallaDex.UI
 
           if (this.mapDrawer == null)
           {
-            this.StartMapRender(flag2, flag3);
+            this.StartMapRender(canReuseCache, viewUnchanged);
           }
           else
           {
             // A running render is cancelled unless its result is still usable. A new render is not
             // started here.
-            if (!(this.isImageCached && flag2))
+            if (!(this.isImageCached && canReuseCache))
             {
               this.mapDrawer.RequestCancel();
             }
