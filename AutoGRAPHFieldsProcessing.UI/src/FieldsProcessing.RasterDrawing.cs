@@ -526,9 +526,9 @@ namespace AutoGRAPHFieldsProcessing.UI
 
 		private static double GetSquaredDistance(AreaPoint first, AreaPoint second)
 		{
-			double num = first.X - second.X;
-			double num2 = first.Y - second.Y;
-			return num * num + num2 * num2;
+			double deltaX = first.X - second.X;
+			double deltaY = first.Y - second.Y;
+			return deltaX * deltaX + deltaY * deltaY;
 		}
 
 		/// <summary>
