@@ -83,17 +83,17 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
           if (modComSettings != null)
             presetItemList = modComSettings.bandsPresetsList;
 
-          TripsSelectorPanel tripsSelectorPanel1 = new TripsSelectorPanel()
+          TripsSelectorPanel newSelectorPanel = new TripsSelectorPanel()
           {
             Shell = baseShellProvider,
             RefreshAction = new Action<AGInterfaces.IAutoGRAPHShell, bool, bool, bool>(this.recreateThread)
           };
-          tripsSelectorPanel1.GroupBandCache = modComSettings != null ? modComSettings.bandsDictionary : new Dictionary<Guid, List<AGFixedBandInfo>>();
-          tripsSelectorPanel1.PresetsList = presetItemList;
-          this.selectorPanel = tripsSelectorPanel1;
+          newSelectorPanel.GroupBandCache = modComSettings != null ? modComSettings.bandsDictionary : new Dictionary<Guid, List<AGFixedBandInfo>>();
+          newSelectorPanel.PresetsList = presetItemList;
+          this.selectorPanel = newSelectorPanel;
           TripsSelectorPanel[] tripsSelectorPanelArray = new TripsSelectorPanel[1]
           {
-            tripsSelectorPanel1
+            newSelectorPanel
           };
           return (ModuleControl[]) tripsSelectorPanelArray;
         case SettingsType.ElementType when element == ElementType.Device:
@@ -189,16 +189,16 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
       if (currArrays == null)
         return;
       int[] fileId = this.currArrays.fileID;
-      int[] numArray;
-      if (fileId == null || (numArray = fileId).Length == 0)
+      int[] fileIds;
+      if (fileId == null || (fileIds = fileId).Length == 0)
         return;
-      DateTime[] udt1 = this.currArrays.udt;
-      if (udt1 == null || udt1.Length == 0)
+      DateTime[] udtArray = this.currArrays.udt;
+      if (udtArray == null || udtArray.Length == 0)
         return;
       TripsSelectorPanel tripsSelectorPanel = this.selectorPanel;
       if (tripsSelectorPanel == null)
         return;
-      tripsSelectorPanel.FocusRowByFileId(fileID, udt, numArray, udt1, showDataTransferStatus, updateTabularAndChart);
+      tripsSelectorPanel.FocusRowByFileId(fileID, udt, fileIds, udtArray, showDataTransferStatus, updateTabularAndChart);
     }
 
     public SharedTripInfo getSharedTripInfo()
@@ -211,22 +211,22 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
 
     StageDataArrays AGInterfaces.UI.ITripsSelector.GetCurrentTripStages(string ordinateName)
     {
-      StageArrays stageArrays1;
+      StageArrays rangeStages;
       DevPrmInfo fromOrdinateName = DevPrmsGroupInfo.getPrmInfoByName(ordinateName, this.currArrays, out DevPrmsGroupInfo _);
       if (fromOrdinateName == null)
         return (StageDataArrays) null;
       TripsSelectorPanel tripsSelectorPanel = this.selectorPanel;
       if (tripsSelectorPanel == null)
       {
-        stageArrays1 = (StageArrays) null;
+        rangeStages = (StageArrays) null;
       }
       else
       {
         StageArrays currentTripStages = tripsSelectorPanel.GetRangeStages(ordinateName);
-        stageArrays1 = currentTripStages;
+        rangeStages = currentTripStages;
       }
-      StageArrays stageArrays2 = stageArrays1;
-      return new StageDataArrays(fromOrdinateName, this.currArrays, stageArrays2);
+      StageArrays tripStages = rangeStages;
+      return new StageDataArrays(fromOrdinateName, this.currArrays, tripStages);
     }
 
     SortedDictionary<string, object> AGInterfaces.UI.ITripsSelector.GetParams(AGInterfaces.UI.IAutoGRAPHShell shellProvider, bool backColorSwitchOn, IDisposable aga2Obj)
@@ -407,25 +407,25 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
       {
         if (this.neededSourceInfoArray != null && this.neededSourceInfoArray.Length != 0 || this.workSourceInfoArray.Length != 0)
         {
-          SourceInfo result;
-          Guid groupOrDeviceGuid = ((ITripsSelectorProvider)shellProvider.TripsSelector).GetCurrentDeviceAndSourceInfo(this.mainSelectorModuleGuid(), out result);
-          ReportTimeSpan unwrappedRouteReportTimeSpan = result == null || result.binFormatType != BinFormatType.WrappedRouteData ? ReportTimeSpan.Empty : ((ITripsSelectorProvider)shellProvider.TripsSelector).GetTimeSpan();
+          SourceInfo sourceInfo;
+          Guid groupOrDeviceGuid = ((ITripsSelectorProvider)shellProvider.TripsSelector).GetCurrentDeviceAndSourceInfo(this.mainSelectorModuleGuid(), out sourceInfo);
+          ReportTimeSpan unwrappedRouteReportTimeSpan = sourceInfo == null || sourceInfo.binFormatType != BinFormatType.WrappedRouteData ? ReportTimeSpan.Empty : ((ITripsSelectorProvider)shellProvider.TripsSelector).GetTimeSpan();
 
-          HandlerThreadPrms prestate_new = this.createHandlerThreadPrms(this.baseShellProvider, shellProvider, this.pendingUpdateDevicesChanged, this.pendingComputeSettingsChanged, this.pendingCanStartPlaying, groupOrDeviceGuid, this._currPrms.currMultiTripInfo, result, unwrappedRouteReportTimeSpan);
+          HandlerThreadPrms prestate_new = this.createHandlerThreadPrms(this.baseShellProvider, shellProvider, this.pendingUpdateDevicesChanged, this.pendingComputeSettingsChanged, this.pendingCanStartPlaying, groupOrDeviceGuid, this._currPrms.currMultiTripInfo, sourceInfo, unwrappedRouteReportTimeSpan);
           if (prestate_new != null && this.HandlerThreadPrmsCompare(this._workPrms, prestate_new) && this._workPrms.updateDevicesChangedCounter == prestate_new.updateDevicesChangedCounter && this._workPrms.computeSettingsChangedCounter == prestate_new.computeSettingsChangedCounter)
           {
             Tuple<SourceInfo[], SourceInfo[]> sourceInfoArray = ((ITripsSelectorProvider)shellProvider.TripsSelector).GetSourceInfoArray(prestate_new.mainSelectorModuleGuid, prestate_new.deviceGuid, new SourceInfo[] { prestate_new.sourceInfo }, prestate_new.reportTimeSpan);
-            SourceInfo[] src1 = sourceInfoArray.Item1;
-            SourceInfo[] src2 = sourceInfoArray.Item2;
+            SourceInfo[] sourceInfos = sourceInfoArray.Item1;
+            SourceInfo[] routeInfos = sourceInfoArray.Item2;
             if (this.neededSourceInfoArray != null && this.neededRouteInfoArray != null)
             {
-              if (this.neededSourceInfoArray.Length <= src1.Length && this.neededRouteInfoArray.Length <= src2.Length)
+              if (this.neededSourceInfoArray.Length <= sourceInfos.Length && this.neededRouteInfoArray.Length <= routeInfos.Length)
               {
                 restartNeeded = false;
-                SourceInfo firstSourceInfo = src1[0];
+                SourceInfo firstSourceInfo = sourceInfos[0];
                 foreach (SourceInfo neededSourceInfo in this.neededSourceInfoArray.Where<SourceInfo>(info => info.length > 0))
                 {
-                  SourceInfo foundSourceInfo = src1.FirstOrDefault<SourceInfo>(info => info.fileName == neededSourceInfo.fileName);
+                  SourceInfo foundSourceInfo = sourceInfos.FirstOrDefault<SourceInfo>(info => info.fileName == neededSourceInfo.fileName);
                   if ((object)foundSourceInfo == (object)firstSourceInfo)
                     continue;
                   if (foundSourceInfo == null || !foundSourceInfo.SourceEquals(neededSourceInfo))
@@ -438,7 +438,7 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
                 {
                   foreach (SourceInfo neededRouteInfo in this.neededRouteInfoArray.Where<SourceInfo>(info => info.length > 0))
                   {
-                    SourceInfo foundRouteInfo = src2.FirstOrDefault<SourceInfo>(info => info.fileName == neededRouteInfo.fileName);
+                    SourceInfo foundRouteInfo = routeInfos.FirstOrDefault<SourceInfo>(info => info.fileName == neededRouteInfo.fileName);
                     if (foundRouteInfo == null || !foundRouteInfo.SourceEquals(neededRouteInfo))
                     {
                       restartNeeded = true;
@@ -448,12 +448,12 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
                 }
               }
             }
-            else if (this.workSourceInfoArray.Length == src1.Length && this.workRouteInfoArray.Length == src2.Length)
+            else if (this.workSourceInfoArray.Length == sourceInfos.Length && this.workRouteInfoArray.Length == routeInfos.Length)
             {
               restartNeeded = false;
-              for (int i = 0; i < src1.Length; i++)
+              for (int i = 0; i < sourceInfos.Length; i++)
               {
-                if (!this.workSourceInfoArray[i].SourceEquals(src1[i]))
+                if (!this.workSourceInfoArray[i].SourceEquals(sourceInfos[i]))
                 {
                   restartNeeded = true;
                   break;
@@ -462,9 +462,9 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
 
               if (!restartNeeded)
               {
-                for (int j = 0; j < src2.Length; ++j)
+                for (int j = 0; j < routeInfos.Length; ++j)
                 {
-                  if (!this.workRouteInfoArray[j].SourceEquals(src2[j]))
+                  if (!this.workRouteInfoArray[j].SourceEquals(routeInfos[j]))
                   {
                     restartNeeded = true;
                     break;
@@ -572,14 +572,14 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
                 }
             };
 
-        Dictionary<Guid, MultiTripInfo> currMultiTripInfo1 = ((AutoGRAPHShell.UI.Classes.ModuleProviders.TripsSelectorProvider)((AGInterfaces.IAutoGRAPHShell)handlerThreadPrms.shellProvider).TripsSelector).GetReportInfo(handlerThreadPrms.mainSelectorModuleGuid, multiTripInfo, handlerThreadPrms.viewSettingsChanged || handlerThreadPrms.updateDevicesChangedCounter > 0 || handlerThreadPrms.computeSettingsChangedCounter > 0, dataArrays, sourceInfo, handlerThreadPrms.reportTimeSpan, handlerThreadPrms.splittersIndex, handlerThreadPrms.splitTripsArray, (Func<HandlerArrays, Guid, ImplementTimeSpan[]>)null, ImagesSize.SizeAsIs, ImagesSize.SizeAsIs, (TimeZoneInfo)null, bgWorker.CancellationToken, new ReportProgress((handled, state) => bgWorker.ReportProgress(handled, state)), new ReportProgress((handled, state) => bgWorker.ReportProgress(handled, state)), handlerThreadPrms.slaveGuidsArray, handlerThreadPrms.areaGuidsArray, new Action<SourceInfo[], SourceInfo[]>(this.setNeededArrays), handlerThreadPrms.areaMode, false);
+        Dictionary<Guid, MultiTripInfo> updatedMultiTripInfo = ((AutoGRAPHShell.UI.Classes.ModuleProviders.TripsSelectorProvider)((AGInterfaces.IAutoGRAPHShell)handlerThreadPrms.shellProvider).TripsSelector).GetReportInfo(handlerThreadPrms.mainSelectorModuleGuid, multiTripInfo, handlerThreadPrms.viewSettingsChanged || handlerThreadPrms.updateDevicesChangedCounter > 0 || handlerThreadPrms.computeSettingsChangedCounter > 0, dataArrays, sourceInfo, handlerThreadPrms.reportTimeSpan, handlerThreadPrms.splittersIndex, handlerThreadPrms.splitTripsArray, (Func<HandlerArrays, Guid, ImplementTimeSpan[]>)null, ImagesSize.SizeAsIs, ImagesSize.SizeAsIs, (TimeZoneInfo)null, bgWorker.CancellationToken, new ReportProgress((handled, state) => bgWorker.ReportProgress(handled, state)), new ReportProgress((handled, state) => bgWorker.ReportProgress(handled, state)), handlerThreadPrms.slaveGuidsArray, handlerThreadPrms.areaGuidsArray, new Action<SourceInfo[], SourceInfo[]>(this.setNeededArrays), handlerThreadPrms.areaMode, false);
 
-        MultiTripInfo multiTripInfo1 = (MultiTripInfo)null;
-        if (currMultiTripInfo1 != null)
-          currMultiTripInfo1.TryGetValue(handlerThreadPrms.deviceGuid, out multiTripInfo1);
-        if (handlerThreadPrms.currMultiTripInfo != multiTripInfo1)
+        MultiTripInfo deviceMultiTripInfo = (MultiTripInfo)null;
+        if (updatedMultiTripInfo != null)
+          updatedMultiTripInfo.TryGetValue(handlerThreadPrms.deviceGuid, out deviceMultiTripInfo);
+        if (handlerThreadPrms.currMultiTripInfo != deviceMultiTripInfo)
         {
-          handlerThreadPrms.currMultiTripInfo = multiTripInfo1;
+          handlerThreadPrms.currMultiTripInfo = deviceMultiTripInfo;
           handlerThreadPrms.modified = true;
         }
       }
@@ -774,10 +774,10 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
 
     OnlineInfo AGInterfaces.UI.ITripsSelector.GetDataArrays(DataArrays dataArrays)
     {
-      DataArrays certainMultiTripInfos = this.currArrays;
-      DataArrays dataArrays1 = dataArrays;
+      DataArrays currentArrays = this.currArrays;
+      DataArrays targetArrays = dataArrays;
 
-      DataArrays.copy(certainMultiTripInfos, dataArrays1);
+      DataArrays.copy(currentArrays, targetArrays);
       if (this._currPrms.currMultiTripInfo != null)
         return this._currPrms.currMultiTripInfo.masterOnlineInfo;
       else
@@ -795,13 +795,13 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
       DataArrays currArrays = this.currArrays;
       if (currArrays == null)
         return (ReportTimeSpanAndZone)null;
-      DateTime[] udt1 = this.currArrays.udt;
-      if (udt1 == null || udt1.Length == 0)
+      DateTime[] udtArray = this.currArrays.udt;
+      if (udtArray == null || udtArray.Length == 0)
         return (ReportTimeSpanAndZone) null;
       if (type == TimeSpanType.Computed)
       {
-        udt = udt1.First<DateTime>();
-        endUDT = udt1.Last<DateTime>();
+        udt = udtArray.First<DateTime>();
+        endUDT = udtArray.Last<DateTime>();
         if (this.currArrays.tripsInfo != null)
         {
           Dictionary<Guid, TripInfo> firstMultiTripInfo = this.currArrays.tripsInfo.First<SharedTripInfo>().multiTripInfo;
@@ -825,19 +825,19 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
         }
         return new ReportTimeSpanAndZone(udt, endUDT, this.currArrays);
       }
-      SharedTripInfo tripsSelector = this.getSharedTripInfo();
-      if (tripsSelector == null)
+      SharedTripInfo sharedTripInfo = this.getSharedTripInfo();
+      if (sharedTripInfo == null)
         return (ReportTimeSpanAndZone) null;
-      udt = tripsSelector.timeSpan.startDateTime;
-      endUDT = tripsSelector.timeSpan.endDateTime;
-      if (tripsSelector.multiTripInfo != null)
+      udt = sharedTripInfo.timeSpan.startDateTime;
+      endUDT = sharedTripInfo.timeSpan.endDateTime;
+      if (sharedTripInfo.multiTripInfo != null)
       {
-        foreach (TrackPoint[] array in Enumerable.Where<TrackPoint[]>(Enumerable.Select<KeyValuePair<Guid, TripInfo>, TrackPoint[]>((IEnumerable<KeyValuePair<Guid, TripInfo>>) tripsSelector.multiTripInfo, (Func<KeyValuePair<Guid, TripInfo>, TrackPoint[]>) (keyValue => keyValue.Value.trackPoints)), (Func<TrackPoint[], bool>) (trackPointArr => trackPointArr != null)))
+        foreach (TrackPoint[] trackPoints in Enumerable.Where<TrackPoint[]>(Enumerable.Select<KeyValuePair<Guid, TripInfo>, TrackPoint[]>((IEnumerable<KeyValuePair<Guid, TripInfo>>) sharedTripInfo.multiTripInfo, (Func<KeyValuePair<Guid, TripInfo>, TrackPoint[]>) (keyValue => keyValue.Value.trackPoints)), (Func<TrackPoint[], bool>) (trackPointArr => trackPointArr != null)))
         {
-          DateTime dateTime = ((IEnumerable<TrackPoint>) array).First<TrackPoint>().udt;
+          DateTime dateTime = ((IEnumerable<TrackPoint>) trackPoints).First<TrackPoint>().udt;
           if (udt > dateTime)
             udt = dateTime;
-          DateTime date = ((IEnumerable<TrackPoint>) array).Last<TrackPoint>().udt;
+          DateTime date = ((IEnumerable<TrackPoint>) trackPoints).Last<TrackPoint>().udt;
           if (endUDT < date)
             endUDT = date;
         }
@@ -847,14 +847,14 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
 
     TripInfo AGInterfaces.UI.ITripsSelector.GetCurrentTripInfo(AGInterfaces.UI.IAutoGRAPHShell shellProvider)
     {
-      SharedTripInfo tripsSelector = this.getSharedTripInfo();
-      return tripsSelector == null ? (TripInfo) null : tripsSelector.rangeInfo;
+      SharedTripInfo sharedTripInfo = this.getSharedTripInfo();
+      return sharedTripInfo == null ? (TripInfo) null : sharedTripInfo.rangeInfo;
     }
 
     Dictionary<Guid, TripInfo> AGInterfaces.UI.ITripsSelector.GetCurrentMultiTripInfo(AGInterfaces.UI.IAutoGRAPHShell shellProvider)
     {
-      SharedTripInfo tripsSelector = this.getSharedTripInfo();
-      return tripsSelector == null ? (Dictionary<Guid, TripInfo>) null : tripsSelector.multiTripInfo;
+      SharedTripInfo sharedTripInfo = this.getSharedTripInfo();
+      return sharedTripInfo == null ? (Dictionary<Guid, TripInfo>) null : sharedTripInfo.multiTripInfo;
     }
 
     PositionType AGInterfaces.UI.ITripsSelector.GetStartPosition(AGInterfaces.UI.IAutoGRAPHShell shellProvider)
@@ -871,16 +871,16 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
           DataArrays currArrays = this.currArrays;
           if (currArrays != null && currArrays.tripsInfo != null && (currArrays.tripsInfo.Length != 0))
           {
-            DateTime dateTime2 = new DateTime(Enumerable.Last<SharedTripInfo>((IEnumerable<SharedTripInfo>)currArrays.tripsInfo).timeSpanBySharer.endDateTime.Ticks, DateTimeKind.Unspecified);
-            if (currArrays.computeInfo.initInfo.timeZoneInfo.IsInvalidTime(dateTime2))
+            DateTime lastTripEnd = new DateTime(Enumerable.Last<SharedTripInfo>((IEnumerable<SharedTripInfo>)currArrays.tripsInfo).timeSpanBySharer.endDateTime.Ticks, DateTimeKind.Unspecified);
+            if (currArrays.computeInfo.initInfo.timeZoneInfo.IsInvalidTime(lastTripEnd))
             {
-              DateTime hourStart = dateTime2.Date;
-              hourStart = hourStart.AddHours((double) dateTime2.Hour);
-              dateTime2 = hourStart.AddSeconds(-1.0);
+              DateTime hourStart = lastTripEnd.Date;
+              hourStart = hourStart.AddHours((double) lastTripEnd.Hour);
+              lastTripEnd = hourStart.AddSeconds(-1.0);
             }
-            dateTime2 = TimeZoneInfo.ConvertTimeToUtc(dateTime2, currArrays.computeInfo.initInfo.timeZoneInfo);
-            DateTime dateTime1 = DateTime.UtcNow;
-            return dateTime1.AddHours(-1.0) < dateTime2 ? PositionType.End : PositionType.Start;
+            lastTripEnd = TimeZoneInfo.ConvertTimeToUtc(lastTripEnd, currArrays.computeInfo.initInfo.timeZoneInfo);
+            DateTime now = DateTime.UtcNow;
+            return now.AddHours(-1.0) < lastTripEnd ? PositionType.End : PositionType.Start;
           }
           break;
       }
@@ -895,30 +895,30 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
       if (indexByDist == this.currArrays.udt.Length - 1)
         return this.currArrays.udt[indexByDist];
       int index = indexByDist + 1;
-      double num3 = this.currArrays.run[index] - this.currArrays.run[indexByDist];
-      if (num3 == 0.0)
+      double segmentDistance = this.currArrays.run[index] - this.currArrays.run[indexByDist];
+      if (segmentDistance == 0.0)
         return DateTime.MinValue;
       double distanceFromStart = distance - this.currArrays.run[indexByDist];
       TimeSpan timeSpan = this.currArrays.udt[index] - this.currArrays.udt[indexByDist];
       double totalMilliseconds = timeSpan.TotalMilliseconds;
-      return this.currArrays.udt[indexByDist].AddMilliseconds(distanceFromStart * totalMilliseconds / num3);
+      return this.currArrays.udt[indexByDist].AddMilliseconds(distanceFromStart * totalMilliseconds / segmentDistance);
     }
 
     double AGInterfaces.UI.ITripsSelector.GetDistByDateTime(AGInterfaces.UI.IAutoGRAPHShell shellProvider, DateTime insertTime, PositionType positionType)
     {
       if (this.currArrays == null || this.currArrays.udt == null || this.currArrays.run == null)
         return 0.0;
-      int dateTime = this.currArrays.udt.getIndexByDateTime(insertTime, PositionType.End);
-      if (dateTime == this.currArrays.run.Length - 1)
-        return this.currArrays.run[dateTime];
-      int index = dateTime + 1;
-      TimeSpan timeSpan1 = this.currArrays.udt[index] - this.currArrays.udt[dateTime];
-      double totalMilliseconds = timeSpan1.TotalMilliseconds;
+      int indexByDateTime = this.currArrays.udt.getIndexByDateTime(insertTime, PositionType.End);
+      if (indexByDateTime == this.currArrays.run.Length - 1)
+        return this.currArrays.run[indexByDateTime];
+      int index = indexByDateTime + 1;
+      TimeSpan segmentTime = this.currArrays.udt[index] - this.currArrays.udt[indexByDateTime];
+      double totalMilliseconds = segmentTime.TotalMilliseconds;
       if (totalMilliseconds == 0.0)
-        return this.currArrays.run[dateTime];
-      TimeSpan timeSpan2 = insertTime - this.currArrays.udt[dateTime];
-      double num2 = this.currArrays.run[index] - this.currArrays.run[dateTime];
-      return this.currArrays.run[dateTime] + timeSpan2.TotalMilliseconds * num2 / totalMilliseconds;
+        return this.currArrays.run[indexByDateTime];
+      TimeSpan timeFromStart = insertTime - this.currArrays.udt[indexByDateTime];
+      double segmentDistance = this.currArrays.run[index] - this.currArrays.run[indexByDateTime];
+      return this.currArrays.run[indexByDateTime] + timeFromStart.TotalMilliseconds * segmentDistance / totalMilliseconds;
     }
 
     GraphArrays AGInterfaces.UI.ITripsSelector.GetCurrentTripGraph(AGInterfaces.UI.IAutoGRAPHShell shellProvider, string ordinateName, AbscissType abscissModeType)
@@ -933,21 +933,21 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
       if (fromOrdinateName == null || fromOrdinateName.creationIndex < 0)
         return (GraphArrays) null;
 
-      SharedTripInfo tripsSelector = this.getSharedTripInfo();
-      if (tripsSelector == null)
+      SharedTripInfo sharedTripInfo = this.getSharedTripInfo();
+      if (sharedTripInfo == null)
         return (GraphArrays) null;
 
       Array[] tabularPrmsInfoArray = this.currArrays.tabular;
       ValueUpdateType[] updateTypeArray = tabularPrmsInfoArray[fromOrdinateName.creationIndex + 1] as ValueUpdateType[];
       int[] indexArray = fromOrdinateName.hasStatuses && fromOrdinateName.type == DeviceParameterType.Integer && fromOrdinateName.returnType != ReturnType.DateTimeType ? tabularPrmsInfoArray[fromOrdinateName.creationIndex + 5] as int[] : (int[]) null;
       Array y = tabularPrmsInfoArray[fromOrdinateName.creationIndex];
-      StatusStage[] stages = indexArray != null ? this.getStagesByOrdinateName(tripsSelector, ordinateName) : (StatusStage[]) null;
-      string[] strArray = stages != null ? new string[indexArray.Length] : (string[]) null;
+      StatusStage[] stages = indexArray != null ? this.getStagesByOrdinateName(sharedTripInfo, ordinateName) : (StatusStage[]) null;
+      string[] stageCaptions = stages != null ? new string[indexArray.Length] : (string[]) null;
       if (abscissModeType == AbscissType.Time)
-        return this.getCurrentTripGraph(tripsSelector.startPos, tripsSelector.endPos, this.currArrays.computeInfo.initInfo.timeZoneInfo, this.currArrays.udt, updateTypeArray, indexArray, strArray, stages, y, fromOrdinateName.returnType, (Array) this.currArrays.udt, ReturnType.DateTimeType, fromOrdinateName.maxLineDur);
+        return this.getCurrentTripGraph(sharedTripInfo.startPos, sharedTripInfo.endPos, this.currArrays.computeInfo.initInfo.timeZoneInfo, this.currArrays.udt, updateTypeArray, indexArray, stageCaptions, stages, y, fromOrdinateName.returnType, (Array) this.currArrays.udt, ReturnType.DateTimeType, fromOrdinateName.maxLineDur);
 
       if (abscissModeType == AbscissType.Distance && this.currArrays.run != null)
-        return this.getCurrentTripGraph(tripsSelector.startPos, tripsSelector.endPos, this.currArrays.computeInfo.initInfo.timeZoneInfo, this.currArrays.udt, updateTypeArray, indexArray, strArray, stages, y, fromOrdinateName.returnType, (Array) this.currArrays.run, ReturnType.Double, fromOrdinateName.maxLineDur);
+        return this.getCurrentTripGraph(sharedTripInfo.startPos, sharedTripInfo.endPos, this.currArrays.computeInfo.initInfo.timeZoneInfo, this.currArrays.udt, updateTypeArray, indexArray, stageCaptions, stages, y, fromOrdinateName.returnType, (Array) this.currArrays.run, ReturnType.Double, fromOrdinateName.maxLineDur);
       return (GraphArrays) null;
     }
 
@@ -962,8 +962,8 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
       if (fromAbscissName == null || fromAbscissName.creationIndex < 0)
         return (GraphArrays) null;
 
-      SharedTripInfo tripsSelector = this.getSharedTripInfo();
-      if (tripsSelector == null)
+      SharedTripInfo sharedTripInfo = this.getSharedTripInfo();
+      if (sharedTripInfo == null)
         return (GraphArrays) null;
 
       Array[] tabularPrmsInfoArray = this.currArrays.tabular;
@@ -976,9 +976,9 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
       {
         indexArray = tabularPrmsInfoArray[fromOrdinateName.creationIndex + 5] as int[];
       }
-      StatusStage[] stages = indexArray != null ? this.getStagesByOrdinateName(tripsSelector, ordinateName) : (StatusStage[]) null;
-      string[] strArray = stages != null ? new string[indexArray.Length] : (string[]) null;
-      return this.getCurrentTripGraph(tripsSelector.startPos, tripsSelector.endPos, this.currArrays.computeInfo.initInfo.timeZoneInfo, this.currArrays.udt, tabularPrmsInfoArray[fromOrdinateName.creationIndex + 1] as ValueUpdateType[], indexArray, strArray, stages, tabularPrmsInfoArray[fromOrdinateName.creationIndex], fromOrdinateName.returnType, tabularPrmsInfoArray[fromAbscissName.creationIndex], fromAbscissName.returnType, fromOrdinateName.maxLineDur);
+      StatusStage[] stages = indexArray != null ? this.getStagesByOrdinateName(sharedTripInfo, ordinateName) : (StatusStage[]) null;
+      string[] stageCaptions = stages != null ? new string[indexArray.Length] : (string[]) null;
+      return this.getCurrentTripGraph(sharedTripInfo.startPos, sharedTripInfo.endPos, this.currArrays.computeInfo.initInfo.timeZoneInfo, this.currArrays.udt, tabularPrmsInfoArray[fromOrdinateName.creationIndex + 1] as ValueUpdateType[], indexArray, stageCaptions, stages, tabularPrmsInfoArray[fromOrdinateName.creationIndex], fromOrdinateName.returnType, tabularPrmsInfoArray[fromAbscissName.creationIndex], fromAbscissName.returnType, fromOrdinateName.maxLineDur);
     }
 
     SortedDictionary<string, object> AGInterfaces.UI.ITripsSelector.GetParams(AGInterfaces.UI.IAutoGRAPHShell shellProvider, DateTime timestamp, bool backColorSwitchOn, IDisposable aga2Obj)
@@ -1049,48 +1049,48 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
       if (tabular == null || tabular.Length == 0)
         return (SortedDictionary<string, object>) null;
 
-      AddressDisplayPriority addressDisplayPriority1 = AddressDisplayPriority.First;
+      AddressDisplayPriority addressDisplayPriority = AddressDisplayPriority.First;
       bool addDistanceToAddress = false;
 
       if (this.currArrays != null && this.currArrays.computeInfo != null)
       {
-        addressDisplayPriority1 = this.currArrays.computeInfo.addrDisplayPriority;
+        addressDisplayPriority = this.currArrays.computeInfo.addrDisplayPriority;
         addDistanceToAddress = this.currArrays.computeInfo.addDistanceToAddress;
       }
-      int indexByDateTime1 = src.getIndexByDateTime(timestamp);
-      int index = indexByDateTime1;
+      int indexByDateTime = src.getIndexByDateTime(timestamp);
+      int index = indexByDateTime;
       if (src[index] < timestamp && index < src.Length - 1)
         ++index;
-      SortedDictionary<string, object> sortedDictionary1 = new SortedDictionary<string, object>();
+      SortedDictionary<string, object> paramValues = new SortedDictionary<string, object>();
       DevPrmsGroupInfo[] devPrmsGroupInfoArray = this.currArrays.tabularPrmsGroupInfoArray;
-      for (int index1 = 0; index1 < devPrmsGroupInfoArray.Length; ++index1)
+      for (int groupIndex = 0; groupIndex < devPrmsGroupInfoArray.Length; ++groupIndex)
       {
-        object obj4;
-        DevPrmsGroupInfo devPrmsGroupInfo = devPrmsGroupInfoArray[index1];
+        object paramValue;
+        DevPrmsGroupInfo devPrmsGroupInfo = devPrmsGroupInfoArray[groupIndex];
         if (!(devPrmsGroupInfo is DevPrmInfo))
         {
           DevPrmInfo[] devPrmInfoArray = devPrmsGroupInfo.devPrmInfoArray;
-          for (int index2 = 0; index2 < devPrmInfoArray.Length; ++index2)
+          for (int prmIndex = 0; prmIndex < devPrmInfoArray.Length; ++prmIndex)
           {
-            DevPrmInfo devPrmInfo = devPrmInfoArray[index2];
+            DevPrmInfo devPrmInfo = devPrmInfoArray[prmIndex];
             bool isStatus = false;
-            DevSwitchPrmStatusInfo[] devSwitchPrmStatusInfoArray1 = (DevSwitchPrmStatusInfo[]) null;
-            obj4 = this.getCurrentParamValue(shellProvider, addressDisplayPriority1, addDistanceToAddress, aga2Obj, devPrmInfo, backColorSwitchOn ? DeviceParameterKind.Value : devPrmInfo.kind, tabular, this.currArrays.valArrays, this.currArrays.computeInfo.initInfo.gfArray, this.currArrays.computeInfo.initInfo.dvArray, indexByDateTime1, index, src, timestamp, ref isStatus, ref devSwitchPrmStatusInfoArray1);
-            if (obj4 != null)
-              sortedDictionary1.Add($"{((DevPrmsGroupInfo) devPrmInfo).name}.{devPrmInfo.addValueType}", obj4);
+            DevSwitchPrmStatusInfo[] statusInfoArray = (DevSwitchPrmStatusInfo[]) null;
+            paramValue = this.getCurrentParamValue(shellProvider, addressDisplayPriority, addDistanceToAddress, aga2Obj, devPrmInfo, backColorSwitchOn ? DeviceParameterKind.Value : devPrmInfo.kind, tabular, this.currArrays.valArrays, this.currArrays.computeInfo.initInfo.gfArray, this.currArrays.computeInfo.initInfo.dvArray, indexByDateTime, index, src, timestamp, ref isStatus, ref statusInfoArray);
+            if (paramValue != null)
+              paramValues.Add($"{((DevPrmsGroupInfo) devPrmInfo).name}.{devPrmInfo.addValueType}", paramValue);
           }
         }
         else
         {
           DevPrmInfo devPrmInfo = (DevPrmInfo) devPrmsGroupInfo;
           bool isStatus = false;
-          DevSwitchPrmStatusInfo[] devSwitchPrmStatusInfoArray2 = (DevSwitchPrmStatusInfo[]) null;
-          obj4 = this.getCurrentParamValue(shellProvider, addressDisplayPriority1, addDistanceToAddress, aga2Obj, devPrmInfo, backColorSwitchOn ? DeviceParameterKind.Value : devPrmInfo.kind, tabular, this.currArrays.valArrays, this.currArrays.computeInfo.initInfo.gfArray, this.currArrays.computeInfo.initInfo.dvArray, indexByDateTime1, index, src, timestamp, ref isStatus, ref devSwitchPrmStatusInfoArray2);
-          if (obj4 != null)
-            sortedDictionary1.Add($"{((DevPrmsGroupInfo) devPrmInfo).name}.{devPrmInfo.addValueType}", obj4);
+          DevSwitchPrmStatusInfo[] statusInfoArray = (DevSwitchPrmStatusInfo[]) null;
+          paramValue = this.getCurrentParamValue(shellProvider, addressDisplayPriority, addDistanceToAddress, aga2Obj, devPrmInfo, backColorSwitchOn ? DeviceParameterKind.Value : devPrmInfo.kind, tabular, this.currArrays.valArrays, this.currArrays.computeInfo.initInfo.gfArray, this.currArrays.computeInfo.initInfo.dvArray, indexByDateTime, index, src, timestamp, ref isStatus, ref statusInfoArray);
+          if (paramValue != null)
+            paramValues.Add($"{((DevPrmsGroupInfo) devPrmInfo).name}.{devPrmInfo.addValueType}", paramValue);
         }
       }
-      return sortedDictionary1;
+      return paramValues;
     }
 
     private SortedDictionary<string, object> getCurrentMultitripParams(DateTime timestamp, bool backColorSwitchOn, TrackPoint[] trackPoints)
@@ -1099,36 +1099,36 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
       if (infoArray == null || trackPoints == null || trackPoints.Count() <= 0)
         return (SortedDictionary<string, object>) null;
 
-      int indexByDateTime1 = trackPoints.getIndexByDateTime(timestamp);
-      int index1 = indexByDateTime1;
-      if (trackPoints[index1].udt < timestamp && index1 < trackPoints.Length - 1)
-        ++index1;
-      SortedDictionary<string, object> sortedDictionary1 = new SortedDictionary<string, object>();
+      int indexByDateTime = trackPoints.getIndexByDateTime(timestamp);
+      int index = indexByDateTime;
+      if (trackPoints[index].udt < timestamp && index < trackPoints.Length - 1)
+        ++index;
+      SortedDictionary<string, object> paramValues = new SortedDictionary<string, object>();
 
-      for (int index2 = 0; index2 < infoArray.Length; ++index2)
+      for (int groupIndex = 0; groupIndex < infoArray.Length; ++groupIndex)
       {
-        object obj;
-        if (!(infoArray[index2] is DevPrmInfo))
+        object paramValue;
+        if (!(infoArray[groupIndex] is DevPrmInfo))
         {
-          DevPrmInfo[] devPrmInfoArray = infoArray[index2].devPrmInfoArray;
-          for (int index3 = 0; index3 < devPrmInfoArray.Length; ++index3)
+          DevPrmInfo[] devPrmInfoArray = infoArray[groupIndex].devPrmInfoArray;
+          for (int prmIndex = 0; prmIndex < devPrmInfoArray.Length; ++prmIndex)
           {
-            DevPrmInfo devPrmInfo = devPrmInfoArray[index3];
-            obj = TripsSelector.getCurrentParamValue(devPrmInfo, backColorSwitchOn ? DeviceParameterKind.Value : devPrmInfo.kind, trackPoints, indexByDateTime1, index1, timestamp, currArrays.computeInfo.initInfo.timeZoneInfo);
-            if (obj != null)
-              sortedDictionary1.Add($"{(object) devPrmInfo.name}.{(object) devPrmInfo.addValueType}", obj);
+            DevPrmInfo devPrmInfo = devPrmInfoArray[prmIndex];
+            paramValue = TripsSelector.getCurrentParamValue(devPrmInfo, backColorSwitchOn ? DeviceParameterKind.Value : devPrmInfo.kind, trackPoints, indexByDateTime, index, timestamp, currArrays.computeInfo.initInfo.timeZoneInfo);
+            if (paramValue != null)
+              paramValues.Add($"{(object) devPrmInfo.name}.{(object) devPrmInfo.addValueType}", paramValue);
           }
         }
         else
         {
-          DevPrmInfo devPrmInfo = (DevPrmInfo) infoArray[index2];
+          DevPrmInfo devPrmInfo = (DevPrmInfo) infoArray[groupIndex];
 
-          obj = TripsSelector.getCurrentParamValue(devPrmInfo, backColorSwitchOn ? DeviceParameterKind.Value : devPrmInfo.kind, trackPoints, indexByDateTime1, index1, timestamp, currArrays.computeInfo.initInfo.timeZoneInfo);
-          if (obj != null)
-            sortedDictionary1.Add($"{(object) devPrmInfo.name}.{(object) devPrmInfo.addValueType}", obj);
+          paramValue = TripsSelector.getCurrentParamValue(devPrmInfo, backColorSwitchOn ? DeviceParameterKind.Value : devPrmInfo.kind, trackPoints, indexByDateTime, index, timestamp, currArrays.computeInfo.initInfo.timeZoneInfo);
+          if (paramValue != null)
+            paramValues.Add($"{(object) devPrmInfo.name}.{(object) devPrmInfo.addValueType}", paramValue);
         }
       }
-      return sortedDictionary1;
+      return paramValues;
     }
 
     private static object getCurrentParamValue(DevPrmInfo devPrmInfo, DeviceParameterKind kind, TrackPoint[] trackPoints, int start, int end, DateTime timestamp, TimeZoneInfo timeZoneInfo)
@@ -1138,16 +1138,16 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
         case DeviceParameterKind.Physical:
         case DeviceParameterKind.Value:
         case DeviceParameterKind.Computed:
-          object currentSwitchParam1 = TripsSelector.getCurrentSwitchParam(devPrmInfo, trackPoints[start], timeZoneInfo);
-          if (currentSwitchParam1 == null)
+          object startValue = TripsSelector.getCurrentSwitchParam(devPrmInfo, trackPoints[start], timeZoneInfo);
+          if (startValue == null)
             return (object) null;
-          object currentSwitchParam2 = TripsSelector.getCurrentSwitchParam(devPrmInfo, trackPoints[end], timeZoneInfo);
-          if (currentSwitchParam2 == null)
+          object endValue = TripsSelector.getCurrentSwitchParam(devPrmInfo, trackPoints[end], timeZoneInfo);
+          if (endValue == null)
             return (object) null;
           int returnTypeIndex = (int) devPrmInfo.returnType;
           Array instance = Array.CreateInstance(DevPrmInfo.returnTypes[returnTypeIndex], 2);
-          ArrayOperations.set[returnTypeIndex](instance, currentSwitchParam1, 0);
-          ArrayOperations.set[returnTypeIndex](instance, currentSwitchParam2, 1);
+          ArrayOperations.set[returnTypeIndex](instance, startValue, 0);
+          ArrayOperations.set[returnTypeIndex](instance, endValue, 1);
           return ArrayOperations.smootherInProp[returnTypeIndex](instance, 0, 1, new DateTime[2]
           {
             trackPoints[start].udt,
