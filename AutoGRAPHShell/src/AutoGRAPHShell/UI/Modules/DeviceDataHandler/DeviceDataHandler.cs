@@ -44,234 +44,234 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
         {
             base.Initialize(shellProvider);
             string configPath = Path.Combine(GlobalSettings.commonDataFolder, StringDecoder.DecodeString("", 58434));
-            List<string> list = new List<string>();
-            List<string> list2 = new List<string>();
+            List<string> removedLocations = new List<string>();
+            List<string> addedLocations = new List<string>();
             if (Directory.Exists(configPath))
             {
-                string text = shellProvider.SchemeGuid.ToString() + StringDecoder.DecodeString("", 59709);
+                string schemeFilePrefix = shellProvider.SchemeGuid.ToString() + StringDecoder.DecodeString("", 59709);
                 string[] files = Directory.GetFiles(configPath, StringDecoder.DecodeString("", 59754));
                 for (int i = 0; i < files.Length; i++)
                 {
-                    string text2 = files[i];
-                    string fileName = Path.GetFileName(text2);
-                    if (fileName.Length <= text.Length || !Guid.TryParse(fileName.Remove(text.Length - 1), out _))
+                    string unprefixedFilePath = files[i];
+                    string fileName = Path.GetFileName(unprefixedFilePath);
+                    if (fileName.Length <= schemeFilePrefix.Length || !Guid.TryParse(fileName.Remove(schemeFilePrefix.Length - 1), out _))
                     {
-                        string text3 = Path.ChangeExtension(text2, StringDecoder.DecodeString("", 60691));
-                        bool flag = File.Exists(text3);
-                        if (flag)
+                        string unprefixedCompanionPath = Path.ChangeExtension(unprefixedFilePath, StringDecoder.DecodeString("", 60691));
+                        bool companionExists = File.Exists(unprefixedCompanionPath);
+                        if (companionExists)
                         {
                             try
                             {
-                                File.Delete(text3);
-                                shellProvider.Logger.LogInfo(StringDecoder.DecodeString("", 61950) + text3);
+                                File.Delete(unprefixedCompanionPath);
+                                shellProvider.Logger.LogInfo(StringDecoder.DecodeString("", 61950) + unprefixedCompanionPath);
                             }
                             catch (UnauthorizedAccessException)
                             {
                                 try
                                 {
-                                    AutoGRAPHShell.Classes.UACOperations.Delete(text3);
-                                    shellProvider.Logger.LogInfo(StringDecoder.DecodeString("", 62591) + text3);
+                                    AutoGRAPHShell.Classes.UACOperations.Delete(unprefixedCompanionPath);
+                                    shellProvider.Logger.LogInfo(StringDecoder.DecodeString("", 62591) + unprefixedCompanionPath);
                                 }
-                                catch (Exception value)
+                                catch (Exception error)
                                 {
-                                    shellProvider.Logger.LogError(StringDecoder.DecodeString("", 57830) + text3 + StringDecoder.DecodeString("", 61342) + value.Message);
+                                    shellProvider.Logger.LogError(StringDecoder.DecodeString("", 57830) + unprefixedCompanionPath + StringDecoder.DecodeString("", 61342) + error.Message);
                                 }
                             }
-                            catch (Exception value2)
+                            catch (Exception error)
                             {
-                                shellProvider.Logger.LogError(StringDecoder.DecodeString("", 57595) + text3 + StringDecoder.DecodeString("", 61342) + value2.Message);
+                                shellProvider.Logger.LogError(StringDecoder.DecodeString("", 57595) + unprefixedCompanionPath + StringDecoder.DecodeString("", 61342) + error.Message);
                             }
                         }
                         try
                         {
-                            File.Delete(text2);
+                            File.Delete(unprefixedFilePath);
                         }
                         catch (UnauthorizedAccessException)
                         {
                             try
                             {
-                                AutoGRAPHShell.Classes.UACOperations.Delete(text2);
+                                AutoGRAPHShell.Classes.UACOperations.Delete(unprefixedFilePath);
                             }
-                            catch (Exception value3)
+                            catch (Exception error)
                             {
-                                shellProvider.Logger.LogError(StringDecoder.DecodeString("", 57830) + text2 + StringDecoder.DecodeString("", 61342) + value3.Message);
+                                shellProvider.Logger.LogError(StringDecoder.DecodeString("", 57830) + unprefixedFilePath + StringDecoder.DecodeString("", 61342) + error.Message);
                             }
                         }
-                        catch (Exception value4)
+                        catch (Exception error)
                         {
-                            shellProvider.Logger.LogError(StringDecoder.DecodeString("", 57595) + text2 + StringDecoder.DecodeString("", 61342) + value4.Message);
+                            shellProvider.Logger.LogError(StringDecoder.DecodeString("", 57595) + unprefixedFilePath + StringDecoder.DecodeString("", 61342) + error.Message);
                         }
                     }
                 }
-                files = Directory.GetFiles(configPath, text + StringDecoder.DecodeString("", 59754));
+                files = Directory.GetFiles(configPath, schemeFilePrefix + StringDecoder.DecodeString("", 59754));
                 for (int i = 0; i < files.Length; i++)
                 {
-                    string text2 = files[i];
-                    string text4 = Path.Combine(Path.GetDirectoryName(text2), Path.ChangeExtension(Path.GetFileName(text2).Substring(text.Length), StringDecoder.DecodeString("", 60691)));
-                    list.Add(StringDecoder.DecodeString("", 58036) + Path.GetFileName(text4));
+                    string removalRequestPath = files[i];
+                    string removedConfigPath = Path.Combine(Path.GetDirectoryName(removalRequestPath), Path.ChangeExtension(Path.GetFileName(removalRequestPath).Substring(schemeFilePrefix.Length), StringDecoder.DecodeString("", 60691)));
+                    removedLocations.Add(StringDecoder.DecodeString("", 58036) + Path.GetFileName(removedConfigPath));
                     try
                     {
-                        File.Delete(text2);
+                        File.Delete(removalRequestPath);
                     }
                     catch (UnauthorizedAccessException)
                     {
                         try
                         {
-                            AutoGRAPHShell.Classes.UACOperations.Delete(text2);
+                            AutoGRAPHShell.Classes.UACOperations.Delete(removalRequestPath);
                         }
-                        catch (Exception value5)
+                        catch (Exception error)
                         {
-                            shellProvider.Logger.LogError(StringDecoder.DecodeString("", 57830) + text2 + StringDecoder.DecodeString("", 61342) + value5.Message);
+                            shellProvider.Logger.LogError(StringDecoder.DecodeString("", 57830) + removalRequestPath + StringDecoder.DecodeString("", 61342) + error.Message);
                         }
                     }
-                    catch (Exception value6)
+                    catch (Exception error)
                     {
-                        shellProvider.Logger.LogError(StringDecoder.DecodeString("", 57595) + text2 + StringDecoder.DecodeString("", 61342) + value6.Message);
+                        shellProvider.Logger.LogError(StringDecoder.DecodeString("", 57595) + removalRequestPath + StringDecoder.DecodeString("", 61342) + error.Message);
                     }
                 }
                 files = Directory.GetFiles(configPath, StringDecoder.DecodeString("", 61262));
                 for (int i = 0; i < files.Length; i++)
                 {
-                    string text5 = files[i];
+                    string archivePath = files[i];
                     try
                     {
-                        int num = 0;
-                        DateTime creationTime = File.GetCreationTime(text5);
-                        ZipFile zipFile = ZipFile.Read(text5, new ReadOptions
+                        int failedCount = 0;
+                        DateTime creationTime = File.GetCreationTime(archivePath);
+                        ZipFile zipFile = ZipFile.Read(archivePath, new ReadOptions
                         {
                             Encoding = Encoding.GetEncoding(866)
                         });
                         try
                         {
-                            foreach (ZipEntry item in from e in zipFile
+                            foreach (ZipEntry zipEntry in from e in zipFile
                                                       where string.Compare(Path.GetExtension(e.FileName), StringDecoder.DecodeString("", 59938), true) == 0
                                                       select e)
                             {
-                                string text6 = Path.Combine(configPath, item.FileName);
+                                string extractedPath = Path.Combine(configPath, zipEntry.FileName);
                                 try
                                 {
-                                    item.Extract(configPath, ExtractExistingFileAction.OverwriteSilently);
-                                    System.IO.File.SetCreationTime(text6, creationTime);
-                                    shellProvider.Logger.LogInfo(StringDecoder.DecodeString("", 59013) + text6);
+                                    zipEntry.Extract(configPath, ExtractExistingFileAction.OverwriteSilently);
+                                    System.IO.File.SetCreationTime(extractedPath, creationTime);
+                                    shellProvider.Logger.LogInfo(StringDecoder.DecodeString("", 59013) + extractedPath);
                                 }
                                 catch (UnauthorizedAccessException ex)
                                 {
                                     throw ex;
                                 }
-                                catch (Exception value7)
+                                catch (Exception error)
                                 {
-                                    shellProvider.Logger.LogError(StringDecoder.DecodeString("", 62736) + text6 + StringDecoder.DecodeString("", 61342) + value7.Message);
-                                    num++;
+                                    shellProvider.Logger.LogError(StringDecoder.DecodeString("", 62736) + extractedPath + StringDecoder.DecodeString("", 61342) + error.Message);
+                                    failedCount++;
                                 }
                             }
                         }
                         finally
                         {
-                            bool flag = zipFile != null;
-                            if (flag)
+                            bool zipFileOpened = zipFile != null;
+                            if (zipFileOpened)
                             {
                                 ((IDisposable)zipFile).Dispose();
                             }
                         }
-                        bool flag2 = num == 0;
-                        if (flag2)
+                        bool allExtracted = failedCount == 0;
+                        if (allExtracted)
                         {
                             try
                             {
-                                File.Delete(text5);
+                                File.Delete(archivePath);
                             }
                             catch (UnauthorizedAccessException)
                             {
                                 try
                                 {
-                                    AutoGRAPHShell.Classes.UACOperations.Delete(text5);
+                                    AutoGRAPHShell.Classes.UACOperations.Delete(archivePath);
                                 }
-                                catch (Exception value8)
+                                catch (Exception error)
                                 {
-                                    shellProvider.Logger.LogError(StringDecoder.DecodeString("", 57830) + text5 + StringDecoder.DecodeString("", 61342) + value8.Message);
+                                    shellProvider.Logger.LogError(StringDecoder.DecodeString("", 57830) + archivePath + StringDecoder.DecodeString("", 61342) + error.Message);
                                 }
                             }
-                            catch (Exception value9)
+                            catch (Exception error)
                             {
-                                shellProvider.Logger.LogError(StringDecoder.DecodeString("", 57595) + text5 + StringDecoder.DecodeString("", 61342) + value9.Message);
+                                shellProvider.Logger.LogError(StringDecoder.DecodeString("", 57595) + archivePath + StringDecoder.DecodeString("", 61342) + error.Message);
                             }
                         }
                     }
                     catch (UnauthorizedAccessException)
                     {
-                        UACOperations.Extract(UACOperationType.UnzipToFolder, text5, configPath);
-                        shellProvider.Logger.LogInfo(StringDecoder.DecodeString("", 59622) + text5);
+                        UACOperations.Extract(UACOperationType.UnzipToFolder, archivePath, configPath);
+                        shellProvider.Logger.LogInfo(StringDecoder.DecodeString("", 59622) + archivePath);
                     }
-                    catch (Exception value10)
+                    catch (Exception error)
                     {
-                        shellProvider.Logger.LogError(StringDecoder.DecodeString("", 63637) + text5 + StringDecoder.DecodeString("", 61342) + value10.Message);
+                        shellProvider.Logger.LogError(StringDecoder.DecodeString("", 63637) + archivePath + StringDecoder.DecodeString("", 61342) + error.Message);
                     }
                 }
-                files = Directory.GetFiles(configPath, text + StringDecoder.DecodeString("", 61318));
+                files = Directory.GetFiles(configPath, schemeFilePrefix + StringDecoder.DecodeString("", 61318));
                 for (int i = 0; i < files.Length; i++)
                 {
-                    string text7 = files[i];
-                    string text8 = Path.Combine(Path.GetDirectoryName(text7), Path.ChangeExtension(Path.GetFileName(text7).Substring(text.Length), StringDecoder.DecodeString("", 60691)));
-                    bool flag3 = File.Exists(text8);
-                    if (flag3)
+                    string additionRequestPath = files[i];
+                    string addedConfigPath = Path.Combine(Path.GetDirectoryName(additionRequestPath), Path.ChangeExtension(Path.GetFileName(additionRequestPath).Substring(schemeFilePrefix.Length), StringDecoder.DecodeString("", 60691)));
+                    bool addedConfigExists = File.Exists(addedConfigPath);
+                    if (addedConfigExists)
                     {
-                        list2.Add(StringDecoder.DecodeString("", 58036) + Path.GetFileName(text8));
+                        addedLocations.Add(StringDecoder.DecodeString("", 58036) + Path.GetFileName(addedConfigPath));
                     }
                     try
                     {
-                        File.Delete(text7);
+                        File.Delete(additionRequestPath);
                     }
                     catch (UnauthorizedAccessException)
                     {
                         try
                         {
-                            AutoGRAPHShell.Classes.UACOperations.Delete(text7);
+                            AutoGRAPHShell.Classes.UACOperations.Delete(additionRequestPath);
                         }
-                        catch (Exception value11)
+                        catch (Exception error)
                         {
-                            shellProvider.Logger.LogError(StringDecoder.DecodeString("", 57830) + text7 + StringDecoder.DecodeString("", 61342) + value11.Message);
+                            shellProvider.Logger.LogError(StringDecoder.DecodeString("", 57830) + additionRequestPath + StringDecoder.DecodeString("", 61342) + error.Message);
                         }
                     }
-                    catch (Exception value12)
+                    catch (Exception error)
                     {
-                        shellProvider.Logger.LogError(StringDecoder.DecodeString("", 57595) + text7 + StringDecoder.DecodeString("", 61342) + value12.Message);
+                        shellProvider.Logger.LogError(StringDecoder.DecodeString("", 57595) + additionRequestPath + StringDecoder.DecodeString("", 61342) + error.Message);
                     }
                 }
             }
-            bool flag4 = list.Any() || list2.Any();
-            bool flag5 = !flag4;
-            if (!flag5)
+            bool hasLocationChanges = removedLocations.Any() || addedLocations.Any();
+            bool noLocationChanges = !hasLocationChanges;
+            if (!noLocationChanges)
             {
                 IAutoGRAPHSettings[] mySettings = shellProvider.GetMySettings(SettingsType.ModComSettings, ElementType.Module, Guid.Empty, InheritType.Default);
-                bool flag6 = mySettings == null || mySettings.Length < 1;
-                if (!flag6)
+                bool noSettings = mySettings == null || mySettings.Length < 1;
+                if (!noSettings)
                 {
                     ModComSettings modComSettings = mySettings[0] as ModComSettings;
-                    bool flag10 = modComSettings == null;
-                    if (!flag10)
+                    bool noModComSettings = modComSettings == null;
+                    if (!noModComSettings)
                     {
-                        bool flag7 = false;
+                        bool addrSettingsChanged = false;
                         for (int i = modComSettings.addrSettings.Count - 1; i >= 0; i--)
                         {
-                            bool flag8 = list.Any(location => string.Compare(location, modComSettings.addrSettings[i].Aga2Location, true) == 0);
-                            if (flag8)
+                            bool isRemovedLocation = removedLocations.Any(location => string.Compare(location, modComSettings.addrSettings[i].Aga2Location, true) == 0);
+                            if (isRemovedLocation)
                             {
                                 modComSettings.addrSettings.RemoveAt(i);
-                                flag7 = true;
+                                addrSettingsChanged = true;
                             }
                         }
-                        foreach (string text9 in from key in list2
+                        foreach (string addedLocation in from key in addedLocations
                                                  where modComSettings.addrSettings.Select(a => a.Aga2Location).All(delegate (string e)
                                                  {
                                                      return string.Compare(key, e, true) != 0;
                                                  })
                                                  select key)
                         {
-                            modComSettings.addrSettings.Add(new AddrSettings(text9));
-                            flag7 = true;
+                            modComSettings.addrSettings.Add(new AddrSettings(addedLocation));
+                            addrSettingsChanged = true;
                         }
-                        bool flag9 = flag7;
-                        if (flag9)
+                        bool saveSettings = addrSettingsChanged;
+                        if (saveSettings)
                         {
                             shellProvider.SetMySettings(mySettings, SettingsType.ModComSettings, ElementType.Module, Guid.Empty);
                         }
@@ -292,8 +292,8 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
         public AGInterfaces.UI.ModuleControl[] GetModuleControls(AGInterfaces.UI.IAutoGRAPHShell baseShellProvider, SettingsType type, ElementType element, AGInterfaces.UI.ModuleControlsFlags flags, object modComSettingsObject, object modIndSettingsObject, object grpComSettingsObject, object devComSettingsObject)
         {
             IAutoGRAPHShell autoGRAPHShell = shellProvider;
-            bool flag = autoGRAPHShell == null;
-            if (flag)
+            bool noShell = autoGRAPHShell == null;
+            if (noShell)
             {
                 shellProvider = baseShellProvider;
             }
@@ -436,8 +436,8 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
                     }
                 case SettingsType.IndividualSettings:
                     {
-                        bool flag2 = element == ElementType.Device;
-                        if (flag2)
+                        bool isDevice = element == ElementType.Device;
+                        if (isDevice)
                         {
                             return new AGInterfaces.UI.ModuleControl[]
                             {
@@ -472,21 +472,21 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 
         public Dictionary<Guid, OnlineInfo[]> GetOnlineInfoArray(AGInterfaces.UI.IAutoGRAPHShell shellProvider, IEnumerable<Guid> guids)
         {
-            bool flag = guids == null || (guids != null && !guids.Any<Guid>());
+            bool noGuids = guids == null || (guids != null && !guids.Any<Guid>());
             Dictionary<Guid, OnlineInfo[]> result;
-            if (flag)
+            if (noGuids)
             {
                 result = null;
             }
             else
             {
-                Dictionary<Guid, OnlineInfo[]> dictionary = new Dictionary<Guid, OnlineInfo[]>();
+                Dictionary<Guid, OnlineInfo[]> onlineInfoByGuid = new Dictionary<Guid, OnlineInfo[]>();
                 foreach (Guid guid in guids)
                 {
                     HandlerOnlineInfo handlerOnlineInfo = TryGetHandlerOnlineInfoByGuid(handlerOnlineInfoDict, guid);
-                    dictionary.Add(guid, (handlerOnlineInfo != null) ? handlerOnlineInfo.onlineInfoArray : null);
+                    onlineInfoByGuid.Add(guid, (handlerOnlineInfo != null) ? handlerOnlineInfo.onlineInfoArray : null);
                 }
-                result = dictionary;
+                result = onlineInfoByGuid;
             }
             return result;
         }
@@ -494,39 +494,39 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
         public Dictionary<Guid, OnlineInfo[]> GetChildrenOnlineInfoArrays(AGInterfaces.UI.IAutoGRAPHShell shellProvider, Guid guid)
         {
             GroupOrElementInfo elementNodeInfo = ((IAutoGRAPHShell)shellProvider).GetElementNodeInfo(ElementType.Device, guid);
-            bool flag = elementNodeInfo == null;
-            bool flag2 = flag;
-            bool flag3 = flag2 || elementNodeInfo.Children == null || (elementNodeInfo.Children != null && elementNodeInfo.Children.Length == 0);
-            bool flag4 = flag3;
+            bool noElement = elementNodeInfo == null;
+            bool elementMissing = noElement;
+            bool noChildren = elementMissing || elementNodeInfo.Children == null || (elementNodeInfo.Children != null && elementNodeInfo.Children.Length == 0);
+            bool childrenMissing = noChildren;
             Dictionary<Guid, OnlineInfo[]> result;
-            if (flag4)
+            if (childrenMissing)
             {
                 result = null;
             }
             else
             {
-                Dictionary<Guid, OnlineInfo[]> dictionary = new Dictionary<Guid, OnlineInfo[]>();
-                IEnumerator<GroupOrElementInfo> enumerator = (from e in elementNodeInfo.Children
+                Dictionary<Guid, OnlineInfo[]> onlineInfoByGuid = new Dictionary<Guid, OnlineInfo[]>();
+                IEnumerator<GroupOrElementInfo> deviceChildEnumerator = (from e in elementNodeInfo.Children
                                                               where e.Type == GroupNodeType.Device
                                                               select e).GetEnumerator();
                 try
                 {
-                    while (enumerator.MoveNext())
+                    while (deviceChildEnumerator.MoveNext())
                     {
-                        GroupOrElementInfo child = enumerator.Current;
+                        GroupOrElementInfo child = deviceChildEnumerator.Current;
                         HandlerOnlineInfo handlerOnlineInfo = TryGetHandlerOnlineInfoByGuid(handlerOnlineInfoDict, child.GUID);
-                        dictionary.Add(child.GUID, (handlerOnlineInfo != null) ? handlerOnlineInfo.onlineInfoArray : null);
+                        onlineInfoByGuid.Add(child.GUID, (handlerOnlineInfo != null) ? handlerOnlineInfo.onlineInfoArray : null);
                     }
                 }
                 finally
                 {
-                    if (enumerator != null)
+                    if (deviceChildEnumerator != null)
                     {
-                        enumerator.Dispose();
+                        deviceChildEnumerator.Dispose();
                     }
                 }
-                bool flag5 = dictionary.Count > 0;
-                result = (flag5 ? dictionary : null);
+                bool anyChildInfo = onlineInfoByGuid.Count > 0;
+                result = (anyChildInfo ? onlineInfoByGuid : null);
             }
             return result;
         }
@@ -547,20 +547,20 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 
         private static HandlerOnlineInfo TryGetHandlerOnlineInfoByGuid(Dictionary<Guid, HandlerOnlineInfo> handlerOnlineInfoDict, Guid guid)
         {
-            bool flag = handlerOnlineInfoDict == null;
+            bool noDictionary = handlerOnlineInfoDict == null;
             HandlerOnlineInfo result;
-            if (flag)
+            if (noDictionary)
             {
                 result = null;
             }
             else
             {
-                HandlerOnlineInfo value;
-                bool flag2 = handlerOnlineInfoDict.TryGetValue(guid, out value);
-                bool flag3 = flag2;
-                if (flag3)
+                HandlerOnlineInfo foundInfo;
+                bool found = handlerOnlineInfoDict.TryGetValue(guid, out foundInfo);
+                bool isFound = found;
+                if (isFound)
                 {
-                    result = value;
+                    result = foundInfo;
                 }
                 else
                 {
@@ -573,29 +573,29 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
         public static Dictionary<Guid, HandlerOnlineInfo> createHandlerOnlineInfoDict(IAutoGRAPHShell shellProvider, Dictionary<Guid, HandlerOnlineInfo> oldHandlerOnlineInfoDict)
         {
             GroupOrElementInfo[] elementNodes = shellProvider.GetElementNodes(ElementType.Device, Guid.Empty, true);
-            Dictionary<Guid, HandlerOnlineInfo> dictionary = new Dictionary<Guid, HandlerOnlineInfo>();
-            IEnumerator<GroupOrElementInfo> enumerator = (from e in elementNodes
+            Dictionary<Guid, HandlerOnlineInfo> newHandlerOnlineInfoDict = new Dictionary<Guid, HandlerOnlineInfo>();
+            IEnumerator<GroupOrElementInfo> deviceEnumerator = (from e in elementNodes
                                                           where e.Type == GroupNodeType.Device
                                                           select e).GetEnumerator();
             try
             {
-                while (enumerator.MoveNext())
+                while (deviceEnumerator.MoveNext())
                 {
-                    GroupOrElementInfo child = enumerator.Current;
+                    GroupOrElementInfo child = deviceEnumerator.Current;
                     int? serialNumber = shellProvider.GetSerialNumber(child.GUID);
-                    int valueOrDefault = serialNumber.GetValueOrDefault();
+                    int deviceSerialNo = serialNumber.GetValueOrDefault();
                     HandlerOnlineInfo handlerOnlineInfo = TryGetHandlerOnlineInfoByGuid(oldHandlerOnlineInfoDict, child.GUID);
-                    dictionary.Add(child.GUID, (handlerOnlineInfo != null && valueOrDefault == handlerOnlineInfo.serialNo) ? new HandlerOnlineInfo(handlerOnlineInfo) : new HandlerOnlineInfo(child.GUID, valueOrDefault));
+                    newHandlerOnlineInfoDict.Add(child.GUID, (handlerOnlineInfo != null && deviceSerialNo == handlerOnlineInfo.serialNo) ? new HandlerOnlineInfo(handlerOnlineInfo) : new HandlerOnlineInfo(child.GUID, deviceSerialNo));
                 }
             }
             finally
             {
-                if (enumerator != null)
+                if (deviceEnumerator != null)
                 {
-                    enumerator.Dispose();
+                    deviceEnumerator.Dispose();
                 }
             }
-            return dictionary;
+            return newHandlerOnlineInfoDict;
         }
 
         public override void InvalidSources(IAutoGRAPHShell shellProvider, SourceChangeType changeType, Guid senderGuid)
@@ -607,57 +607,57 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
         internal void ApplyStatusImages(IAutoGRAPHShell shellProvider, ModComSettings oldSettings)
         {
             ImageCollection[] moduleImages = ((AGInterfaces.UI.IAutoGRAPHShell)shellProvider).GetModuleImages(ElementType.Device);
-            bool flag = moduleImages == null;
-            if (!flag)
+            bool noModuleImages = moduleImages == null;
+            if (!noModuleImages)
             {
                 string imageFolder = null;
-                Size size = Size.Empty;
-                ImageCollection imageCollection = null;
-                Size empty = Size.Empty;
-                ImageCollection imageCollection2 = null;
-                Size empty2 = Size.Empty;
-                ImageCollection imageCollection3 = null;
-                bool flag2 = oldSettings != null;
-                if (flag2)
+                Size oldSmallSize = Size.Empty;
+                ImageCollection oldSmallImages = null;
+                Size oldMediumSize = Size.Empty;
+                ImageCollection oldMediumImages = null;
+                Size oldLargeSize = Size.Empty;
+                ImageCollection oldLargeImages = null;
+                bool hasOldSettings = oldSettings != null;
+                if (hasOldSettings)
                 {
                     imageFolder = statusesFolder;
-                    imageCollection = smallStatusImages;
-                    imageCollection2 = mediumStatusImages;
-                    imageCollection3 = largeStatusImages;
-                    bool flag3 = imageCollection != null;
-                    if (flag3)
+                    oldSmallImages = smallStatusImages;
+                    oldMediumImages = mediumStatusImages;
+                    oldLargeImages = largeStatusImages;
+                    bool hasOldSmallImages = oldSmallImages != null;
+                    if (hasOldSmallImages)
                     {
-                        size = imageCollection.ImageSize;
+                        oldSmallSize = oldSmallImages.ImageSize;
                     }
-                    bool flag4 = imageCollection2 != null;
-                    if (flag4)
+                    bool hasOldMediumImages = oldMediumImages != null;
+                    if (hasOldMediumImages)
                     {
-                        empty = imageCollection2.ImageSize;
+                        oldMediumSize = oldMediumImages.ImageSize;
                     }
-                    bool flag5 = imageCollection3 != null;
-                    if (flag5)
+                    bool hasOldLargeImages = oldLargeImages != null;
+                    if (hasOldLargeImages)
                     {
-                        empty2 = imageCollection3.ImageSize;
+                        oldLargeSize = oldLargeImages.ImageSize;
                     }
                 }
-                Size imageSize = moduleImages[0].ImageSize;
-                Size imageSize2 = moduleImages[1].ImageSize;
-                Size imageSize3 = moduleImages[2].ImageSize;
-                ((AGInterfaces.UI.IAutoGRAPHShell)shellProvider).updateImageCollections(statusesFolder, imageFolder, imageSize, size, ref smallStatusImages, imageCollection, imageSize2, empty, ref mediumStatusImages, imageCollection2, imageSize3, empty2, ref largeStatusImages, imageCollection3, (Dictionary<string, System.Drawing.Image>)null, false);
+                Size newSmallSize = moduleImages[0].ImageSize;
+                Size newMediumSize = moduleImages[1].ImageSize;
+                Size newLargeSize = moduleImages[2].ImageSize;
+                ((AGInterfaces.UI.IAutoGRAPHShell)shellProvider).updateImageCollections(statusesFolder, imageFolder, newSmallSize, oldSmallSize, ref smallStatusImages, oldSmallImages, newMediumSize, oldMediumSize, ref mediumStatusImages, oldMediumImages, newLargeSize, oldLargeSize, ref largeStatusImages, oldLargeImages, (Dictionary<string, System.Drawing.Image>)null, false);
             }
         }
 
         public override void FireChanges(IAutoGRAPHShell shellProvider, SettingsType types, ElementType element, PrevSettingsDelegates previousSettings, Guid senderGuid)
         {
-            bool flag = (element == ElementType.Module && (types.HasFlag(SettingsType.ModComSettings) || types.HasFlag(SettingsType.Common))) || types.HasFlag(SettingsType.ModComProperties); // the shell names a change of the class settings Common (as GetSettingsObject maps it)
-            if (flag)
+            bool classSettingsChanged = (element == ElementType.Module && (types.HasFlag(SettingsType.ModComSettings) || types.HasFlag(SettingsType.Common))) || types.HasFlag(SettingsType.ModComProperties); // the shell names a change of the class settings Common (as GetSettingsObject maps it)
+            if (classSettingsChanged)
             {
-                IAutoGRAPHSettings[] array = previousSettings.getMyPrevSettings(SettingsType.ModComSettings, ElementType.Module, Guid.Empty, InheritType.Default);
-                ModComSettings oldSettings = (array != null && array.Length >= 1) ? (array[0] as ModComSettings) : null;
+                IAutoGRAPHSettings[] previousModuleSettings = previousSettings.getMyPrevSettings(SettingsType.ModComSettings, ElementType.Module, Guid.Empty, InheritType.Default);
+                ModComSettings oldSettings = (previousModuleSettings != null && previousModuleSettings.Length >= 1) ? (previousModuleSettings[0] as ModComSettings) : null;
                 this.ApplyStatusImages(shellProvider, oldSettings);
             }
-            bool flag2 = base.fireChanges(shellProvider, types, element, previousSettings, senderGuid);
-            if (flag2)
+            bool sourcesAffected = base.fireChanges(shellProvider, types, element, previousSettings, senderGuid);
+            if (sourcesAffected)
             {
                 this.OnGetSourcesInfo(shellProvider, types, element);
             }
@@ -701,45 +701,45 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
         {
             base.SetTabularValues(shellProvider, arrays, harrays, onlineInfo, reportTimeSpan, aga2GlobalObj, mobileChPCrds, ref instance, cancel, reportProgress, disableMultithread);
             ImageCollection[] moduleImages = ((AGInterfaces.UI.IAutoGRAPHShell)shellProvider).GetModuleImages(ElementType.Group);
-            bool flag = moduleImages != null;
-            if (flag)
+            bool hasSmallGroupImages = moduleImages != null;
+            if (hasSmallGroupImages)
             {
                 _ = moduleImages[0].Images;
             }
-            bool flag2 = moduleImages != null;
-            if (flag2)
+            bool hasMediumGroupImages = moduleImages != null;
+            if (hasMediumGroupImages)
             {
                 _ = moduleImages[1].Images;
             }
             DeviceDataHandler.StatusImageSet parent = new DeviceDataHandler.StatusImageSet(shellProvider);
-            bool flag3 = arrays != null;
-            if (flag3)
+            bool hasArrays = arrays != null;
+            if (hasArrays)
             {
-                bool flag4 = arrays.finalPrmsGroupInfoArray != null;
-                if (flag4)
+                bool hasFinalPrmsGroups = arrays.finalPrmsGroupInfoArray != null;
+                if (hasFinalPrmsGroups)
                 {
                     this.OnGetPrmsGroupStatusImages(arrays.finalPrmsGroupInfoArray, parent);
                 }
-                bool flag5 = arrays.valArrays != null;
-                if (flag5)
+                bool hasValArrays = arrays.valArrays != null;
+                if (hasValArrays)
                 {
                     foreach (KeyValuePair<string, DevSwitchPrmStatusInfo[]> valArray in arrays.valArrays)
                     {
                         this.OnGetPrmsGroupStatusImages(valArray.Value, parent);
                     }
                 }
-                bool flag6 = arrays.tabularPrmsGroupInfoArray != null;
-                if (flag6)
+                bool hasTabularPrmsGroups = arrays.tabularPrmsGroupInfoArray != null;
+                if (hasTabularPrmsGroups)
                 {
                     this.OnGetPrmsGroupStatusImages(arrays.tabularPrmsGroupInfoArray, parent);
                 }
-                bool flag7 = arrays.tripPrmsGroupInfoArray != null;
-                if (flag7)
+                bool hasTripPrmsGroups = arrays.tripPrmsGroupInfoArray != null;
+                if (hasTripPrmsGroups)
                 {
                     this.OnGetPrmsGroupStatusImages(arrays.tripPrmsGroupInfoArray, parent);
                 }
-                bool flag8 = arrays.tabularPrmsGroupChartInfoArray != null;
-                if (flag8)
+                bool hasTabularPrmsGroupCharts = arrays.tabularPrmsGroupChartInfoArray != null;
+                if (hasTabularPrmsGroupCharts)
                 {
                     this.OnGetPrmsGroupStatusImages(arrays.tabularPrmsGroupChartInfoArray, parent);
                 }
@@ -748,24 +748,24 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 
         private void OnGetPrmsGroupStatusImages(DevPrmsGroupInfo[] prmsGroupInfoArray, DeviceDataHandler.StatusImageSet parent)
         {
-            bool flag = prmsGroupInfoArray != null;
-            if (flag)
+            bool hasGroups = prmsGroupInfoArray != null;
+            if (hasGroups)
             {
                 int i = 0;
                 while (i < prmsGroupInfoArray.Length)
                 {
                     DevPrmsGroupInfo devPrmsGroupInfo = prmsGroupInfoArray[i];
                     DevPrmInfo devPrmInfo = devPrmsGroupInfo as DevPrmInfo;
-                    bool flag2 = devPrmInfo != null;
-                    if (flag2)
+                    bool isPrmInfo = devPrmInfo != null;
+                    if (isPrmInfo)
                     {
-                        bool flag3 = devPrmInfo.onStatusesInfo != null;
-                        if (flag3)
+                        bool hasOnStatuses = devPrmInfo.onStatusesInfo != null;
+                        if (hasOnStatuses)
                         {
                             this.OnGetPrmsGroupStatusImages(devPrmInfo.onStatusesInfo, parent);
                         }
-                        bool flag4 = devPrmInfo.offStatusInfo != null;
-                        if (flag4)
+                        bool hasOffStatus = devPrmInfo.offStatusInfo != null;
+                        if (hasOffStatus)
                         {
                             this.OnGetPrmsGroupStatusImages(devPrmInfo.offStatusInfo);
                         }
@@ -773,21 +773,21 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
                     else
                     {
                         DevPrmInfo[] devPrmInfoArray = devPrmsGroupInfo.devPrmInfoArray;
-                        int num = 0;
-                        while (num < devPrmInfoArray.Length)
+                        int prmIndex = 0;
+                        while (prmIndex < devPrmInfoArray.Length)
                         {
-                            devPrmInfo = devPrmInfoArray[num];
-                            bool flag6 = devPrmInfo.onStatusesInfo != null;
-                            if (flag6)
+                            devPrmInfo = devPrmInfoArray[prmIndex];
+                            bool memberHasOnStatuses = devPrmInfo.onStatusesInfo != null;
+                            if (memberHasOnStatuses)
                             {
                                 this.OnGetPrmsGroupStatusImages(devPrmInfo.onStatusesInfo, parent);
                             }
-                            bool flag7 = devPrmInfo.offStatusInfo != null;
-                            if (flag7)
+                            bool memberHasOffStatus = devPrmInfo.offStatusInfo != null;
+                            if (memberHasOffStatus)
                             {
                                 this.OnGetPrmsGroupStatusImages(devPrmInfo.offStatusInfo);
                             }
-                            num++;
+                            prmIndex++;
                         }
                     }
                     i++;
@@ -797,24 +797,24 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 
         private void OnGetPrmsGroupStatusImages(DevPrmsGroupChartInfo[] prmsGroupInfoArray, DeviceDataHandler.StatusImageSet parent)
         {
-            bool flag = prmsGroupInfoArray != null;
-            if (flag)
+            bool hasGroups = prmsGroupInfoArray != null;
+            if (hasGroups)
             {
                 int i = 0;
                 while (i < prmsGroupInfoArray.Length)
                 {
                     DevPrmsGroupChartInfo devPrmsGroupChartInfo = prmsGroupInfoArray[i];
                     DevPrmChartInfo devPrmChartInfo = devPrmsGroupChartInfo as DevPrmChartInfo;
-                    bool flag2 = devPrmChartInfo != null;
-                    if (flag2)
+                    bool isPrmChartInfo = devPrmChartInfo != null;
+                    if (isPrmChartInfo)
                     {
-                        bool flag3 = devPrmChartInfo.onStatusesInfo != null;
-                        if (flag3)
+                        bool hasOnStatuses = devPrmChartInfo.onStatusesInfo != null;
+                        if (hasOnStatuses)
                         {
                             this.OnGetPrmsGroupStatusImages(devPrmChartInfo.onStatusesInfo, parent);
                         }
-                        bool flag4 = devPrmChartInfo.offStatusInfo != null;
-                        if (flag4)
+                        bool hasOffStatus = devPrmChartInfo.offStatusInfo != null;
+                        if (hasOffStatus)
                         {
                             this.OnGetPrmsGroupStatusImages(devPrmChartInfo.offStatusInfo);
                         }
@@ -822,21 +822,21 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
                     else
                     {
                         DevPrmChartInfo[] devPrmInfoArray = devPrmsGroupChartInfo.devPrmInfoArray;
-                        int num = 0;
-                        while (num < devPrmInfoArray.Length)
+                        int prmIndex = 0;
+                        while (prmIndex < devPrmInfoArray.Length)
                         {
-                            devPrmChartInfo = devPrmInfoArray[num];
-                            bool flag6 = devPrmChartInfo.onStatusesInfo != null;
-                            if (flag6)
+                            devPrmChartInfo = devPrmInfoArray[prmIndex];
+                            bool memberHasOnStatuses = devPrmChartInfo.onStatusesInfo != null;
+                            if (memberHasOnStatuses)
                             {
                                 this.OnGetPrmsGroupStatusImages(devPrmChartInfo.onStatusesInfo, parent);
                             }
-                            bool flag7 = devPrmChartInfo.offStatusInfo != null;
-                            if (flag7)
+                            bool memberHasOffStatus = devPrmChartInfo.offStatusInfo != null;
+                            if (memberHasOffStatus)
                             {
                                 this.OnGetPrmsGroupStatusImages(devPrmChartInfo.offStatusInfo);
                             }
-                            num++;
+                            prmIndex++;
                         }
                     }
                     i++;
@@ -846,14 +846,14 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 
         private void OnGetPrmsGroupStatusImages(DevSwitchPrmStatusInfo[] dssInfoArray)
         {
-            bool flag = dssInfoArray == null;
-            if (!flag)
+            bool noStatuses = dssInfoArray == null;
+            if (!noStatuses)
             {
                 for (int i = 0; i < dssInfoArray.Length; i++)
                 {
                     DevSwitchPrmStatusInfo statusInfoCore = dssInfoArray[i];
-                    bool flag2 = statusInfoCore.imageNames != null;
-                    if (flag2)
+                    bool hasImageNames = statusInfoCore.imageNames != null;
+                    if (hasImageNames)
                     {
                         DeviceDataHandler.OnGetPrmsGroupStatusImages(statusInfoCore, smallStatusImages.Images, mediumStatusImages.Images);
                     }
@@ -863,14 +863,14 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 
         private void OnGetPrmsGroupStatusImages(DevSwitchPrmStatusInfo[] dssInfoArray, DeviceDataHandler.StatusImageSet parent)
         {
-            bool flag = dssInfoArray == null;
-            if (!flag)
+            bool noStatuses = dssInfoArray == null;
+            if (!noStatuses)
             {
                 for (int i = 0; i < dssInfoArray.Length; i++)
                 {
                     DevSwitchPrmStatusInfo statusInfoCore = dssInfoArray[i];
-                    bool flag2 = statusInfoCore.imageNames != null;
-                    if (flag2)
+                    bool hasImageNames = statusInfoCore.imageNames != null;
+                    if (hasImageNames)
                     {
                         switch (statusInfoCore.statusType)
                         {
@@ -900,27 +900,27 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 
         private static void OnGetPrmsGroupStatusImages(DevSwitchPrmStatusInfo dssInfo, Images smallImages, Images largeImages, Images defaultSmallImages, Images defaultLargeImages)
         {
-            bool flag = dssInfo == null || smallImages == null || largeImages == null;
-            if (!flag)
+            bool missingInput = dssInfo == null || smallImages == null || largeImages == null;
+            if (!missingInput)
             {
-                List<System.Drawing.Image> list = new List<System.Drawing.Image>(dssInfo.imageNames.Length);
-                List<System.Drawing.Image> list2 = new List<System.Drawing.Image>(dssInfo.imageNames.Length);
+                List<System.Drawing.Image> foundSmallImages = new List<System.Drawing.Image>(dssInfo.imageNames.Length);
+                List<System.Drawing.Image> foundLargeImages = new List<System.Drawing.Image>(dssInfo.imageNames.Length);
                 string[] imageNames = dssInfo.imageNames;
                 int i = 0;
                 while (i < imageNames.Length)
                 {
                     string key = imageNames[i];
-                    System.Drawing.Image image;
-                    smallImages.TryGetValue(key, out image);
-                    System.Drawing.Image image2;
-                    largeImages.TryGetValue(key, out image2);
-                    bool flag2 = image != null && image2 != null;
-                    if (flag2)
+                    System.Drawing.Image smallImage;
+                    smallImages.TryGetValue(key, out smallImage);
+                    System.Drawing.Image largeImage;
+                    largeImages.TryGetValue(key, out largeImage);
+                    bool bothFound = smallImage != null && largeImage != null;
+                    if (bothFound)
                     {
-                        list.Add(image);
-                        list2.Add(image2);
-                        ((AGInterfaces.UI.DevSwitchPrmStatusInfo)dssInfo).smallImages = list.ToArray();
-                        ((AGInterfaces.UI.DevSwitchPrmStatusInfo)dssInfo).largeImages = list2.ToArray();
+                        foundSmallImages.Add(smallImage);
+                        foundLargeImages.Add(largeImage);
+                        ((AGInterfaces.UI.DevSwitchPrmStatusInfo)dssInfo).smallImages = foundSmallImages.ToArray();
+                        ((AGInterfaces.UI.DevSwitchPrmStatusInfo)dssInfo).largeImages = foundLargeImages.ToArray();
                     }
                     else
                     {
@@ -933,28 +933,28 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 
         private static void OnGetPrmsGroupStatusImages(DevSwitchPrmStatusInfo dssInfo, Images smallImages, Images largeImages)
         {
-            bool flag = dssInfo == null || smallImages == null || largeImages == null;
-            if (!flag)
+            bool missingInput = dssInfo == null || smallImages == null || largeImages == null;
+            if (!missingInput)
             {
-                List<System.Drawing.Image> list = new List<System.Drawing.Image>(dssInfo.imageNames.Length);
-                List<System.Drawing.Image> list2 = new List<System.Drawing.Image>(dssInfo.imageNames.Length);
+                List<System.Drawing.Image> foundSmallImages = new List<System.Drawing.Image>(dssInfo.imageNames.Length);
+                List<System.Drawing.Image> foundLargeImages = new List<System.Drawing.Image>(dssInfo.imageNames.Length);
                 string[] imageNames = dssInfo.imageNames;
                 int i = 0;
                 while (i < imageNames.Length)
                 {
                     string key = imageNames[i];
-                    System.Drawing.Image image;
-                    smallImages.TryGetValue(key, out image);
-                    System.Drawing.Image image2;
-                    largeImages.TryGetValue(key, out image2);
-                    bool flag2 = image != null && image2 != null;
-                    if (flag2)
+                    System.Drawing.Image smallImage;
+                    smallImages.TryGetValue(key, out smallImage);
+                    System.Drawing.Image largeImage;
+                    largeImages.TryGetValue(key, out largeImage);
+                    bool bothFound = smallImage != null && largeImage != null;
+                    if (bothFound)
                     {
-                        list.Add(image);
-                        list2.Add(image2);
+                        foundSmallImages.Add(smallImage);
+                        foundLargeImages.Add(largeImage);
                     }
-                    ((AGInterfaces.UI.DevSwitchPrmStatusInfo)dssInfo).smallImages = list.ToArray();
-                    ((AGInterfaces.UI.DevSwitchPrmStatusInfo)dssInfo).largeImages = list2.ToArray();
+                    ((AGInterfaces.UI.DevSwitchPrmStatusInfo)dssInfo).smallImages = foundSmallImages.ToArray();
+                    ((AGInterfaces.UI.DevSwitchPrmStatusInfo)dssInfo).largeImages = foundLargeImages.ToArray();
                     i++;
                 }
             }
@@ -963,29 +963,29 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
         public override InitComputeInfo GetInitComputeInfo(IAutoGRAPHShell shellProvider, Guid guid, DataArrays arrays, ColoringSettings cursorColoring, ImagingSettings cursorImaging, ImagesSize mainImageSize, ImagesSize statusImagesSize, TimeZoneInfo alternateTimeZoneInfo, GeoFenceArrays alternateGeoFenceArrays, IEnumerable<Guid> alternateGroupAndGFGuids, IEnumerable<Guid> gfGuidsAsAreas, CancellationToken cancel, string areaSubFolder, bool areaMode, IProcessedAreaCalculation areaCalculation, ReportProgress areaProgress, AreaProgressInfo areaProgressInfo, bool fullPhoto, ReportDynamicData.NeedParamsForReport needParamsReport)
         {
             InitComputeInfo initComputeInfo = base.GetInitComputeInfo(shellProvider, guid, arrays, cursorColoring, cursorImaging, mainImageSize, statusImagesSize, alternateTimeZoneInfo, alternateGeoFenceArrays, alternateGroupAndGFGuids, gfGuidsAsAreas, cancel, areaSubFolder, areaMode, areaCalculation, areaProgress, areaProgressInfo, fullPhoto, needParamsReport);
-            bool flag = arrays != null;
-            if (flag)
+            bool hasArrays = arrays != null;
+            if (hasArrays)
             {
                 ImageCollection[] moduleImages = ((AGInterfaces.UI.IAutoGRAPHShell)shellProvider).GetModuleImages(ElementType.Device);
-                bool flag2 = moduleImages != null;
-                if (flag2)
+                bool hasModuleImages = moduleImages != null;
+                if (hasModuleImages)
                 {
                     ImageCollection imageCollection = moduleImages[(int)(mainImageSize - ImagesSize.Small)];
                     MainImageProps imageProps = shellProvider.GetImageProps(ElementType.Device, guid);
-                    bool flag3 = imageCollection != null;
-                    if (flag3)
+                    bool hasImageCollection = imageCollection != null;
+                    if (hasImageCollection)
                     {
-                        bool flag4 = imageProps != null;
-                        if (flag4)
+                        bool hasImageProps = imageProps != null;
+                        if (hasImageProps)
                         {
                             System.Drawing.Image image = imageCollection.Images[((ElementImageProps)imageProps).image];
-                            bool flag5 = image == null;
-                            if (flag5)
+                            bool noImage = image == null;
+                            if (noImage)
                             {
                                 image = imageCollection.Images[string.Empty];
                             }
-                            System.Drawing.Image image2 = image;
-                            lock (image2)
+                            System.Drawing.Image lockedImage = image;
+                            lock (lockedImage)
                             {
                                 Bitmap bitmap = new Bitmap(image.Width, image.Height, PixelFormat.Format64bppArgb);
                                 Graphics graphics = Graphics.FromImage(bitmap);
@@ -1008,59 +1008,59 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
         public override object GetImageForStages(DevSwitchPrmStatusInfo statusInfoCore)
         {
             AGInterfaces.UI.DevSwitchPrmStatusInfo devSwitchPrmStatusInfo = (AGInterfaces.UI.DevSwitchPrmStatusInfo)statusInfoCore;
-            System.Drawing.Image[] array = devSwitchPrmStatusInfo.smallImages;
-            bool flag = array != null;
-            if (flag)
+            System.Drawing.Image[] stageImages = devSwitchPrmStatusInfo.smallImages;
+            bool hasStageImages = stageImages != null;
+            if (hasStageImages)
             {
-                bool flag2 = array.Length != 0;
-                if (flag2)
+                bool notEmpty = stageImages.Length != 0;
+                if (notEmpty)
                 {
-                    System.Drawing.Image image;
-                    bool flag3 = this.stageImagesCache.TryGetValue(devSwitchPrmStatusInfo, out image);
-                    bool flag4 = flag3;
-                    if (flag4)
+                    System.Drawing.Image stageImage;
+                    bool cached = this.stageImagesCache.TryGetValue(devSwitchPrmStatusInfo, out stageImage);
+                    bool isCached = cached;
+                    if (isCached)
                     {
-                        return image;
+                        return stageImage;
                     }
-                    int i = 0;
-                    int num = 0;
-                    for (int j = 0; j < array.Length; j++)
+                    int maxHeight = 0;
+                    int totalWidth = 0;
+                    for (int j = 0; j < stageImages.Length; j++)
                     {
-                        System.Drawing.Image image2 = array[j];
-                        lock (image2)
+                        System.Drawing.Image measuredImage = stageImages[j];
+                        lock (measuredImage)
                         {
-                            bool flag5 = num < image2.Width;
-                            if (flag5)
+                            bool addGap = totalWidth < measuredImage.Width;
+                            if (addGap)
                             {
-                                num += 2;
+                                totalWidth += 2;
                             }
-                            num += image2.Width;
-                            bool flag6 = i < image2.Height;
-                            if (flag6)
+                            totalWidth += measuredImage.Width;
+                            bool isTaller = maxHeight < measuredImage.Height;
+                            if (isTaller)
                             {
-                                i = image2.Height;
+                                maxHeight = measuredImage.Height;
                             }
                         }
                     }
-                    image = new Bitmap(num, i, PixelFormat.Format64bppArgb);
-                    bool flag7 = array.Length != 0;
-                    if (flag7)
+                    stageImage = new Bitmap(totalWidth, maxHeight, PixelFormat.Format64bppArgb);
+                    bool hasImagesToDraw = stageImages.Length != 0;
+                    if (hasImagesToDraw)
                     {
-                        Graphics graphics = Graphics.FromImage(image);
-                        Rectangle rectangle = new Rectangle(0, 0, num, i);
-                        for (int j = 0; j < array.Length; j++)
+                        Graphics graphics = Graphics.FromImage(stageImage);
+                        Rectangle rectangle = new Rectangle(0, 0, totalWidth, maxHeight);
+                        for (int j = 0; j < stageImages.Length; j++)
                         {
-                            System.Drawing.Image image3 = array[j];
-                            lock (image3)
+                            System.Drawing.Image drawnImage = stageImages[j];
+                            lock (drawnImage)
                             {
-                                rectangle.Width = image3.Width;
-                                graphics.DrawImageUnscaledAndClipped(image3, rectangle);
-                                rectangle.X += image3.Width + 2;
+                                rectangle.Width = drawnImage.Width;
+                                graphics.DrawImageUnscaledAndClipped(drawnImage, rectangle);
+                                rectangle.X += drawnImage.Width + 2;
                             }
                         }
                     }
-                    this.stageImagesCache.Add(devSwitchPrmStatusInfo, image);
-                    return image;
+                    this.stageImagesCache.Add(devSwitchPrmStatusInfo, stageImage);
+                    return stageImage;
                 }
             }
             return null;
@@ -1075,30 +1075,30 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 
         private void OnGetPrmsGroupStatusImages(SharedTripInfo[] tripsInfo, DeviceDataHandler.StatusImageSet parent)
         {
-            bool flag = tripsInfo != null;
-            if (flag)
+            bool hasTrips = tripsInfo != null;
+            if (hasTrips)
             {
                 int i = 0;
                 while (i < tripsInfo.Length)
                 {
                     SharedTripInfo sharedTripInfo = tripsInfo[i];
-                    bool flag2 = sharedTripInfo != null && sharedTripInfo.multiTripInfo != null;
-                    if (flag2)
+                    bool hasMultiTripInfo = sharedTripInfo != null && sharedTripInfo.multiTripInfo != null;
+                    if (hasMultiTripInfo)
                     {
-                        IEnumerator<KeyValuePair<Guid, TripInfo>> enumerator = sharedTripInfo.multiTripInfo.GetEnumerator();
+                        IEnumerator<KeyValuePair<Guid, TripInfo>> multiTripEnumerator = sharedTripInfo.multiTripInfo.GetEnumerator();
                         try
                         {
-                            while (enumerator.MoveNext())
+                            while (multiTripEnumerator.MoveNext())
                             {
-                                KeyValuePair<Guid, TripInfo> keyValuePair = enumerator.Current;
-                                this.OnGetPrmsGroupStatusImages(((keyValuePair.Value == null) ? null : keyValuePair.Value.trackStatuses), parent);
+                                KeyValuePair<Guid, TripInfo> tripEntry = multiTripEnumerator.Current;
+                                this.OnGetPrmsGroupStatusImages(((tripEntry.Value == null) ? null : tripEntry.Value.trackStatuses), parent);
                             }
                         }
                         finally
                         {
-                            if (enumerator != null)
+                            if (multiTripEnumerator != null)
                             {
-                                enumerator.Dispose();
+                                multiTripEnumerator.Dispose();
                             }
                         }
                     }
@@ -1127,16 +1127,16 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 
         private void OnGetPrmsGroupStatusImages(SortedDictionary<string, TrackStatusesInfo> trackStatusesTable, DeviceDataHandler.StatusImageSet parent)
         {
-            bool flag = trackStatusesTable != null;
-            if (flag)
+            bool hasTable = trackStatusesTable != null;
+            if (hasTable)
             {
-                foreach (KeyValuePair<string, TrackStatusesInfo> keyValuePair in trackStatusesTable)
+                foreach (KeyValuePair<string, TrackStatusesInfo> statusesEntry in trackStatusesTable)
                 {
-                    TrackStatusesInfo value = keyValuePair.Value;
-                    StatusesDefinedType? statusesDefinedType = (value != null) ? new StatusesDefinedType?(value.statusListType) : null;
-                    TrackStatuses[] trackStatuses = (value != null) ? value.trackStatuses : null;
-                    bool flag2 = statusesDefinedType.HasValue;
-                    if (flag2)
+                    TrackStatusesInfo statusesInfo = statusesEntry.Value;
+                    StatusesDefinedType? statusesDefinedType = (statusesInfo != null) ? new StatusesDefinedType?(statusesInfo.statusListType) : null;
+                    TrackStatuses[] trackStatuses = (statusesInfo != null) ? statusesInfo.trackStatuses : null;
+                    bool hasStatusType = statusesDefinedType.HasValue;
+                    if (hasStatusType)
                     {
                         switch (statusesDefinedType.GetValueOrDefault())
                         {
@@ -1164,20 +1164,20 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 
         private static void OnGetPrmsGroupStatusImages(TrackStatuses[] trackStatusesArray, Images statusCollectionWhenSelected, Images statusCollectionWhenUnselected)
         {
-            bool flag = trackStatusesArray == null || statusCollectionWhenSelected == null || statusCollectionWhenUnselected == null;
-            if (!flag)
+            bool missingInput = trackStatusesArray == null || statusCollectionWhenSelected == null || statusCollectionWhenUnselected == null;
+            if (!missingInput)
             {
                 foreach (TrackStatuses trackStatuses in trackStatusesArray)
                 {
-                    bool flag4 = trackStatuses.imageNames != null && ((AGInterfaces.UI.TrackStatuses)trackStatuses).images == null;
-                    if (flag4)
+                    bool imagesNotSet = trackStatuses.imageNames != null && ((AGInterfaces.UI.TrackStatuses)trackStatuses).images == null;
+                    if (imagesNotSet)
                     {
                         string[] imageNames = trackStatuses.imageNames;
-                        List<System.Drawing.Image> list = new List<System.Drawing.Image>(trackStatuses.imageNames.Length);
+                        List<System.Drawing.Image> foundImages = new List<System.Drawing.Image>(trackStatuses.imageNames.Length);
                         int j = 0;
                         while (j < imageNames.Length)
                         {
-                            string text = imageNames[j];
+                            string statusImageName = imageNames[j];
                             bool onState = trackStatuses.onState;
                             Images statusCollection;
                             if (onState)
@@ -1189,15 +1189,15 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
                                 statusCollection = statusCollectionWhenUnselected;
                             }
                             System.Drawing.Image image;
-                            statusCollection.TryGetValue(text, out image);
-                            bool flag5 = image != null;
-                            if (flag5)
+                            statusCollection.TryGetValue(statusImageName, out image);
+                            bool found = image != null;
+                            if (found)
                             {
-                                list.Add(image);
+                                foundImages.Add(image);
                             }
                             j++;
                         }
-                        ((AGInterfaces.UI.TrackStatuses)trackStatuses).images = list.ToArray();
+                        ((AGInterfaces.UI.TrackStatuses)trackStatuses).images = foundImages.ToArray();
                     }
                 }
             }
@@ -1206,18 +1206,18 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
         public override void SetFinalValues(IAutoGRAPHShell shellProvider, DataArrays arrays, HandlerArrays harrays, OnlineInfo onlineInfo, IDisposable aga2GlobalObj, CrdIndependentFields instance, bool setTrackColorByOnlineTrack, CancellationToken cancel, ReportProgressPercent reportProgress, bool disableMultithread)
         {
             base.SetFinalValues(shellProvider, arrays, harrays, onlineInfo, aga2GlobalObj, instance, setTrackColorByOnlineTrack, cancel, reportProgress, disableMultithread);
-            SortedDictionary<string, DevSwitchPrmStatusInfo>.ValueCollection valueCollection;
-            bool flag = ((onlineInfo == null) ? null : onlineInfo.finalStatuses) != null;
-            if (flag)
+            SortedDictionary<string, DevSwitchPrmStatusInfo>.ValueCollection finalStatusValues;
+            bool hasFinalStatuses = ((onlineInfo == null) ? null : onlineInfo.finalStatuses) != null;
+            if (hasFinalStatuses)
             {
-                valueCollection = onlineInfo.finalStatuses.Values;
+                finalStatusValues = onlineInfo.finalStatuses.Values;
             }
             else
             {
-                valueCollection = null;
+                finalStatusValues = null;
             }
-            bool flag2 = valueCollection != null;
-            if (flag2)
+            bool hasStatusValues = finalStatusValues != null;
+            if (hasStatusValues)
             {
                 DeviceDataHandler.StatusImageSet parent = new DeviceDataHandler.StatusImageSet(shellProvider);
                 this.OnGetPrmsGroupStatusImages(onlineInfo.finalStatuses.Values.ToArray(), parent);
@@ -1250,8 +1250,8 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
                     switchChanges |= types;
                     break;
             }
-            bool flag = !onlineWorker.IsBusy;
-            if (flag)
+            bool workerIdle = !onlineWorker.IsBusy;
+            if (workerIdle)
             {
                 bool toFire = moduleChanges.HasFlag(SettingsType.ModComSettings) || moduleChanges.HasFlag(SettingsType.ModComProperties)
                     || deviceChanges.HasFlag(SettingsType.ModComSettings) || deviceChanges.HasFlag(SettingsType.GroupOrElementSettings) || deviceChanges.HasFlag(SettingsType.IndividualSettings) || deviceChanges.HasFlag(SettingsType.GroupProperties) || deviceChanges.HasFlag(SettingsType.IndividualProperties)
@@ -1271,19 +1271,19 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
         private void OnGetSourcesInfo(IAutoGRAPHShell shellProvider, bool toFire)
         {
             restartPending = false;
-            bool flag = closing;
-            if (flag)
+            bool isClosing = closing;
+            if (isClosing)
             {
                 return;
             }
-            bool flag2 = deviceChanges.HasFlag(SettingsType.ElementNodes) || deviceChanges.HasFlag(SettingsType.GroupOrElementProperties);
-            if (flag2)
+            bool elementsChanged = deviceChanges.HasFlag(SettingsType.ElementNodes) || deviceChanges.HasFlag(SettingsType.GroupOrElementProperties);
+            if (elementsChanged)
             {
                 handlerOnlineInfoDict = DeviceDataHandler.createHandlerOnlineInfoDict(shellProvider, handlerOnlineInfoDict);
                 shellProvider.DeviceDataHandler.InvalidSources(SourceChangeType.GlobalSources, shellProvider.Guid);
             }
-            bool flag3 = handlerOnlineInfoDict.Count > 0;
-            if (flag3)
+            bool hasDevices = handlerOnlineInfoDict.Count > 0;
+            if (hasDevices)
             {
                 ModComSettings modComSettings = (ModComSettings)shellProvider.GetMySettings(SettingsType.ModComSettings, ElementType.Module, Guid.Empty, InheritType.Default)[0];
                 onlineWorker.RunWorkerAsync(new OnlineDeviceRegistry(shellProvider, handlerOnlineInfoDict, toFire, modComSettings.checkForMutualMotion));
@@ -1304,9 +1304,9 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
         public override DevPrmInfo[] GetTechControlPrms(IAutoGRAPHShell shellProvider, Guid guid)
         {
             IAutoGRAPHSettings[] mySettings = shellProvider.GetMySettings(SettingsType.GroupOrElementSettings, ElementType.Device, guid, InheritType.Default);
-            bool flag = mySettings == null || mySettings.Length < 2;
-            bool flag2 = flag;
-            if (flag2)
+            bool noSettings = mySettings == null || mySettings.Length < 2;
+            bool settingsMissing = noSettings;
+            if (settingsMissing)
             {
                 return new DevPrmInfo[0];
             }
@@ -1321,13 +1321,13 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
             int processedCount = 0;
             int totalCount = onlineContext.OnlineHandlers.Count;
             int lastReportTick = Environment.TickCount;
-            Tuple<Dictionary<Guid, DataArrays>, Dictionary<Guid, SlaveSourcesInfo>> tuple = onlineContext.IsEnabled ? onlineContext.Shell.DeviceDataHandler.GetMCHPDataArrays(ImagesSize.Small, ImagesSize.Small, worker.CancellationToken) : null;
-            Dictionary<Guid, DataArrays> dataArraysByGuid = (tuple != null) ? tuple.Item1 : null;
-            Dictionary<Guid, SlaveSourcesInfo> slaveSourcesByGuid = (tuple != null) ? tuple.Item2 : null;
+            Tuple<Dictionary<Guid, DataArrays>, Dictionary<Guid, SlaveSourcesInfo>> mchpDataArrays = onlineContext.IsEnabled ? onlineContext.Shell.DeviceDataHandler.GetMCHPDataArrays(ImagesSize.Small, ImagesSize.Small, worker.CancellationToken) : null;
+            Dictionary<Guid, DataArrays> dataArraysByGuid = (mchpDataArrays != null) ? mchpDataArrays.Item1 : null;
+            Dictionary<Guid, SlaveSourcesInfo> slaveSourcesByGuid = (mchpDataArrays != null) ? mchpDataArrays.Item2 : null;
             ModComSettings modComSettings = (ModComSettings)shellProvider.GetMySettings(SettingsType.ModComSettings, ElementType.Module, Guid.Empty, InheritType.Default)[0];
             int elapsed = Environment.TickCount;
-            int num2 = (int)Math.Min(Math.Ceiling((double)onlineContext.OnlineHandlers.Count / (double)Environment.ProcessorCount), 25.0);
-            OrderablePartitioner<Tuple<int, int>> rangePartitioner = Partitioner.Create(0, onlineContext.OnlineHandlers.Count, num2);
+            int chunkSize = (int)Math.Min(Math.Ceiling((double)onlineContext.OnlineHandlers.Count / (double)Environment.ProcessorCount), 25.0);
+            OrderablePartitioner<Tuple<int, int>> rangePartitioner = Partitioner.Create(0, onlineContext.OnlineHandlers.Count, chunkSize);
             bool multithreadedOnlineInfo = modComSettings.multithreadedOnlineInfo;
             if (multithreadedOnlineInfo)
             {
@@ -1473,8 +1473,8 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
             }
             OnlineDeviceRegistry onlineContext = (OnlineDeviceRegistry)e.Result;
             IAutoGRAPHShell shell = onlineContext.Shell;
-            bool flag = restartPending;
-            if (flag)
+            bool mustRestart = restartPending;
+            if (mustRestart)
             {
                 bool toFire = onlineContext.IsRunning
                     || moduleChanges.HasFlag(SettingsType.ModComSettings) || moduleChanges.HasFlag(SettingsType.ModComProperties)
@@ -1490,11 +1490,11 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
             {
                 this.OnGetSourcesInfo(onlineContext);
             }
-            string text = null;
-            bool flag2 = onlineContext.PrimaryTimer != null;
-            if (flag2)
+            string timersText = null;
+            bool hasPrimaryTimer = onlineContext.PrimaryTimer != null;
+            if (hasPrimaryTimer)
             {
-                text += string.Format(StringDecoder.DecodeString("", 62879) + Environment.NewLine + StringDecoder.DecodeString("", 60136) + Environment.NewLine + StringDecoder.DecodeString("", 60438) + Environment.NewLine + StringDecoder.DecodeString("", 62485), new object[]
+                timersText += string.Format(StringDecoder.DecodeString("", 62879) + Environment.NewLine + StringDecoder.DecodeString("", 60136) + Environment.NewLine + StringDecoder.DecodeString("", 60438) + Environment.NewLine + StringDecoder.DecodeString("", 62485), new object[]
                 {
                     str_TotalSourcesNumber,
                     onlineContext.PrimaryTimer.Retries,
@@ -1504,15 +1504,15 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
                     this.FormatTimeSpan(onlineContext.PrimaryTimer.Delay)
                 });
             }
-            bool flag3 = onlineContext.SecondaryTimer != null;
-            if (flag3)
+            bool hasSecondaryTimer = onlineContext.SecondaryTimer != null;
+            if (hasSecondaryTimer)
             {
-                bool flag4 = text != null;
-                if (flag4)
+                bool hasText = timersText != null;
+                if (hasText)
                 {
-                    text = text + Environment.NewLine + Environment.NewLine;
+                    timersText = timersText + Environment.NewLine + Environment.NewLine;
                 }
-                text += string.Format(StringDecoder.DecodeString("", 60295) + Environment.NewLine + StringDecoder.DecodeString("", 60136) + Environment.NewLine + StringDecoder.DecodeString("", 60438) + Environment.NewLine + StringDecoder.DecodeString("", 62485), new object[]
+                timersText += string.Format(StringDecoder.DecodeString("", 60295) + Environment.NewLine + StringDecoder.DecodeString("", 60136) + Environment.NewLine + StringDecoder.DecodeString("", 60438) + Environment.NewLine + StringDecoder.DecodeString("", 62485), new object[]
                 {
                     str_TotalSourcesNumber,
                     onlineContext.SecondaryTimer.Retries,
@@ -1523,7 +1523,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
                 });
             }
             AGInterfaces.UI.IAutoGRAPHShell uiShell = (AGInterfaces.UI.IAutoGRAPHShell)shell;
-            uiShell.SetOnlineText(str_Done, text);
+            uiShell.SetOnlineText(str_Done, timersText);
             uiShell.SetOnlineVisible(false);
             uiShell.SetOnlinePosition(0);
         }
@@ -1532,11 +1532,11 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
         {
             ExternalMapOptions[] mapOptions = ((AGInterfaces.UI.IAutoGRAPHShell)shellProvider).GetArrayExternalMapOptions();
             ExternalMapOptions mapOption = mapOptions.FirstOrDefault(options => options.FileName == exportTrackSettings.MapFileName);
-            bool flag = mapOption == null;
-            if (flag)
+            bool noMapOption = mapOption == null;
+            if (noMapOption)
             {
-                bool flag2 = mapOptions != null && mapOptions.Length != 0;
-                if (flag2)
+                bool hasMapOptions = mapOptions != null && mapOptions.Length != 0;
+                if (hasMapOptions)
                 {
                     mapOption = ((AGInterfaces.UI.IAutoGRAPHShell)shellProvider).GetArrayExternalMapOptions()[0];
                 }
@@ -1550,8 +1550,8 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
             settingsFrameMap.externalArrayTrackStatuses = trackStatusesInfos;
             int width;
             int height;
-            bool flag3 = !cLat.HasValue || !cLng.HasValue;
-            if (flag3)
+            bool noCenter = !cLat.HasValue || !cLng.HasValue;
+            if (noCenter)
             {
                 BorderFrameMap border;
                 if (tripInfo != null)
