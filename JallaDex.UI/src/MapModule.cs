@@ -119,8 +119,8 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
     // fire (Filter) once the panel is made as the scheme opens.
     if (elementsSetting.HasFlag((Enum) SettingsType.Commands) || elementsSetting == SettingsType.Filter)
     {
-      bool flag1 = this.UpdateSource(e);
-      this.UpdateCars(e, true, true, true, flag1);
+      bool nothingSelected = this.UpdateSource(e);
+      this.UpdateCars(e, true, true, true, nothingSelected);
       this.UpdateGeoFences(e, true, false, !(e.Viewer as IViewerProvider).IsDSPresent());
       ucModulMap ucModulMap = this.GetMapControl(e);
       ucModulMap?.RedrawMapOverlay();
@@ -129,8 +129,8 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
     // is listed.
     if (elementType == ElementType.Device && elementsSetting.HasFlag((Enum) SettingsType.Individual) && this.vehicleGrouping)
     {
-      bool flag = this.UpdateSource(e);
-      this.UpdateCars(e, true, true, true, flag);
+      bool nothingSelected = this.UpdateSource(e);
+      this.UpdateCars(e, true, true, true, nothingSelected);
       this.UpdateGeoFences(e, true, false, !(e.Viewer as IViewerProvider).IsDSPresent());
       ucModulMap ucModulMap = this.GetMapControl(e);
       ucModulMap?.RedrawMapOverlay();
@@ -139,8 +139,8 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
     {
       IAutoGRAPHSettings[] mySettings = e.GetMySettings(SettingsType.Individual, ElementType.Options, Guid.Empty, InheritType.DelegaterAndOwn);
       setModuleIndividual moduleIndividual = mySettings == null || mySettings.Length == 0 ? (setModuleIndividual) null : mySettings[0] as setModuleIndividual;
-      ucModulMap ucModulMap1 = this.GetMapControl(e);
-      ucModulMap1?.ApplyModuleIndividual(moduleIndividual);
+      ucModulMap individualMapControl = this.GetMapControl(e);
+      individualMapControl?.ApplyModuleIndividual(moduleIndividual);
     }
     // Common settings are compared with their previous values so that loaded maps are reused and
     // the palette is repainted only on change.
@@ -153,9 +153,9 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
     infoArray = e.GetMySettings(SettingsType.Common, ElementType.Options, Guid.Empty, InheritType.DelegaterAndOwn);
     setModuleCommon moduleCommon = infoArray == null || infoArray.Length == 0 ? (setModuleCommon) null : infoArray[0] as setModuleCommon;
     this.ApplyMapLists(moduleCommon, previousCommon, e);
-    ucModulMap ucModulMap2 = this.GetMapControl(e);
-    if (ucModulMap2 != null)
-      ucModulMap2.ApplyModuleCommon(moduleCommon, this.PaletteChanged(moduleCommon, previousCommon));
+    ucModulMap commonMapControl = this.GetMapControl(e);
+    if (commonMapControl != null)
+      commonMapControl.ApplyModuleCommon(moduleCommon, this.PaletteChanged(moduleCommon, previousCommon));
   }
 
   public AGBarItem[] GetModuleBarItems(
@@ -211,9 +211,9 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
             for (int index = 0; index < moduleCommon.LocalListMaps.Count; ++index)
             {
               ClassWithGeneralInformationMap localMap = moduleCommon.LocalListMaps[index];
-              string source = localMap.FileName;
-              localMap.IsVectorMap = VectorMapControl.IsMapFileExtension(Path.GetExtension(source).ToLower());
-              localMap.AbsFileName = MapViewport.ResolveMapFolder(e, source, localMap.baseFolderLocalMap);
+              string mapFileName = localMap.FileName;
+              localMap.IsVectorMap = VectorMapControl.IsMapFileExtension(Path.GetExtension(mapFileName).ToLower());
+              localMap.AbsFileName = MapViewport.ResolveMapFolder(e, mapFileName, localMap.baseFolderLocalMap);
             }
           }
           if (moduleCommon.OnLineListMap != null)
@@ -335,8 +335,8 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
       case SourceChangeType.LoadedGeofences: // the linked geofence selector's tree was (re)loaded
         // A current-position signal from another module rebuilds the geofences. The module's own
         // signal only moves the selection.
-        bool flag1 = discreteID != e.Guid;
-        if (flag1)
+        bool fromOtherModule = discreteID != e.Guid;
+        if (fromOtherModule)
         {
           this.UpdateGeoFences(e, true, false, !(e.Viewer as IViewerProvider).IsDSPresent());
           break;
@@ -620,24 +620,24 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
     // The field is cleared first so that a new worker can start later. A job still open after the
     // work counts as a failure and only its status is logged.
     this.updateWorker = (ProgressWorker) null;
-    MapExportJob result = e.Result as MapExportJob;
-    if (result == null)
+    MapExportJob exportJob = e.Result as MapExportJob;
+    if (exportJob == null)
       return;
-    if (result.IsOpen)
+    if (exportJob.IsOpen)
     {
-      result.Shell.Logger.LogError(result.Status);
+      exportJob.Shell.Logger.LogError(exportJob.Status);
       return;
     }
     // URLs are revalidated only after the archive was extracted.
-    if (MapTileLoader.ExtractArchive(result))
+    if (MapTileLoader.ExtractArchive(exportJob))
     {
-      AGInterfaces.IAutoGRAPHShell shell = result.Shell;
+      AGInterfaces.IAutoGRAPHShell shell = exportJob.Shell;
       MapTileLoader.ValidateFileServerMapsUrls(shell.UserDataFolder, shell);
       MapTileLoader.ValidateMapsUrls(shell.ShellFolder, shell);
       return;
     }
-    if (result.IsOpen)
-      result.Shell.Logger.LogError(result.Status);
+    if (exportJob.IsOpen)
+      exportJob.Shell.Logger.LogError(exportJob.Status);
   }
 
   private void OnUpdateDoWork(object sender, DoWorkEventArgs e)
@@ -681,10 +681,10 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
     // With either side missing, the palette counts as unchanged and no repaint is forced.
     if (e == null || t == null)
       return false;
-    AllPaletteVectorMaps allPaletteVectorMaps1 = AllPaletteVectorMaps.DeserializeObject(e.paletteVectorMaps);
-    AllPaletteVectorMaps allPaletteVectorMaps2 = AllPaletteVectorMaps.DeserializeObject(t.paletteVectorMaps);
-    classPaletteVectorMaps[] paletteVmpolygone1 = allPaletteVectorMaps1.paletteVMPolygone;
-    classPaletteVectorMaps[] paletteVmpolygone2 = allPaletteVectorMaps2.paletteVMPolygone;
+    AllPaletteVectorMaps currentPalettes = AllPaletteVectorMaps.DeserializeObject(e.paletteVectorMaps);
+    AllPaletteVectorMaps previousPalettes = AllPaletteVectorMaps.DeserializeObject(t.paletteVectorMaps);
+    classPaletteVectorMaps[] paletteVmpolygone1 = currentPalettes.paletteVMPolygone;
+    classPaletteVectorMaps[] paletteVmpolygone2 = previousPalettes.paletteVMPolygone;
     // A differing length or any unequal element in the polygon, polyline or pointer palettes means
     // a change.
     if (paletteVmpolygone1.Length != paletteVmpolygone2.Length)
@@ -694,22 +694,22 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
       if (!paletteVmpolygone1[index].Equals(paletteVmpolygone2[index]))
         return true;
     }
-    classPaletteVectorMaps[] paletteVmpolyline1 = allPaletteVectorMaps1.paletteVMPolyline;
-    classPaletteVectorMaps[] paletteVmpolyline2 = allPaletteVectorMaps2.paletteVMPolyline;
+    classPaletteVectorMaps[] paletteVmpolyline1 = currentPalettes.paletteVMPolyline;
+    classPaletteVectorMaps[] paletteVmpolyline2 = previousPalettes.paletteVMPolyline;
     if (paletteVmpolyline1.Length != paletteVmpolyline2.Length)
       return true;
-    for (int num1 = 0; num1 < paletteVmpolyline1.Length; ++num1)
+    for (int polylineIndex = 0; polylineIndex < paletteVmpolyline1.Length; ++polylineIndex)
     {
-      if (!paletteVmpolyline1[num1].Equals(paletteVmpolyline2[num1]))
+      if (!paletteVmpolyline1[polylineIndex].Equals(paletteVmpolyline2[polylineIndex]))
         return true;
     }
-    classPaletteVectorMaps[] paletteVmpointers1 = allPaletteVectorMaps1.paletteVMPointers;
-    classPaletteVectorMaps[] paletteVmpointers2 = allPaletteVectorMaps2.paletteVMPointers;
+    classPaletteVectorMaps[] paletteVmpointers1 = currentPalettes.paletteVMPointers;
+    classPaletteVectorMaps[] paletteVmpointers2 = previousPalettes.paletteVMPointers;
     if (paletteVmpointers1.Length != paletteVmpointers2.Length)
       return true;
-    for (int num2 = 0; num2 < paletteVmpointers1.Length; ++num2)
+    for (int pointerIndex = 0; pointerIndex < paletteVmpointers1.Length; ++pointerIndex)
     {
-      if (!paletteVmpointers1[num2].Equals(paletteVmpointers2[num2]))
+      if (!paletteVmpointers1[pointerIndex].Equals(paletteVmpointers2[pointerIndex]))
         return true;
     }
     return false;
@@ -1039,8 +1039,8 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
             Guid parent = groupId;
             // parent is always the root. groupId moves to the root only in Stages mode or when a
             // filter set exists.
-            for (GroupOrElementInfo elementNodeInfo1 = e.GetElementNodeInfo(ElementType.Mobitel, parent); elementNodeInfo1.Parent != null; elementNodeInfo1 = e.GetElementNodeInfo(ElementType.Mobitel, parent))
-              parent = elementNodeInfo1.Parent.GUID;
+            for (GroupOrElementInfo ancestor = e.GetElementNodeInfo(ElementType.Mobitel, parent); ancestor.Parent != null; ancestor = e.GetElementNodeInfo(ElementType.Mobitel, parent))
+              parent = ancestor.Parent.GUID;
             if (this.vehicleMode == ModeViewVehicle.Stages || guidSet != null)
               groupId = parent;
             if (groupId != previousGroupId || guidSet != null)
@@ -1070,12 +1070,12 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
     TripInfo tripInfo = (TripInfo) null;
     Dictionary<Guid, TripInfo> multiTripInfo = (Dictionary<Guid, TripInfo>) null;
     CarInfoForMap trackCar = (CarInfoForMap) null;
-    bool flag2 = false;
+    bool trackMode = false;
     // A track or source is active. The shown vehicle, trip and group sets then come from the track
     // selection instead of the groups gathered during the car walk.
     if (this.sourceInfo != null | individualIsSel)
     {
-      flag2 = true;
+      trackMode = true;
       multiTripInfo = (e.Viewer as IViewerProvider).GetCurrentMultiTripInfo();
       tripInfo = (e.Viewer as IViewerProvider).GetCurrentTripInfo();
       Guid trackId = (e.Viewer as IViewerProvider).GetCurrentTSGroupOrDevice(out this.trackGroups, out this.trackPropertyTables);
@@ -1099,13 +1099,13 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
       this.trackGroups = this.pendingGroups;
     }
     if (this.geoFenceMode == ModeViewGeoFence.Stages)
-      this.UpdateGeoFences(e, (forceSearch | flag2) || this.lastHaveSelection != flag2, true, false);
-    this.lastHaveSelection = flag2;
-    CarInfoForMap carInfoForMap1 = flag2 ? trackCar : this.selectedCar;
-    bool flag5 = this.UpdateVisibilityInfos(e, carInfoForMap1 != null ? carInfoForMap1.VehicleId : Guid.Empty, flag2, forceSearch);
+      this.UpdateGeoFences(e, (forceSearch | trackMode) || this.lastHaveSelection != trackMode, true, false);
+    this.lastHaveSelection = trackMode;
+    CarInfoForMap shownCar = trackMode ? trackCar : this.selectedCar;
+    bool visibilityChanged = this.UpdateVisibilityInfos(e, shownCar != null ? shownCar.VehicleId : Guid.Empty, trackMode, forceSearch);
     ucModulMap ucModulMap = this.GetMapControl(e);
     if (ucModulMap != null)
-      ucModulMap.UpdateCarsOnMap(this.cars, carInfoForMap1, individualTrack, flag2, tripInfo, this.visibilityInfos, flag5, this.sourceInfo, multiTripInfo, this.anyBlinking);
+      ucModulMap.UpdateCarsOnMap(this.cars, shownCar, individualTrack, trackMode, tripInfo, this.visibilityInfos, visibilityChanged, this.sourceInfo, multiTripInfo, this.anyBlinking);
   }
 
   private bool UpdateOnlineCars(AGInterfaces.IAutoGRAPHShell e)
@@ -1245,8 +1245,8 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
       return;
     // Devices with a null array are skipped. Add throws on a duplicate key, so a key that is
     // already in ehash must not appear again.
-    foreach (KeyValuePair<Guid, OnlineInfo[]> keyValuePair in e.Where<KeyValuePair<Guid, OnlineInfo[]>>(pair => pair.Value != null))
-      ehash.Add(keyValuePair.Key, MapModule.SelectLatestOnlineInfo(keyValuePair.Value));
+    foreach (KeyValuePair<Guid, OnlineInfo[]> deviceInfos in e.Where<KeyValuePair<Guid, OnlineInfo[]>>(pair => pair.Value != null))
+      ehash.Add(deviceInfos.Key, MapModule.SelectLatestOnlineInfo(deviceInfos.Value));
   }
 
   private bool UpdateVisibilityInfos(AGInterfaces.IAutoGRAPHShell e, Guid filterID, bool haveSelection, bool outOfTrack)
@@ -1266,27 +1266,27 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
           DevPrmsGroupInfo devPrmsGroupInfo = infoArray[index];
           if (devPrmsGroupInfo is DevPrmInfo)
           {
-            DevPrmInfo devPrmInfo2 = (DevPrmInfo) devPrmsGroupInfo;
-            if (devPrmInfo2.hasStatuses)
+            DevPrmInfo standaloneParameter = (DevPrmInfo) devPrmsGroupInfo;
+            if (standaloneParameter.hasStatuses)
             {
-              string statusesStr = this.GetStatusesText(devPrmInfo2);
-              string visibleName = statusesStr.Length > 0 ? string.Format(ResourceStringTable.GetString(24155), (object) ((DevPrmsGroupInfo) devPrmInfo2).caption, (object) statusesStr) : ((DevPrmsGroupInfo) devPrmInfo2).caption;
-              this.visibilityInfos.Add(new VisibilityInfo(visibleName, ((DevPrmsGroupInfo) devPrmInfo2).name, true));
+              string statusesStr = this.GetStatusesText(standaloneParameter);
+              string visibleName = statusesStr.Length > 0 ? string.Format(ResourceStringTable.GetString(24155), (object) ((DevPrmsGroupInfo) standaloneParameter).caption, (object) statusesStr) : ((DevPrmsGroupInfo) standaloneParameter).caption;
+              this.visibilityInfos.Add(new VisibilityInfo(visibleName, ((DevPrmsGroupInfo) standaloneParameter).name, true));
             }
           }
           else
           {
-            bool flag = true;
-            string str1 = devPrmsGroupInfo.caption + ResourceStringTable.GetString(24173);
+            bool isFirstInGroup = true;
+            string groupPrefix = devPrmsGroupInfo.caption + ResourceStringTable.GetString(24173);
             foreach (DevPrmInfo devPrmInfo in ((IEnumerable<DevPrmInfo>) devPrmsGroupInfo.devPrmInfoArray).Where<DevPrmInfo>(prm => prm.hasStatuses))
             {
               string statusesStr = this.GetStatusesText(devPrmInfo);
-              string str2 = statusesStr.Length > 0 ? string.Format(ResourceStringTable.GetString(24155), (object) ((DevPrmsGroupInfo) devPrmInfo).caption, (object) statusesStr) : ((DevPrmsGroupInfo) devPrmInfo).caption;
+              string captionWithStatuses = statusesStr.Length > 0 ? string.Format(ResourceStringTable.GetString(24155), (object) ((DevPrmsGroupInfo) devPrmInfo).caption, (object) statusesStr) : ((DevPrmsGroupInfo) devPrmInfo).caption;
               // Only the first parameter of each group carries the visible flag true, and all
               // entries are prefixed with the group caption.
-              this.visibilityInfos.Add(new VisibilityInfo(str1 + str2, ((DevPrmsGroupInfo) devPrmInfo).name, flag));
-              if (flag)
-                flag = false;
+              this.visibilityInfos.Add(new VisibilityInfo(groupPrefix + captionWithStatuses, ((DevPrmsGroupInfo) devPrmInfo).name, isFirstInGroup));
+              if (isFirstInGroup)
+                isFirstInGroup = false;
             }
           }
         }
@@ -1315,15 +1315,15 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
       this.currentGeoFence = (KMLBaseObject) null;
       this.geoFenceFile.Items.Clear();
       this.geoFenceFile.Styles.Clear();
-      Guid guid = (e.Viewer as IViewerProvider).GetCurrentGSGroupOrGeoFence();
+      Guid currentGeoFenceId = (e.Viewer as IViewerProvider).GetCurrentGSGroupOrGeoFence();
       // When no geofence is current but geofences exist, the first root node is used.
-      if (guid == Guid.Empty && (e.Viewer as IViewerProvider).IsGSPresent())
+      if (currentGeoFenceId == Guid.Empty && (e.Viewer as IViewerProvider).IsGSPresent())
       {
         GroupOrElementInfo[] roots = e.GetElementNodes(ElementType.GeoFence, new Guid(), true);
         if (roots != null && roots.Length != 0 && roots[0] != null)
-          guid = roots[0].GUID;
+          currentGeoFenceId = roots[0].GUID;
       }
-      GroupOrElementInfo geofence = e.GetElementNodeInfo(ElementType.GeoFence, guid);
+      GroupOrElementInfo geofence = e.GetElementNodeInfo(ElementType.GeoFence, currentGeoFenceId);
       if (this.geoFenceMode == ModeViewGeoFence.Stages)
       {
         if (this.trackGroups != null)
@@ -1331,11 +1331,11 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
           // In Stages mode only a device can be the current geofence. A group id is cleared so
           // that nothing is highlighted.
           if (geofence == null || geofence.Type != GroupNodeType.Device)
-            guid = Guid.Empty;
+            currentGeoFenceId = Guid.Empty;
           List<Guid> namesList = new List<Guid>(20);
-          foreach (KeyValuePair<GroupOrElementInfo, bool> keyValuePair in this.trackGroups)
+          foreach (KeyValuePair<GroupOrElementInfo, bool> trackGroup in this.trackGroups)
           {
-            GroupOrElementInfo key = keyValuePair.Key;
+            GroupOrElementInfo key = trackGroup.Key;
             if (key != null)
             {
               Guid keyId = key.GUID;
@@ -1347,10 +1347,10 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
                   namesList.Insert(0, parent.GUID);
                 // Assumes every device has a parent. The path list runs from the root down to the
                 // direct parent.
-                this.AddGeoFence(key, key.Parent.GUID, viewProperties, guid, key.GUID, namesList.ToArray(), e);
+                this.AddGeoFence(key, key.Parent.GUID, viewProperties, currentGeoFenceId, key.GUID, namesList.ToArray(), e);
               }
               else if (key.Type == GroupNodeType.Group)
-                this.AddGeoFenceGroup(e, keyId, guid, keyValuePair.Value, (HashSet<Guid>) null);
+                this.AddGeoFenceGroup(e, keyId, currentGeoFenceId, trackGroup.Value, (HashSet<Guid>) null);
             }
           }
         }
@@ -1372,7 +1372,7 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
           // Current and Discreet modes list from the first root. A current group id is dropped,
           // since only a device can be highlighted.
           if (geofence == null || geofence.Type != GroupNodeType.Device)
-            guid = Guid.Empty;
+            currentGeoFenceId = Guid.Empty;
         }
         else if (geofence != null)
         {
@@ -1383,15 +1383,15 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
           else
           {
             if (geofence.Type == GroupNodeType.Group)
-              commonGuid = guid;
-            guid = Guid.Empty;
+              commonGuid = currentGeoFenceId;
+            currentGeoFenceId = Guid.Empty;
           }
         }
         if (commonGuid != Guid.Empty)
         {
           this.geoFenceFile.ID = commonGuid;
           bool blink = this.geoFenceMode == ModeViewGeoFence.Current || this.geoFenceMode == ModeViewGeoFence.Selected || guidSet != null;
-          this.AddGeoFenceGroup(e, commonGuid, guid, blink, guidSet);
+          this.AddGeoFenceGroup(e, commonGuid, currentGeoFenceId, blink, guidSet);
         }
       }
     }
@@ -1574,8 +1574,8 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
   {
     // At the top level of a blinking walk without a filter, the tree walk falls back to the flat
     // walk of the whole group.
-    bool flag1 = parentGroupID == deliveryGroupID;
-    if (flag1 & blink && hassel == null)
+    bool isTopLevel = parentGroupID == deliveryGroupID;
+    if (isTopLevel & blink && hassel == null)
     {
       this.AddCarsFlat(e, deliveryGroupID, commonID, currentFilterGuid, blink, (HashSet<Guid>) null);
       return;
@@ -1591,26 +1591,26 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
     // A task group counts only in grouping mode. It lists all of its devices, ignoring the
     // selection filter.
     bool taskGroup = (deviceSettings != null && deviceSettings.IsTaskGroup) & toggleMode;
-    if ((flag1 | taskGroup) || hassel != null)
+    if ((isTopLevel | taskGroup) || hassel != null)
     {
       Dictionary<Guid, OnlineInfo> hash = new Dictionary<Guid, OnlineInfo>();
       this.AddLatestOnlineInfos(hash, (e.Viewer as IViewerProvider).GetChildrenOnlineInfoArrays(deliveryGroupID));
-      Dictionary<GroupOrElementInfo, bool> dictionary2;
-      Dictionary<PropertyTable, bool> dictionary3;
-      Dictionary<Guid, ViewProperties> groupChildrenProps = (e.Viewer as IViewerProvider).GetGroupChildrenProps(deliveryGroupID, hash, taskGroup ? (HashSet<Guid>) null : hassel, out dictionary2, out dictionary3);
-      if (dictionary2 != null && dictionary2.Count > 0)
+      Dictionary<GroupOrElementInfo, bool> childGroups;
+      Dictionary<PropertyTable, bool> childPropertyTables;
+      Dictionary<Guid, ViewProperties> groupChildrenProps = (e.Viewer as IViewerProvider).GetGroupChildrenProps(deliveryGroupID, hash, taskGroup ? (HashSet<Guid>) null : hassel, out childGroups, out childPropertyTables);
+      if (childGroups != null && childGroups.Count > 0)
       {
         if (this.pendingGroups != null)
-          this.MergeGroups(this.pendingGroups, dictionary2);
+          this.MergeGroups(this.pendingGroups, childGroups);
         else
-          this.pendingGroups = dictionary2;
+          this.pendingGroups = childGroups;
       }
-      if (dictionary3 != null && dictionary3.Count > 0)
+      if (childPropertyTables != null && childPropertyTables.Count > 0)
       {
         if (this.pendingPropertyTables != null)
-          this.MergePropertyTables(this.pendingPropertyTables, dictionary3);
+          this.MergePropertyTables(this.pendingPropertyTables, childPropertyTables);
         else
-          this.pendingPropertyTables = dictionary3;
+          this.pendingPropertyTables = childPropertyTables;
       }
       Coordinates coord = Coordinates.Empty;
       double east = double.MinValue;
@@ -1668,8 +1668,8 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
         else if (deliveryElement.Type == GroupNodeType.Group)
           this.AddCarsTree(e, parentGroupID, deliveryElement.GUID, commonID, currentFilterGuid, blink, toggleMode, hassel);
       }
-      bool flag2 = east == double.MinValue || north == double.MinValue || west == double.MaxValue || south == double.MaxValue;
-      if (flag2)
+      bool noBounds = east == double.MinValue || north == double.MinValue || west == double.MaxValue || south == double.MaxValue;
+      if (noBounds)
         return;
       // When blink or toggleMode is set and an earlier group already filled the box, the extremes
       // are merged into it. The comparisons follow the crosswise layout, so "<" on MinLatitude
@@ -1690,9 +1690,9 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
       this.carBounds.MaxLatitude = south;
       this.carBounds.MinLongitude = east;
       this.carBounds.MaxLongitude = west;
-      // flag2 is always false here because of the return above. This marks the box as holding real
+      // noBounds is always false here because of the return above. This marks the box as holding real
       // bounds.
-      this.carBounds.IsValid = flag2;
+      this.carBounds.IsValid = noBounds;
       return;
     }
     // Intermediate groups that are not listed themselves are only descended into.
@@ -1720,22 +1720,22 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
       return;
     Dictionary<Guid, OnlineInfo> hash = new Dictionary<Guid, OnlineInfo>();
     this.AddLatestOnlineInfos(hash, (e.Viewer as IViewerProvider).GetChildrenOnlineInfoArrays(deliveryGroupID));
-    Dictionary<GroupOrElementInfo, bool> dictionary1;
-    Dictionary<PropertyTable, bool> dictionary2;
-    Dictionary<Guid, ViewProperties> groupChildrenProps = (e.Viewer as IViewerProvider).GetGroupChildrenProps(deliveryGroupID, hash, hassel, out dictionary1, out dictionary2);
-    if (dictionary1 != null && dictionary1.Count > 0)
+    Dictionary<GroupOrElementInfo, bool> childGroups;
+    Dictionary<PropertyTable, bool> childPropertyTables;
+    Dictionary<Guid, ViewProperties> groupChildrenProps = (e.Viewer as IViewerProvider).GetGroupChildrenProps(deliveryGroupID, hash, hassel, out childGroups, out childPropertyTables);
+    if (childGroups != null && childGroups.Count > 0)
     {
       if (this.pendingGroups != null)
-        this.MergeGroups(this.pendingGroups, dictionary1);
+        this.MergeGroups(this.pendingGroups, childGroups);
       else
-        this.pendingGroups = dictionary1;
+        this.pendingGroups = childGroups;
     }
-    if (dictionary2 != null && dictionary2.Count > 0)
+    if (childPropertyTables != null && childPropertyTables.Count > 0)
     {
       if (this.pendingPropertyTables != null)
-        this.MergePropertyTables(this.pendingPropertyTables, dictionary2);
+        this.MergePropertyTables(this.pendingPropertyTables, childPropertyTables);
       else
-        this.pendingPropertyTables = dictionary2;
+        this.pendingPropertyTables = childPropertyTables;
     }
     Coordinates coord = Coordinates.Empty;
     double east = double.MinValue;
@@ -1793,8 +1793,8 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
       else if (deliveryElement.Type == GroupNodeType.Group && blink)
         this.AddCarsFlat(e, deliveryElement.GUID, commonID, currentFilterGuid, true, hassel);
     }
-    bool flag = east == double.MinValue || north == double.MinValue || west == double.MaxValue || south == double.MaxValue;
-    if (flag)
+    bool noBounds = east == double.MinValue || north == double.MinValue || west == double.MaxValue || south == double.MaxValue;
+    if (noBounds)
       return;
     // In the recursive (blink) walk each subgroup merges into the running box. The first group
     // with coordinates replaces the empty box instead.
@@ -1814,9 +1814,9 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
     this.carBounds.MaxLatitude = south;
     this.carBounds.MinLongitude = east;
     this.carBounds.MaxLongitude = west;
-    // flag is always false here because of the return above. This marks the box as holding real
+    // noBounds is always false here because of the return above. This marks the box as holding real
     // bounds.
-    this.carBounds.IsValid = flag;
+    this.carBounds.IsValid = noBounds;
   }
 
   private int FindMap(List<ClassWithPointerMap> li, ClassWithGeneralInformationMap gr)
@@ -1837,14 +1837,14 @@ internal partial class MapModule : MapsViewer, AGInterfaces.UI.IViewer, AGInterf
 
   private void MergeGroups(Dictionary<GroupOrElementInfo, bool> curr, Dictionary<GroupOrElementInfo, bool> old)
   {
-    foreach (KeyValuePair<GroupOrElementInfo, bool> keyValuePair in old)
+    foreach (KeyValuePair<GroupOrElementInfo, bool> oldEntry in old)
     {
-      GroupOrElementInfo key = keyValuePair.Key;
-      bool flag = keyValuePair.Value;
+      GroupOrElementInfo key = oldEntry.Key;
+      bool oldBlink = oldEntry.Value;
       if (!curr.ContainsKey(key))
-        curr.Add(key, flag);
+        curr.Add(key, oldBlink);
       else
-        curr[key] = curr[key] | flag;
+        curr[key] = curr[key] | oldBlink;
     }
     // Repeats until no entry is contained in another entry, removing one contained entry per pass.
     // Pass timing is quadratic in the dictionary size.
