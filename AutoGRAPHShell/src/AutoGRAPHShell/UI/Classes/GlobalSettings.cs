@@ -117,11 +117,11 @@ namespace AutoGRAPHShell.UI.Classes
         {
             try
             {
-                var str = settingsFilePerSystem;
-                if (File.Exists(str))
+                var settingsFile = settingsFilePerSystem;
+                if (File.Exists(settingsFile))
                 {
-                    using (var n = new MemoryStream(EncryptHandler.Decrypt(File.ReadAllBytes(str))))
-                        return new SharpSerializer(serializerXmlSettings).Deserialize(n) as NetworkSetting;
+                    using (var decrypted = new MemoryStream(EncryptHandler.Decrypt(File.ReadAllBytes(settingsFile))))
+                        return new SharpSerializer(serializerXmlSettings).Deserialize(decrypted) as NetworkSetting;
                 }
             }
             catch (Exception ex)
@@ -136,12 +136,12 @@ namespace AutoGRAPHShell.UI.Classes
         {
             try
             {
-                var str = settingsFilePerUser;
-                if (File.Exists(str))
+                var settingsFile = settingsFilePerUser;
+                if (File.Exists(settingsFile))
                 {
-                    using (var n = new MemoryStream(EncryptHandler.Decrypt(File.ReadAllBytes(str))))
+                    using (var decrypted = new MemoryStream(EncryptHandler.Decrypt(File.ReadAllBytes(settingsFile))))
                     {
-                        var networkLoginPasswordCredential = new SharpSerializer(serializerXmlSettings).Deserialize(n) as NetworkLoginPasswordCredential ??
+                        var networkLoginPasswordCredential = new SharpSerializer(serializerXmlSettings).Deserialize(decrypted) as NetworkLoginPasswordCredential ??
                                                              new NetworkLoginPasswordCredential();
 
                         return networkLoginPasswordCredential;
@@ -160,15 +160,15 @@ namespace AutoGRAPHShell.UI.Classes
         {
             var sortedDictionary = new SortedDictionary<string, ServerSecurityInfo>();
             foreach (var deviceDataBase in installedModules.Where(module => module.Module is AGInterfaces.IDeviceDataBase))
-                using (var enumerator2 = ((AGInterfaces.UI.IDeviceDataBase)deviceDataBase.Module).GetAllRoles().GetEnumerator())
-                    while (enumerator2.MoveNext())
+                using (var roleEnumerator = ((AGInterfaces.UI.IDeviceDataBase)deviceDataBase.Module).GetAllRoles().GetEnumerator())
+                    while (roleEnumerator.MoveNext())
                     {
-                        var current2 = enumerator2.Current;
+                        var role = roleEnumerator.Current;
                         ServerSecurityInfo securityInfo;
-                        if (!sortedDictionary.TryGetValue(current2.Key, out securityInfo))
-                            sortedDictionary.Add(current2.Key, current2.Value);
-                        else if (securityInfo.CompareTo(current2.Value) > 0)
-                            sortedDictionary[current2.Key] = current2.Value;
+                        if (!sortedDictionary.TryGetValue(role.Key, out securityInfo))
+                            sortedDictionary.Add(role.Key, role.Value);
+                        else if (securityInfo.CompareTo(role.Value) > 0)
+                            sortedDictionary[role.Key] = role.Value;
                     }
 
             return sortedDictionary;
@@ -178,15 +178,15 @@ namespace AutoGRAPHShell.UI.Classes
         {
             try
             {
-                var str1 = string.Format("{0}-{1}.xml", "translation", lng.ToLower());
-                var str2 = Path.Combine(intLanguagesFolder, str1);
+                var translationFileName = string.Format("{0}-{1}.xml", "translation", lng.ToLower());
+                var translationFilePath = Path.Combine(intLanguagesFolder, translationFileName);
                 var xmlDocument = new XmlDocument();
-                if (!File.Exists(str2))
+                if (!File.Exists(translationFilePath))
                     return;
 
-                xmlDocument.Load(str2);
-                var xmlNode1 = xmlDocument.SelectSingleNode("/language[@lang]");
-                var node = xmlNode1?.SelectSingleNode("menu[@type='control']");
+                xmlDocument.Load(translationFilePath);
+                var languageNode = xmlDocument.SelectSingleNode("/language[@lang]");
+                var node = languageNode?.SelectSingleNode("menu[@type='control']");
                 if (!(node is XmlElement xmlElement))
                     return;
                 xmlElement.getValueAttribute("rtl", ref rtl);
@@ -199,17 +199,17 @@ namespace AutoGRAPHShell.UI.Classes
 
         internal Guid GetCurrentSelectionGuid()
         {
-            var activeModule1 = activeModule;
-            if (activeModule1 != null &&
-                activeModule1.Module is AGInterfaces.IDeviceSelector)
+            var currentActiveModule = activeModule;
+            if (currentActiveModule != null &&
+                currentActiveModule.Module is AGInterfaces.IDeviceSelector)
                 return ((AGInterfaces.UI.IDeviceSelector)activeModule.Module)
                     .GetCurrentGroupOrDevice((AGInterfaces.UI.IAutoGRAPHShell)activeModule.ShellProvider);
-            if (activeModule1 != null &&
-                activeModule1.Module is AGInterfaces.ITripsSelector)
+            if (currentActiveModule != null &&
+                currentActiveModule.Module is AGInterfaces.ITripsSelector)
                 return ((AGInterfaces.UI.ITripsSelector)activeModule.Module)
                     .GetCurrentGroupOrDevice((AGInterfaces.UI.IAutoGRAPHShell)activeModule.ShellProvider);
-            if (activeModule1 != null &&
-                activeModule1.Module is AGInterfaces.IViewer)
+            if (currentActiveModule != null &&
+                currentActiveModule.Module is AGInterfaces.IViewer)
                 return ((AGInterfaces.UI.IViewer)activeModule.Module).GetCurrentGroupOrDevice((AGInterfaces.UI.IAutoGRAPHShell)activeModule.ShellProvider);
             var source = GetModulesIncludesAutoAdded().Cast<InstalledModule>();
             var installedModule = source.FirstOrDefault(e => e.Module is AGInterfaces.IDeviceSelector);
@@ -310,11 +310,11 @@ namespace AutoGRAPHShell.UI.Classes
 
         private bool isDefault(AutoGRAPHShell.InstalledModule module, ElementType elementType)
         {
-            var module1 = module;
-            if (module1 == null)
+            var moduleToCheck = module;
+            if (moduleToCheck == null)
                 return true;
             var settings =
-                module1.Module.GetSettingsObject(module.ShellProvider, SettingsType.Common, elementType) ??
+                moduleToCheck.Module.GetSettingsObject(module.ShellProvider, SettingsType.Common, elementType) ??
                 new IAutoGRAPHSettings[0];
             var elements = GetElements(elementType, false);
             if (elements == null)
@@ -389,25 +389,25 @@ namespace AutoGRAPHShell.UI.Classes
 
         internal static void LoadKmlImportOptions()
         {
-            AppState.AppSettings.CalculationThreadsCount = int.TryParse(ConfigurationManager.AppSettings[StringDecoder.DecodeString("", 60850)], out int result)
-                ? result
+            AppState.AppSettings.CalculationThreadsCount = int.TryParse(ConfigurationManager.AppSettings[StringDecoder.DecodeString("", 60850)], out int threadsCount)
+                ? threadsCount
                 : 1;
             KMLImportOption = new KMLImportOptions();
             KMLImportOption.FieldName = ConfigurationManager.AppSettings["KMLFieldName"] ?? "Name";
             KMLImportOption.FieldAddress = ConfigurationManager.AppSettings["KMLFieldAddress"];
-            KMLImportOption.UseDefaultProps = bool.TryParse(ConfigurationManager.AppSettings["KMLUseDefaultProps"], out var result1) ? result1 : true;
-            KMLImportOption.UseDefaultColors = bool.TryParse(ConfigurationManager.AppSettings["KMLUseDefaultColors"], out var result2) ? result2 : true;
-            KMLImportOption.LineWidth = int.TryParse(ConfigurationManager.AppSettings["KMLLineWidth"], out int result3)
-                      ? result3
+            KMLImportOption.UseDefaultProps = bool.TryParse(ConfigurationManager.AppSettings["KMLUseDefaultProps"], out var useDefaultProps) ? useDefaultProps : true;
+            KMLImportOption.UseDefaultColors = bool.TryParse(ConfigurationManager.AppSettings["KMLUseDefaultColors"], out var useDefaultColors) ? useDefaultColors : true;
+            KMLImportOption.LineWidth = int.TryParse(ConfigurationManager.AppSettings["KMLLineWidth"], out int lineWidth)
+                      ? lineWidth
                       : 1;
-            KMLImportOption.FillAlfa = int.TryParse(ConfigurationManager.AppSettings["KMLFillAlfa"], out int result4)
-                      ? result4
+            KMLImportOption.FillAlfa = int.TryParse(ConfigurationManager.AppSettings["KMLFillAlfa"], out int fillAlfa)
+                      ? fillAlfa
                       : 0x7f;
-            KMLImportOption.FillColor = Color.FromArgb(int.TryParse(ConfigurationManager.AppSettings["KMLFillColor"], out int result5)
-                      ? result5
+            KMLImportOption.FillColor = Color.FromArgb(int.TryParse(ConfigurationManager.AppSettings["KMLFillColor"], out int fillColor)
+                      ? fillColor
                       : -16181);
-            KMLImportOption.LineColor = Color.FromArgb(int.TryParse(ConfigurationManager.AppSettings["KMLLineColor"], out int result6)
-                    ? result6
+            KMLImportOption.LineColor = Color.FromArgb(int.TryParse(ConfigurationManager.AppSettings["KMLLineColor"], out int lineColor)
+                    ? lineColor
                     : -16777216);
         }
 
@@ -471,13 +471,13 @@ namespace AutoGRAPHShell.UI.Classes
                 absoluteFileName = CommonApplicationDataFolder;
             if (absoluteFileName.IndexOfAny(invalidPathChars) < 0)
                 commonDataFolder = absoluteFileName + DSC;
-            var str = OtherExtenders.getAbsoluteFileName(
+            var userDataPath = OtherExtenders.getAbsoluteFileName(
                 ResolvePath(userDataDirectory ?? ConfigurationManager.AppSettings[UserDataDirectoryKey]),
                 shellFolder, true);
-            if (string.IsNullOrEmpty(str))
-                str = ApplicationDataFolder;
-            if (str.IndexOfAny(invalidPathChars) < 0)
-                userDataFolder = str + DSC;
+            if (string.IsNullOrEmpty(userDataPath))
+                userDataPath = ApplicationDataFolder;
+            if (userDataPath.IndexOfAny(invalidPathChars) < 0)
+                userDataFolder = userDataPath + DSC;
         }
 
         private static void ParseFolderArguments()
