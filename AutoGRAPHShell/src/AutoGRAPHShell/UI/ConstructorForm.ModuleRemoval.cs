@@ -37,104 +37,104 @@ namespace AutoGRAPHShell.UI
                 this.installedModulesView.FocusedRowChanged -= this.OnFocusedRowChanged;
                 this.groupDeleteRepositoryItem.ButtonPressed -= this.ConstructorForm_ActualActionButtonPressed;
                 InstalledModule current_module = (InstalledModule)this.installedModulesView.GetRow(this.installedModulesView.FocusedRowHandle);
-                List<InstalledModule> list = new List<InstalledModule>(selectedCount);
+                List<InstalledModule> modulesToDelete = new List<InstalledModule>(selectedCount);
                 int[] selectedRows = this.installedModulesView.GetSelectedRows();
                 for (int i = 0; i < selectedRows.Length; i++)
                 {
-                    int num = selectedRows[i];
-                    if (!this.IsXtraModulesViewRowDefault(this.installedModulesView, num))
+                    int selectedRowHandle = selectedRows[i];
+                    if (!this.IsXtraModulesViewRowDefault(this.installedModulesView, selectedRowHandle))
                     {
-                        list.Add((InstalledModule)this.installedModulesView.GetRow(num));
+                        modulesToDelete.Add((InstalledModule)this.installedModulesView.GetRow(selectedRowHandle));
                     }
                 }
-                foreach (InstalledModule module in list)
+                foreach (InstalledModule module in modulesToDelete)
                 {
                     if (module.LinkedModules != null)
                     {
-                        foreach (InstalledModule installedModule in module.LinkedModules.Where(module2 => module2 != null && module2.parentModule == null))
+                        foreach (InstalledModule installedModule in module.LinkedModules.Where(linkedItem => linkedItem != null && linkedItem.parentModule == null))
                         {
                             installedModule.Module.Close(installedModule.ShellProvider);
                         }
                     }
                     module.Module.Close(module.ShellProvider);
                 }
-                List<InstalledModule> list2 = new List<InstalledModule>();
+                List<InstalledModule> affectedModules = new List<InstalledModule>();
                 if (AppState.MainWindow.dockManager.Form != null)
                 {
                     AppState.MainWindow.dockManager.BeginUpdate();
                 }
                 holder.Constructor = new ModuleConstructor(this.globalSettings, this.globalSettingsConstructor);
-                foreach (InstalledModule module2 in list)
+                foreach (InstalledModule removedModule in modulesToDelete)
                 {
                     InstalledModuleFilter filter = new InstalledModuleFilter();
                     filter.Owner = holder;
-                    filter.Module = module2;
-                    if (module2.LinkedModules != null)
+                    filter.Module = removedModule;
+                    if (removedModule.LinkedModules != null)
                     {
-                        InstalledModule[] linkedModules = module2.LinkedModules.Cast<InstalledModule>().ToArray();
-                        int num3 = 0;
-                        while (num3 < linkedModules.Length)
+                        InstalledModule[] linkedModules = removedModule.LinkedModules.Cast<InstalledModule>().ToArray();
+                        int linkIndex = 0;
+                        while (linkIndex < linkedModules.Length)
                         {
-                            InstalledModule installedModule = linkedModules[num3];
-                            if (installedModule != null && installedModule.parentModule == null && !list2.Contains(installedModule))
+                            InstalledModule installedModule = linkedModules[linkIndex];
+                            if (installedModule != null && installedModule.parentModule == null && !affectedModules.Contains(installedModule))
                             {
-                                list2.Add(installedModule);
+                                affectedModules.Add(installedModule);
                             }
-                            num3++;
+                            linkIndex++;
                         }
                     }
-                    foreach (InstalledModule iModule2 in this.globalSettings.GetModulesIncludesAutoAdded().Where(filter.IsNotTarget))
+                    foreach (InstalledModule otherModule in this.globalSettings.GetModulesIncludesAutoAdded().Where(filter.IsNotTarget))
                     {
-                        if (iModule2.LinkedModules != null && iModule2.LinkedModules.Any(filter.IsTarget))
+                        if (otherModule.LinkedModules != null && otherModule.LinkedModules.Any(filter.IsTarget))
                         {
-                            if (!list2.Contains(iModule2))
+                            if (!affectedModules.Contains(otherModule))
                             {
-                                list2.Add(iModule2);
+                                affectedModules.Add(otherModule);
                             }
                         }
                     }
-                    if (this.globalSettings.activeModule == module2)
+                    if (this.globalSettings.activeModule == removedModule)
                     {
                         this.globalSettings.activeModule = null;
                     }
-                    module2.deleted = true;
-                    AppState.MainWindow.DetachModule(module2);
-                    if (module2.ModuleCaptions != null)
+                    removedModule.deleted = true;
+                    AppState.MainWindow.DetachModule(removedModule);
+                    if (removedModule.ModuleCaptions != null)
                     {
-                        foreach (ModuleCaption caption in from item in module2.ModuleCaptions
+                        foreach (ModuleCaption caption in from item in removedModule.ModuleCaptions
                                                           where item != null
                                                           select item)
                         {
                             AppState.MainWindow.RemoveModuleCaption(caption);
                         }
-                        module2.ModuleCaptions = null;
+                        removedModule.ModuleCaptions = null;
                     }
-                    int moduleIndex = this.globalSettings.installedModules.IndexOf(module2);
-                    if (current_module == module2)
+                    int moduleIndex = this.globalSettings.installedModules.IndexOf(removedModule);
+                    if (current_module == removedModule)
                     {
                         int visibleIndex = this.installedModulesView.GetVisibleIndex(this.installedModulesView.GetRowHandle(moduleIndex));
-                        int num = this.installedModulesView.GetNextVisibleRow(visibleIndex);
-                        if (num < 0)
+                        int neighbourVisibleIndex = this.installedModulesView.GetNextVisibleRow(visibleIndex);
+                        if (neighbourVisibleIndex < 0)
                         {
-                            num = this.installedModulesView.GetPrevVisibleRow(visibleIndex);
+                            neighbourVisibleIndex = this.installedModulesView.GetPrevVisibleRow(visibleIndex);
                         }
-                        current_module = (InstalledModule)this.installedModulesView.GetRow(this.installedModulesView.GetVisibleRowHandle(num));
+                        current_module = (InstalledModule)this.installedModulesView.GetRow(this.installedModulesView.GetVisibleRowHandle(neighbourVisibleIndex));
                     }
                     await this.RunAsync(filter.RemoveModule);
-                    list2.Remove(module2);
+                    affectedModules.Remove(removedModule);
                     bool notDependOnOtherModules = !this.globalSettings.installedModules.Any(filter.IsSameModule);
-                    if (module2.ModuleInfo.node != null)
+                    if (removedModule.ModuleInfo.node != null)
                     {
-                        TreeListNode node = module2.ModuleInfo.node;
-                        int num4 = notDependOnOtherModules ? 1 : 2;
-                        if (num4 != node.ImageIndex)
+                        TreeListNode node = removedModule.ModuleInfo.node;
+                        int stateImageIndex = notDependOnOtherModules ? 1 : 2;
+                        if (stateImageIndex != node.ImageIndex)
                         {
-                            node.ImageIndex = (node.SelectImageIndex = num4);
+                            node.ImageIndex = (node.SelectImageIndex = stateImageIndex);
                         }
                     }
                     this.groupsGridControl.RefreshDataSource();
-                    GlobalSettings.LogInfo("Удален модуль " + module2.ModuleInfo.ModuleName, Array.Empty<object>());
-                    module2.ClearReferences();
+                    GlobalSettings.LogInfo("Удален модуль " + removedModule.ModuleInfo.ModuleName, Array.Empty<object>());
+                    removedModule.ClearReferences();
                 }
                 if (AppState.MainWindow.dockManager.Form != null)
                 {
@@ -148,7 +148,7 @@ namespace AutoGRAPHShell.UI
                 this.installedModulesView.ClearSelection();
                 this.installedModulesView.SelectRow(this.installedModulesView.FocusedRowHandle);
                 AppState.RefreshSchemeState();
-                this.ApplyModuleChanges(list2, SettingsType.HideNames | SettingsType.HideStrings);
+                this.ApplyModuleChanges(affectedModules, SettingsType.HideNames | SettingsType.HideStrings);
                 this.groupDeleteRepositoryItem.ButtonPressed += this.ConstructorForm_ActualActionButtonPressed;
                 this.moduleTreeList.InvalidateNodes();
             }
