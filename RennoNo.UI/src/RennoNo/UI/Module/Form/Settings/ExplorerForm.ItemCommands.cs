@@ -94,14 +94,14 @@ namespace RennoNo.UI.Module.Form.Settings
 
         private static void CompareByBillingState(CustomColumnSortEventArgs e, INamedItem item1, INamedItem item2)
         {
-            var list1 = item1 as DeviceFileList;
+            var firstList = item1 as DeviceFileList;
             // If either item is not a DeviceFileList, the event is left unhandled.
-            if (list1 == null) return;
-            var list2 = item2 as DeviceFileList;
-            if (list2 == null) return;
+            if (firstList == null) return;
+            var secondList = item2 as DeviceFileList;
+            if (secondList == null) return;
             // Only whether a billing state is set counts, not its value: set scores 1 and default
             // scores 0. The result is negated for a descending sort.
-            e.Result = (list1.BillingState != default(BillingState) ? 1 : 0) - (list2.BillingState != default(BillingState) ? 1 : 0);
+            e.Result = (firstList.BillingState != default(BillingState) ? 1 : 0) - (secondList.BillingState != default(BillingState) ? 1 : 0);
             if (e.SortOrder == DevExpress.Data.ColumnSortOrder.Descending) e.Result = -e.Result;
             if (e.Result != 0) e.Handled = true;
         }
@@ -132,18 +132,18 @@ namespace RennoNo.UI.Module.Form.Settings
 
         private void OnRemoveItems(object sender, ItemClickEventArgs e)
         {
-            var ints = SelectedRowHandles;
-            if (DevExpress.XtraEditors.XtraMessageBox.Show(string.Format(str_RemoveItemsQuestion, ints.Length), str_RemoveItemsCaption,
+            var selectedHandles = SelectedRowHandles;
+            if (DevExpress.XtraEditors.XtraMessageBox.Show(string.Format(str_RemoveItemsQuestion, selectedHandles.Length), str_RemoveItemsCaption,
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No) return;
 
             try
             {
                 // The first selected index is saved before removal so focus can come back near
                 // where the selection was.
-                var maxIndex = ints[0];
+                var maxIndex = selectedHandles[0];
                 // Row handles are turned into data indexes and removed from the highest down, so
                 // earlier removals never shift the positions still waiting to be removed.
-                foreach (var index in ints.Select(handle => ActiveColumnView.GetDataSourceRowIndex(handle)).OrderByDescending(dataIndex => dataIndex).ToArray())
+                foreach (var index in selectedHandles.Select(handle => ActiveColumnView.GetDataSourceRowIndex(handle)).OrderByDescending(dataIndex => dataIndex).ToArray())
                     DirectoryDataSource.RemoveAt(index);
                 breadCrumb.ResetNavigationHistory();
                 OnItemsRemoved();
