@@ -33,20 +33,20 @@ namespace AutoGRAPHShell.UI
             if (arg.importMode == ImportMode.Accessible)
             {
                 int iProgress = 0;
-                int num2 = 0;
+                int processedCount = 0;
                 int count = arg.snList.Count;
                 Dictionary<string, string> props = new Dictionary<string, string>();
-                foreach (int num6 in arg.snList)
+                foreach (int serial in arg.snList)
                 {
-                    if ((0 < num6) && (num6 < 0x989680))
+                    if ((0 < serial) && (serial < 0x989680))
                     {
-                        this.AddOrUpdateElementNode(arg, props, null, null, string.Empty, null, null, null, num6, 0.0, 0.0, 0.0, null, null, -1, null, null);
+                        this.AddOrUpdateElementNode(arg, props, null, null, string.Empty, null, null, null, serial, 0.0, 0.0, 0.0, null, null, -1, null, null);
                     }
-                    int num4 = (100 * ++num2) / count;
-                    if (iProgress != num4)
+                    int progressPercent = (100 * ++processedCount) / count;
+                    if (iProgress != progressPercent)
                     {
-                        iProgress = num4;
-                        worker.ReportProgress(num4, arg.elementsImportFilesForm);
+                        iProgress = progressPercent;
+                        worker.ReportProgress(progressPercent, arg.elementsImportFilesForm);
                     }
                     if (worker.CancellationToken.IsCancellationRequested)
                     {
@@ -57,15 +57,15 @@ namespace AutoGRAPHShell.UI
             else if (arg.importMode == ImportMode.FromFiles)
             {
                 List<ImportFileItem> securedSourceArray = new List<ImportFileItem>(this.fileDialog.FileNames.Length);
-                foreach (string str in arg.fileNames)
+                foreach (string fileName in arg.fileNames)
                 {
                     try
                     {
-                        securedSourceArray.Add(new ImportFileItem(str, (byte[]) null));
+                        securedSourceArray.Add(new ImportFileItem(fileName, (byte[]) null));
                     }
                     catch (Exception ex)
                     {
-                        AutoGRAPHShell.Classes.GlobalSettings.LogError("Import file " + Path.GetFileName(str), ex, null, new object[0]);
+                        AutoGRAPHShell.Classes.GlobalSettings.LogError("Import file " + Path.GetFileName(fileName), ex, null, new object[0]);
                         if (arg.fileNames.Length == 1)
                         {
                             XtraMessageBox.Show(this.str_ImportFromFileError + Environment.NewLine + ex.Message, this.str_Import, MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -81,26 +81,26 @@ namespace AutoGRAPHShell.UI
                     arg.newGroupsCount = importStatus.newGroupsCount;
                     arg.newElementsCount = importStatus.newElementsCount;
                     arg.updateSettings = importStatus.settingsUpdatesCount > 0;
-                    foreach (ElementTreeViewNode node4 in importStatus.modifiedElem)
+                    foreach (ElementTreeViewNode modifiedNode in importStatus.modifiedElem)
                     {
-                        if (importStatus.modifiedGuid.Contains(node4.ID))
+                        if (importStatus.modifiedGuid.Contains(modifiedNode.ID))
                         {
-                            if (!this.nodesByGuid.ContainsKey(node4.ID))
+                            if (!this.nodesByGuid.ContainsKey(modifiedNode.ID))
                             {
-                                Invoke(new Action(() => { this.elementNodes.Add(node4); this.nodesByGuid[node4.ID] = node4; }));
+                                Invoke(new Action(() => { this.elementNodes.Add(modifiedNode); this.nodesByGuid[modifiedNode.ID] = modifiedNode; }));
                             }
-                            arg.selectedNodes.Add(this.elementTree.FindNodeByKeyID(node4.ID));
-                            this.ReadNodeNumber(node4);
-                            this.ReadNodeIdentifier(node4);
+                            arg.selectedNodes.Add(this.elementTree.FindNodeByKeyID(modifiedNode.ID));
+                            this.ReadNodeNumber(modifiedNode);
+                            this.ReadNodeIdentifier(modifiedNode);
                         }
                     }
-                    foreach (ElementTreeViewNode node4 in importStatus.modifiedElem)
+                    foreach (ElementTreeViewNode modifiedNode in importStatus.modifiedElem)
                     {
-                        TreeListNode item = this.elementTree.FindNodeByKeyID(node4.ParentID);
-                        TreeListNode childNode = this.elementTree.FindNodeByKeyID(node4.ID);
-                        if ((item != null) && ((item.Nodes == null) || !Enumerable.Contains<TreeListNode>(item.Nodes, childNode)))
+                        TreeListNode parentListNode = this.elementTree.FindNodeByKeyID(modifiedNode.ParentID);
+                        TreeListNode childNode = this.elementTree.FindNodeByKeyID(modifiedNode.ID);
+                        if ((parentListNode != null) && ((parentListNode.Nodes == null) || !Enumerable.Contains<TreeListNode>(parentListNode.Nodes, childNode)))
                         {
-                            Invoke(new Action(() => this.elementTree.MoveNode(childNode, item)));
+                            Invoke(new Action(() => this.elementTree.MoveNode(childNode, parentListNode)));
                         }
                     }
                 }
@@ -113,41 +113,41 @@ namespace AutoGRAPHShell.UI
                         string fieldAddress = kMLImportOption.FieldAddress;
                         if (((fieldName != "ID") || !string.IsNullOrWhiteSpace(fieldAddress)) || !kMLImportOption.UseDefaultColors)
                         {
-                            foreach (ElementTreeViewNode node5 in importStatus.modifiedElem)
+                            foreach (ElementTreeViewNode modifiedNode in importStatus.modifiedElem)
                             {
-                                if (node5.Type == GroupNodeType.Element)
+                                if (modifiedNode.Type == GroupNodeType.Element)
                                 {
                                     if (!string.IsNullOrWhiteSpace(fieldAddress))
                                     {
                                         string name;
                                         if (fieldAddress == "ID")
                                         {
-                                            name = node5.Name;
+                                            name = modifiedNode.Name;
                                         }
                                         else
                                         {
                                             RegistryProperty addressProperty = new RegistryProperty { name = "RawName" };
-                                            AppState.AppSettings.GetProps(this.SelectedElementType, node5.ID, this.SelectedElementType, false, addressProperty, new DateTime());
+                                            AppState.AppSettings.GetProps(this.SelectedElementType, modifiedNode.ID, this.SelectedElementType, false, addressProperty, new DateTime());
                                             name = addressProperty.value as string;
                                         }
                                         if (!string.IsNullOrWhiteSpace(name))
                                         {
-                                            AppState.AppSettings.SetProps(this.SelectedElementType, node5.ID, this.SelectedElementType, new RegistryProperty { name = "_Поле контура", type = PropType.String, value = name }, false, new DateTime());
+                                            AppState.AppSettings.SetProps(this.SelectedElementType, modifiedNode.ID, this.SelectedElementType, new RegistryProperty { name = "_Поле контура", type = PropType.String, value = name }, false, new DateTime());
                                         }
                                     }
                                     if (fieldName == "RawName")
                                     {
                                         RegistryProperty nameProperty = new RegistryProperty { name = "RawName" };
-                                        AppState.AppSettings.GetProps(this.SelectedElementType, node5.ID, this.SelectedElementType, false, nameProperty, new DateTime());
-                                        string str4 = nameProperty.value as string;
-                                        if (!string.IsNullOrWhiteSpace(str4))
+                                        AppState.AppSettings.GetProps(this.SelectedElementType, modifiedNode.ID, this.SelectedElementType, false, nameProperty, new DateTime());
+                                        string rawName = nameProperty.value as string;
+                                        if (!string.IsNullOrWhiteSpace(rawName))
                                         {
-                                            node5.Name = str4;
+                                            modifiedNode.Name = rawName;
                                         }
                                     }
                                     if (!kMLImportOption.UseDefaultColors)
                                     {
-                                        node5.SetStyleSettings((AutoGRAPHShell.Classes.GlobalSettings) AppState.AppSettings, new GFStyleSettings(new AgGeoFenceStyle(Color.FromArgb(kMLImportOption.FillAlfa, kMLImportOption.FillColor), kMLImportOption.LineColor, kMLImportOption.LineWidth)));
+                                        modifiedNode.SetStyleSettings((AutoGRAPHShell.Classes.GlobalSettings) AppState.AppSettings, new GFStyleSettings(new AgGeoFenceStyle(Color.FromArgb(kMLImportOption.FillAlfa, kMLImportOption.FillColor), kMLImportOption.LineColor, kMLImportOption.LineWidth)));
                                     }
                                 }
                             }
@@ -199,12 +199,12 @@ namespace AutoGRAPHShell.UI
 
         private void ShowImportDialog(string[] fileNames, TreeListNode parentNode)
         {
-            string str = Enumerable.FirstOrDefault<string>(fileNames, name => name.EndsWith(".kml"));
-            if (str != null)
+            string kmlFileName = Enumerable.FirstOrDefault<string>(fileNames, name => name.EndsWith(".kml"));
+            if (kmlFileName != null)
             {
-                KMLImportOptionsForm local1 = new KMLImportOptionsForm(AutoGRAPHShell.UI.Classes.GlobalSettings.KMLImportOption);
-                TranslateExtendersUi.TranslateForm(local1);
-                local1.ShowDialog(this);
+                KMLImportOptionsForm kmlOptionsForm = new KMLImportOptionsForm(AutoGRAPHShell.UI.Classes.GlobalSettings.KMLImportOption);
+                TranslateExtendersUi.TranslateForm(kmlOptionsForm);
+                kmlOptionsForm.ShowDialog(this);
             }
             ElementsImportFromFilesForm form = new ElementsImportFromFilesForm(parentNode, fileNames) {
                 RightToLeft = base.RightToLeft
@@ -278,8 +278,8 @@ namespace AutoGRAPHShell.UI
                 if (!tmpGroup && (this.SelectedElementType == AGInterfaces.ElementType.Object))
                 {
                     int? serialNo = elementRow.SerialNo;
-                    int? nullable2 = maxsn;
-                    if (((serialNo.GetValueOrDefault() != nullable2.GetValueOrDefault()) || !serialNo.HasValue) || !nullable2.HasValue)
+                    int? maxSerialNo = maxsn;
+                    if (((serialNo.GetValueOrDefault() != maxSerialNo.GetValueOrDefault()) || !serialNo.HasValue) || !maxSerialNo.HasValue)
                     {
                         if (maxsn != 0)
                         {
