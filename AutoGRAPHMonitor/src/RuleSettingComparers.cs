@@ -435,55 +435,55 @@ namespace AutoGRAPHMonitor
                 case RuleType.Equal:
                     // Both lookups use the exact runtime Type. A boxed int does not find a long
                     // entry, and a derived type does not find its base.
-                    if (Comparers[RuleType.Equal].TryGetValue(type, out var value)
-                        && Comparers[RuleType.NotEqual].TryGetValue(type, out var other))
+                    if (Comparers[RuleType.Equal].TryGetValue(type, out var equalCheck)
+                        && Comparers[RuleType.NotEqual].TryGetValue(type, out var equalOpposite))
                     {
-                        return (value, other);
+                        return (equalCheck, equalOpposite);
                     }
 
                     return default;
 
                 case RuleType.NotEqual:
-                    if (Comparers[RuleType.NotEqual].TryGetValue(type, out var value1)
-                        && Comparers[RuleType.Equal].TryGetValue(type, out var other1))
+                    if (Comparers[RuleType.NotEqual].TryGetValue(type, out var notEqualCheck)
+                        && Comparers[RuleType.Equal].TryGetValue(type, out var notEqualOpposite))
                     {
-                        return (value1, other1);
+                        return (notEqualCheck, notEqualOpposite);
                     }
 
                     return default;
 
                 case RuleType.LessThan:
-                    if (Comparers[RuleType.LessThan].TryGetValue(type, out var value2)
-                        && Comparers[RuleType.MoreThan].TryGetValue(type, out var other2))
+                    if (Comparers[RuleType.LessThan].TryGetValue(type, out var lessThanCheck)
+                        && Comparers[RuleType.MoreThan].TryGetValue(type, out var lessThanOpposite))
                     {
-                        return (value2, other2);
+                        return (lessThanCheck, lessThanOpposite);
                     }
 
                     return default;
 
                 case RuleType.MoreThan:
-                    if (Comparers[RuleType.MoreThan].TryGetValue(type, out var value3)
-                        && Comparers[RuleType.LessThan].TryGetValue(type, out var other3))
+                    if (Comparers[RuleType.MoreThan].TryGetValue(type, out var moreThanCheck)
+                        && Comparers[RuleType.LessThan].TryGetValue(type, out var moreThanOpposite))
                     {
-                        return (value3, other3);
+                        return (moreThanCheck, moreThanOpposite);
                     }
 
                     return default;
 
                 case RuleType.List:
-                    if (Comparers[RuleType.List].TryGetValue(type, out var value4)
-                        && Comparers[RuleType.NotList].TryGetValue(type, out var other4))
+                    if (Comparers[RuleType.List].TryGetValue(type, out var listCheck)
+                        && Comparers[RuleType.NotList].TryGetValue(type, out var listOpposite))
                     {
-                        return (value4, other4);
+                        return (listCheck, listOpposite);
                     }
 
                     return default;
 
                 case RuleType.NotList:
-                    if (Comparers[RuleType.NotList].TryGetValue(type, out var value5)
-                        && Comparers[RuleType.List].TryGetValue(type, out var other5))
+                    if (Comparers[RuleType.NotList].TryGetValue(type, out var notListCheck)
+                        && Comparers[RuleType.List].TryGetValue(type, out var notListOpposite))
                     {
-                        return (value5, other5);
+                        return (notListCheck, notListOpposite);
                     }
 
                     return default;
