@@ -197,14 +197,14 @@ namespace JallaDex.UI
 
             // Turns control coordinates into screen coordinates relative to that screen's working
             // area, which may not start at zero on multi-monitor setups.
-            Point point2 = PointToScreen(new Point((int)x, (int)y));
-            Screen screen = Screen.FromPoint(point2);
+            Point anchorPoint = PointToScreen(new Point((int)x, (int)y));
+            Screen screen = Screen.FromPoint(anchorPoint);
             Rectangle workingArea = screen.WorkingArea;
-            x = point2.X - workingArea.X;
-            y = point2.Y - workingArea.Y;
+            x = anchorPoint.X - workingArea.X;
+            y = anchorPoint.Y - workingArea.Y;
             int halfWidth = workingArea.Width >> 1;
             int halfHeight = workingArea.Height >> 1;
-            int num33 = 10;
+            int hintOffset = 10;
 
             ToolTipLocation location;
             if (y < halfHeight)
@@ -214,24 +214,24 @@ namespace JallaDex.UI
                     location = ToolTipLocation.BottomRight;
                     // Moves the anchor away from the side the hint opens toward, by 10 px
                     // horizontally and 20 px up in the top half.
-                    point2.X -= num33;
+                    anchorPoint.X -= hintOffset;
                 }
                 else
                 {
                     location = ToolTipLocation.BottomLeft;
-                    point2.X += num33;
+                    anchorPoint.X += hintOffset;
                 }
-                point2.Y -= 2 * num33;
+                anchorPoint.Y -= 2 * hintOffset;
             }
             else if (x < halfWidth)
             {
                 location = ToolTipLocation.TopRight;
-                point2.X -= num33;
+                anchorPoint.X -= hintOffset;
             }
             else
             {
                 location = ToolTipLocation.TopLeft;
-                point2.X += num33;
+                anchorPoint.X += hintOffset;
             }
 
             // With an image, a SuperTip carries title, text and picture; without one, the plain
@@ -252,7 +252,7 @@ namespace JallaDex.UI
             }
             toolTipShowArgs.ToolTipLocation = location;
             toolTipShowArgs.ShowBeak = true;
-            mapToolTipController.ShowHint(toolTipShowArgs, point2);
+            mapToolTipController.ShowHint(toolTipShowArgs, anchorPoint);
         }
 
         /// <summary>
