@@ -95,20 +95,20 @@ namespace RennoNo.UI.Module.Form {
         /// IdColumn.
         /// </summary>
         private void CustomColumnSort(object sender, CustomColumnSortEventArgs e) {
-            var item1 = (IFileLoadingTask)e.RowObject1;
-            var item2 = (IFileLoadingTask)e.RowObject2;
+            var firstTask = (IFileLoadingTask)e.RowObject1;
+            var secondTask = (IFileLoadingTask)e.RowObject2;
             // When either row is missing or both statuses match, the event is left unhandled and
             // the grid's own comparison applies. That comparison is the ascending Id order set in
             // InitializeComponent.
-            if (item1 == null || item2 == null || item1.Status == item2.Status) { return; }
+            if (firstTask == null || secondTask == null || firstTask.Status == secondTask.Status) { return; }
             // Running tasks always sort before tasks in any other status, which keeps active
             // downloads at the top.
-            if (item1.Status == FileLoadingTaskStatus.Running) {
+            if (firstTask.Status == FileLoadingTaskStatus.Running) {
                 e.Result = -1;
                 e.Handled = true;
                 return;
             }
-            if (item2.Status == FileLoadingTaskStatus.Running) {
+            if (secondTask.Status == FileLoadingTaskStatus.Running) {
                 e.Result = 1;
                 e.Handled = true;
             }
