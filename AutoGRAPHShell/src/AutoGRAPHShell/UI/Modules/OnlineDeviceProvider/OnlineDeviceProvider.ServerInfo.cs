@@ -35,13 +35,13 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
             try
             {
                 loaderContext.DataLoader.ConnectionTimeout = 3000;
-                IEnumerable<ResponseDataHeader> enumerable;
-                enumerable = loaderContext.DataLoader.GetDataHeader(items
+                IEnumerable<ResponseDataHeader> successfulHeaders;
+                successfulHeaders = loaderContext.DataLoader.GetDataHeader(items
                                  .GroupBy(DelegateCache.Instance.SerialOf2)
                                  .Select(DelegateCache.Instance.FirstItemOf)
                                  .Select(loaderContext.BuildRequest))
                              .Where(DelegateCache.Instance.IsSuccessful);
-                HashSet<int> layoutIndicators = new HashSet<int>(enumerable.Select(DelegateCache.Instance.IdOfHeader));
+                HashSet<int> layoutIndicators = new HashSet<int>(successfulHeaders.Select(DelegateCache.Instance.IdOfHeader));
                 File.WriteAllBytes(OtherExtenders.getOfflineStoreFileName(endPoint, GlobalSettings.userDataFolder, global::AppState.AppSettings.CurrentScheme.GUID, global::StringDecoder.DecodeString("", 62657)), new DeviceListEncryptor().OfflineEncrypt(new DeviceListEncryptor.OfflineData(global::StringDecoder.DecodeString("", 62657), global::StringDecoder.DecodeString("", 62657), layoutIndicators) { roleName = "", showSecurity = true }));
                 outcome = new AuthOutcome
                 {
@@ -76,43 +76,43 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
                 new DevIndSettings()
             };
             HostEndPointEqualityComparer hostEndPointEqualityComparer = new HostEndPointEqualityComparer();
-            IEnumerable<GSFN_IntermediateItem> enumerable = nodes
+            IEnumerable<GSFN_IntermediateItem> groupItems = nodes
                 .Where(DelegateCache.Instance.IsGroupInfo)
                 .Select(factoryContext.CreateItem)
                 .Where(DelegateCache.Instance.HasSerialAndSource);
-            IEnumerable<GSFN_IntermediateItem> source = nodes
+            IEnumerable<GSFN_IntermediateItem> elementItems = nodes
                 .Where(DelegateCache.Instance.IsElementInfo)
                 .Select(factoryContext.CreateItemWithChildren)
                 .Where(DelegateCache.Instance.HasSettingsSource);
-            Dictionary<HostEndPoint, ServerDeviceItem[]> dictionary = enumerable
+            Dictionary<HostEndPoint, ServerDeviceItem[]> devicesByServer = groupItems
                 .Where(DelegateCache.Instance.HasRemotePoints)
                 .GroupBy(factoryContext.RemoteHostOf, hostEndPointEqualityComparer)
                 .ToDictionary(DelegateCache.Instance.HostOfGroup, DelegateCache.Instance.ToServerItemArray);
-            foreach (KeyValuePair<HostEndPoint, ServerDeviceItem[]> item in source
+            foreach (KeyValuePair<HostEndPoint, ServerDeviceItem[]> serverDevices in elementItems
                          .Where(DelegateCache.Instance.RequiresRemotePoints)
                          .GroupBy(factoryContext.RemoteHostOfSource, hostEndPointEqualityComparer)
                          .ToDictionary(DelegateCache.Instance.HostOfDeviceGroup, factoryContext.BuildDevicesForFolder))
             {
-                if (!dictionary.ContainsKey(item.Key))
+                if (!devicesByServer.ContainsKey(serverDevices.Key))
                 {
-                    dictionary.Add(item.Key, item.Value);
+                    devicesByServer.Add(serverDevices.Key, serverDevices.Value);
                 }
             }
-            Dictionary<string, ServerDeviceItem[]> dictionary3 = enumerable
+            Dictionary<string, ServerDeviceItem[]> devicesByFolder = groupItems
                 .Where(DelegateCache.Instance.HasDataFolder)
                 .GroupBy(DelegateCache.Instance.DataFolderOf)
                 .ToDictionary(DelegateCache.Instance.FolderKey, DelegateCache.Instance.ToServerItemsByFolder);
-            foreach (KeyValuePair<string, ServerDeviceItem[]> item2 in source
+            foreach (KeyValuePair<string, ServerDeviceItem[]> folderDevices in elementItems
                          .Where(DelegateCache.Instance.HasFolderSource)
                          .GroupBy(DelegateCache.Instance.FolderOfSource)
                          .ToDictionary(DelegateCache.Instance.FolderKeyOf, factoryContext.BuildDevicesForFolder))
             {
-                if (!dictionary3.ContainsKey(item2.Key))
+                if (!devicesByFolder.ContainsKey(folderDevices.Key))
                 {
-                    dictionary3.Add(item2.Key, item2.Value);
+                    devicesByFolder.Add(folderDevices.Key, folderDevices.Value);
                 }
             }
-            return new GetServersFromNodesResult(dictionary, dictionary3);
+            return new GetServersFromNodesResult(devicesByServer, devicesByFolder);
         }
 
         private HostEndPoint LinkSecondaryEndPoints(HostEndPoint[] endPoints)
@@ -121,10 +121,10 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
             {
                 return null;
             }
-            HostEndPoint result = endPoints[0];
-            result.Secondary = (from fp in endPoints
+            HostEndPoint firstEndPoint = endPoints[0];
+            firstEndPoint.Secondary = (from fp in endPoints
                                 select fp).Skip(1).ToArray();
-            return result;
+            return firstEndPoint;
         }
 
         IEnumerable<HostSetting> AGInterfaces.UI.IServerInfo.GetServers()
