@@ -323,10 +323,10 @@ namespace AutoGRAPHDashboard.UI
             // Splits the span into three equal bands: min 0, max 90 gives bands 0–30, 30–60 and
             // 60–90. Only emptiness is checked, so a scale with one or two ranges throws here;
             // callers must supply at least three ranges.
-            float num2 = (max - min) / 3f;
+            float bandWidth = (max - min) / 3f;
             ranges[0].StartValue = min;
-            ranges[0].EndValue = (ranges[1].StartValue = num2 + min);
-            ranges[1].EndValue = (ranges[2].StartValue = num2 * 2f + min);
+            ranges[0].EndValue = (ranges[1].StartValue = bandWidth + min);
+            ranges[1].EndValue = (ranges[2].StartValue = bandWidth * 2f + min);
             ranges[2].EndValue = max;
         }
 
@@ -588,11 +588,11 @@ namespace AutoGRAPHDashboard.UI
             {
                 // If no parameter row is selected, the tag flag is already stored but the scale
                 // keeps its previous range.
-                DevPrmInfo item = this.teParameterName.GetSelectedDataRow() as DevPrmInfo;
-                if (item == null)
+                DevPrmInfo selectedParameter = this.teParameterName.GetSelectedDataRow() as DevPrmInfo;
+                if (selectedParameter == null)
                     return;
-                min = (float)item.min;
-                max = (float)item.max;
+                min = (float)selectedParameter.min;
+                max = (float)selectedParameter.max;
             }
             else
             {
@@ -674,23 +674,23 @@ namespace AutoGRAPHDashboard.UI
             LabelComponent label = GetLabelComponent();
             if (label != null)
             {
-                string text = null;
+                string unitLine = null;
                 // Index 0 (x1) adds no divider text; higher indexes prefix the unit line with the
                 // divider caption, for example "x100 km/h".
                 if (this.cbDivider.SelectedIndex > 0)
-                    text = this.cbDivider.Text;
+                    unitLine = this.cbDivider.Text;
                 DevPrmInfo parameter = this.teParameterName.EditValue as DevPrmInfo;
                 if (parameter != null && !string.IsNullOrWhiteSpace(parameter.unit))
                 {
-                    if (!string.IsNullOrWhiteSpace(text))
-                        text += " ";
-                    text += parameter.unit;
+                    if (!string.IsNullOrWhiteSpace(unitLine))
+                        unitLine += " ";
+                    unitLine += parameter.unit;
                 }
                 // The divider and unit form their own line above the caption; without either, the
                 // label holds only the caption.
-                if (!string.IsNullOrWhiteSpace(text))
-                    text += Environment.NewLine;
-                label.Text = text + this.meCaption.Text;
+                if (!string.IsNullOrWhiteSpace(unitLine))
+                    unitLine += Environment.NewLine;
+                label.Text = unitLine + this.meCaption.Text;
             }
             this.layoutControl1.BeginUpdate();
             // The position buttons are shown only while the caption label has text.
