@@ -38,12 +38,12 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.Tasks
                 if (!(e.SettingsObject is TasksViolationSettingsGrpCom settings)) return;
 
                 var violationSettings = new List<TaskViolationSettings>();
-                foreach (var item in layoutControlGroupControlMain.Items.OfType<DevExpress.XtraLayout.LayoutControlGroup>())
+                foreach (var violationGroup in layoutControlGroupControlMain.Items.OfType<DevExpress.XtraLayout.LayoutControlGroup>())
                 {
-                    foreach (var item1 in item.Items.OfType<DevExpress.XtraLayout.LayoutControlItem>())
+                    foreach (var groupItem in violationGroup.Items.OfType<DevExpress.XtraLayout.LayoutControlItem>())
                     {
                         {
-                            if (item1.Control is DevExpress.XtraEditors.PanelControl pt)
+                            if (groupItem.Control is DevExpress.XtraEditors.PanelControl pt)
                             {
                                 if (!(pt.Controls[0] is DevExpress.XtraEditors.XtraScrollableControl scrollableControl)) continue;
                                 if (!(scrollableControl.Controls[0] is TaskViolationUC taskViolation)) continue;
