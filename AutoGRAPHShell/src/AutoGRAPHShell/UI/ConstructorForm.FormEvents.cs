@@ -220,7 +220,7 @@ namespace AutoGRAPHShell.UI
                 object obj = node.Tag;
                 if (obj != null)
                 {
-                    if (f.Node.ImageIndex == 2)
+                    if (f.Node.ImageIndex == NewModuleImageIndex)
                     {
                         if (!f.Node.Selected)
                             f.Appearance.BackColor = controlColor;

@@ -102,8 +102,8 @@ namespace AutoGRAPHShell.UI
             }
 
             var node = (TreeListNode)moduleClass.node;
-            if (node != null && node.ImageIndex != 2)
-                node.ImageIndex = node.SelectImageIndex = 2;
+            if (node != null && node.ImageIndex != NewModuleImageIndex)
+                node.ImageIndex = node.SelectImageIndex = NewModuleImageIndex;
 
             FillSchemeModuleLookUps();
             groupsGridControl.RefreshDataSource();

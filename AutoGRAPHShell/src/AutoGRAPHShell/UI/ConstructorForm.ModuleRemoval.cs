@@ -126,7 +126,7 @@ namespace AutoGRAPHShell.UI
                     if (removedModule.ModuleInfo.node != null)
                     {
                         TreeListNode node = removedModule.ModuleInfo.node;
-                        int stateImageIndex = notDependOnOtherModules ? 1 : 2;
+                        int stateImageIndex = notDependOnOtherModules ? AvailableModuleImageIndex : NewModuleImageIndex;
                         if (stateImageIndex != node.ImageIndex)
                         {
                             node.ImageIndex = (node.SelectImageIndex = stateImageIndex);
