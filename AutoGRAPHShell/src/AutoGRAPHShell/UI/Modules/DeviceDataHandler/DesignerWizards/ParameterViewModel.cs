@@ -38,14 +38,14 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
 
 		public TechControlParameter ToTechControlParameter()
 		{
-			TechControlParameter obj = new TechControlParameter
+			TechControlParameter parameter = new TechControlParameter
 			{
 				Name = Name
 			};
-			obj.Interval = ((Interval is TimeSpan) ? ConvertTimeIntervalToDouble((TimeSpan)Interval) : Convert.ToDouble(Interval));
-			obj.Reminder = ((Reminder is TimeSpan) ? ConvertTimeIntervalToDouble((TimeSpan)Reminder) : Convert.ToDouble(Reminder));
-			obj.Alert = ((Alert is TimeSpan) ? ConvertTimeIntervalToDouble((TimeSpan)Alert) : Convert.ToDouble(Alert));
-			return obj;
+			parameter.Interval = ((Interval is TimeSpan) ? ConvertTimeIntervalToDouble((TimeSpan)Interval) : Convert.ToDouble(Interval));
+			parameter.Reminder = ((Reminder is TimeSpan) ? ConvertTimeIntervalToDouble((TimeSpan)Reminder) : Convert.ToDouble(Reminder));
+			parameter.Alert = ((Alert is TimeSpan) ? ConvertTimeIntervalToDouble((TimeSpan)Alert) : Convert.ToDouble(Alert));
+			return parameter;
 		}
 
 		private static double ConvertTimeIntervalToDouble(TimeSpan timeInterval)
@@ -55,10 +55,10 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
 
 		private static TimeSpan ConvertDoubleToTimeInterval(double timeInterval)
 		{
-			int num = (int)(timeInterval / 12.0);
-			int num2 = (int)(timeInterval % 12.0);
+			int days = (int)(timeInterval / 12.0);
+			int hours = (int)(timeInterval % 12.0);
 			int seconds = (int)((timeInterval - (double)(int)timeInterval) * 100.0);
-			return new TimeSpan(num, num2, seconds, 0);
+			return new TimeSpan(days, hours, seconds, 0);
 		}
 	}
 }
