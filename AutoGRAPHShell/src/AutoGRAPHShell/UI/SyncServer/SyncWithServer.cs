@@ -26,10 +26,10 @@ namespace AutoGRAPHShell.UI.SyncServer
 		{
 			this.folderLookup.EditValue = null;
 			this.users.Clear();
-			CancellationTokenSource _CancellationTokenSource = this.cancellationSource;
-			if (_CancellationTokenSource != null)
+			CancellationTokenSource previousCancellation = this.cancellationSource;
+			if (previousCancellation != null)
 			{
-				_CancellationTokenSource.Cancel(false);
+				previousCancellation.Cancel(false);
 			}
 			this.menuButton.Enabled = false;
 			this.isSyncing = this.WebModeCheck.Checked;
@@ -39,24 +39,24 @@ namespace AutoGRAPHShell.UI.SyncServer
 				CancellationToken cancellationToken = this.cancellationSource.Token;
 				this.dataLoader = ((AGInterfaces.UI.IAutoGRAPHShell)this.autoGraphShell).ProxyProvider.AttachProxy(DataLoaderFactory.Create(ServerVersion.Current, this.hostEdit.Text, (int)this.portSpin.Value, this.LoginEdit.Text, this.loginEdit.Text, false), ProxyTarget.DataLoader);
 				this.dataLoader.ConnectionTimeout = 3000;
-				IDataLoader _IDataLoader = this.dataLoader;
+				IDataLoader loader = this.dataLoader;
 				string schemesFolder = GlobalSettings.schemesFolder;
 				string olddevicesFolder = GlobalSettings.olddevicesFolder;
 				string oldgeoFencesFolder = GlobalSettings.oldgeoFencesFolder;
 				string olddriversFolder = GlobalSettings.olddriversFolder;
 				string oldtasksFolder = GlobalSettings.oldtasksFolder;
 				string oldimplementsFolder = GlobalSettings.oldimplementsFolder;
-				string str = GlobalSettings.commonDataFolder;
+				string commonFolder = GlobalSettings.commonDataFolder;
 				char dSC = GlobalSettings.DSC;
-				string item = str + "" + dSC.ToString();
+				string commonFolderWithSeparator = commonFolder + "" + dSC.ToString();
 				string basicTemplatePath = this.installedModule != null ? (this.installedModule.Module as IReporter).GetBasicTemplatePath() : string.Empty;
 				string desktopsFolder = GlobalSettings.desktopsFolder;
-				SchemeSynchronizer _SchemeSynchronizer = new SchemeSynchronizer(_IDataLoader, schemesFolder, olddevicesFolder, oldgeoFencesFolder, olddriversFolder, oldtasksFolder, oldimplementsFolder, item, basicTemplatePath, desktopsFolder, this.str_Error, this);
+				SchemeSynchronizer schemeSync = new SchemeSynchronizer(loader, schemesFolder, olddevicesFolder, oldgeoFencesFolder, olddriversFolder, oldtasksFolder, oldimplementsFolder, commonFolderWithSeparator, basicTemplatePath, desktopsFolder, this.str_Error, this);
 				try
 				{
 					this.dataLoader.GetServerVersionAsync().ContinueWith(new Action<Task<Version>>(this.ShowVersionTooltip), TaskScheduler.FromCurrentSynchronizationContext());
 					this.dataLoader.GetUsersAsync(cancellationToken).ContinueWith(new Action<Task<IEnumerable<string>>>(this.OnUsersLoaded), TaskScheduler.FromCurrentSynchronizationContext());
-					_SchemeSynchronizer.LoadFileListAsync(null).ContinueWith(new Action<Task<SyncSelection>>(this.OnSyncFilesLoaded), TaskScheduler.FromCurrentSynchronizationContext());
+					schemeSync.LoadFileListAsync(null).ContinueWith(new Action<Task<SyncSelection>>(this.OnSyncFilesLoaded), TaskScheduler.FromCurrentSynchronizationContext());
 				}
 				catch (Exception exception)
 				{
@@ -84,8 +84,8 @@ namespace AutoGRAPHShell.UI.SyncServer
 
 		private void CloseAfterSync(object e, EventArgs f)
 		{
-			bool _Enabled = this.syncButton.Enabled;
-			if (!_Enabled)
+			bool syncEnabled = this.syncButton.Enabled;
+			if (!syncEnabled)
 			{
 				this.busyEvent.Set();
 				Thread.Sleep(0);
@@ -97,14 +97,14 @@ namespace AutoGRAPHShell.UI.SyncServer
 		{
 			BatchSyncContext context = new BatchSyncContext();
 			context.OwnerForm = this;
-			SyncFileItem[] array = Enumerable.Where<SyncFileItem>(EnumerableExtenders.Concat<SyncFileItem>(new IEnumerable<SyncFileItem>[] { this.changedFiles.SyncFiles, this.localFiles.SyncFiles, this.missingFiles.SyncFiles }), DelegateCache.Instance.IsItemTicked).ToArray<SyncFileItem>();
-			if (!array.Any<SyncFileItem>())
+			SyncFileItem[] tickedItems = Enumerable.Where<SyncFileItem>(EnumerableExtenders.Concat<SyncFileItem>(new IEnumerable<SyncFileItem>[] { this.changedFiles.SyncFiles, this.localFiles.SyncFiles, this.missingFiles.SyncFiles }), DelegateCache.Instance.IsItemTicked).ToArray<SyncFileItem>();
+			if (!tickedItems.Any<SyncFileItem>())
 			{
 				base.Close();
 				return;
 			}
 			this.SetBusyState(false);
-			context.Items = Enumerable.ToArray<SyncFileItem>(Enumerable.SelectMany<SyncFileItem, SyncFileItem>(array, DelegateCache.Instance.GetLinkedWithSelf));
+			context.Items = Enumerable.ToArray<SyncFileItem>(Enumerable.SelectMany<SyncFileItem, SyncFileItem>(tickedItems, DelegateCache.Instance.GetLinkedWithSelf));
 			this.progressBar.Position = 0;
 			this.progressBar.Properties.Maximum = Enumerable.Sum<SyncFileItem>(context.Items, DelegateCache.Instance.GetServerLength);
 			this.progressBar.Visible = true;
@@ -116,9 +116,9 @@ namespace AutoGRAPHShell.UI.SyncServer
 			this.lastSyncTime = DateTime.Now;
 			this.busyEvent.Reset();
 			this.LogSelectedFiles();
-			IDataLoader _IDataLoader = this.dataLoader;
-			ResponseFileItem[] array1 = Enumerable.ToArray<ResponseFileItem>(Enumerable.Select<SyncFileItem, ResponseFileItem>(context.Items, DelegateCache.Instance.ToResponseItem));
-			_IDataLoader.GetFileAsync(array1, new FileProgressDelegate(context.IsSyncItem)).ContinueWith(new Action<Task<IEnumerable<GetFileItem>>>(context.OnFilesLoaded));
+			IDataLoader loader = this.dataLoader;
+			ResponseFileItem[] responseItems = Enumerable.ToArray<ResponseFileItem>(Enumerable.Select<SyncFileItem, ResponseFileItem>(context.Items, DelegateCache.Instance.ToResponseItem));
+			loader.GetFileAsync(responseItems, new FileProgressDelegate(context.IsSyncItem)).ContinueWith(new Action<Task<IEnumerable<GetFileItem>>>(context.OnFilesLoaded));
 		}
 	}
 }
