@@ -83,14 +83,14 @@ namespace AutoGRAPHShell.UI
 
                 ApplyExchangeItem(vn, etvn);
 
-                RegistryProperty value6 = new RegistryProperty("Number");
-                RegistryProperty value5 = new RegistryProperty("Name");
+                RegistryProperty numberProperty = new RegistryProperty("Number");
+                RegistryProperty identifierProperty = new RegistryProperty("Name");
 
-                global::AppState.AppSettings.GetProps(owner.SelectedElementType, etvn.ID, owner.SelectedElementType, false, new RegistryProperty[] { value6, value5 }, default(DateTime));
+                global::AppState.AppSettings.GetProps(owner.SelectedElementType, etvn.ID, owner.SelectedElementType, false, new RegistryProperty[] { numberProperty, identifierProperty }, default(DateTime));
 
                 if (String.IsNullOrEmpty(etvn.Number))
-                    etvn.Number = value6.value as string;
-                etvn.Identifier = value5.value as string;
+                    etvn.Number = numberProperty.value as string;
+                etvn.Identifier = identifierProperty.value as string;
                 bool needSaveElement = false;
 
                 if (owner.SelectedElementType == ElementType.Element)
