@@ -30,14 +30,14 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
             var deviceParameter = ParamTree.FocusedNode != null && ParamTree.FocusedNode.Visible
                                       ? (DeviceParametersGroup)ParamTree.FocusedNode.Tag
                                       : null;
-            var deviceParameter2 = deviceParameter as DeviceParameter;
-            var isByDesigner = deviceParameter2 != null && deviceParameter2.byDesigner;
-            var flag = !isByDesigner && SecondCheckEdit.Checked;
+            var focusedParameter = deviceParameter as DeviceParameter;
+            var isByDesigner = focusedParameter != null && focusedParameter.byDesigner;
+            var secondGroupEnabled = !isByDesigner && SecondCheckEdit.Checked;
             SecondCheckEdit.Enabled = !isByDesigner;
-            SecondLabel.Enabled = flag;
-            SecondSpinEdit.Enabled = flag;
-            ThirdLabel.Enabled = flag;
-            DesignerSecondSpinEdit.Enabled = flag;
+            SecondLabel.Enabled = secondGroupEnabled;
+            SecondSpinEdit.Enabled = secondGroupEnabled;
+            ThirdLabel.Enabled = secondGroupEnabled;
+            DesignerSecondSpinEdit.Enabled = secondGroupEnabled;
             FourthCheckEdit.Enabled = SecondCheckEdit.Checked;
         }
 
@@ -46,12 +46,12 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
             var deviceParameter = ParamTree.FocusedNode != null && ParamTree.FocusedNode.Visible
                                       ? (DeviceParametersGroup)ParamTree.FocusedNode.Tag
                                       : null;
-            var deviceParameter2 = deviceParameter as DeviceParameter;
-            var isByDesigner = deviceParameter2 != null && deviceParameter2.byDesigner;
-            var flag = !isByDesigner && DesignerCheckEdit.Checked;
+            var focusedParameter = deviceParameter as DeviceParameter;
+            var isByDesigner = focusedParameter != null && focusedParameter.byDesigner;
+            var designerGroupEnabled = !isByDesigner && DesignerCheckEdit.Checked;
             DesignerCheckEdit.Enabled = !isByDesigner;
-            DesignerLabel.Enabled = flag;
-            DesignerSpinEdit.Enabled = flag;
+            DesignerLabel.Enabled = designerGroupEnabled;
+            DesignerSpinEdit.Enabled = designerGroupEnabled;
         }
 
         private void UpdateFirstGroupState()
@@ -59,12 +59,12 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
             var deviceParameter = ParamTree.FocusedNode != null && ParamTree.FocusedNode.Visible
                                       ? (DeviceParametersGroup)ParamTree.FocusedNode.Tag
                                       : null;
-            var deviceParameter2 = deviceParameter as DeviceParameter;
-            var isByDesigner = deviceParameter2 != null && deviceParameter2.byDesigner;
-            var flag = !isByDesigner && FirstCheckEdit.Checked;
+            var focusedParameter = deviceParameter as DeviceParameter;
+            var isByDesigner = focusedParameter != null && focusedParameter.byDesigner;
+            var firstGroupEnabled = !isByDesigner && FirstCheckEdit.Checked;
             FirstCheckEdit.Enabled = !isByDesigner;
-            FirstLabel.Enabled = flag;
-            FirstSpinEdit.Enabled = flag;
+            FirstLabel.Enabled = firstGroupEnabled;
+            FirstSpinEdit.Enabled = firstGroupEnabled;
             ThirdCheckEdit.Enabled = FirstCheckEdit.Checked;
         }
 
@@ -145,8 +145,8 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
             var gridView = (GridView)sender;
             var parameterTotalAddInfo = (PrmTotalAddInfo)gridView.GetRow(e.RowHandle);
             var column = e.Column;
-            var flag = column == TripColumn;
-            if (flag)
+            var isTripColumn = column == TripColumn;
+            if (isTripColumn)
             {
                 if (parameterTotalAddInfo.Trip != null)
                 {
@@ -155,8 +155,8 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
             }
             else
             {
-                var flag2 = column == FinalColumn;
-                if (flag2)
+                var isFinalColumn = column == FinalColumn;
+                if (isFinalColumn)
                 {
                     if (parameterTotalAddInfo.Final != null)
                     {
@@ -165,8 +165,8 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
                 }
                 else
                 {
-                    var flag3 = column == RowColumn;
-                    if (flag3)
+                    var isRowColumn = column == RowColumn;
+                    if (isRowColumn)
                     {
                         parameterTotalAddInfo.Row = (ValueRow)e.Value;
                     }
@@ -193,9 +193,9 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
                                                                                                     => x.Nodes))
                              where treeListNode.Visible
                              where treeListNode.Nodes.Count == 0
-                             select (DeviceParameter)treeListNode.Tag into j
-                             where j.byDesigner
-                             select j;
+                             select (DeviceParameter)treeListNode.Tag into leafParameter
+                             where leafParameter.byDesigner
+                             select leafParameter;
             foreach (var deviceParametersGroup in parameters)
             {
                 items.Add("Вс." + deviceParametersGroup.name + "]");
