@@ -121,12 +121,12 @@ namespace AutoGRAPHShell.UI
 			{
 				checkEdit2.Visible = false;
 				textEdit3.Visible = false;
-				int num = (checkEdit2.Height + checkEdit2.Margin.Bottom + textEdit3.Height);
-				int num2 = num + textEdit3.Margin.Bottom;
-				checkEdit3.Top -= (num2);
-				textEdit2.Top -= (num2);
-				simpleButton3.Top -= (num2);
-				gridControl1.SetBounds(gridControl1.Left, (gridControl1.Top - num2), gridControl1.Width, (gridControl1.Height + num2));
+				int hiddenEditsHeight = (checkEdit2.Height + checkEdit2.Margin.Bottom + textEdit3.Height);
+				int hiddenEditsSpace = hiddenEditsHeight + textEdit3.Margin.Bottom;
+				checkEdit3.Top -= (hiddenEditsSpace);
+				textEdit2.Top -= (hiddenEditsSpace);
+				simpleButton3.Top -= (hiddenEditsSpace);
+				gridControl1.SetBounds(gridControl1.Left, (gridControl1.Top - hiddenEditsSpace), gridControl1.Width, (gridControl1.Height + hiddenEditsSpace));
 			}
 
 			Size editCaptionSize = ConstructorSettings.EditCaptionSize;
@@ -259,19 +259,19 @@ namespace AutoGRAPHShell.UI
 		private void repositoryItemLookUpEdit2_Validating(object sender, BaseContainerValidateEditorEventArgs e)
 		{
 			GridView grid = (GridView)sender;
-			bool flag = grid.FocusedColumn.FieldName == "language";
-			if (flag)
+			bool isLanguageColumn = grid.FocusedColumn.FieldName == "language";
+			if (isLanguageColumn)
 			{
 				string s = (e.Value != null) ? e.Value.ToString() : null;
-				bool flag2 = false;
-				int num = 0;
-				while (!flag2 && num < lngItems.Count)
+				bool isDuplicate = false;
+				int rowIndex = 0;
+				while (!isDuplicate && rowIndex < lngItems.Count)
 				{
-					flag2 = (lngItems[num].language == s && num != grid.FocusedRowHandle);
-					num++;
+					isDuplicate = (lngItems[rowIndex].language == s && rowIndex != grid.FocusedRowHandle);
+					rowIndex++;
 				}
-				bool flag3 = flag2;
-				if (flag3)
+				bool duplicateFound = isDuplicate;
+				if (duplicateFound)
 				{
 					e.Valid = false;
 					e.ErrorText = str_DuplicatedLanguageError;
@@ -283,12 +283,12 @@ namespace AutoGRAPHShell.UI
 		{
 			GridView gridView = (GridView)sender;
 			LngItem lngItem = (LngItem)gridView.GetRow(e.RowHandle);
-			LngItem lngItem2 = lngItem;
-			bool flag = lngItem2 == null;
-			if (!flag)
+			LngItem rowItem = lngItem;
+			bool rowMissing = rowItem == null;
+			if (!rowMissing)
 			{
-				bool flag2 = string.IsNullOrWhiteSpace(lngItem.language);
-				if (flag2)
+				bool languageEmpty = string.IsNullOrWhiteSpace(lngItem.language);
+				if (languageEmpty)
 				{
 					gridView.FocusedColumn = gridColumn1;
 					gridView.ShowEditor();
@@ -300,8 +300,8 @@ namespace AutoGRAPHShell.UI
 		private void ConstructorEditCaptionForm_FormClosed(object sender, FormClosedEventArgs e)
 		{
 			this.saveFormSize();
-			bool flag = base.DialogResult != DialogResult.OK;
-			if (!flag)
+			bool notAccepted = base.DialogResult != DialogResult.OK;
+			if (!notAccepted)
 			{
 				this.modified = this.saveFormFields(multiCaption);
 			}
