@@ -136,27 +136,27 @@ namespace AutoGRAPHShell.UI
 			}
 			ApplySkinColors(treeList.LookAndFeel);
 			treeList.LookAndFeel.StyleChanged += OnLookAndFeelStyleChanged;
-			List<InstalledModule> list2 = new List<InstalledModule>(AppState.AppSettings.GetModulesIncludesAutoAdded().Cast<InstalledModule>());
-			list2.Sort(new InstalledModuleComparer());
-			bool[] array = new bool[list2.Count];
-			for (int i = 0; i < list2.Count - 1; i++)
+			List<InstalledModule> installedModules = new List<InstalledModule>(AppState.AppSettings.GetModulesIncludesAutoAdded().Cast<InstalledModule>());
+			installedModules.Sort(new InstalledModuleComparer());
+			bool[] hasSameCaption = new bool[installedModules.Count];
+			for (int i = 0; i < installedModules.Count - 1; i++)
 			{
-				if (string.Compare(list2[i].ModuleInfo.ModuleName, list2[i + 1].ModuleInfo.ModuleName, ignoreCase: true) == 0 && string.Compare(((MultiCaption)list2[i]).Caption, ((MultiCaption)list2[i + 1]).Caption, ignoreCase: true) == 0 && (list2[i].parentModule == null) == (list2[i + 1].parentModule == null))
+				if (string.Compare(installedModules[i].ModuleInfo.ModuleName, installedModules[i + 1].ModuleInfo.ModuleName, ignoreCase: true) == 0 && string.Compare(((MultiCaption)installedModules[i]).Caption, ((MultiCaption)installedModules[i + 1]).Caption, ignoreCase: true) == 0 && (installedModules[i].parentModule == null) == (installedModules[i + 1].parentModule == null))
 				{
-					array[i] = (array[i + 1] = true);
+					hasSameCaption[i] = (hasSameCaption[i + 1] = true);
 				}
 			}
 			ModuleClassInfo moduleClassInfo = null;
-			TreeListNode treeListNode = null;
-			TreeListNode node = null;
-			int num = 0;
+			TreeListNode classNode = null;
+			TreeListNode nodeToFocus = null;
+			int maxControlCount = 0;
 			treeList.BeginUpdate();
 			treeList.BeginSort();
 			treeList.FocusedNodeChanged -= OnFocusedNodeChanged;
 			treeList.FocusedColumnChanged -= OnFocusedColumnChanged;
-			for (int j = 0; j < list2.Count; j++)
+			for (int j = 0; j < installedModules.Count; j++)
 			{
-				InstalledModule installedModule = list2[j];
+				InstalledModule installedModule = installedModules[j];
 				deviceGuid = AppState.AppSettings.Devices.Nodes[0].GUID;
 				geoFenceGuid = AppState.AppSettings.GeoFences.Nodes[0].GUID;
 				driverGuid = AppState.AppSettings.Drivers.Nodes[0].GUID;
@@ -208,99 +208,99 @@ namespace AutoGRAPHShell.UI
 					{
 						continue;
 					}
-					treeListNode = treeList.Nodes.Add();
-					treeListNode.Tag = Tuple.Create(installedModule, classControls);
-					treeListNode.ImageIndex = 0;
-					treeListNode.SelectImageIndex = 0;
-					treeListNode.SetValue(nameColumn, moduleClassInfo.ModuleName);
+					classNode = treeList.Nodes.Add();
+					classNode.Tag = Tuple.Create(installedModule, classControls);
+					classNode.ImageIndex = 0;
+					classNode.SelectImageIndex = 0;
+					classNode.SetValue(nameColumn, moduleClassInfo.ModuleName);
 					if (moduleClassInfo.TypeName == OptionsStore.selectedClassName)
 					{
-						node = treeListNode;
+						nodeToFocus = classNode;
 					}
-					if (num < classControls.Count)
+					if (maxControlCount < classControls.Count)
 					{
-						num = classControls.Count;
+						maxControlCount = classControls.Count;
 					}
 				}
 				if (moduleControls.Any())
 				{
-					string text = ((MultiCaption)installedModule).Caption;
-					if (array[j])
+					string moduleCaption = ((MultiCaption)installedModule).Caption;
+					if (hasSameCaption[j])
 					{
-						text = text + StringDecoder.DecodeString("", 60826) + installedModule.Name;
+						moduleCaption = moduleCaption + StringDecoder.DecodeString("", 60826) + installedModule.Name;
 					}
-					TreeListNode treeListNode3 = treeListNode.Nodes.Add();
-					treeListNode3.Tag = Tuple.Create(installedModule, moduleControls);
-					treeListNode3.ImageIndex = 1;
-					treeListNode3.SelectImageIndex = 1;
-					treeListNode3.SetValue(nameColumn, text);
+					TreeListNode moduleNode = classNode.Nodes.Add();
+					moduleNode.Tag = Tuple.Create(installedModule, moduleControls);
+					moduleNode.ImageIndex = 1;
+					moduleNode.SelectImageIndex = 1;
+					moduleNode.SetValue(nameColumn, moduleCaption);
 					if (installedModule.Name == OptionsStore.selectedModuleName)
 					{
-						node = treeListNode3;
+						nodeToFocus = moduleNode;
 					}
-					if (num < moduleControls.Count)
+					if (maxControlCount < moduleControls.Count)
 					{
-						num = moduleControls.Count;
+						maxControlCount = moduleControls.Count;
 					}
 				}
 			}
-			for (int k = 0; k < num; k++)
+			for (int k = 0; k < maxControlCount; k++)
 			{
-				DevExpress.XtraTreeList.Columns.TreeListColumn treeListColumn = treeList.Columns.Add();
-				treeListColumn.Width = 24;
-				treeListColumn.ColumnEdit = buttonImages;
-				treeListColumn.OptionsColumn.FixedWidth = true;
-				treeListColumn.OptionsColumn.AllowFocus = false;
-				treeListColumn.OptionsColumn.AllowMove = false;
-				treeListColumn.OptionsColumn.AllowSize = false;
-				treeListColumn.OptionsColumn.AllowSort = false;
-				treeListColumn.Visible = true;
-				DevExpress.XtraTreeList.Columns.TreeListColumn treeListColumn2 = treeList.Columns.Add();
-				treeListColumn2.ColumnEdit = memoEditor;
-				treeListColumn2.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
-				treeListColumn2.OptionsColumn.AllowFocus = false;
-				treeListColumn2.OptionsColumn.AllowMove = false;
-				treeListColumn2.OptionsColumn.AllowSort = false;
-				treeListColumn2.Visible = true;
-				DevExpress.XtraTreeList.Columns.TreeListColumn treeListColumn3 = treeList.Columns.Add();
-				treeListColumn3.Width = 24;
-				treeListColumn3.ColumnEdit = levelEditor;
-				treeListColumn3.OptionsColumn.FixedWidth = true;
-				treeListColumn3.OptionsColumn.AllowMove = false;
-				treeListColumn3.OptionsColumn.AllowSize = false;
-				treeListColumn3.OptionsColumn.AllowSort = false;
-				treeListColumn3.Visible = true;
+				DevExpress.XtraTreeList.Columns.TreeListColumn buttonColumn = treeList.Columns.Add();
+				buttonColumn.Width = 24;
+				buttonColumn.ColumnEdit = buttonImages;
+				buttonColumn.OptionsColumn.FixedWidth = true;
+				buttonColumn.OptionsColumn.AllowFocus = false;
+				buttonColumn.OptionsColumn.AllowMove = false;
+				buttonColumn.OptionsColumn.AllowSize = false;
+				buttonColumn.OptionsColumn.AllowSort = false;
+				buttonColumn.Visible = true;
+				DevExpress.XtraTreeList.Columns.TreeListColumn captionColumn = treeList.Columns.Add();
+				captionColumn.ColumnEdit = memoEditor;
+				captionColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
+				captionColumn.OptionsColumn.AllowFocus = false;
+				captionColumn.OptionsColumn.AllowMove = false;
+				captionColumn.OptionsColumn.AllowSort = false;
+				captionColumn.Visible = true;
+				DevExpress.XtraTreeList.Columns.TreeListColumn securityColumn = treeList.Columns.Add();
+				securityColumn.Width = 24;
+				securityColumn.ColumnEdit = levelEditor;
+				securityColumn.OptionsColumn.FixedWidth = true;
+				securityColumn.OptionsColumn.AllowMove = false;
+				securityColumn.OptionsColumn.AllowSize = false;
+				securityColumn.OptionsColumn.AllowSort = false;
+				securityColumn.Visible = true;
 			}
-			SortedSet<RoleEntry> sortedSet = new SortedSet<RoleEntry>();
-			foreach (TreeListNode treeListNode4 in treeList.Nodes)
+			SortedSet<RoleEntry> roleEntries = new SortedSet<RoleEntry>();
+			foreach (TreeListNode topNode in treeList.Nodes)
 			{
-				int num3 = 2;
-				foreach (ModuleEntry current in ((Tuple<InstalledModule, List<ModuleEntry>>)treeListNode4.Tag).Item2)
+				int columnIndex = 2;
+				foreach (ModuleEntry classEntry in ((Tuple<InstalledModule, List<ModuleEntry>>)topNode.Tag).Item2)
 				{
-					foreach (string current2 in current.SheetSecurityLevels.Keys.Select((SettingsSheetInfo key) => key.name))
+					foreach (string keyName in classEntry.SheetSecurityLevels.Keys.Select((SettingsSheetInfo key) => key.name))
 					{
-						sortedSet.Add(new RoleEntry(current2));
+						roleEntries.Add(new RoleEntry(keyName));
 					}
-					KeyValuePair<SettingsSheetInfo, AGInterfaces.Classes.SecurityLevel> keyValuePair = current.SheetSecurityLevels.First();
-					SettingsSheetInfo key2 = keyValuePair.Key;
-					treeListNode4.SetValue(treeList.Columns[num3++], SheetRank(key2.elementType) * 2 + ((key2.elementType != ElementType.Options && key2.settingsType == SettingsType.Option) ? 1 : 0));
-					treeListNode4.SetValue(treeList.Columns[num3++], ((System.Windows.Forms.Control)current.Module).Text);
-					num3++;
+					KeyValuePair<SettingsSheetInfo, AGInterfaces.Classes.SecurityLevel> firstSheet = classEntry.SheetSecurityLevels.First();
+					SettingsSheetInfo firstKey = firstSheet.Key;
+					topNode.SetValue(treeList.Columns[columnIndex++], SheetRank(firstKey.elementType) * 2 + ((firstKey.elementType != ElementType.Options && firstKey.settingsType == SettingsType.Option) ? 1 : 0));
+					topNode.SetValue(treeList.Columns[columnIndex++], ((System.Windows.Forms.Control)classEntry.Module).Text);
+					columnIndex++;
 				}
-				foreach (TreeListNode treeListNode5 in treeListNode4.Nodes)
+				foreach (TreeListNode subNode in topNode.Nodes)
 				{
-					int num4 = 2;
-					foreach (ModuleEntry current3 in ((Tuple<InstalledModule, List<ModuleEntry>>)treeListNode5.Tag).Item2)
+					int childColumnIndex = 2;
+					foreach (ModuleEntry childEntry in ((Tuple<InstalledModule, List<ModuleEntry>>)subNode.Tag).Item2)
 					{
-						foreach (string current4 in current3.SheetSecurityLevels.Keys.Select((SettingsSheetInfo key) => key.name))
+						foreach (string childKeyName in childEntry.SheetSecurityLevels.Keys.Select((SettingsSheetInfo key) => key.name))
 						{
-							sortedSet.Add(new RoleEntry(current4));
+							roleEntries.Add(new RoleEntry(childKeyName));
 						}
-						KeyValuePair<SettingsSheetInfo, AGInterfaces.Classes.SecurityLevel> keyValuePair = current3.SheetSecurityLevels.First();
-						SettingsSheetInfo key3 = keyValuePair.Key;
-						treeListNode5.SetValue(treeList.Columns[num4++], SheetRank(key3.elementType) * 2 + ((key3.elementType != ElementType.Options && key3.settingsType == SettingsType.OldOption) ? 1 : 0));
-						treeListNode5.SetValue(treeList.Columns[num4++], ((System.Windows.Forms.Control)current3.Module).Text);
-						num4++;
+						KeyValuePair<SettingsSheetInfo, AGInterfaces.Classes.SecurityLevel> firstSheet = childEntry.SheetSecurityLevels.First();
+						SettingsSheetInfo childFirstKey = firstSheet.Key;
+						subNode.SetValue(treeList.Columns[childColumnIndex++], SheetRank(childFirstKey.elementType) * 2 + ((childFirstKey.elementType != ElementType.Options && childFirstKey.settingsType == SettingsType.OldOption) ? 1 : 0));
+						subNode.SetValue(treeList.Columns[childColumnIndex++], ((System.Windows.Forms.Control)childEntry.Module).Text);
+						childColumnIndex++;
 					}
 				}
 			}
@@ -308,15 +308,15 @@ namespace AutoGRAPHShell.UI
 			treeList.FocusedColumnChanged += OnFocusedColumnChanged;
 			treeList.EndSort();
 			treeList.EndUpdate();
-			RoleEntry role = sortedSet.FirstOrDefault(MatchesRole) ?? sortedSet.FirstOrDefault();
-			lookUpEdit.DataSource = sortedSet;
-			UpdateLookUpDropDown(sortedSet);
+			RoleEntry role = roleEntries.FirstOrDefault(MatchesRole) ?? roleEntries.FirstOrDefault();
+			lookUpEdit.DataSource = roleEntries;
+			UpdateLookUpDropDown(roleEntries);
 			editItem.EditValue = role;
 			treeList.BestFitColumns();
 			treeList.ExpandAll();
-			if (node != null)
+			if (nodeToFocus != null)
 			{
-				treeList.FocusedNode = node;
+				treeList.FocusedNode = nodeToFocus;
 			}
 			enableBtnApply();
 			autoSaveCheck.Checked = AppState.OptionsViewSettings.OptionsFormStore.autosaving;
