@@ -36,19 +36,19 @@ namespace AutoGRAPHShell.UI
             {
                 return;
             }
-            object obj2 = null;
+            object sheetSettings = null;
             SortedDictionary<SettingsSheetInfo, SecurityLevel> locRoleSecurityLevels = null;
             if (key.ElementKind == ElementType.Options)
             {
                 switch (key.SettingsKind)
                 {
                     case SettingsType.Option:
-                        obj2 = classSettings;
+                        sheetSettings = classSettings;
                         locRoleSecurityLevels = module.ModuleInfo.SecurityLevels;
                         break;
 
                     case SettingsType.OldOption:
-                        obj2 = moduleSettings;
+                        sheetSettings = moduleSettings;
                         locRoleSecurityLevels = module.SecurityLevels;
                         break;
                 }
@@ -58,82 +58,82 @@ namespace AutoGRAPHShell.UI
                 switch (key.SettingsKind)
                 {
                     case SettingsType.Assembly:
-                        obj2 = schemeSettings;
+                        sheetSettings = schemeSettings;
                         locRoleSecurityLevels = module.ModuleInfo.SecurityLevels;
                         break;
 
                     case SettingsType.Option:
-                        obj2 = userSettings;
+                        sheetSettings = userSettings;
                         locRoleSecurityLevels = module.ModuleInfo.SecurityLevels;
                         break;
 
                     case SettingsType.User:
-                        obj2 = module.ShellProvider.GetMySettings(key.SettingsKind, key.ElementKind, objectId, InheritType.RolePerm);
+                        sheetSettings = module.ShellProvider.GetMySettings(key.SettingsKind, key.ElementKind, objectId, InheritType.RolePerm);
                         locRoleSecurityLevels = module.SecurityLevels;
                         break;
 
                     case SettingsType.OldOption:
-                        obj2 = module.Module.GetSettingsObject(module.ShellProvider, key.SettingsKind, key.ElementKind);
+                        sheetSettings = module.Module.GetSettingsObject(module.ShellProvider, key.SettingsKind, key.ElementKind);
                         locRoleSecurityLevels = module.SecurityLevels;
                         break;
                 }
             }
-            List<int> list = new List<int>();
-            if (obj2 is IAutoGRAPHSettings[])
+            List<int> groupSizes = new List<int>();
+            if (sheetSettings is IAutoGRAPHSettings[])
             {
-                IAutoGRAPHSettings[] settingsArray = (IAutoGRAPHSettings[]) obj2;
+                IAutoGRAPHSettings[] settingsArray = (IAutoGRAPHSettings[]) sheetSettings;
                 for (int num = 0; num < settingsArray.Length; num++)
                 {
                     IAutoGRAPHSettings settings = settingsArray[num];
                     if (settings.Descriptions != null)
                     {
-                        list.Add(settings.Descriptions.Length);
+                        groupSizes.Add(settings.Descriptions.Length);
                     }
                 }
             }
             int groupNumber = 0;
             int groupCounter = 0;
             int lastGroupIndex = 0;
-            foreach (ModuleControl current in controls.Where<ModuleControl>(DelegateCache.Instance.IsNotNull))
+            foreach (ModuleControl moduleControl in controls.Where<ModuleControl>(DelegateCache.Instance.IsNotNull))
             {
                 SecurityEntryFilter filter = new SecurityEntryFilter();
                 filter.TypeFilter = key;
                 if (module.ModuleInfo.xmlElement != null)
                 {
-                    XmlElement xml = module.ModuleInfo.xmlElement.SelectSingleNode(current.GetType().Name) as XmlElement;
-                    TranslateExtendersUi.ApplyFormTranslation(current, xml, false);
+                    XmlElement xml = module.ModuleInfo.xmlElement.SelectSingleNode(moduleControl.GetType().Name) as XmlElement;
+                    TranslateExtendersUi.ApplyFormTranslation(moduleControl, xml, false);
                 }
                 if ((filter.TypeFilter.SettingsKind == SettingsType.Assembly) || (filter.TypeFilter.SettingsKind == SettingsType.User))
                 {
-                    if (lastGroupIndex < current.SettingsGroupIndex)
+                    if (lastGroupIndex < moduleControl.SettingsGroupIndex)
                     {
                         groupCounter++;
-                        if (groupCounter >= list[groupNumber])
+                        if (groupCounter >= groupSizes[groupNumber])
                         {
                             groupNumber++;
                             groupCounter = 0;
                         }
-                        lastGroupIndex = current.SettingsGroupIndex;
+                        lastGroupIndex = moduleControl.SettingsGroupIndex;
                     }
                 }
-                object settingsObject = (obj2 is IAutoGRAPHSettings[]) ? ((IAutoGRAPHSettings[]) obj2)[groupNumber] : null;
-                current.GetSettings(module.ShellProvider, settingsObject, filter.TypeFilter.ElementKind, objectId, null);
-                current.bs.DataSource = settingsObject;
-                current.Dock = DockStyle.Fill;
-                filter.SheetName = current.GetType().Name;
-                SortedDictionary<SettingsSheetInfo, SecurityLevel> dictionary = new SortedDictionary<SettingsSheetInfo, SecurityLevel>();
+                object settingsObject = (sheetSettings is IAutoGRAPHSettings[]) ? ((IAutoGRAPHSettings[]) sheetSettings)[groupNumber] : null;
+                moduleControl.GetSettings(module.ShellProvider, settingsObject, filter.TypeFilter.ElementKind, objectId, null);
+                moduleControl.bs.DataSource = settingsObject;
+                moduleControl.Dock = DockStyle.Fill;
+                filter.SheetName = moduleControl.GetType().Name;
+                SortedDictionary<SettingsSheetInfo, SecurityLevel> sheetLevels = new SortedDictionary<SettingsSheetInfo, SecurityLevel>();
                 if (locRoleSecurityLevels != null)
                 {
                     foreach (KeyValuePair<SettingsSheetInfo, SecurityLevel> pair in locRoleSecurityLevels.Where<KeyValuePair<SettingsSheetInfo, SecurityLevel>>(filter.MatchesSheet))
                     {
-                        dictionary.Add(pair.Key, pair.Value);
+                        sheetLevels.Add(pair.Key, pair.Value);
                     }
                 }
-                if (!dictionary.Any<KeyValuePair<SettingsSheetInfo, SecurityLevel>>())
+                if (!sheetLevels.Any<KeyValuePair<SettingsSheetInfo, SecurityLevel>>())
                 {
-                    dictionary.Add(new SettingsSheetInfo("", filter.TypeFilter.ElementKind, filter.TypeFilter.SettingsKind, filter.SheetName), ResolveSecurityLevel());
+                    sheetLevels.Add(new SettingsSheetInfo("", filter.TypeFilter.ElementKind, filter.TypeFilter.SettingsKind, filter.SheetName), ResolveSecurityLevel());
                 }
-                entries.Add(new ModuleEntry(dictionary, current));
+                entries.Add(new ModuleEntry(sheetLevels, moduleControl));
             }
         }
 
@@ -207,11 +207,11 @@ namespace AutoGRAPHShell.UI
 
         private bool SaveSecuritySettings()
         {
-            bool flag = false;
+            bool savingStarted = false;
             if (this.loadWorker.IsBusy)
             {
                 this.isBusy = true;
-                return flag;
+                return savingStarted;
             }
             RoleSet roleSet = new RoleSet();
             if (this.selectedRecord != null)
@@ -219,7 +219,7 @@ namespace AutoGRAPHShell.UI
                 this.ApplyRoleSecurity(this.selectedRecord.Role);
             }
             roleSet.Roles = (SortedSet<RoleEntry>) this.lookUpEdit.DataSource;
-            bool flag2 = false;
+            bool levelsChanged = false;
             foreach (TreeListNode node in this.treeList.Nodes)
             {
                 ModuleSyncContext context = new ModuleSyncContext();
@@ -228,34 +228,34 @@ namespace AutoGRAPHShell.UI
                 if (classInfo.SecurityLevels == null)
                 {
                     classInfo.SecurityLevels = new SortedDictionary<SettingsSheetInfo, SecurityLevel>();
-                    flag2 = true;
+                    levelsChanged = true;
                 }
                 context.Modules = ((Tuple<InstalledModule, List<ModuleEntry>>) node.Tag).Item2;
                 foreach (ModuleEntry entry in context.Modules)
                 {
-                    foreach (KeyValuePair<SettingsSheetInfo, SecurityLevel> current in entry.SheetSecurityLevels)
+                    foreach (KeyValuePair<SettingsSheetInfo, SecurityLevel> classLevel in entry.SheetSecurityLevels)
                     {
-                        if (!classInfo.SecurityLevels.ContainsKey(current.Key))
+                        if (!classInfo.SecurityLevels.ContainsKey(classLevel.Key))
                         {
-                            classInfo.SecurityLevels.Add(current.Key, current.Value);
-                            flag2 = true;
+                            classInfo.SecurityLevels.Add(classLevel.Key, classLevel.Value);
+                            levelsChanged = true;
                         }
-                        else if (classInfo.SecurityLevels[current.Key] != current.Value)
+                        else if (classInfo.SecurityLevels[classLevel.Key] != classLevel.Value)
                         {
-                            classInfo.SecurityLevels[current.Key] = current.Value;
-                            flag2 = true;
+                            classInfo.SecurityLevels[classLevel.Key] = classLevel.Value;
+                            levelsChanged = true;
                         }
                     }
                 }
                 while (true)
                 {
-                    SettingsSheetInfo info2 = classInfo.SecurityLevels.Keys.FirstOrDefault<SettingsSheetInfo>(context.IsAllowed);
-                    if (info2 == null)
+                    SettingsSheetInfo matchedSheet = classInfo.SecurityLevels.Keys.FirstOrDefault<SettingsSheetInfo>(context.IsAllowed);
+                    if (matchedSheet == null)
                     {
                         break;
                     }
-                    classInfo.SecurityLevels.Remove(info2);
-                    flag2 = true;
+                    classInfo.SecurityLevels.Remove(matchedSheet);
+                    levelsChanged = true;
                 }
                 foreach (TreeListNode childNode in node.Nodes)
                 {
@@ -265,22 +265,22 @@ namespace AutoGRAPHShell.UI
                     if (tag.SecurityLevels == null)
                     {
                         tag.SecurityLevels = new SortedDictionary<SettingsSheetInfo, SecurityLevel>();
-                        flag2 = true;
+                        levelsChanged = true;
                     }
                     childContext.Modules = ((Tuple<InstalledModule, List<ModuleEntry>>) childNode.Tag).Item2;
                     foreach (ModuleEntry entry in childContext.Modules)
                     {
-                        foreach (KeyValuePair<SettingsSheetInfo, SecurityLevel> current2 in entry.SheetSecurityLevels)
+                        foreach (KeyValuePair<SettingsSheetInfo, SecurityLevel> moduleLevel in entry.SheetSecurityLevels)
                         {
-                            if (!tag.SecurityLevels.ContainsKey(current2.Key))
+                            if (!tag.SecurityLevels.ContainsKey(moduleLevel.Key))
                             {
-                                tag.SecurityLevels.Add(current2.Key, current2.Value);
-                                flag2 = true;
+                                tag.SecurityLevels.Add(moduleLevel.Key, moduleLevel.Value);
+                                levelsChanged = true;
                             }
-                            else if (tag.SecurityLevels[current2.Key] != current2.Value)
+                            else if (tag.SecurityLevels[moduleLevel.Key] != moduleLevel.Value)
                             {
-                                tag.SecurityLevels[current2.Key] = current2.Value;
-                                flag2 = true;
+                                tag.SecurityLevels[moduleLevel.Key] = moduleLevel.Value;
+                                levelsChanged = true;
                             }
                         }
                     }
@@ -292,11 +292,11 @@ namespace AutoGRAPHShell.UI
                             break;
                         }
                         tag.SecurityLevels.Remove(sheetInfo);
-                        flag2 = true;
+                        levelsChanged = true;
                     }
                 }
             }
-            if (flag2)
+            if (levelsChanged)
             {
                 AppState.IsReady = true;
                 AppState.RefreshSchemeState();
@@ -307,9 +307,9 @@ namespace AutoGRAPHShell.UI
             {
                 AppState.AppSettings.progressBar.Text = CommonFields.str_Saving;
                 this.loadWorker.RunWorkerAsync();
-                flag = true;
+                savingStarted = true;
             }
-            return flag;
+            return savingStarted;
         }
 
         private void DoSave(object sender, DoWorkEventArgs args)
