@@ -286,36 +286,36 @@ namespace AutoGRAPHShell.UI.Classes
       Guid iD,
       SchemeLoadingResult loadingResult)
     {
-      Control control1 = (Control) null;
+      Control moduleContainer = (Control) null;
       if (parentControl != null)
         return parentControl;
       if (AppState.MainWindow.classicControl != null)
         return AppState.MainWindow.classicControl.GetModuleContainer(iModule);
       if (iD != Guid.Empty)
       {
-        DockPanel control2 = AppState.MainWindow.dockManager.Panels.FirstOrDefault<DockPanel>((Func<DockPanel, bool>) (e => e.Count == 0 && e.ID == iD));
-        if (control2 != null)
-          control1 = (Control) control2;
+        DockPanel savedPanel = AppState.MainWindow.dockManager.Panels.FirstOrDefault<DockPanel>((Func<DockPanel, bool>) (e => e.Count == 0 && e.ID == iD));
+        if (savedPanel != null)
+          moduleContainer = (Control) savedPanel;
         else
           GlobalSettings.LogInfo(string.Format("For iModule : {0} & module : {1} dockPanel {2} not found", (object) iModule.Name, (object) ((object) moduleControl).GetType()?.Name, (object) iD));
       }
-      if (control1 != null)
-        return control1;
+      if (moduleContainer != null)
+        return moduleContainer;
       GlobalSettings.LogInfo(" For iModule : " + iModule.Name + " & module : " + ((object) moduleControl).GetType()?.Name + " adding new control");
-      control1 = (Control) AppState.MainWindow.dockManager.AddPanel(DockingStyle.Float);
-      if (control1 == null)
+      moduleContainer = (Control) AppState.MainWindow.dockManager.AddPanel(DockingStyle.Float);
+      if (moduleContainer == null)
       {
         loadingResult.OpeningAborted = true;
-        return control1;
+        return moduleContainer;
       }
-      DockPanel dockPanel = (DockPanel) control1;
+      DockPanel dockPanel = (DockPanel) moduleContainer;
       if (iD != Guid.Empty)
         dockPanel.ID = iD;
-      dockPanel.FloatSize = moduleControl.Size + control1.Size - dockPanel.ControlContainer.Size;
+      dockPanel.FloatSize = moduleControl.Size + moduleContainer.Size - dockPanel.ControlContainer.Size;
       dockPanel.FloatLocation = DockingExtensions.GetFloatingPosition(dockPanel);
       dockPanel.Visible = moduleControl.DefaultVisible;
       loadingResult.AnyPanelAdded = true;
-      return control1;
+      return moduleContainer;
     }
 
     private static Control FindPanel(Guid moduleId)
@@ -352,25 +352,25 @@ namespace AutoGRAPHShell.UI.Classes
       ref Dictionary<AutoGRAPHShell.InstalledModule, string> exceptions,
       CustomStoreModule? moduleDesktopStore)
     {
-      InstalledModule key1 = (InstalledModule) iModuleCore;
-      if (key1.parentModule != null)
+      InstalledModule shellModule = (InstalledModule) iModuleCore;
+      if (shellModule.parentModule != null)
         return;
-      if (!(key1.Module is IBarItems module))
+      if (!(shellModule.Module is IBarItems module))
         return;
       BarManager barManager = AppState.MainWindow.barManager;
       AGInterfaces.UI.AGBarItem[] moduleBarItems = (AGInterfaces.UI.AGBarItem[]) null;
       try
       {
-        moduleBarItems = module.GetModuleBarItems((AGInterfaces.UI.IAutoGRAPHShell) key1.ShellProvider, GlobalSettings.moduleControlsFlags, barManager.Items.OfType<BarBaseButtonItem>().Max<BarBaseButtonItem>((Func<BarBaseButtonItem, int>) (e => e.GroupIndex)));
+        moduleBarItems = module.GetModuleBarItems((AGInterfaces.UI.IAutoGRAPHShell) shellModule.ShellProvider, GlobalSettings.moduleControlsFlags, barManager.Items.OfType<BarBaseButtonItem>().Max<BarBaseButtonItem>((Func<BarBaseButtonItem, int>) (e => e.GroupIndex)));
         module.BarItemsChanged += new EventHandler(this.CreateBarItems_BarItemsChanged);
       }
       catch (Exception ex)
       {
-        GlobalSettings.LogFatal("GetModuleBarItems", ex, key1);
-        if (exceptions.ContainsKey(key1))
-          exceptions[key1] = exceptions[key1] + Environment.NewLine + ex.getExMessage();
+        GlobalSettings.LogFatal("GetModuleBarItems", ex, shellModule);
+        if (exceptions.ContainsKey(shellModule))
+          exceptions[shellModule] = exceptions[shellModule] + Environment.NewLine + ex.getExMessage();
         else
-          exceptions.Add(key1, ex.getExMessage());
+          exceptions.Add(shellModule, ex.getExMessage());
       }
       if (moduleBarItems == null)
         return;
@@ -382,50 +382,50 @@ namespace AutoGRAPHShell.UI.Classes
         ++bar.DockCol;
       }
       barManager.BeginUpdate();
-      key1.ShellBar = new Bar()
+      shellModule.ShellBar = new Bar()
       {
-        BarName = key1.Name,
-        Text = ((MultiCaption) key1).Caption,
+        BarName = shellModule.Name,
+        Text = ((MultiCaption) shellModule).Caption,
         CanDockStyle = bar.CanDockStyle,
         DockStyle = barStore.DockStyle,
         DockCol = barStore.DockCol,
         DockRow = barStore.DockRow,
         Offset = barStore.Offset,
         Visible = AppState.MainWindow.startStore.showControlBars,
-        Tag = (object) key1
+        Tag = (object) shellModule
       };
-      key1.ShellBar.OptionsBar.AllowQuickCustomization = false;
-      key1.ShellBar.OptionsBar.DrawDragBorder = AppState.MainWindow.startStore.dragControlBars;
-      if (key1.ModuleInfo.xmlElement != null)
-        TranslateExtendersUi.TranslateBarItemArray(key1.ModuleInfo.xmlElement, moduleBarItems);
-      AppState.MainWindow.BuildBarItems(key1, moduleBarItems, null, null);
-      barManager.Bars.Add(key1.ShellBar);
+      shellModule.ShellBar.OptionsBar.AllowQuickCustomization = false;
+      shellModule.ShellBar.OptionsBar.DrawDragBorder = AppState.MainWindow.startStore.dragControlBars;
+      if (shellModule.ModuleInfo.xmlElement != null)
+        TranslateExtendersUi.TranslateBarItemArray(shellModule.ModuleInfo.xmlElement, moduleBarItems);
+      AppState.MainWindow.BuildBarItems(shellModule, moduleBarItems, null, null);
+      barManager.Bars.Add(shellModule.ShellBar);
       barManager.EndUpdate();
     }
 
     private void MoveGroupsListFromIndividualToCommonSettings(GlobalSettings user)
     {
-      List<AutoGRAPHShell.InstalledModule> list1 = user.installedModules.Where<AutoGRAPHShell.InstalledModule>((Func<AutoGRAPHShell.InstalledModule, bool>) (m => m.Module is AutoGRAPHShell.UI.Modules.ElementSelector.DeviceSelector)).ToList<AutoGRAPHShell.InstalledModule>();
-      if (list1.Count == 0)
+      List<AutoGRAPHShell.InstalledModule> selectorModules = user.installedModules.Where<AutoGRAPHShell.InstalledModule>((Func<AutoGRAPHShell.InstalledModule, bool>) (m => m.Module is AutoGRAPHShell.UI.Modules.ElementSelector.DeviceSelector)).ToList<AutoGRAPHShell.InstalledModule>();
+      if (selectorModules.Count == 0)
         return;
-      ModDevComSettings comSettings = list1[0].CommonSettings[0] as ModDevComSettings;
+      ModDevComSettings comSettings = selectorModules[0].CommonSettings[0] as ModDevComSettings;
       if (comSettings == null)
         return;
       List<GroupItem> groupItems = new List<GroupItem>();
-      bool flag = false;
-      foreach (AutoGRAPHShell.InstalledModule installedModule in list1)
+      bool groupsMoved = false;
+      foreach (AutoGRAPHShell.InstalledModule installedModule in selectorModules)
       {
         if (installedModule.IndividualSettings?[0] is ModDevIndSettings individualSetting && individualSetting.groupsList != null)
         {
           groupItems.AddRange((IEnumerable<GroupItem>) individualSetting.groupsList);
           individualSetting.groupsList = (List<GroupItem>) null;
-          flag = true;
+          groupsMoved = true;
         }
       }
-      if (!flag)
+      if (!groupsMoved)
         return;
       comSettings.groupsList = groupItems;
-      foreach (AutoGRAPHShell.InstalledModule installedModule in list1)
+      foreach (AutoGRAPHShell.InstalledModule installedModule in selectorModules)
         ((AutoGRAPHShell.UI.Modules.ElementSelector.DeviceSelector) installedModule.Module).UpdateGrouping(installedModule.ShellProvider);
       user.CurrentScheme.WasModified = true;
     }
@@ -473,12 +473,12 @@ namespace AutoGRAPHShell.UI.Classes
         return;
       foreach (KeyValuePair<Guid, GroupOrElementInfo> elementGuid in ((ElementsContainerBase) newGlobalSettings).Implements.ElementGuids)
       {
-        Guid key = elementGuid.Key;
-        Unit[] source = fieldsProcessing.GetUnits(key);
-        if (source != null && source.Any<Unit>())
+        Guid implementGuid = elementGuid.Key;
+        Unit[] implementUnits = fieldsProcessing.GetUnits(implementGuid);
+        if (implementUnits != null && implementUnits.Any<Unit>())
         {
-          module.SetUnits(key, source);
-          fieldsProcessing.SetUnits(key, (Unit[]) null);
+          module.SetUnits(implementGuid, implementUnits);
+          fieldsProcessing.SetUnits(implementGuid, (Unit[]) null);
         }
       }
     }
@@ -487,18 +487,18 @@ namespace AutoGRAPHShell.UI.Classes
       GlobalSettings user,
       HashSet<Guid> changedElementsContainer)
     {
-      InstalledModule iModule1 = (InstalledModule) AppState.AppSettings.installedModules.FirstOrDefault<AutoGRAPHShell.InstalledModule>((Func<AutoGRAPHShell.InstalledModule, bool>) (e => e.Module is IDeviceDataHandler));
+      InstalledModule handlerModule = (InstalledModule) AppState.AppSettings.installedModules.FirstOrDefault<AutoGRAPHShell.InstalledModule>((Func<AutoGRAPHShell.InstalledModule, bool>) (e => e.Module is IDeviceDataHandler));
       InstalledModule propertiesRegistryModule = (InstalledModule) AppState.AppSettings.propertiesRegistryModule;
-      bool flag1 = false;
-      bool flag2 = false;
-      if (iModule1 == null)
+      bool fixingWarned = false;
+      bool perimeterWarned = false;
+      if (handlerModule == null)
         return;
       foreach (ElementNode geoFence in ((ElementsContainerBase) user).GeoFences.Nodes)
       {
-        IAutoGRAPHSettings[] settings1 = (IAutoGRAPHSettings[]) geoFence.GrpComSettings.getSettings(iModule1);
-        if (settings1 != null)
+        IAutoGRAPHSettings[] handlerSettings = (IAutoGRAPHSettings[]) geoFence.GrpComSettings.getSettings(handlerModule);
+        if (handlerSettings != null)
         {
-          GFFixingSettings gfFixingSettings = ((IEnumerable<IAutoGRAPHSettings>) settings1).FirstOrDefault<IAutoGRAPHSettings>((Func<IAutoGRAPHSettings, bool>) (e => e is GFFixingSettings)) as GFFixingSettings;
+          GFFixingSettings gfFixingSettings = ((IEnumerable<IAutoGRAPHSettings>) handlerSettings).FirstOrDefault<IAutoGRAPHSettings>((Func<IAutoGRAPHSettings, bool>) (e => e is GFFixingSettings)) as GFFixingSettings;
           if (gfFixingSettings != null && gfFixingSettings.fixationTime != -666)
           {
             RegistryProperty property = new RegistryProperty("LastFix");
@@ -512,17 +512,17 @@ namespace AutoGRAPHShell.UI.Classes
             gfFixingSettings.fixationTime = -666;
             user.CurrentScheme.WasModified = true;
             changedElementsContainer.Add(geoFence.GUID);
-            if (!flag1)
+            if (!fixingWarned)
             {
-              flag1 = true;
+              fixingWarned = true;
               GlobalSettings.LogWarn("Найдена информация о скоростях пересечения границ в проекте. Сконвертируйте её с помощью Configurator\\CommandLineConverter");
             }
           }
         }
         if (geoFence.geoCache == null)
           continue;
-        IAutoGRAPHSettings[] settings2 = (IAutoGRAPHSettings[]) geoFence.GrpComSettings.getSettings(propertiesRegistryModule);
-        if (settings2 != null && settings2.Length >= 1 && this.PropHv11PresenceCheck(settings2))
+        IAutoGRAPHSettings[] registrySettings = (IAutoGRAPHSettings[]) geoFence.GrpComSettings.getSettings(propertiesRegistryModule);
+        if (registrySettings != null && registrySettings.Length >= 1 && this.PropHv11PresenceCheck(registrySettings))
           continue;
         Tuple<double, double> perimeter = ProcessedAreaCalculationHybrid.CalculateSquarePerimeter(geoFence.geoCache.GetKMLObject(geoFence.Name, (KMLStyle) null, geoFence.GUID));
         if (perimeter.Item1 != 0.0 || perimeter.Item2 != 0.0)
@@ -530,9 +530,9 @@ namespace AutoGRAPHShell.UI.Classes
           AppState.AppSettings.SetAreaProps(ElementType.GeoFence, geoFence.GUID, ElementType.Common, perimeter, true, new DateTime());
           user.CurrentScheme.WasModified = true;
           changedElementsContainer.Add(geoFence.GUID);
-          if (!flag2)
+          if (!perimeterWarned)
           {
-            flag2 = true;
+            perimeterWarned = true;
             GlobalSettings.LogWarn("Рассчитаны периметр и площадь для геозон (оценочно)");
           }
         }
@@ -566,8 +566,8 @@ namespace AutoGRAPHShell.UI.Classes
           SettingsValidateResult settingsValidateResult = iModule.Module.SettingsObjectValidate(iModule.ShellProvider, (object) iModule.ViewSettings, outLog, Guid.Empty);
           if (outLog != null)
           {
-            foreach (string c in outLog)
-              AutoGRAPHShell.Classes.GlobalSettings.LogWarn(c);
+            foreach (string logLine in outLog)
+              AutoGRAPHShell.Classes.GlobalSettings.LogWarn(logLine);
           }
           iModule.ViewSettings = (IAutoGRAPHSettings[]) settingsValidateResult.settingsArray;
           if (settingsValidateResult.needRecompile)
@@ -629,8 +629,8 @@ namespace AutoGRAPHShell.UI.Classes
       ChangedElementsContainer changedElementsContainer)
     {
       SchemeLoadingResult schemeLoadingResult = loadingResult;
-      bool flag = loadingResult.Recompiling | this.MoveSpeedOnBorderSettingsToGroups(newGlobalSettings, changedElementsContainer.ChangedGeoFences);
-      schemeLoadingResult.Recompiling = flag;
+      bool needsRecompiling = loadingResult.Recompiling | this.MoveSpeedOnBorderSettingsToGroups(newGlobalSettings, changedElementsContainer.ChangedGeoFences);
+      schemeLoadingResult.Recompiling = needsRecompiling;
       foreach (InstalledModule installedModule in newGlobalSettings.GetModulesIncludesAutoAdded())
       {
         InstalledModule iModule = installedModule;
