@@ -13,24 +13,24 @@ namespace JallaDex.UI
 		private ExternalMapOptions[] GetExternalMapOptions()
 		{
 			// Returns null, not an empty array, when there are no map files.
-			ExternalMapOptions[] array = null;
+			ExternalMapOptions[] mapOptions = null;
 			if (mapFiles.Count > 0)
 			{
-				array = new ExternalMapOptions[mapFiles.Count];
+				mapOptions = new ExternalMapOptions[mapFiles.Count];
 				for (int j = 0; j < mapFiles.Count; j++)
 				{
-					MapFileEntry moduleCommonPrm = mapFiles[j];
+					MapFileEntry fileEntry = mapFiles[j];
 					// Each entry uses the information class for its current Level.
-					ClassWithGeneralInformationMap item = moduleCommonPrm.GeneralInfoClasses[moduleCommonPrm.Level];
-					array[j] = new ExternalMapOptions
+					ClassWithGeneralInformationMap levelInfo = fileEntry.GeneralInfoClasses[fileEntry.Level];
+					mapOptions[j] = new ExternalMapOptions
 					{
-						IsVectorMap = item.IsVectorMap,
-						CaptionMap = moduleCommonPrm.ShortFileName,
-						FileName = moduleCommonPrm.AbsFileName
+						IsVectorMap = levelInfo.IsVectorMap,
+						CaptionMap = fileEntry.ShortFileName,
+						FileName = fileEntry.AbsFileName
 					};
 				}
 			}
-			return array;
+			return mapOptions;
 		}
 
 		private void ApplyMapOptions(DrawFrameMapOptions drawFrameMapOptions, MapFileEntry moduleCommonPrm, ClassWithGeneralInformationMap item, setModuleCommon tmp)
@@ -193,40 +193,40 @@ namespace JallaDex.UI
 		{
 			// Matching ignores case, so "C:\Maps\A.db" and "c:\maps\a.db" count as the same file.
 			absFileNameMap = absFileNameMap.ToLower();
-			for (int num = 0; num < setModuleCommon.arrayVectorMaps.Count; num++)
+			for (int vectorIndex = 0; vectorIndex < setModuleCommon.arrayVectorMaps.Count; vectorIndex++)
 			{
 				// A file only matches when its entry in the local list is switched on through
 				// bUseMap.
-				if (absFileNameMap == setModuleCommon.arrayVectorMaps[num].AbsFileName.ToLower() && setModuleCommon.LocalListMaps[setModuleCommon.arrayVectorMaps[num].Index].bUseMap)
+				if (absFileNameMap == setModuleCommon.arrayVectorMaps[vectorIndex].AbsFileName.ToLower() && setModuleCommon.LocalListMaps[setModuleCommon.arrayVectorMaps[vectorIndex].Index].bUseMap)
 				{
 					// Border index 2 switches the viewport flag on; any other value switches it
 					// off.
-					mapViewer.MapViewport.ih = setModuleCommon.LocalListMaps[setModuleCommon.arrayVectorMaps[num].Index].IndexBorderMap == 2;
-					ClassWithGeneralInformationMap moduleCommonPrm = setModuleCommon.LocalListMaps[setModuleCommon.arrayVectorMaps[num].Index];
-					mapViewer.ShowMap(AGMapType.SQLiteVectorMap, setModuleCommon.arrayVectorMaps[num].objectMap, moduleCommonPrm);
-					UpdateLoadTimeForMap(moduleCommonPrm);
-					return moduleCommonPrm;
+					mapViewer.MapViewport.ih = setModuleCommon.LocalListMaps[setModuleCommon.arrayVectorMaps[vectorIndex].Index].IndexBorderMap == 2;
+					ClassWithGeneralInformationMap vectorMapInfo = setModuleCommon.LocalListMaps[setModuleCommon.arrayVectorMaps[vectorIndex].Index];
+					mapViewer.ShowMap(AGMapType.SQLiteVectorMap, setModuleCommon.arrayVectorMaps[vectorIndex].objectMap, vectorMapInfo);
+					UpdateLoadTimeForMap(vectorMapInfo);
+					return vectorMapInfo;
 				}
 			}
-			for (int num2 = 0; num2 < setModuleCommon.arrayRasterMaps.Count; num2++)
+			for (int rasterIndex = 0; rasterIndex < setModuleCommon.arrayRasterMaps.Count; rasterIndex++)
 			{
-				if (absFileNameMap == setModuleCommon.arrayRasterMaps[num2].AbsFileName.ToLower() && setModuleCommon.LocalListMaps[setModuleCommon.arrayRasterMaps[num2].Index].bUseMap)
+				if (absFileNameMap == setModuleCommon.arrayRasterMaps[rasterIndex].AbsFileName.ToLower() && setModuleCommon.LocalListMaps[setModuleCommon.arrayRasterMaps[rasterIndex].Index].bUseMap)
 				{
-					mapViewer.MapViewport.ih = setModuleCommon.LocalListMaps[setModuleCommon.arrayRasterMaps[num2].Index].IndexBorderMap == 2;
-					ClassWithGeneralInformationMap moduleCommonPrm2 = setModuleCommon.LocalListMaps[setModuleCommon.arrayRasterMaps[num2].Index];
-					mapViewer.ShowMap(AGMapType.SQLiteRasterMap, setModuleCommon.arrayRasterMaps[num2].objectMap, moduleCommonPrm2);
-					UpdateLoadTimeForMap(moduleCommonPrm2);
-					return moduleCommonPrm2;
+					mapViewer.MapViewport.ih = setModuleCommon.LocalListMaps[setModuleCommon.arrayRasterMaps[rasterIndex].Index].IndexBorderMap == 2;
+					ClassWithGeneralInformationMap rasterMapInfo = setModuleCommon.LocalListMaps[setModuleCommon.arrayRasterMaps[rasterIndex].Index];
+					mapViewer.ShowMap(AGMapType.SQLiteRasterMap, setModuleCommon.arrayRasterMaps[rasterIndex].objectMap, rasterMapInfo);
+					UpdateLoadTimeForMap(rasterMapInfo);
+					return rasterMapInfo;
 				}
 			}
-			for (int num3 = 0; num3 < setModuleCommon.arrayInternetMaps.Count; num3++)
+			for (int internetIndex = 0; internetIndex < setModuleCommon.arrayInternetMaps.Count; internetIndex++)
 			{
-				if (absFileNameMap == setModuleCommon.arrayInternetMaps[num3].AbsFileName.ToLower() && setModuleCommon.OnLineListMap[setModuleCommon.arrayInternetMaps[num3].Index].bUseMap)
+				if (absFileNameMap == setModuleCommon.arrayInternetMaps[internetIndex].AbsFileName.ToLower() && setModuleCommon.OnLineListMap[setModuleCommon.arrayInternetMaps[internetIndex].Index].bUseMap)
 				{
-					ClassWithGeneralInformationMap classWithGeneralInformationMap = setModuleCommon.OnLineListMap[setModuleCommon.arrayInternetMaps[num3].Index];
-					mapViewer.ShowMap(AGMapType.RemoteMap, setModuleCommon.arrayInternetMaps[num3].objectMap, classWithGeneralInformationMap);
-					UpdateLoadTimeForMap(classWithGeneralInformationMap);
-					return classWithGeneralInformationMap;
+					ClassWithGeneralInformationMap internetMapInfo = setModuleCommon.OnLineListMap[setModuleCommon.arrayInternetMaps[internetIndex].Index];
+					mapViewer.ShowMap(AGMapType.RemoteMap, setModuleCommon.arrayInternetMaps[internetIndex].objectMap, internetMapInfo);
+					UpdateLoadTimeForMap(internetMapInfo);
+					return internetMapInfo;
 				}
 			}
 			// With no match the load-time display is still updated, with null.
@@ -237,26 +237,26 @@ namespace JallaDex.UI
 		private ClassWithGeneralInformationMap FindMapInGroups(string LocalFileNameMap, setModuleCommon setModuleCommon)
 		{
 			LocalFileNameMap = LocalFileNameMap.ToLower();
-			for (int num = 0; num < mapFiles.Count; num++)
+			for (int fileIndex = 0; fileIndex < mapFiles.Count; fileIndex++)
 			{
-				ClassWithGeneralInformationMap moduleCommonPrm = mapFiles[num].GeneralInfoClasses[mapFiles[num].Level];
-				if (moduleCommonPrm.AbsFileName.ToLower() != LocalFileNameMap)
+				ClassWithGeneralInformationMap fileLevelInfo = mapFiles[fileIndex].GeneralInfoClasses[mapFiles[fileIndex].Level];
+				if (fileLevelInfo.AbsFileName.ToLower() != LocalFileNameMap)
 				{
 					continue;
 				}
 				// A map of type None is not loaded yet and gets a background loader; any type
 				// other than None or NetContinent yields null here.
-				if (moduleCommonPrm.typeMapFile == AGMapType.None)
+				if (fileLevelInfo.typeMapFile == AGMapType.None)
 				{
-					StartMapLoader(moduleCommonPrm);
+					StartMapLoader(fileLevelInfo);
 				}
-				else if (moduleCommonPrm.typeMapFile != AGMapType.NetContinent)
+				else if (fileLevelInfo.typeMapFile != AGMapType.NetContinent)
 				{
 					return null;
 				}
-				ShowMapOfType(moduleCommonPrm.typeMapFile, moduleCommonPrm, setModuleCommon);
+				ShowMapOfType(fileLevelInfo.typeMapFile, fileLevelInfo, setModuleCommon);
 				LoadMapLists(setModuleCommon);
-				return moduleCommonPrm;
+				return fileLevelInfo;
 			}
 			return null;
 		}
