@@ -123,13 +123,13 @@ namespace JallaDex.UI
           {
             if (mapSettings.LocalListMaps[i].bUseMap)
             {
-              string str1 = mapSettings.LocalListMaps[i].AbsFileName;
-              string str2 = this.arrayAGMapType[(int)mapSettings.LocalListMaps[i].typeMapFile];
+              string mapFilePath = mapSettings.LocalListMaps[i].AbsFileName;
+              string mapTypeName = this.arrayAGMapType[(int)mapSettings.LocalListMaps[i].typeMapFile];
               string posibilityToReduceText;
               using (var graphics = this.barManager.Form.CreateGraphics())
-                posibilityToReduceText = InterfaceFunctions.MinimizingPath(str1, graphics, this.fileNameEditItem.Font, this.fileNameEditItem.Width - 10);
+                posibilityToReduceText = InterfaceFunctions.MinimizingPath(mapFilePath, graphics, this.fileNameEditItem.Font, this.fileNameEditItem.Width - 10);
 
-              MapFileEntry _mapFile = new MapFileEntry(str1, i, posibilityToReduceText, mapSettings.LocalListMaps, str2, mapSettings.LocalListMaps[i].MasterName);
+              MapFileEntry _mapFile = new MapFileEntry(mapFilePath, i, posibilityToReduceText, mapSettings.LocalListMaps, mapTypeName, mapSettings.LocalListMaps[i].MasterName);
               this.mapFiles.Add(_mapFile);
 
               if (mapSettings.LocalListMaps[i].IsVectorMap)
@@ -156,13 +156,13 @@ namespace JallaDex.UI
             {
               int onLineMapType = mapSettings.OnLineListMap[i].TypeOnLineMap;
               if (!MapTileLoader.IsParentMapType(onLineMapType)) { carIdList.Add(onLineMapType); continue; }
-              string str1 = mapSettings.OnLineListMap[i].AbsFileName;
-              string str2 = this.arrayAGMapType[(int)mapSettings.OnLineListMap[i].typeMapFile];
+              string mapFilePath = mapSettings.OnLineListMap[i].AbsFileName;
+              string mapTypeName = this.arrayAGMapType[(int)mapSettings.OnLineListMap[i].typeMapFile];
               string fileToFindPhysicalSizing = mapSettings.OnLineListMap[i].UnSerializationFileName;
               string posibilityToReduceText;
               using (var graphics = this.barManager.Form.CreateGraphics())
                 posibilityToReduceText = InterfaceFunctions.MinimizingPath(fileToFindPhysicalSizing, graphics, this.fileNameEditItem.Font, this.fileNameEditItem.Width - 10);
-              mapFiles.Add(new MapFileEntry(str1, i, posibilityToReduceText, mapSettings.OnLineListMap, str2, mapSettings.OnLineListMap[i].MasterName));
+              mapFiles.Add(new MapFileEntry(mapFilePath, i, posibilityToReduceText, mapSettings.OnLineListMap, mapTypeName, mapSettings.OnLineListMap[i].MasterName));
             }
           }
         }
