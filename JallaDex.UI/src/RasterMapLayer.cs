@@ -148,8 +148,8 @@ internal sealed partial class RasterMapLayer : MapViewport
     {
         // The integer shift halves the view size, so a width of 801 gives 400. The view centre is
         // the default anchor when the car cannot be placed.
-        double num = this.ViewWidth >> 1;
-        double num2 = this.ViewHeight >> 1;
+        double anchorX = this.ViewWidth >> 1;
+        double anchorY = this.ViewHeight >> 1;
         if (car != null && car.RouteData != null && this.currentMap != null && CanRemoveIntermediate(car.RouteData.Coordinates))
         {
             SettingsRasterMaps settingsRasterMaps = new SettingsRasterMaps
@@ -164,12 +164,12 @@ internal sealed partial class RasterMapLayer : MapViewport
             // visible area. Otherwise the view centre is kept.
             if (pointDouble.Latitude > 0.0 && pointDouble.Longitude > 0.0 && pointDouble.Latitude < this.ViewHeight && pointDouble.Longitude < this.ViewWidth)
             {
-                num = pointDouble.Longitude;
-                num2 = pointDouble.Latitude;
+                anchorX = pointDouble.Longitude;
+                anchorY = pointDouble.Latitude;
             }
         }
 
-        return this.IsWithinBounds(param, num, num2, false);
+        return this.IsWithinBounds(param, anchorX, anchorY, false);
     }
 
     internal override bool IsWithinBounds(double step, double x, double y, bool useZoomLevel)
@@ -328,7 +328,7 @@ internal sealed partial class RasterMapLayer : MapViewport
         if (this.currentMap != null && CanRemovePoint(lat, lng))
         {
             PointDouble screen = new PointDouble();
-            SettingsRasterMaps settingsRasterMaps2 = new SettingsRasterMaps
+            SettingsRasterMaps zeroOffsetSettings = new SettingsRasterMaps
             {
                 DeltaMouseX = 0,
                 DeltaMouseY = 0,
@@ -338,7 +338,7 @@ internal sealed partial class RasterMapLayer : MapViewport
             // The projection is done with a zero offset, so the result is an absolute pixel
             // position within the whole scaled map. Subtracting it from the view centre gives the
             // offset that centres the point.
-            this.currentMap.GeoToScreen(lat, lng, screen, settingsRasterMaps2);
+            this.currentMap.GeoToScreen(lat, lng, screen, zeroOffsetSettings);
             this.offsetX = (this.contentLeft = (int)(this.ViewWidth / 2.0 - screen.Longitude));
             this.offsetY = (this.contentTop = (int)(this.ViewHeight / 2.0 - screen.Latitude));
 
@@ -353,7 +353,7 @@ internal sealed partial class RasterMapLayer : MapViewport
         if (this.currentMap != null && CanRemoveIntermediate(coors))
         {
             PointDouble screen = new PointDouble();
-            SettingsRasterMaps settingsRasterMaps2 = new SettingsRasterMaps
+            SettingsRasterMaps zeroOffsetSettings = new SettingsRasterMaps
             {
                 DeltaMouseX = 0,
                 DeltaMouseY = 0,
@@ -362,7 +362,7 @@ internal sealed partial class RasterMapLayer : MapViewport
 
             // The absolute position is taken with a zero offset, as in CanMoveTo, so that the new
             // offset can be computed directly.
-            this.currentMap.GeoToScreen(coors, screen, settingsRasterMaps2);
+            this.currentMap.GeoToScreen(coors, screen, zeroOffsetSettings);
             this.offsetX = (this.contentLeft = (int)(this.ViewWidth / 2.0 - screen.Longitude));
             this.offsetY = (this.contentTop = (int)(this.ViewHeight / 2.0 - screen.Latitude));
 
@@ -560,12 +560,12 @@ internal sealed partial class RasterMapLayer : MapViewport
     {
         if (this.currentMap != null)
         {
-            double num = CalculateZoom(this.currentMap, latBottom, latTop, heightImage, lngLeft, lngRight, widthImage);
+            double fittedZoom = CalculateZoom(this.currentMap, latBottom, latTop, heightImage, lngLeft, lngRight, widthImage);
             // If CalculateZoom found no usable span, levelIndex and detailLevel stay as they were.
             // The top-right corner is returned in place of a centre.
-            if (num != double.MaxValue)
+            if (fittedZoom != double.MaxValue)
             {
-                levelIndex = currentMap.SearchNearestLevel(num);
+                levelIndex = currentMap.SearchNearestLevel(fittedZoom);
                 detailLevel = zoomLevels[levelIndex] / 100.0;
 
                 return GetCenterPoint(currentMap, latBottom, latTop, lngLeft, lngRight, detailLevel);
@@ -585,8 +585,8 @@ internal sealed partial class RasterMapLayer : MapViewport
     {
         if (this.currentMap != null)
         {
-            double num = CalculateZoom(this.currentMap, latBottom, latTop, heightImage, lngLeft, lngRight, widthImage);
-            if (num == double.MaxValue)
+            double fittedZoom = CalculateZoom(this.currentMap, latBottom, latTop, heightImage, lngLeft, lngRight, widthImage);
+            if (fittedZoom == double.MaxValue)
             {
                 return new PointDouble()
                 {
@@ -597,7 +597,7 @@ internal sealed partial class RasterMapLayer : MapViewport
 
             // The current level is kept and only a centre is returned. This happens only when its
             // zoom value is not above the fitted value; otherwise null is returned.
-            if (zoomLevels[levelIndex] <= num)
+            if (zoomLevels[levelIndex] <= fittedZoom)
             {
                 return GetCenterPoint(currentMap, latBottom, latTop, lngLeft, lngRight, detailLevel);
             }
