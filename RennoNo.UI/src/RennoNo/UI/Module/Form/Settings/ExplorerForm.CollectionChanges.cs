@@ -147,8 +147,8 @@ namespace RennoNo.UI.Module.Form.Settings
 
                 case ListChangedType.Reset:
                 case ListChangedType.ItemDeleted:
-                    foreach (var item1 in rootItems.OfType<DeviceFileList>())
-                        ApplyNodeInfo(item1, FindNode(item1.SerialNumber));
+                    foreach (var deviceFileList in rootItems.OfType<DeviceFileList>())
+                        ApplyNodeInfo(deviceFileList, FindNode(deviceFileList.SerialNumber));
                     break;
             }
         }
