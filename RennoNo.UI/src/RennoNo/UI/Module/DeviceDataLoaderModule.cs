@@ -693,11 +693,11 @@ namespace RennoNo.UI.Module {
 
       // Both comparisons are taken before the provider is rewritten, because the rewrite below
       // would make them equal.
-      var result1 = !serverSettingsProvider.ListEquals(innerServerList);
-      var result2 = !serverSettingsProvider.OnlyActiveServerEquals(innerServerList);
+      var listChanged = !serverSettingsProvider.ListEquals(innerServerList);
+      var activeServerChanged = !serverSettingsProvider.OnlyActiveServerEquals(innerServerList);
       // The provider is refilled from the edited copy, and the copy is dropped so a later call
       // returns false until the list is loaded again.
-      if (result1) {
+      if (listChanged) {
         serverSettingsProvider.Clear();
 
         foreach (var curServerItem in innerServerList) {
@@ -712,13 +712,13 @@ namespace RennoNo.UI.Module {
 
       // A change of the active server only refreshes server kits when there are devices in the
       // shell.
-      if (result2 && !HavePhotoDevices) {
+      if (activeServerChanged && !HavePhotoDevices) {
         this._serverDeviceProvider.UpdateServerKitsAsync();
       }
 
       // Only a change of the list reports true; a change of the active server alone does not
       // trigger a password save.
-      return result1;
+      return listChanged;
     }
 
     #region Выполнение main и дополнительных команд
