@@ -36,12 +36,12 @@ namespace JallaDex
                 Double lat2;
                 Double lon1;
                 Double lon2;
-                Double num1;
+                Double centralAngle;
                 lat2 = Lat2 * (Math.PI / 180.0);
                 lon1 = Lon1 * (Math.PI / 180.0);
                 lon2 = Lon2 * (Math.PI / 180.0);
-                num1 = Math.Acos(Math.Max(-1.0, Math.Min(1.0, Math.Sin(lat1) * Math.Sin(lat2) + Math.Cos(lat1) * Math.Cos(lat2) * Math.Cos(lon2 - lon1))));
-                return EarthRadius * num1;
+                centralAngle = Math.Acos(Math.Max(-1.0, Math.Min(1.0, Math.Sin(lat1) * Math.Sin(lat2) + Math.Cos(lat1) * Math.Cos(lat2) * Math.Cos(lon2 - lon1))));
+                return EarthRadius * centralAngle;
             }
             else
                 return 0.0;
@@ -1465,19 +1465,19 @@ namespace JallaDex
                 if (x1 > arrayResB[i].Lng)
                     x1 = arrayResB[i].Lng;
             }
-            List<KML.KMLSinglePoint> list1;
-            List<KML.KMLSinglePoint> list2;
+            List<KML.KMLSinglePoint> westernPolygon;
+            List<KML.KMLSinglePoint> easternPolygon;
             if (x <= x1)
             {
-                list1 = arrayResA;
-                list2 = arrayResB;
+                westernPolygon = arrayResA;
+                easternPolygon = arrayResB;
             }
             else
             {
-                list1 = arrayResB;
-                list2 = arrayResA;
+                westernPolygon = arrayResB;
+                easternPolygon = arrayResA;
             }
-            return CombinePolygone(list1, list2);
+            return CombinePolygone(westernPolygon, easternPolygon);
             #endregion
         }
 
@@ -1551,11 +1551,11 @@ namespace JallaDex
                 int i = (j + 1) % arrayResA.Count;
                 KML.KMLSinglePoint KKMLSinglePointA = arrayResA[j];
                 KML.KMLSinglePoint KKMLSinglePointB = arrayResA[i];
-                for (int i2 = 0; i2 < arrayResB.Count; i2++)
+                for (int bStart = 0; bStart < arrayResB.Count; bStart++)
                 {
-                    int i3 = (i2 + 1) % arrayResB.Count;
-                    KML.KMLSinglePoint _KKMLSinglePointA = arrayResB[i2];
-                    KML.KMLSinglePoint _KKMLSinglePointB = arrayResB[i3];
+                    int bEnd = (bStart + 1) % arrayResB.Count;
+                    KML.KMLSinglePoint _KKMLSinglePointA = arrayResB[bStart];
+                    KML.KMLSinglePoint _KKMLSinglePointB = arrayResB[bEnd];
                     if (SegmentsIntersect(KKMLSinglePointA.Lng, KKMLSinglePointA.Lat, KKMLSinglePointB.Lng, KKMLSinglePointB.Lat, _KKMLSinglePointA.Lng, _KKMLSinglePointA.Lat, _KKMLSinglePointB.Lng, _KKMLSinglePointB.Lat))
                         return true;
                 }
@@ -1580,27 +1580,27 @@ namespace JallaDex
             int o = int.MinValue;
             for (int i = 0; i < arrayResA.Count; i++)
             {
-                KML.KMLSinglePoint cKMLSinglePoint = arrayResA[i];
-                int num = 0;
-                int num2 = 0;
-                GeoToPixel(cKMLSinglePoint.Lat, cKMLSinglePoint.Lng, ref num, ref num2);
-                pointA[i].X = num;
-                pointA[i].Y = num2;
-                if (x > num)
+                KML.KMLSinglePoint vertexA = arrayResA[i];
+                int pointAX = 0;
+                int pointAY = 0;
+                GeoToPixel(vertexA.Lat, vertexA.Lng, ref pointAX, ref pointAY);
+                pointA[i].X = pointAX;
+                pointA[i].Y = pointAY;
+                if (x > pointAX)
                 {
-                    x = num;
+                    x = pointAX;
                 }
-                if (z < num)
+                if (z < pointAX)
                 {
-                    z = num;
+                    z = pointAX;
                 }
-                if (y > num2)
+                if (y > pointAY)
                 {
-                    y = num2;
+                    y = pointAY;
                 }
-                if (o < num2)
+                if (o < pointAY)
                 {
-                    o = num2;
+                    o = pointAY;
                 }
             }
             Point[] pointB = new Point[arrayResB.Count];
@@ -1610,27 +1610,27 @@ namespace JallaDex
             int w = int.MinValue;
             for (int i = 0; i < arrayResB.Count; i++)
             {
-                KML.KMLSinglePoint cKMLSinglePoint2 = arrayResB[i];
-                int num3 = 0;
-                int num4 = 0;
-                GeoToPixel(cKMLSinglePoint2.Lat, cKMLSinglePoint2.Lng, ref num3, ref num4);
-                pointB[i].X = num3;
-                pointB[i].Y = num4;
-                if (m > num3)
+                KML.KMLSinglePoint vertexB = arrayResB[i];
+                int pointBX = 0;
+                int pointBY = 0;
+                GeoToPixel(vertexB.Lat, vertexB.Lng, ref pointBX, ref pointBY);
+                pointB[i].X = pointBX;
+                pointB[i].Y = pointBY;
+                if (m > pointBX)
                 {
-                    m = num3;
+                    m = pointBX;
                 }
-                if (t < num3)
+                if (t < pointBX)
                 {
-                    t = num3;
+                    t = pointBX;
                 }
-                if (n > num4)
+                if (n > pointBY)
                 {
-                    n = num4;
+                    n = pointBY;
                 }
-                if (w < num4)
+                if (w < pointBY)
                 {
-                    w = num4;
+                    w = pointBY;
                 }
             }
             if (x <= t && m <= z && y <= w && n <= o)
@@ -1667,31 +1667,31 @@ namespace JallaDex
                                 _k1 = (double)(a1 - z1) / (double)(a2 - a3);
                                 _b1 = z1 - a3 * _k1;
                             }
-                            double num5 = 0.0;
-                            double num6 = 0.0;
+                            double crossLat = 0.0;
+                            double crossLng = 0.0;
                             if (slopedA)
                             {
                                 if (slopedB)
                                 {
                                     double x0 = (b1 - _b1) / (_k1 - k1);
                                     double y0 = k1 * x0 + b1;
-                                    PixelToGeo(x0, y0, ref num5, ref num6);
+                                    PixelToGeo(x0, y0, ref crossLat, ref crossLng);
                                 }
                                 else
                                 {
                                     // Here B's edge is vertical, so its x is a2, which equals a3.
                                     double x0 = a2;
                                     double y0 = k1 * x0 + b1;
-                                    PixelToGeo(x0, y0, ref num5, ref num6);
+                                    PixelToGeo(x0, y0, ref crossLat, ref crossLng);
                                 }
                             }
                             else
                             {
                                 double x0 = a6;
                                 double y0 = _k1 * x0 + _b1;
-                                PixelToGeo(x0, y0, ref num5, ref num6);
+                                PixelToGeo(x0, y0, ref crossLat, ref crossLng);
                             }
-                            list.Add(new KML.KMLSinglePoint(num5, num6, 0.0));
+                            list.Add(new KML.KMLSinglePoint(crossLat, crossLng, 0.0));
                         }
                     }
                 }
@@ -1701,10 +1701,10 @@ namespace JallaDex
                     {
                         if (pointInsidePoligon((double)pointA[l].X, (double)pointA[l].Y, pointB) == ePointToPoly.INSIDE)
                         {
-                            double num11 = 0.0;
-                            double num12 = 0.0;
-                            PixelToGeo((double)pointA[l].X, (double)pointA[l].Y, ref num11, ref num12);
-                            KML.KMLSinglePoint _KMLSinglePointA = new KML.KMLSinglePoint(num11, num12, 0.0);
+                            double insideLatA = 0.0;
+                            double insideLngA = 0.0;
+                            PixelToGeo((double)pointA[l].X, (double)pointA[l].Y, ref insideLatA, ref insideLngA);
+                            KML.KMLSinglePoint _KMLSinglePointA = new KML.KMLSinglePoint(insideLatA, insideLngA, 0.0);
                             list.Add(_KMLSinglePointA);
                         }
                     }
@@ -1712,10 +1712,10 @@ namespace JallaDex
                     {
                         if (pointInsidePoligon((double)pointB[l].X, (double)pointB[l].Y, pointA) == ePointToPoly.INSIDE)
                         {
-                            double num13 = 0.0;
-                            double num14 = 0.0;
-                            PixelToGeo((double)pointB[l].X, (double)pointB[l].Y, ref num13, ref num14);
-                            KML.KMLSinglePoint KMLSinglePointA = new KML.KMLSinglePoint(num13, num14, 0.0);
+                            double insideLatB = 0.0;
+                            double insideLngB = 0.0;
+                            PixelToGeo((double)pointB[l].X, (double)pointB[l].Y, ref insideLatB, ref insideLngB);
+                            KML.KMLSinglePoint KMLSinglePointA = new KML.KMLSinglePoint(insideLatB, insideLngB, 0.0);
                             list.Add(KMLSinglePointA);
                         }
                     }
