@@ -21,96 +21,96 @@ namespace AutoGRAPHShell.UI
 	{
 		private bool SaveModuleSettings()
 		{
-			bool result = false;
+			bool saveStarted = false;
 			if (backgroundWorker.IsBusy)
 			{
 				isSearchActive = true;
-				return result;
+				return saveStarted;
 			}
 			Elements elements = AppState.AppSettings.GetElements(SelectedElementType, false);
-			ElementNode[] array;
+			ElementNode[] storedNodesOrNull;
 			if (elements == null)
 			{
-				array = null;
+				storedNodesOrNull = null;
 			}
 			else
 			{
 				ElementNode[] nodes = elements.Nodes;
-				array = nodes;
+				storedNodesOrNull = nodes;
 			}
-			ElementNode[] array2 = array;
-			if (array2 == null)
+			ElementNode[] savedNodes = storedNodesOrNull;
+			if (savedNodes == null)
 			{
-				array2 = new ElementNode[0];
+				savedNodes = new ElementNode[0];
 			}
-			bool flag = elementNodes.Count != array2.Length;
-			List<InstalledModule> list = AppState.AppSettings.GetModulesIncludesAutoAdded().ToList();
-			SettingsType[] array3 = new SettingsType[list.Count];
-			for (int num = 0; num < elementNodes.Count; num++)
+			bool structureChanged = elementNodes.Count != savedNodes.Length;
+			List<InstalledModule> shellModules = AppState.AppSettings.GetModulesIncludesAutoAdded().ToList();
+			SettingsType[] modifiedSettingsTypes = new SettingsType[shellModules.Count];
+			for (int nodeIndex = 0; nodeIndex < elementNodes.Count; nodeIndex++)
 			{
-				ElementTreeViewNode elementTreeViewNode = elementNodes[num];
-				for (int num2 = 0; num2 < list.Count; num2++)
+				ElementTreeViewNode elementTreeViewNode = elementNodes[nodeIndex];
+				for (int moduleIndex = 0; moduleIndex < shellModules.Count; moduleIndex++)
 				{
-					array3[num2] |= elementTreeViewNode.getModifiedSettingsTypes(list[num2]);
+					modifiedSettingsTypes[moduleIndex] |= elementTreeViewNode.getModifiedSettingsTypes(shellModules[moduleIndex]);
 				}
 				elementTreeViewNode.clearModifiedSettings();
-				if (flag)
+				if (structureChanged)
 				{
 					continue;
 				}
-				ElementNode obj = array2[num];
-				if (elementTreeViewNode.Type != ((GroupOrElementInfo)obj).Type || elementTreeViewNode.ID != ((GroupOrElementInfo)obj).GUID)
+				ElementNode savedNode = savedNodes[nodeIndex];
+				if (elementTreeViewNode.Type != ((GroupOrElementInfo)savedNode).Type || elementTreeViewNode.ID != ((GroupOrElementInfo)savedNode).GUID)
 				{
-					flag = true;
+					structureChanged = true;
 					continue;
 				}
-				Guid guid = Guid.Empty;
-				if (((GroupOrElementInfo)obj).Parent != null)
+				Guid expectedParentId = Guid.Empty;
+				if (((GroupOrElementInfo)savedNode).Parent != null)
 				{
-					GroupOrElementInfo[] array4 = array2;
-					int num3 = Array.IndexOf(array4, ((GroupOrElementInfo)obj).Parent);
-					if (num3 >= 0)
+					GroupOrElementInfo[] savedNodeInfos = savedNodes;
+					int parentIndex = Array.IndexOf(savedNodeInfos, ((GroupOrElementInfo)savedNode).Parent);
+					if (parentIndex >= 0)
 					{
-						guid = elementNodes[num3].ID;
+						expectedParentId = elementNodes[parentIndex].ID;
 					}
 				}
-				if (elementTreeViewNode.ParentID != guid)
+				if (elementTreeViewNode.ParentID != expectedParentId)
 				{
-					flag = true;
+					structureChanged = true;
 				}
 			}
-			SettingsType settingsType = flag ? SettingsType.Structure : 0;
-			if (!flag)
+			SettingsType settingsType = structureChanged ? SettingsType.Structure : 0;
+			if (!structureChanged)
 			{
 				for (int i = 0; i < elementNodes.Count; i++)
 				{
-					if (elementNodes[i].Name != ((GroupOrElementInfo)array2[i]).Name)
+					if (elementNodes[i].Name != ((GroupOrElementInfo)savedNodes[i]).Name)
 					{
 						settingsType |= SettingsType.Name;
 						break;
 					}
 				}
 			}
-			bool hasChanges = settingsType != 0 || array3.Any((SettingsType st) => st != 0);
-			Dictionary<InstalledModule, string> dictionary = new Dictionary<InstalledModule, string>();
-			ElementNode[] nodes2 = AppState.AppSettings.Devices.Nodes;
-			Dictionary<Guid, GroupOrElementInfo> elementGuids = AppState.AppSettings.Devices.ElementGuids;
-			ElementNode[] nodes3 = AppState.AppSettings.GeoFences.Nodes;
-			Dictionary<Guid, GroupOrElementInfo> elementGuids2 = AppState.AppSettings.GeoFences.ElementGuids;
-			ElementNode[] nodes4 = AppState.AppSettings.Drivers.Nodes;
-			Dictionary<Guid, GroupOrElementInfo> elementGuids3 = AppState.AppSettings.Drivers.ElementGuids;
-			ElementNode[] nodes5 = AppState.AppSettings.Implements.Nodes;
-			Dictionary<Guid, GroupOrElementInfo> elementGuids4 = AppState.AppSettings.Implements.ElementGuids;
-			ElementNode[] nodes6 = AppState.AppSettings.Tasks.Nodes;
-			Dictionary<Guid, GroupOrElementInfo> elementGuids5 = AppState.AppSettings.Tasks.ElementGuids;
+			bool hasChanges = settingsType != 0 || modifiedSettingsTypes.Any((SettingsType st) => st != 0);
+			Dictionary<InstalledModule, string> moduleErrors = new Dictionary<InstalledModule, string>();
+			ElementNode[] deviceNodes = AppState.AppSettings.Devices.Nodes;
+			Dictionary<Guid, GroupOrElementInfo> deviceGuids = AppState.AppSettings.Devices.ElementGuids;
+			ElementNode[] geoFenceNodes = AppState.AppSettings.GeoFences.Nodes;
+			Dictionary<Guid, GroupOrElementInfo> geoFenceGuids = AppState.AppSettings.GeoFences.ElementGuids;
+			ElementNode[] driverNodes = AppState.AppSettings.Drivers.Nodes;
+			Dictionary<Guid, GroupOrElementInfo> driverGuids = AppState.AppSettings.Drivers.ElementGuids;
+			ElementNode[] implementNodes = AppState.AppSettings.Implements.Nodes;
+			Dictionary<Guid, GroupOrElementInfo> implementGuids = AppState.AppSettings.Implements.ElementGuids;
+			ElementNode[] taskNodes = AppState.AppSettings.Tasks.Nodes;
+			Dictionary<Guid, GroupOrElementInfo> taskGuids = AppState.AppSettings.Tasks.ElementGuids;
 			if (hasChanges)
 			{
 				StoreElementNodes();
 				settingsType |= SettingsType.CommonSettings;
 				if (AppState.AppSettings.mainImageSelectorModule != null)
 				{
-					int num4 = list.IndexOf(AppState.AppSettings.mainImageSelectorModule);
-					if (num4 >= 0 && array3[num4].HasFlag(SettingsType.GroupCommon))
+					int mainImageModuleIndex = shellModules.IndexOf(AppState.AppSettings.mainImageSelectorModule);
+					if (mainImageModuleIndex >= 0 && modifiedSettingsTypes[mainImageModuleIndex].HasFlag(SettingsType.GroupCommon))
 					{
 						settingsType |= SettingsType.MainImage;
 						ApplyMainImageSettings();
@@ -118,78 +118,78 @@ namespace AutoGRAPHShell.UI
 				}
 				if (AppState.AppSettings.serialNumberSelectorModule != null)
 				{
-					int num5 = list.IndexOf(AppState.AppSettings.serialNumberSelectorModule);
-					if (num5 >= 0 && array3[num5].HasFlag(SettingsType.ElementSettings))
+					int serialNumberModuleIndex = shellModules.IndexOf(AppState.AppSettings.serialNumberSelectorModule);
+					if (serialNumberModuleIndex >= 0 && modifiedSettingsTypes[serialNumberModuleIndex].HasFlag(SettingsType.ElementSettings))
 					{
 						settingsType |= SettingsType.SerialNumber;
 					}
 				}
 				if (AppState.AppSettings.timeZoneSelectorModule != null)
 				{
-					int num6 = list.IndexOf(AppState.AppSettings.timeZoneSelectorModule);
-					if (num6 >= 0 && array3[num6].HasFlag(SettingsType.GroupCommon))
+					int timeZoneModuleIndex = shellModules.IndexOf(AppState.AppSettings.timeZoneSelectorModule);
+					if (timeZoneModuleIndex >= 0 && modifiedSettingsTypes[timeZoneModuleIndex].HasFlag(SettingsType.GroupCommon))
 					{
 						settingsType |= SettingsType.TimeZone;
 					}
 				}
 				if (AppState.AppSettings.propertiesRegistryModule != null)
 				{
-					int num7 = list.IndexOf(AppState.AppSettings.propertiesRegistryModule);
-					if (num7 >= 0 && array3[num7].HasFlag(SettingsType.GroupCommon))
+					int registryModuleIndex = shellModules.IndexOf(AppState.AppSettings.propertiesRegistryModule);
+					if (registryModuleIndex >= 0 && modifiedSettingsTypes[registryModuleIndex].HasFlag(SettingsType.GroupCommon))
 					{
 						settingsType |= SettingsType.RegistryProperties;
 					}
 				}
 				AppState.RefreshSchemeState();
 				AppState.AppSettings.progressBar.Text = GlobalSettings.CommonFields.str_ApplySettings;
-				for (int num8 = 0; num8 < list.Count; num8++)
+				for (int handlerIndex = 0; handlerIndex < shellModules.Count; handlerIndex++)
 				{
-					InstalledModule installedModule = list[num8];
-					if (installedModule.Module is IDeviceDataHandler)
+					InstalledModule dataHandlerModule = shellModules[handlerIndex];
+					if (dataHandlerModule.Module is IDeviceDataHandler)
 					{
 						try
 						{
-							PrevSettingsDelegatesShell setDelegatesShell = new PrevSettingsDelegatesShell(installedModule, installedModule.CommonSettings, installedModule.IndividualSettings, AppState.AppSettings, nodes2, elementGuids, nodes3, elementGuids2, nodes4, elementGuids3, nodes5, elementGuids4, nodes6, elementGuids5);
-							installedModule.Module.FireChanges(installedModule.ShellProvider, settingsType | array3[num8], SelectedElementType, setDelegatesShell, Guid.Empty);
+							PrevSettingsDelegatesShell setDelegatesShell = new PrevSettingsDelegatesShell(dataHandlerModule, dataHandlerModule.CommonSettings, dataHandlerModule.IndividualSettings, AppState.AppSettings, deviceNodes, deviceGuids, geoFenceNodes, geoFenceGuids, driverNodes, driverGuids, implementNodes, implementGuids, taskNodes, taskGuids);
+							dataHandlerModule.Module.FireChanges(dataHandlerModule.ShellProvider, settingsType | modifiedSettingsTypes[handlerIndex], SelectedElementType, setDelegatesShell, Guid.Empty);
 						}
 						catch (Exception ex)
 						{
-							GlobalSettings.LogFatal("ElementsForm.cm_Save(): ", ex, installedModule);
-							dictionary.Add(installedModule, OtherExtenders.getExMessage(ex));
+							GlobalSettings.LogFatal("ElementsForm.cm_Save(): ", ex, dataHandlerModule);
+							moduleErrors.Add(dataHandlerModule, OtherExtenders.getExMessage(ex));
 						}
 					}
 				}
-				for (int num9 = 0; num9 < list.Count; num9++)
+				for (int selectorIndex = 0; selectorIndex < shellModules.Count; selectorIndex++)
 				{
-					InstalledModule installedModule2 = list[num9];
-					if (installedModule2.Module is IDeviceSelector)
+					InstalledModule selectorModule = shellModules[selectorIndex];
+					if (selectorModule.Module is IDeviceSelector)
 					{
 						try
 						{
-							PrevSettingsDelegatesShell setDelegatesShell2 = new PrevSettingsDelegatesShell(installedModule2, installedModule2.CommonSettings, installedModule2.IndividualSettings, AppState.AppSettings, nodes2, elementGuids, nodes3, elementGuids2, nodes4, elementGuids3, nodes5, elementGuids4, nodes6, elementGuids5);
-							installedModule2.Module.FireChanges(installedModule2.ShellProvider, settingsType | array3[num9], SelectedElementType, setDelegatesShell2, Guid.Empty);
+							PrevSettingsDelegatesShell setDelegatesShell = new PrevSettingsDelegatesShell(selectorModule, selectorModule.CommonSettings, selectorModule.IndividualSettings, AppState.AppSettings, deviceNodes, deviceGuids, geoFenceNodes, geoFenceGuids, driverNodes, driverGuids, implementNodes, implementGuids, taskNodes, taskGuids);
+							selectorModule.Module.FireChanges(selectorModule.ShellProvider, settingsType | modifiedSettingsTypes[selectorIndex], SelectedElementType, setDelegatesShell, Guid.Empty);
 						}
-						catch (Exception ex2)
+						catch (Exception ex)
 						{
-							GlobalSettings.LogFatal("ElementsForm.cm_Save(): ", ex2, installedModule2);
-							dictionary.Add(installedModule2, OtherExtenders.getExMessage(ex2));
+							GlobalSettings.LogFatal("ElementsForm.cm_Save(): ", ex, selectorModule);
+							moduleErrors.Add(selectorModule, OtherExtenders.getExMessage(ex));
 						}
 					}
 				}
-				for (int num10 = 0; num10 < list.Count; num10++)
+				for (int otherModuleIndex = 0; otherModuleIndex < shellModules.Count; otherModuleIndex++)
 				{
-					InstalledModule installedModule3 = list[num10];
-					if (!(installedModule3.Module is IDeviceDataHandler) && !(installedModule3.Module is IDeviceSelector))
+					InstalledModule otherModule = shellModules[otherModuleIndex];
+					if (!(otherModule.Module is IDeviceDataHandler) && !(otherModule.Module is IDeviceSelector))
 					{
 						try
 						{
-							PrevSettingsDelegatesShell setDelegatesShell3 = new PrevSettingsDelegatesShell(installedModule3, installedModule3.CommonSettings, installedModule3.IndividualSettings, AppState.AppSettings, nodes2, elementGuids, nodes3, elementGuids2, nodes4, elementGuids3, nodes5, elementGuids4, nodes6, elementGuids5);
-							installedModule3.Module.FireChanges(installedModule3.ShellProvider, settingsType | array3[num10], SelectedElementType, setDelegatesShell3, Guid.Empty);
+							PrevSettingsDelegatesShell setDelegatesShell = new PrevSettingsDelegatesShell(otherModule, otherModule.CommonSettings, otherModule.IndividualSettings, AppState.AppSettings, deviceNodes, deviceGuids, geoFenceNodes, geoFenceGuids, driverNodes, driverGuids, implementNodes, implementGuids, taskNodes, taskGuids);
+							otherModule.Module.FireChanges(otherModule.ShellProvider, settingsType | modifiedSettingsTypes[otherModuleIndex], SelectedElementType, setDelegatesShell, Guid.Empty);
 						}
-						catch (Exception ex3)
+						catch (Exception ex)
 						{
-							GlobalSettings.LogFatal("ElementsForm.cm_Save(): ", ex3, installedModule3);
-							dictionary.Add(installedModule3, OtherExtenders.getExMessage(ex3));
+							GlobalSettings.LogFatal("ElementsForm.cm_Save(): ", ex, otherModule);
+							moduleErrors.Add(otherModule, OtherExtenders.getExMessage(ex));
 						}
 					}
 				}
@@ -200,22 +200,22 @@ namespace AutoGRAPHShell.UI
 			{
 				AppState.AppSettings.progressBar.Text = GlobalSettings.CommonFields.str_Saving;
 				backgroundWorker.RunWorkerAsync();
-				result = true;
+				saveStarted = true;
 			}
-			if (dictionary.Count > 0)
+			if (moduleErrors.Count > 0)
 			{
-				string text = GlobalSettings.CommonFields.str_ThereAreExceptions;
-				using (Dictionary<InstalledModule, string>.Enumerator enumerator = dictionary.GetEnumerator())
+				string errorText = GlobalSettings.CommonFields.str_ThereAreExceptions;
+				using (Dictionary<InstalledModule, string>.Enumerator enumerator = moduleErrors.GetEnumerator())
 				{
 					while (enumerator.MoveNext())
 					{
-						KeyValuePair<InstalledModule, string> current = enumerator.Current;
-						text = text + Environment.NewLine + ((MultiCaption)current.Key).Caption + ": " + current.Value;
+						KeyValuePair<InstalledModule, string> moduleError = enumerator.Current;
+						errorText = errorText + Environment.NewLine + ((MultiCaption)moduleError.Key).Caption + ": " + moduleError.Value;
 					}
 				}
-				XtraMessageBox.Show(text, base.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				XtraMessageBox.Show(errorText, base.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
-			return result;
+			return saveStarted;
 		}
 
 		private void StoreElementNodes()
@@ -223,9 +223,9 @@ namespace AutoGRAPHShell.UI
 			var serializerXmlSettings = GlobalSettings.serializerXmlSettings;
 			SharpSerializer serializer = new SharpSerializer(serializerXmlSettings);
 			MemoryStream storeTo = new MemoryStream();
-			ElementNode[] array = nodesByGuid.ToElementNodeList(serializer, storeTo, checkElementDefaultSettings: true);
-			AppState.AppSettings.GetElements(SelectedElementType, true).Set(array);
-			GlobalSettings.LogInfo("Save ElementTreeViewTags: Count = {0}, nodes = {1}", SelectedElementType.ToString(), array.Length);
+			ElementNode[] storedNodes = nodesByGuid.ToElementNodeList(serializer, storeTo, checkElementDefaultSettings: true);
+			AppState.AppSettings.GetElements(SelectedElementType, true).Set(storedNodes);
+			GlobalSettings.LogInfo("Save ElementTreeViewTags: Count = {0}, nodes = {1}", SelectedElementType.ToString(), storedNodes.Length);
 		}
 
 		private void OnSaveWorkDoWork(object sender, DoWorkEventArgs args)
@@ -253,13 +253,13 @@ namespace AutoGRAPHShell.UI
 
 		private void OnSearchTextChanged(object sender, EventArgs args)
 		{
-			TreeListNode treeListNode = FilterOptionsTree(false);
+			TreeListNode foundOptionNode = FilterOptionsTree(false);
 			if (sender == pathEdit)
 			{
 				optionsTree.ExpandAll();
-				if (treeListNode != null)
+				if (foundOptionNode != null)
 				{
-					optionsTree.FocusedNode = treeListNode;
+					optionsTree.FocusedNode = foundOptionNode;
 					if (!optionsTabs.Visible)
 					{
 						UpdateSelectionState(false, false);
@@ -267,37 +267,37 @@ namespace AutoGRAPHShell.UI
 					return;
 				}
 			}
-			TreeListNode treeListNode2 = optionsTree.FocusedNode;
-			if (treeListNode2 != null)
+			TreeListNode visibleFocusedNode = optionsTree.FocusedNode;
+			if (visibleFocusedNode != null)
 			{
-				if (!treeListNode2.Visible)
+				if (!visibleFocusedNode.Visible)
 				{
-					treeListNode2 = treeListNode2.ParentNode;
+					visibleFocusedNode = visibleFocusedNode.ParentNode;
 				}
-				if (treeListNode2 != null && !treeListNode2.Visible)
+				if (visibleFocusedNode != null && !visibleFocusedNode.Visible)
 				{
-					treeListNode2 = null;
+					visibleFocusedNode = null;
 				}
 			}
-			if (treeListNode2 == null)
+			if (visibleFocusedNode == null)
 			{
 				optionsTree.MoveFirst();
 			}
-			else if (optionsTree.FocusedNode != treeListNode2)
+			else if (optionsTree.FocusedNode != visibleFocusedNode)
 			{
-				optionsTree.FocusedNode = treeListNode2;
+				optionsTree.FocusedNode = visibleFocusedNode;
 			}
 			UpdateSelectionState(false, false);
 		}
 
 		private TreeListNode FilterOptionsTree(bool refresh = true)
 		{
-			TreeListNode treeListNode = elementTree.FocusedNode;
-			if (treeListNode != null && !treeListNode.Visible)
+			TreeListNode focusedElementNode = elementTree.FocusedNode;
+			if (focusedElementNode != null && !focusedElementNode.Visible)
 			{
-				treeListNode = null;
+				focusedElementNode = null;
 			}
-			ElementTreeViewNode elementTreeViewNode = GetElementNode(treeListNode);
+			ElementTreeViewNode elementTreeViewNode = GetElementNode(focusedElementNode);
 			serverRoles = AppState.AppSettings.getRoles();
 			if (SelectedElementType == ElementType.Driver)
 			{
@@ -308,45 +308,45 @@ namespace AutoGRAPHShell.UI
 				activeRoles = serverRoles;
 			}
 			dragLocked = administration.IsFullAccess(activeRoles);
-			OptionsTreeViewNode treeViewNode = null;
-			foreach (OptionsTreeViewNode item in optionsNodes)
+			OptionsTreeViewNode previousNode = null;
+			foreach (OptionsTreeViewNode optionNode in optionsNodes)
 			{
-				if (treeViewNode != null && item.iModule == treeViewNode.iModule && item.Type == treeViewNode.Type)
+				if (previousNode != null && optionNode.iModule == previousNode.iModule && optionNode.Type == previousNode.Type)
 				{
-					item.setSettings(nodesByGuid, elementTreeViewNode, true);
-					item.Settings = treeViewNode.Settings;
-					item.ElementSettings = treeViewNode.ElementSettings;
+					optionNode.setSettings(nodesByGuid, elementTreeViewNode, true);
+					optionNode.Settings = previousNode.Settings;
+					optionNode.ElementSettings = previousNode.ElementSettings;
 				}
 				else
 				{
-					item.setSettings(nodesByGuid, elementTreeViewNode, mayCreateElementSettingsGroupIfNeed: false);
+					optionNode.setSettings(nodesByGuid, elementTreeViewNode, mayCreateElementSettingsGroupIfNeed: false);
 				}
-				treeViewNode = item;
+				previousNode = optionNode;
 			}
 			InstalledModule installedModule = moduleLookUp.EditValue as InstalledModule;
 			OptionsTreeViewNode foundNode = null;
-			string[] array = pathEdit.Text.Trim().Replace('Ё', 'Е').Replace('ё', 'е').Split(searchSeparators, StringSplitOptions.RemoveEmptyEntries);
+			string[] searchWords = pathEdit.Text.Trim().Replace('Ё', 'Е').Replace('ё', 'е').Split(searchSeparators, StringSplitOptions.RemoveEmptyEntries);
 			optionsTree.BeginUpdate();
-			foreach (TreeListNode treeListNode2 in optionsTree.Nodes)
+			foreach (TreeListNode topNode in optionsTree.Nodes)
 			{
-				OptionsTreeViewNode optionsTreeViewNode = GetOptionsNode(treeListNode2);
+				OptionsTreeViewNode optionsTreeViewNode = GetOptionsNode(topNode);
 				if (optionsTreeViewNode.Type == SettingsType.None)
 				{
-					bool flag = false;
-					foreach (TreeListNode treeListNode3 in treeListNode2.Nodes)
+					bool anyChildMatches = false;
+					foreach (TreeListNode optionChildNode in topNode.Nodes)
 					{
-						bool flag2 = IsOptionMatch(GetOptionsNode(treeListNode3), installedModule, array, ref foundNode);
-						if (flag2)
+						bool childMatches = IsOptionMatch(GetOptionsNode(optionChildNode), installedModule, searchWords, ref foundNode);
+						if (childMatches)
 						{
-							flag = true;
+							anyChildMatches = true;
 						}
-						treeListNode3.Visible = flag2;
+						optionChildNode.Visible = childMatches;
 					}
-					treeListNode2.Visible = flag;
+					topNode.Visible = anyChildMatches;
 				}
 				else
 				{
-					treeListNode2.Visible = IsOptionMatch(optionsTreeViewNode, installedModule, array, ref foundNode);
+					topNode.Visible = IsOptionMatch(optionsTreeViewNode, installedModule, searchWords, ref foundNode);
 				}
 			}
 			optionsTree.EndUpdate();
@@ -355,7 +355,7 @@ namespace AutoGRAPHShell.UI
 				optionsTree.Refresh();
 				UpdateSelectionState(false, false);
 			}
-			if (array.Any() && foundNode != null)
+			if (searchWords.Any() && foundNode != null)
 			{
 				return optionsTree.FindNodeByKeyID(foundNode.ID);
 			}
