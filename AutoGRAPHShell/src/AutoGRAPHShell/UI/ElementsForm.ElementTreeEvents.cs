@@ -34,23 +34,23 @@ namespace AutoGRAPHShell.UI
             {
                 return;
             }
-            int visibleIndexByNode = this.elementTree.GetVisibleIndexByNode(e.Node);
+            int drawnNodeIndex = this.elementTree.GetVisibleIndexByNode(e.Node);
             int focusedIndex = this.elementTree.GetVisibleIndexByNode(treeList.FocusedNode);
             int anchorIndex = this.elementTree.GetVisibleIndexByNode(this.anchorNode);
             Image image = null;
-            if ((anchorIndex == visibleIndexByNode) && (visibleIndexByNode == focusedIndex))
+            if ((anchorIndex == drawnNodeIndex) && (drawnNodeIndex == focusedIndex))
             {
                 image = this.iconNormal;
             }
-            else if (anchorIndex == visibleIndexByNode)
+            else if (anchorIndex == drawnNodeIndex)
             {
                 image = this.iconHot;
             }
-            else if ((anchorIndex < visibleIndexByNode) && (visibleIndexByNode < focusedIndex))
+            else if ((anchorIndex < drawnNodeIndex) && (drawnNodeIndex < focusedIndex))
             {
                 image = this.iconPressed;
             }
-            else if (visibleIndexByNode == focusedIndex)
+            else if (drawnNodeIndex == focusedIndex)
             {
                 image = this.iconDisabled;
             }
@@ -73,8 +73,8 @@ namespace AutoGRAPHShell.UI
             {
                 return;
             }
-            ElementTreeViewNode dataRecordByNode = (ElementTreeViewNode)treeList.GetDataRecordByNode(focusedNode);
-            if ((dataRecordByNode == null) || (dataRecordByNode.Type != GroupNodeType.Division))
+            ElementTreeViewNode focusedRecord = (ElementTreeViewNode)treeList.GetDataRecordByNode(focusedNode);
+            if ((focusedRecord == null) || (focusedRecord.Type != GroupNodeType.Division))
             {
                 return;
             }
@@ -84,20 +84,20 @@ namespace AutoGRAPHShell.UI
                 ElementTreeViewNode node = (ElementTreeViewNode)treeList.GetDataRecordByNode(child);
                 counts[(int)node.Type]++;
             }
-            string text = string.Empty;
+            string footerText = string.Empty;
             if (counts[0] > 0)
             {
-                text = string.Format(StringDecoder.DecodeString("", 60764), this.str_Groups, counts[0]);
+                footerText = string.Format(StringDecoder.DecodeString("", 60764), this.str_Groups, counts[0]);
             }
             if (counts[1] > 0)
             {
-                if (!string.IsNullOrWhiteSpace(text))
+                if (!string.IsNullOrWhiteSpace(footerText))
                 {
-                    text += StringDecoder.DecodeString("", 57378);
+                    footerText += StringDecoder.DecodeString("", 57378);
                 }
-                text += string.Format(StringDecoder.DecodeString("", 60764), this.currentCaption, counts[1]);
+                footerText += string.Format(StringDecoder.DecodeString("", 60764), this.currentCaption, counts[1]);
             }
-            e.Text = text;
+            e.Text = footerText;
         }
 
         private void OnRefreshButtonClick(object sender, ItemClickEventArgs e)
@@ -159,20 +159,20 @@ namespace AutoGRAPHShell.UI
         private void HandleCompareNodeValues(object sender, CompareNodeValuesEventArgs e)
         {
             TreeList treeList = (TreeList)sender;
-            ElementTreeViewNode dataRecordByNode = (ElementTreeViewNode)treeList.GetDataRecordByNode(e.Node1);
+            ElementTreeViewNode node1 = (ElementTreeViewNode)treeList.GetDataRecordByNode(e.Node1);
             ElementTreeViewNode node2 = (ElementTreeViewNode)treeList.GetDataRecordByNode(e.Node2);
-            int num = dataRecordByNode.Type.CompareTo(node2.Type);
-            if (num != 0)
+            int comparison = node1.Type.CompareTo(node2.Type);
+            if (comparison != 0)
             {
                 if (e.SortOrder == SortOrder.Descending)
                 {
-                    num = -num;
+                    comparison = -comparison;
                 }
             }
             else
             {
-                num = ElementTreeViewNode.CompareNodes[e.Column.AbsoluteIndex](dataRecordByNode, node2);
-                if (num == 0)
+                comparison = ElementTreeViewNode.CompareNodes[e.Column.AbsoluteIndex](node1, node2);
+                if (comparison == 0)
                 {
                     for (int i = 0; i < ElementTreeViewNode.CompareNodes.Length; i++)
                     {
@@ -180,15 +180,15 @@ namespace AutoGRAPHShell.UI
                         {
                             continue;
                         }
-                        num = ElementTreeViewNode.CompareNodes[i](dataRecordByNode, node2);
-                        if (num != 0)
+                        comparison = ElementTreeViewNode.CompareNodes[i](node1, node2);
+                        if (comparison != 0)
                         {
                             break;
                         }
                     }
                 }
             }
-            e.Result = num;
+            e.Result = comparison;
         }
 
         private void HandleCustomDrawNodeImages(object sender, CustomDrawNodeImagesEventArgs e)
@@ -206,24 +206,24 @@ namespace AutoGRAPHShell.UI
             DevExpress.Utils.ImageCollection selectImageList = (DevExpress.Utils.ImageCollection)this.elementTree.SelectImageList;
             if (selectImageList != null)
             {
-                Image image = (e.SelectImageIndex >= 0) ? selectImageList.Images[e.SelectImageIndex] : null;
+                Image nodeImage = (e.SelectImageIndex >= 0) ? selectImageList.Images[e.SelectImageIndex] : null;
                 switch (tag.Type)
                 {
                     case GroupNodeType.Division:
                     {
-                        Image image3 = selectImageList.Images[StringDecoder.DecodeString("", 63292)];
-                        if (image3 != null)
+                        Image divisionImage = selectImageList.Images[StringDecoder.DecodeString("", 63292)];
+                        if (divisionImage != null)
                         {
-                            lock (image3)
+                            lock (divisionImage)
                             {
-                                e.Graphics.DrawImage(image3, new Rectangle(e.SelectImageLocation.X, e.SelectImageLocation.Y, 0x10, 0x10), 0, 0, image3.Width, image3.Height, GraphicsUnit.Pixel);
-                                if (image != null)
+                                e.Graphics.DrawImage(divisionImage, new Rectangle(e.SelectImageLocation.X, e.SelectImageLocation.Y, 0x10, 0x10), 0, 0, divisionImage.Width, divisionImage.Height, GraphicsUnit.Pixel);
+                                if (nodeImage != null)
                                 {
-                                    lock (image)
+                                    lock (nodeImage)
                                     {
-                                        float num9 = 0.5f;
+                                        float scale = 0.5f;
                                         this.grayImageAttributes.SetColorMatrix(ColorExtenders.getColorMatrix(tag.hue));
-                                        e.Graphics.DrawImage(image, new Rectangle((int)(e.SelectImageLocation.X + (3f * num9)), (int)(e.SelectImageLocation.Y + (5f * num9)), (int)(0x10 - (6f * num9)), (int)(0x10 - (6f * num9))), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, this.grayImageAttributes);
+                                        e.Graphics.DrawImage(nodeImage, new Rectangle((int)(e.SelectImageLocation.X + (3f * scale)), (int)(e.SelectImageLocation.Y + (5f * scale)), (int)(0x10 - (6f * scale)), (int)(0x10 - (6f * scale))), 0, 0, nodeImage.Width, nodeImage.Height, GraphicsUnit.Pixel, this.grayImageAttributes);
                                     }
                                 }
                             }
@@ -231,12 +231,12 @@ namespace AutoGRAPHShell.UI
                         break;
                     }
                     case GroupNodeType.Device:
-                        if (image != null)
+                        if (nodeImage != null)
                         {
-                            lock (image)
+                            lock (nodeImage)
                             {
                                 this.grayImageAttributes.SetColorMatrix(ColorExtenders.getColorMatrix(tag.hue));
-                                e.Graphics.DrawImage(image, new Rectangle(e.SelectImageLocation.X, e.SelectImageLocation.Y, 0x10, 0x10), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, this.grayImageAttributes);
+                                e.Graphics.DrawImage(nodeImage, new Rectangle(e.SelectImageLocation.X, e.SelectImageLocation.Y, 0x10, 0x10), 0, 0, nodeImage.Width, nodeImage.Height, GraphicsUnit.Pixel, this.grayImageAttributes);
                             }
                         }
                         break;
