@@ -192,7 +192,7 @@ namespace AutoGRAPHShell.UI.Modules.ValuesIndicator
 		{
 			ProgressBarBaseViewInfo progressBarBaseViewInfo = (ProgressBarBaseViewInfo)info.ViewInfo;
 			RepositoryItemLeveledProgressBar leveledProgressBar = (RepositoryItemLeveledProgressBar)progressBarBaseViewInfo.Item;
-			int num = leveledProgressBar.Segments.Sum((LeveledProgressBarSegment sec) => sec.Count);
+			int totalSegmentCount = leveledProgressBar.Segments.Sum((LeveledProgressBarSegment sec) => sec.Count);
 			Rectangle rectangle = progressBarBaseViewInfo.ProgressBounds;
 			if (rectangle.X - progressBarBaseViewInfo.Bounds.X > 1)
 			{
@@ -207,11 +207,11 @@ namespace AutoGRAPHShell.UI.Modules.ValuesIndicator
 			info.ViewInfo.BeginPaint();
 			if (!leveledProgressBar.DoubleSided)
 			{
-				LeveledProgressBarPainter.DrawLeveledProgressBar(info, rectangle, num, leveledProgressBar, progressBarBaseViewInfo.ProgressInfo.Percent);
+				LeveledProgressBarPainter.DrawLeveledProgressBar(info, rectangle, totalSegmentCount, leveledProgressBar, progressBarBaseViewInfo.ProgressInfo.Percent);
 			}
 			else
 			{
-				LeveledProgressBarPainter.DrawDoubleSidedLeveledProgressBar(info, rectangle, num, leveledProgressBar, progressBarBaseViewInfo.ProgressInfo.Percent);
+				LeveledProgressBarPainter.DrawDoubleSidedLeveledProgressBar(info, rectangle, totalSegmentCount, leveledProgressBar, progressBarBaseViewInfo.ProgressInfo.Percent);
 			}
 			this.DrawString(info, TextOrientation.Horizontal);
 			info.ViewInfo.EndPaint();
@@ -220,15 +220,15 @@ namespace AutoGRAPHShell.UI.Modules.ValuesIndicator
 		private static Brush GetBrushForIndex(int param, LeveledProgressBarSegment[] segments)
 		{
 			int i = 0;
-			int num = 0;
+			int segmentStart = 0;
 			while (i < segments.Length)
 			{
 				LeveledProgressBarSegment leveledProgressBarSegment = segments[i];
-				if (param < leveledProgressBarSegment.Count + num)
+				if (param < leveledProgressBarSegment.Count + segmentStart)
 				{
 					return leveledProgressBarSegment.Brush;
 				}
-				num += leveledProgressBarSegment.Count;
+				segmentStart += leveledProgressBarSegment.Count;
 				i++;
 			}
 			return Brushes.Transparent;
@@ -243,46 +243,46 @@ namespace AutoGRAPHShell.UI.Modules.ValuesIndicator
 			{
 				return;
 			}
-			int num = bounds.Width / 2;
-			float num2 = bounds.X + (float)num - 0.5f;
-			float num3 = min + range * percent;
-			float num4;
-			if (num3 >= 0f)
+			int halfWidth = bounds.Width / 2;
+			float currentX = bounds.X + (float)halfWidth - 0.5f;
+			float barValue = min + range * percent;
+			float sideWidth;
+			if (barValue >= 0f)
 			{
-				num4 = (float)bounds.Right - num2;
+				sideWidth = (float)bounds.Right - currentX;
 			}
 			else
 			{
-				num4 = num2 - (float)bounds.Left;
+				sideWidth = currentX - (float)bounds.Left;
 			}
-			float num5 = (num4 - (float)secWidth * 1f - 1f) / (float)secWidth;
+			float sideSegmentWidth = (sideWidth - (float)secWidth * 1f - 1f) / (float)secWidth;
 			Color color = (CommonSkins.GetSkin(edit.LookAndFeel).Colors[CommonColors.Window] == Color.White) ? Color.Black : Color.DimGray;
-			int num6 = (max > -min) ? max : (-min);
-			float num7 = Math.Abs(num3) * num4 / (float)num6;
+			int maxMagnitude = (max > -min) ? max : (-min);
+			float remainingWidth = Math.Abs(barValue) * sideWidth / (float)maxMagnitude;
 			Pen pen = new Pen(color, 1f);
-			e.Graphics.DrawLine(pen, num2, (float)(bounds.Y - 1), num2, (float)(bounds.Y + bounds.Height));
-			if (num3 > 0f)
+			e.Graphics.DrawLine(pen, currentX, (float)(bounds.Y - 1), currentX, (float)(bounds.Y + bounds.Height));
+			if (barValue > 0f)
 			{
-				num2 += 1f;
+				currentX += 1f;
 			}
 			else
 			{
-				num2 -= 1f;
+				currentX -= 1f;
 			}
-			for (int i = 0; num7 > 0f; i++)
+			for (int i = 0; remainingWidth > 0f; i++)
 			{
-				float num10 = (num7 > num5) ? num5 : num7;
-				float num11 = num10 + 1f;
-				if (num3 < 0f)
+				float stepWidth = (remainingWidth > sideSegmentWidth) ? sideSegmentWidth : remainingWidth;
+				float stepWithSeparator = stepWidth + 1f;
+				if (barValue < 0f)
 				{
-					num2 -= num11;
+					currentX -= stepWithSeparator;
 				}
-				e.Graphics.FillRectangle(LeveledProgressBarPainter.GetBrushForIndex(i, edit.Segments), num2, (float)bounds.Y, num10, (float)bounds.Height);
-				if (num3 > 0f)
+				e.Graphics.FillRectangle(LeveledProgressBarPainter.GetBrushForIndex(i, edit.Segments), currentX, (float)bounds.Y, stepWidth, (float)bounds.Height);
+				if (barValue > 0f)
 				{
-					num2 += num11;
+					currentX += stepWithSeparator;
 				}
-				num7 -= num11;
+				remainingWidth -= stepWithSeparator;
 			}
 		}
 
