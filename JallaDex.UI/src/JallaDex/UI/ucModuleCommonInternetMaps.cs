@@ -66,17 +66,17 @@ public partial class ucModuleCommonInternetMaps : ModuleControl
 		nalOptions.OnLineListMap = MapTileLoader.BuildMapList(nalOptions.OnLineListMap, ((IAutoGRAPHShell) e.ShellProvider).TwoLetterLang);
 		List<ClassWithGeneralInformationMap> onLineListMap = nalOptions.OnLineListMap;
 		ImageComboBoxItemCollection items = repIndexIco.Items;
-		for (int num = 0; num < onLineListMap.Count; num++)
+		for (int mapIndex = 0; mapIndex < onLineListMap.Count; mapIndex++)
 		{
-			ClassWithGeneralInformationMap mapInfo = onLineListMap[num];
+			ClassWithGeneralInformationMap mapInfo = onLineListMap[mapIndex];
 			bool notFound = true;
 			// Providers share one combo item and image, matched by MasterName. The grid groups and
 			// sorts by this index, so rows with the same MasterName fall into one group.
-			for (int num2 = 0; num2 < items.Count; num2++)
+			for (int itemIndex = 0; itemIndex < items.Count; itemIndex++)
 			{
-				if (items[num2].Description == mapInfo.MasterName)
+				if (items[itemIndex].Description == mapInfo.MasterName)
 				{
-					mapInfo.IndexImageMap = num2;
+					mapInfo.IndexImageMap = itemIndex;
 					notFound = false;
 					break;
 				}
@@ -86,9 +86,9 @@ public partial class ucModuleCommonInternetMaps : ModuleControl
 				imageCollection.AddImage(mapInfo.imageMap);
 				// The new index equals the count before Add, so item value and position agree; the
 				// image index is that of the image just added. With 3 items, the new provider gets 3.
-				int num4 = items.Count;
-				items.Add(new ImageComboBoxItem(mapInfo.MasterName, (object) num4, imageCollection.Images.Count - 1));
-				mapInfo.IndexImageMap = num4;
+				int newItemIndex = items.Count;
+				items.Add(new ImageComboBoxItem(mapInfo.MasterName, (object) newItemIndex, imageCollection.Images.Count - 1));
+				mapInfo.IndexImageMap = newItemIndex;
 			}
 		}
 		this.gridControl.DataSource = this.nalOptions.OnLineListMap;
@@ -119,7 +119,7 @@ public partial class ucModuleCommonInternetMaps : ModuleControl
 	}
 
 	/// <summary>
-	/// num counts used base maps, num2 used added maps, num3 all added maps. With 2 base and 1
+	/// usedBaseMapCount counts used base maps, usedAddedMapCount used added maps, addedMapCount all added maps. With 2 base and 1
 	/// added in use out of 3 added, the text reads "(total: 2   added: 1)". With nothing in use,
 	/// only the indented name shows.
 	/// </summary>
@@ -129,9 +129,9 @@ public partial class ucModuleCommonInternetMaps : ModuleControl
 		GridGroupRowInfo gridGroupRowInfo = (GridGroupRowInfo) e.Info;
 		int childRowCount = gridView.GetChildRowCount(gridGroupRowInfo.RowHandle);
 		ClassWithGeneralInformationMap classWithGeneralInformationMap = null;
-		int num = 0;
-		int num2 = 0;
-		int num3 = 0;
+		int usedBaseMapCount = 0;
+		int usedAddedMapCount = 0;
+		int addedMapCount = 0;
 		int i = 0;
 		while (i < childRowCount)
 		{
@@ -140,31 +140,31 @@ public partial class ucModuleCommonInternetMaps : ModuleControl
 			{
 				if (MapTileLoader.IsParentMapType(classWithGeneralInformationMap.TypeOnLineMap))
 				{
-					num++;
+					usedBaseMapCount++;
 				}
 				else
 				{
-					num2++;
-					num3++;
+					usedAddedMapCount++;
+					addedMapCount++;
 				}
 			}
 			else if (!MapTileLoader.IsParentMapType(classWithGeneralInformationMap.TypeOnLineMap))
 			{
-				num3++;
+				addedMapCount++;
 			}
 			i++;
 		}
-		if (num + num2 <= 0)
+		if (usedBaseMapCount + usedAddedMapCount <= 0)
 		{
 			gridGroupRowInfo.GroupText = "  " + classWithGeneralInformationMap.MasterName;
 		}
-		else if (num3 > 0)
+		else if (addedMapCount > 0)
 		{
-			gridGroupRowInfo.GroupText = $"{classWithGeneralInformationMap.MasterName} (total: {num}   added: {num2})";
+			gridGroupRowInfo.GroupText = $"{classWithGeneralInformationMap.MasterName} (total: {usedBaseMapCount}   added: {usedAddedMapCount})";
 		}
 		else
 		{
-			gridGroupRowInfo.GroupText = $"{classWithGeneralInformationMap.MasterName} (total: {num})";
+			gridGroupRowInfo.GroupText = $"{classWithGeneralInformationMap.MasterName} (total: {usedBaseMapCount})";
 		}
 	}
 
@@ -177,8 +177,8 @@ public partial class ucModuleCommonInternetMaps : ModuleControl
 		if (e.Column == this.colUseMap)
 		{
 			GridView gridView = (GridView) sender;
-			ClassWithGeneralInformationMap obj = (ClassWithGeneralInformationMap) gridView.GetRow(e.RowHandle);
-			obj.bUseMap = (bool) e.Value;
+			ClassWithGeneralInformationMap changedMap = (ClassWithGeneralInformationMap) gridView.GetRow(e.RowHandle);
+			changedMap.bUseMap = (bool) e.Value;
 			gridView.RefreshRow(gridView.GetParentRowHandle(e.RowHandle));
 		}
 	}
