@@ -247,48 +247,48 @@ namespace AutoGRAPHShell.UI.Classes.AutoUpdater
 		internal static string ExpandPlaceholders(string value, Dictionary<string, string> parameters = null)
 		{
 			StringBuilder stringBuilder;
-			int num = value.IndexOf('{');
-			if (num < 0)
+			int openIndex = value.IndexOf('{');
+			if (openIndex < 0)
 			{
 				return value;
 			}
-			int num1 = value.IndexOf('}', num);
-			if (num1 < 0)
+			int closeIndex = value.IndexOf('}', openIndex);
+			if (closeIndex < 0)
 			{
 				return value;
 			}
-			string str = value.Substring(num + 1, num1 - num - 1);
-			string str1 = str;
+			string placeholder = value.Substring(openIndex + 1, closeIndex - openIndex - 1);
+			string replacement = placeholder;
 			Environment.SpecialFolder specialFolder;
-			if (str.StartsWith("{") && str.EndsWith("}"))
+			if (placeholder.StartsWith("{") && placeholder.EndsWith("}"))
 			{
-				string str2 = str.Substring(1, str.Length - 2);
-				if (VersionApplicationPackage.__environment_variables.Contains(str2))
+				string variableName = placeholder.Substring(1, placeholder.Length - 2);
+				if (VersionApplicationPackage.__environment_variables.Contains(variableName))
 				{
-					str1 = VersionApplicationPackage.__environment_variables[str2] as string;
+					replacement = VersionApplicationPackage.__environment_variables[variableName] as string;
 				}
 			}
-			else if (Enum.TryParse<Environment.SpecialFolder>(str, true, out specialFolder))
+			else if (Enum.TryParse<Environment.SpecialFolder>(placeholder, true, out specialFolder))
 			{
-				str1 = Environment.GetFolderPath(specialFolder);
+				replacement = Environment.GetFolderPath(specialFolder);
 			}
-			else if (parameters != null && parameters.ContainsKey(str))
+			else if (parameters != null && parameters.ContainsKey(placeholder))
 			{
-				str1 = parameters[str];
+				replacement = parameters[placeholder];
 			}
 			else
 			{
-				str1 = str.Substring(1, str.Length - 2);
+				replacement = placeholder.Substring(1, placeholder.Length - 2);
 			}
-			if (str != str1)
+			if (placeholder != replacement)
 			{
 				stringBuilder = new StringBuilder();
-				if (num > 0)
+				if (openIndex > 0)
 				{
-					stringBuilder.Append(value.Substring(0, num));
+					stringBuilder.Append(value.Substring(0, openIndex));
 				}
-				stringBuilder.Append(str1);
-				stringBuilder.Append(value.Substring(num1 + 1));
+				stringBuilder.Append(replacement);
+				stringBuilder.Append(value.Substring(closeIndex + 1));
 				value = stringBuilder.ToString();
 			}
 			return VersionApplicationPackage.ExpandPlaceholders(value, parameters);
