@@ -109,39 +109,39 @@ namespace AutoGRAPHShell.UI.SyncServer
 			try
 			{
 				SetBusyState(false);
-				string text = HttpExtenders.BuildEndpointUrl(hostEdit.Text, (int)portSpin.Value, "/api/sync");
-				string[] array = (from item in changedFiles.SyncFiles ?? new SyncFileItem[0]
+				string syncUrl = HttpExtenders.BuildEndpointUrl(hostEdit.Text, (int)portSpin.Value, "/api/sync");
+				string[] selectedChanged = (from item in changedFiles.SyncFiles ?? new SyncFileItem[0]
 					where item.IsSelected
 					select item.name).ToArray();
-				if (array == null)
+				if (selectedChanged == null)
 				{
-					array = new string[0];
+					selectedChanged = new string[0];
 				}
-				string[] array2 = array;
-				string[] array3 = (from item in localFiles.SyncFiles ?? new SyncFileItem[0]
+				string[] changedFileNames = selectedChanged;
+				string[] selectedLocal = (from item in localFiles.SyncFiles ?? new SyncFileItem[0]
 					where item.IsSelected
 					select item.name).ToArray();
-				if (array3 == null)
+				if (selectedLocal == null)
 				{
-					array3 = new string[0];
+					selectedLocal = new string[0];
 				}
-				string[] array4 = array3;
-				if (array2.Any() || array4.Any())
+				string[] localFileNames = selectedLocal;
+				if (changedFileNames.Any() || localFileNames.Any())
 				{
 					LogSelectedFiles();
-					string[] array5 = array2;
-					foreach (string fileName in array5)
+					string[] changedFilesToSend = changedFileNames;
+					foreach (string fileName in changedFilesToSend)
 					{
-						await ProcessSchemeAsync(text, fileName);
+						await ProcessSchemeAsync(syncUrl, fileName);
 					}
-					if (array2.Any())
+					if (changedFileNames.Any())
 					{
 						global::AppState.AppSettings.RefreshLocalSchemesList();
 					}
-					string[] array6 = array4;
-					foreach (string fileName2 in array6)
+					string[] localFilesToSend = localFileNames;
+					foreach (string localFileName in localFilesToSend)
 					{
-						await SendFileAsync(text, fileName2);
+						await SendFileAsync(syncUrl, localFileName);
 					}
 				}
 			}
