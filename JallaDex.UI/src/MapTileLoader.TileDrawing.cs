@@ -51,24 +51,24 @@ internal partial class MapTileLoader : MapViewport
                 return null;
             }
         }
-        List<object> list = new List<object>();
+        List<object> availableTypes = new List<object>();
         for (int i = 0; i < MapTypes.Length; ++i)
         {
             if (InternetMaps.OnLineMapInfoArray.IsReloadTileEnabled(MapTypes[i]))
             {
                 if (IsScaleVisible)
                 {
-                    list.Add(MapTypes[i]);
+                    availableTypes.Add(MapTypes[i]);
                 }
             }
             else if (IsGridVisible)
             {
-                list.Add(MapTypes[i]);
+                availableTypes.Add(MapTypes[i]);
             }
         }
-        if (list.Count > 0)
+        if (availableTypes.Count > 0)
         {
-            return list.ToArray();
+            return availableTypes.ToArray();
         }
         return null;
     }
@@ -125,43 +125,43 @@ internal partial class MapTileLoader : MapViewport
             {
                 PointDouble geoPoint = new PointDouble();
                 InternetMapType internetMapType = (InternetMapType)mapType;
-                int downloadLevel2;
+                int downloadLevel;
                 // A valid border box takes precedence over the given centre and zoom. The centre
                 // is recomputed from the box, so lat and lon as passed in are ignored.
                 if (minLat != maxLat && minLng != maxLng)
                 {
-                    double num;
-                    double num2;
+                    double fitHeight;
+                    double fitWidth;
                     if (useBoundMap)
                     {
                         // With useBoundMap the fit uses 95% of the bitmap. For example, a 1000x800
                         // bitmap fits the box into 950x760, leaving a margin.
-                        num = (double)bitmap.Height - (double)bitmap.Height * 0.05;
-                        num2 = (double)bitmap.Width - (double)bitmap.Width * 0.05;
+                        fitHeight = (double)bitmap.Height - (double)bitmap.Height * 0.05;
+                        fitWidth = (double)bitmap.Width - (double)bitmap.Width * 0.05;
                     }
                     else
                     {
-                        num = bitmap.Height;
-                        num2 = bitmap.Width;
+                        fitHeight = bitmap.Height;
+                        fitWidth = bitmap.Width;
                     }
-                    downloadLevel2 = ComputeZoomLevel(internetMaps, internetMapType, minLat, maxLat, num, minLng, maxLng, num2);
+                    downloadLevel = ComputeZoomLevel(internetMaps, internetMapType, minLat, maxLat, fitHeight, minLng, maxLng, fitWidth);
                     // int.MaxValue from ComputeZoomLevel is treated the same as -1, meaning no
                     // usable level.
-                    if (downloadLevel2 == int.MaxValue)
+                    if (downloadLevel == int.MaxValue)
                     {
-                        downloadLevel2 = -1;
+                        downloadLevel = -1;
                     }
-                    if (downloadLevel2 == -1)
+                    if (downloadLevel == -1)
                     {
                         return null;
                     }
-                    GeoClasses.PointDouble centerPointMapBorder = ComputeBoundaryPoint(internetMaps, internetMapType, minLat, maxLat, minLng, maxLng, downloadLevel2);
+                    GeoClasses.PointDouble centerPointMapBorder = ComputeBoundaryPoint(internetMaps, internetMapType, minLat, maxLat, minLng, maxLng, downloadLevel);
                     lat = centerPointMapBorder.Latitude;
                     lon = centerPointMapBorder.Longitude;
                 }
                 else if (zoomOnly)
                 {
-                    downloadLevel2 = internetMaps.ZoomConverter(zoomf);
+                    downloadLevel = internetMaps.ZoomConverter(zoomf);
                 }
                 else
                 {
@@ -177,19 +177,19 @@ internal partial class MapTileLoader : MapViewport
                     if (distance > 0.0)
                     {
                         distance /= (double)bitmap.Width;
-                        downloadLevel2 = internetMaps.ZoomConverter(distance);
+                        downloadLevel = internetMaps.ZoomConverter(distance);
                     }
                     else
                     {
-                        downloadLevel2 = -1;
+                        downloadLevel = -1;
                     }
                 }
-                if (downloadLevel2 > -1 && internetMaps.InsideCard(lat, lon))
+                if (downloadLevel > -1 && internetMaps.InsideCard(lat, lon))
                 {
                     SettingsInternetMaps settingsInternetMaps = new SettingsInternetMaps();
                     settingsInternetMaps.modeLoadTile = ModeLoadTile.None;
                     settingsInternetMaps.MapType = internetMapType;
-                    settingsInternetMaps.Level = downloadLevel2;
+                    settingsInternetMaps.Level = downloadLevel;
                     settingsInternetMaps.Reload = true;
                     settingsInternetMaps.DeltaMouseX = 0;
                     settingsInternetMaps.DeltaMouseY = 0;
@@ -202,57 +202,57 @@ internal partial class MapTileLoader : MapViewport
                     // This first pass draws the base layer and collects the blocks it still needs.
                     // Each overlay in idar is then drawn on a clone of the settings and its blocks
                     // are added.
-                    List<MapBlocks> list = internetMaps.DrawMap(bitmap, 0, 0, settingsInternetMaps).downloadMapBlocks;
+                    List<MapBlocks> missingBlocks = internetMaps.DrawMap(bitmap, 0, 0, settingsInternetMaps).downloadMapBlocks;
                     if (idar != null)
                     {
                         for (int i = 0; i < idar.Length; i++)
                         {
-                            SettingsInternetMaps settingsInternetMaps2 = (SettingsInternetMaps)settingsInternetMaps.Clone();
-                            settingsInternetMaps2.MapType = (InternetMapType)idar[i];
-                            List<MapBlocks> downloadMapBlocks = internetMaps.DrawMap(bitmap, 0, 0, settingsInternetMaps2).downloadMapBlocks;
+                            SettingsInternetMaps overlaySettings = (SettingsInternetMaps)settingsInternetMaps.Clone();
+                            overlaySettings.MapType = (InternetMapType)idar[i];
+                            List<MapBlocks> downloadMapBlocks = internetMaps.DrawMap(bitmap, 0, 0, overlaySettings).downloadMapBlocks;
                             if (downloadMapBlocks != null && downloadMapBlocks.Count > 0)
                             {
-                                if (list != null)
+                                if (missingBlocks != null)
                                 {
-                                    list.AddRange(downloadMapBlocks);
+                                    missingBlocks.AddRange(downloadMapBlocks);
                                 }
                                 else
                                 {
-                                    list = downloadMapBlocks;
+                                    missingBlocks = downloadMapBlocks;
                                 }
                             }
                         }
                     }
-                    if (list != null && list.Count > 0)
+                    if (missingBlocks != null && missingBlocks.Count > 0)
                     {
-                        List<MapBlocks> list2 = new List<MapBlocks>();
-                        for (int i = 0; i < list.Count; i++)
+                        List<MapBlocks> loadedBlocks = new List<MapBlocks>();
+                        for (int i = 0; i < missingBlocks.Count; i++)
                         {
                             // Only blocks that actually loaded are kept. The map is redrawn with
                             // them, overlays in the same order, and then they are written to the
                             // cache.
-                            MapBlocks mapBlocks = internetMaps.DownloadCashe(list[i], settingsInternetMaps);
+                            MapBlocks mapBlocks = internetMaps.DownloadCashe(missingBlocks[i], settingsInternetMaps);
                             if (mapBlocks != null && !mapBlocks.tileNotLoaded)
                             {
-                                list2.Add(mapBlocks);
+                                loadedBlocks.Add(mapBlocks);
                             }
                         }
-                        if (list2.Count > 0)
+                        if (loadedBlocks.Count > 0)
                         {
-                            settingsInternetMaps.externalArrayMapBlocks = list2.ToArray();
+                            settingsInternetMaps.externalArrayMapBlocks = loadedBlocks.ToArray();
                             internetMaps.DrawMap(bitmap, 0, 0, settingsInternetMaps);
                             if (idar != null)
                             {
                                 for (int i = 0; i < idar.Length; i++)
                                 {
-                                    SettingsInternetMaps settingsInternetMaps3 = (SettingsInternetMaps)settingsInternetMaps.Clone();
-                                    settingsInternetMaps3.MapType = (InternetMapType)idar[i];
-                                    internetMaps.DrawMap(bitmap, 0, 0, settingsInternetMaps3);
+                                    SettingsInternetMaps overlaySettings = (SettingsInternetMaps)settingsInternetMaps.Clone();
+                                    overlaySettings.MapType = (InternetMapType)idar[i];
+                                    internetMaps.DrawMap(bitmap, 0, 0, overlaySettings);
                                 }
                             }
-                            for (int i = 0; i < list2.Count; i++)
+                            for (int i = 0; i < loadedBlocks.Count; i++)
                             {
-                                internetMaps.WriteCashe(list2[i]);
+                                internetMaps.WriteCashe(loadedBlocks[i]);
                             }
                         }
                     }
@@ -329,10 +329,10 @@ internal partial class MapTileLoader : MapViewport
                         }
                         // A leftover "<entry>.delete" file is removed before the entry is written
                         // over.
-                        string path2 = Path.Combine(path, zipEntry.FileName + ".delete");
-                        if (File.Exists(path2))
+                        string deleteMarkerPath = Path.Combine(path, zipEntry.FileName + ".delete");
+                        if (File.Exists(deleteMarkerPath))
                         {
-                            File.Delete(path2);
+                            File.Delete(deleteMarkerPath);
                         }
                         zipEntry.Extract(path, ExtractExistingFileAction.OverwriteSilently);
                         // The creation time is set to the server's Last-Modified value.
@@ -394,22 +394,22 @@ internal partial class MapTileLoader : MapViewport
                 // source being unavailable.
                 if (webResponse.ContentLength > -1L)
                 {
-                    bool flag = true;
+                    bool needsDownload = true;
                     // Parsed with the en-US culture. A missing or malformed Last-Modified header
                     // throws, and the outer catch records it.
-                    DateTime dateTime = DateTime.Parse(webResponse.Headers[HttpResponseHeader.LastModified], CultureInfo.GetCultureInfo("en-us"), DateTimeStyles.AssumeLocal);
-                    string path = Path.Combine(mapOptions.FileName, ResourceStringTable.GetString(24226));
-                    if (File.Exists(path))
+                    DateTime lastModified = DateTime.Parse(webResponse.Headers[HttpResponseHeader.LastModified], CultureInfo.GetCultureInfo("en-us"), DateTimeStyles.AssumeLocal);
+                    string localPackagePath = Path.Combine(mapOptions.FileName, ResourceStringTable.GetString(24226));
+                    if (File.Exists(localPackagePath))
                     {
-                        DateTime creationTime = File.GetCreationTime(path);
+                        DateTime creationTime = File.GetCreationTime(localPackagePath);
                         // Skip the download when the local package was created at or after the
                         // server's modification time.
-                        if (dateTime <= creationTime)
+                        if (lastModified <= creationTime)
                         {
-                            flag = false;
+                            needsDownload = false;
                         }
                     }
-                    if (flag)
+                    if (needsDownload)
                     {
                         MemoryStream memoryStream = new MemoryStream();
                         using (Stream responseStream = webResponse.GetResponseStream())
@@ -432,7 +432,7 @@ internal partial class MapTileLoader : MapViewport
                         if (memoryStream != null)
                         {
                             memoryStream.Position = 0L;
-                            mapOptions.CreatedAt = dateTime;
+                            mapOptions.CreatedAt = lastModified;
                             mapOptions.OutputStream = memoryStream;
                             return;
                         }
