@@ -58,8 +58,8 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
                 do
                 {
                     comparand = original;
-                    LoadersChangedDelegate value2 = (LoadersChangedDelegate) Delegate.Combine(comparand, value);
-                    original = Interlocked.CompareExchange<LoadersChangedDelegate>(ref this.BeforeChangedHandlers, value2, comparand);
+                    LoadersChangedDelegate updatedHandlers = (LoadersChangedDelegate) Delegate.Combine(comparand, value);
+                    original = Interlocked.CompareExchange<LoadersChangedDelegate>(ref this.BeforeChangedHandlers, updatedHandlers, comparand);
                 }
                 while (original != comparand);
             }
@@ -70,8 +70,8 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
                 do
                 {
                     comparand = original;
-                    LoadersChangedDelegate value2 = (LoadersChangedDelegate) Delegate.Remove(comparand, value);
-                    original = Interlocked.CompareExchange<LoadersChangedDelegate>(ref this.BeforeChangedHandlers, value2, comparand);
+                    LoadersChangedDelegate updatedHandlers = (LoadersChangedDelegate) Delegate.Remove(comparand, value);
+                    original = Interlocked.CompareExchange<LoadersChangedDelegate>(ref this.BeforeChangedHandlers, updatedHandlers, comparand);
                 }
                 while (original != comparand);
             }
@@ -86,8 +86,8 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
                 do
                 {
                     comparand = original;
-                    LoadersChangedDelegate value2 = (LoadersChangedDelegate) Delegate.Combine(comparand, value);
-                    original = Interlocked.CompareExchange<LoadersChangedDelegate>(ref this.afterChangedHandlers, value2, comparand);
+                    LoadersChangedDelegate updatedHandlers = (LoadersChangedDelegate) Delegate.Combine(comparand, value);
+                    original = Interlocked.CompareExchange<LoadersChangedDelegate>(ref this.afterChangedHandlers, updatedHandlers, comparand);
                 }
                 while (original != comparand);
             }
@@ -98,8 +98,8 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
                 do
                 {
                     comparand = original;
-                    LoadersChangedDelegate value2 = (LoadersChangedDelegate) Delegate.Remove(comparand, value);
-                    original = Interlocked.CompareExchange<LoadersChangedDelegate>(ref this.afterChangedHandlers, value2, comparand);
+                    LoadersChangedDelegate updatedHandlers = (LoadersChangedDelegate) Delegate.Remove(comparand, value);
+                    original = Interlocked.CompareExchange<LoadersChangedDelegate>(ref this.afterChangedHandlers, updatedHandlers, comparand);
                 }
                 while (original != comparand);
             }
@@ -283,7 +283,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
         SettingsValidateResult AGInterfaces.IAutoGRAPHModule.SettingsObjectValidate(AGInterfaces.IAutoGRAPHShell context, object settings, List<string> messages, Guid requestGuid)
         {
             IAutoGRAPHSettings[] settingsArray = settings as IAutoGRAPHSettings[];
-            bool result = false;
+            bool settingsReplaced = false;
             if (settingsArray != null)
             {
                 if (settingsArray.Length == 1)
@@ -292,7 +292,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
                     if (setting is GrpDevIndSettings)
                     {
                         settings = ((GrpDevIndSettings) setting).createNewSettings();
-                        result = true;
+                        settingsReplaced = true;
                     }
                 }
 
@@ -308,7 +308,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
                 }
             }
 
-            return new SettingsValidateResult(result, settings);
+            return new SettingsValidateResult(settingsReplaced, settings);
         }
 
         #region IServerInfo
