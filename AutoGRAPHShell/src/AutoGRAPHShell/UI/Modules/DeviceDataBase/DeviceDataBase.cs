@@ -52,12 +52,12 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataBase
 			}
 			foreach (KeyValuePair<string, int[]> fileEntry in fileEntries)
 			{
-				string text = Path.Combine(_absDataFolder, string.Format("{0}", serialNumber), fileEntry.Key);
-				if (!File.Exists(text))
+				string dataFilePath = Path.Combine(_absDataFolder, string.Format("{0}", serialNumber), fileEntry.Key);
+				if (!File.Exists(dataFilePath))
 				{
 					return false;
 				}
-				if (!EraseEntries(shell, text, fileEntry.Value))
+				if (!EraseEntries(shell, dataFilePath, fileEntry.Value))
 				{
 					return false;
 				}
@@ -67,20 +67,20 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataBase
 
 		private static bool EraseEntries(AGInterfaces.UI.IAutoGRAPHShell baseShellProvider, string fileName, int[] positions)
 		{
-			int num = GetItemLength(fileName);
-			if (num == -1)
+			int entryLength = GetItemLength(fileName);
+			if (entryLength == -1)
 			{
 				return false;
 			}
-			byte[] dst = CreateErasedItem(num);
+			byte[] erasedItem = CreateErasedItem(entryLength);
 			try
 			{
 				using (FileStream fileStream = File.OpenWrite(fileName))
 				{
-					foreach (int num2 in positions)
+					foreach (int entryIndex in positions)
 					{
-						fileStream.Position = num2 * num;
-						fileStream.Write(dst, 0, dst.Length);
+						fileStream.Position = entryIndex * entryLength;
+						fileStream.Write(erasedItem, 0, erasedItem.Length);
 					}
 				}
 				return true;
@@ -94,12 +94,12 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataBase
 
 		private static byte[] CreateErasedItem(int itemLength)
 		{
-			byte[] array = new byte[itemLength];
-			for (int i = 0; i < array.Length; i++)
+			byte[] erasedItem = new byte[itemLength];
+			for (int i = 0; i < erasedItem.Length; i++)
 			{
-				array[i] = byte.MaxValue;
+				erasedItem[i] = byte.MaxValue;
 			}
-			return array;
+			return erasedItem;
 		}
 
 		public bool FileExists(AGInterfaces.UI.IAutoGRAPHShell shell, Guid guid, string fileName)
@@ -135,26 +135,26 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataBase
 			{
 				return false;
 			}
-			string text = Path.Combine(_absDataFolder, $"{serialNumber}", fileName);
-			if (!File.Exists(text))
+			string sourcePath = Path.Combine(_absDataFolder, $"{serialNumber}", fileName);
+			if (!File.Exists(sourcePath))
 			{
 				return false;
 			}
-			int num = GetItemLength(fileName);
-			if (num == -1)
+			int entryLength = GetItemLength(fileName);
+			if (entryLength == -1)
 			{
 				return false;
 			}
-			byte[] dst;
-			byte[] dst2;
+			byte[] firstPart;
+			byte[] secondPart;
 			try
 			{
-				using (FileStream fileStream = File.OpenRead(text))
+				using (FileStream fileStream = File.OpenRead(sourcePath))
 				{
-					dst = new byte[pos * num];
-					fileStream.Read(dst, 0, dst.Length);
-					dst2 = new byte[fileStream.Length - dst.Length];
-					fileStream.Read(dst2, 0, dst2.Length);
+					firstPart = new byte[pos * entryLength];
+					fileStream.Read(firstPart, 0, firstPart.Length);
+					secondPart = new byte[fileStream.Length - firstPart.Length];
+					fileStream.Read(secondPart, 0, secondPart.Length);
 				}
 			}
 			catch (Exception exception)
@@ -164,16 +164,16 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataBase
 			}
 			if (!string.IsNullOrWhiteSpace(newFileName1))
 			{
-				string fileName2 = Path.Combine(_absDataFolder, $"{serialNumber}", newFileName1);
-				if (!SaveFile(shell, fileName2, dst))
+				string firstPartPath = Path.Combine(_absDataFolder, $"{serialNumber}", newFileName1);
+				if (!SaveFile(shell, firstPartPath, firstPart))
 				{
 					return false;
 				}
 			}
 			if (!string.IsNullOrWhiteSpace(newFileName2))
 			{
-				string fileName3 = Path.Combine(_absDataFolder, $"{serialNumber}", newFileName2);
-				if (!SaveFile(shell, fileName3, dst2))
+				string secondPartPath = Path.Combine(_absDataFolder, $"{serialNumber}", newFileName2);
+				if (!SaveFile(shell, secondPartPath, secondPart))
 				{
 					return false;
 				}
@@ -227,45 +227,45 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataBase
 			{
 				return false;
 			}
-			List<byte> list = new List<byte>();
+			List<byte> joinedContent = new List<byte>();
 			foreach (KeyValuePair<string, int[]> fileEntry in fileEntries)
 			{
-				string text = Path.Combine(_absDataFolder, $"{serialNumber}", fileEntry.Key);
-				if (!File.Exists(text))
+				string sourcePath = Path.Combine(_absDataFolder, $"{serialNumber}", fileEntry.Key);
+				if (!File.Exists(sourcePath))
 				{
 					return false;
 				}
-				list.AddRange(GetContent(shell, text, fileEntry.Value));
+				joinedContent.AddRange(GetContent(shell, sourcePath, fileEntry.Value));
 			}
-			if (!list.Any())
+			if (!joinedContent.Any())
 			{
 				return false;
 			}
-			string fileName2 = Path.Combine(_absDataFolder, $"{serialNumber}", fileName);
-			return SaveFile(shell, fileName2, list.ToArray());
+			string targetPath = Path.Combine(_absDataFolder, $"{serialNumber}", fileName);
+			return SaveFile(shell, targetPath, joinedContent.ToArray());
 		}
 
 		private static byte[] GetContent(AGInterfaces.UI.IAutoGRAPHShell baseShellProvider, string fileName, int[] positions)
 		{
-			int num = GetItemLength(fileName);
-			if (num == -1)
+			int entryLength = GetItemLength(fileName);
+			if (entryLength == -1)
 			{
 				return new byte[0];
 			}
-			byte[] array = new byte[num];
-			List<byte> list = new List<byte>();
+			byte[] itemBuffer = new byte[entryLength];
+			List<byte> collectedBytes = new List<byte>();
 			try
 			{
 				using (FileStream fileStream = File.OpenRead(fileName))
 				{
-					foreach (int num2 in positions)
+					foreach (int entryIndex in positions)
 					{
-						fileStream.Position = num2 * num;
-						fileStream.Read(array, 0, array.Length);
-						list.AddRange(array);
+						fileStream.Position = entryIndex * entryLength;
+						fileStream.Read(itemBuffer, 0, itemBuffer.Length);
+						collectedBytes.AddRange(itemBuffer);
 					}
 				}
-				return list.ToArray();
+				return collectedBytes.ToArray();
 			}
 			catch (Exception exception)
 			{
@@ -336,11 +336,11 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataBase
 				{
 					return;
 				}
-				if (!int.TryParse(e.Name, out var result))
+				if (!int.TryParse(e.Name, out var folderNumber))
 				{
 					return;
 				}
-				if (result < 1 || result > 9999999)
+				if (folderNumber < 1 || folderNumber > 9999999)
 				{
 					return;
 				}
@@ -400,16 +400,16 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataBase
 			{
 				IAutoGRAPHSettings[] myPrevSettings = previousSettings.getMyPrevSettings(SettingsType.ModuleIndependent, ElementType.Device, default(Guid), InheritType.Inherit);
 				ModIndSettings modIndSettings = ((myPrevSettings != null && myPrevSettings.Length >= 1) ? (myPrevSettings[0] as ModIndSettings) : null);
-				ModIndSettings modIndSettings2 = (ModIndSettings)shellProvider.GetMySettings(SettingsType.ModuleIndependent, ElementType.Device, default(Guid), InheritType.Inherit)[0];
-				string text = ((modIndSettings != null) ? modIndSettings.dataFolder : null);
-				if (string.Compare(modIndSettings2.dataFolder, text, ignoreCase: true) != 0)
+				ModIndSettings newModIndSettings = (ModIndSettings)shellProvider.GetMySettings(SettingsType.ModuleIndependent, ElementType.Device, default(Guid), InheritType.Inherit)[0];
+				string previousDataFolder = ((modIndSettings != null) ? modIndSettings.dataFolder : null);
+				if (string.Compare(newModIndSettings.dataFolder, previousDataFolder, ignoreCase: true) != 0)
 				{
 					Stop();
 					WatchFolder(_absDataFolder);
 					((AGInterfaces.UI.IAutoGRAPHShell)shellProvider).DeviceDataBase.InvalidSources(SourceChangeType.FilesListChanged);
 				}
-				string text2 = ((modIndSettings != null) ? modIndSettings.photoFolder : null);
-				if (string.Compare(modIndSettings2.photoFolder, text2, ignoreCase: true) != 0 && schemeLoaded)
+				string previousPhotoFolder = ((modIndSettings != null) ? modIndSettings.photoFolder : null);
+				if (string.Compare(newModIndSettings.photoFolder, previousPhotoFolder, ignoreCase: true) != 0 && schemeLoaded)
 				{
 					((AGInterfaces.UI.IAutoGRAPHShell)shellProvider).DeviceDataBase.InvalidSources(SourceChangeType.PhotoChanged);
 				}
