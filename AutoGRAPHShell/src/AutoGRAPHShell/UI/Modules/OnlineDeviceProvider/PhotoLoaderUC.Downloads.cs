@@ -16,11 +16,11 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
             LoadContext loadContext = new LoadContext();
             loadContext.Owner = this;
             loadContext.GuidByPort = guidByPort;
-            Dictionary<IDataLoader, List<PhotoInfoExt>> dictionary = photos
+            Dictionary<IDataLoader, List<PhotoInfoExt>> photosByLoader = photos
                 .Where(DelegateCache.Instance.IsOnDeviceLoaded)
                 .GroupBy<PhotoInfoExt, IDataLoader>(DelegateCache.Instance.GetPhotoLoader)
                 .ToDictionary<IGrouping<IDataLoader, PhotoInfoExt>, IDataLoader, List<PhotoInfoExt>>(DelegateCache.Instance.GetGroupHostKey, DelegateCache.Instance.ToLoaderPhotoList);
-            int count = photos
+            int selectedDeviceCount = photos
                 .Where(DelegateCache.Instance.IsSelectedOnDevice)
                 .Select<PhotoInfoExt, int>(DelegateCache.Instance.GetSerialNo)
                 .Distinct<int>()
@@ -28,22 +28,22 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
             // Count is the number of distinct serials among photos selected on the device, not the
             // number of photos. With zero, the event starts already set and the completion
             // continuation runs at once.
-            loadContext.PendingCounter = new CountdownEvent(count);
+            loadContext.PendingCounter = new CountdownEvent(selectedDeviceCount);
             isLoading = true;
-            foreach (KeyValuePair<IDataLoader, List<PhotoInfoExt>> keyValuePair in dictionary)
+            foreach (KeyValuePair<IDataLoader, List<PhotoInfoExt>> loaderPhotos in photosByLoader)
             {
                 DateLoadOuterContext outerContext = new DateLoadOuterContext();
                 outerContext.SyncContext = loadContext;
-                outerContext.Loader = keyValuePair.Key;
-                Dictionary<int, List<PhotoInfoExt>> dictionary1 = keyValuePair.Value
+                outerContext.Loader = loaderPhotos.Key;
+                Dictionary<int, List<PhotoInfoExt>> photosBySerial = loaderPhotos.Value
                     .GroupBy<PhotoInfoExt, int>(DelegateCache.Instance.GetDeviceSerialNo)
                     .ToDictionary<IGrouping<int, PhotoInfoExt>, int, List<PhotoInfoExt>>(DelegateCache.Instance.GetGroupHostKey, DelegateCache.Instance.ToSerialPhotoList);
-                foreach (KeyValuePair<int, List<PhotoInfoExt>> obj in dictionary1)
+                foreach (KeyValuePair<int, List<PhotoInfoExt>> devicePhotoGroup in photosBySerial)
                 {
                     DateRangeContext rangeContext = new DateRangeContext();
                     rangeContext.DateLoadOuterContext = outerContext;
-                    rangeContext.Port = obj.Key;
-                    List<PhotoInfoExt> devicePhotos = obj.Value;
+                    rangeContext.Port = devicePhotoGroup.Key;
+                    List<PhotoInfoExt> devicePhotos = devicePhotoGroup.Value;
                     if (!devicePhotos.Any<PhotoInfoExt>())
                     {
                         // This return leaves the whole method, so the remaining devices and
@@ -93,7 +93,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
             downloadContext.Owner = this;
             downloadContext.PendingCounter = countdownEvent;
             downloadContext.PhotoList = photos;
-            Dictionary<IDataLoader, List<PhotoInfoExt>> dictionary = downloadContext.PhotoList
+            Dictionary<IDataLoader, List<PhotoInfoExt>> photosByLoader = downloadContext.PhotoList
                 .Where(DelegateCache.Instance.IsOnServer)
                 .GroupBy<PhotoInfoExt, IDataLoader>(DelegateCache.Instance.GetPhotoLoaderOf)
                 .ToDictionary<IGrouping<IDataLoader, PhotoInfoExt>, IDataLoader, List<PhotoInfoExt>>(DelegateCache.Instance.GetLoaderGroupKeyAlt, DelegateCache.Instance.ToLoaderPhotoListAlt);
@@ -101,7 +101,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
             downloadContext.CompletedCount = 0;
             // One pending unit per loader group, not per file. Each GetFileAsync continuation is
             // expected to count one loader down.
-            downloadContext.PendingFileCount = dictionary.Count;
+            downloadContext.PendingFileCount = photosByLoader.Count;
             // Nothing is on a server, so the method returns before isLoading is set and no
             // download starts.
             if (downloadContext.PendingFileCount == 0)
@@ -109,12 +109,12 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
                 return;
             }
             isLoading = true;
-            foreach (KeyValuePair<IDataLoader, List<PhotoInfoExt>> item in dictionary)
+            foreach (KeyValuePair<IDataLoader, List<PhotoInfoExt>> loaderPhotos in photosByLoader)
             {
-                IDataLoader key = item.Key;
-                List<PhotoInfoExt> source = item.Value;
-                ResponseFileItem[] fileItems = source.Select<PhotoInfoExt, ResponseFileItem>(DelegateCache.Instance.GetPhotoFileItem).ToArray<ResponseFileItem>();
-                key.GetFileAsync(fileItems, new FileProgressDelegate(downloadContext.WaitForProgress))
+                IDataLoader photoLoader = loaderPhotos.Key;
+                List<PhotoInfoExt> loaderPhotoList = loaderPhotos.Value;
+                ResponseFileItem[] fileItems = loaderPhotoList.Select<PhotoInfoExt, ResponseFileItem>(DelegateCache.Instance.GetPhotoFileItem).ToArray<ResponseFileItem>();
+                photoLoader.GetFileAsync(fileItems, new FileProgressDelegate(downloadContext.WaitForProgress))
                     .ContinueWith(new Action<Task<IEnumerable<GetFileItem>>>(downloadContext.OnFileItemsLoaded));
             }
         }
@@ -131,20 +131,20 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
 
         private List<int> GetSelectedRowHandles()
         {
-            List<int> list = new List<int>();
+            List<int> rowHandles = new List<int>();
             if (this.MainGridView.DataSource == null)
             {
-                return list;
+                return rowHandles;
             }
-            List<PhotoInfoExt> list2 = this.MainGridView.DataSource as List<PhotoInfoExt>;
-            if (list2 == null)
+            List<PhotoInfoExt> gridPhotos = this.MainGridView.DataSource as List<PhotoInfoExt>;
+            if (gridPhotos == null)
             {
-                return list;
+                return rowHandles;
             }
             // Only rows the IsSelectedServer filter keeps are returned, mapped to grid row handles
             // through FindRowHandle.
-            list.AddRange(list2.Where(DelegateCache.Instance.IsSelectedServer).Select<PhotoInfoExt, int>(this.FindRowHandle));
-            return list;
+            rowHandles.AddRange(gridPhotos.Where(DelegateCache.Instance.IsSelectedServer).Select<PhotoInfoExt, int>(this.FindRowHandle));
+            return rowHandles;
         }
 
         private void RefreshPhotoRow(int rowHandle)
