@@ -70,16 +70,16 @@ sealed partial class ChartBand
                        int top,
                        int imageTop,
                        int textTop,
-                       DateTime dateTime,
-                       DateTime dateTime2,
+                       DateTime bandStart,
+                       DateTime bandEnd,
                        int width) : this(autoGraphShell, markerStyle, name, left, top, imageTop, textTop, width)
     {
         scaleType = ScaleType.DateTime;
-        startDate = dateTime;
-        endDate = dateTime2;
+        startDate = bandStart;
+        endDate = bandEnd;
         // Caption is the span length, e.g. start 10:00:00 and end 11:30:05 on the same day give
         // 0:01:30:05.
-        Caption = formatters.ToCustomString(dateTime2.Subtract(dateTime), "d:hh:mm:ss");
+        Caption = formatters.ToCustomString(bandEnd.Subtract(bandStart), "d:hh:mm:ss");
     }
 
     internal ChartBand(IAutoGRAPHShell autoGraphShell,
@@ -89,15 +89,15 @@ sealed partial class ChartBand
                        int top,
                        int imageTop,
                        int textTop,
-                       double num2,
-                       double num3,
+                       double bandStartValue,
+                       double bandEndValue,
                        int width) : this(autoGraphShell, markerStyle, name, left, top, imageTop, textTop, width)
     {
         scaleType = ScaleType.Numerical;
-        startValue = num2;
-        endValue = num3;
+        startValue = bandStartValue;
+        endValue = bandEndValue;
         // Caption is the numeric span, e.g. 2.5 to 4.1234 gives 1.623.
-        Caption = formatters.ToCustomString(num3 - num2, "0.###");
+        Caption = formatters.ToCustomString(bandEndValue - bandStartValue, "0.###");
     }
 
     internal void Draw(Graphics graphics,
@@ -183,11 +183,11 @@ sealed partial class ChartBand
         }
 
         // Without a name, only the style description is shown.
-        string text = name != null
+        string legendText = name != null
             ? style.Description + ": " + name
             : style.Description;
 
-        g.DrawString(text,
+        g.DrawString(legendText,
                      f,
                      style.TextBrush,
                      new RectangleF(bounds.Left + TextIndent + left,
