@@ -100,16 +100,16 @@ namespace AutoGRAPHShell.UI.Modules.StagesViewer
 						ReturnType returnType = (devPrmInfo.addValueType == AddValueType.Average) ? DevPrmInfo.arithmReturnTypes[(int)devPrmInfo.returnType] : devPrmInfo.returnType;
 						if (IsReturnTypeCompatible(returnType, devPrmInfo.type))
 						{
-							string text = devPrmInfo.param + arr_columnNameAdd[(int)devPrmInfo.addValueType];
+							string itemCaption = devPrmInfo.param + arr_columnNameAdd[(int)devPrmInfo.addValueType];
 							if (!string.IsNullOrWhiteSpace(devPrmInfo.unit))
 							{
-								text = text + tlog.fc1("D7D09DCBABCCA7CDCECDAB8CCFC9BE8C808E8C9882C2C8911F5A234C006E15") + devPrmInfo.unit;
+								itemCaption = itemCaption + tlog.fc1("D7D09DCBABCCA7CDCECDAB8CCFC9BE8C808E8C9882C2C8911F5A234C006E15") + devPrmInfo.unit;
 							}
 							else if (returnType == ReturnType.TimeSpan)
 							{
-								text += tlog.fc1("D6C0EEEADB88808CCE8ACF0FD1D08CD2D544425FD787BDE88014955F");
+								itemCaption += tlog.fc1("D6C0EEEADB88808CCE8ACF0FD1D08CD2D544425FD787BDE88014955F");
 							}
-							filterItems.Add(new LookUpEditItem(devPrmInfo, text));
+							filterItems.Add(new LookUpEditItem(devPrmInfo, itemCaption));
 						}
 					}
 					else
@@ -117,20 +117,20 @@ namespace AutoGRAPHShell.UI.Modules.StagesViewer
 						DevPrmInfo[] devPrmInfoArray = devPrmsGroupInfo.devPrmInfoArray;
 						for (int j = 0; j < devPrmInfoArray.Length; j++)
 						{
-							DevPrmInfo devPrmInfo2 = devPrmInfoArray[j];
-							ReturnType returnType2 = (devPrmInfo2.addValueType == AddValueType.Average) ? DevPrmInfo.arithmReturnTypes[(int)devPrmInfo2.returnType] : devPrmInfo2.returnType;
-							if (IsReturnTypeCompatible(returnType2, devPrmInfo2.type))
+							DevPrmInfo memberPrmInfo = devPrmInfoArray[j];
+							ReturnType memberReturnType = (memberPrmInfo.addValueType == AddValueType.Average) ? DevPrmInfo.arithmReturnTypes[(int)memberPrmInfo.returnType] : memberPrmInfo.returnType;
+							if (IsReturnTypeCompatible(memberReturnType, memberPrmInfo.type))
 							{
-								string text2 = devPrmInfo2.param + arr_columnNameAdd[(int)devPrmInfo2.addValueType];
-								if (!string.IsNullOrWhiteSpace(devPrmInfo2.unit))
+								string memberCaption = memberPrmInfo.param + arr_columnNameAdd[(int)memberPrmInfo.addValueType];
+								if (!string.IsNullOrWhiteSpace(memberPrmInfo.unit))
 								{
-									text2 = text2 + tlog.fc1("D7D09DCBABCCA7CDCECDAB8CCFC9BE8C808E8C9882C2C8911F5A234C006E15") + devPrmInfo2.unit;
+									memberCaption = memberCaption + tlog.fc1("D7D09DCBABCCA7CDCECDAB8CCFC9BE8C808E8C9882C2C8911F5A234C006E15") + memberPrmInfo.unit;
 								}
-								else if (returnType2 == ReturnType.TimeSpan)
+								else if (memberReturnType == ReturnType.TimeSpan)
 								{
-									text2 += tlog.fc1("D6C0EEEADB88808CCE8ACF0FD1D08CD2D544425FD787BDE88014955F");
+									memberCaption += tlog.fc1("D6C0EEEADB88808CCE8ACF0FD1D08CD2D544425FD787BDE88014955F");
 								}
-								filterItems.Add(new LookUpEditItem(devPrmInfo2, text2));
+								filterItems.Add(new LookUpEditItem(memberPrmInfo, memberCaption));
 							}
 						}
 					}
@@ -191,8 +191,8 @@ namespace AutoGRAPHShell.UI.Modules.StagesViewer
 			else
 			{
 				SwitchTreeListNode switchTreeListNode = (SwitchTreeListNode)NodeEditItem.EditValue;
-				string text = ((switchTreeListNode != null) ? switchTreeListNode.name : string.Empty);
-				FixedBands = GetFixedBands(DeviceId, text);
+				string nodeName = ((switchTreeListNode != null) ? switchTreeListNode.name : string.Empty);
+				FixedBands = GetFixedBands(DeviceId, nodeName);
 			}
 			int focusedRowHandle = bandedGridView.FocusedRowHandle;
 			gridControl.DataSource = null;
@@ -239,10 +239,10 @@ namespace AutoGRAPHShell.UI.Modules.StagesViewer
 			{
 				return;
 			}
-			TimeSpan timeSpan = dateTime - stages[stageIndex].endDateTime;
-			if (timeSpan > TimeSpan.Zero && stageIndex < stages.Length - 1)
+			TimeSpan gapAfterStage = dateTime - stages[stageIndex].endDateTime;
+			if (gapAfterStage > TimeSpan.Zero && stageIndex < stages.Length - 1)
 			{
-				if (stages[stageIndex + 1].startDateTime - dateTime < timeSpan)
+				if (stages[stageIndex + 1].startDateTime - dateTime < gapAfterStage)
 				{
 					rowHandle = bandedGridView.GetRowHandle(stageIndex + 1);
 				}
