@@ -227,8 +227,8 @@ namespace RennoNo.UI.Module.Loading {
                 lock (sortedDevices) {
                     sortedDevices.Clear();
 
-                    foreach (var item in newSortedDevices) {
-                        sortedDevices.Add(item);
+                    foreach (var sortedSerialNumber in newSortedDevices) {
+                        sortedDevices.Add(sortedSerialNumber);
                     }
                 }
 
@@ -241,7 +241,7 @@ namespace RennoNo.UI.Module.Loading {
         }
 
         private byte[] ReadFileStart(string filePath, int maxArraySize) {
-            byte[] result;
+            byte[] fileStart;
 
             try {
                 using (var fileStream = File.OpenRead(filePath)) {
@@ -250,19 +250,19 @@ namespace RennoNo.UI.Module.Loading {
                     maxArraySize = (int)Math.Min(fileStream.Length, maxArraySize);
 
                     var numberOfBytesRead = 0;
-                    result = new byte[maxArraySize];
+                    fileStart = new byte[maxArraySize];
                     // Stream.Read may return fewer bytes than asked, so reading repeats until the
                     // buffer is full.
                     while (numberOfBytesRead < maxArraySize) {
                         numberOfBytesRead += fileStream.Read(
-                            result, numberOfBytesRead, maxArraySize - numberOfBytesRead);
+                            fileStart, numberOfBytesRead, maxArraySize - numberOfBytesRead);
                     }
                 }
             } catch (Exception ) {
-                result = null;
+                fileStart = null;
             }
 
-            return (result);
+            return (fileStart);
         }
 
         private bool StartsEqual(byte[] array1, byte[] array2) {
