@@ -35,7 +35,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 			var deviceSelector = (AGInterfaces.UI.ModuleProviders.IDeviceSelectorProvider)mainWnd.DeviceSelector;
 			SourceInfo[] newList = deviceSelector.GetSourcesInfo(nodes[SourcesRootNode.Id].GUID);
 
-			bool result1 = false;
+			bool nameFormatFailed = false;
 
 			if (!showErrors && !ShowSelectedItem.Checked)
 			{
@@ -97,7 +97,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 						ElementTreeListNode etln = nodes[tln.Id];
 						etln.sourceInfo = si;
 
-						if (!result1)
+						if (!nameFormatFailed)
 							try
 							{
 								etln.Name = si.dateTime == DateTime.MinValue ? string.Format(SourceParameters[id].formatInPeriodMode, si.filesCount)
@@ -105,7 +105,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 							}
 							catch
 							{
-								result1 = true;
+								nameFormatFailed = true;
 								etln.Name = str_Error;
 							}
 						else
@@ -276,11 +276,11 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
 			TreeListNode n = e.Node;
 			if (n == null || e.Node.Id < 0) return;
 
-			List<ElementTreeListNode> list = treeList.DataSource as List<ElementTreeListNode>;
+			List<ElementTreeListNode> dataNodes = treeList.DataSource as List<ElementTreeListNode>;
 
-			if (list == null) return;
+			if (dataNodes == null) return;
 
-			if (list[e.Node.Id].Type != GroupNodeType.OscillogramSource) return;
+			if (dataNodes[e.Node.Id].Type != GroupNodeType.OscillogramSource) return;
 
 			e.Handled = true;
 		}
