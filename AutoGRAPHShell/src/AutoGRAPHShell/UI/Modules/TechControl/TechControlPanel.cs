@@ -197,11 +197,11 @@ namespace AutoGRAPHShell.UI.Modules.TechControl
             _correctionDictionary.Clear();
             if (_deviceParameters != null && _deviceParameters.Length != 0)
             {
-                foreach (var item in _deviceParameters)
+                foreach (var deviceParameter in _deviceParameters)
                 {
-                    if (item.alias != "KoefMassa")
+                    if (deviceParameter.alias != "KoefMassa")
                     {
-                        _correctionDictionary[item.alias] = _tc.GetCorrection(_deviceGuid, item.alias);
+                        _correctionDictionary[deviceParameter.alias] = _tc.GetCorrection(_deviceGuid, deviceParameter.alias);
                     }
                 }
             }
@@ -226,10 +226,10 @@ namespace AutoGRAPHShell.UI.Modules.TechControl
 
             DateTime utcNow = DateTime.UtcNow;
             IDataViewerFormatters formatters = _ags.GetFormatters();
-            InspectedObject[] inspectionObjects2 = _inspectionObjects;
-            for (int num2 = 0; num2 < inspectionObjects2.Length; num2++)
+            InspectedObject[] rowObjects = _inspectionObjects;
+            for (int objectIndex = 0; objectIndex < rowObjects.Length; objectIndex++)
             {
-                InspectedObject inspectedObject = inspectionObjects2[num2];
+                InspectedObject inspectedObject = rowObjects[objectIndex];
                 DataRow dataRow = _dataTable.NewRow();
                 dataRow[NameStr] = inspectedObject.Name;
                 dataRow[DescriptionStr] = inspectedObject.Description;
@@ -266,24 +266,24 @@ namespace AutoGRAPHShell.UI.Modules.TechControl
                         if (controlParameter.Name == "KoefMassa")
                         {
                             TimeSpan leftValue = _tc.GetLeftValueForDateTime(_deviceGuid, inspectedObject, controlParameter, _dateTimeNow, utcNow);
-                            string b = formatters.ToCustomString(leftValue, "DbgTimeSpan");
+                            string leftTimeText = formatters.ToCustomString(leftValue, "DbgTimeSpan");
                             notificationStates.Add(CheckNotificationByTimeSpan(controlParameter, leftValue));
                             if (leftValue < TimeSpan.Zero)
                             {
-                                b = b + " (" + IntervalExceededStr;
+                                leftTimeText = leftTimeText + " (" + IntervalExceededStr;
                             }
-                            dataRow[controlParameter.Name] = b;
+                            dataRow[controlParameter.Name] = leftTimeText;
                         }
                         else
                         {
-                            double leftValue2 = _tc.GetLeftValue(_deviceGuid, inspectedObject, controlParameter, _mileages);
-                            string b2 = formatters.ToCustomString(leftValue2, param.format);
-                            notificationStates.Add(CheckNotificationByMass(controlParameter, leftValue2));
-                            if (leftValue2 < 0.0)
+                            double leftAmount = _tc.GetLeftValue(_deviceGuid, inspectedObject, controlParameter, _mileages);
+                            string leftAmountText = formatters.ToCustomString(leftAmount, param.format);
+                            notificationStates.Add(CheckNotificationByMass(controlParameter, leftAmount));
+                            if (leftAmount < 0.0)
                             {
-                                b2 = b2 + " (" + IntervalExceededStr;
+                                leftAmountText = leftAmountText + " (" + IntervalExceededStr;
                             }
-                            dataRow[controlParameter.Name] = b2;
+                            dataRow[controlParameter.Name] = leftAmountText;
                         }
                     }
                     dataRow[NotificationStr] = CheckNotificationByList(notificationStates);
@@ -314,13 +314,13 @@ namespace AutoGRAPHShell.UI.Modules.TechControl
         private static NotificationFilter CheckNotificationByTimeSpan(TechControlParameter parameter, TimeSpan leftValue)
         {
             DateTime utcNow = DateTime.UtcNow;
-            DateTime x = utcNow + leftValue;
-            if (x <= utcNow.AddDoubleValue(parameter.Alert))
+            DateTime dueDateTime = utcNow + leftValue;
+            if (dueDateTime <= utcNow.AddDoubleValue(parameter.Alert))
             {
                 return NotificationFilter.Alert;
             }
 
-            if (x <= utcNow.AddDoubleValue(parameter.Reminder))
+            if (dueDateTime <= utcNow.AddDoubleValue(parameter.Reminder))
             {
                 return NotificationFilter.Reminder;
             }
@@ -352,7 +352,7 @@ namespace AutoGRAPHShell.UI.Modules.TechControl
 
         private void AddInspection()
         {
-            DataRow dataRowView = null;
+            DataRow selectedRow = null;
             if (_inspectionObjects.Length == 0)
             {
                 return;
@@ -362,22 +362,22 @@ namespace AutoGRAPHShell.UI.Modules.TechControl
             {
                 return;
             }
-            List<string> res = new List<string>(customGridView.SelectedRowsCount);
+            List<string> selectedNames = new List<string>(customGridView.SelectedRowsCount);
             int[] selectedRows = customGridView.GetSelectedRows();
             for (int rowNum = 0; rowNum < selectedRows.Length; rowNum++)
             {
                 int viewIndex = selectedRows[rowNum];
                 int dataSourceRowIndex = customGridView.GetDataSourceRowIndex(viewIndex);
-                dataRowView = dataView.Table.Rows[dataSourceRowIndex];
-                if (dataRowView == null)
+                selectedRow = dataView.Table.Rows[dataSourceRowIndex];
+                if (selectedRow == null)
                 {
                     return;
                 }
 
-                res.Add((string)dataRowView[NameStr]);
+                selectedNames.Add((string)selectedRow[NameStr]);
             }
 
-            if (res.Count == 0)
+            if (selectedNames.Count == 0)
             {
                 return;
             }
@@ -385,7 +385,7 @@ namespace AutoGRAPHShell.UI.Modules.TechControl
             InspectedObject[] inspectedObjects =
                 _inspectionObjects.Where(delegate (InspectedObject c)
                 {
-                    return res.Contains(c.Name);
+                    return selectedNames.Contains(c.Name);
                 }).ToArray();
             Dictionary<string, double> selectInspectionCorrections =
                 inspectedObjects
@@ -394,8 +394,8 @@ namespace AutoGRAPHShell.UI.Modules.TechControl
                     .Where((string c) => c != "InitialValue")
                     .Distinct()
                     .ToDictionary((string c) => c, (string c) => {
-                        this._correctionDictionary.TryGetValue(c, out double r);
-                        return r;
+                        this._correctionDictionary.TryGetValue(c, out double correction);
+                        return correction;
                     });
             string[] selectInspectionNames = inspectedObjects.Select((InspectedObject c) => c.Name).ToArray();
             InspectionForm inspectionForm = new InspectionForm(_ags, _timeZone, selectInspectionCorrections, _deviceParameters,
@@ -454,9 +454,9 @@ namespace AutoGRAPHShell.UI.Modules.TechControl
                 .Concat(properties.Where((RegistryProperty c) => c.name == "InitiaDateTime" || c.name == "TechControlInitialValueTable"));
 
             var unExistingProperties = properties.Except(allParamsForProperty);
-            foreach (RegistryProperty item in unExistingProperties)
+            foreach (RegistryProperty unusedProperty in unExistingProperties)
             {
-                item.value = null;
+                unusedProperty.value = null;
             }
             _ags.PropertiesRegistry.SetPropsTable(ElementType.Device, _deviceGuid, unExistingProperties.ToArray());
             this.updeInitialValue();
@@ -480,10 +480,10 @@ namespace AutoGRAPHShell.UI.Modules.TechControl
                     false);
             }
             HashSet<DateTime> deviceProerties = new HashSet<DateTime>();
-            RegistryProperty[] array = properties;
-            for (int i = 0; i < array.Length; i++)
+            RegistryProperty[] parameterProperties = properties;
+            for (int i = 0; i < parameterProperties.Length; i++)
             {
-                RegistryProperty param = array[i];
+                RegistryProperty param = parameterProperties[i];
                 PropertyTable InitailValue = param.value as PropertyTable;
                 if (InitailValue != null && InitailValue.Entries.Length != 0)
                 {
@@ -887,11 +887,11 @@ namespace AutoGRAPHShell.UI.Modules.TechControl
 
         private void OnMileageUpdated(Task<PrmMileagesOnPeriod> task)
         {
-            PrmMileagesOnPeriod result = task.Result;
-            if (result != null)
+            PrmMileagesOnPeriod fullMileages = task.Result;
+            if (fullMileages != null)
             {
-                _mileages = result.Mileages;
-                _dateTimeNow = result.Start;
+                _mileages = fullMileages.Mileages;
+                _dateTimeNow = fullMileages.Start;
             }
             else
             {
@@ -994,12 +994,12 @@ namespace AutoGRAPHShell.UI.Modules.TechControl
 
             try
             {
-                string text = string.Format("{0}Technical_Control_{1:dd-MM-yyyy_HH-mm-ss}", System.IO.Path.GetTempPath(), DateTime.Now);
-                link.Export(extension, text, this);
-                using (System.IO.MemoryStream memoryStream2 = new System.IO.MemoryStream())
+                string exportPath = string.Format("{0}Technical_Control_{1:dd-MM-yyyy_HH-mm-ss}", System.IO.Path.GetTempPath(), DateTime.Now);
+                link.Export(extension, exportPath, this);
+                using (System.IO.MemoryStream pageSettingsStream = new System.IO.MemoryStream())
                 {
-                    printingSystem.PageSettings.SaveToStream(memoryStream2);
-                    AppState.ProtectedData = memoryStream2.ToArray();
+                    printingSystem.PageSettings.SaveToStream(pageSettingsStream);
+                    AppState.ProtectedData = pageSettingsStream.ToArray();
                 }
             }
             catch (Exception)
@@ -1138,18 +1138,18 @@ namespace AutoGRAPHShell.UI.Modules.TechControl
             IDataViewerFormatters formatters = _ags.GetFormatters();
             if (summaryItem.FieldName == "InitialValue")
             {
-                var res = this._tc.GetCurrentValueForDateTime(this._deviceGuid, this._dateTimeNow);
-                e.TotalValue = formatters.ToCustomString(res, "CustomTimeSpan");
+                var initialValueSpan = this._tc.GetCurrentValueForDateTime(this._deviceGuid, this._dateTimeNow);
+                e.TotalValue = formatters.ToCustomString(initialValueSpan, "CustomTimeSpan");
                 return;
             }
-            ParameterValue current = GetParameterValue(summaryItem.FieldName);
+            ParameterValue currentValue = GetParameterValue(summaryItem.FieldName);
             if (param != null)
             {
-                e.TotalValue = formatters.ToCustomString(current.Value, param.format);
+                e.TotalValue = formatters.ToCustomString(currentValue.Value, param.format);
             }
             else
             {
-                double value = current.Value;
+                double value = currentValue.Value;
                 e.TotalValue = value.ToString();
             }
         }
