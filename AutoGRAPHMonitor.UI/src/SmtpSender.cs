@@ -75,8 +75,8 @@ internal class SmtpSender : SenderViaBase
       return StringResourceCache.LookupString(14500);
     // The first target is the To address; the others go to CC, so all recipients see each other.
     MailMessage msg = new MailMessage(this.from, item.Targets[0], string.IsNullOrEmpty(item.Message.Subject) ? "" : item.Message.Subject, item.Message.Message);
-    foreach (var item1 in this.additionalHeaders)
-      msg.Headers.Add(item1.Key, item1.Value);
+    foreach (var header in this.additionalHeaders)
+      msg.Headers.Add(header.Key, header.Value);
     int index = 1;
     while (index < item.Targets.Length)
     {
