@@ -100,25 +100,25 @@ internal class EmbeddedAssemblyLoader
 		// assembly bytes.
 		using(BinaryReader binaryReader = new BinaryReader(r.cm(stream)))
 		{
-			int num = binaryReader.ReadInt32() ^ 653826104;
-			string[] array = new string[num];
-			for(int i = 0; i < num; i++)
+			int nameCount = binaryReader.ReadInt32() ^ 653826104;
+			string[] decodedNames = new string[nameCount];
+			for(int i = 0; i < nameCount; i++)
 			{
-				string text = binaryReader.ReadString();
-				char[] array2 = new char[text.Length];
-				for(int j = 0; j < array2.Length; j++)
+				string maskedName = binaryReader.ReadString();
+				char[] nameChars = new char[maskedName.Length];
+				for(int j = 0; j < nameChars.Length; j++)
 				{
-					array2[j] = (char)(text[j] ^ 3915);
+					nameChars[j] = (char)(maskedName[j] ^ 3915);
 				}
-				array[i] = new string(array2);
+				decodedNames[i] = new string(nameChars);
 			}
 			// Names are published before the assembly loads; if loading throws, the names stay set
 			// while embeddedAssembly stays null.
-			assemblyNames = array;
-			int num2 = binaryReader.ReadInt32() ^ 207076781;
-			byte[] array3 = new byte[num2];
-			binaryReader.Read(array3, 0, num2);
-			return Assembly.Load(array3);
+			assemblyNames = decodedNames;
+			int assemblyLength = binaryReader.ReadInt32() ^ 207076781;
+			byte[] assemblyBytes = new byte[assemblyLength];
+			binaryReader.Read(assemblyBytes, 0, assemblyLength);
+			return Assembly.Load(assemblyBytes);
 		}
 	}
 
