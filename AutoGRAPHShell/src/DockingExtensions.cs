@@ -13,13 +13,13 @@ internal static class DockingExtensions
 	internal static void ApplyRightToLeftToToolStrips(this ContainerControl e, RightToLeft rightToLeft)
 	{
 		var field = e.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).FirstOrDefault(d => d.FieldType == typeof(IContainer));
-		if (field != null && field.GetValue(e) is System.ComponentModel.Container service)
+		if (field != null && field.GetValue(e) is System.ComponentModel.Container container)
 		{
-			RightToLeft value = rightToLeft == RightToLeft.No ? RightToLeft.Yes : RightToLeft.No;
-			foreach (Component component in service.Components)
+			RightToLeft oppositeRightToLeft = rightToLeft == RightToLeft.No ? RightToLeft.Yes : RightToLeft.No;
+			foreach (Component component in container.Components)
 				if (component is ToolStrip)
 				{
-					((ToolStrip)component).RightToLeft = value;
+					((ToolStrip)component).RightToLeft = oppositeRightToLeft;
 					((ToolStrip)component).RightToLeft = rightToLeft;
 				}
 		}
@@ -39,9 +39,9 @@ internal static class DockingExtensions
 			return;
 		}
 
-		for (int ppi = 0; ppi < e.Count; ppi++)
+		for (int panelIndex = 0; panelIndex < e.Count; panelIndex++)
 		{
-			e[ppi].ApplyRightToLeftToControls(rightToLeft);
+			e[panelIndex].ApplyRightToLeftToControls(rightToLeft);
 		}
 	}
 
@@ -52,18 +52,18 @@ internal static class DockingExtensions
 			if (e.FloatVertical || e.Tabbed)
 			{
 				e.SuspendLayout();
-				int y;
-				int num = (y = 0) + e.Count - 1;
-				while (y < num)
+				int frontIndex;
+				int backIndex = (frontIndex = 0) + e.Count - 1;
+				while (frontIndex < backIndex)
 				{
-					e[y].Index = num--;
-					e[num].Index = y++;
+					e[frontIndex].Index = backIndex--;
+					e[backIndex].Index = frontIndex++;
 				}
 				e.ResumeLayout();
 			}
-			for (int num = 0; num < e.Count; num++)
+			for (int panelIndex = 0; panelIndex < e.Count; panelIndex++)
 			{
-				e[num].RefreshDockPanelLayout();
+				e[panelIndex].RefreshDockPanelLayout();
 			}
 		}
 	}
@@ -76,19 +76,19 @@ internal static class DockingExtensions
 		int width = floatSize.Width;
 		floatSize = e.FloatSize;
 		int height = floatSize.Height;
-		int num3 = rectangle.Top;
-		int num2 = rectangle.Bottom - height;
+		int top = rectangle.Top;
+		int maxTop = rectangle.Bottom - height;
 
-		while (num3 < num2)
+		while (top < maxTop)
 		{
-			int num5 = num2;
-			int num4 = rectangle.Left;
-			int num = rectangle.Right - width;
+			int nextTop = maxTop;
+			int left = rectangle.Left;
+			int maxLeft = rectangle.Right - width;
 
-			while (num4 < num)
+			while (left < maxLeft)
 			{
-				Rectangle rect = new Rectangle(num4, num3, width, height);
-				bool flag = false;
+				Rectangle rect = new Rectangle(left, top, width, height);
+				bool overlaps = false;
 				foreach (DockPanel rootPanel in AppState.MainWindow.dockManager.RootPanels)
 				{
 					if (rootPanel.Dock == DockingStyle.Float && rootPanel != e && !AppState.MainWindow.tabbedView.Documents.Any(f => f.Control == rootPanel.FloatForm))
@@ -96,23 +96,23 @@ internal static class DockingExtensions
 						Rectangle bounds = rootPanel.FloatForm.Bounds;
 						if (rect.IntersectsWith(bounds))
 						{
-							num4 = bounds.Right;
-							if (num5 > bounds.Bottom)
+							left = bounds.Right;
+							if (nextTop > bounds.Bottom)
 							{
-								num5 = bounds.Bottom;
+								nextTop = bounds.Bottom;
 							}
-							flag = true;
+							overlaps = true;
 							break;
 						}
 					}
 				}
-				if (!flag)
+				if (!overlaps)
 				{
 					return rect.Location;
 				}
 			}
 
-			num3 = num5;
+			top = nextTop;
 		}
 
 		return rectangle.Location;
