@@ -328,12 +328,12 @@ namespace AutoGRAPHShell.UI
 			bm.EndUpdate();
 
 			// Perform move-operations towards left for horz-bars
-			foreach (var (item1, item2) in movedBarsLeft)
-				item2.Offset = item1.Offset + item1.Size.Width;
+			foreach (var (firstBar, secondBar) in movedBarsLeft)
+				secondBar.Offset = firstBar.Offset + firstBar.Size.Width;
 
 			// Perform move-operations towards top for vert-bars
-			foreach (var (item1, item2) in movedBarsTop)
-				item2.Offset = item1.Offset + item1.Size.Height;
+			foreach (var (firstBar, secondBar) in movedBarsTop)
+				secondBar.Offset = firstBar.Offset + firstBar.Size.Height;
 
 			base.refreshDragControlBars();
 		}
