@@ -166,8 +166,8 @@ if (elementNodeInfo.Children != null)
 {
 GroupOrElementInfo[] children = elementNodeInfo.Children;
 deviceCount = children.Count((GroupOrElementInfo e) => e.Type == GroupNodeType.Device);
-GroupOrElementInfo[] children2 = elementNodeInfo.Children;
-sessionCount = children2.Count((GroupOrElementInfo e) => e.Type == GroupNodeType.Session);
+GroupOrElementInfo[] nodeChildren = elementNodeInfo.Children;
+sessionCount = nodeChildren.Count((GroupOrElementInfo e) => e.Type == GroupNodeType.Session);
 }
 graphics.DrawString(StringDecoder.DecodeString("", 58460) + deviceCount, infoFont, Brushes.PowderBlue, 0f, y += 12f);
 graphics.DrawString(StringDecoder.DecodeString("", 62294) + sessionCount, infoFont, Brushes.PowderBlue, 0f, y += 12f);
@@ -209,21 +209,21 @@ graphics.DrawString(StringDecoder.DecodeString("", 60089) + info.finalFields.Ent
 if (info.finalFields.TypifiedEntriesNumArray != null)
 {
 int typeOffset = -2;
-List<TextEntry> list = new List<TextEntry>();
+List<TextEntry> recordTypeCounts = new List<TextEntry>();
 for (int entryIndex = 0; entryIndex < info.finalFields.TypifiedEntriesNumArray.Length; entryIndex++)
 {
 int count = info.finalFields.TypifiedEntriesNumArray[entryIndex];
 if (count != 0)
 {
 int recordType = entryIndex + typeOffset;
-list.Add(new TextEntry(formatters.ToCustomString(recordType, StringDecoder.DecodeString("", 63532)), formatters.ToCustomString(recordType, StringDecoder.DecodeString("", 57429)), count));
+recordTypeCounts.Add(new TextEntry(formatters.ToCustomString(recordType, StringDecoder.DecodeString("", 63532)), formatters.ToCustomString(recordType, StringDecoder.DecodeString("", 57429)), count));
 }
 }
-if (list.Count > 0)
+if (recordTypeCounts.Count > 0)
 {
 y += 12f;
 graphics.DrawString(StringDecoder.DecodeString("", 62222), infoFont, Brushes.Red, 0f, y += 12f);
-foreach (IGrouping<string, TextEntry> group in from e in list
+foreach (IGrouping<string, TextEntry> group in from e in recordTypeCounts
 group e by e.FirstText)
 {
 graphics.DrawString(StringDecoder.DecodeString("", 58456) + group.Key + StringDecoder.DecodeString("", 58676), infoFont, Brushes.LimeGreen, 0f, y += 12f);
@@ -331,13 +331,13 @@ foreach (DevPrmsGroupInfo devPrmsGroupInfo in groups)
 {
 if (devPrmsGroupInfo is DevPrmInfo devPrmInfo)
 {
-if (!info.finalParams.TryGetValue(devPrmInfo.name + StringDecoder.DecodeString("", 60882) + devPrmInfo.addValueType.ToString(), out var value))
+if (!info.finalParams.TryGetValue(devPrmInfo.name + StringDecoder.DecodeString("", 60882) + devPrmInfo.addValueType.ToString(), out var paramValue))
 {
 continue;
 }
 try
 {
-graphics.DrawString(string.Format(StringDecoder.DecodeString("", 62307), devPrmInfo.caption, formatters.ToCustomString(value, devPrmInfo.format), devPrmInfo.unit), infoFont, Brushes.LimeGreen, 0f, y += 12f);
+graphics.DrawString(string.Format(StringDecoder.DecodeString("", 62307), devPrmInfo.caption, formatters.ToCustomString(paramValue, devPrmInfo.format), devPrmInfo.unit), infoFont, Brushes.LimeGreen, 0f, y += 12f);
 continue;
 }
 catch (Exception ex)
@@ -348,17 +348,17 @@ continue;
 }
 graphics.DrawString(devPrmsGroupInfo.caption, infoFont, Brushes.Aquamarine, 0f, y += 12f);
 DevPrmInfo[] devPrmInfoArray = devPrmsGroupInfo.devPrmInfoArray;
-foreach (DevPrmInfo devPrmInfo2 in devPrmInfoArray)
+foreach (DevPrmInfo groupMemberInfo in devPrmInfoArray)
 {
-if (info.finalParams.TryGetValue(devPrmInfo2.name + StringDecoder.DecodeString("", 60882) + devPrmInfo2.addValueType.ToString(), out var value2))
+if (info.finalParams.TryGetValue(groupMemberInfo.name + StringDecoder.DecodeString("", 60882) + groupMemberInfo.addValueType.ToString(), out var groupMemberValue))
 {
 try
 {
-graphics.DrawString(string.Format(StringDecoder.DecodeString("", 58920), devPrmInfo2.caption, formatters.ToCustomString(value2, devPrmInfo2.format), devPrmInfo2.unit), infoFont, Brushes.LimeGreen, 0f, y += 12f);
+graphics.DrawString(string.Format(StringDecoder.DecodeString("", 58920), groupMemberInfo.caption, formatters.ToCustomString(groupMemberValue, groupMemberInfo.format), groupMemberInfo.unit), infoFont, Brushes.LimeGreen, 0f, y += 12f);
 }
-catch (Exception ex2)
+catch (Exception groupMemberError)
 {
-graphics.DrawString(StringDecoder.DecodeString("", 58456) + devPrmInfo2.caption + StringDecoder.DecodeString("", 61083) + ex2.Message + StringDecoder.DecodeString("", 60915), infoFont, Brushes.LimeGreen, 0f, y += 12f);
+graphics.DrawString(StringDecoder.DecodeString("", 58456) + groupMemberInfo.caption + StringDecoder.DecodeString("", 61083) + groupMemberError.Message + StringDecoder.DecodeString("", 60915), infoFont, Brushes.LimeGreen, 0f, y += 12f);
 }
 }
 }
