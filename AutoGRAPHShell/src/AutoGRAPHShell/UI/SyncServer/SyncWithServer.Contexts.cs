@@ -290,8 +290,8 @@ namespace AutoGRAPHShell.UI.SyncServer
 		}
 		private bool MatchesRecentConnection(RecentConnectionInfo e)
 		{
-			bool flag = e.Host == this.hostEdit.Text;
-			if (!flag)
+			bool sameHost = e.Host == this.hostEdit.Text;
+			if (!sameHost)
 			{
 				return false;
 			}
@@ -420,7 +420,7 @@ namespace AutoGRAPHShell.UI.SyncServer
 
 			internal void UpdateProgress()
 			{
-				double num = 0.0;
+				double bytesPerSecond = 0.0;
 				ProgressBarControl progressBarControl = this.OwnerForm.progressBar;
 				string text = this.ServerName;
 				progressBarControl.Text = text;
@@ -430,18 +430,18 @@ namespace AutoGRAPHShell.UI.SyncServer
 					selector = new Func<SyncFileItem, int>(SyncWithServer.DelegateCache.Instance.GetItemNumber);
 					SyncWithServer.DelegateCache.ItemNumberSelector = selector;
 				}
-				int num2 = this.Files.Sum(selector);
-				this.OwnerForm.progressBar.Position = num2;
+				int progressPosition = this.Files.Sum(selector);
+				this.OwnerForm.progressBar.Position = progressPosition;
 				DateTime now = DateTime.Now;
-				TimeSpan timeSpan2 = now.Subtract(this.OwnerForm.lastSyncTime);
-				num = (double)num2 / timeSpan2.TotalSeconds;
-				this.OwnerForm.progressBar.ToolTip = string.Format(CommonFields.str_KBSec, (num / 1024.0).ToString("F0", CultureInfo.InvariantCulture));
-				if (num <= 0.0)
+				TimeSpan elapsed = now.Subtract(this.OwnerForm.lastSyncTime);
+				bytesPerSecond = (double)progressPosition / elapsed.TotalSeconds;
+				this.OwnerForm.progressBar.ToolTip = string.Format(CommonFields.str_KBSec, (bytesPerSecond / 1024.0).ToString("F0", CultureInfo.InvariantCulture));
+				if (bytesPerSecond <= 0.0)
 				{
 					return;
 				}
-				TimeSpan timeSpan = TimeSpan.FromSeconds((double)(this.OwnerForm.progressBar.Properties.Maximum - num2) / num);
-				this.OwnerForm.statusLabel.Text = ((timeSpan.Seconds > 0) ? string.Format(CommonFields.str_Remaining, TimeSpanExtensions.ToReadableString(timeSpan)) : string.Empty);
+				TimeSpan remaining = TimeSpan.FromSeconds((double)(this.OwnerForm.progressBar.Properties.Maximum - progressPosition) / bytesPerSecond);
+				this.OwnerForm.statusLabel.Text = ((remaining.Seconds > 0) ? string.Format(CommonFields.str_Remaining, TimeSpanExtensions.ToReadableString(remaining)) : string.Empty);
 			}
 		}
 		private sealed class SchemeOpenPrompt
