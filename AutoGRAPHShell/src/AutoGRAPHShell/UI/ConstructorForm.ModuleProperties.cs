@@ -24,35 +24,35 @@ namespace AutoGRAPHShell.UI
 	{
 		private void RefreshLinkedModules(bool conrolProps)
 		{
-			string text = ((currentModule == null) ? string.Empty : (currentModule.Name + ": " + str_Properties));
-			if (!optionsGroup.Text.Equals(text))
+			string groupCaption = ((currentModule == null) ? string.Empty : (currentModule.Name + ": " + str_Properties));
+			if (!optionsGroup.Text.Equals(groupCaption))
 			{
-				optionsGroup.Text = text;
+				optionsGroup.Text = groupCaption;
 			}
 			moduleLinks.Clear();
 			if (((currentModule != null) && (currentModule.LinkedModules != null)))
 			{
-				int num = 0;
-				int num2 = 0;
+				int linkedModuleIndex = 0;
+				int autoLinkedModuleIndex = 0;
 				PropertyLinkInfo[] propertiesList = InstalledModule.PropertiesList;
-				for (int integer = 0; (integer < propertiesList.Length); integer++)
+				for (int propertyIndex = 0; (propertyIndex < propertiesList.Length); propertyIndex++)
 				{
-					PropertyLinkInfo currentProperty = propertiesList[integer];
+					PropertyLinkInfo currentProperty = propertiesList[propertyIndex];
 					if (currentProperty.LinkedBy.Any((Type linkedByType) => linkedByType.IsAssignableFrom(currentModule.ModuleInfo.Type)))
 					{
-						InstalledModule linkedModule = (InstalledModule)currentModule.LinkedModules[num++];
+						InstalledModule linkedModule = (InstalledModule)currentModule.LinkedModules[linkedModuleIndex++];
 						if (linkedModule != null && linkedModule.parentModule != null)
 						{
 							continue;
 						}
-						ModuleLink item = new ModuleLink(currentProperty.Property, linkedModule, null);
-						moduleLinks.Add(item);
+						ModuleLink moduleLink = new ModuleLink(currentProperty.Property, linkedModule, null);
+						moduleLinks.Add(moduleLink);
 					}
 					else
 					{
 						if (currentModule.LinkedModules.Any(linked => new LinkCandidate { LinkInfo = currentProperty }.MatchesLinkedTypes((InstalledModule)linked)))
 						{
-							InstalledModule autoLinkedModule = (InstalledModule)currentModule.AutoLinkedModules[num2++];
+							InstalledModule autoLinkedModule = (InstalledModule)currentModule.AutoLinkedModules[autoLinkedModuleIndex++];
 							moduleLinks.Add(new ModuleLink(currentProperty.Property, autoLinkedModule, null));
 						}
 					}
@@ -70,33 +70,33 @@ namespace AutoGRAPHShell.UI
 
 		private void ApplyModuleChanges(IEnumerable<InstalledModule> modules, SettingsType settingsType)
 		{
-			IEnumerable<InstalledModule> enumerable = (settingsType.HasFlag(SettingsType.ModuleConfiguration) ? globalSettings.GetModulesIncludesAutoAdded().Cast<InstalledModule>() : modules);
-			if (enumerable == null || enumerable.Count() == 0)
+			IEnumerable<InstalledModule> modulesToApply = (settingsType.HasFlag(SettingsType.ModuleConfiguration) ? globalSettings.GetModulesIncludesAutoAdded().Cast<InstalledModule>() : modules);
+			if (modulesToApply == null || modulesToApply.Count() == 0)
 			{
 				return;
 			}
-			Dictionary<InstalledModule, string> dictionary = new Dictionary<InstalledModule, string>();
+			Dictionary<InstalledModule, string> failedModules = new Dictionary<InstalledModule, string>();
 			string str_ThereAreExceptions;
 			globalSettings.progressBar.Text = AutoGRAPHShell.Classes.GlobalSettings.CommonFields.str_ApplySettings;
-			foreach (InstalledModule module2 in enumerable)
+			foreach (InstalledModule module in modulesToApply)
 			{
 				try
 				{
-					module2.FireChanges(((modules == null) || !modules.Contains(module2)) ? SettingsType.ModuleConfiguration : settingsType, ElementType.module);
+					module.FireChanges(((modules == null) || !modules.Contains(module)) ? SettingsType.ModuleConfiguration : settingsType, ElementType.module);
 				}
 				catch (Exception exception)
 				{
-					AutoGRAPHShell.Classes.GlobalSettings.LogFatal("ModulePropertiesForm", exception, module2);
-					dictionary.Add(module2, exception.getExMessage());
+					AutoGRAPHShell.Classes.GlobalSettings.LogFatal("ModulePropertiesForm", exception, module);
+					failedModules.Add(module, exception.getExMessage());
 				}
 			}
 			globalSettings.progressBar.Text = AutoGRAPHShell.Classes.GlobalSettings.CommonFields.str_Ready;
 			str_ThereAreExceptions = AutoGRAPHShell.Classes.GlobalSettings.CommonFields.str_ThereAreExceptions;
-			if (dictionary.Count > 0)
+			if (failedModules.Count > 0)
 			{
-				foreach (KeyValuePair<InstalledModule, string> item in dictionary)
+				foreach (KeyValuePair<InstalledModule, string> failure in failedModules)
 				{
-					str_ThereAreExceptions = str_ThereAreExceptions + Environment.NewLine + item.Key.Caption + ": " + item.Value;
+					str_ThereAreExceptions = str_ThereAreExceptions + Environment.NewLine + failure.Key.Caption + ": " + failure.Value;
 				}
 				XtraMessageBox.Show(str_ThereAreExceptions, Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
@@ -135,12 +135,12 @@ namespace AutoGRAPHShell.UI
 			MultiCaption multiCaption = ((ModulePanelProps)modulePanelView.GetRow(e.RowHandle)).multiCaption;
 			if (e.Column == captionColumn)
 			{
-				string text = (e.Value as string);
-				if (!(multiCaption.Caption != text))
+				string newCaption = (e.Value as string);
+				if (!(multiCaption.Caption != newCaption))
 				{
 					return;
 				}
-				multiCaption.Caption = text;
+				multiCaption.Caption = newCaption;
 				if (multiCaption is ModuleCaption)
 				{
 					AppState.MainWindow.UpdateModuleCaption((ModuleCaption)multiCaption, true);
@@ -156,16 +156,16 @@ namespace AutoGRAPHShell.UI
 			{
 				return;
 			}
-			bool flag2 = e.Value is bool && (bool)e.Value;
+			bool autoLinkChecked = e.Value is bool && (bool)e.Value;
 			if (!(multiCaption is ModuleCaption))
 			{
 				return;
 			}
-			if (!flag2)
+			if (!autoLinkChecked)
 			{
 				(multiCaption as ModuleCaption).DetailControl = null;
 			}
-			(multiCaption as ModuleCaption).ContentControl.ShowInFullScreen = flag2;
+			(multiCaption as ModuleCaption).ContentControl.ShowInFullScreen = autoLinkChecked;
 			AppState.RefreshSchemeState();
 		}
 
