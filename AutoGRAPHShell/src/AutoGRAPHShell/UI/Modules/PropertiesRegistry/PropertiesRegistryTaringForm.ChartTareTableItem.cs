@@ -31,27 +31,27 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
 			{
 				add
 				{
-					EventHandler eventHandler = this.lineRemoving;
-					EventHandler eventHandler2;
+					EventHandler currentHandler = this.lineRemoving;
+					EventHandler expectedHandler;
 					do
 					{
-						eventHandler2 = eventHandler;
-						EventHandler value2 = (EventHandler)Delegate.Combine(eventHandler2, value);
-						eventHandler = Interlocked.CompareExchange<EventHandler>(ref this.lineRemoving, value2, eventHandler2);
+						expectedHandler = currentHandler;
+						EventHandler combinedHandler = (EventHandler)Delegate.Combine(expectedHandler, value);
+						currentHandler = Interlocked.CompareExchange<EventHandler>(ref this.lineRemoving, combinedHandler, expectedHandler);
 					}
-					while (eventHandler != eventHandler2);
+					while (currentHandler != expectedHandler);
 				}
 				remove
 				{
-					EventHandler eventHandler = this.lineRemoving;
-					EventHandler eventHandler2;
+					EventHandler currentHandler = this.lineRemoving;
+					EventHandler expectedHandler;
 					do
 					{
-						eventHandler2 = eventHandler;
-						EventHandler value2 = (EventHandler)Delegate.Remove(eventHandler2, value);
-						eventHandler = Interlocked.CompareExchange<EventHandler>(ref this.lineRemoving, value2, eventHandler2);
+						expectedHandler = currentHandler;
+						EventHandler remainingHandler = (EventHandler)Delegate.Remove(expectedHandler, value);
+						currentHandler = Interlocked.CompareExchange<EventHandler>(ref this.lineRemoving, remainingHandler, expectedHandler);
 					}
-					while (eventHandler != eventHandler2);
+					while (currentHandler != expectedHandler);
 				}
 			}
 
@@ -201,8 +201,8 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
 				{
 					return;
 				}
-				double num = (double)this.ConstantLine.AxisValue;
-				this.inputVal = ChartTareTableItem.RoundValue(new double?(num));
+				double axisValue = (double)this.ConstantLine.AxisValue;
+				this.inputVal = ChartTareTableItem.RoundValue(new double?(axisValue));
 			}
 
 			protected virtual void OnLineCreated()
@@ -286,27 +286,27 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
 			{
 				add
 				{
-					EventHandler eventHandler = this.hasErrorChangedHandler;
-					EventHandler eventHandler2;
+					EventHandler currentHandler = this.hasErrorChangedHandler;
+					EventHandler expectedHandler;
 					do
 					{
-						eventHandler2 = eventHandler;
-						EventHandler value2 = (EventHandler)Delegate.Combine(eventHandler2, value);
-						eventHandler = Interlocked.CompareExchange<EventHandler>(ref this.hasErrorChangedHandler, value2, eventHandler2);
+						expectedHandler = currentHandler;
+						EventHandler combinedHandler = (EventHandler)Delegate.Combine(expectedHandler, value);
+						currentHandler = Interlocked.CompareExchange<EventHandler>(ref this.hasErrorChangedHandler, combinedHandler, expectedHandler);
 					}
-					while (eventHandler != eventHandler2);
+					while (currentHandler != expectedHandler);
 				}
 				remove
 				{
-					EventHandler eventHandler = this.hasErrorChangedHandler;
-					EventHandler eventHandler2;
+					EventHandler currentHandler = this.hasErrorChangedHandler;
+					EventHandler expectedHandler;
 					do
 					{
-						eventHandler2 = eventHandler;
-						EventHandler value2 = (EventHandler)Delegate.Remove(eventHandler2, value);
-						eventHandler = Interlocked.CompareExchange<EventHandler>(ref this.hasErrorChangedHandler, value2, eventHandler2);
+						expectedHandler = currentHandler;
+						EventHandler remainingHandler = (EventHandler)Delegate.Remove(expectedHandler, value);
+						currentHandler = Interlocked.CompareExchange<EventHandler>(ref this.hasErrorChangedHandler, remainingHandler, expectedHandler);
 					}
-					while (eventHandler != eventHandler2);
+					while (currentHandler != expectedHandler);
 				}
 			}
 
