@@ -17,25 +17,25 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
         public void PhotoMakeRequest(AGInterfaces.UI.IAutoGRAPHShell shellProvider, Guid deviceGuid, int CameraNum, CameraType CameraType)
         {
             HostSetting hostSetting;
-            int? num2;
+            int? serialNumber;
             HostMatcher hostMatcher;
             IDataLoader dataLoader;
             hostMatcher = new HostMatcher();
             hostMatcher.TargetHost = GetRemoteHostName(deviceGuid);
             hostSetting = GetServers().FirstOrDefault(hostMatcher.MatchesTargetHost);
-            num2 = autoGraphShell.GetSerialNumber(deviceGuid);
+            serialNumber = autoGraphShell.GetSerialNumber(deviceGuid);
             if (hostSetting == null)
             {
                 return;
             }
-            if (!num2.HasValue)
+            if (!serialNumber.HasValue)
             {
                 return;
             }
             dataLoader = ((AGInterfaces.UI.IAutoGRAPHShell)autoGraphShell).ProxyProvider.AttachProxy(DataLoaderFactory.Create(ProtocolResolver.ToLoaderVersion(hostSetting.Version), hostSetting.Host, hostSetting.Port, hostSetting.Login, hostSetting.Password, false), ProxyTarget.Server);
             if (dataLoader != null)
             {
-                dataLoader.PhotoMakeAsync(num2.Value, CameraNum, CameraType);
+                dataLoader.PhotoMakeAsync(serialNumber.Value, CameraNum, CameraType);
             }
         }
 
@@ -64,8 +64,8 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
 
         private ServerAuthenticateResult AuthenticateServer(DataLoader.ServerVersion version, IDeviceProviderView view, HostEndPoint host, string login, string password, string logKey)
         {
-            Task<GetDeviceListResult> task = null;
-            Task<Dictionary<string, UserAttributeValue>> task2 = null;
+            Task<GetDeviceListResult> deviceListTask = null;
+            Task<Dictionary<string, UserAttributeValue>> attrValuesTask = null;
             ServerAuthenticateResult result = null;
             AuthenticationContext authenticationContext = new AuthenticationContext();
             authenticationContext.DeviceKey = login;
@@ -74,9 +74,9 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
             authenticationContext.Provider = this;
             AuthenticationState authenticationState;
             GetDeviceListResult getDeviceListResult;
-            string text;
+            string userRoleName;
             ServerErrorCode serverErrorCode;
-            string text2;
+            string errorMessage;
             try
             {
                 authenticationState = new AuthenticationState();
@@ -90,18 +90,18 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
                 authenticationState.Loader = Shell.ProxyProvider.AttachProxy(DataLoaderFactory.Create(version, host.hostName, host.port, authenticationState.Reporter.DeviceKey, password, false), ProxyTarget.Server);
                 authenticationState.Loader.ConnectionTimeout = 5000;
                 authenticationState.LastError = null;
-                task = Task.Factory.StartNew<GetDeviceListResult>(authenticationState.FetchDeviceList);
-                task2 = Task.Factory.StartNew<Dictionary<string, UserAttributeValue>>(authenticationState.FetchAttrValues);
-                Task.WaitAll(task, task2);
+                deviceListTask = Task.Factory.StartNew<GetDeviceListResult>(authenticationState.FetchDeviceList);
+                attrValuesTask = Task.Factory.StartNew<Dictionary<string, UserAttributeValue>>(authenticationState.FetchAttrValues);
+                Task.WaitAll(deviceListTask, attrValuesTask);
                 if (authenticationState.LastError != null)
                 {
                     throw authenticationState.LastError is AggregateException ? ((AggregateException)authenticationState.LastError).Flatten() : authenticationState.LastError;
                 }
-                getDeviceListResult = task.Result;
-                text = ((task2.Result != null && task2.Result.ContainsKey(StringDecoder.DecodeString("", 62522))) ? task2.Result[StringDecoder.DecodeString("", 62522)].Value : null);
+                getDeviceListResult = deviceListTask.Result;
+                userRoleName = ((attrValuesTask.Result != null && attrValuesTask.Result.ContainsKey(StringDecoder.DecodeString("", 62522))) ? attrValuesTask.Result[StringDecoder.DecodeString("", 62522)].Value : null);
                 File.WriteAllBytes(OtherExtenders.getOfflineStoreFileName(host, GlobalSettings.userDataFolder, AppState.AppSettings.CurrentScheme.GUID, authenticationState.Reporter.DeviceKey), new DeviceListEncryptor().OfflineEncrypt(new DeviceListEncryptor.OfflineData(authenticationState.Reporter.DeviceKey, password, getDeviceListResult.Items)
                 {
-                    roleName = text,
+                    roleName = userRoleName,
                     showSecurity = getDeviceListResult.UserRights.HasFlag(UserRights.XXTDevices)
                 }));
                 if (string.IsNullOrEmpty(authenticationState.Reporter.LogKey))
@@ -109,7 +109,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
                     authenticationState.Reporter.LogKey = (host?.ToString()) + (string.IsNullOrEmpty(authenticationState.Reporter.DeviceKey) ? "" : StringDecoder.DecodeString("", 62930) + authenticationState.Reporter.DeviceKey + StringDecoder.DecodeString("", 59603));
                 }
                 authenticationState.Reporter.ShellLog[authenticationState.Reporter.LogKey].StartLoading(string.Format(str_Auth, getDeviceListResult.Items.Count), null);
-                authenticationState.Reporter.ShellLog[authenticationState.Reporter.LogKey].StartLoading(str_RoleName + StringDecoder.DecodeString("", 60782) + (string.IsNullOrEmpty(text) ? str_RoleNotSet : text), null);
+                authenticationState.Reporter.ShellLog[authenticationState.Reporter.LogKey].StartLoading(str_RoleName + StringDecoder.DecodeString("", 60782) + (string.IsNullOrEmpty(userRoleName) ? str_RoleNotSet : userRoleName), null);
                 authenticationState.Loader.GetServerVersionAsync().ContinueWith(new Action<Task<Version>>(authenticationState.Reporter.ReportVersion));
                 Shell.ServerLog(AGInterfaces.UI.ServerLog.APIConnect, new HostSetting
                 {
@@ -121,9 +121,9 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
                 });
                 result = new ServerAuthenticateResult(false, getDeviceListResult.Items, false)
                 {
-                    RoleName = text,
+                    RoleName = userRoleName,
                     ShowSecurityTab = getDeviceListResult.UserRights.HasFlag(UserRights.XXTDevices),
-                    SupportRoles = (task2.Result != null)
+                    SupportRoles = (attrValuesTask.Result != null)
                 };
             }
             catch (DataLoaderException ex)
@@ -132,14 +132,14 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
                 {
                     return HandleAuthenticationFailure(ex, authenticationContext.ShellLog, host, authenticationContext.DeviceKey, password, authenticationContext.LogKey);
                 }
-                text2 = string.Format(str_Error, ex.ErrorCode);
-                authenticationContext.ShellLog[authenticationContext.LogKey].StartLoading(text2, null);
-                Shell.ShowPopup(str_Name, text2, true);
-                result = new ServerAuthenticateResult(true, (int)ex.ErrorCode, text2);
+                errorMessage = string.Format(str_Error, ex.ErrorCode);
+                authenticationContext.ShellLog[authenticationContext.LogKey].StartLoading(errorMessage, null);
+                Shell.ShowPopup(str_Name, errorMessage, true);
+                result = new ServerAuthenticateResult(true, (int)ex.ErrorCode, errorMessage);
             }
-            catch (Exception ex2)
+            catch (Exception exception)
             {
-                result = HandleAuthenticationFailure(ex2, authenticationContext.ShellLog, host, authenticationContext.DeviceKey, password, authenticationContext.LogKey);
+                result = HandleAuthenticationFailure(exception, authenticationContext.ShellLog, host, authenticationContext.DeviceKey, password, authenticationContext.LogKey);
             }
             return result;
         }
@@ -147,32 +147,32 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
         private ServerAuthenticateResult HandleAuthenticationFailure(Exception pantry, IDeviceProviderView handlerPantry, HostEndPoint hostPantry, string loginPantry, string passwordPantry, string hashPantry)
         {
             AggregateException ex = pantry as AggregateException;
-            string text;
-            string text2;
+            string errorMessage;
+            string offlineStoreFileName;
             DeviceListEncryptor.OfflineData offlineData;
             if (ex != null)
             {
                 pantry = ex.InnerException;
             }
-            text = string.Format(str_Error, pantry.Message);
-            handlerPantry[hashPantry].StartLoading(text, null);
+            errorMessage = string.Format(str_Error, pantry.Message);
+            handlerPantry[hashPantry].StartLoading(errorMessage, null);
             if (AppState.AppSettings.CurrentScheme == null)
             {
                 return new ServerAuthenticateResult(true, 9, "");
             }
-            text2 = OtherExtenders.getOfflineStoreFileName(hostPantry, GlobalSettings.userDataFolder, AppState.AppSettings.CurrentScheme.GUID, loginPantry);
-            if (!File.Exists(text2))
+            offlineStoreFileName = OtherExtenders.getOfflineStoreFileName(hostPantry, GlobalSettings.userDataFolder, AppState.AppSettings.CurrentScheme.GUID, loginPantry);
+            if (!File.Exists(offlineStoreFileName))
             {
                 Shell.ShowPopup(str_Name, pantry.Message, true);
-                return new ServerAuthenticateResult(true, 9, text);
+                return new ServerAuthenticateResult(true, 9, errorMessage);
             }
-            offlineData = new DeviceListEncryptor().OfflineDecrypt(loginPantry, passwordPantry, File.ReadAllBytes(text2));
+            offlineData = new DeviceListEncryptor().OfflineDecrypt(loginPantry, passwordPantry, File.ReadAllBytes(offlineStoreFileName));
             if (offlineData == null)
             {
-                return new ServerAuthenticateResult(true, 9, text);
+                return new ServerAuthenticateResult(true, 9, errorMessage);
             }
-            text = string.Format(str_Error, str_Offline);
-            handlerPantry[hashPantry].StartLoading(text, null);
+            errorMessage = string.Format(str_Error, str_Offline);
+            handlerPantry[hashPantry].StartLoading(errorMessage, null);
             Shell.ShowPopup(str_Name, ((hostPantry == null) ? null : hostPantry.ToString()) + Environment.NewLine + str_Offline, true);
             return new ServerAuthenticateResult(false, offlineData.deviceList, true)
             {
