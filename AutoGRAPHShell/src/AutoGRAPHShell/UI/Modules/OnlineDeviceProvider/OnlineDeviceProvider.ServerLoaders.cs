@@ -75,15 +75,15 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
 				{
 					this.AuthResults.Clear();
 				}
-				foreach (KeyValuePair<HostEndPoint, ServerDeviceItem[]> item in sfnResult.ServerItems)
+				foreach (KeyValuePair<HostEndPoint, ServerDeviceItem[]> serverEntry in sfnResult.ServerItems)
 				{
 					((AGInterfaces.IAutoGRAPHShell)this.Shell).Logger.LogDebug(StringDecoder.DecodeString("", 58839), new object[]
 					{
 						StringDecoder.DecodeString("", 57771),
-						item.Key,
-						item.Value.Length
+						serverEntry.Key,
+						serverEntry.Value.Length
 					});
-					sVersion = (ServerVersion)item.Key.version;
+					sVersion = (ServerVersion)serverEntry.Key.version;
 					switch (sVersion)
 					{
 						case ServerVersion.Big1:
@@ -94,18 +94,18 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
 						case ServerVersion.Big4:
 						case ServerVersion.Local:
 						{
-							AuthOutcome outcome = this.Authenticate(ProtocolResolver.ToLoaderVersion(sVersion), view, item.Key, viewSettings, string.Empty);
+							AuthOutcome outcome = this.Authenticate(ProtocolResolver.ToLoaderVersion(sVersion), view, serverEntry.Key, viewSettings, string.Empty);
 							if (outcome.Serials == null)
 							{
 								outcome.Serials = new HashSet<int>();
 							}
 							if (sVersion != ServerVersion.Local)
 							{
-								string value = outcome.FirstText ?? outcome.ThirdText;
-								IDataLoader dataLoader = this.Shell.ProxyProvider.AttachProxy(DataLoaderFactory.Create(ProtocolResolver.ToLoaderVersion(sVersion), item.Key.hostName, item.Key.port, value, outcome.SecondText ?? outcome.FourthText, false), ProxyTarget.Other);
-								string stateName = item.Key?.ToString() + StringDecoder.DecodeString("", 59581) + value + StringDecoder.DecodeString("", 58663);
-								List<Tuple<IDataLoader, ServerDeviceItem[]>> loaded = item.Key.Secondary
-									.Select(hep => this.BuildDeviceLoader(hep, item.Value, indSettings, viewSettings, view, stateName))
+								string login = outcome.FirstText ?? outcome.ThirdText;
+								IDataLoader dataLoader = this.Shell.ProxyProvider.AttachProxy(DataLoaderFactory.Create(ProtocolResolver.ToLoaderVersion(sVersion), serverEntry.Key.hostName, serverEntry.Key.port, login, outcome.SecondText ?? outcome.FourthText, false), ProxyTarget.Other);
+								string stateName = serverEntry.Key?.ToString() + StringDecoder.DecodeString("", 59581) + login + StringDecoder.DecodeString("", 58663);
+								List<Tuple<IDataLoader, ServerDeviceItem[]>> loaded = serverEntry.Key.Secondary
+									.Select(hep => this.BuildDeviceLoader(hep, serverEntry.Value, indSettings, viewSettings, view, stateName))
 									.Where(t => t != null)
 									.ToList();
 								List<IDataLoader> otherSources = new List<IDataLoader>();
@@ -113,7 +113,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
 								List<ServerDeviceItem> items = new List<ServerDeviceItem>();
 								items.AddRange(loaded.Select(t => t.Item2).SelectMany(a => a).ToList());
 								otherSources.Insert(0, dataLoader);
-								IEnumerable<ServerDeviceItem> addedItems = from dl in item.Value
+								IEnumerable<ServerDeviceItem> addedItems = from dl in serverEntry.Value
 								where outcome.Serials.Contains(dl.Serial)
 								select dl;
 								ServerDeviceItem[] resultItems = (from hi in addedItems
@@ -131,13 +131,13 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
 								}
 								lock (this.AuthResults)
 								{
-									if (this.AuthResults.ContainsKey(item.Key))
+									if (this.AuthResults.ContainsKey(serverEntry.Key))
 									{
-										this.AuthResults[item.Key] = outcome.AuthResult;
+										this.AuthResults[serverEntry.Key] = outcome.AuthResult;
 									}
 									else
 									{
-										this.AuthResults.Add(item.Key, outcome.AuthResult);
+										this.AuthResults.Add(serverEntry.Key, outcome.AuthResult);
 									}
 								}
 							}
@@ -148,93 +148,93 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
 								IEnumerable<int> idsTotal = ids.Union(outcome.Serials);
 								var uniCountDictTotal = (from ie in idsTotal
 								group ie by ie).ToDictionary(x => x, x => true);
-								foreach (var item3 in uniCountDictTotal)
+								foreach (var idFlag in uniCountDictTotal)
 								{
-									this.DeviceIdFlags.Add(item3.Key.Key, item3.Value);
+									this.DeviceIdFlags.Add(idFlag.Key.Key, idFlag.Value);
 								}
 							}
 							break;
 						}
 						case ServerVersion.BigP:
 						{
-							AuthOutcome outcome2 = this.LoadServerDevices(view, item.Key, viewSettings, indSettings, item.Value);
-							if (outcome2.Serials == null)
+							AuthOutcome loadOutcome = this.LoadServerDevices(view, serverEntry.Key, viewSettings, indSettings, serverEntry.Value);
+							if (loadOutcome.Serials == null)
 							{
-								outcome2.Serials = new HashSet<int>();
+								loadOutcome.Serials = new HashSet<int>();
 							}
-							IDataLoader dataLoader2 = this.Shell.ProxyProvider.AttachProxy(DataLoaderFactory.Create(DataLoader.ServerVersion.BigP, item.Key.hostName, item.Key.port, string.Empty, string.Empty, false), ProxyTarget.Other);
-							string stateName3 = item.Key.hostName + StringDecoder.DecodeString("", 61101);
-							List<Tuple<IDataLoader, ServerDeviceItem[]>> loaded2 = item.Key.Secondary
-								.Select(hep => this.BuildDeviceLoader(hep, item.Value, indSettings, viewSettings, view, stateName3))
+							IDataLoader primaryLoader = this.Shell.ProxyProvider.AttachProxy(DataLoaderFactory.Create(DataLoader.ServerVersion.BigP, serverEntry.Key.hostName, serverEntry.Key.port, string.Empty, string.Empty, false), ProxyTarget.Other);
+							string hostStateName = serverEntry.Key.hostName + StringDecoder.DecodeString("", 61101);
+							List<Tuple<IDataLoader, ServerDeviceItem[]>> secondaryLoaders = serverEntry.Key.Secondary
+								.Select(hep => this.BuildDeviceLoader(hep, serverEntry.Value, indSettings, viewSettings, view, hostStateName))
 								.Where(t => t != null)
 								.ToList();
-							List<IDataLoader> otherSources2 = new List<IDataLoader>();
-							otherSources2.AddRange(loaded2.Select(t => t.Item1));
-							List<ServerDeviceItem> items2 = new List<ServerDeviceItem>();
-							items2.AddRange(loaded2.Select(t => t.Item2).SelectMany(a => a).ToList());
-							otherSources2.Insert(0, dataLoader2);
-							ServerDeviceItem[] resultItems2 = item.Value;
-							resultItems2 = resultItems2.Union(items2.ToArray()).ToArray<ServerDeviceItem>();
-							if (resultItems2.Any<ServerDeviceItem>())
+							List<IDataLoader> allLoaders = new List<IDataLoader>();
+							allLoaders.AddRange(secondaryLoaders.Select(t => t.Item1));
+							List<ServerDeviceItem> secondaryItems = new List<ServerDeviceItem>();
+							secondaryItems.AddRange(secondaryLoaders.Select(t => t.Item2).SelectMany(a => a).ToList());
+							allLoaders.Insert(0, primaryLoader);
+							ServerDeviceItem[] allItems = serverEntry.Value;
+							allItems = allItems.Union(secondaryItems.ToArray()).ToArray<ServerDeviceItem>();
+							if (allItems.Any<ServerDeviceItem>())
 							{
-								IDevicePanel controlPanel3 = view[stateName3];
-								this.Loaders.Add(new OnlineDeviceLoader(stateName3, this.Shell, controlPanel3, resultItems2, context, outcome2.AuthResult != null && outcome2.AuthResult.IsOffline, indSettings, otherSources2.ToArray()));
-								controlPanel3.LoadItems(resultItems2.GroupBy(x => x.Serial).ToDictionary(g => g.Key, g => base.GetPDeviceItem(g.Key)));
+								IDevicePanel hostPanel = view[hostStateName];
+								this.Loaders.Add(new OnlineDeviceLoader(hostStateName, this.Shell, hostPanel, allItems, context, loadOutcome.AuthResult != null && loadOutcome.AuthResult.IsOffline, indSettings, allLoaders.ToArray()));
+								hostPanel.LoadItems(allItems.GroupBy(x => x.Serial).ToDictionary(g => g.Key, g => base.GetPDeviceItem(g.Key)));
 							}
 							else
 							{
-								view.ServerDelete(stateName3);
+								view.ServerDelete(hostStateName);
 							}
 							lock (this.AuthResults)
 							{
-								if (this.AuthResults.ContainsKey(item.Key))
+								if (this.AuthResults.ContainsKey(serverEntry.Key))
 								{
-									this.AuthResults[item.Key] = outcome2.AuthResult;
+									this.AuthResults[serverEntry.Key] = loadOutcome.AuthResult;
 								}
 								else
 								{
-									this.AuthResults.Add(item.Key, outcome2.AuthResult);
+									this.AuthResults.Add(serverEntry.Key, loadOutcome.AuthResult);
 								}
 							}
 							lock (this.DeviceIdFlags)
 							{
-								int[] ids2 = this.DeviceIdFlags.Keys.ToArray<int>();
+								int[] idsBefore = this.DeviceIdFlags.Keys.ToArray<int>();
 								this.DeviceIdFlags.Clear();
-								ServerDeviceItem[] value3 = item.Value;
-								IEnumerable<int> idsTotal2 = ids2.Union(value3.Select(dg => dg.Serial));
-								var uniCountDictTotal = (from ie in idsTotal2
+								ServerDeviceItem[] hostItems = serverEntry.Value;
+								IEnumerable<int> hostIdsTotal = idsBefore.Union(hostItems.Select(dg => dg.Serial));
+								var uniCountDictTotal = (from ie in hostIdsTotal
 								group ie by ie).ToDictionary(x => x, x => true);
-								foreach (var item3 in uniCountDictTotal)
+								foreach (var idFlag in uniCountDictTotal)
 								{
-									this.DeviceIdFlags.Add(item3.Key.Key, item3.Value);
+									this.DeviceIdFlags.Add(idFlag.Key.Key, idFlag.Value);
 								}
 							}
 							break;
 						}
 					}
 				}
-				string value2 = ((AGInterfaces.IAutoGRAPHShell)this.Shell).UserDataFolder;
-				foreach (KeyValuePair<string, ServerDeviceItem[]> item2 in sfnResult.DataFolderItems)
+				string userDataFolder = ((AGInterfaces.IAutoGRAPHShell)this.Shell).UserDataFolder;
+				foreach (KeyValuePair<string, ServerDeviceItem[]> folderEntry in sfnResult.DataFolderItems)
 				{
 					((AGInterfaces.IAutoGRAPHShell)this.Shell).Logger.LogDebug(StringDecoder.DecodeString("", 58839), new object[]
 					{
 						StringDecoder.DecodeString("", 57771),
-						item2.Key,
-						item2.Value.Length
+						folderEntry.Key,
+						folderEntry.Value.Length
 					});
-					IDevicePanel value4 = view[item2.Key];
-					this.Loaders.Add(new ServerDeviceLoader(item2.Key, ((AGInterfaces.IAutoGRAPHShell)this.Shell).GetAbsoluteFileName(value2, item2.Key, true), this.Shell, value4, item2.Value.Select((ServerDeviceItem dtr) => base.NewServerDeviceItem(dtr)).ToArray<ServerDeviceItem>(), context, false, indSettings));
+					IDevicePanel folderPanel = view[folderEntry.Key];
+					this.Loaders.Add(new ServerDeviceLoader(folderEntry.Key, ((AGInterfaces.IAutoGRAPHShell)this.Shell).GetAbsoluteFileName(userDataFolder, folderEntry.Key, true), this.Shell, folderPanel, folderEntry.Value.Select((ServerDeviceItem dtr) => base.NewServerDeviceItem(dtr)).ToArray<ServerDeviceItem>(), context, false, indSettings));
 					lock (this.DeviceIdFlags)
 					{
-						int[] ids3 = this.DeviceIdFlags.Keys.ToArray<int>();
+						int[] folderIdsBefore = this.DeviceIdFlags.Keys.ToArray<int>();
 						this.DeviceIdFlags.Clear();
-						ServerDeviceItem[] value3 = item2.Value;
-						IEnumerable<int> idsTotal = ids3.Union(value3.Select(dt => dt.Serial));
+						ServerDeviceItem[] folderItems = folderEntry.Value;
+						IEnumerable<int> idsTotal = folderIdsBefore.Union(folderItems.Select(dt => dt.Serial));
 						var uniCountDictTotal = (from ie in idsTotal
 						group ie by ie).ToDictionary(x => x, x => true);
-						foreach (var item3 in uniCountDictTotal)
+						foreach (var idFlag in uniCountDictTotal)
 						{
-							this.DeviceIdFlags.Add(item3.Key.Key, item3.Value);
+							this.DeviceIdFlags.Add(idFlag.Key.Key, idFlag.Value);
 						}
 					}
 				}
