@@ -20,7 +20,7 @@ namespace AutoGRAPHShell.UI
             var groupFullElem = xmlFull2.OwnerDocument.CreateElement(xml);
             var groupEngElem = xmlEng3.OwnerDocument.CreateElement(xml);
             var groupLinearElem = xmlEng4 != null ? xmlEng4.SelectSingleNode(xml) as XmlElement : null;
-            var node6 = new TreeNode(name, an_int, an_int);
+            var groupNode = new TreeNode(name, an_int, an_int);
             foreach (FieldInfo fieldInfo in arrInfo.Where(FilterCache.Instance.IsTranslatableField))
             {
                 if (fieldInfo.FieldType == typeof(string))
@@ -31,7 +31,7 @@ namespace AutoGRAPHShell.UI
                     var fullXmlElem = groupFullElem.OwnerDocument.CreateElement(fieldInfo.FieldType.Name);
                     var xmlEngElem = groupEngElem.OwnerDocument.CreateElement(fieldInfo.FieldType.Name);
                     var linearXmlElem = groupLinearElem != null ? groupLinearElem.SelectSingleNode($@"{fieldInfo.FieldType.Name}:{fieldInfo.Name}") as XmlElement : null;
-                    var cc = new TreeNode($@"{fullXmlElem.Name}:{fieldInfo.Name}", 6, 6);
+                    var fieldNode = new TreeNode($@"{fullXmlElem.Name}:{fieldInfo.Name}", 6, 6);
                     fullXmlElem.SetAttribute("id", fieldInfo.Name);
                     xmlEngElem.SetAttribute("id", fieldInfo.Name);
                     fullXmlElem.SetAttribute(vl.Properties.Resources.Name, valTo);
@@ -46,9 +46,9 @@ namespace AutoGRAPHShell.UI
                     }
                     groupFullElem.AppendChild(fullXmlElem);
                     groupEngElem.AppendChild(xmlEngElem);
-                    cc.Tag = new NodeTag(fullXmlElem, xmlEngElem, 0);
-                    ApplyNodeStatus(cc);
-                    node6.Nodes.Add(cc);
+                    fieldNode.Tag = new NodeTag(fullXmlElem, xmlEngElem, 0);
+                    ApplyNodeStatus(fieldNode);
+                    groupNode.Nodes.Add(fieldNode);
                 }
                 else if (fieldInfo.FieldType == typeof(string[]))
                 {
@@ -58,49 +58,49 @@ namespace AutoGRAPHShell.UI
                     // проверка значения массива
                     if (val == null) continue;
                     if (val.Length == 0) continue;
-                    int count1 = 0;
+                    int fieldCount = 0;
                     var elementType = fieldInfo.FieldType.GetElementType();
                     var fullXmlElem = groupFullElem.OwnerDocument.CreateElement(elementType.Name);
                     var xmlEngElem = groupEngElem.OwnerDocument.CreateElement(elementType.Name);
                     var linearXmlElem = groupLinearElem != null ? groupLinearElem.SelectSingleNode($@"{elementType.Name}:{fieldInfo.Name}") as XmlElement : null;
-                    var cc = new TreeNode($@"{fullXmlElem.Name}:{fieldInfo.Name}", 0, 0);
+                    var fieldNode = new TreeNode($@"{fullXmlElem.Name}:{fieldInfo.Name}", 0, 0);
                     var linearXmlNodes = linearXmlElem != null ? linearXmlElem.SelectNodes(elementType.Name) : null;
-                    for (int ssss = 0, len = val.Length; ssss < len; ssss++)
+                    for (int stringIndex = 0, len = val.Length; stringIndex < len; stringIndex++)
                     {
-                        var s = val[ssss];
-                        var fullXmlElem2 = fullXmlElem.OwnerDocument.CreateElement(elementType.Name);
-                        var xmlEngElem2 = xmlEngElem.OwnerDocument.CreateElement(elementType.Name);
-                        var linearXmlElem2 = linearXmlElem != null ? linearXmlNodes[ssss] as XmlElement : null;
-                        var cc2 = new TreeNode($@"{fullXmlElem2.Name}", 6, 6);
+                        var s = val[stringIndex];
+                        var itemFullElem = fullXmlElem.OwnerDocument.CreateElement(elementType.Name);
+                        var itemEngElem = xmlEngElem.OwnerDocument.CreateElement(elementType.Name);
+                        var itemLinearElem = linearXmlElem != null ? linearXmlNodes[stringIndex] as XmlElement : null;
+                        var itemNode = new TreeNode($@"{itemFullElem.Name}", 6, 6);
                         if (!string.IsNullOrWhiteSpace(s))
                         {
-                            fullXmlElem2.SetAttribute(vl.Properties.Resources.Name, s);
-                            count1++;
+                            itemFullElem.SetAttribute(vl.Properties.Resources.Name, s);
+                            fieldCount++;
 
-                            if (linearXmlElem2 != null)
+                            if (itemLinearElem != null)
                             {
-                                var valEng = linearXmlElem2.GetAttribute(vl.Properties.Resources.Name);
+                                var valEng = itemLinearElem.GetAttribute(vl.Properties.Resources.Name);
                                 if (!string.IsNullOrWhiteSpace(valEng))
                                 {
-                                    xmlEngElem2.SetAttribute(vl.Properties.Resources.Name, valEng);
+                                    itemEngElem.SetAttribute(vl.Properties.Resources.Name, valEng);
                                 }
                             }
                         }
-                        fullXmlElem.AppendChild(fullXmlElem2);
-                        xmlEngElem.AppendChild(xmlEngElem2);
-                        cc2.Tag = new NodeTag(fullXmlElem2, xmlEngElem2, 0);
-                        ApplyNodeStatus(cc2);
-                        cc.Nodes.Add(cc2);
+                        fullXmlElem.AppendChild(itemFullElem);
+                        xmlEngElem.AppendChild(itemEngElem);
+                        itemNode.Tag = new NodeTag(itemFullElem, itemEngElem, 0);
+                        ApplyNodeStatus(itemNode);
+                        fieldNode.Nodes.Add(itemNode);
                     }
-                    if (count1 <= 0) continue;
-                    count += count1;
+                    if (fieldCount <= 0) continue;
+                    count += fieldCount;
                     fullXmlElem.SetAttribute("id", fieldInfo.Name);
                     xmlEngElem.SetAttribute("id", fieldInfo.Name);
                     groupFullElem.AppendChild(fullXmlElem);
                     groupEngElem.AppendChild(xmlEngElem);
-                    cc.Tag = new NodeTag(fullXmlElem, xmlEngElem, count1);
-                    ApplyNodeStatus(cc);
-                    node6.Nodes.Add(cc);
+                    fieldNode.Tag = new NodeTag(fullXmlElem, xmlEngElem, fieldCount);
+                    ApplyNodeStatus(fieldNode);
+                    groupNode.Nodes.Add(fieldNode);
                 }
                 else if (fieldInfo.FieldType.IsArray)
                 {
@@ -108,161 +108,161 @@ namespace AutoGRAPHShell.UI
                     {
                         if (val.Length == 0)
                             continue;
-                        var type2 = fieldInfo.FieldType.GetElementType();
-                        var props = type2.GetProperties();
+                        var itemType = fieldInfo.FieldType.GetElementType();
+                        var props = itemType.GetProperties();
                         if (props == null) continue;
-                        int count1 = 0;
-                        var fullXmlElem = groupFullElem.OwnerDocument.CreateElement(type2.Name);
-                        var xmlEngElem = groupEngElem.OwnerDocument.CreateElement(type2.Name);
-                        var linearXmlElem = groupLinearElem != null ? groupLinearElem.SelectSingleNode($@"{type2.Name}:{fieldInfo.Name}") as XmlElement : null;
-                        var cc = new TreeNode($@"{fullXmlElem.Name}:{fieldInfo.Name}", 0, 0);
-                        var linearXmlNodes = linearXmlElem != null ? linearXmlElem.SelectNodes(type2.Name) : null;
-                        int num = 0;
+                        int fieldCount = 0;
+                        var fullXmlElem = groupFullElem.OwnerDocument.CreateElement(itemType.Name);
+                        var xmlEngElem = groupEngElem.OwnerDocument.CreateElement(itemType.Name);
+                        var linearXmlElem = groupLinearElem != null ? groupLinearElem.SelectSingleNode($@"{itemType.Name}:{fieldInfo.Name}") as XmlElement : null;
+                        var fieldNode = new TreeNode($@"{fullXmlElem.Name}:{fieldInfo.Name}", 0, 0);
+                        var linearXmlNodes = linearXmlElem != null ? linearXmlElem.SelectNodes(itemType.Name) : null;
+                        int itemIndex = 0;
                         foreach (var item in val)
                         {
-                            var fullXmlElem2 = fullXmlElem.OwnerDocument.CreateElement(type2.Name);
-                            var xmlEngElem2 = xmlEngElem.OwnerDocument.CreateElement(type2.Name);
-                            var linearXmlElem2 = linearXmlElem != null ? linearXmlNodes[num] as XmlElement : null;
-                            var cc2 = new TreeNode($@"{fullXmlElem2.Name}", 0, 0);
-                            int count2 = 0;
+                            var itemFullElem = fullXmlElem.OwnerDocument.CreateElement(itemType.Name);
+                            var itemEngElem = xmlEngElem.OwnerDocument.CreateElement(itemType.Name);
+                            var itemLinearElem = linearXmlElem != null ? linearXmlNodes[itemIndex] as XmlElement : null;
+                            var itemNode = new TreeNode($@"{itemFullElem.Name}", 0, 0);
+                            int itemCount = 0;
                             if (item != null)
                             {
-                                foreach (var item2 in props.Where(FilterCache.Instance.IsTranslatableStringProperty))
+                                foreach (var itemProperty in props.Where(FilterCache.Instance.IsTranslatableStringProperty))
                                 {
-                                    var itemValTo = item2.GetValue(item, null) as string;
+                                    var itemValTo = itemProperty.GetValue(item, null) as string;
                                     if (!string.IsNullOrWhiteSpace(itemValTo))
                                     {
-                                        var fullXmlElem3 = fullXmlElem2.OwnerDocument.CreateElement(item2.PropertyType.Name);
-                                        var xmlEngElem3 = xmlEngElem2.OwnerDocument.CreateElement(item2.PropertyType.Name);
-                                        var linearXmlElem3 = linearXmlElem2 != null ? linearXmlElem2.SelectSingleNode($@"{item2.PropertyType.Name}:{item2.Name}") as XmlElement : null;
-                                        var cc3 = new TreeNode($@"{fullXmlElem3.Name}:{item2.Name}", 6, 6);
+                                        var propFullElem = itemFullElem.OwnerDocument.CreateElement(itemProperty.PropertyType.Name);
+                                        var propEngElem = itemEngElem.OwnerDocument.CreateElement(itemProperty.PropertyType.Name);
+                                        var propLinearElem = itemLinearElem != null ? itemLinearElem.SelectSingleNode($@"{itemProperty.PropertyType.Name}:{itemProperty.Name}") as XmlElement : null;
+                                        var propNode = new TreeNode($@"{propFullElem.Name}:{itemProperty.Name}", 6, 6);
                                         // id processing
-                                        fullXmlElem3.SetAttribute("id", item2.Name);
-                                        xmlEngElem3.SetAttribute("id", item2.Name);
-                                        fullXmlElem3.SetAttribute(vl.Properties.Resources.Name, itemValTo);
-                                        count2++;
-                                        if (linearXmlElem3 != null)
+                                        propFullElem.SetAttribute("id", itemProperty.Name);
+                                        propEngElem.SetAttribute("id", itemProperty.Name);
+                                        propFullElem.SetAttribute(vl.Properties.Resources.Name, itemValTo);
+                                        itemCount++;
+                                        if (propLinearElem != null)
                                         {
-                                            var valEng = linearXmlElem3.GetAttribute(vl.Properties.Resources.Name);
+                                            var valEng = propLinearElem.GetAttribute(vl.Properties.Resources.Name);
                                             if (!string.IsNullOrWhiteSpace(valEng))
                                             {
-                                                xmlEngElem3.SetAttribute(vl.Properties.Resources.Name, valEng);
+                                                propEngElem.SetAttribute(vl.Properties.Resources.Name, valEng);
                                             }
                                         }
-                                        if (item is LookUpEditItem item1 && item1.Value != null)
+                                        if (item is LookUpEditItem lookUpItem && lookUpItem.Value != null)
                                         {
                                             string tagType = "type";
                                             string valueForXml;
-                                            if (!item1.Value.GetType().IsEnum)
+                                            if (!lookUpItem.Value.GetType().IsEnum)
                                             {
-                                                if (item1.Value is bool)
+                                                if (lookUpItem.Value is bool)
                                                 {
-                                                    valueForXml = (bool)item1.Value ? "true" : "false";
+                                                    valueForXml = (bool)lookUpItem.Value ? "true" : "false";
                                                 }
                                                 else
                                                 {
-                                                    valueForXml = item1.Value.ToString();
+                                                    valueForXml = lookUpItem.Value.ToString();
                                                 }
                                             }
                                             else
                                             {
-                                                valueForXml = ((int)item1.Value).ToString();
+                                                valueForXml = ((int)lookUpItem.Value).ToString();
                                             }
                                             // и в полную локализацию
-                                            SetAttributeOnBoth(tagType, valueForXml, fullXmlElem3, xmlEngElem3);
+                                            SetAttributeOnBoth(tagType, valueForXml, propFullElem, propEngElem);
                                         }
-                                        else if (item is AutoGRAPHShell.Modules.DeviceDataHandler.ConditionItem item2_1 && item2_1.parameter != null)
+                                        else if (item is AutoGRAPHShell.Modules.DeviceDataHandler.ConditionItem conditionItem && conditionItem.parameter != null)
                                         {
                                             string tagType = "type";
                                             // и в полную локализацию
-                                            SetAttributeOnBoth(tagType, item2_1.parameter, fullXmlElem3, xmlEngElem3);
+                                            SetAttributeOnBoth(tagType, conditionItem.parameter, propFullElem, propEngElem);
                                         }
-                                        else if (item is Modules.DeviceDataHandler.PrmTotalAddInfo item3)
+                                        else if (item is Modules.DeviceDataHandler.PrmTotalAddInfo totalAddInfo)
                                         {
                                             string tagType = "type";
                                             // и в полную локализацию
-                                            SetAttributeOnBoth(tagType, ((int)item3.Row).ToString(), fullXmlElem3, xmlEngElem3);
+                                            SetAttributeOnBoth(tagType, ((int)totalAddInfo.Row).ToString(), propFullElem, propEngElem);
                                         }
-                                        else if (item is Modules.TechControl.CustomGridControl.NotificationFilterItem item4)
+                                        else if (item is Modules.TechControl.CustomGridControl.NotificationFilterItem notificationFilterItem)
                                         {
                                             string tagType = "type";
                                             // и в полную локализацию
-                                            SetAttributeOnBoth(tagType, ((int)item4.Value).ToString(), fullXmlElem3, xmlEngElem3);
+                                            SetAttributeOnBoth(tagType, ((int)notificationFilterItem.Value).ToString(), propFullElem, propEngElem);
                                         }
-                                        else if (item is Modules.StagesViewer.StagesViewerModIndOptTabsSheet.ParametersFilterName item5)
+                                        else if (item is Modules.StagesViewer.StagesViewerModIndOptTabsSheet.ParametersFilterName parametersFilterName)
                                         {
                                             string tagType = "type";
                                             // и в полную локализацию
-                                            SetAttributeOnBoth(tagType, ((int)item5.filter).ToString(), fullXmlElem3, xmlEngElem3);
+                                            SetAttributeOnBoth(tagType, ((int)parametersFilterName.filter).ToString(), propFullElem, propEngElem);
                                         }
-                                        else if (item is Modules.TripsSelector.ColorItem item6)
+                                        else if (item is Modules.TripsSelector.ColorItem tripsColorItem)
                                         {
                                             string tagType = "type";
                                             // и в полную локализацию
-                                            SetAttributeOnBoth(tagType, ((int)item6.Value).ToString(), fullXmlElem3, xmlEngElem3);
+                                            SetAttributeOnBoth(tagType, ((int)tripsColorItem.Value).ToString(), propFullElem, propEngElem);
                                         }
-                                        else if (item is Modules.StagesViewer.ColorItem item7)
+                                        else if (item is Modules.StagesViewer.ColorItem stagesColorItem)
                                         {
                                             string tagType = "type";
                                             // и в полную локализацию
-                                            SetAttributeOnBoth(tagType, ((int)item7.Value).ToString(), fullXmlElem3, xmlEngElem3);
+                                            SetAttributeOnBoth(tagType, ((int)stagesColorItem.Value).ToString(), propFullElem, propEngElem);
                                         }
-                                        else if (item is Modules.DataViewer.ColorItem item8)
+                                        else if (item is Modules.DataViewer.ColorItem dataViewerColorItem)
                                         {
                                             string tagType = "type";
                                             // и в полную локализацию
-                                            SetAttributeOnBoth(tagType, ((int)item8.Value).ToString(), fullXmlElem3, xmlEngElem3);
+                                            SetAttributeOnBoth(tagType, ((int)dataViewerColorItem.Value).ToString(), propFullElem, propEngElem);
                                         }
-                                        else if (item is EntryInfo item9)
+                                        else if (item is EntryInfo entryInfo)
                                         {
                                             string tagType = "type";
                                             // и в полную локализацию
-                                            SetAttributeOnBoth(tagType, item9.ID.ToString(), fullXmlElem3, xmlEngElem3);
+                                            SetAttributeOnBoth(tagType, entryInfo.ID.ToString(), propFullElem, propEngElem);
                                         }
-                                        else if (item is EventDescription item10)
+                                        else if (item is EventDescription eventDescription)
                                         {
                                             string tagType = "type";
                                             // и в полную локализацию
-                                            SetAttributeOnBoth(tagType, item10.ID.ToString(), fullXmlElem3, xmlEngElem3);
+                                            SetAttributeOnBoth(tagType, eventDescription.ID.ToString(), propFullElem, propEngElem);
                                         }
 
-                                        fullXmlElem2.AppendChild(fullXmlElem3);
-                                        xmlEngElem2.AppendChild(xmlEngElem3);
-                                        cc3.Tag = new NodeTag(fullXmlElem3, xmlEngElem3, 0);
-                                        ApplyNodeStatus(cc3);
-                                        cc2.Nodes.Add(cc3);
+                                        itemFullElem.AppendChild(propFullElem);
+                                        itemEngElem.AppendChild(propEngElem);
+                                        propNode.Tag = new NodeTag(propFullElem, propEngElem, 0);
+                                        ApplyNodeStatus(propNode);
+                                        itemNode.Nodes.Add(propNode);
                                     }
                                 }
                             }
-                            count1 += count2;
-                            fullXmlElem.AppendChild(fullXmlElem2);
-                            xmlEngElem.AppendChild(xmlEngElem2);
-                            cc2.Tag = new NodeTag(fullXmlElem2, xmlEngElem2, count2);
-                            ApplyNodeStatus(cc2);
-                            cc.Nodes.Add(cc2);
-                            num++;
+                            fieldCount += itemCount;
+                            fullXmlElem.AppendChild(itemFullElem);
+                            xmlEngElem.AppendChild(itemEngElem);
+                            itemNode.Tag = new NodeTag(itemFullElem, itemEngElem, itemCount);
+                            ApplyNodeStatus(itemNode);
+                            fieldNode.Nodes.Add(itemNode);
+                            itemIndex++;
                         }
-                        if (count1 <= 0) continue;
-                        count += count1;
+                        if (fieldCount <= 0) continue;
+                        count += fieldCount;
                         fullXmlElem.SetAttribute("id", fieldInfo.Name);
                         xmlEngElem.SetAttribute("id", fieldInfo.Name);
                         groupFullElem.AppendChild(fullXmlElem);
                         groupEngElem.AppendChild(xmlEngElem);
-                        cc.Tag = new NodeTag(fullXmlElem, xmlEngElem, count1);
-                        ApplyNodeStatus(cc);
-                        node6.Nodes.Add(cc);
+                        fieldNode.Tag = new NodeTag(fullXmlElem, xmlEngElem, fieldCount);
+                        ApplyNodeStatus(fieldNode);
+                        groupNode.Nodes.Add(fieldNode);
                     }
                 }
                 else
-                    count += BuildFieldNodes(groupFullElem, groupEngElem, groupLinearElem, node6, fieldInfo.GetValue(o), fieldInfo.Name, $"{fieldInfo.FieldType.Name}:{fieldInfo.Name}");
+                    count += BuildFieldNodes(groupFullElem, groupEngElem, groupLinearElem, groupNode, fieldInfo.GetValue(o), fieldInfo.Name, $"{fieldInfo.FieldType.Name}:{fieldInfo.Name}");
             }
             if (count > 0)
             {
                 xmlFull2.AppendChild(groupFullElem);
                 xmlEng3.AppendChild(groupEngElem);
-                node6.Tag = new NodeTag(groupFullElem, groupEngElem, count);
-                ApplyNodeStatus(node6);
-                node.Nodes.Add(node6);
+                groupNode.Tag = new NodeTag(groupFullElem, groupEngElem, count);
+                ApplyNodeStatus(groupNode);
+                node.Nodes.Add(groupNode);
             }
             return count;
         }
