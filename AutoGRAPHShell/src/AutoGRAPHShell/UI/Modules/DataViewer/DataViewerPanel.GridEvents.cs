@@ -120,18 +120,18 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
                     {
                     }
                     GridControl gridControl = (GridControl)sender;
-                    int num = 0;
+                    int menuPosition = 0;
                     // The menu items must be in the same order as the band's Fixed values. The
                     // item at position n is checked when Fixed equals n. Every item gets the band
                     // in Tag for its click handler.
-                    foreach (BarItemLink item in RowMenu.ItemLinks)
+                    foreach (BarItemLink menuLink in RowMenu.ItemLinks)
                     {
-                        item.Item.Tag = gridBand;
-                        if ((int)gridBand.Fixed == num)
+                        menuLink.Item.Tag = gridBand;
+                        if ((int)gridBand.Fixed == menuPosition)
                         {
-                            ((BarCheckItem)item.Item).Checked = true;
+                            ((BarCheckItem)menuLink.Item).Checked = true;
                         }
-                        num++;
+                        menuPosition++;
                     }
                     RowMenu.ShowPopup(gridControl.PointToScreen(e.Location));
                 }
@@ -167,8 +167,8 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
             object focusedRow = bandedView.GetFocusedRow();
             // The focused row is a boxed int. When nothing is focused, filtering starts from row
             // 0.
-            int num = (int)((focusedRow != null) ? focusedRow : 0);
-            ApplyRowFilter(true, HideIntermediateEntriesItem.Checked, PositionType.First, num, EntryKeys, (FileItem[])FilesGrid.DataSource, EntryKeys, (FileItem[])FilesGrid.DataSource, 0, int.MaxValue, new ReportTimeSpan(DateTime.MinValue, DateTime.MaxValue), -1, default(DateTime));
+            int focusedRowIndex = (int)((focusedRow != null) ? focusedRow : 0);
+            ApplyRowFilter(true, HideIntermediateEntriesItem.Checked, PositionType.First, focusedRowIndex, EntryKeys, (FileItem[])FilesGrid.DataSource, EntryKeys, (FileItem[])FilesGrid.DataSource, 0, int.MaxValue, new ReportTimeSpan(DateTime.MinValue, DateTime.MaxValue), -1, default(DateTime));
         }
 
         private void ApplyVisibilityChange(object sender, ItemClickEventArgs e)
@@ -206,7 +206,7 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
                 }
                 if (RawData != null)
                 {
-                    int num = -1;
+                    int categoryIndex = -1;
                     object linkedObject = e.Link.LinkedObject;
                     if (linkedObject == ContextMenu)
                     {
@@ -215,7 +215,7 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
                         {
                             // The focused row is an index into RawData, and the stored value is a
                             // category index.
-                            num = RawData[(int)focusedRow];
+                            categoryIndex = RawData[(int)focusedRow];
                         }
                     }
                     else if (linkedObject == EntriesMenu)
@@ -225,15 +225,15 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
                             StatItem statItem = StatisticsView.GetFocusedRow() as StatItem;
                             if (statItem != null)
                             {
-                                num = statItem.type;
+                                categoryIndex = statItem.type;
                             }
                         }
                     }
                     // The value stays -1 when no row or stat item is focused. In that case every
                     // category stays hidden.
-                    if (num >= 0)
+                    if (categoryIndex >= 0)
                     {
-                        StatisticFlags[num] = true;
+                        StatisticFlags[categoryIndex] = true;
                     }
                 }
             }
@@ -249,34 +249,34 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
                 statItem.show = StatisticFlags[(byte)statItem.type];
             }
             StatisticsGrid.RefreshDataSource();
-            object obj2 = bandedView.GetFocusedRow();
-            int num3 = (int)((obj2 != null) ? obj2 : 0);
-            ApplyRowFilter(true, HideIntermediateEntriesItem.Checked, PositionType.First, num3, EntryKeys, (FileItem[])FilesGrid.DataSource, EntryKeys, (FileItem[])FilesGrid.DataSource, 0, int.MaxValue, new ReportTimeSpan(DateTime.MinValue, DateTime.MaxValue), -1, default(DateTime));
+            object focusedRowObject = bandedView.GetFocusedRow();
+            int focusedRowIndex = (int)((focusedRowObject != null) ? focusedRowObject : 0);
+            ApplyRowFilter(true, HideIntermediateEntriesItem.Checked, PositionType.First, focusedRowIndex, EntryKeys, (FileItem[])FilesGrid.DataSource, EntryKeys, (FileItem[])FilesGrid.DataSource, 0, int.MaxValue, new ReportTimeSpan(DateTime.MinValue, DateTime.MaxValue), -1, default(DateTime));
         }
 
         private void RefreshFromFocusedRow(object sender, ItemClickEventArgs e)
         {
             object focusedRow = bandedView.GetFocusedRow();
-            int num = (int)((focusedRow != null) ? focusedRow : 0);
-            ApplyRowFilter(true, HideIntermediateEntriesItem.Checked, PositionType.First, num, EntryKeys, (FileItem[])FilesGrid.DataSource, EntryKeys, (FileItem[])FilesGrid.DataSource, 0, int.MaxValue, new ReportTimeSpan(DateTime.MinValue, DateTime.MaxValue), -1, default(DateTime));
+            int focusedRowIndex = (int)((focusedRow != null) ? focusedRow : 0);
+            ApplyRowFilter(true, HideIntermediateEntriesItem.Checked, PositionType.First, focusedRowIndex, EntryKeys, (FileItem[])FilesGrid.DataSource, EntryKeys, (FileItem[])FilesGrid.DataSource, 0, int.MaxValue, new ReportTimeSpan(DateTime.MinValue, DateTime.MaxValue), -1, default(DateTime));
         }
 
         private void DrawRowCellLines(object sender, RowCellCustomDrawEventArgs e)
         {
             int rowIndex = ((BandedGridColumn)e.Column).RowIndex;
-            int num;
+            int separatorY;
             // Columns on a lower row, or spanning several rows, get the separator at their own
             // bottom. A single-row column on the first row draws it one cell height plus 2 pixels
             // lower, at the band's bottom edge.
             if (rowIndex > 0 || ((BandedGridColumn)e.Column).RowCount > 1)
             {
-                num = e.Bounds.Bottom;
+                separatorY = e.Bounds.Bottom;
             }
             else
             {
-                num = e.Bounds.Bottom + e.Bounds.Height + 2;
+                separatorY = e.Bounds.Bottom + e.Bounds.Height + 2;
             }
-            e.Graphics.DrawLine(SeparatorPen, e.Bounds.Left - 1, num, e.Bounds.Right + 1, num);
+            e.Graphics.DrawLine(SeparatorPen, e.Bounds.Left - 1, separatorY, e.Bounds.Right + 1, separatorY);
         }
 
         private void FocusStatItem(GridControl grid, PositionType position)
@@ -287,16 +287,16 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
                 // The file number sits above bit 24 of the key. For file no = 3, First searches
                 // from 3 << 24 = 50331648. Last searches up to (4 << 24) - 1 = 67108863, just
                 // below the start of the next file's range.
-                int num = BinarySearchKey(EntryKeys, (int[])EntriesGrid2.DataSource, (position == PositionType.Last) ? ((fileItem.no + 1) << 24) - 1 : fileItem.no << 24, position);
+                int rowHandle = BinarySearchKey(EntryKeys, (int[])EntriesGrid2.DataSource, (position == PositionType.Last) ? ((fileItem.no + 1) << 24) - 1 : fileItem.no << 24, position);
                 // Focus moves only when a row was found. Selection and scrolling still run with
                 // the returned value.
-                if (num >= 0)
+                if (rowHandle >= 0)
                 {
-                    bandedView.FocusedRowHandle = num;
+                    bandedView.FocusedRowHandle = rowHandle;
                 }
                 bandedView.ClearSelection();
-                bandedView.SelectRow(num);
-                bandedView.MakeRowVisible(num);
+                bandedView.SelectRow(rowHandle);
+                bandedView.MakeRowVisible(rowHandle);
             }
         }
 
