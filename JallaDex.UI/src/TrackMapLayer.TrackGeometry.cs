@@ -29,18 +29,18 @@ internal sealed partial class TrackMapLayer : ShellHost
     int toIndex,
     int StatusesCount)
   {
-    string str;
+    string label;
     if (onState)
-      str = num.ToString();
+      label = num.ToString();
     else if (StatusesCount == 1 && status == fromIndex && status == toIndex)
-      str = ResourceStringTable.GetString(22634);
+      label = ResourceStringTable.GetString(22634);
     else if (index == 0 && status == fromIndex)
-      str = string.Format(ResourceStringTable.GetString(22646), (object) (num + 1));
+      label = string.Format(ResourceStringTable.GetString(22646), (object) (num + 1));
     else if (index == StatusesCount - 1 && status == toIndex)
-      str = string.Format(ResourceStringTable.GetString(22651), (object) num);
+      label = string.Format(ResourceStringTable.GetString(22651), (object) num);
     else
-      str = string.Format(ResourceStringTable.GetString(22924), (object) num, (object) (num + 1));
-    return str;
+      label = string.Format(ResourceStringTable.GetString(22924), (object) num, (object) (num + 1));
+    return label;
   }
   
   /// <summary>
@@ -64,56 +64,56 @@ internal sealed partial class TrackMapLayer : ShellHost
     // returns null.
     for (int step = 0; step < trackPoints.Length; ++step)
     {
-      TrackPoint trackPoint1 = trackPoints[index];
-      TrackPoint trackPoint2 = index > 0 ? trackPoints[index - 1] : trackPoint1;
-      if (trackPoint1.udt >= udt && udt >= trackPoint2.udt)
+      TrackPoint segmentEnd = trackPoints[index];
+      TrackPoint segmentStart = index > 0 ? trackPoints[index - 1] : segmentEnd;
+      if (segmentEnd.udt >= udt && udt >= segmentStart.udt)
       {
-        Coordinates coordinates1 = trackPoint2.coordinates;
-        Coordinates coordinates2 = trackPoint1.coordinates;
-        double speed = trackPoint2.speed;
-        double nextSpeed = trackPoint1.speed;
-        double run = trackPoint2.run;
-        double nextRun = trackPoint1.run;
+        Coordinates fromCoordinates = segmentStart.coordinates;
+        Coordinates toCoordinates = segmentEnd.coordinates;
+        double speed = segmentStart.speed;
+        double nextSpeed = segmentEnd.speed;
+        double run = segmentStart.run;
+        double nextRun = segmentEnd.run;
         // Colour and image come from the earlier point of the segment and are not interpolated.
-        Color cursorColor = trackPoint2.cursorColor;
-        int cursorImgs = trackPoint2.cursorImgs;
+        Color cursorColor = segmentStart.cursorColor;
+        int cursorImgs = segmentStart.cursorImgs;
         double ratio = 0.0;
         // A zero-length interval or a stationary segment keeps ratio at 0, which also avoids
         // dividing by zero. For example, points at 10:00:00 and 10:00:20 with udt at 10:00:05 give
         // ratio 5 / 20 = 0.25.
-        if (trackPoint1.udt != trackPoint2.udt && !Coordinates.Equals2D(coordinates1, coordinates2))
-          ratio = (udt - trackPoint2.udt).TotalSeconds / (trackPoint1.udt - trackPoint2.udt).TotalSeconds;
-        double longitude = (coordinates2.longitude - coordinates1.longitude) * ratio + coordinates1.longitude;
-        double latitude = (coordinates2.latitude - coordinates1.latitude) * ratio + coordinates1.latitude;
-        double altitude = (coordinates2.altitude - coordinates1.altitude) * ratio + coordinates1.altitude;
+        if (segmentEnd.udt != segmentStart.udt && !Coordinates.Equals2D(fromCoordinates, toCoordinates))
+          ratio = (udt - segmentStart.udt).TotalSeconds / (segmentEnd.udt - segmentStart.udt).TotalSeconds;
+        double longitude = (toCoordinates.longitude - fromCoordinates.longitude) * ratio + fromCoordinates.longitude;
+        double latitude = (toCoordinates.latitude - fromCoordinates.latitude) * ratio + fromCoordinates.latitude;
+        double altitude = (toCoordinates.altitude - fromCoordinates.altitude) * ratio + fromCoordinates.altitude;
         speed = (nextSpeed - speed) * ratio + speed;
         run = (nextRun - run) * ratio + run;
         double azimuth = 0.0;
         // Strictly inside a moving segment, the heading is simply the segment's own azimuth.
         if (ratio != 0.0 && ratio != 1.0)
         {
-          azimuth = Mathematics.GetAzimuth(coordinates1.latitude, coordinates1.longitude, coordinates2.latitude, coordinates2.longitude);
+          azimuth = Mathematics.GetAzimuth(fromCoordinates.latitude, fromCoordinates.longitude, toCoordinates.latitude, toCoordinates.longitude);
           return new TrackPointInfo(latitude, longitude, altitude, azimuth, udt, cursorColor, speed, run, cursorImgs);
         }
         // On a track point itself, the heading is taken from the nearest differing positions on
         // each side. Runs of points at the same spot are skipped so that a parked vehicle still
         // gets a direction.
-        Coordinates anchor = ratio == 0.0 ? coordinates1 : coordinates2;
+        Coordinates anchor = ratio == 0.0 ? fromCoordinates : toCoordinates;
         if (ratio == 0.0)
         {
           // ratio 0 means the anchor is the earlier point. The backward scan starts two points
-          // before index, and the forward scan replaces coordinates2 until it leaves the anchor.
+          // before index, and the forward scan replaces toCoordinates until it leaves the anchor.
           for (int i = index - 2; i > -1; --i)
           {
-            coordinates1 = trackPoints[i].coordinates;
-            if (!Coordinates.Equals2D(coordinates1, anchor))
+            fromCoordinates = trackPoints[i].coordinates;
+            if (!Coordinates.Equals2D(fromCoordinates, anchor))
               break;
           }
           for (int i = index + 1; i < trackPoints.Length; ++i)
           {
-            if (!Coordinates.Equals2D(anchor, coordinates2))
+            if (!Coordinates.Equals2D(anchor, toCoordinates))
               break;
-            coordinates2 = trackPoints[i].coordinates;
+            toCoordinates = trackPoints[i].coordinates;
           }
         }
         else
@@ -121,33 +121,33 @@ internal sealed partial class TrackMapLayer : ShellHost
           // ratio 1 means the anchor is the later point. The scans mirror the ratio 0 case.
           for (int i = index - 2; i > -1; --i)
           {
-            if (!Coordinates.Equals2D(coordinates1, anchor))
+            if (!Coordinates.Equals2D(fromCoordinates, anchor))
               break;
-            coordinates1 = trackPoints[i].coordinates;
+            fromCoordinates = trackPoints[i].coordinates;
           }
           for (int i = index + 1; i < trackPoints.Length; ++i)
           {
-            coordinates2 = trackPoints[i].coordinates;
-            if (!Coordinates.Equals2D(anchor, coordinates2))
+            toCoordinates = trackPoints[i].coordinates;
+            if (!Coordinates.Equals2D(anchor, toCoordinates))
               break;
           }
         }
         // If every point is at the same place, the azimuth stays 0.
-        if (!Coordinates.Equals2D(coordinates1, coordinates2))
+        if (!Coordinates.Equals2D(fromCoordinates, toCoordinates))
         {
           // When both neighbours differ from the anchor, the far point is moved onto the outgoing
           // bearing at the incoming distance. The heading then runs from the previous position
           // through the anchor.
-          if (!Coordinates.Equals2D(anchor, coordinates1) && !Coordinates.Equals2D(anchor, coordinates2))
+          if (!Coordinates.Equals2D(anchor, fromCoordinates) && !Coordinates.Equals2D(anchor, toCoordinates))
           {
-            double distance = Mathematics.GetDistance(coordinates1.latitude, coordinates1.longitude, anchor.latitude, anchor.longitude);
-            azimuth = Mathematics.GetAzimuth(anchor.latitude, anchor.longitude, coordinates2.latitude, coordinates2.longitude);
+            double distance = Mathematics.GetDistance(fromCoordinates.latitude, fromCoordinates.longitude, anchor.latitude, anchor.longitude);
+            azimuth = Mathematics.GetAzimuth(anchor.latitude, anchor.longitude, toCoordinates.latitude, toCoordinates.longitude);
             PointDouble pointDouble = new PointDouble();
             Mathematics.GetNewGeoPoint(anchor.latitude, anchor.longitude, distance, azimuth, pointDouble);
-            coordinates2.latitude = pointDouble.Latitude;
-            coordinates2.longitude = pointDouble.Longitude;
+            toCoordinates.latitude = pointDouble.Latitude;
+            toCoordinates.longitude = pointDouble.Longitude;
           }
-          azimuth = Mathematics.GetAzimuth(coordinates1.latitude, coordinates1.longitude, coordinates2.latitude, coordinates2.longitude);
+          azimuth = Mathematics.GetAzimuth(fromCoordinates.latitude, fromCoordinates.longitude, toCoordinates.latitude, toCoordinates.longitude);
         }
         return new TrackPointInfo(latitude, longitude, altitude, azimuth, udt, cursorColor, speed, run, cursorImgs);
       }
@@ -169,21 +169,21 @@ internal sealed partial class TrackMapLayer : ShellHost
   {
     if (trackPoints == null || trackPoints.Length <= 1)
       return (KMLGeoObject) null;
-    KMLPolyline kmlPolyline1 = new KMLPolyline();
-    kmlPolyline1.Exterior = styleID;
-    ((KMLBaseObject) kmlPolyline1).Name = string.Empty;
-    ((KMLMultipointObject) kmlPolyline1).Points = new List<KMLSinglePoint>();
-    KMLSinglePoint[] kmlSinglePointArray = new KMLSinglePoint[trackPoints.Length];
-    for (int num = 0; num < trackPoints.Length; ++num)
+    KMLPolyline trackLine = new KMLPolyline();
+    trackLine.Exterior = styleID;
+    ((KMLBaseObject) trackLine).Name = string.Empty;
+    ((KMLMultipointObject) trackLine).Points = new List<KMLSinglePoint>();
+    KMLSinglePoint[] polylinePoints = new KMLSinglePoint[trackPoints.Length];
+    for (int pointIndex = 0; pointIndex < trackPoints.Length; ++pointIndex)
     {
-      TrackPoint trackPoint = trackPoints[num];
-      kmlSinglePointArray[num] = new KMLSinglePoint(trackPoint.coordinates.latitude, trackPoint.coordinates.longitude, trackPoint.coordinates.altitude);
+      TrackPoint trackPoint = trackPoints[pointIndex];
+      polylinePoints[pointIndex] = new KMLSinglePoint(trackPoint.coordinates.latitude, trackPoint.coordinates.longitude, trackPoint.coordinates.altitude);
     }
-    ((KMLMultipointObject) kmlPolyline1).Points.AddRange((IEnumerable<KMLSinglePoint>) kmlSinglePointArray);
-    ((KMLGeoObject) kmlPolyline1).AltitudeMode = KMLAltitudeMode.clampToGround;
-    if (((KMLMultipointObject) kmlPolyline1).Points.Count <= 1)
+    ((KMLMultipointObject) trackLine).Points.AddRange((IEnumerable<KMLSinglePoint>) polylinePoints);
+    ((KMLGeoObject) trackLine).AltitudeMode = KMLAltitudeMode.clampToGround;
+    if (((KMLMultipointObject) trackLine).Points.Count <= 1)
       return (KMLGeoObject) null;
-    return (KMLGeoObject) kmlPolyline1;
+    return (KMLGeoObject) trackLine;
   }
   
   /// <summary>
@@ -204,84 +204,84 @@ internal sealed partial class TrackMapLayer : ShellHost
     bool showLabels = this.ShowDirection;
     bool showTimes = this.ShowPhotos;
     bool showDuration = this.ShowCircles;
-    for (int index1 = trackStatusesInfo.Length - 1; index1 > -1; --index1)
+    for (int groupIndex = trackStatusesInfo.Length - 1; groupIndex > -1; --groupIndex)
     {
-      TrackStatusesInfo statusesInfo = trackStatusesInfo[index1];
+      TrackStatusesInfo statusesInfo = trackStatusesInfo[groupIndex];
       int firstStatusIndex = statusesInfo.firstStatusIndex;
       int lastStatusIndex = statusesInfo.lastStatusIndex;
       string description = statusesInfo.description;
       TrackStatuses[] trackStatuses = statusesInfo.trackStatuses;
       if (trackStatuses == null)
         continue;
-      KMLFolder kmlFolder1 = new KMLFolder();
-      ((KMLBaseObject) kmlFolder1).Name = description;
-      for (int index2 = trackStatuses.Length - 1; index2 > -1; --index2)
+      KMLFolder groupFolder = new KMLFolder();
+      ((KMLBaseObject) groupFolder).Name = description;
+      for (int statusesIndex = trackStatuses.Length - 1; statusesIndex > -1; --statusesIndex)
       {
-        TrackStatuses trackStatuses1 = trackStatuses[index2];
-        if (trackStatuses1 == null)
+        TrackStatuses statusEntry = trackStatuses[statusesIndex];
+        if (statusEntry == null)
           continue;
-        string[] imageNames = trackStatuses1.imageNames;
-        string str2 = imageNames == null || imageNames.Length == 0 ? (string) null : imageNames[0];
-        StatusPoint[] statuses = trackStatuses1.statuses;
-        if (string.IsNullOrEmpty(str2) || statuses == null)
+        string[] imageNames = statusEntry.imageNames;
+        string iconName = imageNames == null || imageNames.Length == 0 ? (string) null : imageNames[0];
+        StatusPoint[] statuses = statusEntry.statuses;
+        if (string.IsNullOrEmpty(iconName) || statuses == null)
           continue;
         // One style is created per status entry. It is registered in the file after its points
         // refer to its ID.
         KMLStyle kmlStyle = new KMLStyle(Color.Green, Color.Red, 1.0);
-        kmlStyle.Icon = new KMLStyleIcon(ResourceStringTable.GetString(22930) + str2);
-        bool onState = trackStatuses1.onState;
-        for (int index3 = statuses.Length - 1; index3 > -1; --index3)
+        kmlStyle.Icon = new KMLStyleIcon(ResourceStringTable.GetString(22930) + iconName);
+        bool onState = statusEntry.onState;
+        for (int pointIndex = statuses.Length - 1; pointIndex > -1; --pointIndex)
         {
-          StatusPoint statusPoint = statuses[index3];
+          StatusPoint statusPoint = statuses[pointIndex];
           Coordinates coordinates = statusPoint.coordinates;
           KMLPoint kmlPoint = new KMLPoint();
           kmlPoint.Lat = coordinates.latitude;
           kmlPoint.Lng = coordinates.longitude;
           kmlPoint.Radius = 30;
-          int index4 = statusPoint.index;
-          string str3 = showLabels ? this.FormatStatusLabel(index3, index2, onState, index4, firstStatusIndex, lastStatusIndex, statuses.Length) : string.Empty;
-          string str4;
-          string str5;
+          int statusNumber = statusPoint.index;
+          string labelText = showLabels ? this.FormatStatusLabel(pointIndex, statusesIndex, onState, statusNumber, firstStatusIndex, lastStatusIndex, statuses.Length) : string.Empty;
+          string startText;
+          string endText;
           if (showTimes)
           {
             // Times are shown in the vehicle's time zone when it is known, otherwise in the
             // machine's local time. start and end are treated as UTC.
             if (carInfoForMap != null)
             {
-              str4 = this.LabelPrimary + TimeZoneInfo.ConvertTimeFromUtc(statusPoint.start, carInfoForMap.TimeZone).ToString(ResourceStringTable.GetString(22979));
-              str5 = this.EndLabel + TimeZoneInfo.ConvertTimeFromUtc(statusPoint.end, carInfoForMap.TimeZone).ToString(ResourceStringTable.GetString(22979));
+              startText = this.LabelPrimary + TimeZoneInfo.ConvertTimeFromUtc(statusPoint.start, carInfoForMap.TimeZone).ToString(ResourceStringTable.GetString(22979));
+              endText = this.EndLabel + TimeZoneInfo.ConvertTimeFromUtc(statusPoint.end, carInfoForMap.TimeZone).ToString(ResourceStringTable.GetString(22979));
             }
             else
             {
-              str4 = this.LabelPrimary + statusPoint.start.ToLocalTime().ToString(ResourceStringTable.GetString(22979));
-              str5 = this.EndLabel + statusPoint.end.ToLocalTime().ToString(ResourceStringTable.GetString(22979));
+              startText = this.LabelPrimary + statusPoint.start.ToLocalTime().ToString(ResourceStringTable.GetString(22979));
+              endText = this.EndLabel + statusPoint.end.ToLocalTime().ToString(ResourceStringTable.GetString(22979));
             }
           }
           else
-            str4 = str5 = string.Empty;
-          string str6 = showDuration ? this.DurationLabel + (statusPoint.end - statusPoint.start).ToString() : string.Empty;
+            startText = endText = string.Empty;
+          string durationText = showDuration ? this.DurationLabel + (statusPoint.end - statusPoint.start).ToString() : string.Empty;
           // Non-empty parts are joined with a separator, so no separator appears at the start or
           // twice in a row.
-          string str7 = str3;
-          if (str4.Length > 0)
+          string pointName = labelText;
+          if (startText.Length > 0)
           {
-            if (str7.Length > 0)
-              str7 += ResourceStringTable.GetString(23005);
-            str7 = str7 + str4 + ResourceStringTable.GetString(23005) + str5;
+            if (pointName.Length > 0)
+              pointName += ResourceStringTable.GetString(23005);
+            pointName = pointName + startText + ResourceStringTable.GetString(23005) + endText;
           }
-          if (str6.Length > 0)
+          if (durationText.Length > 0)
           {
-            if (str7.Length > 0)
-              str7 += ResourceStringTable.GetString(23005);
-            str7 += str6;
+            if (pointName.Length > 0)
+              pointName += ResourceStringTable.GetString(23005);
+            pointName += durationText;
           }
-          ((KMLBaseObject) kmlPoint).Name = str7;
+          ((KMLBaseObject) kmlPoint).Name = pointName;
           ((KMLGeoObject) kmlPoint).StyleID = kmlStyle.ID;
-          kmlFolder1.Items.Add((KMLBaseObject) kmlPoint);
+          groupFolder.Items.Add((KMLBaseObject) kmlPoint);
         }
         kmlFile.Styles.Add(kmlStyle.ID, kmlStyle);
       }
-      kmlFolder.Items.Add((KMLBaseObject) kmlFolder1);
+      kmlFolder.Items.Add((KMLBaseObject) groupFolder);
     }
   }
 }
