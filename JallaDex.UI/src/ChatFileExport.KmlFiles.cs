@@ -63,7 +63,7 @@ internal partial class ChatFileExport : ShellHost
         if (e != null && e.Count > 0)
         {
             MemoryStream memoryStream = new MemoryStream();
-            List<ExportWriterBase> list = new List<ExportWriterBase>();
+            List<ExportWriterBase> records = new List<ExportWriterBase>();
             for (int i = 0; i < e.Count; i++)
             {
                 KML.KMLBaseObject kmlbaseObject = e[i];
@@ -71,18 +71,18 @@ internal partial class ChatFileExport : ShellHost
                 // out of this stream.
                 if (kmlbaseObject is KML.KMLPolygon)
                 {
-                    list.Add(new PolygonRecord(kmlbaseObject as KML.KMLPolygon));
+                    records.Add(new PolygonRecord(kmlbaseObject as KML.KMLPolygon));
                 }
                 else if (kmlbaseObject is KML.KMLPoint)
                 {
-                    list.Add(new ExportWriter(kmlbaseObject as KML.KMLPoint));
+                    records.Add(new ExportWriter(kmlbaseObject as KML.KMLPoint));
                 }
             }
-            for (int j = 0; j < list.Count; j++)
+            for (int j = 0; j < records.Count; j++)
             {
                 // The stream position is left at the end after writing, so a reader must rewind it
                 // first.
-                list[j].WriteTo(memoryStream);
+                records[j].WriteTo(memoryStream);
             }
             return memoryStream;
         }
@@ -95,36 +95,36 @@ internal partial class ChatFileExport : ShellHost
         {
             MemoryStream memoryStream = new MemoryStream();
             string appName = this.GetSafeApplicationName();
-            string text = ResourceStringTable.GetString(18069) + appName + ResourceStringTable.GetString(18085) + appName + ResourceStringTable.GetString(18149);
+            string descriptionText = ResourceStringTable.GetString(18069) + appName + ResourceStringTable.GetString(18085) + appName + ResourceStringTable.GetString(18149);
             // Text is built in textEncoding and re-encoded to code page 1251 before it is written,
             // so the output is always in that code page.
-            byte[] buffer = Encoding.Convert(this.textEncoding, Encoding.GetEncoding(1251), this.textEncoding.GetBytes(text));
+            byte[] buffer = Encoding.Convert(this.textEncoding, Encoding.GetEncoding(1251), this.textEncoding.GetBytes(descriptionText));
             memoryStream.Write(buffer, 0, buffer.Length);
             for (int i = 0; i < e.Count; i++)
             {
                 KML.KMLBaseObject kmlbaseObject = e[i];
-                text = string.Empty;
+                descriptionText = string.Empty;
                 KML.KMLPolygon kmlpolygon = kmlbaseObject as KML.KMLPolygon;
                 if (kmlpolygon != null)
                 {
                     for (int j = 0; j < ((KML.KMLMultipointObject)kmlpolygon).Points.Count; j++)
                     {
-                        KML.KMLSinglePoint kmlsinglePoint = ((KML.KMLMultipointObject)kmlpolygon).Points[j];
+                        KML.KMLSinglePoint polygonPoint = ((KML.KMLMultipointObject)kmlpolygon).Points[j];
                         if (j > 0)
                         {
-                            text += ResourceStringTable.GetString(18166);
+                            descriptionText += ResourceStringTable.GetString(18166);
                         }
                         // Coordinates are formatted with the invariant culture so the decimal
                         // separator is always a dot, whatever the user's locale.
-                        text += string.Format(CultureInfo.InvariantCulture, ResourceStringTable.GetString(18160), new object[]
+                        descriptionText += string.Format(CultureInfo.InvariantCulture, ResourceStringTable.GetString(18160), new object[]
                         {
-                            kmlsinglePoint.Lat,
-                            kmlsinglePoint.Lng
+                            polygonPoint.Lat,
+                            polygonPoint.Lng
                         });
                     }
                     // The wrapping template is formatted with the current culture, but it only
                     // inserts the name and the already formatted coordinate text.
-                    text = string.Format(ResourceStringTable.GetString(17920), ((KML.KMLBaseObject)kmlpolygon).Name, text);
+                    descriptionText = string.Format(ResourceStringTable.GetString(17920), ((KML.KMLBaseObject)kmlpolygon).Name, descriptionText);
                 }
                 else
                 {
@@ -133,25 +133,25 @@ internal partial class ChatFileExport : ShellHost
                     {
                         for (int k = 0; k < ((KML.KMLMultipointObject)kmlpolyline).Points.Count; k++)
                         {
-                            KML.KMLSinglePoint kmlsinglePoint2 = ((KML.KMLMultipointObject)kmlpolyline).Points[k];
+                            KML.KMLSinglePoint polylinePoint = ((KML.KMLMultipointObject)kmlpolyline).Points[k];
                             if (k > 0)
                             {
-                                text += ResourceStringTable.GetString(18166);
+                                descriptionText += ResourceStringTable.GetString(18166);
                             }
-                            text += string.Format(CultureInfo.InvariantCulture, ResourceStringTable.GetString(18160), new object[]
+                            descriptionText += string.Format(CultureInfo.InvariantCulture, ResourceStringTable.GetString(18160), new object[]
                             {
-                                kmlsinglePoint2.Lat,
-                                kmlsinglePoint2.Lng
+                                polylinePoint.Lat,
+                                polylinePoint.Lng
                             });
                         }
-                        text = string.Format(ResourceStringTable.GetString(17980), ((KML.KMLBaseObject)kmlpolyline).Name, text);
+                        descriptionText = string.Format(ResourceStringTable.GetString(17980), ((KML.KMLBaseObject)kmlpolyline).Name, descriptionText);
                     }
                     else
                     {
                         KML.KMLPoint kmlpoint = kmlbaseObject as KML.KMLPoint;
                         if (kmlpoint != null)
                         {
-                            text = string.Format(CultureInfo.InvariantCulture, ResourceStringTable.GetString(18027), new object[]
+                            descriptionText = string.Format(CultureInfo.InvariantCulture, ResourceStringTable.GetString(18027), new object[]
                             {
                                 ((KML.KMLBaseObject)kmlpoint).Name,
                                 kmlpoint.Lat,
@@ -161,10 +161,10 @@ internal partial class ChatFileExport : ShellHost
                     }
                 }
                 // Objects that give no text, such as types not handled above, write nothing.
-                if (!string.IsNullOrEmpty(text))
+                if (!string.IsNullOrEmpty(descriptionText))
                 {
-                    byte[] buffer2 = Encoding.Convert(this.textEncoding, Encoding.GetEncoding(1251), this.textEncoding.GetBytes(text));
-                    memoryStream.Write(buffer2, 0, buffer2.Length);
+                    byte[] textBytes = Encoding.Convert(this.textEncoding, Encoding.GetEncoding(1251), this.textEncoding.GetBytes(descriptionText));
+                    memoryStream.Write(textBytes, 0, textBytes.Length);
                 }
             }
             return memoryStream;
@@ -214,13 +214,13 @@ internal partial class ChatFileExport : ShellHost
             kmlfile.ID = Guid.NewGuid();
             // Only polygons, points and labels get an overlay. Labels fall through the branches
             // below and leave a null slot in the array.
-            KML.KMLGeoObject[] array = (from x in kmlfile.Items.OfType<KML.KMLGeoObject>()
+            KML.KMLGeoObject[] geoObjects = (from x in kmlfile.Items.OfType<KML.KMLGeoObject>()
                                         where x is KML.KMLPolygon || x is KML.KMLPoint || x is KML.KMLLabel
                                         select x).ToArray<KML.KMLGeoObject>();
-            Overlay[] array2 = new Overlay[array.Length];
-            for (int i = 0; i < array2.Length; i++)
+            Overlay[] overlays = new Overlay[geoObjects.Length];
+            for (int i = 0; i < overlays.Length; i++)
             {
-                KML.KMLGeoObject kmlgeoObject = array[i];
+                KML.KMLGeoObject kmlgeoObject = geoObjects[i];
                 if (kmlgeoObject is KML.KMLPolygon)
                 {
                     KML.KMLPolygon kmlpolygon = kmlgeoObject as KML.KMLPolygon;
@@ -254,7 +254,7 @@ internal partial class ChatFileExport : ShellHost
                         kmlstyle = null;
                         Trace.WriteLine(ResourceStringTable.GetString(18345) + ex.Message);
                     }
-                    array2[i] = Overlay.Create(kmlpolygon, kmlstyle, null);
+                    overlays[i] = Overlay.Create(kmlpolygon, kmlstyle, null);
                 }
                 else if (kmlgeoObject is KML.KMLPoint)
                 {
@@ -278,19 +278,19 @@ internal partial class ChatFileExport : ShellHost
                             }
                         }
                     }
-                    catch (Exception ex2)
+                    catch (Exception pointStyleException)
                     {
                         kmlstyle = null;
-                        Trace.WriteLine(ResourceStringTable.GetString(18345) + ex2.Message);
+                        Trace.WriteLine(ResourceStringTable.GetString(18345) + pointStyleException.Message);
                     }
-                    array2[i] = Overlay.Create(kmlpoint, kmlstyle, null);
+                    overlays[i] = Overlay.Create(kmlpoint, kmlstyle, null);
                 }
             }
-            result = new ExportRequest(array2, kmlfile);
+            result = new ExportRequest(overlays, kmlfile);
         }
-        catch (Exception ex3)
+        catch (Exception loadException)
         {
-            Trace.WriteLine(ResourceStringTable.GetString(18345) + ex3.Message);
+            Trace.WriteLine(ResourceStringTable.GetString(18345) + loadException.Message);
             result = null;
         }
         return result;
