@@ -23,11 +23,11 @@ namespace LorneDor.UI {
             // The loop body runs at most once: it takes the first TreeList found anywhere under
             // the tab page, and the step sets it to null. A continue therefore ends the loop and
             // the method returns null, not an empty list.
-            for (var i = CollectAllControls(e.Controls).OfType<TreeList>().FirstOrDefault(); i != null; i = null)
+            for (var reportsTree = CollectAllControls(e.Controls).OfType<TreeList>().FirstOrDefault(); reportsTree != null; reportsTree = null)
             {
                 // Only a tree whose lower-cased name equals this resource string counts; any other
                 // first tree yields null, even if a matching tree sits deeper on the page.
-                if (i.Name.ToLower() != ResourceStringTable.GetString(31245))
+                if (reportsTree.Name.ToLower() != ResourceStringTable.GetString(31245))
                     continue;
 
                 var reportsIDs = new List<Guid>();
@@ -35,27 +35,27 @@ namespace LorneDor.UI {
                 // Nodes are looked up by id 0..AllNodesCount-1, so this assumes node ids are dense
                 // from zero; a missing id makes FindNodeByID return null and the Checked access
                 // throws.
-                for (var i2 = 0; i2 < i.AllNodesCount; i2++)
+                for (var nodeId = 0; nodeId < reportsTree.AllNodesCount; nodeId++)
                 {
-                    if (!i.FindNodeByID(i2).Checked)
+                    if (!reportsTree.FindNodeByID(nodeId).Checked)
                         continue;
 
-                    object f = i.GetDataRecordByNode(i.FindNodeByID(i2));
+                    object record = reportsTree.GetDataRecordByNode(reportsTree.FindNodeByID(nodeId));
                     // The data record is read by reflection, so any record type works as long as
                     // it exposes these properties by name.
-                    PropertyInfo property = f.GetType().GetProperty(ResourceStringTable.GetString(31290));
+                    PropertyInfo property = record.GetType().GetProperty(ResourceStringTable.GetString(31290));
                     // A record without this flag property gives null here, and unboxing null to
                     // bool throws; records are skipped when the flag is true.
-                    if ((bool)(property == null ? null : property.GetValue(f, null)))
+                    if ((bool)(property == null ? null : property.GetValue(record, null)))
                         continue;
 
-                    object obj;
+                    object idValue;
                     // A missing id property throws; a value that is not a Guid (including null) is
                     // skipped rather than added.
-                    if (!((obj = f.GetType().GetProperty(ResourceStringTable.GetString(31282)).GetValue(f, null)) is Guid))
+                    if (!((idValue = record.GetType().GetProperty(ResourceStringTable.GetString(31282)).GetValue(record, null)) is Guid))
                         continue;
 
-                    reportsIDs.Add((Guid)obj);
+                    reportsIDs.Add((Guid)idValue);
                 }
                 return reportsIDs;
             }
@@ -65,28 +65,28 @@ namespace LorneDor.UI {
         {
             // Same single-pass pattern as GetTabCheckedReportIds, but it matches a different tree
             // name and reads different flag and id properties.
-            for (var i = CollectAllControls(e.Controls).OfType<TreeList>().FirstOrDefault(); i != null; i = null)
+            for (var parametersTree = CollectAllControls(e.Controls).OfType<TreeList>().FirstOrDefault(); parametersTree != null; parametersTree = null)
             {
-                if (i.Name.ToLower() != ResourceStringTable.GetString(31285))
+                if (parametersTree.Name.ToLower() != ResourceStringTable.GetString(31285))
                     continue;
 
                 var paramethersIDs = new List<Guid>();
 
-                for (var i2 = 0; i2 < i.AllNodesCount; i2++)
+                for (var nodeId = 0; nodeId < parametersTree.AllNodesCount; nodeId++)
                 {
-                    if (!i.FindNodeByID(i2).Checked)
+                    if (!parametersTree.FindNodeByID(nodeId).Checked)
                         continue;
 
-                    object f = i.GetDataRecordByNode(i.FindNodeByID(i2));
-                    PropertyInfo property = f.GetType().GetProperty(ResourceStringTable.GetString(31264));
-                    if ((bool)(property == null ? null : property.GetValue(f, null)))
+                    object record = parametersTree.GetDataRecordByNode(parametersTree.FindNodeByID(nodeId));
+                    PropertyInfo property = record.GetType().GetProperty(ResourceStringTable.GetString(31264));
+                    if ((bool)(property == null ? null : property.GetValue(record, null)))
                         continue;
 
-                    object obj;
-                    if (!((obj = f.GetType().GetProperty(ResourceStringTable.GetString(31320)).GetValue(f, null)) is Guid))
+                    object idValue;
+                    if (!((idValue = record.GetType().GetProperty(ResourceStringTable.GetString(31320)).GetValue(record, null)) is Guid))
                         continue;
 
-                    paramethersIDs.Add((Guid)obj);
+                    paramethersIDs.Add((Guid)idValue);
                 }
                 return paramethersIDs;
             }
@@ -100,11 +100,11 @@ namespace LorneDor.UI {
         private static List<Control> CollectAllControls(Control.ControlCollection e)
         {
             var result = new List<Control>();
-            foreach (Control j in e)
+            foreach (Control child in e)
             {
-                var control2 = j;
-                result.Add(control2);
-                result.AddRange(CollectAllControls(j.Controls));
+                var control = child;
+                result.Add(control);
+                result.AddRange(CollectAllControls(child.Controls));
             }
             return result;
         }
@@ -114,34 +114,34 @@ namespace LorneDor.UI {
             // Tag, so handlers and lookups can find their way back to it.
             e.Control.Name = e.Name;
             e.Control.Tag = e;
-            System.Collections.Generic.IEnumerator<System.Reflection.EventInfo> enumerator = ReporterPanel.GetEventInfos(e.Control).GetEnumerator();
+            System.Collections.Generic.IEnumerator<System.Reflection.EventInfo> eventEnumerator = ReporterPanel.GetEventInfos(e.Control).GetEnumerator();
             try
             {
-                while (enumerator.MoveNext())
+                while (eventEnumerator.MoveNext())
                 {
-                    System.Reflection.EventInfo current = enumerator.Current;
+                    System.Reflection.EventInfo eventInfo = eventEnumerator.Current;
                     try
                     {
-                        Type type = current.EventHandlerType;
+                        Type handlerType = eventInfo.EventHandlerType;
                         // The second parameter of the handler's invoke method gives the event-args
                         // type that closes EventExecutor<T>; a handler type with fewer than two
                         // parameters throws and is skipped by the empty catch.
-                        System.Reflection.ParameterInfo[] parameters = type.GetMethod(ResourceStringTable.GetString(31306), BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy).GetParameters();
+                        System.Reflection.ParameterInfo[] parameters = handlerType.GetMethod(ResourceStringTable.GetString(31306), BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy).GetParameters();
                         // One executor per event holds the report, the event info and the dialog
                         // control, so each handler knows which event fired on which control.
-                        object obj = Activator.CreateInstance(typeof(EventExecutor<>).MakeGenericType(new Type[]
+                        object executor = Activator.CreateInstance(typeof(EventExecutor<>).MakeGenericType(new Type[]
                         {
                             parameters[1].ParameterType
                         }), new object[]
                         {
                             ReportDocument,
-                            current,
+                            eventInfo,
                             e
                         });
                         // Any event whose handler shape does not fit the executor method fails
                         // here and is silently left unwired; the other events are still wired.
-                        Delegate @delegate = Delegate.CreateDelegate(type, obj, ResourceStringTable.GetString(31315));
-                        current.AddEventHandler(e.Control, @delegate);
+                        Delegate handler = Delegate.CreateDelegate(handlerType, executor, ResourceStringTable.GetString(31315));
+                        eventInfo.AddEventHandler(e.Control, handler);
                     }
                     catch
                     {
@@ -150,27 +150,27 @@ namespace LorneDor.UI {
             }
             finally
             {
-                if (enumerator != null)
+                if (eventEnumerator != null)
                 {
-                    enumerator.Dispose();
+                    eventEnumerator.Dispose();
                 }
             }
             // Child controls of a container are wired recursively, so every control in the nested
             // dialog gets the same treatment.
             if (e is ParentControl)
             {
-                System.Collections.IEnumerator enumerator2 = ((ParentControl)e).Controls.GetEnumerator();
+                System.Collections.IEnumerator childEnumerator = ((ParentControl)e).Controls.GetEnumerator();
                 try
                 {
-                    while (enumerator2.MoveNext())
+                    while (childEnumerator.MoveNext())
                     {
-                        DialogControl e2 = (DialogControl)enumerator2.Current;
-                        WireDialogControlEvents(e2);
+                        DialogControl child = (DialogControl)childEnumerator.Current;
+                        WireDialogControlEvents(child);
                     }
                 }
                 finally
                 {
-                    System.IDisposable disposable = enumerator2 as System.IDisposable;
+                    System.IDisposable disposable = childEnumerator as System.IDisposable;
                     if (disposable != null)
                     {
                         disposable.Dispose();
@@ -273,14 +273,14 @@ namespace LorneDor.UI {
                     ReportDocument.SetParameterValue(ResourceStringTable.GetString(31299), timeSpan.endDateTime);
                     // The two assemblies are added only when absent, so opening the designer again
                     // does not pile up duplicate references.
-                    List<string> list = ReportDocument.ReferencedAssemblies.ToList<string>();
-                    if (!list.Contains(ResourceStringTable.GetString(31377))) 
-                        list.Add(ResourceStringTable.GetString(31377));
+                    List<string> referencedAssemblies = ReportDocument.ReferencedAssemblies.ToList<string>();
+                    if (!referencedAssemblies.Contains(ResourceStringTable.GetString(31377))) 
+                        referencedAssemblies.Add(ResourceStringTable.GetString(31377));
 
-                    if (!list.Contains(ResourceStringTable.GetString(31361))) 
-                        list.Add(ResourceStringTable.GetString(31361));
+                    if (!referencedAssemblies.Contains(ResourceStringTable.GetString(31361))) 
+                        referencedAssemblies.Add(ResourceStringTable.GetString(31361));
 
-                    ReportDocument.ReferencedAssemblies = list.ToArray();
+                    ReportDocument.ReferencedAssemblies = referencedAssemblies.ToArray();
                     ReportDocument.Design(true);
                     if (reportTemplateChanged != null)
                         reportTemplateChanged(this, reportItem.ReportID);
@@ -293,10 +293,10 @@ namespace LorneDor.UI {
 
         private void OnAddReportButtonPressed(object sender, ButtonPressedEventArgs e)
         {
-            string result = null;
-            TreeListNode nd = tlReportsList.FocusedNode;
+            string errorMessage = null;
+            TreeListNode focusedNode = tlReportsList.FocusedNode;
             ReportItem item;
-            if (nd == null || (item = GetFocusedReportItem()) == null)
+            if (focusedNode == null || (item = GetFocusedReportItem()) == null)
             {
                 return;
             }
@@ -316,13 +316,13 @@ namespace LorneDor.UI {
 
             // For a group the clone goes inside it; otherwise it goes next to the chosen report
             // under the same parent.
-            string str = ReportsList.AddCloneItem(
+            string newItemKey = ReportsList.AddCloneItem(
                 selectedItem, selectedItem.IsGroup ? selectedItem.ReportID : selectedItem.ParentID,
-                addNewReport.ReportName, false, out result);
-            if (!string.IsNullOrEmpty(str))
-                tlReportsList.SetFocusedNode(tlReportsList.FindNodeByKeyID(str));
+                addNewReport.ReportName, false, out errorMessage);
+            if (!string.IsNullOrEmpty(newItemKey))
+                tlReportsList.SetFocusedNode(tlReportsList.FindNodeByKeyID(newItemKey));
             else
-                XtraMessageBox.Show(result);
+                XtraMessageBox.Show(errorMessage);
         }
 
         private void OnAddItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -351,11 +351,11 @@ namespace LorneDor.UI {
         {
             // With nothing focused, the new group is created under the empty parent id.
             string parentId = string.Empty;
-            string str1 = null;
-            ReportItem item3;
-            if ((item3 = GetFocusedReportItem()) != null)
+            string errorMessage = null;
+            ReportItem focusedItem;
+            if ((focusedItem = GetFocusedReportItem()) != null)
             {
-                parentId = item3.IsGroup ? item3.ReportID : item3.ParentID;
+                parentId = focusedItem.IsGroup ? focusedItem.ReportID : focusedItem.ParentID;
             }
             AddNewGroup addNewGroup = new AddNewGroup();
             shell.TranslateForm(addNewGroup);
@@ -366,10 +366,10 @@ namespace LorneDor.UI {
             if (tlReportsList.Nodes.Count > 0)
                 tlReportsList.FocusedNode = tlReportsList.Nodes[0];
 
-            string str = ReportsList.AddNewItem(parentId, addNewGroup._Name, true, out str1);
-            if (!string.IsNullOrEmpty(str))
-                tlReportsList.SetFocusedNode(tlReportsList.FindNodeByKeyID(str));
-            else XtraMessageBox.Show(str1);
+            string newItemKey = ReportsList.AddNewItem(parentId, addNewGroup._Name, true, out errorMessage);
+            if (!string.IsNullOrEmpty(newItemKey))
+                tlReportsList.SetFocusedNode(tlReportsList.FindNodeByKeyID(newItemKey));
+            else XtraMessageBox.Show(errorMessage);
         }
     }
 }
