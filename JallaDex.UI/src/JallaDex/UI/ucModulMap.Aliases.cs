@@ -1,6 +1,3 @@
-using System.Windows.Forms;
-using DevExpress.XtraBars;
-
 namespace JallaDex.UI
 {
     public partial class ucModulMap
