@@ -27,19 +27,11 @@ namespace AutoGRAPHShell.UI
             }
         }
         //---------------------------------------------------------------------
-        private static void DisposeImage(Image image)
-        {
-            if (image != null)
-            {
-                image.Dispose();
-            }
-        }
-        //---------------------------------------------------------------------
         void LoadImagePair(XmlAttribute source, XmlAttribute target)
         {
             Image previousLogo = logoPreview.Image;
             logoPreview.Image = null;
-            DisposeImage(previousLogo);
+            previousLogo?.Dispose();
             // The source picture is shown first; a stored translation below replaces it, and
             // either failing to decode leaves the earlier state, so the preview may stay empty.
             logoPreview.Tag = null;
@@ -70,7 +62,7 @@ namespace AutoGRAPHShell.UI
                             new MemoryStream(Convert.FromBase64String(translated.Value)));
                         Image sourceLogo = logoPreview.Image;
                         logoPreview.Image = translatedBitmap;
-                        DisposeImage(sourceLogo);
+                        sourceLogo?.Dispose();
                         logoPreview.Tag = translated.Value;
                     }
                     catch { }
@@ -78,7 +70,7 @@ namespace AutoGRAPHShell.UI
             }
             Image previousBanner = bannerPreview.Image;
             bannerPreview.Image = null;
-            DisposeImage(previousBanner);
+            previousBanner?.Dispose();
             // Only the target side feeds SaveImageAttribute; clearing Tag here stops a picture
             // from the previous element being written to this one.
             bannerPreview.Tag = null;
@@ -110,7 +102,7 @@ namespace AutoGRAPHShell.UI
         {
             Image previousIcon = iconPreview.Image;
             iconPreview.Image = null;
-            DisposeImage(previousIcon);
+            previousIcon?.Dispose();
             this.iconPreview.Tag = null;
             try
             {
@@ -146,7 +138,7 @@ namespace AutoGRAPHShell.UI
                         {
                             Image sourceIcon = iconPreview.Image;
                             iconPreview.Image = translatedBitmap;
-                            DisposeImage(sourceIcon);
+                            sourceIcon?.Dispose();
                             this.iconPreview.Tag = translated.Value;
                         }
                         else
@@ -159,7 +151,7 @@ namespace AutoGRAPHShell.UI
             }
             Image previousImage = imagePreview.Image;
             imagePreview.Image = null;
-            DisposeImage(previousImage);
+            previousImage?.Dispose();
             // Cleared before decoding so an oversized or broken target leaves no Tag, and
             // SaveIconAttribute then writes nothing.
             this.imagePreview.Tag = null;
