@@ -7,27 +7,8 @@ using JallaDex.UI;
 
 internal partial class CarMapLayer
 {
-    // The panel sets and reads the layer's settings under short names (lk to mc, in the fields'
-    // order); they are the same fields.
-    internal DrawModeCar lk { get => DrawMode; set => DrawMode = value; }
-    internal ModeViewVehicle ll { get => ViewMode; set => ViewMode = value; }
-    internal bool lm { get => ShowNames; set => ShowNames = value; }
-    internal bool ln { get => ShowPoints; set => ShowPoints = value; }
-    internal bool lo { get => AllowPickup; set => AllowPickup = value; }
-    internal int lp { get => DisplayMode; set => DisplayMode = value; }
-    internal int lq { get => ScaleFactor; set => ScaleFactor = value; }
-    internal int lr { get => BaseSize; set => BaseSize = value; }
-    internal bool ls { get => ShowMarkers; set => ShowMarkers = value; }
-    internal int lt { get => StaleMinutes; set => StaleMinutes = value; }
-    internal int lu { get => Offset; set => Offset = value; }
-    internal bool lv { get => IgnoreRecent; set => IgnoreRecent = value; }
-    internal bool lw { get => IgnoreStale; set => IgnoreStale = value; }
-    internal bool lx { get => UseFormatters; set => UseFormatters = value; }
-    internal int ly { get => Level; set => Level = value; }
-    internal int lz { get => ArrowSize; set => ArrowSize = value; }
-    internal Color ma { get => TrailColor; set => TrailColor = value; }
-    internal CarInfoForMap mb { get => SelectedCar; set => SelectedCar = value; }
-    internal bool mc { get => ShowPlate; set => ShowPlate = value; }
+    // The panel sets and reads two of the layer's settings under other names; they are the same
+    // fields.
     internal ModeViewVehicle ModeViewVehicle { get => ViewMode; set => ViewMode = value; }
     internal bool ShowVehicleCaption { get => ShowNames; set => ShowNames = value; }
 

@@ -11,10 +11,7 @@ using KML;
 // Members the geofence layer's own parts and the viewer call and no file holds, written from their calls.
 internal partial class ChatFileExport
 {
-    // The panel and the viewer set and read the layer's switches under other names (short
-    // generated ones among them).
-    internal bool rt { get => ShowOutline; set => ShowOutline = value; }
-    internal bool rs { get => IsHighlighted; set => IsHighlighted = value; }
+    // The panel and the viewer set and read the layer's switches under other names.
     internal bool Visible { get => IsVisible; set => IsVisible = value; }
     internal bool IsEnabledImage { get => ShowOutline; set => ShowOutline = value; }
     internal ModeViewGeoFence ModeViewGeoFence { get => FenceViewMode; set => FenceViewMode = value; }

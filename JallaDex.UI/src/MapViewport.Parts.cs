@@ -5,12 +5,10 @@ using GeoClasses;
 using JallaDex;
 using JallaDex.UI;
 
-// The panel and the layers call the view's members under other names (short generated ones among
-// them); they are these. Written too: opening a map file for the panel.
+// The panel and the layers call the view's members under other names; they are these. Written
+// too: opening a map file for the panel.
 internal partial class MapViewport
 {
-    internal bool ih { get => IsMapReady; set => IsMapReady = value; }
-
     internal PointDouble GetBoundsCenter(double latBottom, double latTop, double height, double lngLeft, double lngRight, double width)
         => ProjectPoint(latBottom, latTop, height, lngLeft, lngRight, width);
     internal bool SetCenter(double latitude, double longitude) => CanMoveTo(latitude, longitude);

@@ -5,23 +5,10 @@ using AGInterfaces;
 using JallaDex;
 using JallaDex.UI;
 
-// The panel sets and reads the track layer's switches and calls its members under other names
-// (short generated ones, bdf to bdu, in the fields' order, among them); they are these.
+// The panel sets and reads the track layer's switches and calls its members under other names;
+// they are these.
 internal sealed partial class TrackMapLayer
 {
-    internal bool bdf { get => ShowDirection; set => ShowDirection = value; }
-    internal bool bdg { get => ShowPhotos; set => ShowPhotos = value; }
-    internal bool bdh { get => ShowCircles; set => ShowCircles = value; }
-    internal bool bdi { get => ShowPolygons; set => ShowPolygons = value; }
-    internal int bdj { get => TrackAlpha; set => TrackAlpha = value; }
-    internal bool bdl { get => ShowCarIcons; set => ShowCarIcons = value; }
-    internal int bdm { get => LineThickness; set => LineThickness = value; }
-    internal bool bdn { get => UseAntiAlias; set => UseAntiAlias = value; }
-    internal bool bdo { get => ShowTrackLines; set => ShowTrackLines = value; }
-    internal bool bdq { get => ShowCarLabels; set => ShowCarLabels = value; }
-    internal bool bdr { get => HideInactiveTracks; set => HideInactiveTracks = value; }
-    internal bool bds { get => ShowCarInfo; set => ShowCarInfo = value; }
-    internal float bdu { get => PointScale; set => PointScale = value; }
     internal bool IsColorMultiTrack => HideInactiveTracks;
     internal bool IsDrawPhotoInfo => ShowCarInfo;
     internal bool UseSystemTrackColor => IsVisible2;

@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms;
 
 namespace JallaDex.UI
 {

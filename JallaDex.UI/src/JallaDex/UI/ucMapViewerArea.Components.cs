@@ -44,8 +44,8 @@ namespace JallaDex.UI
 			measureDistanceSpin = new DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit();
 			measureAreaButton = new DevExpress.XtraBars.BarButtonItem();
 			measureClearButton = new DevExpress.XtraBars.BarButtonItem();
-			axdItem = new DevExpress.XtraBars.BarEditItem();
-			axdSpin = new DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit();
+			routeWidthItem = new DevExpress.XtraBars.BarEditItem();
+			routeWidthSpin = new DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit();
 			rotateLeftButton = new DevExpress.XtraBars.BarButtonItem();
 			rotateRightButton = new DevExpress.XtraBars.BarButtonItem();
 			tilesMenuItem = new DevExpress.XtraBars.BarSubItem();
@@ -103,7 +103,7 @@ namespace JallaDex.UI
 			((System.ComponentModel.ISupportInitialize)opacityTextEdit).BeginInit();
 			((System.ComponentModel.ISupportInitialize)scaleTextEdit).BeginInit();
 			((System.ComponentModel.ISupportInitialize)measureDistanceSpin).BeginInit();
-			((System.ComponentModel.ISupportInitialize)axdSpin).BeginInit();
+			((System.ComponentModel.ISupportInitialize)routeWidthSpin).BeginInit();
 			((System.ComponentModel.ISupportInitialize)tileSizeSpin).BeginInit();
 			((System.ComponentModel.ISupportInitialize)tileOffsetSpin).BeginInit();
 			((System.ComponentModel.ISupportInitialize)lineWidthSpin).BeginInit();
@@ -129,7 +129,7 @@ namespace JallaDex.UI
 			BarManagerMain.Items.AddRange(new DevExpress.XtraBars.BarItem[]
 			{
 				zoomInButton, panButton, selectButton, routeButton, layerButton, drawNameItem, viewMenuItem, scaleItem, gridButton, ObjectMenu,
-				exportImageButton, printMenuItem, printPreviewButton, printButton, measureMenuItem, measureDistanceItem, measureAreaButton, measureClearButton, axdItem, rotateLeftButton,
+				exportImageButton, printMenuItem, printPreviewButton, printButton, measureMenuItem, measureDistanceItem, measureAreaButton, measureClearButton, routeWidthItem, rotateLeftButton,
 				rotateRightButton, tilesMenuItem, coordinatesStatic, tileSizeItem, tileOffsetItem, scaleStatic, lineWidthItem, lineColorItem, toolsMenuItem, zoomItem,
 				fitButton, centerButton, resetButton, mapTypeMenuItem, mapTypeItem, copyMenuItem, copyDetailsButton, copyCoordinatesButton, copyAddressButton, copyLinkButton,
 				openFileButton, copyItemButton, saveButton, closeButton, helpButton, aboutButton, settingsMenuItem, gridSettingsButton, labelSettingsButton, colorSettingsButton,
@@ -138,7 +138,7 @@ namespace JallaDex.UI
 			BarManagerMain.MaxItemId = 62;
 			BarManagerMain.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[]
 			{
-				opacityTextEdit, scaleTextEdit, zoomTrackBar, measureDistanceSpin, measureTextEdit, axdSpin, tileSizeSpin, tileOffsetSpin, lineWidthSpin, lineColorSpin,
+				opacityTextEdit, scaleTextEdit, zoomTrackBar, measureDistanceSpin, measureTextEdit, routeWidthSpin, tileSizeSpin, tileOffsetSpin, lineWidthSpin, lineColorSpin,
 				zoomSpin, mapTypeSpin, backColorEdit
 			});
 			DockTop.CausesValidation = false;
@@ -258,21 +258,21 @@ namespace JallaDex.UI
 			measureClearButton.Id = 22;
 			measureClearButton.Name = ResourceStringTable.GetString(13485);
 			measureClearButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(MeasureClearButtonClick);
-			axdItem.Caption = ResourceStringTable.GetString(13501);
-			axdItem.Edit = axdSpin;
-			axdItem.EditValue = 4;
-			axdItem.Id = 24;
-			axdItem.Name = ResourceStringTable.GetString(13517);
-			axdItem.EditValueChanged += new System.EventHandler(AxdItemChanged);
-			axdSpin.AutoHeight = false;
-			axdSpin.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[]
+			routeWidthItem.Caption = ResourceStringTable.GetString(13501);
+			routeWidthItem.Edit = routeWidthSpin;
+			routeWidthItem.EditValue = 4;
+			routeWidthItem.Id = 24;
+			routeWidthItem.Name = ResourceStringTable.GetString(13517);
+			routeWidthItem.EditValueChanged += new System.EventHandler(RouteWidthItemChanged);
+			routeWidthSpin.AutoHeight = false;
+			routeWidthSpin.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[]
 			{
 				new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)
 			});
-			axdSpin.Mask.EditMask = ResourceStringTable.GetString(13531);
-			axdSpin.MaxValue = new decimal(new int[] { 10, 0, 0, 0 });
-			axdSpin.MinValue = new decimal(new int[] { 1, 0, 0, 0 });
-			axdSpin.Name = ResourceStringTable.GetString(13540);
+			routeWidthSpin.Mask.EditMask = ResourceStringTable.GetString(13531);
+			routeWidthSpin.MaxValue = new decimal(new int[] { 10, 0, 0, 0 });
+			routeWidthSpin.MinValue = new decimal(new int[] { 1, 0, 0, 0 });
+			routeWidthSpin.Name = ResourceStringTable.GetString(13540);
 			rotateLeftButton.Caption = ResourceStringTable.GetString(12348);
 			rotateLeftButton.Id = 25;
 			rotateLeftButton.Name = ResourceStringTable.GetString(12344);
@@ -551,7 +551,7 @@ namespace JallaDex.UI
 			LayerPopupMenu.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[]
 			{
 				new DevExpress.XtraBars.LinkPersistInfo(layerButton),
-				new DevExpress.XtraBars.LinkPersistInfo(axdItem),
+				new DevExpress.XtraBars.LinkPersistInfo(routeWidthItem),
 				new DevExpress.XtraBars.LinkPersistInfo(drawNameItem),
 				new DevExpress.XtraBars.LinkPersistInfo(ObjectMenu, true),
 				new DevExpress.XtraBars.LinkPersistInfo(exportImageButton, true)
@@ -597,7 +597,7 @@ namespace JallaDex.UI
 			((System.ComponentModel.ISupportInitialize)opacityTextEdit).EndInit();
 			((System.ComponentModel.ISupportInitialize)scaleTextEdit).EndInit();
 			((System.ComponentModel.ISupportInitialize)measureDistanceSpin).EndInit();
-			((System.ComponentModel.ISupportInitialize)axdSpin).EndInit();
+			((System.ComponentModel.ISupportInitialize)routeWidthSpin).EndInit();
 			((System.ComponentModel.ISupportInitialize)tileSizeSpin).EndInit();
 			((System.ComponentModel.ISupportInitialize)tileOffsetSpin).EndInit();
 			((System.ComponentModel.ISupportInitialize)lineWidthSpin).EndInit();

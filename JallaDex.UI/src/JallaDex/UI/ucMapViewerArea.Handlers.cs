@@ -78,9 +78,9 @@ namespace JallaDex.UI
         private void MeasureAreaButtonClick(object sender, ItemClickEventArgs e) => chpView.Rebuild();
 
         /// <summary>The route's width (SetEditValues fills it with the route layer's).</summary>
-        private void AxdItemChanged(object sender, EventArgs e)
+        private void RouteWidthItemChanged(object sender, EventArgs e)
         {
-            mapSettings.RouteWidth = Convert.ToSingle(axdItem.EditValue);
+            mapSettings.RouteWidth = Convert.ToSingle(routeWidthItem.EditValue);
             RedrawMap();
         }
 
@@ -202,7 +202,7 @@ namespace JallaDex.UI
         }
 
         /// <summary>The geofences' names are shown or not.</summary>
-        private void LabelSettingsButtonClick(object sender, ItemClickEventArgs e) => chpView.SetShowLegend(!chpView.rs);
+        private void LabelSettingsButtonClick(object sender, ItemClickEventArgs e) => chpView.SetShowLegend(!chpView.IsHighlighted);
 
         /// <summary>The geofences' labels (segment lengths) follow the check item.</summary>
         private void ShowLabelsItemClick(object sender, ItemClickEventArgs e) => chpView.SetShowLabels(showLabelsItem.Checked);

@@ -161,7 +161,7 @@ namespace JallaDex.UI
         internal void SetEditValues()
         {
             measureDistanceItem.EditValue = chpView.CountVertex;
-            axdItem.EditValue = mapSettings.RouteWidth;
+            routeWidthItem.EditValue = mapSettings.RouteWidth;
         }
         internal void DisposeBitmaps()
         {

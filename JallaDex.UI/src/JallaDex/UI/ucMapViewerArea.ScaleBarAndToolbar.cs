@@ -405,7 +405,7 @@ namespace JallaDex.UI
 
             objectsItem.Enabled = state.IsBanned;
             drawNameItem.Enabled = state.IsOpen;
-            axdItem.Enabled = state.IsOpen;
+            routeWidthItem.Enabled = state.IsOpen;
             ObjectMenu.Enabled = state.IsPaused;
             exportImageButton.Enabled = state.IsQueued;
 

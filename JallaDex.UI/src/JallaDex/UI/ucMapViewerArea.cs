@@ -411,8 +411,8 @@ namespace JallaDex.UI
         private BarButtonItem measureAreaButton;
         private RepositoryItemTextEdit measureTextEdit;
         private BarButtonItem measureClearButton;
-        private BarEditItem axdItem;
-        private RepositoryItemSpinEdit axdSpin;
+        private BarEditItem routeWidthItem;
+        private RepositoryItemSpinEdit routeWidthSpin;
         private BarButtonItem rotateLeftButton;
         private BarButtonItem rotateRightButton;
         private BarSubItem tilesMenuItem;

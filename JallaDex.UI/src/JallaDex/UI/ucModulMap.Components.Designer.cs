@@ -120,7 +120,7 @@ namespace JallaDex.UI
 			this.drawCircleItem = new BarCheckItem();
 			this.chpEnabledCheck = new BarCheckItem();
 			this.vehicleCenterCheck = new BarCheckItem();
-			this.bdrItem = new BarCheckItem();
+			this.colorMultiTrackItem = new BarCheckItem();
 			this.hideTrackCheck = new BarCheckItem();
 			this.showTooltipsItem = new BarCheckItem();
 			this.settingsSubItem = new BarSubItem();
@@ -128,7 +128,7 @@ namespace JallaDex.UI
 			this.opacityTrackBar = new RepositoryItemTrackBar();
 			this.showTrackPointCheck = new BarCheckItem();
 			this.showDirectionCheck = new BarCheckItem();
-			this.bdqItem = new BarCheckItem();
+			this.showTrackStopRadiusItem = new BarCheckItem();
 			this.autoCenterItem = new BarCheckItem();
 			this.drawTrackStatusCheck = new BarCheckItem();
 			this.toolsSubItem = new BarSubItem();
@@ -331,8 +331,8 @@ namespace JallaDex.UI
 				this.stopItem,
 				this.stepForwardItem,
 				this.stepBackItem,
-				this.bdqItem,
-				this.bdrItem,
+				this.showTrackStopRadiusItem,
+				this.colorMultiTrackItem,
 				this.autoCenterItem,
 				this.exportIndicatorItem,
 				this.showTooltipsItem,
@@ -898,13 +898,13 @@ namespace JallaDex.UI
 				new LinkPersistInfo(this.geofenceSubItem),
 				new LinkPersistInfo(this.chpEnabledCheck),
 				new LinkPersistInfo(this.vehicleCenterCheck, true),
-				new LinkPersistInfo(this.bdrItem),
+				new LinkPersistInfo(this.colorMultiTrackItem),
 				new LinkPersistInfo(this.hideTrackCheck),
 				new LinkPersistInfo(this.showTooltipsItem),
 				new LinkPersistInfo(this.settingsSubItem),
 				new LinkPersistInfo(this.showTrackPointCheck),
 				new LinkPersistInfo(this.showDirectionCheck),
-				new LinkPersistInfo(this.bdqItem),
+				new LinkPersistInfo(this.showTrackStopRadiusItem),
 				new LinkPersistInfo(this.autoCenterItem),
 				new LinkPersistInfo(this.drawTrackStatusCheck),
 				new LinkPersistInfo(this.toolsSubItem),
@@ -1087,12 +1087,12 @@ namespace JallaDex.UI
 			this.vehicleCenterCheck.ImageOptions.SvgImage = JallaDex.UI.Properties.Resources.SvgIcon53;
 			this.vehicleCenterCheck.Name = ResourceStringTable.GetString(8269);
 			this.vehicleCenterCheck.ItemClick += new ItemClickEventHandler(this.HandleLabelCheckChanged);
-			this.bdrItem.Enabled = false;
-			this.bdrItem.Hint = ResourceStringTable.GetString(8282);
-			this.bdrItem.Id = 169;
-			this.bdrItem.ImageOptions.SvgImage = JallaDex.UI.Properties.Resources.SvgIcon12;
-			this.bdrItem.Name = ResourceStringTable.GetString(8580);
-			this.bdrItem.ItemClick += new ItemClickEventHandler(this.ToggleBdrOption);
+			this.colorMultiTrackItem.Enabled = false;
+			this.colorMultiTrackItem.Hint = ResourceStringTable.GetString(8282);
+			this.colorMultiTrackItem.Id = 169;
+			this.colorMultiTrackItem.ImageOptions.SvgImage = JallaDex.UI.Properties.Resources.SvgIcon12;
+			this.colorMultiTrackItem.Name = ResourceStringTable.GetString(8580);
+			this.colorMultiTrackItem.ItemClick += new ItemClickEventHandler(this.ToggleColorMultiTrack);
 			this.hideTrackCheck.Hint = ResourceStringTable.GetString(8593);
 			this.hideTrackCheck.Id = 30;
 			this.hideTrackCheck.ImageOptions.SvgImage = JallaDex.UI.Properties.Resources.SvgIcon09;
@@ -1130,11 +1130,11 @@ namespace JallaDex.UI
 			this.showDirectionCheck.ImageOptions.SvgImage = JallaDex.UI.Properties.Resources.SvgIcon36;
 			this.showDirectionCheck.Name = ResourceStringTable.GetString(6465);
 			this.showDirectionCheck.CheckedChanged += new ItemClickEventHandler(this.OnShowDirectionCheckedChanged);
-			this.bdqItem.Hint = ResourceStringTable.GetString(6480);
-			this.bdqItem.Id = 168;
-			this.bdqItem.ImageOptions.SvgImage = JallaDex.UI.Properties.Resources.SvgIcon50;
-			this.bdqItem.Name = ResourceStringTable.GetString(6499);
-			this.bdqItem.ItemClick += new ItemClickEventHandler(this.ToggleBdqOption);
+			this.showTrackStopRadiusItem.Hint = ResourceStringTable.GetString(6480);
+			this.showTrackStopRadiusItem.Id = 168;
+			this.showTrackStopRadiusItem.ImageOptions.SvgImage = JallaDex.UI.Properties.Resources.SvgIcon50;
+			this.showTrackStopRadiusItem.Name = ResourceStringTable.GetString(6499);
+			this.showTrackStopRadiusItem.ItemClick += new ItemClickEventHandler(this.ToggleTrackStopRadius);
 			this.autoCenterItem.Hint = ResourceStringTable.GetString(6520);
 			this.autoCenterItem.Id = 170;
 			this.autoCenterItem.ImageOptions.SvgImage = JallaDex.UI.Properties.Resources.SvgIcon48;

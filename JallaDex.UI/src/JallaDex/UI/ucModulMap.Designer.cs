@@ -59,7 +59,7 @@ namespace JallaDex.UI
             settings.AgMapType = mapViewer.MapViewport.MapType;
             settings.showTrackPoint = showTrackPointCheck.Checked;
             settings.showTrackDirection = showDirectionCheck.Checked;
-            settings.showTrackStopRadius = bdqItem.Checked;
+            settings.showTrackStopRadius = showTrackStopRadiusItem.Checked;
             settings.bHideTrack = hideTrackCheck.Checked;
             settings.bDrawRuler = drawRulerCheck.Checked;
             settings.arrayPointsTrackInfo = visibilityStore.GetVisibilitySettingStore();

@@ -201,7 +201,7 @@ namespace JallaDex.UI
 				{
 					// Border index 2 switches the viewport flag on; any other value switches it
 					// off.
-					mapViewer.MapViewport.ih = setModuleCommon.LocalListMaps[setModuleCommon.arrayVectorMaps[vectorIndex].Index].IndexBorderMap == 2;
+					mapViewer.MapViewport.IsMapReady = setModuleCommon.LocalListMaps[setModuleCommon.arrayVectorMaps[vectorIndex].Index].IndexBorderMap == 2;
 					ClassWithGeneralInformationMap vectorMapInfo = setModuleCommon.LocalListMaps[setModuleCommon.arrayVectorMaps[vectorIndex].Index];
 					mapViewer.ShowMap(AGMapType.SQLiteVectorMap, setModuleCommon.arrayVectorMaps[vectorIndex].objectMap, vectorMapInfo);
 					UpdateLoadTimeForMap(vectorMapInfo);
@@ -212,7 +212,7 @@ namespace JallaDex.UI
 			{
 				if (absFileNameMap == setModuleCommon.arrayRasterMaps[rasterIndex].AbsFileName.ToLower() && setModuleCommon.LocalListMaps[setModuleCommon.arrayRasterMaps[rasterIndex].Index].bUseMap)
 				{
-					mapViewer.MapViewport.ih = setModuleCommon.LocalListMaps[setModuleCommon.arrayRasterMaps[rasterIndex].Index].IndexBorderMap == 2;
+					mapViewer.MapViewport.IsMapReady = setModuleCommon.LocalListMaps[setModuleCommon.arrayRasterMaps[rasterIndex].Index].IndexBorderMap == 2;
 					ClassWithGeneralInformationMap rasterMapInfo = setModuleCommon.LocalListMaps[setModuleCommon.arrayRasterMaps[rasterIndex].Index];
 					mapViewer.ShowMap(AGMapType.SQLiteRasterMap, setModuleCommon.arrayRasterMaps[rasterIndex].objectMap, rasterMapInfo);
 					UpdateLoadTimeForMap(rasterMapInfo);
@@ -275,7 +275,7 @@ namespace JallaDex.UI
 				// throwing.
 				if (setModuleCommon.arrayVectorMaps.Count > index)
 				{
-					mapViewer.MapViewport.ih = mapInfo.IndexBorderMap == 2;
+					mapViewer.MapViewport.IsMapReady = mapInfo.IndexBorderMap == 2;
 					mapViewer.ShowMap(typeMap, setModuleCommon.arrayVectorMaps[index].objectMap, mapInfo);
 					UpdateLoadTimeForMap(mapInfo);
 					return;
@@ -292,7 +292,7 @@ namespace JallaDex.UI
 			case AGMapType.SQLiteRasterMap:
 				if (setModuleCommon.arrayRasterMaps.Count > index)
 				{
-					mapViewer.MapViewport.ih = mapInfo.IndexBorderMap == 2;
+					mapViewer.MapViewport.IsMapReady = mapInfo.IndexBorderMap == 2;
 					mapViewer.ShowMap(typeMap, setModuleCommon.arrayRasterMaps[index].objectMap, mapInfo);
 					UpdateLoadTimeForMap(mapInfo);
 					return;

@@ -363,7 +363,7 @@ namespace JallaDex.UI
         mapToolsSubItem.Enabled = false;
         captionButton.Enabled = false;
         // The border item is available only when the viewer has a selection.
-        bdrItem.Enabled = mapViewer.SelectionState.HasSelection();
+        colorMultiTrackItem.Enabled = mapViewer.SelectionState.HasSelection();
       }
       else
       {
@@ -371,7 +371,7 @@ namespace JallaDex.UI
         mapToolsSubItem.Enabled = true;
         // The caption button stays disabled while cmwOptionItem is checked.
         captionButton.Enabled = !cmwOptionItem.Checked;
-        bdrItem.Enabled = false;
+        colorMultiTrackItem.Enabled = false;
       }
     }
     #endregion

@@ -159,7 +159,7 @@ namespace JallaDex.UI
 
 			// The context flag is set before RebuildMap() and Invalidate() so the redraw already sees the
 			// refresh mode.
-			this.mapViewer.Context.lx = true;
+			this.mapViewer.Context.UseFormatters = true;
 			this.mapViewer.RebuildMap();
 			this.mapViewer.Invalidate();
 		}
@@ -174,7 +174,7 @@ namespace JallaDex.UI
 				return;
 
 			timer.Enabled = false;
-			this.mapViewer.Context.lx = false;
+			this.mapViewer.Context.UseFormatters = false;
 			this.mapViewer.RebuildMap();
 			this.mapViewer.Invalidate();
 		}
@@ -198,7 +198,7 @@ namespace JallaDex.UI
 
 		private void ToggleRtOption(object sender, ItemClickEventArgs e)
 		{
-			this.mapViewer.chpView.rt = this.chpEnabledCheck.Checked;
+			this.mapViewer.chpView.ShowOutline = this.chpEnabledCheck.Checked;
 			this.mapViewer.RebuildMap();
 			this.mapViewer.Invalidate();
 		}
@@ -295,25 +295,25 @@ namespace JallaDex.UI
 			this.mapViewer.Invalidate();
 		}
 
-		private void ToggleBdqOption(object sender, ItemClickEventArgs e)
+		private void ToggleTrackStopRadius(object sender, ItemClickEventArgs e)
 		{
 			// The flag is written and the state recalculated only when the check state actually
 			// changed, avoiding redundant redraws.
-			if (this.mapViewer.SelectionState.bdq == this.bdqItem.Checked)
+			if (this.mapViewer.SelectionState.ShowCarLabels == this.showTrackStopRadiusItem.Checked)
 				return;
 
-			this.mapViewer.SelectionState.bdq = this.bdqItem.Checked;
+			this.mapViewer.SelectionState.ShowCarLabels = this.showTrackStopRadiusItem.Checked;
 			this.mapViewer.SelectionState.InvalidateTrackPicture();
 			this.mapViewer.RebuildMap();
 			this.mapViewer.Invalidate();
 		}
 
-		private void ToggleBdrOption(object sender, ItemClickEventArgs e)
+		private void ToggleColorMultiTrack(object sender, ItemClickEventArgs e)
 		{
-			if (this.mapViewer.SelectionState.bdr == this.bdrItem.Checked)
+			if (this.mapViewer.SelectionState.HideInactiveTracks == this.colorMultiTrackItem.Checked)
 				return;
 
-			this.mapViewer.SelectionState.bdr = this.bdrItem.Checked;
+			this.mapViewer.SelectionState.HideInactiveTracks = this.colorMultiTrackItem.Checked;
 			this.mapViewer.SelectionState.InvalidateTrackPicture();
 			this.mapViewer.RebuildMap();
 			this.mapViewer.Invalidate();

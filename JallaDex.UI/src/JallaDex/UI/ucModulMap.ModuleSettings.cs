@@ -23,9 +23,9 @@ namespace JallaDex.UI
 		private void OnDisplayOptionClick(object sender, ItemClickEventArgs e)
 		{
 			// A click that leaves the checked state unchanged does nothing.
-			if (mapViewer.SelectionState.bds == autoCenterItem.Checked) return;
+			if (mapViewer.SelectionState.ShowCarInfo == autoCenterItem.Checked) return;
 
-			mapViewer.SelectionState.bds = autoCenterItem.Checked;
+			mapViewer.SelectionState.ShowCarInfo = autoCenterItem.Checked;
 			mapViewer.SelectionState.InvalidateTrackPicture();
 			mapViewer.RebuildMap();
 			mapViewer.Invalidate();
@@ -37,9 +37,9 @@ namespace JallaDex.UI
 			// transparency 0.25. Equal values return early to skip a redraw.
 			float opacity = (int)opacityEdit.EditValue / 100f;
 			float transparency = 1f - opacity;
-			if (mapViewer.SelectionState.bdu == transparency) return;
+			if (mapViewer.SelectionState.PointScale == transparency) return;
 
-			mapViewer.SelectionState.bdu = transparency;
+			mapViewer.SelectionState.PointScale = transparency;
 			mapViewer.RebuildMap();
 			mapViewer.Invalidate();
 		}
@@ -105,10 +105,10 @@ namespace JallaDex.UI
 		internal void RefreshCarPosition(DateTime datetime)
 		{
 			// Without vehicle data there is no marker to move.
-			if (mapViewer.Context.mb == null) return;
+			if (mapViewer.Context.SelectedCar == null) return;
 
 			// The marker follows the track only in DrawModeCar.All.
-			if (mapViewer.Context.lk == DrawModeCar.All)
+			if (mapViewer.Context.DrawMode == DrawModeCar.All)
 			{
 				TrackPointInfo dtl = mapViewer.SelectionState.GetPointAt(datetime);
 				if (dtl != null)
@@ -127,9 +127,9 @@ namespace JallaDex.UI
 		/// <param name="datetime">время</param>
 		internal void ShowCarReport(DateTime datetime, bool action, bool isActiveRoute, ReportTimeSpanAndType _RTSAT)
 		{
-			CarInfoForMap di = mapViewer.Context.mb;
+			CarInfoForMap di = mapViewer.Context.SelectedCar;
 			if (di == null) return;
-			if (mapViewer.Context.lk != DrawModeCar.All) return;
+			if (mapViewer.Context.DrawMode != DrawModeCar.All) return;
 
 			// For an inactive route, ResetReportSettings runs before the point is looked up for the time.
 			if (!isActiveRoute)
@@ -162,7 +162,7 @@ namespace JallaDex.UI
 			// otherwise only a refresh runs and the flag ln is cleared.
 			if (isMapOpened || t || !isActiveRoute || !action || isUpdateDue)
 			{
-				AGInterfaces.TripInfo tripInfo = mapViewer.Context.mb.RouteData.Trip;
+				AGInterfaces.TripInfo tripInfo = mapViewer.Context.SelectedCar.RouteData.Trip;
 				GeoClasses.PointDouble temp = GetCenterPoint();
 				bool check = TryMoveCoordinates(coordinates, tripInfo, temp.Longitude,
 													temp.Latitude, !showIndexMultyCenter);
@@ -172,16 +172,16 @@ namespace JallaDex.UI
 					mapViewer.RebuildMap();
 					cc = mapViewer.TryRefresh(!this.isFixedBounds || showIndexMultyCenter);
 					if (isActiveRoute)
-						mapViewer.Context.ln = false;
+						mapViewer.Context.ShowPoints = false;
 					else
 					{
-						if (!mapViewer.Context.ln)
+						if (!mapViewer.Context.ShowPoints)
 							mapViewer.MarkDirtyAndRender();
 					}
 				}
 				else
 				{
-					if (!mapViewer.Context.ln)
+					if (!mapViewer.Context.ShowPoints)
 						mapViewer.MarkDirtyAndRender();
 				}
 
@@ -198,7 +198,7 @@ namespace JallaDex.UI
 			{
 				mapViewer.RebuildMap();
 				mapViewer.TryRefresh(!this.isFixedBounds || showIndexMultyCenter);
-				mapViewer.Context.ln = false;
+				mapViewer.Context.ShowPoints = false;
 			}
 
 			// Without a report time span only the marker is moved; the report panel is not
@@ -347,31 +347,31 @@ namespace JallaDex.UI
 			mainBar.Visible = msi.IsVisibleTopBar;
 			bottomBar.Visible = msi.IsVisibleBottomBar;
 			mapViewer.mapScale = msi.factorCursor;
-			mapViewer.Context.ma = System.Drawing.Color.FromArgb(msi.cursorColorInt);
-			mapViewer.Context.lr = msi.indexTrailCursor;
-			mapViewer.Context.lq = msi.indexSelectCursor;
-			mapViewer.Context.lz = msi.iTextSizeVehicle;
-			mapViewer.Context.lo = msi.bDirectionVehicle;		// направление автомобиля
-			mapViewer.Context.ls = msi.bEnableImageRotation;
-			mapViewer.Context.lp = msi.indexSelectCrIm;
-			mapViewer.Context.lu = msi.indexOffsetImage;
-			mapViewer.Context.lv = msi.bViewMoveVehicle;
-			mapViewer.Context.lw = msi.bViewOnlyMoveVehicle;
-			mapViewer.Context.lt = msi.tViewMoveVehicle;
-			mapViewer.Context.ly = msi.timeTrainVehide;
-			mapViewer.Context.mc = msi.enabledStatuses;
-			mapViewer.Context.lm = msi.enableSerialNumberCar;
+			mapViewer.Context.TrailColor = System.Drawing.Color.FromArgb(msi.cursorColorInt);
+			mapViewer.Context.BaseSize = msi.indexTrailCursor;
+			mapViewer.Context.ScaleFactor = msi.indexSelectCursor;
+			mapViewer.Context.ArrowSize = msi.iTextSizeVehicle;
+			mapViewer.Context.AllowPickup = msi.bDirectionVehicle;		// направление автомобиля
+			mapViewer.Context.ShowMarkers = msi.bEnableImageRotation;
+			mapViewer.Context.DisplayMode = msi.indexSelectCrIm;
+			mapViewer.Context.Offset = msi.indexOffsetImage;
+			mapViewer.Context.IgnoreRecent = msi.bViewMoveVehicle;
+			mapViewer.Context.IgnoreStale = msi.bViewOnlyMoveVehicle;
+			mapViewer.Context.StaleMinutes = msi.tViewMoveVehicle;
+			mapViewer.Context.Level = msi.timeTrainVehide;
+			mapViewer.Context.ShowPlate = msi.enabledStatuses;
+			mapViewer.Context.ShowNames = msi.enableSerialNumberCar;
 			RefreshMapView(msi.IsEnabledVehicleFlashing);				// мигание тс
-			mapViewer.SelectionState.bdm = msi.iThicknessTrack;
-			mapViewer.SelectionState.bdn = msi.DrawContour;
-			mapViewer.SelectionState.bdf = msi.enableIndex;
-			mapViewer.SelectionState.bdg = msi.enableDate;
-			mapViewer.SelectionState.bdh = msi.enableDuration;
-			mapViewer.SelectionState.bdi = msi.displayDurationIndexOneLine;
-			mapViewer.SelectionState.bdj = msi.levelBackgroundTransparence;
+			mapViewer.SelectionState.LineThickness = msi.iThicknessTrack;
+			mapViewer.SelectionState.UseAntiAlias = msi.DrawContour;
+			mapViewer.SelectionState.ShowDirection = msi.enableIndex;
+			mapViewer.SelectionState.ShowPhotos = msi.enableDate;
+			mapViewer.SelectionState.ShowCircles = msi.enableDuration;
+			mapViewer.SelectionState.ShowPolygons = msi.displayDurationIndexOneLine;
+			mapViewer.SelectionState.TrackAlpha = msi.levelBackgroundTransparence;
 			mapViewer.SelectionState.InvalidateTrackPicture();
 			mapViewer.chpView.NameStatus = msi.geoFenceNameStatus;				// признак отображения названий геозон
-			mapViewer.chpView.rs = msi.IsChpTextTopMost;
+			mapViewer.chpView.IsHighlighted = msi.IsChpTextTopMost;
 			mapViewer.chpView.DisableOptimalDrawing = msi.IsDisableOptimalDrawingGfLine;
 			mapViewer.chpView.NameFontSize = msi.chpSizeFontName;
 			System.Drawing.Color oldBackgroundFont = System.Drawing.Color.FromArgb(msi.backgroundColorInt);

@@ -114,7 +114,7 @@ namespace JallaDex.UI
 		}
 		private void OnShowDirectionCheckedChanged(object e, ItemClickEventArgs args)
 		{
-			mapViewer.SelectionState.bdl = (e as BarCheckItem).Checked;
+			mapViewer.SelectionState.ShowCarIcons = (e as BarCheckItem).Checked;
 			mapViewer.SelectionState.InvalidateTrackPicture();
 			mapViewer.RebuildMap();
 			mapViewer.Invalidate();
@@ -147,7 +147,7 @@ namespace JallaDex.UI
 		}
 		private void OnShowTrackPointCheckedChanged(object e, ItemClickEventArgs args)
 		{
-			mapViewer.SelectionState.bdo = ((args.Item) as BarCheckItem).Checked;
+			mapViewer.SelectionState.ShowTrackLines = ((args.Item) as BarCheckItem).Checked;
 			mapViewer.SelectionState.InvalidateTrackPicture();
 			mapViewer.RebuildMap();
 			mapViewer.Invalidate();

@@ -291,8 +291,8 @@ namespace JallaDex.UI
             this.mapViewer.SelectionState.ShowTrackLines = this.showTrackPointCheck.Checked = settings.showTrackPoint;
             this.mapViewer.SelectionState.ShowCarIcons = this.showDirectionCheck.Checked = settings.showTrackDirection;
             this.mapViewer.SelectionState.IncludeHidden = this.drawTrackStatusCheck.Checked = settings.enableDrawTrackStatuses;
-            this.mapViewer.SelectionState.ShowCarLabels = this.bdqItem.Checked = settings.showTrackStopRadius;
-            this.mapViewer.SelectionState.HideInactiveTracks = this.bdrItem.Checked = settings.IsColorMultiTrack;
+            this.mapViewer.SelectionState.ShowCarLabels = this.showTrackStopRadiusItem.Checked = settings.showTrackStopRadius;
+            this.mapViewer.SelectionState.HideInactiveTracks = this.colorMultiTrackItem.Checked = settings.IsColorMultiTrack;
             this.mapViewer.SelectionState.ShowCarInfo = this.autoCenterItem.Checked = settings.IsDrawPhotoInfo;
             this.mapViewer.SelectionState.IsVisible2 = settings.UseSystemTrackColor;
             this.mapViewer.SelectionState.CustomColor = Color.FromArgb(settings.ValueExtTrackColor);

@@ -257,8 +257,8 @@ namespace JallaDex.UI
         private DevExpress.XtraBars.BarButtonItem stopItem;
         private DevExpress.XtraBars.BarButtonItem stepForwardItem;
         private DevExpress.XtraBars.BarButtonItem stepBackItem;
-        private DevExpress.XtraBars.BarCheckItem bdqItem;
-        private DevExpress.XtraBars.BarCheckItem bdrItem;
+        private DevExpress.XtraBars.BarCheckItem showTrackStopRadiusItem;
+        private DevExpress.XtraBars.BarCheckItem colorMultiTrackItem;
         private DevExpress.XtraBars.BarCheckItem autoCenterItem;
         private DevExpress.XtraBars.BarEditItem exportIndicatorItem;
         private DevExpress.XtraEditors.Repository.RepositoryItemMarqueeProgressBar loadingProgressBar;
