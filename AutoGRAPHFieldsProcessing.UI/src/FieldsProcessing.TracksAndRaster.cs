@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Threading;
 using AGInterfaces;
-using AGInterfaces.ModuleProviders;
 using KML;
 
 namespace AutoGRAPHFieldsProcessing.UI

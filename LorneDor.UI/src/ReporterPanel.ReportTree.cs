@@ -102,8 +102,7 @@ namespace LorneDor.UI {
             var result = new List<Control>();
             foreach (Control child in e)
             {
-                var control = child;
-                result.Add(control);
+                result.Add(child);
                 result.AddRange(CollectAllControls(child.Controls));
             }
             return result;

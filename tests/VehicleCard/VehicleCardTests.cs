@@ -9,7 +9,6 @@ using AutoGRAPHVehicleCard.UI;
 using DevExpress.XtraEditors;
 using Moq;
 using Xunit;
-using BaseModule = AGInterfaces.IAutoGRAPHModule;
 using ElementType = AGInterfaces.ElementType;
 using IAutoGRAPHSettings = AGInterfaces.IAutoGRAPHSettings;
 using ModuleControl = AGInterfaces.UI.ModuleControl;

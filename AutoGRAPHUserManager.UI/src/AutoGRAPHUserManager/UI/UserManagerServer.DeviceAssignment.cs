@@ -107,10 +107,9 @@ namespace AutoGRAPHUserManager.UI
             assignedGrid.DataSource = null;
             assignedGrid.DataSource = mergedDevices;
             // Every device in the merged list is flagged as changed, not only the ones that moved.
-            DeviceItem[] flaggedDevices = mergedDevices;
-            for (Int32 i = 0; i < flaggedDevices.Length; i++)
+            for (Int32 i = 0; i < mergedDevices.Length; i++)
             {
-                flaggedDevices[i].StateChanged = true;
+                mergedDevices[i].StateChanged = true;
             }
             UpdateButtonStates();
             addButton.Enabled = true;
@@ -127,10 +126,9 @@ namespace AutoGRAPHUserManager.UI
                 return;
             }
             DeviceItem[] mergedDevices = ((IEnumerable<DeviceItem>)(DeviceItem[])availableDeviceGrid.DataSource).Concat((IEnumerable<DeviceItem>)(DeviceItem[])assignedGrid.DataSource).OrderBy((DeviceItem s) => s.GroupIdx).ToArray();
-            DeviceItem[] flaggedDevices = mergedDevices;
-            for (Int32 i = 0; i < flaggedDevices.Length; i++)
+            for (Int32 i = 0; i < mergedDevices.Length; i++)
             {
-                flaggedDevices[i].StateChanged = true;
+                mergedDevices[i].StateChanged = true;
             }
             availableDeviceGrid.DataSource = null;
             availableDeviceGrid.DataSource = mergedDevices;
@@ -162,9 +160,7 @@ namespace AutoGRAPHUserManager.UI
             // Sets both State and StateChanged to true on each moved device.
             foreach (DeviceItem deviceItem in selectedDevices)
             {
-                DeviceItem movedDevice = deviceItem;
-                Boolean stateChanged = (deviceItem.StateChanged = true);
-                movedDevice.State = stateChanged;
+                deviceItem.State = deviceItem.StateChanged = true;
             }
             if (availableDevices != null)
             {
