@@ -29,11 +29,5 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
                 return DataLoader.ServerVersion.Current;
             }
         }
-
-        /// <summary>The same mapping, under the name the photo loader calls.</summary>
-        public static DataLoader.ServerVersion ToProtocol(ServerVersion version)
-        {
-            return ToLoaderVersion(version);
-        }
     }
 }

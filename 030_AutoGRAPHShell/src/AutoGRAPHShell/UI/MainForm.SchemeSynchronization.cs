@@ -110,7 +110,7 @@ namespace AutoGRAPHShell.UI
             UpdateSchemeCheckState(false);
             if (e)
             {
-                ShowPopup(str_SchemeUpdatesTitle, str_SchemeUpdatesChecking, PopupType.Info, css);
+                ShowPopup(str_SchemeUpdatesTitle, str_SchemeUpdatesChecking, PopupType.Info, schemeUpdatesPopupTag);
             }
             try
             {
@@ -126,9 +126,9 @@ namespace AutoGRAPHShell.UI
 
                 if (e)
                 {
-                    ClosePopupsWithTag(css);
+                    ClosePopupsWithTag(schemeUpdatesPopupTag);
                     if (!updateFound)
-                        ShowPopup(str_SchemeUpdatesTitle, str_SchemeUpdatesNotFound, PopupType.Info, css);
+                        ShowPopup(str_SchemeUpdatesTitle, str_SchemeUpdatesNotFound, PopupType.Info, schemeUpdatesPopupTag);
                 }
             }
             catch (Exception ex)
@@ -136,7 +136,7 @@ namespace AutoGRAPHShell.UI
                 AutoGRAPHShell.Classes.GlobalSettings.LogError("Error while CheckingUpdateAndDownload: " + ex.Message, ex);
                 if (e)
                 {
-                    ShowPopup(str_SchemeUpdatesTitle, str_SchemeUpdatesFailed, PopupType.Error, css);
+                    ShowPopup(str_SchemeUpdatesTitle, str_SchemeUpdatesFailed, PopupType.Error, schemeUpdatesPopupTag);
                 }
             }
             finally

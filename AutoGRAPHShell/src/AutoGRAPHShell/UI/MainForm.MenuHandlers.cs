@@ -46,7 +46,7 @@ namespace AutoGRAPHShell.UI
 
         private void OnCreateElementTwoClick(object sender, ItemClickEventArgs e)
         {
-            ShowElementsForm(this, ElementType.STEALTH, AppState.AppSettings.GetSelectedDeviceOrGroup(), null);
+            ShowElementsForm(this, ElementType.STEALTH, AppState.AppSettings.GetCurrentSelectionGuid(), null);
         }
 
         private void OnCreateElementThreeClick(object sender, ItemClickEventArgs e)

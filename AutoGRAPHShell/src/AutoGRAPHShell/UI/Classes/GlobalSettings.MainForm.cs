@@ -32,12 +32,6 @@ namespace AutoGRAPHShell.UI.Classes
             return CurrentScheme != null && AppState.SchemeStorage.Exists(CurrentScheme.GUID);
         }
 
-        /// <summary>The element the devices window opens at: the group or device selected in the active module.</summary>
-        internal Guid GetSelectedDeviceOrGroup()
-        {
-            return GetCurrentSelectionGuid();
-        }
-
         /// <summary>The element the geofences window opens at: the group or geofence selected in the scheme's geofence selector.</summary>
         internal Guid GetSelectedGeoFenceOrGroup()
         {

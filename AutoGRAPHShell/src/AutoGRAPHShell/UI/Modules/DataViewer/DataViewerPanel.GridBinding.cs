@@ -259,7 +259,7 @@ public partial class DataViewerPanel : ModuleControl
     RebuildGridBands(EntriesGrid2, BandCount, ColumnCount, devPrmInfoArray, arrayValues, out Arrays, out ParamEnabled, out MinimumSize);
     int currentFileId = ((IViewerProvider) rxAgaSettings.Viewer).GetCurrentFileID();
     DateTime currentUdt = ((IViewerProvider) rxAgaSettings.Viewer).GetCurrentUDT();
-    ApplyRowFilter(modified, xbFilterRexord.Checked, positionType, positionFocusedHandle, EntryKeys, previousFiles, rxDevVoltageIndexes, dataSource1, beginRowIndex, countRows, rxReportTimeSpan, currentFileId, currentUdt);
+    ApplyRowFilter(modified, HideIntermediateEntriesItem.Checked, positionType, positionFocusedHandle, EntryKeys, previousFiles, rxDevVoltageIndexes, dataSource1, beginRowIndex, countRows, rxReportTimeSpan, currentFileId, currentUdt);
     EntryKeys = rxDevVoltageIndexes;
     EntriesGrid.DataSource = null;
     SelectedDeviceParamInfo = FindParamInfo(textPrms, textPrmsValues, DescriptionText);

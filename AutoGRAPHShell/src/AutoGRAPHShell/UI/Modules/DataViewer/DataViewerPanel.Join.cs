@@ -23,10 +23,8 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
             EntryTypeValues = new[] { 100, 1000, 10000, 100000 };
         }
 
-        /// <summary>The designer makes the hide-intermediate-entries check item as FocusedRowItem; the other pieces read it under these names.</summary>
+        /// <summary>The designer makes the hide-intermediate-entries check item as FocusedRowItem.</summary>
         private BarCheckItem FocusedRowItem { get => HideIntermediateEntriesItem; set => HideIntermediateEntriesItem = value; }
-        private BarCheckItem HideIntermedEntriesItem => HideIntermediateEntriesItem;
-        private BarCheckItem xbFilterRexord => HideIntermediateEntriesItem;
 
         /// <summary>The value of the parameter in the entry (the parameter's array of the tabular values).</summary>
         private object GetEntryValue(DevPrmInfo prm, int entry)

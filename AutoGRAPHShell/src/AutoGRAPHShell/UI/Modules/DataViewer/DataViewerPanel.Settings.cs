@@ -51,8 +51,8 @@ namespace AutoGRAPHShell.UI.Modules.DataViewer
             // synchronization with player
             SyncWithPlayerItem.Checked = settings.syncWithPlayer;
             // intermediate entry handling
-            if (settings.hideIntermedEntries != HideIntermedEntriesItem.Checked)
-                HideIntermedEntriesItem.PerformClick();
+            if (settings.hideIntermedEntries != HideIntermediateEntriesItem.Checked)
+                HideIntermediateEntriesItem.PerformClick();
 
             // statistic view panel
             TotalHeight = settings.totalHeight;

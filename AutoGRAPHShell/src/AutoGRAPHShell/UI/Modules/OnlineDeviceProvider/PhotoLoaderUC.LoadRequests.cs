@@ -32,7 +32,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
                 var server = servers.FirstOrDefault(s => s.Host == entry.Key);
                 if (server != null)
                 {
-                    var dl = Shell.ProxyProvider.AttachProxy(DataLoaderFactory.Create(ProtocolResolver.ToProtocol(server.Version), server.Host, server.Port, server.Login, server.Password, false), ProxyTarget.Devices2) as IDataLoader;
+                    var dl = Shell.ProxyProvider.AttachProxy(DataLoaderFactory.Create(ProtocolResolver.ToLoaderVersion(server.Version), server.Host, server.Port, server.Login, server.Password, false), ProxyTarget.Devices2) as IDataLoader;
                     if (dl != null)
                         dataLoaders.Add(dl, entry.Value.ToArray());
                 }
