@@ -82,9 +82,9 @@ namespace AutoGRAPHShell.UI
             if (sheetSettings is IAutoGRAPHSettings[])
             {
                 IAutoGRAPHSettings[] settingsArray = (IAutoGRAPHSettings[]) sheetSettings;
-                for (int num = 0; num < settingsArray.Length; num++)
+                for (int settingsIndex = 0; settingsIndex < settingsArray.Length; settingsIndex++)
                 {
-                    IAutoGRAPHSettings settings = settingsArray[num];
+                    IAutoGRAPHSettings settings = settingsArray[settingsIndex];
                     if (settings.Descriptions != null)
                     {
                         groupSizes.Add(settings.Descriptions.Length);

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Windows.Forms;
 using AGInterfaces;
 using AGInterfaces.Classes;
 using AGInterfaces.UI;

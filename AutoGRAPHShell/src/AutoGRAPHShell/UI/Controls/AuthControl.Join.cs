@@ -1,5 +1,3 @@
-using System;
-
 namespace AutoGRAPHShell.UI.Controls
 {
 	// Members AuthControl.cs calls and does not hold.

@@ -1,4 +1,3 @@
-using System;
 using AGInterfaces;
 
 namespace AutoGRAPHShell.UI.Classes.ModuleProviders

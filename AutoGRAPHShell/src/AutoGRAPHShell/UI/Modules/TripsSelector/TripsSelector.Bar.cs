@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using AGInterfaces.UI;
 
 namespace AutoGRAPHShell.UI.Modules.TripsSelector
