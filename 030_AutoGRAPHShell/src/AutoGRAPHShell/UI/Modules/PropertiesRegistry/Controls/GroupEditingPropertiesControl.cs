@@ -369,7 +369,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
 
                     if (propertyName == "SQLScripts")
                     {
-                        if (administration.IsFullAccess(servInfo) || servInfo.Any())
+                        if (administration.IsFullAccess(servInfo) && servInfo.Any())
                         {
                             securityLevel = SecurityLevel.Full;
                         }

@@ -363,7 +363,7 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls
 
                     if (propertyName == "")
                     {
-                        security = !administration.IsFullAccess(serverSecurities) && !serverSecurities.Any() ?
+                        security = !administration.IsFullAccess(serverSecurities) || !serverSecurities.Any() ?
                             SecurityLevel.None :
                             SecurityLevel.Full;
 
