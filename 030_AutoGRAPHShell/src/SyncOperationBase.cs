@@ -19,7 +19,7 @@ internal abstract class SyncOperationBase {
 		ReferenceLoopHandling = ReferenceLoopHandling.Ignore,
 		DateFormatHandling = DateFormatHandling.IsoDateFormat,
 		TypeNameAssemblyFormatHandling = TypeNameAssemblyFormatHandling.Simple,
-		TypeNameHandling = TypeNameHandling.All
+		TypeNameHandling = TypeNameHandling.None
 	});
 
 	internal string ErrorPrefix;

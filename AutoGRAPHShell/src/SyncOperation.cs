@@ -26,7 +26,7 @@ internal abstract class SyncOperation
         ReferenceLoopHandling = ReferenceLoopHandling.Ignore,
         DateFormatHandling = DateFormatHandling.IsoDateFormat,
         TypeNameAssemblyFormatHandling = TypeNameAssemblyFormatHandling.Simple,
-        TypeNameHandling = TypeNameHandling.All
+        TypeNameHandling = TypeNameHandling.None
     });
 
     internal string ServerUrl;

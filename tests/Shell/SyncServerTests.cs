@@ -54,5 +54,19 @@ namespace Tests.Shell
             Assert.Equal(expected, url);
             Assert.Equal(port, new Uri(url).Port);
         }
+
+        [Fact]
+        public void UploadReplyNamingTheServersOwnTypeReadsAsTheResultAskedFor()
+        {
+            var serializer = (Newtonsoft.Json.JsonSerializer)Shell.GetType("SyncOperation", true)
+                .GetField("SettingsSerializer", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            string reply = "{\"$type\":\"Sync.Api.SchemaOperationResult, Sync.Api\",\"ok\":true,\"msg\":\"saved\"}";
+
+            object result = serializer.Deserialize(new Newtonsoft.Json.JsonTextReader(new StringReader(reply)), typeof(SchemaOperationResult));
+
+            Assert.IsType<SchemaOperationResult>(result);
+            Assert.True(((SchemaOperationResult)result).ok);
+            Assert.Equal("saved", ((SchemaOperationResult)result).msg);
+        }
     }
 }
