@@ -1,6 +1,8 @@
 using System;
+using System.IO;
 using System.Reflection;
 using AutoGRAPHShell.UI.Classes;
+using AutoGRAPHShell.UI.Classes.AutoUpdater;
 using Xunit;
 
 namespace Tests.Shell
@@ -18,6 +20,25 @@ namespace Tests.Shell
             object updater = Activator.CreateInstance(checker, BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { new ShellProvider() }, null);
             object result = checker.GetMethod("CheckForUpdates", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(updater, null);
             Assert.Equal(2, Convert.ToInt32(result.GetType().GetField("Status", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(result))); // NotAvailable
+        }
+
+        [Fact]
+        public void WithNoSourceBesideTheProgramTheManifestsComeFromTheUpdateServerOverHttps()
+        {
+            // the source files beside the program are set aside for the check, as in an installation that has none
+            string[] beside = { "UpdateUrlRelease.txt", "UpdateUrlBeta.txt" };
+            foreach (string file in beside)
+                File.Move(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file + ".aside"));
+            try
+            {
+                Assert.Equal("https://updates.example/soft/AGPro7.2/version.xml", UpdateSourceUrl.GetReleaseUrl());
+                Assert.Equal("https://updates.example/soft/AGPro7.2Beta/version.xml", UpdateSourceUrl.GetBetaUrl());
+            }
+            finally
+            {
+                foreach (string file in beside)
+                    File.Move(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file + ".aside"), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file));
+            }
         }
     }
 }

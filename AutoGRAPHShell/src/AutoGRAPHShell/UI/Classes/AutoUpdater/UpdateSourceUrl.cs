@@ -18,9 +18,9 @@ namespace AutoGRAPHShell.UI.Classes.AutoUpdater
         /// <summary>
         /// url сервера обновлений для релиза
         /// </summary>
-        private const string UPDATE_URL = "http://updates.example/soft/AGPro7.2";
+        private const string UPDATE_URL = "https://updates.example/soft/AGPro7.2";
 
-        private const string UPDATE_BETA_URL = "http://updates.example/soft/AGPro7.2Beta";
+        private const string UPDATE_BETA_URL = "https://updates.example/soft/AGPro7.2Beta";
 
         /// <summary>
         /// Файл адреса url сервера обновлений для Релиза
