@@ -150,8 +150,8 @@ internal static partial class AppStartup
 		}
 		SaveDesktopLayout();
 		Guid gUID = context.Settings.CurrentScheme.GUID;
-		context.Settings.xke();
 		context.Settings.CurrentScheme.WasModified = false;
+		context.Settings.xke();
 		if (context.Settings.CurrentScheme != null)
 		{
 			MainWindow.Invoke(new Action(context.dro));
