@@ -32,15 +32,15 @@ namespace VeldaRel.UI
 				new LookUpEditItem( 3600, "1 hour" )
 			};
 		/// <summary>
-		/// Values 1 to 7 are bound to HistoryPeriod. Their texts do not all match the number; 3
-		/// shows the same text as 2, and 7 shows as week.
+		/// Values 1 to 7 are bound to CheckPeriod. Each text shows its number, except 7, which
+		/// shows as week.
 		/// </summary>
 		[Translatable]
 		public LookUpEditItem[] CheckPeriodComboBoxItems =
 			{
 				new LookUpEditItem( 1, "1 min" ),
 				new LookUpEditItem( 2, "2 mins" ),
-				new LookUpEditItem( 3, "2 mins"),
+				new LookUpEditItem( 3, "3 mins"),
 				new LookUpEditItem( 4, "4 mins" ),
 				new LookUpEditItem( 5, "5 mins" ),
 				new LookUpEditItem( 6, "6 mins" ),

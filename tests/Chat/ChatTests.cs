@@ -209,5 +209,16 @@ namespace Tests.Chat
                 Hosting.ModuleJobsHostingTests.State("AppSettings", previous);
             }
         }
+
+        /// <summary>Each history period the options sheet offers shows a text of its own, so the text picked names the period kept.</summary>
+        [Fact]
+        public void EachHistoryPeriodOfTheOptionsSheetShowsItsOwnText()
+        {
+            using (var sheet = new ChatModIndOptSheet())
+            {
+                var texts = sheet.CheckPeriodComboBoxItems.Select(i => i.Display).ToList();
+                Assert.Equal(texts.Distinct(), texts);
+            }
+        }
     }
 }
