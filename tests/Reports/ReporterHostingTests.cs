@@ -295,6 +295,16 @@ namespace Tests.Reports
             }
         }
 
+        /// <summary>A stored task's report copied as the module copies it keeps a device list of its own: devices edited on the copy leave the stored report's as they were.</summary>
+        [Fact]
+        public void CopiedScheduledReportKeepsADeviceListOfItsOwn()
+        {
+            var stored = new LorneDor.SheduledReport { GuidsList = new List<Guid> { Guid.NewGuid() } };
+            var copy = new SheduledReport(null, stored);
+            copy.GuidsList.Add(Guid.NewGuid());
+            Assert.Equal(new[] { 1, 2 }, new[] { stored.GuidsList.Count, copy.GuidsList.Count });
+        }
+
         [Fact]
         public void ReportWithNoNameIsRefusedAndNoneIsAdded()
         {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using LorneDor;
 
 namespace LorneDor
@@ -208,7 +209,7 @@ namespace LorneDor
 			this.ShiftTimeS = report.ShiftTimeS;
 			this.TripsSeparate = report.TripsSeparate;
 			this.TripsSeparateIndex = report.TripsSeparateIndex;
-			this.GuidsList = report.GuidsList;
+			this.GuidsList = report.GuidsList?.ToList();
 			this.ShiftTimeE = report.ShiftTimeE;
 			this.BinDataType = report.BinDataType;
 			this.ExportFormat = report.ExportFormat;
