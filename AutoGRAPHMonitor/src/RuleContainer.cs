@@ -125,7 +125,7 @@ namespace AutoGRAPHMonitor
                 {
                     if (Rule.ValidatorSpeed.Enabled)
                     {
-                        var parm = Extenders.GetByName(parms, "Position");
+                        var parm = Extenders.GetByName(parms, "Speed");
 
                         if (parm != null)
                         {
@@ -133,7 +133,7 @@ namespace AutoGRAPHMonitor
 
                             return (s, i) =>
                             {
-                                // Assumes the Position column yields a boxed double; another type
+                                // Assumes the Speed column yields a boxed double; another type
                                 // throws on the cast.
                                 var x = (double)s.tabular[parm.creationIndex].GetValue(i);
 

@@ -461,5 +461,15 @@ namespace Tests.Monitor
                 restore();
             }
         }
+
+        /// <summary>A rule's speed gate counts a record only where the device's speed lies in the gate's range.</summary>
+        [Fact]
+        public void SpeedGateOfARuleReadsTheDevicesSpeed()
+        {
+            var rule = new RuleSetting { ID = Guid.NewGuid(), Parameter = "Door", ValidatorSpeed = new RuleSettingValidatorSpeed { Enabled = true, From = 0, To = 60 } };
+            var gate = new RuleContainer(rule, null, null, null).GetValidatorBySpeed(new DevPrmsGroupInfo[] { Parameter("Speed", ReturnType.Double, 0) }, false);
+            var data = new DataArrays { tabular = new Array[] { new[] { 30d, 80d } } };
+            Assert.Equal(new[] { true, false }, new[] { gate(data, 0), gate(data, 1) });
+        }
     }
 }
