@@ -471,5 +471,21 @@ namespace Tests.Monitor
             var data = new DataArrays { tabular = new Array[] { new[] { 30d, 80d } } };
             Assert.Equal(new[] { true, false }, new[] { gate(data, 0), gate(data, 1) });
         }
+
+        /// <summary>A device's history file of this week changed in the data folder while the monitoring runs: the device is checked again.</summary>
+        [Fact]
+        public void ChangedHistoryFileOfThisWeekHasItsDeviceCheckedAgain()
+        {
+            var module = new AutoGRAPHMonitor.UI.MonitorModule();
+            module.controller = (MonitorController)Activator.CreateInstance(typeof(MonitorController), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { null }, null);
+            var container = new ItemContainer(Guid.Empty, "", Guid.NewGuid(), 1234567, TimeSpan.FromMinutes(15), default(RuleExecuteType), new Dictionary<string, object>(), new string[0], new Dictionary<string, DevPrmInfo>());
+            Field<TKCommon.ThreadSafeObject<Dictionary<int, ItemContainer>>>(module.controller, "_items").Write(c => c[1234567] = container);
+            Field<HashSet<int>>(module.controller, "_visibleDevices").Add(1234567);
+            // a cutoff as the monitoring's start sets it (the start of the week before this one, at most 13 days back)
+            typeof(AutoGRAPHMonitor.UI.MonitorModule).GetField("minHistoryName", BindingFlags.Instance | BindingFlags.NonPublic)
+                .SetValue(module, DateTime.Now.Date.AddDays(-13).ToString("dd.MM.yy"));
+            Call(module, "OnHistoryChanged", null, new FileSystemEventArgs(WatcherChangeTypes.Changed, @"C:\Data", @"1234567\1234567_" + DateTime.Now.ToString("dd.MM.yy") + ".ajm"));
+            Assert.Equal(1, module.controller.QueueLength);
+        }
     }
 }

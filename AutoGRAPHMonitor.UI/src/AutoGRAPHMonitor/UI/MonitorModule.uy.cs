@@ -32,7 +32,7 @@ namespace AutoGRAPHMonitor.UI
     public const string SUBDIR = "AutoGRAPHMonitor";
     private string minHistoryName = "";
     private FileSystemWatcher watcher;
-    private readonly Regex historyFileRegex = new Regex(@"\\(history\\)?([^.]*)\.ajm", RegexOptions.Compiled);
+    private readonly Regex historyFileRegex = new Regex(@"\\(history\\)?(\d+)_([^\\]*)\.ajm", RegexOptions.Compiled);
     public override void Initialize(IAutoGRAPHShell _shellProvider)
     {
       base.Initialize(_shellProvider);
@@ -171,8 +171,8 @@ namespace AutoGRAPHMonitor.UI
       if (!match.Success)
         return;
       int result;
-      // Group 2 is the file name without ".ajm". It has to parse as an integer device serial,
-      // otherwise the change is ignored.
+      // Group 2 is the device serial before the file name's "_", group 3 its date after it (up to
+      // ".ajm"). The serial has to parse as an integer, otherwise the change is ignored.
       if (!int.TryParse(match.Groups[2].Value, out result))
         return;
       if (this.IsRecentHistory(match.Groups[3].Value) && this.controller != null)
