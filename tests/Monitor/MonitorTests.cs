@@ -487,5 +487,26 @@ namespace Tests.Monitor
             Call(module, "OnHistoryChanged", null, new FileSystemEventArgs(WatcherChangeTypes.Changed, @"C:\Data", @"1234567\1234567_" + DateTime.Now.ToString("dd.MM.yy") + ".ajm"));
             Assert.Equal(1, module.controller.QueueLength);
         }
+
+        /// <summary>An event the monitoring adds while no window of the program is open (as at its shutdown) is dropped.</summary>
+        [Fact]
+        public void EventAddedWhileNoWindowIsOpenIsDropped()
+        {
+            var open = Application.OpenForms.Cast<Form>().ToArray();
+            MethodInfo remove = typeof(FormCollection).GetMethod("Remove", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            MethodInfo add = typeof(FormCollection).GetMethod("Add", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            foreach (var form in open)
+                remove.Invoke(Application.OpenForms, new object[] { form });
+            try
+            {
+                using (var panel = new MonitorPanel())
+                    panel.AddItem(new JournalItem(), null, null);
+            }
+            finally
+            {
+                foreach (var form in open)
+                    add.Invoke(Application.OpenForms, new object[] { form });
+            }
+        }
     }
 }

@@ -151,8 +151,8 @@ namespace AutoGRAPHMonitor.UI {
         public void AddItem(JournalItem item, RuleContainer rule, PreparedMessage formattedMessage) {
             // AddItem may be called off the UI thread, so it marshals through the first open form;
             // at least one form must be open or the call throws and the empty catch drops it.
-            Form mf = Application.OpenForms[0];
             try {
+                Form mf = Application.OpenForms[0];
                 mf.Invoke((Action)(() => {
                     bool isHandleCreated = this.IsHandleCreated;
                     // The grid row is added only once this panel's handle exists, but the pop-up
