@@ -32,18 +32,18 @@ namespace VeldaRel.UI
 				new LookUpEditItem( 3600, "1 hour" )
 			};
 		/// <summary>
-		/// Values 1 to 7 are bound to CheckPeriod. Each text shows its number, except 7, which
-		/// shows as week.
+		/// Values 1 to 7 are bound to CheckPeriod, the days of history kept. Each text shows its
+		/// number of days, except 7, which shows as week.
 		/// </summary>
 		[Translatable]
 		public LookUpEditItem[] CheckPeriodComboBoxItems =
 			{
-				new LookUpEditItem( 1, "1 min" ),
-				new LookUpEditItem( 2, "2 mins" ),
-				new LookUpEditItem( 3, "3 mins"),
-				new LookUpEditItem( 4, "4 mins" ),
-				new LookUpEditItem( 5, "5 mins" ),
-				new LookUpEditItem( 6, "6 mins" ),
+				new LookUpEditItem( 1, "1 day" ),
+				new LookUpEditItem( 2, "2 days" ),
+				new LookUpEditItem( 3, "3 days"),
+				new LookUpEditItem( 4, "4 days" ),
+				new LookUpEditItem( 5, "5 days" ),
+				new LookUpEditItem( 6, "6 days" ),
 				new LookUpEditItem( 7, "week" ),
 			};
 
