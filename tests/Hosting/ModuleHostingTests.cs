@@ -262,6 +262,25 @@ namespace Tests.Hosting
             Assert.Equal(new[] { "Trucks", "Truck 1" }, listed.Take(2).Select(n => n.Name)); // then the devices' data sources
         }
 
+        /// <summary>A module's device selector opens with the view settings the saved scheme keeps for it, and no error.</summary>
+        [Fact]
+        public void DeviceSelectorOfAModuleOpensWithTheViewSettingsTheSchemeKeeps()
+        {
+            MainWindow();
+            BaseConstructor.GetInstance<BaseConstructor>();
+            var constructor = new ShellConstructor();
+            var selector = constructor.CreateSchemeModule(new AutoGRAPHShell.UI.Classes.GlobalSettings(),
+                Assert.Single(BaseConstructor.availableModules, m => m.Type == typeof(AutoGRAPHShell.UI.Modules.ElementSelector.DeviceSelector)), null, null, null, null);
+            var kept = new AutoGRAPHShell.Modules.ElementSelector.ModDevIndSettings();
+            var errors = new Dictionary<AutoGRAPHShell.InstalledModule, string>();
+
+            typeof(ShellConstructor).GetMethod("LoadViewSettings", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(constructor, new object[] { selector, "Finder@DeviceSelector",
+                new AutoGRAPHShell.SchemeLoadingResult(), new AutoGRAPHShell.CustomStoreModule { NewSettings = new[] { new AGInterfaces.AutoGRAPHSettings(kept) } }, errors, false });
+
+            Assert.Empty(errors);
+            Assert.Same(kept, Assert.Single(selector.ViewSettings));
+        }
+
         /// <summary>
         /// The finder added to a new scheme as the constructor's add button does: the device selector the shell adds on its panel
         /// draws with the images of the main image selector the new scheme holds (no error), the panel's menu item is named and its

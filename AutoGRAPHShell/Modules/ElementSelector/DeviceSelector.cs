@@ -43,7 +43,7 @@ namespace AutoGRAPHShell.Modules.ElementSelector
 
         public virtual SettingsValidateResult SettingsObjectValidate(AGInterfaces.IAutoGRAPHShell shellProvider, object settings, List<string> messages, Guid senderGuid)
         {
-            return null;
+            return new SettingsValidateResult(false, settings);
         }
 
         public virtual void ImportSettings(ElementType element, string source, Dictionary<string, string> values, object first, object second,
