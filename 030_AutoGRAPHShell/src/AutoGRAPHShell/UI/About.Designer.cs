@@ -133,7 +133,7 @@ namespace AutoGRAPHShell.UI
           Rectangle.Empty
         }
       };
-      this.lines = this.firstLanguageSelected ? this.welshLines : (this.secondLanguageSelected ? this.spanishLines : this.englishLines);
+      this.lines = this.firstLanguageSelected ? this.englishLines : (this.secondLanguageSelected ? this.welshLines : this.spanishLines);
       this.BuildSplashBitmap();
     }
 
