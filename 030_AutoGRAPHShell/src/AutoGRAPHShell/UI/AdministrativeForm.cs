@@ -465,7 +465,7 @@ namespace AutoGRAPHShell.UI
 
 			if (_start == null)
 			{
-				_start = forSetters.First();
+				_start = forSetters.FirstOrDefault();
 			}
 
 			ElementLookUpEditor.DataSource = forSetters;
