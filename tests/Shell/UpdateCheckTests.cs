@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests.Shell
 {
-    /// <summary>The updater's check for a new version, as the main window starts it.</summary>
+    /// <summary>The updater's check for a new version, as the main window starts it, and the paths its packages name.</summary>
     public class UpdateCheckTests
     {
         [Fact]
@@ -39,6 +39,15 @@ namespace Tests.Shell
                 foreach (string file in beside)
                     File.Move(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file + ".aside"), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file));
             }
+        }
+
+        [Fact]
+        public void PackagePathsExpandADoubleBracedEnvironmentVariable()
+        {
+            MethodInfo expand = typeof(VersionApplicationPackage).GetMethod("ExpandPlaceholders", BindingFlags.Static | BindingFlags.NonPublic);
+            Assert.Equal(Environment.GetEnvironmentVariable("PATH") + "/AutoGRAPH", expand.Invoke(null, new object[] { "{{PATH}}/AutoGRAPH", null }));
+            // a variable that is not set leaves the name as it is
+            Assert.Equal("{{AUTOGRAPH_TEST_UNSET}}/AutoGRAPH", expand.Invoke(null, new object[] { "{{AUTOGRAPH_TEST_UNSET}}/AutoGRAPH", null }));
         }
     }
 }

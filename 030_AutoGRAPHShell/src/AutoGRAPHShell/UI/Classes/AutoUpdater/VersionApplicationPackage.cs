@@ -257,6 +257,10 @@ namespace AutoGRAPHShell.UI.Classes.AutoUpdater
 			{
 				return originalValue;
 			}
+			if (originalValue[startPos + 1] == '{' && endPos + 1 < originalValue.Length && originalValue[endPos + 1] == '}')
+			{
+				endPos++;
+			}
 			string text = originalValue.Substring(startPos + 1, endPos - startPos - 1);
 			string environmentVariable = text;
 			if (text.StartsWith("{") && text.EndsWith("}"))
@@ -294,7 +298,7 @@ namespace AutoGRAPHShell.UI.Classes.AutoUpdater
 				result.Append(originalValue.Substring(endPos + 1));
 				originalValue = result.ToString();
 			}
-			return ExpandPath(originalValue, keywords);
+			return text == environmentVariable ? originalValue : ExpandPath(originalValue, keywords);
 		}
 
 		private sealed class FileNameMatcher

@@ -257,6 +257,10 @@ namespace AutoGRAPHShell.UI.Classes.AutoUpdater
 			{
 				return value;
 			}
+			if (value[openIndex + 1] == '{' && closeIndex + 1 < value.Length && value[closeIndex + 1] == '}')
+			{
+				closeIndex++;
+			}
 			string placeholder = value.Substring(openIndex + 1, closeIndex - openIndex - 1);
 			string replacement = placeholder;
 			Environment.SpecialFolder specialFolder;
@@ -291,7 +295,7 @@ namespace AutoGRAPHShell.UI.Classes.AutoUpdater
 				stringBuilder.Append(value.Substring(closeIndex + 1));
 				value = stringBuilder.ToString();
 			}
-			return VersionApplicationPackage.ExpandPlaceholders(value, parameters);
+			return placeholder == replacement ? value : VersionApplicationPackage.ExpandPlaceholders(value, parameters);
 		}
 
 		static VersionApplicationPackage()
