@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using AGInterfaces;
 using AutoGRAPHShell.Classes;
 using AutoGRAPHShell.UI.Classes;
@@ -121,6 +124,65 @@ namespace Tests.Shell
             Assert.Equal(inside, shell.GetRelativeFileName(folder, inside, false));
             Assert.Equal(outside, shell.GetRelativeFileName(folder, outside, true));
             Assert.Equal(inside, shell.GetAbsoluteFileName(folder, Path.Combine("maps", "a.kml"), true));
+        }
+
+        /// <summary>The user's network settings: use the system proxy, with a login given for the program's own proxy.</summary>
+        private class SystemProxyChosen : AutoGRAPHShell.UI.Classes.ModuleProviders.ProxyProvider
+        {
+            public SystemProxyChosen() : base(new Moq.Mock<ILoggerProvider>().Object) { }
+
+            public override global::AGInterfaces.UI.GetProxyResult GetProxy(ProxyTarget channel) => new global::AGInterfaces.UI.GetProxyResult(
+                new NetworkSetting { UseProxy = true, UseSystemProxy = true }, new NetworkLoginPasswordCredential { Login = "settingsuser", Password = "pw" });
+        }
+
+        /// <summary>
+        /// With the system proxy chosen, the system proxy (here a loopback one asking for a login) is reached with the credentials
+        /// stored for it (none here: the user's own sign-in), not with the login given for the program's own proxy.
+        /// </summary>
+        [Fact]
+        public void SystemProxyIsReachedWithTheSystemProxysCredentials()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var requests = new List<string>();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                        using (TcpClient client = listener.AcceptTcpClient())
+                        {
+                            client.ReceiveTimeout = 10000;
+                            var reader = new StreamReader(client.GetStream());
+                            string request = "", line;
+                            while (!string.IsNullOrEmpty(line = reader.ReadLine()))
+                                request += line + "\n";
+                            lock (requests)
+                                requests.Add(request);
+                            byte[] answer = System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 407 Proxy Authentication Required\r\nProxy-Authenticate: Basic realm=\"proxy\"\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
+                            client.GetStream().Write(answer, 0, answer.Length);
+                        }
+                }
+                catch (Exception) { } // the listener stopped
+            }) { IsBackground = true }.Start();
+            string systemProxy = Environment.GetEnvironmentVariable("http_proxy");
+            Environment.SetEnvironmentVariable("http_proxy", "http://localhost:" + ((IPEndPoint)listener.LocalEndpoint).Port);
+            try
+            {
+                var provider = new SystemProxyChosen();
+                Assert.True(provider.CreateProxyClient(ProxyTarget.Server).Credential.WinAuth);
+                Assert.Throws<WebException>(() => provider.CreateSocket(ProxyTarget.Server, "example.invalid", 5000));
+                lock (requests)
+                {
+                    Assert.NotEmpty(requests);
+                    Assert.DoesNotContain(requests, r => r.Contains("Proxy-Authorization"));
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("http_proxy", systemProxy);
+                listener.Stop();
+            }
         }
 
         /// <summary>A module's progress notice shown with a button text offers that button; pressing it asks the work to stop.</summary>

@@ -71,7 +71,7 @@ namespace AutoGRAPHShell.UI.Classes.ModuleProviders
                     return ret;
                 }
                 _logger.LogTrace(Strings.PROXY_CREATESOCKET2, target, host, port, Strings.LOGIN, Strings.PASSWORD, setting__.Host.ProxyHost, setting__.Host.ProxyPort, (setting__.Credentials != null ? setting__.Credentials.Login : Strings.EMPTY));
-                return ProxyClientFactory.Create(ProxyType.Http, setting__.Host.ProxyHost, setting__.Host.ProxyPort, setting_.Credentials.ToProxyCredential()).CreateConnection(host, port).Client;
+                return ProxyClientFactory.Create(ProxyType.Http, setting__.Host.ProxyHost, setting__.Host.ProxyPort, setting__.Credentials.ToProxyCredential()).CreateConnection(host, port).Client;
             }
             return ProxyClientFactory.Create(ConvertFrom(setting_.Host.ProxyVersion), setting_.Host.ProxyHost, setting_.Host.ProxyPort, setting_.Credentials.ToProxyCredential()).CreateConnection(host, port).Client;
         }
@@ -93,7 +93,7 @@ namespace AutoGRAPHShell.UI.Classes.ModuleProviders
                 {
                     return new NoProxyClient();
                 }
-                return ProxyClientFactory.Create(ProxyType.Http, setting_.Host.ProxyHost, setting_.Host.ProxyPort, setting.Credentials.ToProxyCredential());
+                return ProxyClientFactory.Create(ProxyType.Http, setting_.Host.ProxyHost, setting_.Host.ProxyPort, setting_.Credentials.ToProxyCredential());
             }
             _logger.LogTrace(Strings.PROXY_CREATESOCKET2, target, Strings.PROXY, setting.Host.ProxyVersion, setting.Host.ProxyHost, setting.Host.ProxyPort, setting.Credentials.Login);
             return ProxyClientFactory.Create(ConvertFrom(setting.Host.ProxyVersion), setting.Host.ProxyHost, setting.Host.ProxyPort, setting.Credentials.ToProxyCredential());

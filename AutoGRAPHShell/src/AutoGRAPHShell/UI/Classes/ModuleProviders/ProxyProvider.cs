@@ -85,7 +85,7 @@ namespace AutoGRAPHShell.UI.Classes.ModuleProviders
                         if (getProxyResult != null)
                         {
                             _logger.LogTrace("ProxyProvider.CreateSocket target: {0} host: {1} port: {2} {3} {4} Host: {5} Port: {6} Login: {7}", new object[] { target, host, port, "use", "system proxy", getProxyResult.Host.ProxyHost, getProxyResult.Host.ProxyPort, getProxyResult.Credentials != null ? getProxyResult.Credentials.Login : "null" });
-                            return Socks.ProxyClientFactory.Create(ProxyType.Http, getProxyResult.Host.ProxyHost, getProxyResult.Host.ProxyPort, proxy.Credentials.ToProxyCredential()).CreateConnection(host, port).Client;
+                            return Socks.ProxyClientFactory.Create(ProxyType.Http, getProxyResult.Host.ProxyHost, getProxyResult.Host.ProxyPort, getProxyResult.Credentials.ToProxyCredential()).CreateConnection(host, port).Client;
                         }
                         var client = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                         client.Connect(host, port);
@@ -115,7 +115,7 @@ namespace AutoGRAPHShell.UI.Classes.ModuleProviders
                 GetProxyResult systemProxy = GetSystemProxy();
                 if (systemProxy != null)
                 {
-                    return ProxyClientFactory.Create(ProxyType.Http, systemProxy.Host.ProxyHost, systemProxy.Host.ProxyPort, proxy.Credentials.ToProxyCredential());
+                    return ProxyClientFactory.Create(ProxyType.Http, systemProxy.Host.ProxyHost, systemProxy.Host.ProxyPort, systemProxy.Credentials.ToProxyCredential());
                 }
                 return new NoProxyClient();
             }
