@@ -26,8 +26,8 @@ namespace AutoGRAPHShell.UI
     private readonly Font textFont = new Font("Tahoma", 9.5f, FontStyle.Regular, GraphicsUnit.Point);
     private readonly Point textOrigin = new Point(56, 210);
     private readonly ResourceManager resourceManager = new ResourceManager("AutoGRAPHShell.UI.Properties.Resources", typeof (Resources).Assembly);
-    private readonly bool firstLanguageSelected = string.Compare(AppStartup.AppSettings.SelectedLang, "en-GB", true) == 0;
-    private readonly bool secondLanguageSelected = string.Compare(AppStartup.AppSettings.SelectedLang, "cy-GB", true) == 0;
+    private readonly bool firstLanguageSelected = string.Compare(AppStartup.AppSettings.SelectedLang, "cy-GB", true) == 0;
+    private readonly bool secondLanguageSelected = string.Compare(AppStartup.AppSettings.SelectedLang, "es-ES", true) == 0;
     private readonly int majorVersion;
     private readonly Dictionary<string, Rectangle> englishLines;
     private readonly Dictionary<string, Rectangle> spanishLines;
@@ -133,7 +133,7 @@ namespace AutoGRAPHShell.UI
           Rectangle.Empty
         }
       };
-      this.lines = this.firstLanguageSelected ? this.englishLines : (this.secondLanguageSelected ? this.welshLines : this.spanishLines);
+      this.lines = this.firstLanguageSelected ? this.welshLines : (this.secondLanguageSelected ? this.spanishLines : this.englishLines);
       this.BuildSplashBitmap();
     }
 
