@@ -88,13 +88,14 @@ namespace RennoNo.UI.Module.Loading.LoadingTask.AdditionalLoading {
             });
 
             var firstContinueWithTask = task.ContinueWith(t => {
-                if (t.Exception != null) {
-                    Exception text = t.Exception.InnerException;
-                    var message = new TaskFailedLogMessageEventArgs(FileManager.DataLoader.Host, LogFileType.Log, text?.Message, text, _count);
-                    OnAutoGraphLogMessageAppeared(message);
-                    OnLogMessageAppeared(message);
-                    _wasError = true;
-                    Status = FileLoadingTaskStatus.Failed;
+                Status = ResetEvent.IsSet ? FileLoadingTaskStatus.Canceled : FileLoadingTaskStatus.Completed;
+                switch (Status) {
+                    case FileLoadingTaskStatus.Completed:
+                        OnLogMessageAppeared(new TaskCompletedLogMessageEventArgs(FileManager.DataLoader.Host, LogFileType.Log, _count));
+                        break;
+                    case FileLoadingTaskStatus.Canceled:
+                        OnLogMessageAppeared(new TaskCancelledLogMessageEventArgs(FileManager.DataLoader.Host, LogFileType.Log, _count));
+                        break;
                 }
             },
                 TaskContinuationOptions.NotOnFaulted
