@@ -561,12 +561,12 @@ internal partial class ChatFileExport : ShellHost
             {
                 return;
             }
+            // Each record is written in a fixed order: header, title line, body, then footer.
+            stream.Write(Header, 0, Header.Length);
             byte[] bytes = Encoding.GetEncoding(1251).GetBytes(ResourceStringTable.GetString(18181) + Title + Environment.NewLine);
             stream.Write(bytes, 0, bytes.Length);
             bytes = Encoding.GetEncoding(1251).GetBytes(Body + Environment.NewLine);
             stream.Write(bytes, 0, bytes.Length);
-            // Each record is written in a fixed order: title line, body, header, then footer.
-            stream.Write(Header, 0, Header.Length);
             stream.Write(Footer, 0, Footer.Length);
         }
     }

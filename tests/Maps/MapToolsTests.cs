@@ -125,6 +125,31 @@ namespace Tests.Maps
         }
 
         /// <summary>
+        /// The geofence editor's text map (its save parameters button): each record, a polygon's or a point's, is its header,
+        /// its title line, its points, then its footer (the strings stand in as their numbers: 18371 header, 18388 footer).
+        /// </summary>
+        [Fact]
+        public void TextMapRecordsStartWithTheirHeader()
+        {
+            object layer = Activator.CreateInstance(typeof(JallaDex.UI.EditChpForm).Assembly.GetType("ChatFileExport"), true);
+            var ring = new System.Collections.Generic.List<KML.KMLSinglePoint> { new KML.KMLSinglePoint(55.0, 37.0, 0), new KML.KMLSinglePoint(55.0, 37.1, 0), new KML.KMLSinglePoint(55.1, 37.1, 0) };
+            layer.GetType().GetField("kmlFile", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(layer, new KML.KMLFile("zones",
+                new KML.KMLBaseObject[] { new KML.KMLPolygon { Name = "Yard", Points = ring }, new KML.KMLPoint { Name = "Gate", Lat = 55.0, Lng = 37.0, Radius = 50 } }));
+            string path = Path.GetTempFileName();
+            try
+            {
+                Assert.True((bool)Call(layer, "SaveParameters", path));
+                string[] lines = File.ReadAllLines(path);
+                Assert.Equal(8, lines.Length);
+                Assert.Equal(new[] { "18371", "18181Yard", "18388", "18371", "18215Gate", "18388" }, new[] { 0, 1, 3, 4, 5, 7 }.Select(i => lines[i]));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        /// <summary>
         /// The map download window reads the server's folder page: each map file listed there comes with its name, address,
         /// size and date.
         /// </summary>
