@@ -20,18 +20,18 @@ internal partial class ChatFileExport :ShellHost
     private partial class ExportWriter :ChatFileExport.ExportWriterBase
       {
       /// <summary>
-      /// Text parts go out in code page 1251 with a line break after each, then the Header and
-      /// Footer bytes are written raw after them, so their encoding is whatever the caller built.
+      /// The Header bytes are written raw first, then the text parts go out in code page 1251 with a
+      /// line break after each, then the Footer bytes raw, so their encoding is whatever the caller built.
       /// </summary>
       internal override void WriteTo(Stream stream)
         {
+        stream.Write(Header, 0, Header.Length);
         // The resource string 18215 is written directly before Title on the same line, so it acts
         // as that line's prefix.
         byte[]bytes=Encoding.GetEncoding(1251).GetBytes(ResourceStringTable.GetString(18215)+Title+Environment.NewLine);
         stream.Write(bytes, 0, bytes.Length);
         bytes=Encoding.GetEncoding(1251).GetBytes(Body+Environment.NewLine);
         stream.Write(bytes, 0, bytes.Length);
-        stream.Write(Header, 0, Header.Length);
         stream.Write(Footer, 0, Footer.Length);
         }
       }
