@@ -221,7 +221,7 @@ namespace JallaDex.UI
             BuildDashStyleImages(comboPolylineLineStyle.LookAndFeel);
             for (int i = 0; i < dashStyles.Length; i++)
             {
-                dashItems[i] = new DevExpress.XtraEditors.Controls.ImageComboBoxItem(i);
+                dashItems[i] = new DevExpress.XtraEditors.Controls.ImageComboBoxItem(i, i);
             }
             comboPolygonLineStyle.Properties.Items.AddRange(dashItems);
             comboPolylineLineStyle.Properties.Items.AddRange(dashItems);
