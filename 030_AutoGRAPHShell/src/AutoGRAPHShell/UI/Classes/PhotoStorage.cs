@@ -20,7 +20,7 @@ namespace AutoGRAPHShell.UI.Classes
             {
                 try
                 {
-                    string path = $"{folder}\\{serialNo}\\{photoUDT}\\";
+                    string path = $"{folder}\\{serialNo}\\{photoUDT:yyyy}\\{photoUDT:yyyyMM}\\{photoUDT:dd}\\";
 
                     do
                     {
