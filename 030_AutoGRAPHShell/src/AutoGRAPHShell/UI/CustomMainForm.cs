@@ -168,7 +168,7 @@ namespace AutoGRAPHShell.UI
 
 		internal virtual void refreshShowCaptionsDragAndDrop()
 		{
-			bool hasDragDock = (!panelsSettings.dragAndDrop) ? panelsSettings.showCaptions : false;
+			bool hasDragDock = panelsSettings.dragAndDrop ? panelsSettings.showCaptions : false;
 			foreach (CustomDockPanel cdp in dockManager.Panels)
 			{
 				cdp.ShowCaption = panelsSettings.showCaptions;
