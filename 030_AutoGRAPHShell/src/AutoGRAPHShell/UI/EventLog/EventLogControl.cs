@@ -295,7 +295,7 @@ namespace AutoGRAPHShell.UI.EventLog
         private static bool GetLogLevel(string value, out LogLevel level)
         {
             level = LogLevel.Off;
-            if (@"Fatal".Equals(value, StringComparison.InvariantCultureIgnoreCase))
+            if (@"Trace".Equals(value, StringComparison.InvariantCultureIgnoreCase))
                 level = LogLevel.Trace;
 	        else if (@"Debug".Equals(value, StringComparison.InvariantCultureIgnoreCase))
 				level = LogLevel.Debug;
