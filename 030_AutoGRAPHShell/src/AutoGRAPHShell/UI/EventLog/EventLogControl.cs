@@ -274,14 +274,14 @@ namespace AutoGRAPHShell.UI.EventLog
 
         private static LogMessage ParseLogMessage(string value)
         {
-            int a = value.IndexOf(@"", StringComparison.InvariantCulture);
+            int a = value.IndexOf(@"|", StringComparison.InvariantCulture);
             if (a == -1) return null;
 
             string dt = value.Substring(0, a);
             if (string.IsNullOrWhiteSpace(dt)) return null;
             if (!DateTime.TryParse(dt, out DateTime time)) return null;
 
-            int b = value.IndexOf(@"", a + 1, StringComparison.InvariantCulture);
+            int b = value.IndexOf(@"|", a + 1, StringComparison.InvariantCulture);
             if (b == -1) return null;
 
             string levelString = value.Substring((a + 1), (b - a - 1));
