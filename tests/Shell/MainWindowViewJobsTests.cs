@@ -401,6 +401,15 @@ namespace Tests.Shell
             }
         }
 
+        /// <summary>The updates check made at startup with "check at startup" on (its default) shows the updates window.</summary>
+        [Fact]
+        public void UpdatesCheckAtStartupShowsTheWindowWhenItIsOn()
+        {
+            MainWindow();
+            Assert.True(UpdaterForm.CheckAtStartup);
+            Assert.Equal(new[] { "UpdaterForm" }, Answering(() => typeof(MainForm).GetMethod("CheckForUpdates", Any).Invoke(main, new object[] { true }), form => form.Close()));
+        }
+
         [Fact]
         public void ViewTogglesAndFullScreen()
         {

@@ -248,7 +248,7 @@ namespace AutoGRAPHShell.UI
             {
                 return;
             }
-            if (atStartup && UpdaterForm.CheckAtStartup)
+            if (atStartup && !UpdaterForm.CheckAtStartup)
             {
                 return;
             }

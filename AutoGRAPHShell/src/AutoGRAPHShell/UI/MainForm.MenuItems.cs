@@ -211,7 +211,7 @@ namespace AutoGRAPHShell.UI
       }
       if (automatic)
       {
-        if (UpdaterForm.CheckAtStartup)
+        if (!UpdaterForm.CheckAtStartup)
         {
           return;
         }
