@@ -130,8 +130,9 @@ namespace AutoGRAPHShell.UI
 							try
 							{
 								using (var stream = new MemoryStream(Convert.FromBase64String(iconAttribute.Value)))
+								using (var source = new Bitmap(stream))
 								{
-									var icon = new Bitmap(stream);
+									var icon = new Bitmap(source);
 									if (icon.Width <= 16 && icon.Height <= 16)
 										item.Glyph = icon;
 								}

@@ -87,8 +87,9 @@ namespace AutoGRAPHShell.UI
                             try
                             {
                                 using (var stream = new MemoryStream(Convert.FromBase64String(glyphAttribute.Value)))
+                                using (var source = new Bitmap(stream))
                                 {
-                                    Bitmap glyph = new Bitmap(stream);
+                                    Bitmap glyph = new Bitmap(source);
                                     if ((glyph.Width <= 16) && (glyph.Height <= 16)) item.Glyph = glyph;
                                 }
                             }
