@@ -73,6 +73,7 @@ partial class CommandSettingsControl {
 		commandsEditor.Name = "commandsEditor";
 		commandsEditor.Size = new System.Drawing.Size(372, 564);
 		commandsEditor.TabIndex = 9;
+		commandsEditor.CommandsChanged += OnCommandsChanged;
 		// 
 		// groupCheck
 		// 
