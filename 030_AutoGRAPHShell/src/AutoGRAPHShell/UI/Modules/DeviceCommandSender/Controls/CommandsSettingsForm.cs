@@ -304,8 +304,9 @@ namespace AutoGRAPHShell.UI.Modules.DeviceCommandSender.Controls
             IContextBarItem focusedItem = GetFocusedRow();
 
             List<TreeListNode> nodes = new List<TreeListNode>(list.Count);
+            int pasted = 0;
             foreach (IContextBarItem item in list)
-                nodes.Add(InsertItem(item, focusedItem));
+                nodes.Add(InsertItem(item, focusedItem, item.ParentId == Guid.Empty ? pasted++ : 0));
 
             treeList.Selection.Clear();
             treeList.Selection.Add(nodes);
@@ -327,7 +328,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceCommandSender.Controls
             return node;
         }
 
-        private TreeListNode InsertItem(IContextBarItem item, IContextBarItem focusedItem)
+        private TreeListNode InsertItem(IContextBarItem item, IContextBarItem focusedItem, int offset = 0)
         {
             TreeListNode treeListNode = null;
             Guid parentId = Guid.Empty;
@@ -341,7 +342,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceCommandSender.Controls
             }
 
             if (!(focusedItem is ContextBarMenu) && item.ParentId == Guid.Empty)
-                index = treeList.GetNodeIndex(treeList.FocusedNode) + 1;
+                index = treeList.GetNodeIndex(treeList.FocusedNode) + 1 + offset;
 
             if (item.ParentId == Guid.Empty)
                 item.ParentId = parentId;
