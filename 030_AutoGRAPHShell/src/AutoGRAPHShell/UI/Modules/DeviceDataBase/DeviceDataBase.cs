@@ -195,9 +195,9 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataBase {
             string ext = Path.GetExtension(fileName);
 
             switch (ext) {
-                case @"PES":
+                case @".PES":
                     return (16);
-                case @"PEH":
+                case @".PEH":
                     return (12);
                 default:
                     return (-1);
@@ -305,10 +305,10 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataBase {
 
             string ext = Path.GetExtension(e.Name);
 
-            if (string.Compare(ext, @"PES", true) != 0 &&
-                string.Compare(ext, @"PEM", true) != 0 &&
-                string.Compare(ext, @"PEH", true) != 0 &&
-                string.Compare(ext, @"PFT", true) != 0) {
+            if (string.Compare(ext, @".PES", true) != 0 &&
+                string.Compare(ext, @".PEM", true) != 0 &&
+                string.Compare(ext, @".PEH", true) != 0 &&
+                string.Compare(ext, @".PFT", true) != 0) {
                 if (e.Name.Length != 7)
                     return;
 
