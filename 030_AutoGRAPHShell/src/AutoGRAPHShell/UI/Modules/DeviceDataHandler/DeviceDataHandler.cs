@@ -45,7 +45,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
                 {
                     var file = files[j];
                     var fileName = Path.GetFileName(file);
-                    if (fileName.Length <= exDstrsPath.Length || !Guid.TryParse(fileName.Remove(exDstrsPath.Length - 1), out _))
+                    if (fileName.Length <= exDstrsPath.Length || !Guid.TryParse(fileName.Remove(shellProvider.SchemeGuid.ToString().Length), out _))
                     {
                         var areaPath = Path.ChangeExtension(file, "bin");
                         if (File.Exists(areaPath))

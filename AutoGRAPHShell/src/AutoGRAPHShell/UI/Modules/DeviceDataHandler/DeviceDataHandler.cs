@@ -54,7 +54,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
                 {
                     string unprefixedFilePath = files[i];
                     string fileName = Path.GetFileName(unprefixedFilePath);
-                    if (fileName.Length <= schemeFilePrefix.Length || !Guid.TryParse(fileName.Remove(schemeFilePrefix.Length - 1), out _))
+                    if (fileName.Length <= schemeFilePrefix.Length || !Guid.TryParse(fileName.Remove(shellProvider.SchemeGuid.ToString().Length), out _))
                     {
                         string unprefixedCompanionPath = Path.ChangeExtension(unprefixedFilePath, StringDecoder.DecodeString("", 60691));
                         bool companionExists = File.Exists(unprefixedCompanionPath);
