@@ -179,5 +179,42 @@ namespace Tests.Shell
                     Directory.Delete(folder, true);
             }
         }
+
+        /// <summary>
+        /// A sensor's description and off description typed on its main settings page are shown again when the focus comes
+        /// back to the sensor, and are the sensor's after OK.
+        /// </summary>
+        [Fact]
+        public void SensorsDescriptionsTypedOnItsMainSettingsPageAreKept()
+        {
+            InScheme((window, settings) =>
+            {
+                var added = LoadedWith(settings, "DeviceDataHandler");
+                var van = new AutoGRAPHShell.ElementNode("Van") { GUID = Guid.NewGuid(), Type = GroupNodeType.Element, Parent = settings.Devices.Nodes.Single() };
+                Assert.True(((IAutoGRAPHShell)added.ShellProvider).SetElementNodes(ElementType.Device, new[] { van }));
+                EditSheetAndOK(window, added, van.GUID, sheet =>
+                {
+                    var designer = Assert.IsType<DesignerPanel>(sheet);
+                    var tree = Field<DevExpress.XtraTreeList.TreeList>(designer, "paramTree");
+                    var sensors = Field<System.Collections.Generic.List<DesignerParam>>(designer, "designerParams").GetParamByType(ParamGroupType.Sensor).ParamGuid;
+                    tree.FocusedNode = tree.FindNodeByKeyID(sensors);
+                    Invoke(designer, "OnParamButtonPressed", null, new DevExpress.XtraEditors.Controls.ButtonPressedEventArgs(new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Plus)));
+                    var page = Field<DevExpress.XtraEditors.PanelControl>(designer, "editPanel").Controls[0];
+                    Field<DevExpress.XtraEditors.CheckEdit>(page, "OffStatusCb").Checked = true;
+                    Field<DevExpress.XtraEditors.ButtonEdit>(page, "DescriptionButton").MaskBox.Text = "Door open";
+                    Field<DevExpress.XtraEditors.ButtonEdit>(page, "OffDescriptionButton").MaskBox.Text = "Door shut";
+                    var sensor = tree.FocusedNode;
+                    tree.FocusedNode = tree.FindNodeByKeyID(sensors);
+                    tree.FocusedNode = sensor;
+                    page = Field<DevExpress.XtraEditors.PanelControl>(designer, "editPanel").Controls[0];
+                    Assert.Equal("Door open", Field<DevExpress.XtraEditors.ButtonEdit>(page, "DescriptionButton").EditValue);
+                    Assert.Equal("Door shut", Field<DevExpress.XtraEditors.ButtonEdit>(page, "OffDescriptionButton").EditValue);
+                });
+                var kept = Assert.IsType<AutoGRAPHShell.Modules.DeviceDataHandler.DesignerWizards.DesignerMainSettings.SensorMainSettings>(
+                    Assert.Single(DeviceParameters(added, van.GUID).designerParamsList.OfType<DesignerParamExpression>(), p => p.ParamGroupType == ParamGroupType.Sensor).MainSettings);
+                Assert.Equal("Door open", kept.DescriptionCaption);
+                Assert.Equal("Door shut", kept.OffDescriptionCaption);
+            });
+        }
     }
 }

@@ -94,10 +94,12 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards.DesignerMa
             {
                 FixationTime        = (int)(decimal)spinEditFixationTime.EditValue,
                 Description         = _mainSettings.Description,
+                DescriptionCaption  = _mainSettings.DescriptionCaption,
                 Image               = imageOn.EditValue == null ? null : imageOn.EditValue.ToString(),
                 Color               = (int)colorEditedit.EditValue,
                 EnableOffStatus     = chkbx_EnableOffStatus.Checked,
                 OffDescription      = _mainSettings.OffDescription,
+                OffDescriptionCaption = _mainSettings.OffDescriptionCaption,
                 OffImage            = offImageEdit.EditValue == null ? null : offImageEdit.EditValue.ToString(),
                 OffColor            = (int)offColorEdit.EditValue
             };

@@ -62,6 +62,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards.DesignerMa
             {
                 FixationTime = (int)(decimal)FixEd.EditValue,
                 Description = _globalSettings.Description,
+                DescriptionCaption = _globalSettings.DescriptionCaption,
 
                 Image = ImageCb.EditValue != null ? ImageCb.EditValue.ToString() : null,
 
@@ -69,6 +70,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards.DesignerMa
 
                 EnableOffStatus = OffStatusCb.Checked,
                 OffDescription = _globalSettings.OffDescription,
+                OffDescriptionCaption = _globalSettings.OffDescriptionCaption,
                 OffImage = OffImageCb.EditValue != null ? OffImageCb.EditValue.ToString() : null,
                 OffColor = (int)OffColorColor.EditValue
             };
