@@ -225,12 +225,12 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards.DesignerMa
       foreach (Guid data in tchnSettings.FiltrationExpressionGuidList)
       { var param = Extenders.GetLevelsFiltrationDS(ParamsList, baseShellProvider)
           .OfType<DesignerParamExpression>().FirstOrDefault(pr => pr.ParamGuid == data);
-        if (param != null) val += param.ParamGuid.ToString() + ";";
+        if (param != null) val += param.ParamGuid.ToString() + ",";
       } 
       foreach (string data in tchnSettings.FiltrationBaseParamFieldList)
       { var param = Extenders.GetLevelsFiltrationDS(ParamsList, baseShellProvider)
           .OfType<DesignerParamExpression>().FirstOrDefault(pr => pr.ParamField == data);
-        if (param != null) val += param.ParamGuid.ToString() + ";";
+        if (param != null) val += param.ParamGuid.ToString() + ",";
       }
       checkedComboFiltration.SetEditValue(val);
       #endregion
