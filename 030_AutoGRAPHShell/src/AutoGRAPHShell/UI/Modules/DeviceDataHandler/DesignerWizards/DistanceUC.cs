@@ -170,7 +170,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
             ContainerEditDistanceField.Properties.ShowFooter = false;
             ContainerEditDistanceField.Properties.ShowHeader = false;
             ContainerEditDistanceField.Properties.ShowLines = false;
-            ContainerEditDistanceField.Properties.ValueMember = "TBLItemName";
+            ContainerEditDistanceField.Properties.ValueMember = "ParamGuid";
             ContainerEditDistanceField.Size = new Size(212, 20);
             ContainerEditDistanceField.TabIndex = 1;
             // 
@@ -209,7 +209,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
             ContainerEditBaseDistMember.Properties.ShowFooter = false;
             ContainerEditBaseDistMember.Properties.ShowHeader = false;
             ContainerEditBaseDistMember.Properties.ShowLines = false;
-            ContainerEditBaseDistMember.Properties.ValueMember = "TBLItemName";
+            ContainerEditBaseDistMember.Properties.ValueMember = "ParamGuid";
             ContainerEditBaseDistMember.Size = new Size(212, 20);
             ContainerEditBaseDistMember.TabIndex = 17;
             // 
