@@ -91,7 +91,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
                 checkedComboBoxEditTanks.Properties.DropDownRows = summerOrWinterNormParamFields.Count+1;
             }
 
-            engineConsumptionFields = DesignerParamListExtenders.GetExpressionListByType(ParamsList, ParamGroupType.ExpSpeed);
+            engineConsumptionFields = DesignerParamListExtenders.GetExpressionListByType(ParamsList, ParamGroupType.Consumptions);
             searchLookUpEditConsumptionParam.Properties.DataSource = engineConsumptionFields;
             if (engineConsumptionFields.Count < 7)
             {
