@@ -100,7 +100,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
 			if (!(settings is IdentificatorsSettings identiSettings))
 				return;
 			DesignerParamExpression param = ParamsList.GetIdentifiersDS(baseShellProvider, this.cprm).OfType<DesignerParamExpression>()
-			                                          .FirstOrDefault(p => p.ParamField == identiSettings.BaseParamField);
+			                                          .FirstOrDefault(p => identiSettings.IsBaseParam == ParamType.VariableGuid ? p.ParamField == identiSettings.BaseParamField : p.ParamGuid == identiSettings.ExpressionGuid);
 			if (param != null)
 			{
 				_currParam = param;
