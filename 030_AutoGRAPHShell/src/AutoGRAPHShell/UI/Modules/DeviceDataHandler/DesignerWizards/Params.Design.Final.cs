@@ -80,9 +80,9 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
             ceMotohours.Checked = ftSettings.CANMotohours;
 
             imageCBOldData.EditValue = ftSettings.OldDataImage;
-            oldDataTimeLimit.EditValue = ftSettings.OldDataTimeLimit;
+            oldDataTimeLimit.EditValue = (decimal)ftSettings.OldDataTimeLimit;
             imageCBOldCoords.EditValue = ftSettings.OldCoordsImage;
-            oldCoordsTimeLimit.EditValue = ftSettings.OldCoordsTimeLimit;
+            oldCoordsTimeLimit.EditValue = (decimal)ftSettings.OldCoordsTimeLimit;
 
             ceTotalDistance.Checked = ftSettings.CANTotalDistance;
             ceTotalConsumption.Checked = ftSettings.CANTotalConsumption;

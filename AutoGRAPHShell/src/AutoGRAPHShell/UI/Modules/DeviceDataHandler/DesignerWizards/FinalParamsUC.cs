@@ -81,9 +81,9 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
                 oldCoordsCheckEdit.Checked = final.NeedOldCoords;
 
                 oldDataImageEdit.EditValue = final.OldDataImage;
-                oldDataLifetimeEdit.EditValue = final.OldDataTimeLimit;
+                oldDataLifetimeEdit.EditValue = (decimal)final.OldDataTimeLimit;
                 oldCoordsImageEdit.EditValue = final.OldCoordsImage;
-                oldCoordsLifetimeEdit.EditValue = final.OldCoordsTimeLimit;
+                oldCoordsLifetimeEdit.EditValue = (decimal)final.OldCoordsTimeLimit;
 
                 canTotalDistanceCheckEdit.Checked = final.CANTotalDistance;
                 canTotalConsumptionCheckEdit.Checked = final.CANTotalConsumption;
