@@ -111,7 +111,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
                 _ordinateButtonEdit.EditValue = MultiCaptionExtenders.get(currentParamExpression.Ordinate, string.Empty,
                     GlobalSettings.Container.WithCurrentScope(GlobalSettings.Container.CurrentScope).Resolve<ILocale>().Locale);
                 _ordinateButtonEdit.EditValueChanged += _ordinateButtonEdit_EditValueChanged;
-                spinEditThickness.EditValue = currentParamExpression.Thickness;
+                spinEditThickness.EditValue = (decimal)currentParamExpression.Thickness;
             }
 
             if (!(settings is SpeedSettings speedSettings))
@@ -136,7 +136,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.DesignerWizards
 
             imlookUpEdit5_EditValueChanged(imlookUpEdit1, EventArgs.Empty);
             checkEdit5.Checked = speedSettings.ControlMinSpeedWithImplements;
-            spinEditFixationTime.EditValue = speedSettings.FixationTime;
+            spinEditFixationTime.EditValue = (decimal)speedSettings.FixationTime;
         }
 
         void _ordinateButtonEdit_ButtonPressed(
