@@ -194,5 +194,38 @@ namespace Tests.Shell
                 Assert.Equal(new[] { "Fuel", "Zone" }, group.childList.Cast<TaskConditionsSettings>().Select(c => c.ParamName).OrderBy(n => n));
             }
         }
+
+        /// <summary>
+        /// On the geofence properties sheet a key pressed in an inherited field makes it the element's own (that key not typed);
+        /// typing then goes on in the sheet's fields.
+        /// </summary>
+        [Fact]
+        public void GeoFencePropertiesSheetTakesTypingAfterAnInheritedFieldIsMadeOwn()
+        {
+            var registry = new Mock<AGInterfaces.ModuleProviders.IPropertiesRegistryProvider>();
+            registry.Setup(r => r.GetProps(It.IsAny<ElementType>(), It.IsAny<Guid>(), true, It.IsAny<RegistryProperty[]>(), It.IsAny<DateTime>()))
+                .Callback((ElementType element, Guid guid, bool inherited, RegistryProperty[] properties, DateTime time) => properties[0].inherited = true);
+            var shell = new Mock<AGInterfaces.UI.IAutoGRAPHShell>();
+            shell.Setup(s => s.PropertiesRegistry).Returns(registry.Object);
+            shell.Setup(s => s.GetElementNodeInfo(It.IsAny<ElementType>(), It.IsAny<Guid>())).Returns(new GroupOrElementInfo { Parent = new GroupOrElementInfo() });
+            using (var sheet = new DeviceDataHandlerGrpComOptGFPropsSheet())
+            {
+                sheet.GetSettings(shell.Object, new GFPropsSettings(), ElementType.Group, Guid.NewGuid());
+                var press = new Func<BaseEdit, bool>(edit =>
+                {
+                    var e = new KeyPressEventArgs('7');
+                    typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(edit, new object[] { e });
+                    return e.Handled;
+                });
+                var inherited = Field<LookUpEdit>(sheet, "typeLookUpEdit");
+                Assert.True(inherited.Properties.ReadOnly);
+                Assert.True(press(inherited));
+                Assert.False(inherited.Properties.ReadOnly);
+                var name = Field<ButtonEdit>(sheet, "propertyButtonEdit");
+                press(name);
+                Assert.False(press(name));
+                Assert.False(press(inherited));
+            }
+        }
     }
 }

@@ -251,6 +251,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
             if (keyHandled)
             {
                 f.Handled = true;
+                keyHandled = false;
             }
 
             popupEdit = (BaseEdit)e;
