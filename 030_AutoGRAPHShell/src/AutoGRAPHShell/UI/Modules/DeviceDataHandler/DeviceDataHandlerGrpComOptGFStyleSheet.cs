@@ -69,7 +69,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
             while (settings != null)
             {
                 Color fill = Color.FromArgb(settings.Style.FillColor);
-                this.colorPickEditLine.EditValue = settings.Style.LineColor;
+                this.colorPickEditLine.EditValue = Color.FromArgb(settings.Style.LineColor);
 
                 this.trckTransparency.Value = fill.A;
                 this.spinLineWidth.Value = Convert.ToDecimal(settings.Style.LineWidth);
