@@ -183,7 +183,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
 
 		private void OnToggleExpandAll(object sender, EventArgs e)
 		{
-			if (ParamTree.Nodes.Any((TreeListNode it) => it.Nodes.Count > 0))
+			if (ParamTree.Nodes.Any((TreeListNode it) => it.Expanded))
 			{
 				ParamTree.CollapseAll();
 			}
