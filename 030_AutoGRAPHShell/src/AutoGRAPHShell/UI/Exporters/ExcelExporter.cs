@@ -309,7 +309,7 @@ namespace AutoGRAPHShell.UI.Exporters
 			var addValueType = devPrmInfo.addValueType;
 			var totalCell = column1.Cell(middleCell);
 			var hasSpecialCell = true;
-			var totalRange = string.Format("{0}:{1}", column1.Cell(startingStyleCell).Address, column1.Cell(endingStyleCell).Address);
+			var totalRange = string.Format("{0}:{1})", column1.Cell(startingStyleCell).Address, column1.Cell(endingStyleCell).Address);
 			switch (addValueType) {
 				case AddValueType.column:
 					totalCell.FormulaA1 = column1.Cell(startingStyleCell).Address.ToString();
