@@ -372,6 +372,56 @@ namespace Tests.Shell
         }
 
         /// <summary>
+        /// The elements window on the devices, an exchange file dropped on its root group: when the import's worker fails (a
+        /// settings write that throws), the window shows the error, its import form closes and its tree leaves its update state.
+        /// </summary>
+        [Fact]
+        public void FailedImportShowsItsErrorClosesTheImportFormAndEndsTheTreesUpdate()
+        {
+            var boxes = new List<string>();
+            var errors = new List<Exception>();
+            System.Threading.ThreadExceptionEventHandler taken = (sender, e) => errors.Add(e.Exception);
+            Application.ThreadException += taken;
+            using (var answer = new Timer { Interval = 200 })
+            {
+                answer.Tick += delegate { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList()) { boxes.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box)); box.DialogResult = DialogResult.OK; } };
+                answer.Start();
+                try
+                {
+                    InScheme((window, settings) =>
+                    {
+                        LoadedWith(settings, "TimeZoneSelector");
+                        InElementsWindow(window, Guid.Empty, form =>
+                        {
+                            var tree = Field<DevExpress.XtraTreeList.TreeList>(form, "elementTree");
+                            var van = new ElementTreeViewNode { ID = Guid.NewGuid(), Name = "Van", Type = AGInterfaces.GroupNodeType.Element };
+                            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".age");
+                            System.IO.File.WriteAllBytes(path, new AutoGRAPHShell.Exporters.AGEExporter(AGInterfaces.ElementType.Device, null).Export(
+                                new List<AutoGRAPHShell.ElementExchangeItem> { new AutoGRAPHShell.ElementExchangeItem(van, AGInterfaces.ElementType.Device, new Dictionary<Guid, ElementTreeViewNode> { [van.ID] = van }) }));
+                            Field<AGInterfaces.UI.BackgroundWorkerWithToken>(form, "importWorker").DoWork += (sender, e) => throw new System.IO.IOException("settings not written");
+                            var importForm = new ElementsImportFromFilesForm(tree.Nodes[0], new[] { path });
+                            importForm.Show(form); // as the drop's import form starts the import when shown
+                            bool closed = Pump(() => !importForm.Visible);
+                            if (!closed)
+                            {
+                                typeof(CustomImportForm).GetField("ThreadWorking", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(importForm, false);
+                                importForm.Close();
+                            }
+                            Assert.True(closed);
+                            Assert.Equal(0, Field<int>(tree, "updateCount"));
+                        });
+                    });
+                }
+                finally
+                {
+                    Application.ThreadException -= taken;
+                }
+            }
+            Assert.Empty(errors);
+            Assert.Contains(boxes, text => text.Contains("settings not written"));
+        }
+
+        /// <summary>
         /// The elements window on the devices lists the rows under a group as its name column sorts them: groups first, then by
         /// name. Devices named Truck C, A and B, then a group, added in it are listed group, Truck A, B, C; so again when opened anew.
         /// </summary>

@@ -172,6 +172,19 @@ namespace AutoGRAPHShell.UI
         // Завершение фонового процесса
         void OnImportCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                elementTree.EndSort();
+                elementTree.FocusedNodeChanged += elementTree_FocusedNodeChanged;
+                elementTree.EndUpdate();
+                DevExpress.XtraEditors.XtraMessageBox.Show(str_ImportFromFileError + Environment.NewLine + e.Error.Message, str_Import, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                foreach (var importForm in Application.OpenForms.OfType<CustomImportForm>().ToArray())
+                {
+                    importForm.SetThreadWorking(false);
+                    importForm.Close();
+                }
+                return;
+            }
             var prms = (HandlerThreadPrms)e.Result;
             if (prms.selectedNodes.Count > 0)
             {

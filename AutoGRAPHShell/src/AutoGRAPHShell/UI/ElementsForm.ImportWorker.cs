@@ -173,6 +173,18 @@ namespace AutoGRAPHShell.UI
         private void OnImportCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             BackgroundWorkerWithToken worker = (BackgroundWorkerWithToken) sender;
+            if (e.Error != null)
+            {
+                this.elementTree.FocusedNodeChanged += new FocusedNodeChangedEventHandler(this.OnFocusedNodeChanged);
+                this.elementTree.EndUpdate();
+                XtraMessageBox.Show(this.str_ImportFromFileError + Environment.NewLine + e.Error.Message, this.str_Import, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                foreach (CustomImportForm importForm in Application.OpenForms.OfType<CustomImportForm>().ToArray())
+                {
+                    importForm.SetThreadWorking(false);
+                    importForm.Close();
+                }
+                return;
+            }
             HandlerThreadPrms result = (HandlerThreadPrms) e.Result;
             if (result.selectedNodes.Count > 0)
             {
