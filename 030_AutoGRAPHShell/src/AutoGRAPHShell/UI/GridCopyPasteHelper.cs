@@ -115,15 +115,15 @@ namespace AutoGRAPHShell.UI
             var collection = getCollection(view);
 
             view.BeginUpdate();
-            int index = view.GetSelectedRows().Any() ? view.GetSelectedRows().LastOrDefault() : collection.Count;
+            int index = view.GetSelectedRows().Any() ? view.GetDataSourceRowIndex(view.GetSelectedRows().LastOrDefault()) : collection.Count;
             int lastIndex = index + items.Count - 1;
             view.ClearSelection();
 
             collection.InsertRange(index, items);
 
             view.GridControl.RefreshDataSource();
-            view.FocusedRowHandle = view.GetVisibleRowHandle(index);
-            view.SelectRange(index, lastIndex);
+            view.FocusedRowHandle = view.GetRowHandle(index);
+            view.SelectRange(view.GetRowHandle(index), view.GetRowHandle(lastIndex));
             view.EndUpdate();
         }
 
