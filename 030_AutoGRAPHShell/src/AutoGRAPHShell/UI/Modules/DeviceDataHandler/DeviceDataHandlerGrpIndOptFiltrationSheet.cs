@@ -290,7 +290,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
             // numSkipTimeUntilCD
             // 
             this.numSkipTimeUntilCD.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.numSkipTimeUntilCD.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bs, "timeFiltrationSettings.skipTimeUntilCD", true));
+            this.numSkipTimeUntilCD.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bs, "SkipTimeUntilCD", true));
             this.numSkipTimeUntilCD.EditValue = new decimal(new int[] {
             10,
             0,
@@ -378,7 +378,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
             // spnFltrByTimeLeadingThreshold
             // 
             this.spnFltrByTimeLeadingThreshold.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.spnFltrByTimeLeadingThreshold.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bs, "timeFiltrationSettings.timeFiltrationByFCT", true));
+            this.spnFltrByTimeLeadingThreshold.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bs, "FltrByTimeLeadingThreshold", true));
             this.spnFltrByTimeLeadingThreshold.EditValue = new decimal(new int[] {
             0,
             0,
