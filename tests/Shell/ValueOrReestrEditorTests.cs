@@ -67,5 +67,44 @@ namespace Tests.Shell
                 popup.Dispose();
             }
         }
+
+        /// <summary>
+        /// One editor takes a registry property for a first value, then a plain number for a second: the first value keeps its
+        /// registry property (the second is edited in its own object, not in the first's).
+        /// </summary>
+        [Fact]
+        public void EditorKeepsTheFirstValueWhenASecondIsEditedAfterIt()
+        {
+            Guid scheme = Guid.NewGuid();
+            var registry = new Mock<IPropertiesRegistryProvider>();
+            registry.Setup(r => r.GetPropTypes(ElementType.Scheme, scheme, true)).Returns(new Dictionary<string, PropType> { { "speedLimit", PropType.Double } });
+            var shell = new Mock<AGInterfaces.UI.IAutoGRAPHShell>();
+            shell.Setup(s => s.PropertiesRegistry).Returns(registry.Object);
+
+            using (var editor = new ValueOrReestrPopupContainer())
+            {
+                editor.EditValue = new ValueOrReestrParam { value = 5m };
+                editor.setAGParams(shell.Object, scheme, PropType.Double);
+                var popup = (ValueOrReestrPopupContainerPopupForm)Member(editor, "popupForm");
+                var control = (ValueOrReestrUC)Member(popup, "valueControl");
+                var ok = control.GetType().GetMethod("okButton_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+                editor.ShowPopup();
+                ((CheckEdit)Member(control, "reestrRadio")).Checked = true;
+                ((ListBoxControl)Member(control, "paramsListBox")).SelectedItem = "speedLimit";
+                ok.Invoke(control, new object[] { null, EventArgs.Empty });
+                var first = Assert.IsType<ValueOrReestrParam>(editor.EditValue);
+
+                editor.EditValue = new ValueOrReestrParam { value = 7m };
+                editor.ShowPopup();
+                ok.Invoke(control, new object[] { null, EventArgs.Empty });
+
+                var second = Assert.IsType<ValueOrReestrParam>(editor.EditValue);
+                Assert.False(second.IsReestrUsed);
+                Assert.Equal(7m, second.value);
+                Assert.True(first.IsReestrUsed);
+                Assert.Equal("speedLimit", first.ParamName);
+                popup.Dispose();
+            }
+        }
     }
 }

@@ -113,6 +113,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
                 }
 
                 if (value.IsReestrUsed) paramsListBox.Focus();
+                editedParam = value;
             }
         }
 

@@ -83,6 +83,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
                     }
                 if (value.IsReestrUsed)
                     paramsListBox.Focus();
+                paramValue = value;
             }
         }
         private Dictionary<string, PropType> propTypes = new Dictionary<string, PropType>();
