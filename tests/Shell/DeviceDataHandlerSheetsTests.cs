@@ -196,6 +196,30 @@ namespace Tests.Shell
         }
 
         /// <summary>
+        /// In a task's GIS filter list a click on a filter's finish cell and on its invert cell ticks each: the yes/no fields are
+        /// edited as check boxes.
+        /// </summary>
+        [Fact]
+        public void TaskGeoFenceFinishAndInvertCellsTickAtAClick()
+        {
+            using (var form = new Form { Size = new System.Drawing.Size(700, 400) })
+            {
+                var body = new TaskBodyUC { Dock = DockStyle.Fill };
+                form.Controls.Add(body);
+                form.Show();
+                var fence = new GeoFenceForTask();
+                body.SetGeoFencesList(new List<GeoFenceForTask> { fence });
+                var table = Field<DevExpress.XtraGrid.GridControl>(body, "gridControlGeozones").Controls.OfType<DataGridView>().Single();
+
+                MainWindowJobsTests.ClickCell(table, 2, 0, 10);
+                MainWindowJobsTests.ClickCell(table, 3, 0, 10);
+
+                Assert.True(fence.IsFinish);
+                Assert.True(fence.Invert);
+            }
+        }
+
+        /// <summary>
         /// On the geofence properties sheet a key pressed in an inherited field makes it the element's own (that key not typed);
         /// typing then goes on in the sheet's fields.
         /// </summary>

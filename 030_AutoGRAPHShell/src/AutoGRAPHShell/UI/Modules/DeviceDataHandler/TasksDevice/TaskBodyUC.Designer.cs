@@ -17,6 +17,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.TasksDevice
 		private DevExpress.XtraEditors.PanelControl panelControl1;
 		private DevExpress.XtraEditors.LabelControl labelControlSortType;
 		private DevExpress.XtraEditors.Repository.RepositoryItemTimeSpanEdit repositoryItemTimeSpanEdit1;
+		private DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit repositoryItemCheckEdit1;
 		private global::DevExpress.XtraGrid.Columns.GridColumn gridButtonActionMenu;
 		private DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit geozonesShowButtonEdit;
 
@@ -49,6 +50,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.TasksDevice
 			this.labelControlSortType = new DevExpress.XtraEditors.LabelControl();
 			this.gridColumnTimeTo = new DevExpress.XtraGrid.Columns.GridColumn();
 			this.repositoryItemTimeSpanEdit1 = new DevExpress.XtraEditors.Repository.RepositoryItemTimeSpanEdit();
+			this.repositoryItemCheckEdit1 = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
 			this.gridColumnTimeFrom = new DevExpress.XtraGrid.Columns.GridColumn();
 			this.checkGIS = new DevExpress.XtraEditors.CheckEdit();
 			this.gridControlGeozones = new DevExpress.XtraGrid.GridControl();
@@ -170,6 +172,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.TasksDevice
 			this.gridControlGeozones.Name = "gridControlGeozones";
 			this.gridControlGeozones.RepositoryItems.AddRange(new global::DevExpress.XtraEditors.Repository.RepositoryItem[] {
 					this.repositoryItemTimeSpanEdit1,
+					this.repositoryItemCheckEdit1,
 					this.geozonesShowButtonEdit});
 			this.gridControlGeozones.Size = new global::System.Drawing.Size(537, 275);
 			this.gridControlGeozones.TabIndex = 0;
@@ -229,7 +232,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.TasksDevice
 			this.gridColumn4.AppearanceHeader.Options.UseTextOptions = true;
 			this.gridColumn4.AppearanceHeader.TextOptions.HAlignment = global::DevExpress.Utils.HorzAlignment.Center;
 			this.gridColumn4.Caption = "Invert";
-			this.gridColumn4.ColumnEdit = this.repositoryItemTimeSpanEdit1;
+			this.gridColumn4.ColumnEdit = this.repositoryItemCheckEdit1;
 			this.gridColumn4.FieldName = "Invert";
 			this.gridColumn4.Name = "gridColumn4";
 			this.gridColumn4.OptionsColumn.AllowSize = false;
@@ -245,7 +248,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler.TasksDevice
             this.gridColumn3.AppearanceHeader.Options.UseTextOptions = true;
             this.gridColumn3.AppearanceHeader.TextOptions.HAlignment = global::DevExpress.Utils.HorzAlignment.Center;
             this.gridColumn3.Caption = "Финиш";
-            this.gridColumn3.ColumnEdit = this.repositoryItemTimeSpanEdit1;
+            this.gridColumn3.ColumnEdit = this.repositoryItemCheckEdit1;
             this.gridColumn3.FieldName = "IsFinish";
             this.gridColumn3.Name = "gridColumn3";
             this.gridColumn3.OptionsColumn.AllowSize = false;
