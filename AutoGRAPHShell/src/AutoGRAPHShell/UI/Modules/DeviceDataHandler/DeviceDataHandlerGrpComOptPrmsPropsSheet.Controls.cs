@@ -503,6 +503,7 @@ namespace AutoGRAPHShell.UI.Modules.DeviceDataHandler
             this.alignmentImageCombo.Name = "alignmentImageCombo";
             this.seventhLabel.Name = "seventhLabel";
             this.ParameterNameComboBox.Name = "ParameterNameComboBox";
+            this.ParameterNameComboBox.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo), new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Ellipsis) });
             this.eighthPanel.Name = "eighthPanel";
             this.ninthPanel.Name = "ninthPanel";
             this.ThirdCheckEdit.Name = "ThirdCheckEdit";
