@@ -189,5 +189,35 @@ namespace Tests.Shell
                 Assert.Same(vanNode, tree.FocusedNode);
             });
         }
+
+        /// <summary>
+        /// When the grouping picked in the selector's menu is taken out of the groupings list (as the groups editor's OK stores
+        /// it), the tree is grouped by the first grouping's fields alone, the one the menu then shows checked.
+        /// </summary>
+        [Fact]
+        public void TreeIsGroupedByTheFirstGroupingAloneOnceThePickedOneIsRemoved()
+        {
+            ElementsWindowJobsTests.InScheme((window, settings) =>
+            {
+                var added = ElementsWindowJobsTests.LoadedWith(settings, "DeviceSelector");
+                var shell = (IAutoGRAPHShell)added.ShellProvider;
+                var common = (ModDevComSettings)shell.GetMySettings(SettingsType.ModDevCom, ElementType.Module, Guid.Empty, InheritType.Inherited)[0];
+                var speed = new GroupItem { caption = "By speed", ParamsList = new System.Collections.Generic.List<string> { "Speed" } };
+                common.groupsList = new System.Collections.Generic.List<GroupItem> { speed, new GroupItem { caption = "By mileage", ParamsList = new System.Collections.Generic.List<string> { "Mileage" } } };
+                shell.SetMySettings(new IAutoGRAPHSettings[] { common }, SettingsType.ModDevCom, ElementType.Module, Guid.Empty);
+                var panel = Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)shell).GetMyPanels());
+                Hosting.ModuleJobsHostingTests.Field<System.Collections.Generic.List<DevExpress.XtraBars.BarCheckItem>>(panel, "CheckItems")[1].PerformClick();
+                var groupedBy = new string[0];
+                Hosting.ModuleJobsHostingTests.Field<DevExpress.XtraTreeList.TreeList>(panel, "treeList").NodesReloaded += delegate
+                {
+                    groupedBy = Hosting.ModuleJobsHostingTests.Field<IEnumerable>(panel, "GroupingInfos").Cast<GroupingInfo>().Select(info => info.paramNameOrAlias).ToArray();
+                };
+
+                common.groupsList = new System.Collections.Generic.List<GroupItem> { speed };
+                shell.SetMySettings(new IAutoGRAPHSettings[] { common }, SettingsType.ModDevCom, ElementType.Module, Guid.Empty);
+
+                Assert.Equal(new[] { "Speed" }, groupedBy);
+            });
+        }
     }
 }

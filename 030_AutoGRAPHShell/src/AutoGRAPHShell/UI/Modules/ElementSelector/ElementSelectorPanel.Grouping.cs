@@ -137,6 +137,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
             if (!found && CheckItems.Any() && ((BarItem)CheckItems[0]).Tag is GroupItem firstGroup && firstGroup.ParamsList != null)
             {
                 LastGroupingGuid = firstGroup.GroupItemGuid;
+                GroupingInfos.Clear();
                 foreach (var param in firstGroup.ParamsList)
                 {
                     var text = param.Trim();

@@ -135,6 +135,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                 return;
 
             SelectedRootGuid = firstGroup.GroupItemGuid;
+            GroupingInfos.Clear();
             foreach (string param in firstGroup.ParamsList)
             {
                 string name = param.Trim();
