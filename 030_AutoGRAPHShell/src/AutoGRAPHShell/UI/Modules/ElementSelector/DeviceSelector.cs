@@ -402,7 +402,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                 return null;
 
             var settings2 = shellProvider.GetMySettings(SettingsType.Imaging, ElementType.Device, guid, InheritType.None);
-            if (settings2 == null || settings2.Length < 2 || !(settings2[0] is BackForeImagesSettings))
+            if (settings2 == null || settings2.Length == 0 || !(settings2[0] is BackForeImagesSettings))
                 return null;
             var imgSettings = settings2[0] as BackForeImagesSettings;
 

@@ -402,7 +402,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                 return null;
 
             AGInterfaces.IAutoGRAPHSettings[] imageSettings = shellProvider.GetMySettings(SettingsType.BackForeImagesSettings, ElementType.Device, guid, InheritType.None);
-            if (imageSettings == null || imageSettings.Length < 2)
+            if (imageSettings == null || imageSettings.Length == 0)
                 return null;
 
             if (!(imageSettings[0] is BackForeImagesSettings backForeImagesSettings))
