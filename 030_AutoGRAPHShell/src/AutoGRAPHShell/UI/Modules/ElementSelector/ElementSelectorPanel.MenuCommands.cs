@@ -280,12 +280,12 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
                 return;
 
             var onlineInfo = selectedNode.onlineInfo;
-            var address = onlineInfo?.finalParams.First((KeyValuePair<string, object> jv) =>
+            var address = onlineInfo?.finalParams.FirstOrDefault((KeyValuePair<string, object> jv) =>
             {
                 KeyValuePair<string, object> keyValuePair = jv;
                 string key = keyValuePair.Key;
                 keyValuePair = jv;
-                return key == keyValuePair.Value.ToString();
+                return key == SensorParams.RawValue;
             }).Value;
 
             var fullAddress = address?.ToString();
