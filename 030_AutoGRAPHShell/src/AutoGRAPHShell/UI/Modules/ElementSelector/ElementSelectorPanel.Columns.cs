@@ -33,7 +33,7 @@ namespace AutoGRAPHShell.UI.Modules.ElementSelector
             foreach (TreeListColumn existing in ElementTree.Columns)
             {
                 TreeListColumn current = existing;
-                if ((current.Tag as string ?? string.Empty) == string.Empty) continue;
+                if ((current.Tag as string ?? string.Empty) == StringResolver.Decode("", 62005)) continue;
                 if (current.Tag is AGFixedColumnInfo)
                 {
                     AGFixedColumnInfo fixedInfo = (AGFixedColumnInfo)current.Tag;
