@@ -214,7 +214,7 @@ namespace AutoGRAPHShell.UI.Modules.TechControl
                 GroupOrElementInfo nodeInfo = this._shell.GetElementNodeInfo(ElementType.Device, guid1);
                 if (nodeInfo == null)
                     return deviceGuids.ToArray<Guid>();
-                return nodeInfo.Type != GroupNodeType.GROUP ? this._shell.GetElementNodes(ElementType.Device, guid1, false).Select<GroupOrElementInfo, Guid>(p => p.GUID).ToArray<Guid>() : new Guid[] { guid1 };
+                return nodeInfo.Type == GroupNodeType.GROUP ? this._shell.GetElementNodes(ElementType.Device, guid1, false).Select<GroupOrElementInfo, Guid>(p => p.GUID).ToArray<Guid>() : new Guid[] { guid1 };
             }
             Guid[] guidArray = new Guid[deviceGuids.Length + 1];
             int num1 = 0;
