@@ -33,7 +33,7 @@ namespace AutoGRAPHShell.UI.Modules.StagesViewer {
 		[Translatable]
 		public ColorItem[] colorItems = new ColorItem[] {
 			new ColorItem("Phase1", "Blue", AutoGRAPHShell.Modules.StagesViewer.ModComSettings.ColorType.Phase1),
-			new ColorItem("Phase1", "Red", AutoGRAPHShell.Modules.StagesViewer.ModComSettings.ColorType.Phase2),
+			new ColorItem("Phase2", "Red", AutoGRAPHShell.Modules.StagesViewer.ModComSettings.ColorType.Phase2),
 			new ColorItem("Phase3", "Yellow", AutoGRAPHShell.Modules.StagesViewer.ModComSettings.ColorType.Phase3),
 			new ColorItem("Motion", "Gray", AutoGRAPHShell.Modules.StagesViewer.ModComSettings.ColorType.Motion) };
 		
