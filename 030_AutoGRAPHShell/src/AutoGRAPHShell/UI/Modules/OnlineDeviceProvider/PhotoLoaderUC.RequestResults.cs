@@ -154,7 +154,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
                     GlobalSettings.LogError(
                         string.Format(this.str_ErrorHasOccured, ae.Message),
                         ae);
-                    if (lastMessage != "done")
+                    if (lastMessage != "done" && task.Status == TaskStatus.RanToCompletion)
                     {
                         if (this.CancelSignal.WaitOne(3000))
                         {

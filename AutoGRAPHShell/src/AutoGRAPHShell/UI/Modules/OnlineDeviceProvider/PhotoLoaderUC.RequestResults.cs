@@ -151,7 +151,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
             {
                 AppendLog(string.Format(str_ErrorHasOccured, ex.InnerExceptions[0].Message));
                 GlobalSettings.LogError(string.Format(str_ErrorHasOccured, ex.Message), ex);
-                if (lastState == str_RequestWasDeletedByTimeout)
+                if (lastState == str_RequestWasDeletedByTimeout || task.Status != TaskStatus.RanToCompletion)
                 {
                     try
                     {
