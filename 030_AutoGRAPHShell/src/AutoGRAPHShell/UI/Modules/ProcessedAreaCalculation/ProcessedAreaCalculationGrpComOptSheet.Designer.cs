@@ -245,7 +245,7 @@ namespace AutoGRAPHShell.UI.Modules.ProcessedAreaCalculation
             0,
             0,
             65536});
-            this.repositorySpinEditThickness.Mask.EditMask = "{0} %";
+            this.repositorySpinEditThickness.EditFormat.FormatString = "{0} %";
             this.repositorySpinEditThickness.Name = "repositorySpinEditThickness";
             // 
             // colTitle
