@@ -182,6 +182,19 @@ namespace Tests.Shell
         /// The stages grid's export to csv (the report of the grid, a file of the temp folder named by the time) and to a workbook
         /// (written by a thread of its own to a new file of the temp folder): each holds the stages' text.
         /// </summary>
+        /// <summary>The stages grouped by their state (as the group option groups them) and a group row focused: the position kept is the group's state.</summary>
+        [Fact]
+        public void FocusedGroupRowKeepsItsStatus()
+        {
+            var control = StagesShown();
+            var view = Tests.Hosting.ModuleJobsHostingTests.Field<DevExpress.XtraGrid.Views.BandedGrid.BandedGridView>(control, "bandedGridView");
+            view.SortInfo.Add(new DevExpress.XtraGrid.Columns.GridColumnSortInfo(Tests.Hosting.ModuleJobsHostingTests.Field<DevExpress.XtraGrid.Columns.GridColumn>(control, "parameterColumn"), DevExpress.Data.ColumnSortOrder.Ascending));
+            view.GroupCount = 1;
+            Tests.Hosting.ModuleJobsHostingTests.Field<GridControl>(control, "gridControl").Controls.OfType<DataGridView>().Single().CurrentCell = null; // the focus on the group row (handle -1: the stand-in shows no group rows)
+            Tests.Hosting.ModuleJobsHostingTests.Invoke(control, "UpdateSelectedStage");
+            Assert.Equal(1, Tests.Hosting.ModuleJobsHostingTests.Field<StagePosition>(control, "stagePosition").StatusId); // "Running", the group's first stage's
+        }
+
         [Fact]
         public void ExportWritesTheStagesGridToCsvAndXlsx()
         {

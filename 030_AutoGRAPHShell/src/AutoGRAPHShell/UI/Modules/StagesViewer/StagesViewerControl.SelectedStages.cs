@@ -35,7 +35,7 @@ namespace AutoGRAPHShell.UI.Modules.StagesViewer {
 			}
 			if (!bandedGridView.IsValidRowHandle(row))
 				return;
-			StatusStage stage = (StatusStage)bandedGridView.GetRow(row);
+			StatusStage stage = (StatusStage)bandedGridView.GetRow(bandedGridView.GetChildRowHandle(row, 0));
 			StagePosition.Set(stage.Status);
 		}
 

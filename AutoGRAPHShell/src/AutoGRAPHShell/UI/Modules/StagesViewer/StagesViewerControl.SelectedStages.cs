@@ -103,7 +103,7 @@ namespace AutoGRAPHShell.UI.Modules.StagesViewer
                 }
                 else if (bandedGridView.IsValidRowHandle(focusHandle))
                 {
-                    var origRow = (StatusStage)bandedGridView.GetRow(focusHandle);
+                    var origRow = (StatusStage)bandedGridView.GetRow(bandedGridView.GetChildRowHandle(focusHandle, 0));
                     stagePosition.Set(origRow.Status);
                 }
             }

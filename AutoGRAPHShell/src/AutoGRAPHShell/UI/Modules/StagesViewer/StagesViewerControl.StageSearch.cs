@@ -17,7 +17,7 @@ namespace AutoGRAPHShell.UI.Modules.StagesViewer
 			int rowHandle = -1;
 			while (bandedGridView.IsValidRowHandle(rowHandle))
 			{
-				StatusStage statusStage = (StatusStage)bandedGridView.GetRow(rowHandle);
+				StatusStage statusStage = (StatusStage)bandedGridView.GetRow(bandedGridView.GetChildRowHandle(rowHandle, 0));
 				if (statusStage.Status == status)
 				{
 					return rowHandle;
