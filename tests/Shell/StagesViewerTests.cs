@@ -67,6 +67,23 @@ namespace Tests.Shell
             Assert.Null(Tests.Hosting.ModuleJobsHostingTests.Field<object>(grid, "stageData"));
         }
 
+        /// <summary>The panel's saved view (one tab) loaded while its tab and the tab's bar button are shown: one button per tab, captioned as the saved tab.</summary>
+        [Fact]
+        public void SavedViewLoadedOverShownTabsLeavesOneButtonPerTab()
+        {
+            Tests.Hosting.ModuleHostingTests.MainWindow();
+            BaseConstructor.GetInstance<BaseConstructor>();
+            var info = BaseConstructor.availableModules.Single(m => m.Type == typeof(AutoGRAPHShell.UI.Modules.StagesViewer.StagesViewer));
+            var tabs = new ModIndSettings { listParamTabStages = new List<ParamTabStages> { new ParamTabStages { stagesName = "engine", caption = "Engine" } } };
+            var stages = Tests.Hosting.ModuleHostingTests.OpenSchemeWith(info, tabs);
+            var panel = Assert.IsType<StagesViewerPanel>(Assert.Single(((AGInterfaces.UI.IAutoGRAPHShell)stages.ShellProvider).GetMyPanels()));
+            ((AGInterfaces.IViewer)stages.Module).InvalidSources(stages.ShellProvider, AGInterfaces.SourceChangeType.SelectionChanged, Guid.Empty);
+
+            panel.GetSettings(stages.ShellProvider, new ViewSettings { arrayItemViewSettings = new[] { new ItemViewSettings { stagesName = "Saved" } } }, ElementType.Module, Guid.Empty);
+            var buttons = Tests.Hosting.ModuleJobsHostingTests.Field<DevExpress.XtraBars.BarManager>(panel, "barManager").Bars[0].LinksPersistInfo;
+            Assert.Equal(new[] { "Saved" }, buttons.Cast<DevExpress.XtraBars.LinkPersistInfo>().Select(l => l.Item.Caption));
+        }
+
         static readonly Guid Device = Guid.NewGuid();
 
         /// <summary>

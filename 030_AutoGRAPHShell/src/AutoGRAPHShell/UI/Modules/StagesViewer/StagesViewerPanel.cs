@@ -403,6 +403,8 @@ namespace AutoGRAPHShell.UI.Modules.StagesViewer
             ItemViewSettings[] viewSettings = settings.arrayItemViewSettings;
             if (viewSettings != null)
             {
+                foreach (XtraTabPage page in this.xtraTabControl.TabPages)
+                    this.RemoveTabStripButtonItem();
                 this.xtraTabControl.TabPages.Clear();
 
                 if (viewSettings.Length > 1)

@@ -442,6 +442,8 @@ namespace AutoGRAPHShell.UI.Modules.StagesViewer
 
                 if (viewSettings.arrayItemViewSettings != null)
                 {
+                    foreach (XtraTabPage page in tabElementStages.TabPages)
+                        RemoveSwitchViewMode();
                     tabElementStages.TabPages.Clear();
                     var arrayItemViewSettings = viewSettings.arrayItemViewSettings;
                     if (arrayItemViewSettings.Length > 1)
