@@ -42,6 +42,49 @@ namespace Tests.Shell
             }
         }
 
+        /// <summary>A device on the adapter with two filled pages, as a reader finds it.</summary>
+        private sealed class TwoPagePort : USBDevices.USBDevice
+        {
+            public override bool TryOpen(out DeviceInfo device)
+            {
+                device = new DeviceInfo(new DeviceItem("4321"), 2, false);
+                return true;
+            }
+
+            public override byte[] ReadPage(int page) => new byte[] { (byte)page, 1, 2 };
+            public override void Erase() { }
+            public override void Close() { }
+        }
+
+        /// <summary>A device found on an adapter is downloaded at once, with no start pressed: all its pages are saved in the data folder.</summary>
+        [Fact]
+        public void DeviceFoundOnTheAdapterIsDownloadedWholeWithoutAStartPressed()
+        {
+            Tests.Shell.ElementsWindowJobsTests.InScheme((window, settings) =>
+            {
+                var added = Tests.Shell.ElementsWindowJobsTests.LoadedWith(settings, "OfflineDeviceProvider", "DeviceDataBase");
+                added.LinkedModules = settings.installedModules.Where(m => m.Module is global::AGInterfaces.IDeviceDataBase).ToArray();
+                var module = (AutoGRAPHShell.UI.Modules.OfflineDeviceProvider.OfflineDeviceProvider)added.Module;
+                module.FireChanges(added.ShellProvider, SettingsType.Module, ElementType.Common, null, Guid.Empty);
+                string saved = null;
+                module.OnFileWrite += (guid, serial, size, file) => saved = file;
+                var reader = (USBReader)module.GetType().GetMethod("PrepareReader", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(module, new object[] { new USBReader(new TwoPagePort()) });
+                try
+                {
+                    reader.Start(() => { });
+                    Assert.True(Tests.Hosting.ModuleJobsHostingTests.Pump(() => saved != null));
+                    Assert.Equal(new byte[] { 0, 1, 2, 1, 1, 2 }, System.IO.File.ReadAllBytes(saved));
+                }
+                finally
+                {
+                    reader.Stop();
+                    if (saved != null)
+                        System.IO.Directory.Delete(System.IO.Path.GetDirectoryName(saved), true);
+                }
+            });
+        }
+
         [Fact]
         public void PanelLogsWhatTheReaderReportsUnderTheDevicesSerial()
         {

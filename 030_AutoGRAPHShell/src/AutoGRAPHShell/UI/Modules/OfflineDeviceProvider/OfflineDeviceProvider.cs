@@ -312,6 +312,7 @@ namespace AutoGRAPHShell.UI.Modules.OfflineDeviceProvider
         private AutoDownload Reader_ReadInfo(DeviceInfo device)
         {
             this.info.Init(device);
+            this.canceler = new CancellationTokenSource();
             this.accumulator = new MemoryStream();
             return AutoDownload.Yes;
         }

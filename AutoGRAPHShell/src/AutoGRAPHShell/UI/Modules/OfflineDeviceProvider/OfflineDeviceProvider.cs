@@ -225,6 +225,7 @@ namespace AutoGRAPHShell.UI.Modules.OfflineDeviceProvider
         AutoDownload OnDeviceInit(DeviceInfo _device)
         {
             progress.Init(_device);
+            stopDownloading = new CancellationTokenSource();
             accumulator = new MemoryStream();
             return AutoDownload.Start;
         }
