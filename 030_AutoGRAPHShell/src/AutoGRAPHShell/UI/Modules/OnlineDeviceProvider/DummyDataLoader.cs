@@ -276,7 +276,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
             id: id, serial: serial.GetValueOrDefault(),
                 name: name, group: group,
                     password: settingsDevice is null ? "" : settingsDevice.password,
-                        forceSort: settingsSource != null && settingsSort.sortData
+                        forceSort: settingsSource != null && settingsSort != null && settingsSort.sortData
         );
     }
 }
