@@ -250,7 +250,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
                     {
                         var toAll = deviceEnabled.Keys.ToArray().Union(localServer.Value.Select(v => v.DeviceId));
                         deviceEnabled.Clear();
-                        var serverUserLogins_ = toAll.GroupBy(v => v).ToDictionary(v => v, v => false);
+                        var serverUserLogins_ = toAll.GroupBy(v => v).ToDictionary(v => v, v => true);
                         foreach (var sul in serverUserLogins_)
                         {
                             deviceEnabled.Add(sul.Key.Key, sul.Value);
