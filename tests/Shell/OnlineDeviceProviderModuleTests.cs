@@ -42,5 +42,19 @@ namespace Tests.Shell
             Assert.True(Assert.IsType<DataSortSettings>(converted[0]).sortData);
             Assert.Equal("data", Assert.IsType<DataSourceSettings>(converted[1]).dataFolder);
         }
+
+        /// <summary>A device imported from the old program's settings with a remote host keeps its own sort setting; the host joins its source settings.</summary>
+        [Fact]
+        public void ImportedRemoteHostKeepsTheDevicesSortSetting()
+        {
+            var module = (global::AGInterfaces.IAutoGRAPHModule)BuiltInModulesTests.AddToScheme(typeof(AutoGRAPHShell.UI.Modules.OnlineDeviceProvider.OnlineDeviceProvider));
+            object groupCommon = null, elementCommon = null, elementIndividual = null;
+            object source = new IAutoGRAPHSettings[] { new DataSortSettings { sortData = true }, new DataSourceSettings() };
+            module.ImportSettings(ElementType.Device, "AutoGRAPHImporter", new Dictionary<string, string> { { "remoteHost", "example.org" } }, null,
+                new IAutoGRAPHSettings[] { new ModIndSettings { initialPort = 2225 } }, ref groupCommon, ref source, ref elementCommon, ref elementIndividual, 0);
+            var imported = (IAutoGRAPHSettings[])source;
+            Assert.True(Assert.IsType<DataSortSettings>(imported[0]).sortData);
+            Assert.Equal("example.org", Assert.Single(Assert.IsType<DataSourceSettings>(imported[1]).remotePoints).hostName);
+        }
     }
 }

@@ -161,14 +161,14 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
 
             if (rps.Any())
             {
-                if (!(r is IAutoGRAPHSettings) || ((IAutoGRAPHSettings[])r).Length < 1)
+                if (!(r is IAutoGRAPHSettings[]) || ((IAutoGRAPHSettings[])r).Length < 1)
                     r = new IAutoGRAPHSettings[] { new DataSortSettings(), new DataSourceSettings() };
                 ((DataSourceSettings)((IAutoGRAPHSettings[])r)[1]).dataSource = DataSource.Remote;
                 ((DataSourceSettings)((IAutoGRAPHSettings[])r)[1]).remotePoints = rps.ToArray();
             }
             if (!g.ContainsKey("adminpass")) return;
 
-            if (!(x is IAutoGRAPHSettings) || ((IAutoGRAPHSettings[])x).Length < 1)
+            if (!(x is IAutoGRAPHSettings[]) || ((IAutoGRAPHSettings[])x).Length < 1)
                 x = new IAutoGRAPHSettings[] { new DevIndSettings() };
             ((DevIndSettings)((IAutoGRAPHSettings[])x)[0]).password = g["adminpass"];
         }

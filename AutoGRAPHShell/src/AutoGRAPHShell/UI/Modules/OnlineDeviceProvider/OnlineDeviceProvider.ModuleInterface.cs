@@ -148,14 +148,14 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider
 
             if (remote_points.Any())
             {
-                if (new_app_settings is not IAutoGRAPHSettings || ((IAutoGRAPHSettings[])new_app_settings).Length < 1)
+                if (new_app_settings is not IAutoGRAPHSettings[] || ((IAutoGRAPHSettings[])new_app_settings).Length < 1)
                     new_app_settings = new IAutoGRAPHSettings[]{new DataSortSettings(), new DataSourceSettings()};
                 ((DataSourceSettings)((IAutoGRAPHSettings[])new_app_settings)[1]).dataSource = DataSource.Folder;
                 ((DataSourceSettings)((IAutoGRAPHSettings[])new_app_settings)[1]).remotePoints = remote_points.ToArray();
             }
             if (variables.ContainsKey(nameof(DevIndSettings.password)))
             {
-                if (new_validation_settings is not IAutoGRAPHSettings || ((IAutoGRAPHSettings[])new_validation_settings).Length < 1)
+                if (new_validation_settings is not IAutoGRAPHSettings[] || ((IAutoGRAPHSettings[])new_validation_settings).Length < 1)
                     new_validation_settings = new IAutoGRAPHSettings[]{new DevIndSettings()};
 
                 ((DevIndSettings)((IAutoGRAPHSettings[])new_validation_settings)[0]).password = variables[nameof(DevIndSettings.password)];
