@@ -243,7 +243,7 @@ namespace AutoGRAPHShell.UI.Modules.OnlineDeviceProvider {
             // 
             this.repositoryPassword.AutoHeight = false;
             this.repositoryPassword.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
-            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Right)});
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Close)});
             this.repositoryPassword.Name = StringResolver.Decode("", 59571);
             this.repositoryPassword.PasswordChar = '*';
             this.repositoryPassword.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(repositoryPassword_ButtonClick);
