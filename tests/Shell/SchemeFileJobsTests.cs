@@ -132,5 +132,62 @@ namespace Tests.Shell
             var steps = Assert.IsType<TareTable>(Assert.Single(table.Entries).value).items;
             Assert.Equal(new[] { "10/100", "20/200" }, steps.Select(i => i.outputVal + "/" + i.inputVal));
         }
+
+        /// <summary>A tare table property with no entries yet: its table form shows (no taring form: there is no entry to tare) and its OK keeps it empty.</summary>
+        [Fact]
+        public void TableFormOfATareTableWithNoEntriesShowsAndKeepsItEmpty()
+        {
+            var (shell, device) = OpenScheme();
+            var table = new PropertyTable(PropType.TareTable);
+            var seen = new List<string>();
+            try
+            {
+                OpenTableForm(shell, device, table, delegate
+                {
+                    var taring = Application.OpenForms.OfType<PropertiesRegistryTaringForm>().FirstOrDefault(f => f.Visible);
+                    var tableForm = Application.OpenForms.OfType<PropertiesRegistryTableForm>().FirstOrDefault(f => f.Visible);
+                    if (taring != null)
+                    {
+                        seen.Add(taring.GetType().Name);
+                        taring.Close();
+                    }
+                    else if (tableForm != null)
+                    {
+                        seen.Add(tableForm.GetType().Name);
+                        Field<DevExpress.XtraEditors.SimpleButton>(tableForm, "btnOk").PerformClick();
+                    }
+                });
+            }
+            finally
+            {
+                foreach (var left in Application.OpenForms.OfType<PropertiesRegistryTableForm>().ToList())
+                    left.Close(); // a form left open by a failed showing
+            }
+
+            Assert.Equal(new[] { "PropertiesRegistryTableForm" }, seen);
+            Assert.Empty(table.Entries);
+        }
+
+        /// <summary>A table whose first entry is empty (not shown) and whose second is in force: the form shows with the entry in force focused.</summary>
+        [Fact]
+        public void TableFormFocusesTheEntryInForceAlsoPastAnEmptyEntry()
+        {
+            var (shell, device) = OpenScheme();
+            var inForce = new PropertyTableItem { startDT = new DateTime(2020, 1, 1), value = 5.0 };
+            var table = new PropertyTable(PropType.Double);
+            table.addEntry(new PropertyTableItem());
+            table.addEntry(inForce);
+            object focused = null;
+            OpenTableForm(shell, device, table, delegate
+            {
+                var tableForm = Application.OpenForms.OfType<PropertiesRegistryTableForm>().FirstOrDefault(f => f.Visible);
+                if (tableForm == null)
+                    return;
+                focused = Field<DevExpress.XtraGrid.Views.Grid.GridView>(tableForm, "gridViewItems").GetFocusedRow();
+                Field<DevExpress.XtraEditors.SimpleButton>(tableForm, "btnOk").PerformClick();
+            });
+
+            Assert.Same(inForce, focused);
+        }
     }
 }

@@ -298,14 +298,14 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
         private void PropertiesRegistryTableForm_Shown(object sender, EventArgs e)
         {
             int index = _propertyTable.GetNearestEntryIndex(DateTime.UtcNow, PositionType.Before);
+            PropertyTableItem item = _propertyTable.Entries?.ElementAtOrDefault(index);
             gridView.ClearSelection();
-            gridView.FocusedRowHandle = gridView.GetVisibleRowHandle(index);
+            gridView.FocusedRowHandle = gridView.GetRowHandle(_entries.IndexOf(item));
             gridView.SelectRow(gridView.FocusedRowHandle);
             if (_propertyTable.type != PropType.TareTable)
             {
                 return;
             }
-            PropertyTableItem item = _propertyTable.Entries[index];
             if (item == null)
             {
                 return;

@@ -252,15 +252,14 @@ namespace AutoGRAPHShell.UI.Modules.PropertiesRegistry
 
 		private void tableRegForm_Load(object sender, EventArgs e)
 		{
-			var index = pt.GetNearestEntryIndex(DateTime.UtcNow);
+			var curTarRow = pt.Entries.ElementAtOrDefault(pt.GetNearestEntryIndex(DateTime.UtcNow));
 
 			gridViewItems.ClearSelection();
-			gridViewItems.FocusedRowHandle = gridViewItems.GetVisibleRowHandle(index);
+			gridViewItems.FocusedRowHandle = gridViewItems.GetRowHandle(bindingList.IndexOf(curTarRow));
 			gridViewItems.SelectRow(gridViewItems.FocusedRowHandle);
 
 			if (pt.type != PropType.TareTable) return;
 
-			var curTarRow = pt.Entries[index];
 			if (curTarRow == null) return;
 
 			if (!(curTarRow.value is TareTable))
