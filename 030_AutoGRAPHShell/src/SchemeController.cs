@@ -490,9 +490,9 @@ internal class SchemeController
             }
 
             dcs.ReadByte();
-            dcs.Read(b, 0, 8);
+            ReadFully(dcs, b);
             dockManagerLayout = new byte[BitConverter.ToInt64(b, 0)];
-            dcs.Read(dockManagerLayout, 0, dockManagerLayout.Length);
+            ReadFully(dcs, dockManagerLayout);
             using (MemoryStream ms1 = new MemoryStream(dockManagerLayout))
             {
                 dockSerializer.RestoreLayoutFromStream(ms1);
@@ -500,16 +500,28 @@ internal class SchemeController
 
             if (viewSerializer != null)
             {
-                dcs.Read(b, 0, 8);
+                ReadFully(dcs, b);
 
                 byte[] tabbedViewLayout = new byte[BitConverter.ToInt64(b, 0)];
-                dcs.Read(tabbedViewLayout, 0, tabbedViewLayout.Length);
+                ReadFully(dcs, tabbedViewLayout);
 
                 using (MemoryStream ms1 = new MemoryStream(tabbedViewLayout))
                 {
                     viewSerializer.RestoreLayoutFromStream(ms1);
                 }
             }
+        }
+    }
+
+    private static void ReadFully(Stream stream, byte[] buffer)
+    {
+        int offset = 0;
+        while (offset < buffer.Length)
+        {
+            int read = stream.Read(buffer, offset, buffer.Length - offset);
+            if (read <= 0)
+                break;
+            offset += read;
         }
     }
 
