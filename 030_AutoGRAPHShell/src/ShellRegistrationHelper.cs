@@ -75,11 +75,14 @@ internal sealed class ShellRegistrationHelper
     /// <param name="registryEditPath"></param>
     private static void PatchRegistry(string registryEditPath)
     {
+        var regFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".reg");
+        File.WriteAllText(regFile, GetRegText(registryEditPath), Encoding.Unicode);
         var uacProcess = Process.Start(
-            new ProcessStartInfo(@"reg.exe", GetRegText(registryEditPath))
+            new ProcessStartInfo(@"reg.exe", "import \"" + regFile + "\"")
             { Verb = "runas", CreateNoWindow = true, WindowStyle = ProcessWindowStyle.Hidden});
         if (uacProcess != null)
             uacProcess.WaitForExit();
+        File.Delete(regFile);
     }
 
     private static string GetRegText(string assemblyLocation)

@@ -67,7 +67,9 @@ internal sealed class ShellExtensionRegistrar
 
     private static void CreateAndImportRegistry(string thismodulelocation)
     {
-        Process myProcess = Process.Start(new ProcessStartInfo("regedit.exe", CreateRegistryFile(thismodulelocation))
+        string registryFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".reg");
+        File.WriteAllText(registryFile, CreateRegistryFile(thismodulelocation), Encoding.Unicode);
+        Process myProcess = Process.Start(new ProcessStartInfo("regedit.exe", "/s \"" + registryFile + "\"")
         {
             Verb = "runas",
             CreateNoWindow = true,
@@ -78,6 +80,7 @@ internal sealed class ShellExtensionRegistrar
             return;
 
         myProcess.WaitForExit();
+        File.Delete(registryFile);
     }
 
     private static string CreateRegistryFile(string thismodulelocation)

@@ -296,6 +296,29 @@ namespace Tests.Shell
             Assert.Equal("True", saved(hidden(60792)));
         }
 
+        /// <summary>The shell settings' OLE registration: the registry tool (a stand-in on the PATH that keeps what it is given) imports the registration from a file.</summary>
+        [Fact]
+        public void OleRegistrationIsImportedFromAFile()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")), path = Environment.GetEnvironmentVariable("PATH");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "regedit.exe"), "#!/bin/sh\necho \"$1\" > " + dir + "/args\ncp \"$2\" " + dir + "/imported\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + dir + "/regedit.exe").WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
+            try
+            {
+                Type registrar = Shell.GetType("ShellExtensionRegistrar", true);
+                Call(registrar, "RegisterIfNeeded");
+                Assert.Equal("/s", File.ReadAllText(Path.Combine(dir, "args")).Trim());
+                Assert.Equal(Call(registrar, "CreateRegistryFile", Shell.Location), File.ReadAllText(Path.Combine(dir, "imported")));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Directory.Delete(dir, true);
+            }
+        }
+
         /// <summary>The language menu lists the language packs; choosing one makes it the interface language and asks to restart.</summary>
         [Fact]
         public void InterfaceLanguageIsSwitched()
