@@ -237,7 +237,7 @@ namespace AutoGRAPHShell.UI.Modules.TechControl
                 {
                     r[NotificationStr] = NotificationFilter.WithoutNotice;
                     _dataTable.Rows.Add(r);
-                    return;
+                    continue;
                 }
 
                 var currentStateRows = new List<NotificationFilter>();
