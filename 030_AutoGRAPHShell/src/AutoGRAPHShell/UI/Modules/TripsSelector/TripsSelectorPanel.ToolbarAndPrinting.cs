@@ -221,7 +221,7 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
 
             try
             {
-                String tempFileName = String.Format(@"{0}\{1}", Path.GetTempPath(), DateTime.Now);
+                String tempFileName = String.Format(@"{0}\{1:yyyyMMddHHmmss}", Path.GetTempPath(), DateTime.Now);
                 pcl.Export(desK, tempFileName, this);
 
                 using (MemoryStream stream = new MemoryStream())

@@ -163,7 +163,7 @@ namespace AutoGRAPHShell.UI.Modules.TripsSelector
 			
 			try
 			{
-				var path = string.Format(StringDecoder.DecodeString("", 60019), Path.GetTempPath(), DateTime.Now);
+				var path = string.Format(StringDecoder.DecodeString("", 60019), Path.GetTempPath(), DateTime.Now.ToString("yyyyMMddHHmmss"));
 				link.Export(extension, path, this);
 				
 				using (var stream = new MemoryStream())
