@@ -183,6 +183,23 @@ namespace Tests.Shell
         }
 
         [Fact]
+        public void NetworkSettingsWindowKeepsNoProxyWithoutHostOnOk()
+        {
+            var settingsChanged = 0;
+            var appSettings = (AutoGRAPHShell.UI.Classes.GlobalSettings)AppSettingsField.GetValue(null);
+            appSettings.OnNetworkSettingsChanged += () => settingsChanged++;
+            using (var settings = new AutoGRAPHShell.UI.NetworkSettings())
+            {
+                settings.Show();
+                Field<CheckEdit>(settings, "checkEditProxyUse").Checked = true;
+                Field<TextEdit>(settings, "textEditProxyHost").Text = "";
+                Field<SimpleButton>(settings, "simpleButtonOK").PerformClick();
+            }
+            Assert.Equal(0, settingsChanged);
+            Assert.False(File.Exists(AutoGRAPHShell.Classes.GlobalSettings.settingsFilePerSystem));
+        }
+
+        [Fact]
         public void SignInTakesTheProxySetInTheNetworkSettingsWindow()
         {
             int echo = Tests.SocksPart.SocksTests.StartEcho(), proxy = Tests.SocksPart.SocksTests.Serve(Tests.SocksPart.SocksTests.HttpConnectProxy);

@@ -179,6 +179,9 @@ namespace AutoGRAPHShell.UI
 
 		private void okButton_Click(object sender, EventArgs e)
 		{
+			// Settings that fail the check are not kept: the closing check keeps the window open for them.
+			if (UseManualProxy && !validationProvider.Validate())
+				return;
 			NetworkSetting networkSetting = new NetworkSetting
 			{
 				ProxyHost = hostEdit.Text,

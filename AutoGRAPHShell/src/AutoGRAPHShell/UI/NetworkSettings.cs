@@ -227,6 +227,9 @@ namespace AutoGRAPHShell.UI
 
 		private void simpleButtonApply_Click(object sender, EventArgs e)
 		{
+			// Settings that fail the check are not kept: the closing check keeps the window open for them.
+			if (this.checkEditProxyUse.Checked && !this.dxValidationProviderMain.Validate())
+				return;
 			NetworkSetting networkSetting = new NetworkSetting
 			{
 				ProxyHost = this.textEditProxyHost.Text,
