@@ -3,9 +3,12 @@ using System.IO;
 using System.Linq;
 using AGInterfaces;
 using AutoGRAPHShell;
+using AutoGRAPHShell.UI.SchemeStorage;
+using AutoGRAPHShell.UI.SchemesSynchronization;
 using AutoGRAPHShell.UI.Storage;
 using DryIoc;
 using MsgPack.Serialization;
+using Polenter.Serialization;
 using Xunit;
 using GlobalSettings = AutoGRAPHShell.Classes.GlobalSettings;
 using StorageHelper = AutoGRAPHShell.UI.Classes.Storage.StorageHelper;
@@ -54,6 +57,19 @@ namespace Tests.Shell
             Assert.Equal("Truck 12", loaded.Name);
             Assert.Equal(1234567, loaded.SerialNo);
             Assert.Null(storage.Load<ReadRecordRequest>("element.xml", path, isXml));
+        }
+
+        [Fact]
+        public void OldFormatSchemesAreStillFoundAfterOneIsOpened()
+        {
+            foreach (var name in new[] { "First", "Second", "Third" })
+                using (var file = File.Create(Path.Combine(folder, name + ".xml")))
+                    new SharpSerializer(GlobalSettings.serializerXmlSettings).Serialize(new SchemeStore { GUID = Guid.NewGuid(), Created = DateTime.Now, CreatedByVersion = "1.0.0.0" }, file);
+            var storage = new OldSchemeStorage(NLog.LogManager.GetLogger("test"), CreateStorage(), new ManualFullSchemeFileNameGenerator(folder));
+            var schemes = storage.GetSchemes().ToList();
+
+            Assert.NotNull(storage.Load(schemes[0].GUID).SchemeStore);
+            Assert.All(schemes, scheme => Assert.True(storage.Exists(scheme.GUID)));
         }
 
         [Fact]

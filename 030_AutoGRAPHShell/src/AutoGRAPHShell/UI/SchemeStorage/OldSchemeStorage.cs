@@ -80,7 +80,8 @@ namespace AutoGRAPHShell.UI.SchemeStorage
         {
             lock (metadataCache)
             {
-                lastMetadataCacheUpdate = DateTime.Now;
+                // The cache counts as fresh only once every scheme file was read
+                lastMetadataCacheUpdate = DateTime.MinValue;
                 metadataCache.Clear();
                 // We get a list of scheme files and load their metadata
                 var schemeFilesList = EnumSchemeFiles(FullSchemeFileNameGenerator.SchemesDir);
@@ -113,6 +114,7 @@ namespace AutoGRAPHShell.UI.SchemeStorage
                     metadataCache.Add(scheme);
                     yield return scheme;
                 }
+                lastMetadataCacheUpdate = DateTime.Now;
             }
         }
 

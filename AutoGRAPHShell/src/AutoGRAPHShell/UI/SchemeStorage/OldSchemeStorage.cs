@@ -33,7 +33,8 @@ namespace AutoGRAPHShell.UI.SchemeStorage
 		{
 			lock (_cachedSchemes)
 			{
-				_lastUpdate = DateTime.Now;
+				// Кэш считается свежим только после чтения всех файлов схем
+				_lastUpdate = DateTime.MinValue;
 				_cachedSchemes.Clear();
 
 				foreach (var fileName in EnumSchemeFiles(FullSchemeFileNameGenerator.SchemesDir))
@@ -62,6 +63,7 @@ namespace AutoGRAPHShell.UI.SchemeStorage
 					_cachedSchemes.Add(newItem);
 					yield return newItem;
 				}
+				_lastUpdate = DateTime.Now;
 			}
 		}
 
