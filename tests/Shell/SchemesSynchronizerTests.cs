@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using AGInterfaces;
 using AutoGRAPHShell.Classes;
 using AutoGRAPHShell;
@@ -12,11 +13,13 @@ using AutoGRAPHShell.SchemeStorage;
 using AutoGRAPHShell.UI.SchemesSynchronization;
 using AutoGRAPHShell.UI.SchemeStorage;
 using DryIoc;
+using Moq;
 using Polenter.Serialization;
 using ServerProtocol.Structure;
 using ServerProtocol.Structure.Version5;
 using ServerProtocol.Universal;
 using ServerProtocol.Universal.DataLoaders;
+using ServerProtocol.Universal.Version5.Scheme;
 using ServerProtocol.Universal.Version5.SchemeItems;
 using Xunit;
 using GlobalSettings = AutoGRAPHShell.Classes.GlobalSettings;
@@ -120,6 +123,40 @@ namespace Tests.Shell
             Assert.Equal("Fleet", SchemeStoreInfoHelper.CreateFrom(downloader.GetInfoContent(schemeId)).Caption.Get(string.Empty, "EN"));
             Assert.Equal(1, downloader.GetSchemeLastRevision(schemeId));
             Assert.Equal(100, steps.Last());
+        }
+
+        [Fact]
+        public void UploadTheServerDidNotCommitLeavesTheLocalRevision()
+        {
+            var schemeId = Guid.NewGuid();
+            var storage = CreateStorage("A", out var local);
+            var info = new SchemeStoreInfo
+            {
+                GUID = schemeId,
+                Caption = new StoreMultiCaption { UseIndividualCaption = true, IndividualCaption = "Fleet" },
+                CreatedByVersion = typeof(SchemesSynchronizer).Assembly.GetName().Version.ToString()
+            };
+            storage.SaveInfoContent(schemeId, Serialize(info));
+            local.SaveSchemeContent(schemeId, new byte[] { 1, 2, 3 });
+            Assert.Equal(SchemeAccessResult.OK, new SchemesSynchronizer(new AutoGRAPHShell.AGScheme("Fleet", schemeId), new GlobalSettings(), storage).UploadToServer(loader, null));
+            info.Caption = new StoreMultiCaption { UseIndividualCaption = true, IndividualCaption = "Fleet 2" };
+            storage.SaveInfoContent(schemeId, Serialize(info));
+
+            // the server takes the changes but answers the commit that the scheme is busy, then cannot be reached
+            var busy = new Mock<ISchemeTransaction>();
+            busy.Setup(t => t.Commit()).Returns(SchemeAccessResult.BusyNow);
+            var server = new Mock<ISchemeLoader>();
+            server.SetupSequence(l => l.GetLastSchemeRevision(schemeId))
+                .Returns(loader.GetLastSchemeRevision(schemeId))
+                .Returns(new SchemeRevisionResult(SchemeAccessResult.DatabaseError, 0, null));
+            server.Setup(l => l.GetSchemeRevisions(schemeId)).Returns(loader.GetSchemeRevisions(schemeId));
+            server.Setup(l => l.GetSchemeStructure(It.IsAny<SchemeInfo>(), It.IsAny<ManualResetEventSlim>()))
+                .Returns((SchemeInfo scheme, ManualResetEventSlim cancel) => loader.GetSchemeStructure(scheme, cancel));
+            server.Setup(l => l.BeginTransaction(It.IsAny<SchemeInfo>())).Returns(busy.Object);
+
+            var synchronizer = new SchemesSynchronizer(loader.GetSchemeList(null).Schemes.Single(s => s.Id == schemeId), new GlobalSettings(), storage);
+            Assert.Equal(SchemeAccessResult.DatabaseError, synchronizer.Synchronize(server.Object, true, null));
+            Assert.Equal(1, storage.GetSchemeLastRevision(schemeId));
         }
 
         [Fact]

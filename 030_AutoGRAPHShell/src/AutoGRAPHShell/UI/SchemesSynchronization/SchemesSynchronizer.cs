@@ -649,8 +649,11 @@ namespace AutoGRAPHShell.UI.SchemesSynchronization
                                     }
                                 }
 
-                                GlobalSettings.LogInfo(string.Format(StringResolver.Decode("", 63039), serverResult.Revision + 1));
-                                _itemsStorage.SaveSchemeLastRevision(SchemeId, serverResult.Revision + 1);
+                                // Only a commit made a new revision
+                                if (!isUpdateLocaleAndKeyRev) {
+                                    GlobalSettings.LogInfo(string.Format(StringResolver.Decode("", 63039), serverResult.Revision + 1));
+                                    _itemsStorage.SaveSchemeLastRevision(SchemeId, serverResult.Revision + 1);
+                                }
                             }
                             catch (OperationCanceledException) {
                                 task.Rollback();

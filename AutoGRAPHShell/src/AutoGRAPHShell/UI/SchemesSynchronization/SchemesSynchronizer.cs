@@ -777,9 +777,13 @@ namespace AutoGRAPHShell.UI.SchemesSynchronization
                                         break;
                                 }
 
-                                GlobalSettings.LogInfo(
-                                    $"Update schemeinfo to {loadResult.Revision + 1} revision");
-                                _schemeItemsStorage.SaveSchemeLastRevision(SchemeGuid, loadResult.Revision + 1);
+                                // Only a commit made a new revision
+                                if (!renameTimelineOnly)
+                                {
+                                    GlobalSettings.LogInfo(
+                                        $"Update schemeinfo to {loadResult.Revision + 1} revision");
+                                    _schemeItemsStorage.SaveSchemeLastRevision(SchemeGuid, loadResult.Revision + 1);
+                                }
                             }
                             catch (OperationCanceledException)
                             {
