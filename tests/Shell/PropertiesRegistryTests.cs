@@ -1,6 +1,9 @@
 using System;
 using System.Windows.Forms;
+using AGInterfaces;
+using AutoGRAPHShell.UI;
 using AutoGRAPHShell.UI.Modules.PropertiesRegistry.Controls;
+using DevExpress.XtraTreeList;
 using Xunit;
 
 namespace Tests.Shell
@@ -50,6 +53,40 @@ namespace Tests.Shell
                 selector.MaxIntervalLength = TimeSpan.FromDays(1);
                 selector.DateTimeTo = new DateTime(2030, 1, 13, 8, 0, 0);
                 Assert.Equal(new DateTime(2030, 1, 12, 8, 0, 0).AddMilliseconds(1), selector.DateTimeFrom);
+            }
+        }
+
+        /// <summary>
+        /// A directory of the registry's tree dropped (a move) onto its own subdirectory stays where it was: it does not become
+        /// the child of its own child.
+        /// </summary>
+        [Fact]
+        public void DirectoryDroppedOnItsOwnSubdirectoryStaysWhereItWas()
+        {
+            var outer = RegistryProperty.CreateDirectory("Outer");
+            var inner = RegistryProperty.CreateDirectory("Inner", outer.ID);
+            using (var form = new Form())
+            using (var bars = new DevExpress.XtraBars.BarManager())
+            {
+                var tree = new TreeList { Dock = DockStyle.Fill, RootValue = Guid.Empty, DataSource = new System.ComponentModel.BindingList<RegistryProperty> { outer, inner } };
+                form.Controls.Add(tree);
+                TreeListCopyPasteHelper<RegistryProperty>.InitializeCopyPaste(AutoGRAPHShell.Classes.GlobalSettings.CommonFields, tree, bars);
+                form.Show();
+                tree.ExpandAll();
+                tree.FocusedNode = tree.FindNodeByKeyID(outer.ID);
+                var pointer = Cursor.Position;
+                Cursor.Position = tree.PointToScreen(new System.Drawing.Point(10, tree.RowHeight * 3 / 2)); // on the second row: Inner
+                try
+                {
+                    var drop = new DragEventArgs(new DataObject(tree.FocusedNode), 0, Cursor.Position.X, Cursor.Position.Y, DragDropEffects.Move, DragDropEffects.Move);
+                    typeof(Control).GetMethod("OnDragDrop", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(tree, new object[] { drop });
+                }
+                finally
+                {
+                    Cursor.Position = pointer;
+                }
+                Assert.Equal(Guid.Empty, outer.ParentID);
+                Assert.Equal(outer.ID, inner.ParentID);
             }
         }
     }

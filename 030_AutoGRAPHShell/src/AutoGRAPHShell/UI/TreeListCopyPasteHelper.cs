@@ -333,7 +333,7 @@ namespace AutoGRAPHShell.UI
                 destination = (Guid)tree.RootValue;
             }
 
-            foreach (var treeListNode in tree.Selection.Where(n => n != node))
+            foreach (var treeListNode in tree.Selection.Where(n => n != node && (node == null || !node.HasAsParent(n))))
             {
                 var item = (ITreeDataObject)tree.GetDataRecordByNode(treeListNode);
                 if (item.IsReadOnly)

@@ -307,7 +307,7 @@ namespace AutoGRAPHShell.UI
             }
             else
                 rootValue = (Guid)treeList.RootValue;
-            foreach (var current in treeList.Selection.Where(node => node != focusedNode))
+            foreach (var current in treeList.Selection.Where(node => node != focusedNode && (focusedNode == null || !focusedNode.HasAsParent(node))))
             {
                 var rootDirectory = (ITreeDataObject)treeList.GetDataRecordByNode(current);
                 if (!rootDirectory.IsReadOnly)
