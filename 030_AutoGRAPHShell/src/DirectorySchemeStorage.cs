@@ -49,7 +49,7 @@ internal class DirectorySchemeStorage : ISchemeStorage, IServerInfoProvider
             var name = Path.GetFileNameWithoutExtension(findFirst);
             var parent = Path.Combine(path, name);
             Directory.CreateDirectory(parent);
-            foreach (var dir in dirs)
+            foreach (var dir in dirs.Where(d => !string.Equals(d, parent, StringComparison.OrdinalIgnoreCase)))
             {
                 Directory.Move(dir, Path.Combine(parent, Path.GetFileName(dir)));
             }

@@ -1,9 +1,11 @@
 using System;
+using System.IO;
 using System.Linq;
 using AutoGRAPHShell;
 using AutoGRAPHShell.SchemeStorage;
 using AutoGRAPHShell.SchemeStorage.ServerInfoProvider;
 using AutoGRAPHShell.UI.SchemeStorage;
+using AutoGRAPHShell.UI.SchemesSynchronization;
 using DataLoader;
 using Moq;
 using Xunit;
@@ -43,6 +45,30 @@ namespace Tests.Shell
             combined.Remove(both);
             first.Verify(s => s.Remove(both));
             second.Verify(s => s.Remove(It.IsAny<Guid>()), Times.Never());
+        }
+
+        /// <summary>
+        /// A schemes folder holding a scheme file beside a folder named after that scheme: the file goes into that folder (the
+        /// folder is not moved into itself) and the schemes are listed.
+        /// </summary>
+        [Fact]
+        public void SchemeFileBesideAFolderOfItsNameGoesIntoItAndSchemesAreListed()
+        {
+            string schemes = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.Combine(schemes, "Alpha"));
+            File.WriteAllText(Path.Combine(schemes, "Alpha.agscheme"), "scheme");
+            try
+            {
+                var wrapper = (ISchemeStorage)Activator.CreateInstance(typeof(CombinedSchemeStorage).Assembly.GetType("AutoGRAPHShell.SchemeStorage.SchemeStorageWrapper"),
+                    Storage(new AGScheme("Alpha", Guid.NewGuid())).Object, new ManualFullSchemeFileNameGenerator(schemes));
+
+                Assert.Equal(new[] { "Alpha" }, wrapper.GetSchemes().Select(s => s.Name));
+                Assert.True(File.Exists(Path.Combine(schemes, "Alpha", "Alpha.agscheme")));
+            }
+            finally
+            {
+                Directory.Delete(schemes, true);
+            }
         }
     }
 }

@@ -58,7 +58,7 @@ namespace AutoGRAPHShell.SchemeStorage
                 var newDirectory = Path.Combine(directory, Path.GetFileNameWithoutExtension(fileName));
                 Directory.CreateDirectory(newDirectory);
 
-                foreach (var oldSubdir in subdirs)
+                foreach (var oldSubdir in subdirs.Where(d => !string.Equals(d, newDirectory, StringComparison.OrdinalIgnoreCase)))
                 {
                     var newSubdir = Path.Combine(newDirectory, Path.GetFileName(oldSubdir));
                     Directory.Move(oldSubdir, newSubdir);
