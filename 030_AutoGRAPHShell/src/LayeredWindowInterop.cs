@@ -55,7 +55,7 @@ static class LayeredWindowInterop
             windowPoint.X = form.Left;
             windowPoint.Y = form.Top;
             BlendFunction blend = default(BlendFunction);
-            blend.BlendOp = 255;
+            blend.BlendOp = 0;
             blend.BlendFlags = 0;
             blend.AlphaFormat = 1;
             blend.SourceConstantAlpha = opacity;

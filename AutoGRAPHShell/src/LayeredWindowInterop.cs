@@ -25,10 +25,6 @@ internal static class LayeredWindowInterop
     public struct BlendFunction
     {
         /// <summary>
-        /// Transparency of image, 0-255
-        /// </summary>
-        public byte SourceConstantAlpha;
-        /// <summary>
         /// The only blend operation supported is AC_SRC_OVER
         /// </summary>
         public byte BlendOp;
@@ -36,6 +32,10 @@ internal static class LayeredWindowInterop
         /// Required
         /// </summary>
         public byte BlendFlags;
+        /// <summary>
+        /// Transparency of image, 0-255
+        /// </summary>
+        public byte SourceConstantAlpha;
         /// <summary>
         /// Signals that the image has alpha information in the PNG
         /// </summary>
@@ -106,8 +106,8 @@ internal static class LayeredWindowInterop
             BlendFunction blendFunc = new BlendFunction
                                           {
                                               BlendOp = 0,
-                                              BlendFlags = opacity,
-                                              SourceConstantAlpha = 255,
+                                              BlendFlags = 0,
+                                              SourceConstantAlpha = opacity,
                                               AlphaFormat = 1
                                           };
 
