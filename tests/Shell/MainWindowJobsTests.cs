@@ -252,6 +252,32 @@ namespace Tests.Shell
             });
         }
 
+        /// <summary>A private method of the translator window, its own exception thrown as is.</summary>
+        private static object Call(object owner, string name, params object[] args)
+        {
+            try { return owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, args); }
+            catch (TargetInvocationException ex) { throw ex.InnerException; }
+        }
+
+        public class TranslatableTexts { [AGInterfaces.Translatable] public string str_Hello = "Hello"; }
+
+        /// <summary>A field's translation in the language file opened again comes back into the new translation.</summary>
+        [Fact]
+        public void TranslatorKeepsTheSavedTranslationOfAField()
+        {
+            WithScheme(() =>
+            {
+                using (var form = new TranslatorForm())
+                {
+                    var document = new System.Xml.XmlDocument();
+                    System.Xml.XmlElement source = document.CreateElement("Source"), target = document.CreateElement("Target"), saved = document.CreateElement("Saved");
+                    saved.InnerXml = "<Fields><String id=\"str_Hello\" Name=\"Hallo\" /></Fields>";
+                    Call(form, "BuildFieldNodes", source, target, saved, new TreeNode(), new TranslatableTexts(), "Fields", "Fields", 0);
+                    Assert.Equal("<Fields><String id=\"str_Hello\" Name=\"Hallo\" /></Fields>", target.InnerXml);
+                }
+            });
+        }
+
         /// <summary>The main window as Main makes it (the shell's services, then MainForm as AppState.MainWindow), in a domain given an entry assembly for its config.</summary>
         private static MainForm MainWindow()
         {

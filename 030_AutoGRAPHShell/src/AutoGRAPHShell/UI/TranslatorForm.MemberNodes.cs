@@ -38,7 +38,7 @@ namespace AutoGRAPHShell.UI
                 XmlElement memberExisting = groupExisting != null
                     ? isMethod
                         ? groupExisting.findRightParametersMethod(member)
-                        : groupExisting.SelectSingleNode(member.memberType + ":" + member.Name + ']') as XmlElement
+                        : groupExisting.SelectSingleNode(member.memberType + "[@Name='" + member.Name + "']") as XmlElement
                     : null;
                 TreeNode memberNode = new TreeNode(memberSource.Name + ':' + member.Name, isMethod ? 2 : 4, isMethod ? 2 : 4);
 
@@ -73,7 +73,7 @@ namespace AutoGRAPHShell.UI
                         XmlElement prmSource = memberSource.OwnerDocument.CreateElement("Prm");
                         XmlElement prmTarget = memberTarget.OwnerDocument.CreateElement("Prm");
                         XmlElement prmExisting = memberExisting != null
-                            ? memberExisting.SelectSingleNode("Prm:" + prm.Name + ']') as XmlElement
+                            ? memberExisting.SelectSingleNode("Prm[@Name='" + prm.Name + "']") as XmlElement
                             : null;
 
                         TreeNode prmNode = new TreeNode(prmSource.Name + ':' + prm.Name,
@@ -120,7 +120,7 @@ namespace AutoGRAPHShell.UI
             XmlElement element = source.OwnerDocument.CreateElement(global::StringResolver.Decode("", 61851));
             XmlElement targetElement = target.OwnerDocument.CreateElement(global::StringResolver.Decode("", 61851));
             XmlElement existingElement = existing != null
-                ? existing.SelectSingleNode("Prm:" + name + ']') as XmlElement
+                ? existing.SelectSingleNode(global::StringResolver.Decode("", 61851) + "[@Name='" + name + "']") as XmlElement
                 : null;
 
             TreeNode node = new TreeNode(element.Name + ':' + name, 1, 1);

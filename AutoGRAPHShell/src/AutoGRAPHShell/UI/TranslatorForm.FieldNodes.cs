@@ -30,7 +30,7 @@ namespace AutoGRAPHShell.UI
 
                     var fullXmlElem = groupFullElem.OwnerDocument.CreateElement(fieldInfo.FieldType.Name);
                     var xmlEngElem = groupEngElem.OwnerDocument.CreateElement(fieldInfo.FieldType.Name);
-                    var linearXmlElem = groupLinearElem != null ? groupLinearElem.SelectSingleNode($@"{fieldInfo.FieldType.Name}:{fieldInfo.Name}") as XmlElement : null;
+                    var linearXmlElem = groupLinearElem != null ? groupLinearElem.SelectSingleNode($@"{fieldInfo.FieldType.Name}[@id='{fieldInfo.Name}']") as XmlElement : null;
                     var fieldNode = new TreeNode($@"{fullXmlElem.Name}:{fieldInfo.Name}", 6, 6);
                     fullXmlElem.SetAttribute("id", fieldInfo.Name);
                     xmlEngElem.SetAttribute("id", fieldInfo.Name);
@@ -62,7 +62,7 @@ namespace AutoGRAPHShell.UI
                     var elementType = fieldInfo.FieldType.GetElementType();
                     var fullXmlElem = groupFullElem.OwnerDocument.CreateElement(elementType.Name);
                     var xmlEngElem = groupEngElem.OwnerDocument.CreateElement(elementType.Name);
-                    var linearXmlElem = groupLinearElem != null ? groupLinearElem.SelectSingleNode($@"{elementType.Name}:{fieldInfo.Name}") as XmlElement : null;
+                    var linearXmlElem = groupLinearElem != null ? groupLinearElem.SelectSingleNode($@"{elementType.Name}[@id='{fieldInfo.Name}']") as XmlElement : null;
                     var fieldNode = new TreeNode($@"{fullXmlElem.Name}:{fieldInfo.Name}", 0, 0);
                     var linearXmlNodes = linearXmlElem != null ? linearXmlElem.SelectNodes(elementType.Name) : null;
                     for (int stringIndex = 0, len = val.Length; stringIndex < len; stringIndex++)
@@ -114,7 +114,7 @@ namespace AutoGRAPHShell.UI
                         int fieldCount = 0;
                         var fullXmlElem = groupFullElem.OwnerDocument.CreateElement(itemType.Name);
                         var xmlEngElem = groupEngElem.OwnerDocument.CreateElement(itemType.Name);
-                        var linearXmlElem = groupLinearElem != null ? groupLinearElem.SelectSingleNode($@"{itemType.Name}:{fieldInfo.Name}") as XmlElement : null;
+                        var linearXmlElem = groupLinearElem != null ? groupLinearElem.SelectSingleNode($@"{itemType.Name}[@id='{fieldInfo.Name}']") as XmlElement : null;
                         var fieldNode = new TreeNode($@"{fullXmlElem.Name}:{fieldInfo.Name}", 0, 0);
                         var linearXmlNodes = linearXmlElem != null ? linearXmlElem.SelectNodes(itemType.Name) : null;
                         int itemIndex = 0;
@@ -134,7 +134,7 @@ namespace AutoGRAPHShell.UI
                                     {
                                         var propFullElem = itemFullElem.OwnerDocument.CreateElement(itemProperty.PropertyType.Name);
                                         var propEngElem = itemEngElem.OwnerDocument.CreateElement(itemProperty.PropertyType.Name);
-                                        var propLinearElem = itemLinearElem != null ? itemLinearElem.SelectSingleNode($@"{itemProperty.PropertyType.Name}:{itemProperty.Name}") as XmlElement : null;
+                                        var propLinearElem = itemLinearElem != null ? itemLinearElem.SelectSingleNode($@"{itemProperty.PropertyType.Name}[@id='{itemProperty.Name}']") as XmlElement : null;
                                         var propNode = new TreeNode($@"{propFullElem.Name}:{itemProperty.Name}", 6, 6);
                                         // id processing
                                         propFullElem.SetAttribute("id", itemProperty.Name);
