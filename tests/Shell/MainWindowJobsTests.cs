@@ -261,6 +261,24 @@ namespace Tests.Shell
 
         public class TranslatableTexts { [AGInterfaces.Translatable] public string str_Hello = "Hello"; }
 
+        public class TranslatableSettings { [AGInterfaces.Translatable] public string str_Title = "Title"; [AGInterfaces.Translatable] public TranslatableTexts Texts; }
+
+        /// <summary>An object whose translatable nested object is not set yet gives its own texts to the translation tree.</summary>
+        [Fact]
+        public void TranslatorListsTheTextsOfAnObjectWithAnUnsetNestedObject()
+        {
+            WithScheme(() =>
+            {
+                using (var form = new TranslatorForm())
+                {
+                    var document = new System.Xml.XmlDocument();
+                    System.Xml.XmlElement source = document.CreateElement("Source"), target = document.CreateElement("Target");
+                    Assert.Equal(1, Call(form, "BuildFieldNodes", source, target, null, new TreeNode(), new TranslatableSettings(), "Fields", "Fields", 0));
+                    Assert.Equal("<Fields><String id=\"str_Title\" Name=\"Title\" /></Fields>", source.InnerXml);
+                }
+            });
+        }
+
         /// <summary>A field's translation in the language file opened again comes back into the new translation.</summary>
         [Fact]
         public void TranslatorKeepsTheSavedTranslationOfAField()

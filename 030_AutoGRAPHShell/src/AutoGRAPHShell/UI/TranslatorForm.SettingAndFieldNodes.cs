@@ -54,7 +54,7 @@ namespace AutoGRAPHShell.UI
         private int AppendFieldNodes(XmlElement sourceParent, XmlElement targetParent, XmlElement savedParent, TreeNode parentNode, object value, string elementName = "Fields", string nodeText = "Fields", int imageIndex = 0)
         {
             var count = 0;
-            FieldInfo[] fields = value.GetType().GetFields();
+            FieldInfo[] fields = value?.GetType().GetFields();
             if (fields != null && fields.Length != 0)
             {
                 XmlElement source = sourceParent.OwnerDocument.CreateElement(elementName);

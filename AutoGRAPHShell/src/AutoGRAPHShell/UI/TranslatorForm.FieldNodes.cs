@@ -14,8 +14,8 @@ namespace AutoGRAPHShell.UI
             , TreeNode node, object o, string xml = "Fields", string name = "Fields", int an_int = 0)
         {
             int count = 0;
-            var thisType = o.GetType();
-            FieldInfo[] arrInfo = thisType.GetFields();
+            var thisType = o?.GetType();
+            FieldInfo[] arrInfo = thisType?.GetFields();
             if (arrInfo == null || arrInfo.Length == 0) return count;
             var groupFullElem = xmlFull2.OwnerDocument.CreateElement(xml);
             var groupEngElem = xmlEng3.OwnerDocument.CreateElement(xml);
