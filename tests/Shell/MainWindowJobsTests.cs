@@ -261,6 +261,25 @@ namespace Tests.Shell
 
         public class TranslatableTexts { [AGInterfaces.Translatable] public string str_Hello = "Hello"; }
 
+        /// <summary>A menu item's translated caption, saved and opened again, comes back to that item, also after an item without a caption.</summary>
+        [Fact]
+        public void TranslatorKeepsAMenuItemsTranslationAfterAnItemWithoutCaption()
+        {
+            WithScheme(() =>
+            {
+                using (var form = new TranslatorForm())
+                {
+                    var items = new AGInterfaces.UI.AGBarItem[] { new AGInterfaces.UI.AGBarButton(""), new AGInterfaces.UI.AGBarButton("Open") };
+                    var document = new System.Xml.XmlDocument();
+                    System.Xml.XmlElement saved = document.CreateElement("Saved"), target = document.CreateElement("Target");
+                    Call(form, "AppendBarItems", document.CreateElement("Source"), saved, null, new TreeNode(), items);
+                    ((System.Xml.XmlElement)saved.SelectSingleNode("BarItems/*[last()]")).SetAttribute("Caption", "Öffnen"); // translated and saved
+                    Call(form, "AppendBarItems", document.CreateElement("Source"), target, saved, new TreeNode(), items);
+                    Assert.Equal("Öffnen", ((System.Xml.XmlElement)target.SelectSingleNode("BarItems/*[last()]")).GetAttribute("Caption"));
+                }
+            });
+        }
+
         public class TranslatableSettings { [AGInterfaces.Translatable] public string str_Title = "Title"; [AGInterfaces.Translatable] public TranslatableTexts Texts; }
 
         /// <summary>An object whose translatable nested object is not set yet gives its own texts to the translation tree.</summary>

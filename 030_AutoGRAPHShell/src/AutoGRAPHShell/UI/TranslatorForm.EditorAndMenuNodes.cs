@@ -307,6 +307,9 @@ namespace AutoGRAPHShell.UI
 
                 if (string.IsNullOrWhiteSpace(singleItem.Caption) && count == 0)
                 {
+                    // kept empty, so each saved item stays at its item's place (they are matched by place)
+                    entity.AppendChild(newEntity);
+                    entityTranslate.AppendChild(newEntityTranslate);
                     continue;
                 }
 

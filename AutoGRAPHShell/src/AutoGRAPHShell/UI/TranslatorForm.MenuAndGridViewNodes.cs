@@ -186,7 +186,12 @@ namespace AutoGRAPHShell.UI
                 else
                     subcount = 0;
                 if (string.IsNullOrWhiteSpace(item.Caption) && (subcount == 0))
+                {
+                    // kept empty, so each saved item stays at its item's place (they are matched by place)
+                    LinkedXmlElement.AppendChild(linkeditem);
+                    XmlAddElement.AppendChild(xmlitem);
                     continue;
+                }
 
                 if (!string.IsNullOrWhiteSpace(item.Caption))
                 {
