@@ -261,6 +261,38 @@ namespace Tests.Shell
 
         public class TranslatableTexts { [AGInterfaces.Translatable] public string str_Hello = "Hello"; }
 
+        /// <summary>A language file whose tree fails to build: the error is shown and the window is usable again (not left disabled, waiting).</summary>
+        [Fact]
+        public void TranslatorShowsATreeThatFailedToBuildAndIsUsableAgain()
+        {
+            var boxes = new System.Collections.Generic.List<string>();
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += delegate { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList()) { boxes.Add(box.Text); box.DialogResult = DialogResult.OK; } };
+            timer.Start();
+            try
+            {
+                WithScheme(() =>
+                {
+                    using (var form = new TranslatorForm())
+                    {
+                        _ = form.Handle; // made, not shown
+                        typeof(TranslatorForm).GetField("currentLanguage", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, new LangItem("iv", System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".xml"), "AutoGRAPHShell"));
+                        // as the load starts: the window waits, its list of files disabled
+                        form.Cursor = Cursors.AppStarting;
+                        Field<Control>(form, "LanguageLookUp").Enabled = false;
+                        Call(form, "OnTreeLoaded", null, new System.ComponentModel.RunWorkerCompletedEventArgs(null, new System.Xml.XmlException("Unexpected end of file."), false));
+                        Assert.Equal(new[] { form.Text }, boxes);
+                        Assert.True(Field<Control>(form, "LanguageLookUp").Enabled);
+                        Assert.Equal(Cursors.Default, form.Cursor);
+                    }
+                });
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+        }
+
         /// <summary>A menu item's translated caption, saved and opened again, comes back to that item, also after an item without a caption.</summary>
         [Fact]
         public void TranslatorKeepsAMenuItemsTranslationAfterAnItemWithoutCaption()

@@ -78,7 +78,10 @@ namespace AutoGRAPHShell.UI {
 			if (Disposing || !IsHandleCreated)
 				return;
 
-			var result = (Tuple<TreeNode, TreeNode>)e.Result;
+			// a tree that failed to build is reported and left empty; the window is then made usable again as after a load
+			if (e.Error != null)
+				XtraMessageBox.Show(e.Error.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			var result = e.Error == null ? (Tuple<TreeNode, TreeNode>)e.Result : new Tuple<TreeNode, TreeNode>(null, null);
 			TreeNode root = result.Item1;
 			TreeNode selected = result.Item2;
 

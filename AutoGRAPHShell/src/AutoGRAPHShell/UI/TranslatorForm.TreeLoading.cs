@@ -129,7 +129,12 @@ namespace AutoGRAPHShell.UI
 			{
 				return;
 			}
-			Tuple<TreeNode, TreeNode> tuple = (Tuple<TreeNode, TreeNode>)e.Result;
+			// a tree that failed to build is reported and left empty; the window is then made usable again as after a load
+			if (e.Error != null)
+			{
+				XtraMessageBox.Show(e.Error.Message, base.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
+			Tuple<TreeNode, TreeNode> tuple = e.Error == null ? (Tuple<TreeNode, TreeNode>)e.Result : new Tuple<TreeNode, TreeNode>(null, null);
 			TreeNode item = tuple.Item1;
 			TreeNode selected = tuple.Item2;
 			this.elementTree.BeginUpdate();
